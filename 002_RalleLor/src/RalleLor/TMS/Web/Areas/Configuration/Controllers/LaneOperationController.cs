@@ -1,0 +1,244 @@
+using RalleLor.TMS.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Admin.Models;
+using RalleLor.TMS.CommonLibrary.Configuration.Models;
+using RalleLor.TMS.Web.Controllers;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json;
+
+namespace RalleLor.TMS.Web.Areas.Configuration.Controllers;
+
+public class LaneOperationController : Controller
+{
+    public IActionResult Index()
+    {
+            LoginInfo? theLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            dynamic dv = new HelperController().OpenPage(View(), theLogin, Request.Path);
+            HttpContext.Session.SetObjectAsJson("LoginInfo", theLogin);
+            return dv;
+    }
+
+    [HttpPost]
+    [NonAction]
+    public string Create(LaneOperation newLaneOperation)
+    {
+        string message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+        using (var nHsession = NHibernateHelper.OpenSession())
+        {
+            try
+            {
+                var processingType = nHsession.Query<LaneOperation>()
+                    .Where(x => x.Description == newLaneOperation.Description).ToList();
+                if (processingType.Count == 0)
+                {
+                     LoginInfo theLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                     int isApprovalRequired = Convert.ToInt32(theLogin.IsApprovalRequired);
+                    using (var transaction = nHsession.BeginTransaction())
+                    {
+                        int? maxId = nHsession.Query<LaneOperation>().Max(x => (int?)x.ID);
+                        int id = maxId == 0 ? 1 : Convert.ToInt32(maxId) + 1;
+                        newLaneOperation.ID = id;
+                        newLaneOperation.IsApproved = isApprovalRequired;
+                        if(theLogin.IsApprovalRequired==1)
+                        {
+                             newLaneOperation.ApprovedBy=theLogin.UserID;
+                             newLaneOperation.ApprovedDate=DateTime.Now;
+                        }
+                        newLaneOperation.AddedDate=DateTime.Now;
+                        newLaneOperation.AddedBy=theLogin.UserID;
+                        nHsession.SaveOrUpdate(newLaneOperation);
+                        transaction.Commit();
+                        HomeController.DTSLTablesList(15, nHsession, 0, theLogin.PlazaID);
+                    }
+                    message = CommonMessage.SaveMessage;
+
+                }
+                else
+                {
+                    message =CommonMessage.DuplicateMessage;
+                }
+               CommonLibrary.WriteLog(CommonLibrary.LogType.Add, "Lane Operation Mode", HttpContext.Session.GetString("UserInfo"));
+            }
+            catch (Exception ex)
+            {
+                message = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
+                CommonLibrary.WriteLog(CommonLibrary.LogType.FatalError, "Lane Operation Mode", HttpContext.Session.GetString("UserInfo"), ex.Message);
+            }
+            finally
+            {
+                nHsession.Close();
+            }
+        }
+
+        return message;
+    }
+
+    [HttpPost]
+    [ValidateAntiForgeryToken]
+    [NonAction]
+    public string Edit(int id, LaneOperation laneOperationData, bool checkDupli)
+    {
+        string message = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+
+        using (var nHsession = NHibernateHelper.OpenSession())
+        {
+            try
+            {
+                LoginInfo? theLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                int UserID=Convert.ToInt32(theLogin.UserID);
+                if (!checkDupli)
+                {
+                    var laneOperation = nHsession.Get<LaneOperation>(id);
+                    laneOperation.Description = laneOperationData.Description;
+                    laneOperation.ShortDesc = laneOperationData.ShortDesc;
+                    laneOperation.Active = laneOperationData.Active;
+                    laneOperation.ModifyBy=UserID;
+                    laneOperation.ModifyDate=DateTime.Now;
+                    using (var transaction = nHsession.BeginTransaction())
+                    {
+                        nHsession.Save(laneOperation);
+                        transaction.Commit();
+                         HomeController.DTSLTablesList(15, nHsession, 0, theLogin.PlazaID);
+                        message = CommonMessage.UpdateMessage;
+                    }
+                }
+                else
+                {
+                    var processingType = nHsession.Query<LaneOperation>()
+                        .Where(x => x.Description == laneOperationData.Description).ToList();
+                    if (processingType.Count == 0)
+                    {
+                        var laneOperation = nHsession.Get<LaneOperation>(id);
+                        laneOperation.Description = laneOperationData.Description;
+                        laneOperation.ShortDesc = laneOperationData.ShortDesc;
+                        laneOperation.Active = laneOperationData.Active;
+                        laneOperation.ModifyBy=UserID;
+                        laneOperation.ModifyDate=DateTime.Now;
+                        using (var transaction = nHsession.BeginTransaction())
+                        {
+                            nHsession.Save(laneOperation);
+                            transaction.Commit();
+                             HomeController.DTSLTablesList(15, nHsession, 0, theLogin.PlazaID);
+                        }
+                        message = CommonMessage.UpdateMessage;
+                    }
+                    else
+                    {
+                        message =CommonMessage.DuplicateMessage;
+                    }
+                }
+               
+                CommonLibrary.WriteLog(CommonLibrary.LogType.Update, "Lane Operation Mode", HttpContext.Session.GetString("UserInfo"));
+            }
+            catch (Exception ex)
+            {
+                message = "[{\"status\": \"alert\", \"Message\":\"Not Update.\"}]";
+                CommonLibrary.WriteLog(CommonLibrary.LogType.UpdateError, "Lane Operation Mode", HttpContext.Session.GetString("UserInfo"), ex.Message);
+            }
+            finally
+            {
+                nHsession.Close();
+            }
+        }
+
+        return message;
+    }
+
+    [HttpPost]
+    public string SaveUpdateLaneOperation(int operationType, string jsonData, bool checkDupli)
+    {
+        string message = string.Empty;
+        try
+        {
+            LoginInfo? theLogInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (HelperController.HasRight(theLogInfo, HelperController.RightType.PageWrite))
+            {
+                LaneOperation newLaneOperation = JsonConvert.DeserializeObject<LaneOperation>(jsonData);
+                switch (operationType)
+                {
+                    case (int)Enums.OperationType.Create:
+                        message = Create(newLaneOperation);
+                        break;
+                    case (int)Enums.OperationType.Edit:
+                        message = Edit(newLaneOperation.ID, newLaneOperation, checkDupli);
+                        break;
+                }
+            }
+            else
+                message = "[{\"status\": \"noright\"}]";
+        }
+        catch (Exception exception)
+        {
+            message = "[{\"status\": \"warning\", \"Message\":\"Error  " +
+                      exception.Message + "\"}]";
+            CommonLibrary.WriteLog(CommonLibrary.LogType.FatalError, "Lane Operation Mode", HttpContext.Session.GetString("UserInfo"), exception.Message);
+        }
+        return message;
+    }
+
+    [HttpPost]
+    public string GetList()
+    {
+        string returnData = "";
+
+        using (var nHsession = NHibernateHelper.OpenSession())
+        {
+            try
+            {
+                var dataRow = nHsession.Query<LaneOperation>().ToList();
+                returnData = JsonConvert.SerializeObject(dataRow);
+            }
+            catch (Exception ex)
+            {
+                CommonLibrary.WriteLog(CommonLibrary.LogType.DateTimeError, "Lane Operation Mode", HttpContext.Session.GetString("UserInfo"), ex.Message);
+            }
+            finally
+            {
+                nHsession.Close();
+            }
+        }
+
+        return returnData;
+    }
+
+    [HttpPost]
+    public string Delete(int id)
+    {
+        using (var nHsession = NHibernateHelper.OpenSession())
+        {
+            string returnMessage = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
+            try
+            {
+                LoginInfo? theLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                if (HelperController.HasRight(theLogin, HelperController.RightType.PageWrite))
+                {
+                    int UserID=Convert.ToInt32(theLogin.UserID);
+                    var dataRow = nHsession.Get<LaneOperation>(id);
+                    dataRow.Active = 0;
+                    dataRow.ModifyBy=UserID;
+                    dataRow.ModifyDate=DateTime.Now;
+                    using (var transaction = nHsession.BeginTransaction())
+                    {
+                        nHsession.Save(dataRow);
+                        transaction.Commit();
+                         HomeController.DTSLTablesList(15, nHsession, 0, theLogin.PlazaID);
+                         returnMessage = CommonMessage.DeleteSatus;
+                    }
+                    CommonLibrary.WriteLog(CommonLibrary.LogType.Delete, "Lane Operation Mode", HttpContext.Session.GetString("UserInfo"));
+                }
+                else
+                    returnMessage = "[{\"status\": \"noright\"}]";
+            }
+            catch (Exception ex)
+            {
+                returnMessage = "[{\"status\": \"alert\", \"Message\":\"No delete. \"}]";
+                CommonLibrary.WriteLog(CommonLibrary.LogType.DeleteError, "Lane Operation Mode", HttpContext.Session.GetString("UserInfo"), ex.Message);
+            }
+            finally
+            {
+                nHsession.Close();
+            }
+
+            return returnMessage;
+        }
+    }
+}

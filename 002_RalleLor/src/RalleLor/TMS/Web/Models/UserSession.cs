@@ -1,0 +1,18 @@
+using RalleLor.TMS.CommonLibrary.Entities;
+
+namespace RalleLor.TMS.Web.Models
+{
+    public class UserSession
+    {
+        //paging
+        public int SessionPageId { get; set; }
+
+
+        public UserSession()
+        {
+
+        }
+    }
+
+   
+}
