@@ -20,7 +20,6 @@ using RalleLor.TMS.Web;
 #line default
 #line hidden
 #line 3 "H:\TMS-master 31-07-2025\tms-webapp\Views\_ViewImports.cshtml"
-using RalleLor.TMS.TMSModel.Entity;
 
 #line default
 #line hidden

@@ -5,13 +5,11 @@ namespace AspNetCore
     #line hidden
 
     #line 1 "/Views/Home/Key.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
 
     #line 2 "/Views/Home/Key.cshtml"
-    using tms_webapp.Models;
 
     #line default
     #line hidden

@@ -10,32 +10,26 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "C:\Users\devuser\Documents\Final Project\tms-webapp_for_dev_2-version 17Sept\TMS_WebApp\Views\_ViewImports.cshtml"
-using TMS_WebApp;
 
 #line default
 #line hidden
 #line 2 "C:\Users\devuser\Documents\Final Project\tms-webapp_for_dev_2-version 17Sept\TMS_WebApp\Views\_ViewImports.cshtml"
-using TMS_WebApp.Models;
 
 #line default
 #line hidden
 #line 3 "C:\Users\devuser\Documents\Final Project\tms-webapp_for_dev_2-version 17Sept\TMS_WebApp\Views\_ViewImports.cshtml"
-using TMS_WebApp.ViewModels;
 
 #line default
 #line hidden
 #line 4 "C:\Users\devuser\Documents\Final Project\tms-webapp_for_dev_2-version 17Sept\TMS_WebApp\Views\_ViewImports.cshtml"
-using TMS_WebApp.Hubs;
 
 #line default
 #line hidden
 #line 5 "C:\Users\devuser\Documents\Final Project\tms-webapp_for_dev_2-version 17Sept\TMS_WebApp\Views\_ViewImports.cshtml"
-using TMS_WebApp.Services;
 
 #line default
 #line hidden
 #line 6 "C:\Users\devuser\Documents\Final Project\tms-webapp_for_dev_2-version 17Sept\TMS_WebApp\Views\_ViewImports.cshtml"
-using TMS_WebApp.HelperClasses;
 
 #line default
 #line hidden

@@ -147,6 +147,7 @@ namespace RalleLor.TMS.Web
             }
 
             app.UseStaticFiles();
+            app.UseMiddleware<MemoryUsageMiddleware>();
             app.UseCookiePolicy();
             app.UseSession();
 

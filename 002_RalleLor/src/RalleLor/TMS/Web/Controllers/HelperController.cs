@@ -6,7 +6,6 @@ using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
-using RalleLor.TMS.CommonLibrary.Validation;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -24,7 +23,8 @@ using System.Web;
 
 namespace RalleLor.TMS.Web.Controllers
 {
-    public class HelperController : Controller
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    public partial class HelperController : Controller
     {
         /// <summary>
         /// These static caches are shared by every request and thread, and they are reassigned as
@@ -418,7 +418,7 @@ namespace RalleLor.TMS.Web.Controllers
             catch
             { return 0; }
         }
-        public class AssemblyInfo
+        public partial class AssemblyInfo
         {
             public static string Company
             {

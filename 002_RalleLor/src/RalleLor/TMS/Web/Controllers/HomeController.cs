@@ -16,6 +16,7 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using static RalleLor.TMS.Web.Controllers.HelperController;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Controllers

@@ -22,7 +22,6 @@ namespace RalleLor.TMS.Web.Models
             Map(x => x.ModuleName);
             Map(x => x.Description);
             Map(x => x.ImagesName);
-            Map(x => x.Description);
             Map(x => x.IsEnable);
         }
     }

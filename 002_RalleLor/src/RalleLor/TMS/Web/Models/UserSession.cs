@@ -1,4 +1,3 @@
-using RalleLor.TMS.CommonLibrary.Entities;
 
 namespace RalleLor.TMS.Web.Models
 {
