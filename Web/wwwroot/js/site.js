@@ -1,0 +1,1225 @@
+/*
+ * Page helpers that the compiled views call and do not define themselves.
+ * The layout loads this file in <head>; _Sidebar.cshtml loads it a second time at the end of
+ * the body. The second run returns at once, so functions a view defines for itself (for
+ * example its own IsValidControl or GetCurrentSystemDate) are not overwritten.
+ */
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsSiteLoaded) {
+        return;
+    }
+    window.tmsSiteLoaded = true;
+
+    // Globals that views read; the layout sets currentProjectTypeID, Permision sets the rights.
+    $.each({ rRead: true, rWrite: true, rExport: true, pageSize: 10, currentProjectTypeID: 0,
+        deleteMsg: "Do you want to inactive this record?" }, function (name, value) {
+        if (window[name] === undefined) {
+            window[name] = value;
+        }
+    });
+
+    var messageTimer = null;
+    var loginCache = null;
+    var plazaDetailCache = null;
+    var sidebarRows = null;
+    var sidebarRequest = null;
+    var layoutSaved = false;
+    var dragSource = null;
+    var dragBound = false;
+    var grid = { data: [], hideColumns: [0], buttonName: null, message: null, baseUrl: "", scope: null, registered: false };
+
+    /* ---------- small internal helpers ---------- */
+
+    // Returns the jQuery object for an element id, a DOM element or a jQuery object.
+    function ctl(target) {
+        return typeof target === "string" ? $("#" + target) : $(target);
+    }
+
+    // Escapes text for use inside HTML.
+    function esc(value) {
+        return String(value == null ? "" : value).replace(/&/g, "&amp;").replace(/</g, "&lt;")
+            .replace(/>/g, "&gt;").replace(/"/g, "&quot;").replace(/'/g, "&#39;");
+    }
+
+    // Pads a number to two digits.
+    function pad2(n) {
+        return ("0" + n).slice(-2);
+    }
+
+    // Parses a JSON answer (also one that is JSON inside a JSON string); null when it is not JSON.
+    function parseJson(text) {
+        var value = text;
+        for (var i = 0; i < 2 && typeof value === "string"; i++) {
+            if (!$.trim(value)) {
+                return null;
+            }
+            try {
+                value = JSON.parse(value);
+            } catch (e) {
+                return i === 0 ? null : value;
+            }
+        }
+        return value;
+    }
+
+    // Returns the first element of an array answer, or the answer itself.
+    function first(value) {
+        return $.isArray(value) ? value[0] : value;
+    }
+
+    // Sends a synchronous form-encoded POST and returns the answer text (null on failure).
+    function postSync(url, data) {
+        var answer = null;
+        $.ajax({
+            type: "POST", url: url, data: data || {}, dataType: "text", async: false,
+            success: function (text) { answer = text; }
+        });
+        return answer;
+    }
+
+    // Returns the signed-in user's LoginInfo (POST /Home/GetProjectDetail), read once per page.
+    function loginInfo() {
+        if (!loginCache) {
+            loginCache = parseJson(postSync("/Home/GetProjectDetail")) || {};
+        }
+        return loginCache;
+    }
+
+    // True when the project is a closed-tolling (head office) project, ProjectTypeID 2.
+    function isHO() {
+        return Number(window.currentProjectTypeID || loginInfo().ProjectTypeID) === 2;
+    }
+
+    // Turns a list answer ([{index, value}] or [[id, text, ...]]) into {value, text, disabled} items.
+    function toOptions(list) {
+        return $.map($.isArray(list) ? list : [], function (row) {
+            if ($.isArray(row)) {
+                return { value: row[0], text: row[1], disabled: row.length > 4 && (row[3] == 0 || row[4] == 0) };
+            }
+            return row ? { value: row.index !== undefined ? row.index : row.ID, text: row.value !== undefined ? row.value : row.Description } : null;
+        });
+    }
+
+    // Fills a select with items after an optional first item.
+    function fillSelect($select, items, firstItem) {
+        $select.empty();
+        if (firstItem) {
+            $select.append($("<option>").val(firstItem.value).text(firstItem.text));
+        }
+        $.each(items, function (i, item) {
+            $select.append($("<option>").val(item.value).text(item.text).prop("disabled", item.disabled === true));
+        });
+    }
+
+    // Turns a multiple select into a checkbox list when the jQuery multiselect plugin is loaded.
+    function initMultiSelect($select) {
+        if (!$.fn.multiselect || !$select.prop("multiple")) {
+            return;
+        }
+        if ($select.hasClass("jqmsLoaded")) {
+            $select.multiselect("reload");
+        } else {
+            $select.multiselect({ columns: 1, placeholder: "Select ", search: true, searchOptions: { "default": "Search " }, selectAll: true });
+        }
+    }
+
+    // Fills a select from combo rows: "-SELECT-" (or "All") first unless the select is multiple.
+    function bindCombo(controlId, rows, firstText, isMultiSelect) {
+        var $select = $("#" + controlId);
+        var multi = isMultiSelect === true || $select.prop("multiple");
+        fillSelect($select, toOptions(rows), multi ? null : { value: 0, text: firstText });
+        if (multi) {
+            initMultiSelect($select);
+        }
+    }
+
+    // Parses a date, date-time or time-less value (yyyy-mm-dd[Thh:mm[:ss]] or dd-mm-yyyy); null if invalid.
+    function parseDate(value, time) {
+        var s = $.trim(value) + (time ? " " + $.trim(time) : "");
+        var m = /^(\d{4})-(\d{1,2})-(\d{1,2})(?:[T ](\d{1,2}):(\d{2})(?::(\d{2}))?)?/.exec(s) ||
+            /^(\d{1,2})[-\/](\d{1,2})[-\/](\d{4})(?: (\d{1,2}):(\d{2})(?::(\d{2}))?)?/.exec(s);
+        if (!m) {
+            return null;
+        }
+        var y = m[1].length === 4 ? +m[1] : +m[3], d = m[1].length === 4 ? +m[3] : +m[1];
+        var date = new Date(y, +m[2] - 1, d, +(m[4] || 0), +(m[5] || 0), +(m[6] || 0));
+        return date.getMonth() === +m[2] - 1 && date.getDate() === d ? date : null;
+    }
+
+    // Shared keypress filter: blocks a typed character that fails the test and shows the message.
+    function keyFilter(msg, ev, test) {
+        var code = ev.which || ev.keyCode || 0;
+        if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
+            return true;
+        }
+        var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
+        if (test.test(ch)) {
+            return true;
+        }
+        ev.preventDefault();
+        Message(msg, "", 2000);
+        return false;
+    }
+
+    // Shared value check: strips the characters that fail the test and shows the message.
+    function valueFilter(target, msg, test) {
+        var $c = ctl(target), value = String($c.val() || "");
+        var clean = $.map(value.split(""), function (ch) { return test.test(ch) ? ch : null; }).join("");
+        if (clean === value) {
+            return true;
+        }
+        $c.val(clean).focus();
+        Message(msg, "", 2000);
+        return false;
+    }
+
+    // Character check of the text validators: filters the key during a key event, else checks the whole value.
+    function charCheck(target, msg, e, test) {
+        var ev = e || window.event;
+        return ev && /^key/.test(ev.type) ? keyFilter(msg, ev, test) : valueFilter(target, msg, test);
+    }
+
+    // Fails with a message and focus on the control.
+    function fail(target, msg) {
+        Message(msg, "Alert", 3000);
+        ctl(target).focus();
+        return false;
+    }
+
+    // Saves a text as a downloaded file.
+    function download(fileName, content, type) {
+        var a = document.createElement("a");
+        a.href = URL.createObjectURL(new Blob([content], { type: type }));
+        a.download = fileName;
+        document.body.appendChild(a);
+        a.click();
+        setTimeout(function () { URL.revokeObjectURL(a.href); $(a).remove(); }, 1000);
+    }
+
+    // Turns saved layout text back into HTML (the views store " as ~, < as ( and > as )).
+    function decodeLayout(text) {
+        var tags = "a|b|br|button|div|em|fieldset|font|form|h[1-6]|hr|img|input|i|label|legend|li|option|p|select|small|span|strong|sup|table|tbody|td|textarea|th|thead|tr|ul";
+        var tag = new RegExp("\\((\\/?(?:" + tags + "))(\\s(?:[^()\"]|\"[^\"]*\")*|\\/)?\\)", "gi");
+        return String(text).replace(/~/g, "\"").replace(/\(!--([\s\S]*?)--\)/g, "<!--$1-->").replace(tag, "<$1$2>");
+    }
+
+    // Normalises a page URL the way the server matches pages (no slashes, no case).
+    function normUrl(url) {
+        return String(url || "").replace(/\//g, "").trim().toLowerCase();
+    }
+
+    // Calls back with the side-menu rows of the current module (POST /SidebarMenuList, read once).
+    function getSidebarRows(callback) {
+        if (sidebarRows) {
+            callback(sidebarRows);
+            return;
+        }
+        if (!sidebarRequest) {
+            sidebarRequest = $.ajax({ type: "POST", url: "/SidebarMenuList", data: { moduleId: 0 }, dataType: "text" })
+                .then(function (text) {
+                    sidebarRows = parseJson(text) || [];
+                    return sidebarRows;
+                }, function () {
+                    sidebarRows = [];
+                    return $.Deferred().resolve(sidebarRows);
+                });
+        }
+        sidebarRequest.done(callback);
+    }
+
+    // Calls back with the side-menu page name of the current URL (exact match, else the longest parent path).
+    function currentPageName(callback) {
+        getSidebarRows(function (rows) {
+            var here = normUrl(window.location.pathname), path = window.location.pathname.toLowerCase().replace(/\/+$/, "") + "/";
+            var exact = null, parent = null;
+            $.each(rows, function (i, row) {
+                var url = String(row[4] || "").toLowerCase().replace(/^\/?/, "/").replace(/\/+$/, "");
+                if (normUrl(url) === here) {
+                    exact = row;
+                    return false;
+                }
+                if (url.length > 1 && path.indexOf(url + "/") === 0 && (!parent || url.length > String(parent[4]).length)) {
+                    parent = row;
+                }
+            });
+            var row = exact || parent;
+            if (row && row[3]) {
+                $(function () { callback(String(row[3])); });
+            }
+        });
+    }
+
+    /* ---------- messages and dialogs ---------- */
+
+    // Hides the message box (the view's #divMessage and the layout's #divLayoutMessage).
+    function Hide() {
+        clearTimeout(messageTimer);
+        $("[id=divMessage], #divLayoutMessage").stop(true, true).fadeOut(200);
+    }
+
+    // Shows text in the visible #divMessage (else the layout's box); status sets the colour, duration (ms) hides it, focusId gets focus.
+    function Message(text, status, duration, focusId) {
+        var $box = $("[id=divMessage]").filter(function () {
+            return !$(this).parents().filter(function () { return $.css(this, "display") === "none"; }).length;
+        }).first();
+        if (!$box.length) {
+            $box = $("#divLayoutMessage");
+        }
+        var kind = typeof status === "string" ? status.toLowerCase() : "alert";
+        var css = kind === "success" ? "success" : kind === "warning" ? "warning" : kind === "" || kind === "info" ? "info" : "Alert";
+        $box.removeClass("success warning info Alert").addClass(css);
+        $box.find("label").first().text(text == null ? "" : String(text));
+        $box.stop(true, true).fadeIn(200);
+        clearTimeout(messageTimer);
+        messageTimer = setTimeout(Hide, duration > 0 ? duration : 4000);
+        if (typeof focusId === "string" && focusId) {
+            $("#" + focusId).focus();
+        }
+    }
+
+    // Asks a yes/no question in a modal (#myModal) and calls handler(true|false).
+    function confirmDialog(message, handler) {
+        $("#myModal").remove();
+        var $modal = $('<div class="w3-modal q-confirm" id="myModal" role="dialog" style="display:block">' +
+            '<div class="w3-modal-content w3-animate-zoom w3-card-4 w3-round"><div class="w3-container w3-center w3-padding">' +
+            '<h4 class="q-confirm-text"></h4>' +
+            '<button type="button" class="w3-btn w3-round btn-no">No</button> ' +
+            '<button type="button" class="w3-btn w3-round btn-yes">Yes</button></div></div></div>');
+        $modal.find(".q-confirm-text").text(message);
+        $modal.appendTo("body").on("click", ".btn-yes, .btn-no", function () {
+            var answer = $(this).hasClass("btn-yes");
+            $modal.remove();
+            if (typeof handler === "function") {
+                handler(answer);
+            }
+        });
+        $modal.find(".btn-yes").focus();
+    }
+
+    // Minimal Bootstrap-style modal plugin for the views' .modal markup: $(el).modal("show" | "hide" | "toggle").
+    function modalPlugin(action) {
+        return this.each(function () {
+            var $m = $(this);
+            var show = action === "hide" ? false : action === "toggle" ? !$m.hasClass("show") : true;
+            $m.toggleClass("show in", show).css("display", show ? "block" : "none")
+                .trigger(show ? "shown.bs.modal" : "hidden.bs.modal");
+        });
+    }
+
+    /* ---------- page frame: menu, page name, session ---------- */
+
+    // Renders the current module's pages into #divSidebarMenu, grouped by group name in the order given.
+    function LoadSidebarMenu() {
+        getSidebarRows(function (rows) {
+            var $menu = $("#divSidebarMenu").empty(), groups = [], byName = {}, here = normUrl(window.location.pathname);
+            $.each(rows, function (i, row) {
+                var name = row[6] || "";
+                if (!byName.hasOwnProperty(name)) {
+                    byName[name] = { name: name, icon: row[8], pages: [] };
+                    groups.push(byName[name]);
+                }
+                byName[name].pages.push(row);
+            });
+            $.each(groups, function (i, group) {
+                var $group = $('<div class="q-menu-group"></div>').appendTo($menu);
+                if (group.name) {
+                    var icon = String(group.icon || "fa-folder-o");
+                    $('<div class="w3-bar-item q-menu-title"></div>')
+                        .append($("<i>").addClass(icon.indexOf("fa ") === 0 ? icon : "fa " + icon), " ", $("<span>").text(group.name))
+                        .appendTo($group);
+                }
+                $.each(group.pages, function (j, row) {
+                    var url = String(row[4] || "");
+                    $('<a class="w3-bar-item w3-button"></a>').attr("href", /^(\/|https?:)/.test(url) ? url : "/" + url)
+                        .text(row[3]).toggleClass("q-current", normUrl(url) === here).appendTo($group);
+                });
+            });
+        });
+    }
+
+    // Signs out (POST /Logout with logoutType) and goes to the sign-in page.
+    function Logout(type) {
+        $.ajax({ type: "POST", url: "/Logout", data: { logoutType: type } }).always(function () {
+            window.location.href = "/";
+        });
+    }
+
+    // Writes the current page's menu name into #heading (and "Add New ..." into .HeadTitle for type 1 list pages).
+    function GetCurrentPageName(type) {
+        currentPageName(function (name) {
+            $("#heading").html("<strong>" + esc(name) + "</strong>");
+            if (Number(type) === 1) {
+                $(".HeadTitle").html("<strong>Add New " + esc(name.replace(/\s+list$/i, "")) + "</strong>");
+            }
+            document.title = name + " - TMS";
+        });
+    }
+
+    // Writes "Edit <page name>" into the form title (.HeadTitle) after a view opened a row for editing.
+    function GetCurrentPageNameEdit() {
+        currentPageName(function (name) {
+            $(".HeadTitle").html("<strong>Edit " + esc(name.replace(/\s+list$/i, "")) + "</strong>");
+        });
+    }
+
+    // Reads the role's rights on the current page (POST /Helper/Permisison) into rRead, rWrite and rExport; with write right it adds the form buttons.
+    function Permision() {
+        var text = postSync("/Helper/Permisison"), rights = parseJson(text);
+        var get = function (name) { return rights[name] !== undefined ? rights[name] : rights[name.charAt(0).toLowerCase() + name.slice(1)]; };
+        if (rights && typeof rights === "object") {
+            window.rRead = get("PageRead") == 1;
+            window.rWrite = get("PageWrite") == 1;
+            window.rExport = get("ExportExcel") == 1;
+        } else {
+            window.rRead = window.rWrite = window.rExport = text === null || loginInfo().UserTypeID == 1;
+        }
+        if (window.rWrite) {
+            renderFormButtons();
+        }
+        return { read: window.rRead, write: window.rWrite, exportExcel: window.rExport };
+    }
+
+    // Cookie store used as docCookies.setItem("force", 0, 'Fri, 31 Dec 9999 23:59:59 GMT').
+    var docCookies = {
+        // Returns a cookie's value, or null.
+        getItem: function (key) {
+            var m = new RegExp("(?:^|;\\s*)" + encodeURIComponent(key).replace(/[\-\.\+\*]/g, "\\$&") + "=([^;]*)").exec(document.cookie);
+            return m ? decodeURIComponent(m[1]) : null;
+        },
+        // Sets a cookie; end is a max-age in seconds, an expiry date string or a Date.
+        setItem: function (key, value, end, path, domain, secure) {
+            var expires = "";
+            if (end) {
+                expires = typeof end === "number" ? (end === Infinity ? "; expires=Fri, 31 Dec 9999 23:59:59 GMT" : "; max-age=" + end)
+                    : "; expires=" + (end instanceof Date ? end.toUTCString() : end);
+            }
+            document.cookie = encodeURIComponent(key) + "=" + encodeURIComponent(value) + expires +
+                (domain ? "; domain=" + domain : "") + "; path=" + (path || "/") + (secure ? "; secure" : "");
+            return true;
+        },
+        // Deletes a cookie.
+        removeItem: function (key, path, domain) {
+            document.cookie = encodeURIComponent(key) + "=; expires=Thu, 01 Jan 1970 00:00:00 GMT" +
+                (domain ? "; domain=" + domain : "") + "; path=" + (path || "/");
+            return true;
+        },
+        // True when the cookie exists.
+        hasItem: function (key) {
+            return this.getItem(key) !== null;
+        }
+    };
+
+    // Returns the report header rows (POST /Home/GetPlazaDetailForExcel); with mode 1 item [1] is the "Printed By" line.
+    function GetPlazaDetailForReport(mode) {
+        if (!plazaDetailCache) {
+            var list = parseJson(postSync("/Home/GetPlazaDetailForExcel"));
+            plazaDetailCache = $.isArray(list) && list.length ? list : [{}];
+            $.each(plazaDetailCache, function (i, row) {
+                $.each(["ProjectName", "PlazaName", "PlazaAddress", "PhoneNo", "PrintedBy"], function (j, key) {
+                    row[key] = row[key] == null ? "" : row[key];
+                });
+            });
+        }
+        return Number(mode) === 1 ? [plazaDetailCache[0], "Printed By : " + plazaDetailCache[0].PrintedBy] : plazaDetailCache;
+    }
+
+    // Posts data to url and returns the parsed answer (the raw text when it is not JSON); synchronous unless async is true.
+    function GetData(url, data, async) {
+        var result = null;
+        $.ajax({
+            type: "POST", url: url, data: data || {}, dataType: "text", async: async === true,
+            success: function (text) {
+                result = parseJson(text);
+                result = result === null ? text : result;
+            }
+        });
+        return result;
+    }
+
+    /* ---------- validation ---------- */
+
+    // Fails with msg when the control's value is empty or only spaces.
+    function RequiredValue(target, msg) {
+        return $.trim(ctl(target).val() || "") === "" ? fail(target, msg) : true;
+    }
+
+    // Fails with msg when a filled-in value consists only of spaces.
+    function RequiredValueCheckWhiteSpace(target, msg) {
+        var value = String(ctl(target).val() || "");
+        return value !== "" && $.trim(value) === "" ? fail(target, msg) : true;
+    }
+
+    // Fails with msg when no real option is chosen (nothing, 0, or a "-Select-" item).
+    function RequiredDropdown(target, msg) {
+        var value = ctl(target).val();
+        if ($.isArray(value)) {
+            value = $.grep(value, function (v) { return v !== "0" && v !== ""; }).length ? "1" : "";
+        }
+        value = $.trim(value == null ? "" : String(value));
+        return value === "" || value === "0" || value === "-1" || value.charAt(0) === "-" ? fail(target, msg) : true;
+    }
+
+    // Fails with msg when the new password and its confirmation differ.
+    function CheckConfirmPass(passwordId, confirmId, msg) {
+        return ctl(passwordId).val() !== ctl(confirmId).val() ? fail(confirmId, msg) : true;
+    }
+
+    // Fails with msg when the short name is longer than the name.
+    function ShortNameValidate(nameId, shortNameId, msg) {
+        return $.trim(ctl(shortNameId).val()).length > $.trim(ctl(nameId).val()).length ? fail(shortNameId, msg) : true;
+    }
+
+    // Fails with msg when the date in the control lies after today (or after now for a date-time).
+    function DateVerification(target, msg) {
+        var value = ctl(target).val(), date = parseDate(value), now = new Date();
+        if (!date) {
+            return true;
+        }
+        var limit = /[T ]\d/.test(value) ? now : new Date(now.getFullYear(), now.getMonth(), now.getDate());
+        return date > limit ? fail(target, msg) : true;
+    }
+
+    // Fails with msg when the to-date lies before the from-date.
+    function DateCompare(fromId, toId, msg) {
+        var from = parseDate(ctl(fromId).val()), to = parseDate(ctl(toId).val());
+        return from && to && to < from ? fail(toId, msg) : true;
+    }
+
+    // Fails when the from/to range is longer than maxDays (31 unless given).
+    function DateCompareValidate(fromId, toId, maxDays) {
+        var from = parseDate(ctl(fromId).val()), to = parseDate(ctl(toId).val()), limit = maxDays > 0 ? maxDays : 31;
+        return from && to && (to - from) / 86400000 > limit ? fail(toId, "From date and To date difference between in 30 days") : true;
+    }
+
+    // Fails when from date+time lies after to date+time, or the span exceeds maxDays (0 = no limit).
+    function CompareDateTimeValidate(fromDateId, fromTimeId, toDateId, toTimeId, maxDays) {
+        var from = parseDate(ctl(fromDateId).val(), ctl(fromTimeId).val()), to = parseDate(ctl(toDateId).val(), ctl(toTimeId).val());
+        if (!from || !to) {
+            return true;
+        }
+        if (from > to) {
+            return fail(toTimeId, "To date time should be greater than from date time");
+        }
+        return maxDays > 0 && (to - from) / 86400000 > maxDays ? fail(toDateId, "Date range should not exceed " + maxDays + " days") : true;
+    }
+
+    // On leaving a date field: clears and reports a value that is not a real date with a 4-digit year.
+    function ValidateDate(target) {
+        var $c = ctl(target), value = $.trim($c.val() || "");
+        if (value === "" || parseDate(value) && /^(\d{4}-|\d{1,2}[-\/]\d{1,2}[-\/]\d{4})/.test(value)) {
+            return true;
+        }
+        $c.val("");
+        return fail(target, "Please enter a valid date");
+    }
+
+    // Keypress filter: digits only (without an event, checks the current value).
+    function validNumber(target, msg, e) {
+        return charCheck(target, msg, e, /[0-9]/);
+    }
+
+    // Keypress filter: digits and the decimal point (versions, amounts).
+    function validNum(target, msg, e) {
+        return charCheck(target, msg, e, /[0-9.]/);
+    }
+
+    // Keypress filter: letters and spaces.
+    function validName(target, msg, e) {
+        return charCheck(target, msg, e, /[A-Za-z ]/);
+    }
+
+    // Keypress filter: letters, digits and spaces.
+    function validAlfaName(target, msg, e) {
+        return charCheck(target, msg, e, /[A-Za-z0-9 ]/);
+    }
+
+    // Keypress filter: no special characters (letters, digits, spaces).
+    function ValidateSplChar(target, msg, e) {
+        return charCheck(target, msg, e, /[A-Za-z0-9 ]/);
+    }
+
+    // Keypress filter for addresses: letters, digits, spaces and ()+-;:.,/
+    function ValidateAddress(target, msg, e) {
+        return charCheck(target, msg, e, /[A-Za-z0-9 ()+\-;:.,\/]/);
+    }
+
+    // Keypress filter for codes and descriptions: letters, digits, spaces and &*()_-+:;/.,
+    function ValidateCode(target, msg, e) {
+        return charCheck(target, msg, e, /[A-Za-z0-9 &*()_\-+:;\/.,]/);
+    }
+
+    // Fails with msg when a filled-in value holds no letter (only digits or special characters).
+    function ValidateAlphaNumeric(target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        return value !== "" && !/[A-Za-z]/.test(value) ? fail(target, msg) : true;
+    }
+
+    // Fails with msg when a filled-in value holds no letter or digit (only special characters).
+    function ValidateNotOnlySplChar(target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        return value !== "" && !/[A-Za-z0-9]/.test(value) ? fail(target, msg) : true;
+    }
+
+    // On leaving an IP field: fails when a filled-in value is not an IPv4 address (optionally :port or /port).
+    function ValidateIp(target) {
+        var value = $.trim(ctl(target).val() || ""), m = /^(\d{1,3})\.(\d{1,3})\.(\d{1,3})\.(\d{1,3})(?:[:\/]\d{1,5})?$/.exec(value);
+        var ok = value === "" || m && +m[1] < 256 && +m[2] < 256 && +m[3] < 256 && +m[4] < 256;
+        return ok ? true : fail(target, "Please enter a valid IP address");
+    }
+
+    // Keeps a numeric text box between min and max (digits only).
+    function SetMaxLength(min, max, element) {
+        var value = String(element.value || "").replace(/[^0-9]/g, "");
+        if (value !== "" && Number(value) > max) {
+            value = String(max);
+        }
+        if (value !== "" && Number(value) < min) {
+            value = String(min);
+        }
+        if (value !== element.value) {
+            element.value = value;
+        }
+    }
+
+    // Fallback check for pages without their own IsValidControl: visible required fields, then txtFromDate/txtToDate.
+    function IsValidControl() {
+        var ok = true;
+        $("input[required], select[required], textarea[required]").filter(":visible:enabled").each(function () {
+            var label = $.trim($(this).closest(".draghere, .w3-row").find("label").first().text()) || this.id || "Value";
+            ok = this.tagName === "SELECT" ? RequiredDropdown(this, label + " required") : RequiredValue(this, label + " required");
+            return ok;
+        });
+        if (ok && $("#txtFromDate").length && $("#txtToDate").length) {
+            ok = RequiredValue("txtFromDate", "From date required") && RequiredValue("txtToDate", "To date required") &&
+                DateCompare("txtFromDate", "txtToDate", "To date should not be less than from date");
+        }
+        return ok;
+    }
+
+    /* ---------- dates ---------- */
+
+    // Puts the current date (or date-time / month / time, by input type) into each control; mode 3 only returns "dd-mm-yyyy hh:mm:ss".
+    function SetCurrentDateTimeToControl(controls, mode) {
+        var now = new Date();
+        var date = now.getFullYear() + "-" + pad2(now.getMonth() + 1) + "-" + pad2(now.getDate());
+        var time = pad2(now.getHours()) + ":" + pad2(now.getMinutes());
+        if (Number(mode) === 3) {
+            return pad2(now.getDate()) + "-" + pad2(now.getMonth() + 1) + "-" + now.getFullYear() + " " + time + ":" + pad2(now.getSeconds());
+        }
+        $.each($.isArray(controls) ? controls : [controls], function (i, id) {
+            var $c = $("#" + id), type = String($c.attr("type") || "").toLowerCase();
+            $c.val(type === "datetime-local" ? date + "T" + time : type === "month" ? date.slice(0, 7) : type === "time" ? time : date);
+        });
+        return date;
+    }
+
+    // Sets txtFromDate and txtToDate to today.
+    function GetCurrentSystemDate() {
+        SetCurrentDateTimeToControl(["txtFromDate", "txtToDate"]);
+    }
+
+    // Formats a yyyy-mm-dd[ hh:mm:ss] value as dd-mm-yyyy, with the time when withTime is 1.
+    function getFormattedDate(value, withTime) {
+        var date = parseDate(value);
+        if (!date) {
+            return value == null ? "" : String(value);
+        }
+        var text = pad2(date.getDate()) + "-" + pad2(date.getMonth() + 1) + "-" + date.getFullYear();
+        return Number(withTime) === 1 ? text + " " + pad2(date.getHours()) + ":" + pad2(date.getMinutes()) + ":" + pad2(date.getSeconds()) : text;
+    }
+
+    // Lays the .carousel cells out on a 3-D ring (window.cellCount cells) and turns it to window.selectedIndex.
+    function changeCarousel() {
+        var carousel = document.querySelector(".carousel");
+        if (!carousel) {
+            return;
+        }
+        var cells = carousel.querySelectorAll(".carousel__cell"), count = Number(window.cellCount) || cells.length || 1;
+        var horizontal = window.isHorizontal !== false, turn = horizontal ? "rotateY" : "rotateX";
+        window.theta = 360 / count;
+        window.radius = count < 2 ? 0 : Math.round(((horizontal ? carousel.offsetWidth : carousel.offsetHeight) / 2) / Math.tan(Math.PI / count));
+        $.each(cells, function (i, cell) {
+            cell.style.opacity = i < count ? 1 : 0;
+            cell.style.transform = i < count ? turn + "(" + window.theta * i + "deg) translateZ(" + window.radius + "px)" : "none";
+        });
+        window.rotateCarousel();
+    }
+
+    // Turns the .carousel to the cell window.selectedIndex (0 = filter, 1 = result list, ...).
+    function rotateCarousel() {
+        var carousel = document.querySelector(".carousel"), index = Number(window.selectedIndex) || 0;
+        if (!carousel) {
+            return;
+        }
+        var turn = window.isHorizontal !== false ? "rotateY" : "rotateX";
+        carousel.style.transform = "translateZ(" + -(window.radius || 0) + "px) " + turn + "(" + -(window.theta || 0) * index + "deg)";
+        $(".tran-count-details").css("visibility", index > 0 ? "visible" : "hidden");
+    }
+
+    /* ---------- drop-down lists ---------- */
+
+    // Fills a select from a named server list (POST /Admin/Default/GetColumnData); isMultiSelect skips "-Select-", withAll puts "All" first.
+    function BindDDL(controlId, pageName, param, isFilter, multiParam, isMultiSelect, withAll) {
+        var rows = parseJson(postSync("/Admin/Default/GetColumnData", {
+            pageName: pageName, param: parseInt(param, 10) || 0, isFilter: isFilter === true,
+            multiParam: multiParam === false || multiParam === true || multiParam == null ? "" : String(multiParam)
+        }));
+        bindCombo(controlId, rows, withAll === true ? "All" : "-Select-", isMultiSelect);
+    }
+
+    // Fills a select with id/text columns of a table (POST /GetComboItems), "-SELECT-" first unless multiple.
+    function BindComboData(controlId, idColumnName, valueColumnName, tableName, filterOption, isMultiSelect, isDistinct) {
+        var rows = parseJson(postSync("/GetComboItems", { idCoumnName: idColumnName, valueColumnName: valueColumnName,
+            tableName: tableName, filterOptions: filterOption || "1 = 1", isDistinct: isDistinct === true }));
+        bindCombo(controlId, rows, "-SELECT-", isMultiSelect);
+    }
+
+    // Report filter variant of BindComboData: "All" (value 0) first unless multiple.
+    function BindComboDataReporting(controlId, idColumnName, valueColumnName, tableName, filterOption, isMultiSelect, isDistinct) {
+        var rows = parseJson(postSync("/GetComboItems", { idCoumnName: idColumnName, valueColumnName: valueColumnName,
+            tableName: tableName, filterOptions: filterOption || "1 = 1", isDistinct: isDistinct === true }));
+        bindCombo(controlId, rows, "All", isMultiSelect);
+    }
+
+    // Fills a select from a column list (POST /GetComboMultiItems): value = all columns but the last joined by "-", text = last column.
+    function BindTwoColumn(controlId, columnList, tableName, filterOption) {
+        var rows = parseJson(postSync("/GetComboMultiItems", { columnList: columnList, tableName: tableName, filterOptions: filterOption || "1=1" }));
+        var items = $.map($.isArray(rows) ? rows : [], function (row) {
+            return $.isArray(row) ? { value: row.slice(0, Math.max(row.length - 1, 1)).join("-"), text: row[row.length - 1] } : null;
+        });
+        fillSelect($("#" + controlId), items, { value: 0, text: "-Select-" });
+    }
+
+    // Fills a plaza select (POST /Home/GetCloseTollPlazaList?columnName=) and shows it for closed-tolling projects.
+    function BindPlaza(controlId, firstText, columnName) {
+        var rows = parseJson(postSync("/Home/GetCloseTollPlazaList?columnName=" + encodeURIComponent(columnName == null ? 0 : columnName)));
+        bindCombo(controlId, rows, "-" + String(firstText || "select").toUpperCase() + "-", false);
+        if (isHO()) {
+            $("#" + controlId).show();
+        }
+    }
+
+    // Report variant of BindPlaza for the multiple plaza list of closed-tolling reports.
+    function BindPlazaClosedtolling(controlId, firstText, columnName) {
+        BindPlaza(controlId, firstText, columnName);
+    }
+
+    // Returns the selected values of a select as "'v1','v2'," ("0" when nothing is selected).
+    function GetComboItems(controlId) {
+        var text = "";
+        $("#" + controlId + " option:selected").each(function () {
+            text += "'" + $(this).val() + "',";
+        });
+        return text === "" ? "0" : text;
+    }
+
+    // Returns the selected texts of a select as "t1,t2," ("" when nothing is selected).
+    function GetComboItemsText(controlId) {
+        var text = "";
+        $("#" + controlId + " option:selected").each(function () {
+            text += $(this).text() + ",";
+        });
+        return text;
+    }
+
+    /* ---------- add/edit forms ---------- */
+
+    // Puts the Save / Reset / Back buttons into an empty #formActionButton (when the view has none of its own).
+    function renderFormButtons() {
+        var $box = $("#formActionButton");
+        if (!$box.length || $box.children().length) {
+            return;
+        }
+        if (!$("#btnSave").length) {
+            $box.append('<button type="button" id="btnSave" class="btnSave" title="Save data"><i class="fa fa-floppy-o"></i> Save</button> ');
+        }
+        if (!$("#btnCancelForm").length) {
+            $box.append('<button type="reset" id="btnCancelForm" class="btnCancelForm" title="Reset form"><i class="fa fa-refresh"></i> Reset</button> ');
+        }
+        if (!$("#btnBack").length) {
+            $box.append('<button type="button" id="btnBack" class="btnBack" title="Back to list" style="display:none" onclick="window.location.reload()">Back to list</button>');
+        }
+    }
+
+    // Switches the add/edit form to "add" mode: Save button (when the user may write), Reset shown, Back hidden.
+    function FormSaveMode() {
+        renderFormButtons();
+        $(".btnSave").filter(function () { return $.trim($(this).text()) === "Update"; }).html('<i class="fa fa-floppy-o"></i> Save');
+        $("#btnBack").hide();
+        $("#btnCancelForm").show();
+        $("#btnSave").toggle(window.rWrite !== false);
+    }
+
+    // Shows the add form in place of the list (#addEditData / #viewGridData).
+    function AddNew() {
+        $("#viewGridData").hide();
+        $("#addEditData").show();
+        $("#txtStatus").val(0);
+        $("#divHO").toggle(isHO());
+        TextBoxFocus();
+    }
+
+    // Clears the text boxes of the page (not the list search box).
+    function ClearTextBoxes() {
+        $("input[type=text], input[type=password], input[type=number], input[type=email], input[type=tel], input:not([type]), textarea").not("#search").val("");
+    }
+
+    // Focuses the first enabled input of the visible add/edit form (else of the page).
+    function TextBoxFocus() {
+        setTimeout(function () {
+            var $area = $("#addEditData:visible");
+            ($area.length ? $area : $("body")).find("input[type=text], input:not([type]), input[type=number], input[type=date], input[type=datetime-local], select, textarea")
+                .filter(":visible:enabled").not("[readonly], #search").first().focus();
+        }, 0);
+    }
+
+    // Focuses the list's search box (#search).
+    function SetFocusToSearchBox() {
+        $(function () { $("#search").focus(); });
+    }
+
+    // Returns the plazas ticked in the head-office plaza box as "[{'DPlazaID':n},...]".
+    function selectedHoPlazas() {
+        var ids = $("input:checkbox.mulinput:checked").map(function () { return parseInt(this.value, 10); }).get();
+        if (!ids.length && Number($("#divSelectCloseTollPlaza").val()) > 0) {
+            ids.push(Number($("#divSelectCloseTollPlaza").val()));
+        }
+        return "[" + $.map(ids, function (id) { return "{'DPlazaID':" + id + "}"; }).join(",") + "]";
+    }
+
+    // Posts a form's jsonData to url (operationType 1 add, 2 update) and returns the answer status ("success" when saved).
+    function SaveUpdateData(jsonData, operationType, url, checkDupli, hoWithPlaza, async, resetMode) {
+        var status = "";
+        var data = { operationType: operationType, jsonData: jsonData, checkDupli: checkDupli === true };
+        if (hoWithPlaza !== false && isHO()) {
+            data.jsonDataPlaza = selectedHoPlazas();
+        }
+        $.ajax({
+            type: "POST", url: url, data: data, dataType: "text", async: async === true,
+            beforeSend: function () { $(".loader").show(); $("#btnSave").prop("disabled", true); },
+            success: function (text) {
+                var answer = first(parseJson(text)) || {};
+                status = String(answer.status || "").toLowerCase();
+                if (status === "success") {
+                    Message(answer.Message, "success", 2000);
+                    if (resetMode !== false) {
+                        $("form").trigger("reset");
+                        $("#txtStatus").val(0);
+                    }
+                    if (Number(operationType) === 2) {
+                        docCookies.setItem("force", 0, "Fri, 31 Dec 9999 23:59:59 GMT");
+                        setTimeout(function () { window.location.reload(); }, 2000);
+                    }
+                } else if (status === "noright") {
+                    Message("You do not have permission to perform this operation", "Warning", 5000);
+                } else {
+                    Message(answer.Message || "Could not save the data", answer.status || "Alert", 4500);
+                }
+            },
+            error: function () { Message("Could not send the data to the server", "Alert", 4500); },
+            complete: function () { $(".loader").hide(); $("#btnSave").prop("disabled", false); }
+        });
+        return status;
+    }
+
+    // SaveUpdateData for records that a head office saves for several plazas (sends the ticked plazas).
+    function SaveUpdateCloseTollingData(jsonData, operationType, url, checkDupli, hoWithPlaza, async) {
+        return SaveUpdateData(jsonData, operationType, url, checkDupli, hoWithPlaza !== false, async);
+    }
+
+    // Records the row as it was before an update (POST url, normally /Createdatahistory); returns the answer text.
+    function SaveChangeHistoryData(url, oldData, changeId) {
+        if (oldData == null || oldData === "") {
+            return "";
+        }
+        return postSync(url || "/Createdatahistory", {
+            Descriptiondata: typeof oldData === "string" ? oldData : JSON.stringify(oldData),
+            ChangeDataIdold: parseInt(changeId, 10) || 0
+        }) || "";
+    }
+
+    /* ---------- head-office (closed tolling) plaza controls ---------- */
+
+    // For closed-tolling projects shows the list's plaza selector and adds the plaza tick box (#divHO) to the add form.
+    function ShowHideHoControl() {
+        if (!isHO()) {
+            return;
+        }
+        $("#divSelectCloseTollPlaza").show();
+        if (!$("#divHO").length && $("#addEditData").length) {
+            var items = toOptions(parseJson(postSync("/Home/GetCloseTollPlazaList?columnName=0")));
+            var html = '<div id="divHO" class="q-ho-box" style="display:none"><strong>Plaza</strong> ' + $.map(items, function (item) {
+                return '<label><input type="checkbox" class="mulinput" value="' + esc(item.value) + '" /> ' + esc(item.text) + "</label>";
+            }).join(" ") + "</div>";
+            var $heading = $("#addEditData .heading").first();
+            if ($heading.length) {
+                $heading.after(html);
+            } else {
+                $("#addEditData").prepend(html);
+            }
+        }
+    }
+
+    // Shows (true) or hides the head-office plaza box of the add form (#divHO, #divPlazaBox).
+    function ShowHideHOPlaza(show) {
+        $("#divHO, #divPlazaBox").toggle(show === true && isHO());
+    }
+
+    // Shows the plaza selector above a list on closed-tolling projects.
+    function ShowCloseTollingGrid() {
+        $("#divSelectCloseTollPlaza, #divSelectCloseTollPlazaDDL").toggle(isHO());
+    }
+
+    /* ---------- form layout editing (drag and drop, labels) ---------- */
+
+    // Replaces the page's form body with the layout saved for it (POST /Admin/Default/GetUIDetails); after a save it reloads the page.
+    function GetUILayout(pageName) {
+        if (layoutSaved) {
+            window.location.reload();
+            return;
+        }
+        var list = parseJson(postSync("/Admin/Default/GetUIDetails", { pageName: pageName }));
+        var html = $.isArray(list) ? list[0] : null;
+        if (typeof html !== "string" || !$.trim(html)) {
+            return;
+        }
+        var $form = $("#" + pageName + "Form");
+        if (!$form.length) {
+            $form = $("form").filter(function () { return $(this).find(".drophere").length > 0; }).first();
+        }
+        $form.html(decodeLayout(html));
+    }
+
+    // Stores the form layout text (POST /Admin/Default/SaveUILayout); called as (jsonData, operationType) or (jsonData, name, operationType).
+    function SaveUILayout(jsonData, nameOrType, operationType) {
+        var type = typeof nameOrType === "string" ? operationType : nameOrType;
+        var answer = first(parseJson(postSync("/Admin/Default/SaveUILayout", { jsonData: jsonData, OperationType: type || 1 }))) || {};
+        layoutSaved = answer.status === "success";
+        Message(answer.Message || "Could not save the layout", answer.status || "Alert", 2000);
+    }
+
+    // Lets the user drag the form's controls (.draghere) between the drop cells (.drophere).
+    function makeDraggable() {
+        $("body").addClass("q-edit-mode");
+        $(".draghere").attr("draggable", "true");
+        if (dragBound) {
+            return;
+        }
+        dragBound = true;
+        $(document).on("dragstart", ".draghere[draggable=true]", function (e) {
+            dragSource = this;
+            e.originalEvent.dataTransfer.setData("text/plain", "");
+        }).on("dragover", ".drophere", function (e) {
+            if (dragSource) {
+                e.preventDefault();
+            }
+        }).on("drop", ".drophere", function (e) {
+            e.preventDefault();
+            var target = $(this).children(".draghere")[0];
+            if (dragSource && target !== dragSource && !$.contains(dragSource, this)) {
+                if (target) {
+                    dragSource.parentNode.appendChild(target);
+                }
+                this.appendChild(dragSource);
+            }
+            dragSource = null;
+        });
+    }
+
+    // Opens the control settings dialog for a form field's edit icon (label text, hide the field).
+    function ShowModel(icon) {
+        var $field = $(icon).closest(".draghere");
+        $("#uiModal").remove();
+        var $modal = $('<div id="uiModal" class="w3-modal" style="display:block"><div class="w3-modal-content w3-animate-zoom w3-card-4 q-ui-modal">' +
+            '<div class="w3-container w3-padding"><h4>Control settings</h4>' +
+            '<label>Label text</label><input type="text" id="txtModelLabel" maxlength="60" />' +
+            '<p><label><input type="checkbox" id="chkModelHide" /> Hide this control</label></p>' +
+            '<button type="button" id="btnUpdate" class="btnSave" onclick="UpdateModelValue()">Update</button> ' +
+            '<button type="button" class="btnCancelForm" onclick="$(\'#uiModal\').remove()">Cancel</button></div></div></div>');
+        $modal.data("field", $field).data("label", $(icon).siblings("label").first());
+        $modal.appendTo($("#showUIModal").length ? "#showUIModal" : "body");
+        $("#txtModelLabel").val($modal.data("label").text()).focus();
+        $("#chkModelHide").prop("checked", $field.hasClass("HideDiv"));
+    }
+
+    // Applies the control settings dialog to the field (the layout is kept when the user saves it).
+    function UpdateModelValue() {
+        var $modal = $("#uiModal"), text = $.trim($("#txtModelLabel").val());
+        if (!$modal.length) {
+            return;
+        }
+        if (text) {
+            $modal.data("label").text(text);
+        }
+        $modal.data("field").toggleClass("HideDiv", $("#chkModelHide").prop("checked"));
+        $modal.remove();
+    }
+
+    /* ---------- list pages (angular ui-grid) ---------- */
+
+    // Returns the rows of a list answer as an array.
+    function toRows(data) {
+        var rows = typeof data === "string" ? parseJson(data) : data;
+        return $.isArray(rows) ? rows : rows ? [rows] : [];
+    }
+
+    // Builds the grid columns from the row keys: a hidden column 0, then one per key, then edit/delete or cancel buttons.
+    function gridColumns(rows) {
+        var menu = rows.length > 1, hide = grid.hideColumns || [0];
+        var cols = [{ name: "_row", field: "", displayName: "", visible: false, enableHiding: true, enableColumnMenu: false }];
+        $.each(Object.keys(rows[0] || {}), function (i, key) {
+            if (key === "$$hashKey") {
+                return;
+            }
+            var col = { field: key, enableHiding: false, enableColumnMenu: menu };
+            if (key.toLowerCase() === "active") {
+                col.displayName = "Status";
+                col.width = "10%";
+                col.cellTemplate = '<div class="ui-grid-cell-contents" ng-class="row.entity.Active == 1 ? \'q-active\' : \'q-inactive\'">{{row.entity.Active == 1 ? "Active" : "InActive"}}</div>';
+            } else if (key.indexOf("Date") >= 0) {
+                col.cellFilter = "date:'dd/MM/yyyy'";
+            }
+            cols.push(col);
+        });
+        if (hide[0] != 0) {
+            $.each(hide, function (i, index) {
+                if (cols[index] && index > 0) {
+                    cols[index].visible = false;
+                }
+            });
+        }
+        if (window.rWrite !== false && $("#addEditData").length) {
+            if (grid.buttonName === "cancel") {
+                cols.push({ name: "_cancel", field: "", displayName: "Process Cancel", enableSorting: false, enableColumnMenu: false, width: 110,
+                    cellTemplate: '<div class="ui-grid-cell-contents"><span ng-if="row.entity.IsCancel == 0" class="fa fa-window-close-o q-grid-delete" title="Cancel this transaction" ng-click="grid.appScope.CancelAnyTransaction(row.entity)"></span><span ng-if="row.entity.IsCancel == 1" class="q-warning-text">Cancelled</span></div>' });
+            } else {
+                cols.push({ name: "_action", field: "", displayName: "", enableSorting: false, enableColumnMenu: false, width: 70,
+                    cellTemplate: '<div class="ui-grid-cell-contents"><span class="fa fa-edit q-grid-edit" title="Edit this item" ng-click="grid.appScope.EditState(row.entity)"></span> <span ng-if="row.entity.Active == 1" class="fa fa-trash q-grid-delete" title="InActive this item" ng-click="grid.appScope.DeleteData(row.entity)"></span></div>' });
+            }
+        }
+        return cols;
+    }
+
+    // Puts rows and their columns into a grid scope.
+    function applyGrid(scope, rows) {
+        scope.users = rows;
+        scope.gridOptions.columnDefs = gridColumns(rows);
+        scope.gridOptions.data = rows;
+        scope.gridOptions.enablePaginationControls = rows.length > window.pageSize * 1;
+        $("#btnExportData").toggle(rows.length > 0 && window.rExport !== false);
+    }
+
+    // Writes rows to an Excel (HTML table) file with the plaza header.
+    function exportRows(rows, cols, title) {
+        var head = GetPlazaDetailForReport()[0], span = cols.length + 1;
+        var html = '<table border="1"><tr><th colspan="' + span + '">' + esc(head.PlazaName) + "<br/>" + esc(head.PlazaAddress) + "</th></tr>" +
+            '<tr><td colspan="' + span + '">' + esc(title) + " &nbsp; Printed By : " + esc(head.PrintedBy) +
+            " &nbsp; Printed Date &amp; Time : " + SetCurrentDateTimeToControl(["NoControl"], 3) + "</td></tr><tr><th>Sr.No.</th>";
+        $.each(cols, function (i, col) {
+            html += "<th>" + esc(col.displayName || col.field.replace(/([a-z])([A-Z])/g, "$1 $2")) + "</th>";
+        });
+        html += "</tr>";
+        $.each(rows, function (r, row) {
+            html += "<tr><td>" + (r + 1) + "</td>";
+            $.each(cols, function (i, col) {
+                var value = row[col.field];
+                html += "<td>" + esc(col.field.toLowerCase() === "active" ? (value == 1 ? "Active" : "InActive") : value) + "</td>";
+            });
+            html += "</tr>";
+        });
+        html += '<tr><td colspan="' + span + '">Total Records: ' + rows.length + "</td></tr></table>";
+        download($.trim(title || "Export") + " " + SetCurrentDateTimeToControl(["NoControl"], 3).replace(/:/g, ".") + ".xls",
+            "\ufeff<html><head><meta charset=\"utf-8\"></head><body>" + html + "</body></html>", "application/vnd.ms-excel");
+    }
+
+    // Controller "uigridCtrl" of the list pages; the first (outermost) instance owns the data.
+    function gridController($scope, $filter) {
+        var owner = grid.scope = grid.scope || $scope;
+        $scope.searchText = "";
+        $scope.gridOptions = {
+            paginationPageSizes: [10, 25, 75], paginationPageSize: window.pageSize * 1 || 10, enableSorting: true,
+            enableRowSelection: false, enableRowHeaderSelection: false, columnDefs: [], data: [],
+            onRegisterApi: function (api) { $scope.grid1Api = $scope.gridApi = api; }
+        };
+        applyGrid($scope, grid.data);
+
+        // Filters the list by the search box text.
+        $scope.refreshData = function () {
+            $scope.gridOptions.data = $filter("filter")($scope.users, $scope.searchText);
+            $scope.gridOptions.enablePaginationControls = $scope.gridOptions.data.length > window.pageSize * 1;
+            $("#btnExportData").toggle($scope.gridOptions.data.length > 0 && window.rExport !== false);
+        };
+        // Replaces the list with new rows.
+        $scope.reloadData = function (data) {
+            applyGrid(owner, toRows(data));
+            owner.$evalAsync();
+        };
+        // Opens a row in the add/edit form (the view's DisplayEditData fills it).
+        $scope.EditState = function (row) {
+            $("#viewGridData").hide();
+            $("#addEditData").show();
+            TextBoxFocus();
+            if (typeof window.DisplayEditData === "function") {
+                window.DisplayEditData(row, "edit");
+            }
+            $("#divHO").toggle(row.CPlazaID > 0);
+            $("input:checkbox.mulinput").each(function () {
+                this.checked = parseInt(this.value, 10) === row.PlazaID;
+            });
+        };
+        // Sets a row inactive after confirmation (POST <list url>/Delete).
+        $scope.DeleteData = function (row) {
+            if (row.Active == 0) {
+                return;
+            }
+            confirmDialog(window.deleteMsg, function (yes) {
+                if (!yes) {
+                    return;
+                }
+                var answer = first(parseJson(postSync(grid.baseUrl + "/Delete/", { plazaId: row.PlazaID, id: row.ID, projectTypeId: row.ProjectTypeID,
+                    BATypeID: row.BATypeID, TypeID: row.TypeID, LaneOptTypeID: row.LaneOptTypeID }))) || {};
+                if (answer.status === "success") {
+                    row.Active = 0;
+                    owner.$evalAsync();
+                    Message(answer.Message, answer.status, 2000);
+                } else if (answer.status === "noright") {
+                    Message("You do not have permission to perform this operation", "Warning", 5000);
+                } else {
+                    Message(answer.Message || "Could not delete the record", answer.status || "Alert", 5000);
+                }
+            });
+        };
+        // Cancels a transaction row after confirmation (POST <list url>/CancelTransaction).
+        $scope.CancelAnyTransaction = function (row) {
+            confirmDialog(grid.message || "Do you want to cancel this transaction?", function (yes) {
+                if (!yes) {
+                    return;
+                }
+                var answer = first(parseJson(postSync(grid.baseUrl + "/CancelTransaction", { sourceID: row.ID, plazaID: row.PlazaID,
+                    rowDetails: JSON.stringify(row) }))) || {};
+                if (answer.status === "success") {
+                    row.IsCancel = 1;
+                    owner.$evalAsync();
+                }
+                Message(answer.Message || "Could not cancel the transaction", answer.status || "Alert", 4000);
+            });
+        };
+        // Loads the list of another plaza (closed tolling): POST <methodName or list url>/?plazaID=.
+        $scope.ShowCloseTollPlaza = function (plazaID, methodName, hideColumns, showButtons) {
+            var rows = toRows(postSync((methodName || grid.baseUrl + "/GetList") + "/?plazaID=" + encodeURIComponent(plazaID)));
+            if (!rows.length) {
+                Message("No records found", "alert", 4000);
+                $("#myGrid").hide();
+                return;
+            }
+            grid.hideColumns = hideColumns || [0];
+            grid.buttonName = showButtons && showButtons[0] !== "default" ? showButtons[0] : null;
+            applyGrid(owner, rows);
+            $("#myGrid").show();
+            owner.$evalAsync();
+        };
+        // Exports the list to an Excel file after confirmation.
+        $scope.export = function () {
+            var rows = owner.users || [];
+            if (!rows.length) {
+                Message("No record found", "", 2000);
+                return;
+            }
+            confirmDialog("Do you want to export data?", function (yes) {
+                if (yes) {
+                    exportRows(rows, $.grep(owner.gridOptions.columnDefs, function (col) { return col.field && col.visible !== false; }), $("#heading").text());
+                }
+            });
+        };
+    }
+
+    // Adds the Add New and Export buttons to the list header (#HeaderButton) by the user's rights.
+    function addGridHeaderButtons() {
+        var $header = $("#HeaderButton");
+        if (window.rWrite !== false && $("#addEditData").length && !$("#btnAddData").length) {
+            $header.prepend('<span id="btnAddData" class="q-header-btn" title="Add new record" onclick="AddNew()"><i class="fa fa-plus"></i> Add New</span>');
+        }
+        if (window.rExport !== false && !$("#btnExportData").length) {
+            $header.append('<span id="btnExportData" class="q-header-btn" title="Export data" onclick="angular.element(this).scope().export(this)">Export <i class="fa fa-file-excel-o"></i></span>');
+        }
+    }
+
+    // Loads a list from url + "/GetList" (or url itself when defaultUrl is false) into the page's grid (ng-app "uigridApp").
+    function FetchGridData(url, hideColumns, async, defaultUrl, tableWithPlazaId, buttonName, clickButtonMessage) {
+        defaultUrl = defaultUrl !== false;
+        Permision();
+        SetFocusToSearchBox();
+        grid.hideColumns = hideColumns || [0];
+        grid.buttonName = buttonName || null;
+        grid.message = clickButtonMessage || null;
+        grid.baseUrl = defaultUrl ? url.replace(/\/+$/, "") : window.location.pathname.replace(/\/+$/, "");
+        if (window.angular && !grid.registered) {
+            grid.registered = true;
+            window.angular.module("uigridApp", ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns", "ui.grid.resizeColumns"])
+                .controller("uigridCtrl", ["$scope", "$filter", gridController]);
+        }
+        if ($("#HeaderButton").length) {
+            addGridHeaderButtons();
+        } else {
+            $(addGridHeaderButtons);
+        }
+        $.ajax({
+            type: "POST", url: defaultUrl ? grid.baseUrl + "/GetList" : url, dataType: "text", async: async !== false,
+            beforeSend: function () { $("#loader").show(); },
+            success: function (text) {
+                if (tableWithPlazaId === true) {
+                    ShowHideHoControl();
+                }
+                if (window.rRead === false) {
+                    $("#myGrid, #search").hide();
+                    AddNew();
+                    $("#btnBackToList").hide();
+                }
+                grid.data = toRows(text);
+                if (grid.scope) {
+                    applyGrid(grid.scope, grid.data);
+                    grid.scope.$evalAsync();
+                }
+            },
+            complete: function () { $("#loader").hide(); }
+        });
+    }
+
+    /* ---------- publish ---------- */
+
+    if (!$.fn.modal) {
+        $.fn.modal = modalPlugin;
+        $(document).on("click", "[data-dismiss=modal]", function () {
+            $(this).closest(".modal").modal("hide");
+        });
+    }
+    $(document).on("click", ".q-menu-title", function () {
+        $(this).nextAll("a").toggle();
+    });
+
+    $.extend(window, {
+        docCookies: docCookies, Hide: Hide, Message: Message, confirmDialog: confirmDialog,
+        LoadSidebarMenu: LoadSidebarMenu, Logout: Logout, GetCurrentPageName: GetCurrentPageName,
+        GetCurrentPageNameEdit: GetCurrentPageNameEdit, Permision: Permision,
+        GetPlazaDetailForReport: GetPlazaDetailForReport, GetData: GetData,
+        RequiredValue: RequiredValue, RequiredValueCheckWhiteSpace: RequiredValueCheckWhiteSpace,
+        RequiredDropdown: RequiredDropdown, CheckConfirmPass: CheckConfirmPass, ShortNameValidate: ShortNameValidate,
+        DateVerification: DateVerification, DateCompare: DateCompare, DateCompareValidate: DateCompareValidate,
+        CompareDateTimeValidate: CompareDateTimeValidate, ValidateDate: ValidateDate,
+        validNumber: validNumber, validNum: validNum, validName: validName, validAlfaName: validAlfaName,
+        ValidateSplChar: ValidateSplChar, ValidateAddress: ValidateAddress, ValidateCode: ValidateCode,
+        ValidateAlphaNumeric: ValidateAlphaNumeric, ValidateNotOnlySplChar: ValidateNotOnlySplChar,
+        ValidateIp: ValidateIp, SetMaxLength: SetMaxLength, IsValidControl: IsValidControl,
+        SetCurrentDateTimeToControl: SetCurrentDateTimeToControl, GetCurrentSystemDate: GetCurrentSystemDate,
+        getFormattedDate: getFormattedDate, changeCarousel: changeCarousel, rotateCarousel: rotateCarousel, BindDDL: BindDDL, BindComboData: BindComboData,
+        BindComboDataReporting: BindComboDataReporting, BindTwoColumn: BindTwoColumn, BindPlaza: BindPlaza,
+        BindPlazaClosedtolling: BindPlazaClosedtolling, GetComboItems: GetComboItems, GetComboItemsText: GetComboItemsText,
+        FormSaveMode: FormSaveMode, AddNew: AddNew, ClearTextBoxes: ClearTextBoxes, TextBoxFocus: TextBoxFocus,
+        SetFocusToSearchBox: SetFocusToSearchBox, SaveUpdateData: SaveUpdateData,
+        SaveUpdateCloseTollingData: SaveUpdateCloseTollingData, SaveChangeHistoryData: SaveChangeHistoryData,
+        ShowHideHoControl: ShowHideHoControl, ShowHideHOPlaza: ShowHideHOPlaza, ShowCloseTollingGrid: ShowCloseTollingGrid,
+        GetUILayout: GetUILayout, SaveUILayout: SaveUILayout, makeDraggable: makeDraggable, ShowModel: ShowModel,
+        UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData
+    });
+})(window, window.jQuery);
