@@ -12,7 +12,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
     #line 1 "C:\MIVENIX_FEB-2024\tms_etc\tms-webapp\Areas\FasTag\Views\FastagViolation\Index.cshtml"
-using tms_webapp.ViewModels;
 
 #line default
 #line hidden

@@ -11,10 +11,7 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.Razor;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
-    using TMS_Web_App;
-    using TMS_Web_App.Models;
 #line 17 "D:\Project\Source\Working\Portal\Code\tms-webapp\Areas\FasTag\Views\OnlineTransactionStatus\Index.cshtml"
-using TMS_Web_App.Models.CommonClass;
 
 #line default
 #line hidden

@@ -12,12 +12,10 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "/Areas/FasTag/Views/_ViewImports.cshtml"
-using TMSWebApp;
 
 #line default
 
 #line 2 "/Areas/FasTag/Views/_ViewImports.cshtml"
-using TMS.DAL;
 
 #line default
 using Microsoft.AspNetCore.Razor.Hosting;

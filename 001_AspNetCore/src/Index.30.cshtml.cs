@@ -11,7 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.TagHelpers;
 #nullable restore
 #line 1 "/Areas/FasTag/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

@@ -12,7 +12,8 @@ namespace RalleLor.TMS.CommonLibrary.Helper
         MySql,
         Oracle,
         PostgreSQL,
-        SqlServer
+        SqlServer,
+        MsSql
     }
 
     public enum LaneDbConnectionType

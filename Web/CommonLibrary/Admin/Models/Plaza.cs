@@ -22,6 +22,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.Description);
             Map(x => x.PlazaType);
             Map(x => x.IsSource);
+            Map(x => x.FastagConfiguration);
             this.MapBase();
         }
     }

@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Mvc;
 using NHibernate;
 using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.CommonLibrary.Validation;
@@ -19,10 +20,11 @@ using System.Drawing;
 
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.Http;
-using static RalleLor.TMS.Web.Controllers.SessionExtensions;
+using static RalleLor.TMS.Web.Controllers.SessionJson;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
+    [Area("FasTag")]
     public class ETCTransactionController : Controller
     {
         public static MGeneralParameters lstGenParam = new MGeneralParameters();

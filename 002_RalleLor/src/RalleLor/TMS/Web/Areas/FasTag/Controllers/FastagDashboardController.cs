@@ -1,8 +1,14 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Linq;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
 using System.Net.NetworkInformation;
@@ -11,6 +17,7 @@ using System.Xml.Linq;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
+    [Area("FasTag")]
     public class FastagDashboardController : Controller
     {
         public static List<ServerServiceDetails> lstServicesList = new List<ServerServiceDetails>();

@@ -2,21 +2,26 @@ using Microsoft.AspNetCore.Mvc;
 using NHibernate;
 using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using System.Data;
 using Microsoft.AspNetCore.Http;
 using MySql.Data.MySqlClient;
+using ISession = NHibernate.ISession;
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
     /// <summary>
     /// Every action returns a JSON string on success and the literal "fail" when an exception is
     /// caught, so the page has to check for that text before parsing.
     /// </summary>
+    [Area("FasTag")]
     public class FastagReconciliationController:Controller
     {
         public IActionResult Index()

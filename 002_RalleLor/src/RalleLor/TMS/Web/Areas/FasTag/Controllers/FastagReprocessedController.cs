@@ -20,9 +20,11 @@ using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Validation;
 using RalleLor.TMS.Web.Controllers;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
+    [Area("FasTag")]
     public class FastagReprocessedController : Controller
     {
         #region Handling Request

@@ -4,6 +4,7 @@ using NHibernate;
 using NHibernate.Transform;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Validation;
 using RalleLor.TMS.Web.Controllers;
@@ -17,6 +18,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
+    [Area("FasTag")]
     public class ManualRequestAndResponseController : Controller
     {
         private string JsonString;

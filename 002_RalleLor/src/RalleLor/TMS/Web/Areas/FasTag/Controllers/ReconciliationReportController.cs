@@ -4,6 +4,7 @@ using NHibernate;
 using NHibernate.Transform;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
 using System;
@@ -16,6 +17,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
     /// Reconciliation report of reprocessed tag transactions, limited to the plaza of the logged-in
     /// user.
     /// </summary>
+    [Area("FasTag")]
     public class ReconciliationReportController : Controller
     {
         public IActionResult Index()

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
@@ -22,6 +23,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
     /// JSON, and the two image actions build each transaction's front and rear camera image
     /// addresses from settings that ManualTransaction loads.
     /// </summary>
+    [Area("FasTag")]
     public class ReviewManualTransactionController : Controller
     {
         /// <summary>

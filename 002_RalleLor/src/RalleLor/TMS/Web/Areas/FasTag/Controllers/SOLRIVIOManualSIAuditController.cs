@@ -7,7 +7,14 @@ using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Validation;
 using RalleLor.TMS.Web.Controllers;
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Http;
 using System.Text;
 using System.Text.Json;
 
@@ -15,6 +22,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
+    [Area("FasTag")]
     public class SOLRIVIOManualSIAuditController : Controller
     {
         public static MGeneralParameters lstGenParam = new MGeneralParameters();

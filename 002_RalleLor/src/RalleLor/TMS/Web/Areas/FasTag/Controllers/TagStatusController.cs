@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RalleLor.TMS.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;
@@ -21,7 +22,9 @@ using System.Xml.Linq;
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    using Helper = RalleLor.TMS.CommonLibrary.Helper;
 
+    [Area("FasTag")]
     public class TagStatusController : Controller
     {
         #region GETS

@@ -19,6 +19,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
+    [Area("FasTag")]
     public class ViolationTransactionController : Controller
     {
 

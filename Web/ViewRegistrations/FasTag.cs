@@ -1,0 +1,20 @@
+using Microsoft.AspNetCore.Razor.Hosting;
+
+// The first commit's compiled views of /Areas/FasTag, registered for their paths.
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_ETCTransaction_Index), "mvc.1.0.view", "/Areas/FasTag/Views/ETCTransaction/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_FastagAPIConfig_CreateFastagApi), "mvc.1.0.view", "/Areas/FasTag/Views/FastagAPIConfig/CreateFastagApi.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_FastagAPIConfig_Index), "mvc.1.0.view", "/Areas/FasTag/Views/FastagAPIConfig/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_FastagErrReason_CreateFastagErrReason), "mvc.1.0.view", "/Areas/FasTag/Views/FastagErrReason/CreateFastagErrReason.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_FastagErrReason_Index), "mvc.1.0.view", "/Areas/FasTag/Views/FastagErrReason/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_FastagReconciliation_FastagReconDtl), "mvc.1.0.view", "/Areas/FasTag/Views/FastagReconciliation/FastagReconDtl.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_FastagViolation_Index), "mvc.1.0.view", "/Areas/FasTag/Views/FastagViolation/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_ManualRequestAndResponse_Index), "mvc.1.0.view", "/Areas/FasTag/Views/ManualRequestAndResponse/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_OSITransactionList_Index), "mvc.1.0.view", "/Areas/FasTag/Views/OSITransactionList/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_OnlineTransactionStatus_Index), "mvc.1.0.view", "/Areas/FasTag/Views/OnlineTransactionStatus/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_ReconciliationReport_Index), "mvc.1.0.view", "/Areas/FasTag/Views/ReconciliationReport/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_ReviewManualTransaction_Index), "mvc.1.0.view", "/Areas/FasTag/Views/ReviewManualTransaction/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_SOLRIVIOManualSIAudit_Index), "mvc.1.0.view", "/Areas/FasTag/Views/SOLRIVIOManualSIAudit/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_TagStatus_Index), "mvc.1.0.view", "/Areas/FasTag/Views/TagStatus/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_TagStatus_OnlineTagStatus), "mvc.1.0.view", "/Areas/FasTag/Views/TagStatus/OnlineTagStatus.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_ViolationTransaction_Index), "mvc.1.0.view", "/Areas/FasTag/Views/ViolationTransaction/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_ViolationTransaction_ReviewViolationTransaction), "mvc.1.0.view", "/Areas/FasTag/Views/ViolationTransaction/ReviewViolationTransaction.cshtml")]
