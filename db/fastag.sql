@@ -44,6 +44,9 @@ CREATE TABLE IF NOT EXISTS fasttagtransactionupload (
   VTP VARCHAR(10), TransactionTimestamp VARCHAR(30), Transaction_Timestamp DATETIME NULL
 );
 
+-- The 2.4 screens name the same table with one t.
+CREATE OR REPLACE VIEW fastagtransactionupload AS SELECT * FROM fasttagtransactionupload;
+
 CREATE TABLE IF NOT EXISTS fastagtxnreasondetail (
   ID INT AUTO_INCREMENT PRIMARY KEY, Txnid VARCHAR(50), ReasonCode VARCHAR(50)
 );
@@ -187,7 +190,7 @@ CREATE TABLE IF NOT EXISTS ositransactions (
 CREATE TABLE IF NOT EXISTS lanetransactionsprocesstime (
   ID BIGINT AUTO_INCREMENT PRIMARY KEY, LaneTransactionNumber BIGINT, HTransactionNumber DECIMAL(25,0),
   IsSI INT NOT NULL DEFAULT 0, SIRemark VARCHAR(500), SIAuditUserID VARCHAR(50), SIAuditDateTime DATETIME NULL,
-  IsAuditorAccepted INT NOT NULL DEFAULT 0, OCRAnprNumber VARCHAR(20)
+  IsAuditorAccepted INT NOT NULL DEFAULT 0, IsAuditCancel INT NOT NULL DEFAULT 0, OCRAnprNumber VARCHAR(20)
 );
 
 -- Mapping of the plaza's classes to NPCI classes, offline upload classes and bank comparison.
@@ -267,7 +270,8 @@ SELECT lt.ProjectID, lt.PlazaID, lt.TDateTime AS Txnts, lt.LaneID, CONCAT('Lane 
   IFNULL(ftu.ViolationAmount, 0) AS ViolationAcceptedAmount, lt.IsReprocessed,
   CASE pt.IsSI WHEN 0 THEN 'Pending' WHEN 1 THEN 'Accepted' WHEN 2 THEN 'AutoAudited' ELSE 'Rejected' END AS IsSI,
   CASE pt.IsAuditorAccepted WHEN 0 THEN 'UnAudited' WHEN 1 THEN 'Accepted' ELSE 'Rejected' END AS IsAuditorAccepted,
-  IFNULL(pt.SIAuditUserID, '') AS SIAuditUserID, DATE_FORMAT(pt.SIAuditDateTime, '%Y-%m-%d %H:%i:%s') AS SIAuditDateTime, lt.ATTRIBUTE_13
+  IFNULL(pt.SIAuditUserID, '') AS SIAuditUserID, DATE_FORMAT(pt.SIAuditDateTime, '%Y-%m-%d %H:%i:%s') AS SIAuditDateTime, lt.ATTRIBUTE_13,
+  pt.IsAuditCancel
 FROM lanetransactions lt
 INNER JOIN lanetransactionsprocesstime pt ON pt.LaneTransactionNumber = lt.LaneTransactionNumber
 LEFT JOIN msubclass sc ON sc.SubClassID = lt.TCSubClassID
@@ -341,17 +345,20 @@ INSERT IGNORE INTO mserverservices (ServiceID, ServiceName, ServiceStatusCommand
 UPDATE mplazas SET ShortName = IFNULL(ShortName, 'PL01'), ServerIPAddress = IFNULL(ServerIPAddress, '127.0.0.1') WHERE PlazaID = 1;
 
 -- General parameters the FASTag screens read by ID. The FASTag module (8) list starts with the
--- reprocess window in days (36) and its first page hour (38). The bank's addresses point at
+-- reprocess window in days (36) and its page hour (38) (the screens read them as the 1st and
+-- 3rd of the list); the violation screen reads the 9th (64) as the AVC camera image switch. The bank's addresses point at
 -- the stand-in (stubs/FastagApi) on 127.0.0.1:5208.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
-  (26, 8, 'Image server address and port', '127.0.0.1,5208'),
+  (26, 2, 'Image server address and port', '127.0.0.1,5208'),
   (36, 8, 'FASTag reprocess window (days)', '3'),
   (37, 8, 'FASTag reprocess from lane transactions (1 = on)', '1'),
   (38, 8, 'FASTag reprocess page default hour', '72'),
+  (39, 8, 'FASTag violation images per transaction', '3'),
   (40, 8, 'Image server (host:port)', '127.0.0.1:5208'),
   (41, 8, 'FASTag tag details API', 'http://127.0.0.1:5208/FastagApi/GetTagDetails'),
   (56, 8, 'FASTag services: 2.4 service|2.5 service|bank response folder', 'tms-fastag-sftp|tms-fastag|/tmp/tms-fastag-bankresp/'),
   (62, 8, 'Image path by year and month (1) or by snap folder (0)', '1'),
+  (64, 8, 'Profiler/AVC camera image shown (1 = on)', '1'),
   (81, 8, 'Image file extensions: front, rear, profiler', '.jpg,.jpg,.jpg'),
   (82, 8, 'Bank violation response table', 'fastagviolationresponse'),
   (83, 8, 'SI manual audit allowed (1 = on)', '1'),

@@ -67,9 +67,9 @@ namespace TMS.Stubs.FastagApi
 
         private void Map(WebApplication app)
         {
-            app.MapPost("/FastagApi/Tags", async (HttpContext context) =>
+            app.MapPost("/FastagApi/Tags", async (HttpRequest request) =>
             {
-                Tag tag = await JsonSerializer.DeserializeAsync<Tag>(context.Request.Body, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+                Tag tag = await JsonSerializer.DeserializeAsync<Tag>(request.Body, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
                 if (tag == null || string.IsNullOrWhiteSpace(tag.TagId))
                 {
                     return Results.BadRequest("TagId required");
@@ -77,23 +77,23 @@ namespace TMS.Stubs.FastagApi
                 tags[tag.TagId] = tag;
                 return Results.Ok(tags.Count);
             });
-            app.MapPost("/FastagApi/GetTagDetails", async (HttpContext context) => Xml(202, TagDetails(await Body(context))));
-            app.MapPost("/FastagApi/ReqPay", async (HttpContext context) => Xml(202, ReqPay(await Body(context))));
-            app.MapPost("/FastagApi/ChkTxnDetails", async (HttpContext context) => Xml(200, ChkTxn(await Body(context))));
+            app.MapPost("/FastagApi/GetTagDetails", async (HttpRequest request) => Xml(202, TagDetails(await Body(request))));
+            app.MapPost("/FastagApi/ReqPay", async (HttpRequest request) => Xml(202, ReqPay(await Body(request))));
+            app.MapPost("/FastagApi/ChkTxnDetails", async (HttpRequest request) => Xml(200, ChkTxn(await Body(request))));
             app.MapGet("/api/init", () => Results.Json(new { status = "ok", images = images.Count }));
-            app.MapPost("/api/alpr", async (HttpContext context) =>
+            app.MapPost("/api/alpr", async (HttpRequest request) =>
             {
-                using JsonDocument doc = await JsonDocument.ParseAsync(context.Request.Body);
+                using JsonDocument doc = await JsonDocument.ParseAsync(request.Body);
                 string base64 = doc.RootElement.TryGetProperty("Base64Image", out JsonElement b) ? b.GetString() : "";
                 string plate = ReadPlate(base64);
                 return plate == ""
                     ? Results.Content("", "application/json")
                     : Results.Json(new[] { new { PlateNumber = plate, Accuracy = 90, Rect = "0,0,0,0", ClassId = 1, ClassName = "Car", Person = new object[0], Remarks = "", VehRect = "0,0,0,0", Sequence = 1, VehicleAccuracy = 90 } });
             });
-            app.MapPut("/{**path}", async (HttpContext context, string path) =>
+            app.MapPut("/{**path}", async (HttpRequest request, string path) =>
             {
                 using var memory = new MemoryStream();
-                await context.Request.Body.CopyToAsync(memory);
+                await request.Body.CopyToAsync(memory);
                 images["/" + path] = memory.ToArray();
                 return Results.Ok(memory.Length);
             });
@@ -101,9 +101,9 @@ namespace TMS.Stubs.FastagApi
                 images.TryGetValue("/" + path, out byte[] data) ? Results.File(data, "image/jpeg") : Results.NotFound());
         }
 
-        private static async Task<string[]> Body(HttpContext context)
+        private static async Task<string[]> Body(HttpRequest request)
         {
-            using var reader = new StreamReader(context.Request.Body, Encoding.UTF8);
+            using var reader = new StreamReader(request.Body, Encoding.UTF8);
             return (await reader.ReadToEndAsync()).Split(',').Select(x => x.Trim()).ToArray();
         }
 

@@ -157,6 +157,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string SIAuditUserID { get; set; }
         public virtual string SIAuditDateTime { get; set; }
         public virtual int ATTRIBUTE_13 { get; set; }
+        public virtual int IsAuditCancel { get; set; }
     }
 
     /// <summary>

@@ -95,6 +95,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public virtual int ID { get; set; }
         public virtual string DefaultValue { get; set; }
+        public virtual int Visible { get; set; }
     }
 
     public class GetRightForDashBoard

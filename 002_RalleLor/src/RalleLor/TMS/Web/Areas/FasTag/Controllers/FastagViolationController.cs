@@ -50,6 +50,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             public virtual int IsViolation { get; set; }
             public virtual string FastagTrxnNumber { get; set; }
             public virtual string VehicleNo { get; set; }
+            public virtual string LaneID { get; set; }
             public virtual string Lane { get; set; }
             public virtual string DateTime { get; set; }
             public virtual string TagID { get; set; }

@@ -1,0 +1,372 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace TMS.Tests
+{
+    /// <summary>
+    /// The FASTag screens through their controllers, signed in as the administrator with the
+    /// FasTag module opened. The bank API, image store and ALPR stand-in runs in-process on
+    /// 127.0.0.1:5208 (where the seeded settings point); the systemctl stand-in answers for the
+    /// services.
+    /// </summary>
+    [Collection("App")]
+    public class FasTagTests
+    {
+        public const string StandInUrl = "http://127.0.0.1:5208";
+        private static readonly object startLock = new object();
+        private static bool started;
+        private readonly AppFactory app;
+        private static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd");
+
+        public FasTagTests(AppFactory app)
+        {
+            this.app = app;
+            lock (startLock)
+            {
+                if (!started)
+                {
+                    TMS.Stubs.FastagApi.FastagApiStandIn.Start(StandInUrl);
+                    string dir = AppContext.BaseDirectory;
+                    while (!Directory.Exists(Path.Combine(dir, "stubs", "services", "bin")))
+                    {
+                        dir = Path.GetDirectoryName(dir);
+                    }
+                    Environment.SetEnvironmentVariable("PATH", Path.Combine(dir, "stubs", "services", "bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
+                    Environment.SetEnvironmentVariable("TMS_SERVICES_STATE", Path.Combine(Path.GetTempPath(), "tms-services-" + Guid.NewGuid().ToString("N")));
+                    started = true;
+                }
+            }
+        }
+
+        private async Task<HttpClient> SignInFasTag()
+        {
+            HttpClient client = await app.SignIn();
+            await AppFactory.Post(client, "/UpdateModule", "moduleId", "8", "moduleName", "FasTag");
+            await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "8");
+            return client;
+        }
+
+        private static async Task RegisterTag(string tagId, string regNumber, string tid, string excCode = "00")
+        {
+            using var http = new HttpClient();
+            string json = "{\"TagId\":\"" + tagId + "\",\"RegNumber\":\"" + regNumber + "\",\"Tid\":\"" + tid + "\",\"VehicleClass\":\"VC4\",\"ExcCode\":\"" + excCode + "\"}";
+            (await http.PostAsync(StandInUrl + "/FastagApi/Tags", new StringContent(json, Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
+        }
+
+        private static void LaneTransaction(long number, string columns = "", string values = "")
+        {
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = @p0", number);
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, TDateTime, TCClassID, TCSubClassID, AVCClassID, PaymentMeansID, IsHandheld"
+                + columns + ") VALUES (@p0, 1, 1, 2, 1, NOW(), 1, 1, 3, 10, 4" + values + ")", number);
+        }
+
+        [Theory]
+        [InlineData("/FasTag/ETCTransaction", "ETCTransaction/SearchTransaction")]
+        [InlineData("/FasTag/FastagErrReason", "/FasTag/FastagErrReason")]
+        [InlineData("/FasTag/FastagAPIConfig", "SaveUpdateFastagApi")]
+        [InlineData("/FasTag/FastagDashboard", "GetFastagDashboard")]
+        [InlineData("/FasTag/FastagReconciliation", "GetAllGridTrxDtl")]
+        [InlineData("/FasTag/FastagReprocessed", "TransAutoReprocess")]
+        [InlineData("/FasTag/FastagViolation", "FastagViolation")]
+        [InlineData("/FasTag/ManualFastagReprocess", "TransProcess")]
+        [InlineData("/FasTag/ManualRequestAndResponse", "ManualRequestResponse")]
+        [InlineData("/FasTag/OSITransactionList", "GetGridList")]
+        [InlineData("/FasTag/OnlineTransactionStatus", "OnlineTransactionStatus")]
+        [InlineData("/FasTag/ReconciliationReport", "ReconciliationReport/GetTransaction")]
+        [InlineData("/FasTag/ReviewManualTransaction", "ManualTransaction")]
+        [InlineData("/FasTag/SOLRIVIOManualSIAudit", "SOLRIVIOManualSIAudit")]
+        [InlineData("/FasTag/TagStatus", "FindOnlineTagStatus")]
+        [InlineData("/FasTag/UploadTransaction", "InsertFastagData")]
+        [InlineData("/FasTag/ViolationTransaction", "SearchViolationTransaction")]
+        [InlineData("/FasTag/ViolationTransaction/ReviewViolation", "SearchViolationReview")]
+        public async Task Screen_OpensFromTheMenu(string url, string marker)
+        {
+            HttpClient client = await SignInFasTag();
+            Assert.Contains(url.Trim('/'), await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "8"));
+            HttpResponseMessage page = await client.GetAsync(url);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            Assert.Contains(marker, await page.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task ErrorReason_CreateEditDelete_AndDuplicateRefused()
+        {
+            AppFactory.Sql("DELETE FROM fastagerrreason WHERE Description LIKE 'FT test reason%'");
+            HttpClient client = await SignInFasTag();
+            await client.GetAsync("/FasTag/FastagErrReason");
+            string json = "{'MIAFRTypedID'':'1','Description':'FT test reason','ReasonCode':'FTR1','Active':'1'}";
+            Assert.Contains("success", await AppFactory.Post(client, "/FasTag/FastagErrReason/SaveUpdateErrorReason", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("duplicate", await AppFactory.Post(client, "/FasTag/FastagErrReason/SaveUpdateErrorReason", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            int id = Convert.ToInt32(AppFactory.Sql("SELECT ErrReasonID FROM fastagerrreason WHERE Description = 'FT test reason'"));
+            string edit = "{'ID':" + id + ",'MIAFRTypedID':'1','Description':'FT test reason 2','ReasonCode':'FTR2','Active':'1'}";
+            Assert.Contains("Updated", await AppFactory.Post(client, "/FasTag/FastagErrReason/SaveUpdateErrorReason", "operationType", "2", "jsonData", edit, "checkDupli", "true"));
+            string list = await AppFactory.Post(client, "/FasTag/FastagErrReason/GetList");
+            Assert.Contains("\"ReasonCode\":\"FTR2\"", list);
+            Assert.Contains("\"FastagType\":\"Fastag rejection\"", list);
+            Assert.Contains("deleted", await AppFactory.Post(client, "/FasTag/FastagErrReason/Delete", "id", id.ToString()));
+            Assert.Equal(0, AppFactory.Sql("SELECT Active FROM fastagerrreason WHERE ErrReasonID = @p0", id));
+        }
+
+        [Fact]
+        public async Task ApiConfig_CreateEditDelete_AndDuplicateRefused()
+        {
+            AppFactory.Sql("DELETE FROM fastagapiconfig WHERE ApiName LIKE 'FTApiTest%'");
+            HttpClient client = await SignInFasTag();
+            await client.GetAsync("/FasTag/FastagAPIConfig");
+            string json = "{'ApiName'':'FTApiTest','ApiPath':'http://127.0.0.1:5208/FastagApi/ReqPay','DefaultReqTime':'5','OperationTime':'2024-05-01','Active':'1'}";
+            Assert.Contains("success", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/SaveUpdateFastagApi", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("duplicate", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/SaveUpdateFastagApi", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            int id = Convert.ToInt32(AppFactory.Sql("SELECT ApiID FROM fastagapiconfig WHERE ApiName = 'FTApiTest'"));
+            string edit = json.Replace("FTApiTest", "FTApiTest2").Replace("'5'", "'15'").Replace("{", "{'ID':" + id + ",");
+            Assert.Contains("Updated", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/SaveUpdateFastagApi", "operationType", "2", "jsonData", edit, "checkDupli", "true"));
+            Assert.Contains("\"ApiName\":\"FTApiTest2\",\"ApiPath\":\"http://127.0.0.1:5208/FastagApi/ReqPay\",\"DefaultReqTime\":15", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/GetList"));
+            Assert.Contains("deleted", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/Delete", "id", id.ToString()));
+            Assert.Equal(0, AppFactory.Sql("SELECT Active FROM fastagapiconfig WHERE ApiID = @p0", id));
+        }
+
+        [Fact]
+        public async Task EtcTransactions_SearchByDateAndTag_AndImagePath()
+        {
+            LaneTransaction(910000000001);
+            AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE Txnid = 'FTETC0001'");
+            AppFactory.Sql("INSERT INTO fasttagtransactionupload (LaneID, LaneTransactionNumber, Txnid, Txnts, RVRts, VehicleTagID, TMDTagVRN, TMDTagVC, VDAVC, Result, AcceptedAmount)"
+                + " VALUES (2, 910000000001, 'FTETC0001', NOW(), NOW(), 'TAGETC0001', 'MH01AB1234', 'VC4', 'VC4', 'ACCEPTED', 65)");
+            HttpClient client = await SignInFasTag();
+            await client.GetAsync("/FasTag/ETCTransaction");
+            string rows = await AppFactory.Post(client, "/FasTag/ETCTransaction/SearchTransaction", "StartDate", Today, "EndDate", Today, "LaneID", "0", "TCSubClassID", "0",
+                "ProcessMode", "7", "TagID", "TAGETC0001", "ShiftID", "0", "IsTxntsDate", "1");
+            Assert.Contains("\"FastagTransactionNumber\":\"FTETC0001\"", rows);
+            Assert.Contains("\"LTransactionNumber\":\"910000000001\"", rows);
+            Assert.Equal("[]", await AppFactory.Post(client, "/FasTag/ETCTransaction/SearchTransaction", "StartDate", "2001-01-01", "EndDate", "2001-01-01", "ProcessMode", "7", "IsTxntsDate", "1"));
+            string image = await AppFactory.Post(client, "/FasTag/ETCTransaction/GetTransactionImageFront", "LTNumber", "102015062412000001", "LaneId", "2", "ShiftId", "1", "ImgDateTime", "2024-06-15", "PlazaId", "1");
+            Assert.Equal("\"http://127.0.0.1:5208/DTP/PL01/Front/2024/06/2024-06-15/Lane20/Shift(1)/102015062412000001.jpg\"", image);
+        }
+
+        [Fact]
+        public async Task Dashboard_FiguresAndPayRequestsOfTheDay()
+        {
+            AppFactory.Sql("DELETE FROM fastagreqpay WHERE FastagTransactionNumber = 'FTDASH0001'");
+            AppFactory.Sql("INSERT INTO fastagreqpay (FastagTransactionNumber, TransactionDateTime, TagID, VRN, TollFare, Result, RequestTime) VALUES ('FTDASH0001', NOW(), 'TAGD1', 'KA01X1', 95, 'ACCEPTED', NOW())");
+            HttpClient client = await SignInFasTag();
+            string figures = await AppFactory.Post(client, "/FasTag/FastagDashboard/GetFastagDashboard");
+            Assert.Contains("\"ReqPayCount\"", figures);
+            Assert.Contains("\"PendingResponse\"", figures);
+            string reqPay = await AppFactory.Post(client, "/FasTag/FastagDashboard/GetReqPay");
+            Assert.Contains("\"FastagTransactionNumber\":\"FTDASH0001\"", reqPay);
+            Assert.Contains("\"TollFare\":95", reqPay);
+        }
+
+        [Fact]
+        public async Task Services_StatusStartAndRecheck_ThroughTheServiceManager()
+        {
+            HttpClient client = await SignInFasTag();
+            Assert.Equal("fail", await AppFactory.Post(client, "/FasTag/FastagDashboard/CheckServiceStatus"));
+            Assert.Equal("success", await AppFactory.Post(client, "/FasTag/FastagDashboard/RestartService"));
+            Assert.Equal("success", await AppFactory.Post(client, "/FasTag/FastagDashboard/CheckServiceStatus"));
+            string services = await AppFactory.Post(client, "/FasTag/FastagDashboard/GetServerServices");
+            Assert.Contains("\"ServiceID\":1,\"ServiceName\":\"FASTag 2.4 SFTP service\"", services);
+            Assert.Contains("\"ServiceStatus\":0", services);
+            Assert.Equal("true", await AppFactory.Post(client, "/FasTag/FastagDashboard/ServiceRestart", "serivceId", "1"));
+            Assert.Equal("success", await AppFactory.Post(client, "/FasTag/FastagDashboard/CheckSftpServiceStatus"));
+        }
+
+        [Fact]
+        public async Task Reconciliation_BlacklistRows_AndTheBrokenCountQueryAnswersFail()
+        {
+            AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE TagID = 'TAGREC0001'");
+            AppFactory.Sql("INSERT INTO fasttagtransactionupload (TagID, TID, VRN, VTP, TransactionTimestamp, Transaction_Timestamp) VALUES ('TAGREC0001', 'TIDREC', 'DL01R1', 'LVAN', '2024-06-01 10:00:00', '2024-06-01 10:00:00')");
+            HttpClient client = await SignInFasTag();
+            string rows = await AppFactory.Post(client, "/FasTag/FastagReconciliation/GetBlklistRowdtl", "laneId", "1", "TagId", "TAGREC0001");
+            Assert.Equal("[{\"TransactionTimestamp\":\"2024-06-01 10:00:00\",\"TID\":\"TIDREC\",\"VRN\":\"DL01R1\"}]", rows);
+            Assert.Equal("fail", await AppFactory.Post(client, "/FasTag/FastagReconciliation/SearchTransaction", "StartDate", Today));
+        }
+
+        [Fact]
+        public async Task Reprocess_DeclinedTransaction_GetsNewNumberAndHistory()
+        {
+            long number = 920000000001;
+            LaneTransaction(number, ", CardID", ", 'TAGRP0001'");
+            LaneTransaction(number + 1);
+            AppFactory.Sql("DELETE FROM ihmcltollreconciliation WHERE TagId = 'TAGRP0001'");
+            AppFactory.Sql("DELETE FROM fastagreprocessedhistory WHERE OldLaneTransactionNumber = @p0", number);
+            AppFactory.Sql("INSERT INTO ihmcltollreconciliation (LaneID, LaneTransactionNumber, FastagTransactionNumber, TransactionDateTime, TagId, TId, PlateNumber, TagClass, ReasonCode)"
+                + " VALUES (2, @p0, 'FTRP0001', NOW(), 'TAGRP0001', 'TIDRP', 'GJ01RP1', 'VC4', 'DECLINED')", number);
+            HttpClient client = await SignInFasTag();
+            string rows = await AppFactory.Post(client, "/FasTag/FastagReprocessed/GetTransaction", "StartDate", Today, "TagId", "TAGRP0001", "ReasonCode", "DECLINED", "isRealTime", "0", "isSearch", "0");
+            Assert.Contains("\"LaneTransactionN\":\"920000000001\"", rows);
+            string selected = rows.Replace("\"Isprocess\":0", "\"Isprocess\":1");
+            Assert.Contains("success", await AppFactory.Post(client, "/FasTag/FastagReprocessed/TransAutoReprocess", "malTransList", selected));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsProcessed FROM ihmcltollreconciliation WHERE TagId = 'TAGRP0001'"));
+            Assert.Equal(920000000002L, AppFactory.Sql("SELECT NewLaneTransactionNumber FROM fastagreprocessedhistory WHERE OldLaneTransactionNumber = @p0", number));
+            Assert.Contains("\"FastagTransactionNumber\":\"FTRP0001\"", await AppFactory.Post(client, "/FasTag/ReconciliationReport/GetTransaction", "StartDate", Today, "EndDate", Today, "TagID", ""));
+        }
+
+        [Fact]
+        public async Task Reprocess_AndManualReprocess_ReadTheVehiclesTagsFromTheBank()
+        {
+            await RegisterTag("TAGBANK0001", "MH12BK0001", "TIDBANK1");
+            await RegisterTag("TAGBANK0002", "MH12BK0001", "TIDBANK2", "05");
+            HttpClient client = await SignInFasTag();
+            string all = await AppFactory.Post(client, "/FasTag/FastagReprocessed/GetTagStatusDtl", "VehNo", "MH12BK0001");
+            Assert.Contains("\"TagID\":\"TAGBANK0001\"", all);
+            Assert.Contains("\"EXCCODE\":\"Blacklist\"", all);
+            string valid = await AppFactory.Post(client, "/FasTag/ManualFastagReprocess/GetTagStatusDtl", "VehicleNo", "MH12BK0001");
+            Assert.Contains("TAGBANK0001", valid);
+            Assert.DoesNotContain("TAGBANK0002", valid);
+            Assert.Equal("[]", await AppFactory.Post(client, "/FasTag/ManualFastagReprocess/GetTagStatusDtl", "VehicleNo", "UNKNOWN01"));
+        }
+
+        [Theory]
+        [InlineData("VC4 Car/Jeep/Van", "success", 3)]
+        [InlineData("No such class", "Select Valid Tag Class", 0)]
+        public async Task ManualReprocess_ProcessesWithAValidTagClassOnly(string tagClass, string answer, int attribute)
+        {
+            long number = 930000000001;
+            LaneTransaction(number, ", TIDNo, PosId, ATTRIBUTE_1", ", 'NA', 'NA', 0");
+            HttpClient client = await SignInFasTag();
+            string rows = await AppFactory.Post(client, "/FasTag/ManualFastagReprocess/GetTransactionList", "StartDate", Today, "Status", "0");
+            Assert.Contains("\"LaneTransactionN\":\"930000000001\"", rows);
+            string trans = "[{'LaneTransactionN':'930000000001','TagClass':'" + tagClass + "','CardID':'TAGMAN0001','TIDNo':'TIDMAN','VehicleNumber':'UP01MN1'}]";
+            Assert.Contains(answer, await AppFactory.Post(client, "/FasTag/ManualFastagReprocess/TransProcess", "transList", trans));
+            Assert.Equal(attribute, AppFactory.Sql("SELECT ATTRIBUTE_1 FROM lanetransactions WHERE LaneTransactionNumber = @p0", number));
+        }
+
+        [Fact]
+        public async Task FastagViolation_ListsUnmatchedViolationsOfTheDay()
+        {
+            AppFactory.Sql("DELETE FROM t_fastagtxn_unmatched WHERE FastagTrxnNumber = 'FTVIO0001'");
+            AppFactory.Sql("INSERT INTO t_fastagtxn_unmatched (Lane, TagClassID, TCSubClassID, AVCClassID, IsViolation, FastagTrxnNumber, VehicleNo, Txnts, TagID, TCClassCode, AVCClassCode)"
+                + " VALUES ('3', '4', 1, 3, 1, 'FTVIO0001', 'RJ14V1', NOW(), 'TAGVIO1', 'VC4', 'VC7')");
+            HttpClient client = await SignInFasTag();
+            string rows = await AppFactory.Post(client, "/FasTag/FastagViolation/SearchTransaction", "StartDate", Today, "EndDate", Today);
+            Assert.Contains("\"FastagTrxnNumber\":\"FTVIO0001\"", rows);
+            Assert.Contains("\"TagClass\":\"VC4\"", rows);
+        }
+
+        [Fact]
+        public async Task ManualRequestAndResponse_FiltersByDateAndTag()
+        {
+            AppFactory.Sql("DELETE FROM fastagmanualrequest WHERE TAGID = 'TAGMRR0001'");
+            AppFactory.Sql("INSERT INTO fastagmanualrequest (TAGID, REGNUMBER, TID, VEHICLECLASS, TAGSTATUS, EXCCODE, COMVEHICLE, REQUESTTIME, RESPONSETIME, LANEID) VALUES ('TAGMRR0001', 'TN01M1', 'TIDM', 'VC4', 'A', '00', 'F', NOW(), NOW(), 2)");
+            HttpClient client = await SignInFasTag();
+            Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/FasTag/ManualRequestAndResponse")).StatusCode);
+            Assert.Contains("\"REGNUMBER\":\"TN01M1\"", await AppFactory.Post(client, "/FasTag/ManualRequestAndResponse/ManualRequestResponse", "StartDate", Today, "EndDate", Today, "TAGID", "TAGMRR0001"));
+            Assert.Equal("[]", await AppFactory.Post(client, "/FasTag/ManualRequestAndResponse/ManualRequestResponse", "StartDate", Today, "EndDate", Today, "TAGID", "OTHERTAG"));
+        }
+
+        [Fact]
+        public async Task OsiTransactions_ListTheActiveSIsTransactions()
+        {
+            AppFactory.Sql("DELETE FROM ositransactions WHERE Txn_no = 'OSI0001'");
+            AppFactory.Sql("INSERT INTO ositransactions (PlazaID, Txn_no, Txn_dt, veh_reg_no, daily_pass_id, tag_id, lane_id, SI, amt_paid, AddedDate) VALUES (1, 'OSI0001', NOW(), 'KL07OS1', 'DP1', 'TAGOSI1', 4, 'FasTag', 40, NOW())");
+            HttpClient client = await SignInFasTag();
+            await client.GetAsync("/FasTag/OSITransactionList");
+            string rows = await AppFactory.Post(client, "/FasTag/OSITransactionList/GetGridList", "StartDate", Today, "EndDate", Today, "veh_reg_no", "OS1", "isRealTime", "false");
+            Assert.Contains("\"Txn_no\":\"OSI0001\"", rows);
+            Assert.Contains("\"Plaza\":\"Demo Toll Plaza\"", rows);
+        }
+
+        [Fact]
+        public async Task OnlineTransactionStatus_SearchAndTheBanksAnswer()
+        {
+            await RegisterTag("TAGONL0001", "AP09ON1", "TIDONL");
+            using (var http = new HttpClient())
+            {
+                await http.PostAsync(StandInUrl + "/FastagApi/ReqPay", new StringContent("1,1,FTONL0001,TAGONL0001,75,3", Encoding.UTF8, "text/plain"));
+            }
+            AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE Txnid = 'FTONL0001'");
+            AppFactory.Sql("DELETE FROM fastagreqpay WHERE FastagTransactionNumber = 'FTONL0001'");
+            AppFactory.Sql("INSERT INTO fasttagtransactionupload (LaneID, Txnid, Txnts, VehicleTagID, TMDTagVRN, Result, TollFare) VALUES (3, 'FTONL0001', NOW(), 'TAGONL0001', 'AP09ON1', 'ACCEPTED', 75)");
+            AppFactory.Sql("INSERT INTO fastagreqpay (FastagTransactionNumber, TransactionDateTime, TagID, RequestTime, ResponseTime) VALUES ('FTONL0001', NOW(), 'TAGONL0001', NOW(), NOW())");
+            HttpClient client = await SignInFasTag();
+            Assert.Contains("\"Txnid\":\"FTONL0001\"", await AppFactory.Post(client, "/FasTag/OnlineTransactionStatus/SearchTransaction", "StartDate", Today, "EndDate", Today, "TagID", "TAGONL0001"));
+            string bank = await AppFactory.Post(client, "/FasTag/OnlineTransactionStatus/FindOnlineTransactionResult", "TransactionNumber", "FTONL0001");
+            Assert.Contains("\"LaneId\":\"3\"", bank);
+            Assert.Contains("\"Result\":\"ACCEPTED\"", bank);
+            Assert.Contains("\"TransactionStatus\":\"SUCCESS\"", bank);
+        }
+
+        [Fact]
+        public async Task ManualTransactions_ReviewAndSIAudit()
+        {
+            long number = 940000000001;
+            LaneTransaction(number, ", CardID, VehicleNumber, FastagTransactionNumber", ", 'TAGSI0001', 'OD02SI1', 'FTSI0001'");
+            AppFactory.Sql("DELETE FROM lanetransactionsprocesstime WHERE LaneTransactionNumber = @p0", number);
+            AppFactory.Sql("INSERT INTO lanetransactionsprocesstime (LaneTransactionNumber, HTransactionNumber, IsSI, IsAuditorAccepted) VALUES (@p0, 5550001, 0, 1)", number);
+            HttpClient client = await SignInFasTag();
+            await client.GetAsync("/FasTag/SOLRIVIOManualSIAudit");
+            string pending = await AppFactory.Post(client, "/FasTag/SOLRIVIOManualSIAudit/SearchTransaction", "StartDate", Today, "EndDate", Today, "ProcessMode", "7", "TagID", "TAGSI0001", "SIAuditStatus", "3");
+            Assert.Contains("\"FastagTransactionNumber\":\"FTSI0001\"", pending);
+            Assert.Contains("Save successfully", await AppFactory.Post(client, "/FasTag/SOLRIVIOManualSIAudit/UpdateLanetxnprocesstime", "SIRemark", "Plate checked", "IsSI", "1", "HTransactionNumber", "5550001"));
+            Assert.Equal("admin", AppFactory.Sql("SELECT SIAuditUserID FROM lanetransactionsprocesstime WHERE LaneTransactionNumber = @p0", number));
+            string reviewed = await AppFactory.Post(client, "/FasTag/ReviewManualTransaction/ManualTransaction", "StartDate", Today, "EndDate", Today, "TagID", "TAGSI0001", "ManualAudited", "1");
+            Assert.Contains("\"IsSI\":\"Accepted\"", reviewed);
+        }
+
+        [Fact]
+        public async Task TagStatus_BlacklistSearchUpdateAndOnlineStatus()
+        {
+            AppFactory.Sql("DELETE FROM ihmclblacklistfinaltagdetails WHERE TagID = 'TAGBL0001'");
+            AppFactory.Sql("DELETE FROM ihmclblacklistaddtagsdetail WHERE TagID = 'TAGBL0001'");
+            AppFactory.Sql("INSERT INTO ihmclblacklistfinaltagdetails (TagID, Status, excCode, UpdatedTime) VALUES ('TAGBL0001', 'Blacklist', '05', NOW())");
+            AppFactory.Sql("INSERT INTO ihmclblacklistaddtagsdetail (TrxSID, TagID, REGNUMBER, TAGSTATUS, TID, EffectiveDate) VALUES ('P1', 'TAGBL0001', 'WB02BL1', 'A', 'TIDBL', NOW())");
+            AppFactory.Sql("INSERT INTO fastagrequestblacklist (ProjectID, PlazaID, FastagReq_FileID, CCHTRANSACTIONID, RequestXml, AddedDate) VALUES (1, 1, 8, 'TAGBL0001', '<ReqDetails tagId=\"TAGBL0001\" vehicleRegNo=\"\" TID=\"\"/>', NOW())");
+            await RegisterTag("TAGBL0001", "WB02BL1", "TIDBL", "05");
+            HttpClient client = await SignInFasTag();
+            Assert.Contains("\"RegNo\":\"WB02BL1\"", await AppFactory.Post(client, "/FasTag/TagStatus/FindBlackListTagStatus", "TagID", "TAGBL0001"));
+            Assert.Contains("\"excCode\":\"05\"", await AppFactory.Post(client, "/FasTag/TagStatus/ShowBlackListDtl", "TagID", "TAGBL0001"));
+            Assert.Contains("Updated successfully.|Valid,00", await AppFactory.Post(client, "/FasTag/TagStatus/SaveTagStatusCode", "status", "Valid", "code", "00", "tagId", "TAGBL0001"));
+            Assert.Equal("00", AppFactory.Sql("SELECT excCode FROM ihmclblacklistfinaltagdetails WHERE TagID = 'TAGBL0001'"));
+            Assert.Contains("\"EXCCODE\":\"Blacklist\"", await AppFactory.Post(client, "/FasTag/TagStatus/FindOnlineTagStatus", "ddlValue", "1", "objData", "TAGBL0001"));
+            Assert.Contains("tagId=\"TAGBL0001\"", await AppFactory.Post(client, "/FasTag/TagStatus/GetBlacklistRequestData", "ddlValue", "1", "TagID", "TAGBL0001"));
+        }
+
+        [Fact]
+        public async Task Upload_OfflineAndBankFiles_AndABadDateIsRefused()
+        {
+            AppFactory.Sql("DELETE FROM offlinetransactions WHERE VehicleNumber = 'HR26UP1'");
+            AppFactory.Sql("DELETE FROM plazabankcomprsn WHERE FastagTransactionNumber LIKE 'FTUP%'");
+            HttpClient client = await SignInFasTag();
+            string offline = "[{\"MachineNumber\":4,\"DATE\":\"2024-06-01\",\"TIME\":\"2024-06-01T10:15:00\",\"VEHICLETYPE\":\"LCV\",\"PASSAGETYPE\":\"Return Journey\",\"VEHICLENUMBER\":\"HR26UP1\",\"AMOUNT\":120,\"TagId\":\"\",\"TagClassId\":0}]";
+            Assert.Contains("success", await AppFactory.Post(client, "/FasTag/UploadTransaction/InsertTransactions", "transList", offline));
+            Assert.Equal("2", AppFactory.Sql("SELECT MopOrTagClass FROM offlinetransactions WHERE VehicleNumber = 'HR26UP1'"));
+            Assert.Equal("2", AppFactory.Sql("SELECT ClassOrTag FROM offlinetransactions WHERE VehicleNumber = 'HR26UP1'"));
+            string bank = "[{'FastagTransactionNumber':'FTUP0001','TransactionDateTime':'01-06-2024 10:20:00','TagId':'TAGUP1','LicencePlateNo':'HR26UP2','TagClass':'VC4','AVCVehicleClass':'VC4','MapperVehicleClass':'VC4','TxnStatus':'ACCEPTED','AcceptedAmount':'65'}]";
+            Assert.Contains("success", await AppFactory.Post(client, "/FasTag/UploadTransaction/InsertFastagData", "transList", bank));
+            Assert.Equal("TAGUP1", AppFactory.Sql("SELECT TagId FROM plazabankcomprsn WHERE FastagTransactionNumber = 'FTUP0001'"));
+            Assert.Contains("Failed to Insert Transaction Details", await AppFactory.Post(client, "/FasTag/UploadTransaction/InsertFastagData", "transList", bank.Replace("FTUP0001", "FTUP0002").Replace("01-06-2024", "2024/31/31")));
+            Assert.Equal(0L, AppFactory.Sql("SELECT COUNT(*) FROM plazabankcomprsn WHERE FastagTransactionNumber = 'FTUP0002'"));
+        }
+
+        [Theory]
+        [InlineData("AcceptTransactionByAuditor", "Accepted successfully", 1, 1)]
+        [InlineData("RejectTransactionByAuditor", "Rejected successfully", 0, 0)]
+        public async Task Violation_SearchAuditAndReview(string action, string message, int violation, int stillViolation)
+        {
+            long number = 950000000001 + violation;
+            string ftn = "FTVT000" + violation;
+            LaneTransaction(number, ", AVCTransactionNumber, NoOfAxle", ", @p0, 2");
+            AppFactory.Sql("DELETE FROM fastagtollreconciliation WHERE FastagTransactionNumber = @p0", ftn);
+            AppFactory.Sql("DELETE FROM fastagtransactionaudit WHERE FastagTransactionNumber = @p0", ftn);
+            AppFactory.Sql("REPLACE INTO laneavctransactions (AVCTransactionNumber, LaneID, NoOfAxle) VALUES (@p0, 2, 2)", number);
+            AppFactory.Sql("INSERT INTO fastagtollreconciliation (LaneID, LaneTransactionNumber, FastagTransactionNumber, TollZoneId, TagID, TID, VRN, TransactionDateTime, TMDTagVC, IsViolation)"
+                + " VALUES (2, @p0, @p1, '101', 'TAGVT1', 'TIDVT', 'MP09VT1', NOW(), 'VC4', 1)", number, ftn);
+            HttpClient client = await SignInFasTag();
+            string rows = await AppFactory.Post(client, "/FasTag/ViolationTransaction/SearchViolationTransaction", "StartDate", Today, "EndDate", Today, "PlazaID", "1", "VRN", "MP09VT1", "isRealTime", "false");
+            Assert.Contains("\"FastagTransactionNumber\":\"" + ftn + "\"", rows);
+            Assert.Contains(message, await AppFactory.Post(client, "/FasTag/ViolationTransaction/" + action, "FastagTransactionNumber", ftn, "LaneTransactionNumber", number.ToString(),
+                "AVCTransactionNumber", number.ToString(), "LaneID", "2", "TollZoneId", "101", "TagID", "TAGVT1", "VRN", "MP09VT1", "TransactionDateTime", Today + " 10:00:00",
+                "TMDTagVC", "VC4", "AVCClassID", "3", "NoOfAxle", "3"));
+            Assert.Equal(stillViolation, AppFactory.Sql("SELECT IsViolation FROM fastagtollreconciliation WHERE FastagTransactionNumber = @p0", ftn));
+            Assert.Equal(3, AppFactory.Sql("SELECT NoOfAxle FROM laneavctransactions WHERE AVCTransactionNumber = @p0", number));
+            string review = await AppFactory.Post(client, "/FasTag/ViolationTransaction/SearchViolationReview", "StartDate", Today, "EndDate", Today, "PlazaID", "1", "ddlStatus", "1",
+                "isRealTime", "false", "DateType", "TransactionDate");
+            Assert.Contains("\"FastagTransactionNumber\":\"" + ftn + "\"", review);
+        }
+    }
+}
