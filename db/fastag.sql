@@ -328,6 +328,11 @@ DELIMITER ;
 
 -- Masters: active SI, NPCI class mapping, offline vehicle types, tag classes, server services,
 -- bank, image folders.
+-- Rejection reasons the bank answers with (the reprocess screen sorts declined transactions by them).
+INSERT IGNORE INTO fastagerrreason (ErrReasonID, ReasonCode, MIAFRTypedID, Description, AddedDate) VALUES
+  (1, 'MALTAG', 1, 'Malformed tag', NOW()), (2, 'DECLINED', 1, 'Declined by the issuer', NOW()),
+  (3, 'BLKLISTTAG', 1, 'Blacklisted tag', NOW()), (4, 'INVALDTAG', 1, 'Invalid tag', NOW()),
+  (5, 'INVALDFRMT', 1, 'Invalid format', NOW()), (6, 'INVALDDATE', 1, 'Invalid date', NOW());
 INSERT IGNORE INTO mmastersi (MSIID, Description, Active) VALUES (1, 'FasTag', 1), (2, 'Other SI', 0), (4, 'Paytm', 0), (5, 'Other bank', 0);
 INSERT IGNORE INTO mplazamappingclass (ID, NPCIClass, QCLASSID, QCLASSSubID, QCLASSSubDesc) VALUES
   (1, 'VC4', 1, 1, 'VC4 Car/Jeep/Van'), (2, 'VC5', 2, 2, 'VC5 LCV'), (3, 'VC7', 3, 3, 'VC7 Bus/Truck'), (4, 'VC12', 4, 4, 'VC12 MAV 3 Axle');

@@ -99,7 +99,7 @@ namespace TMS.Tests
             AppFactory.Sql("DELETE FROM fastagerrreason WHERE Description LIKE 'FT test reason%'");
             HttpClient client = await SignInFasTag();
             await client.GetAsync("/FasTag/FastagErrReason");
-            string json = "{'MIAFRTypedID'':'1','Description':'FT test reason','ReasonCode':'FTR1','Active':'1'}";
+            string json = "{'MIAFRTypedID':'1','Description':'FT test reason','ReasonCode':'FTR1','Active':'1'}";
             Assert.Contains("success", await AppFactory.Post(client, "/FasTag/FastagErrReason/SaveUpdateErrorReason", "operationType", "1", "jsonData", json, "checkDupli", "true"));
             Assert.Contains("duplicate", await AppFactory.Post(client, "/FasTag/FastagErrReason/SaveUpdateErrorReason", "operationType", "1", "jsonData", json, "checkDupli", "true"));
             int id = Convert.ToInt32(AppFactory.Sql("SELECT ErrReasonID FROM fastagerrreason WHERE Description = 'FT test reason'"));
@@ -118,7 +118,7 @@ namespace TMS.Tests
             AppFactory.Sql("DELETE FROM fastagapiconfig WHERE ApiName LIKE 'FTApiTest%'");
             HttpClient client = await SignInFasTag();
             await client.GetAsync("/FasTag/FastagAPIConfig");
-            string json = "{'ApiName'':'FTApiTest','ApiPath':'http://127.0.0.1:5208/FastagApi/ReqPay','DefaultReqTime':'5','OperationTime':'2024-05-01','Active':'1'}";
+            string json = "{'ApiName':'FTApiTest','ApiPath':'http://127.0.0.1:5208/FastagApi/ReqPay','DefaultReqTime':'5','OperationTime':'2024-05-01','Active':'1'}";
             Assert.Contains("success", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/SaveUpdateFastagApi", "operationType", "1", "jsonData", json, "checkDupli", "true"));
             Assert.Contains("duplicate", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/SaveUpdateFastagApi", "operationType", "1", "jsonData", json, "checkDupli", "true"));
             int id = Convert.ToInt32(AppFactory.Sql("SELECT ApiID FROM fastagapiconfig WHERE ApiName = 'FTApiTest'"));
@@ -191,7 +191,7 @@ namespace TMS.Tests
         {
             long number = 920000000001;
             LaneTransaction(number, ", CardID", ", 'TAGRP0001'");
-            LaneTransaction(number + 1);
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = @p0", number + 1);
             AppFactory.Sql("DELETE FROM ihmcltollreconciliation WHERE TagId = 'TAGRP0001'");
             AppFactory.Sql("DELETE FROM fastagreprocessedhistory WHERE OldLaneTransactionNumber = @p0", number);
             AppFactory.Sql("INSERT INTO ihmcltollreconciliation (LaneID, LaneTransactionNumber, FastagTransactionNumber, TransactionDateTime, TagId, TId, PlateNumber, TagClass, ReasonCode)"
