@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using FluentNHibernate.Mapping;
+using NHibernate;
+
+namespace RalleLor.TMS.CommonLibrary.Admin.Models
+{
+    public partial class Plaza
+    {
+        /// <summary>The FASTag interface version of the plaza ("2.4" or "2.5").</summary>
+        public virtual string FastagConfiguration { get; set; }
+    }
+
+    public partial class GetPlazaPath
+    {
+        public virtual string ServerIPAddress { get; set; }
+        public virtual string ProjectShortName { get; set; }
+        public virtual string PlazaShortName { get; set; }
+
+        /// <summary>Image path parts of a plaza: {0} plaza.</summary>
+        public static readonly string SqlPath = RalleLor.TMS.CommonLibrary.FasTag.FastagTransaction.getPlazaPath;
+    }
+
+    /// <summary>
+    /// A value of a general lookup list: TypeID 39 holds the image folder names (front, rear,
+    /// side, profiler) in ShortDesc.
+    /// </summary>
+    public class ShowTollXperTTableType
+    {
+        public virtual string ShortDesc { get; set; }
+        public virtual string Description { get; set; }
+    }
+
+    public partial class TollXperTTableType : ShowTollXperTTableType
+    {
+        public virtual int TypeID { get; set; }
+        public virtual int Value { get; set; }
+    }
+
+    public class TollXperTTableTypeMapping : ClassMap<TollXperTTableType>
+    {
+        public TollXperTTableTypeMapping()
+        {
+            Table("tollxperttabletype");
+            Id(x => x.ID).Column("TableTypeID");
+            Map(x => x.TypeID);
+            Map(x => x.Value);
+            Map(x => x.ShortDesc);
+            Map(x => x.Description);
+        }
+    }
+
+    /// <summary>
+    /// The acquirer bank of the plaza; TollZoneID starts each FASTag transaction number.
+    /// </summary>
+    public partial class FastagBank : BaseClass
+    {
+        public virtual string TollZoneID { get; set; }
+    }
+
+    public class FastagBankMapping : ClassMap<FastagBank>
+    {
+        public FastagBankMapping()
+        {
+            Table("mfastagbank");
+            Id(x => x.ID).Column("FastagBankID");
+            Map(x => x.PlazaID);
+            Map(x => x.TollZoneID);
+            this.MapBase();
+        }
+    }
+}
