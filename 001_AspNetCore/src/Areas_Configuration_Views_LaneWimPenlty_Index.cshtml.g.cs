@@ -11,12 +11,10 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
     #line 1 "Areas\Configuration\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
     #line 2 "Areas\Configuration\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin.Models.BaseClass;
 
     #line default
     #line hidden

@@ -9,7 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.Razor;
     #line 1 "/Areas/Configuration/Views/Modules/CreateModules.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden

@@ -10,13 +10,11 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.Razor;
     #line 1 "/Areas/Configuration/Views/ModulesPage/CreatePage.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
 
     #line 2 "/Areas/Configuration/Views/ModulesPage/CreatePage.cshtml"
-    using tms_webapp.Models;
 
     #line default
     #line hidden

@@ -10,7 +10,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
 #line 2 "E:\projects\tms-webapp\Areas\Configuration\Views\LaneManualReceipt\Index.cshtml"
-    using tms_webapp;
 
 #line default
 #line hidden

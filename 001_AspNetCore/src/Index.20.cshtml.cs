@@ -3,6 +3,7 @@
 #pragma warning disable 1591
 namespace AspNetCore
 {
+    using Microsoft.AspNetCore.Mvc.Rendering;
     #line hidden
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"6341ac6c757e79caafa9534b605c647c6bee5da0", @"/Areas/Configuration/Views/LaneReceiptBody/Index.cshtml")]
     public class Areas_Configuration_Views_LaneReceiptBody_Index : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>

@@ -17,8 +17,6 @@ using Microsoft.AspNetCore.Http.Extensions;
 using Microsoft.AspNetCore.Html;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc.TagHelpers;
-using tms_webapp;
-using tms_webapp.Models;
     /// <summary>
     /// The SHA1 must match the contents of Index.cshtml; when that file changes, this value no
     /// longer matches it.

@@ -15,12 +15,10 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
 #nullable restore
 #line 4 "D:\tms_project_net core_6.0 master\Tollhubwebapp1\Areas\Configuration\Views\DataSynchOnLane\Index.cshtml"
-using tms_webapp;
 
 #nullable disable
 #nullable restore
 #line 5 "D:\tms_project_net core_6.0 master\Tollhubwebapp1\Areas\Configuration\Views\DataSynchOnLane\Index.cshtml"
-using tms_webapp.Areas.Configuration.Models;
 
 #nullable disable
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"f4c16c6a1725f132d538fe6a22c41a1e953ee924", @"/Areas/Configuration/Views/DataSynchOnLane/Index.cshtml")]

@@ -7,9 +7,7 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using tms_webapp.Common;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
-    using Utilities;
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"770314323f711cc837673faf1889f78ba6acab3d", @"/Areas/Configuration/Views/LanePenaltyConfig/Index.cshtml")]
     public class Areas_Configuration_Views_LanePenaltyConfig_Index : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     {

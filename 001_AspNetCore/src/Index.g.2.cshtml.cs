@@ -12,21 +12,18 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
 #line 1 "F:\Projects\TollManagement_API_v3.0.0\tms-webapp\Areas\Configuration\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "F:\Projects\TollManagement_API_v3.0.0\tms-webapp\Areas\Configuration\Views\_ViewImports.cshtml"
-using tms_webapp.Common;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 4 "F:\Projects\TollManagement_API_v3.0.0\tms-webapp\Areas\Configuration\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.Configuration.Models;
 
 #line default
 #line hidden

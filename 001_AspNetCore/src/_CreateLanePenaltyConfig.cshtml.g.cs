@@ -7,9 +7,7 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using tms_webapp.Common;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
-    using Utilities;
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"f48b21859f3078656c3c17ee062bb8799ef00b9e", @"/Areas/Configuration/Views/LanePenaltyConfig/CreateLanePenaltyConfig.cshtml")]
     public class Areas_Configuration_Views_LanePenaltyConfig_CreateLanePenaltyConfig : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     {

@@ -11,7 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
 #line 2 "E:\projects\tms-webapp\Areas\Configuration\Views\LaneManualReceipt\_CreateManualReceipt.cshtml"
-    using tms_webapp;
 
 #line default
 #line hidden

@@ -69,32 +69,4 @@ namespace RalleLor.TMS.CommonLibrary.Helper
         public static LaneDbConnectionType LaneDbType { get; set; }
         public static string LaneDbConString { get; set; }
     }
-
-    public static class NHibernateHelper
-    {
-        private static ISessionFactory sessionFactory;
-        private static readonly object factoryLock = new object();
-
-        /// <summary>
-        /// Opens a session on the MySQL database named by Config.ConString; the factory is built
-        /// once, from every Fluent map of this assembly.
-        /// </summary>
-        public static ISession OpenSession()
-        {
-            if (sessionFactory == null)
-            {
-                lock (factoryLock)
-                {
-                    if (sessionFactory == null)
-                    {
-                        sessionFactory = Fluently.Configure()
-                            .Database(MySQLConfiguration.Standard.ConnectionString(Config.ConString))
-                            .Mappings(m => m.FluentMappings.AddFromAssembly(typeof(NHibernateHelper).Assembly))
-                            .BuildSessionFactory();
-                    }
-                }
-            }
-            return sessionFactory.OpenSession();
-        }
-    }
 }

@@ -22,6 +22,11 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.Description);
             Map(x => x.PlazaType);
             Map(x => x.IsSource);
+            Map(x => x.TotalLanes);
+            Map(x => x.TotalUPLanes);
+            Map(x => x.TotalDownLanes);
+            Map(x => x.SWBUP);
+            Map(x => x.SWBDown);
             this.MapBase();
         }
     }

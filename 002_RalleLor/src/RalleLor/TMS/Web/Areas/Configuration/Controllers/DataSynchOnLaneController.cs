@@ -12,7 +12,6 @@ using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Dynamic;
-using FastReport;
 using System.IO;
 using NHibernate;
 using RalleLor.TMS.CommonLibrary.Admin.Models;

@@ -7,17 +7,17 @@ using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.Web.Models;
 using NHibernate;
+using ISession = NHibernate.ISession;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using RalleLor.TMS.CommonLibrary.Configuration.Repositories.Common;
-using RalleLor.TMS.CommonLibrary.Reports.Models;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 	public class Dtsl_CTController : Controller
 	{
 		public IActionResult Index()

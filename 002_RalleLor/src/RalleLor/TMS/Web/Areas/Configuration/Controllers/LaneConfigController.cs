@@ -10,7 +10,6 @@ using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.Web.Controllers;
 using NHibernate;
 using NHibernate.Transform;
-using FastReport;
 using Microsoft.AspNetCore.SignalR;
 using RalleLor.TMS.Web.Hubs;
 using ISession = NHibernate.ISession;

@@ -1,5 +1,4 @@
 #region Reference
-using FastReport;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;

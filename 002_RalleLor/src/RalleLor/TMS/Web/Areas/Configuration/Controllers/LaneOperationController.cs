@@ -7,6 +7,11 @@ using Newtonsoft.Json;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers;
 
+using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+using System;
+using System.Linq;
+using Microsoft.AspNetCore.Http;
+
 public class LaneOperationController : Controller
 {
     public IActionResult Index()

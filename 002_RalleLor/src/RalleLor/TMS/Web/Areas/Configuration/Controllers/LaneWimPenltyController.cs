@@ -5,6 +5,7 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.Web.Controllers;
 using NHibernate;
+using ISession = NHibernate.ISession;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -11,6 +11,7 @@ using RalleLor.TMS.Web.Controllers;
 using Newtonsoft.Json;
 using System.Collections;
 using NHibernate;
+using ISession = NHibernate.ISession;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {

@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using NHibernate;
+using ISession = NHibernate.ISession;
 using NHibernate.Criterion;
 using NHibernate.Linq;
 using NHibernate.Transform;

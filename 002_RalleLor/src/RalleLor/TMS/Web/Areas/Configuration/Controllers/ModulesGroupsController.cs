@@ -1,5 +1,4 @@
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Warehouse.Models;
 
 using Microsoft.AspNetCore.Http;
 

@@ -6,9 +6,11 @@ using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.Web.Controllers;
 using Newtonsoft.Json;
 using NHibernate;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Data;
-using FastReport.Data;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
