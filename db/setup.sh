@@ -45,3 +45,10 @@ mariadb -e "CREATE DATABASE IF NOT EXISTS \`$db\` CHARACTER SET utf8mb4;
 for f in "$here"/*.sql; do
   mariadb "$db" < "$f" || { echo "db/setup.sh: loading $(basename "$f") failed" >&2; exit 1; }
 done
+
+# Configuration: the lane PCs' database stand-in (LaneDbAppSetting), loaded from db/lane/*.sql.
+lane="${db}_lane"
+if [ "${1:-}" = "--reset" ]; then mariadb -e "DROP DATABASE IF EXISTS \`$lane\`"; fi
+mariadb -e "CREATE DATABASE IF NOT EXISTS \`$lane\` CHARACTER SET utf8mb4;
+  GRANT ALL PRIVILEGES ON \`$lane\`.* TO 'tms'@'localhost'; GRANT ALL PRIVILEGES ON \`$lane\`.* TO 'tms'@'127.0.0.1';"
+for f in "$here"/lane/*.sql; do mariadb "$lane" < "$f" || { echo "db/setup.sh: loading lane/$(basename "$f") failed" >&2; exit 1; }; done
