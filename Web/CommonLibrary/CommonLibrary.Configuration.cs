@@ -11,10 +11,24 @@ namespace RalleLor.TMS.CommonLibrary
             OpModify = 2
         }
 
-        /// <summary>The project of the signed-in user, as sign-in keeps it in SessionData.</summary>
+        /// <summary>
+        /// The project the program runs: the one sign-in keeps in SessionData when it is set there
+        /// (the OTP sign-in), otherwise the database's active project.
+        /// </summary>
         public static int ProjectID
         {
-            get { return SessionData.ProjectID; }
+            get
+            {
+                if (SessionData.ProjectID != 0)
+                {
+                    return SessionData.ProjectID;
+                }
+                using (var session = NHibernateHelper.OpenSession())
+                {
+                    object project = session.CreateSQLQuery("SELECT ProjectID FROM mprojects WHERE Active = 1 ORDER BY ProjectID LIMIT 1").UniqueResult();
+                    return project == null ? 0 : System.Convert.ToInt32(project);
+                }
+            }
         }
 
         /// <summary>History row of a truncated table: {0} role, {1} table, {2} user, {3} quoted time.</summary>

@@ -19,6 +19,7 @@ using System.Threading.Tasks;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
+    [Area("Configuration")]
     public class DB_BackupController : Controller
     {
         #region

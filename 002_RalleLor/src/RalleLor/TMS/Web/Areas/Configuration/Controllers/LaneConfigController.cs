@@ -16,6 +16,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
+    [Area("Configuration")]
     public class LaneConfigController : Controller
     {
         IHubContext<LaneConfigHub> LaneConfigContext;

@@ -13,6 +13,7 @@ using System.Linq;
 #endregion Reference
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
+    [Area("Configuration")]
     public class LaneLoginController : Controller
     {
         #region Index

@@ -12,6 +12,7 @@ using System;
 using System.Linq;
 using Microsoft.AspNetCore.Http;
 
+[Area("Configuration")]
 public class LanePenaltyConfigController : Controller
 {
     public IActionResult Index()

@@ -17,6 +17,7 @@ using SessionExtensions = RalleLor.TMS.Web.Controllers.SessionExtensions;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
+    [Area("Configuration")]
     public class LaneWimPenltyController : Controller
     {
 

@@ -24,6 +24,7 @@ using RalleLor.TMS.CommonLibrary.Configuration.Models;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
+    [Area("Configuration")]
     public class ModulesGroupsController : Controller
     {
     

@@ -15,6 +15,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
+    [Area("Configuration")]
     public class ModulesPageController : Controller
     {
 
