@@ -1,7 +1,12 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using LaneServices;
+using Microsoft.AspNetCore.Http.Connections;
+using Microsoft.AspNetCore.SignalR.Client;
 using Xunit;
 
 namespace TMS.Tests
@@ -26,6 +31,7 @@ namespace TMS.Tests
         {
             HttpClient client = await app.SignIn();
             await AppFactory.Post(client, "/UpdateModule", "moduleId", "2", "moduleName", "Configuration");
+            await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "2");
             HttpResponseMessage page = await client.GetAsync(url);
             Assert.Equal(HttpStatusCode.OK, page.StatusCode);
             return client;
@@ -338,6 +344,128 @@ namespace TMS.Tests
             Assert.Contains("\"Description\":\"Edited\"", await AppFactory.Post(client, "/Configuration/Dtsl_CT/GetList"));
             Assert.Contains("deleted", await AppFactory.Post(client, "/Configuration/Dtsl_CT/Delete", "id", id.ToString()));
             Assert.Equal(0, Scalar("SELECT Active FROM dtsltableslist_ct WHERE ID = @p0", id));
+        }
+
+        [Fact]
+        public async Task LaneConfig_CreatesThePlazaLanesEditsConfiguresAndDeactivates()
+        {
+            HttpClient client = await Open("/Configuration/LaneConfig");
+            AppFactory.Sql("DELETE FROM mlaneconfiguration WHERE PlazaID = 1 AND LaneTypeID = 7");
+            AppFactory.Sql("UPDATE mplazas SET TotalLanes = 0 WHERE PlazaID = 1");
+            string lane = "{'LaneName':'TLane 1','AliasName':'T','LaneIP':'10.0.0.10','LaneDatabaseName':'lane_db','LaneDirectionID':1,"
+                + "'PlazaID':1,'ShiftCreationNo':0,'LaneTypeID':'7','MTTIDLT':'0','Active':1,'ID':0,'IsDataMove':1,'IsBlackListReq':0,'IsLaneDisaster':0}";
+            try
+            {
+                // A plaza with no room left refuses new lanes.
+                Assert.Contains("Can not create more lane", await AppFactory.Post(client, "/Configuration/LaneConfig/SaveLaneConfig",
+                    "operationType", "5", "jsonData", lane, "checkDupli", "true", "jsonDataPlaza", ""));
+
+                AppFactory.Sql("UPDATE mplazas SET TotalLanes = 2, TotalUPLanes = 1, TotalDownLanes = 1, SWBUP = 0, SWBDown = 0 WHERE PlazaID = 1");
+                Assert.Contains("success", await AppFactory.Post(client, "/Configuration/LaneConfig/SaveLaneConfig",
+                    "operationType", "5", "jsonData", lane, "checkDupli", "true", "jsonDataPlaza", ""));
+                Assert.Equal("10.0.0.10 up, 10.0.0.11 down", Scalar("SELECT GROUP_CONCAT(CONCAT(LaneIP, IF(LaneDirectionID = 1, ' up', ' down')) ORDER BY TollLaneID SEPARATOR ', ')"
+                    + " FROM mlaneconfiguration WHERE PlazaID = 1 AND LaneTypeID = 7"));
+                int id = Convert.ToInt32(Scalar("SELECT MIN(TollLaneID) FROM mlaneconfiguration WHERE PlazaID = 1 AND LaneTypeID = 7"));
+                Assert.Equal(1, Scalar("SELECT IsDataMove FROM mlanefastagprocess WHERE PlazaID = 1 AND LaneID = @p0", id));
+                Assert.True(Convert.ToInt64(Scalar("SELECT COUNT(*) FROM dtsltableslist WHERE PlazaID = 1 AND LaneNo = @p0", id)) >= 3);
+
+                string edit = lane.Replace("'ID':0", "'ID':" + id).Replace("'TLane 1'", "'TLane Edited " + id + "'").Replace("'IsBlackListReq':0", "'IsBlackListReq':1");
+                Assert.Contains("Updated", await AppFactory.Post(client, "/Configuration/LaneConfig/SaveLaneConfig", "operationType", "0", "jsonData", edit, "checkDupli", "false", "jsonDataPlaza", ""));
+                Assert.Equal(1, Scalar("SELECT IsBlackListReq FROM mlanefastagprocess WHERE PlazaID = 1 AND LaneID = @p0", id));
+                Assert.Contains("Lane name already exists", await AppFactory.Post(client, "/Configuration/LaneConfig/SaveLaneConfig", "operationType", "0", "jsonData", edit, "checkDupli", "true", "jsonDataPlaza", ""));
+                Assert.Contains("\"LaneName\":\"TLane Edited " + id + "\"", await AppFactory.Post(client, "/Configuration/LaneConfig/UpdateLaneConfig", "id", id.ToString(), "PlazaID", "1"));
+
+                string setting = "[{'ID':1,'LaneConfigID':3,'TollLaneID':" + id + ",'PlazaID':1,'ConfigType':'H','Description':'Camera','DefaultValue1':'192.168.1.5',"
+                    + "'DefaultValue2':'','UserID':'','Password':'','IsDefault':1,'Active':1,'ControlName':'text','IsDataUpdate':1}]";
+                Assert.Contains("Updated", await AppFactory.Post(client, "/Configuration/LaneConfig/SaveConfigDetails", "operationType", "0", "jsonData", setting, "checkDupli", "false"));
+                Assert.Contains("Updated", await AppFactory.Post(client, "/Configuration/LaneConfig/SaveConfigDetails", "operationType", "0", "jsonData", setting.Replace("192.168.1.5", "192.168.1.6"), "checkDupli", "false"));
+                Assert.Equal("192.168.1.6", Scalar("SELECT DefaultValue1 FROM mlaneconfigurationdtl WHERE PlazaID = 1 AND TollLaneID = @p0 AND LaneConfigID = 3", id));
+                Assert.Contains("\"DefaultValue\":\"3\"", await AppFactory.Post(client, "/Configuration/LaneConfig/GetLaneParameters", "id", id.ToString()));
+
+                Assert.Contains("deleted", await AppFactory.Post(client, "/Configuration/LaneConfig/Delete", "id", id.ToString(), "plazaId", "1"));
+                Assert.Equal(0, Scalar("SELECT Active FROM mlaneconfiguration WHERE PlazaID = 1 AND TollLaneID = @p0", id));
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE mplazas SET TotalLanes = 4, TotalUPLanes = 2, TotalDownLanes = 2 WHERE PlazaID = 1");
+            }
+        }
+
+        [Fact]
+        public async Task LaneConfigHub_PushesAddAndDeleteToEveryLane()
+        {
+            var handler = app.Server.CreateHandler();
+            HubConnection Connect() => new HubConnectionBuilder()
+                .WithUrl(new Uri(app.Server.BaseAddress, "/LaneConfigHub"), HttpTransportType.LongPolling, o => o.HttpMessageHandlerFactory = _ => handler)
+                .Build();
+            await using HubConnection lane = Connect();
+            await using HubConnection server = Connect();
+            var added = new TaskCompletionSource<string>();
+            var deleted = new TaskCompletionSource<string>();
+            lane.On<string>("Add", value => added.TrySetResult(value));
+            lane.On<string>("Delete", value => deleted.TrySetResult(value));
+            await lane.StartAsync();
+            await server.StartAsync();
+            await server.InvokeAsync("Add", "{\"LaneID\":5}");
+            await server.InvokeAsync("Delete", "5");
+            Assert.Equal("{\"LaneID\":5}", await added.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+            Assert.Equal("5", await deleted.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
+        public async Task DataSynchOnLane_ListsLanesTheirTablesAndTheLaneData()
+        {
+            AppFactory.Sql("INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneIP, LaneDatabaseName) VALUES (991, 1, 'Synch Lane 991', '127.0.0.1', 'lane991')");
+            AppFactory.Sql("INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TablesName, TFDStatus) VALUES (9991, 1, 991, 24, 'mplazasource', 1)");
+            AppFactory.Sql("INSERT IGNORE INTO mplazasource (SourceID, Description, ShortDescription) VALUES (991, 'Synch source', 'SS')");
+            HttpClient client = await Open("/Configuration/DataSynchOnLane");
+            string lanes = await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetList");
+            Assert.Contains("\"LaneName\":\"Synch Lane 991\"", lanes);
+            Assert.Contains("\"ID\":991,\"PlazaID\":1,\"LaneName\":\"Synch Lane 991\",\"LaneIP\":\"127.0.0.1\",\"LaneDatabaseName\":\"lane991\",\"Active\":1,\"IsSend\":0", lanes);
+            Assert.Contains("\"TablesName\":\"mplazasource\"", await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetDtslTable", "Lane", "991", "PlazaId", "1"));
+
+            string table = await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetTableDetails", "tableName", "mplazasource", "DataSource", "127.0.0.1", "Database", AppFactory.Database + "_lane");
+            Assert.Contains("<td align='left' valign='top'>Synch source</td>", table);
+            Assert.DoesNotContain("AddedDate", table);
+            // A lane whose database cannot be reached gives nothing.
+            Assert.Equal("", await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetTableDetails", "tableName", "mplazasource", "DataSource", "127.0.0.1", "Database", "no_such_lane_db"));
+        }
+
+        [Fact]
+        public async Task DbBackup_ReadsAndChangesTheBackupTimeAndAsksTheLaneForABackup()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "tms-config-" + Guid.NewGuid().ToString("N"));
+            using (var ftp = new FtpStandIn(Path.Combine(folder, "ftp"), 0))
+            using (var agent = new LaneBackupAgent(6999, AppFactory.Database + "_lane", "tms", "tms", Path.Combine(folder, "backups")))
+            {
+                File.WriteAllText(Path.Combine(folder, "ftp", "DB_BackupTime.txt"), "02:30");
+                AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = @p0 WHERE GeneralParameterID = 74", "ftp://127.0.0.1:" + ftp.Port + "/DB_BackupTime.txt");
+                try
+                {
+                    HttpClient client = await Open("/Configuration/DB_Backup");
+                    string details = await AppFactory.Post(client, "/Configuration/DB_Backup/GetDBDtl");
+                    Assert.Contains("\"PlazaCode\":\"PL01\"", details);
+                    Assert.Contains("\"DB_BackupTime\":\"02:30\"", details);
+                    Assert.Contains("changed successfully", await AppFactory.Post(client, "/Configuration/DB_Backup/SaveTime", "oldTime", "02:30", "newTime", "03:45"));
+                    for (int i = 0; i < 50 && File.ReadAllText(Path.Combine(folder, "ftp", "DB_BackupTime.txt")) != "03:45"; i++) await Task.Delay(100);
+                    Assert.Equal("03:45", File.ReadAllText(Path.Combine(folder, "ftp", "DB_BackupTime.txt")));
+
+                    Assert.Contains("backup take successfully", await AppFactory.Post(client, "/Configuration/DB_Backup/SendCommand", "laneIp", "127.0.0.1"));
+                    string dump = null;
+                    for (int i = 0; i < 100 && dump == null; i++)
+                    {
+                        await Task.Delay(100);
+                        dump = Directory.GetFiles(Path.Combine(folder, "backups"), "*.sql").FirstOrDefault();
+                    }
+                    Assert.Contains("CREATE TABLE `lanebackuplog`", File.ReadAllText(dump));
+                    Assert.Contains("Failed to take Lane DB backup", await AppFactory.Post(client, "/Configuration/DB_Backup/SendCommand", "laneIp", "not-an-ip"));
+                }
+                finally
+                {
+                    AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = 'ftp://127.0.0.1:2121/DB_BackupTime.txt' WHERE GeneralParameterID = 74");
+                    Directory.Delete(folder, true);
+                }
+            }
         }
     }
 }

@@ -6,11 +6,40 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 namespace RalleLor.TMS.CommonLibrary.Configuration.Models
 {
     /// <summary>
+    /// The key of a row numbered within its plaza. The rows that carry it hand NHibernate a new
+    /// key object on every read, so that an entity whose number the caller changes between two
+    /// saves is saved as a new row.
+    /// </summary>
+    [Serializable]
+    public class PlazaRowKey
+    {
+        public virtual int ID { get; set; }
+        public virtual int PlazaID { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            return obj is PlazaRowKey other && other.ID == ID && other.PlazaID == PlazaID;
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(ID, PlazaID);
+        }
+    }
+
+    /// <summary>
     /// A lane of a plaza (table mlaneconfiguration). Lanes are numbered within their plaza, so
     /// the key is the lane number (TollLaneID) with the plaza.
     /// </summary>
     public class LaneConfig : BaseClass
     {
+        [Newtonsoft.Json.JsonIgnore]
+        public virtual PlazaRowKey Key
+        {
+            get { return new PlazaRowKey { ID = ID, PlazaID = PlazaID }; }
+            set { ID = value.ID; PlazaID = value.PlazaID; }
+        }
+
         public virtual string LaneName { get; set; }
         public virtual string AliasName { get; set; }
         public virtual string LaneIP { get; set; }
@@ -56,7 +85,9 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public LaneConfigMapping()
         {
             Table("mlaneconfiguration");
-            CompositeId().KeyProperty(x => x.ID, "TollLaneID").KeyProperty(x => x.PlazaID, "PlazaID");
+            CompositeId(x => x.Key).KeyProperty(k => k.ID, "TollLaneID").KeyProperty(k => k.PlazaID, "PlazaID");
+            Map(x => x.ID).Column("TollLaneID").Not.Insert().Not.Update();
+            Map(x => x.PlazaID).Not.Insert().Not.Update();
             Map(x => x.ProjectID);
             Map(x => x.CPlazaID);
             Map(x => x.LaneName);
@@ -108,6 +139,13 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>The FASTag processing switches of a lane (table mlanefastagprocess).</summary>
     public class LaneFastagProcess
     {
+        [Newtonsoft.Json.JsonIgnore]
+        public virtual PlazaRowKey Key
+        {
+            get { return new PlazaRowKey { ID = LaneID, PlazaID = PlazaID }; }
+            set { LaneID = value.ID; PlazaID = value.PlazaID; }
+        }
+
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual int LaneID { get; set; }
@@ -135,7 +173,9 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public LaneFastagProcessMapping()
         {
             Table("mlanefastagprocess");
-            CompositeId().KeyProperty(x => x.LaneID, "LaneID").KeyProperty(x => x.PlazaID, "PlazaID");
+            CompositeId(x => x.Key).KeyProperty(k => k.ID, "LaneID").KeyProperty(k => k.PlazaID, "PlazaID");
+            Map(x => x.LaneID).Not.Insert().Not.Update();
+            Map(x => x.PlazaID).Not.Insert().Not.Update();
             Map(x => x.ProjectID);
             Map(x => x.MTTIDLT);
             Map(x => x.LaneTypeID);
@@ -330,8 +370,35 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// the setting's type, ID (LaneConfigDtlID) the detail within it. ControlName and
     /// IsDataUpdate come from the screen only.
     /// </summary>
+    [Serializable]
+    public class ConfigDetailKey
+    {
+        public virtual int ID { get; set; }
+        public virtual int LaneConfigID { get; set; }
+        public virtual int TollLaneID { get; set; }
+        public virtual int PlazaID { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            return obj is ConfigDetailKey other && other.ID == ID && other.LaneConfigID == LaneConfigID
+                && other.TollLaneID == TollLaneID && other.PlazaID == PlazaID;
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(ID, LaneConfigID, TollLaneID, PlazaID);
+        }
+    }
+
     public class SaveConfigDetails
     {
+        [Newtonsoft.Json.JsonIgnore]
+        public virtual ConfigDetailKey Key
+        {
+            get { return new ConfigDetailKey { ID = ID, LaneConfigID = LaneConfigID, TollLaneID = TollLaneID, PlazaID = PlazaID }; }
+            set { ID = value.ID; LaneConfigID = value.LaneConfigID; TollLaneID = value.TollLaneID; PlazaID = value.PlazaID; }
+        }
+
         public virtual int ID { get; set; }
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
@@ -370,8 +437,12 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public SaveConfigDetailsMapping()
         {
             Table("mlaneconfigurationdtl");
-            CompositeId().KeyProperty(x => x.ID, "LaneConfigDtlID").KeyProperty(x => x.LaneConfigID, "LaneConfigID")
-                .KeyProperty(x => x.TollLaneID, "TollLaneID").KeyProperty(x => x.PlazaID, "PlazaID");
+            CompositeId(x => x.Key).KeyProperty(k => k.ID, "LaneConfigDtlID").KeyProperty(k => k.LaneConfigID, "LaneConfigID")
+                .KeyProperty(k => k.TollLaneID, "TollLaneID").KeyProperty(k => k.PlazaID, "PlazaID");
+            Map(x => x.ID).Column("LaneConfigDtlID").Not.Insert().Not.Update();
+            Map(x => x.LaneConfigID).Not.Insert().Not.Update();
+            Map(x => x.TollLaneID).Not.Insert().Not.Update();
+            Map(x => x.PlazaID).Not.Insert().Not.Update();
             Map(x => x.ProjectID);
             Map(x => x.CPlazaID);
             Map(x => x.ConfigType);
@@ -425,6 +496,13 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A line of the lane receipt body (table mlanereceiptbody), numbered within its plaza.</summary>
     public class LaneReceiptBody : BaseClass
     {
+        [Newtonsoft.Json.JsonIgnore]
+        public virtual PlazaRowKey Key
+        {
+            get { return new PlazaRowKey { ID = ID, PlazaID = PlazaID }; }
+            set { ID = value.ID; PlazaID = value.PlazaID; }
+        }
+
         public virtual int ReceiptBodyType { get; set; }
         public virtual string ReceiptBodyTypeDesc { get; set; }
         public virtual string ReceiptBodyLabel { get; set; }
@@ -447,7 +525,9 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public LaneReceiptBodyMapping()
         {
             Table("mlanereceiptbody");
-            CompositeId().KeyProperty(x => x.ID, "ReceiptBodyID").KeyProperty(x => x.PlazaID, "PlazaID");
+            CompositeId(x => x.Key).KeyProperty(k => k.ID, "ReceiptBodyID").KeyProperty(k => k.PlazaID, "PlazaID");
+            Map(x => x.ID).Column("ReceiptBodyID").Not.Insert().Not.Update();
+            Map(x => x.PlazaID).Not.Insert().Not.Update();
             Map(x => x.ProjectID);
             Map(x => x.CPlazaID);
             Map(x => x.ReceiptBodyType);
@@ -471,7 +551,9 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
             Table("mlanereceiptbody");
             ReadOnly();
             Polymorphism.Explicit();
-            CompositeId().KeyProperty(x => x.ID, "ReceiptBodyID").KeyProperty(x => x.PlazaID, "PlazaID");
+            CompositeId(x => x.Key).KeyProperty(k => k.ID, "ReceiptBodyID").KeyProperty(k => k.PlazaID, "PlazaID");
+            Map(x => x.ID).Column("ReceiptBodyID").Not.Insert().Not.Update();
+            Map(x => x.PlazaID).Not.Insert().Not.Update();
             Map(x => x.ProjectID);
             Map(x => x.CPlazaID);
             Map(x => x.ReceiptBodyType);

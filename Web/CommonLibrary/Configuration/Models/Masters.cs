@@ -146,6 +146,13 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// </summary>
     public class LaneLogin : BaseClass
     {
+        [Newtonsoft.Json.JsonIgnore]
+        public virtual PlazaRowKey Key
+        {
+            get { return new PlazaRowKey { ID = ID, PlazaID = LaneOptTypeID }; }
+            set { ID = value.ID; LaneOptTypeID = value.PlazaID; }
+        }
+
         public virtual int LaneOptTypeID { get; set; }
         public virtual string LaneOperationType { get; set; }
         public virtual string Description { get; set; }
@@ -167,7 +174,9 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public LaneLoginMapping()
         {
             Table("LaneLogins");
-            CompositeId().KeyProperty(x => x.ID, "ID").KeyProperty(x => x.LaneOptTypeID, "LaneOptTypeID");
+            CompositeId(x => x.Key).KeyProperty(k => k.ID, "ID").KeyProperty(k => k.PlazaID, "LaneOptTypeID");
+            Map(x => x.ID).Not.Insert().Not.Update();
+            Map(x => x.LaneOptTypeID).Not.Insert().Not.Update();
             Map(x => x.LaneOperationType);
             Map(x => x.Description);
             Map(x => x.ShortDescription);

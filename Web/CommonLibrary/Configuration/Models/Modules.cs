@@ -201,6 +201,13 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A range of module licence numbers issued to a plaza (table mmodulelicense).</summary>
     public class ModuleLiscense : BaseClass
     {
+        [Newtonsoft.Json.JsonIgnore]
+        public virtual PlazaRowKey Key
+        {
+            get { return new PlazaRowKey { ID = ID, PlazaID = PlazaID }; }
+            set { ID = value.ID; PlazaID = value.PlazaID; }
+        }
+
         public virtual string FromLicenseNo { get; set; }
         public virtual string ToLicenseNo { get; set; }
         public virtual int TotalLicense { get; set; }
@@ -221,7 +228,9 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public ModuleLiscenseMapping()
         {
             Table("mmodulelicense");
-            CompositeId().KeyProperty(x => x.ID, "LicenseID").KeyProperty(x => x.PlazaID, "PlazaID");
+            CompositeId(x => x.Key).KeyProperty(k => k.ID, "LicenseID").KeyProperty(k => k.PlazaID, "PlazaID");
+            Map(x => x.ID).Column("LicenseID").Not.Insert().Not.Update();
+            Map(x => x.PlazaID).Not.Insert().Not.Update();
             Map(x => x.ProjectID);
             Map(x => x.CPlazaID);
             Map(x => x.FromLicenseNo);
@@ -244,7 +253,9 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
             Table("mmodulelicense");
             ReadOnly();
             Polymorphism.Explicit();
-            CompositeId().KeyProperty(x => x.ID, "LicenseID").KeyProperty(x => x.PlazaID, "PlazaID");
+            CompositeId(x => x.Key).KeyProperty(k => k.ID, "LicenseID").KeyProperty(k => k.PlazaID, "PlazaID");
+            Map(x => x.ID).Column("LicenseID").Not.Insert().Not.Update();
+            Map(x => x.PlazaID).Not.Insert().Not.Update();
             Map(x => x.ProjectID);
             Map(x => x.CPlazaID);
             Map(x => x.FromLicenseNo);
