@@ -1,7 +1,4 @@
-using FluentNHibernate.Cfg;
-using FluentNHibernate.Cfg.Db;
 using Microsoft.Extensions.Configuration;
-using NHibernate;
 
 namespace RalleLor.TMS.CommonLibrary.Helper
 {
