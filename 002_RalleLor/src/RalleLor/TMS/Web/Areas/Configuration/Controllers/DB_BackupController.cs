@@ -19,7 +19,6 @@ using System.Threading.Tasks;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class DB_BackupController : Controller
     {
         #region

@@ -20,7 +20,6 @@ using RalleLor.TMS.Web.Controllers;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class DataSynchOnLaneController : Controller
     {
         #region Index for Area and controller

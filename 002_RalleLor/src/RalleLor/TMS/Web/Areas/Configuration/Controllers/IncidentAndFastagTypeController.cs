@@ -18,7 +18,6 @@ using System.Linq;
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
-    [Area("Configuration")]
     public class IncidentAndFastagTypeController : Controller
     {
         public IActionResult Index()

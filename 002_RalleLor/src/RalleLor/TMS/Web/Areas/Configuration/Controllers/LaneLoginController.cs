@@ -13,7 +13,6 @@ using System.Linq;
 #endregion Reference
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class LaneLoginController : Controller
     {
         #region Index
@@ -81,7 +80,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Create(LaneLogin newLaneLogin)
         {
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
-            using (var session = RalleLor.TMS.CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
+            using (var session = RalleLor.TMS.CommonLibrary.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -136,7 +135,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Edit(int id, LaneLogin laneLoginData, bool checkDupli)
         {
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
-            using (var session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
+            using (var session = CommonLibrary.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -207,7 +206,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string GetList()
         {
             string JsonArray = "";
-            using (var session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
+            using (var session = CommonLibrary.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -233,7 +232,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         [HttpPost]
         public string Delete(int id, int LaneOptTypeID)
         {
-            using (var session = RalleLor.TMS.CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
+            using (var session = RalleLor.TMS.CommonLibrary.NHibernateHelper.OpenSession())
             {
                 string result = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
                 try

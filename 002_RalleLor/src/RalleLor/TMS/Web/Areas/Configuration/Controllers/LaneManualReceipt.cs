@@ -17,7 +17,6 @@ using NHibernate.Transform;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class LaneManualReceipt : Controller
     {
         #region "Views"

@@ -12,7 +12,6 @@ using System;
 using System.Linq;
 using Microsoft.AspNetCore.Http;
 
-[Area("Configuration")]
 public class LaneOperationController : Controller
 {
     public IActionResult Index()

@@ -17,7 +17,6 @@ using RalleLor.TMS.Web.Models;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class LaneReceiptBodyController : Controller
     {
         public IActionResult Index()

@@ -17,7 +17,6 @@ using SessionExtensions = RalleLor.TMS.Web.Controllers.SessionExtensions;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class LaneWimPenltyController : Controller
     {
 

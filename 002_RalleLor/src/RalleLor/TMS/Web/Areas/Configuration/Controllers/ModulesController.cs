@@ -19,7 +19,6 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
-    [Area("Configuration")]
     public class ModulesController : Controller
     {
         public IActionResult Index()

@@ -24,7 +24,6 @@ using RalleLor.TMS.CommonLibrary.Configuration.Models;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class ModulesGroupsController : Controller
     {
     

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class OSIntegLaneConfigController : Controller
     {
         public IActionResult Index()

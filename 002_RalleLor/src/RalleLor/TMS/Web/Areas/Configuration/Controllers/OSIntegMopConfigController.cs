@@ -14,7 +14,6 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class OSIntegMopConfigController : Controller
     {
         public IActionResult Index()

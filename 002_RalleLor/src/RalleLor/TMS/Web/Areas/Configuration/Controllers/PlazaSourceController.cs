@@ -12,7 +12,6 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class PlazaSourceController : Controller
     {
         public IActionResult Index()

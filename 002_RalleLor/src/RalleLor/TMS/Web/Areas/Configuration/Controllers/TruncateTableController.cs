@@ -15,7 +15,6 @@ using RalleLor.TMS.Web.Controllers;
 
 namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 {
-    [Area("Configuration")]
     public class TruncateTableController : Controller
     {
         public IActionResult Index()

@@ -5,40 +5,8 @@ using MySql.Data.MySqlClient;
 using NHibernate;
 using RalleLor.TMS.CommonLibrary.Helper;
 
-namespace RalleLor.TMS.CommonLibrary.Admin.Models
+namespace RalleLor.TMS.CommonLibrary
 {
-    /// <summary>
-    /// Sessions on the server database. The controllers name this class in the Admin.Models
-    /// namespace (most of them import no other library namespace).
-    /// </summary>
-    public static class NHibernateHelper
-    {
-        private static ISessionFactory sessionFactory;
-        private static readonly object factoryLock = new object();
-
-        /// <summary>
-        /// Opens a session on the MySQL database named by Config.ConString; the factory is built
-        /// once, from every Fluent map of this assembly.
-        /// </summary>
-        public static ISession OpenSession()
-        {
-            if (sessionFactory == null)
-            {
-                lock (factoryLock)
-                {
-                    if (sessionFactory == null)
-                    {
-                        sessionFactory = Fluently.Configure()
-                            .Database(MySQLConfiguration.Standard.ConnectionString(Config.ConString))
-                            .Mappings(m => m.FluentMappings.AddFromAssembly(typeof(NHibernateHelper).Assembly))
-                            .BuildSessionFactory();
-                    }
-                }
-            }
-            return sessionFactory.OpenSession();
-        }
-    }
-
     /// <summary>
     /// Sessions on the database of one lane PC: the lane connection of the LaneDbAppSetting
     /// section (LaneDbConfig.LaneDbConString) with its server and database replaced by the lane's
