@@ -5,17 +5,6 @@ using NHibernate;
 
 namespace RalleLor.TMS.CommonLibrary
 {
-    /// <summary>
-    /// The answers the master screens send back, as JSON arrays of one status object.
-    /// </summary>
-    public static partial class CommonMessage
-    {
-        public static readonly string SaveMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
-        public static readonly string UpdateMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
-        public static readonly string DuplicateMessage = "[{\"status\": \"duplicate\", \"Message\":\"Record already exists.\"}]";
-        public static readonly string DeleteSatus = "[{\"status\": \"success\", \"Message\":\"Record deleted.\"}]";
-    }
-
     public partial class CommonLibrary
     {
         /// <summary>

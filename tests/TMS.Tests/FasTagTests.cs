@@ -101,7 +101,7 @@ namespace TMS.Tests
             await client.GetAsync("/FasTag/FastagErrReason");
             string json = "{'MIAFRTypedID':'1','Description':'FT test reason','ReasonCode':'FTR1','Active':'1'}";
             Assert.Contains("success", await AppFactory.Post(client, "/FasTag/FastagErrReason/SaveUpdateErrorReason", "operationType", "1", "jsonData", json, "checkDupli", "true"));
-            Assert.Contains("duplicate", await AppFactory.Post(client, "/FasTag/FastagErrReason/SaveUpdateErrorReason", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("already exists", await AppFactory.Post(client, "/FasTag/FastagErrReason/SaveUpdateErrorReason", "operationType", "1", "jsonData", json, "checkDupli", "true"));
             int id = Convert.ToInt32(AppFactory.Sql("SELECT ErrReasonID FROM fastagerrreason WHERE Description = 'FT test reason'"));
             string edit = "{'ID':" + id + ",'MIAFRTypedID':'1','Description':'FT test reason 2','ReasonCode':'FTR2','Active':'1'}";
             Assert.Contains("Updated", await AppFactory.Post(client, "/FasTag/FastagErrReason/SaveUpdateErrorReason", "operationType", "2", "jsonData", edit, "checkDupli", "true"));
@@ -120,7 +120,7 @@ namespace TMS.Tests
             await client.GetAsync("/FasTag/FastagAPIConfig");
             string json = "{'ApiName':'FTApiTest','ApiPath':'http://127.0.0.1:5208/FastagApi/ReqPay','DefaultReqTime':'5','OperationTime':'2024-05-01','Active':'1'}";
             Assert.Contains("success", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/SaveUpdateFastagApi", "operationType", "1", "jsonData", json, "checkDupli", "true"));
-            Assert.Contains("duplicate", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/SaveUpdateFastagApi", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("already exists", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/SaveUpdateFastagApi", "operationType", "1", "jsonData", json, "checkDupli", "true"));
             int id = Convert.ToInt32(AppFactory.Sql("SELECT ApiID FROM fastagapiconfig WHERE ApiName = 'FTApiTest'"));
             string edit = json.Replace("FTApiTest", "FTApiTest2").Replace("'5'", "'15'").Replace("{", "{'ID':" + id + ",");
             Assert.Contains("Updated", await AppFactory.Post(client, "/FasTag/FastagAPIConfig/SaveUpdateFastagApi", "operationType", "2", "jsonData", edit, "checkDupli", "true"));

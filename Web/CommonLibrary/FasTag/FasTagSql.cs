@@ -222,7 +222,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     }
 }
 
-namespace RalleLor.TMS.CommonLibrary.FasTag
+namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     /// <summary>
     /// SQL of the manual transaction review, read as Queries.X.SQlQuery.
@@ -231,9 +231,13 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     {
         public static class GetPlazaPath
         {
-            public static readonly string SQlQuery = FastagTransaction.getPlazaPath;
+            public static readonly string SQlQuery = RalleLor.TMS.CommonLibrary.FasTag.FastagTransaction.getPlazaPath;
         }
     }
+}
+
+namespace RalleLor.TMS.CommonLibrary.FasTag
+{
 
     /// <summary>
     /// SQL of the manual SI audit.
