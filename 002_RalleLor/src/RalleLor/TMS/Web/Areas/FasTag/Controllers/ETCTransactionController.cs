@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Mvc;
 using NHibernate;
 using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.CommonLibrary.Validation;
@@ -24,7 +23,6 @@ using static RalleLor.TMS.Web.Controllers.SessionJson;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
-    [Area("FasTag")]
     public class ETCTransactionController : Controller
     {
         public static MGeneralParameters lstGenParam = new MGeneralParameters();

@@ -6,7 +6,6 @@ using NHibernate;
 using NHibernate.Linq;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
@@ -15,7 +14,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
-    [Area("FasTag")]
     public class FastagErrReasonController : Controller
     {
         public IActionResult Index()

@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Mvc;
 using NHibernate.Linq;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;

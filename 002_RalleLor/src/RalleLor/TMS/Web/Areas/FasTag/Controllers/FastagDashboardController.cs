@@ -8,7 +8,6 @@ using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
 using System.Net.NetworkInformation;
@@ -17,7 +16,6 @@ using System.Xml.Linq;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
-    [Area("FasTag")]
     public class FastagDashboardController : Controller
     {
         public static List<ServerServiceDetails> lstServicesList = new List<ServerServiceDetails>();

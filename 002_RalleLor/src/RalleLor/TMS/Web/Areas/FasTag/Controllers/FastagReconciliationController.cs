@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Mvc;
 using NHibernate;
 using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;
@@ -21,7 +20,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
     /// Every action returns a JSON string on success and the literal "fail" when an exception is
     /// caught, so the page has to check for that text before parsing.
     /// </summary>
-    [Area("FasTag")]
     public class FastagReconciliationController:Controller
     {
         public IActionResult Index()

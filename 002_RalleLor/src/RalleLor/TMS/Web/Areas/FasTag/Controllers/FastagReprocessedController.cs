@@ -24,7 +24,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
-    [Area("FasTag")]
     public class FastagReprocessedController : Controller
     {
         #region Handling Request

@@ -10,7 +10,6 @@ using Microsoft.AspNetCore.Mvc;
 using NHibernate;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;
@@ -19,7 +18,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
-    [Area("FasTag")]
     public class FastagViolationController : Controller
     {
         public IActionResult Index()

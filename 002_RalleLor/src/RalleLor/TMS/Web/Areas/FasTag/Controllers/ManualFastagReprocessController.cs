@@ -13,7 +13,6 @@ using NHibernate;
 using NHibernate.Linq;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
@@ -50,7 +49,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
     }
 
-    [Area("FasTag")]
     public class ManualFastagReprocessController : Controller
     {
         public IActionResult Index()

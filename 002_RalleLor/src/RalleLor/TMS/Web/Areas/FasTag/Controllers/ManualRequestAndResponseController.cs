@@ -4,7 +4,6 @@ using NHibernate;
 using NHibernate.Transform;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Validation;
 using RalleLor.TMS.Web.Controllers;
@@ -18,7 +17,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
-    [Area("FasTag")]
     public class ManualRequestAndResponseController : Controller
     {
         private string JsonString;

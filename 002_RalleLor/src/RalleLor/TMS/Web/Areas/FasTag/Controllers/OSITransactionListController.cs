@@ -4,7 +4,6 @@ using NHibernate;
 using NHibernate.Transform;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;
@@ -17,7 +16,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
     /// Lists transactions received from another system integrator. The table and columns read
     /// depend on which integrator lstActiveMsi holds when the grid is requested.
     /// </summary>
-    [Area("FasTag")]
     public class OSITransactionListController : Controller
     {
         /// <summary>

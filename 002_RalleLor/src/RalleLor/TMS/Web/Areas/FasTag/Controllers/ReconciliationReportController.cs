@@ -4,7 +4,6 @@ using NHibernate;
 using NHibernate.Transform;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
 using System;
@@ -17,7 +16,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
     /// Reconciliation report of reprocessed tag transactions, limited to the plaza of the logged-in
     /// user.
     /// </summary>
-    [Area("FasTag")]
     public class ReconciliationReportController : Controller
     {
         public IActionResult Index()

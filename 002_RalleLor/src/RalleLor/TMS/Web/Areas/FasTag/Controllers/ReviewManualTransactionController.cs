@@ -23,7 +23,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
     /// JSON, and the two image actions build each transaction's front and rear camera image
     /// addresses from settings that ManualTransaction loads.
     /// </summary>
-    [Area("FasTag")]
     public class ReviewManualTransactionController : Controller
     {
         /// <summary>

@@ -22,7 +22,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
-    [Area("FasTag")]
     public class SOLRIVIOManualSIAuditController : Controller
     {
         public static MGeneralParameters lstGenParam = new MGeneralParameters();

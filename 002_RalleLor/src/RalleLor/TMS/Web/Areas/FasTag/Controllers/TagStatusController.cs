@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;
@@ -24,7 +23,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     using Helper = RalleLor.TMS.CommonLibrary.Helper;
 
-    [Area("FasTag")]
     public class TagStatusController : Controller
     {
         #region GETS

@@ -21,7 +21,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
     /// Serves the upload page and accepts JSON batches of offline lane transactions and tag bank
     /// records for the plaza in the session's LoginInfo.
     /// </summary>
-    [Area("FasTag")]
     public class UploadTransactionController : Controller
     {
         /// <summary>

@@ -19,7 +19,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
-    [Area("FasTag")]
     public class ViolationTransactionController : Controller
     {
 
