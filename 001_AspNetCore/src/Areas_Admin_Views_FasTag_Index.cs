@@ -12,14 +12,12 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Razor.Internal;
     #nullable restore
 #line 1 "/Areas/Admin/Views/FasTag/Index.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "/Areas/Admin/Views/FasTag/Index.cshtml"
-using tms_webapp.Controllers.Admin;
 
 #line default
 #line hidden

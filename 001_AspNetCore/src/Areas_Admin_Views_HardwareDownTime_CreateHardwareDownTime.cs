@@ -9,7 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "/Areas/Admin/Views/HardwareDownTime/CreateHardwareDownTime.cshtml"
-using tms_webapp.Helpers;
 
 #line default
 #line hidden

@@ -10,14 +10,12 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #nullable restore
 #line 1 "C:\TMS_SOURCE\Source_TMS_3_0\src\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
 #line 2 "C:\TMS_SOURCE\Source_TMS_3_0\src\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.Admin.Controllers;
 
 #line default
 #line hidden

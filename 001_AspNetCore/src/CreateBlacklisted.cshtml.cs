@@ -9,7 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #line 3 "C:\GALRILOR_Jenkins_Folder\MultilaneMigrationJenkins\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden

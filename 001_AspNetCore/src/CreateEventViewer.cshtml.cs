@@ -11,20 +11,16 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.TagHelpers;
     using Microsoft.AspNetCore.Mvc.Razor.TagHelpers;
     #line 1 "/Areas/Admin/Views/EventViewer/CreateEventViewer.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
-    using tms_webapp.Infrastructure;
 
     #line default
     #line hidden
-    using tms_webapp.Models;
 
     #line default
     #line hidden
     using System.Net.Http;
-    using tms_webapp.Areas.Admin.Models;
 
     #line default
     #line hidden

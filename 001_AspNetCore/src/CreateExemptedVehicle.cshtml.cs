@@ -11,27 +11,22 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #line 1 "D:\TMS-Source_new_repo\tms-webapp\TMS.WebApp\Areas\Admin\Views\_ViewImports.cshtml"
-    using TMS.Models;
 
     #line default
     #line hidden
     #line 2 "D:\TMS-Source_new_repo\tms-webapp\TMS.WebApp\Areas\Admin\Views\_ViewImports.cshtml"
-    using TMS.Models.Admin;
 
     #line default
     #line hidden
     #line 3 "D:\TMS-Source_new_repo\tms-webapp\TMS.WebApp\Areas\Admin\Views\_ViewImports.cshtml"
-    using TMS.Models.Operation;
 
     #line default
     #line hidden
     #line 4 "D:\TMS-Source_new_repo\tms-webapp\TMS.WebApp\Areas\Admin\Views\_ViewImports.cshtml"
-    using TMS.Models.Report;
 
     #line default
     #line hidden
     #line 5 "D:\TMS-Source_new_repo\tms-webapp\TMS.WebApp\Areas\Admin\Views\_ViewImports.cshtml"
-    using TMS.Models.Reconciliation;
 
     #line default
     #line hidden
@@ -41,7 +36,6 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 7 "D:\TMS-Source_new_repo\tms-webapp\TMS.WebApp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden

@@ -15,7 +15,6 @@ namespace AspNetCore
 #line default
 #line hidden
 #line 3 "/Views/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
@@ -24,7 +23,6 @@ using tms_webapp;
 #line default
 #line hidden
 #line 5 "/Views/_ViewImports.cshtml"
-using ClosedXML.Excel;
 
 #line default
 #line hidden
@@ -46,17 +44,14 @@ using Microsoft.AspNetCore.Mvc.Rendering;
 #line default
 #line hidden
 #line 10 "/Views/_ViewImports.cshtml"
-using tms_webapp.Models;
 
 #line default
 #line hidden
 #line 11 "/Views/_ViewImports.cshtml"
-using tms_webapp.Models.CommonModel;
 
 #line default
 #line hidden
 #line 12 "/Views/_ViewImports.cshtml"
-using tms_webapp.Models.Payment;
 
 #line default
 #line hidden

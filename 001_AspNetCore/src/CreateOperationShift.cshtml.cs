@@ -9,12 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.Localization;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Extentions;
-    using tms_webapp.Models.Admin;
-    using tms_webapp.Models.Masters;
-    using tms_webapp.Models.Account;
     #line hidden
     /// <summary>
     /// The path names the view file this class renders, and the SHA1 is taken from that file's

@@ -9,7 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor.TagHelpers;
     using Microsoft.AspNetCore.Mvc.Rendering;
-    using tms_webapp;
     #line 2 "E:\original\TalsaZo\DCSApplication\DCSApplication\tms-ui\Areas\Admin\Views\OSIntegrator\CreateOsIntegrator.cshtml"
 
 #line default

@@ -2,7 +2,6 @@
 #pragma warning disable 1591
 
 [assembly:global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Areas_Admin_Views_Fare_FareCreate), @"mvc.1.0.view", @"/Areas/Admin/Views/Fare/FareCreate.cshtml")]
-[assembly:global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorViewAttribute(@"/Areas/Admin/Views/Fare/FareCreate.cshtml", typeof(AspNetCore.Areas_Admin_Views_Fare_FareCreate))]
 namespace AspNetCore
 {
     #line hidden
@@ -12,12 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Models.Common;
-    using tms_webapp.Models.RolePermission;
-    using tms_webapp.Models.UserManagment;
-    using QRCoder;
 #line default
 #line hidden
 #line 1 "Areas/Admin/Views/Fare/FareCreate.cshtml"
@@ -30,7 +23,6 @@ namespace AspNetCore
 #line default
 #line hidden
 #line 3 "Areas/Admin/Views/Fare/FareCreate.cshtml"
-    using tms_webapp.Models.FareMaster;
 
 #line default
 #line hidden

@@ -12,20 +12,15 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Razor;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
     using Microsoft.AspNetCore.Html;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using DModels=Models;
     #line 7 ""
     #line default
     #line 1 "D:\LatestWork\welnovel\project-alritia\tms-webapp-coreweb\tms-webapp\Areas\Admin\Views\Fare\FareType.cshtml"
-    using Models;
     
     #line default
     #line hidden
     #line 8 ""
     #line default
     #line 2 "D:\LatestWork\welnovel\project-alritia\tms-webapp-coreweb\tms-webapp\Areas\Admin\Views\Fare\FareType.cshtml"
-    using Utility;
     
     #line default
     #line hidden
@@ -38,7 +33,6 @@ namespace AspNetCore
     #line 10 ""
     #line default
     #line 4 "D:\LatestWork\welnovel\project-alritia\tms-webapp-coreweb\tms-webapp\Areas\Admin\Views\Fare\FareType.cshtml"
-    using System.ServiceModel;
     
     #line default
     #line hidden
@@ -51,7 +45,6 @@ namespace AspNetCore
     #line 12 ""
     #line default
     #line 6 "D:\LatestWork\welnovel\project-alritia\tms-webapp-coreweb\tms-webapp\Areas\Admin\Views\Fare\FareType.cshtml"
-    using Models.Masters;
     
     #line default
     #line hidden

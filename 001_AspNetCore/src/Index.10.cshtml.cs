@@ -11,12 +11,10 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "D:\Project\Deployment\tms.webapp\Areas\Admin\Views\_ViewImports.cshtml"
-using tms.data;
 
 #line default
 #line hidden
 #line 2 "D:\Project\Deployment\tms.webapp\Areas\Admin\Views\_ViewImports.cshtml"
-using tms.data.Models;
 
 #line default
 #line hidden

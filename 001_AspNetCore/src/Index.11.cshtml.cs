@@ -7,7 +7,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using tms_webapp;
 
     /// <summary>
     /// Identifies the Razor file this page renders by path, with its SHA1 checksum, so Razor can

@@ -9,12 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.Localization;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Extentions;
-    using tms_webapp.Models.Admin;
-    using tms_webapp.Models.Masters;
-    using tms_webapp.Models.Account;
     #line hidden
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"937fd3622c956cc5a29720b7420edadec5f22a72", @"/Areas/Admin/Views/OperationShift/Index.cshtml")]
     public class Areas_Admin_Views_OperationShift_Index : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>

@@ -10,24 +10,19 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor.TagHelpers;
     using Microsoft.AspNetCore.Mvc.Rendering;
-    using tms_webapp;
     #line 2 "E:\original\TalsaZo\DCSApplication\DCSApplication\tms-ui\Areas\Admin\Views\OSIntegrator\Index.cshtml"
-using tms_webapp.Core;        
 
 #line default
 #line hidden
 #line 3 "E:\original\TalsaZo\DCSApplication\DCSApplication\tms-ui\Areas\Admin\Views\OSIntegrator\Index.cshtml"
-using tms_webapp.BAL;        
 
 #line default
 #line hidden
 #line 4 "E:\original\TalsaZo\DCSApplication\DCSApplication\tms-ui\Areas\Admin\Views\OSIntegrator\Index.cshtml"
-using Authentication;
 
 #line default
 #line hidden
 #line 5 "E:\original\TalsaZo\DCSApplication\DCSApplication\tms-ui\Areas\Admin\Views\OSIntegrator\Index.cshtml"
-using tms_webapp.BAL.Admin;
 
 #line default
 #line hidden

@@ -10,12 +10,10 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "/Views/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #line 2 "/Areas/Admin/Views/Trip/Index.cshtml"
-using tms_webapp.Areas.Admin.Views;
 
 #line default
 #line hidden

@@ -17,7 +17,6 @@ using System.Web;
 #line default
 #line hidden
 #line 2 "C:\DorraNor\eZTag50NEW\tms-webapp.v7.0\Areas\Admin\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

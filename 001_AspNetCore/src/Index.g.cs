@@ -9,7 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
 #line 1 "F:\Git\TMS_2.0.2.2-Release\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

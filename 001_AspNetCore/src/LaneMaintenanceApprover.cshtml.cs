@@ -25,8 +25,6 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Text.Encodings.Web;
 using System.Threading.Tasks;
-using TAMS.Model;
-using TAMSWeb.Models;
 namespace AspNetCore
 {
     /// <summary>

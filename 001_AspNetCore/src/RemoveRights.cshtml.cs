@@ -7,7 +7,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
-using tms_webapp;
     using Microsoft.AspNetCore.Html;
     using Microsoft.AspNetCore.Mvc.Razor;
     /// <summary>

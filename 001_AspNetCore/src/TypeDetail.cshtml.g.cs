@@ -13,14 +13,12 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
 #line 1 "E:\1_TMS3.0\tms-webapp\tms-webapp\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "E:\1_TMS3.0\tms-webapp\tms-webapp\Areas\Admin\Views\LaneConfigType\TypeDetail.cshtml"
-using tms_webapp.Models;
 
 #line default
 #line hidden

@@ -11,32 +11,26 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 17 "/Areas/Admin/Views/User/UserRole.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #line 18 "/Areas/Admin/Views/User/UserRole.cshtml"
-using tms_webapp.Models;
 
 #line default
 #line hidden
 #line 19 "/Areas/Admin/Views/User/UserRole.cshtml"
-using tms_webapp.Models.BusinessLayer;
 
 #line default
 #line hidden
 #line 20 "/Areas/Admin/Views/User/UserRole.cshtml"
-using tms_webapp.Models.ViewModel;
 
 #line default
 #line hidden
 #line 21 "/Areas/Admin/Views/User/UserRole.cshtml"
-using tms_webapp.Models.AdminViewModel;
 
 #line default
 #line hidden
 #line 22 "/Areas/Admin/Views/User/UserRole.cshtml"
-using tms_webapp.Models.AdminViewModel;
 
 #line default
 #line hidden
@@ -46,7 +40,6 @@ using Microsoft.AspNetCore.Rewrite;
 #line default
 #line hidden
 #line 24 "/Areas/Admin/Views/User/UserRole.cshtml"
-using Microsoft.IdentityModel.Tokens.Jwt;
 
 #line default
 #line hidden
@@ -56,17 +49,14 @@ using System.Text.Json;
 #line default
 #line hidden
 #line 26 "/Areas/Admin/Views/User/UserRole.cshtml"
-using tms_webapp.Models.ViewModel.CommonViewModel;
 
 #line default
 #line hidden
 #line 27 "/Areas/Admin/Views/User/UserRole.cshtml"
-using tms_webapp.Models.ViewModel.CommonViewModel;
 
 #line default
 #line hidden
 #line 28 "/Areas/Admin/Views/User/UserRole.cshtml"
-using tms_webapp.Models.BusinessLayer.CommonBAL;
 
 #line default
 #line hidden

@@ -10,7 +10,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Razor.Internal;
     
     #line 1 "C:\Users\QUALIXLLP2296\Source\Repos\xerowebapi_outbounds_trm\xerowebapi_outbounds_trm\Tenant\Areas\Admin\Views\User\_FormAccessRight.cshtml"
-    using tms_webapp;
     
     #line default
     #line hidden

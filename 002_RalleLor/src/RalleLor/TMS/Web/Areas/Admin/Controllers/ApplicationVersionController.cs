@@ -13,8 +13,6 @@ using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
-using RalleLor.TMS.Report;
-using RalleLor.TMS.Web.Areas.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
 using static RalleLor.TMS.Web.Controllers.HelperController;
 using ISession = NHibernate.ISession;

@@ -6,6 +6,9 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.CommonLibrary;
 using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

@@ -16,6 +16,7 @@ using Microsoft.AspNetCore.Authentication.Cookies;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RalleLor.TMS.Web.Controllers;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

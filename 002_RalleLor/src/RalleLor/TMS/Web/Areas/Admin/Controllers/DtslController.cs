@@ -16,6 +16,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
     using System.Collections.Generic;
     using System.Linq;
     using System.Web;
+    using ISession = NHibernate.ISession;
 
     public class DtslController : Controller
     {

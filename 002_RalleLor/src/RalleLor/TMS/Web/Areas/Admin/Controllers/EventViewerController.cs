@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.Helper.Config;
+using static RalleLor.TMS.CommonLibrary.Helper.Config;
 using RalleLor.TMS.Web.Controllers;
 using Microsoft.AspNetCore.Mvc;
 using NHibernate;

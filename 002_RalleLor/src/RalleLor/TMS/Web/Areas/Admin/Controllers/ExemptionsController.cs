@@ -11,6 +11,8 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    using ISession = NHibernate.ISession;
     public class ExemptionsController : Controller
     {
         public IActionResult Index()

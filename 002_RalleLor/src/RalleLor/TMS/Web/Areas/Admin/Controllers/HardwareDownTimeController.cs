@@ -8,6 +8,7 @@ using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

@@ -13,6 +13,7 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using NHibernate.Transform;
 using NHibernate;
 using RalleLor.TMS.Web.Controllers;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

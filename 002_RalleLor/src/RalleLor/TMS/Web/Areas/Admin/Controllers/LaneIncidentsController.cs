@@ -13,6 +13,7 @@ using NHibernate.Transform;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     public class LaneIncidentsController : Controller
     {
         public IActionResult Index()

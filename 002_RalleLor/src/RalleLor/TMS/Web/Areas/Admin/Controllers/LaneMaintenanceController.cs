@@ -14,6 +14,7 @@ using System.Linq;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    using ISession = NHibernate.ISession;
 
     public class LaneMaintenanceController : Controller
     {

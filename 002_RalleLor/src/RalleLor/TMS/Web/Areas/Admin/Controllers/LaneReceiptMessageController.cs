@@ -5,6 +5,9 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.Web.Controllers;
 using Newtonsoft.Json;
+using System.Collections.Generic;
+using System;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

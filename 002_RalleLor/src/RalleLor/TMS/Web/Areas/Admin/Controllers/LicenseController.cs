@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Web;
 using RalleLor.TMS.Web.Controllers;
 using System.Linq;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

@@ -6,6 +6,9 @@ using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

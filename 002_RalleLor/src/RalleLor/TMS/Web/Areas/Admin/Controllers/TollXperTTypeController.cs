@@ -17,6 +17,8 @@ using NHibernate.Transform;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    using ISession = NHibernate.ISession;
     public class TollXperTTypeController : Controller
     {
         [Obsolete]

@@ -5,7 +5,7 @@ using NHibernate;
 using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.Helper.Config;
+using static RalleLor.TMS.CommonLibrary.Helper.Config;
 using RalleLor.TMS.Web.Controllers;
 using App_Code;
 using System;
@@ -14,6 +14,8 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    using ISession = NHibernate.ISession;
     public class TransactionSynchController : Controller
     {
         public IActionResult Index()

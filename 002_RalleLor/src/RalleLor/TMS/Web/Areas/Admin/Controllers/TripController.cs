@@ -14,6 +14,7 @@ using Newtonsoft.Json;
 using RalleLor.TMS.Web.Controllers;
 using NHibernate;
 using NHibernate.Transform;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

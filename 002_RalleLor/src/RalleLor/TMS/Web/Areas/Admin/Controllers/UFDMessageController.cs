@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using System.Runtime.Versioning;
 using System.Data.Common;
+using ISession = NHibernate.ISession;
 
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers

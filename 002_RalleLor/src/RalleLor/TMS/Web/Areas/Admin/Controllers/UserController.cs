@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Net.Http.Headers;
+using ISession = NHibernate.ISession;
 using NHibernate;
 using NHibernate.Transform;
 using System.Linq.Expressions;

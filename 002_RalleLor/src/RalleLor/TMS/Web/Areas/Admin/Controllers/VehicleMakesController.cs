@@ -1,5 +1,3 @@
-using FastReport.Export.PdfSimple;
-using FastReport;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using NHibernate;
@@ -11,10 +9,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Web;
-using RalleLor.TMS.CommonLibrary.Common.Models;
 using Newtonsoft.Json;
 using Microsoft.Extensions.Configuration;
-using FastReport.Data;
 using ISession = NHibernate.ISession;
 
 

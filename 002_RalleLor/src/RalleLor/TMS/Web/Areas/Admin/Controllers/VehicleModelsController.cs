@@ -11,6 +11,7 @@ using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using Newtonsoft.Json;
+using SessionExtensions = RalleLor.TMS.Web.Controllers.SessionExtensions;
 #endregion USING DIRECTIVES
 #region NAMESPACE
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers

@@ -1,0 +1,230 @@
+using System;
+using FluentNHibernate.Mapping;
+
+// Part AdminSystem: answers, constants, lookup rows and SQL that the Admin controllers of this
+// part name and no file holds. CommonMessage, Constants, HoPlaza, CommonDropdown and
+// CommonCustomDropdown are also named by other parts' controllers.
+namespace RalleLor.TMS.CommonLibrary.Admin.Models
+{
+    public static partial class Constants
+    {
+        public const string USER_INFO = "UserInfo";
+        public const string MODULE_USER_DESIGNATION = "User Designation";
+    }
+
+    /// <summary>
+    /// A plaza picked on a head-office screen: DPlazaID the plaza, Status the state the row gets
+    /// there, PlazaType "code_name_type" with type H for the head office.
+    /// </summary>
+    public partial class HoPlaza
+    {
+        public int DPlazaID { get; set; }
+        public int Status { get; set; }
+        public string PlazaType { get; set; }
+    }
+
+    /// <summary>
+    /// A dropdown row read by native SQL whose columns are named index and value.
+    /// </summary>
+    public partial class CommonDropdown
+    {
+        public virtual int index { get; set; }
+        public virtual string value { get; set; }
+    }
+
+    public class CommonDropdownMapping : ClassMap<CommonDropdown>
+    {
+        public CommonDropdownMapping()
+        {
+            Table("commondropdown");
+            ReadOnly();
+            Id(x => x.index).Column("`index`").GeneratedBy.Assigned();
+            Map(x => x.value).Column("`value`");
+        }
+    }
+
+    /// <summary>
+    /// A dropdown row whose index is text (for example "ID-TypeID").
+    /// </summary>
+    public partial class CommonCustomDropdown
+    {
+        public virtual string index { get; set; }
+        public virtual string value { get; set; }
+    }
+
+    public class CommonCustomDropdownMapping : ClassMap<CommonCustomDropdown>
+    {
+        public CommonCustomDropdownMapping()
+        {
+            Table("commoncustomdropdown");
+            ReadOnly();
+            Id(x => x.index).Column("`index`").GeneratedBy.Assigned();
+            Map(x => x.value).Column("`value`");
+        }
+    }
+
+    /// <summary>
+    /// Lane direction SQL; the caller appends the plaza or the user.
+    /// </summary>
+    public static partial class QueryText
+    {
+        public static class LaneDirectionByPlaza
+        {
+            public const string Value = "SELECT * FROM mlanedirection WHERE PlazaID = ";
+        }
+
+        public static class FirstPlazaOfUser
+        {
+            public const string Value = "SELECT PlazaID, UserID FROM userrightsplaza WHERE Status = 1 AND UserID = ";
+        }
+    }
+
+    public static partial class CommonString
+    {
+        public enum Action
+        {
+            Create = 1,
+            Update = 2
+        }
+
+        public enum ActiveStatus
+        {
+            Inactive = 0,
+            Active = 1
+        }
+    }
+
+    /// <summary>
+    /// Lane receipt message SQL; the caller appends the plaza or the user.
+    /// </summary>
+    public static partial class sql
+    {
+        public const string GetLaneReceiptMessage = "SELECT * FROM mlanereceiptmessage WHERE PlazaID = ";
+        public const string GetDefaultPlaza = "SELECT PlazaID, UserID FROM userrightsplaza WHERE Status = 1 AND UserID = ";
+        public const string GetMessageList = "SELECT Description, ShortDesc FROM mtollxperttabletype WHERE TypeID = 11 AND Active = 1 ORDER BY MTTTID";
+    }
+
+    public static partial class CommonConstants
+    {
+        public const string cShowVehicleModels = "SELECT vm.*, mk.VehicleMakesName AS MakeName FROM mvehiclemodels vm"
+            + " LEFT JOIN mvehiclemakes mk ON mk.ID = vm.MakeID ORDER BY vm.ID";
+    }
+
+    public static partial class Models_Adm
+    {
+        public static class SubClassMaster
+        {
+            public const string GetAllSubClass = "SELECT * FROM msubclass ORDER BY SubClassOrder, SubClassID";
+        }
+    }
+
+    public static partial class QueryHelper
+    {
+        /// <summary>
+        /// The weightage matrix rows; filter is appended as a further condition when given.
+        /// </summary>
+        public static string Appkey(string filter)
+        {
+            return "SELECT EntryPlazaID, ExistPlazaID, Weightage FROM weightagematrix"
+                + (string.IsNullOrEmpty(filter) ? "" : " WHERE " + filter) + " ORDER BY EntryPlazaID, ExistPlazaID";
+        }
+    }
+
+    /// <summary>
+    /// Hardware type SQL of the lane config type screens.
+    /// </summary>
+    public static partial class Queries
+    {
+        public const string Configuration_Callout_PageLoad = "SELECT ID, HTypeID, Description, IsUPReq, HType, IsCritical, IsPenalty, PermissibleDownTime,"
+            + " DefaultStatus, MTTHTID, IsMSelection, IsSLA, Active FROM mlaneconfigtype ORDER BY ID";
+
+        public const string Configuration_Callout_TypeDetail_PageLoad = "SELECT d.ID, d.LaneConfigID, t.Description AS LaneConfigName, d.ConfigType, d.Description,"
+            + " d.DefaultValue, d.DefaultValue1, d.Default1PlaceHolder, d.Default2PlaceHolder, d.IsDefault1Enable, d.IsDefault2Enable, d.Active"
+            + " FROM mlaneconfigtypedetail d LEFT JOIN mlaneconfigtype t ON t.ID = d.LaneConfigID ORDER BY d.ID";
+    }
+}
+
+namespace RalleLor.TMS.CommonLibrary
+{
+    /// <summary>
+    /// The JSON answers the pages' scripts read after a save, update or delete.
+    /// </summary>
+    public static partial class CommonMessage
+    {
+        public static readonly string SaveMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+        public static readonly string UpdateMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+        public static readonly string DeleteSatus = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
+        public static readonly string DuplicateMessage = "[{\"status\": \"\", \"Message\":\"Record already exists.\"}]";
+        public static readonly string Failed = "[{\"status\": \"alert\", \"Message\":\"Failed to process the request.\"}]";
+        public static readonly string Norights = "[{\"status\": \"noright\"}]";
+    }
+
+    /// <summary>
+    /// SQL of the exempted vehicle list; the caller appends the plaza or the user.
+    /// </summary>
+    public static partial class SqlQueries
+    {
+        public const string GetList = "SELECT * FROM mexemptedvehiclelist WHERE PlazaID = ";
+        public const string GetUserPlaza = "SELECT PlazaID, UserID FROM userrightsplaza WHERE Status = 1 AND UserID = ";
+
+        public static class DTSLUpdate
+        {
+            public const int ExemptedVehicleListModify = 20;
+        }
+
+        public static class PageName
+        {
+            public const string ExemptedVehicleList = "Exempted Vehicle List";
+        }
+
+        public enum ApplicationType
+        {
+            TOLL = 1,
+            HOConsole = 2
+        }
+    }
+
+    public partial class CommonLibrary
+    {
+        public enum OperationType
+        {
+            Create = 1,
+            Save = 1,
+            Update = 2,
+            Edit = 2
+        }
+
+        public enum OpType
+        {
+            Add = 1,
+            Edit = 2
+        }
+
+        public enum Operation
+        {
+            Create = 1,
+            Update = 2
+        }
+    }
+}
+
+namespace RalleLor.TMS.Web.SQL
+{
+    public static partial class MyString
+    {
+        // {0} locked, {1} login status, {2} changed by, {3} quoted time, {4} user row.
+        public const string UserFRPWDUpdate = "UPDATE muserinfo SET Locked = {0}, LoginStatus = {1}, ModifyBy = {2}, ModifyDate = {3} WHERE UserInfoID = {4}";
+    }
+}
+
+namespace RalleLor.TMS.Web.Areas.Admin.SP
+{
+    public static partial class Admin
+    {
+        public static string LaneIncident()
+        {
+            return "SELECT li.*, t.Description AS IncidentType FROM mlaneincidents li"
+                + " LEFT JOIN mtollxperttabletype t ON t.MTTTID = li.IncidnetTypeID ORDER BY li.ID";
+        }
+    }
+}

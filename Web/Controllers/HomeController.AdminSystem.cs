@@ -1,0 +1,13 @@
+namespace RalleLor.TMS.Web.Controllers
+{
+    /// <summary>
+    /// Part AdminSystem: the DTSL table numbers of the Admin masters that name them.
+    /// </summary>
+    public partial class HomeController
+    {
+        public enum DTSLType
+        {
+            Exemptions = 18
+        }
+    }
+}
