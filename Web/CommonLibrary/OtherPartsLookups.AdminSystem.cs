@@ -7,6 +7,24 @@ using FluentNHibernate.Mapping;
 // keep that one and delete the class and its map from this file.
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
+    public partial class Modules
+    {
+        public virtual int ModuleID { get; set; }
+        public virtual string ModuleName { get; set; }
+        public virtual int Active { get; set; }
+    }
+
+    public class ModulesMapping : ClassMap<Modules>
+    {
+        public ModulesMapping()
+        {
+            Table("mmodules");
+            Id(x => x.ModuleID).Column("ModuleID").GeneratedBy.Assigned();
+            Map(x => x.ModuleName);
+            Map(x => x.Active);
+        }
+    }
+
     public partial class MCountry
     {
         public virtual int ID { get; set; }
@@ -349,21 +367,30 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
 namespace RalleLor.TMS.CommonLibrary.Configuration.Models
 {
-    public partial class Modules
+    public partial class TMSModulesPage
     {
+        public virtual int ID { get; set; }
         public virtual int ModuleID { get; set; }
-        public virtual string ModuleName { get; set; }
+        public virtual int GroupID { get; set; }
+        public virtual string PageName { get; set; }
+        public virtual string PageURL { get; set; }
         public virtual int Active { get; set; }
+        public virtual int IsApproved { get; set; }
     }
 
-    public class ModulesMapping : ClassMap<Modules>
+    public class TMSModulesPageMapping : ClassMap<TMSModulesPage>
     {
-        public ModulesMapping()
+        public TMSModulesPageMapping()
         {
-            Table("mmodules");
-            Id(x => x.ModuleID).Column("ModuleID").GeneratedBy.Assigned();
-            Map(x => x.ModuleName);
+            Table("mmodulespage");
+            ReadOnly();
+            Id(x => x.ID).Column("PageID").GeneratedBy.Assigned();
+            Map(x => x.ModuleID);
+            Map(x => x.GroupID);
+            Map(x => x.PageName);
+            Map(x => x.PageURL);
             Map(x => x.Active);
+            Map(x => x.IsApproved);
         }
     }
 
@@ -528,7 +555,7 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
     {
         public virtual int ID { get; set; }
         public virtual int AuthoRoleID { get; set; }
-        public virtual string ModifyBy { get; set; }
+        public virtual int ModifyBy { get; set; }
         public virtual DateTime ModifyDate { get; set; }
     }
 

@@ -6,6 +6,19 @@ using FluentNHibernate.Mapping;
 // CommonCustomDropdown are also named by other parts' controllers.
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
+    /// <summary>
+    /// The JSON answers the pages' scripts read after a save, update or delete.
+    /// </summary>
+    public static partial class CommonMessage
+    {
+        public static readonly string SaveMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+        public static readonly string UpdateMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+        public static readonly string DeleteSatus = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
+        public static readonly string DuplicateMessage = "[{\"status\": \"\", \"Message\":\"Record already exists.\"}]";
+        public static readonly string Failed = "[{\"status\": \"alert\", \"Message\":\"Failed to process the request.\"}]";
+        public static readonly string Norights = "[{\"status\": \"noright\"}]";
+    }
+
     public static partial class Constants
     {
         public const string USER_INFO = "UserInfo";
@@ -79,6 +92,15 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         }
     }
 
+    public static partial class Enumerations
+    {
+        public enum OperationType
+        {
+            Save = 1,
+            Update = 2
+        }
+    }
+
     public static partial class CommonString
     {
         public enum Action
@@ -147,19 +169,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 namespace RalleLor.TMS.CommonLibrary
 {
     /// <summary>
-    /// The JSON answers the pages' scripts read after a save, update or delete.
-    /// </summary>
-    public static partial class CommonMessage
-    {
-        public static readonly string SaveMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
-        public static readonly string UpdateMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
-        public static readonly string DeleteSatus = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
-        public static readonly string DuplicateMessage = "[{\"status\": \"\", \"Message\":\"Record already exists.\"}]";
-        public static readonly string Failed = "[{\"status\": \"alert\", \"Message\":\"Failed to process the request.\"}]";
-        public static readonly string Norights = "[{\"status\": \"noright\"}]";
-    }
-
-    /// <summary>
     /// SQL of the exempted vehicle list; the caller appends the plaza or the user.
     /// </summary>
     public static partial class SqlQueries
@@ -203,7 +212,9 @@ namespace RalleLor.TMS.CommonLibrary
         public enum Operation
         {
             Create = 1,
-            Update = 2
+            ADD = 1,
+            Update = 2,
+            UPDATE = 2
         }
     }
 }
@@ -223,7 +234,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.SP
     {
         public static string LaneIncident()
         {
-            return "SELECT li.*, t.Description AS IncidentType FROM mlaneincidents li"
+            return "SELECT li.ID, li.Description, li.ShortDescription, li.IsScreenDisplay, li.MIAFRTypedID, li.IsFastagRevenue, li.ReconReasonCode,"
+                + " li.MTTTID, li.IncidnetTypeID, li.IncidentColour, t.Description AS IncidentType, li.Active FROM mlaneincidents li"
                 + " LEFT JOIN mtollxperttabletype t ON t.MTTTID = li.IncidnetTypeID ORDER BY li.ID";
         }
     }

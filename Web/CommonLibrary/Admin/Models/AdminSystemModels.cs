@@ -281,11 +281,11 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual int IsApproved { get; set; }
-        public virtual string AddedBy { get; set; }
+        public virtual int AddedBy { get; set; }
         public virtual DateTime AddedDate { get; set; }
-        public virtual string ModifyBy { get; set; }
+        public virtual int ModifyBy { get; set; }
         public virtual DateTime ModifyDate { get; set; }
-        public virtual string ApprovedBy { get; set; }
+        public virtual int ApprovedBy { get; set; }
         public virtual DateTime ApprovedDate { get; set; }
         public virtual int LaneID { get; set; }
         public virtual int MTTFID { get; set; }
@@ -547,9 +547,9 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int Status { get; set; }
         public virtual int IsApprover { get; set; }
         public virtual string ApproverRemark { get; set; }
-        public virtual string AddedBy { get; set; }
+        public virtual int AddedBy { get; set; }
         public virtual DateTime? AddedDate { get; set; }
-        public virtual string ModifyBy { get; set; }
+        public virtual int ModifyBy { get; set; }
         public virtual DateTime? ModifyDate { get; set; }
         public virtual DateTime? ApprovedDate { get; set; }
     }
@@ -774,14 +774,21 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("utmmessage");
             Id(x => x.ID).Column("VMessage_ID").GeneratedBy.Assigned();
-            Map(x => x.TollLaneID);
-            Map(x => x.Messages);
-            Map(x => x.FromDateTime);
-            Map(x => x.ToDateTime);
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            this.MapBase();
+            Map(x => x.PlazaID).Column("PlazaId");
+            Map(x => x.ProjectID).Column("VProject_Id");
+            Map(x => x.CPlazaID).Column("CPlazaId");
+            Map(x => x.TollLaneID).Column("VTollLane_ID");
+            Map(x => x.Messages).Column("VMessage");
+            Map(x => x.FromDateTime).Column("VFromDate");
+            Map(x => x.ToDateTime).Column("VToDate");
+            Map(x => x.Active).Column("nActive");
+            Map(x => x.IsApproved).Column("nApprove");
+            Map(x => x.AddedBy).Column("cInsertBy");
+            Map(x => x.AddedDate).Column("dInsert");
+            Map(x => x.ModifyBy).Column("cModifyBy");
+            Map(x => x.ModifyDate).Column("dModify");
+            Map(x => x.ApprovedBy).Column("cApprovedBy");
+            Map(x => x.ApprovedDate).Column("dApproved");
         }
     }
 
@@ -1050,7 +1057,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string UserID { get; set; }
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
-        public virtual int Password { get; set; }
+        public virtual string Password { get; set; }
         public virtual DateTime AddedDate { get; set; }
     }
 
@@ -1113,7 +1120,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int ExportPDF { get; set; }
         public virtual string ExportHTML { get; set; }
         public virtual int PermisionRemove { get; set; }
-        public virtual string AddedBy { get; set; }
+        public virtual int AddedBy { get; set; }
         public virtual DateTime AddedDate { get; set; }
     }
 
@@ -1141,187 +1148,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         }
     }
 
-    public partial class FareMappingSave : BaseClass
-    {
-        public virtual int MPFCHID { get; set; }
-        public virtual int TripID { get; set; }
-        public virtual int ClassID { get; set; }
-        public virtual int SubClassID { get; set; }
-        public virtual int SUBClassID { get; set; }
-        public virtual int PaymentMeansID { get; set; }
-        public virtual int DPlazaID { get; set; }
-        public virtual double Amount { get; set; }
-    }
-
-    public class FareMappingSaveMapping : ClassMap<FareMappingSave>
-    {
-        public FareMappingSaveMapping()
-        {
-            Table("mplazafaremapping");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.MPFCHID);
-            Map(x => x.TripID);
-            Map(x => x.ClassID);
-            Map(x => x.SubClassID);
-            Map(x => x.SUBClassID);
-            Map(x => x.PaymentMeansID);
-            Map(x => x.DPlazaID);
-            Map(x => x.Amount);
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            this.MapBase();
-        }
-    }
-
-    public partial class NewFare : BaseClass
-    {
-        public virtual string Description { get; set; }
-        public virtual string SchemeName { get; set; }
-        public virtual string FareVersion { get; set; }
-        public virtual DateTime? DOA { get; set; }
-        public virtual double TaxRate { get; set; }
-        public virtual int IsFareApproved { get; set; }
-        public virtual string UpdateDescription { get; set; }
-    }
-
-    public class NewFareMapping : ClassMap<NewFare>
-    {
-        public NewFareMapping()
-        {
-            Table("mplazafare");
-            Id(x => x.ID).Column("FareID").GeneratedBy.Assigned();
-            Map(x => x.Description);
-            Map(x => x.SchemeName);
-            Map(x => x.FareVersion);
-            Map(x => x.DOA);
-            Map(x => x.TaxRate);
-            Map(x => x.IsFareApproved);
-            Map(x => x.UpdateDescription);
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            this.MapBase();
-        }
-    }
-
-    public partial class NewFareDetail : BaseClass
-    {
-        public virtual int MPFCHID { get; set; }
-        public virtual int TripID { get; set; }
-        public virtual int ClassID { get; set; }
-        public virtual int SubClassID { get; set; }
-        public virtual int SUBClassID { get; set; }
-        public virtual int PaymentMeansID { get; set; }
-        public virtual int DPlazaID { get; set; }
-        public virtual double Amount { get; set; }
-        public virtual double BaseFare { get; set; }
-    }
-
-    public class NewFareDetailMapping : ClassMap<NewFareDetail>
-    {
-        public NewFareDetailMapping()
-        {
-            Table("mplazafaredetail");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.MPFCHID);
-            Map(x => x.TripID);
-            Map(x => x.ClassID);
-            Map(x => x.SubClassID);
-            Map(x => x.SUBClassID);
-            Map(x => x.PaymentMeansID);
-            Map(x => x.DPlazaID);
-            Map(x => x.Amount);
-            Map(x => x.BaseFare);
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            this.MapBase();
-        }
-    }
-
-    public partial class FareOfferConfigure : BaseClass
-    {
-        public virtual string Description { get; set; }
-        public virtual string SchemeName { get; set; }
-        public virtual string FareVersion { get; set; }
-        public virtual DateTime? DOA { get; set; }
-        public virtual double TaxRate { get; set; }
-        public virtual int IsFareApproved { get; set; }
-        public virtual string UpdateDescription { get; set; }
-        public virtual double Discount { get; set; }
-        public virtual int DiscountTypeID { get; set; }
-        public virtual DateTime? FromDate { get; set; }
-        public virtual DateTime? ToDate { get; set; }
-        public virtual TimeSpan FromHours { get; set; }
-        public virtual TimeSpan ToHours { get; set; }
-        public virtual int MTTIDFD { get; set; }
-    }
-
-    public class FareOfferConfigureMapping : ClassMap<FareOfferConfigure>
-    {
-        public FareOfferConfigureMapping()
-        {
-            Table("mplazafareconfigh");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.Description);
-            Map(x => x.SchemeName);
-            Map(x => x.FareVersion);
-            Map(x => x.DOA);
-            Map(x => x.TaxRate);
-            Map(x => x.IsFareApproved);
-            Map(x => x.UpdateDescription);
-            Map(x => x.Discount);
-            Map(x => x.DiscountTypeID);
-            Map(x => x.FromDate);
-            Map(x => x.ToDate);
-            Map(x => x.FromHours);
-            Map(x => x.ToHours);
-            Map(x => x.MTTIDFD);
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            this.MapBase();
-        }
-    }
-
-    public partial class FareOfferDetail : BaseClass
-    {
-        public virtual int MPFCHID { get; set; }
-        public virtual int TripID { get; set; }
-        public virtual int ClassID { get; set; }
-        public virtual int SubClassID { get; set; }
-        public virtual int SUBClassID { get; set; }
-        public virtual int PaymentMeansID { get; set; }
-        public virtual int DPlazaID { get; set; }
-        public virtual double Amount { get; set; }
-        public virtual string PlazaType { get; set; }
-        public virtual int Status { get; set; }
-    }
-
-    public class FareOfferDetailMapping : ClassMap<FareOfferDetail>
-    {
-        public FareOfferDetailMapping()
-        {
-            Table("mplazafareconfigd");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.MPFCHID);
-            Map(x => x.TripID);
-            Map(x => x.ClassID);
-            Map(x => x.SubClassID);
-            Map(x => x.SUBClassID);
-            Map(x => x.PaymentMeansID);
-            Map(x => x.DPlazaID);
-            Map(x => x.Amount);
-            Map(x => x.PlazaType);
-            Map(x => x.Status);
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            this.MapBase();
-        }
-    }
-
     public partial class MPageControls
     {
         public virtual int ID { get; set; }
@@ -1329,13 +1155,13 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int ModuleID { get; set; }
         public virtual int GroupID { get; set; }
         public virtual int PageID { get; set; }
-        public virtual string TabNumber { get; set; }
+        public virtual int TabNumber { get; set; }
         public virtual string InnerHTML { get; set; }
         public virtual int Order { get; set; }
         public virtual int Active { get; set; }
-        public virtual string AddedBy { get; set; }
+        public virtual int AddedBy { get; set; }
         public virtual DateTime AddedDate { get; set; }
-        public virtual string ModifyBy { get; set; }
+        public virtual int ModifyBy { get; set; }
         public virtual DateTime? ModifyDate { get; set; }
     }
 

@@ -57,7 +57,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         using (ITransaction transaction = nhsession.BeginTransaction())
                         {
-                            var maxId = (from v in nhsession.Query<LaneConfigType>()
+                            int? maxId = (from v in nhsession.Query<LaneConfigType>()
                                          select v.ID).Max();
 
                             maxId = maxId == 0 ? 1 : Convert.ToInt32(maxId) + 1;
@@ -77,7 +77,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             newConfig.AddedBy = userID;
 
                             LaneConfigTypem laneConfigTypem = new LaneConfigTypem();
-                            var ID = (from v in nhsession.Query<LaneConfigTypem>()
+                            int? ID = (from v in nhsession.Query<LaneConfigTypem>()
                                       select v.ID).Max();
 
                             ID = ID == 0 ? 1 : Convert.ToInt32(ID) + 1;
@@ -398,7 +398,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                             if (filter.Count == 0)
                             {
-                                var maxId = (from v in nhsession.Query<LaneConfigTypeDetail>()
+                                int? maxId = (from v in nhsession.Query<LaneConfigTypeDetail>()
                                              select v.ID).Max();
 
                                 maxId = maxId == 0 ? 1 : Convert.ToInt32(maxId) + 1;

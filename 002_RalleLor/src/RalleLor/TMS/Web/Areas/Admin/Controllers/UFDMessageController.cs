@@ -92,7 +92,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             var alreadyExist = context.Query<UFDMessage>().Where(x => x.Messages == newMessage.Messages).ToList();
                             if (alreadyExist.Count == 0)
                             {
-                                var maxValueID = context.Query<UFDMessage>().Max(x => x.ID);
+                                int? maxValueID = context.Query<UFDMessage>().Max(x => x.ID);
 
                                 maxValueID = (maxValueID == null) ? 1 : (Convert.ToInt32(maxValueID)) + 1;
 
