@@ -51,8 +51,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("commondropdown");
             ReadOnly();
-            Id(x => x.index).Column("`index`").GeneratedBy.Assigned();
-            Map(x => x.value).Column("`value`");
+            Id(x => x.index).Column("index").GeneratedBy.Assigned();
+            Map(x => x.value).Column("value");
         }
     }
 
@@ -71,8 +71,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("commoncustomdropdown");
             ReadOnly();
-            Id(x => x.index).Column("`index`").GeneratedBy.Assigned();
-            Map(x => x.value).Column("`value`");
+            Id(x => x.index).Column("index").GeneratedBy.Assigned();
+            Map(x => x.value).Column("value");
         }
     }
 

@@ -804,7 +804,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("mdesignation");
             Id(x => x.ID).Column("DesignationID").GeneratedBy.Assigned();
-            Map(x => x.DesignationName);
+            Map(x => x.DesignationName).Column("Description");
             Map(x => x.ShortName);
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);
@@ -951,7 +951,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("muserrole");
             Id(x => x.ID).Column("UserRoleID").GeneratedBy.Assigned();
-            Map(x => x.Description);
+            Map(x => x.Description).Column("RoleName");
             Map(x => x.ShortDescription);
             Map(x => x.IsApprover);
             Map(x => x.IsDashboard);
@@ -986,7 +986,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("muserrole");
             Id(x => x.ID).Column("UserRoleID").GeneratedBy.Assigned();
-            Map(x => x.Description);
+            Map(x => x.Description).Column("RoleName");
             Map(x => x.ShortDescription);
             Map(x => x.IsApprover);
             Map(x => x.IsDashboard);

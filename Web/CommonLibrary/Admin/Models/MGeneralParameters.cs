@@ -26,7 +26,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public MGeneralParametersMapping()
         {
             Table("mgeneralparameters");
-            Id(x => x.ID).Column("GeneralParameterID");
+            Id(x => x.ID).Column("GeneralParameterID").GeneratedBy.Assigned();
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);
             Map(x => x.ModuleID);

@@ -50,6 +50,13 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.SuspendTillDate);
             Map(x => x.UserValidityDate);
             Map(x => x.PasswordValidityDate);
+            Map(x => x.EmployeeCode);
+            Map(x => x.MobileNumber);
+            Map(x => x.Email);
+            Map(x => x.RequestPasswordChange);
+            Map(x => x.STBy);
+            Map(x => x.CityID);
+            Map(x => x.PCityID);
             this.MapBase();
         }
     }

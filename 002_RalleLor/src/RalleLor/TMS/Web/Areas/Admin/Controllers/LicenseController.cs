@@ -38,13 +38,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     string query = "";
                     if (filter == "0" || filter == null)
                     {
-                        query = @"SELECT  id as ID, project_code as ProjectCode, plaza_code as PlazaCode, module_name as ModuleName,application_type as ApplicationType, ip_address as Ip, mac_address as Mac, license_key as LicenseKey, Remark, date_format(datetime, '%Y-%m-%d %H:%i:%s') as Datetime, status as Status
+                        query = @"SELECT  ID as ID, ProjectCode as ProjectCode, PlazaCode as PlazaCode, ModuleName as ModuleName,ApplicationType as ApplicationType, Ip as Ip, Mac as Mac, LicenseKey as LicenseKey, Remark, date_format(Datetime, '%Y-%m-%d %H:%i:%s') as Datetime, Status as Status
                 FROM license order by Datetime desc;";
                     } 
                     else
                     {
-                        query = @"SELECT  id as ID, project_code as ProjectCode, plaza_code as PlazaCode, module_name as ModuleName,application_type as ApplicationType, ip_address as Ip, mac_address as Mac, license_key as LicenseKey, Remark, date_format(datetime, '%Y-%m-%d %H:%i:%s') as Datetime, status as Status
-                                FROM license Where module_name like :filter order by Datetime desc";
+                        query = @"SELECT  ID as ID, ProjectCode as ProjectCode, PlazaCode as PlazaCode, ModuleName as ModuleName,ApplicationType as ApplicationType, Ip as Ip, Mac as Mac, LicenseKey as LicenseKey, Remark, date_format(Datetime, '%Y-%m-%d %H:%i:%s') as Datetime, Status as Status
+                                FROM license Where ModuleName like :filter order by Datetime desc";
                     }
 
                     var sqlQuery = session.CreateSQLQuery(query);

@@ -1,0 +1,319 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace TMS.Tests
+{
+    /// <summary>
+    /// Part AdminSystem: the Admin screens of users, licences, system settings, classes,
+    /// vehicles and lanes, through their controllers as the pages call them.
+    /// </summary>
+    [Collection("App")]
+    public class AdminSystemTests
+    {
+        private readonly AppFactory app;
+
+        public AdminSystemTests(AppFactory app)
+        {
+            this.app = app;
+            // The type master screens clear their upload folder under the working directory.
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Environment.CurrentDirectory, "wwwroot", "Temp"));
+        }
+
+        private static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>
+        /// Signs in and opens the screen, as the browser does before the page's script posts.
+        /// </summary>
+        private async Task<HttpClient> Open(string url)
+        {
+            HttpClient client = await app.SignIn();
+            await AppFactory.Post(client, "/UpdateModule", "moduleId", "1", "moduleName", "Admin");
+            await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "1");
+            await client.GetAsync(url);
+            return client;
+        }
+
+        private static object Scalar(string sql, params object[] values)
+        {
+            return AppFactory.Sql(sql, values);
+        }
+
+        [Theory]
+        [InlineData("/Admin/User")]
+        [InlineData("/Admin/User/Create")]
+        [InlineData("/Admin/User/Reset")]
+        [InlineData("/Admin/UserDesignation")]
+        [InlineData("/Admin/LockUser")]
+        [InlineData("/Admin/License")]
+        [InlineData("/Admin/ApplicationVersion")]
+        [InlineData("/Admin/EventViewer")]
+        [InlineData("/Admin/OSIntegrator")]
+        [InlineData("/Admin/TollXperTType")]
+        [InlineData("/Admin/Classes")]
+        [InlineData("/Admin/SubClass")]
+        [InlineData("/Admin/ExemptedVehicleList")]
+        [InlineData("/Admin/TagDigitFlip")]
+        [InlineData("/Admin/FasTag")]
+        [InlineData("/Admin/Trip")]
+        [InlineData("/Admin/OperationShift")]
+        [InlineData("/Admin/LaneDirection")]
+        [InlineData("/Admin/LaneMaintenance")]
+        [InlineData("/Admin/LaneMaintenance/LaneMaintenanceApprover")]
+        [InlineData("/Admin/LaneIncidents")]
+        [InlineData("/Admin/LaneReceiptMessage")]
+        [InlineData("/Admin/LaneConfigType")]
+        [InlineData("/Admin/LaneConfigType/TypeDetail")]
+        [InlineData("/Admin/HardwareDownTime")]
+        public async Task Screen_OpensForTheAdministrator(string url)
+        {
+            HttpClient client = await app.SignIn();
+            HttpResponseMessage page = await client.GetAsync(url);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+        }
+
+        [Theory]
+        [InlineData("/Admin/UserDesignation", "SaveUpdateUserDesig", "mdesignation", "Description", "{{\"DesignationName\":\"{0}\",\"ShortName\":\"D\",\"Active\":1}}")]
+        [InlineData("/Admin/Classes", "SaveUpdateClasses", "mclasses", "ClassName", "{{\"ClassName\":\"{0}\",\"ShortName\":\"C\",\"ClassOrder\":9,\"Active\":1}}")]
+        [InlineData("/Admin/FasTag", "SaveUpdateFasTag", "mfastag", "TagStartDigit", "{{\"TagStartDigit\":\"{0}\",\"TagLength\":24,\"Active\":1}}")]
+        [InlineData("/Admin/VehicleMakes", "SaveUpdateVehicleMakes", "mvehiclemakes", "VehicleMakesName", "{{\"VehicleMakesName\":\"{0}\",\"Active\":1}}")]
+        [InlineData("/Admin/VehicleColors", "SaveUpdateVehicleColors", "mvehiclecolors", "VehicleColorName", "{{\"VehicleColorName\":\"{0}\",\"Active\":1}}")]
+        [InlineData("/Admin/VehicleModels", "SaveUpdateVehicleModels", "mvehiclemodels", "VehicleModelsName", "{{\"VehicleModelsName\":\"{0}\",\"MakeID\":1,\"Active\":1}}")]
+        [InlineData("/Admin/OSIntegrator", "SaveUpdateOsIntegrator", "mosintegrator", "Description", "{{\"Description\":\"{0}\",\"SICode\":\"S1\",\"Address\":\"127.0.0.1\",\"Active\":1}}")]
+        [InlineData("/Admin/LaneIncidents", "SaveUpdateIncidents", "mlaneincidents", "Description", "{{\"Description\":\"{0}\",\"ShortDescription\":\"LI\",\"MIAFRTypedID\":6,\"IsScreenDisplay\":1,\"Active\":1}}")]
+        [InlineData("/Admin/TollXperTType", "SaveUpdateType", "mtollxperttype", "Description", "{{\"Description\":\"{0}\",\"ModuleID\":1,\"IsEditable\":1,\"Active\":1}}")]
+        public async Task Master_CreateListsTheRowAndRefusesItsDuplicate(string screen, string action, string table, string column, string json)
+        {
+            HttpClient client = await Open(screen);
+            string name = Unique("T");
+            string data = string.Format(json, name);
+            string saved = await AppFactory.Post(client, screen + "/" + action, "operationType", "1", "jsonData", data, "checkDupli", "true", "jsonDataPlaza", "");
+            Assert.Contains("success", saved);
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + column + " = @p0", name));
+            Assert.Contains(name, await AppFactory.Post(client, screen + "/GetList"));
+            string again = await AppFactory.Post(client, screen + "/" + action, "operationType", "1", "jsonData", data, "checkDupli", "true", "jsonDataPlaza", "");
+            Assert.DoesNotContain("success", again);
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + column + " = @p0", name));
+        }
+
+        [Fact]
+        public async Task UserDesignation_EditAndDelete()
+        {
+            HttpClient client = await Open("/Admin/UserDesignation");
+            string name = Unique("Desig");
+            await AppFactory.Post(client, "/Admin/UserDesignation/SaveUpdateUserDesig", "operationType", "1", "jsonData", "{\"DesignationName\":\"" + name + "\",\"ShortName\":\"D\",\"Active\":1}", "checkDupli", "true");
+            int id = Convert.ToInt32(Scalar("SELECT DesignationID FROM mdesignation WHERE Description = @p0", name));
+            string edited = await AppFactory.Post(client, "/Admin/UserDesignation/SaveUpdateUserDesig", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"DesignationName\":\"" + name + "X\",\"ShortName\":\"E\",\"Active\":1}", "checkDupli", "false");
+            Assert.Contains("Updated", edited);
+            Assert.Equal("E", Scalar("SELECT ShortName FROM mdesignation WHERE DesignationID = @p0", id));
+            Assert.Contains("deleted", await AppFactory.Post(client, "/Admin/UserDesignation/Delete", "id", id.ToString()));
+            Assert.Equal(0, Scalar("SELECT Active FROM mdesignation WHERE DesignationID = @p0", id));
+        }
+
+        [Fact]
+        public async Task Write_WithoutTheScreenRight_IsRefused()
+        {
+            HttpClient client = await app.SignIn();
+            string answer = await AppFactory.Post(client, "/Admin/UserDesignation/SaveUpdateUserDesig", "operationType", "1", "jsonData", "{\"DesignationName\":\"NoRight\"}", "checkDupli", "true");
+            Assert.Contains("noright", answer);
+        }
+
+        [Fact]
+        public async Task Exemptions_SameOrderIsRefused()
+        {
+            HttpClient client = await Open("/Admin/Exemptions");
+            int order = new Random().Next(1000, 100000);
+            string json = "{\"ExemptionName\":\"" + Unique("Ex") + "\",\"ShortName\":\"EX\",\"ExemptionOrder\":" + order + ",\"Active\":1}";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Exemptions/SaveUpdateExemptions", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("already exists", await AppFactory.Post(client, "/Admin/Exemptions/SaveUpdateExemptions", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("\"ExemptionOrder\":" + order, await AppFactory.Post(client, "/Admin/Exemptions/GetList"));
+        }
+
+        [Theory]
+        [InlineData("/Admin/ExemptedVehicleList", "SaveUpdateExemptedVehicleList", "mexemptedvehiclelist", "{{\"VehicleNumber\":\"{0}\",\"VehicleDescription\":\"Ambulance\",\"ClassID\":1,\"ExemptionID\":1,\"Active\":1}}")]
+        [InlineData("/Admin/BlacklistedVehicleList", "SaveUpdateBlacklistedVehicleList", "blackedlistedvehicle", "{{\"VehicleNumber\":\"{0}\",\"VehicleDescription\":\"Stolen\",\"ClassID\":1,\"TagID\":\"34161FA8\",\"Active\":1}}")]
+        public async Task VehicleList_DuplicateNumberRefused_DeleteDeactivates(string screen, string action, string table, string json)
+        {
+            HttpClient client = await Open(screen);
+            string number = Unique("KA");
+            string data = string.Format(json, number);
+            Assert.Contains("success", await AppFactory.Post(client, screen + "/" + action, "operationType", "1", "jsonData", data, "jsonDataPlaza", "", "checkDupli", "true"));
+            Assert.Contains("Duplicate vehicle number", await AppFactory.Post(client, screen + "/" + action, "operationType", "1", "jsonData", data, "jsonDataPlaza", "", "checkDupli", "true"));
+            Assert.Contains(number, await AppFactory.Post(client, screen + "/GetList"));
+            int id = Convert.ToInt32(Scalar("SELECT ID FROM " + table + " WHERE VehicleNumber = @p0", number));
+            Assert.Contains("deleted", await AppFactory.Post(client, screen + "/Delete", "plazaId", "1", "id", id.ToString()));
+            Assert.Equal(0, Scalar("SELECT Active FROM " + table + " WHERE ID = @p0", id));
+        }
+
+        [Fact]
+        public async Task License_ListActivateAndInactivate()
+        {
+            string module = "B" + Unique("x");
+            AppFactory.Sql("INSERT INTO license (ProjectCode, PlazaCode, ModuleName, ApplicationType, Ip, Mac, LicenseKey, Status, Remark, Datetime)"
+                + " VALUES ('P001', 'PL01', @p0, '1', '10.0.0.9', 'AA', 'not-a-key', 1, 'test row', NOW())", module);
+            int id = Convert.ToInt32(Scalar("SELECT ID FROM license WHERE ModuleName = @p0", module));
+            try
+            {
+                HttpClient client = await Open("/Admin/License");
+                string list = await AppFactory.Post(client, "/Admin/License/GetList", "filter", module.Substring(1));
+                Assert.Contains("\"ModuleName\":\"" + module + "\"", list);
+                Assert.Contains("inactive successfully", await AppFactory.Post(client, "/Admin/License/Delete", "id", id.ToString(), "stats", "0", "module", module, "key", "not-a-key"));
+                Assert.Equal(0, Scalar("SELECT Status FROM license WHERE ID = @p0", id));
+                Assert.Contains("Failed to activate", await AppFactory.Post(client, "/Admin/License/Delete", "id", id.ToString(), "stats", "1", "module", module, "key", "not-a-key"));
+                Assert.Equal(0, Scalar("SELECT Status FROM license WHERE ID = @p0", id));
+            }
+            finally
+            {
+                AppFactory.Sql("DELETE FROM license WHERE ID = @p0", id);
+            }
+        }
+
+        [Fact]
+        public async Task LockUser_ListsAndUnlocks()
+        {
+            string user = Unique("lk");
+            AppFactory.Sql("INSERT INTO muserinfo (UserID, FirstName, LastName, Password, UserRoleID, Locked, MobileNumber) VALUES (@p0, 'Lock', 'Test', 'x', 1, 1, '9000000001')", user);
+            int id = Convert.ToInt32(Scalar("SELECT UserInfoID FROM muserinfo WHERE UserID = @p0", user));
+            HttpClient client = await Open("/Admin/LockUser");
+            Assert.Contains("\"UserID\":\"" + user + "\"", await AppFactory.Post(client, "/Admin/LockUser/GetList"));
+            string answer = await AppFactory.Post(client, "/Admin/LockUser/UpdateUnlockUser", "jsonData", "{'ID':" + id + ",'Locked':0,'LoginStatus':0}");
+            Assert.Contains("success", answer);
+            Assert.Equal(0, Scalar("SELECT Locked FROM muserinfo WHERE UserInfoID = @p0", id));
+            Assert.Contains("success", await AppFactory.Post(client, "/Verify", "userId", user, "mobile", "9000000001"));
+            Assert.Contains("Mismatched", await AppFactory.Post(client, "/Verify", "userId", user, "mobile", "1"));
+        }
+
+        [Fact]
+        public async Task GeneralParameter_CreateEditAndDelete()
+        {
+            HttpClient client = await Open("/Admin/GeneralParameter");
+            string name = Unique("Param");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/GeneralParameter/SaveUpdateGeneralParameter", "operationType", "1", "jsonData", "{\"Description\":\"" + name + "\",\"DefaultValue\":\"5\",\"ModuleID\":1,\"Active\":1}", "jsonDataPlaza", "", "checkDupli", "true"));
+            int id = Convert.ToInt32(Scalar("SELECT GeneralParameterID FROM mgeneralparameters WHERE Description = @p0", name));
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/GeneralParameter/SaveUpdateGeneralParameter", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"Description\":\"" + name + "\",\"DefaultValue\":\"6\",\"ModuleID\":1,\"Active\":1}", "jsonDataPlaza", "", "checkDupli", "false"));
+            Assert.Equal("6", Scalar("SELECT DefaultValue FROM mgeneralparameters WHERE GeneralParameterID = @p0", id));
+            Assert.Contains("deleted", await AppFactory.Post(client, "/Admin/GeneralParameter/Delete", "plazaId", "1", "id", id.ToString()));
+            Assert.Equal(0, Scalar("SELECT Active FROM mgeneralparameters WHERE GeneralParameterID = @p0", id));
+        }
+
+        [Fact]
+        public async Task GeneralParameter_NationalHighwayTogglesThePage69()
+        {
+            HttpClient client = await Open("/Admin/GeneralParameter");
+            string json = "{\"ID\":7,\"Description\":\"National highway rights: 1 honours user permissions in menus\",\"DefaultValue\":\"{0}\",\"ModuleID\":2,\"Active\":1}";
+            await AppFactory.Post(client, "/Admin/GeneralParameter/SaveUpdateGeneralParameter", "operationType", "2", "jsonData", json.Replace("{0}", "0"), "jsonDataPlaza", "", "checkDupli", "false");
+            Assert.Equal(0, Scalar("SELECT Active FROM mmodulespage WHERE PageID = 69"));
+            await AppFactory.Post(client, "/Admin/GeneralParameter/SaveUpdateGeneralParameter", "operationType", "2", "jsonData", json.Replace("{0}", "1"), "jsonDataPlaza", "", "checkDupli", "false");
+            Assert.Equal(1, Scalar("SELECT Active FROM mmodulespage WHERE PageID = 69"));
+            AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '0' WHERE GeneralParameterID = 7");
+        }
+
+        [Fact]
+        public async Task EventViewer_SearchLongerThanTheParameterIsRefused()
+        {
+            string from = "2025-01-01", to = "2025-03-01", days = "59", expected = "between 7 days";
+            AppFactory.Sql("INSERT INTO log (ModuleID, PageID, Description, UserInfo, AddedDate) VALUES (1, 162, 'event test', 'admin', '2025-01-02')");
+            HttpClient client = await Open("/Admin/EventViewer");
+            string answer = await AppFactory.Post(client, "/Admin/EventViewer/GetLogDetails", "FromDate", from, "ToDate", to, "Datediff", days, "ModuleID", "0", "isRealTime", "false");
+            Assert.Contains(expected, answer);
+        }
+
+        [Fact]
+        public async Task ApplicationVersion_SaveListAndCurrentVersion()
+        {
+            HttpClient client = await Open("/Admin/ApplicationVersion");
+            string version = Unique("1.0.");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/ApplicationVersion/SaveUpdateAppVersion", "operationType", "1", "jsonData", "{\"NewVersion\":\"" + version + "\",\"ReasonOfChange\":\"fix\",\"DeployedBy\":\"ops\"}", "checkDupli", "true"));
+            Assert.Contains(version, await AppFactory.Post(client, "/Admin/ApplicationVersion/GetList"));
+            AppFactory.Sql("INSERT INTO modulesversion (ApplicationType, Product, Build, AddedDate) VALUES (77, 'TMS', '2.3.4', NOW())");
+            Assert.Contains("2.3.4", await AppFactory.Post(client, "/Admin/ApplicationVersion/GetCurVersion", "id", "77"));
+        }
+
+        [Fact]
+        public async Task Dtsl_ListsTablesAndSavesTheFlag()
+        {
+            HttpClient client = await Open("/Admin/Dtsl");
+            Assert.Contains("\"TablesName\":\"mclasses\"", await AppFactory.Post(client, "/Admin/Dtsl/GetDtslDetails"));
+            string answer = await AppFactory.Post(client, "/Admin/Dtsl/SaveDtsl", "tableDetails[0].TableValue", "4", "tableDetails[0].TablesName", "mclasses", "tableDetails[0].LaneNo", "2", "tableDetails[0].TFDStatus", "1");
+            Assert.Contains("Updated", answer);
+            Assert.Equal(1, Scalar("SELECT TFDStatus FROM dtsltableslist WHERE TableValue = 4 AND LaneNo = 2"));
+        }
+
+        [Fact]
+        public async Task Classes_ChangeReachesTheLanes()
+        {
+            AppFactory.Sql("UPDATE dtsltableslist SET TFDStatus = 0 WHERE TableValue = 4 AND LaneNo = 1");
+            HttpClient client = await Open("/Admin/Classes");
+            await AppFactory.Post(client, "/Admin/Classes/SaveUpdateClasses", "operationType", "1", "jsonData", "{\"ClassName\":\"" + Unique("Cls") + "\",\"ShortName\":\"X\",\"Active\":1}", "checkDupli", "true");
+            Assert.Equal(1, Scalar("SELECT TFDStatus FROM dtsltableslist WHERE TableValue = 4 AND LaneNo = 1"));
+        }
+
+        [Fact]
+        public async Task TypeMasters_TreeAndTableTypes()
+        {
+            HttpClient client = await Open("/Admin/TollXperTType");
+            string tree = await AppFactory.Post(client, "/Admin/TollXperTType/GetTypeDetails");
+            Assert.Contains("\"SubTypeName\":\"Back office\"", tree);
+            Assert.Contains("\"ModuleName\":\"Admin\"", tree);
+            HttpClient client2 = await Open("/Admin/TollXperTTableType");
+            string name = Unique("TT");
+            Assert.Contains("success", await AppFactory.Post(client2, "/Admin/TollXperTTableType/SaveUpdateTableType", "operationType", "1", "jsonData", "{\"TypeID\":11,\"Description\":\"" + name + "\",\"ShortDesc\":\"S\",\"Active\":1,\"IsEditable\":1,\"IsView\":1}", "checkDupli", "true"));
+            Assert.Contains(name, await AppFactory.Post(client2, "/Admin/TollXperTTableType/GetList"));
+        }
+
+        [Fact]
+        public async Task SubClass_ListAndDefaultLookups()
+        {
+            HttpClient client = await Open("/Admin/SubClass");
+            Assert.Contains("\"SubClassName\":\"Car\"", await AppFactory.Post(client, "/Admin/SubClass/GetList"));
+            Assert.Contains("\"value\":\"Car\"", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "subclasses"));
+            Assert.Contains("\"value\":\"CAR\"", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "classes"));
+            Assert.Contains("\"value\":\"Administrator\"", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "userrole"));
+            Assert.Contains("Licences", await AppFactory.Post(client, "/Admin/Default/GetCurrentPage", "uValue", "/Admin/License"));
+        }
+
+        [Fact]
+        public async Task LaneMaintenance_SaveApproveAndRemark()
+        {
+            HttpClient client = await Open("/Admin/LaneMaintenance");
+            string text = Unique("Maint");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/LaneMaintenance/SaveUpdateLaneMan", "operationType", "1", "jsonData", "{\"LaneID\":1,\"Description\":\"" + text + "\",\"DownReason\":\"sensor\",\"Status\":1}", "checkDupli", "true"));
+            long id = Convert.ToInt64(Scalar("SELECT LMID FROM lanemaintenance WHERE Description = @p0", text));
+            Assert.Contains("Approved", await AppFactory.Post(client, "/Admin/LaneMaintenance/ApproveRecord", "id", id.ToString()));
+            Assert.Equal(1, Scalar("SELECT IsApprover FROM lanemaintenance WHERE LMID = @p0", id));
+            Assert.Contains("Remark Saved", await AppFactory.Post(client, "/Admin/LaneMaintenance/SaveRemark", "id", id.ToString(), "remark", "ok"));
+        }
+
+        [Fact]
+        public async Task LaneReceiptMessage_OneMessagePerLane()
+        {
+            HttpClient client = await Open("/Admin/LaneReceiptMessage");
+            string text = Unique("Msg");
+            string answer = await AppFactory.Post(client, "/Admin/LaneReceiptMessage/SaveLaneMessage", "laneMessageUpDiretion[0].LaneMessage", text, "laneMessageDownDiretion[0].LaneMessage", text + "D", "checkDupli", "false", "jsonDataPlaza", "");
+            Assert.Contains("success", answer);
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM mlanereceiptmessage WHERE LaneMessage = @p0 AND LaneID = 1", text));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM mlanereceiptmessage WHERE LaneMessage = @p0 AND LaneID = 2", text + "D"));
+            Assert.Contains(text, await AppFactory.Post(client, "/Admin/LaneReceiptMessage/GetList"));
+        }
+
+        [Fact]
+        public async Task UserRole_SaveListAndRefuseDuplicate()
+        {
+            HttpClient client = await Open("/Admin/User");
+            string role = Unique("Role");
+            string json = "{'ID':0,'Description':'" + role + "','ShortDescription':'R','Active':1,'UserModuleID':1}";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRole", "jsonData", json, "roleDetails", "[]", "checkDupli", "true"));
+            Assert.Contains("\"RoleName\":\"" + role + "\"", await AppFactory.Post(client, "/Admin/User/GetRoles"));
+            Assert.DoesNotContain("success", await AppFactory.Post(client, "/Admin/User/SaveUserRole", "jsonData", json, "roleDetails", "[]", "checkDupli", "true"));
+            int roleId = Convert.ToInt32(Scalar("SELECT UserRoleID FROM muserrole WHERE RoleName = @p0", role));
+            string rights = "[{'FormID':150,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1}]";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRoleDetail", "roleDetails", rights, "roleID", roleId.ToString()));
+            Assert.Contains("\"FormID\":150", await AppFactory.Post(client, "/Admin/User/GetRoleDetails", "id", roleId.ToString()));
+        }
+    }
+}
