@@ -558,6 +558,7 @@ INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description
   (29, 2, 'Event viewer: most days between from and to date', '7'),
   (48, 2, 'Hardware downtime: minutes before the up time can be changed', '15'),
   (55, 2, 'Hardware downtime: up time parameter', '30'),
+  (45, 2, 'Shortest user password (characters)', '8'),
   (71, 2, 'User rights screen hides the configuration pages (1 = hide)', '0');
 INSERT IGNORE INTO taviclass (TaviClassID, Description) VALUES (1, 'Car/Jeep/Van'), (2, 'LCV'), (3, 'Bus/Truck');
 INSERT IGNORE INTO divisionarea (DivisionAreaID, DivisionName, AreaName) VALUES (1, 'North', 'Zone 1');

@@ -315,5 +315,72 @@ namespace TMS.Tests
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRoleDetail", "roleDetails", rights, "roleID", roleId.ToString()));
             Assert.Contains("\"FormID\":150", await AppFactory.Post(client, "/Admin/User/GetRoleDetails", "id", roleId.ToString()));
         }
+
+        [Theory]
+        [InlineData("/Admin/Trip", "SaveUpdateTrip", "mtrips", "TotalTrips", "{{\"TotalTrips\":{0},\"Active\":0}}")]
+        [InlineData("/Admin/OperationShift", "SaveUpdateShift", "moperationshift", "ShiftType", "{{\"ShiftType\":\"{0}\",\"ShiftDescription\":\"Morning\",\"Active\":1}}")]
+        [InlineData("/Admin/LaneDirection", "SaveUpdateDirection", "mlanedirection", "Description", "{{\"Description\":\"{0}\",\"DirectionType\":\"U\",\"LDirection\":1,\"Active\":1}}")]
+        [InlineData("/Admin/UFDMessage", "SaveUpdateMessage", "utmmessage", "VMessage", "{{\"Messages\":\"{0}\",\"TollLaneID\":1,\"Active\":1}}")]
+        [InlineData("/Admin/UserSms", "SaveUpdateUserSms", "musersms", "UserInfoID", "{{\"UserInfoID\":{0},\"MTTTypeId\":1,\"UserRoleID\":1,\"Active\":1}}")]
+        [InlineData("/Admin/TagDigitFlip", "SaveUpdatetagflip", "tagdigit", "VehicleNo", "{{\"VehicleNo\":\"{0}\",\"IncorrectClassID\":1,\"CorrectClassID\":2,\"IncorrectTagId\":\"A1\",\"CorrectTagId\":\"A2\",\"Active\":1}}")]
+        [InlineData("/Admin/LaneConfigType", "SaveUpdateConfig", "mlaneconfigtype", "Description", "{{\"Description\":\"{0}\",\"HTypeID\":2,\"HType\":\"Hardware\",\"Active\":1}}")]
+        public async Task LaneAndVehicleMasters_Save(string screen, string action, string table, string column, string json)
+        {
+            HttpClient client = await Open(screen);
+            string value = column == "TotalTrips" || column == "UserInfoID" ? new Random().Next(100, 100000).ToString() : Unique("V");
+            string data = string.Format(json, value);
+            string answer = await AppFactory.Post(client, screen + "/" + action, "operationType", "1", "OperationType", "1", "jsonData", data, "JsonData", data, "jsonDataPlaza", "", "checkDupli", "true");
+            Assert.Contains("success", answer);
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + column + " = @p0", value));
+        }
+
+        [Fact]
+        public async Task LaneConfigTypeDetail_SaveAndList()
+        {
+            HttpClient client = await Open("/Admin/LaneConfigType/TypeDetail");
+            string name = Unique("Port");
+            string answer = await AppFactory.Post(client, "/Admin/LaneConfigType/SaveConfigTypeDetail", "jsonData", "{'ID':0,'LaneConfigID':1,'ConfigType':'COM','Description':'" + name + "','DefaultValue':'COM2','Active':1}", "checkDupli", "true");
+            Assert.Contains("success", answer);
+            Assert.Contains(name, await AppFactory.Post(client, "/Admin/LaneConfigType/GetConfigTypeDetail"));
+        }
+
+        [Fact]
+        public async Task HardwareDownTime_SaveAndIssueCheck()
+        {
+            HttpClient client = await Open("/Admin/HardwareDownTime");
+            string text = Unique("Down");
+            string answer = await AppFactory.Post(client, "/Admin/HardwareDownTime/SaveUpdateHdDownTime", "operationType", "1", "jsonData", "{\"LaneID\":1,\"LaneConfigID\":1,\"TypeID\":1,\"MTTFID\":1,\"Description\":\"" + text + "\",\"DownTime\":\"2025-01-01T10:00:00\",\"DownReason\":\"AVC fault\",\"Status\":1}", "checkDupli", "true");
+            Assert.Contains("success", answer);
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM plazahardwaredowntime WHERE Description = @p0 AND EntryProcessStatus = 1", text));
+            Assert.Contains("\"IsIssue\": \"0\"", await AppFactory.Post(client, "/Admin/HardwareDownTime/CheckIsIssue", "FaultNo", "1"));
+        }
+
+        [Fact]
+        public async Task Weightage_ListAndUpdate()
+        {
+            AppFactory.Sql("INSERT IGNORE INTO weightagematrix (EntryPlazaID, ExistPlazaID, Weightage) VALUES (1, 2, 0.5)");
+            HttpClient client = await Open("/Admin/WeightagematrixMSI");
+            Assert.Contains("\"ExistPlazaID\":2", await AppFactory.Post(client, "/Admin/WeightagematrixMSI/GetList"));
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/WeightagematrixMSI/SaveUpdateweight", "JsonData", "{\"EntryPlazaID\":1,\"ExistPlazaID\":2,\"Weightage\":0.75}"));
+            Assert.Equal(0.75, Convert.ToDouble(Scalar("SELECT Weightage FROM weightagematrix WHERE EntryPlazaID = 1 AND ExistPlazaID = 2")));
+        }
+
+        [Theory]
+        [InlineData("Old@1234", "New@5678", "success")]
+        [InlineData("Wrong@123", "New@5678", "Old password does not match")]
+        [InlineData("Old@1234", "simple", "minimum 8")]
+        [InlineData("Old@1234", "Old@1234", "cannot reuse")]
+        public async Task ResetPassword_ChecksOldPasswordAndPolicy(string oldPassword, string newPassword, string expected)
+        {
+            var library = new RalleLor.TMS.CommonLibrary.CommonLibrary();
+            string user = Unique("rp");
+            AppFactory.Sql("INSERT INTO muserinfo (UserID, FirstName, LastName, Password, SecurityKey, UserRoleID) VALUES (@p0, 'Reset', 'Test', @p1, 'key1', 1)", user, library.Encrypt("Old@1234", "key1"));
+            int id = Convert.ToInt32(Scalar("SELECT UserInfoID FROM muserinfo WHERE UserID = @p0", user));
+            HttpClient client = await Open("/Admin/User/Reset");
+            string answer = await AppFactory.Post(client, "/Admin/User/UpdateResetPassword", "newPassword", newPassword, "oldPassword", oldPassword, "id", id.ToString());
+            Assert.Contains(expected, answer);
+            string stored = library.Decrypt(Scalar("SELECT Password FROM muserinfo WHERE UserInfoID = @p0", id).ToString(), "key1");
+            Assert.Equal(expected == "success" ? newPassword : "Old@1234", stored);
+        }
     }
 }

@@ -685,8 +685,18 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         }
     }
 
-    public partial class tagdigit : BaseClass
+    public partial class tagdigit
     {
+        public virtual int ID { get; set; }
+        public virtual int ProjectID { get; set; }
+        public virtual int PlazaID { get; set; }
+        public virtual int Active { get; set; }
+        public virtual int AddedBy { get; set; }
+        public virtual DateTime AddedDate { get; set; }
+        public virtual int ModifyBy { get; set; }
+        public virtual DateTime ModifyDate { get; set; }
+        public virtual int ApprovedBy { get; set; }
+        public virtual DateTime ApprovedDate { get; set; }
         public virtual DateTime? Date { get; set; }
         public virtual string VehicleNo { get; set; }
         public virtual int IncorrectClassID { get; set; }
@@ -702,6 +712,15 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("tagdigit");
             Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
+            Map(x => x.ProjectID);
+            Map(x => x.PlazaID);
+            Map(x => x.Active);
+            Map(x => x.AddedBy);
+            Map(x => x.AddedDate);
+            Map(x => x.ModifyBy);
+            Map(x => x.ModifyDate);
+            Map(x => x.ApprovedBy);
+            Map(x => x.ApprovedDate);
             Map(x => x.Date);
             Map(x => x.VehicleNo);
             Map(x => x.IncorrectClassID);
@@ -709,10 +728,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.IncorrectTagId);
             Map(x => x.CorrectTagId);
             Map(x => x.isApproved);
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            this.MapBase();
         }
     }
 
