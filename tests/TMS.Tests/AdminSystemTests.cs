@@ -70,6 +70,19 @@ namespace TMS.Tests
         [InlineData("/Admin/LaneConfigType")]
         [InlineData("/Admin/LaneConfigType/TypeDetail")]
         [InlineData("/Admin/HardwareDownTime")]
+        [InlineData("/Admin/Exemptions")]
+        [InlineData("/Admin/GeneralParameter")]
+        [InlineData("/Admin/BlacklistedVehicleList")]
+        [InlineData("/Admin/TollXperTTableType")]
+        [InlineData("/Admin/UFDMessage")]
+        [InlineData("/Admin/UserSms")]
+        [InlineData("/Admin/VehicleColors")]
+        [InlineData("/Admin/VehicleMakes")]
+        [InlineData("/Admin/VehicleModels")]
+        [InlineData("/Admin/WeightagematrixMSI")]
+        [InlineData("/Admin/Dtsl")]
+        [InlineData("/Admin/TransactionSynch")]
+        [InlineData("/Admin/General")]
         public async Task Screen_OpensForTheAdministrator(string url)
         {
             HttpClient client = await app.SignIn();
