@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using Microsoft.AspNetCore.Mvc;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using Microsoft.AspNetCore.Http;
+using RalleLor.TMS.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Http ;
 using Microsoft.AspNetCore.Mvc ;
 using NHibernate.Linq ;
 using Newtonsoft.Json ;
+using RalleLor.TMS.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {

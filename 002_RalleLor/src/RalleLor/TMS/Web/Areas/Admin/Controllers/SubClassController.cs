@@ -13,6 +13,7 @@ using System.Linq;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using static RalleLor.TMS.Web.Controllers.SessionExtensions;
 using static System.Convert;
+using RalleLor.TMS.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
