@@ -85,9 +85,10 @@ namespace TMS.Tests
         [InlineData("/Admin/General")]
         public async Task Screen_OpensForTheAdministrator(string url)
         {
-            HttpClient client = await app.SignIn();
+            HttpClient client = await Open("/Main");
             HttpResponseMessage page = await client.GetAsync(url);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            string body = await page.Content.ReadAsStringAsync();
+            Assert.True(page.StatusCode == HttpStatusCode.OK, body.Length > 600 ? body.Substring(0, 600) : body);
         }
 
         [Theory]
