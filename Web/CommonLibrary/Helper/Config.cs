@@ -9,7 +9,8 @@ namespace RalleLor.TMS.CommonLibrary.Helper
         MySql,
         Oracle,
         PostgreSQL,
-        SqlServer
+        SqlServer,
+        MsSql
     }
 
     public enum LaneDbConnectionType
