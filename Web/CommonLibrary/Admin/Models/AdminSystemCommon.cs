@@ -6,34 +6,10 @@ using FluentNHibernate.Mapping;
 // CommonCustomDropdown are also named by other parts' controllers.
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
-    /// <summary>
-    /// The JSON answers the pages' scripts read after a save, update or delete.
-    /// </summary>
-    public static partial class CommonMessage
-    {
-        public static readonly string SaveMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
-        public static readonly string UpdateMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
-        public static readonly string DeleteSatus = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
-        public static readonly string DuplicateMessage = "[{\"status\": \"\", \"Message\":\"Record already exists.\"}]";
-        public static readonly string Failed = "[{\"status\": \"alert\", \"Message\":\"Failed to process the request.\"}]";
-        public static readonly string Norights = "[{\"status\": \"noright\"}]";
-    }
-
     public static partial class Constants
     {
         public const string USER_INFO = "UserInfo";
         public const string MODULE_USER_DESIGNATION = "User Designation";
-    }
-
-    /// <summary>
-    /// A plaza picked on a head-office screen: DPlazaID the plaza, Status the state the row gets
-    /// there, PlazaType "code_name_type" with type H for the head office.
-    /// </summary>
-    public partial class HoPlaza
-    {
-        public int DPlazaID { get; set; }
-        public int Status { get; set; }
-        public string PlazaType { get; set; }
     }
 
     /// <summary>

@@ -583,32 +583,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         }
     }
 
-    public partial class LaneReceiptMessage : BaseClass
-    {
-        public virtual int MessageID { get; set; }
-        public virtual int LaneID { get; set; }
-        public virtual string LaneMessage { get; set; }
-        public virtual int MTTTID { get; set; }
-        public virtual int Direction { get; set; }
-    }
-
-    public class LaneReceiptMessageMapping : ClassMap<LaneReceiptMessage>
-    {
-        public LaneReceiptMessageMapping()
-        {
-            Table("mlanereceiptmessage");
-            Id(x => x.MessageID).Column("MessageID").GeneratedBy.Assigned();
-            Map(x => x.LaneID);
-            Map(x => x.LaneMessage);
-            Map(x => x.MTTTID);
-            Map(x => x.Direction);
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            this.MapBase();
-        }
-    }
-
     public partial class NewLaneReceiptMessage : BaseClass
     {
         public virtual int MessageID { get; set; }
@@ -647,7 +621,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public OSIntegratorMapping()
         {
             Table("mosintegrator");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
+            Id(x => x.ID).Column("OSIID").GeneratedBy.Assigned();
             Map(x => x.Description);
             Map(x => x.SICode);
             Map(x => x.Address);

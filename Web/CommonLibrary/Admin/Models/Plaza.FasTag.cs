@@ -25,7 +25,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     /// A value of a general lookup list: TypeID 39 holds the image folder names (front, rear,
     /// side, profiler) in ShortDesc.
     /// </summary>
-    public class ShowTollXperTTableType
+    public partial class ShowTollXperTTableType
     {
         public virtual string ShortDesc { get; set; }
         public virtual string Description { get; set; }
@@ -33,7 +33,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
     public partial class TollXperTTableType : ShowTollXperTTableType
     {
-        public virtual int TypeID { get; set; }
         public virtual int Value { get; set; }
     }
 
@@ -42,11 +41,22 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public TollXperTTableTypeMapping()
         {
             Table("tollxperttabletype");
-            Id(x => x.ID).Column("TableTypeID");
+            Id(x => x.ID).Column("TableTypeID").GeneratedBy.Assigned();
             Map(x => x.TypeID);
             Map(x => x.Value);
             Map(x => x.ShortDesc);
             Map(x => x.Description);
+            Map(x => x.Active);
+            Map(x => x.IsEditable);
+            Map(x => x.IsView);
+            Map(x => x.ImagePath);
+            Map(x => x.IsApproved);
+            Map(x => x.AddedBy);
+            Map(x => x.AddedDate);
+            Map(x => x.ModifyBy);
+            Map(x => x.ModifyDate);
+            Map(x => x.ApprovedBy);
+            Map(x => x.ApprovedDate);
         }
     }
 

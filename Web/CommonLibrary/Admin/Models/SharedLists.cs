@@ -26,7 +26,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
     public partial class TollXperTTableType
     {
-        public virtual int ID { get; set; }
     }
 
     public partial class GetPlazaPath

@@ -191,7 +191,7 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// A receipt message line of a lane (table mlanereceiptmessage); the rows of lane 0 are the
     /// defaults that a new lane copies for its direction.
     /// </summary>
-    public class LaneReceiptMessage
+    public partial class LaneReceiptMessage
     {
         public virtual int MessageID { get; set; }
         public virtual int PlazaID { get; set; }
@@ -228,6 +228,12 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
             Map(x => x.IsApproved);
             Map(x => x.ApprovedDate);
             Map(x => x.ApprovedBy);
+            Map(x => x.CPlazaID);
+            Map(x => x.Active);
+            Map(x => x.AddedBy);
+            Map(x => x.AddedDate);
+            Map(x => x.ModifyBy);
+            Map(x => x.ModifyDate);
         }
     }
 
