@@ -6,12 +6,6 @@ using FluentNHibernate.Mapping;
 // CommonCustomDropdown are also named by other parts' controllers.
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
-    public static partial class Constants
-    {
-        public const string USER_INFO = "UserInfo";
-        public const string MODULE_USER_DESIGNATION = "User Designation";
-    }
-
     /// <summary>
     /// A dropdown row read by native SQL whose columns are named index and value.
     /// </summary>
@@ -144,6 +138,12 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
 namespace RalleLor.TMS.CommonLibrary
 {
+    public static partial class Constants
+    {
+        public const string USER_INFO = "UserInfo";
+        public const string MODULE_USER_DESIGNATION = "User Designation";
+    }
+
     /// <summary>
     /// SQL of the exempted vehicle list; the caller appends the plaza or the user.
     /// </summary>

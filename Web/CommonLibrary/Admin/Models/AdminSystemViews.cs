@@ -41,17 +41,10 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public int LaneNo { get; set; }
     }
 
-    public class DtslTableList
-    {
-        public int TableValue { get; set; }
-        public string TablesName { get; set; }
-        public int LaneNo { get; set; }
-    }
-
     public class GetDtslTableList
     {
         public List<LaneList> Lane { get; set; }
-        public List<DtslTableList> TableList { get; set; }
+        public List<RalleLor.TMS.CommonLibrary.Configuration.Models.DtslTableList> TableList { get; set; }
     }
 
     public class Weightages

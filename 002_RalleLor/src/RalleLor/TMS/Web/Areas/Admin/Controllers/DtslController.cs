@@ -17,6 +17,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
     using System.Linq;
     using System.Web;
     using ISession = NHibernate.ISession;
+    using RalleLor.TMS.CommonLibrary.Configuration.Models;
 
     public class DtslController : Controller
     {

@@ -59,7 +59,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    string dbType = Configuration.GetSection("AppSetting").GetSection("dbType").Value;
+                    string dbType = RalleLor.TMS.CommonLibrary.Helper.Config.Configuration.GetSection("AppSetting").GetSection("dbType").Value;
                     GeneralParam gp = loginInfo.GeneralParamList.Where(x => x.ID == 29).SingleOrDefault();
                     if (dbType == "1") //mysql
                     {

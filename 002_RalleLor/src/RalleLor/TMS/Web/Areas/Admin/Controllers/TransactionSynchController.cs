@@ -35,7 +35,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo logininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    string dbType = (Configuration.GetSection("AppSetting").GetSection("dbType").Value); // 1:Mysql|| 2:MSSql || 3:Oracle
+                    string dbType = (RalleLor.TMS.CommonLibrary.Helper.Config.Configuration.GetSection("AppSetting").GetSection("dbType").Value); // 1:Mysql|| 2:MSSql || 3:Oracle
                     if (dbType == "1")
                     {
                         string sql = Get_Tran_Query.s;
