@@ -68,7 +68,7 @@ ALTER TABLE msubclass ADD COLUMN IF NOT EXISTS ShortcutKey VARCHAR(20) NULL;
 ALTER TABLE msubclass ADD COLUMN IF NOT EXISTS ImageName LONGBLOB NULL;
 ALTER TABLE msubclass ADD COLUMN IF NOT EXISTS VehicleAxle DOUBLE NOT NULL DEFAULT 0;
 ALTER TABLE msubclass ADD COLUMN IF NOT EXISTS VehicleHeight DOUBLE NOT NULL DEFAULT 0;
--- Values of the type masters (TypeID names the type, MTTTID the value).
+-- Values of the type masters as the first-commit SQL names them (TypeID the type, MTTTID the value).
 CREATE TABLE IF NOT EXISTS mtollxperttabletype (MTTTID INT PRIMARY KEY);
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS TypeID INT NOT NULL DEFAULT 0;
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS Description VARCHAR(200) NULL;
@@ -84,19 +84,8 @@ ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ModifyBy INT NOT NULL D
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL DEFAULT 0;
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
--- Lanes of a plaza (the lane receipt message screen writes one message per lane).
-CREATE TABLE IF NOT EXISTS mlaneconfig (ID INT PRIMARY KEY);
-ALTER TABLE mlaneconfig ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
-ALTER TABLE mlaneconfig ADD COLUMN IF NOT EXISTS LaneName VARCHAR(100) NULL;
-ALTER TABLE mlaneconfig ADD COLUMN IF NOT EXISTS LaneTypeID INT NOT NULL DEFAULT 1;
-ALTER TABLE mlaneconfig ADD COLUMN IF NOT EXISTS LaneDirectionID INT NOT NULL DEFAULT 1;
-ALTER TABLE mlaneconfig ADD COLUMN IF NOT EXISTS LaneIP VARCHAR(50) NULL;
-ALTER TABLE mlaneconfig ADD COLUMN IF NOT EXISTS AliasName VARCHAR(100) NULL;
-ALTER TABLE mlaneconfig ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
-ALTER TABLE mlaneconfig ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
 INSERT IGNORE INTO mclasses (ClassID, ClassName, ShortName, ClassOrder) VALUES (1, 'Car/Jeep/Van', 'CAR', 1), (2, 'LCV', 'LCV', 2);
 INSERT IGNORE INTO msubclass (SubClassID, ClassID, SubClassName, ShortName, SubClassOrder) VALUES (1, 1, 'Car', 'CAR', 1), (2, 2, 'LCV', 'LCV', 2);
-INSERT IGNORE INTO mlaneconfig (ID, PlazaID, LaneName, LaneTypeID, LaneDirectionID) VALUES (1, 1, 'Lane 1', 1, 1), (2, 1, 'Lane 2', 1, 2);
 -- Cash-up process steps (the user role screen sets the authorising role of step 5).
 CREATE TABLE IF NOT EXISTS mcashupprocess (ID INT PRIMARY KEY);
 ALTER TABLE mcashupprocess ADD COLUMN IF NOT EXISTS AuthoRoleID INT NOT NULL DEFAULT 0;
@@ -315,3 +304,24 @@ CREATE TABLE IF NOT EXISTS mtrcashscreentype (CashScreenType INT NOT NULL PRIMAR
 ALTER TABLE mtrcashscreentype ADD COLUMN IF NOT EXISTS CashScreenTypeDesc VARCHAR(100);
 
 INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, ShortName) VALUES (1, 'Cash', 'CSH'), (2, 'FASTag', 'FTG');
+-- Values of the type masters as TollXperTTableType (table tollxperttabletype) holds them: the
+-- table type screen reads its rows by position (ID, TypeID, Description, ShortDesc, Active,
+-- IsEditable, IsView, ImagePath, TypeName).
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS Description VARCHAR(200) NULL;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS ShortDesc VARCHAR(100) NULL;
+ALTER TABLE tollxperttabletype MODIFY COLUMN Description VARCHAR(200) NULL AFTER TypeID;
+ALTER TABLE tollxperttabletype MODIFY COLUMN ShortDesc VARCHAR(100) NULL AFTER Description;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1 AFTER ShortDesc;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS IsEditable INT NOT NULL DEFAULT 1 AFTER Active;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS IsView INT NOT NULL DEFAULT 1 AFTER IsEditable;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS ImagePath VARCHAR(500) NULL AFTER IsView;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS TypeName VARCHAR(200) NOT NULL DEFAULT '' AFTER ImagePath;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS AddedBy INT NOT NULL DEFAULT 0;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS AddedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS ModifyBy INT NOT NULL DEFAULT 0;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL DEFAULT 0;
+ALTER TABLE tollxperttabletype ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
+INSERT IGNORE INTO tollxperttabletype (TableTypeID, TypeID, Description, ShortDesc, IsEditable, IsView, TypeName) VALUES
+  (901, 9, 'Back office', 'BO', 0, 1, 'Application type'), (902, 9, 'Lane', 'LN', 0, 1, 'Application type');

@@ -266,7 +266,7 @@ ALTER TABLE mlanereceiptmessage ADD COLUMN IF NOT EXISTS `ModifyBy` INT NOT NULL
 ALTER TABLE mlanereceiptmessage ADD COLUMN IF NOT EXISTS `ModifyDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mlanereceiptmessage ADD COLUMN IF NOT EXISTS `ApprovedBy` INT NOT NULL DEFAULT 0;
 ALTER TABLE mlanereceiptmessage ADD COLUMN IF NOT EXISTS `ApprovedDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
-CREATE TABLE IF NOT EXISTS mosintegrator (ID INT PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS mosintegrator (OSIID INT PRIMARY KEY);
 ALTER TABLE mosintegrator ADD COLUMN IF NOT EXISTS `Description` VARCHAR(500) NULL;
 ALTER TABLE mosintegrator ADD COLUMN IF NOT EXISTS `SICode` VARCHAR(500) NULL;
 ALTER TABLE mosintegrator ADD COLUMN IF NOT EXISTS `Address` VARCHAR(500) NULL;
@@ -634,9 +634,3 @@ INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, Descriptio
   (199, 1, 25, 'UFD message', 'UFD message', '/Admin/UFDMessage', 10);
 INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
 SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 150 AND 249 OR PageID = 69;
-
--- The table-type list reads TollXperTTableType: each value with the name of its type.
-CREATE OR REPLACE VIEW tollxperttabletype AS
-SELECT tt.MTTTID AS ID, tt.TypeID, IFNULL(tt.Description, '') AS Description, IFNULL(tt.ShortDesc, '') AS ShortDesc, tt.Active,
-       tt.IsEditable, tt.IsView, tt.ImagePath, IFNULL(t.Description, '') AS TypeName
-FROM mtollxperttabletype tt LEFT JOIN mtollxperttype t ON t.ID = tt.TypeID;

@@ -306,6 +306,7 @@ namespace TMS.Tests
         [Fact]
         public async Task LaneReceiptMessage_OneMessagePerLane()
         {
+            AppFactory.Sql("INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneDirectionID) VALUES (1, 1, 'Lane 1', 1), (2, 1, 'Lane 2', 2)");
             HttpClient client = await Open("/Admin/LaneReceiptMessage");
             string text = Unique("Msg");
             string answer = await AppFactory.Post(client, "/Admin/LaneReceiptMessage/SaveLaneMessage", "laneMessageUpDiretion[0].LaneMessage", text, "laneMessageDownDiretion[0].LaneMessage", text + "D", "checkDupli", "false", "jsonDataPlaza", "");
