@@ -16,6 +16,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
     using System.Collections.Generic;
     using System.Linq;
     using System.Web;
+    using ISession = NHibernate.ISession;
+    using RalleLor.TMS.CommonLibrary.Configuration.Models;
 
     public class DtslController : Controller
     {

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.Helper.Config;
+using static RalleLor.TMS.CommonLibrary.Helper.Config;
 using RalleLor.TMS.Web.Controllers;
 using Microsoft.AspNetCore.Mvc;
 using NHibernate;
@@ -59,7 +59,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    string dbType = Configuration.GetSection("AppSetting").GetSection("dbType").Value;
+                    string dbType = RalleLor.TMS.CommonLibrary.Helper.Config.Configuration.GetSection("AppSetting").GetSection("dbType").Value;
                     GeneralParam gp = loginInfo.GeneralParamList.Where(x => x.ID == 29).SingleOrDefault();
                     if (dbType == "1") //mysql
                     {
