@@ -14,7 +14,6 @@ namespace AspNetCore {
     using Microsoft.AspNetCore.Http.Features;
 
 #line 1 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
@@ -24,47 +23,38 @@ using Microsoft.AspNetCore.Html;
 #line default
 #line hidden
 #line 1 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.Reporting.Controllers;
 
 #line default
 #line hidden
 #line 2 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.Reporting.Models;
 
 #line default
 #line hidden
     #line 3 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.Masters.Models;
 
 #line default
 #line hidden
     #line 4 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.ViewModels;
 
 #line default
 #line hidden
 #line 5 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.Models;
 
 #line default
 #line hidden
 #line 6 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.Controllers;
 
 #line default
 #line hidden
     #line 7 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using Utilities;
 
 #line default
 #line hidden
     #line 8 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.MiddleWare;
 
 #line default
 #line hidden
     #line 9 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.AuthenticationManager;
 
 #line default
 #line hidden

@@ -10,9 +10,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Controllers;
-    using tms_webapp.Models;
     #line 2 "/Areas/Reporting/Views/ExcelExportReport/ApplicationVersionReport.cshtml"
     using Microsoft.AspNetCore.Http;
     
@@ -33,32 +30,26 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 1 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using tms_webapp.Areas.Reporting.Controllers;
     
     #line default
     #line hidden
     #line 2 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using tms_webapp.Areas.Reporting.Models.Common;
     
     #line default
     #line hidden
     #line 3 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using tms_webapp.Areas.Reporting.Models.Masters;
     
     #line default
     #line hidden
     #line 4 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using tms_webapp.Areas.Reporting.Models.Reports;
     
     #line default
     #line hidden
     #line 5 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using tms_webapp.Areas.Reporting.Models.Transactions;
     
     #line default
     #line hidden
     #line 6 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using tms_webapp.Areas.Reporting.Models.Wrappers;
     
     #line default
     #line hidden

@@ -2,6 +2,7 @@
 
 namespace AspNetCore
 {
+    using Microsoft.AspNetCore.Http;
     #line hidden
     /// <summary>
     /// Ties this class to the view file at the given path and a SHA1 of that file's content. When

@@ -11,12 +11,10 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "C:\source\repos\TMS Git Project\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #line 1 "C:\source\repos\TMS Git Project\tms-webapp\Areas\Reporting\Views\ExcelExportReport\RevenueMOPWise.cshtml"
-using tms_webapp.StaticClasses;
 
 #line default
 #line hidden
@@ -35,7 +33,6 @@ using System.Data;
 #line default
 #line hidden
 #line 5 "C:\source\repos\TMS Git Project\tms-webapp\Areas\Reporting\Views\ExcelExportReport\RevenueMOPWise.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

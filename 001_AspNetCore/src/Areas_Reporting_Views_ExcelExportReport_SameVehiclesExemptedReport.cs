@@ -14,7 +14,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor.TagHelpers;
 #nullable restore
 #line 1 "C:\Users\devuser\Desktop\toll\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

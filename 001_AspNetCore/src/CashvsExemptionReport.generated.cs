@@ -11,14 +11,10 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Razor;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
     #line 1 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using tms_webapp
-    ;
 
     #line default
     #line hidden
     #line 2 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using Microsoft.AspNetCore.Blazor
-    ;
 
     #line default
     #line hidden
@@ -38,7 +34,6 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 7 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using tms_webapp.Models;
 
     #line default
     #line hidden

@@ -14,7 +14,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor.TagHelpers;
 #nullable restore
-    using tms_webapp;
 
 #nullable disable
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"77f310c3cb8b784457c6967e77715a90ff075152", @"/Areas/Reporting/Views/ExcelExportReport/ClassWiseTLCvsAVCTrafficCount.cshtml")]

@@ -16,7 +16,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor.TagHelpers;
 #nullable restore
 #line 1 "D:\New Folder versionwhole\tmstest10Mar\tms-webapp\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

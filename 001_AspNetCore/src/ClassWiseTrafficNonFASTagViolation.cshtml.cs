@@ -9,8 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Models;
     
     #line 5 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
     using Microsoft.AspNetCore.Http;
@@ -28,12 +26,10 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 2 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-    using tms_webapp.BussinessLogics.Deployements;
     
     #line default
     #line hidden
     #line 1 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-    using tms_webapp.BussinessLogics.Common;
     
     #line default
     #line hidden

@@ -19,7 +19,6 @@ using Microsoft.AspNetCore.Http;
 #nullable disable
 #nullable restore
 #line 2 "E:\Work\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ETCSLAReport.cshtml"
-using tms_webapp.Models;
 
 #line default
 #line hidden

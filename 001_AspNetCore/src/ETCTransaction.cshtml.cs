@@ -9,7 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "/Areas/Reporting/Views/_ViewImports.cshtml"
-using POCTeleManager;
 
 #line default
 #line hidden

@@ -11,29 +11,6 @@ namespace AspNetCore
     using global::System.Threading.Tasks;
     using global::Microsoft.AspNetCore.Mvc.TagHelpers;
     using global::Microsoft.Extensions.Localization;
-    using global::tms_webapp;
-    using global::tms_webapp.Areas;
-    using global::tms_webapp.Areas.Catalog.Controllers;
-    using global::tms_webapp.Areas.Catalog.Models;
-    using global::tms_webapp.Areas.Master.Controllers;
-    using global::tms_webapp.Areas.Master.Models;
-    using global::tms_webapp.Areas.Reporting.Controllers;
-    using global::tms_webapp.Areas.Reporting.Models;
-    using global::tms_webapp.Areas.Settings.Controllers;
-    using global::tms_webapp.Areas.Settings.Models;
-    using global::tms_webapp.Areas.Transaction.Controllers;
-    using global::tms_webapp.Areas.Transaction.Models;
-    using global::tms_webapp.Areas.User.Controllers;
-    using global::tms_webapp.Areas.User.Models;
-    using global::tms_webapp.Controllers;
-    using global::tms_webapp.Extensions;
-    using global::tms_webapp.Middleware;
-    using global::tms_webapp.Migrations;
-    using global::tms_webapp.Models;
-    using global::tms_webapp.Models.AccountViewModels;
-    using global::tms_webapp.Services;
-    using global::tms_webapp.Utility;
-    using global::tms_webapp.ViewModels.ManageViewModels;
     #line default
     #line hidden
     #nullable restore
@@ -73,56 +50,48 @@ using Microsoft.AspNetCore.Mvc;
 #nullable disable
 #nullable restore
 #line 3 "/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 4 "/_ViewImports.cshtml"
-using tms_webapp.Models;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 5 "/_ViewImports.cshtml"
-using tms_webapp.Models.AccountViewModels;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 6 "/_ViewImports.cshtml"
-using tms_webapp.Areas.Settings.Models;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 1 "/_ViewImports.cshtml"
-using tms_webapp.Middleware;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "/_ViewImports.cshtml"
-using tms_webapp.ViewModels.ManageViewModels;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 3 "/_ViewImports.cshtml"
-using tms_webapp.Utility;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 5 "/_ViewImports.cshtml"
-using tms_webapp.Controllers;
 
 #line default
 #line hidden
@@ -151,14 +120,12 @@ using Microsoft.AspNetCore.Mvc.TagHelpers;
 #line hidden
 #nullable restore
 #line 1 "/Areas/Reporting/Views/ExcelExportReport/EuipDowntimeSummaryReport.cshtml"
-using tms_webapp.Areas.Reporting.Models;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 1 "/Areas/Reporting/Views/ExcelExportReport/EuipDowntimeSummaryReport.cshtml"
-using tms_webapp.Areas.Reporting.Controllers;
 
 #line default
 #line hidden

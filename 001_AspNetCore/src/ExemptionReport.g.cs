@@ -10,9 +10,6 @@ namespace AspNetCore {
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.Razor;
     using Microsoft.AspNetCore.Mvc.Razor.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Models.Email;
     using Microsoft.AspNetCore.Mvc.RazorPages;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Http;

@@ -17,17 +17,14 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 2 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using Microsoft.AspNetCore.Http.Authentication;
 
     #line default
     #line hidden
     #line 3 "/Areas/Reporting/Views/_ViewImports.cshtml"
-    using TMS_DAL;
 
     #line default
     #line hidden
     #line 3 "/Areas/Reporting/Views/ExcelExportReport/ItemMovementReport.cshtml"
-    using tms_webapp.Reports;
 
     #line default
     #line hidden

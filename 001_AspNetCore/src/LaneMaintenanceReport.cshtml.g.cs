@@ -14,21 +14,18 @@ namespace AspNetCore
     using global::Microsoft.AspNetCore.Mvc.TagHelpers;
     #nullable restore
 #line 1 "\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
 #line 2 "\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.Models.Master;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
 #line 3 "\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.Models.Transaction;
 
 #line default
 #line hidden

@@ -16,12 +16,10 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
 
 #line 1 "D:\Git_FullApp\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #line 1 "D:\Git_FullApp\tms-webapp\Areas\Reporting\Views\LogReport\LogInLogOutReport.cshtml"
-using tms_webapp.Models;
 
 #line default
 #line hidden

@@ -14,21 +14,18 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
 #line 1 "D:\git-apollo\tms-tna-integration-azure-be-obvetec-tna\src\tms.web\Areas\Reporting\Views\_AuthViewImports.cshtml"
-using tms.web;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "D:\git-apollo\tms-tna-integration-azure-be-obvetec-tna\src\tms.web\Areas\Reporting\Views\_AuthViewImports.cshtml"
-using tms.web.ViewModels;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 3 "D:\git-apollo\tms-tna-integration-azure-be-obvetec-tna\src\tms.web\Areas\Reporting\Views\_AuthViewImports.cshtml"
-using tms.web.Helpers;
 
 #line default
 #line hidden

@@ -12,22 +12,18 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 2 "C:\Users\devuser\OneDrive\Documents\tms_2.0_tfd\tms_webapp\Areas\Reporting\Views\ExcelExportReport\SpareConsumptionReport.cshtml"
-    using tms_webapp;
 
 #line default
 #line hidden
 #line 3 "C:\Users\devuser\OneDrive\Documents\tms_2.0_tfd\tms_webapp\Areas\Reporting\Views\ExcelExportReport\SpareConsumptionReport.cshtml"
-    using tms_webapp.Extension;
 
 #line default
 #line hidden
 #line 1 "C:\Users\devuser\OneDrive\Documents\tms_2.0_tfd\tms_webapp\Areas\Reporting\Views\ExcelExportReport\SpareConsumptionReport.cshtml"
-    using tms_webapp.Models;
 
 #line default
 #line hidden
 #line 2 "C:\Users\devuser\OneDrive\Documents\tms_2.0_tfd\tms_webapp\Areas\Reporting\Views\ExcelExportReport\SpareConsumptionReport.cshtml"
-    using tms_webapp.Util;
 
 #line default
 #line hidden

@@ -9,8 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Http;
-    using tms_webapp;
-    using tms_webapp.Models;
     using Newtonsoft.Json;
     using System.Data;
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"5d0be12d1fedff314b5a41333b49ad3e5729524a", @"/Areas/Reporting/Views/ExcelExportReport/SpareStatusReport.cshtml")]

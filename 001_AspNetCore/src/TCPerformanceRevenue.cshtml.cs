@@ -11,8 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Models;
     #line 1 "/Areas/Reporting/Views/ExcelExportReport/TCPerformanceRevenue.cshtml"
     using Microsoft.AspNetCore.Http;
 

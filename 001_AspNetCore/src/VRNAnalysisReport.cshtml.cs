@@ -20,7 +20,6 @@ namespace AspNetCore
 #line default
 #line hidden
     #line 1 "F:\WorkingFolder\QTOLL\QTRAC\tms-webapp\Areas\Reporting\Views\ExcelExportReport\_ViewImports.cshtml"
-    using Q.TMS.WebApp;
 
 #line default
 #line hidden
@@ -30,12 +29,10 @@ namespace AspNetCore
 #line default
 #line hidden
 #line 4 "F:\WorkingFolder\QTOLL\QTRAC\tms-webapp\Areas\Reporting\Views\ExcelExportReport\_ViewImports.cshtml"
-    using Q.TMS.WebApp.Areas.Reporting.Models.ExcelExportReport;
 
 #line default
 #line hidden
 #line 5 "F:\WorkingFolder\QTOLL\QTRAC\tms-webapp\Areas\Reporting\Views\ExcelExportReport\_ViewImports.cshtml"
-    using Q.TMS.WebApp.Model;
 
 #line default
 #line hidden

@@ -10,23 +10,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Localization;
-    using TMS_BLL;
-    using TMS_BLL.Transaction.PaymentCollection;
-    using TMS_BLL.Transaction.MasterTrip;
-    using TMS_BLL.Transaction.DebitOperation;
-    using TMS_BLL.TollOperation;
-    using TMS_BLL.Master.CashCounter;
-    using TMS_BLL.Master;
-    using TMS_BLL.Master.ManageUser;
-    using TMS_BLL.Transaction.Report;
-    using TMS_BLL.Master.TollConfiguration;
-    using TMS_BLL.Master.TourOperator;
-    using TMS_BLL.Master.Shift;
-    using TMS_BLL.Transaction.Tag;
-    using TMS_BLL.Master.AVC;
-    using TMS_BLL.Master.AutoTerminal;
-    using TMS_BLL.Master.MLFF;
-    using TMS_BLL.Violation;
     using Microsoft.AspNetCore.Http;
 
 #line default

@@ -11,16 +11,11 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
     using System.Threading.Tasks;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Filters;
-    using tms_webapp.CustomHelpers;
     using Microsoft.Extensions.Configuration;
     using Microsoft.AspNetCore.Http;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Newtonsoft.Json;
     #line 4 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
-    using tms_webapp.Areas.Reporting.Controllers;
 
     #line default
     #line hidden

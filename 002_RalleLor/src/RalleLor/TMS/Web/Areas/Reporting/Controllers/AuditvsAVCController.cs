@@ -10,7 +10,6 @@ using NHibernate.Transform;
 using Microsoft.AspNetCore.Http;
 using RalleLor.TMS.CommonLibrary.Validation;
 using RalleLor.TMS.Web.Models;
-using RalleLor.TMS.App.DAL;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using System.Runtime.Serialization.Formatters.Binary;
 using Newtonsoft.Json;

@@ -5,7 +5,11 @@ using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
+using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using Microsoft.AspNetCore.Http;
 using System.Text;
 using static RalleLor.TMS.Web.Controllers.HelperController;
 

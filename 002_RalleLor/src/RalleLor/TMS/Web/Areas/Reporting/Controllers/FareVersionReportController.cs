@@ -12,6 +12,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
     using RalleLor.TMS.Web.Controllers;
     using NHibernate;
     using NHibernate.Linq;
+    using ISession = NHibernate.ISession;
+    using AssemblyInfo = RalleLor.TMS.Web.Controllers.HelperController.AssemblyInfo;
     using RalleLor.TMS.CommonLibrary.Configuration.Models;
 
     /// <summary>

@@ -11,6 +11,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 
 using NHibernate;
+using ISession = NHibernate.ISession;
 
 using NHibernate.Transform;
 

@@ -1,6 +1,3 @@
-using FastReport;
-using FastReport.Export.PdfSimple;
-using FastReport.Utils;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using NHibernate;
