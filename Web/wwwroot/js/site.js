@@ -1223,3 +1223,312 @@
         UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData
     });
 })(window, window.jQuery);
+
+// ---- ReportingExcel ----
+/*
+ * Excel export of the reporting screens: a report answer (a serialized DataSet, a row array or
+ * "~"-joined parts of those) becomes an Excel workbook (HTML table .xls, one table per result set)
+ * with the plaza header. Functions are published only where the page or another block does not
+ * define them, and the block runs once although the layout loads this file twice.
+ */
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsReportingExcelLoaded) {
+        return;
+    }
+    window.tmsReportingExcelLoaded = true;
+
+    if (window.useTransactionReportSp_custom === undefined) {
+        window.useTransactionReportSp_custom = false;
+    }
+
+    function esc(value) {
+        return String(value == null ? "" : value).replace(/&/g, "&amp;").replace(/</g, "&lt;").replace(/>/g, "&gt;");
+    }
+
+    function heading() {
+        return $.trim($("#heading").text()) || "Report";
+    }
+
+    // The result sets of a report answer, each an array of row objects.
+    function reportTables(data) {
+        var parts = typeof data === "string" ? data.split("~") : [data], tables = [];
+        $.each(parts, function (i, part) {
+            var value = part;
+            for (var k = 0; k < 2 && typeof value === "string"; k++) {
+                try { value = JSON.parse(value); } catch (e) { return; }
+            }
+            if ($.isArray(value)) {
+                tables.push(value);
+            } else if (value && typeof value === "object") {
+                $.each(value, function (name, rows) {
+                    if ($.isArray(rows)) {
+                        tables.push(rows);
+                    }
+                });
+            }
+        });
+        return tables;
+    }
+
+    function tableHtml(rows) {
+        var keys = rows.length && typeof rows[0] === "object" ? Object.keys(rows[0]) : ["Value"];
+        var html = "<table border=\"1\"><tr>";
+        $.each(keys, function (i, key) {
+            html += "<th>" + esc(key.replace(/([a-z])([A-Z])/g, "$1 $2")) + "</th>";
+        });
+        html += "</tr>";
+        $.each(rows, function (r, row) {
+            html += "<tr>";
+            $.each(keys, function (i, key) {
+                html += "<td>" + esc(typeof row === "object" ? row[key] : row) + "</td>";
+            });
+            html += "</tr>";
+        });
+        return html + "</table>";
+    }
+
+    function saveWorkbook(bodyHtml, title) {
+        var stamp = SetCurrentDateTimeToControl(["NoControl"], 3);
+        var a = document.createElement("a");
+        a.href = URL.createObjectURL(new Blob(["\ufeff<html><head><meta charset=\"utf-8\"></head><body>" + bodyHtml + "</body></html>"],
+            { type: "application/vnd.ms-excel" }));
+        a.download = $.trim(title || "Report") + " " + stamp.replace(/:/g, ".") + ".xls";
+        document.body.appendChild(a);
+        a.click();
+        setTimeout(function () { URL.revokeObjectURL(a.href); $(a).remove(); }, 1000);
+    }
+
+    // Writes the rows of a report answer to an Excel file; false (and a message) when it has no rows.
+    function ReportingExcelDownload(data, title) {
+        var tables = $.grep(reportTables(data), function (rows) { return rows.length > 0; });
+        if (!tables.length) {
+            Message("No record found", "Alert");
+            return false;
+        }
+        var head = (GetPlazaDetailForReport() || [{}])[0] || {};
+        var html = "<table border=\"1\"><tr><th>" + esc(head.PlazaName) + "<br/>" + esc(head.PlazaAddress) + "</th></tr><tr><td>" + esc(title || heading()) +
+            " &nbsp; Printed By : " + esc(head.PrintedBy) + " &nbsp; Printed Date &amp; Time : " + SetCurrentDateTimeToControl(["NoControl"], 3) + "</td></tr></table>";
+        $.each(tables, function (i, rows) {
+            html += "<br/>" + tableHtml(rows);
+        });
+        saveWorkbook(html, title || heading());
+        return true;
+    }
+
+    // Posts a report (reportName and its parameters) to url and saves the answer as an Excel file.
+    function ExportReportToExcel(url, reportName, parameter, title, done) {
+        $.ajax({
+            type: "POST", url: url, dataType: "text",
+            contentType: "application/x-www-form-urlencoded; charset=utf-8",
+            data: { reportName: reportName, spParam: parameter },
+            beforeSend: function () { $(".loader").show(); $("#btnGenerateReport").attr("disabled", true); },
+            success: function (result) {
+                var ok = result !== "" && result !== "error" && ReportingExcelDownload(result, title || heading());
+                if (result === "" || result === "error") {
+                    Message("No record found", "Alert");
+                }
+                if (typeof done === "function") {
+                    done(ok, result);
+                }
+            },
+            complete: function () { $(".loader").hide(); $("#btnGenerateReport").removeAttr("disabled"); }
+        });
+    }
+
+    // Report export through the report viewer's Excel generator; answers "success" or "error".
+    function GenerateReportDownload(reportName, parameter, title) {
+        var status = "error";
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GeneratedExcel", dataType: "text", async: false,
+            data: { reportName: reportName, spParam: parameter },
+            success: function (result) {
+                if (result !== "" && result !== "error" && ReportingExcelDownload(result, title)) {
+                    status = "success";
+                } else if (result === "" || result === "error") {
+                    Message("No record found", "Alert");
+                }
+            }
+        });
+        return status;
+    }
+
+    // Report viewer export of pages that do not define their own: the parameters come from the
+    // page's GetParam (or are given) with the plaza of the page.
+    function GeneratedExcel(reportName, parameter) {
+        var list = $.isArray(parameter) ? parameter : (typeof window.GetParam === "function" ? window.GetParam() : []);
+        ExportReportToExcel("/Reporting/ReportViewer/GeneratedExcel", reportName, list, heading());
+    }
+
+    function exportAnswer(data) {
+        return ReportingExcelDownload(data, heading());
+    }
+
+    // An HTML table the page built, saved as an Excel file.
+    function DownloadExcelReport(html, title) {
+        if (typeof html === "string" && html.indexOf("<") >= 0) {
+            saveWorkbook(html, title || heading());
+        } else {
+            ReportingExcelDownload(html, title || heading());
+        }
+    }
+
+    // Fault summary export: the fault list of the picked dates.
+    function ExportFaultSummary() {
+        var from = $("input[type=date]").eq(0).val() || SetCurrentDateTimeToControl(["NoControl"]);
+        var to = $("input[type=date]").eq(1).val() || from;
+        var login = {};
+        $.ajax({ type: "POST", url: "/Home/GetProjectDetail", dataType: "text", async: false,
+            success: function (text) { try { login = JSON.parse(text) || {}; } catch (e) { login = {}; } } });
+        ExportReportToExcel("/Reporting/ReportViewer/GeneratedExcel", "FaultSummaryReport", [
+            { Param: "ProjectID", Value: login.ProjectID || 0, DbType: "int32" },
+            { Param: "PLAZAID", Value: login.PlazaID || 0, DbType: "int32" },
+            { Param: "Fromdate", Value: from, DbType: "datetime" },
+            { Param: "ToDate", Value: to, DbType: "datetime" }], heading());
+    }
+
+    function ExportEuipDowntimeSummary() {
+        GeneratedExcel("EuipDowntimeSummaryReport");
+    }
+
+    // Opens a PDF the report viewer wrote.
+    function DownloadPDFReport(url, name) {
+        var a = document.createElement("a");
+        a.href = url;
+        a.target = "_blank";
+        a.download = (name || "Report") + ".pdf";
+        document.body.appendChild(a);
+        a.click();
+        $(a).remove();
+    }
+
+    // A report file the database server exported (its path), downloaded as is.
+    function DownloadTranReportFromDbServer(path) {
+        if (path) {
+            DownloadPDFReport(path, heading());
+        }
+    }
+
+    function GetTransactionDetailFromExportedPath(result) {
+        if (reportTables(result).length) {
+            return ReportingExcelDownload(result, heading());
+        }
+        DownloadTranReportFromDbServer(result);
+        return [];
+    }
+
+    /* ---------- grids of the log and cash-up report pages ---------- */
+
+    function gridScope(selector) {
+        var el = $(selector)[0];
+        return el && window.angular ? window.angular.element(el).scope() : null;
+    }
+
+    function selectedValues(id) {
+        var v = $("#" + id).val();
+        return $.isArray(v) && v.length ? v.join(",") : (v && v !== "0" ? String(v) : "0");
+    }
+
+    // Log report: the search and Excel buttons of its grid.
+    function bindLogReportGrid() {
+        var scope = gridScope("[ng-controller=uigridCtrl]");
+        if (!scope || !$("#ddlModuleId").length || scope.refreshDataLogReport) {
+            return;
+        }
+        scope.refreshDataLogReport = function () {
+            $.ajax({
+                type: "POST", url: "/Reporting/LogReport/GetList", dataType: "text",
+                data: { fromDate: $("#ddlFromDate").val() || "0", toDate: $("#ddlToDate").val() || "0",
+                    userID: selectedValues("ddlUserId"), ModuleID: selectedValues("ddlModuleId") },
+                success: function (text) {
+                    var rows = reportTables(text)[0] || [];
+                    scope.reloadData(rows);
+                    if (!rows.length) {
+                        Message("No record found", "Alert");
+                    }
+                }
+            });
+        };
+        scope.exportReport = function () {
+            ReportingExcelDownload(JSON.stringify(scope.users || []), heading());
+        };
+    }
+
+    var cashup = { rows: [], hide: [], registered: false };
+
+    function cashupColumns(rows) {
+        var cols = [];
+        $.each(Object.keys(rows[0] || {}), function (i, key) {
+            if (key !== "$$hashKey") {
+                cols.push({ field: key, visible: $.inArray(i + 1, cashup.hide) < 0 });
+            }
+        });
+        cols.push({ name: "_reprint", field: "", displayName: "", enableSorting: false, width: 70,
+            cellTemplate: '<div class="ui-grid-cell-contents"><span class="fa fa-print" title="Reprint cash-up" ng-click="grid.appScope.Reprint(row.entity)"></span></div>' });
+        return cols;
+    }
+
+    // Cash-up report: the grid of cash-ups (module uigridAppCashup), its search and date filter.
+    function BindReCashupGridView(rows, hideColumns) {
+        cashup.rows = $.isArray(rows) ? rows : [];
+        cashup.hide = hideColumns || [];
+        var scope = gridScope("[ng-controller=uigridCtrlcash]");
+        if (scope && scope.gridOptions) {
+            scope.users = cashup.rows;
+            scope.gridOptions.columnDefs = cashupColumns(cashup.rows);
+            scope.gridOptions.data = cashup.rows;
+            scope.$evalAsync();
+        }
+    }
+
+    function cashupController($scope, $filter) {
+        $scope.searchText = "";
+        $scope.users = cashup.rows;
+        $scope.gridOptions = { paginationPageSizes: [10, 25, 75], paginationPageSize: 10, enableSorting: true,
+            columnDefs: cashupColumns(cashup.rows), data: cashup.rows };
+        $scope.refreshDatacashup = function () {
+            $scope.gridOptions.data = $filter("filter")($scope.users, $scope.searchText);
+        };
+        $scope.recashupFilterDataSearch = function () {
+            var from = $("#ddlFromDate").val(), to = $("#ddlToDate").val();
+            $scope.gridOptions.data = $.grep($scope.users, function (row) {
+                var day = String(row.SOperationDate || "").slice(0, 10);
+                return (!from || day >= from) && (!to || day <= to);
+            });
+        };
+        $scope.ShowCloseTollPlaza = function (plazaID, url) {
+            var rows = reportTables(GetData(url + "/?plazaID=" + encodeURIComponent(plazaID), "1=1", false))[0] || [];
+            $scope.users = rows;
+            $scope.gridOptions.columnDefs = cashupColumns(rows);
+            $scope.gridOptions.data = rows;
+        };
+        $scope.Reprint = function (row) {
+            if (typeof window.ShowReprintCashupReport === "function") {
+                window.ShowReprintCashupReport(row);
+            }
+        };
+    }
+
+    if (window.angular) {
+        window.angular.module("uigridAppCashup", ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns"])
+            .controller("uigridCtrlcash", ["$scope", "$filter", cashupController]);
+    }
+    $(window).on("load", bindLogReportGrid);
+
+    var published = {
+        ReportingExcelDownload: ReportingExcelDownload, ExportReportToExcel: ExportReportToExcel,
+        GenerateReportDownload: GenerateReportDownload, GeneratedExcel: GeneratedExcel,
+        ExportGroupPermissionExcel: exportAnswer, excelexportMSI: exportAnswer, excelexportOPEN: exportAnswer,
+        GenerateExelMSI: exportAnswer, GenerateExelOpen: exportAnswer, ExporttoExcel: exportAnswer,
+        ExportExcelANPRAccuracy: exportAnswer, DownloadExcelReport: DownloadExcelReport,
+        ExportFaultSummary: ExportFaultSummary, ExportEuipDowntimeSummary: ExportEuipDowntimeSummary,
+        DownloadPDFReport: DownloadPDFReport, DownloadTranReportFromDbServer: DownloadTranReportFromDbServer,
+        GetTransactionDetailFromExportedPath: GetTransactionDetailFromExportedPath,
+        BindReCashupGridView: BindReCashupGridView
+    };
+    $.each(published, function (name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    });
+})(window, window.jQuery);
