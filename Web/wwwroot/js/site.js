@@ -1509,6 +1509,78 @@
         };
     }
 
+    /* ---------- list view of the WIM overload denied report ---------- */
+
+    var txn = { rows: [], registered: false, scope: null };
+
+    function txnColumns(rows) {
+        return $.map(Object.keys(rows[0] || {}), function (key) {
+            return key === "$$hashKey" ? null : { field: key, displayName: key.replace(/([a-z])([A-Z])/g, "$1 $2") };
+        });
+    }
+
+    // Shows report rows in the page's grid (module uigridApp, controller uigridCtrl).
+    function BindTransactionView(rows) {
+        txn.rows = $.isArray(rows) ? rows : [];
+        if (txn.scope) {
+            txn.scope.users = txn.rows;
+            txn.scope.gridOptions.columnDefs = txnColumns(txn.rows);
+            txn.scope.gridOptions.data = txn.rows;
+            txn.scope.$evalAsync();
+        } else if (!txn.registered && window.angular) {
+            txn.registered = true;
+            window.angular.module("uigridApp", ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns", "ui.grid.resizeColumns"])
+                .controller("uigridCtrl", ["$scope", "$filter", function ($scope, $filter) {
+                    txn.scope = $scope;
+                    $scope.searchText = "";
+                    $scope.users = txn.rows;
+                    $scope.gridOptions = { paginationPageSizes: [10, 25, 75], paginationPageSize: 10, enableSorting: true,
+                        columnDefs: txnColumns(txn.rows), data: txn.rows };
+                    $scope.refreshData = function () {
+                        $scope.gridOptions.data = $filter("filter")($scope.users, $scope.searchText);
+                    };
+                    $scope.export = function () {
+                        ReportingExcelDownload(JSON.stringify($scope.users || []), heading());
+                    };
+                }]);
+        }
+    }
+
+    // Runs a report through the report viewer and lists its rows on the page.
+    function GererateTransactions(reportName, parameter, title) {
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GeneratedExcel", dataType: "text",
+            data: { reportName: reportName, spParam: parameter },
+            beforeSend: function () { $(".loader").show(); },
+            success: function (result) {
+                var rows = reportTables(result)[0] || [];
+                if (!rows.length) {
+                    Message("No record found", "Alert");
+                    return;
+                }
+                BindTransactionView(rows);
+                window.selectedIndex = 1;
+                if (typeof window.changeCarousel === "function") {
+                    window.changeCarousel();
+                }
+            },
+            complete: function () { $(".loader").hide(); }
+        });
+    }
+
+    function GeneratedExcels(reportName, title, parameter) {
+        ExportReportToExcel("/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, title || heading());
+    }
+
+    var GeneratedExcelNH2 = GeneratedExcels;
+    var ExportGroupPermissionExcel = exportAnswer;
+    var excelexportMSI = exportAnswer;
+    var excelexportOPEN = exportAnswer;
+    var GenerateExelMSI = exportAnswer;
+    var GenerateExelOpen = exportAnswer;
+    var ExporttoExcel = exportAnswer;
+    var ExportExcelANPRAccuracy = exportAnswer;
+
     if (window.angular) {
         window.angular.module("uigridAppCashup", ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns"])
             .controller("uigridCtrlcash", ["$scope", "$filter", cashupController]);
@@ -1518,9 +1590,11 @@
     var published = {
         ReportingExcelDownload: ReportingExcelDownload, ExportReportToExcel: ExportReportToExcel,
         GenerateReportDownload: GenerateReportDownload, GeneratedExcel: GeneratedExcel,
-        ExportGroupPermissionExcel: exportAnswer, excelexportMSI: exportAnswer, excelexportOPEN: exportAnswer,
-        GenerateExelMSI: exportAnswer, GenerateExelOpen: exportAnswer, ExporttoExcel: exportAnswer,
-        ExportExcelANPRAccuracy: exportAnswer, DownloadExcelReport: DownloadExcelReport,
+        ExportGroupPermissionExcel: ExportGroupPermissionExcel, excelexportMSI: excelexportMSI, excelexportOPEN: excelexportOPEN,
+        GenerateExelMSI: GenerateExelMSI, GenerateExelOpen: GenerateExelOpen, ExporttoExcel: ExporttoExcel,
+        ExportExcelANPRAccuracy: ExportExcelANPRAccuracy, DownloadExcelReport: DownloadExcelReport,
+        BindTransactionView: BindTransactionView, GererateTransactions: GererateTransactions,
+        GeneratedExcels: GeneratedExcels, GeneratedExcelNH2: GeneratedExcelNH2,
         ExportFaultSummary: ExportFaultSummary, ExportEuipDowntimeSummary: ExportEuipDowntimeSummary,
         DownloadPDFReport: DownloadPDFReport, DownloadTranReportFromDbServer: DownloadTranReportFromDbServer,
         GetTransactionDetailFromExportedPath: GetTransactionDetailFromExportedPath,
