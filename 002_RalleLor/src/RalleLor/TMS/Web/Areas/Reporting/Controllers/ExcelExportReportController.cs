@@ -130,7 +130,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 json1 = JsonConvert.SerializeObject(ds);
                                 break;
                             case "classwisetrfastagnonfasttag":
-                                ds = HelperController.ExecuteSp("USP_Reporting_ClassWiseTR_FASTag&NonFASTag", spParam);
+                                ds = HelperController.ExecuteSp("`USP_Reporting_ClassWiseTR_FASTag&NonFASTag`", spParam);
                                 json1 = JsonConvert.SerializeObject(ds);
                                 break;
                             case "classwisetrafficandrevenuefastag":
@@ -283,7 +283,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     json1 = JsonConvert.SerializeObject(ds);
                                     break;
                                 case "classwisetrfastagnonfasttag":
-                                    ds = HelperController.ExecuteSp("USP_Reporting_ClassWiseTR_FASTag&NonFASTag", spParam);
+                                    ds = HelperController.ExecuteSp("`USP_Reporting_ClassWiseTR_FASTag&NonFASTag`", spParam);
                                     json1 = JsonConvert.SerializeObject(ds);
                                     break;
                                 default:
