@@ -9,7 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
-using tms_webapp;
 
 #line default
 #line hidden
@@ -18,7 +17,6 @@ using tms_webapp;
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.Hosting;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
-    using tms_webapp.Models;
 
     /// <summary>
     /// Ties this class to the .cshtml view by its SHA1 checksum, so a change to the view file is

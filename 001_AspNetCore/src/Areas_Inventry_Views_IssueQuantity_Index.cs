@@ -10,11 +10,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Models.MapJson;
-    using tms_webapp.Models.PlazaTransaction;
-    using tms_webapp.Tag_Helpers;
     /// <summary>
     /// Links this page class to the view file at the given path through its SHA1 checksum.
     /// </summary>

@@ -21,11 +21,10 @@ namespace AspNetCore
     #line default
     #line 6 "/Areas/POS/Views/AccountVehicleList/Index.cshtml"
     using Microsoft.AspNetCore.Mvc.Razor;
+    using Microsoft.AspNetCore.Mvc.Rendering;
 
     #line default
     #line 1 "/Areas/POS/Views/AccountVehicleList/Index.cshtml"
-    using tms_webapp
-    ;
 
     #line default
     #line 2 "/Areas/POS/Views/AccountVehicleList/Index.cshtml"

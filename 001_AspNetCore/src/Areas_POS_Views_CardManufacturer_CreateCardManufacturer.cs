@@ -14,7 +14,6 @@ namespace AspNetCore
 #line default
 #line hidden
 #line 2 "/Areas/POS/Views/CardManufacturer/CreateCardManufacturer.cshtml"
-    using POS.Service.NAirportManagerModel;
 
 #line default
 #line hidden

@@ -8,12 +8,10 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #line 1 "/Areas/POS/Views/_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
     #line 2 "/Areas/POS/Views/_ViewImports.cshtml"
-    using tms_webapp.POS.Models;
 
     #line default
     #line hidden

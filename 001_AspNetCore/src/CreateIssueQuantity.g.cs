@@ -11,14 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.Razor;
     using Microsoft.AspNetCore.Html;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Service;
-    using tms_webapp.Attributes;
-    using tms_webapp.DataAccess;
-    using tms_webapp.DataAccess.InventoryModel;
-    using tms_webapp.Utility;
-    using tms_webapp.DBOperations;
 
     #line default
 

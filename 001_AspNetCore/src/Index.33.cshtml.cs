@@ -10,12 +10,10 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "/Views/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #line 3 "/Views/_ViewImports.cshtml"
-using tms_webapp.Models;
 
 #line default
 #line hidden

@@ -5,12 +5,10 @@ namespace AspNetCore {
     using System.Threading.Tasks;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Abstractions;
-    using Microsoft.AspNetCore.Mvc.Description;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
     #line 2 "/Areas/Inventry/Views/ReceivingQuantity/Index.cshtml"
-    using tms_webapp.Contracts;
 
     #line default
     #line hidden

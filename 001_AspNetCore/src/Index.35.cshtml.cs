@@ -22,8 +22,6 @@ namespace AspNetCore
     using global::Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
     using Microsoft.AspNetCore.Razor.TagHelpers;
     using Microsoft.AspNetCore.Mvc.Razor.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Models;
 
     #line default
     /// <summary>

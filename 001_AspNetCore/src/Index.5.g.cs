@@ -24,7 +24,6 @@ namespace AspNetCore
     #line hidden
     
     #line 1 "/Areas/POS/Views/SundryList/Index.cshtml"
-    using tms_webapp;
     
     #line default
     #line hidden

@@ -15,7 +15,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
 #line 1 "D:\TAMS_Modules_2020\Modules-API-core-latest\apicore\tms-webapp\Areas\Inventry\Views\_ViewImports.cshtml"
-using tms_entities.DataTransfer.Models;
 
 #line default
 #line hidden
@@ -29,7 +28,6 @@ using tms_entities.DataTransfer.Models;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
     using Microsoft.AspNetCore.Mvc.Razor.Internal;
 #line 2 "D:\TAMS_Modules_2020\Modules-API-core-latest\apicore\tms-webapp\Areas\Inventry\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

@@ -20,7 +20,6 @@ using Microsoft.AspNetCore.Http.Extensions;
 #line default
 #line hidden
 #line 1 "tms-webapp\src\tms-webapp\Areas\POS\Views\CardModels\Index.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

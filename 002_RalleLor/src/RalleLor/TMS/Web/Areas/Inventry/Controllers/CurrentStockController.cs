@@ -9,19 +9,14 @@ using NHibernate.SqlCommand;
 using NHibernate.Tool.hbm2ddl;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.Configuration;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static RalleLor.TMS.Web.Areas.Inventry.Controllers.ManageHardwareController;
-using static RalleLor.TMS.Web.Areas.Inventry.Controllers.OpeningIssueEntryController;
-using static RalleLor.TMS.Web.Areas.TollSetting.Controllers.TransferEntryController;
 using Newtonsoft.Json;
-using System.Security.Cryptography.Xml;
 using Microsoft.AspNetCore.SignalR;
 using NHibernate.Type;
-using static RalleLor.TMS.CommonLibrary.LDAP.LDAPParameters;
+using RalleLor.TMS.CommonLibrary.Helper;
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
 {
     public class CurrentStockController : Controller

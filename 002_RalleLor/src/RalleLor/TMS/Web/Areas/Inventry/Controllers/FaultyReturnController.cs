@@ -1,6 +1,4 @@
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.Hardware.Models;
-using RalleLor.TMS.CommonLibrary.Model;
 using RalleLor.TMS.Web.Controllers;
 using NHibernate;
 using NHibernate.Linq;
@@ -14,12 +12,10 @@ using System;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary.Inventry.Models;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Tollconfig.Models;
-using static RalleLor.TMS.CommonLibrary.Tollconfig.Models.Lane;
-using RalleLor.TMS.CommonLibrary.Inventry.Services;
 using System.IO;
 using Microsoft.AspNetCore.Hosting;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
 {
@@ -54,7 +50,7 @@ LEFT JOIN plazahardwaretype ON plazahardwaretype.ID=P.HTYPEID
 LEFT JOIN plazahardwaresubequip ON plazahardwaresubequip.ID=P.SubEquipID
 
 WHERE P.IsFaulty =1 and P.IsReturn=0 GROUP BY PlazaEquipmentType.EquipmentType,PlazaHardwareType.Name, PlazaHardwareSUbEquip.Name;";
-                    ISQLQuery q = ((ISQLQuery)sessions.CreateSQLQuery(query)).SetResultTransformer(Transformers.AliasToBean<GetIssueQuantity>());
+                    IQuery q = ((ISQLQuery)sessions.CreateSQLQuery(query)).SetResultTransformer(Transformers.AliasToBean<GetIssueQuantity>());
                     IList<GetIssueQuantity> result = q.List<GetIssueQuantity>();
                     List<GetIssueQuantity> userdetails = result.ToList();
                     jsonresult = JsonConvert.SerializeObject(userdetails);

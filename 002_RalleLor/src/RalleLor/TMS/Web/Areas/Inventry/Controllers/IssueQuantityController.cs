@@ -11,6 +11,10 @@ using System.Collections;
 using System.Collections.Generic;
 using FluentNHibernate.Conventions;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
+using System;
+using System.Linq;
+using Microsoft.AspNetCore.Http;
 
 
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers

@@ -10,9 +10,11 @@ using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Transform;
 using Microsoft.AspNetCore.Http;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
 {
+    using Query = af;
     public class ReceivingQuantityController : Controller
     {
         public IActionResult Index()

@@ -15,10 +15,10 @@ using System.Collections.Generic;
 using System.Linq;
 using static RalleLor.TMS.CommonLibrary.AccountStatusQuery;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using static RalleLor.TMS.CommonLibrary.DashBoardQuarry;
 using static RalleLor.TMS.CommonLibrary.POSOPShiftQuery;
 using static RalleLor.TMS.Web.Controllers.HelperController;
 using System.Runtime.CompilerServices;
+using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers

@@ -11,6 +11,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {

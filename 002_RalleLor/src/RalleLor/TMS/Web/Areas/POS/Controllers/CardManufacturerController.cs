@@ -11,6 +11,7 @@ using RalleLor.TMS.CommonLibrary.POS;
 using RalleLor.TMS.Web.Controllers;
 using NHibernate;
 using NHibernate.Transform;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {

@@ -11,6 +11,7 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using Newtonsoft.Json;
 using System.Linq;
 using NHibernate.Criterion;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {

@@ -12,6 +12,7 @@ using RalleLor.TMS.Web.Controllers;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using Newtonsoft.Json;
 using System.Linq;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {

@@ -10,9 +10,11 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {
+    using ISession = NHibernate.ISession;
     public class POSAccountGroupController : Controller
     {
         public IActionResult Index()

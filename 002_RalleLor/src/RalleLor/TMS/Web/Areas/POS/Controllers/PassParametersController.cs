@@ -9,9 +9,11 @@ using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using NHibernate;
 using RalleLor.TMS.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers;
+using ISession = NHibernate.ISession;
 
 public class PassParametersController : Controller
     {

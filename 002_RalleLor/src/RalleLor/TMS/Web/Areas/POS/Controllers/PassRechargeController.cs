@@ -7,13 +7,19 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using RalleLor.TMS.Web.Controllers;
-using RalleLor.TMS.CommonLibrary.Masters.Models;
 using RalleLor.TMS.CommonLibrary.POS;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
+using RalleLor.TMS.CommonLibrary.Helper;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Http;
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    using s = af;
+    using ISession = NHibernate.ISession;
     using SessionExtensions = RalleLor.TMS.Web.Controllers.SessionExtensions;
 
     public class PassRechargeController : Controller

@@ -8,9 +8,11 @@ using RalleLor.TMS.CommonLibrary.POS;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Linq;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {
+    using ISession = NHibernate.ISession;
     public class SundryListController : Controller
     {
         public IActionResult Index()
