@@ -98,7 +98,7 @@ namespace RalleLor.TMS.CommonLibrary.POS
                 + " CAST(IFNULL(PM.Description, '') AS CHAR) AS Description, PSL.Descriptions AS Descriptions, PSL.BankName AS BankName,"
                 + " PSL.DraftNo AS DraftNo, PSL.Amount AS Amount, PSL.BalanceAmt AS BalanceAmt"
                 + " FROM possundrylist PSL LEFT JOIN mpaymentmeans PM ON PM.PaymentMeansID = PSL.PMethodID"
-                + " WHERE PSL.Active = 1 AND PSL.SundryStatus = 1 AND PSL.BalanceAmt > 0 AND PSL.PAGroupID = ";
+                + " WHERE PSL.SundryStatus = 1 AND PSL.BalanceAmt > 0 AND PSL.PAGroupID = ";
         }
 
         public static class UpdateTotalAmount

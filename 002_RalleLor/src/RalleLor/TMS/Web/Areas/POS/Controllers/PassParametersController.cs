@@ -188,7 +188,7 @@ public class PassParametersController : Controller
             {
                 using (ISession session = NHibernateHelper.OpenSession())
                 {
-                    var passParametersQuery = session.CreateSQLQuery("SELECT st.ID,st.PassType,st.CategoryName,st.Description,st.FeeAmount,Active from [ShowPass] st;")
+                    var passParametersQuery = session.CreateSQLQuery("SELECT st.ID,st.PassType,st.CategoryName,st.Description,st.FeeAmount,Active from ShowPass st;")
                         .AddEntity("st", typeof(ShowPass)).List();
                     passList = JsonConvert.SerializeObject(passParametersQuery);
                 }
