@@ -9,13 +9,13 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
     /// </summary>
     public class ItemCurrentStock
     {
-        public virtual int ID { get; set; }
+        public virtual int? ID { get; set; }
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual int LaneConfigAccessID { get; set; }
         public virtual int MTTHID { get; set; }
         public virtual int HTYPEID { get; set; }
-        public virtual int? SubEquipID { get; set; }
+        public virtual int SubEquipID { get; set; }
         public virtual int OPQTY { get; set; }
         public virtual int ReceivedQTY { get; set; }
         public virtual int IssueQTY { get; set; }
@@ -51,10 +51,12 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
 
     /// <summary>
     /// The opening quantity of an item on a lane (table openingqty); ID is the item
-    /// (laneconfigaccess), HTypeID its kind.
+    /// (laneconfigaccess), HTypeID its kind. The row key is OpeningQtyID, since the same item
+    /// stands on several lanes.
     /// </summary>
     public class OpeningQty
     {
+        public virtual int OpeningQtyID { get; set; }
         public virtual int ID { get; set; }
         public virtual int LaneID { get; set; }
         public virtual int HTypeID { get; set; }
@@ -77,16 +79,6 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
         public virtual DateTime AddedDate { get; set; }
         public virtual int ModifyBy { get; set; }
         public virtual DateTime? ModifyDate { get; set; }
-
-        public override bool Equals(object obj)
-        {
-            return obj is OpeningQty other && other.ID == ID && other.LaneID == LaneID && other.HTypeID == HTypeID;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(ID, LaneID, HTypeID);
-        }
     }
 
     public class OpeningQtyMapping : ClassMap<OpeningQty>
@@ -94,7 +86,10 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
         public OpeningQtyMapping()
         {
             Table("openingqty");
-            CompositeId().KeyProperty(x => x.ID).KeyProperty(x => x.LaneID).KeyProperty(x => x.HTypeID);
+            Id(x => x.OpeningQtyID).GeneratedBy.Identity();
+            Map(x => x.ID);
+            Map(x => x.LaneID);
+            Map(x => x.HTypeID);
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);
             Map(x => x.MTTTIDHT);
@@ -202,7 +197,7 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
     /// </summary>
     public class MaterialReceivedDtl
     {
-        public virtual int ID { get; set; }
+        public virtual int? ID { get; set; }
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual int LaneConfigAccessID { get; set; }
