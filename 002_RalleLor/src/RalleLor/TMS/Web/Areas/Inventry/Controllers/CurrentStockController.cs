@@ -16,7 +16,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.SignalR;
 using NHibernate.Type;
-using RalleLor.TMS.CommonLibrary.Helper;
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
 {
     public class CurrentStockController : Controller

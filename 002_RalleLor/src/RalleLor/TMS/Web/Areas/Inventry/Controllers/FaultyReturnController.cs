@@ -15,7 +15,6 @@ using RalleLor.TMS.CommonLibrary;
 using System.IO;
 using Microsoft.AspNetCore.Hosting;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
 {

@@ -11,7 +11,6 @@ using System.Collections;
 using System.Collections.Generic;
 using FluentNHibernate.Conventions;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using System;
 using System.Linq;
 using Microsoft.AspNetCore.Http;

@@ -10,7 +10,6 @@ using System.Linq;
 using Microsoft.AspNetCore.Http;
 using NHibernate.Linq;
 using NHibernate.Transform;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
 {

@@ -10,7 +10,7 @@ using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Transform;
 using Microsoft.AspNetCore.Http;
-using RalleLor.TMS.CommonLibrary.Helper;
+using RalleLor.TMS.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
 {

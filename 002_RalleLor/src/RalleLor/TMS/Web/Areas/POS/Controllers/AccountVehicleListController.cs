@@ -18,7 +18,6 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using static RalleLor.TMS.CommonLibrary.POSOPShiftQuery;
 using static RalleLor.TMS.Web.Controllers.HelperController;
 using System.Runtime.CompilerServices;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers

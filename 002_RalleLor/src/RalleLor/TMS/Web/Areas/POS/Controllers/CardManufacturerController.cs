@@ -11,7 +11,6 @@ using RalleLor.TMS.CommonLibrary.POS;
 using RalleLor.TMS.Web.Controllers;
 using NHibernate;
 using NHibernate.Transform;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {

@@ -11,7 +11,6 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using Newtonsoft.Json;
 using System.Linq;
 using NHibernate.Criterion;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {

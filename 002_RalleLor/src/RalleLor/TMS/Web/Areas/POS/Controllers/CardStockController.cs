@@ -17,7 +17,6 @@ using NHibernate.Criterion;
 using System.Linq;
 
 using NHibernate.Transform;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {

@@ -12,7 +12,6 @@ using RalleLor.TMS.Web.Controllers;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using Newtonsoft.Json;
 using System.Linq;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {

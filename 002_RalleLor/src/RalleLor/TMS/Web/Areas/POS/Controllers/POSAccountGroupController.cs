@@ -10,7 +10,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {

@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using NHibernate;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers;

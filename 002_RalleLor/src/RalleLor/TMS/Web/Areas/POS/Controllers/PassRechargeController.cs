@@ -10,7 +10,6 @@ using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.CommonLibrary.POS;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using RalleLor.TMS.CommonLibrary.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

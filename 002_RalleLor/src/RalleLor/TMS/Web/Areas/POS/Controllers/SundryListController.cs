@@ -8,7 +8,6 @@ using RalleLor.TMS.CommonLibrary.POS;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Linq;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {
