@@ -154,7 +154,7 @@ namespace RalleLor.TMS.CommonLibrary
 
         // {0} state, {1} reason, {2} user, {3} time, {4} account.
         public static readonly string _updateAccountStatus =
-            "UPDATE posusersaccount SET AccntBlackListID = {0}, ReasonForClose = '{1}', CurrentBalance = 0, ModifyBy = {2}, ModifyDate = '{3}' WHERE AccountID = {4}";
+            "UPDATE posusersaccount SET AccntBlackListID = {0}, ReasonForClose = '{1}', ModifyBy = {2}, ModifyDate = '{3}' WHERE AccountID = {4}";
 
         public static readonly string _updateAccountStatusSuspend =
             "UPDATE posusersaccount SET AccntBlackListID = {0}, ReasonForClose = '{1}', ModifyBy = {2}, ModifyDate = '{3}' WHERE AccountID = {4}";

@@ -1,0 +1,389 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using RalleLor.TMS.Web.Areas.POS.Controllers;
+using Xunit;
+
+namespace TMS.Tests
+{
+    /// <summary>
+    /// The POS screens (cards, passes, accounts) and the inventory screens (spares stock), each
+    /// opened from the menu and driven through the calls its page script makes.
+    /// </summary>
+    [Collection("App")]
+    public class POSInventoryTests
+    {
+        private const string Saved = "Saved successfully.";
+        private const string Updated = "Updated successfully.";
+        private const string Duplicate = "already exists";
+        private readonly AppFactory app;
+        private static int sequence;
+
+        public POSInventoryTests(AppFactory app)
+        {
+            this.app = app;
+            // The account screens keep uploads in wwwroot/Temp of the working folder.
+            Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "wwwroot", "Temp"));
+        }
+
+        private static string Unique(string name)
+        {
+            return name + " " + DateTime.Now.ToString("HHmmssfff") + Interlocked(ref sequence);
+        }
+
+        private static int Interlocked(ref int value)
+        {
+            return System.Threading.Interlocked.Increment(ref value);
+        }
+
+        private static long Number(string sql, params object[] values)
+        {
+            return Convert.ToInt64(AppFactory.Sql(sql, values));
+        }
+
+        /// <summary>
+        /// Signs in, picks the module as the dashboard does and opens the screen, which must
+        /// answer 200 with its page.
+        /// </summary>
+        private async Task<HttpClient> Open(string url, int module, string expected)
+        {
+            HttpClient client = await app.SignIn();
+            await AppFactory.Post(client, "/UpdateModule", "moduleId", module.ToString(), "moduleName", module == 4 ? "POS" : "Inventry");
+            await AppFactory.Post(client, "/SidebarMenuList", "moduleId", module.ToString());
+            HttpResponseMessage page = await client.GetAsync(url);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            Assert.Contains(expected, await page.Content.ReadAsStringAsync());
+            return client;
+        }
+
+        /// <summary>
+        /// A new card number of the plaza list: ten digits and the two check digits CardNumber
+        /// adds; initialized when asked.
+        /// </summary>
+        private static string NewCard(bool initialized)
+        {
+            string card;
+            long seed = 2000000000L + DateTime.Now.Ticks % 1000000000L;
+            do
+            {
+                card = CardNumber.CheckCardNumber(seed++);
+            } while (card.Length != 12 || card.Contains('\0') || Number("SELECT COUNT(*) FROM plazacardlist WHERE CardNo = @p0", card) > 0);
+            AppFactory.Sql("INSERT INTO plazacardlist (ProjectID, PlazaID, CardNo, CardNoStatus) VALUES (1, 1, @p0, @p1)", card, initialized ? 1 : 0);
+            return card;
+        }
+
+        private static async Task<string> SaveAccount(HttpClient client, string name, string card, string vehicle, int id = 0, int group = 0)
+        {
+            return await AppFactory.Post(client, "/POS/UsersAccount/SaveUserAccInfo",
+                "generalInfoJson", "{'ID':" + id + ",'UserName':'" + name + "','Sex':'M','MobileNumber':'9876543210','GroupID':" + group
+                    + ",'PassTypeID':401,'MTTTPassTypeID':4,'AccntBlackListID':1,'Active':1,'UserAccountValidity':'2030-01-01'}",
+                "vehicleInfoJson", "[{'CardID':'" + card + "','CardStatusID':1,'ClassID':1,'SubClassID':1,'VehiclePlateNumber':'" + vehicle + "'}]",
+                "documentInfoJson", "[{'DocumentTypeID':1,'DocumentNo':'DL-1','FilePath':''}]");
+        }
+
+        private static long AccountOf(string name)
+        {
+            return Number("SELECT AccountID FROM posusersaccount WHERE UserName = @p0", name);
+        }
+
+        [Theory]
+        [InlineData("/POS/CardManufacturer", "SaveUpdateCard", "mposcardmanufacturer", "{'CardTypeID':'2401','Description':'{0}','Active':'1'}")]
+        [InlineData("/POS/CardModels", "SaveUpdateCardModels", "mposcardmodels", "{'MPOSCMID':'1','Description':'{0}','Manufacturer':'Acme','Active':'1'}")]
+        [InlineData("/POS/POSAccountGroup", "SaveUpdateAccountGroup", "mposaccountgroup", "{'Description':'{0}','ShortDesc':'GRP','Active':'1'}")]
+        [InlineData("/POS/PassParameters", "SaveUpdatePass", "mpospassparameters", "{'PassTypeID':'401','Description':'{0}','ShortDescription':'MP','FeeAmount':'330','Active':'1'}")]
+        public async Task Masters_AddEditListDelete_AndRefuseDuplicates(string screen, string save, string table, string form)
+        {
+            HttpClient client = await Open(screen, 4, "q-container");
+            string name = Unique("Master");
+            string json = form.Replace("{0}", name);
+            Assert.Contains(Saved, await AppFactory.Post(client, screen + "/" + save, "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains(Duplicate, await AppFactory.Post(client, screen + "/" + save, "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            string key = table == "mposcardmanufacturer" ? "MPOSCMID" : table == "mposcardmodels" ? "MPOSCMoID" : table == "mposaccountgroup" ? "PAGroupID" : "PassParamID";
+            long id = Number("SELECT " + key + " FROM " + table + " WHERE Description = @p0", name);
+            Assert.Contains(name, await AppFactory.Post(client, screen + "/GetList"));
+
+            string renamed = name + " B";
+            string edit = form.Replace("{0}", renamed).TrimEnd('}') + ",'ID':" + id + "}";
+            Assert.Contains(Updated, await AppFactory.Post(client, screen + "/" + save, "operationType", "2", "jsonData", edit, "checkDupli", "true"));
+            Assert.Equal(renamed, AppFactory.Sql("SELECT Description FROM " + table + " WHERE " + key + " = @p0", id));
+
+            Assert.Contains("Record deleted", await AppFactory.Post(client, screen + "/Delete", "id", id.ToString()));
+            Assert.Equal(0, AppFactory.Sql("SELECT Active FROM " + table + " WHERE " + key + " = @p0", id));
+        }
+
+        [Fact]
+        public async Task Masters_UserWithoutWriteRight_IsRefused()
+        {
+            AppFactory.Sql("INSERT IGNORE INTO muserrole (UserRoleID, RoleName) VALUES (2, 'Operator')");
+            AppFactory.Sql("INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite) VALUES (2, 4, 71, 450, 1, 0)");
+            AppFactory.Sql("DELETE FROM muserinfo WHERE UserID = 'posreader'");
+            AppFactory.Sql("INSERT INTO muserinfo (ProjectID, PlazaID, UserID, FirstName, LastName, Password, UserRoleID, UserTypeID) VALUES (1, 1, 'posreader', 'Pos', 'Reader', @p0, 2, 2)", AppFactory.AdminPassword);
+            HttpClient client = await app.SignIn("posreader");
+            Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/POS/CardManufacturer")).StatusCode);
+            string answer = await AppFactory.Post(client, "/POS/CardManufacturer/SaveUpdateCard", "operationType", "1", "jsonData", "{'CardTypeID':'2401','Description':'Not allowed','Active':'1'}", "checkDupli", "true");
+            Assert.Contains("noright", answer);
+            Assert.Equal(0L, Number("SELECT COUNT(*) FROM mposcardmanufacturer WHERE Description = 'Not allowed'"));
+        }
+
+        [Fact]
+        public async Task SundryList_AddEditList_AndRefuseDuplicates()
+        {
+            HttpClient client = await Open("/POS/SundryList", 4, "q-container");
+            string name = Unique("Deposit");
+            string json = "{'PMethodID':'2','PAGroupID':'1','SNo':'11','Descriptions':'" + name + "','BankName':'SBI','DraftNo':'123','RTGSNumber':'','DraftDate':'2024-01-02','DraftCreationDate':'2024-01-01','Amount':'5000','BalanceAmt':'5000','SundryStatus':'1','PaymentClearanceStatus':'1','IsCashup':'1'}";
+            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains(Duplicate, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            long id = Number("SELECT SundryID FROM possundrylist WHERE Descriptions = @p0", name);
+            string edit = json.Replace("'Amount':'5000','BalanceAmt':'5000'", "'Amount':'6000','BalanceAmt':'6000'").TrimEnd('}') + ",'ID':" + id + "}";
+            Assert.Contains(Updated, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "2", "jsonData", edit, "checkDupli", "false"));
+            Assert.Equal(6000m, AppFactory.Sql("SELECT BalanceAmt FROM possundrylist WHERE SundryID = @p0", id));
+            Assert.Contains("\"DraftDate\":\"2024-01-02\"", await AppFactory.Post(client, "/POS/SundryList/GetList"));
+        }
+
+        [Fact]
+        public async Task CardInitialization_InitializesListedCardsOnlyOnce()
+        {
+            HttpClient client = await Open("/POS/CardInitialization", 4, "Initialize Card");
+            string card = NewCard(false);
+            string form = "{'MPOSCMoID':'1','CardID':'" + card + "','MTTTCSID':'25','CardStatusID':'2502','Active':'1'}";
+            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/CardInitialization/SaveUpdateCardInit", "operationType", "1", "jsonData", form, "checkDupli", "true"));
+            Assert.Equal(1, AppFactory.Sql("SELECT CardNoStatus FROM plazacardlist WHERE CardNo = @p0", card));
+            Assert.Contains("already Initialized", await AppFactory.Post(client, "/POS/CardInitialization/SaveUpdateCardInit", "operationType", "1", "jsonData", form, "checkDupli", "true"));
+            Assert.Contains(card, await AppFactory.Post(client, "/POS/CardInitialization/GetList"));
+
+            string notListed = form.Replace(card, card.Substring(0, 11));
+            Assert.Contains("Invalid Card number", await AppFactory.Post(client, "/POS/CardInitialization/SaveUpdateCardInit", "operationType", "1", "jsonData", notListed, "checkDupli", "true"));
+        }
+
+        [Fact]
+        public async Task CardStock_ListsCardNumbersWithTheirState()
+        {
+            HttpClient client = await Open("/POS/CardStock", 4, "Card Number List");
+            string card = NewCard(true);
+            string list = await AppFactory.Post(client, "/POS/CardStock/GetCardList");
+            Assert.Contains("\"CardNo\":\"" + card + "\",\"CardNoStatus\":1,\"Status\":\"Initialized\"", list);
+        }
+
+        [Fact]
+        public async Task UsersAccount_SavesAccountVehiclesDocumentsAndHistory()
+        {
+            HttpClient client = await Open("/POS/UsersAccount", 4, "Add New Users Account");
+            string name = Unique("Holder");
+            string card = NewCard(true);
+            Assert.Contains(Saved, await SaveAccount(client, name, card, "KA01UA" + sequence));
+            long id = AccountOf(name);
+            Assert.Equal(card, AppFactory.Sql("SELECT CardID FROM posaccountvehiclelist WHERE AccountID = @p0", id));
+            Assert.Equal("DL-1", AppFactory.Sql("SELECT DocumentNo FROM posuserdocuments WHERE AccountID = @p0", id));
+            Assert.Equal(1L, Number("SELECT COUNT(*) FROM posusersaccount_history WHERE AccountID = @p0", id));
+            Assert.Contains("\"UserName\":\"" + name + "\"", await AppFactory.Post(client, "/POS/UsersAccount/GetUserEditDetails", "id", id.ToString()));
+            Assert.Contains(DateTime.Now.AddDays(365).ToString("yyyy-MM-dd"), await AppFactory.Post(client, "/POS/UsersAccount/CheckUserValidity"));
+
+            Assert.Contains(Updated, await SaveAccount(client, name + " Jr", card, "KA01UB" + sequence, (int)id));
+            Assert.Equal(name + " Jr", AppFactory.Sql("SELECT UserName FROM posusersaccount WHERE AccountID = @p0", id));
+            Assert.Contains("Record deleted", await AppFactory.Post(client, "/POS/UsersAccount/Delete", "id", id.ToString()));
+            Assert.Equal(0, AppFactory.Sql("SELECT Active FROM posusersaccount WHERE AccountID = @p0", id));
+        }
+
+        [Theory]
+        [InlineData(true, "already issued to another User")]
+        [InlineData(false, "not Initialized")]
+        public async Task UsersAccount_RefusesCardsNotFreeToIssue(bool issued, string message)
+        {
+            HttpClient client = await Open("/POS/UsersAccount", 4, "Add New Users Account");
+            string card = NewCard(!issued ? false : true);
+            if (issued)
+            {
+                Assert.Contains(Saved, await SaveAccount(client, Unique("First"), card, "KA02X" + sequence));
+            }
+            string name = Unique("Second");
+            Assert.Contains(message, await SaveAccount(client, name, card, "KA02Y" + sequence));
+            Assert.Equal(0L, Number("SELECT COUNT(*) FROM posusersaccount WHERE UserName = @p0", name));
+        }
+
+        [Fact]
+        public async Task PassIssueAndRecharge_RecordTransactionsAndMoveMoney()
+        {
+            HttpClient client = await Open("/POS/PassIssue", 4, "Pass Issue List");
+            string name = Unique("Commuter");
+            string card = NewCard(true);
+            string deposit = Unique("Deposit");
+            AppFactory.Sql("INSERT INTO possundrylist (SundryID, PAGroupID, PMethodID, Descriptions, Amount, BalanceAmt, SundryStatus) SELECT IFNULL(MAX(SundryID), 0) + 1, 7, 2, @p0, 1000, 1000, 1 FROM possundrylist", deposit);
+            long sundry = Number("SELECT SundryID FROM possundrylist WHERE Descriptions = @p0", deposit);
+            Assert.Contains(Saved, await SaveAccount(client, name, card, "KA03P" + sequence, 0, 7));
+            long account = AccountOf(name);
+            Assert.Contains(deposit, await AppFactory.Post(client, "/POS/PassIssue/GetSundryDetails", "groupId", "7"));
+
+            await Task.Delay(1100);
+            string issue = await AppFactory.Post(client, "/POS/PassIssue/InsertTransactions",
+                "jsonData", "{'AccountID':" + account + ",'Accounttype':401,'PassTypeID':401,'SundryID':" + sundry + ",'PMethodID':2,'PaidAmount':330,'MTTTPOSTranTypeID':26,'TransactionTypeid':1,'Active':1}",
+                "passChargeInfoJson", "[{'PassParamID':1,'Amount':330}]",
+                "sundryAmtInfoJson", "[{'SuandryID':" + sundry + ",'PMethodID':2,'PaymentMethod':'DD','Amount':330}]",
+                "documentInfoJson", "[]", "CardNo", card, "CardStatusId", "1");
+            Assert.Contains(Saved, issue);
+            Assert.Equal(1L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = @p0 AND TransactionTypeid = 1 AND PaidAmount = 330", account));
+            Assert.Equal(330m, AppFactory.Sql("SELECT Amount FROM postransparameter WHERE TransactionID = @p0", account));
+            Assert.Equal(670m, AppFactory.Sql("SELECT BalanceAmt FROM possundrylist WHERE SundryID = @p0", sundry));
+            Assert.Contains("\"AccountStatus\":\"Issued\"", await AppFactory.Post(client, "/POS/PassIssue/GetList"));
+
+            HttpResponseMessage recharge = await client.GetAsync("/POS/PassRecharge");
+            Assert.Equal(HttpStatusCode.OK, recharge.StatusCode);
+            await Task.Delay(1100);
+            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/PassRecharge/SaveRechargeDetails",
+                "jsonData", "{'AccountID':'" + account + "','Accounttype':'401','SundryID':'0','PMethodID':'1','PaidAmount':'500','Remarks':'top up','MTTTPOSTranTypeID':'26','TransactionTypeid':'2','Active':'1'}",
+                "sundryAmtInfoJson", "[]", "CardNo", card));
+            Assert.Equal(500m, AppFactory.Sql("SELECT CurrentBalance FROM posusersaccount WHERE AccountID = @p0", account));
+            Assert.Equal(1L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = @p0 AND TransactionTypeid = 2", account));
+        }
+
+        [Fact]
+        public async Task PassIssue_CardNotInitialized_IsRefused()
+        {
+            HttpClient client = await Open("/POS/PassIssue", 4, "Pass Issue List");
+            string card = NewCard(false);
+            string answer = await AppFactory.Post(client, "/POS/PassIssue/InsertTransactions",
+                "jsonData", "{'AccountID':1,'PMethodID':1,'PaidAmount':330,'TransactionTypeid':1}", "passChargeInfoJson", "[]",
+                "sundryAmtInfoJson", "[]", "documentInfoJson", "[]", "CardNo", card, "CardStatusId", "1");
+            Assert.Contains("Card number not Initialized", answer);
+        }
+
+        [Fact]
+        public async Task AccountStatus_SuspendActivateReplaceClose_AndShift()
+        {
+            HttpClient client = await Open("/POS/AccountVehicleList", 4, "Account Status List");
+            string name = Unique("Status");
+            string card = NewCard(true);
+            string vehicle = "KA04S" + sequence;
+            Assert.Contains(Saved, await SaveAccount(client, name, card, vehicle));
+            long account = AccountOf(name);
+            Assert.Contains(name, await AppFactory.Post(client, "/POS/AccountVehicleList/GetList"));
+            Assert.Contains(name, await AppFactory.Post(client, "/POS/AccountVehicleList/GetSearchDetails", "ddlId", "3", "ddlVal", vehicle));
+
+            string url = "/POS/AccountVehicleList/UpdateAccountStatus";
+            Assert.Contains(Updated, await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':4,'ReasonForClose':'dues'}", "newCardNo", "", "type", "4", "RefAmt", "0"));
+            Assert.Contains("already Suspended", await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':4,'ReasonForClose':'dues'}", "newCardNo", "", "type", "4", "RefAmt", "0"));
+            Assert.Contains(Updated, await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':1}", "newCardNo", "", "type", "1", "RefAmt", "0"));
+            AppFactory.Sql("INSERT INTO postransparameter (TransParameterID, TransactionID, PassParamID, Amount) SELECT IFNULL(MAX(TransParameterID), 0) + 1, @p0, 1, 150 FROM postransparameter", account);
+            string newCard = NewCard(true);
+            Assert.Contains(Updated, await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':3,'ReasonForClose':'lost'}", "newCardNo", newCard, "type", "3", "RefAmt", "0"));
+            Assert.Equal(newCard, AppFactory.Sql("SELECT CardID FROM posusersaccount WHERE AccountID = @p0", account));
+            await Task.Delay(1100);
+            Assert.Contains(Updated, await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':2,'ReasonForClose':'moved'}", "newCardNo", "", "type", "2", "RefAmt", "150"));
+            Assert.Equal(2, AppFactory.Sql("SELECT AccntBlackListID FROM posusersaccount WHERE AccountID = @p0", account));
+            Assert.Equal(150m, AppFactory.Sql("SELECT PaidAmount FROM postransactions WHERE AccountID = @p0 AND TransactionTypeid = 5", account));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsRefund FROM postransparameter WHERE TransactionID = @p0", account));
+            Assert.Contains("Refund", await AppFactory.Post(client, "/POS/AccountVehicleList/GetEditDetails", "PassId", "401", "AccountId", account.ToString()));
+
+            string begin = await AppFactory.Post(client, "/POSOptColNoGenerate", "isShiftEnd", "0", "operationShiftNo", "0");
+            Assert.Contains("operation has started", begin);
+            string shift = begin.Split('_')[1].Split('"')[0];
+            Assert.Contains("success", await AppFactory.Post(client, "/POSOptColNoGenerate", "isShiftEnd", "1", "operationShiftNo", shift));
+            Assert.NotNull(AppFactory.Sql("SELECT ShiftEndDateTime FROM laneoperationshift WHERE OperationShiftNumber = @p0", shift));
+        }
+
+        [Fact]
+        public async Task HelpDesk_FindsAnAccountByCardOrVehicle()
+        {
+            HttpClient client = await Open("/POS/HelpDesk", 4, "/POS/HelpDesk/GetHelpDesk");
+            string name = Unique("Helpdesk");
+            string card = NewCard(true);
+            string vehicle = "KA05H" + sequence;
+            Assert.Contains(Saved, await SaveAccount(client, name, card, vehicle));
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, PlazaID, LaneID, CardID, HTransactionNumber, TDateTime, VehicleNumber) SELECT IFNULL(MAX(LaneTransactionNumber), 0) + 1, 1, 2, @p0, 77, NOW(), @p1 FROM lanetransactions", card, vehicle);
+            string byCard = await AppFactory.Post(client, "/POS/HelpDesk/GetHelpDesk", "ddlId", "1", "ddlVal", card);
+            Assert.Contains("\"UserName\":\"" + name + "\"", byCard);
+            Assert.Contains("\"HTransactionNumber\":77", byCard);
+            Assert.Contains("\"VehicleNumber\":\"" + vehicle + "\"", await AppFactory.Post(client, "/POS/HelpDesk/GetHelpDesk", "ddlId", "2", "ddlVal", vehicle));
+            Assert.Contains("\"AccountDetail\":[]", await AppFactory.Post(client, "/POS/HelpDesk/GetHelpDesk", "ddlId", "1", "ddlVal", "no-such-card"));
+        }
+
+        [Fact]
+        public async Task Inventory_OpeningReceivingIssue_KeepTheStock()
+        {
+            HttpClient client = await Open("/Inventry/OpeningQuantity", 9, "/Inventry/OpeningQuantity/SaveDetails/");
+            int item = (int)Number("SELECT IFNULL(MAX(ID), 0) + 1 FROM laneconfigaccess");
+            AppFactory.Sql("INSERT INTO laneconfigaccess (ID, Name, HTypeID, MTTHID) VALUES (@p0, @p1, 2, 1)", item, Unique("Item"));
+            string serial = "SN" + item;
+            string opening = "[{'ID':" + item + ",'LaneID':1,'MTTTIDHT':1,'HTypeID':2,'OPQTY':'2','AssetNo':'A" + item + "','SerialNo':'" + serial + "','Make':'Dell','Model':'X','PurchaseDate':'2024-01-01','InstallationDate':'','MRP':'100','Remarks':'ok'}]";
+            Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/OpeningQuantity/SaveDetails", "infoJson", opening, "accessInfoJson", "[]", "type", "1", "SerialList", ""));
+            Assert.Contains("\"SerialNo\":\"" + serial + "\"", await AppFactory.Post(client, "/Inventry/OpeningQuantity/GetHardwareDetail", "laneId", "1"));
+            Assert.Equal(0, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0", item));
+
+            Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Inventry/ReceivingQuantity")).StatusCode);
+            await Task.Delay(1100);
+            string received = await AppFactory.Post(client, "/Inventry/ReceivingQuantity/CreateOrUpdate",
+                "objData[ID]", "0", "objData[MTTHID]", "1", "objData[HTYPEID]", "2", "objData[LaneConfigAccessID]", item.ToString(),
+                "objData[ReceivedQTY]", "2", "objData[ReceivedType]", "New", "objData[VendorName]", "Dell", "objData[MRP]", "1000",
+                "objData[SerialNo]", serial + "-1", "objData[SubEquipID]", "0", "SerialList", serial + "-1," + serial + "-2,", "GrnNumber", "0");
+            Assert.Contains(Saved, received);
+            long grn = Number("SELECT GrnNo FROM plazamaterialrecieveddtl WHERE SerialNo = @p0", serial + "-1");
+            Assert.Equal(1L, Number("SELECT isApproved = 0 FROM plazamaterialrecievedhdr WHERE TranNo = @p0", grn));
+            Assert.Contains(serial + "-2", await AppFactory.Post(client, "/Inventry/ReceivingQuantity/GetSerialNumber", "grnno", grn.ToString()));
+            Assert.Contains("\"VendorName\":\"Dell\"", await AppFactory.Post(client, "/Inventry/ReceivingQuantity/GetRecord", "id", grn.ToString()));
+            Assert.Equal(2, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0", item));
+
+            Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Inventry/IssueQuantity")).StatusCode);
+            Assert.Contains(serial + "-1", await AppFactory.Post(client, "/Inventry/IssueQuantity/GeSerialNumber", "ID", item.ToString(), "MTTHID", "1", "HTYPEID", "2"));
+            string[] issue = { "objissue[ID]", "0", "objissue[LaneConfigAccessID]", item.ToString(), "objissue[LaneID]", "1", "objissue[MTTHID]", "1", "objissue[HTYPEID]", "2",
+                "objissue[IssueQTY]", "1", "objissue[IssueType]", "Replacement", "objissue[SerialNo]", serial + "-1", "objissue[SubEquipID]", "0",
+                "checkDupli", "false", "IsReplaceSerial", "0", "ReplaceSerialNo", "" };
+            Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/IssueQuantity/CreateOrUpdate", issue));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsIssue FROM plazamaterialrecieveddtl WHERE SerialNo = @p0", serial + "-1"));
+            Assert.Equal(1, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0", item));
+            Assert.Contains("Serial No already exist", await AppFactory.Post(client, "/Inventry/IssueQuantity/CreateOrUpdate", issue));
+            Assert.Contains(serial + "-1", await AppFactory.Post(client, "/Inventry/IssueQuantity/Getlist"));
+            Assert.Contains("[{\"CurrentBalance\":1}]", await AppFactory.Post(client, "/Inventry/IssueQuantity/GetCurrentBalance", "ID", item.ToString(), "TypeID", "2", "MTTID", "1", "SubEquipId", "0"));
+
+            string unknown = await AppFactory.Post(client, "/Inventry/IssueQuantity/CreateOrUpdate", ReplaceSerial(issue, serial + "-9"));
+            Assert.Contains("There is no Item for this Serial No", unknown);
+        }
+
+        private static string[] ReplaceSerial(string[] form, string serial)
+        {
+            string[] copy = (string[])form.Clone();
+            copy[Array.IndexOf(copy, "objissue[SerialNo]") + 1] = serial;
+            return copy;
+        }
+
+        [Fact]
+        public async Task Inventory_FaultyReceivedAndReturned()
+        {
+            HttpClient client = await Open("/Inventry/FaultyReceived", 9, "Faulty Received List");
+            int item = (int)Number("SELECT IFNULL(MAX(ID), 0) + 1 FROM laneconfigaccess");
+            AppFactory.Sql("INSERT INTO laneconfigaccess (ID, Name, HTypeID, MTTHID) VALUES (@p0, 'Faulty item', 2, 1)", item);
+            string serial = "FS" + item;
+            string fault = (70000 + item).ToString();
+            AppFactory.Sql("INSERT INTO lanehardwaredowntime (AutoFaultNumber, LaneID, LaneConfigID, SpareConsumption, Status, AddedDate) VALUES (@p0, 2, @p1, 1, 3, NOW())", fault, item);
+            Assert.Contains(fault, await AppFactory.Post(client, "/Inventry/FaultyReceived/GetFaultNumber", "laneId", "2", "hardawareId", item.ToString()));
+
+            await Task.Delay(1100);
+            string[] form = { "objData[ID]", "0", "objData[LaneConfigAccessID]", item.ToString(), "objData[LaneID]", "2", "objData[MTTHID]", "1", "objData[HTYPEID]", "2",
+                "objData[ReceivedQTY]", "1", "objData[SerialNo]", serial, "objData[AssetNo]", "AF1", "objData[FaultNumber]", fault, "checkDupli", "false", "MaterialType", "1" };
+            Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/FaultyReceived/CreateOrUpdate", form));
+            Assert.Equal(0, AppFactory.Sql("SELECT isApproved FROM plazafaultyrecieved WHERE SerialNo = @p0", serial));
+            Assert.Contains("Serial No already exist", await AppFactory.Post(client, "/Inventry/FaultyReceived/CreateOrUpdate", form));
+            form[13] = serial + "B";
+            Assert.Contains("Fault No already exist", await AppFactory.Post(client, "/Inventry/FaultyReceived/CreateOrUpdate", form));
+            string list = await AppFactory.Post(client, "/Inventry/FaultyReceived/Getlist");
+            Assert.Contains("\"SerialNo\":\"" + serial + "\"", list);
+            Assert.Contains("\"Lanename\":\"Lane 2\"", list);
+            Assert.Equal("[\"" + serial + "\"]", await AppFactory.Post(client, "/Inventry/FaultyReceived/GetComboSerialNo", "Id", item.ToString(), "TypeId", "2", "mttId", "1", "querytype", "2"));
+
+            Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Inventry/FaultyReturn")).StatusCode);
+            AppFactory.Sql("INSERT INTO plazaitemscurrentstock (CurrentStockID, LaneConfigAccessID, MTTHID, HTYPEID, CurrentBalance, AddedDate) SELECT IFNULL(MAX(CurrentStockID), 0) + 1, @p0, 1, 2, 4, NOW() FROM plazaitemscurrentstock", item);
+            AppFactory.Sql("INSERT INTO plazamaterialreturndtl (ID, LaneID, SerialNo, IssueQuantity, LaneConfigAccessID, MTTHID, HTYPEID, IsFaulty, IsReturn) SELECT IFNULL(MAX(ID), 0) + 1, 2, @p0, 1, @p1, 1, 2, 1, 0 FROM plazamaterialreturndtl", serial, item);
+            Assert.Contains("Material Return Successfully", await AppFactory.Post(client, "/Inventry/FaultyReturn/CreateOrUpdate",
+                "LaneConfigAccessID", item.ToString(), "MTTHID", "1", "HTYPEID", "2", "SerialNo", serial, "SubEquipID", "0"));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsReturn FROM plazamaterialreturndtl WHERE SerialNo = @p0", serial));
+            Assert.Equal(5, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0", item));
+        }
+
+        [Fact]
+        public async Task Inventory_CurrentStock_OpensButItsListIsHiddenSql()
+        {
+            HttpClient client = await Open("/Inventry/CurrentStock", 9, "Current Stock");
+            Assert.Equal("", await AppFactory.Post(client, "/Inventry/CurrentStock/Getlist"));
+        }
+    }
+}
