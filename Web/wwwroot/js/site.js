@@ -1223,3 +1223,30 @@
         UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData
     });
 })(window, window.jQuery);
+
+// ---- POSInventory ----
+// Puts the page's smart-card reader into the given mode (2: read a card number for a search).
+// A reader service answers through the page's GetCardValue; with no reader on this machine
+// nothing arrives and the number is typed in instead.
+function Initialized(mode) {
+    window.cardReaderMode = mode;
+    if (typeof window.connection === "undefined") {
+        window.connection = null;
+    }
+    return window.cardReaderMode;
+}
+
+// Keeps a quantity typed into a field between min and max.
+function ValidateMaxLenth(control, min, max) {
+    var field = $(control);
+    var value = Number(field.val());
+    if (field.val() === "" || isNaN(value)) {
+        return;
+    }
+    if (value > max) {
+        field.val(max);
+    } else if (value < min) {
+        field.val(min);
+    }
+}
+// ---- end POSInventory ----
