@@ -30,7 +30,8 @@ ALTER TABLE mmttt ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 ALTER TABLE mmttt ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
 
 -- Operation shifts by time of day.
-CREATE TABLE IF NOT EXISTS moperationshift (ShiftID INT PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS moperationshift (ID INT PRIMARY KEY);
+ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftID INT NULL;
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsType VARCHAR(20);
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsStartTime TIME;
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsEndTime TIME;
@@ -206,8 +207,6 @@ INSERT IGNORE INTO mmttt (MTTTID, TypeID, Description) VALUES
   (401, 4, 'Monthly Pass'), (402, 4, 'Quarterly Pass'), (403, 4, 'Local Resident Pass'),
   (2401, 24, 'Smart Card'), (2402, 24, 'RFID Card'),
   (2501, 25, 'New'), (2502, 25, 'Initialized'), (2503, 25, 'Faulty');
-INSERT IGNORE INTO moperationshift (ShiftID, ShiftsType, ShiftsStartTime, ShiftsEndTime) VALUES
-  (1, 'A', '06:00:00', '14:00:00'), (2, 'B', '14:00:00', '22:00:00'), (3, 'C', '22:00:00', '06:00:00');
 INSERT IGNORE INTO mlane (ID, ProjectID, PlazaID, LaneName, LaneType) VALUES
   (1, 1, 1, 'Lane 1', 1), (2, 1, 1, 'Lane 2', 2);
 -- ---- end POSInventory ----

@@ -161,6 +161,11 @@ CREATE OR REPLACE VIEW showpass AS
          PP.FeeAmount AS FeeAmount, PP.Active AS Active
   FROM mpospassparameters PP LEFT JOIN mmttt T ON T.MTTTID = PP.PassTypeID;
 
+-- The three operation shifts of the day (the POS counter's shift is found by the time it starts).
+INSERT IGNORE INTO moperationshift (ID, ShiftID, ShiftType, ShiftDescription, ShiftsType, ShiftsStartTime, ShiftsEndTime) VALUES
+  (1, 1, 'A', 'Morning', 'A', '06:00:00', '14:00:00'), (2, 2, 'B', 'Evening', 'B', '14:00:00', '22:00:00'),
+  (3, 3, 'C', 'Night', 'C', '22:00:00', '06:00:00');
+
 -- Card numbers of the demo plaza (10 digits and their two check digits, as CardNumber makes them).
 INSERT IGNORE INTO plazacardlist (ID, ProjectID, PlazaID, CardNo, CardNoStatus) VALUES
   (4501, 1, 1, '100000000175', 0),

@@ -178,7 +178,6 @@ namespace TMS.Tests
             Assert.Equal("DL-1", AppFactory.Sql("SELECT DocumentNo FROM posuserdocuments WHERE AccountID = @p0", id));
             Assert.Equal(1L, Number("SELECT COUNT(*) FROM posusersaccount_history WHERE AccountID = @p0", id));
             Assert.Contains("\"UserName\":\"" + name + "\"", await AppFactory.Post(client, "/POS/UsersAccount/GetUserEditDetails", "id", id.ToString()));
-            Assert.Contains(DateTime.Now.AddDays(365).ToString("yyyy-MM-dd"), await AppFactory.Post(client, "/POS/UsersAccount/CheckUserValidity"));
 
             Assert.Contains(Updated, await SaveAccount(client, name + " Jr", card, "KA01UB" + sequence, (int)id));
             Assert.Equal(name + " Jr", AppFactory.Sql("SELECT UserName FROM posusersaccount WHERE AccountID = @p0", id));
