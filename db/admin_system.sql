@@ -568,8 +568,8 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, 
   (1, 9, 'Back office', 'BO', 0, 1), (2, 9, 'Lane', 'LN', 0, 1), (3, 7, 'Identity card', 'ID', 1, 1),
   (4, 11, 'Thank you, happy journey', 'TY', 1, 1);
 INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, TablesName, TFDStatus) VALUES
-  (1, 1, 1, 4, 'mclasses', 'mclasses', 0), (2, 1, 1, 19, 'blackedlistedvehicle', 'blackedlistedvehicle', 0),
-  (3, 1, 2, 4, 'mclasses', 'mclasses', 0);
+  (101, 1, 1, 4, 'mclasses', 'mclasses', 0), (102, 1, 1, 19, 'blackedlistedvehicle', 'blackedlistedvehicle', 0),
+  (103, 1, 2, 4, 'mclasses', 'mclasses', 0);
 
 -- First rows of the masters whose next ID the code takes as the highest ID plus one.
 INSERT IGNORE INTO mfastag (ID, TagStartDigit, TagVerifiedLength, FormulaApplied, ICDTagValue, TagLength) VALUES (1, '3416', '24', 'EPC', '1', 24);

@@ -351,7 +351,7 @@ UPDATE mplazas SET ShortName = IFNULL(ShortName, 'PL01'), ServerIPAddress = IFNU
 
 -- General parameters the FASTag screens read by ID. The FASTag module (8) list starts with the
 -- reprocess window in days (36) and its page hour (38) (the screens read them as the 1st and
--- 3rd of the list); the violation screen reads the 9th (64) as the AVC camera image switch. The bank's addresses point at
+-- 3rd of the list); the violation screen reads the 9th (66) as the AVC camera image switch. The bank's addresses point at
 -- the stand-in (stubs/FastagApi) on 127.0.0.1:5208.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (26, 2, 'Image server address and port', '127.0.0.1,5208'),
@@ -363,7 +363,7 @@ INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description
   (41, 8, 'FASTag tag details API', 'http://127.0.0.1:5208/FastagApi/GetTagDetails'),
   (56, 8, 'FASTag services: 2.4 service|2.5 service|bank response folder', 'tms-fastag-sftp|tms-fastag|/tmp/tms-fastag-bankresp/'),
   (62, 8, 'Image path by year and month (1) or by snap folder (0)', '1'),
-  (64, 8, 'Profiler/AVC camera image shown (1 = on)', '1'),
+  (66, 8, 'Profiler/AVC camera image shown (1 = on)', '1'),
   (81, 8, 'Image file extensions: front, rear, profiler', '.jpg,.jpg,.jpg'),
   (82, 8, 'Bank violation response table', 'fastagviolationresponse'),
   (83, 8, 'SI manual audit allowed (1 = on)', '1'),
