@@ -42,6 +42,11 @@
             .replace(/>/g, "&gt;").replace(/"/g, "&quot;").replace(/'/g, "&#39;");
     }
 
+    // Returns a value as trimmed text ("" for null/undefined).
+    function trim(value) {
+        return String(value == null ? "" : value).trim();
+    }
+
     // Pads a number to two digits.
     function pad2(n) {
         return ("0" + n).slice(-2);
@@ -51,7 +56,7 @@
     function parseJson(text) {
         var value = text;
         for (var i = 0; i < 2 && typeof value === "string"; i++) {
-            if (!$.trim(value)) {
+            if (!trim(value)) {
                 return null;
             }
             try {
@@ -65,7 +70,7 @@
 
     // Returns the first element of an array answer, or the answer itself.
     function first(value) {
-        return $.isArray(value) ? value[0] : value;
+        return Array.isArray(value) ? value[0] : value;
     }
 
     // Sends a synchronous form-encoded POST and returns the answer text (null on failure).
@@ -93,9 +98,9 @@
 
     // Turns a list answer ([{index, value}] or [[id, text, ...]]) into {value, text, disabled} items.
     function toOptions(list) {
-        return $.map($.isArray(list) ? list : [], function (row) {
-            if ($.isArray(row)) {
-                return { value: row[0], text: row[1], disabled: row.length > 4 && (row[3] == 0 || row[4] == 0) };
+        return $.map(Array.isArray(list) ? list : [], function (row) {
+            if (Array.isArray(row)) {
+                return { value: row[0], text: row[1], disabled: row.length > 2 && (row[3] == 0 || row[4] == 0) };
             }
             return row ? { value: row.index !== undefined ? row.index : row.ID, text: row.value !== undefined ? row.value : row.Description } : null;
         });
@@ -136,7 +141,7 @@
 
     // Parses a date, date-time or time-less value (yyyy-mm-dd[Thh:mm[:ss]] or dd-mm-yyyy); null if invalid.
     function parseDate(value, time) {
-        var s = $.trim(value) + (time ? " " + $.trim(time) : "");
+        var s = trim(value) + (time ? " " + trim(time) : "");
         var m = /^(\d{4})-(\d{1,2})-(\d{1,2})(?:[T ](\d{1,2}):(\d{2})(?::(\d{2}))?)?/.exec(s) ||
             /^(\d{1,2})[-\/](\d{1,2})[-\/](\d{4})(?: (\d{1,2}):(\d{2})(?::(\d{2}))?)?/.exec(s);
         if (!m) {
@@ -414,7 +419,7 @@
     function GetPlazaDetailForReport(mode) {
         if (!plazaDetailCache) {
             var list = parseJson(postSync("/Home/GetPlazaDetailForExcel"));
-            plazaDetailCache = $.isArray(list) && list.length ? list : [{}];
+            plazaDetailCache = Array.isArray(list) && list.length ? list : [{}];
             $.each(plazaDetailCache, function (i, row) {
                 $.each(["ProjectName", "PlazaName", "PlazaAddress", "PhoneNo", "PrintedBy"], function (j, key) {
                     row[key] = row[key] == null ? "" : row[key];
@@ -441,22 +446,22 @@
 
     // Fails with msg when the control's value is empty or only spaces.
     function RequiredValue(target, msg) {
-        return $.trim(ctl(target).val() || "") === "" ? fail(target, msg) : true;
+        return trim(ctl(target).val() || "") === "" ? fail(target, msg) : true;
     }
 
     // Fails with msg when a filled-in value consists only of spaces.
     function RequiredValueCheckWhiteSpace(target, msg) {
         var value = String(ctl(target).val() || "");
-        return value !== "" && $.trim(value) === "" ? fail(target, msg) : true;
+        return value !== "" && trim(value) === "" ? fail(target, msg) : true;
     }
 
     // Fails with msg when no real option is chosen (nothing, 0, or a "-Select-" item).
     function RequiredDropdown(target, msg) {
         var value = ctl(target).val();
-        if ($.isArray(value)) {
+        if (Array.isArray(value)) {
             value = $.grep(value, function (v) { return v !== "0" && v !== ""; }).length ? "1" : "";
         }
-        value = $.trim(value == null ? "" : String(value));
+        value = trim(value);
         return value === "" || value === "0" || value === "-1" || value.charAt(0) === "-" ? fail(target, msg) : true;
     }
 
@@ -467,7 +472,7 @@
 
     // Fails with msg when the short name is longer than the name.
     function ShortNameValidate(nameId, shortNameId, msg) {
-        return $.trim(ctl(shortNameId).val()).length > $.trim(ctl(nameId).val()).length ? fail(shortNameId, msg) : true;
+        return trim(ctl(shortNameId).val()).length > trim(ctl(nameId).val()).length ? fail(shortNameId, msg) : true;
     }
 
     // Fails with msg when the date in the control lies after today (or after now for a date-time).
@@ -506,7 +511,7 @@
 
     // On leaving a date field: clears and reports a value that is not a real date with a 4-digit year.
     function ValidateDate(target) {
-        var $c = ctl(target), value = $.trim($c.val() || "");
+        var $c = ctl(target), value = trim($c.val() || "");
         if (value === "" || parseDate(value) && /^(\d{4}-|\d{1,2}[-\/]\d{1,2}[-\/]\d{4})/.test(value)) {
             return true;
         }
@@ -551,19 +556,19 @@
 
     // Fails with msg when a filled-in value holds no letter (only digits or special characters).
     function ValidateAlphaNumeric(target, msg) {
-        var value = $.trim(ctl(target).val() || "");
+        var value = trim(ctl(target).val() || "");
         return value !== "" && !/[A-Za-z]/.test(value) ? fail(target, msg) : true;
     }
 
     // Fails with msg when a filled-in value holds no letter or digit (only special characters).
     function ValidateNotOnlySplChar(target, msg) {
-        var value = $.trim(ctl(target).val() || "");
+        var value = trim(ctl(target).val() || "");
         return value !== "" && !/[A-Za-z0-9]/.test(value) ? fail(target, msg) : true;
     }
 
     // On leaving an IP field: fails when a filled-in value is not an IPv4 address (optionally :port or /port).
     function ValidateIp(target) {
-        var value = $.trim(ctl(target).val() || ""), m = /^(\d{1,3})\.(\d{1,3})\.(\d{1,3})\.(\d{1,3})(?:[:\/]\d{1,5})?$/.exec(value);
+        var value = trim(ctl(target).val() || ""), m = /^(\d{1,3})\.(\d{1,3})\.(\d{1,3})\.(\d{1,3})(?:[:\/]\d{1,5})?$/.exec(value);
         var ok = value === "" || m && +m[1] < 256 && +m[2] < 256 && +m[3] < 256 && +m[4] < 256;
         return ok ? true : fail(target, "Please enter a valid IP address");
     }
@@ -586,7 +591,7 @@
     function IsValidControl() {
         var ok = true;
         $("input[required], select[required], textarea[required]").filter(":visible:enabled").each(function () {
-            var label = $.trim($(this).closest(".draghere, .w3-row").find("label").first().text()) || this.id || "Value";
+            var label = trim($(this).closest(".draghere, .w3-row").find("label").first().text()) || this.id || "Value";
             ok = this.tagName === "SELECT" ? RequiredDropdown(this, label + " required") : RequiredValue(this, label + " required");
             return ok;
         });
@@ -607,7 +612,7 @@
         if (Number(mode) === 3) {
             return pad2(now.getDate()) + "-" + pad2(now.getMonth() + 1) + "-" + now.getFullYear() + " " + time + ":" + pad2(now.getSeconds());
         }
-        $.each($.isArray(controls) ? controls : [controls], function (i, id) {
+        $.each(Array.isArray(controls) ? controls : [controls], function (i, id) {
             var $c = $("#" + id), type = String($c.attr("type") || "").toLowerCase();
             $c.val(type === "datetime-local" ? date + "T" + time : type === "month" ? date.slice(0, 7) : type === "time" ? time : date);
         });
@@ -627,6 +632,17 @@
         }
         var text = pad2(date.getDate()) + "-" + pad2(date.getMonth() + 1) + "-" + date.getFullYear();
         return Number(withTime) === 1 ? text + " " + pad2(date.getHours()) + ":" + pad2(date.getMinutes()) + ":" + pad2(date.getSeconds()) : text;
+    }
+
+    // Downloads a report file the server produced (url under /report-viewer/web/report/) as "<reportName>.pdf".
+    function DownloadPDFReport(url, reportName) {
+        var a = document.createElement("a");
+        a.href = url;
+        a.download = trim(reportName || "Report").replace(/[\\\/:*?"<>|]/g, "_") + ".pdf";
+        a.target = "_blank";
+        document.body.appendChild(a);
+        a.click();
+        $(a).remove();
     }
 
     // Lays the .carousel cells out on a 3-D ring (window.cellCount cells) and turns it to window.selectedIndex.
@@ -685,8 +701,8 @@
     // Fills a select from a column list (POST /GetComboMultiItems): value = all columns but the last joined by "-", text = last column.
     function BindTwoColumn(controlId, columnList, tableName, filterOption) {
         var rows = parseJson(postSync("/GetComboMultiItems", { columnList: columnList, tableName: tableName, filterOptions: filterOption || "1=1" }));
-        var items = $.map($.isArray(rows) ? rows : [], function (row) {
-            return $.isArray(row) ? { value: row.slice(0, Math.max(row.length - 1, 1)).join("-"), text: row[row.length - 1] } : null;
+        var items = $.map(Array.isArray(rows) ? rows : [], function (row) {
+            return Array.isArray(row) ? { value: row.slice(0, Math.max(row.length - 1, 1)).join("-"), text: row[row.length - 1] } : null;
         });
         fillSelect($("#" + controlId), items, { value: 0, text: "-Select-" });
     }
@@ -745,7 +761,7 @@
     // Switches the add/edit form to "add" mode: Save button (when the user may write), Reset shown, Back hidden.
     function FormSaveMode() {
         renderFormButtons();
-        $(".btnSave").filter(function () { return $.trim($(this).text()) === "Update"; }).html('<i class="fa fa-floppy-o"></i> Save');
+        $(".btnSave").filter(function () { return trim($(this).text()) === "Update"; }).html('<i class="fa fa-floppy-o"></i> Save');
         $("#btnBack").hide();
         $("#btnCancelForm").show();
         $("#btnSave").toggle(window.rWrite !== false);
@@ -880,8 +896,8 @@
             return;
         }
         var list = parseJson(postSync("/Admin/Default/GetUIDetails", { pageName: pageName }));
-        var html = $.isArray(list) ? list[0] : null;
-        if (typeof html !== "string" || !$.trim(html)) {
+        var html = Array.isArray(list) ? list[0] : null;
+        if (typeof html !== "string" || !trim(html)) {
             return;
         }
         var $form = $("#" + pageName + "Form");
@@ -945,7 +961,7 @@
 
     // Applies the control settings dialog to the field (the layout is kept when the user saves it).
     function UpdateModelValue() {
-        var $modal = $("#uiModal"), text = $.trim($("#txtModelLabel").val());
+        var $modal = $("#uiModal"), text = trim($("#txtModelLabel").val());
         if (!$modal.length) {
             return;
         }
@@ -961,7 +977,7 @@
     // Returns the rows of a list answer as an array.
     function toRows(data) {
         var rows = typeof data === "string" ? parseJson(data) : data;
-        return $.isArray(rows) ? rows : rows ? [rows] : [];
+        return Array.isArray(rows) ? rows : rows ? [rows] : [];
     }
 
     // Builds the grid columns from the row keys: a hidden column 0, then one per key, then edit/delete or cancel buttons.
@@ -1029,7 +1045,7 @@
             html += "</tr>";
         });
         html += '<tr><td colspan="' + span + '">Total Records: ' + rows.length + "</td></tr></table>";
-        download($.trim(title || "Export") + " " + SetCurrentDateTimeToControl(["NoControl"], 3).replace(/:/g, ".") + ".xls",
+        download(trim(title || "Export") + " " + SetCurrentDateTimeToControl(["NoControl"], 3).replace(/:/g, ".") + ".xls",
             "\ufeff<html><head><meta charset=\"utf-8\"></head><body>" + html + "</body></html>", "application/vnd.ms-excel");
     }
 
@@ -1212,7 +1228,7 @@
         ValidateAlphaNumeric: ValidateAlphaNumeric, ValidateNotOnlySplChar: ValidateNotOnlySplChar,
         ValidateIp: ValidateIp, SetMaxLength: SetMaxLength, IsValidControl: IsValidControl,
         SetCurrentDateTimeToControl: SetCurrentDateTimeToControl, GetCurrentSystemDate: GetCurrentSystemDate,
-        getFormattedDate: getFormattedDate, changeCarousel: changeCarousel, rotateCarousel: rotateCarousel, BindDDL: BindDDL, BindComboData: BindComboData,
+        getFormattedDate: getFormattedDate, changeCarousel: changeCarousel, rotateCarousel: rotateCarousel, DownloadPDFReport: DownloadPDFReport, BindDDL: BindDDL, BindComboData: BindComboData,
         BindComboDataReporting: BindComboDataReporting, BindTwoColumn: BindTwoColumn, BindPlaza: BindPlaza,
         BindPlazaClosedtolling: BindPlazaClosedtolling, GetComboItems: GetComboItems, GetComboItemsText: GetComboItemsText,
         FormSaveMode: FormSaveMode, AddNew: AddNew, ClearTextBoxes: ClearTextBoxes, TextBoxFocus: TextBoxFocus,
