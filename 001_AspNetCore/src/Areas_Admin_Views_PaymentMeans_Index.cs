@@ -9,26 +9,18 @@ namespace AspNetCore
 
 
     #line 1 "/Areas/Admin/Views/PaymentMeans/_ViewImports.cshtml"
-    using tms_webapp
 
     #line default
     #line hidden
-    ;
     #line 2 "/Areas/Admin/Views/PaymentMeans/_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin
     #line default
     #line hidden
-    ;
     #line 3 "/Areas/Admin/Views/PaymentMeans/_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin.Models
     #line default
     #line hidden
-    ;
     #line 4 "/Areas/Admin/Views/PaymentMeans/_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin.Models.ViewModels
     #line default
     #line hidden
-    ;
     [Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"5a4e93583fb6bd1e2c9322b73e23760564bce646", @"/Areas/Admin/Views/PaymentMeans/Index.cshtml")]
     public class Areas_Admin_Views_PaymentMeans_Index : Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     {

@@ -9,26 +9,18 @@ namespace AspNetCore
 
 
     #line 1 "/Areas/Admin/Views/PaymentMeans/_ViewImports.cshtml"
-    using tms_webapp
 
     #line default
     #line hidden
-    ;
     #line 2 "/Areas/Admin/Views/PaymentMeans/_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin
     #line default
     #line hidden
-    ;
     #line 3 "/Areas/Admin/Views/PaymentMeans/_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin.Models
     #line default
     #line hidden
-    ;
     #line 4 "/Areas/Admin/Views/PaymentMeans/_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin.Models.ViewModels
     #line default
     #line hidden
-    ;
     [Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"02a1f53f28bcacd1121c6a80dbab37e34e9db483", @"/Areas/Admin/Views/PaymentMethods/CreatePaymentMethods.cshtml")]
     public class Areas_Admin_Views_PaymentMethods_CreatePaymentMethods : Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     {

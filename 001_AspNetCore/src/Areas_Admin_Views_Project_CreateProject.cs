@@ -11,9 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Areas.Admin;
-    using tms_webapp.Areas.Admin.Controllers;
 
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"06f46048b834a07df49bd8fd5584d920325c9ce0", @"/Areas/Admin/Views/Project/CreateProject.cshtml")]
     public class Areas_Admin_Views_Project_CreateProject : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>

@@ -14,7 +14,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Razor;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
 #nullable restore
-    using tms_webapp;
 #nullable disable
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"1d4c17cc7d9a147383fbd6891c4a2af8f49f8386", @"/Areas/Admin/Views/Denimination/CreateDenimination.cshtml")]
     public class Areas_Admin_Views_Denimination_CreateDenimination : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<

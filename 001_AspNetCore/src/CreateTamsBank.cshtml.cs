@@ -16,7 +16,6 @@ namespace AspNetCore
     #line hidden
     using Microsoft.AspNetCore.Mvc.Razor.TagHelpers;
     #line 3 "C:\Local\SystemCores\qtrac.v.3.0.0.2\Areas\Admin\Views\TAMSBank\CreateTamsBank.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden

@@ -73,17 +73,14 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 14 "J:\VIPADMIN App\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp;
     
     #line default
     #line hidden
     #line 15 "J:\VIPADMIN App\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Models;
     
     #line default
     #line hidden
     #line 16 "J:\VIPADMIN App\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Repositories;
     
     #line default
     #line hidden

@@ -15,27 +15,22 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 2 "D:\WORK\01. ClientProjects\02. TMS-Backup\20191211_Cluster Task\tms_web - commited\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
     #line 3 "D:\WORK\01. ClientProjects\02. TMS-Backup\20191211_Cluster Task\tms_web - commited\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin.Models;
 
     #line default
     #line hidden
     #line 4 "D:\WORK\01. ClientProjects\02. TMS-Backup\20191211_Cluster Task\tms_web - commited\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Repo;
 
     #line default
     #line hidden
     #line 5 "D:\WORK\01. ClientProjects\02. TMS-Backup\20191211_Cluster Task\tms_web - commited\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin.Repo;
 
     #line default
     #line hidden
     #line 6 "D:\WORK\01. ClientProjects\02. TMS-Backup\20191211_Cluster Task\tms_web - commited\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.PM.Repo;
 
     #line default
     #line hidden
@@ -54,22 +49,18 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 10 "D:\WORK\01. ClientProjects\02. TMS-Backup\20191211_Cluster Task\tms_web - commited\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Common;
 
     #line default
     #line hidden
     #line 11 "D:\WORK\01. ClientProjects\02. TMS-Backup\20191211_Cluster Task\tms_web - commited\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.Admin.Repo.Auth;
 
     #line default
     #line hidden
     #line 12 "D:\WORK\01. ClientProjects\02. TMS-Backup\20191211_Cluster Task\tms_web - commited\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Filter;
 
     #line default
     #line hidden
     #line 13 "D:\WORK\01. ClientProjects\02. TMS-Backup\20191211_Cluster Task\tms_web - commited\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-    using tms_webapp.Models;
 
     #line default
     #line hidden

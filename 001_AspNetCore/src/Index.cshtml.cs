@@ -14,7 +14,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor.TagHelpers;
     #nullable restore
 #line 1 "/Views/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

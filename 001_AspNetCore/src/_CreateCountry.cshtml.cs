@@ -29,31 +29,22 @@ namespace AspNetCore
 
     #nullable restore
     #line 1 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.editpreference;
     
     #line 2 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.buildingblocks;
     
     #line 3 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.configuration;
     
     #line 4 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.datastorage;
     
     #line 5 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.querymanager;
     
     #line 6 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.workflow;
     
     #line 7 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.logmail;
     
     #line 8 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.xmlhandling;
     
     #line 9 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.dynamicform;
     
     #line 10 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
     
@@ -64,10 +55,8 @@ namespace AspNetCore
     #line 13 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
     
     #line 14 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.sftp;
     
     #line 15 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
-    using tms_webapp.authenticate;
     
     #line 17 "/Areas/Admin/Views/Country/_CreateCountry.cshtml"
     using System.Net.Http;

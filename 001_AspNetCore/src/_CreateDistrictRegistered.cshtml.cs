@@ -20,14 +20,12 @@ using Microsoft.AspNetCore.Identity;
 #nullable disable
 #nullable restore
 #line 2 "D:\Projects\Working\tms-webapp\src\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 3 "D:\Projects\Working\tms-webapp\src\tms-webapp\Areas\Admin\Views\_ViewImports.cshtml"
-using tms_webapp.Base;
 
 #line default
 #line hidden

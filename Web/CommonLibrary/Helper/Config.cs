@@ -70,6 +70,12 @@ namespace RalleLor.TMS.CommonLibrary.Helper
         public static string LaneDbConString { get; set; }
     }
 
+}
+
+namespace RalleLor.TMS.CommonLibrary.Admin.Models
+{
+    using RalleLor.TMS.CommonLibrary.Helper;
+
     public static class NHibernateHelper
     {
         private static ISessionFactory sessionFactory;

@@ -27,6 +27,19 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.IsOSRequired);
             Map(x => x.QRole);
             Map(x => x.PRole);
+            Map(x => x.ProjectCode);
+            Map(x => x.CompanyID);
+            Map(x => x.ClientID);
+            Map(x => x.Address);
+            Map(x => x.FromLocation);
+            Map(x => x.ToLocation);
+            Map(x => x.FromKm);
+            Map(x => x.ToKm);
+            Map(x => x.NoofPlazas);
+            Map(x => x.CloseTollType);
+            Map(x => x.PaymentCollection);
+            Map(x => x.MTTTID);
+            Map(x => x.Remarks);
             this.MapBase();
         }
     }

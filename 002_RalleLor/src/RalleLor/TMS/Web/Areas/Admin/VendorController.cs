@@ -10,6 +10,7 @@ using RalleLor.TMS.Web.Controllers;
 
 namespace RalleLor.TMS.Web.Areas.Admin
 {
+    [Area("Admin")]
     public class VendorController : Controller
     {
         public IActionResult Index()

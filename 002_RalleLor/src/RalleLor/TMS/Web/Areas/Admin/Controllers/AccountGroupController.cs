@@ -13,6 +13,7 @@ using RalleLor.TMS.Web.Controllers;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     [Area("Admin")]
     public class AccountGroupController : Controller
     {

@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.Admin.Models.ViewModel;
 using RalleLor.TMS.Web.Controllers;
 using Newtonsoft.Json;
 using NHibernate.Criterion;
@@ -17,6 +16,8 @@ using System.Text;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    [Area("Admin")]
     public class AccountSubMasterController : Controller
     {
         public IActionResult Index()

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using FastReport.Table;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -15,6 +14,7 @@ using RalleLor.TMS.Web.Controllers;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     [Area("Admin")]
     public class AgencyController : Controller
     {

@@ -12,6 +12,7 @@ using Newtonsoft.Json;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class BankController : Controller
     {
         // GET: /<controller>/

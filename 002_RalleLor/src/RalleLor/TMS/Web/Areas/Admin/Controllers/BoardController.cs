@@ -12,6 +12,7 @@ using RalleLor.TMS.Web.Controllers;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class BoardController : Controller
     {
         public IActionResult Index()

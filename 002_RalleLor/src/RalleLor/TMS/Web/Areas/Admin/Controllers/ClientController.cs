@@ -18,6 +18,8 @@ using Microsoft.Extensions.Configuration;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
+    [Area("Admin")]
     public class ClientController : Controller
     {
         IHostingEnvironment hostingEnvironment;

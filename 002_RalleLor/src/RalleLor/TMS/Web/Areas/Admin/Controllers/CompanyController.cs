@@ -21,6 +21,7 @@ using static RalleLor.TMS.Web.Controllers.HelperController;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class CompanyController : Controller
     {
         private IHostingEnvironment hostingEnvironment;

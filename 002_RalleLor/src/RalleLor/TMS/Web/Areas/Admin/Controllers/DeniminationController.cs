@@ -11,7 +11,9 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     
+    [Area("Admin")]
     public class DeniminationController : Controller
     {
         public IActionResult Index()

@@ -11,6 +11,7 @@ using RalleLor.TMS.Web.Controllers;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class DepotListController : Controller
     {
         // GET: DepotList

@@ -10,6 +10,7 @@ using System.Text;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class DistrictController : Controller
     {
         public IActionResult Index()

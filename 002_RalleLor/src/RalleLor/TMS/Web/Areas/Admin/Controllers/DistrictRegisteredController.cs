@@ -7,11 +7,17 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.Web.Controllers;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Http;
+using ISession = NHibernate.ISession;
 
 #endregion
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class DistrictRegisteredController : Controller
     {
 

@@ -2,6 +2,8 @@
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     using FluentNHibernate.Data;
     using Microsoft.AspNetCore.Http;
     using Microsoft.AspNetCore.Mvc;
@@ -15,6 +17,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
     using System.Linq;
     using System.Web;
 
+    [Area("Admin")]
     public class DocumentController : Controller
     {
         /// <summary>

@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class FastagBankController : Controller
     {
         #region [ Load View and Data ]

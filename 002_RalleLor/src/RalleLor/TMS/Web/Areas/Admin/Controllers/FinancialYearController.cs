@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class FinancialYearController : Controller
     {
         public IActionResult Index()

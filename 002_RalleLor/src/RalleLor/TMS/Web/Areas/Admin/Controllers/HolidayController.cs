@@ -11,6 +11,7 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class HolidayController : Controller
     {
         

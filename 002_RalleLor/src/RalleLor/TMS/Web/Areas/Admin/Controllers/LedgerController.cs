@@ -14,6 +14,7 @@ using NHibernate.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class LedgerController : Controller
     {
         public IActionResult Index()

@@ -13,6 +13,7 @@ using static RalleLor.TMS.Web.Controllers.HelperController;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class LedgerOpeningController : Controller
     {
         //   <summary>

@@ -13,6 +13,8 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
+    [Area("Admin")]
     public class PaymentMeansController : Controller
     {
         public IActionResult Index()

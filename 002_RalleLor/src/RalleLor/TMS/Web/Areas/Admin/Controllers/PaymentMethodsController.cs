@@ -15,6 +15,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class PaymentMethodsController : Controller
     {
         // GET: PaymentMethods

@@ -14,15 +14,16 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Areas.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
-using RalleLor.TMS.Web.Filter;
 using static RalleLor.TMS.Web.Controllers.HelperController;
 using static System.Reflection.Metadata.BlobBuilder;
 
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
+    [Area("Admin")]
     public class PlazaAccessoriesController : Controller
     {
         public IActionResult Index()

@@ -16,6 +16,8 @@ using System.Threading.Tasks;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
+    [Area("Admin")]
     public class PlazaController : Controller
     {
         #region Setting Form

@@ -11,6 +11,7 @@ using RalleLor.TMS.Web.Controllers;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class PlazaMappingClassController : Controller
     {
         public IActionResult Index()
@@ -70,13 +71,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         chkres = CommonMessage.DuplicateMessage;
                     }
 
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.LogType.AddData, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), "");
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.AddData, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), "");
 
                 }
                 catch (Exception ex)
                 {
                     chkres = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.LogType.DataCreationFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataCreationFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
 
                 }
                 finally
@@ -175,12 +176,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         }
                     }
 
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.LogType.UpdateData, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), "");
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.UpdateData, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), "");
                 }
                 catch (Exception ex)
                 {
                     chkres = "[{\"status\": \"alert\", \"Message\":\"Not Update.\"}]";
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.LogType.DataUpdationFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataUpdationFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
                 }
                 finally
                 {
@@ -226,7 +227,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             catch (Exception ex)
             {
                 res = "[{\"status\": \"warning\", \"Message\":\"Error  " + ex.Message + "\"}]";
-                CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.LogType.DataCreationFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
+                CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataCreationFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
             }
             return res;
         }
@@ -248,7 +249,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
                 catch (Exception ex)
                 {
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.LogType.DataRetrievingFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataRetrievingFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
                 }
                 finally
                 {
@@ -290,7 +291,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             chkres = CommonMessage.DeleteSatus;
                         }
 
-                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.LogType.DeleteData, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), "");
+                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DeleteData, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), "");
                     }
                     else
                     {
@@ -300,7 +301,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 catch (Exception ex)
                 {
                     chkres = "[{\"status\": \"alert\", \"Message\":\"No delete. \"}]";
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.LogType.DataDeletionFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataDeletionFailed, "Plaza Mapping Class", HttpContext.Session.GetString("UserInfo"), ex.Message);
                 }
                 finally
                 {

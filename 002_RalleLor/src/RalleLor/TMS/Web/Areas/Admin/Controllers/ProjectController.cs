@@ -15,6 +15,7 @@ using RalleLor.TMS.Web.Areas.Admin;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class ProjectController : Controller
     {
         #region ------------------- Default Form Event-------------------

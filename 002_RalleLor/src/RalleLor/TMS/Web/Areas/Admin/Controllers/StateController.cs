@@ -13,6 +13,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class StateController : Controller
     {
         public IActionResult Index()

@@ -22,6 +22,7 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    [Area("Admin")]
     public class TAMSBankController : Controller
     {
         #region Page Load

@@ -14,8 +14,10 @@ using static RalleLor.TMS.Web.Controllers.HelperController;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
+    [Area("Admin")]
     public class TaxController : Controller
     {
         public IActionResult Index()

@@ -14,7 +14,9 @@ using Newtonsoft.Json;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 #endregion NAMESPACE
 {
+    using SessionExtensions = RalleLor.TMS.Web.Controllers.SessionExtensions;
    
+    [Area("Admin")]
     public class VoucherTypeController : Controller
     {
         // GET: Admin/VoucherType
