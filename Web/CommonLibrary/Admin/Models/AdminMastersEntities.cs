@@ -445,7 +445,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public TAMSBankMap()
         {
             Table("mtamsbank");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
+            Id(x => x.ID).Column("ID").GeneratedBy.Identity();
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);
             Map(x => x.CPlazaID);
