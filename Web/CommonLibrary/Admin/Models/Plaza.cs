@@ -17,7 +17,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public PlazaMapping()
         {
             Table("mplazas");
-            Id(x => x.ID).Column("PlazaID");
+            Id(x => x.ID).Column("PlazaID").GeneratedBy.Assigned();
             Map(x => x.ProjectID);
             Map(x => x.Description);
             Map(x => x.PlazaType);

@@ -20,7 +20,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public ProjectMapping()
         {
             Table("mprojects");
-            Id(x => x.ID).Column("ProjectID");
+            Id(x => x.ID).Column("ProjectID").GeneratedBy.Assigned();
             Map(x => x.ProjectName);
             Map(x => x.ShortName);
             Map(x => x.ProjectTypeID);

@@ -196,12 +196,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
                     string query = @"SELECT
                         st.ID as ID,
-                        (SELECT BoardName FROM tms_mst_board tmb WHERE tmb.ID = st.BoardID) as BoardID,
+                        (SELECT BoardName FROM tms_mst_board tmb WHERE tmb.ID = st.ID) as BoardID,
                         (SELECT Name FROM tms_mst_state tmst WHERE tmst.ID = st.StateID) as StateID,
                         BoardName as BoardName,
                         BoardShortName as BoardShortName,
             CASE WHEN st.Active=1 THEN 'Yes' else 'No' End as Act
-                FROM tms_mst_city st";
+                FROM tms_mst_board st";
                     IList ListArrayList = session.CreateSQLQuery(query).AddEntity("st", typeof(ShowBoard)).List();
                     List = JsonConvert.SerializeObject(ListArrayList);
                 }

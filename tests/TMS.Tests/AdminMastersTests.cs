@@ -1,0 +1,234 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace TMS.Tests
+{
+    /// <summary>
+    /// The Admin masters screens (issue 3): each screen's save, list and delete calls as its page
+    /// makes them, and the rules they rest on.
+    /// </summary>
+    [Collection("App")]
+    public class AdminMastersTests
+    {
+        private readonly AppFactory app;
+
+        // Lists that read a hidden af string (no value): their rows are checked in the database only.
+        private static readonly string[] HiddenLists = { "PaymentMeans", "TAMSBank", "PlazaAccessories" };
+
+        public AdminMastersTests(AppFactory app)
+        {
+            this.app = app;
+            // The create calls of Agency, Client, Company and Plaza list the upload folder.
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Environment.CurrentDirectory, "wwwroot", "Temp"));
+        }
+
+        private static string Unique()
+        {
+            return new Random().Next(100000, 999999).ToString();
+        }
+
+        /// <summary>
+        /// Signs in and opens the screen, which records its page for the write-right check.
+        /// </summary>
+        private async Task<HttpClient> Open(string screen)
+        {
+            HttpClient client = await app.SignIn();
+            await client.GetAsync("/Admin/" + screen);
+            return client;
+        }
+
+        private static long Count(string table, string column, string value, string extra = "")
+        {
+            return Convert.ToInt64(AppFactory.Sql("SELECT COUNT(*) FROM " + table + " WHERE " + column + " = @p0" + extra, value));
+        }
+
+        // Screen, save action, JSON of the row ({n} a unique number), table, name column.
+        [Theory]
+        [InlineData("Country", "SaveUpdatecountry", "{\"CountryName\":\"Land{n}\",\"ShortName\":\"L{n}\",\"ISDCode\":\"{n}\",\"CurrencyID\":1,\"Active\":1}", "tms_mst_country", "CountryName")]
+        [InlineData("State", "SaveUpdateState", "{\"StateName\":\"State{n}\",\"StateCode\":\"S{n}\",\"GSTCode\":\"{n}\",\"CountryID\":1,\"Active\":1}", "tms_mst_state", "Name")]
+        [InlineData("City", "SaveUpdateCity", "{\"CityName\":\"City{n}\",\"ShortName\":\"C{n}\",\"ZIPCode\":\"{n}\",\"StateID\":1,\"DistID\":1,\"Active\":1}", "tms_mst_city", "CityName")]
+        [InlineData("District", "SaveUpdateDistrict", "{\"DistrictName\":\"District{n}\",\"ShortName\":\"D{n}\",\"StateID\":1,\"Active\":1}", "tms_mst_district", "DistrictName")]
+        [InlineData("DistrictRegistered", "SaveUpdateDistrictRegistered", "{\"VehicleNumber\":\"MH12AB{n}\",\"VehicleDescription\":\"Car\",\"ClassID\":1,\"FromDate\":\"2026-01-01\",\"ToDate\":\"2026-12-31\",\"IsDistrictReg\":1,\"Active\":1}", "mdistrictregistered", "VehicleNumber")]
+        [InlineData("Company", "SaveUpdateCompany", "{\"CompanyName\":\"Company{n}\",\"CompanyCode\":\"C{n}\",\"DisplayName\":\"Co{n}\",\"Active\":1}", "mcompany", "CompanyName")]
+        [InlineData("Client", "SaveUpdateClient", "{\"ClientName\":\"Client{n}\",\"ShortName\":\"C{n}\",\"Active\":1}", "mclient", "ClientName")]
+        [InlineData("Agency", "SaveUpdateAgency", "{\"AgencyName\":\"Agency{n}\",\"ShortName\":\"A{n}\",\"Active\":1}", "magency", "AgencyName")]
+        [InlineData("Project", "SaveUpdateProject", "{\"ProjectName\":\"Project{n}\",\"ShortName\":\"P{n}\",\"ProjectCode\":\"P{n}\",\"ProjectTypeID\":1,\"Active\":1}", "mprojects", "ProjectName")]
+        [InlineData("Plaza", "SaveUpdatePlaza", "{\"Description\":\"Plaza{n}\",\"PlazaName\":\"Plaza{n}\",\"PlazaCode\":\"P{n}\",\"ProjectID\":1,\"Active\":1}", "mplazas", "Description")]
+        [InlineData("PlazaMappingClass", "SaveUpdatePlazaMapping", "{\"ClassName\":\"Class{n}\",\"MCID\":{n},\"MappingClass\":\"M{n}\",\"NpciClass\":\"N{n}\",\"Active\":1}", "mplazamappingclass", "ClassName")]
+        [InlineData("Board", "SaveUpdateBoard", "{\"BoardName\":\"Board{n}\",\"BoardShortName\":\"B{n}\",\"StateID\":1,\"Active\":1}", "tms_mst_board", "BoardName")]
+        [InlineData("DepotList", "SaveUpdateDepotList", "{\"DepotName\":\"Depot{n}\",\"CityID\":1,\"Active\":1}", "mdepotlist", "DepotName")]
+        [InlineData("Bank", "SaveUpdateBank", "{\"BankName\":\"Bank{n}\",\"ShortName\":\"B{n}\",\"IfscCode\":\"B{n}\",\"BC\":1,\"Active\":1}", "mbank", "BankName")]
+        [InlineData("TAMSBank", "SaveUpdateTamsBank", "{\"BankAccountNo\":\"{n}\",\"BATypeID\":1,\"BC\":1,\"MTTTBAID\":1,\"Active\":1}", "mtamsbank", "BankAccountNo")]
+        [InlineData("FastagBank", "SaveUpdateFastag", "{\"BankName\":\"Fastag{n}\",\"AcquirerID\":\"{n}\",\"Active\":1}", "mfastagbank", "BankName")]
+        [InlineData("FinancialYear", "SaveUpdateFinancialYear", "{\"Description\":\"FY{n}\",\"ShortDescription\":\"F{n}\",\"FromDate\":\"2030-04-01\",\"ToDate\":\"2031-03-31\",\"Active\":1}", "mfinancialyear", "Description")]
+        [InlineData("Holiday", "SaveUpdateHoliday", "{\"HolidayName\":\"Holiday{n}\",\"HolidayDate\":\"2030-08-15\",\"Active\":1}", "mholiday", "HolidayName")]
+        [InlineData("Ledger", "SaveUpdateLedger", "{\"LedgerName\":\"Ledger{n}\",\"LedgerShortName\":\"L{n}\",\"LedgerOrder\":{n},\"Active\":1}", "mledger", "LedgerName")]
+        [InlineData("AccountGroup", "SaveUpdateAccount", "{\"AccountGroupName\":\"Group{n}\",\"ShortName\":\"G{n}\",\"Active\":1}", "maccountgroup", "AccountGroupName")]
+        [InlineData("AccountMaster", "SaveUpdateAccount", "{\"AccountName\":\"Account{n}\",\"ShortName\":\"A{n}\",\"AccountOrder\":{n},\"Active\":1}", "maccountmaster", "AccountName")]
+        [InlineData("AccountSubMaster", "SaveUpdateSubAccount", "{\"AccountSubName\":\"Sub{n}\",\"ShortName\":\"S{n}\",\"AccountSubOrder\":{n},\"Active\":1}", "maccountsubmaster", "AccountSubName")]
+        [InlineData("VoucherType", "SaveUpdateVoucher", "{\"VoucherName\":\"Voucher{n}\",\"ShortName\":\"V{n}\",\"VoucherOrder\":{n},\"Active\":1}", "mvouchertype", "VoucherName")]
+        [InlineData("Denimination", "SaveUpdateDenimination", "{\"DenominationName\":\"Note{n}\",\"ShortName\":\"N{n}\",\"CurrencyValue\":{n},\"OrderNo\":{n},\"Active\":1}", "mdenomination", "DenominationName")]
+        [InlineData("PaymentMeans", "SaveUpdatePayment", "{\"Description\":\"Means{n}\",\"ShortName\":\"M{n}\",\"paymentMeans\":\"Means{n}\",\"ProjectTypeID\":1,\"Active\":1}", "mpaymentmeans", "Description")]
+        [InlineData("PaymentMethods", "SaveUpdatePaymentMethods", "{\"PaymentMethod\":\"Method{n}\",\"ShortName\":\"M{n}\",\"WalletName\":\"W{n}\",\"OrderNumber\":{n},\"Active\":1}", "mpaymentmethods", "PaymentMethod")]
+        [InlineData("Document", "SaveUpdateDocument", "{\"DocumentName\":\"Doc{n}\",\"ShortName\":\"D{n}\",\"Active\":1}", "mdocument", "DocumentName")]
+        public async Task Job_SaveListDelete(string screen, string save, string json, string table, string nameColumn)
+        {
+            string n = Unique();
+            string name = json.Replace("{n}", n).Split("\"" + (nameColumn == "Name" ? "StateName" : nameColumn) + "\":\"")[1].Split('"')[0];
+            HttpClient client = await Open(screen);
+            string saved = await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "1", "jsonData", json.Replace("{n}", n),
+                "jsonDataPlaza", "[]", "checkDupli", "false");
+            Assert.True(saved.Contains("success"), saved);
+            Assert.Equal(1L, Count(table, nameColumn, name));
+
+            string id = AppFactory.Sql("SELECT * FROM " + table + " WHERE " + nameColumn + " = @p0", name).ToString();
+            string list = await AppFactory.Post(client, "/Admin/" + screen + "/GetList");
+            if (Array.IndexOf(HiddenLists, screen) < 0)
+            {
+                Assert.Contains(name, list);
+            }
+
+            string deleted = await AppFactory.Post(client, "/Admin/" + screen + "/Delete", "id", id, "plazaId", "1", "projectTypeId", "1", "BATypeID", "1");
+            Assert.Contains("success", deleted);
+            Assert.Equal(0L, Count(table, nameColumn, name, " AND Active = 1"));
+        }
+    
+        [Fact]
+        public async Task Job_LedgerOpening_SaveListDelete()
+        {
+            string n = Unique();
+            HttpClient client = await Open("LedgerOpening");
+            string saved = await AppFactory.Post(client, "/Admin/LedgerOpening/SaveUpdateLedgerOpening", "operationType", "1",
+                "jsonData", "{\"Dr_OpeningBal\":" + n + ",\"Cr_OpeningBal\":0,\"Active\":1}", "jsonDataPlaza", "[]", "checkDupli", "false");
+            Assert.Contains("success", saved);
+            string id = AppFactory.Sql("SELECT ID FROM ledgeropening WHERE Dr_OpeningBal = @p0", n).ToString();
+            Assert.Contains("\"ID\":" + id + ",", await AppFactory.Post(client, "/Admin/LedgerOpening/GetList"));
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/LedgerOpening/Delete", "plazaId", "1", "id", id));
+            Assert.Equal(0L, Count("ledgeropening", "Dr_OpeningBal", n, " AND Active = 1"));
+        }
+
+        [Fact]
+        public async Task Job_Tax_SaveWithRowsListEditDelete()
+        {
+            string n = Unique();
+            HttpClient client = await Open("Tax");
+            string saved = await AppFactory.Post(client, "/Admin/Tax/SaveUpdateTax", "taxHeader", "{'TaxName':'GST" + n + "','ShortName':'G" + n + "','TaxPercent':18,'Active':1}",
+                "taxFooter[0].TaxID", "0", "taxFooter[0].Active", "1", "checkDupli", "false");
+            Assert.Contains("success", saved);
+            string id = AppFactory.Sql("SELECT ID FROM mtaxheader WHERE TaxName = @p0", "GST" + n).ToString();
+            Assert.Equal(1L, Count("mtaxf", "TaxID", id));
+            Assert.Contains("GST" + n, await AppFactory.Post(client, "/Admin/Tax/GetList"));
+            Assert.Contains("GST" + n, await AppFactory.Post(client, "/GetTaxDetails"));
+            Assert.Contains("\"TaxFooterDetails\":[{", await AppFactory.Post(client, "/Admin/Tax/GetTaxEditDetails", "id", id));
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Tax/Delete", "id", id));
+            Assert.Equal(0L, Count("mtaxheader", "ID", id, " AND Active = 1"));
+        }
+
+        [Fact]
+        public async Task Job_VendorAndPlazaAccessories_SaveListDelete()
+        {
+            string n = Unique();
+            HttpClient client = await Open("Vendor");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Vendor/CreateOrUpdate", "VendorName", "Vendor" + n, "VendorCode", "V" + n, "Active", "1"));
+            Assert.Contains("Vendor" + n, await AppFactory.Post(client, "/Admin/Vendor/GetList"));
+            string id = AppFactory.Sql("SELECT ID FROM mvendor WHERE VendorName = @p0", "Vendor" + n).ToString();
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Vendor/Delete", "id", id));
+            Assert.Equal(0L, Count("mvendor", "ID", id, " AND Active = 1"));
+
+            client = await Open("PlazaAccessories");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/PlazaAccessories/CreateOrUpdate", "Description", "Camera" + n, "ShortDesc", "C" + n,
+                "ICTypeID", "1", "Active", "1", "type", "4", "infoJson", "[]"));
+            id = AppFactory.Sql("SELECT ID FROM mplazaaccessories WHERE Description = @p0", "Camera" + n).ToString();
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/PlazaAccessories/Delete", "id", id));
+            Assert.Equal(0L, Count("mplazaaccessories", "ID", id, " AND Active = 1"));
+        }
+
+        [Theory]
+        [InlineData("Country", "SaveUpdatecountry", "{\"CountryName\":\"India\",\"ShortName\":\"XX\",\"ISDCode\":\"0\"}", "Country name already exists")]
+        [InlineData("Country", "SaveUpdatecountry", "{\"CountryName\":\"Elsewhere\",\"ShortName\":\"XX\",\"ISDCode\":\"91\"}", "ISD code already exists")]
+        [InlineData("Client", "SaveUpdateClient", "{\"ClientName\":\"National Highways Authority\",\"ShortName\":\"NHA\"}", "already exists")]
+        [InlineData("FinancialYear", "SaveUpdateFinancialYear", "{\"Description\":\"2025-2026\",\"FromDate\":\"2025-04-01\",\"ToDate\":\"2026-03-31\"}", "already exists")]
+        public async Task Save_DuplicateOfExistingRow_IsRefused(string screen, string save, string json, string message)
+        {
+            HttpClient client = await Open(screen);
+            string answer = await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "1", "jsonData", json, "checkDupli", "false");
+            Assert.Contains(message, answer);
+        }
+
+        [Fact]
+        public async Task Country_Edit_ChangesTheRowAndRefusesAnotherRowsName()
+        {
+            string n = Unique();
+            HttpClient client = await Open("Country");
+            await AppFactory.Post(client, "/Admin/Country/SaveUpdatecountry", "operationType", "1", "jsonData", "{\"CountryName\":\"Edit" + n + "\",\"ShortName\":\"E\",\"ISDCode\":\"e" + n + "\"}", "checkDupli", "false");
+            string id = AppFactory.Sql("SELECT ID FROM tms_mst_country WHERE CountryName = @p0", "Edit" + n).ToString();
+            string taken = await AppFactory.Post(client, "/Admin/Country/SaveUpdatecountry", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"CountryName\":\"India\",\"ISDCode\":\"e" + n + "\"}", "checkDupli", "true");
+            Assert.Contains("Country name already exists", taken);
+            string edited = await AppFactory.Post(client, "/Admin/Country/SaveUpdatecountry", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"CountryName\":\"Renamed" + n + "\",\"ShortName\":\"E\",\"ISDCode\":\"e" + n + "\",\"Active\":1}", "checkDupli", "true");
+            Assert.Contains("Updated successfully", edited);
+            Assert.Equal(1L, Count("tms_mst_country", "CountryName", "Renamed" + n, " AND ModifyBy = 1"));
+        }
+
+        [Theory]
+        [InlineData("MH12", 0L)]
+        [InlineData("MH12AB{n}", 1L)]
+        public async Task DistrictRegistered_VehicleNumberShorterThanTenCharacters_IsNotSaved(string vehicle, long saved)
+        {
+            vehicle = vehicle.Replace("{n}", Unique());
+            HttpClient client = await Open("DistrictRegistered");
+            await AppFactory.Post(client, "/Admin/DistrictRegistered/SaveUpdateDistrictRegistered", "operationType", "1",
+                "jsonData", "{\"VehicleNumber\":\"" + vehicle + "\",\"ClassID\":1,\"FromDate\":\"2026-01-01\",\"ToDate\":\"2026-12-31\",\"Active\":1}", "jsonDataPlaza", "[]", "checkDupli", "false");
+            Assert.Equal(saved, Count("mdistrictregistered", "VehicleNumber", vehicle));
+        }
+
+        // General parameter 1: "1" saves new rows unapproved, "0" approves them on save.
+        [Theory]
+        [InlineData("1", 0, 0)]
+        [InlineData("0", 1, 1)]
+        public async Task Vendor_ApprovalSetting_DecidesTheApprovalOfANewRow(string setting, int isApproved, int approvedBy)
+        {
+            string n = Unique();
+            AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = @p0 WHERE GeneralParameterID = 1", setting);
+            try
+            {
+                HttpClient client = await Open("Vendor");
+                await AppFactory.Post(client, "/Admin/Vendor/CreateOrUpdate", "VendorName", "Approval" + n, "VendorCode", "A" + n, "Active", "1");
+                Assert.Equal(isApproved, AppFactory.Sql("SELECT IsApproved FROM mvendor WHERE VendorName = @p0", "Approval" + n));
+                Assert.Equal(approvedBy, AppFactory.Sql("SELECT ApprovedBy FROM mvendor WHERE VendorName = @p0", "Approval" + n));
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '1' WHERE GeneralParameterID = 1");
+            }
+        }
+
+        [Theory]
+        [InlineData("Country")]
+        [InlineData("City")]
+        [InlineData("District")]
+        [InlineData("Bank")]
+        [InlineData("FastagBank")]
+        [InlineData("PaymentMeans")]
+        [InlineData("PlazaAccessories")]
+        [InlineData("PlazaMappingClass")]
+        [InlineData("Vendor")]
+        public async Task Screen_OpensForTheAdministrator(string screen)
+        {
+            HttpClient client = await app.SignIn();
+            HttpResponseMessage page = await client.GetAsync("/Admin/" + screen);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            Assert.Contains("q-container", await page.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task Save_WithoutWriteRight_AnswersNoRight()
+        {
+            HttpClient client = await app.SignIn();
+            string answer = await AppFactory.Post(client, "/Admin/Bank/SaveUpdateBank", "operationType", "1", "jsonData", "{\"BankName\":\"NoRight\"}", "checkDupli", "false");
+            Assert.Contains("noright", answer);
+        }
+    }
+}
