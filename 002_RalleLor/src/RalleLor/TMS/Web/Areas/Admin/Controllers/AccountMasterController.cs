@@ -17,7 +17,6 @@ using System.Text;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
-    [Area("Admin")]
     public class AccountMasterController : Controller
     {
         public IActionResult Index()

@@ -12,7 +12,6 @@ using Newtonsoft.Json;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
-    [Area("Admin")]
     public class BankController : Controller
     {
         // GET: /<controller>/

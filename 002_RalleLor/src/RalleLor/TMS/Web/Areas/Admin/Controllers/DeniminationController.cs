@@ -13,7 +13,6 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
     using ISession = NHibernate.ISession;
     
-    [Area("Admin")]
     public class DeniminationController : Controller
     {
         public IActionResult Index()

@@ -11,7 +11,6 @@ using RalleLor.TMS.Web.Controllers;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
-    [Area("Admin")]
     public class DepotListController : Controller
     {
         // GET: DepotList

@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
+using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
 using System;
@@ -10,7 +11,6 @@ using System.Text;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
-    [Area("Admin")]
     public class DistrictController : Controller
     {
         public IActionResult Index()

@@ -17,7 +17,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
-    [Area("Admin")]
     public class DistrictRegisteredController : Controller
     {
 

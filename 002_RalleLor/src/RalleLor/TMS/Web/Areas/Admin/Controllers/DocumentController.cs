@@ -17,7 +17,6 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
     using System.Linq;
     using System.Web;
 
-    [Area("Admin")]
     public class DocumentController : Controller
     {
         /// <summary>

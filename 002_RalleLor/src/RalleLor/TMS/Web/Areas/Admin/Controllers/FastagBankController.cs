@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
-    [Area("Admin")]
     public class FastagBankController : Controller
     {
         #region [ Load View and Data ]

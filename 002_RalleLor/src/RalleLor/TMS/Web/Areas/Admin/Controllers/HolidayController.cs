@@ -11,7 +11,6 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
-    [Area("Admin")]
     public class HolidayController : Controller
     {
         

@@ -14,7 +14,6 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
     using ISession = NHibernate.ISession;
-    [Area("Admin")]
     public class PaymentMeansController : Controller
     {
         public IActionResult Index()

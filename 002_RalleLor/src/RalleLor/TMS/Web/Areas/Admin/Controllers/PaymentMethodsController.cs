@@ -15,7 +15,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
-    [Area("Admin")]
     public class PaymentMethodsController : Controller
     {
         // GET: PaymentMethods

@@ -23,7 +23,6 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
     using ISession = NHibernate.ISession;
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
-    [Area("Admin")]
     public class PlazaAccessoriesController : Controller
     {
         public IActionResult Index()

@@ -13,7 +13,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
-    [Area("Admin")]
     public class StateController : Controller
     {
         public IActionResult Index()

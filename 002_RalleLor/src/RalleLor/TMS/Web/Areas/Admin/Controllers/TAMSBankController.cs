@@ -22,7 +22,6 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
-    [Area("Admin")]
     public class TAMSBankController : Controller
     {
         #region Page Load

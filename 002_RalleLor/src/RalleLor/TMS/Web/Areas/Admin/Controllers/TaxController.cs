@@ -17,7 +17,6 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
     using ISession = NHibernate.ISession;
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
-    [Area("Admin")]
     public class TaxController : Controller
     {
         public IActionResult Index()

@@ -16,7 +16,6 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
     using SessionExtensions = RalleLor.TMS.Web.Controllers.SessionExtensions;
    
-    [Area("Admin")]
     public class VoucherTypeController : Controller
     {
         // GET: Admin/VoucherType
