@@ -22,16 +22,10 @@ namespace RalleLor.TMS.CommonLibrary
     }
 
     /// <summary>
-    /// The answers the master screens give their page, as the JSON array the page scripts read.
+    /// The operation a save call asks for, under the name District uses (1 new, 2 edit).
     /// </summary>
     public static partial class CommonMessage
     {
-        public static readonly string SaveMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
-        public static readonly string UpdateMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
-        public static readonly string DuplicateMessage = "[{\"status\":\"\", \"Message\":\"Record already exists.\"}]";
-        public static readonly string DeleteSatus = "[{\"status\": \"success\", \"Message\":\"Record deleted.\"}]";
-        public static readonly string Failed = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
-
         public enum operationType
         {
             Create = 1,
@@ -73,15 +67,6 @@ namespace RalleLor.TMS.CommonLibrary
     {
         Insert = 1,
         Update = 2
-    }
-
-    /// <summary>
-    /// Project type: 1 a single plaza, 2 a head office over several plazas.
-    /// </summary>
-    public enum ProjectType
-    {
-        Single = 1,
-        Multiple = 2
     }
 
     /// <summary>

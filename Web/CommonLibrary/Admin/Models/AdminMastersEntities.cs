@@ -497,64 +497,10 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string SftpUserName { get; set; }
         public virtual string SshPrivateKeyPassphrase { get; set; }
         public virtual string SshPrivateKeyPath { get; set; }
-        public virtual int TollZoneID { get; set; }
         public virtual string TranFilePath { get; set; }
         public virtual string TranencFilePath { get; set; }
         public virtual string TransentFilePath { get; set; }
         public virtual string VioreconFilepath { get; set; }
-    }
-
-    public class FastagBankMap : ClassMap<FastagBank>
-    {
-        public FastagBankMap()
-        {
-            Table("mfastagbank");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            Map(x => x.AcquirerID);
-            Map(x => x.AgencyCode);
-            Map(x => x.BankAPIPublicKeyPath);
-            Map(x => x.BankName);
-            Map(x => x.BankSFTPPublicKey);
-            Map(x => x.BlacklistFilepath);
-            Map(x => x.DecryptBlacklistFilepath);
-            Map(x => x.DecryptDiscountFilePath);
-            Map(x => x.DecryptFinalDiscountFilePath);
-            Map(x => x.DecryptFinalReconfilep);
-            Map(x => x.DecryptFinalVioReconFilePath);
-            Map(x => x.DecryptFinalblacklistFilePath);
-            Map(x => x.DecryptTreconFilePath);
-            Map(x => x.DecryptvioreconFilepath);
-            Map(x => x.DiscountFilePath);
-            Map(x => x.FingPrintKey);
-            Map(x => x.HeaderFileElement);
-            Map(x => x.LaneImageProcessFilePath);
-            Map(x => x.LaneImageUnprocessFilepath);
-            Map(x => x.OrgID);
-            Map(x => x.PortNo);
-            Map(x => x.PrivateKeypath);
-            Map(x => x.PrivateKeypwd);
-            Map(x => x.PublicKeyPath);
-            Map(x => x.RallelorAPIPrivateKeyPath);
-            Map(x => x.RallelorAPIPublicKeyPath);
-            Map(x => x.ReconFilePath);
-            Map(x => x.SFTPViolationPath);
-            Map(x => x.SSLCertificatePath);
-            Map(x => x.SftpAddress);
-            Map(x => x.SftpFolderName);
-            Map(x => x.SftpPwd);
-            Map(x => x.SftpUserName);
-            Map(x => x.SshPrivateKeyPassphrase);
-            Map(x => x.SshPrivateKeyPath);
-            Map(x => x.TollZoneID);
-            Map(x => x.TranFilePath);
-            Map(x => x.TranencFilePath);
-            Map(x => x.TransentFilePath);
-            Map(x => x.VioreconFilepath);
-            this.MapBase();
-        }
     }
 
     public partial class TaxF : BaseClass
@@ -886,12 +832,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.VendorName);
             this.MapBase();
         }
-    }
-
-    public partial class HoPlaza
-    {
-        public virtual int DPlazaID { get; set; }
-        public virtual int Status { get; set; }
     }
 
     public partial class TaxHeader : BaseClass
@@ -1283,52 +1223,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
 namespace RalleLor.TMS.CommonLibrary.Configuration.Models
 {
-    public partial class LaneReceiptBody
-    {
-        public virtual int? ID { get; set; }
-        public virtual int ProjectID { get; set; }
-        public virtual int PlazaID { get; set; }
-        public virtual int CPlazaID { get; set; }
-        public virtual int Active { get; set; }
-        public virtual int IsApproved { get; set; }
-        public virtual int AddedBy { get; set; }
-        public virtual DateTime AddedDate { get; set; }
-        public virtual int ModifyBy { get; set; }
-        public virtual DateTime ModifyDate { get; set; }
-        public virtual int ApprovedBy { get; set; }
-        public virtual DateTime ApprovedDate { get; set; }
-        public virtual string ReceiptBodyLabel { get; set; }
-        public virtual int ReceiptBodyType { get; set; }
-        public virtual string ReceiptBodyTypeDesc { get; set; }
-        public virtual string ReceiptUOM { get; set; }
-        public virtual int SequenceNo { get; set; }
-    }
-
-    public class LaneReceiptBodyMap : ClassMap<LaneReceiptBody>
-    {
-        public LaneReceiptBodyMap()
-        {
-            Table("mlanereceiptbody");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            Map(x => x.Active);
-            Map(x => x.IsApproved);
-            Map(x => x.AddedBy);
-            Map(x => x.AddedDate);
-            Map(x => x.ModifyBy);
-            Map(x => x.ModifyDate);
-            Map(x => x.ApprovedBy);
-            Map(x => x.ApprovedDate);
-            Map(x => x.ReceiptBodyLabel);
-            Map(x => x.ReceiptBodyType);
-            Map(x => x.ReceiptBodyTypeDesc);
-            Map(x => x.ReceiptUOM);
-            Map(x => x.SequenceNo);
-        }
-    }
-
     public partial class LaneDirection
     {
         public virtual int? ID { get; set; }
@@ -1412,24 +1306,6 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
             Map(x => x.TablePrimaryKey);
             Map(x => x.TableType);
             Map(x => x.LastSynchDateTime);
-        }
-    }
-
-    public partial class SaveConfigDetails
-    {
-        public virtual int ID { get; set; }
-        public virtual int TollLaneID { get; set; }
-        public virtual string DefaultValue2 { get; set; }
-    }
-
-    public class SaveConfigDetailsMap : ClassMap<SaveConfigDetails>
-    {
-        public SaveConfigDetailsMap()
-        {
-            Table("msaveconfigdetails");
-            Id(x => x.ID).Column("ConfigDetailID").GeneratedBy.Assigned();
-            Map(x => x.TollLaneID);
-            Map(x => x.DefaultValue2);
         }
     }
 }

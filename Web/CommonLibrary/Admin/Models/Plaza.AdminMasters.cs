@@ -23,9 +23,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string GeoCode { get; set; }
         public virtual string Latitude { get; set; }
         public virtual string Longitude { get; set; }
-        public virtual int TotalLanes { get; set; }
-        public virtual int TotalUPLanes { get; set; }
-        public virtual int TotalDownLanes { get; set; }
         public virtual int IsVartual { get; set; }
         public virtual int OSIID { get; set; }
         public virtual string OSIPlazaID { get; set; }
@@ -33,10 +30,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string AgencyCode { get; set; }
         public virtual string PlazaAPIPath { get; set; }
         public virtual string ServerIpAddress { get; set; }
-        public virtual string FastagConfiguration { get; set; }
         public virtual int SIPCBPosition { get; set; }
-        public virtual int SWBUP { get; set; }
-        public virtual int SWBDown { get; set; }
         public virtual byte[] ReceiptLogo { get; set; }
     }
 }

@@ -22,6 +22,12 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.Description);
             Map(x => x.PlazaType);
             Map(x => x.IsSource);
+            Map(x => x.FastagConfiguration);
+            Map(x => x.TotalLanes);
+            Map(x => x.TotalUPLanes);
+            Map(x => x.TotalDownLanes);
+            Map(x => x.SWBUP);
+            Map(x => x.SWBDown);
             Map(x => x.PlazaName);
             Map(x => x.ShortDescription);
             Map(x => x.PlazaCode);
@@ -40,9 +46,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.GeoCode);
             Map(x => x.Latitude);
             Map(x => x.Longitude);
-            Map(x => x.TotalLanes);
-            Map(x => x.TotalUPLanes);
-            Map(x => x.TotalDownLanes);
             Map(x => x.IsVartual);
             Map(x => x.OSIID);
             Map(x => x.OSIPlazaID);
@@ -50,10 +53,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.AgencyCode);
             Map(x => x.PlazaAPIPath);
             Map(x => x.ServerIpAddress);
-            Map(x => x.FastagConfiguration);
             Map(x => x.SIPCBPosition);
-            Map(x => x.SWBUP);
-            Map(x => x.SWBDown);
             Map(x => x.ReceiptLogo);
             this.MapBase();
         }

@@ -590,7 +590,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             int MaxNo = 0;
             if (dtTP.Count == 0 && dtT.Count > 0)
             {
-                MaxNo = session.Query<LaneReceiptBody>().Max(x => x.ID).Value;
+                MaxNo = session.Query<LaneReceiptBody>().Max(x => (int?)x.ID).Value;
                 foreach (var res in dtT)
                 {
                     LaneReceiptBody dd = new LaneReceiptBody();
