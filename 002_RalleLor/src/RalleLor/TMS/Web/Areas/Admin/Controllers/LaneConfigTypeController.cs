@@ -13,6 +13,7 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using NHibernate.Transform;
 using NHibernate;
 using RalleLor.TMS.Web.Controllers;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
@@ -56,7 +57,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         using (ITransaction transaction = nhsession.BeginTransaction())
                         {
-                            var maxId = (from v in nhsession.Query<LaneConfigType>()
+                            int? maxId = (from v in nhsession.Query<LaneConfigType>()
                                          select v.ID).Max();
 
                             maxId = maxId == 0 ? 1 : Convert.ToInt32(maxId) + 1;
@@ -76,7 +77,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             newConfig.AddedBy = userID;
 
                             LaneConfigTypem laneConfigTypem = new LaneConfigTypem();
-                            var ID = (from v in nhsession.Query<LaneConfigTypem>()
+                            int? ID = (from v in nhsession.Query<LaneConfigTypem>()
                                       select v.ID).Max();
 
                             ID = ID == 0 ? 1 : Convert.ToInt32(ID) + 1;
@@ -397,7 +398,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                             if (filter.Count == 0)
                             {
-                                var maxId = (from v in nhsession.Query<LaneConfigTypeDetail>()
+                                int? maxId = (from v in nhsession.Query<LaneConfigTypeDetail>()
                                              select v.ID).Max();
 
                                 maxId = maxId == 0 ? 1 : Convert.ToInt32(maxId) + 1;
