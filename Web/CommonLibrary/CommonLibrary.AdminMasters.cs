@@ -57,12 +57,6 @@ namespace RalleLor.TMS.CommonLibrary
         Update = 2
     }
 
-    public enum Operation
-    {
-        Save = 1,
-        Edit = 2
-    }
-
     public enum DataBaseOperation
     {
         Insert = 1,
@@ -80,5 +74,17 @@ namespace RalleLor.TMS.CommonLibrary
     public enum DTSLTablesList
     {
         DistrictRegistered = 14
+    }
+}
+
+namespace RalleLor.TMS.CommonLibrary.Configuration.Models
+{
+    /// <summary>
+    /// The operation the District registration save call asks for (1 new, 2 edit).
+    /// </summary>
+    public enum Operation
+    {
+        Save = 1,
+        Edit = 2
     }
 }

@@ -4,6 +4,21 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 
 namespace RalleLor.TMS.CommonLibrary
 {
+    public static partial class SqlQueries
+    {
+        // Depots of a plaza with their city; the caller appends the plaza.
+        public static class DepotListByPlaza
+        {
+            public static readonly string Text = "SELECT d.ID, d.PlazaID, d.DepotName, (SELECT c.CityName FROM tms_mst_city c WHERE c.ID = d.CityID) AS CityName,"
+                + " CASE WHEN d.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM mdepotlist d WHERE d.PlazaID = ";
+        }
+
+        public static class DefaultPlazaByUser
+        {
+            public static readonly string Text = RalleLor.TMS.CommonLibrary.UserPlaza.Text;
+        }
+    }
+
     /// <summary>
     /// Ledger lists; the caller appends the plaza (AddPPPlazaLedger) or the user (AddLocalPlazaLedgerUser,
     /// whose first column is the user's plaza).
@@ -34,21 +49,6 @@ namespace RalleLor.TMS.CommonLibrary
             + " CASE WHEN ag.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM maccountgroup ag WHERE ag.PlazaID = ";
 
         public static readonly string PlazaNameById = UserPlaza.Text;
-    }
-
-    public static partial class SqlQueries
-    {
-        // Depots of a plaza with their city; the caller appends the plaza.
-        public static class DepotListByPlaza
-        {
-            public static readonly string Text = "SELECT d.ID, d.PlazaID, d.DepotName, (SELECT c.CityName FROM tms_mst_city c WHERE c.ID = d.CityID) AS CityName,"
-                + " CASE WHEN d.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM mdepotlist d WHERE d.PlazaID = ";
-        }
-
-        public static class DefaultPlazaByUser
-        {
-            public static readonly string Text = UserPlaza.Text;
-        }
     }
 
     public static partial class Script

@@ -6,6 +6,5 @@ internal sealed partial class af
     internal sealed class pjb { internal static readonly string s; }
     internal sealed class pjc { internal static readonly string s; }
     internal sealed class plp { internal static readonly string s; }
-    internal sealed class pnb { internal static readonly string s; }
     internal sealed class pnu { internal static readonly string s; }
 }

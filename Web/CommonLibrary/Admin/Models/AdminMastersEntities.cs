@@ -328,6 +328,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string Description { get; set; }
         public virtual int ICTypeID { get; set; }
         public virtual string ShortDesc { get; set; }
+        public virtual int IsNetwork { get; set; }
     }
 
     public class PlazaAccessoriesMap : ClassMap<PlazaAccessories>
@@ -342,6 +343,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.Description);
             Map(x => x.ICTypeID);
             Map(x => x.ShortDesc);
+            Map(x => x.IsNetwork);
             this.MapBase();
         }
     }
@@ -869,26 +871,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string value { get; set; }
     }
 
-    public partial class MPageControls
-    {
-        public virtual int ID { get; set; }
-        public virtual int PageID { get; set; }
-        public virtual int ModuleID { get; set; }
-        public virtual string InnerHTML { get; set; }
-    }
-
-    public class MPageControlsMap : ClassMap<MPageControls>
-    {
-        public MPageControlsMap()
-        {
-            Table("mpagecontrols");
-            Id(x => x.ID).Column("PageControlID").GeneratedBy.Assigned();
-            Map(x => x.PageID);
-            Map(x => x.ModuleID);
-            Map(x => x.InnerHTML);
-        }
-    }
-
     public partial class ShowAccountGroup
     {
         public virtual int ID { get; set; }
@@ -1170,101 +1152,14 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string Act { get; set; }
     }
 
-    public partial class LaneConfigType
-    {
-        public virtual int ID { get; set; }
-        public virtual string Description { get; set; }
-    }
-
-    public class LaneConfigTypeMap : ClassMap<LaneConfigType>
-    {
-        public LaneConfigTypeMap()
-        {
-            Table("mlaneconfigtype");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.Description);
-        }
-    }
-
     public partial class LaneConfigTypem
     {
-        public virtual int ID { get; set; }
         public virtual int IsROL { get; set; }
-    }
-
-    public class LaneConfigTypemMap : ClassMap<LaneConfigTypem>
-    {
-        public LaneConfigTypemMap()
-        {
-            Table("mlaneconfigtypem");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.IsROL);
-        }
-    }
-
-    public partial class Classes
-    {
-        public virtual int ID { get; set; }
-        public virtual string ClassName { get; set; }
-    }
-
-    public partial class Modules
-    {
-        public virtual int ModuleID { get; set; }
-        public virtual string Description { get; set; }
-    }
-
-    public partial class Exemptions
-    {
-        public virtual int ID { get; set; }
-        public virtual string ExemptionName { get; set; }
     }
 }
 
 namespace RalleLor.TMS.CommonLibrary.Configuration.Models
 {
-    public partial class LaneDirection
-    {
-        public virtual int? ID { get; set; }
-        public virtual int ProjectID { get; set; }
-        public virtual int PlazaID { get; set; }
-        public virtual int CPlazaID { get; set; }
-        public virtual int Active { get; set; }
-        public virtual int IsApproved { get; set; }
-        public virtual int AddedBy { get; set; }
-        public virtual DateTime AddedDate { get; set; }
-        public virtual int ModifyBy { get; set; }
-        public virtual DateTime ModifyDate { get; set; }
-        public virtual int ApprovedBy { get; set; }
-        public virtual DateTime ApprovedDate { get; set; }
-        public virtual string Description { get; set; }
-        public virtual int DirectionType { get; set; }
-        public virtual string LDirection { get; set; }
-    }
-
-    public class LaneDirectionMap : ClassMap<LaneDirection>
-    {
-        public LaneDirectionMap()
-        {
-            Table("mlanedirection");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
-            Map(x => x.CPlazaID);
-            Map(x => x.Active);
-            Map(x => x.IsApproved);
-            Map(x => x.AddedBy);
-            Map(x => x.AddedDate);
-            Map(x => x.ModifyBy);
-            Map(x => x.ModifyDate);
-            Map(x => x.ApprovedBy);
-            Map(x => x.ApprovedDate);
-            Map(x => x.Description);
-            Map(x => x.DirectionType);
-            Map(x => x.LDirection);
-        }
-    }
-
     public partial class DTSL_CTTableAllRecords
     {
         public virtual int? CTDTSLID { get; set; }

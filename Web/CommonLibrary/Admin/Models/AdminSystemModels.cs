@@ -409,6 +409,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);
             Map(x => x.CPlazaID);
+            Map(x => x.IsROL);
             this.MapBase();
         }
     }

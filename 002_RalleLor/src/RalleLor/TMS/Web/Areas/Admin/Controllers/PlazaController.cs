@@ -556,7 +556,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             int MaxNo = 0;
             if (dtTP.Count == 0 && dtT.Count > 0)
             {
-                MaxNo = session.Query<LaneDirection>().Max(x => x.ID).Value;
+                MaxNo = session.Query<LaneDirection>().Max(x => (int?)x.ID).Value;
                 foreach (var res in dtT)
                 {
                     LaneDirection dd = new LaneDirection();
