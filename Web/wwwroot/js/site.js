@@ -1223,3 +1223,100 @@
         UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData
     });
 })(window, window.jQuery);
+// ---- AdminMasters ----
+// Page functions that the Admin masters screens (issue 3) call and the code above does not define.
+function adminMastersCtl(target) {
+    return typeof target === "string" ? $("#" + target) : $(target);
+}
+
+function adminMastersFail(target, msg) {
+    Message(msg, "Alert", 3000);
+    adminMastersCtl(target).focus();
+    return false;
+}
+
+// On a key event lets only characters that keyTest accepts through; otherwise checks the whole value with valueTest.
+function adminMastersCheck(target, msg, e, keyTest, valueTest) {
+    var ev = e || window.event;
+    if (ev && /^key/.test(ev.type)) {
+        var code = ev.which || ev.keyCode || 0;
+        if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
+            return true;
+        }
+        var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
+        if (keyTest(ch, String(adminMastersCtl(target).val() || ""))) {
+            return true;
+        }
+        ev.preventDefault();
+        Message(msg, "", 2000);
+        return false;
+    }
+    var value = $.trim(adminMastersCtl(target).val() || "");
+    return value === "" || valueTest(value) ? true : adminMastersFail(target, msg);
+}
+
+function adminMastersChars(target, msg, e, re) {
+    return adminMastersCheck(target, msg, e, function (ch) { return re.test(ch); },
+        function (value) { return $.grep(value.split(""), function (ch) { return !re.test(ch); }).length === 0; });
+}
+
+// Fails when the value is empty or only spaces.
+function RequiredValueSpace(target, msg) {
+    return $.trim(adminMastersCtl(target).val() || "") === "" ? adminMastersFail(target, msg) : true;
+}
+
+// Fails when a filled-in value is zero.
+function NotRequiredZero(target, msg) {
+    var value = $.trim(adminMastersCtl(target).val() || "");
+    return value !== "" && Number(value) === 0 ? adminMastersFail(target, msg) : true;
+}
+
+// Letters, digits, spaces and "-".
+function validateNames(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[A-Za-z0-9 \-]/);
+}
+
+// Letters, digits, spaces and ()=/-.
+function validateClasses(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[A-Za-z0-9 ()=\/\-]/);
+}
+
+// Digits and "+".
+function validIsdCode(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[0-9+]/);
+}
+
+// Digits only.
+function ValidMobile(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[0-9]/);
+}
+
+// Letters and digits while typing; a whole value must have the GSTIN form (15 characters).
+function ValidateGst(target, msg, e) {
+    return adminMastersCheck(target, msg, e, function (ch) { return /[A-Za-z0-9]/.test(ch); },
+        function (value) { return /^[0-9]{2}[A-Za-z]{5}[0-9]{4}[A-Za-z][1-9A-Za-z][Zz][0-9A-Za-z]$/.test(value); });
+}
+
+// First character a letter, the rest letters or digits.
+function ValidateIfcsCode(target, msg, e) {
+    return adminMastersCheck(target, msg, e, function (ch, value) { return value.length === 0 ? /[A-Za-z]/.test(ch) : /[A-Za-z0-9]/.test(ch); },
+        function (value) { return /^[A-Za-z][A-Za-z0-9]*$/.test(value); });
+}
+
+// Letters and digits only.
+function ValidateAlphabet(target, msg) {
+    var value = $.trim(adminMastersCtl(target).val() || "");
+    return value !== "" && !/^[A-Za-z0-9]+$/.test(value) ? adminMastersFail(target, msg) : true;
+}
+
+// The first two characters of a vehicle number are letters.
+function ValidateVehicle(target, msg, e) {
+    return adminMastersCheck(target, msg, e, function (ch, value) { return value.length >= 2 || /[A-Za-z]/.test(ch); },
+        function (value) { return /^[A-Za-z]{2}/.test(value); });
+}
+
+// Stores the FASTag bank form's layout, in the form the other screens store theirs.
+function SaveFastagLayout() {
+    var htmlData = $("#FastagBankForm").html().replace(/"/g, "~").replace(/</g, "(").replace(/>/g, ")");
+    SaveUILayout(htmlData, 1);
+}
