@@ -6,7 +6,9 @@ namespace RalleLor.TMS.Web.Controllers
         public enum ProjectType
         {
             PROJECT_TMS_EXIT = 1,
-            PROJECT_TMS_ENTRY = 2
+            PROJECT_TMS_ENTRY = 2,
+            Single = 1,
+            Multiple = 2
         }
 
         public static partial class HOSql
