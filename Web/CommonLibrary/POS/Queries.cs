@@ -44,23 +44,6 @@ namespace RalleLor.TMS.CommonLibrary.POS
     }
 
     /// <summary>
-    /// SQL of the Card manufacturer and Card initialization lists.
-    /// </summary>
-    public static class CommonQuery
-    {
-        // Card manufacturers with their card type (view showcard, read as entity st).
-        public static readonly string pjj = "SELECT st.* FROM showcard st ORDER BY st.ID";
-
-        // Initialized cards with their model and status.
-        public static readonly string gts =
-            "SELECT PCS.CardStockID AS ID, PCS.CardID AS CardID, PCS.MPOSCMoID AS MPOSCMoID, CAST(IFNULL(CM.Description, '') AS CHAR) AS CardModel,"
-            + " PCS.MTTTCSID AS MTTTCSID, PCS.CardStatusID AS CardStatusID, CAST(IFNULL(CS.Description, '') AS CHAR) AS CardStatus,"
-            + " PCS.StockInDateTime AS StockInDateTime, PCS.StockInUser AS StockInUser, PCS.Active AS Active"
-            + " FROM poscardstock PCS LEFT JOIN mposcardmodels CM ON CM.MPOSCMoID = PCS.MPOSCMoID"
-            + " LEFT JOIN mmttt CS ON CS.MTTTID = PCS.CardStatusID ORDER BY PCS.CardStockID";
-    }
-
-    /// <summary>
     /// SQL of Pass issue and Pass recharge.
     /// </summary>
     public static class POSQuery
@@ -183,5 +166,25 @@ namespace RalleLor.TMS.CommonLibrary
                 "INSERT INTO laneoperationshift (ProjectID, PlazaID, OperationShiftNumber, TCUserID, TCUserInfoID, OperationTypeID, LaneID, ShiftTokenNo,"
                 + " ShiftID, ShiftStartDateTime, OperationMonth, LaneTransactionCount, IsManiualShiftToken, OfflineShiftTokenNo, SessionRecovery, IsCashupDeclared) VALUES (";
         }
+    }
+}
+
+namespace RalleLor.TMS.CommonLibrary
+{
+    /// <summary>
+    /// SQL of the Card manufacturer and Card initialization lists.
+    /// </summary>
+    public static partial class CommonQuery
+    {
+        // Card manufacturers with their card type (view showcard, read as entity st).
+        public static readonly string pjj = "SELECT st.* FROM showcard st ORDER BY st.ID";
+
+        // Initialized cards with their model and status.
+        public static readonly string gts =
+            "SELECT PCS.CardStockID AS ID, PCS.CardID AS CardID, PCS.MPOSCMoID AS MPOSCMoID, CAST(IFNULL(CM.Description, '') AS CHAR) AS CardModel,"
+            + " PCS.MTTTCSID AS MTTTCSID, PCS.CardStatusID AS CardStatusID, CAST(IFNULL(CS.Description, '') AS CHAR) AS CardStatus,"
+            + " PCS.StockInDateTime AS StockInDateTime, PCS.StockInUser AS StockInUser, PCS.Active AS Active"
+            + " FROM poscardstock PCS LEFT JOIN mposcardmodels CM ON CM.MPOSCMoID = PCS.MPOSCMoID"
+            + " LEFT JOIN mmttt CS ON CS.MTTTID = PCS.CardStatusID ORDER BY PCS.CardStockID";
     }
 }
