@@ -15,7 +15,6 @@ namespace AspNetCore
     using global::Microsoft.AspNetCore.Mvc.ViewFeatures;
     #nullable restore
 #line 1 "D:\offline_work_center\tms-rallelor-withbase-dotnet-blue-prism\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

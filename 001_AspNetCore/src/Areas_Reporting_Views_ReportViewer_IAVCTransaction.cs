@@ -14,21 +14,18 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor.TagHelpers;
     #nullable restore
     #line 1 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
     #nullable disable
     #nullable restore
     #line 2 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.Reporting.Models;
 
     #line default
     #line hidden
     #nullable disable
     #nullable restore
     #line 3 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp.Models;
 
     #line default
     #line hidden

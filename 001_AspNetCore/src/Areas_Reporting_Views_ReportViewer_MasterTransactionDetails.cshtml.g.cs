@@ -11,37 +11,30 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
     #line 1 "C:\OCR\RoSuCourse_NewOCR\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
     #line 2 "C:\OCR\RoSuCourse_NewOCR\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp.Models;
 
     #line default
     #line hidden
     #line 3 "C:\OCR\RoSuCourse_NewOCR\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp.SignalR;
 
     #line default
     #line hidden
     #line 4 "C:\OCR\RoSuCourse_NewOCR\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.Reporting;
 
     #line default
     #line hidden
     #line 5 "C:\OCR\RoSuCourse_NewOCR\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.Configuration;
 
     #line default
     #line hidden
     #line 6 "C:\OCR\RoSuCourse_NewOCR\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.Integration;
 
     #line default
     #line hidden
     #line 7 "C:\OCR\RoSuCourse_NewOCR\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.References;
 
     #line default
     #line hidden

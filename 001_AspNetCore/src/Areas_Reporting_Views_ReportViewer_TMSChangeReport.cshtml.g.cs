@@ -15,7 +15,6 @@ namespace AspNetCore
     using global::Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
 #line 1 "C:\inetpub\wwwroot\Dev\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp;
 using Microsoft.AspNetCore.Http;
 
 #line default

@@ -9,15 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Mvc.Razor;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Data;
-    using Entities.ViewModels;
-    using Core.Interface;
-    using Core.Model;
-    using BaseData;
-    using tms_webapp.Security;
-    using tms_webapp.ServiceCode;
     #line 2 "C:\Users\admin\Desktop\TrafficManagementSystem-VersionUpgradationFromNetCore2.1To3.1\trunk\tms-webapp\Areas\Reporting\Views\ReportViewer\WimPercentageWise.cshtml"
     using Microsoft.AspNetCore.Http;
 

@@ -10,17 +10,14 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using TOLLEXPERT;
 
 #line default
 #line hidden
 #line 2 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using TOLLEXPERT.Controllers;
 
 #line default
 #line hidden
 #line 3 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using TOLLEXPERT.Models.Common;
 
 #line default
 #line hidden

@@ -9,9 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.AdditionalClass;
 
     /// <summary>
     /// Records the SHA1 of the source view file so that a view edited after build can be detected

@@ -12,21 +12,18 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
 #line 1 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using TMS_BusinessLogic.Entity;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using TMS_Common.Mapper;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 3 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using TMS_Common.ViewModels;
 
 #line default
 #line hidden

@@ -12,7 +12,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.TagHelpers;
     #line 1 "D:\Xpert_ETCFinal_07-07-2020\TMS_Plaza\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden

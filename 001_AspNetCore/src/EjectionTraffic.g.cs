@@ -13,7 +13,6 @@ namespace AspNetCore
 
     #line default
     #line hidden
-    using TISTMMS;
     using System.Web;
     using Microsoft.AspNetCore.Http;
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"cb3358eebc76748a0f3eea58e6ed80d36f69e37a", @"/Areas/Reporting/Views/ReportViewer/EjectionTraffic.cshtml")]

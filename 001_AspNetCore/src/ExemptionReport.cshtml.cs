@@ -21,7 +21,6 @@ namespace AspNetCore
 #line default
 #line hidden
 #line 4 "Areas/Reporting/Views/ReportViewer/ExemptionReport.cshtml"
-    using tms_webapp;
 
 #line default
 #line hidden

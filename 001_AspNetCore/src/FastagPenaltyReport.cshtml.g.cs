@@ -12,9 +12,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.TagHelpers;
     using Microsoft.Extensions.Localization;
-    using tms_webapp;
-    using tms_webapp.Controllers;
-    using tms_webapp.AppCode;
     using System.Data;
     #line default
     #line hidden

@@ -11,7 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "~/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

@@ -10,7 +10,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "/Views/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

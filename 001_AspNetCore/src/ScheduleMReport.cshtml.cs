@@ -10,27 +10,21 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using tms_webapp;
 
     #line default
     #line hidden
-    using tms_webapp.Models;
 
     #line default
     #line hidden
-    using tms_webapp.Areas;
 
     #line default
     #line hidden
-    using tms_webapp.Areas.Reporting.Controllers;
 
     #line default
     #line hidden
-    using tms_webapp.Areas.Reporting.Models;
 
     #line default
     #line hidden
-    using tms_webapp.Controllers;
 
     #line default
     #line hidden

@@ -11,15 +11,11 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #line 1 "C:\Users\builduser\Desktop\tms-web\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp
     #line default
     #line hidden
-    ;
     #line 2 "C:\Users\builduser\Desktop\tms-web\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-using tms_webapp.Models
     #line default
     #line hidden
-    ;
     #line 1 "C:\Users\builduser\Desktop\tms-web\tms-webapp\Areas\Reporting\Views\ReportViewer\TransactionVRN.cshtml"
 using System.Data;
 

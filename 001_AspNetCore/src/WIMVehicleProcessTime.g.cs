@@ -13,15 +13,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
     using Microsoft.AspNetCore.Html;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Models.EntityModels;
-    using tms_webapp.Models.EntityModel.Project;
-    using tms_webapp.Models.EntityModel.Masters;
-    using tms_webapp.Models.EntityModel.Transaction;
-    using tms_webapp.Models.ViewModel;
-    using tms_webapp.Models.ViewModel.Masters;
-    using tms_webapp.Models.ViewModel.Transaction;
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"aa5fe76a32aa671d14aca74d95fc6bb8028da926", @"/Areas/Reporting/Views/ReportViewer/WIMVehicleProcessTime.cshtml")]
     public class Areas_Reporting_Views_ReportViewer_WIMVehicleProcessTime : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     {

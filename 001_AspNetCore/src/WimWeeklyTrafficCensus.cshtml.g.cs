@@ -17,11 +17,9 @@ namespace AspNetCore
     using System.Runtime.CompilerServices;
 
     #line 1 "E:\TMS_Web_Portal-Integrated_Project\tms-webapp\Areas\Reporting\Views\_ViewImports.cshtml"
-    using tms_webapp
 
     #line default
     #line hidden
-    ;
 
     #line 1 "D:\TMS_Web_Portal-Integrated_Project\tms-webapp\Areas\Reporting\Views\ReportViewer\WimWeeklyTrafficCensus.cshtml"
     using Microsoft.AspNetCore.Http;

@@ -21,6 +21,7 @@ using static RalleLor.TMS.Web.Controllers.HelperController;
 
 namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     public class CancelPaymentController : Controller
     {
         DataTable dtTrans = new DataTable();

@@ -1,5 +1,3 @@
-using processmodeller.TmsVisual.CommonSetting;
-using FastReport.Table;
 using iText.Layout.Borders;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components.Forms;
@@ -10,37 +8,21 @@ using MySqlX.XDevAPI.Relational;
 using NHibernate;
 using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Controllers.Mapping;
-using RalleLor.TMS.CommonLibrary.Controllers.POnTms;
-using RalleLor.TMS.CommonLibrary.Entities;
 using RalleLor.TMS.Web.Controllers;
 using System.Text.Json.Nodes;
-using X.PagedList;
-using iText.Kernel.Pdf.Action;
 using RalleLor.TMS.Web.Areas.Reporting.Controllers;
 using iText.Kernel.Pdf;
 using Document = iText.Layout.Document;
 using Paragraph = iText.Layout.Element.Paragraph;
-using Rectangle = iText.Kernel.Geom.Rectangle;
 using Table = iText.Layout.Element.Table;
-using Text = iText.Layout.Element.Text;
 using Cell = iText.Layout.Element.Cell;
 using iText.Kernel.Colors;
 using Color = iText.Kernel.Colors.Color;
 using iText.Kernel.Utils;
-using iText.StyledXmlParser.Jsoup.Nodes;
 using iText.Layout.Properties;
 using iText.Layout.Element;
 using Image = iText.Layout.Element.Image;
-using processmodeller.TmsVisual.CommonSetting.Models;
 using MySqlX.XDevAPI.Common;
-using FastReport;
-using Section = FastReport.Section;
-using FastReport.Data;
-using FastReport.Preview;
-using RalleLor.TMS.Web.Controllers.Visual;
-using FastReport.Export.PdfSimple;
-using ZstdSharp;
 using Environment = System.Environment;
 using System.Web;
 
@@ -52,7 +34,6 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         /// Read each time a header cell is built, so set it before FaultDtHeader runs; every header
         /// cell takes this size.
         /// </summary>
-        public int valueFontSize;
         #region FaultDT Table Pdf Start 
 
 

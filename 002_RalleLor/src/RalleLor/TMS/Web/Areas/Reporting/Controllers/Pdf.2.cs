@@ -19,11 +19,9 @@ using Microsoft.Extensions.Primitives;
 
 namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 {
-    public class Pdf : Controller
+    public partial class Pdf : Controller
     {
-        private static bool httpConn = false;
 
-        public static string ReportName;
 
         public static void MergePdf(string source, string tartgetFile)
         {

@@ -1,17 +1,9 @@
-using iText.IO.Font.Constants;
 using iText.Kernel.Geom;
 using iText.Layout.Properties;
-using iText.Layout.Renderer;
-using iText.Layout.Font;
-using RalleLor.TMS.CommonLibrary.DBContext.Security;
 using Microsoft.AspNetCore.Mvc;
-using RalleLor.TMS.CommonLibrary.Common;
 using iText.Kernel.Colors;
-using iText.Kernel.Font;
 using iText.Layout.Borders;
 using iText.Layout.Element;
-using RalleLor.TMS.CommonLibrary.Data;
-using RalleLor.TMS.Web.Hub;
 
 namespace RalleLor.TMS.Web.Areas.Reporting.Controllers;
 

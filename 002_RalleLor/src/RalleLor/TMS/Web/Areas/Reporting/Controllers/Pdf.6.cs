@@ -1,27 +1,13 @@
 #nullable disable
-using FastReport.Export.Pdf;
 using iText.IO.Image;
 using iText.Kernel.Colors;
-using iText.Kernel.Events;
-using iText.Kernel.Font;
 using iText.Kernel.Geom;
 using iText.Kernel.Pdf;
-using iText.Kernel.Pdf.Canvas;
 using iText.Layout;
 using iText.Layout.Element;
 using iText.Layout.Properties;
 using MySql.Data.MySqlClient;
-using RalleLor.CommonLibrary.Common;
-using RalleLor.CommonLibrary.DAL;
-using RalleLor.TMS.Common.Enums;
-using RalleLor.TMS.Common.Model.LPU;
-using RalleLor.TMS.Common.Model.Opr;
-using RalleLor.TMS.Common.Model.Rpt;
-using RalleLor.TMS.Common.Model.Tms.MasterEntity;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.Web.Common.DSO;
-using RalleLor.TMS.Web.DSO;
-using RalleLor.TMS.Web.DSO.Facility;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -36,12 +22,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using NHibernate;
 using Path = System.IO.Path;
-using static RalleLor.TMS.Web.Common.DSO.M_Mst_Location;
-using static RalleLor.TMS.Web.DSO.common;
-using static RalleLor.TMS.Web.Common.DSO.Utility;
-using RalleLor.TMS.Web.Common.HUD2;
 using DeviceRgb = iText.Kernel.Colors.DeviceRgb;
-using Font = System.Drawing.Font;
 namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 {
     public partial class Pdf : Controller
@@ -452,8 +433,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                         Cell cell22 = new Cell(1, 3).Add(new Paragraph(GSystemAmount.ToString() ?? "").SetFontSize(8).SetTextAlignment(TextAlignment.LEFT).SetBold());
                         t.AddCell(cell22);
 
-                        Cell cell23 = new Cell(1, 4).Add(new Paragraph("Post Audit Amount:").SetFontSize(8).SetTextAlignment(TextAlignment.LEFT).SetBold());
-                        t.AddCell(cell23);
+                        Cell cell23PostAudit = new Cell(1, 4).Add(new Paragraph("Post Audit Amount:").SetFontSize(8).SetTextAlignment(TextAlignment.LEFT).SetBold());
+                        t.AddCell(cell23PostAudit);
                         Cell cell24 = new Cell(1, 3).Add(new Paragraph(GValidateAmount.ToString() ?? "").SetFontSize(8).SetTextAlignment(TextAlignment.LEFT).SetBold());
                         t.AddCell(cell24);
 

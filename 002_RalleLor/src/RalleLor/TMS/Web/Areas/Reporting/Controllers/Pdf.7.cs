@@ -1,14 +1,7 @@
-using RalleLor.TMS.CommonLibrary.Models.PageParameters;
-using RalleLor.TMS.CommonLibrary.Models.ReportingModel;
-using RalleLor.TMS.CommonLibrary.Utilities;
-using FastReport;
-using FastReport.Export.PdfSimple;
-using FastReport.Utils;
 using Microsoft.AspNetCore.Html;
 using Microsoft.AspNetCore.Mvc;
 using System;
 using System.Data;
-using TMS_WEBAPP.Security;
 
 namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 {

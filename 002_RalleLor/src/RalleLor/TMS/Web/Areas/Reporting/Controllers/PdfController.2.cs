@@ -23,11 +23,9 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         /// This is set from the active column count before the parallel workers start, and it is
         /// shared by everything using this controller instance.
         /// </summary>
-        public int valueFontSize;
         /// <summary>
         /// This is set by GenerateGroupBy from table 1 of the incoming data set.
         /// </summary>
-        private DataTable dtSummary;
 
         /// <summary>
         /// Builds a single PDF from four tables: valid rows (0), invalid rows (1), filter (2) and

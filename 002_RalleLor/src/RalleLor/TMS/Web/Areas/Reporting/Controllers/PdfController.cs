@@ -1,27 +1,20 @@
+using System;
+using System.IO;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.BusinessLogics;
-using RalleLor.TMS.Utility;
-using RalleLor.TMS.Web.Areas.Reporting.Models;
-using iText.IO.Font;
-using iText.IO.Font.Constants;
 using iText.IO.Image;
 using iText.Kernel.Colors;
-using iText.Kernel.Font;
 using iText.Kernel.Geom;
 using iText.Kernel.Pdf;
 using iText.Layout;
 using iText.Layout.Borders;
 using iText.Layout.Element;
-using iText.Layout.Font;
 using iText.Layout.Properties;
 using System.Data;
 using System.Drawing;
 using Microsoft.AspNetCore.Mvc;
 using System.IO.Compression;
 using System.Collections.Generic;
-using FastReport.Table;
 using Microsoft.AspNetCore.Http;
-using FastReport;
 
 namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 {

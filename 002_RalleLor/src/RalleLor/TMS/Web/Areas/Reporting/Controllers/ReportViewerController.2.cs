@@ -4,15 +4,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using RalleLor.TMS.CommonLibrary.WIMLIb;
 using System.Net.Sockets;
 using System.Web;
 using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json;
-using RalleLor.TMS.CommonLibrary.CommonLib;
 
 
 using NHibernate;
+using ISession = NHibernate.ISession;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.Web.Controllers;

@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.Mvc;
-using FastReport;
-using FastReport.Export.PdfSimple;
 using RalleLor.TMS.CommonLibrary.Helper;
 using System;
 using System.Collections.Generic;
@@ -11,13 +9,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using Location = RalleLor.TMS.CommonLibrary.Admin.Models.Location;
-using RalleLor.TMS.CommonLibrary.Collections;
-using RalleLor.TMS.CommonLibrary.Masters.Repository;
-using RalleLor.TMS.CommonLibrary.Reporting.Repository;
 using ISession = NHibernate.ISession;
-using RalleLor.TMS.CommonLibrary.Admin.Repository;
-using RalleLor.TMS.CommonLibrary.Masters.Models;
 using RalleLor.TMS.Web.Controllers;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Newtonsoft.Json.Linq;
@@ -229,13 +221,13 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             string sqlCases = string.Empty;
             string SQLQuery1 = string.Empty;
             var result = true;
-            if (Config.DbType == DbConnectionType.MYSQL)
+            if (Config.DbType == DbConnectionType.MySql)
             {
                 sqlCases = " AND ifnull(IsCashupDeclared,0) = 0 AND TCUserInfoID > 2 ";
               
 
             }
-            else if (Config.DbType == DbConnectionType.MSSQL)
+            else if (Config.DbType == DbConnectionType.SqlServer)
             {
                 sqlCases = " AND IsCashupDeclared = 0 AND TCUserInfoID > 2 ";
                

@@ -1,10 +1,6 @@
 using FluentNHibernate.Mapping;
 using iText.Kernel.Colors;
 using iText.Kernel.Geom;
-using iText.Kernel.Pdf.Action;
-using iText.Kernel.Pdf.Canvas.Draw;
-using iText.Kernel.Pdf.Extgstate;
-using iText.Kernel.Pdf.Navigation;
 using iText.Layout.Borders;
 using iText.Layout.Properties;
 using Microsoft.AspNetCore.Mvc;
@@ -19,7 +15,6 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         /// Read when the header is built, so it must be set before the header method runs. Every
         /// header cell here uses the same size.
         /// </summary>
-        public int valueFontSize;
         /// <summary>
         /// Writes the two header rows of a 25-column table: 8 + 2 + 8 + 4 + 3 cells across the
         /// first row. The table passed in must be built with exactly 25 columns, or the grouped

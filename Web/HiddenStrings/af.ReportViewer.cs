@@ -1,0 +1,10 @@
+// Hidden-string entries the ReportViewer part reads and af.cs / af.2.cs do not hold: declared in
+// af.2.cs's form, with no value (their text is not decoded).
+internal sealed partial class af
+{
+    // The WIM axle detail query of CancelPaymentController.GetWimAxleDetail.
+    internal sealed class plg
+    {
+        internal static readonly string s;
+    }
+}
