@@ -1,0 +1,1418 @@
+-- Part ReportViewer (issue 10): report viewer reports, PDF export and cancel payment.
+-- Tables of its own, seed rows (classes, lanes, the Reporting screens and the administrator's
+-- rights) and the report procedures. Every report procedure returns its rows first, then the
+-- plaza heading (COMPANYNAME, DESCRIPTION, ADDRESS ...) and the filter values the PDF prints;
+-- reports whose export reads more sections return those after.
+
+CREATE TABLE IF NOT EXISTS dtslhistory (
+  ID BIGINT AUTO_INCREMENT PRIMARY KEY, PlazaID INT NOT NULL DEFAULT 1, LaneNo INT NOT NULL DEFAULT 0,
+  TableName VARCHAR(100), RecordCount INT NOT NULL DEFAULT 0, SyncDateTime DATETIME NULL, Status VARCHAR(20)
+);
+CREATE TABLE IF NOT EXISTS suspicious_details (
+  serialno BIGINT AUTO_INCREMENT PRIMARY KEY, PlazaID INT NOT NULL DEFAULT 1, loginuser VARCHAR(50), setuser VARCHAR(50),
+  description VARCHAR(500), SentTime DATETIME NULL, mobile_number VARCHAR(20)
+);
+CREATE TABLE IF NOT EXISTS lanerfidreads (
+  ID BIGINT AUTO_INCREMENT PRIMARY KEY, PlazaID INT NOT NULL DEFAULT 1, LaneID INT NOT NULL DEFAULT 0, TagID VARCHAR(50),
+  RSSI INT NOT NULL DEFAULT 0, ReadCount INT NOT NULL DEFAULT 1, ReadDateTime DATETIME NULL
+);
+
+-- Classes, lanes and the plaza's logo path read by the reports.
+INSERT IGNORE INTO msubclass (SubClassID, ClassID, SubClassName, ShortName, MaxWeight) VALUES
+  (1, 1, 'Car/Jeep/Van', 'CAR', 7500), (2, 2, 'Light Commercial Vehicle', 'LCV', 12000), (3, 3, 'Bus', 'BUS', 18500),
+  (4, 4, 'Truck', 'TRUCK', 25000), (5, 5, 'Multi Axle Vehicle', 'MAV', 40000);
+INSERT IGNORE INTO mclassessub (SubClassID, ClassID, ShortDescription, Description) VALUES
+  (1, 1, 'CAR', 'Car/Jeep/Van'), (2, 2, 'LCV', 'Light Commercial Vehicle'), (3, 3, 'BUS', 'Bus'),
+  (4, 4, 'TRUCK', 'Truck'), (5, 5, 'MAV', 'Multi Axle Vehicle');
+INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneDirectionID) VALUES
+  (1, 1, 'L01', 1), (2, 1, 'L02', 2);
+
+-- Module pages of the report screens (Reporting module 5, groups 101-105) and the
+-- administrator's rights on them.
+INSERT IGNORE INTO mmodulesgroups (GroupID, ModuleID, GroupName, GroupOrder, ImagesName) VALUES
+  (101, 5, 'Traffic Reports', 101, 'fa-car'), (102, 5, 'Revenue Reports', 102, 'fa-inr'),
+  (103, 5, 'WIM Reports', 103, 'fa-balance-scale'), (104, 5, 'Accuracy Reports', 104, 'fa-bullseye'),
+  (105, 5, 'System Reports', 105, 'fa-desktop');
+
+INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, PageURL, PageOrder) VALUES
+  (550, 5, 101, 'IAVC Transaction', '/Reporting/ReportViewer/IAVCTransaction', 550),
+  (551, 5, 101, 'Transaction', '/Reporting/ReportViewer/Transaction', 551),
+  (552, 5, 101, 'Transaction VRN', '/Reporting/ReportViewer/TransactionVRN', 552),
+  (553, 5, 103, 'SWB Transaction', '/Reporting/ReportViewer/SWBTransaction', 553),
+  (554, 5, 103, 'WIM Overload Detail', '/Reporting/ReportViewer/Wimoverloaddetail', 554),
+  (555, 5, 102, 'Day Book', '/Reporting/ReportViewer/Daybook', 555),
+  (556, 5, 101, 'Schedule M Report', '/Reporting/ReportViewer/ScheduleMReport', 556),
+  (557, 5, 102, 'FASTag Penalty Report', '/Reporting/ReportViewer/FastagPenaltyReport', 557),
+  (558, 5, 102, 'Consolidated Revenue', '/Reporting/ReportViewer/ConsolidatedRevenue', 558),
+  (559, 5, 103, 'WIM Weekly Traffic Census', '/Reporting/ReportViewer/WimWeeklyTrafficCensus', 559),
+  (560, 5, 101, 'Toll Traffic Summary', '/Reporting/ReportViewer/TollTrafficSummary', 560),
+  (561, 5, 101, 'Schedule N Traffic Report', '/Reporting/ReportViewer/ScheduleNTrafficReport', 561),
+  (562, 5, 102, 'Monthly Traffic Revenue', '/Reporting/ReportViewer/MonthlyTrafficRevenue', 562),
+  (563, 5, 104, 'AVC Accuracy', '/Reporting/ReportViewer/AvcAccuracy', 563),
+  (564, 5, 102, 'Monthly Fee Statement', '/Reporting/ReportViewer/MonthlyFeeStatement', 564),
+  (565, 5, 102, 'MIS Report', '/Reporting/ReportViewer/MISReport', 565),
+  (566, 5, 103, 'SWB Summary', '/Reporting/ReportViewer/SwbSummary', 566),
+  (567, 5, 103, 'WIM Percentage Wise', '/Reporting/ReportViewer/WimPercentageWise', 567),
+  (568, 5, 101, 'Classwise Traffic', '/Reporting/ReportViewer/ClasswiseTraffic', 568),
+  (569, 5, 102, 'Shortage Excess', '/Reporting/ReportViewer/ShortageExcess', 569),
+  (570, 5, 101, 'Hourly Traffic', '/Reporting/ReportViewer/Hourlytraffic', 570),
+  (571, 5, 103, 'WIM Traffic', '/Reporting/ReportViewer/WimTraffic', 571),
+  (572, 5, 101, 'Exemption Report', '/Reporting/ReportViewer/ExemptionReport', 572),
+  (573, 5, 102, 'Shortage Excess Summary', '/Reporting/ReportViewer/ShortageExcessSummary', 573),
+  (574, 5, 102, 'Day End Details', '/Reporting/ReportViewer/DayEndDetails', 574),
+  (575, 5, 102, 'Shift End Details', '/Reporting/ReportViewer/ShiftEndDetails', 575),
+  (576, 5, 104, 'RFID vs HHM Accuracy', '/Reporting/ReportViewer/RFIDvsHHMAccuracy', 576),
+  (577, 5, 105, 'DTSL History', '/Reporting/ReportViewer/DTSLHistory', 577),
+  (578, 5, 103, 'WIM Axle Detail', '/Reporting/ReportViewer/WimAxleDetail', 578),
+  (579, 5, 101, 'Vehicle Movement Report', '/Reporting/ReportViewer/VehicleMovementReport', 579),
+  (580, 5, 101, 'Master Transaction Details', '/Reporting/ReportViewer/MasterTransactionDetails', 580),
+  (581, 5, 102, 'Trxn Reconciliation And Settlements', '/Reporting/ReportViewer/TrxnReconciliationAndSettlements', 581),
+  (582, 5, 103, 'WIM Overload Details', '/Reporting/ReportViewer/WimOverloadDetails', 582),
+  (583, 5, 101, 'Ejection Traffic', '/Reporting/ReportViewer/EjectionTraffic', 583),
+  (584, 5, 104, 'ANPR And TC VRN Accuracy', '/Reporting/ReportViewer/ANPRAndTCVrnAccuracy', 584),
+  (585, 5, 104, 'WIM Vs SWB Accuracy', '/Reporting/ReportViewer/WIMVsSWBAccuracy', 585),
+  (586, 5, 101, 'Exemption Image Wise', '/Reporting/ReportViewer/ExemptionImageWise', 586),
+  (587, 5, 103, 'WIM Vehicle Process Time', '/Reporting/ReportViewer/WIMVehicleProcessTime', 587),
+  (588, 5, 105, 'TMS Change Report', '/Reporting/ReportViewer/TMSChangeReport', 588),
+  (589, 5, 105, 'Login Using Roaster', '/Reporting/ReportViewer/LoginUsingRoaster', 589),
+  (590, 5, 105, 'Online Offline', '/Reporting/ReportViewer/OnlineOffline', 590),
+  (591, 5, 105, 'Hardware Incident Status', '/Reporting/ReportViewer/HardwareIncidentStatus', 591),
+  (592, 5, 105, 'Suspicious Details', '/Reporting/ReportViewer/SuspiciousDetails', 592),
+  (593, 5, 101, 'Annual Pass', '/Reporting/ReportViewer/AnnualPass', 593),
+  (594, 5, 102, 'FASTag Bank Amount Comparison', '/Reporting/ReportViewer/FastagBankAmountComparison', 594),
+  (595, 5, 102, 'DQR Payment Report', '/Reporting/ReportViewer/DQRPaymentReport', 595),
+  (596, 5, 105, 'RSSI Report', '/Reporting/ReportViewer/RSSIReport', 596),
+  (597, 5, 102, 'Toll Plaza Performance', '/Reporting/ReportViewer/TollPlazaPerformance', 597),
+  (598, 5, 102, 'Cancel Payment', '/Reporting/CancelPayment', 598);
+INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
+SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 550 AND 649;
+
+DELIMITER //
+
+-- The plaza heading of a report (columns read by name and, for the HTML export, by position).
+DROP PROCEDURE IF EXISTS USP_Reporting_Heading //
+CREATE PROCEDURE USP_Reporting_Heading(IN p_ProjectID VARCHAR(20))
+BEGIN
+  SELECT z.PlazaID, z.ProjectID, p.ProjectName AS COMPANYNAME, z.Description AS DESCRIPTION, z.PlazaCode,
+         z.Address AS ADDRESS, '/images/logo.png' AS CompayLogoPath, p.ProjectCode, p.ShortName, z.PlazaType,
+         z.IsSource, z.CPlazaID, z.Active, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS PrintedOn, p.ProjectName AS ReportCompany
+  FROM mprojects p JOIN mplazas z ON z.ProjectID = p.ProjectID
+  WHERE p.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) ORDER BY z.PlazaID LIMIT 1;
+END //
+
+-- The filter values a report prints: dates, and lane/shift/user/class texts ('0' prints as All).
+DROP PROCEDURE IF EXISTS USP_Reporting_Filter //
+CREATE PROCEDURE USP_Reporting_Filter(IN p_From VARCHAR(30), IN p_To VARCHAR(30), IN p_Lane VARCHAR(200), IN p_Text VARCHAR(200))
+BEGIN
+  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FROMDATE, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS TODATE,
+         IFNULL(NULLIF(p_Lane, ''), '0') AS LaneID, '0' AS Shift, '0' AS UserID, 'All' AS DirectionName,
+         '0' AS Validate, IFNULL(NULLIF(p_Text, ''), 'All') AS vehicleClassText, '0' AS vehicleClass,
+         IFNULL(NULLIF(p_Text, ''), 'All') AS ClassText, IFNULL(NULLIF(p_Text, ''), 'All') AS ExemptionTypeText,
+         IFNULL(NULLIF(p_Text, ''), 'All') AS AccuracyStatus, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime;
+END //
+
+-- IAVC transactions: AVC-classified vehicles of the lanes in the date range.
+DROP PROCEDURE IF EXISTS `USP_Reporting_IAVCTransactionReport` //
+CREATE PROCEDURE `USP_Reporting_IAVCTransactionReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN LaneID VARCHAR(500), IN vehicleClassText VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SET p_LaneID = LaneID;
+  SET p_Text = vehicleClassText;
+  SELECT lt.AVCTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionTime, ln.LaneName AS LANE, ac.ShortName AS AVCCLASS, lt.NoOfAxle, lt.VehicleHeight AS MaxHeight, 'Online' AS ProcessType
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(p_LaneID, ' ', '')) > 0) AND lt.AVCTransactionNumber IS NOT NULL
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Transaction search: every lane transaction in the date range.
+DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionSearch` //
+CREATE PROCEDURE `USP_Reporting_TransactionSearch`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, s.ShiftName AS Shift, u.UserID AS TCUserID, lt.VehicleNumber, pm.Description AS PaymentMeans, tc.ShortName AS TcClass, ac.ShortName AS AVCClass, au.ShortName AS AuditorClass, lt.TotalPaidAmount, lt.CardID AS TagId
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- Transactions with the vehicle number the collector entered and the one the camera read.
+DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionVRN` //
+CREATE PROCEDURE `USP_Reporting_TransactionVRN`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN LANEID VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SET p_LaneID = LANEID;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, lt.ANPRNumber, tc.ShortName AS TcClass, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(p_LaneID, ' ', '')) > 0)
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- Vehicle movement: the passages of one vehicle (all vehicles when none is given).
+DROP PROCEDURE IF EXISTS `USP_Reporting_VehicleMovementReport` //
+CREATE PROCEDURE `USP_Reporting_VehicleMovementReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN VehicleNumber VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SET p_Text = VehicleNumber;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, tc.ShortName AS TcClass, pm.Description AS PaymentMeans, lt.TotalPaidAmount
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_Text, '') IN ('', '0') OR lt.VehicleNumber = p_Text)
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Ejection traffic: vehicles ejected from the lane.
+DROP PROCEDURE IF EXISTS `USP_Reporting_EjectionTransaction` //
+CREATE PROCEDURE `USP_Reporting_EjectionTransaction`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN ClassText VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SET p_Text = ClassText;
+  SELECT lt.LaneTransactionNumber AS TransactionNo, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneID, lt.CardID AS TagID, lt.TagClassID AS TagClass, lt.VehicleNumber AS VehicleNo, 'Ejected' AS Status
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.IsEjected = 1
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Exempted transactions with the image of the vehicle.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ExemptionImageWise` //
+CREATE PROCEDURE `USP_Reporting_ExemptionImageWise`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SET p_Text = ExemptionTypeText;
+  SELECT lt.HTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, ln.LaneName AS LaneNo, tc.ShortName AS Subclass, CONCAT('Exemption ', lt.ExemptionID) AS Exemptioncategory, IFNULL(lt.ExemptImagePath, '') AS ExemptImagePath
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ExemptionID > 0
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Seconds from the WIM loop to the end of each weighed transaction.
+DROP PROCEDURE IF EXISTS `USP_Reporting_WIMVehicleProcessTime_Report` //
+CREATE PROCEDURE `USP_Reporting_WIMVehicleProcessTime_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, tc.ShortName AS Class, DATE_FORMAT(lt.WIMLoopDateTime, '%H:%i:%s') AS WIMActiveLoop, DATE_FORMAT(lt.CompleteDateTime, '%H:%i:%s') AS TxnCompleteTime, TIMESTAMPDIFF(SECOND, lt.WIMLoopDateTime, lt.CompleteDateTime) AS VehicleProcessTime
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMLoopDateTime IS NOT NULL
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- Annual pass passages.
+DROP PROCEDURE IF EXISTS `USP_Reporting_AnnualPass` //
+CREATE PROCEDURE `USP_Reporting_AnnualPass`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, ln.LaneName AS LaneNo, lt.CardID AS TagID, tc.ShortName AS TCClass, ac.ShortName AS AVCClass, lt.TagClassID AS TagClass, lt.VehicleNumber
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 4
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- Payments by dynamic QR code.
+DROP PROCEDURE IF EXISTS `USP_Reporting_DQRPayment` //
+CREATE PROCEDURE `USP_Reporting_DQRPayment`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, tc.ShortName AS Class, lt.TotalPaidAmount AS Amount
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 5
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- FASTag amounts charged at the plaza against the amounts the bank accepted.
+DROP PROCEDURE IF EXISTS `USP_Reporting_FastagBankAmount_Comparison_Report` //
+CREATE PROCEDURE `USP_Reporting_FastagBankAmount_Comparison_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS PlazaAmount, lt.BankAcceptedAmount AS BankAmount, lt.TotalPaidAmount - IFNULL(lt.BankAcceptedAmount, 0) AS Difference
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 2
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- FASTag transactions and their settlement by the bank.
+DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionsReconciliationAndSettlements` //
+CREATE PROCEDURE `USP_Reporting_TransactionsReconciliationAndSettlements`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS TxnAmount, IFNULL(lt.BankAcceptedAmount, 0) AS SettledAmount, IF(lt.BankAcceptedAmount IS NULL, 'Pending', 'Settled') AS SettlementStatus
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 2
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- Cancelled payments.
+DROP PROCEDURE IF EXISTS `USP_Reporting_CancelledPaymentReport` //
+CREATE PROCEDURE `USP_Reporting_CancelledPaymentReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN LaneID VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SET p_LaneID = LaneID;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, u.UserID AS TCUserID, lt.VehicleNumber, tc.ShortName AS TcClass, pm.Description AS PaymentMeans, lt.TotalPaidAmount AS CancelledAmount, lt.CancelReason
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(p_LaneID, ' ', '')) > 0) AND lt.IsCancelled = 1
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- Overloaded vehicles (weight above the class's permissible weight).
+DROP PROCEDURE IF EXISTS `USP_Reporting_WimOverloadDetailreport` //
+CREATE PROCEDURE `USP_Reporting_WimOverloadDetailreport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, s.ShiftName AS Shift, u.UserID AS TcUserID, ac.ShortName AS AVCClass, tc.ShortName AS TcClass, au.ShortName AS AuditorClass, lt.VehicleNumber, pm.Description AS PaymentMeans, lt.TotalPaidAmount - lt.WimAmount AS Amount, lt.WimAmount, lt.WimAmount AS WimPaidAmount, lt.TotalPaidAmount, 0 AS SWBRevenue, 0 AS SWBRefund, lt.WimAmount AS TotalOverlosdRevenue, lt.WIMWeight AS LaneWeight, 0 AS SWBWeight, tc.MaxWeight AS PermissibleWeight, lt.WIMWeight - tc.MaxWeight AS OverWight, 'Overloaded' AS WimStatus
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > tc.MaxWeight
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- Overloaded vehicles, NH-2 layout.
+DROP PROCEDURE IF EXISTS `USP_Reporting_WimOverloadDetailreport_NH2` //
+CREATE PROCEDURE `USP_Reporting_WimOverloadDetailreport_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, s.ShiftName AS Shift, u.UserID AS TcUserID, ac.ShortName AS AVCClass, tc.ShortName AS TcClass, lt.VehicleNumber, lt.WimAmount, lt.TotalPaidAmount, lt.WIMWeight AS LaneWeight, tc.MaxWeight AS PermissibleWeight, lt.WIMWeight - tc.MaxWeight AS OverWight, 'Overloaded' AS WimStatus
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > tc.MaxWeight
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- Weighed transactions with their axles.
+DROP PROCEDURE IF EXISTS `USP_Reporting_WimAxleDetail_NH2` //
+CREATE PROCEDURE `USP_Reporting_WimAxleDetail_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, tc.ShortName AS Class, lt.NoOfAxle, lt.WIMWeight, ROUND(lt.WIMWeight / GREATEST(IFNULL(lt.NoOfAxle, 1), 1)) AS AvgAxleWeight
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- Weighed transactions with their axles, for the Excel export.
+DROP PROCEDURE IF EXISTS `USP_Reporting_WimAxleDetail_Excel_NH2` //
+CREATE PROCEDURE `USP_Reporting_WimAxleDetail_Excel_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, tc.ShortName AS Class, lt.NoOfAxle, lt.WIMWeight
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- WIM weights against the static weigh-bridge weights of the same transactions.
+DROP PROCEDURE IF EXISTS `USP_Reporting_WIMVsSWBAccuracy` //
+CREATE PROCEDURE `USP_Reporting_WIMVsSWBAccuracy`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, DATE_FORMAT(w.TDateTime, '%d-%m-%Y %H:%i:%s') AS SWBDateTime, ln.LaneName AS LaneNo, lt.TCSubClassID AS Subclassid, tc.MaxWeight AS StandardWeight, w.SWBClassID AS SWBclassid, sc.MaxWeight AS StandardWeightSWB, lt.WIMWeight, ROUND(100 - ABS(lt.WIMWeight - w.SWBWeight) * 100 / GREATEST(w.SWBWeight, 1), 2) AS WIMAccuracy, w.SWBWeight, 100 AS SWBAccuracy
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN laneswbtransaction w ON w.LaneTransactionNumber = lt.LaneTransactionNumber
+    LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND w.ID IS NOT NULL
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+END //
+
+-- SWB transactions: lane transactions weighed again on the static weigh-bridge, with what was paid or refunded there.
+DROP PROCEDURE IF EXISTS `USP_Reporting_SWIMCollection` //
+CREATE PROCEDURE `USP_Reporting_SWIMCollection`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, u.UserID AS TCUserID, ln.LaneName, pm.Description AS PAYMENTMEAN,
+         DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS Lanetxndatetime, DATE_FORMAT(w.TDateTime, '%d-%m-%Y %H:%i:%s') AS SWBtxndatetime,
+         lt.VehicleNumber AS PlateNumber, tc.ShortName AS TCclassName, su.UserID AS SWBUserID, sc.ShortName AS SWBClassName,
+         lt.WIMWeight AS LaneWt, w.SWBWeight AS SWBweight, lt.WIMWeight - w.SWBWeight AS Wtdifference, w.SWBPaidAmount, w.SWBRefundAmount
+  FROM laneswbtransaction w
+    JOIN lanetransactions lt ON lt.LaneTransactionNumber = w.LaneTransactionNumber
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN muserinfo su ON su.UserInfoID = w.SWBUserInfoID
+    LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  ORDER BY w.TDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- SWB summary by the class the weigh-bridge gave; the totals follow the heading and filter.
+DROP PROCEDURE IF EXISTS `USP_Reporting_SWBSummaryReport` //
+CREATE PROCEDURE `USP_Reporting_SWBSummaryReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT sc.SubClassName AS Class, COUNT(*) AS Vehicles, SUM(w.SWBPaidAmount) AS SWBPaidAmount, SUM(w.SWBRefundAmount) AS SWBRefundAmount,
+         SUM(w.SWBPaidAmount) - SUM(w.SWBRefundAmount) AS NetSWBAmount
+  FROM laneswbtransaction w
+    JOIN lanetransactions lt ON lt.LaneTransactionNumber = w.LaneTransactionNumber
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN muserinfo su ON su.UserInfoID = w.SWBUserInfoID
+    LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY w.SWBClassID, sc.SubClassName ORDER BY w.SWBClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  SELECT COUNT(*) AS TotalVehicles, IFNULL(SUM(w.SWBPaidAmount), 0) AS TotalSWBPaidAmount, IFNULL(SUM(w.SWBRefundAmount), 0) AS TotalSWBRefundAmount
+  FROM laneswbtransaction w
+    JOIN lanetransactions lt ON lt.LaneTransactionNumber = w.LaneTransactionNumber
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN muserinfo su ON su.UserInfoID = w.SWBUserInfoID
+    LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
+END //
+
+-- Day book: traffic and collection per day, lane and shift; then heading, filter, by class, by payment and the totals.
+DROP PROCEDURE IF EXISTS `USP_Reporting_DayBookReport` //
+CREATE PROCEDURE `USP_Reporting_DayBookReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, lt.LaneID AS laneID, ln.LaneName AS Lane, s.ShiftName AS Shift,
+         COUNT(*) AS Traffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount,
+         SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.TotalPaidAmount) AS TotalAmount,
+         SUM(lt.IsCancelled) AS TransactionCancelled, COUNT(*) AS PaidCount, SUM(lt.TotalPaidAmount) AS PaidAmount, 0 AS UnpaidAmount,
+         0 AS DrafChequetAmount, 0 AS OperationTypeID, 0 AS RefundAmount, 0 AS NetShortageAmount, 0 AS GenExcessAmount, 0 AS TotalShiftOfday, 0 AS PendingTransactionforValidation, 0 AS FloatPendingForRecieving, 0 AS TotalRefundAmount, 0 AS BleadOFFReject, 0 AS FloatNo, 0 AS CashDifference, 0 AS TokenAssignAmt
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY DATE(lt.TDateTime), lt.LaneID, ln.LaneName, s.ShiftName ORDER BY DATE(lt.TDateTime), lt.LaneID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.TCSubClassID, tc.SubClassName;
+  SELECT pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.PaymentMeansID, pm.Description;
+  SELECT COUNT(*) AS TotalTraffic, IFNULL(SUM(lt.TotalPaidAmount), 0) AS TotalRevenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
+END //
+
+-- Schedule M: the month's traffic and revenue by class and payment means.
+DROP PROCEDURE IF EXISTS `USP_Reporting_MReport` //
+CREATE PROCEDURE `USP_Reporting_MReport`(IN ProjectID VARCHAR(500), IN FilterMonth VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = STR_TO_DATE(CONCAT(LEFT(FilterMonth, 7), '-01'), '%Y-%m-%d');
+  SET p_To = LAST_DAY(p_From);
+  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, pm.Description AS PaymentMeans
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.TCSubClassID, tc.SubClassName, pm.Description
+  ORDER BY lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- FASTag penalties of the day by class.
+DROP PROCEDURE IF EXISTS `USP_Reporting_FastagPenaltySummary` //
+CREATE PROCEDURE `USP_Reporting_FastagPenaltySummary`(IN ProjectID VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_To = TODATE;
+  SET p_From = p_To;
+  SELECT tc.SubClassName AS Class, COUNT(*) AS PenaltyCount, SUM(lt.PenaltyAmount) AS PenaltyAmount
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PenaltyAmount > 0
+  GROUP BY lt.TCSubClassID, tc.SubClassName;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Consolidated revenue by class and payment means; then heading, filter, by payment, by lane and the totals.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ConsolidatedRevenue` //
+CREATE PROCEDURE `USP_Reporting_ConsolidatedRevenue`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT tc.SubClassName AS Class, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount, SUM(lt.PaymentMeansID = 2) AS FastagTraffic, SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.ExemptionID > 0) AS ExemptTraffic, COUNT(*) AS TotalTraffic, SUM(lt.TotalPaidAmount) AS TotalAmount, SUM(lt.WimAmount) AS DREGISTEREDWIMAmount, SUM(lt.TotalPaidAmount) AS DREGISTEREDAmount
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.TCSubClassID, tc.SubClassName
+  ORDER BY lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  SELECT pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.PaymentMeansID, pm.Description;
+  SELECT ln.LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.LaneID, ln.LaneName;
+  SELECT COUNT(*) AS TotalTraffic, IFNULL(SUM(lt.TotalPaidAmount), 0) AS TotalRevenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
+END //
+
+-- Toll traffic summary by class; then heading, filter, by payment, by lane and the totals.
+DROP PROCEDURE IF EXISTS `USP_Reporting_TollTrafficSummary` //
+CREATE PROCEDURE `USP_Reporting_TollTrafficSummary`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.TCSubClassID, tc.SubClassName
+  ORDER BY lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  SELECT pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.PaymentMeansID, pm.Description;
+  SELECT ln.LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.LaneID, ln.LaneName;
+  SELECT COUNT(*) AS TotalTraffic, IFNULL(SUM(lt.TotalPaidAmount), 0) AS TotalRevenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
+END //
+
+-- WIM traffic census: weighed vehicles per day and class, their average weight and how many were overloaded.
+DROP PROCEDURE IF EXISTS `USP_Reporting_WIMTrafficCensusReport` //
+CREATE PROCEDURE `USP_Reporting_WIMTrafficCensusReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, tc.SubClassName AS Class, COUNT(*) AS Traffic, ROUND(AVG(lt.WIMWeight)) AS AvgWeight, SUM(lt.WIMWeight > tc.MaxWeight) AS Overloaded
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
+  GROUP BY DATE(lt.TDateTime), lt.TCSubClassID, tc.SubClassName
+  ORDER BY DATE(lt.TDateTime), lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Schedule N: traffic by class in the chosen week, the week before and the same week a year earlier.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ScheduleNTrafficReport` //
+CREATE PROCEDURE `USP_Reporting_ScheduleNTrafficReport`(IN ProjectID VARCHAR(500), IN CurrentWeekStart VARCHAR(500), IN CurrentWeekEnd VARCHAR(500), IN PreviousWeekStart VARCHAR(500), IN PreviousWeekEnd VARCHAR(500), IN PreviousYearCurrentWeekStart VARCHAR(500), IN PreviousYearCurrentWeekEnd VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = CurrentWeekStart;
+  SET p_To = CurrentWeekEnd;
+  SELECT c.SubClassName AS Class,
+    (SELECT COUNT(*) FROM lanetransactions lt WHERE lt.TCSubClassID = c.SubClassID AND DATE(lt.TDateTime) BETWEEN DATE(CurrentWeekStart) AND DATE(CurrentWeekEnd)) AS CurrentWeek,
+    (SELECT COUNT(*) FROM lanetransactions lt WHERE lt.TCSubClassID = c.SubClassID AND DATE(lt.TDateTime) BETWEEN DATE(PreviousWeekStart) AND DATE(PreviousWeekEnd)) AS PreviousWeek,
+    (SELECT COUNT(*) FROM lanetransactions lt WHERE lt.TCSubClassID = c.SubClassID AND DATE(lt.TDateTime) BETWEEN DATE(PreviousYearCurrentWeekStart) AND DATE(PreviousYearCurrentWeekEnd)) AS PreviousYearWeek
+  FROM msubclass c WHERE c.Active = 1 ORDER BY c.SubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Monthly traffic and revenue, day by day.
+DROP PROCEDURE IF EXISTS `USP_Reporting_MonthlyTrafficRevenue` //
+CREATE PROCEDURE `USP_Reporting_MonthlyTrafficRevenue`(IN ProjectID VARCHAR(500), IN FilerMonth VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = STR_TO_DATE(CONCAT(LEFT(FilerMonth, 7), '-01'), '%Y-%m-%d');
+  SET p_To = LAST_DAY(p_From);
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY DATE(lt.TDateTime)
+  ORDER BY DATE(lt.TDateTime);
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- AVC accuracy: share of transactions whose AVC class equals the collector's class, by class.
+DROP PROCEDURE IF EXISTS `USP_Reporting_AVCAccuracyDetail` //
+CREATE PROCEDURE `USP_Reporting_AVCAccuracyDetail`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT tc.SubClassName AS Class, COUNT(*) AS TotalTraffic, SUM(lt.AVCClassID = lt.TCSubClassID) AS AVCMatched, SUM(lt.AVCClassID <> lt.TCSubClassID) AS AVCMismatched, ROUND(SUM(lt.AVCClassID = lt.TCSubClassID) * 100 / COUNT(*), 2) AS AccuracyPercent
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.TCSubClassID, tc.SubClassName
+  ORDER BY lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Monthly fee statement by payment means and class.
+DROP PROCEDURE IF EXISTS `USP_Reporting_MonthlyFeeStatement` //
+CREATE PROCEDURE `USP_Reporting_MonthlyFeeStatement`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT lt.PaymentMeansID, pm.Description AS PaymentMeans, lt.TCSubClassID AS SubClassOrder, tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Fee, SUM(lt.TotalPaidAmount) AS TotalFeeCollected
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.PaymentMeansID, pm.Description, lt.TCSubClassID, tc.SubClassName
+  ORDER BY lt.PaymentMeansID, lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- MIS: the day's traffic and revenue by class, and by payment means after the heading and filter.
+DROP PROCEDURE IF EXISTS `USP_Reporting_MIS` //
+CREATE PROCEDURE `USP_Reporting_MIS`(IN ProjectID VARCHAR(500), IN Operationday VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Operationday;
+  SET p_To = p_From;
+  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.TCSubClassID, tc.SubClassName
+  ORDER BY lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  SELECT pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.PaymentMeansID, pm.Description;
+END //
+
+-- Weighed vehicles by how far they were above their class's permissible weight.
+DROP PROCEDURE IF EXISTS `USP_Reporting_WimPercentageWiseReport` //
+CREATE PROCEDURE `USP_Reporting_WimPercentageWiseReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT CASE WHEN lt.WIMWeight <= tc.MaxWeight THEN 'Within limit' WHEN (lt.WIMWeight - tc.MaxWeight) * 100 / tc.MaxWeight <= 10 THEN 'Up to 10%' WHEN (lt.WIMWeight - tc.MaxWeight) * 100 / tc.MaxWeight <= 20 THEN '10% to 20%' ELSE 'Above 20%' END AS OverloadBand, COUNT(*) AS Vehicles, SUM(lt.WimAmount) AS WimAmount
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0 AND tc.MaxWeight > 0
+  GROUP BY OverloadBand
+  ORDER BY MIN(lt.WIMWeight * 100 / tc.MaxWeight);
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Class-wise traffic with its split by payment.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ClasswiseTrafficReport` //
+CREATE PROCEDURE `USP_Reporting_ClasswiseTrafficReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS Cash, SUM(lt.PaymentMeansID = 2) AS Fastag, SUM(lt.ExemptionID > 0) AS Exempted
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.TCSubClassID, tc.SubClassName
+  ORDER BY lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Shortage and excess of each collector's shift: declared and audited cash against what the lane registered.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ExcessShortage` //
+CREATE PROCEDURE `USP_Reporting_ExcessShortage`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT OperationMonth, ShiftsType, TCUserID, ShiftOrigin, TotalSyatemAmount, TotalDeclareAmt, TotalAuditAmount,
+         LEAST(TotalAuditAmount - TotalSyatemAmount, 0) AS ShortageAmt, GREATEST(TotalAuditAmount - TotalSyatemAmount, 0) AS AccessAmt,
+         LEAST(-WimAmount, 0) AS WimShortage, 0.00 AS WimExcess,
+         LEAST(TotalDeclareAmt - TotalSyatemAmount, 0) AS DeclareShortage, GREATEST(TotalDeclareAmt - TotalSyatemAmount, 0) AS Declareexcess
+  FROM (SELECT DATE_FORMAT(los.ShiftStartDateTime, '%d-%m-%Y') AS OperationMonth, s.ShiftName AS ShiftsType, u.UserID AS TCUserID,
+               ln.LaneName AS ShiftOrigin, (SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime)) AS TotalSyatemAmount, los.DeclaredAmount AS TotalDeclareAmt,
+               los.AuditAmount AS TotalAuditAmount, 0 AS WimAmount
+  FROM laneoperatorshift los
+    JOIN muserinfo u ON u.UserInfoID = los.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = los.ShiftID
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = los.LaneID AND ln.PlazaID = los.PlazaID
+  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(p_From) AND DATE(p_To)) x ORDER BY OperationMonth, TCUserID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Shortage and excess per collector over the date range.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ShortageExcessSummary_Report` //
+CREATE PROCEDURE `USP_Reporting_ShortageExcessSummary_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT u.UserID AS TCUserID, COUNT(*) AS Shifts, SUM((SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime))) AS SystemAmount, SUM(los.DeclaredAmount) AS DeclaredAmount,
+         SUM(los.DeclaredAmount) - SUM((SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime))) AS Difference
+  FROM laneoperatorshift los
+    JOIN muserinfo u ON u.UserInfoID = los.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = los.ShiftID
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = los.LaneID AND ln.PlazaID = los.PlazaID
+  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY u.UserID ORDER BY u.UserID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Hourly traffic by class.
+DROP PROCEDURE IF EXISTS `USP_Reporting_HourlytrafficReport` //
+CREATE PROCEDURE `USP_Reporting_HourlytrafficReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  SELECT LPAD(HOUR(lt.TDateTime), 2, '0') AS Hour, SUM(lt.TCSubClassID = 1) AS CAR, SUM(lt.TCSubClassID = 2) AS LCV, SUM(lt.TCSubClassID = 3) AS BUS, SUM(lt.TCSubClassID = 4) AS TRUCK, SUM(lt.TCSubClassID = 5) AS MAV, COUNT(*) AS Total
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY HOUR(lt.TDateTime)
+  ORDER BY HOUR(lt.TDateTime);
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Lane-wise hourly traffic (lane, day and hour as text, traffic as a whole number).
+DROP PROCEDURE IF EXISTS `USP_Reporting_LaneWiseHourlytrafficReport` //
+CREATE PROCEDURE `USP_Reporting_LaneWiseHourlytrafficReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Fromdate;
+  SET p_To = ToDate;
+  DROP TEMPORARY TABLE IF EXISTS tmp_lanehour;
+  CREATE TEMPORARY TABLE tmp_lanehour (LaneName VARCHAR(100), OperationDay VARCHAR(20), Hour VARCHAR(2), Traffic INT);
+  INSERT INTO tmp_lanehour
+  SELECT IFNULL(ln.LaneName, CONCAT('Lane ', lt.LaneID)), DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y'), LPAD(HOUR(lt.TDateTime), 2, '0'), COUNT(*)
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.LaneID, ln.LaneName, DATE(lt.TDateTime), HOUR(lt.TDateTime);
+  SELECT LaneName, OperationDay, Hour, Traffic FROM tmp_lanehour ORDER BY OperationDay, Hour, LaneName;
+  DROP TEMPORARY TABLE tmp_lanehour;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- WIM traffic: weighed vehicles and WIM revenue per day and class.
+DROP PROCEDURE IF EXISTS `USP_Reporting_WimTraffic` //
+CREATE PROCEDURE `USP_Reporting_WimTraffic`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, SUM(lt.TCSubClassID = 1) AS CARVolume, SUM(IF(lt.TCSubClassID = 1, lt.WimAmount, 0)) AS CARRevenue, SUM(lt.TCSubClassID = 2) AS LCVVolume, SUM(IF(lt.TCSubClassID = 2, lt.WimAmount, 0)) AS LCVRevenue, SUM(lt.TCSubClassID = 3) AS BUSVolume, SUM(IF(lt.TCSubClassID = 3, lt.WimAmount, 0)) AS BUSRevenue, SUM(lt.TCSubClassID = 4) AS TRUCKVolume, SUM(IF(lt.TCSubClassID = 4, lt.WimAmount, 0)) AS TRUCKRevenue, SUM(lt.TCSubClassID = 5) AS MAVVolume, SUM(IF(lt.TCSubClassID = 5, lt.WimAmount, 0)) AS MAVRevenue, COUNT(*) AS TotalVolume, SUM(lt.WimAmount) AS TotalRevenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
+  GROUP BY DATE(lt.TDateTime)
+  ORDER BY DATE(lt.TDateTime);
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Exempted vehicles by exemption category and class, with a total row last.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ExemptionClassReport` //
+CREATE PROCEDURE `USP_Reporting_ExemptionClassReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT ExemptionCategory, CAR, LCV, BUS, TRUCK, MAV, Total, ExemptionOrder FROM (
+  SELECT CONCAT('Exemption ', lt.ExemptionID) AS ExemptionCategory, SUM(lt.TCSubClassID = 1) AS CAR, SUM(lt.TCSubClassID = 2) AS LCV, SUM(lt.TCSubClassID = 3) AS BUS, SUM(lt.TCSubClassID = 4) AS TRUCK, SUM(lt.TCSubClassID = 5) AS MAV, COUNT(*) AS Total, lt.ExemptionID AS ExemptionOrder
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ExemptionID > 0
+  GROUP BY lt.ExemptionID
+  UNION ALL
+  SELECT 'Total', SUM(lt.TCSubClassID = 1), SUM(lt.TCSubClassID = 2), SUM(lt.TCSubClassID = 3), SUM(lt.TCSubClassID = 4), SUM(lt.TCSubClassID = 5), COUNT(*), 999999
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ExemptionID > 0) x ORDER BY ExemptionOrder;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Day end: the day's traffic and collection per lane.
+DROP PROCEDURE IF EXISTS `USP_Reporting_DayEndDetail_NH2` //
+CREATE PROCEDURE `USP_Reporting_DayEndDetail_NH2`(IN ProjectID VARCHAR(500), IN Operationday VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Operationday;
+  SET p_To = p_From;
+  SELECT ln.LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(lt.PaymentMeansID = 2) AS FastagTraffic
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.LaneID, ln.LaneName
+  ORDER BY lt.LaneID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Shift end: the shift's traffic and collection per lane.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ShiftEndDetail_NH2` //
+CREATE PROCEDURE `USP_Reporting_ShiftEndDetail_NH2`(IN ProjectID VARCHAR(500), IN Operationday VARCHAR(500), IN Shift VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = Operationday;
+  SET p_To = p_From;
+  SELECT ln.LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, s.ShiftName AS Shift
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ShiftID = Shift
+  GROUP BY lt.LaneID, ln.LaneName, s.ShiftName
+  ORDER BY lt.LaneID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- RFID against hand-held (HHM) classification: share of hand-held classes equal to the tag's class.
+DROP PROCEDURE IF EXISTS `USP_Reporting_RFIDvsHHMAccuracy` //
+CREATE PROCEDURE `USP_Reporting_RFIDvsHHMAccuracy`(IN projectId VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = projectId;
+  SET p_From = FromDate;
+  SET p_To = ToDate;
+  SELECT tc.SubClassName AS Class, COUNT(*) AS TotalTraffic, SUM(lt.HHMClassID = lt.TCSubClassID) AS HHMMatched, ROUND(SUM(lt.HHMClassID = lt.TCSubClassID) * 100 / COUNT(*), 2) AS AccuracyPercent
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.HHMClassID > 0
+  GROUP BY lt.TCSubClassID, tc.SubClassName
+  ORDER BY lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Master transaction details: each transaction with its AVC and FASTag numbers and classes.
+DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionStatusReport` //
+CREATE PROCEDURE `USP_Reporting_TransactionStatusReport`(IN ProjectID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FromDate;
+  SET p_To = ToDate;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.AVCTransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.TagClassID AS TagClass, tc.ShortName AS TCClass, ac.ShortName AS AVCClass, lt.VehicleNumber, u.UserID, lt.CardID AS TagID, tc.ShortName AS MapperClass, '' AS LPICImage, '' AS ICSImage, '' AS ProfilerImage
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
+  CALL USP_Reporting_Heading(p_ProjectID);
+  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FromDate, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS ToDate, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime,
+         'LPIC' AS TypeOfImages, 'All' AS VehicleNumber, 'All' AS TagID, 'All' AS Shift, 'All' AS LaneNo, 'All' AS JourneyType, 'All' AS Class,
+         'All' AS LaneDirection, 'All' AS TransactionNo, 'All' AS Discrepancy;
+END //
+
+-- ANPR against collector vehicle numbers: each pair, then the share that matched.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ANPRAndTCVRNAccuracy` //
+CREATE PROCEDURE `USP_Reporting_ANPRAndTCVRNAccuracy`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT @n := @n + 1 AS SrNo, TCVRN, ANPRVRN FROM (
+  SELECT lt.VehicleNumber AS TCVRN, lt.ANPRNumber AS ANPRVRN
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL
+  ORDER BY lt.TDateTime) x, (SELECT @n := 0) n;
+  SELECT ROUND(SUM(lt.VehicleNumber <> lt.ANPRNumber) * 100 / COUNT(*), 2) AS ManuallyChanges, ROUND(SUM(lt.VehicleNumber = lt.ANPRNumber) * 100 / COUNT(*), 2) AS ANPRAccuracy
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- DTSL history: the lanes' table transfers in the date range.
+DROP PROCEDURE IF EXISTS `USP_Reporting_DTSLHistory` //
+CREATE PROCEDURE `USP_Reporting_DTSLHistory`(IN projectId VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = projectId;
+  SET p_From = FromDate;
+  SET p_To = ToDate;
+  SELECT h.ID, h.LaneNo, h.TableName, h.RecordCount, DATE_FORMAT(h.SyncDateTime, '%d-%m-%Y %H:%i:%s') AS SyncDateTime, h.Status
+  FROM dtslhistory h WHERE DATE(h.SyncDateTime) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY h.SyncDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- TMS change report: master data changes in the date range.
+DROP PROCEDURE IF EXISTS `USP_Reporting_MasterHistory` //
+CREATE PROCEDURE `USP_Reporting_MasterHistory`(IN ProjectID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FromDate;
+  SET p_To = ToDate;
+  SELECT DATE_FORMAT(h.ChangeDate, '%d-%m-%Y %H:%i:%s') AS ChangeDate, m.ModuleName, p.PageName, h.ChangeDescription, h.ChangeBy, h.SystemIp
+  FROM mdatachangehistory h LEFT JOIN mmodules m ON m.ModuleID = h.ModuleID LEFT JOIN mmodulespage p ON p.PageID = h.PageID
+  WHERE DATE(h.ChangeDate) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY h.ChangeDate;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Sign-ins of users in the date range.
+DROP PROCEDURE IF EXISTS `USP_Reporting_LoginUsingRoster_Report` //
+CREATE PROCEDURE `USP_Reporting_LoginUsingRoster_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT r.RoleName AS UserRole, u.UserID, CONCAT_WS(' ', u.FirstName, u.LastName) AS UserName, DATE_FORMAT(h.LoginTime, '%d-%m-%Y') AS OperationDate,
+         '' AS ShiftType, IF(h.LogoutTime IS NULL, 'Logged in', 'Logged out') AS LoginStatus, '' AS FloatStatus,
+         DATE_FORMAT(h.LoginTime, '%d-%m-%Y %H:%i:%s') AS RosterCreatedDate, '' AS PlazaController
+  FROM loginhistory h JOIN muserinfo u ON u.UserInfoID = h.UserInfoID LEFT JOIN muserrole r ON r.UserRoleID = u.UserRoleID
+  WHERE DATE(h.LoginTime) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY h.LoginTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Collectors' lane shifts: online while the shift is open.
+DROP PROCEDURE IF EXISTS `USP_Reporting_OnlineOffline` //
+CREATE PROCEDURE `USP_Reporting_OnlineOffline`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT u.UserID AS TCUserID, s.ShiftName AS ShiftsType, ln.LaneName AS LaneID, DATE_FORMAT(los.ShiftStartDateTime, '%d-%m-%Y %H:%i:%s') AS ShiftStartDateTime,
+         DATE_FORMAT(los.ShiftEndDateTime, '%d-%m-%Y %H:%i:%s') AS ShiftEndDateTime, TIMESTAMPDIFF(MINUTE, los.ShiftStartDateTime, IFNULL(los.ShiftEndDateTime, NOW())) AS Duration,
+         IF(los.ShiftEndDateTime IS NULL, 'Online', 'Offline') AS Status
+  FROM laneoperatorshift los
+    JOIN muserinfo u ON u.UserInfoID = los.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = los.ShiftID
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = los.LaneID AND ln.PlazaID = los.PlazaID
+  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  ORDER BY los.ShiftStartDateTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Hardware incidents of the lanes and whether they are closed.
+DROP PROCEDURE IF EXISTS `USP_Reporting_HardwareIncidentStatus` //
+CREATE PROCEDURE `USP_Reporting_HardwareIncidentStatus`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT h.ID AS IncidentNo, ln.LaneName AS Lane, h.HardwareName, DATE_FORMAT(h.DownTime, '%d-%m-%Y %H:%i:%s') AS DownTime, h.DownReason,
+         DATE_FORMAT(h.UpTime, '%d-%m-%Y %H:%i:%s') AS UpTime, h.UPReason, IF(h.UpTime IS NULL, 'Open', 'Closed') AS Status
+  FROM lanehardwaredowntime h LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = h.LaneID AND ln.PlazaID = h.PlazaID
+  WHERE DATE(h.DownTime) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY h.DownTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Suspicious activity alerts sent in the date range.
+DROP PROCEDURE IF EXISTS `USP_Reporting_suspicious_details` //
+CREATE PROCEDURE `USP_Reporting_suspicious_details`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT d.serialno, d.loginuser, d.setuser, d.description, DATE_FORMAT(d.SentTime, '%d-%m-%Y %H:%i:%s') AS SentTime, d.mobile_number
+  FROM suspicious_details d WHERE DATE(d.SentTime) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY d.SentTime;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- RFID reads per lane and tag with their signal strength range.
+DROP PROCEDURE IF EXISTS `USP_Reporting_RSSI_Report` //
+CREATE PROCEDURE `USP_Reporting_RSSI_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT ln.LaneName AS Lane, r.TagID, MIN(r.RSSI) AS MinRSSI, MAX(r.RSSI) AS MaxRSSI, CAST(SUM(r.ReadCount) AS SIGNED) AS TotalRFIDReadCount
+  FROM lanerfidreads r LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = r.LaneID AND ln.PlazaID = r.PlazaID
+  WHERE DATE(r.ReadDateTime) BETWEEN DATE(p_From) AND DATE(p_To) GROUP BY r.LaneID, ln.LaneName, r.TagID ORDER BY r.LaneID, r.TagID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- Toll plaza performance per day: traffic, revenue, FASTag share and violations.
+DROP PROCEDURE IF EXISTS `USP_Reporting_Toll_Plaza_PerformanceReport` //
+CREATE PROCEDURE `USP_Reporting_Toll_Plaza_PerformanceReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, ROUND(SUM(lt.PaymentMeansID = 2) * 100 / COUNT(*), 2) AS FastagPercent, SUM(lt.IsViolation) AS Violations
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY DATE(lt.TDateTime)
+  ORDER BY DATE(lt.TDateTime);
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+DELIMITER ;
