@@ -108,7 +108,9 @@ BEGIN
          IFNULL(NULLIF(p_Lane, ''), '0') AS LaneID, '0' AS Shift, '0' AS UserID, 'All' AS DirectionName,
          '0' AS Validate, IFNULL(NULLIF(p_Text, ''), 'All') AS vehicleClassText, '0' AS vehicleClass,
          IFNULL(NULLIF(p_Text, ''), 'All') AS ClassText, IFNULL(NULLIF(p_Text, ''), 'All') AS ExemptionTypeText,
-         IFNULL(NULLIF(p_Text, ''), 'All') AS AccuracyStatus, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime;
+         IFNULL(NULLIF(p_Text, ''), 'All') AS AccuracyStatus, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime,
+         DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS Fromdatepar, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS ToDatepar,
+         IFNULL(NULLIF(p_Lane, ''), '0') AS LaneIDpar, '0' AS UserIDpar, '0' AS Shiftpar, '0' AS Validatepar, 'All' AS WimStatuspar;
 END //
 
 -- IAVC transactions: AVC-classified vehicles of the lanes in the date range.
@@ -1098,7 +1100,7 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, SUM(lt.TCSubClassID = 1) AS CARVolume, SUM(IF(lt.TCSubClassID = 1, lt.WimAmount, 0)) AS CARRevenue, SUM(lt.TCSubClassID = 2) AS LCVVolume, SUM(IF(lt.TCSubClassID = 2, lt.WimAmount, 0)) AS LCVRevenue, SUM(lt.TCSubClassID = 3) AS BUSVolume, SUM(IF(lt.TCSubClassID = 3, lt.WimAmount, 0)) AS BUSRevenue, SUM(lt.TCSubClassID = 4) AS TRUCKVolume, SUM(IF(lt.TCSubClassID = 4, lt.WimAmount, 0)) AS TRUCKRevenue, SUM(lt.TCSubClassID = 5) AS MAVVolume, SUM(IF(lt.TCSubClassID = 5, lt.WimAmount, 0)) AS MAVRevenue, COUNT(*) AS TotalVolume, SUM(lt.WimAmount) AS TotalRevenue
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, SUM(lt.TCSubClassID = 1) AS CARVolume, SUM(IF(lt.TCSubClassID = 1, lt.WimAmount, 0)) AS CARRevenue, SUM(lt.TCSubClassID = 2) AS LCVVolume, SUM(IF(lt.TCSubClassID = 2, lt.WimAmount, 0)) AS LCVRevenue, SUM(lt.TCSubClassID = 0) AS LCVCOMMVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS LCVCOMMRevenue, SUM(lt.TCSubClassID = 3) AS BUSVolume, SUM(IF(lt.TCSubClassID = 3, lt.WimAmount, 0)) AS BUSRevenue, SUM(lt.TCSubClassID = 4) AS TRUCKVolume, SUM(IF(lt.TCSubClassID = 4, lt.WimAmount, 0)) AS TRUCKRevenue, SUM(lt.TCSubClassID = 0) AS BUS3AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS BUS3AXRevenue, SUM(lt.TCSubClassID = 5) AS MAV3AXVolume, SUM(IF(lt.TCSubClassID = 5, lt.WimAmount, 0)) AS MAV3AXRevenue, SUM(lt.TCSubClassID = 0) AS MAV4AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV4AXRevenue, SUM(lt.TCSubClassID = 0) AS MAV4AXARVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV4AXARRevenue, SUM(lt.TCSubClassID = 0) AS MAV5AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV5AXRevenue, SUM(lt.TCSubClassID = 0) AS MAV5AXARVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV5AXARRevenue, SUM(lt.TCSubClassID = 0) AS MAV6AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV6AXRevenue, SUM(lt.TCSubClassID = 0) AS OSVVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS OSVRevenue, SUM(lt.TCSubClassID = 0) AS COMTRACTORVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS COMTRACTORRevenue, COUNT(*) AS TotalVolume, SUM(lt.WimAmount) AS TotalRevenue
   FROM lanetransactions lt
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
     LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
@@ -1413,6 +1415,49 @@ BEGIN
   ORDER BY DATE(lt.TDateTime);
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+END //
+
+-- ANPR bulk data: each transaction's collector and camera vehicle numbers (one window of the range).
+DROP PROCEDURE IF EXISTS `USP_Reporting_ANPRAccuracybulkdataWITUAcy` //
+CREATE PROCEDURE `USP_Reporting_ANPRAccuracybulkdataWITUAcy`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber AS TCVRN, lt.ANPRNumber AS ANPRVRN, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL
+  ORDER BY lt.TDateTime;
+END //
+
+-- ANPR accuracy per day over the whole range.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ANPRAccuracybulkdataaccuracyonly` //
+CREATE PROCEDURE `USP_Reporting_ANPRAccuracybulkdataaccuracyonly`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Transactions, SUM(lt.VehicleNumber = lt.ANPRNumber) AS Matched, ROUND(SUM(lt.VehicleNumber = lt.ANPRNumber) * 100 / COUNT(*), 2) AS ANPRAccuracy
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL
+  GROUP BY DATE(lt.TDateTime)
+  ORDER BY DATE(lt.TDateTime);
 END //
 
 DELIMITER ;

@@ -123,9 +123,15 @@ namespace FastReport
                 }
                 int dot = reference.LastIndexOf('.');
                 string column = dot < 0 ? reference : reference.Substring(dot + 1);
-                if (row != null && row.Table.Columns.Contains(column))
+                DataTable table = dot < 0 ? row?.Table : FindTable(reference.Substring(0, dot));
+                if (row != null && (table == null || table == row.Table) && row.Table.Columns.Contains(column))
                 {
                     return Convert.ToString(row[column]);
+                }
+                if (table != null && table.Rows.Count > 0 && table.Columns.Contains(column))
+                {
+                    // Outside the data band a column reference reads the table's first row.
+                    return Convert.ToString(table.Rows[0][column]);
                 }
                 return "";
             });

@@ -22,6 +22,7 @@ using static RalleLor.TMS.Web.Controllers.HelperController;
 namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    using ProjectType = RalleLor.TMS.CommonLibrary.CommonLibrary.ProjectType;
     public class CancelPaymentController : Controller
     {
         DataTable dtTrans = new DataTable();

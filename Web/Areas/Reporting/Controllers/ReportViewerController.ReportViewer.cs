@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.Mvc;
+using RalleLor.TMS.CommonLibrary.Admin.Models;
+using RalleLor.TMS.Web.Controllers;
+
+namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
+{
+    /// <summary>
+    /// The action the report screens post to for the viewed or downloaded PDF of a report
+    /// (POST /Reporting/ReportViewer/GenerateReport with reportName, spParam and Report), which no
+    /// file of the first commit holds.
+    /// </summary>
+    public partial class ReportViewerController
+    {
+        /// <summary>The report procedure of each report name the screens pass.</summary>
+        private static readonly Dictionary<string, string> ReportProcedures = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["iavctransaction"] = "USP_Reporting_IAVCTransactionReport",
+            ["transactionsearch"] = "USP_Reporting_TransactionSearch",
+            ["transactionvrn"] = "USP_Reporting_TransactionVRN",
+            ["swbtransaction"] = "USP_Reporting_SWIMCollection",
+            ["wimoverloaddetail"] = "USP_Reporting_WimOverloadDetailreport",
+            ["daybook"] = "USP_Reporting_DayBookReport",
+            ["daybookuserwise"] = "USP_Reporting_DayBookReport",
+            ["schedulemreport"] = "USP_Reporting_MReport",
+            ["fastagpenaltysummary"] = "USP_Reporting_FastagPenaltySummary",
+            ["consolidatedrevenue"] = "USP_Reporting_ConsolidatedRevenue",
+            ["wimtrafficcensusreport"] = "USP_Reporting_WIMTrafficCensusReport",
+            ["tolltrafficsummary"] = "USP_Reporting_TollTrafficSummary",
+            ["schedulentrafficreport"] = "USP_Reporting_ScheduleNTrafficReport",
+            ["monthlytrafficrevenue"] = "USP_Reporting_MonthlyTrafficRevenue",
+            ["avcaccuracy"] = "USP_Reporting_AVCAccuracyDetail",
+            ["monthlyfeestatement"] = "USP_Reporting_MonthlyFeeStatement",
+            ["misreport"] = "USP_Reporting_MIS",
+            ["swbsummary"] = "USP_Reporting_SWBSummaryReport",
+            ["wimpercentagewisereport"] = "USP_Reporting_WimPercentageWiseReport",
+            ["classwisetraffic"] = "USP_Reporting_ClasswiseTrafficReport",
+            ["shortageexcess"] = "USP_Reporting_ExcessShortage",
+            ["hourlytraffic"] = "USP_Reporting_HourlytrafficReport",
+            ["lanewisetraffic"] = "USP_Reporting_LaneWiseHourlytrafficReport",
+            ["wimtraffic"] = "USP_Reporting_WimTraffic",
+            ["exemptionreport"] = "USP_Reporting_ExemptionClassReport",
+            ["shortageexcesssummary"] = "USP_Reporting_ShortageExcessSummary_Report",
+            ["dayenddetails"] = "USP_Reporting_DayEndDetail_NH2",
+            ["shiftenddetails"] = "USP_Reporting_ShiftEndDetail_NH2",
+            ["rfidvshhmaccuracy"] = "USP_Reporting_RFIDvsHHMAccuracy",
+            ["dtslhistory"] = "USP_Reporting_DTSLHistory",
+            ["wimaxledetail"] = "USP_Reporting_WimAxleDetail_NH2",
+            ["vehiclemomentreport"] = "USP_Reporting_VehicleMovementReport",
+            ["mastertransactiondetails"] = "USP_Reporting_TransactionStatusReport",
+            ["tranxrecounciliationandsettlements"] = "USP_Reporting_TransactionsReconciliationAndSettlements",
+            ["ejectiontraffic"] = "USP_Reporting_EjectionTransaction",
+            ["anprandtcvrnaccuracy"] = "USP_Reporting_ANPRAndTCVRNAccuracy",
+            ["wimvsswbaccuracy"] = "USP_Reporting_WIMVsSWBAccuracy",
+            ["exemptionimagewise"] = "USP_Reporting_ExemptionImageWise",
+            ["wimvehicleprocesstime"] = "USP_Reporting_WIMVehicleProcessTime_Report",
+            ["tmschangereport"] = "USP_Reporting_MasterHistory",
+            ["loginusingroaster"] = "USP_Reporting_LoginUsingRoster_Report",
+            ["onlineoffline"] = "USP_Reporting_OnlineOffline",
+            ["hardwareincidentstatus"] = "USP_Reporting_HardwareIncidentStatus",
+            ["suspiciousdetails"] = "USP_Reporting_suspicious_details",
+            ["annualpassreport"] = "USP_Reporting_AnnualPass",
+            ["fastagbankamountcomparison"] = "USP_Reporting_FastagBankAmount_Comparison_Report",
+            ["dqrpaymentreport"] = "USP_Reporting_DQRPayment",
+            ["rssireport"] = "USP_Reporting_RSSI_Report",
+            ["tollplazaperformance"] = "USP_Reporting_Toll_Plaza_PerformanceReport",
+            ["cancelpayment"] = "USP_Reporting_CancelledPaymentReport"
+        };
+
+        /// <summary>
+        /// Runs the report's procedure with the screen's filter values and writes its PDF (through
+        /// Pdf.GeneratePdf) under wwwroot/report-viewer/web/report/. Returns the PDF's file name,
+        /// an empty string for a report name it does not know or a request without a sign-in, and
+        /// "error" when the PDF cannot be written.
+        /// </summary>
+        [HttpPost]
+        public string GenerateReport(string reportName, List<HelperController.Parameter> spParam, string Report = "")
+        {
+            LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (loginInfo == null || reportName == null || !ReportProcedures.TryGetValue(reportName, out string procedure))
+            {
+                return string.Empty;
+            }
+            DataSet ds = HelperController.ExecuteSp(procedure, spParam ?? new List<HelperController.Parameter>());
+            string pdfName = Regex.Replace(reportName, "[^A-Za-z0-9_]", "") + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            return new Pdf().GeneratePdf(ds, reportName, pdfName, loginInfo.LoginID, true, false);
+        }
+    }
+}

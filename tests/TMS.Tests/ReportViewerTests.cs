@@ -1,0 +1,271 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace TMS.Tests
+{
+    /// <summary>
+    /// Report viewer screens, their searches (GeneratedExcel), their PDFs (GenerateReport through
+    /// Pdf.GeneratePdf) and the cancel payment screen, on lane transactions of 10 May 2031 that
+    /// only these tests write.
+    /// </summary>
+    [Collection("App")]
+    public class ReportViewerTests
+    {
+        private const string Day = "2031-05-10";
+        private const string ShiftDay = "2031-05-11";
+        private static bool seeded;
+        private readonly AppFactory app;
+
+        public ReportViewerTests(AppFactory app)
+        {
+            this.app = app;
+            if (!seeded)
+            {
+                Seed();
+                seeded = true;
+            }
+        }
+
+        private static void Seed()
+        {
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber BETWEEN 881000001 AND 881000099");
+            AppFactory.Sql("DELETE FROM laneswbtransaction WHERE LaneTransactionNumber BETWEEN 881000001 AND 881000099");
+            string cols = "INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, TDateTime, TCSubClassID, AVCClassID, PaymentMeansID, "
+                + "VehicleNumber, ANPRNumber, TotalPaidAmount, AVCTransactionNumber, NoOfAxle, WIMWeight, WimAmount, PenaltyAmount, ExemptionID, IsCancelled, CancelReason, "
+                + "IsEjected, HHMClassID, FastagTransactionNumber, BankAcceptedAmount, CardID, HTransactionNumber, WIMLoopDateTime, CompleteDateTime, TCUserInfoID) VALUES ";
+            AppFactory.Sql(cols
+                + "(881000001, 1, 1, 1, 1, '2031-05-10 08:15:00', 1, 1, 1, 'RV10CAR001', 'RV10CAR001', 111, 7710001, 2, 0, 0, 0, 0, 0, NULL, 0, 1, NULL, NULL, NULL, 'H881000001', NULL, NULL, 1),"
+                + "(881000002, 1, 1, 2, 1, '2031-05-10 09:20:00', 4, 5, 2, 'RV10TRK002', 'RV10TRX002', 222, 7710002, 3, 30000, 50, 75, 0, 0, NULL, 0, 4, 'F881000002', 200, 'TAG881002', 'H881000002', '2031-05-10 09:19:50', '2031-05-10 09:20:05', 1),"
+                + "(881000003, 1, 1, 1, 1, '2031-05-10 10:05:00', 1, 1, 3, 'RV10EXM003', NULL, 0, NULL, 2, 0, 0, 0, 7, 0, NULL, 0, 0, NULL, NULL, NULL, 'H881000003', NULL, NULL, 1),"
+                + "(881000004, 1, 1, 1, 1, '2031-05-10 11:00:00', 2, 2, 4, 'RV10APS004', NULL, 0, NULL, 2, 0, 0, 0, 0, 0, NULL, 0, 0, 'F881000004', NULL, 'TAG881004', 'H881000004', NULL, NULL, 1),"
+                + "(881000005, 1, 1, 2, 1, '2031-05-10 12:00:00', 3, 3, 5, 'RV10DQR005', NULL, 333, NULL, 2, 0, 0, 0, 0, 0, NULL, 0, 0, NULL, NULL, NULL, 'H881000005', NULL, NULL, 1),"
+                + "(881000006, 1, 1, 1, 1, '2031-05-10 13:00:00', 1, 1, 1, 'RV10CNL006', NULL, 44, NULL, 2, 0, 0, 0, 0, 1, 'Wrong class', 0, 0, NULL, NULL, NULL, 'H881000006', NULL, NULL, 1),"
+                + "(881000007, 1, 1, 2, 1, '2031-05-10 14:00:00', 4, 4, 2, 'RV10EJT007', NULL, 0, NULL, 3, 0, 0, 0, 0, 0, NULL, 1, 0, NULL, NULL, 'TAG881007', 'H881000007', NULL, NULL, 1)");
+            AppFactory.Sql("INSERT INTO laneswbtransaction (LaneID, LaneTransactionNumber, TDateTime, SWBWeight, SWBClassID, SWBPaidAmount, SWBRefundAmount, SWBUserInfoID) "
+                + "VALUES (2, 881000002, '2031-05-10 09:40:00', 29000, 4, 555, 0, 1)");
+            AppFactory.Sql("DELETE FROM laneoperatorshift WHERE ShiftStartDateTime BETWEEN '2031-05-10' AND '2031-05-12'");
+            AppFactory.Sql("INSERT INTO laneoperatorshift (PlazaID, LaneID, ShiftID, TCUserInfoID, ShiftStartDateTime, ShiftEndDateTime, DeclaredAmount, AuditAmount) "
+                + "VALUES (1, 1, 2, 1, '2031-05-11 14:00:00', '2031-05-11 22:00:00', 600, 650)");
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, TDateTime, TCSubClassID, PaymentMeansID, VehicleNumber, TotalPaidAmount, TCUserInfoID) "
+                + "VALUES (881000011, 1, 1, 1, 2, '2031-05-11 15:00:00', 1, 1, 'RV11CAR011', 625, 1)");
+            AppFactory.Sql("DELETE FROM dtslhistory WHERE TableName = 'rv_lanetransactions'");
+            AppFactory.Sql("INSERT INTO dtslhistory (LaneNo, TableName, RecordCount, SyncDateTime, Status) VALUES (1, 'rv_lanetransactions', 42, '2031-05-10 23:00:00', 'Done')");
+            AppFactory.Sql("DELETE FROM suspicious_details WHERE setuser = 'rvsuspect'");
+            AppFactory.Sql("INSERT INTO suspicious_details (loginuser, setuser, description, SentTime, mobile_number) VALUES ('admin', 'rvsuspect', 'Repeated cancel', '2031-05-10 16:00:00', '9000000001')");
+            AppFactory.Sql("DELETE FROM lanerfidreads WHERE TagID = 'RVTAG0001'");
+            AppFactory.Sql("INSERT INTO lanerfidreads (LaneID, TagID, RSSI, ReadCount, ReadDateTime) VALUES (1, 'RVTAG0001', -52, 12, '2031-05-10 08:15:00'), (1, 'RVTAG0001', -40, 30, '2031-05-10 09:15:00')");
+            AppFactory.Sql("DELETE FROM lanehardwaredowntime WHERE HardwareName = 'RV barrier'");
+            AppFactory.Sql("INSERT INTO lanehardwaredowntime (LaneID, HardwareName, DownTime, DownReason) VALUES (1, 'RV barrier', '2031-05-10 07:00:00', 'Arm broken')");
+            AppFactory.Sql("DELETE FROM mdatachangehistory WHERE ChangeBy = 'rvchanger'");
+            AppFactory.Sql("INSERT INTO mdatachangehistory (ProjectID, PlazaID, ModuleID, PageID, ChangeDescription, ChangeDate, ChangeBy, SystemIp) VALUES (1, 1, 5, 550, 'RV fare changed', '2031-05-10 06:00:00', 'rvchanger', '127.0.0.1')");
+            AppFactory.Sql("DELETE FROM loginhistory WHERE HistoryId = 881000001");
+            AppFactory.Sql("INSERT INTO loginhistory (HistoryId, UserInfoID, UserID, LoginTime) VALUES (881000001, 1, 'admin', '2031-05-10 05:59:00')");
+        }
+
+        /// <summary>The form body jQuery posts for reportName and a spParam list.</summary>
+        private static async Task<string> PostReport(HttpClient client, string url, string reportName, string extraName, string extraValue, params string[] nameValues)
+        {
+            var form = new List<string> { "reportName", reportName };
+            for (int i = 0; i + 1 < nameValues.Length; i += 2)
+            {
+                int n = i / 2;
+                form.AddRange(new[] { $"spParam[{n}][Param]", nameValues[i], $"spParam[{n}][Value]", nameValues[i + 1], $"spParam[{n}][DbType]", "string" });
+            }
+            if (extraName != null)
+            {
+                form.AddRange(new[] { extraName, extraValue });
+            }
+            return await AppFactory.Post(client, url, form.ToArray());
+        }
+
+        private static string[] Range(string from = Day, string to = Day, string fromName = "FROMDATE", string toName = "TODATE")
+        {
+            return new[] { "ProjectID", "1", "PlazaID", "1", fromName, from, toName, to, "LaneID", "0" };
+        }
+
+        private static string[] Iavc()
+        {
+            return Range(fromName: "Fromdate", toName: "ToDate").Concat(new[] { "vehicleClassText", "All" }).ToArray();
+        }
+
+        /// <summary>The text of every page of a PDF the program wrote under wwwroot/report-viewer/web/report.</summary>
+        private static string PdfText(string fileName)
+        {
+            string path = Path.Combine(Environment.CurrentDirectory, "wwwroot", "report-viewer", "web", "report", fileName);
+            var reader = new iTextSharp.text.pdf.PdfReader(File.ReadAllBytes(path));
+            var text = new StringBuilder();
+            for (int page = 1; page <= reader.NumberOfPages; page++)
+            {
+                text.Append(Encoding.Latin1.GetString(reader.GetPageContent(page)));
+            }
+            return text.ToString();
+        }
+
+        public static IEnumerable<object[]> Screens() => new[]
+        {
+            "IAVCTransaction", "Transaction", "TransactionVRN", "SWBTransaction", "Wimoverloaddetail", "Daybook", "ScheduleMReport", "FastagPenaltyReport",
+            "ConsolidatedRevenue", "WimWeeklyTrafficCensus", "TollTrafficSummary", "ScheduleNTrafficReport", "MonthlyTrafficRevenue", "AvcAccuracy",
+            "MonthlyFeeStatement", "MISReport", "SwbSummary", "WimPercentageWise", "ClasswiseTraffic", "ShortageExcess", "Hourlytraffic", "WimTraffic",
+            "ExemptionReport", "ShortageExcessSummary", "DayEndDetails", "ShiftEndDetails", "RFIDvsHHMAccuracy", "DTSLHistory", "WimAxleDetail",
+            "VehicleMovementReport", "MasterTransactionDetails", "TrxnReconciliationAndSettlements", "WimOverloadDetails", "EjectionTraffic",
+            "ANPRAndTCVrnAccuracy", "WIMVsSWBAccuracy", "ExemptionImageWise", "WIMVehicleProcessTime", "TMSChangeReport", "LoginUsingRoaster",
+            "OnlineOffline", "HardwareIncidentStatus", "SuspiciousDetails", "AnnualPass", "FastagBankAmountComparison", "DQRPaymentReport",
+            "RSSIReport", "TollPlazaPerformance"
+        }.Select(name => new object[] { name });
+
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public async Task Screen_opens_for_the_administrator(string screen)
+        {
+            HttpClient client = await app.SignIn();
+            HttpResponseMessage response = await client.GetAsync("/Reporting/ReportViewer/" + screen);
+            string html = await response.Content.ReadAsStringAsync();
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Contains("id=\"heading\"", html);
+        }
+
+        [Fact]
+        public async Task Cancel_payment_screen_opens_and_lists_cancelled_payments()
+        {
+            HttpClient client = await app.SignIn();
+            HttpResponseMessage response = await client.GetAsync("/Reporting/CancelPayment");
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            string json = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", "CancelPayment", null, null, Range());
+            Assert.Contains("RV10CNL006", json);
+            Assert.Contains("Wrong class", json);
+            Assert.DoesNotContain("RV10CAR001", json);
+        }
+
+        public static IEnumerable<object[]> ExcelReports() => new[]
+        {
+            new object[] { "swbtransaction", Range(fromName: "Fromdate", toName: "ToDate"), "555.00" },
+            new object[] { "daybook", Range(fromName: "Fromdate", toName: "ToDate"), "\"TotalAmount\": 555.00" },
+            new object[] { "fastagpenaltysummary", new[] { "ProjectID", "1", "TODATE", Day }, "\"PenaltyAmount\": 75.00" },
+            new object[] { "consolidatedrevenue", Range(), "\"FastagAmount\": 222.00" },
+            new object[] { "wimtrafficcensusreport", Range(), "\"Overloaded\": 1" },
+            new object[] { "tolltrafficsummary", Range(), "\"TotalRevenue\": 710.00" },
+            new object[] { "avcaccuracy", Range(), "\"AccuracyPercent\": 50.00" },
+            new object[] { "monthlyfeestatement", Range(), "\"Fee\": 333.00" },
+            new object[] { "misreport", new[] { "ProjectID", "1", "Operationday", Day }, "\"Revenue\": 333.00" },
+            new object[] { "swbsummary", Range(fromName: "Fromdate", toName: "ToDate"), "\"NetSWBAmount\": 555.00" },
+            new object[] { "wimpercentagewisereport", Range(), "10% to 20%" },
+            new object[] { "hourlytraffic", Range(fromName: "Fromdate", toName: "ToDate"), "\"Hour\": \"09\"" },
+            new object[] { "shortageexcess", Range(ShiftDay, ShiftDay), "\"Declareexcess\": 0.00" },
+            new object[] { "wimtraffic", Range(), "\"TRUCKRevenue\": 50.00" },
+            new object[] { "exemptionreport", Range(), "Exemption 7" },
+            new object[] { "shortageexcesssummary", Range(ShiftDay, ShiftDay), "\"Difference\": -25.00" },
+            new object[] { "dayenddetails", new[] { "PLAZAID", "1", "ProjectID", "1", "Operationday", Day }, "\"Revenue\": 555.00" },
+            new object[] { "rfidvshhmaccuracy", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"AccuracyPercent\": 100.00" },
+            new object[] { "dtslhistory", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "rv_lanetransactions" },
+            new object[] { "vehiclemomentreport", Range().Concat(new[] { "VehicleNumber", "RV10DQR005" }).ToArray(), "RV10DQR005" },
+            new object[] { "mastertransactiondetails", Range(fromName: "FromDate", toName: "ToDate").Concat(new[] { "OperationType", "2" }).ToArray(), "F881000002" },
+            new object[] { "tranxrecounciliationandsettlements", Range(fromName: "Fromdate", toName: "ToDate"), "\"SettledAmount\": 200.00" },
+            new object[] { "ejectiontraffic", Range().Concat(new[] { "ClassText", "All" }).ToArray(), "RV10EJT007" },
+            new object[] { "anprandtcvrnaccuracy", Range(), "\"ANPRVRN\": \"RV10TRX002\"" },
+            new object[] { "wimvsswbaccuracy", Range(fromName: "Fromdate", toName: "ToDate"), "\"SWBWeight\": 29000" },
+            new object[] { "exemptionimagewise", Range().Concat(new[] { "ExemptionTypeText", "All" }).ToArray(), "RV10EXM003" },
+            new object[] { "wimvehicleprocesstime", Range(), "\"VehicleProcessTime\": 15" },
+            new object[] { "tmschangereport", Range(fromName: "FromDate", toName: "ToDate"), "RV fare changed" },
+            new object[] { "loginusingroaster", Range(), "05:59:00" },
+            new object[] { "onlineoffline", Range(ShiftDay, ShiftDay), "\"Duration\": 480" },
+            new object[] { "hardwareincidentstatus", Range(), "RV barrier" },
+            new object[] { "suspiciousdetails", Range(), "rvsuspect" },
+            new object[] { "annualpassreport", Range(), "RV10APS004" },
+            new object[] { "fastagbankamountcomparison", Range(), "\"Difference\": 22.00" },
+            new object[] { "dqrpaymentreport", Range(), "RV10DQR005" },
+            new object[] { "rssireport", Range(), "\"TotalRFIDReadCount\": 42" },
+            new object[] { "tollplazaperformance", Range(), "\"Violations\": 0" }
+        };
+
+        [Theory]
+        [MemberData(nameof(ExcelReports))]
+        public async Task Report_search_returns_the_rows_its_procedure_computes(string reportName, string[] parameters, string expected)
+        {
+            HttpClient client = await app.SignIn();
+            string json = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", reportName, null, null, parameters);
+            Assert.Contains(expected, json);
+        }
+
+        public static IEnumerable<object[]> PdfReports() => new[]
+        {
+            new object[] { "iavctransaction", Iavc(), "7710002" },
+            new object[] { "transactionvrn", Range(), "RV10TRX002" },
+            new object[] { "wimoverloaddetail", Range(fromName: "Fromdate", toName: "ToDate"), "30000" },
+            new object[] { "schedulemreport", new[] { "ProjectID", "1", "FilterMonth", "2031-05" }, "Truck" },
+            new object[] { "schedulentrafficreport", new[] { "ProjectID", "1", "CurrentWeekStart", "2031-05-05", "CurrentWeekEnd", "2031-05-11",
+                "PreviousWeekStart", "2031-04-28", "PreviousWeekEnd", "2031-05-04", "PreviousYearCurrentWeekStart", "2030-05-06", "PreviousYearCurrentWeekEnd", "2030-05-12" }, "Multi Axle Vehicle" },
+            new object[] { "monthlytrafficrevenue", new[] { "ProjectID", "1", "FilerMonth", "2031-05" }, "710" },
+            new object[] { "classwisetraffic", Range(), "Truck" },
+            new object[] { "wimaxledetail", Range(fromName: "Fromdate", toName: "ToDate"), "10000" },
+            new object[] { "shiftenddetails", new[] { "PLAZAID", "1", "ProjectID", "1", "Operationday", ShiftDay, "Shift", "2" }, "625" },
+            new object[] { "exemptionreport", Range(), "Exemption 7" },
+            new object[] { "wimtraffic", Range(), "Total" }
+        };
+
+        [Theory]
+        [MemberData(nameof(PdfReports))]
+        public async Task Report_pdf_holds_the_rows_its_procedure_computes(string reportName, string[] parameters, string expected)
+        {
+            HttpClient client = await app.SignIn();
+            string fileName = await PostReport(client, "/Reporting/ReportViewer/GenerateReport", reportName, "Report", "Report", parameters);
+            Assert.EndsWith(".pdf", fileName);
+            Assert.Contains(expected, PdfText(fileName));
+        }
+
+        [Fact]
+        public async Task Day_end_details_refuse_a_day_with_shifts_pending_cashup()
+        {
+            HttpClient client = await app.SignIn();
+            string answer = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", "DayEndDetails", null, null,
+                "PLAZAID", "1", "ProjectID", "1", "Operationday", ShiftDay);
+            Assert.Contains("Cashup is pending", answer);
+        }
+
+        [Fact]
+        public async Task Unknown_report_gives_no_pdf()
+        {
+            HttpClient client = await app.SignIn();
+            Assert.Equal("", await PostReport(client, "/Reporting/ReportViewer/GenerateReport", "nosuchreport", "Report", "x", Range()));
+        }
+
+        [Fact]
+        public async Task Cancel_payment_excel_exports_read_their_procedures()
+        {
+            HttpClient client = await app.SignIn();
+            string iavc = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "IavcTransaction", null, null, Iavc());
+            Assert.Contains("7710001", iavc);
+            string axles = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "WimAxleDetail", null, null, Range(fromName: "Fromdate", toName: "ToDate"));
+            Assert.Contains("\"AvgAxleWeight\": 10000", axles);
+        }
+
+        [Theory]
+        [InlineData("2031-05-01", "2031-05-10", "Select More Than 30 Days")]
+        [InlineData("2031-04-25", "2031-05-10", "RV10TRX002")]
+        public async Task Anpr_excel_needs_more_than_nine_days(string from, string to, string expected)
+        {
+            HttpClient client = await app.SignIn();
+            string answer = await PostReport(client, "/Reporting/CancelPayment/GenerateANPRExcelReport", "ANPRAccuracy", null, null,
+                "ProjectID", "1", "FROMDATE", from, "TODATE", to);
+            Assert.Contains(expected, answer);
+        }
+
+        [Fact]
+        public async Task Cancel_payment_pdf_download_renders_the_template_over_the_rows()
+        {
+            HttpClient client = await app.SignIn();
+            string fileName = await PostReport(client, "/Reporting/CancelPayment/DownloadPdfReport", "wimoverloaddetail", "Report", "RVWimOverload",
+                Range(fromName: "Fromdate", toName: "ToDate"));
+            Assert.Equal("RVWimOverload.pdf", fileName);
+            string text = PdfText(fileName);
+            Assert.Contains("RVWimOverload", text);
+            Assert.Contains("RV10TRK002", text);
+        }
+    }
+}
