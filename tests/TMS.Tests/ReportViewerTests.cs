@@ -256,16 +256,18 @@ namespace TMS.Tests
             Assert.Contains(expected, answer);
         }
 
-        [Fact]
-        public async Task Cancel_payment_pdf_download_renders_the_template_over_the_rows()
+        [Theory]
+        [InlineData("wimoverloaddetail", "RVWimOverload", "RV10TRK002")]
+        [InlineData("transactionsearch", "RVTransactions", "RV10CAR001")]
+        public async Task Pdf_download_renders_the_report_template_over_the_rows(string reportName, string file, string expected)
         {
             HttpClient client = await app.SignIn();
-            string fileName = await PostReport(client, "/Reporting/CancelPayment/DownloadPdfReport", "wimoverloaddetail", "Report", "RVWimOverload",
+            string fileName = await PostReport(client, "/Reporting/CancelPayment/DownloadPdfReport", reportName, "Report", file,
                 Range(fromName: "Fromdate", toName: "ToDate"));
-            Assert.Equal("RVWimOverload.pdf", fileName);
+            Assert.Equal(file + ".pdf", fileName);
             string text = PdfText(fileName);
-            Assert.Contains("RVWimOverload", text);
-            Assert.Contains("RV10TRK002", text);
+            Assert.Contains("Demo Toll Project", text);
+            Assert.Contains(expected, text);
         }
     }
 }

@@ -1223,3 +1223,226 @@
         UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData
     });
 })(window, window.jQuery);
+
+// ---- ReportViewer ----
+// Report screens: the PDF of a report (viewed or downloaded), the Excel (CSV) exports of report
+// data and the few page helpers the report views call and do not define. Guarded like the block
+// above, and each function is set only when nothing defines it yet, so a view's own function wins.
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsReportViewerLoaded) {
+        return;
+    }
+    window.tmsReportViewerLoaded = true;
+
+    function busy(on) {
+        if (on) { $(".loader").show(); $("#btnGenerateReport").attr("disabled", true); }
+        else { $(".loader").hide(); $("#btnGenerateReport").removeAttr("disabled"); }
+    }
+
+    function showSection(index) {
+        window.selectedIndex = index;
+        if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); }
+        $("#btnBack").show();
+    }
+
+    // The sections of a report answer: a data set ({"Table": [...], ...}), an array of rows, or
+    // several of these joined with "~".
+    function sections(text) {
+        var list = [];
+        $.each(String(text || "").split("~"), function (i, part) {
+            var value;
+            try { value = JSON.parse(part); } catch (e) { return; }
+            if ($.isArray(value)) { list.push(value); }
+            else if (value && typeof value === "object") { $.each(value, function (name, rows) { if ($.isArray(rows)) { list.push(rows); } }); }
+        });
+        return list;
+    }
+
+    function csvCell(value) {
+        var text = value === null || value === undefined ? "" : String(value);
+        return /[",\n]/.test(text) ? '"' + text.replace(/"/g, '""') + '"' : text;
+    }
+
+    function rowsToCsv(rows) {
+        if (!rows.length) { return ""; }
+        if (typeof rows[0] !== "object") { return $.map(rows, csvCell).join("\n") + "\n"; }
+        var columns = Object.keys(rows[0]);
+        return columns.map(csvCell).join(",") + "\n" + $.map(rows, function (row) {
+            return columns.map(function (c) { return csvCell(row[c]); }).join(",");
+        }).join("\n") + "\n";
+    }
+
+    function saveCsv(name, text) {
+        var link = document.createElement("a");
+        link.href = URL.createObjectURL(new Blob([text], { type: "text/csv;charset=utf-8" }));
+        link.download = (name || "Report") + "_" + new Date().toISOString().slice(0, 10) + ".csv";
+        document.body.appendChild(link);
+        link.click();
+        document.body.removeChild(link);
+    }
+
+    // Writes every section of a report answer into one CSV file; false when there is no row.
+    function exportAnswer(text, reportName) {
+        if (/"status"\s*:\s*"alert"/i.test(text || "")) {
+            Message(JSON.parse(text)[0].Message, "alert");
+            return false;
+        }
+        var parts = $.grep(sections(text), function (rows) { return rows.length > 0; });
+        if (!parts.length) {
+            Message("No record found", "alert");
+            return false;
+        }
+        saveCsv(reportName, $.map(parts, rowsToCsv).join("\n"));
+        return true;
+    }
+
+    function postReport(url, reportName, parameter, done, extra) {
+        busy(true);
+        $.ajax({
+            type: "POST", url: url, dataType: "text", contentType: "application/x-www-form-urlencoded; charset=utf-8",
+            data: $.extend({ reportName: reportName, spParam: parameter || [] }, extra || {}),
+            success: done,
+            error: function () { Message("Report could not be generated", "error"); },
+            complete: function () { busy(false); }
+        });
+    }
+
+    // The report's data (GeneratedExcel of the report viewer) exported as CSV.
+    function exportReport(reportName, parameter, url) {
+        postReport(url || "/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, function (text) { exportAnswer(text, reportName); });
+    }
+
+    function pageParam() {
+        return typeof window.GetParam === "function" ? window.GetParam() : (window.parameter || []);
+    }
+
+    function downloadChoice() {
+        return $('input[name=report]:checked', '.download_report').val();
+    }
+
+    // Opens or downloads a PDF the program wrote under /report-viewer/web/report/.
+    function DownloadPDFReport(url, reportName) {
+        var link = document.createElement("a");
+        link.href = url;
+        link.download = (reportName || "Report") + ".pdf";
+        document.body.appendChild(link);
+        link.click();
+        document.body.removeChild(link);
+    }
+
+    // The PDF of a report: downloaded when "PDF" is chosen, otherwise shown in the page's report area.
+    function GenerateReport(reportName, parameterList, heading, asyncronous) {
+        var status = "";
+        busy(true);
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GenerateReport", dataType: "text", async: asyncronous !== false,
+            contentType: "application/x-www-form-urlencoded; charset=utf-8",
+            data: { reportName: reportName, spParam: parameterList || [], Report: typeof heading === "string" ? $.trim(heading) : "" },
+            success: function (result) {
+                if (!result || result === "error") {
+                    Message(result === "error" ? "Report could not be generated" : "No report for this selection", "alert");
+                    status = "fail";
+                    return;
+                }
+                var url = window.location.origin + "/report-viewer/web/report/" + result;
+                if (downloadChoice() === "pdf") {
+                    DownloadPDFReport(url, reportName);
+                } else {
+                    $("#divReportContainer").html('<iframe src="' + url + '" style="width:100%;height:100%;min-height:440px;border:0"></iframe>');
+                    showSection(2);
+                }
+                status = "success";
+            },
+            error: function () { Message("Report could not be generated", "error"); status = "fail"; },
+            complete: function () { busy(false); }
+        });
+        return status;
+    }
+
+    function ExportPdf(reportName, heading, parameter) {
+        var list = (parameter && parameter.length) ? parameter : pageParam();
+        busy(true);
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GenerateReport", dataType: "text",
+            data: { reportName: reportName, spParam: list, Report: heading || "" },
+            success: function (result) {
+                if (result && result !== "error") { DownloadPDFReport(window.location.origin + "/report-viewer/web/report/" + result, reportName); }
+                else { Message("No record found", "alert"); }
+            },
+            complete: function () { busy(false); }
+        });
+    }
+
+    // Shows the report's tables in the page's report area (day end and shift end details).
+    function showTables(reportName, parameter) {
+        postReport("/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, function (text) {
+            if (/"status"\s*:\s*"alert"/i.test(text || "")) {
+                Message(JSON.parse(text)[0].Message, "alert");
+                return;
+            }
+            var html = $.map($.grep(sections(text), function (rows) { return rows.length && typeof rows[0] === "object"; }), function (rows) {
+                var columns = Object.keys(rows[0]);
+                return '<table class="w3-table w3-bordered w3-small"><tr>' + $.map(columns, function (c) { return "<th>" + $("<i>").text(c).html() + "</th>"; }).join("") + "</tr>"
+                    + $.map(rows, function (row) { return "<tr>" + $.map(columns, function (c) { return "<td>" + $("<i>").text(row[c] === null ? "" : row[c]).html() + "</td>"; }).join("") + "</tr>"; }).join("") + "</table>";
+            }).join("<br/>");
+            if (!html) { Message("No record found", "alert"); return; }
+            $("#divReportContainer").html(html);
+            showSection(2);
+        });
+    }
+
+    // A generic filter of date range, lanes and plaza, for pages that call GetParam without defining it.
+    function GetParam() {
+        var list = [];
+        list.push({ Param: "ProjectID", Value: $("#hdnProjectID").val() || 1, DbType: "int32" });
+        list.push({ Param: "Fromdate", Value: $("#txtFromDate").val(), DbType: "date" });
+        list.push({ Param: "ToDate", Value: $("#txtToDate").val(), DbType: "date" });
+        list.push({ Param: "LaneID", Value: (GetComboItems("ddlLaneName") || "0").replace(/,\s*$/, "") || "0", DbType: "string" });
+        return list;
+    }
+
+    function answerRows(text) {
+        var parts = sections(text);
+        return parts.length ? parts[0] : [];
+    }
+
+    var helpers = {
+        GenerateReport: GenerateReport,
+        DownloadPDFReport: DownloadPDFReport,
+        ExportPdf: ExportPdf,
+        GetParam: GetParam,
+        GeneratedExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        GenerateExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        GeneratedExcelDQRPayment: function (reportName) { exportReport(reportName, pageParam()); },
+        GeneratedEjectionExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        TransactionSettlementCSV: function () { exportReport("TranxRecounciliationAndSettlements", pageParam()); },
+        ExportToExcel: function (reportName) { exportReport(typeof reportName === "string" ? reportName : "Hourlytraffic", pageParam()); },
+        ExportToExcel_NH2: function (reportName) { exportReport(reportName, pageParam()); },
+        ExporttoExcel: function (data, reportName) { exportAnswer(data, reportName); },
+        ExporttoExcel_NH2: function (data, reportName) { exportAnswer(data, reportName); },
+        ExportAVCToExcel: function (data, reportName) { exportAnswer(data, reportName); },
+        ExportAVCToExcel_NH2: function (data, reportName) { exportAnswer(data, reportName); },
+        ExportWimOverloadToExcel: function (rows) { if (rows && rows.length) { saveCsv("WimOverloadDetail", rowsToCsv(rows)); } else { Message("No record found", "alert"); } },
+        ExportPivottoExcel: function (rows, title) { if (rows && rows.length) { saveCsv(title, rowsToCsv(typeof rows === "string" ? answerRows(rows) : rows)); } else { Message("No record found", "alert"); } },
+        GetTransactionDetailFromExportedPath: function (path, reportName) { if (path) { DownloadPDFReport(window.location.origin + "/" + String(path).replace(/^\/+/, ""), reportName); } },
+        DayEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
+        ShiftEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
+        ExpandSidebar: function () { $("#q-container-sidebar").show(); },
+        Back: function () { window.selectedIndex = 0; if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); } $("#btnBack").hide(); },
+        ReportScreenExcel: function (reportName, parameter, url) { exportReport(reportName, parameter, url); },
+        ReportScreenDownload: function (reportName, parameter, fileName) {
+            postReport("/Reporting/CancelPayment/DownloadPdfReport", reportName, parameter, function (result) {
+                if (!result || result === "error") { Message("Report could not be generated", "alert"); return; }
+                var url = window.location.origin + "/report-viewer/web/report/" + result;
+                if (downloadChoice() === "pdf") { DownloadPDFReport(url, reportName); }
+                else { $("#divReportContainer").html('<iframe src="' + url + '" style="width:100%;height:100%;min-height:440px;border:0"></iframe>'); showSection(2); }
+            }, { Report: fileName });
+        }
+    };
+    $.each(helpers, function (name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    });
+})(window, window.jQuery);
