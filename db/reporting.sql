@@ -17,15 +17,13 @@ CREATE TABLE IF NOT EXISTS lanerfidreads (
   RSSI INT NOT NULL DEFAULT 0, ReadCount INT NOT NULL DEFAULT 1, ReadDateTime DATETIME NULL
 );
 
--- Classes, lanes and the plaza's logo path read by the reports.
+-- Classes the reports group by.
 INSERT IGNORE INTO msubclass (SubClassID, ClassID, SubClassName, ShortName, MaxWeight) VALUES
   (1, 1, 'Car/Jeep/Van', 'CAR', 7500), (2, 2, 'Light Commercial Vehicle', 'LCV', 12000), (3, 3, 'Bus', 'BUS', 18500),
   (4, 4, 'Truck', 'TRUCK', 25000), (5, 5, 'Multi Axle Vehicle', 'MAV', 40000);
 INSERT IGNORE INTO mclassessub (SubClassID, ClassID, ShortDescription, Description) VALUES
   (1, 1, 'CAR', 'Car/Jeep/Van'), (2, 2, 'LCV', 'Light Commercial Vehicle'), (3, 3, 'BUS', 'Bus'),
   (4, 4, 'TRUCK', 'Truck'), (5, 5, 'MAV', 'Multi Axle Vehicle');
-INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneDirectionID) VALUES
-  (1, 1, 'L01', 1), (2, 1, 'L02', 2);
 
 -- Module pages of the report screens (Reporting module 5, groups 101-105) and the
 -- administrator's rights on them.
