@@ -12,6 +12,7 @@ using RalleLor.TMS.CommonLibrary;
 
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers;
+using ISession = NHibernate.ISession;
 
 public class PassParametersController : Controller
     {
@@ -186,7 +187,7 @@ public class PassParametersController : Controller
             {
                 using (ISession session = NHibernateHelper.OpenSession())
                 {
-                    var passParametersQuery = session.CreateSQLQuery("SELECT st.ID,st.PassType,st.CategoryName,st.Description,st.FeeAmount,Active from [ShowPass] st;")
+                    var passParametersQuery = session.CreateSQLQuery("SELECT st.ID,st.PassType,st.CategoryName,st.Description,st.FeeAmount,Active from ShowPass st;")
                         .AddEntity("st", typeof(ShowPass)).List();
                     passList = JsonConvert.SerializeObject(passParametersQuery);
                 }
