@@ -33,7 +33,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Create(Client newClient)
         {
             string Message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
-            using (ISession session = NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -113,7 +113,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Edit(int id, Client clientData, bool checkDupli)
         {
             string Message = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
-            using (ISession session = NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -274,7 +274,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string GetRecord(int id)
         {
             string getList = "";
-            using (ISession session = NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -295,7 +295,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string GetList()
         {
             string getList = "";
-            using (ISession session = NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -316,7 +316,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Delete(int id)
         {
-            using (ISession session = NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 string Message = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
                 try

@@ -39,7 +39,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         {
             string datalist = "";
             string _strQuery = string.Empty;
-            using (ISession session = CommonLibrary.NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -87,7 +87,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         {
             string message = CommonMessage.SaveMessage;
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
-            using (ISession session = CommonLibrary.NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 using (ITransaction transaction = session.BeginTransaction())
                 {
@@ -1058,7 +1058,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             List<SaveConfigDetails> laneConfigs = JsonConvert.DeserializeObject<List<SaveConfigDetails>>(jsonData.Replace("\"", ""));
             int totallane = 0, plazaId = 0;
-            using (ISession session = CommonLibrary.NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 using (ITransaction transaction = session.BeginTransaction())
                 {
@@ -1388,7 +1388,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Delete(int id, int plazaId)
         {
             string message = string.Empty;
-            using (ISession session = CommonLibrary.NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
 
                 using (ITransaction transaction = session.BeginTransaction())
@@ -1436,7 +1436,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string UpdateLaneConfig(int id, int PlazaID)
         {
             string message = string.Empty;
-            using (ISession session = CommonLibrary.NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1476,7 +1476,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
             string _strQuery = string.Empty;
 
             ShowLaneConfigDetail configDetail = new ShowLaneConfigDetail();
-            using (ISession session = CommonLibrary.NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1515,7 +1515,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string GetLaneParameters(int id)
         {
             string message = string.Empty;
-            using (ISession session = CommonLibrary.NHibernateHelper.OpenSession())
+            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {

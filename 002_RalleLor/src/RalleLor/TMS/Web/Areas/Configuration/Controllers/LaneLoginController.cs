@@ -80,7 +80,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Create(LaneLogin newLaneLogin)
         {
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
-            using (var session = RalleLor.TMS.CommonLibrary.NHibernateHelper.OpenSession())
+            using (var session = RalleLor.TMS.CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -135,7 +135,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Edit(int id, LaneLogin laneLoginData, bool checkDupli)
         {
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
-            using (var session = CommonLibrary.NHibernateHelper.OpenSession())
+            using (var session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -206,7 +206,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string GetList()
         {
             string JsonArray = "";
-            using (var session = CommonLibrary.NHibernateHelper.OpenSession())
+            using (var session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -232,7 +232,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         [HttpPost]
         public string Delete(int id, int LaneOptTypeID)
         {
-            using (var session = RalleLor.TMS.CommonLibrary.NHibernateHelper.OpenSession())
+            using (var session = RalleLor.TMS.CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 string result = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
                 try

@@ -3,7 +3,7 @@ using FluentNHibernate.Cfg.Db;
 using NHibernate;
 using RalleLor.TMS.CommonLibrary.Helper;
 
-namespace RalleLor.TMS.CommonLibrary
+namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     public static class NHibernateHelper
     {
