@@ -42,6 +42,11 @@
             .replace(/>/g, "&gt;").replace(/"/g, "&quot;").replace(/'/g, "&#39;");
     }
 
+    // Returns a value as trimmed text ("" for null/undefined).
+    function trim(value) {
+        return String(value == null ? "" : value).trim();
+    }
+
     // Pads a number to two digits.
     function pad2(n) {
         return ("0" + n).slice(-2);
@@ -51,7 +56,7 @@
     function parseJson(text) {
         var value = text;
         for (var i = 0; i < 2 && typeof value === "string"; i++) {
-            if (!$.trim(value)) {
+            if (!trim(value)) {
                 return null;
             }
             try {
@@ -65,7 +70,7 @@
 
     // Returns the first element of an array answer, or the answer itself.
     function first(value) {
-        return $.isArray(value) ? value[0] : value;
+        return Array.isArray(value) ? value[0] : value;
     }
 
     // Sends a synchronous form-encoded POST and returns the answer text (null on failure).
@@ -93,9 +98,9 @@
 
     // Turns a list answer ([{index, value}] or [[id, text, ...]]) into {value, text, disabled} items.
     function toOptions(list) {
-        return $.map($.isArray(list) ? list : [], function (row) {
-            if ($.isArray(row)) {
-                return { value: row[0], text: row[1], disabled: row.length > 4 && (row[3] == 0 || row[4] == 0) };
+        return $.map(Array.isArray(list) ? list : [], function (row) {
+            if (Array.isArray(row)) {
+                return { value: row[0], text: row[1], disabled: row.length > 2 && (row[3] == 0 || row[4] == 0) };
             }
             return row ? { value: row.index !== undefined ? row.index : row.ID, text: row.value !== undefined ? row.value : row.Description } : null;
         });
@@ -136,7 +141,7 @@
 
     // Parses a date, date-time or time-less value (yyyy-mm-dd[Thh:mm[:ss]] or dd-mm-yyyy); null if invalid.
     function parseDate(value, time) {
-        var s = $.trim(value) + (time ? " " + $.trim(time) : "");
+        var s = trim(value) + (time ? " " + trim(time) : "");
         var m = /^(\d{4})-(\d{1,2})-(\d{1,2})(?:[T ](\d{1,2}):(\d{2})(?::(\d{2}))?)?/.exec(s) ||
             /^(\d{1,2})[-\/](\d{1,2})[-\/](\d{4})(?: (\d{1,2}):(\d{2})(?::(\d{2}))?)?/.exec(s);
         if (!m) {
@@ -414,7 +419,7 @@
     function GetPlazaDetailForReport(mode) {
         if (!plazaDetailCache) {
             var list = parseJson(postSync("/Home/GetPlazaDetailForExcel"));
-            plazaDetailCache = $.isArray(list) && list.length ? list : [{}];
+            plazaDetailCache = Array.isArray(list) && list.length ? list : [{}];
             $.each(plazaDetailCache, function (i, row) {
                 $.each(["ProjectName", "PlazaName", "PlazaAddress", "PhoneNo", "PrintedBy"], function (j, key) {
                     row[key] = row[key] == null ? "" : row[key];
@@ -441,22 +446,22 @@
 
     // Fails with msg when the control's value is empty or only spaces.
     function RequiredValue(target, msg) {
-        return $.trim(ctl(target).val() || "") === "" ? fail(target, msg) : true;
+        return trim(ctl(target).val() || "") === "" ? fail(target, msg) : true;
     }
 
     // Fails with msg when a filled-in value consists only of spaces.
     function RequiredValueCheckWhiteSpace(target, msg) {
         var value = String(ctl(target).val() || "");
-        return value !== "" && $.trim(value) === "" ? fail(target, msg) : true;
+        return value !== "" && trim(value) === "" ? fail(target, msg) : true;
     }
 
     // Fails with msg when no real option is chosen (nothing, 0, or a "-Select-" item).
     function RequiredDropdown(target, msg) {
         var value = ctl(target).val();
-        if ($.isArray(value)) {
+        if (Array.isArray(value)) {
             value = $.grep(value, function (v) { return v !== "0" && v !== ""; }).length ? "1" : "";
         }
-        value = $.trim(value == null ? "" : String(value));
+        value = trim(value);
         return value === "" || value === "0" || value === "-1" || value.charAt(0) === "-" ? fail(target, msg) : true;
     }
 
@@ -467,7 +472,7 @@
 
     // Fails with msg when the short name is longer than the name.
     function ShortNameValidate(nameId, shortNameId, msg) {
-        return $.trim(ctl(shortNameId).val()).length > $.trim(ctl(nameId).val()).length ? fail(shortNameId, msg) : true;
+        return trim(ctl(shortNameId).val()).length > trim(ctl(nameId).val()).length ? fail(shortNameId, msg) : true;
     }
 
     // Fails with msg when the date in the control lies after today (or after now for a date-time).
@@ -506,7 +511,7 @@
 
     // On leaving a date field: clears and reports a value that is not a real date with a 4-digit year.
     function ValidateDate(target) {
-        var $c = ctl(target), value = $.trim($c.val() || "");
+        var $c = ctl(target), value = trim($c.val() || "");
         if (value === "" || parseDate(value) && /^(\d{4}-|\d{1,2}[-\/]\d{1,2}[-\/]\d{4})/.test(value)) {
             return true;
         }
@@ -551,19 +556,19 @@
 
     // Fails with msg when a filled-in value holds no letter (only digits or special characters).
     function ValidateAlphaNumeric(target, msg) {
-        var value = $.trim(ctl(target).val() || "");
+        var value = trim(ctl(target).val() || "");
         return value !== "" && !/[A-Za-z]/.test(value) ? fail(target, msg) : true;
     }
 
     // Fails with msg when a filled-in value holds no letter or digit (only special characters).
     function ValidateNotOnlySplChar(target, msg) {
-        var value = $.trim(ctl(target).val() || "");
+        var value = trim(ctl(target).val() || "");
         return value !== "" && !/[A-Za-z0-9]/.test(value) ? fail(target, msg) : true;
     }
 
     // On leaving an IP field: fails when a filled-in value is not an IPv4 address (optionally :port or /port).
     function ValidateIp(target) {
-        var value = $.trim(ctl(target).val() || ""), m = /^(\d{1,3})\.(\d{1,3})\.(\d{1,3})\.(\d{1,3})(?:[:\/]\d{1,5})?$/.exec(value);
+        var value = trim(ctl(target).val() || ""), m = /^(\d{1,3})\.(\d{1,3})\.(\d{1,3})\.(\d{1,3})(?:[:\/]\d{1,5})?$/.exec(value);
         var ok = value === "" || m && +m[1] < 256 && +m[2] < 256 && +m[3] < 256 && +m[4] < 256;
         return ok ? true : fail(target, "Please enter a valid IP address");
     }
@@ -586,7 +591,7 @@
     function IsValidControl() {
         var ok = true;
         $("input[required], select[required], textarea[required]").filter(":visible:enabled").each(function () {
-            var label = $.trim($(this).closest(".draghere, .w3-row").find("label").first().text()) || this.id || "Value";
+            var label = trim($(this).closest(".draghere, .w3-row").find("label").first().text()) || this.id || "Value";
             ok = this.tagName === "SELECT" ? RequiredDropdown(this, label + " required") : RequiredValue(this, label + " required");
             return ok;
         });
@@ -607,7 +612,7 @@
         if (Number(mode) === 3) {
             return pad2(now.getDate()) + "-" + pad2(now.getMonth() + 1) + "-" + now.getFullYear() + " " + time + ":" + pad2(now.getSeconds());
         }
-        $.each($.isArray(controls) ? controls : [controls], function (i, id) {
+        $.each(Array.isArray(controls) ? controls : [controls], function (i, id) {
             var $c = $("#" + id), type = String($c.attr("type") || "").toLowerCase();
             $c.val(type === "datetime-local" ? date + "T" + time : type === "month" ? date.slice(0, 7) : type === "time" ? time : date);
         });
@@ -627,6 +632,17 @@
         }
         var text = pad2(date.getDate()) + "-" + pad2(date.getMonth() + 1) + "-" + date.getFullYear();
         return Number(withTime) === 1 ? text + " " + pad2(date.getHours()) + ":" + pad2(date.getMinutes()) + ":" + pad2(date.getSeconds()) : text;
+    }
+
+    // Downloads a report file the server produced (url under /report-viewer/web/report/) as "<reportName>.pdf".
+    function DownloadPDFReport(url, reportName) {
+        var a = document.createElement("a");
+        a.href = url;
+        a.download = trim(reportName || "Report").replace(/[\\\/:*?"<>|]/g, "_") + ".pdf";
+        a.target = "_blank";
+        document.body.appendChild(a);
+        a.click();
+        $(a).remove();
     }
 
     // Lays the .carousel cells out on a 3-D ring (window.cellCount cells) and turns it to window.selectedIndex.
@@ -685,8 +701,8 @@
     // Fills a select from a column list (POST /GetComboMultiItems): value = all columns but the last joined by "-", text = last column.
     function BindTwoColumn(controlId, columnList, tableName, filterOption) {
         var rows = parseJson(postSync("/GetComboMultiItems", { columnList: columnList, tableName: tableName, filterOptions: filterOption || "1=1" }));
-        var items = $.map($.isArray(rows) ? rows : [], function (row) {
-            return $.isArray(row) ? { value: row.slice(0, Math.max(row.length - 1, 1)).join("-"), text: row[row.length - 1] } : null;
+        var items = $.map(Array.isArray(rows) ? rows : [], function (row) {
+            return Array.isArray(row) ? { value: row.slice(0, Math.max(row.length - 1, 1)).join("-"), text: row[row.length - 1] } : null;
         });
         fillSelect($("#" + controlId), items, { value: 0, text: "-Select-" });
     }
@@ -745,7 +761,7 @@
     // Switches the add/edit form to "add" mode: Save button (when the user may write), Reset shown, Back hidden.
     function FormSaveMode() {
         renderFormButtons();
-        $(".btnSave").filter(function () { return $.trim($(this).text()) === "Update"; }).html('<i class="fa fa-floppy-o"></i> Save');
+        $(".btnSave").filter(function () { return trim($(this).text()) === "Update"; }).html('<i class="fa fa-floppy-o"></i> Save');
         $("#btnBack").hide();
         $("#btnCancelForm").show();
         $("#btnSave").toggle(window.rWrite !== false);
@@ -880,8 +896,8 @@
             return;
         }
         var list = parseJson(postSync("/Admin/Default/GetUIDetails", { pageName: pageName }));
-        var html = $.isArray(list) ? list[0] : null;
-        if (typeof html !== "string" || !$.trim(html)) {
+        var html = Array.isArray(list) ? list[0] : null;
+        if (typeof html !== "string" || !trim(html)) {
             return;
         }
         var $form = $("#" + pageName + "Form");
@@ -945,7 +961,7 @@
 
     // Applies the control settings dialog to the field (the layout is kept when the user saves it).
     function UpdateModelValue() {
-        var $modal = $("#uiModal"), text = $.trim($("#txtModelLabel").val());
+        var $modal = $("#uiModal"), text = trim($("#txtModelLabel").val());
         if (!$modal.length) {
             return;
         }
@@ -961,7 +977,7 @@
     // Returns the rows of a list answer as an array.
     function toRows(data) {
         var rows = typeof data === "string" ? parseJson(data) : data;
-        return $.isArray(rows) ? rows : rows ? [rows] : [];
+        return Array.isArray(rows) ? rows : rows ? [rows] : [];
     }
 
     // Builds the grid columns from the row keys: a hidden column 0, then one per key, then edit/delete or cancel buttons.
@@ -1029,7 +1045,7 @@
             html += "</tr>";
         });
         html += '<tr><td colspan="' + span + '">Total Records: ' + rows.length + "</td></tr></table>";
-        download($.trim(title || "Export") + " " + SetCurrentDateTimeToControl(["NoControl"], 3).replace(/:/g, ".") + ".xls",
+        download(trim(title || "Export") + " " + SetCurrentDateTimeToControl(["NoControl"], 3).replace(/:/g, ".") + ".xls",
             "\ufeff<html><head><meta charset=\"utf-8\"></head><body>" + html + "</body></html>", "application/vnd.ms-excel");
     }
 
@@ -1212,7 +1228,7 @@
         ValidateAlphaNumeric: ValidateAlphaNumeric, ValidateNotOnlySplChar: ValidateNotOnlySplChar,
         ValidateIp: ValidateIp, SetMaxLength: SetMaxLength, IsValidControl: IsValidControl,
         SetCurrentDateTimeToControl: SetCurrentDateTimeToControl, GetCurrentSystemDate: GetCurrentSystemDate,
-        getFormattedDate: getFormattedDate, changeCarousel: changeCarousel, rotateCarousel: rotateCarousel, BindDDL: BindDDL, BindComboData: BindComboData,
+        getFormattedDate: getFormattedDate, changeCarousel: changeCarousel, rotateCarousel: rotateCarousel, DownloadPDFReport: DownloadPDFReport, BindDDL: BindDDL, BindComboData: BindComboData,
         BindComboDataReporting: BindComboDataReporting, BindTwoColumn: BindTwoColumn, BindPlaza: BindPlaza,
         BindPlazaClosedtolling: BindPlazaClosedtolling, GetComboItems: GetComboItems, GetComboItemsText: GetComboItemsText,
         FormSaveMode: FormSaveMode, AddNew: AddNew, ClearTextBoxes: ClearTextBoxes, TextBoxFocus: TextBoxFocus,
@@ -1349,6 +1365,138 @@
                     Message("No record found", "Alert");
                 }
             }
+// ---- ReportViewer ----
+// Report screens: the PDF of a report (viewed or downloaded), the Excel (CSV) exports of report
+// data and the few page helpers the report views call and do not define. Guarded like the block
+// above, and each function is set only when nothing defines it yet, so a view's own function wins.
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsReportViewerLoaded) {
+        return;
+    }
+    window.tmsReportViewerLoaded = true;
+
+    function busy(on) {
+        if (on) { $(".loader").show(); $("#btnGenerateReport").attr("disabled", true); }
+        else { $(".loader").hide(); $("#btnGenerateReport").removeAttr("disabled"); }
+    }
+
+    function showSection(index) {
+        window.selectedIndex = index;
+        if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); }
+        $("#btnBack").show();
+    }
+
+    // The sections of a report answer: a data set ({"Table": [...], ...}), an array of rows, or
+    // several of these joined with "~".
+    function sections(text) {
+        var list = [];
+        $.each(String(text || "").split("~"), function (i, part) {
+            var value;
+            try { value = JSON.parse(part); } catch (e) { return; }
+            if ($.isArray(value)) { list.push(value); }
+            else if (value && typeof value === "object") { $.each(value, function (name, rows) { if ($.isArray(rows)) { list.push(rows); } }); }
+        });
+        return list;
+    }
+
+    function csvCell(value) {
+        var text = value === null || value === undefined ? "" : String(value);
+        return /[",\n]/.test(text) ? '"' + text.replace(/"/g, '""') + '"' : text;
+    }
+
+    function rowsToCsv(rows) {
+        if (!rows.length) { return ""; }
+        if (typeof rows[0] !== "object") { return $.map(rows, csvCell).join("\n") + "\n"; }
+        var columns = Object.keys(rows[0]);
+        return columns.map(csvCell).join(",") + "\n" + $.map(rows, function (row) {
+            return columns.map(function (c) { return csvCell(row[c]); }).join(",");
+        }).join("\n") + "\n";
+    }
+
+    function saveCsv(name, text) {
+        var link = document.createElement("a");
+        link.href = URL.createObjectURL(new Blob([text], { type: "text/csv;charset=utf-8" }));
+        link.download = (name || "Report") + "_" + new Date().toISOString().slice(0, 10) + ".csv";
+        document.body.appendChild(link);
+        link.click();
+        document.body.removeChild(link);
+    }
+
+    // Writes every section of a report answer into one CSV file; false when there is no row.
+    function exportAnswer(text, reportName) {
+        if (/"status"\s*:\s*"alert"/i.test(text || "")) {
+            Message(JSON.parse(text)[0].Message, "alert");
+            return false;
+        }
+        var parts = $.grep(sections(text), function (rows) { return rows.length > 0; });
+        if (!parts.length) {
+            Message("No record found", "alert");
+            return false;
+        }
+        saveCsv(reportName, $.map(parts, rowsToCsv).join("\n"));
+        return true;
+    }
+
+    function postReport(url, reportName, parameter, done, extra) {
+        busy(true);
+        $.ajax({
+            type: "POST", url: url, dataType: "text", contentType: "application/x-www-form-urlencoded; charset=utf-8",
+            data: $.extend({ reportName: reportName, spParam: parameter || [] }, extra || {}),
+            success: done,
+            error: function () { Message("Report could not be generated", "error"); },
+            complete: function () { busy(false); }
+        });
+    }
+
+    // The report's data (GeneratedExcel of the report viewer) exported as CSV.
+    function exportReport(reportName, parameter, url) {
+        postReport(url || "/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, function (text) { exportAnswer(text, reportName); });
+    }
+
+    function pageParam() {
+        return typeof window.GetParam === "function" ? window.GetParam() : (window.parameter || []);
+    }
+
+    function downloadChoice() {
+        return $('input[name=report]:checked', '.download_report').val();
+    }
+
+    // Opens or downloads a PDF the program wrote under /report-viewer/web/report/.
+    function DownloadPDFReport(url, reportName) {
+        var link = document.createElement("a");
+        link.href = url;
+        link.download = (reportName || "Report") + ".pdf";
+        document.body.appendChild(link);
+        link.click();
+        document.body.removeChild(link);
+    }
+
+    // The PDF of a report: downloaded when "PDF" is chosen, otherwise shown in the page's report area.
+    function GenerateReport(reportName, parameterList, heading, asyncronous) {
+        var status = "";
+        busy(true);
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GenerateReport", dataType: "text", async: asyncronous !== false,
+            contentType: "application/x-www-form-urlencoded; charset=utf-8",
+            data: { reportName: reportName, spParam: parameterList || [], Report: typeof heading === "string" ? $.trim(heading) : "" },
+            success: function (result) {
+                if (!result || result === "error") {
+                    Message(result === "error" ? "Report could not be generated" : "No report for this selection", "alert");
+                    status = "fail";
+                    return;
+                }
+                var url = window.location.origin + "/report-viewer/web/report/" + result;
+                if (downloadChoice() === "pdf") {
+                    DownloadPDFReport(url, reportName);
+                } else {
+                    $("#divReportContainer").html('<iframe src="' + url + '" style="width:100%;height:100%;min-height:440px;border:0"></iframe>');
+                    showSection(2);
+                }
+                status = "success";
+            },
+            error: function () { Message("Report could not be generated", "error"); status = "fail"; },
+            complete: function () { busy(false); }
         });
         return status;
     }
@@ -1601,8 +1749,212 @@
         BindReCashupGridView: BindReCashupGridView
     };
     $.each(published, function (name, fn) {
+    function ExportPdf(reportName, heading, parameter) {
+        var list = (parameter && parameter.length) ? parameter : pageParam();
+        busy(true);
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GenerateReport", dataType: "text",
+            data: { reportName: reportName, spParam: list, Report: heading || "" },
+            success: function (result) {
+                if (result && result !== "error") { DownloadPDFReport(window.location.origin + "/report-viewer/web/report/" + result, reportName); }
+                else { Message("No record found", "alert"); }
+            },
+            complete: function () { busy(false); }
+        });
+    }
+
+    // Shows the report's tables in the page's report area (day end and shift end details).
+    function showTables(reportName, parameter) {
+        postReport("/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, function (text) {
+            if (/"status"\s*:\s*"alert"/i.test(text || "")) {
+                Message(JSON.parse(text)[0].Message, "alert");
+                return;
+            }
+            var html = $.map($.grep(sections(text), function (rows) { return rows.length && typeof rows[0] === "object"; }), function (rows) {
+                var columns = Object.keys(rows[0]);
+                return '<table class="w3-table w3-bordered w3-small"><tr>' + $.map(columns, function (c) { return "<th>" + $("<i>").text(c).html() + "</th>"; }).join("") + "</tr>"
+                    + $.map(rows, function (row) { return "<tr>" + $.map(columns, function (c) { return "<td>" + $("<i>").text(row[c] === null ? "" : row[c]).html() + "</td>"; }).join("") + "</tr>"; }).join("") + "</table>";
+            }).join("<br/>");
+            if (!html) { Message("No record found", "alert"); return; }
+            $("#divReportContainer").html(html);
+            showSection(2);
+        });
+    }
+
+    // A generic filter of date range, lanes and plaza, for pages that call GetParam without defining it.
+    function GetParam() {
+        var list = [];
+        list.push({ Param: "ProjectID", Value: $("#hdnProjectID").val() || 1, DbType: "int32" });
+        list.push({ Param: "Fromdate", Value: $("#txtFromDate").val(), DbType: "date" });
+        list.push({ Param: "ToDate", Value: $("#txtToDate").val(), DbType: "date" });
+        list.push({ Param: "LaneID", Value: (GetComboItems("ddlLaneName") || "0").replace(/,\s*$/, "") || "0", DbType: "string" });
+        return list;
+    }
+
+    function answerRows(text) {
+        var parts = sections(text);
+        return parts.length ? parts[0] : [];
+    }
+
+    var helpers = {
+        GenerateReport: GenerateReport,
+        DownloadPDFReport: DownloadPDFReport,
+        ExportPdf: ExportPdf,
+        GetParam: GetParam,
+        GeneratedExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        GenerateExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        GeneratedExcelDQRPayment: function (reportName) { exportReport(reportName, pageParam()); },
+        GeneratedEjectionExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        TransactionSettlementCSV: function () { exportReport("TranxRecounciliationAndSettlements", pageParam()); },
+        ExportToExcel: function (reportName) { exportReport(typeof reportName === "string" ? reportName : "Hourlytraffic", pageParam()); },
+        ExportToExcel_NH2: function (reportName) { exportReport(reportName, pageParam()); },
+        ExporttoExcel: function (data, reportName) { exportAnswer(data, reportName); },
+        ExporttoExcel_NH2: function (data, reportName) { exportAnswer(data, reportName); },
+        ExportAVCToExcel: function (data, reportName) { exportAnswer(data, reportName); },
+        ExportAVCToExcel_NH2: function (data, reportName) { exportAnswer(data, reportName); },
+        ExportWimOverloadToExcel: function (rows) { if (rows && rows.length) { saveCsv("WimOverloadDetail", rowsToCsv(rows)); } else { Message("No record found", "alert"); } },
+        ExportPivottoExcel: function (rows, title) { if (rows && rows.length) { saveCsv(title, rowsToCsv(typeof rows === "string" ? answerRows(rows) : rows)); } else { Message("No record found", "alert"); } },
+        GetTransactionDetailFromExportedPath: function (path, reportName) { if (path) { DownloadPDFReport(window.location.origin + "/" + String(path).replace(/^\/+/, ""), reportName); } },
+        DayEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
+        ShiftEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
+        ExpandSidebar: function () { $("#q-container-sidebar").show(); },
+        Back: function () { window.selectedIndex = 0; if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); } $("#btnBack").hide(); },
+        ReportScreenExcel: function (reportName, parameter, url) { exportReport(reportName, parameter, url); },
+        ReportScreenDownload: function (reportName, parameter, fileName) {
+            postReport("/Reporting/CancelPayment/DownloadPdfReport", reportName, parameter, function (result) {
+                if (!result || result === "error") { Message("Report could not be generated", "alert"); return; }
+                var url = window.location.origin + "/report-viewer/web/report/" + result;
+                if (downloadChoice() === "pdf") { DownloadPDFReport(url, reportName); }
+                else { $("#divReportContainer").html('<iframe src="' + url + '" style="width:100%;height:100%;min-height:440px;border:0"></iframe>'); showSection(2); }
+            }, { Report: fileName });
+        }
+    };
+    $.each(helpers, function (name, fn) {
         if (typeof window[name] !== "function") {
             window[name] = fn;
         }
     });
 })(window, window.jQuery);
+// ---- POSInventory ----
+// Puts the page's smart-card reader into the given mode (2: read a card number for a search).
+// A reader service answers through the page's GetCardValue; with no reader on this machine
+// nothing arrives and the number is typed in instead.
+function Initialized(mode) {
+    window.cardReaderMode = mode;
+    if (typeof window.connection === "undefined") {
+        window.connection = null;
+    }
+    return window.cardReaderMode;
+}
+
+// Keeps a quantity typed into a field between min and max.
+function ValidateMaxLenth(control, min, max) {
+    var field = $(control);
+    var value = Number(field.val());
+    if (field.val() === "" || isNaN(value)) {
+        return;
+    }
+    if (value > max) {
+        field.val(max);
+    } else if (value < min) {
+        field.val(min);
+    }
+}
+// ---- end POSInventory ----
+// ---- AdminMasters ----
+// Page functions that the Admin masters screens (issue 3) call and the code above does not define.
+function adminMastersCtl(target) {
+    return typeof target === "string" ? $("#" + target) : $(target);
+}
+
+function adminMastersFail(target, msg) {
+    Message(msg, "Alert", 3000);
+    adminMastersCtl(target).focus();
+    return false;
+}
+
+// On a key event lets only characters that keyTest accepts through; otherwise checks the whole value with valueTest.
+function adminMastersCheck(target, msg, e, keyTest, valueTest) {
+    var ev = e || window.event;
+    if (ev && /^key/.test(ev.type)) {
+        var code = ev.which || ev.keyCode || 0;
+        if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
+            return true;
+        }
+        var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
+        if (keyTest(ch, String(adminMastersCtl(target).val() || ""))) {
+            return true;
+        }
+        ev.preventDefault();
+        Message(msg, "", 2000);
+        return false;
+    }
+    var value = $.trim(adminMastersCtl(target).val() || "");
+    return value === "" || valueTest(value) ? true : adminMastersFail(target, msg);
+}
+
+function adminMastersChars(target, msg, e, re) {
+    return adminMastersCheck(target, msg, e, function (ch) { return re.test(ch); },
+        function (value) { return $.grep(value.split(""), function (ch) { return !re.test(ch); }).length === 0; });
+}
+
+// Fails when the value is empty or only spaces.
+function RequiredValueSpace(target, msg) {
+    return $.trim(adminMastersCtl(target).val() || "") === "" ? adminMastersFail(target, msg) : true;
+}
+
+// Fails when a filled-in value is zero.
+function NotRequiredZero(target, msg) {
+    var value = $.trim(adminMastersCtl(target).val() || "");
+    return value !== "" && Number(value) === 0 ? adminMastersFail(target, msg) : true;
+}
+
+// Letters, digits, spaces and "-".
+function validateNames(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[A-Za-z0-9 \-]/);
+}
+
+// Letters, digits, spaces and ()=/-.
+function validateClasses(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[A-Za-z0-9 ()=\/\-]/);
+}
+
+// Digits and "+".
+function validIsdCode(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[0-9+]/);
+}
+
+// Digits only.
+function ValidMobile(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[0-9]/);
+}
+
+// Letters and digits while typing; a whole value must have the GSTIN form (15 characters).
+function ValidateGst(target, msg, e) {
+    return adminMastersCheck(target, msg, e, function (ch) { return /[A-Za-z0-9]/.test(ch); },
+        function (value) { return /^[0-9]{2}[A-Za-z]{5}[0-9]{4}[A-Za-z][1-9A-Za-z][Zz][0-9A-Za-z]$/.test(value); });
+}
+
+// First character a letter, the rest letters or digits.
+function ValidateIfcsCode(target, msg, e) {
+    return adminMastersCheck(target, msg, e, function (ch, value) { return value.length === 0 ? /[A-Za-z]/.test(ch) : /[A-Za-z0-9]/.test(ch); },
+        function (value) { return /^[A-Za-z][A-Za-z0-9]*$/.test(value); });
+}
+
+// Letters and digits only.
+function ValidateAlphabet(target, msg) {
+    var value = $.trim(adminMastersCtl(target).val() || "");
+    return value !== "" && !/^[A-Za-z0-9]+$/.test(value) ? adminMastersFail(target, msg) : true;
+}
+
+// The first two characters of a vehicle number are letters.
+function ValidateVehicle(target, msg, e) {
+    return adminMastersCheck(target, msg, e, function (ch, value) { return value.length >= 2 || /[A-Za-z]/.test(ch); },
+        function (value) { return /^[A-Za-z]{2}/.test(value); });
+}
+
+// Stores the FASTag bank form's layout, in the form the other screens store theirs.
+function SaveFastagLayout() {
+    var htmlData = $("#FastagBankForm").html().replace(/"/g, "~").replace(/</g, "(").replace(/>/g, ")");
+    SaveUILayout(htmlData, 1);
+}

@@ -18,6 +18,7 @@ using Microsoft.Extensions.Configuration;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     public class ClientController : Controller
     {
         IHostingEnvironment hostingEnvironment;

@@ -2,6 +2,8 @@
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     using FluentNHibernate.Data;
     using Microsoft.AspNetCore.Http;
     using Microsoft.AspNetCore.Mvc;

@@ -13,6 +13,7 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     public class PaymentMeansController : Controller
     {
         public IActionResult Index()

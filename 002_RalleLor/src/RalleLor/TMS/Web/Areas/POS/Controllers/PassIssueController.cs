@@ -15,6 +15,7 @@ using System.Threading.Tasks;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {
+    using ISession = NHibernate.ISession;
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
     public class PassIssueController : Controller
