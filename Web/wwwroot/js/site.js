@@ -1240,131 +1240,51 @@
     });
 })(window, window.jQuery);
 
-// ---- ReportingExcel ----
-/*
- * Excel export of the reporting screens: a report answer (a serialized DataSet, a row array or
- * "~"-joined parts of those) becomes an Excel workbook (HTML table .xls, one table per result set)
- * with the plaza header. Functions are published only where the page or another block does not
- * define them, and the block runs once although the layout loads this file twice.
- */
-(function (window, $) {
-    "use strict";
-    if (!$ || window.tmsReportingExcelLoaded) {
-        return;
-    }
-    window.tmsReportingExcelLoaded = true;
+// ---- FaultValidation ----
+// Review transaction page: the plaza list chose another plaza; the next search and the
+// image look-ups use it.
+function ChangedPlaza() {
+    var plaza = $('#ddlPlaza').val();
+    $('#hdnPlazaID').val(Array.isArray(plaza) ? plaza.join(',') : plaza);
+}
 
-    if (window.useTransactionReportSp_custom === undefined) {
-        window.useTransactionReportSp_custom = false;
+// Review transaction page: one of the transaction type lists ('Daily', 'Audit', ...) changed;
+// "All" and single types exclude each other within that list.
+function CheckTransactionType(kind) {
+    var list = $('#ddl' + kind + 'TransType');
+    var chosen = list.val() || [];
+    if (chosen.length > 1 && chosen.indexOf('All') >= 0) {
+        list.val(chosen.filter(function (v) { return v != 'All'; }));
     }
+}
 
-    function esc(value) {
-        return String(value == null ? "" : value).replace(/&/g, "&amp;").replace(/</g, "&lt;").replace(/>/g, "&gt;");
+// Review transaction page: the same rule for the class lists ('Daily', 'Audit', ...).
+function CheckTransactionClass(kind) {
+    var list = $('#ddl' + kind + 'TransClass');
+    var chosen = list.val() || [];
+    if (chosen.length > 1 && chosen.indexOf('0') >= 0) {
+        list.val(chosen.filter(function (v) { return v != '0'; }));
     }
+}
 
-    function heading() {
-        return $.trim($("#heading").text()) || "Report";
-    }
-
-    // The result sets of a report answer, each an array of row objects.
-    function reportTables(data) {
-        var parts = typeof data === "string" ? data.split("~") : [data], tables = [];
-        $.each(parts, function (i, part) {
-            var value = part;
-            for (var k = 0; k < 2 && typeof value === "string"; k++) {
-                try { value = JSON.parse(value); } catch (e) { return; }
-            }
-            if ($.isArray(value)) {
-                tables.push(value);
-            } else if (value && typeof value === "object") {
-                $.each(value, function (name, rows) {
-                    if ($.isArray(rows)) {
-                        tables.push(rows);
-                    }
-                });
-            }
+// SI review page: loads the chosen transaction (SIReview/GetReviewSITrxnData) and puts each of
+// its values into the field of the same name (txt<Name> or <Name>).
+function GetvalidateReviewData(list, row) {
+    var entity = row && row.entity ? row.entity : row;
+    $.post('/Validation/SIReview/GetReviewSITrxnData', { jsondata: JSON.stringify(entity) }, function (answer) {
+        var data = typeof answer === 'string' && answer != '' ? JSON.parse(answer) : answer;
+        var item = Array.isArray(data) ? data[0] : data;
+        $.each(item || {}, function (name, value) {
+            var field = $('#txt' + name).length ? $('#txt' + name) : $('#' + name);
+            if (field.is('input, select, textarea')) { field.val(value); } else { field.text(value == null ? '' : value); }
         });
-        return tables;
-    }
+    });
+}
 
-    function tableHtml(rows) {
-        var keys = rows.length && typeof rows[0] === "object" ? Object.keys(rows[0]) : ["Value"];
-        var html = "<table border=\"1\"><tr>";
-        $.each(keys, function (i, key) {
-            html += "<th>" + esc(key.replace(/([a-z])([A-Z])/g, "$1 $2")) + "</th>";
-        });
-        html += "</tr>";
-        $.each(rows, function (r, row) {
-            html += "<tr>";
-            $.each(keys, function (i, key) {
-                html += "<td>" + esc(typeof row === "object" ? row[key] : row) + "</td>";
-            });
-            html += "</tr>";
-        });
-        return html + "</table>";
-    }
-
-    function saveWorkbook(bodyHtml, title) {
-        var stamp = SetCurrentDateTimeToControl(["NoControl"], 3);
-        var a = document.createElement("a");
-        a.href = URL.createObjectURL(new Blob(["\ufeff<html><head><meta charset=\"utf-8\"></head><body>" + bodyHtml + "</body></html>"],
-            { type: "application/vnd.ms-excel" }));
-        a.download = $.trim(title || "Report") + " " + stamp.replace(/:/g, ".") + ".xls";
-        document.body.appendChild(a);
-        a.click();
-        setTimeout(function () { URL.revokeObjectURL(a.href); $(a).remove(); }, 1000);
-    }
-
-    // Writes the rows of a report answer to an Excel file; false (and a message) when it has no rows.
-    function ReportingExcelDownload(data, title) {
-        var tables = $.grep(reportTables(data), function (rows) { return rows.length > 0; });
-        if (!tables.length) {
-            Message("No record found", "Alert");
-            return false;
-        }
-        var head = (GetPlazaDetailForReport() || [{}])[0] || {};
-        var html = "<table border=\"1\"><tr><th>" + esc(head.PlazaName) + "<br/>" + esc(head.PlazaAddress) + "</th></tr><tr><td>" + esc(title || heading()) +
-            " &nbsp; Printed By : " + esc(head.PrintedBy) + " &nbsp; Printed Date &amp; Time : " + SetCurrentDateTimeToControl(["NoControl"], 3) + "</td></tr></table>";
-        $.each(tables, function (i, rows) {
-            html += "<br/>" + tableHtml(rows);
-        });
-        saveWorkbook(html, title || heading());
-        return true;
-    }
-
-    // Posts a report (reportName and its parameters) to url and saves the answer as an Excel file.
-    function ExportReportToExcel(url, reportName, parameter, title, done) {
-        $.ajax({
-            type: "POST", url: url, dataType: "text",
-            contentType: "application/x-www-form-urlencoded; charset=utf-8",
-            data: { reportName: reportName, spParam: parameter },
-            beforeSend: function () { $(".loader").show(); $("#btnGenerateReport").attr("disabled", true); },
-            success: function (result) {
-                var ok = result !== "" && result !== "error" && ReportingExcelDownload(result, title || heading());
-                if (result === "" || result === "error") {
-                    Message("No record found", "Alert");
-                }
-                if (typeof done === "function") {
-                    done(ok, result);
-                }
-            },
-            complete: function () { $(".loader").hide(); $("#btnGenerateReport").removeAttr("disabled"); }
-        });
-    }
-
-    // Report export through the report viewer's Excel generator; answers "success" or "error".
-    function GenerateReportDownload(reportName, parameter, title) {
-        var status = "error";
-        $.ajax({
-            type: "POST", url: "/Reporting/ReportViewer/GeneratedExcel", dataType: "text", async: false,
-            data: { reportName: reportName, spParam: parameter },
-            success: function (result) {
-                if (result !== "" && result !== "error" && ReportingExcelDownload(result, title)) {
-                    status = "success";
-                } else if (result === "" || result === "error") {
-                    Message("No record found", "Alert");
-                }
-            }
+// Opens the side menu (the SI review page starts with it expanded).
+function ExpandSidebar() {
+    $('body').removeClass('sidebar-toggled');
+    $('.sidebar').removeClass('toggled');
 // ---- ReportViewer ----
 // Report screens: the PDF of a report (viewed or downloaded), the Excel (CSV) exports of report
 // data and the few page helpers the report views call and do not define. Guarded like the block
@@ -1497,6 +1417,345 @@
             },
             error: function () { Message("Report could not be generated", "error"); status = "fail"; },
             complete: function () { busy(false); }
+        });
+        return status;
+    }
+
+    function ExportPdf(reportName, heading, parameter) {
+        var list = (parameter && parameter.length) ? parameter : pageParam();
+        busy(true);
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GenerateReport", dataType: "text",
+            data: { reportName: reportName, spParam: list, Report: heading || "" },
+            success: function (result) {
+                if (result && result !== "error") { DownloadPDFReport(window.location.origin + "/report-viewer/web/report/" + result, reportName); }
+                else { Message("No record found", "alert"); }
+            },
+            complete: function () { busy(false); }
+        });
+    }
+
+    // Shows the report's tables in the page's report area (day end and shift end details).
+    function showTables(reportName, parameter) {
+        postReport("/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, function (text) {
+            if (/"status"\s*:\s*"alert"/i.test(text || "")) {
+                Message(JSON.parse(text)[0].Message, "alert");
+                return;
+            }
+            var html = $.map($.grep(sections(text), function (rows) { return rows.length && typeof rows[0] === "object"; }), function (rows) {
+                var columns = Object.keys(rows[0]);
+                return '<table class="w3-table w3-bordered w3-small"><tr>' + $.map(columns, function (c) { return "<th>" + $("<i>").text(c).html() + "</th>"; }).join("") + "</tr>"
+                    + $.map(rows, function (row) { return "<tr>" + $.map(columns, function (c) { return "<td>" + $("<i>").text(row[c] === null ? "" : row[c]).html() + "</td>"; }).join("") + "</tr>"; }).join("") + "</table>";
+            }).join("<br/>");
+            if (!html) { Message("No record found", "alert"); return; }
+            $("#divReportContainer").html(html);
+            showSection(2);
+        });
+    }
+
+    // A generic filter of date range, lanes and plaza, for pages that call GetParam without defining it.
+    function GetParam() {
+        var list = [];
+        list.push({ Param: "ProjectID", Value: $("#hdnProjectID").val() || 1, DbType: "int32" });
+        list.push({ Param: "Fromdate", Value: $("#txtFromDate").val(), DbType: "date" });
+        list.push({ Param: "ToDate", Value: $("#txtToDate").val(), DbType: "date" });
+        list.push({ Param: "LaneID", Value: (GetComboItems("ddlLaneName") || "0").replace(/,\s*$/, "") || "0", DbType: "string" });
+        return list;
+    }
+
+    function answerRows(text) {
+        var parts = sections(text);
+        return parts.length ? parts[0] : [];
+    }
+
+    var helpers = {
+        GenerateReport: GenerateReport,
+        DownloadPDFReport: DownloadPDFReport,
+        ExportPdf: ExportPdf,
+        GetParam: GetParam,
+        GeneratedExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        GenerateExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        GeneratedExcelDQRPayment: function (reportName) { exportReport(reportName, pageParam()); },
+        GeneratedEjectionExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        TransactionSettlementCSV: function () { exportReport("TranxRecounciliationAndSettlements", pageParam()); },
+        ExportToExcel: function (reportName) { exportReport(typeof reportName === "string" ? reportName : "Hourlytraffic", pageParam()); },
+        ExportToExcel_NH2: function (reportName) { exportReport(reportName, pageParam()); },
+        ExporttoExcel: function (data, reportName) { exportAnswer(data, reportName); },
+        ExporttoExcel_NH2: function (data, reportName) { exportAnswer(data, reportName); },
+        ExportAVCToExcel: function (data, reportName) { exportAnswer(data, reportName); },
+        ExportAVCToExcel_NH2: function (data, reportName) { exportAnswer(data, reportName); },
+        ExportWimOverloadToExcel: function (rows) { if (rows && rows.length) { saveCsv("WimOverloadDetail", rowsToCsv(rows)); } else { Message("No record found", "alert"); } },
+        ExportPivottoExcel: function (rows, title) { if (rows && rows.length) { saveCsv(title, rowsToCsv(typeof rows === "string" ? answerRows(rows) : rows)); } else { Message("No record found", "alert"); } },
+        GetTransactionDetailFromExportedPath: function (path, reportName) { if (path) { DownloadPDFReport(window.location.origin + "/" + String(path).replace(/^\/+/, ""), reportName); } },
+        DayEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
+        ShiftEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
+        ExpandSidebar: function () { $("#q-container-sidebar").show(); },
+        Back: function () { window.selectedIndex = 0; if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); } $("#btnBack").hide(); },
+        ReportScreenExcel: function (reportName, parameter, url) { exportReport(reportName, parameter, url); },
+        ReportScreenDownload: function (reportName, parameter, fileName) {
+            postReport("/Reporting/CancelPayment/DownloadPdfReport", reportName, parameter, function (result) {
+                if (!result || result === "error") { Message("Report could not be generated", "alert"); return; }
+                var url = window.location.origin + "/report-viewer/web/report/" + result;
+                if (downloadChoice() === "pdf") { DownloadPDFReport(url, reportName); }
+                else { $("#divReportContainer").html('<iframe src="' + url + '" style="width:100%;height:100%;min-height:440px;border:0"></iframe>'); showSection(2); }
+            }, { Report: fileName });
+        }
+    };
+    $.each(helpers, function (name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    });
+})(window, window.jQuery);
+// ---- POSInventory ----
+// Puts the page's smart-card reader into the given mode (2: read a card number for a search).
+// A reader service answers through the page's GetCardValue; with no reader on this machine
+// nothing arrives and the number is typed in instead.
+function Initialized(mode) {
+    window.cardReaderMode = mode;
+    if (typeof window.connection === "undefined") {
+        window.connection = null;
+    }
+    return window.cardReaderMode;
+}
+
+// Keeps a quantity typed into a field between min and max.
+function ValidateMaxLenth(control, min, max) {
+    var field = $(control);
+    var value = Number(field.val());
+    if (field.val() === "" || isNaN(value)) {
+        return;
+    }
+    if (value > max) {
+        field.val(max);
+    } else if (value < min) {
+        field.val(min);
+    }
+}
+// ---- end POSInventory ----
+// ---- AdminMasters ----
+// Page functions that the Admin masters screens (issue 3) call and the code above does not define.
+function adminMastersCtl(target) {
+    return typeof target === "string" ? $("#" + target) : $(target);
+}
+
+function adminMastersFail(target, msg) {
+    Message(msg, "Alert", 3000);
+    adminMastersCtl(target).focus();
+    return false;
+}
+
+// On a key event lets only characters that keyTest accepts through; otherwise checks the whole value with valueTest.
+function adminMastersCheck(target, msg, e, keyTest, valueTest) {
+    var ev = e || window.event;
+    if (ev && /^key/.test(ev.type)) {
+        var code = ev.which || ev.keyCode || 0;
+        if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
+            return true;
+        }
+        var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
+        if (keyTest(ch, String(adminMastersCtl(target).val() || ""))) {
+            return true;
+        }
+        ev.preventDefault();
+        Message(msg, "", 2000);
+        return false;
+    }
+    var value = $.trim(adminMastersCtl(target).val() || "");
+    return value === "" || valueTest(value) ? true : adminMastersFail(target, msg);
+}
+
+function adminMastersChars(target, msg, e, re) {
+    return adminMastersCheck(target, msg, e, function (ch) { return re.test(ch); },
+        function (value) { return $.grep(value.split(""), function (ch) { return !re.test(ch); }).length === 0; });
+}
+
+// Fails when the value is empty or only spaces.
+function RequiredValueSpace(target, msg) {
+    return $.trim(adminMastersCtl(target).val() || "") === "" ? adminMastersFail(target, msg) : true;
+}
+
+// Fails when a filled-in value is zero.
+function NotRequiredZero(target, msg) {
+    var value = $.trim(adminMastersCtl(target).val() || "");
+    return value !== "" && Number(value) === 0 ? adminMastersFail(target, msg) : true;
+}
+
+// Letters, digits, spaces and "-".
+function validateNames(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[A-Za-z0-9 \-]/);
+}
+
+// Letters, digits, spaces and ()=/-.
+function validateClasses(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[A-Za-z0-9 ()=\/\-]/);
+}
+
+// Digits and "+".
+function validIsdCode(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[0-9+]/);
+}
+
+// Digits only.
+function ValidMobile(target, msg, e) {
+    return adminMastersChars(target, msg, e, /[0-9]/);
+}
+
+// Letters and digits while typing; a whole value must have the GSTIN form (15 characters).
+function ValidateGst(target, msg, e) {
+    return adminMastersCheck(target, msg, e, function (ch) { return /[A-Za-z0-9]/.test(ch); },
+        function (value) { return /^[0-9]{2}[A-Za-z]{5}[0-9]{4}[A-Za-z][1-9A-Za-z][Zz][0-9A-Za-z]$/.test(value); });
+}
+
+// First character a letter, the rest letters or digits.
+function ValidateIfcsCode(target, msg, e) {
+    return adminMastersCheck(target, msg, e, function (ch, value) { return value.length === 0 ? /[A-Za-z]/.test(ch) : /[A-Za-z0-9]/.test(ch); },
+        function (value) { return /^[A-Za-z][A-Za-z0-9]*$/.test(value); });
+}
+
+// Letters and digits only.
+function ValidateAlphabet(target, msg) {
+    var value = $.trim(adminMastersCtl(target).val() || "");
+    return value !== "" && !/^[A-Za-z0-9]+$/.test(value) ? adminMastersFail(target, msg) : true;
+}
+
+// The first two characters of a vehicle number are letters.
+function ValidateVehicle(target, msg, e) {
+    return adminMastersCheck(target, msg, e, function (ch, value) { return value.length >= 2 || /[A-Za-z]/.test(ch); },
+        function (value) { return /^[A-Za-z]{2}/.test(value); });
+}
+
+// Stores the FASTag bank form's layout, in the form the other screens store theirs.
+function SaveFastagLayout() {
+    var htmlData = $("#FastagBankForm").html().replace(/"/g, "~").replace(/</g, "(").replace(/>/g, ")");
+    SaveUILayout(htmlData, 1);
+}
+
+// ---- ReportingExcel ----
+/*
+ * Excel export of the reporting screens: a report answer (a serialized DataSet, a row array or
+ * "~"-joined parts of those) becomes an Excel workbook (HTML table .xls, one table per result set)
+ * with the plaza header. Functions are published only where the page or another block does not
+ * define them, and the block runs once although the layout loads this file twice.
+ */
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsReportingExcelLoaded) {
+        return;
+    }
+    window.tmsReportingExcelLoaded = true;
+
+    if (window.useTransactionReportSp_custom === undefined) {
+        window.useTransactionReportSp_custom = false;
+    }
+
+    function esc(value) {
+        return String(value == null ? "" : value).replace(/&/g, "&amp;").replace(/</g, "&lt;").replace(/>/g, "&gt;");
+    }
+
+    function heading() {
+        return $.trim($("#heading").text()) || "Report";
+    }
+
+    // The result sets of a report answer, each an array of row objects.
+    function reportTables(data) {
+        var parts = typeof data === "string" ? data.split("~") : [data], tables = [];
+        $.each(parts, function (i, part) {
+            var value = part;
+            for (var k = 0; k < 2 && typeof value === "string"; k++) {
+                try { value = JSON.parse(value); } catch (e) { return; }
+            }
+            if ($.isArray(value)) {
+                tables.push(value);
+            } else if (value && typeof value === "object") {
+                $.each(value, function (name, rows) {
+                    if ($.isArray(rows)) {
+                        tables.push(rows);
+                    }
+                });
+            }
+        });
+        return tables;
+    }
+
+    function tableHtml(rows) {
+        var keys = rows.length && typeof rows[0] === "object" ? Object.keys(rows[0]) : ["Value"];
+        var html = "<table border=\"1\"><tr>";
+        $.each(keys, function (i, key) {
+            html += "<th>" + esc(key.replace(/([a-z])([A-Z])/g, "$1 $2")) + "</th>";
+        });
+        html += "</tr>";
+        $.each(rows, function (r, row) {
+            html += "<tr>";
+            $.each(keys, function (i, key) {
+                html += "<td>" + esc(typeof row === "object" ? row[key] : row) + "</td>";
+            });
+            html += "</tr>";
+        });
+        return html + "</table>";
+    }
+
+    function saveWorkbook(bodyHtml, title) {
+        var stamp = SetCurrentDateTimeToControl(["NoControl"], 3);
+        var a = document.createElement("a");
+        a.href = URL.createObjectURL(new Blob(["\ufeff<html><head><meta charset=\"utf-8\"></head><body>" + bodyHtml + "</body></html>"],
+            { type: "application/vnd.ms-excel" }));
+        a.download = $.trim(title || "Report") + " " + stamp.replace(/:/g, ".") + ".xls";
+        document.body.appendChild(a);
+        a.click();
+        setTimeout(function () { URL.revokeObjectURL(a.href); $(a).remove(); }, 1000);
+    }
+
+    // Writes the rows of a report answer to an Excel file; false (and a message) when it has no rows.
+    function ReportingExcelDownload(data, title) {
+        var tables = $.grep(reportTables(data), function (rows) { return rows.length > 0; });
+        if (!tables.length) {
+            Message("No record found", "Alert");
+            return false;
+        }
+        var head = (GetPlazaDetailForReport() || [{}])[0] || {};
+        var html = "<table border=\"1\"><tr><th>" + esc(head.PlazaName) + "<br/>" + esc(head.PlazaAddress) + "</th></tr><tr><td>" + esc(title || heading()) +
+            " &nbsp; Printed By : " + esc(head.PrintedBy) + " &nbsp; Printed Date &amp; Time : " + SetCurrentDateTimeToControl(["NoControl"], 3) + "</td></tr></table>";
+        $.each(tables, function (i, rows) {
+            html += "<br/>" + tableHtml(rows);
+        });
+        saveWorkbook(html, title || heading());
+        return true;
+    }
+
+    // Posts a report (reportName and its parameters) to url and saves the answer as an Excel file.
+    function ExportReportToExcel(url, reportName, parameter, title, done) {
+        $.ajax({
+            type: "POST", url: url, dataType: "text",
+            contentType: "application/x-www-form-urlencoded; charset=utf-8",
+            data: { reportName: reportName, spParam: parameter },
+            beforeSend: function () { $(".loader").show(); $("#btnGenerateReport").attr("disabled", true); },
+            success: function (result) {
+                var ok = result !== "" && result !== "error" && ReportingExcelDownload(result, title || heading());
+                if (result === "" || result === "error") {
+                    Message("No record found", "Alert");
+                }
+                if (typeof done === "function") {
+                    done(ok, result);
+                }
+            },
+            complete: function () { $(".loader").hide(); $("#btnGenerateReport").removeAttr("disabled"); }
+        });
+    }
+
+    // Report export through the report viewer's Excel generator; answers "success" or "error".
+    function GenerateReportDownload(reportName, parameter, title) {
+        var status = "error";
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GeneratedExcel", dataType: "text", async: false,
+            data: { reportName: reportName, spParam: parameter },
+            success: function (result) {
+                if (result !== "" && result !== "error" && ReportingExcelDownload(result, title)) {
+                    status = "success";
+                } else if (result === "" || result === "error") {
+                    Message("No record found", "Alert");
+                }
+            }
         });
         return status;
     }
@@ -1749,212 +2008,8 @@
         BindReCashupGridView: BindReCashupGridView
     };
     $.each(published, function (name, fn) {
-    function ExportPdf(reportName, heading, parameter) {
-        var list = (parameter && parameter.length) ? parameter : pageParam();
-        busy(true);
-        $.ajax({
-            type: "POST", url: "/Reporting/ReportViewer/GenerateReport", dataType: "text",
-            data: { reportName: reportName, spParam: list, Report: heading || "" },
-            success: function (result) {
-                if (result && result !== "error") { DownloadPDFReport(window.location.origin + "/report-viewer/web/report/" + result, reportName); }
-                else { Message("No record found", "alert"); }
-            },
-            complete: function () { busy(false); }
-        });
-    }
-
-    // Shows the report's tables in the page's report area (day end and shift end details).
-    function showTables(reportName, parameter) {
-        postReport("/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, function (text) {
-            if (/"status"\s*:\s*"alert"/i.test(text || "")) {
-                Message(JSON.parse(text)[0].Message, "alert");
-                return;
-            }
-            var html = $.map($.grep(sections(text), function (rows) { return rows.length && typeof rows[0] === "object"; }), function (rows) {
-                var columns = Object.keys(rows[0]);
-                return '<table class="w3-table w3-bordered w3-small"><tr>' + $.map(columns, function (c) { return "<th>" + $("<i>").text(c).html() + "</th>"; }).join("") + "</tr>"
-                    + $.map(rows, function (row) { return "<tr>" + $.map(columns, function (c) { return "<td>" + $("<i>").text(row[c] === null ? "" : row[c]).html() + "</td>"; }).join("") + "</tr>"; }).join("") + "</table>";
-            }).join("<br/>");
-            if (!html) { Message("No record found", "alert"); return; }
-            $("#divReportContainer").html(html);
-            showSection(2);
-        });
-    }
-
-    // A generic filter of date range, lanes and plaza, for pages that call GetParam without defining it.
-    function GetParam() {
-        var list = [];
-        list.push({ Param: "ProjectID", Value: $("#hdnProjectID").val() || 1, DbType: "int32" });
-        list.push({ Param: "Fromdate", Value: $("#txtFromDate").val(), DbType: "date" });
-        list.push({ Param: "ToDate", Value: $("#txtToDate").val(), DbType: "date" });
-        list.push({ Param: "LaneID", Value: (GetComboItems("ddlLaneName") || "0").replace(/,\s*$/, "") || "0", DbType: "string" });
-        return list;
-    }
-
-    function answerRows(text) {
-        var parts = sections(text);
-        return parts.length ? parts[0] : [];
-    }
-
-    var helpers = {
-        GenerateReport: GenerateReport,
-        DownloadPDFReport: DownloadPDFReport,
-        ExportPdf: ExportPdf,
-        GetParam: GetParam,
-        GeneratedExcel: function (reportName) { exportReport(reportName, pageParam()); },
-        GenerateExcel: function (reportName) { exportReport(reportName, pageParam()); },
-        GeneratedExcelDQRPayment: function (reportName) { exportReport(reportName, pageParam()); },
-        GeneratedEjectionExcel: function (reportName) { exportReport(reportName, pageParam()); },
-        TransactionSettlementCSV: function () { exportReport("TranxRecounciliationAndSettlements", pageParam()); },
-        ExportToExcel: function (reportName) { exportReport(typeof reportName === "string" ? reportName : "Hourlytraffic", pageParam()); },
-        ExportToExcel_NH2: function (reportName) { exportReport(reportName, pageParam()); },
-        ExporttoExcel: function (data, reportName) { exportAnswer(data, reportName); },
-        ExporttoExcel_NH2: function (data, reportName) { exportAnswer(data, reportName); },
-        ExportAVCToExcel: function (data, reportName) { exportAnswer(data, reportName); },
-        ExportAVCToExcel_NH2: function (data, reportName) { exportAnswer(data, reportName); },
-        ExportWimOverloadToExcel: function (rows) { if (rows && rows.length) { saveCsv("WimOverloadDetail", rowsToCsv(rows)); } else { Message("No record found", "alert"); } },
-        ExportPivottoExcel: function (rows, title) { if (rows && rows.length) { saveCsv(title, rowsToCsv(typeof rows === "string" ? answerRows(rows) : rows)); } else { Message("No record found", "alert"); } },
-        GetTransactionDetailFromExportedPath: function (path, reportName) { if (path) { DownloadPDFReport(window.location.origin + "/" + String(path).replace(/^\/+/, ""), reportName); } },
-        DayEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
-        ShiftEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
-        ExpandSidebar: function () { $("#q-container-sidebar").show(); },
-        Back: function () { window.selectedIndex = 0; if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); } $("#btnBack").hide(); },
-        ReportScreenExcel: function (reportName, parameter, url) { exportReport(reportName, parameter, url); },
-        ReportScreenDownload: function (reportName, parameter, fileName) {
-            postReport("/Reporting/CancelPayment/DownloadPdfReport", reportName, parameter, function (result) {
-                if (!result || result === "error") { Message("Report could not be generated", "alert"); return; }
-                var url = window.location.origin + "/report-viewer/web/report/" + result;
-                if (downloadChoice() === "pdf") { DownloadPDFReport(url, reportName); }
-                else { $("#divReportContainer").html('<iframe src="' + url + '" style="width:100%;height:100%;min-height:440px;border:0"></iframe>'); showSection(2); }
-            }, { Report: fileName });
-        }
-    };
-    $.each(helpers, function (name, fn) {
         if (typeof window[name] !== "function") {
             window[name] = fn;
         }
     });
 })(window, window.jQuery);
-// ---- POSInventory ----
-// Puts the page's smart-card reader into the given mode (2: read a card number for a search).
-// A reader service answers through the page's GetCardValue; with no reader on this machine
-// nothing arrives and the number is typed in instead.
-function Initialized(mode) {
-    window.cardReaderMode = mode;
-    if (typeof window.connection === "undefined") {
-        window.connection = null;
-    }
-    return window.cardReaderMode;
-}
-
-// Keeps a quantity typed into a field between min and max.
-function ValidateMaxLenth(control, min, max) {
-    var field = $(control);
-    var value = Number(field.val());
-    if (field.val() === "" || isNaN(value)) {
-        return;
-    }
-    if (value > max) {
-        field.val(max);
-    } else if (value < min) {
-        field.val(min);
-    }
-}
-// ---- end POSInventory ----
-// ---- AdminMasters ----
-// Page functions that the Admin masters screens (issue 3) call and the code above does not define.
-function adminMastersCtl(target) {
-    return typeof target === "string" ? $("#" + target) : $(target);
-}
-
-function adminMastersFail(target, msg) {
-    Message(msg, "Alert", 3000);
-    adminMastersCtl(target).focus();
-    return false;
-}
-
-// On a key event lets only characters that keyTest accepts through; otherwise checks the whole value with valueTest.
-function adminMastersCheck(target, msg, e, keyTest, valueTest) {
-    var ev = e || window.event;
-    if (ev && /^key/.test(ev.type)) {
-        var code = ev.which || ev.keyCode || 0;
-        if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
-            return true;
-        }
-        var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
-        if (keyTest(ch, String(adminMastersCtl(target).val() || ""))) {
-            return true;
-        }
-        ev.preventDefault();
-        Message(msg, "", 2000);
-        return false;
-    }
-    var value = $.trim(adminMastersCtl(target).val() || "");
-    return value === "" || valueTest(value) ? true : adminMastersFail(target, msg);
-}
-
-function adminMastersChars(target, msg, e, re) {
-    return adminMastersCheck(target, msg, e, function (ch) { return re.test(ch); },
-        function (value) { return $.grep(value.split(""), function (ch) { return !re.test(ch); }).length === 0; });
-}
-
-// Fails when the value is empty or only spaces.
-function RequiredValueSpace(target, msg) {
-    return $.trim(adminMastersCtl(target).val() || "") === "" ? adminMastersFail(target, msg) : true;
-}
-
-// Fails when a filled-in value is zero.
-function NotRequiredZero(target, msg) {
-    var value = $.trim(adminMastersCtl(target).val() || "");
-    return value !== "" && Number(value) === 0 ? adminMastersFail(target, msg) : true;
-}
-
-// Letters, digits, spaces and "-".
-function validateNames(target, msg, e) {
-    return adminMastersChars(target, msg, e, /[A-Za-z0-9 \-]/);
-}
-
-// Letters, digits, spaces and ()=/-.
-function validateClasses(target, msg, e) {
-    return adminMastersChars(target, msg, e, /[A-Za-z0-9 ()=\/\-]/);
-}
-
-// Digits and "+".
-function validIsdCode(target, msg, e) {
-    return adminMastersChars(target, msg, e, /[0-9+]/);
-}
-
-// Digits only.
-function ValidMobile(target, msg, e) {
-    return adminMastersChars(target, msg, e, /[0-9]/);
-}
-
-// Letters and digits while typing; a whole value must have the GSTIN form (15 characters).
-function ValidateGst(target, msg, e) {
-    return adminMastersCheck(target, msg, e, function (ch) { return /[A-Za-z0-9]/.test(ch); },
-        function (value) { return /^[0-9]{2}[A-Za-z]{5}[0-9]{4}[A-Za-z][1-9A-Za-z][Zz][0-9A-Za-z]$/.test(value); });
-}
-
-// First character a letter, the rest letters or digits.
-function ValidateIfcsCode(target, msg, e) {
-    return adminMastersCheck(target, msg, e, function (ch, value) { return value.length === 0 ? /[A-Za-z]/.test(ch) : /[A-Za-z0-9]/.test(ch); },
-        function (value) { return /^[A-Za-z][A-Za-z0-9]*$/.test(value); });
-}
-
-// Letters and digits only.
-function ValidateAlphabet(target, msg) {
-    var value = $.trim(adminMastersCtl(target).val() || "");
-    return value !== "" && !/^[A-Za-z0-9]+$/.test(value) ? adminMastersFail(target, msg) : true;
-}
-
-// The first two characters of a vehicle number are letters.
-function ValidateVehicle(target, msg, e) {
-    return adminMastersCheck(target, msg, e, function (ch, value) { return value.length >= 2 || /[A-Za-z]/.test(ch); },
-        function (value) { return /^[A-Za-z]{2}/.test(value); });
-}
-
-// Stores the FASTag bank form's layout, in the form the other screens store theirs.
-function SaveFastagLayout() {
-    var htmlData = $("#FastagBankForm").html().replace(/"/g, "~").replace(/</g, "(").replace(/>/g, ")");
-    SaveUILayout(htmlData, 1);
-}
