@@ -7,36 +7,10 @@
 -- ---------------------------------------------------------------------------------------------
 -- Columns of shared and other parts' tables that these reports read.
 -- ---------------------------------------------------------------------------------------------
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS TotalPaidAmount DECIMAL(12,2) NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS ExemptionID INT NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AVCSubClassID INT NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditSubClassID INT NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS IsAudited INT NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditMode VARCHAR(10) NULL;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditorID VARCHAR(50) NULL;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS TCUserID VARCHAR(50) NULL;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS IsFakeViolation INT NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS PMethodID INT NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS LaneDirectionID INT NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS IsOverloaded INT NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS WIMWeight INT NOT NULL DEFAULT 0;
-ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS ANPRNumber VARCHAR(20) NULL;
-ALTER TABLE msubclass ADD COLUMN IF NOT EXISTS PCUFactor DECIMAL(6,2) NOT NULL DEFAULT 1;
 
 ALTER TABLE loginhistory ADD COLUMN IF NOT EXISTS AppType VARCHAR(20) NULL;
 ALTER TABLE loginhistory ADD COLUMN IF NOT EXISTS LaneID INT NOT NULL DEFAULT 0;
 
-CREATE TABLE IF NOT EXISTS lanehardwaredowntime (LaneHDwnID BIGINT AUTO_INCREMENT PRIMARY KEY);
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS LaneID INT NOT NULL DEFAULT 0;
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS FaultNumber VARCHAR(50) NULL;
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS Description VARCHAR(500) NULL;
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS DownTime DATETIME NULL;
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS UpTime DATETIME NULL;
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS DownReason VARCHAR(500) NULL;
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS Status INT NOT NULL DEFAULT 0;
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS SpareConsumption INT NOT NULL DEFAULT 0;
 
 CREATE TABLE IF NOT EXISTS plazaitemscurrentstock (CurrentStockID INT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE plazaitemscurrentstock ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
@@ -57,8 +31,8 @@ ALTER TABLE plazamaterialrecieveddtl ADD COLUMN IF NOT EXISTS IsIssue INT NOT NU
 ALTER TABLE plazamaterialrecieveddtl ADD COLUMN IF NOT EXISTS FaultNumber VARCHAR(50) NULL;
 ALTER TABLE plazamaterialrecieveddtl ADD COLUMN IF NOT EXISTS AddedDate DATETIME NULL;
 
--- Fare versions of a plaza (mplazafare) and their amounts per sub-class and means of payment
--- (mplazafaredetail, alias mpfd in the fare version report).
+-- Fare versions of a plaza (mplazafare); their amounts per sub-class and means of payment are in
+-- mplazafaredetail (db/01_shared.sql, alias mpfd in the fare version report).
 CREATE TABLE IF NOT EXISTS mplazafare (
   FareID INT AUTO_INCREMENT PRIMARY KEY,
   ProjectID INT NOT NULL DEFAULT 1, PlazaID INT NOT NULL DEFAULT 1,
@@ -67,15 +41,6 @@ CREATE TABLE IF NOT EXISTS mplazafare (
   Active INT NOT NULL DEFAULT 1, AddedBy INT NOT NULL DEFAULT 0, AddedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NULL
 );
-CREATE TABLE IF NOT EXISTS mplazafaredetail (FareDetailID INT AUTO_INCREMENT PRIMARY KEY);
-ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
-ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
-ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS FareID INT NOT NULL DEFAULT 0;
-ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS SubClassID INT NOT NULL DEFAULT 0;
-ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS PaymentMeansID INT NOT NULL DEFAULT 0;
-ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS Amount DECIMAL(12,2) NOT NULL DEFAULT 0;
-ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS WimMOP INT NOT NULL DEFAULT 0;
-ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS WOVMValue INT NOT NULL DEFAULT 0;
 
 -- What users did, per module (the log report).
 CREATE TABLE IF NOT EXISTS userlog (

@@ -2013,3 +2013,4 @@ function SaveFastagLayout() {
         }
     });
 })(window, window.jQuery);
+// ---- end ReportingExcel ----
