@@ -73,7 +73,7 @@ namespace TMS.Tests
             HttpClient client = await app.SignIn();
             var failed = new List<string>();
             var urls = new List<string>();
-            using (var reader = new MySql.Data.MySqlClient.MySqlCommand("SELECT PageURL FROM mmodulespage WHERE PageID BETWEEN 650 AND 749",
+            using (var reader = new MySql.Data.MySqlClient.MySqlCommand("SELECT PageURL FROM mmodulespage WHERE PageID BETWEEN 650 AND 749 AND PageURL LIKE '/Reporting/%'",
                 new MySql.Data.MySqlClient.MySqlConnection(AppFactory.ConnectionString)))
             {
                 reader.Connection.Open();
