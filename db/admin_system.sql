@@ -316,7 +316,7 @@ ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ModifyBy` INT NOT NULL DEFA
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ModifyDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ApprovedBy` INT NOT NULL DEFAULT 0;
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ApprovedDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
-CREATE TABLE IF NOT EXISTS mtrips (ID INT PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS mtrips (TripsID INT PRIMARY KEY);
 ALTER TABLE mtrips ADD COLUMN IF NOT EXISTS `TotalTrips` INT NOT NULL DEFAULT 0;
 ALTER TABLE mtrips ADD COLUMN IF NOT EXISTS `ProjectID` INT NOT NULL DEFAULT 0;
 ALTER TABLE mtrips ADD COLUMN IF NOT EXISTS `PlazaID` INT NOT NULL DEFAULT 0;
@@ -574,7 +574,7 @@ INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, T
 -- First rows of the masters whose next ID the code takes as the highest ID plus one.
 INSERT IGNORE INTO mfastag (ID, TagStartDigit, TagVerifiedLength, FormulaApplied, ICDTagValue, TagLength) VALUES (1, '3416', '24', 'EPC', '1', 24);
 INSERT IGNORE INTO mlanedirection (ID, Description, DirectionType, LDirection) VALUES (1, 'Up bound', 'U', 'U'), (2, 'Down bound', 'D', 'D');
-INSERT IGNORE INTO mtrips (ID, TotalTrips) VALUES (1, 1), (2, 2);
+INSERT IGNORE INTO mtrips (TripsID, TotalTrips) VALUES (1, 1), (2, 2);
 INSERT IGNORE INTO mexemptions (ExemptionID, ExemptionName, ShortName, ExemptionOrder) VALUES (1, 'Ambulance', 'AMB', 1), (2, 'Fire brigade', 'FIR', 2);
 INSERT IGNORE INTO mexemptedvehiclelist (ID, ClassID, ExemptionID, VehicleDescription, VehicleNumber, IsAlways) VALUES (1, 1, 1, 'District ambulance', 'KA01AB0001', 1);
 INSERT IGNORE INTO mlanereceiptmessage (MessageID, LaneID, LaneMessage, MTTTID, Direction) VALUES (1, 1, 'Thank you, happy journey', 11, 1);
@@ -584,6 +584,32 @@ INSERT IGNORE INTO mlaneconfigtype (ID, HTypeID, Description, HType, MTTHTID) VA
 INSERT IGNORE INTO mlaneconfigtypem (ID, HTypeID, Description, HType) VALUES (1, 2, 'AVC', 'Hardware');
 INSERT IGNORE INTO mlaneconfigtypedetail (ID, LaneConfigID, ConfigType, Description, DefaultValue) VALUES (1, 1, 'COM', 'Port', 'COM1');
 
+-- Fares: plaza type as the code compares it ('T' toll plaza, 'H' head office), virtual plazas
+-- of a closed toll project, the fare mapping (class / sub-class / payment means that fares are
+-- made for) and fare offers (header and the classes and payment means they apply to).
+ALTER TABLE mplazas MODIFY COLUMN PlazaType VARCHAR(5) NOT NULL DEFAULT 'T';
+UPDATE mplazas SET PlazaType = 'T' WHERE PlazaType = '1';
+ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS IsVartual INT NOT NULL DEFAULT 0;
+CREATE TABLE IF NOT EXISTS mplazafaremapping (
+  MPFMID INT NOT NULL PRIMARY KEY, ClassID INT NOT NULL DEFAULT 0, SubClassID INT NOT NULL DEFAULT 0,
+  PaymentMeansID INT NOT NULL DEFAULT 0, Active INT NOT NULL DEFAULT 1, IsApproved INT NOT NULL DEFAULT 1,
+  AddedBy INT NOT NULL DEFAULT 0, AddedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ModifyBy INT NOT NULL DEFAULT 0, ModifyDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+CREATE TABLE IF NOT EXISTS mplazafareconfigh (
+  MPFCHID INT NOT NULL, PlazaID INT NOT NULL, ProjectID INT NOT NULL DEFAULT 0, CPlazaID INT NOT NULL DEFAULT 0,
+  SchemeName VARCHAR(100) NULL, MTTIDFD INT NOT NULL DEFAULT 0, DiscountTypeID INT NOT NULL DEFAULT 0,
+  Discount DECIMAL(10,2) NOT NULL DEFAULT 0, FromDate DATETIME NULL, ToDate DATETIME NULL, FromHours TIME NULL, ToHours TIME NULL,
+  Active INT NOT NULL DEFAULT 1, IsApproved INT NOT NULL DEFAULT 1,
+  AddedBy INT NOT NULL DEFAULT 0, AddedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ModifyBy INT NOT NULL DEFAULT 0, ModifyDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  PRIMARY KEY (MPFCHID, PlazaID));
+CREATE TABLE IF NOT EXISTS mplazafareconfigd (
+  MPFCDID INT NOT NULL PRIMARY KEY, MPFCHID INT NOT NULL DEFAULT 0, ProjectID INT NOT NULL DEFAULT 0,
+  PlazaID INT NOT NULL DEFAULT 0, ClassID INT NOT NULL DEFAULT 0, PaymentMeansID INT NOT NULL DEFAULT 0,
+  Active INT NOT NULL DEFAULT 1, AddedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
+
 -- Menu: the screens of this part (groups 21-25, pages 150-199 and page 69) and the
 -- administrator's rights on them.
 INSERT IGNORE INTO mmodulesgroups (GroupID, ModuleID, GroupName, GroupOrder, ImagesName) VALUES
@@ -591,7 +617,8 @@ INSERT IGNORE INTO mmodulesgroups (GroupID, ModuleID, GroupName, GroupOrder, Ima
   (22, 1, 'System settings', 22, 'fa-cog'),
   (23, 1, 'Classes and vehicle lists', 23, 'fa-car'),
   (24, 1, 'Vehicles and trips', 24, 'fa-truck'),
-  (25, 1, 'Lanes and hardware', 25, 'fa-road');
+  (25, 1, 'Lanes and hardware', 25, 'fa-road'),
+  (26, 1, 'Fares', 26, 'fa-money');
 INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, Description, PageURL, PageOrder) VALUES
   (150, 1, 21, 'User roles and rights', 'User roles and rights', '/Admin/User', 1),
   (151, 1, 21, 'Users', 'Users', '/Admin/User/Create', 2),
@@ -631,6 +658,12 @@ INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, Descriptio
   (196, 1, 25, 'Lane config type', 'Lane config type', '/Admin/LaneConfigType', 7),
   (197, 1, 25, 'Lane config type detail', 'Lane config type detail', '/Admin/LaneConfigType/TypeDetail', 8),
   (198, 1, 25, 'Hardware downtime', 'Hardware downtime', '/Admin/HardwareDownTime', 9),
-  (199, 1, 25, 'UFD message', 'UFD message', '/Admin/UFDMessage', 10);
+  (199, 1, 25, 'UFD message', 'UFD message', '/Admin/UFDMessage', 10),
+  (200, 1, 26, 'Fare mapping', 'Fare type and mapping', '/Admin/Fare', 1),
+  (201, 1, 26, 'Fares', 'Create fare', '/Admin/Fare/FareCreate', 2),
+  (202, 1, 26, 'Fare approval', 'Fare approval', '/Admin/Fare/FareApprove', 3),
+  (203, 1, 26, 'Fare summary', 'Fare summary', '/Admin/Fare/FareSummary', 4),
+  (204, 1, 26, 'Fare version', 'New fare version', '/Admin/Fare/FareVersion', 5),
+  (205, 1, 26, 'Fare offers', 'Fare offers', '/Admin/Fare/Offer', 6);
 INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
 SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 150 AND 249 OR PageID = 69;

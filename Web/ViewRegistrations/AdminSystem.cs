@@ -50,3 +50,8 @@ using Microsoft.AspNetCore.Razor.Hosting;
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_User__RoleMaster), "mvc.1.0.view", "/Areas/Admin/Views/User/_RoleMaster.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_UserDesignation_CreateUserDesig), "mvc.1.0.view", "/Areas/Admin/Views/UserDesignation/CreateUserDesig.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_UserDesignation_Index), "mvc.1.0.view", "/Areas/Admin/Views/UserDesignation/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_Fare__FareSummary), "mvc.1.0.view", "/Areas/Admin/Views/Fare/_FareSummary.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_Fare_FareCreate), "mvc.1.0.view", "/Areas/Admin/Views/Fare/FareCreate.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_Fare_FareType), "mvc.1.0.view", "/Areas/Admin/Views/Fare/FareType.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_Fare_OfferConfig), "mvc.1.0.view", "/Areas/Admin/Views/Fare/OfferConfig.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_Fare__SaveUpdateOffer), "mvc.1.0.view", "/Areas/Admin/Views/Fare/_SaveUpdateOffer.cshtml")]

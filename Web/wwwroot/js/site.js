@@ -1223,3 +1223,275 @@
         UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData
     });
 })(window, window.jQuery);
+// ---- AdminSystem ----
+// Functions the Admin-system views call and define nowhere. Each is set only when no view has
+// set it already (site.js runs again at the end of the body, after the views' own scripts).
+(function (window, $) {
+    "use strict";
+    if (!$) {
+        return;
+    }
+    function define(name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    }
+    function ctl(target) {
+        return typeof target === "string" ? $("#" + target) : $(target);
+    }
+    function esc(value) {
+        return String(value == null ? "" : value).replace(/&/g, "&amp;").replace(/</g, "&lt;")
+            .replace(/>/g, "&gt;").replace(/"/g, "&quot;").replace(/'/g, "&#39;");
+    }
+    function pad2(n) {
+        return ("0" + n).slice(-2);
+    }
+    function today() {
+        var d = new Date();
+        return d.getFullYear() + "-" + pad2(d.getMonth() + 1) + "-" + pad2(d.getDate());
+    }
+    function parse(text) {
+        var value = text;
+        for (var i = 0; i < 2 && typeof value === "string"; i++) {
+            try { value = JSON.parse(value); } catch (e) { return i === 0 ? null : value; }
+        }
+        return value;
+    }
+    function first(value) {
+        return $.isArray(value) ? value[0] : value;
+    }
+    function fail(target, msg) {
+        window.Message(msg, "Alert", 3000);
+        ctl(target).focus();
+        return false;
+    }
+    // Keypress filter (or, outside a key event, a check of the whole value) with an allowed-character test.
+    function allowChars(target, msg, e, test) {
+        var ev = e || window.event;
+        if (ev && /^key/.test(ev.type)) {
+            var code = ev.which || ev.keyCode || 0;
+            if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
+                return true;
+            }
+            var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
+            if (test.test(ch)) {
+                return true;
+            }
+            ev.preventDefault();
+            window.Message(msg, "", 2000);
+            return false;
+        }
+        var value = String(ctl(target).val() || "");
+        var clean = $.map(value.split(""), function (c) { return test.test(c) ? c : null; }).join("");
+        if (clean === value) {
+            return true;
+        }
+        ctl(target).val(clean).focus();
+        window.Message(msg, "", 2000);
+        return false;
+    }
+    // Posts and shows the [{status, Message}] answer; reloads the page after a success when reload is true.
+    function postAndShow(url, data, reload, async) {
+        var status = "";
+        $.ajax({
+            type: "POST", url: url, data: data, dataType: "text", async: async === true,
+            beforeSend: function () { $(".loader").show(); $("#btnSave").prop("disabled", true); },
+            success: function (text) {
+                var answer = first(parse(text)) || {};
+                status = String(answer.status || "").toLowerCase();
+                if (status === "noright") {
+                    window.Message("You do not have permission to perform this operation", "Warning", 5000);
+                } else {
+                    window.Message(answer.Message || "Could not save the data", answer.status || "Alert", 4500);
+                }
+                if (status === "success" && reload !== false) {
+                    setTimeout(function () { window.location.reload(); }, 1500);
+                }
+            },
+            error: function () { window.Message("Could not send the data to the server", "Alert", 4500); },
+            complete: function () { $(".loader").hide(); $("#btnSave").prop("disabled", false); }
+        });
+        return status;
+    }
+    // The plazas ticked for a closed-tolling project ("[]" otherwise).
+    function hoPlazas() {
+        var isHO = Number(window.currentProjectTypeID) === 2;
+        return isHO && typeof window.selectedHoPlazas === "function" ? window.selectedHoPlazas() : "[]";
+    }
+    // Stores a form's HTML as its layout (" as ~, < as (, > as )), as the views' own Save...Layout do.
+    function saveLayout(formId) {
+        var html = String($("#" + formId).html() || "").replace(/"/g, "~").replace(/</g, "(").replace(/>/g, ")");
+        window.SaveUILayout(html, 1);
+    }
+    // Fills a select with rows of {PlazaID, Description} (or [id, text]) after "-Select-".
+    function fillPlazas(controlId, rows) {
+        var $select = $("#" + controlId).empty().append($("<option>").val(0).text("-Select-"));
+        $.each($.isArray(rows) ? rows : [], function (i, row) {
+            var id = $.isArray(row) ? row[0] : (row.PlazaID !== undefined ? row.PlazaID : row.ID);
+            var text = $.isArray(row) ? row[1] : row.Description;
+            $select.append($("<option>").val(id).text(text));
+        });
+    }
+    // Rows of a table for check boxes ([[id, text], ...]) from /GetComboItems.
+    function comboRows(id, text, table, filter) {
+        return parse(window.GetData("/GetComboItems", { idCoumnName: id, valueColumnName: text, tableName: table, filterOptions: filter, isDistinct: false }, false)) || [];
+    }
+    function checkTable(tableId, allId, namePrefix, rows, title) {
+        var html = '<table id="' + tableId + '"><tr><td><input type="checkbox" id="' + allId + '" /></td><td><strong>' + esc(title) + "</strong></td></tr>";
+        $.each($.isArray(rows) ? rows : [], function (i, row) {
+            var id = $.isArray(row) ? row[0] : row.ID, text = $.isArray(row) ? row[1] : row.Description;
+            html += '<tr><td><input type="checkbox" name="' + namePrefix + esc(id) + '_" value="' + esc(id) + '" /></td><td><label>' + esc(text) + "</label></td></tr>";
+        });
+        return html + "</table>";
+    }
+
+    /* ---------- validation ---------- */
+
+    // Fails when a filled-in vehicle number does not start with two letters.
+    define("ValidateVehicle", function (target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        return value !== "" && !/^[A-Za-z]{2}/.test(value) ? fail(target, msg) : true;
+    });
+    // Fails when a filled-in vehicle number holds no digit (letters only).
+    define("ValidateAlphabet", function (target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        return value !== "" && !/[0-9]/.test(value) ? fail(target, msg) : true;
+    });
+    // Fails when a filled-in name holds no letter (only digits).
+    define("CheckNameWithCharacter", function (target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        return value !== "" && !/[A-Za-z]/.test(value) ? fail(target, msg) : true;
+    });
+    // Keypress filters: class names (letters, digits, spaces and ()=/-), codes (-/), fare and type names (-).
+    define("validateClasses", function (target, msg, e) { return allowChars(target, msg, e, /[A-Za-z0-9 ()=\/\-]/); });
+    define("validateEmpCode", function (target, msg, e) { return allowChars(target, msg, e, /[A-Za-z0-9 \/\-]/); });
+    define("validFareName", function (target, msg, e) { return allowChars(target, msg, e, /[A-Za-z0-9 \-]/); });
+    define("EncodeHtml", esc);
+
+    /* ---------- dates ---------- */
+
+    // A rights date may not lie before today: an empty or earlier date becomes today.
+    define("GetCurrentDate", function (controlId) {
+        var $c = ctl(controlId), value = String($c.val() || "");
+        if (value === "" || value.slice(0, 10) < today()) {
+            $c.val(today());
+            if (value !== "") {
+                window.Message("Date should be greater than or equal to current date", "", 3000);
+            }
+        }
+    });
+    // Offer dates: from date not before today, to date not before the from date.
+    define("CalculateValidDate", function (controlId) {
+        var from = $("#txtFromDate").val(), to = $("#txtToDate").val();
+        if (controlId === "txtFromDate" && from && from < today()) {
+            $("#txtFromDate").val(today());
+            window.Message("From date should greater than or equal to current date", "", 3000);
+        } else if (controlId === "txtToDate" && to && from && to < from) {
+            $("#txtToDate").val(from);
+            window.Message("To date should greater than from date", "", 3000);
+        }
+    });
+    // Week days of an offer's discount method, 1 (Monday) to 7 (Sunday).
+    define("BindComboDays", function (controlId) {
+        var $select = $("#" + controlId).empty();
+        $.each(["Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday"], function (i, day) {
+            $select.append($("<option>").val(i + 1).text(day));
+        });
+    });
+
+    /* ---------- layouts, files ---------- */
+
+    define("SaveExemptionsLayout", function () { saveLayout("ExemptionForm"); });
+    define("SaveLaneMaintenanceLayout", function () { saveLayout("LaneMaintenanceForm"); });
+    // Downloads a report file the server made.
+    define("DownloadPDFReport", function (url, name) {
+        var a = document.createElement("a");
+        a.href = url;
+        a.download = (name ? $.trim(name) : "report") + ".pdf";
+        document.body.appendChild(a);
+        a.click();
+        $(a).remove();
+    });
+
+    /* ---------- saves ---------- */
+
+    // Users: saves a role and its rights (POST /Admin/User/SaveUserRole).
+    define("SaveUserRole", function (jsonData, roleDetails, checkDupli) {
+        return postAndShow("/Admin/User/SaveUserRole", { jsonData: JSON.stringify(jsonData), roleDetails: JSON.stringify(roleDetails), checkDupli: checkDupli === true });
+    });
+    // Lane receipt message: up and down direction messages of a new lane message.
+    define("SaveLaneMessage", function (url, operationType, checkDupli, upList, downList) {
+        return postAndShow(url, { laneMessageUpDiretion: upList, laneMessageDownDiretion: downList, checkDupli: checkDupli === true, jsonDataPlaza: hoPlazas() });
+    });
+    // Lane maintenance: the approver's remark on a maintenance row.
+    define("SaveRemark", function (id) {
+        if (window.RequiredValue("txtApproverRemark", "Remark required")) {
+            postAndShow("/Admin/LaneMaintenance/SaveRemark", { remark: $("#txtApproverRemark").val(), id: id });
+        }
+    });
+
+    /* ---------- type masters (TollXperTType list) ---------- */
+
+    // Fills the type form with a type row (POST /Admin/TollXperTType/GetRecord).
+    define("DisplayEditData", function (id) {
+        var row = parse(window.GetData("/Admin/TollXperTType/GetRecord", { id: id }, false)) || {};
+        $("#ddlModuleName").val(row.ModuleID);
+        $("#txtDescription").val($.trim(row.Description));
+        $("#txtimgPath").val($.trim(row.ImagePath || ""));
+        $("#txtStatus, #TypeFormID").val(row.ID || id);
+        $("#TypeForm [data-field]").each(function () {
+            var v = row[$(this).data("field")];
+            if (this.type === "checkbox") { this.checked = Number(v) === 1; } else { $(this).val(v); }
+        });
+    });
+    // Fills the type detail form with a row (POST /Admin/TollXperTTableType/GetRecord).
+    define("DisplayEditData1", function (id, typeId) {
+        var row = parse(window.GetData("/Admin/TollXperTTableType/GetRecord", { id: id, TypeID: typeId }, false)) || {};
+        $("#ddlType").val(row.TypeID || typeId);
+        $("#txtDesc").val($.trim(row.Description));
+        $("#txtShortDescription").val($.trim(row.ShortDesc));
+        $("#txtSubImgPath").val($.trim(row.ImagePath || ""));
+        $("#txtStatus2, #TableTypeFormID").val(row.ID || id);
+        $("#TableTypeForm [data-field]").each(function () {
+            var v = row[$(this).data("field")];
+            if (this.type === "checkbox") { this.checked = Number(v) === 1; } else { $(this).val(v); }
+        });
+    });
+
+    /* ---------- fares ---------- */
+
+    // Shows or hides a plaza panel of the fare detail.
+    define("ShowHideUserPanel", function (panelId) {
+        $(document.getElementById(panelId)).toggle();
+    });
+    // Focuses the first element a selector finds.
+    define("focusFirst", function (selector) {
+        $(selector).filter(":visible").first().focus();
+    });
+    // Source plazas of the fare form (POST url, rows {PlazaID, Description}).
+    define("BindSourcePlaza", function (controlId, url) {
+        fillPlazas(controlId, parse(window.GetData(url, {}, false)));
+    });
+    // Destination plazas of a source plaza (POST /Admin/Fare/GetDestinationPlaza).
+    define("BindDestinationPlaza", function (controlId, sourcePlazaId) {
+        fillPlazas(controlId, parse(window.GetData("/Admin/Fare/GetDestinationPlaza", { id: parseInt(sourcePlazaId, 10) || 0 }, false)));
+    });
+    // Saves a new or changed fare (fareNew) with the plazas ticked.
+    define("SaveUpdateNewFare", function (jsonData, url, checkDupli, hoWithPlaza, async) {
+        return postAndShow(url, { fareNew: jsonData, checkDupli: checkDupli === true, jsonDataPlaza: hoWithPlaza === false ? "[]" : hoPlazas() }, true, async);
+    });
+    // Offer: the payment means and the vehicle classes to tick.
+    define("ShowPaymentMode", function () {
+        $("#contentpayment").html(checkTable("tblPaymentMode", "chkPaymentSelect", "chkPaymentSelect_",
+            comboRows("PaymentMeansID", "Description", "mpaymentmeans", "Active = 1"), "Payment mode"));
+    });
+    define("ShowVehicleClass", function () {
+        $("#content").html(checkTable("tblVehicle", "chkVehicleSelect", "chkVehicle_",
+            comboRows("ClassID", "ClassName", "mclasses", "Active = 1"), "Vehicle class"));
+    });
+    // Offer: saves the offer (generalInfoJson), its classes (qualificationJson) and payment means (documentInfoJson).
+    define("SaveMultipleTable", function (url, checkDupli, generalInfo, qualification, documentInfo) {
+        return postAndShow(url, { generalInfoJson: JSON.stringify(generalInfo), qualificationJson: JSON.stringify(qualification),
+            documentInfoJson: JSON.stringify(documentInfo), checkDupli: checkDupli === true, jsonDataPlaza: hoPlazas() });
+    });
+})(window, window.jQuery);

@@ -740,7 +740,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public TripMapping()
         {
             Table("mtrips");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
+            Id(x => x.ID).Column("TripsID").GeneratedBy.Assigned();
             Map(x => x.TotalTrips);
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);

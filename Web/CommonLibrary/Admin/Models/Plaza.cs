@@ -8,7 +8,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     public partial class Plaza : BaseClass
     {
         public virtual string Description { get; set; }
-        public virtual int PlazaType { get; set; }
+        public virtual string PlazaType { get; set; }
         public virtual int IsSource { get; set; }
     }
 
@@ -28,6 +28,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.TotalDownLanes);
             Map(x => x.SWBUP);
             Map(x => x.SWBDown);
+            Map(x => x.IsVartual);
             this.MapBase();
         }
     }
