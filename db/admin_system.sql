@@ -559,7 +559,12 @@ INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description
   (48, 2, 'Hardware downtime: minutes before the up time can be changed', '15'),
   (55, 2, 'Hardware downtime: up time parameter', '30'),
   (45, 2, 'Shortest user password (characters)', '8'),
-  (71, 2, 'User rights screen hides the configuration pages (1 = hide)', '0');
+  (71, 2, 'User rights screen hides the configuration pages (1 = hide)', '0'),
+  (2, 2, 'Days a new password stays valid', '90'),
+  (3, 2, 'Days after which a user is asked to change the password', '30'),
+  (95, 2, 'Lane maintenance: days back a maintenance may start', '7');
+-- The lane maintenance list prints the 18th Plaza-module parameter by position (read in
+-- GeneralParameterID order): with the rows above that is ID 95.
 INSERT IGNORE INTO taviclass (TaviClassID, Description) VALUES (1, 'Car/Jeep/Van'), (2, 'LCV'), (3, 'Bus/Truck');
 INSERT IGNORE INTO divisionarea (DivisionAreaID, DivisionName, AreaName) VALUES (1, 'North', 'Zone 1');
 INSERT IGNORE INTO mtollxperttype (ID, Description, ModuleID, IsEditable) VALUES

@@ -64,6 +64,13 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     /// </summary>
     public class NewFareDetail
     {
+        [Newtonsoft.Json.JsonIgnore]
+        public virtual FareDetailKey Key
+        {
+            get { return new FareDetailKey { ProjectID = ProjectID, PlazaID = PlazaID, ID = ID, DPlazaID = DPlazaID, PaymentMeansID = PaymentMeansID, ClassID = ClassID, SUBClassID = SUBClassID }; }
+            set { ProjectID = value.ProjectID; PlazaID = value.PlazaID; ID = value.ID; DPlazaID = value.DPlazaID; PaymentMeansID = value.PaymentMeansID; ClassID = value.ClassID; SUBClassID = value.SUBClassID; }
+        }
+
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual int CPlazaID { get; set; }
@@ -79,7 +86,30 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
         public override bool Equals(object obj)
         {
-            return obj is NewFareDetail o && o.ProjectID == ProjectID && o.PlazaID == PlazaID && o.DPlazaID == DPlazaID
+            return obj is NewFareDetail o && Key.Equals(o.Key);
+        }
+
+        public override int GetHashCode()
+        {
+            return Key.GetHashCode();
+        }
+    }
+
+    /// <summary>The key of a fare amount: fare, plazas, payment means, class and sub-class.</summary>
+    [Serializable]
+    public class FareDetailKey
+    {
+        public virtual int ProjectID { get; set; }
+        public virtual int PlazaID { get; set; }
+        public virtual int ID { get; set; }
+        public virtual int DPlazaID { get; set; }
+        public virtual int PaymentMeansID { get; set; }
+        public virtual int ClassID { get; set; }
+        public virtual int SUBClassID { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            return obj is FareDetailKey o && o.ProjectID == ProjectID && o.PlazaID == PlazaID && o.DPlazaID == DPlazaID
                 && o.ID == ID && o.PaymentMeansID == PaymentMeansID && o.ClassID == ClassID && o.SUBClassID == SUBClassID;
         }
 
@@ -94,14 +124,21 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public NewFareDetailMapping()
         {
             Table("mplazafaredetail");
-            CompositeId()
-                .KeyProperty(x => x.ProjectID, "ProjectID")
-                .KeyProperty(x => x.PlazaID, "PlazaID")
-                .KeyProperty(x => x.ID, "FareID")
-                .KeyProperty(x => x.DPlazaID, "DPlazaID")
-                .KeyProperty(x => x.PaymentMeansID, "PaymentMeansID")
-                .KeyProperty(x => x.ClassID, "ClassID")
-                .KeyProperty(x => x.SUBClassID, "SubClassID");
+            CompositeId(x => x.Key)
+                .KeyProperty(k => k.ProjectID, "ProjectID")
+                .KeyProperty(k => k.PlazaID, "PlazaID")
+                .KeyProperty(k => k.ID, "FareID")
+                .KeyProperty(k => k.DPlazaID, "DPlazaID")
+                .KeyProperty(k => k.PaymentMeansID, "PaymentMeansID")
+                .KeyProperty(k => k.ClassID, "ClassID")
+                .KeyProperty(k => k.SUBClassID, "SubClassID");
+            Map(x => x.ProjectID).Not.Insert().Not.Update();
+            Map(x => x.PlazaID).Not.Insert().Not.Update();
+            Map(x => x.ID).Column("FareID").Not.Insert().Not.Update();
+            Map(x => x.DPlazaID).Not.Insert().Not.Update();
+            Map(x => x.PaymentMeansID).Not.Insert().Not.Update();
+            Map(x => x.ClassID).Not.Insert().Not.Update();
+            Map(x => x.SUBClassID).Column("SubClassID").Not.Insert().Not.Update();
             Map(x => x.CPlazaID);
             Map(x => x.Amount);
             Map(x => x.BaseFare);
