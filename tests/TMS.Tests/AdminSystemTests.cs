@@ -83,6 +83,13 @@ namespace TMS.Tests
         [InlineData("/Admin/Dtsl")]
         [InlineData("/Admin/TransactionSynch")]
         [InlineData("/Admin/General")]
+        [InlineData("/Admin/User/Change")]
+        [InlineData("/Admin/Fare")]
+        [InlineData("/Admin/Fare/FareCreate")]
+        [InlineData("/Admin/Fare/FareVersion")]
+        [InlineData("/Admin/Fare/FareApprove")]
+        [InlineData("/Admin/Fare/FareSummary")]
+        [InlineData("/Admin/Fare/Offer")]
         public async Task Screen_OpensForTheAdministrator(string url)
         {
             HttpClient client = await Open("/Main");
@@ -396,6 +403,91 @@ namespace TMS.Tests
             Assert.Contains(expected, answer);
             string stored = library.Decrypt(Scalar("SELECT Password FROM muserinfo WHERE UserInfoID = @p0", id).ToString(), "key1");
             Assert.Equal(expected == "success" ? newPassword : "Old@1234", stored);
+        }
+
+        // ---- Fares (their lists and the new fare itself read hidden SQL; the fare rows are made here) ----
+
+        private static int NewFareRow()
+        {
+            int id = new Random().Next(100000, 900000);
+            Scalar("INSERT INTO mplazafare (FareID, PlazaID, ProjectID, CPlazaID, Description, TaxRate, Active, IsApproved) VALUES (@p0, 1, 1, 1, @p1, 18, 1, 1)", id, Unique("F"));
+            return id;
+        }
+
+        [Fact]
+        public async Task Fare_ApproveSetsTheActiveDateOnceAndApprovedFareStaysActive()
+        {
+            HttpClient client = await Open("/Admin/Fare/FareApprove");
+            int fare = NewFareRow(), other = NewFareRow();
+            string doa = new DateTime(2040, 1, 1).AddMinutes(fare).ToString("yyyy-MM-dd HH:mm:ss");
+            string answer = await AppFactory.Post(client, "/Admin/Fare/UpdateFareApprove", "jsonData", "\"{'ID':" + fare + ",'DOA':'" + doa + "'}\"", "checkDupli", "false");
+            Assert.Contains("success", answer);
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT isFareApproved FROM mplazafare WHERE FareID = @p0", fare)));
+            // a second fare may not come into force at the same time
+            answer = await AppFactory.Post(client, "/Admin/Fare/UpdateFareApprove", "jsonData", "\"{'ID':" + other + ",'DOA':'" + doa + "'}\"", "checkDupli", "false");
+            Assert.Contains("already exist", answer);
+            Assert.Contains("yes", await AppFactory.Post(client, "/Admin/Fare/CheckFareEditState", "fareID", fare.ToString(), "plazaID", "1"));
+            Assert.Contains("cannot inactive", await AppFactory.Post(client, "/Admin/Fare/FareCreate/Delete/", "id", fare.ToString(), "plazaId", "1"));
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/FareCreate/Delete/", "id", other.ToString(), "plazaId", "1"));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT Active FROM mplazafare WHERE FareID = @p0", other)));
+        }
+
+        [Fact]
+        public async Task Fare_DetailAmountsAreSavedAndMappingReplaced()
+        {
+            HttpClient client = await Open("/Admin/Fare/FareCreate");
+            int fare = NewFareRow();
+            string detail = "[{\"ClassID\":1,\"SUBClassID\":1,\"PaymentMeansID\":1,\"TripID\":0,\"Amount\":55.5,\"ID\":" + fare + ",\"ProjectID\":1,\"PlazaID\":1},"
+                + "{\"ClassID\":2,\"SUBClassID\":2,\"PaymentMeansID\":1,\"TripID\":0,\"Amount\":80,\"ID\":" + fare + ",\"ProjectID\":1,\"PlazaID\":1}]";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/SaveNewFareDetail", "operationType", fare.ToString(), "jsonData", detail));
+            Assert.Equal(135.5m, Convert.ToDecimal(Scalar("SELECT SUM(Amount) FROM mplazafaredetail WHERE FareID = @p0 AND PlazaID = 1 AND DPlazaID = 1", fare)));
+
+            client = await Open("/Admin/Fare");
+            string mapping = "\"[{'ClassID':1,'SubClassID':1,'PaymentMeansID':1,'Active':1},{'ClassID':2,'SubClassID':2,'PaymentMeansID':2,'Active':1}]\"";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/SaveFareMapping", "jsonData", mapping, "checkDupli", "false"));
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/SaveFareMapping", "jsonData", mapping, "checkDupli", "false"));
+            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM mplazafaremapping")));
+        }
+
+        [Fact]
+        public async Task FareOffer_SaveMakesOneOfferPerSchemeAndSetsDetailStatusAndInactivates()
+        {
+            HttpClient client = await Open("/Admin/Fare/Offer");
+            string scheme = Unique("O");
+            string offer = "{'ID':'0','SchemeName':'" + scheme + "','MTTIDFD':16,'DiscountTypeID':2,'Discount':5,'FromDate':'2040-01-01','ToDate':'2040-02-01','FromHours': '10:00', 'ToHours':'12:00','Active':1}";
+            string[] form = { "generalInfoJson", "\"" + offer + "\"", "qualificationJson", "[\"{'ClassID':'1','PaymentMeansID': '0' }\"]",
+                "documentInfoJson", "[\"{'PaymentMeansID':'1'}\",\"{'PaymentMeansID':'2'}\"]", "checkDupli", "false", "jsonDataPlaza", "" };
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/SaveOfferConfigureDetail", form));
+            await AppFactory.Post(client, "/Admin/Fare/SaveOfferConfigureDetail", form); // same scheme: no second offer
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM mplazafareconfigh WHERE SchemeName = @p0", scheme)));
+            int id = Convert.ToInt32(Scalar("SELECT MPFCHID FROM mplazafareconfigh WHERE SchemeName = @p0", scheme));
+            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM mplazafareconfigd WHERE MPFCHID = @p0 AND PlazaID = 1", id)));
+            string status = "[{'PlazaID':1,'MPFCHID':" + id + ",'ClassID':1,'PaymentMeansID':2,'Active':0}]";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/UpdateOfferConfigureStatus", "jsonData", status, "id", id.ToString()));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT Active FROM mplazafareconfigd WHERE MPFCHID = @p0 AND PaymentMeansID = 2", id)));
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/Offer/Delete/", "plazaId", "1", "id", id.ToString()));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT Active FROM mplazafareconfigh WHERE MPFCHID = @p0", id)));
+        }
+
+        [Theory]
+        [InlineData(-1, 5, "From date should greater")]
+        [InlineData(5, 2, "To date should greater")]
+        [InlineData(1, 3, "yes")]
+        public async Task FareOffer_DateRangeCheck(int fromDays, int toDays, string expected)
+        {
+            HttpClient client = await Open("/Admin/Fare/Offer");
+            string answer = await AppFactory.Post(client, "/Admin/Fare/CheckCurrentDate", "mode", "1",
+                "fromDate", DateTime.Today.AddDays(fromDays).ToString("yyyy-MM-dd"), "toDate", DateTime.Today.AddDays(toDays).ToString("yyyy-MM-dd"),
+                "fromHours", "10:00", "toHours", "11:00");
+            Assert.Contains(expected, answer);
+        }
+
+        [Fact]
+        public async Task LaneMaintenance_PrintsTheMaintenanceDayWindow()
+        {
+            HttpClient client = await Open("/Main");
+            string page = await client.GetStringAsync("/Admin/LaneMaintenance");
+            Assert.Contains("gpTimeDefVal=7;", page);
         }
     }
 }
