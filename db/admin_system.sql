@@ -573,8 +573,8 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, 
   (1, 9, 'Back office', 'BO', 0, 1), (2, 9, 'Lane', 'LN', 0, 1), (3, 7, 'Identity card', 'ID', 1, 1),
   (4, 11, 'Thank you, happy journey', 'TY', 1, 1);
 INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, TablesName, TFDStatus) VALUES
-  (1, 1, 1, 4, 'mclasses', 'mclasses', 0), (2, 1, 1, 19, 'blackedlistedvehicle', 'blackedlistedvehicle', 0),
-  (3, 1, 2, 4, 'mclasses', 'mclasses', 0);
+  (101, 1, 1, 4, 'mclasses', 'mclasses', 0), (102, 1, 1, 19, 'blackedlistedvehicle', 'blackedlistedvehicle', 0),
+  (103, 1, 2, 4, 'mclasses', 'mclasses', 0);
 
 -- First rows of the masters whose next ID the code takes as the highest ID plus one.
 INSERT IGNORE INTO mfastag (ID, TagStartDigit, TagVerifiedLength, FormulaApplied, ICDTagValue, TagLength) VALUES (1, '3416', '24', 'EPC', '1', 24);
@@ -594,7 +594,6 @@ INSERT IGNORE INTO mlaneconfigtypedetail (ID, LaneConfigID, ConfigType, Descript
 -- made for) and fare offers (header and the classes and payment means they apply to).
 ALTER TABLE mplazas MODIFY COLUMN PlazaType VARCHAR(5) NOT NULL DEFAULT 'T';
 UPDATE mplazas SET PlazaType = 'T' WHERE PlazaType = '1';
-ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS IsVartual INT NOT NULL DEFAULT 0;
 CREATE TABLE IF NOT EXISTS mplazafaremapping (
   MPFMID INT NOT NULL PRIMARY KEY, ClassID INT NOT NULL DEFAULT 0, SubClassID INT NOT NULL DEFAULT 0,
   PaymentMeansID INT NOT NULL DEFAULT 0, Active INT NOT NULL DEFAULT 1, IsApproved INT NOT NULL DEFAULT 1,

@@ -13,7 +13,5 @@ namespace RalleLor.TMS.CommonLibrary
         }
 
         private static string customMessage = string.Empty;
-
-        public static readonly string ErrorMessage = "[{\"status\": \"alert\", \"Message\":\"An error occurred while processing the request.\"}]";
     }
 }

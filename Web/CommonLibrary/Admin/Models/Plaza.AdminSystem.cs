@@ -1,11 +1,5 @@
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
-    public partial class Plaza
-    {
-        /// <summary>1 for a virtual plaza of a closed toll project (fare rows are made for real ones).</summary>
-        public virtual int IsVartual { get; set; }
-    }
-
     public partial class HoPlaza
     {
         /// <summary>The plaza that created the row, kept when the row is updated.</summary>

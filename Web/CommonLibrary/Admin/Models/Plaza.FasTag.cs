@@ -73,9 +73,50 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public FastagBankMapping()
         {
             Table("mfastagbank");
-            Id(x => x.ID).Column("FastagBankID");
+            Id(x => x.ID).Column("FastagBankID").GeneratedBy.Assigned();
             Map(x => x.PlazaID);
             Map(x => x.TollZoneID);
+            Map(x => x.ProjectID);
+            Map(x => x.CPlazaID);
+            Map(x => x.AcquirerID);
+            Map(x => x.AgencyCode);
+            Map(x => x.BankAPIPublicKeyPath);
+            Map(x => x.BankName);
+            Map(x => x.BankSFTPPublicKey);
+            Map(x => x.BlacklistFilepath);
+            Map(x => x.DecryptBlacklistFilepath);
+            Map(x => x.DecryptDiscountFilePath);
+            Map(x => x.DecryptFinalDiscountFilePath);
+            Map(x => x.DecryptFinalReconfilep);
+            Map(x => x.DecryptFinalVioReconFilePath);
+            Map(x => x.DecryptFinalblacklistFilePath);
+            Map(x => x.DecryptTreconFilePath);
+            Map(x => x.DecryptvioreconFilepath);
+            Map(x => x.DiscountFilePath);
+            Map(x => x.FingPrintKey);
+            Map(x => x.HeaderFileElement);
+            Map(x => x.LaneImageProcessFilePath);
+            Map(x => x.LaneImageUnprocessFilepath);
+            Map(x => x.OrgID);
+            Map(x => x.PortNo);
+            Map(x => x.PrivateKeypath);
+            Map(x => x.PrivateKeypwd);
+            Map(x => x.PublicKeyPath);
+            Map(x => x.RallelorAPIPrivateKeyPath);
+            Map(x => x.RallelorAPIPublicKeyPath);
+            Map(x => x.ReconFilePath);
+            Map(x => x.SFTPViolationPath);
+            Map(x => x.SSLCertificatePath);
+            Map(x => x.SftpAddress);
+            Map(x => x.SftpFolderName);
+            Map(x => x.SftpPwd);
+            Map(x => x.SftpUserName);
+            Map(x => x.SshPrivateKeyPassphrase);
+            Map(x => x.SshPrivateKeyPath);
+            Map(x => x.TranFilePath);
+            Map(x => x.TranencFilePath);
+            Map(x => x.TransentFilePath);
+            Map(x => x.VioreconFilepath);
             this.MapBase();
         }
     }

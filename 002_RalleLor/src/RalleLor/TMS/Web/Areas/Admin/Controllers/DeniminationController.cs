@@ -11,6 +11,7 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     
     public class DeniminationController : Controller
     {

@@ -14,6 +14,7 @@ using static RalleLor.TMS.Web.Controllers.HelperController;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
     public class TaxController : Controller

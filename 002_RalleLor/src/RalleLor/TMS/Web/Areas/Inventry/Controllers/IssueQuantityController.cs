@@ -11,6 +11,9 @@ using System.Collections;
 using System.Collections.Generic;
 using FluentNHibernate.Conventions;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using System;
+using System.Linq;
+using Microsoft.AspNetCore.Http;
 
 
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers

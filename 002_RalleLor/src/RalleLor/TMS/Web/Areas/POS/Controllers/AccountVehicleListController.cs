@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Linq;
 using static RalleLor.TMS.CommonLibrary.AccountStatusQuery;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using static RalleLor.TMS.CommonLibrary.DashBoardQuarry;
 using static RalleLor.TMS.CommonLibrary.POSOPShiftQuery;
 using static RalleLor.TMS.Web.Controllers.HelperController;
 using System.Runtime.CompilerServices;
