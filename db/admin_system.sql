@@ -592,7 +592,7 @@ INSERT IGNORE INTO mlaneconfigtypedetail (ID, LaneConfigID, ConfigType, Descript
 -- Fares: plaza type as the code compares it ('T' toll plaza, 'H' head office), virtual plazas
 -- of a closed toll project, the fare mapping (class / sub-class / payment means that fares are
 -- made for) and fare offers (header and the classes and payment means they apply to).
-ALTER TABLE mplazas MODIFY COLUMN PlazaType VARCHAR(5) NOT NULL DEFAULT 'T';
+ALTER TABLE mplazas MODIFY COLUMN PlazaType VARCHAR(5) NULL DEFAULT 'T';
 UPDATE mplazas SET PlazaType = 'T' WHERE PlazaType = '1';
 CREATE TABLE IF NOT EXISTS mplazafaremapping (
   MPFMID INT NOT NULL PRIMARY KEY, ClassID INT NOT NULL DEFAULT 0, SubClassID INT NOT NULL DEFAULT 0,
