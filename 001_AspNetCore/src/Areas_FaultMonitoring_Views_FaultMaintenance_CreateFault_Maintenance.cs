@@ -50,7 +50,6 @@ using Microsoft.AspNetCore.Razor;
 #line default
 #line hidden
     #line 20 "Areas/FaultMonitoring/Views/FaultMaintenance/CreateFault_Maintenance.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

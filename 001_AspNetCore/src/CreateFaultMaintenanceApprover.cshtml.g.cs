@@ -17,28 +17,24 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.TagHelpers;
 #nullable restore
 #line 2 "E:\WELRORIX_22_03_2021_Solution\tms-webapp\Areas\FaultMonitoring\Views\FaultMaintenanceApprover\CreateFaultMaintenanceApprover.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 3 "E:\WELRORIX_22_03_2021_Solution\tms-webapp\Areas\FaultMonitoring\Views\FaultMaintenanceApprover\CreateFaultMaintenanceApprover.cshtml"
-using tms_webapp.App_Start;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 4 "E:\WELRORIX_22_03_2021_Solution\tms-webapp\Areas\FaultMonitoring\Views\FaultMaintenanceApprover\CreateFaultMaintenanceApprover.cshtml"
-using tms_webapp.Models;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 6 "E:\WELRORIX_22_03_2021_Solution\tms-webapp\Areas\FaultMonitoring\Views\FaultMaintenanceApprover\CreateFaultMaintenanceApprover.cshtml"
-using tms_webapp.Areas.FaultMonitoring.Models;
 
 #line default
 #line hidden

@@ -15,7 +15,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.TagHelpers;
     #line 1 "/Views/_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden

@@ -11,22 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Models.ComplaintVM;
-    using tms_webapp.Models.CRMEntity;
-    using tms_webapp.Models.CustomerVehicleVM;
-    using tms_webapp.Models.DailyShiftCollectionVM;
-    using tms_webapp.Models.DayEndProcessVM;
-    using tms_webapp.Models.LPInquiryVM;
-    using tms_webapp.Models.LPLRReconcilationVM;
-    using tms_webapp.Models.LPQueueVM_F55;
-    using tms_webapp.Models.LPStatusVerificationVM;
-    using tms_webapp.Models.LPToTagMismatchVM;
-    using tms_webapp.Models.SaveCardVM;
-    using tms_webapp.Models.SheduleVM;
-    using tms_webapp.Models.SLAMatrix;
-    using tms_webapp.Models.TransactionVM;
     #line default
     #line hidden
     using Microsoft.AspNetCore.Html;

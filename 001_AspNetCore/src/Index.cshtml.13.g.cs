@@ -10,44 +10,36 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "E:\Software\pelravel_bangalore_ertms\pelravel_bangalore_ertms\Areas\Validation\Views\UploadSITrxn\Index.cshtml"
-    using tms_webapp;
 
 #line default
 #line hidden
 #line 2 "E:\Software\pelravel_bangalore_ertms\pelravel_bangalore_ertms\Areas\Validation\Views\UploadSITrxn\Index.cshtml"
-    using tms_webapp.Models;
 
 #line default
 #line hidden
 #line 6 "E:\Software\pelravel_bangalore_ertms\pelravel_bangalore_ertms\Areas\Validation\Views\UploadSITrxn\Index.cshtml"
-    using Domain;
 
 #line default
 #line hidden
 #line 7 "E:\Software\pelravel_bangalore_ertms\pelravel_bangalore_ertms\Areas\Validation\Views\UploadSITrxn\Index.cshtml"
-    using Domain.Master;
 
 #line default
 #line hidden
 #line 8 "E:\Software\pelravel_bangalore_ertms\pelravel_bangalore_ertms\Areas\Validation\Views\UploadSITrxn\Index.cshtml"
-    using Domain.VMS;
 
 #line default
 #line hidden
 #line 9 "E:\Software\pelravel_bangalore_ertms\pelravel_bangalore_ertms\Areas\Validation\Views\UploadSITrxn\Index.cshtml"
-    using Domain.MasterDefinition;
 
 #line default
 #line hidden
 #line 10 "E:\Software\pelravel_bangalore_ertms\pelravel_bangalore_ertms\Areas\Validation\Views\UploadSITrxn\Index.cshtml"
-    using Domain.MSIAPI.API.VIOS;
 
 #line default
 #line hidden
     using Microsoft.AspNetCore.Http;
     using Microsoft.AspNetCore.Http.Extensions;
     using Microsoft.AspNetCore.Html;
-    using Microsoft.AspNetCore.Mvc.Rendering.Expressions;
     using Microsoft.AspNetCore.Mvc.ViewComponents;
     using Microsoft.AspNetCore.WebUtilities;
     

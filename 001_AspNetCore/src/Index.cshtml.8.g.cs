@@ -13,7 +13,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "D:\Source\TAMS\tms-webapp\Areas\FaultMonitoring\Views\FaultRectificationHardwareDowntime\Index.cshtml"
-using tms_webapp.Areas.FaultMonitoring.Controllers;
 
 #line default
 #line hidden

@@ -8,8 +8,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using tms_webapp.Common;
-    using tms_webapp.Models;
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"5f640bf19abb10a917ffc0ad6c5bd87ba74e07a2", @"/Areas/Validation/Views/UploadSITrxn/ShowDtl.cshtml")]
     public class Areas_Validation_Views_UploadSITrxn_ShowDtl : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     {

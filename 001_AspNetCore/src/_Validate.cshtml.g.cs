@@ -11,14 +11,12 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
 #line 1 "/_db_toolbox/Areas/Validation/Views/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "/_db_toolbox/Areas/Validation/Views/_ViewImports.cshtml"
-using tms_webapp.DBEntites;
 
 #line default
 #line hidden

@@ -91,7 +91,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         Plaza = 2
     }
 
-    public class GeneralParam
+    public partial class GeneralParam
     {
         public virtual int ID { get; set; }
         public virtual string DefaultValue { get; set; }

@@ -7,7 +7,6 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring.Models;
-using RalleLor.TMS.General.Util;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
@@ -15,6 +14,8 @@ using System.Data;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using RalleLor.TMS.CommonLibrary.Helper;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {

@@ -6,12 +6,17 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring.Models;
 using RalleLor.TMS.Web.Controllers;
-using RalleLor.TMS.Web.Controllers.FuntionalReports.Collection;
 using System.Collections;
+using RalleLor.TMS.CommonLibrary.Helper;
+using System;
+using Microsoft.AspNetCore.Http;
 
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    using System.Linq;
+    using System.Collections.Generic;
     public class FaultHardwareDownTimeController : Controller
     {
 

@@ -8,14 +8,13 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring.Models;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring.ViewModels;
-using RalleLor.TMS.CommonLibrary.TollManagement;
-using RalleLor.TMS.CommonLibrary.TollManagement.Models;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {

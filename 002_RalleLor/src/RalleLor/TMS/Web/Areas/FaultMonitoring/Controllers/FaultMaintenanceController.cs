@@ -7,6 +7,7 @@ using System.Data;
 using System.Linq;
 using System.Net.WebSockets;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {   /// <summary>

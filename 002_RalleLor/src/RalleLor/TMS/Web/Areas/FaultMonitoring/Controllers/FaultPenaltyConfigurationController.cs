@@ -18,6 +18,8 @@
     using System.Net.NetworkInformation;
     using System.Net.Sockets;
     using System.Data;
+    using RalleLor.TMS.CommonLibrary.Helper;
+    using ISession = NHibernate.ISession;
 
     namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     {

@@ -15,6 +15,8 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.Web.Controllers;
 using Microsoft.AspNetCore.Http;
 using System.Data;
+using RalleLor.TMS.CommonLibrary.Helper;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {

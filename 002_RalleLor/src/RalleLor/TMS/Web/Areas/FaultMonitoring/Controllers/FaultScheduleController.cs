@@ -9,6 +9,7 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring.Models;
 using RalleLor.TMS.Web.Controllers;
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
@@ -16,6 +17,10 @@ using System.Data.Common;
 using System.Security.Cryptography.Xml;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using static System.Collections.Specialized.BitVector32;
+using RalleLor.TMS.CommonLibrary.Helper;
+using Microsoft.AspNetCore.Http;
+using ISession = NHibernate.ISession;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {

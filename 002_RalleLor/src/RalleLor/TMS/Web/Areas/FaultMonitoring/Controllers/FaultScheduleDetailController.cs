@@ -1,4 +1,3 @@
-using FastReport;
 using FluentNHibernate.Mapping;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
@@ -12,6 +11,11 @@ using RalleLor.TMS.Web.Controllers;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
+using RalleLor.TMS.CommonLibrary.Helper;
+using System;
+using Microsoft.AspNetCore.Http;
+using ISession = NHibernate.ISession;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {

@@ -6,7 +6,6 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
-using RalleLor.TMS.CommonLibrary.Ticketing.Models;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;

@@ -14,26 +14,13 @@ using NHibernate;
 using NHibernate.Linq;
 using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Admin.Controllers;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.Admin.ViewModel;
-using RalleLor.TMS.CommonLibrary.AuditManager.Controllers;
-using RalleLor.TMS.CommonLibrary.AuditManager.Models;
-using RalleLor.TMS.CommonLibrary.AuditManager.ViewModel;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
-using RalleLor.TMS.CommonLibrary.Collections.Controllers;
-using RalleLor.TMS.CommonLibrary.Collections.ViewModel;
-using RalleLor.TMS.CommonLibrary.Finance.Controllers;
 using RalleLor.TMS.CommonLibrary.Helper;
-using RalleLor.TMS.CommonLibrary.Reconciliation.Controllers;
-using RalleLor.TMS.CommonLibrary.Settlement.Controllers;
 using RalleLor.TMS.CommonLibrary.Validation;
-using RalleLor.TMS.CommonLibrary.FasTag.Controllers;
 using RalleLor.TMS.Web;
-using RalleLor.TMS.Web.Areas.FasTag.Controllers;
 using RalleLor.TMS.Web.Controllers;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using static RalleLor.TMS.Web.Areas.FTO.Controllers.GeDRController;
 
 #endregion
 

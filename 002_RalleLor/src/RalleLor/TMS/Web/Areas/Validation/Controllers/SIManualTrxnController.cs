@@ -5,18 +5,19 @@ using NHibernate;
 using NHibernate.Transform;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Admin.Controllers;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.Analytics.Controllers;
 using RalleLor.TMS.CommonLibrary.Validation;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using RalleLor.TMS.CommonLibrary.Helper;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
+    using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     public class SIManualTrxnController : Controller
     {
         public IActionResult Index()

@@ -15,8 +15,8 @@ using System.Net.NetworkInformation;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using System.Net.Http;
 using Microsoft.AspNetCore.Http;
-using FastReport.Data;
 using ISession = NHibernate.ISession;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {

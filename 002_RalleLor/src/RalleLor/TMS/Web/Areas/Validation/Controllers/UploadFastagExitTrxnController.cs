@@ -16,7 +16,7 @@ using RalleLor.TMS.CommonLibrary.Admin;
 using System.Collections.Generic;
 using System.Linq;
 using NHibernate.Criterion;
-using RalleLor.TMS.CommonLibrary.Masters;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {

@@ -19,16 +19,14 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RalleLor.TMS.Web.Controllers;
 using System.Collections;
-using RalleLor.TMS.Web.Areas.FasTag.Models;
-using RalleLor.TMS.Web.Areas.FasTag.Controllers;
 using Microsoft.AspNetCore.SignalR;
-using RalleLor.TMS.Web.Areas.FasTag.ViewModels;
 using NHibernate.Transform;
 using Microsoft.AspNetCore.Authorization;
 using System.Security.AccessControl;
 using System.Diagnostics;
 using Microsoft.Extensions.Primitives;
 using SessionExtensions = Microsoft.AspNetCore.Http.SessionExtensions;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {

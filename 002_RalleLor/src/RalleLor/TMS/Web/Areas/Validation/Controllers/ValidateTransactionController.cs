@@ -1,4 +1,3 @@
-using FastReport.Data;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
@@ -7,9 +6,7 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
-using RalleLor.TMS.CommonLibrary.Reports;
 using RalleLor.TMS.CommonLibrary.Validation;
-using RalleLor.TMS.Web.Areas.Execution.Models;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections;

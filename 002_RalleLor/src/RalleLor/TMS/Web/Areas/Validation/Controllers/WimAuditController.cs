@@ -7,7 +7,6 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.CommonLibrary.Validation;
-using RalleLor.TMS.Web.Areas.Configuration.TollCollection.ConfigureTollShift;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
@@ -17,6 +16,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
