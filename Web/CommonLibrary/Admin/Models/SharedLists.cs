@@ -9,7 +9,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int ClassID { get; set; }
         public virtual string SubClassName { get; set; }
         public virtual string ShortName { get; set; }
-        public virtual double MaxWeight { get; set; }
+        public virtual float MaxWeight { get; set; }
         public virtual int NextOverloadClassID { get; set; }
         public virtual int AuditSubClassID { get; set; }
     }

@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+
+namespace RalleLor.TMS.CommonLibrary.Validation
+{
+    /// <summary>
+    /// A lane transaction as the review lists show it (aliases of the list queries).
+    /// </summary>
+    public class ShowLaneTransactions
+    {
+        public virtual int ProjectID { get; set; }
+        public virtual int PlazaID { get; set; }
+        public virtual long HTransactionNumber { get; set; }
+        public virtual string HTransactionNumberS { get; set; }
+        public virtual long LaneTransactionNumber { get; set; }
+        public virtual string LaneTransactionNO { get; set; }
+        public virtual long ImgLaneTransactionNumber { get; set; }
+        public virtual string ImgLaneTrxnNo { get; set; }
+        public virtual long AVCTransactionNumber { get; set; }
+        public virtual string AVCTrxnNo { get; set; }
+        public virtual long OperationShiftNumber { get; set; }
+        public virtual int LaneID { get; set; }
+        public virtual string LaneName { get; set; }
+        public virtual int ShiftID { get; set; }
+        public virtual DateTime? TDateTime { get; set; }
+        public virtual string TransactionDateTime { get; set; }
+        public virtual int ClassID { get; set; }
+        public virtual int SubClassID { get; set; }
+        public virtual string SubClassName { get; set; }
+        public virtual int AVCSubClassID { get; set; }
+        public virtual string AVCSubClassName { get; set; }
+        public virtual int AuditSubClassID { get; set; }
+        public virtual string AuditSubClassName { get; set; }
+        public virtual int PaymentMeansID { get; set; }
+        public virtual string PaymentMeans { get; set; }
+        public virtual string VehicleNumber { get; set; }
+        public virtual string AuditVehicleNo { get; set; }
+        public virtual decimal Amount { get; set; }
+        public virtual decimal AuditAmount { get; set; }
+        public virtual string TCUserID { get; set; }
+        public virtual string AuditorID { get; set; }
+        public virtual string AuditMode { get; set; }
+        public virtual string AuditorRemarks { get; set; }
+        public virtual int IsAudited { get; set; }
+        public virtual string FastagTransactionNumber { get; set; }
+        public virtual string CardID { get; set; }
+        public virtual int WIMWeight { get; set; }
+    }
+
+    /// <summary>
+    /// One lane transaction on the validate, audit and review screens: what the lane recorded
+    /// (class, payment, amount, weights) and what the auditor decides (audit class, amount,
+    /// vehicle number, remarks). The page posts it back to save the audit.
+    /// </summary>
+    public class ShowDataforValidate : ShowLaneTransactions
+    {
+        public virtual string SWBTransactionNo { get; set; }
+        public virtual long SWBTransactionNumber { get; set; }
+        public virtual string FastagBankName { get; set; }
+        public virtual int SWBSubClass { get; set; }
+        public virtual int CorrectionID { get; set; }
+        public virtual int MMTTVTypeId { get; set; }
+        public virtual int SSWIMWt { get; set; }
+        public virtual int IsOverloaded { get; set; }
+        public virtual int WIMPenaltyType { get; set; }
+        public virtual int FareID { get; set; }
+        public virtual decimal WIMPaidAmount { get; set; }
+        public virtual decimal WimAmount { get; set; }
+        public virtual decimal WIMRefundAmount { get; set; }
+        public virtual int LaneWimAuditClassID { get; set; }
+        public virtual int LaneWimAuditSubClassID { get; set; }
+        public virtual decimal FastagpenaltyPaidAmt { get; set; }
+        public virtual int IsFastagPenalty { get; set; }
+        public virtual int TransactionMode { get; set; }
+        public virtual decimal AmtDiff { get; set; }
+        public virtual IList<ClassDetails> ClassList { get; set; }
+        public virtual int IsShowWimPenalty { get; set; }
+        public virtual int IsHandheld { get; set; }
+        public virtual decimal DQRAmount { get; set; }
+        public virtual int AVCClassID { get; set; }
+    }
+
+    /// <summary>
+    /// A vehicle class as the audit screens list it.
+    /// </summary>
+    public class ClassDetails
+    {
+        public virtual int ID { get; set; }
+        public virtual int ClassID { get; set; }
+        public virtual string SubClassName { get; set; }
+        public virtual string ShortName { get; set; }
+    }
+
+    /// <summary>
+    /// A vehicle the auditor blacklists while auditing (posted with the audit).
+    /// </summary>
+    public class ShowBlacklistedVehicleList
+    {
+        public virtual int BlacKlistId { get; set; }
+        public virtual string VehicleNo { get; set; }
+        public virtual int ClassID { get; set; }
+        public virtual string VehicleDescription { get; set; }
+    }
+
+    public class BlacklistedVehicleList : ShowBlacklistedVehicleList
+    {
+    }
+
+    /// <summary>
+    /// Axle weights of a weigh-in-motion transaction.
+    /// </summary>
+    public class LaneTransactionWIMAxleWt
+    {
+        public virtual long HTransactionNumber { get; set; }
+        public virtual long LaneTransactionNumber { get; set; }
+        public virtual int AxleNo { get; set; }
+        public virtual int AxleWeight { get; set; }
+    }
+
+    /// <summary>
+    /// An audit row of a lane transaction (table lanetransactionaudit), read when an audit is
+    /// reverted.
+    /// </summary>
+    public class LaneTransactionAudit
+    {
+        public virtual long HTransactionNumber { get; set; }
+        public virtual long LaneTransactionNumber { get; set; }
+        public virtual int AuditClassID { get; set; }
+        public virtual int AuditSubClassID { get; set; }
+        public virtual decimal AuditAmount { get; set; }
+    }
+
+    /// <summary>
+    /// A general parameter as the audit pages read it.
+    /// </summary>
+    public class GetGeneralParameters
+    {
+        public virtual int ID { get; set; }
+        public virtual string DefaultValue { get; set; }
+        public virtual int Active { get; set; }
+        public virtual int Visible { get; set; }
+    }
+
+    /// <summary>
+    /// A point-of-sale card as the validate page shows it.
+    /// </summary>
+    public class PosDetais
+    {
+        public virtual string CardID { get; set; }
+        public virtual string CardType { get; set; }
+        public virtual string VehicleNumber { get; set; }
+        public virtual string CustomerName { get; set; }
+        public virtual DateTime? ValidTill { get; set; }
+    }
+
+    /// <summary>
+    /// One day of a revert-all run: date, lane and number of transactions reverted.
+    /// </summary>
+    public class RevertAllData
+    {
+        public RevertAllData(DateTime date, string lane, int count)
+        {
+            Date = date;
+            Lane = lane;
+            Count = count;
+        }
+
+        public DateTime Date { get; set; }
+        public string Lane { get; set; }
+        public int Count { get; set; }
+    }
+}
