@@ -14,12 +14,9 @@ namespace AspNetCore
     #line default
     #line hidden
     using Microsoft.AspNetCore.Mvc.Razor;
-    using tms_webapp;
     #line 6 "C:\application projects\tms-webapp\tms-webapp\Areas\Validation\Views\SwbAudit\Index.cshtml"
-    using tms_webapp.Mapper;
     #line default
     #line hidden
-    using tms_webapp.Models;
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"6cb1b9f4dda4ae57e5a05b6fc5dee9aa0d8d2a02", @"/Areas/Validation/Views/SwbAudit/Index.cshtml")]
     public class Areas_Validation_Views_SwbAudit_Index : Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     {

@@ -23,6 +23,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     /// Serves the fault-deduction report page and the JSON endpoints behind it. The data endpoints
     /// log or swallow their own errors and return an empty string instead of throwing.
     /// </summary>
+    [Area("FaultMonitoring")]
     public class FaultDeductionReportController : Controller
     {
         public IActionResult Index()

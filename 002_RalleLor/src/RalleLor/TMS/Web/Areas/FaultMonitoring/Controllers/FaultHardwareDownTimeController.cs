@@ -17,6 +17,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     using System.Linq;
     using System.Collections.Generic;
+    [Area("FaultMonitoring")]
     public class FaultHardwareDownTimeController : Controller
     {
 

@@ -18,6 +18,7 @@ using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
+    [Area("FaultMonitoring")]
     public class FaultIncidentCategoryController : Controller
     {
         

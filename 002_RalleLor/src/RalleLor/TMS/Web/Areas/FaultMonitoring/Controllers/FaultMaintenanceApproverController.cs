@@ -11,6 +11,7 @@ using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
+    [Area("FaultMonitoring")]
     public class FaultMaintenanceApproverController : Controller
     {
         public IActionResult Index()

@@ -17,6 +17,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     /// SaveRemark()
     /// SaveUpdateData()
     /// </summary>
+    [Area("FaultMonitoring")]
     public class FaultMaintenanceController : Controller
     {
         public IActionResult Index()

@@ -23,6 +23,7 @@
 
     namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     {
+        [Area("FaultMonitoring")]
         public class FaultPenaltyConfigurationController : Controller
         {
             #region Get Data

@@ -20,6 +20,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
+    [Area("FaultMonitoring")]
     public class FaultRectificationHardwareDowntimeController : Controller
     {
         public IActionResult Index()

@@ -24,6 +24,7 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
+    [Area("FaultMonitoring")]
     public class FaultScheduleController : Controller
     {
         #region View

@@ -19,6 +19,7 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
+    [Area("FaultMonitoring")]
     public class FaultScheduleDetailController : Controller
     {
         #region View

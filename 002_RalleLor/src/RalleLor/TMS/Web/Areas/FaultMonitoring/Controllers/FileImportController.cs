@@ -15,6 +15,7 @@ using System.Text;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
+    [Area("FaultMonitoring")]
     public class FileImportController : Controller
     {
         public class FileData 

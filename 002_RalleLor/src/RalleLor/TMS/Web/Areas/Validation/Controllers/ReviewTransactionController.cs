@@ -21,6 +21,7 @@ using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
+    [Area("Validation")]
     public class ReviewTransactionController : Controller
     {
         public static MGeneralParameters lstGenParam = new MGeneralParameters();

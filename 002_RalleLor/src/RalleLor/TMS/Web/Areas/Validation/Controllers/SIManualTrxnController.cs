@@ -18,6 +18,7 @@ using ISession = NHibernate.ISession;
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+    [Area("Validation")]
     public class SIManualTrxnController : Controller
     {
         public IActionResult Index()

@@ -20,6 +20,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
+    [Area("Validation")]
     public class SIReviewController : Controller
     {
         public static MGeneralParameters lstGenParamSOLRIVIOManual = new MGeneralParameters();

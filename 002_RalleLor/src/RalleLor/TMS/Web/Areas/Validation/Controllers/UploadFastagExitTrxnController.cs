@@ -20,6 +20,7 @@ using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
+    [Area("Validation")]
     public class UploadFastagExitTrxnController : Controller
     { 
 

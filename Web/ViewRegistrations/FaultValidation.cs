@@ -1,0 +1,22 @@
+using Microsoft.AspNetCore.Razor.Hosting;
+
+// The first commit's compiled views of /Areas/FaultMonitoring and /Areas/Validation, registered for their paths.
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultHardwareDownTime_CreateHardwareDownTime), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultHardwareDownTime/CreateHardwareDownTime.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultHardwareDownTime_Index), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultHardwareDownTime/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultMaintenance_CreateFault_Maintenance), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultMaintenance/CreateFault_Maintenance.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultSchedule_Index), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultSchedule/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultIncidentCategory_CreateFaultIncidentCategory), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultIncidentCategory/CreateFaultIncidentCategory.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultMaintenanceApprover_CreateFaultMaintenanceApprover), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultMaintenanceApprover/CreateFaultMaintenanceApprover.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultPenaltyConfiguration_CreateFaultPenaltyConfiguration), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultPenaltyConfiguration/CreateFaultPenaltyConfiguration.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultPenaltyConfiguration_Index), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultPenaltyConfiguration/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultScheduleDetail_CreateFaultScheduleDetail), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultScheduleDetail/CreateFaultScheduleDetail.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultScheduleDetail_Index), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultScheduleDetail/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultRectificationHardwareDowntime_CreateRectificationHardwareDowntime), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultRectificationHardwareDowntime/CreateRectificationHardwareDowntime.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultRectificationHardwareDowntime_Index), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultRectificationHardwareDowntime/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Validation_Views_UploadSITrxn_Index), "mvc.1.0.view", "/Areas/Validation/Views/UploadSITrxn/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Validation_Views_UploadSITrxn_ShowDtl), "mvc.1.0.view", "/Areas/Validation/Views/UploadSITrxn/ShowDtl.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Validation_Views_ValidateTransaction__Validate), "mvc.1.0.view", "/Areas/Validation/Views/ValidateTransaction/_Validate.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Validation_Views_SwbAudit_Index), "mvc.1.0.view", "/Areas/Validation/Views/SwbAudit/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Validation_Views_SIReview_Index), "mvc.1.0.view", "/Areas/Validation/Views/SIReview/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCoreGeneratedDocument.Areas_Validation_Views_SIAudit_Index), "mvc.1.0.view", "/Areas/Validation/Views/SIAudit/Index.cshtml")]
+[assembly: RazorCompiledItem(typeof(AspNetCoreGeneratedDocument.Areas_Validation_Views_ReviewTransaction_Index), "mvc.1.0.view", "/Areas/Validation/Views/ReviewTransaction/Index.cshtml")]
