@@ -58,6 +58,14 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public virtual string StartDate { get; set; }
         public virtual string EndDate { get; set; }
         public virtual int PlazaID { get; set; }
+        public virtual long LaneTransactionNumber { get; set; }
+        public virtual long HTransactionNumber { get; set; }
+        public virtual string TransactionDateTime { get; set; }
+        public virtual string LaneName { get; set; }
+        public virtual string VehicleNumber { get; set; }
+        public virtual string SIReferenceNo { get; set; }
+        public virtual decimal Amount { get; set; }
+        public virtual string Remarks { get; set; }
     }
 
     /// <summary>
@@ -69,5 +77,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public virtual string EndDate { get; set; }
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionNo { get; set; }
+        public virtual DateTime? TrnRecdDate { get; set; }
+        public virtual string ATTRIBUTE_5 { get; set; }
     }
 }

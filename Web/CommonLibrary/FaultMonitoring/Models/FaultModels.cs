@@ -130,7 +130,6 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring.Models
             Map(x => x.ApproverRemark);
             Map(x => x.ApproverDate);
             Map(x => x.FaultNumber);
-            Map(x => x.PerformedReason);
             Map(x => x.EntryProcessStatus);
             Map(x => x.IsApproved);
             Map(x => x.AddedBy);

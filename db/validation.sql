@@ -1,0 +1,101 @@
+-- Transaction validation: audit rows, static weighbridge rows, blacklisting, SI interfaces,
+-- fares and the settings the audit screens read. The lane transactions themselves are in
+-- 01_shared.sql.
+
+ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS ServerIPAddress VARCHAR(100) NULL;
+ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS ShortName VARCHAR(20) NULL;
+
+CREATE TABLE IF NOT EXISTS lanetransactionaudit (
+  AuditID BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ProjectID INT, PlazaID INT, OperationShiftNumber BIGINT, LaneTransactionNumber BIGINT, HTransactionNumber BIGINT,
+  AuditClassID INT, AuditSubClassID INT, AuditAmount DECIMAL(12,2), AmountDifference DECIMAL(12,2), TransactionMode INT,
+  PaymentMeansID INT, BlackListTypeID INT, AuditDateTime DATETIME NULL, AuditorName VARCHAR(50), AuditorInfoID INT,
+  FinalAmount DECIMAL(12,2), AuditorRemarks VARCHAR(500), IsReverted INT NOT NULL DEFAULT 0, ModifyDate DATETIME NULL,
+  IsUploaded INT NOT NULL DEFAULT 0, WimAuditClassID INT, WimAuditSubClassID INT, FastagAmount DECIMAL(12,2), TripID VARCHAR(50),
+  InTransit INT, IsCancelledWIM INT, AuditPlazaID INT, PenaltyAmount DECIMAL(12,2), RefundAmount DECIMAL(12,2)
+);
+CREATE TABLE IF NOT EXISTS lanetransactionauditarr LIKE lanetransactionaudit;
+
+CREATE TABLE IF NOT EXISTS laneswbtransaction (
+  LaneTransactionNumber BIGINT PRIMARY KEY, SWBLeneID INT, SWBWeight INT, SWBAmount DECIMAL(12,2), SWBRefundAmount DECIMAL(12,2),
+  AuditorClassID INT, AuditorSubClassID INT, AuditorInfoID INT, AuditorID VARCHAR(50), AuditDateTime DATETIME NULL, PenaltyAmount DECIMAL(12,2)
+);
+
+CREATE TABLE IF NOT EXISTS plazablacklistedvehiclelist (
+  PBVLID INT NOT NULL, ProjectID INT NOT NULL, PlazaID INT NOT NULL, ClassID INT, BlackListTypeID INT, VehicleDescription VARCHAR(200),
+  VehicleNo VARCHAR(30), Active INT, CPlazaID INT, IsApproved INT, AddedBy INT, AddedDate DATETIME NULL, Status INT,
+  ModifyDate DATETIME NULL, ModifyBy INT, PRIMARY KEY (ProjectID, PlazaID, PBVLID)
+);
+
+CREATE TABLE IF NOT EXISTS mclassessub (
+  SubClassID INT PRIMARY KEY, ClassID INT NOT NULL, Description VARCHAR(100), ShortDescription VARCHAR(20), MaxWeight FLOAT NOT NULL DEFAULT 0,
+  IsExempted INT NOT NULL DEFAULT 0, IsfareRequired INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS mplazafaredetail (
+  FareDetailID INT AUTO_INCREMENT PRIMARY KEY, ProjectID INT NOT NULL, PlazaID INT NOT NULL, EntryPlazaID INT NULL, FareID INT NOT NULL,
+  SubClassID INT NOT NULL, PaymentMeansID INT NOT NULL, Amount DECIMAL(12,2) NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS msie (MSIID INT PRIMARY KEY, Description VARCHAR(100), Active INT NOT NULL DEFAULT 0);
+
+CREATE TABLE IF NOT EXISTS osisitransaction (
+  OSIID BIGINT AUTO_INCREMENT PRIMARY KEY, LaneTransactionNumber BIGINT NOT NULL, SIReferenceNo VARCHAR(50),
+  Amount DECIMAL(12,2) NOT NULL DEFAULT 0, Remarks VARCHAR(500), IsManually INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS lanewimaxlewt (
+  AxleWtID BIGINT AUTO_INCREMENT PRIMARY KEY, LaneTransactionNumber BIGINT NOT NULL, AxleNo INT NOT NULL, AxleWeight INT NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS mlaneconfigurationdtl (
+  LaneConfigDtlID INT PRIMARY KEY, ProjectID INT NOT NULL DEFAULT 1, PlazaID INT NOT NULL DEFAULT 1, TollLaneID INT NOT NULL DEFAULT 0,
+  Description VARCHAR(200), DefaultValue1 VARCHAR(50), DefaultValue2 VARCHAR(50), Active INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS mfastagbank (FastagBankID INT PRIMARY KEY, BankName VARCHAR(100));
+CREATE TABLE IF NOT EXISTS mwimpenalityconfig (
+  WimConfigID INT PRIMARY KEY, MinPerValue INT NOT NULL, MaxPerValue INT NOT NULL, MultiplyValue INT NOT NULL, Active INT NOT NULL DEFAULT 1
+);
+CREATE TABLE IF NOT EXISTS poscards (
+  CardID VARCHAR(50) PRIMARY KEY, CardType VARCHAR(50), VehicleNumber VARCHAR(30), CustomerName VARCHAR(100), ValidTill DATETIME NULL
+);
+CREATE TABLE IF NOT EXISTS laneauditrevert (
+  RevertID BIGINT AUTO_INCREMENT PRIMARY KEY, ProjectID INT, PlazaID INT, LaneTransactionNumber BIGINT, Detail TEXT,
+  RevertedBy INT, RevertDate DATETIME NULL, CPlazaID INT
+);
+
+-- Master rows the screens need: plaza image server, short names, a FASTag bank, the SI
+-- interface, lane settings 48 and 124, and the validation module's general parameters, which
+-- the pages read by position (30 of them).
+UPDATE mplazas SET ServerIPAddress = IFNULL(ServerIPAddress, '127.0.0.1'), ShortName = IFNULL(ShortName, 'PL01') WHERE PlazaID = 1;
+INSERT IGNORE INTO mfastagbank (FastagBankID, BankName) VALUES (1, 'Demo Bank');
+INSERT IGNORE INTO msie (MSIID, Description, Active) VALUES (1, 'Local SI', 1);
+INSERT IGNORE INTO mlaneconfigurationdtl (LaneConfigDtlID, Description, DefaultValue1, DefaultValue2, Active) VALUES
+  (48, 'Overload camera image on audit', '0', '0', 0), (124, 'WIM penalty on fare', '0', '0', 1);
+INSERT IGNORE INTO mwimpenalityconfig (WimConfigID, MinPerValue, MaxPerValue, MultiplyValue) VALUES (1, 0, 10, 1), (2, 10, 100, 2);
+INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
+  (26, 6, 'Image store user and password (user,password)', '0,0'),
+  (77, 6, 'Audit remarks required (1 = on)', '0'),
+  (40, 0, 'Image store host and port', '127.0.0.1:5119'),
+  (62, 0, 'Image store root folder', '/'),
+  (81, 0, 'Image file extensions', '.jpg,.png'),
+  (99, 0, 'Bind ANPR vehicle number on audit (1 = on)', '0');
+INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue)
+WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 28)
+SELECT 6000 + i, 6, CONCAT('Validation setting ', i), '0' FROM n;
+
+-- Menu: module 6 Validation, group 92; pages 510-518.
+INSERT IGNORE INTO mmodulesgroups (GroupID, ModuleID, GroupName, GroupOrder, ImagesName) VALUES (92, 6, 'Transaction validation', 1, 'fa-check-square-o');
+INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, PageURL, PageOrder) VALUES
+  (510, 6, 92, 'Review transaction', '/Validation/ReviewTransaction', 1),
+  (511, 6, 92, 'SI audit', '/Validation/SIAudit', 2),
+  (512, 6, 92, 'SI manual transaction', '/Validation/SIManualTrxn', 3),
+  (513, 6, 92, 'SI review', '/Validation/SIReview', 4),
+  (514, 6, 92, 'SWB audit', '/Validation/SwbAudit', 5),
+  (515, 6, 92, 'Upload FASTag exit transactions', '/Validation/UploadFastagExitTrxn', 6),
+  (516, 6, 92, 'Upload SI transactions', '/Validation/UploadSITrxn', 7),
+  (517, 6, 92, 'Validate transaction', '/Validation/ValidateTransaction', 8),
+  (518, 6, 92, 'WIM audit', '/Validation/WimAudit', 9);
+INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
+SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 510 AND 518;
