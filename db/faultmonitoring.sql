@@ -179,3 +179,14 @@ INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, PageURL, P
   (509, 7, 91, 'Fault file import', '/FaultMonitoring/FileImport', 10);
 INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
 SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 500 AND 509;
+
+-- First rows of the tables whose next key the screens take as the highest key plus one (the
+-- code reads that maximum as a number, so these tables must not be empty).
+INSERT IGNORE INTO faultincidentcategory (FIncidentID, Description, ShortDescription, Active, PermissibleDownTime, IsFaultCalculation) VALUES
+  (1, 'Lane equipment down', 'LED', 1, 240, 1), (2, 'Software fault', 'SWF', 1, 120, 1), (3, 'Scheduled maintenance', 'SCM', 1, 0, 0), (4, 'ETC Rejection Penalty', 'ETC', 1, 0, 1);
+INSERT IGNORE INTO faultpenaltyconfiguration (FPenaltyID, FIncidentID, PenaltyDescription, FromValue, ToValue, DeductionPerIncident, PenaltyTypeID, AddedDate) VALUES
+  (1, 1, 'Lane equipment down beyond permissible time', 1, 5, 500, 4601, NOW());
+INSERT IGNORE INTO faultschedule (faultId, FIncidentID, LIncidentID, MTTTID, ScheduleTypeID, AlertDay, Active, AddedDate) VALUES (1, 3, 1, 1, 1, 30, 1, NOW());
+INSERT IGNORE INTO faultscheduledetail (FSDID, Description, MTTTID, ScheduleTypeID, ScheduleDay, AddedDate) VALUES (1, 'Monthly boom barrier check', 1, 1, 1, NOW());
+INSERT IGNORE INTO faultdeductiondetails (ID, FIncidentID, FIncidentDesc, OperationMonth, DeductionAmt, AddedDate) VALUES (1, 0, 'Opening balance', '2000-01-01', 0, NOW());
+INSERT IGNORE INTO faultmaintenance (FSMID, FIncidentID, LIncidentID, MTTSID, Status, ScheduleDate, AlertGeneratedDate, AddedDate) VALUES (1, 3, 1, 45, 1, NOW(), NOW(), NOW());

@@ -1,0 +1,205 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace TMS.Tests
+{
+    /// <summary>
+    /// Fault monitoring and validation screens, through their controllers as the program joins
+    /// them: each screen opens with GET (which also sets the page the rights are checked on) and
+    /// its actions are posted the way its page script posts them.
+    /// </summary>
+    [Collection("App")]
+    public class FaultValidationTests
+    {
+        private readonly AppFactory app;
+
+        public FaultValidationTests(AppFactory app)
+        {
+            this.app = app;
+        }
+
+        // Signs in, picks the module (the menu loads its general parameters) and opens the screen.
+        private async Task<HttpClient> Open(int module, string url)
+        {
+            HttpClient client = await app.SignIn();
+            Assert.Equal("success", await AppFactory.Post(client, "/UpdateModule", "moduleId", module.ToString(), "moduleName", "M"));
+            await AppFactory.Post(client, "/SidebarMenuList", "moduleId", module.ToString());
+            HttpResponseMessage page = await client.GetAsync(url);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return client;
+        }
+
+        private static long Unique() => DateTime.Now.Ticks % 100000000;
+
+        [Fact]
+        public async Task IncidentCategory_SaveListDelete()
+        {
+            HttpClient c = await Open(7, "/FaultMonitoring/FaultIncidentCategory");
+            string name = "Cat" + Unique();
+            string saved = await AppFactory.Post(c, "/FaultMonitoring/FaultIncidentCategory/SaveUpdateData", "objData.ID", "0", "objData.Description", name,
+                "objData.ShortDescription", "C", "objData.Active", "1", "objData.PermissibleDownTime", "30", "checkDupli", "true");
+            Assert.Contains("Saved successfully", saved);
+            object id = AppFactory.Sql("SELECT FIncidentID FROM faultincidentcategory WHERE Description = @p0", name);
+            Assert.Contains(name, await AppFactory.Post(c, "/FaultMonitoring/FaultIncidentCategory/Getlist"));
+            Assert.Contains("Record deleted", await AppFactory.Post(c, "/FaultMonitoring/FaultIncidentCategory/Delete", "id", id.ToString()));
+            Assert.Equal(0, AppFactory.Sql("SELECT Active FROM faultincidentcategory WHERE FIncidentID = @p0", id));
+        }
+
+        [Theory]
+        [InlineData("/FaultMonitoring/FaultHardwareDownTime")]
+        [InlineData("/FaultMonitoring/FaultRectificationHardwareDowntime")]
+        public async Task HardwareDownTime_CreateThenDuplicateRefused(string screen)
+        {
+            HttpClient c = await Open(7, screen);
+            string desc = "HW" + Unique();
+            string json = "{\"LaneID\":1,\"TypeID\":1,\"MTTFID\":30,\"LaneConfigID\":" + (Unique() % 90 + 10) + ",\"Description\":\"" + desc + "\",\"Status\":1,\"DownTime\":\"" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "\"}";
+            Assert.Contains("Saved successfully", await AppFactory.Post(c, screen + "/SaveUpdateHdDownTime", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            object id = AppFactory.Sql("SELECT LaneHDwnID FROM lanehardwaredowntime WHERE Description = @p0", desc);
+            Assert.NotNull(id);
+            string again = json.Replace("{\"LaneID\"", "{\"ID\":" + id + ",\"LaneID\"");
+            Assert.Contains("already exists", await AppFactory.Post(c, screen + "/SaveUpdateHdDownTime", "operationType", "1", "jsonData", again, "checkDupli", "true"));
+            if (screen.EndsWith("DownTime"))
+            {
+                string today = DateTime.Now.ToString("yyyy-MM-dd");
+                Assert.Contains(desc, await AppFactory.Post(c, screen + "/GetList", "FromDate", today, "Todate", today));
+            }
+        }
+
+        [Fact]
+        public async Task Maintenance_TechnicianRecordsAndApproverApprovesAndCloses()
+        {
+            int id = (int)(Unique() % 1000000) + 1000;
+            AppFactory.Sql("INSERT INTO faultmaintenance (FSMID, FIncidentID, LIncidentID, Status, AddedDate) VALUES (@p0, 1, 1, 1, NOW())", id);
+            HttpClient tech = await Open(7, "/FaultMonitoring/FaultMaintenance");
+            Assert.Contains("\"FSMID\":" + id, await AppFactory.Post(tech, "/FaultMonitoring/FaultMaintenance/GetList", "Year", DateTime.Now.Year.ToString(), "Month", DateTime.Now.Month.ToString()));
+            Assert.Contains("Updated successfully", await AppFactory.Post(tech, "/FaultMonitoring/FaultMaintenance/SaveUpdateData", "objData.FSMID", id.ToString(),
+                "objData.Status", "3", "objData.MTTSID", "45", "objData.ActivityRemark", "Replaced", "checkDupli", "true"));
+            Assert.Equal(3, AppFactory.Sql("SELECT Status FROM faultmaintenance WHERE FSMID = @p0", id));
+
+            HttpClient approver = await Open(7, "/FaultMonitoring/FaultMaintenanceApprover");
+            // A closed task is verified and finally closed only once it is approved.
+            await AppFactory.Post(approver, "/FaultMonitoring/FaultMaintenanceApprover/SaveUpdateData", "objData.FSMID", id.ToString(), "objData.ActivityVerifiedRemark", "Checked", "checkDupli", "true");
+            Assert.Equal(0, AppFactory.Sql("SELECT ActivityVerifiedBy FROM faultmaintenance WHERE FSMID = @p0", id));
+            Assert.Contains("Record Approved", await AppFactory.Post(tech, "/FaultMonitoring/FaultMaintenance/ApproveRecord", "id", id.ToString()));
+            Assert.Contains("Updated successfully", await AppFactory.Post(approver, "/FaultMonitoring/FaultMaintenanceApprover/SaveUpdateData", "objData.FSMID", id.ToString(),
+                "objData.ActivityVerifiedRemark", "Checked", "objData.IsFinalClose", "1", "objData.FinalCloseDate", DateTime.Now.ToString("yyyy-MM-ddTHH:mm"), "objData.CloserRemark", "Done", "checkDupli", "true"));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsFinalClose FROM faultmaintenance WHERE FSMID = @p0", id));
+        }
+
+        [Fact]
+        public async Task PenaltyConfiguration_SaveUpdateList()
+        {
+            HttpClient c = await Open(7, "/FaultMonitoring/FaultPenaltyConfiguration");
+            string name = "Pen" + Unique();
+            Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultPenaltyConfiguration/SaveUpdateData", "objData.ID", "0", "objData.FIncidentID", "1",
+                "objData.PenaltyDescription", name, "objData.FromValue", "1", "objData.ToValue", "5", "objData.DeductionPerIncident", "100", "objData.Active", "1", "checkDupli", "true"));
+            object id = AppFactory.Sql("SELECT FPenaltyID FROM faultpenaltyconfiguration WHERE PenaltyDescription = @p0", name);
+            Assert.Contains("Updated successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultPenaltyConfiguration/SaveUpdateData", "objData.ID", id.ToString(), "objData.FIncidentID", "1",
+                "objData.PenaltyDescription", name, "objData.FromValue", "1", "objData.ToValue", "9", "objData.Active", "1", "checkDupli", "true"));
+            Assert.Contains("\"ToValue\":9", await AppFactory.Post(c, "/FaultMonitoring/FaultPenaltyConfiguration/GetList"));
+        }
+
+        [Fact]
+        public async Task Schedule_LinksIncidentsAndSavesAlertDays()
+        {
+            HttpClient c = await Open(7, "/FaultMonitoring/FaultSchedule");
+            int category = (int)(Unique() % 100000) + 100;
+            AppFactory.Sql("INSERT INTO faultincidentcategory (FIncidentID, Description, IsScheduleActivity) VALUES (@p0, 'Sched', 1)", category);
+            string json = "[\"{ 'MTTTID' : 1, 'ScheduleTypeID' : 1, 'AlertDay' : 5, 'AlertGeneratedStatus' : 0, 'FIncidentID' : " + category + ", 'LIncidentID' : 3, 'Active' : 1}\"]";
+            Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultSchedule/update", "FIncidentID", category.ToString(), "LIncidentID", "[\"3\"]", "LIncidentcount", "1", "JsonData", json));
+            Assert.Equal(5, AppFactory.Sql("SELECT AlertDay FROM faultschedule WHERE FIncidentID = @p0 AND LIncidentID = 3", category));
+            string details = await AppFactory.Post(c, "/FaultMonitoring/FaultSchedule/getincidentdetails", "incident", category.ToString());
+            Assert.Equal(4, details.Split('~').Length);
+        }
+
+        [Fact]
+        public async Task ScheduleDetail_OneRowPerDay()
+        {
+            HttpClient c = await Open(7, "/FaultMonitoring/FaultScheduleDetail");
+            string name = "Day" + Unique();
+            Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/SaveUpdateData", "objData.Description", name, "objData.MTTTID", "1",
+                "objData.ScheduleTypeID", "1", "checkDupli", "true", "ScheduleDay", "1,15,", "operationTypeId", "0"));
+            Assert.Equal(2L, AppFactory.Sql("SELECT COUNT(*) FROM faultscheduledetail WHERE Description = @p0", name));
+            Assert.Contains(name, await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/GetList"));
+        }
+
+        [Fact]
+        public async Task DeductionReport_SummaryAndOneDeductionPerMonth()
+        {
+            HttpClient c = await Open(7, "/FaultMonitoring/FaultDeductionReport");
+            string month = DateTime.Now.ToString("yyyy-MM");
+            Assert.Contains("\"Table\"", await AppFactory.Post(c, "/FaultMonitoring/FaultDeductionReport/GeneratedGrid", "reportName", "r",
+                "spParam[0].Param", "MonthValue", "spParam[0].DbType", "String", "spParam[0].Value", month));
+            int category = (int)(Unique() % 100000) + 200000;
+            string[] deduction = { "objData.FIncidentID", category.ToString(), "objData.Description", "Penalty", "objData.OperationMonth", month + "-01", "objData.DeductionAmount", "250", "checkDupli", "true" };
+            Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultDeductionReport/SaveUpdateHardwareDownTime", deduction));
+            Assert.Contains("Error occur", await AppFactory.Post(c, "/FaultMonitoring/FaultDeductionReport/SaveUpdateHardwareDownTime", deduction));
+            Assert.Equal(1L, AppFactory.Sql("SELECT COUNT(*) FROM faultdeductiondetails WHERE FIncidentID = @p0", category));
+        }
+
+        [Fact]
+        public async Task FileImport_OncePerMonth()
+        {
+            HttpClient c = await Open(7, "/FaultMonitoring/FileImport");
+            string month = new DateTime(2000 + (int)(Unique() % 80), 1 + (int)(Unique() % 12), 1).ToString("yyyy-MM-dd");
+            string rows = "[{\"TagId\":\"T" + Unique() + "\",\"LossAmount\":\"40\"}]";
+            Assert.Contains("Insert successfully", await AppFactory.Post(c, "/FaultMonitoring/FileImport/InsertFileData", "transList", rows, "totalLoss", "40", "isLastTrxn", "1", "operationMonth", month));
+            Assert.Equal(1L, AppFactory.Sql("SELECT COUNT(*) FROM faultdeductiondetails WHERE FIncidentID = 4 AND OperationMonth = @p0", month));
+            Assert.Contains("already exist", await AppFactory.Post(c, "/FaultMonitoring/FileImport/InsertFileData", "transList", rows, "totalLoss", "40", "isLastTrxn", "1", "operationMonth", month));
+        }
+
+        [Theory]
+        [InlineData("/Validation/ReviewTransaction")]
+        [InlineData("/Validation/SIAudit")]
+        [InlineData("/Validation/SIReview")]
+        [InlineData("/Validation/SwbAudit")]
+        [InlineData("/Validation/UploadSITrxn")]
+        [InlineData("/Validation/WimAudit")]
+        public async Task ValidationScreens_Open(string screen)
+        {
+            HttpClient c = await Open(6, screen);
+            Assert.Contains("<script", await c.GetStringAsync(screen));
+        }
+
+        [Fact]
+        public async Task SIManualTrxn_ListsManualSITransactions()
+        {
+            HttpClient c = await Open(6, "/Validation/SIManualTrxn");
+            long lt = 900000000000 + Unique();
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, TDateTime, VehicleNumber) VALUES (@p0, @p0, 1, NOW(), 'SI1')", lt);
+            AppFactory.Sql("INSERT INTO osisitransaction (LaneTransactionNumber, SIReferenceNo, Amount, IsManually) VALUES (@p0, 'REF', 55, 1)", lt);
+            string today = DateTime.Now.ToString("yyyy-MM-dd");
+            Assert.Contains("\"LaneTransactionNumber\":" + lt, await AppFactory.Post(c, "/Validation/SIManualTrxn/GetTransaction", "StartDate", today, "EndDate", today));
+        }
+
+        [Fact]
+        public async Task UploadFastagExit_ListsAndRevertsToUpload()
+        {
+            HttpClient c = await Open(6, "/Validation/UploadFastagExitTrxn");
+            long lt = 910000000000 + Unique();
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, TDateTime, ATTRIBUTE_4, ATTRIBUTE_5) VALUES (@p0, NOW(), '2', @p1)", lt, "EXIT" + lt);
+            string today = DateTime.Now.ToString("yyyy-MM-dd");
+            Assert.Contains("EXIT" + lt, await AppFactory.Post(c, "/Validation/UploadFastagExitTrxn/GetTransaction", "StartDate", today, "EndDate", today));
+            Assert.Contains("Revert To Upload Successfully", await AppFactory.Post(c, "/Validation/UploadFastagExitTrxn/UpdateFastagTransaction", "LTNumber", lt.ToString()));
+            Assert.Equal("", AppFactory.Sql("SELECT ATTRIBUTE_4 FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt));
+        }
+
+        [Fact]
+        public async Task ValidateTransaction_ListsAndSemiAutoAudits()
+        {
+            HttpClient c = await Open(6, "/Validation/ValidateTransaction");
+            long lt = 920000000000 + Unique();
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, TDateTime, TCClassID, TCSubClassID, Amount) VALUES (@p0, @p0, 1, NOW(), 1, 1, 65)", lt);
+            string from = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"), to = DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss");
+            string list = await AppFactory.Post(c, "/Validation/ValidateTransaction/GetListByFilters", "jsonData.StartDate", from, "jsonData.EndDate", to,
+                "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "0",
+                "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0", "jsonData.IsHandHelded", "7", "isRealTime", "true", "isSwb", "0", "orderBy", "OrderAsc", "isPendingTxn", "0");
+            Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", list);
+            await AppFactory.Post(c, "/Validation/ValidateTransaction/SemiAutoAudit", "newTransList", lt.ToString());
+            Assert.Equal(1, AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt));
+        }
+    }
+}
