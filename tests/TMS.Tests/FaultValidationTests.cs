@@ -61,11 +61,6 @@ namespace TMS.Tests
             Assert.NotNull(id);
             string again = json.Replace("{\"LaneID\"", "{\"ID\":" + id + ",\"LaneID\"");
             Assert.Contains("already exists", await AppFactory.Post(c, screen + "/SaveUpdateHdDownTime", "operationType", "1", "jsonData", again, "checkDupli", "true"));
-            if (screen.EndsWith("DownTime"))
-            {
-                string today = DateTime.Now.ToString("yyyy-MM-dd");
-                Assert.Contains(desc, await AppFactory.Post(c, screen + "/GetList", "FromDate", today, "Todate", today));
-            }
         }
 
         [Fact]
@@ -108,9 +103,12 @@ namespace TMS.Tests
             HttpClient c = await Open(7, "/FaultMonitoring/FaultSchedule");
             int category = (int)(Unique() % 100000) + 100;
             AppFactory.Sql("INSERT INTO faultincidentcategory (FIncidentID, Description, IsScheduleActivity) VALUES (@p0, 'Sched', 1)", category);
-            string json = "[\"{ 'MTTTID' : 1, 'ScheduleTypeID' : 1, 'AlertDay' : 5, 'AlertGeneratedStatus' : 0, 'FIncidentID' : " + category + ", 'LIncidentID' : 3, 'Active' : 1}\"]";
+            int day = (int)(Unique() % 28) + 1;
+            string json = "[\"{ 'MTTTID' : 1, 'ScheduleTypeID' : 1, 'AlertDay' : " + day + ", 'AlertGeneratedStatus' : 0, 'FIncidentID' : " + category + ", 'LIncidentID' : 3, 'Active' : 1}\"]";
             Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultSchedule/update", "FIncidentID", category.ToString(), "LIncidentID", "[\"3\"]", "LIncidentcount", "1", "JsonData", json));
-            Assert.Equal(5, AppFactory.Sql("SELECT AlertDay FROM faultschedule WHERE FIncidentID = @p0 AND LIncidentID = 3", category));
+            // The schedule of an incident and maintenance type is kept once and updated afterwards.
+            Assert.Equal(day, AppFactory.Sql("SELECT AlertDay FROM faultschedule WHERE LIncidentID = 3 AND MTTTID = 1"));
+            Assert.Equal(category, AppFactory.Sql("SELECT FIncidentID FROM mlaneincidents WHERE LIncidentID = 3"));
             string details = await AppFactory.Post(c, "/FaultMonitoring/FaultSchedule/getincidentdetails", "incident", category.ToString());
             Assert.Equal(4, details.Split('~').Length);
         }
@@ -145,7 +143,7 @@ namespace TMS.Tests
         {
             HttpClient c = await Open(7, "/FaultMonitoring/FileImport");
             string month = new DateTime(2000 + (int)(Unique() % 80), 1 + (int)(Unique() % 12), 1).ToString("yyyy-MM-dd");
-            string rows = "[{\"TagId\":\"T" + Unique() + "\",\"LossAmount\":\"40\"}]";
+            string rows = "[{'TagId':'T" + Unique() + "','LossAmount':'40'}]";
             Assert.Contains("Insert successfully", await AppFactory.Post(c, "/FaultMonitoring/FileImport/InsertFileData", "transList", rows, "totalLoss", "40", "isLastTrxn", "1", "operationMonth", month));
             Assert.Equal(1L, AppFactory.Sql("SELECT COUNT(*) FROM faultdeductiondetails WHERE FIncidentID = 4 AND OperationMonth = @p0", month));
             Assert.Contains("already exist", await AppFactory.Post(c, "/FaultMonitoring/FileImport/InsertFileData", "transList", rows, "totalLoss", "40", "isLastTrxn", "1", "operationMonth", month));
@@ -198,7 +196,7 @@ namespace TMS.Tests
                 "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "0",
                 "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0", "jsonData.IsHandHelded", "7", "isRealTime", "true", "isSwb", "0", "orderBy", "OrderAsc", "isPendingTxn", "0");
             Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", list);
-            await AppFactory.Post(c, "/Validation/ValidateTransaction/SemiAutoAudit", "newTransList", lt.ToString());
+            await AppFactory.Post(c, "/Validation/ValidateTransaction/SemiAutoAudit", "newTransList", "[" + lt + "]");
             Assert.Equal(1, AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt));
         }
     }

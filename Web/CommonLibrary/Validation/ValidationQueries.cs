@@ -19,6 +19,9 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             + " IFNULL(LT.AuditMode,'') AS AuditMode, IFNULL(LT.AuditorRemarks,'') AS AuditorRemarks, LT.IsAudited, IFNULL(LT.FastagTransactionNumber,'') AS FastagTransactionNumber,"
             + " IFNULL(LT.CardID,'') AS CardID, IFNULL(LT.WIMWeight,0) AS WIMWeight";
 
+        // The same columns by their names, for a select over a derived table of them.
+        internal const string Names = "ProjectID, PlazaID, HTransactionNumber, LaneTransactionNumber, ImgLaneTransactionNumber, AVCTransactionNumber, OperationShiftNumber, LaneID, LaneName, ShiftID, TDateTime, TransactionDateTime, ClassID, SubClassID, SubClassName, AVCSubClassID, AVCSubClassName, AuditSubClassID, AuditSubClassName, PaymentMeansID, PaymentMeans, VehicleNumber, AuditVehicleNo, Amount, AuditAmount, TCUserID, AuditorID, AuditMode, AuditorRemarks, IsAudited, FastagTransactionNumber, CardID, WIMWeight";
+
         internal const string From =
             " FROM lanetransactions LT LEFT JOIN mlanemst ln ON ln.LaneMstID = LT.LaneID LEFT JOIN msubclass sc ON sc.SubClassID = LT.TCSubClassID"
             + " LEFT JOIN msubclass ac ON ac.SubClassID = LT.AVCSubClassID LEFT JOIN msubclass au ON au.SubClassID = LT.AuditSubClassID"
@@ -55,7 +58,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             + " vw.LaneID, vw.TDateTime, vw.TCSubClassID AS SubClassID, IFNULL(lst.AuditorSubClassID,0) AS AuditSubClassID, vw.Amount, IFNULL(vw.VehicleNumber,'') AS VehicleNumber, vw.IsAudited"
             + " FROM lanetransactions vw INNER JOIN laneswbtransaction lst ON lst.LaneTransactionNumber = vw.LaneTransactionNumber";
         public static readonly string ConditionTransactionForSwb = " and IFNULL(vw.IsAudited,0) = 0 and vw.PlazaID=";
-        public static readonly string ListShowLaneTransactions = "SELECT * FROM (SELECT " + LtColumns.List + ", LT.TDateTime AS TDate, LT.TCSubClassID, LT.IsAuditCancel, LT.IsFakeViolation, LT.IsOverloaded, LT.IsFastag, LT.IsManualFastag, LT.IsHandHeld AS IsHandHelded, LT.LaneDirectionID, LT.ExemptionID, LT.CTxnNo, LT.ATTRIBUTE_13, LT.IsTCCancel, LT.IsSimulation" + LtColumns.From + ") vt ";
+        public static readonly string ListShowLaneTransactions = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.TCSubClassID, LT.IsAuditCancel, LT.IsFakeViolation, LT.IsOverloaded, LT.IsFastag, LT.IsManualFastag, LT.IsHandHeld AS IsHandheld, LT.LaneDirectionID, LT.ExemptionID, LT.CTxnNo, LT.ATTRIBUTE_1, LT.ATTRIBUTE_13, LT.IsTCCancel, LT.IsSimulation AS Simulation, LT.SolrivioVehNo, LT.AnprVehNo, LT.TagStatus, LT.PMethodID" + LtColumns.From + ") vt ";
         public static readonly string ListShowLaneTransactionsSolrivioAnpr = ListShowLaneTransactions;
         public static readonly string FilterCondition = " Where IFNULL(IsAudited,0) = 0 and cast(TDateTime as date) = CURDATE() and PlazaID=";
         public static readonly string ConditionTransaction = " and IFNULL(IsAudited,0) = 0 and PlazaID=";
@@ -188,7 +191,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     {
         public static readonly string GetPlazaDetailById = MasterQuery.GetPlazaPath;
         public static readonly string GetFastagBankName = "SELECT BankName FROM mfastagbank";
-        public static readonly string GetLaneTransactionWimAuditDetail = "SELECT * FROM (SELECT " + LtColumns.List + ", LT.IsAuditCancel, LT.IsFakeViolation, LT.TCSubClassID" + LtColumns.From + ") vw ";
+        public static readonly string GetLaneTransactionWimAuditDetail = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.TCSubClassID, LT.IsAuditCancel, LT.IsFakeViolation, LT.IsOverloaded, LT.IsFastag, LT.IsManualFastag, LT.IsHandHeld AS IsHandheld, LT.LaneDirectionID, LT.ExemptionID, LT.CTxnNo, LT.ATTRIBUTE_1, LT.ATTRIBUTE_13, LT.IsTCCancel, LT.IsSimulation AS Simulation, LT.SolrivioVehNo, LT.AnprVehNo, LT.TagStatus, LT.PMethodID" + LtColumns.From + ") vw ";
         public static readonly string WhereConditionWIM = " and IFNULL(WIMWeight,0) > 0";
         public static readonly string WhereConditionWIM2 = " and IFNULL(vw.WIMWeight,0) > 0";
         public static readonly string GetLaneTransactionWimAuditDetailByID = "SELECT " + LtColumns.List + LtColumns.From;

@@ -57,7 +57,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     String Where = "";
                     string whereDateTime = "";
                     string selectData = "";
-                    selectData = @"SELECT   LT.TDateTime as TrnRecdDate,LT.ATTRIBUTE_5 from lanetransactions LT";
+                    selectData = @"SELECT   LT.TDateTime as TrnRecdDate,LT.ATTRIBUTE_5 from lanetransactions LT ";
                     whereDateTime = " cast(LT.TDateTime as date) BETWEEN cast(:startDate as date)  AND cast(:endDate as date)";
                     Where = "WHERE" + whereDateTime + " ";
                     Where = Where + " AND LT.ATTRIBUTE_4 = '" + 2 + "' ";
