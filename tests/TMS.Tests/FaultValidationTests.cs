@@ -163,6 +163,23 @@ namespace TMS.Tests
         }
 
         [Fact]
+        public async Task ReviewTransaction_DownloadsImageFromImageStore()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tms-images-" + Unique());
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "DTP", "PL01"));
+            byte[] image = { 1, 2, 3, 4, (byte)(Unique() % 250) };
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "DTP", "PL01", "900.jpg"), image);
+            using (var store = new RalleLor.TMS.Stubs.ImageStoreServer(folder))
+            {
+                HttpClient c = await Open(6, "/Validation/ReviewTransaction");
+                var body = new StringContent("\"http://127.0.0.1:" + store.HttpPort + "/DTP/PL01/900.jpg\"", System.Text.Encoding.UTF8, "application/json");
+                HttpResponseMessage answer = await c.PostAsync("/Validation/ReviewTransaction/DownloadImagereview", body);
+                Assert.Equal("/AuditImage/900.jpg", await answer.Content.ReadAsStringAsync());
+                Assert.Equal(image, System.IO.File.ReadAllBytes(System.IO.Path.Combine(Environment.CurrentDirectory, "wwwroot", "AuditImage", "900.jpg")));
+            }
+        }
+
+        [Fact]
         public async Task SIManualTrxn_ListsManualSITransactions()
         {
             HttpClient c = await Open(6, "/Validation/SIManualTrxn");
