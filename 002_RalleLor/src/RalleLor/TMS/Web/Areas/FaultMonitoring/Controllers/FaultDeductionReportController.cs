@@ -14,7 +14,6 @@ using System.Data;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
@@ -23,7 +22,6 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     /// Serves the fault-deduction report page and the JSON endpoints behind it. The data endpoints
     /// log or swallow their own errors and return an empty string instead of throwing.
     /// </summary>
-    [Area("FaultMonitoring")]
     public class FaultDeductionReportController : Controller
     {
         public IActionResult Index()

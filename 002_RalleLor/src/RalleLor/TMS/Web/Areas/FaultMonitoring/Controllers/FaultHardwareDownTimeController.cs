@@ -7,7 +7,6 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring.Models;
 using RalleLor.TMS.Web.Controllers;
 using System.Collections;
-using RalleLor.TMS.CommonLibrary.Helper;
 using System;
 using Microsoft.AspNetCore.Http;
 
@@ -17,7 +16,6 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     using System.Linq;
     using System.Collections.Generic;
-    [Area("FaultMonitoring")]
     public class FaultHardwareDownTimeController : Controller
     {
 

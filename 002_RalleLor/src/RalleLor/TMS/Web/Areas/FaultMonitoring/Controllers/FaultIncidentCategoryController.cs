@@ -14,11 +14,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
-    [Area("FaultMonitoring")]
     public class FaultIncidentCategoryController : Controller
     {
         

@@ -7,11 +7,9 @@ using System.Data;
 using System.Linq;
 using System.Net.WebSockets;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
-    [Area("FaultMonitoring")]
     public class FaultMaintenanceApproverController : Controller
     {
         public IActionResult Index()

@@ -7,7 +7,6 @@ using System.Data;
 using System.Linq;
 using System.Net.WebSockets;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {   /// <summary>
@@ -17,7 +16,6 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     /// SaveRemark()
     /// SaveUpdateData()
     /// </summary>
-    [Area("FaultMonitoring")]
     public class FaultMaintenanceController : Controller
     {
         public IActionResult Index()

@@ -18,12 +18,10 @@
     using System.Net.NetworkInformation;
     using System.Net.Sockets;
     using System.Data;
-    using RalleLor.TMS.CommonLibrary.Helper;
     using ISession = NHibernate.ISession;
 
     namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     {
-        [Area("FaultMonitoring")]
         public class FaultPenaltyConfigurationController : Controller
         {
             #region Get Data

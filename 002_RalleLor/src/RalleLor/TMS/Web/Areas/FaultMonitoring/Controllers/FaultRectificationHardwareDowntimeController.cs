@@ -15,12 +15,10 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.Web.Controllers;
 using Microsoft.AspNetCore.Http;
 using System.Data;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
-    [Area("FaultMonitoring")]
     public class FaultRectificationHardwareDowntimeController : Controller
     {
         public IActionResult Index()

@@ -17,14 +17,12 @@ using System.Data.Common;
 using System.Security.Cryptography.Xml;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using static System.Collections.Specialized.BitVector32;
-using RalleLor.TMS.CommonLibrary.Helper;
 using Microsoft.AspNetCore.Http;
 using ISession = NHibernate.ISession;
 using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
-    [Area("FaultMonitoring")]
     public class FaultScheduleController : Controller
     {
         #region View

@@ -11,7 +11,6 @@ using RalleLor.TMS.Web.Controllers;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using RalleLor.TMS.CommonLibrary.Helper;
 using System;
 using Microsoft.AspNetCore.Http;
 using ISession = NHibernate.ISession;
@@ -19,7 +18,6 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
-    [Area("FaultMonitoring")]
     public class FaultScheduleDetailController : Controller
     {
         #region View

@@ -15,7 +15,6 @@ using System.Text;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {
-    [Area("FaultMonitoring")]
     public class FileImportController : Controller
     {
         public class FileData 

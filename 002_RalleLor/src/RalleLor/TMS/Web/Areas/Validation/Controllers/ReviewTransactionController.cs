@@ -21,7 +21,6 @@ using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
-    [Area("Validation")]
     public class ReviewTransactionController : Controller
     {
         public static MGeneralParameters lstGenParam = new MGeneralParameters();

@@ -26,7 +26,6 @@ using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
-    [Area("Validation")]
     public class SIAuditController : Controller
     {
         string curdate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");

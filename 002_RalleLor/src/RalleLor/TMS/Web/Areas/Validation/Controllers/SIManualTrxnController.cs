@@ -12,13 +12,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
-    [Area("Validation")]
     public class SIManualTrxnController : Controller
     {
         public IActionResult Index()

@@ -20,7 +20,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
-    [Area("Validation")]
     public class SIReviewController : Controller
     {
         public static MGeneralParameters lstGenParamSOLRIVIOManual = new MGeneralParameters();

@@ -16,11 +16,9 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using System.Net.Http;
 using Microsoft.AspNetCore.Http;
 using ISession = NHibernate.ISession;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
-    [Area("Validation")]
     public class SwbAuditController : Controller
     {
         /// <summary>

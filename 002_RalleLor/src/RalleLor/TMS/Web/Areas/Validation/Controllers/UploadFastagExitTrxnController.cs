@@ -16,11 +16,9 @@ using RalleLor.TMS.CommonLibrary.Admin;
 using System.Collections.Generic;
 using System.Linq;
 using NHibernate.Criterion;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
-    [Area("Validation")]
     public class UploadFastagExitTrxnController : Controller
     { 
 

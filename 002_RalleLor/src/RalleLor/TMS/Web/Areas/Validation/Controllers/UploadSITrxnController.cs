@@ -30,7 +30,6 @@ using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
-    [Area("Validation")]
     public class UploadSITrxnController : Controller
     {
         public IActionResult Index()

@@ -29,7 +29,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
-    [Area("Validation")]
     public class ValidateTransactionController : Controller
     {
         #region Global Variable

@@ -20,7 +20,6 @@ using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
-    [Area("Validation")]
     public class WimAuditController : Controller
     {
         private string searchCondition;
