@@ -1,6 +1,6 @@
 using System.Collections;
 using NHibernate;
-using RalleLor.TMS.CommonLibrary.Helper;
+using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Validation;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers

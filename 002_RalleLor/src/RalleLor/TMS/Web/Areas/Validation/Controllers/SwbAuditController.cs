@@ -16,6 +16,7 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using System.Net.Http;
 using Microsoft.AspNetCore.Http;
 using ISession = NHibernate.ISession;
+using RalleLor.TMS.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
