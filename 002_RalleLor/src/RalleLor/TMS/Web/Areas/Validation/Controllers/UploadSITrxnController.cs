@@ -26,7 +26,6 @@ using System.Security.AccessControl;
 using System.Diagnostics;
 using Microsoft.Extensions.Primitives;
 using SessionExtensions = Microsoft.AspNetCore.Http.SessionExtensions;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 {
