@@ -48,15 +48,7 @@ CREATE TABLE IF NOT EXISTS lanewimaxlewt (
   AxleWtID BIGINT AUTO_INCREMENT PRIMARY KEY, LaneTransactionNumber BIGINT NOT NULL, AxleNo INT NOT NULL, AxleWeight INT NOT NULL
 );
 
-CREATE TABLE IF NOT EXISTS mlaneconfigurationdtl (
-  LaneConfigDtlID INT PRIMARY KEY, ProjectID INT NOT NULL DEFAULT 1, PlazaID INT NOT NULL DEFAULT 1, TollLaneID INT NOT NULL DEFAULT 0,
-  Description VARCHAR(200), DefaultValue1 VARCHAR(50), DefaultValue2 VARCHAR(50), Active INT NOT NULL DEFAULT 1
-);
-
-CREATE TABLE IF NOT EXISTS mfastagbank (FastagBankID INT PRIMARY KEY, BankName VARCHAR(100));
-CREATE TABLE IF NOT EXISTS mwimpenalityconfig (
-  WimConfigID INT PRIMARY KEY, MinPerValue INT NOT NULL, MaxPerValue INT NOT NULL, MultiplyValue INT NOT NULL, Active INT NOT NULL DEFAULT 1
-);
+ALTER TABLE mfastagbank ADD COLUMN IF NOT EXISTS BankName VARCHAR(100);
 CREATE TABLE IF NOT EXISTS poscards (
   CardID VARCHAR(50) PRIMARY KEY, CardType VARCHAR(50), VehicleNumber VARCHAR(30), CustomerName VARCHAR(100), ValidTill DATETIME NULL
 );
@@ -71,9 +63,9 @@ CREATE TABLE IF NOT EXISTS laneauditrevert (
 UPDATE mplazas SET ServerIPAddress = IFNULL(ServerIPAddress, '127.0.0.1'), ShortName = IFNULL(ShortName, 'PL01') WHERE PlazaID = 1;
 INSERT IGNORE INTO mfastagbank (FastagBankID, BankName) VALUES (1, 'Demo Bank');
 INSERT IGNORE INTO msie (MSIID, Description, Active) VALUES (1, 'Local SI', 1);
-INSERT IGNORE INTO mlaneconfigurationdtl (LaneConfigDtlID, Description, DefaultValue1, DefaultValue2, Active) VALUES
-  (48, 'Overload camera image on audit', '0', '0', 0), (124, 'WIM penalty on fare', '0', '0', 1);
-INSERT IGNORE INTO mwimpenalityconfig (WimConfigID, MinPerValue, MaxPerValue, MultiplyValue) VALUES (1, 0, 10, 1), (2, 10, 100, 2);
+INSERT IGNORE INTO mlaneconfigurationdtl (LaneConfigDtlID, LaneConfigID, TollLaneID, PlazaID, Description, DefaultValue1, DefaultValue2, Active) VALUES
+  (48, 0, 0, 1, 'Overload camera image on audit', '0', '0', 0), (124, 0, 0, 1, 'WIM penalty on fare', '0', '0', 1);
+INSERT IGNORE INTO mwimpenalityconfig (WIMPenaltyID, WimDescription, MinPerValue, MaxPerValue, MultiplyValue) VALUES (1, 'Up to 10 % overload', 0, 10, 1), (2, 'Over 10 % overload', 10, 100, 2);
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (26, 6, 'Image store user and password (user,password)', '0,0'),
   (77, 6, 'Audit remarks required (1 = on)', '0'),

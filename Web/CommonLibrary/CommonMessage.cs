@@ -1,34 +1,30 @@
 namespace RalleLor.TMS.CommonLibrary
 {
     /// <summary>
-    /// The answers that save, update and delete actions send to the page, as the page scripts
-    /// read them: a one-element JSON array with status and Message.
+    /// The answers that the save, update and delete actions give the page scripts, in the form
+    /// the scripts read: [{"status": ..., "Message": ...}].
     /// </summary>
-    public static class CommonMessage
+    public static partial class CommonMessage
     {
-        public static string SaveMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
-        public static string UpdateMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
-        public static string DeleteSatus = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
-        public static string DuplicateMessage = "[{\"status\": \"alert\", \"Message\":\"Record already exists.\"}]";
-        public static string Failed = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
-        public static string Norights = "[{\"status\": \"noright\"}]";
-    }
+        public static readonly string SaveMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+        public static readonly string UpdateMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+        public static readonly string DuplicateMessage = "[{\"status\": \"alert\", \"Message\":\"Record already exists.\"}]";
+        public static readonly string DeleteSatus = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
+        public static readonly string Failed = "[{\"status\": \"alert\", \"Message\":\"Failed to process the request.\"}]";
+        public static readonly string Norights = "[{\"status\": \"noright\"}]";
 
-    /// <summary>
-    /// Session keys of the signed-in user.
-    /// </summary>
-    public static class Globals
-    {
-        public const string login = "LoginInfo";
-        public const string UserInfo = "UserInfo";
-    }
+        /// <summary>The operationType values that the SaveUpdate actions receive.</summary>
+        public enum OperationType
+        {
+            Save = 1,
+            Update = 2
+        }
 
-    /// <summary>
-    /// Session keys of the signed-in user.
-    /// </summary>
-    public static class SessionKeyContainer
-    {
-        public const string LoginInfo = "LoginInfo";
-        public const string UserInfo = "UserInfo";
+        /// <summary>The operationType values of the OS integration screen.</summary>
+        public enum OperatonType
+        {
+            Insert = 1,
+            Update = 2
+        }
     }
 }

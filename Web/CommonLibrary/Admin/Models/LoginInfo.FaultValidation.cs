@@ -9,6 +9,5 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     public partial class GeneralParam
     {
         public virtual int Active { get; set; }
-        public virtual int Visible { get; set; }
     }
 }

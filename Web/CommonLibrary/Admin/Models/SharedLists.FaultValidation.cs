@@ -1,5 +1,3 @@
-using FluentNHibernate.Mapping;
-
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     public partial class SubClass
@@ -16,54 +14,9 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int WOVMValue { get; set; }
     }
 
-    public partial class TollXperTTableType
+    public partial class FastagBank
     {
-        public virtual int TypeID { get; set; }
-        public virtual string Description { get; set; }
-        public virtual string ShortDesc { get; set; }
-        public virtual int Active { get; set; }
-    }
-
-    /// <summary>
-    /// The value lists of the program (table mtollxperttabletype): TypeID names the list, the
-    /// key (MTTTID) the value within it.
-    /// </summary>
-    public class TollXperTTableTypeMapping : ClassMap<TollXperTTableType>
-    {
-        public TollXperTTableTypeMapping()
-        {
-            Table("mtollxperttabletype");
-            Id(x => x.ID).Column("MTTTID");
-            Map(x => x.TypeID);
-            Map(x => x.Description);
-            Map(x => x.ShortDesc);
-            Map(x => x.Active);
-        }
-    }
-
-    public partial class GetPlazaPath
-    {
-        public virtual string ServerIPAddress { get; set; }
-        public virtual string ProjectShortName { get; set; }
-        public virtual string PlazaShortName { get; set; }
-    }
-
-    /// <summary>
-    /// A FASTag issuer bank (table mfastagbank); the audit pages show the first one's name.
-    /// </summary>
-    public class FastagBank
-    {
-        public virtual int ID { get; set; }
+        // The bank's name, which the audit pages show.
         public virtual string BankName { get; set; }
-    }
-
-    public class FastagBankMapping : ClassMap<FastagBank>
-    {
-        public FastagBankMapping()
-        {
-            Table("mfastagbank");
-            Id(x => x.ID).Column("FastagBankID");
-            Map(x => x.BankName);
-        }
     }
 }
