@@ -74,7 +74,7 @@ INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description
   (81, 0, 'Image file extensions', '.jpg,.png'),
   (99, 0, 'Bind ANPR vehicle number on audit (1 = on)', '0');
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue)
-WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 30)
+WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 31)
 SELECT 6000 + i, 6, CONCAT('Validation setting ', i), '0' FROM n;
 
 -- Menu: module 6 Validation, group 92; pages 510-518.

@@ -34,6 +34,15 @@ namespace TMS.Tests
 
         private static long Unique() => DateTime.Now.Ticks % 100000000;
 
+        // Lane transactions of these tests are removed again, so that other screens listing the
+        // day's transactions do not meet them.
+        private static void RemoveTransaction(long number)
+        {
+            AppFactory.Sql("DELETE FROM osisitransaction WHERE LaneTransactionNumber = @p0", number);
+            AppFactory.Sql("DELETE FROM lanetransactionaudit WHERE LaneTransactionNumber = @p0", number);
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = @p0", number);
+        }
+
         [Fact]
         public async Task IncidentCategory_SaveListDelete()
         {
@@ -187,7 +196,9 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, TDateTime, VehicleNumber) VALUES (@p0, @p0, 1, NOW(), 'SI1')", lt);
             AppFactory.Sql("INSERT INTO osisitransaction (LaneTransactionNumber, SIReferenceNo, Amount, IsManually) VALUES (@p0, 'REF', 55, 1)", lt);
             string today = DateTime.Now.ToString("yyyy-MM-dd");
-            Assert.Contains("\"LaneTransactionNumber\":" + lt, await AppFactory.Post(c, "/Validation/SIManualTrxn/GetTransaction", "StartDate", today, "EndDate", today));
+            string list = await AppFactory.Post(c, "/Validation/SIManualTrxn/GetTransaction", "StartDate", today, "EndDate", today);
+            RemoveTransaction(lt);
+            Assert.Contains("\"LaneTransactionNumber\":" + lt, list);
         }
 
         [Fact]
@@ -199,7 +210,9 @@ namespace TMS.Tests
             string today = DateTime.Now.ToString("yyyy-MM-dd");
             Assert.Contains("EXIT" + lt, await AppFactory.Post(c, "/Validation/UploadFastagExitTrxn/GetTransaction", "StartDate", today, "EndDate", today));
             Assert.Contains("Revert To Upload Successfully", await AppFactory.Post(c, "/Validation/UploadFastagExitTrxn/UpdateFastagTransaction", "LTNumber", lt.ToString()));
-            Assert.Equal("", AppFactory.Sql("SELECT ATTRIBUTE_4 FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt));
+            object state = AppFactory.Sql("SELECT ATTRIBUTE_4 FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt);
+            RemoveTransaction(lt);
+            Assert.Equal("", state);
         }
 
         [Fact]
@@ -214,7 +227,9 @@ namespace TMS.Tests
                 "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0", "jsonData.IsHandHelded", "7", "isRealTime", "true", "isSwb", "0", "orderBy", "OrderAsc", "isPendingTxn", "0");
             Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", list);
             await AppFactory.Post(c, "/Validation/ValidateTransaction/SemiAutoAudit", "newTransList", "[" + lt + "]");
-            Assert.Equal(1, AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt));
+            object audited = AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt);
+            RemoveTransaction(lt);
+            Assert.Equal(1, audited);
         }
     }
 }

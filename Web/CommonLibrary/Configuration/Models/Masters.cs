@@ -84,7 +84,7 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public virtual string WimDescription { get; set; }
         public virtual double MinPerValue { get; set; }
         public virtual double MaxPerValue { get; set; }
-        public virtual double MultiplyValue { get; set; }
+        public virtual int MultiplyValue { get; set; }
     }
 
     public class LaneWimPenltyMapping : ClassMap<LaneWimPenlty>
