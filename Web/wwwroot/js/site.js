@@ -1223,3 +1223,50 @@
         UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData
     });
 })(window, window.jQuery);
+
+// ---- FaultValidation ----
+// Review transaction page: the plaza list chose another plaza; the next search and the
+// image look-ups use it.
+function ChangedPlaza() {
+    var plaza = $('#ddlPlaza').val();
+    $('#hdnPlazaID').val(Array.isArray(plaza) ? plaza.join(',') : plaza);
+}
+
+// Review transaction page: one of the transaction type lists ('Daily', 'Audit', ...) changed;
+// "All" and single types exclude each other within that list.
+function CheckTransactionType(kind) {
+    var list = $('#ddl' + kind + 'TransType');
+    var chosen = list.val() || [];
+    if (chosen.length > 1 && chosen.indexOf('All') >= 0) {
+        list.val(chosen.filter(function (v) { return v != 'All'; }));
+    }
+}
+
+// Review transaction page: the same rule for the class lists ('Daily', 'Audit', ...).
+function CheckTransactionClass(kind) {
+    var list = $('#ddl' + kind + 'TransClass');
+    var chosen = list.val() || [];
+    if (chosen.length > 1 && chosen.indexOf('0') >= 0) {
+        list.val(chosen.filter(function (v) { return v != '0'; }));
+    }
+}
+
+// SI review page: loads the chosen transaction (SIReview/GetReviewSITrxnData) and puts each of
+// its values into the field of the same name (txt<Name> or <Name>).
+function GetvalidateReviewData(list, row) {
+    var entity = row && row.entity ? row.entity : row;
+    $.post('/Validation/SIReview/GetReviewSITrxnData', { jsondata: JSON.stringify(entity) }, function (answer) {
+        var data = typeof answer === 'string' && answer != '' ? JSON.parse(answer) : answer;
+        var item = Array.isArray(data) ? data[0] : data;
+        $.each(item || {}, function (name, value) {
+            var field = $('#txt' + name).length ? $('#txt' + name) : $('#' + name);
+            if (field.is('input, select, textarea')) { field.val(value); } else { field.text(value == null ? '' : value); }
+        });
+    });
+}
+
+// Opens the side menu (the SI review page starts with it expanded).
+function ExpandSidebar() {
+    $('body').removeClass('sidebar-toggled');
+    $('.sidebar').removeClass('toggled');
+}
