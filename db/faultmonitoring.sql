@@ -11,10 +11,14 @@ CREATE TABLE IF NOT EXISTS faultincidentcategory (
   ModifyBy INT NOT NULL DEFAULT 0, ModifyDate DATETIME NULL, ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NULL
 );
 
-CREATE TABLE IF NOT EXISTS mlaneincidents (
-  LIncidentID BIGINT PRIMARY KEY,
-  FIncidentID INT NULL, Description VARCHAR(200), ShortDescription VARCHAR(50), Active INT NOT NULL DEFAULT 1
-);
+-- Lane incidents (their master is the admin screens' table): the fault screens name an incident
+-- LIncidentID, always its ID, and link it to a fault category by FIncidentID.
+CREATE TABLE IF NOT EXISTS mlaneincidents (ID INT PRIMARY KEY);
+ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS Description VARCHAR(500) NULL;
+ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS ShortDescription VARCHAR(500) NULL;
+ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
+ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS FIncidentID INT NULL;
+ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS LIncidentID BIGINT AS (ID) PERSISTENT;
 
 CREATE TABLE IF NOT EXISTS mmttt (MTTTID INT PRIMARY KEY, MTTTDescription VARCHAR(100));
 CREATE TABLE IF NOT EXISTS mfaultypetaggingconf (FaultTypeID INT PRIMARY KEY, Description VARCHAR(100));
@@ -152,7 +156,7 @@ DELIMITER ;
 INSERT IGNORE INTO mmttt (MTTTID, MTTTDescription) VALUES (1, 'Preventive'), (2, 'Corrective'), (3, 'Breakdown'), (4, 'Calibration'), (5, 'Inspection'), (6, 'Software');
 INSERT IGNORE INTO mfaultypetaggingconf (FaultTypeID, Description) VALUES (1, 'Hardware'), (2, 'Software');
 INSERT IGNORE INTO mlanemst (LaneMstID, LaneName, ProjectID, PlazaID) VALUES (1, '01', 1, 1), (2, '02', 1, 1);
-INSERT IGNORE INTO mlaneincidents (LIncidentID, FIncidentID, Description, ShortDescription) VALUES
+INSERT IGNORE INTO mlaneincidents (ID, FIncidentID, Description, ShortDescription) VALUES
   (1, NULL, 'Boom barrier not opening', 'Boom'), (2, NULL, 'AVC sensor fault', 'AVC'), (3, NULL, 'Lane camera offline', 'Camera');
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc) VALUES
   (4501, 45, 'Open', 'O'), (4502, 45, 'In progress', 'P'), (4503, 45, 'Closed', 'C'), (4504, 45, 'Faulty', 'F'),

@@ -92,21 +92,6 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     }
 
     /// <summary>
-    /// A vehicle the auditor blacklists while auditing (posted with the audit).
-    /// </summary>
-    public class ShowBlacklistedVehicleList
-    {
-        public virtual int BlacKlistId { get; set; }
-        public virtual string VehicleNo { get; set; }
-        public virtual int ClassID { get; set; }
-        public virtual string VehicleDescription { get; set; }
-    }
-
-    public class BlacklistedVehicleList : ShowBlacklistedVehicleList
-    {
-    }
-
-    /// <summary>
     /// Axle weights of a weigh-in-motion transaction.
     /// </summary>
     public class LaneTransactionWIMAxleWt

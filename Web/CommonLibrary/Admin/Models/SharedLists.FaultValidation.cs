@@ -1,17 +1,17 @@
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
-    public partial class SubClass
-    {
-        // 0: a vehicle of this class is never charged for overload.
-        public virtual int IsOverloaded { get; set; }
-    }
-
     public partial class PaymentMeans
     {
         // Means of payment used for a weigh-in-motion overload fare (0: the first one).
         public virtual int WimMOP { get; set; }
         // Overload multiplier of this means of payment, used when no penalty slab gives one.
         public virtual int WOVMValue { get; set; }
+    }
+
+    public partial class ShowBlacklistedVehicleList
+    {
+        // The vehicle number the audit page posts when the auditor blacklists a vehicle.
+        public virtual string VehicleNo { get; set; }
     }
 
     public partial class FastagBank

@@ -8,7 +8,7 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring.Models
     /// A fault incident category (table faultincidentcategory): what kind of fault, its
     /// permissible down time and whether it counts for penalties, SLA and schedules.
     /// </summary>
-    public class FaultIncidentCategory
+    public partial class FaultIncidentCategory
     {
         public virtual int ID { get; set; }
         public virtual string Description { get; set; }
