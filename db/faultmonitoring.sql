@@ -20,34 +20,18 @@ ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 
 ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS FIncidentID INT NULL;
 ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS LIncidentID BIGINT AS (ID) PERSISTENT;
 
-CREATE TABLE IF NOT EXISTS mmttt (MTTTID INT PRIMARY KEY, MTTTDescription VARCHAR(100));
 CREATE TABLE IF NOT EXISTS mfaultypetaggingconf (FaultTypeID INT PRIMARY KEY, Description VARCHAR(100));
 CREATE TABLE IF NOT EXISTS mplazaccesscategory (AccessCategoryID BIGINT PRIMARY KEY, Description VARCHAR(200));
 CREATE TABLE IF NOT EXISTS mplazaaccesscategory (AccessCategoryID BIGINT PRIMARY KEY, Description VARCHAR(200));
-CREATE TABLE IF NOT EXISTS mplazaaccessories (ACCESSID BIGINT PRIMARY KEY, Description VARCHAR(200), SubEquipID BIGINT NOT NULL DEFAULT 0);
+-- The accessories master is the admin screens' table; the down time screen lists them by sub-equipment.
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS ACCESSID BIGINT NULL;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS SubEquipID BIGINT NOT NULL DEFAULT 0;
 CREATE TABLE IF NOT EXISTS err_plazamst (
   ErrID BIGINT AUTO_INCREMENT PRIMARY KEY, LIncidentID BIGINT, ProblemDescriptionID BIGINT, ReasonMasterID BIGINT,
   ActionTaken BIGINT, ClosureRemarkID BIGINT, LongRemarkID BIGINT
 );
 CREATE TABLE IF NOT EXISTS plazahardwareopening (HardwareOpeningID INT AUTO_INCREMENT PRIMARY KEY, LaneID INT NOT NULL, OpeningDate DATETIME NULL);
-CREATE TABLE IF NOT EXISTS plazastockissueqty (IssueID INT AUTO_INCREMENT PRIMARY KEY, FaultNumber VARCHAR(50), ChargableIssueNo INT NOT NULL DEFAULT 0);
 
-CREATE TABLE IF NOT EXISTS lanehardwaredowntime (
-  LaneHDwnID BIGINT PRIMARY KEY,
-  ProjectID INT NOT NULL DEFAULT 1, PlazaID INT NOT NULL DEFAULT 1, LaneID INT NOT NULL DEFAULT 0,
-  MTTFID INT NOT NULL DEFAULT 0, MTTTID INT NOT NULL DEFAULT 0, TypeID INT NOT NULL DEFAULT 0,
-  LaneConfigID INT NOT NULL DEFAULT 0, LaneConfigDtlID INT NOT NULL DEFAULT 0,
-  LaneHardwareID BIGINT NOT NULL DEFAULT 0, AccessCategoryID BIGINT NOT NULL DEFAULT 0, SubEquipID BIGINT NOT NULL DEFAULT 0,
-  HAccessoriesID BIGINT NOT NULL DEFAULT 0, Description VARCHAR(500), DownTime DATETIME NULL, DownReason VARCHAR(500),
-  UpTime DATETIME NULL, UpReason VARCHAR(500), Status INT NOT NULL DEFAULT 1, SpareConsumption INT NOT NULL DEFAULT 0,
-  IsMaintenance INT NOT NULL DEFAULT 0, LIncidentID BIGINT NOT NULL DEFAULT 0, IsAuto INT NOT NULL DEFAULT 0,
-  IsIssue INT NOT NULL DEFAULT 0, IsSettled INT NOT NULL DEFAULT 0, PCCValidation INT NOT NULL DEFAULT 0,
-  ApproverStatus INT NOT NULL DEFAULT 0, ApproverRemark VARCHAR(500), ApproverDate DATETIME NULL,
-  FaultNumber VARCHAR(50), PerformedReason VARCHAR(500) NOT NULL DEFAULT '', RectifiedReason VARCHAR(500) NULL,
-  EntryProcessStatus INT NOT NULL DEFAULT 0, IsApproved INT NOT NULL DEFAULT 1,
-  AddedBy INT NOT NULL DEFAULT 0, AddedDate DATETIME NULL, ModifyBy INT NOT NULL DEFAULT 0, ModifyDate DATETIME NULL,
-  ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NULL
-);
 
 -- A copy of a down time row: its own key, every column of lanehardwaredowntime, the copy time.
 CREATE TABLE IF NOT EXISTS lanehardwaredowntimehistory AS
@@ -153,7 +137,9 @@ END //
 DELIMITER ;
 
 -- Master rows the screens need.
-INSERT IGNORE INTO mmttt (MTTTID, MTTTDescription) VALUES (1, 'Preventive'), (2, 'Corrective'), (3, 'Breakdown'), (4, 'Calibration'), (5, 'Inspection'), (6, 'Software');
+INSERT IGNORE INTO mmttt (MTTTID, TypeID, Description, MTTTDescription) VALUES
+  (1, 0, 'Preventive', 'Preventive'), (2, 0, 'Corrective', 'Corrective'), (3, 0, 'Breakdown', 'Breakdown'),
+  (4, 0, 'Calibration', 'Calibration'), (5, 0, 'Inspection', 'Inspection'), (6, 0, 'Software', 'Software');
 INSERT IGNORE INTO mfaultypetaggingconf (FaultTypeID, Description) VALUES (1, 'Hardware'), (2, 'Software');
 INSERT IGNORE INTO mlanemst (LaneMstID, LaneName, ProjectID, PlazaID) VALUES (1, '01', 1, 1), (2, '02', 1, 1);
 INSERT IGNORE INTO mlaneincidents (ID, FIncidentID, Description, ShortDescription) VALUES

@@ -16,10 +16,17 @@ CREATE TABLE IF NOT EXISTS lanetransactionaudit (
 );
 CREATE TABLE IF NOT EXISTS lanetransactionauditarr LIKE lanetransactionaudit;
 
-CREATE TABLE IF NOT EXISTS laneswbtransaction (
-  LaneTransactionNumber BIGINT PRIMARY KEY, SWBLeneID INT, SWBWeight INT, SWBAmount DECIMAL(12,2), SWBRefundAmount DECIMAL(12,2),
-  AuditorClassID INT, AuditorSubClassID INT, AuditorInfoID INT, AuditorID VARCHAR(50), AuditDateTime DATETIME NULL, PenaltyAmount DECIMAL(12,2)
-);
+-- Static weighbridge rows (the FASTag part's table) with what the auditor decides.
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS SWBLeneID INT;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS SWBWeight INT;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS SWBAmount DECIMAL(12,2);
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS SWBRefundAmount DECIMAL(12,2);
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorClassID INT;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorSubClassID INT;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorInfoID INT;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorID VARCHAR(50);
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditDateTime DATETIME NULL;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS PenaltyAmount DECIMAL(12,2);
 
 CREATE TABLE IF NOT EXISTS plazablacklistedvehiclelist (
   PBVLID INT NOT NULL, ProjectID INT NOT NULL, PlazaID INT NOT NULL, ClassID INT, BlackListTypeID INT, VehicleDescription VARCHAR(200),
@@ -27,10 +34,12 @@ CREATE TABLE IF NOT EXISTS plazablacklistedvehiclelist (
   ModifyDate DATETIME NULL, ModifyBy INT, PRIMARY KEY (ProjectID, PlazaID, PBVLID)
 );
 
-CREATE TABLE IF NOT EXISTS mclassessub (
-  SubClassID INT PRIMARY KEY, ClassID INT NOT NULL, Description VARCHAR(100), ShortDescription VARCHAR(20), MaxWeight FLOAT NOT NULL DEFAULT 0,
-  IsExempted INT NOT NULL DEFAULT 0, IsfareRequired INT NOT NULL DEFAULT 1
-);
+-- Sub-class settings (the admin screens' table) that the audit reads.
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS Description VARCHAR(100);
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS ShortDescription VARCHAR(20);
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS MaxWeight FLOAT NOT NULL DEFAULT 0;
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsExempted INT NOT NULL DEFAULT 0;
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsfareRequired INT NOT NULL DEFAULT 1;
 
 CREATE TABLE IF NOT EXISTS mplazafaredetail (
   FareDetailID INT AUTO_INCREMENT PRIMARY KEY, ProjectID INT NOT NULL, PlazaID INT NOT NULL, EntryPlazaID INT NULL, FareID INT NOT NULL,

@@ -12,6 +12,7 @@ namespace RalleLor.TMS.CommonLibrary
         public static readonly string DeleteSatus = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
         public static readonly string Failed = "[{\"status\": \"alert\", \"Message\":\"Failed to process the request.\"}]";
         public static readonly string Norights = "[{\"status\": \"noright\"}]";
+        public static readonly string ErrorMessage = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
 
         /// <summary>The operationType values that the SaveUpdate actions receive.</summary>
         public enum OperationType

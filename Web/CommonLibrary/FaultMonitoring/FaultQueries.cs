@@ -22,8 +22,8 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring
             + " FROM mlaneincidents li LEFT JOIN faultschedule fs ON fs.LIncidentID = li.LIncidentID AND fs.FIncidentID = '{0}'"
             + " WHERE li.Active = 1 ORDER BY li.LIncidentID";
 
-        // Maintenance types: 0 ID, 1 name (the page reads row MTTTID - 1).
-        public static readonly string FaultName2 = "SELECT MTTTID, MTTTDescription FROM mmttt ORDER BY MTTTID";
+        // Maintenance types (list 0 of mmttt): 0 ID, 1 name (the page reads row MTTTID - 1).
+        public static readonly string FaultName2 = "SELECT MTTTID, MTTTDescription FROM mmttt WHERE TypeID = 0 ORDER BY MTTTID";
 
         // Maintenance tasks raised for a fault category; the caller appends the category and
         // the closing quote.

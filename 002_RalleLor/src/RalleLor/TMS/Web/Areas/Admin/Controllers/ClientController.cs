@@ -18,6 +18,7 @@ using Microsoft.Extensions.Configuration;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     public class ClientController : Controller
     {
         IHostingEnvironment hostingEnvironment;
@@ -32,7 +33,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Create(Client newClient)
         {
             string Message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
-            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -112,7 +113,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Edit(int id, Client clientData, bool checkDupli)
         {
             string Message = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
-            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -273,7 +274,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string GetRecord(int id)
         {
             string getList = "";
-            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -294,7 +295,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string GetList()
         {
             string getList = "";
-            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -315,7 +316,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Delete(int id)
         {
-            using (ISession session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 string Message = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
                 try

@@ -16,6 +16,7 @@ using System.Threading.Tasks;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using ISession = NHibernate.ISession;
     public class PlazaController : Controller
     {
         #region Setting Form
@@ -555,7 +556,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             int MaxNo = 0;
             if (dtTP.Count == 0 && dtT.Count > 0)
             {
-                MaxNo = session.Query<LaneDirection>().Max(x => x.ID).Value;
+                MaxNo = session.Query<LaneDirection>().Max(x => (int?)x.ID).Value;
                 foreach (var res in dtT)
                 {
                     LaneDirection dd = new LaneDirection();
@@ -589,7 +590,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             int MaxNo = 0;
             if (dtTP.Count == 0 && dtT.Count > 0)
             {
-                MaxNo = session.Query<LaneReceiptBody>().Max(x => x.ID).Value;
+                MaxNo = session.Query<LaneReceiptBody>().Max(x => (int?)x.ID).Value;
                 foreach (var res in dtT)
                 {
                     LaneReceiptBody dd = new LaneReceiptBody();

@@ -14,6 +14,7 @@ using Newtonsoft.Json;
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 #endregion NAMESPACE
 {
+    using SessionExtensions = RalleLor.TMS.Web.Controllers.SessionExtensions;
    
     public class VoucherTypeController : Controller
     {

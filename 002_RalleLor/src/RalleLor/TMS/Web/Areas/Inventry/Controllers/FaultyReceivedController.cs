@@ -12,6 +12,7 @@ using RalleLor.TMS.Web.Controllers;
 
 namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
 {
+    using ISession = NHibernate.ISession;
     public class FaultyReceivedController : Controller
     {
 

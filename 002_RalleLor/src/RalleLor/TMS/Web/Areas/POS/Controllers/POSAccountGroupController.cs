@@ -13,6 +13,7 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {
+    using ISession = NHibernate.ISession;
     public class POSAccountGroupController : Controller
     {
         public IActionResult Index()

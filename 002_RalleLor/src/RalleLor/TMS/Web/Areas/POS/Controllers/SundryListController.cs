@@ -11,6 +11,7 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.POS.Controllers
 {
+    using ISession = NHibernate.ISession;
     public class SundryListController : Controller
     {
         public IActionResult Index()
