@@ -74,7 +74,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         }
     }
 
-    public partial class BlacklistedVehicleList : BaseClass
+    public partial class BlacklistedVehicleList : ShowBlacklistedVehicleList
     {
         public virtual int ClassID { get; set; }
         public virtual int BlacKlistId { get; set; }

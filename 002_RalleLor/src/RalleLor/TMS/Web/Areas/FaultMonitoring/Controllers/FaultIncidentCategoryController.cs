@@ -8,8 +8,6 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring.Models;
 using RalleLor.TMS.CommonLibrary.FaultMonitoring.ViewModels;
-using RalleLor.TMS.CommonLibrary.TollManagement;
-using RalleLor.TMS.CommonLibrary.TollManagement.Models;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
