@@ -356,17 +356,11 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual long Count { get; set; }
     }
 
-    public class GetGeneralParameters
-    {
-        public virtual int ID { get; set; }
-        public virtual string DefaultValue { get; set; }
-    }
-
     public class ShowFareApproval
     {
         public virtual List<FareApprovals> FareApproval { get; set; }
         public virtual FareCounts FareCount { get; set; }
-        public virtual GetGeneralParameters Parameter { get; set; }
+        public virtual RalleLor.TMS.CommonLibrary.Validation.GetGeneralParameters Parameter { get; set; }
     }
 
     public class showOffers

@@ -19,6 +19,7 @@ using SessionExtensions = RalleLor.TMS.Web.Controllers.SessionExtensions;
 
 namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 {
+    using GetGeneralParameters = RalleLor.TMS.CommonLibrary.Validation.GetGeneralParameters;
     public class FareController : Controller
     {
         public IActionResult Index()
