@@ -33,29 +33,6 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
 {
 }
 
-namespace RalleLor.TMS.CommonLibrary.FaultMonitoring.Models
-{
-    public partial class FaultIncidentCategory
-    {
-        public virtual int ID { get; set; }
-        public virtual string Description { get; set; }
-        public virtual int Active { get; set; }
-        public virtual int isApproved { get; set; }
-    }
-
-    public class FaultIncidentCategoryMapping : ClassMap<FaultIncidentCategory>
-    {
-        public FaultIncidentCategoryMapping()
-        {
-            Table("mfaultincidentcategory");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.Description);
-            Map(x => x.Active);
-            Map(x => x.isApproved);
-        }
-    }
-
-}
 namespace RalleLor.TMS.CommonLibrary.TAMS.Models
 {
     public partial class CashupProcess

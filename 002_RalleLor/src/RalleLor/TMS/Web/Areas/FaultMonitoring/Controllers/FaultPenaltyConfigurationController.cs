@@ -18,6 +18,7 @@
     using System.Net.NetworkInformation;
     using System.Net.Sockets;
     using System.Data;
+    using ISession = NHibernate.ISession;
 
     namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
     {
