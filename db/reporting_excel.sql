@@ -765,3 +765,4 @@ SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE Pa
 -- The traffic dashboard links to the plaza's position.
 ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS Latitude VARCHAR(30) NOT NULL DEFAULT '0';
 ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS Longitude VARCHAR(30) NOT NULL DEFAULT '0';
+UPDATE mplazas SET Latitude = '12.9716', Longitude = '77.5946' WHERE PlazaID = 1 AND (Latitude IS NULL OR Longitude IS NULL);
