@@ -1202,6 +1202,19 @@
         });
     }
 
+    // Forgotten password (Home/UserFRPWD): posts the user's details and the new password, shows
+    // the answer and closes the password panel when it is saved.
+    function SaveUserFRPWD(url, jsonData, password) {
+        $.post(url, { jsonData: jsonData, password: password }, function (data) {
+            var answer = parseJson(data);
+            var row = $.isArray(answer) && answer.length > 0 ? answer[0] : {};
+            Message(row.Message || row.status || "Failed to save.", row.status == "success" ? "success" : "Alert");
+            if (row.status == "success") {
+                $("#divHide").slideUp(500);
+            }
+        });
+    }
+
     /* ---------- publish ---------- */
 
     if (!$.fn.modal) {
@@ -1236,7 +1249,7 @@
         SaveUpdateCloseTollingData: SaveUpdateCloseTollingData, SaveChangeHistoryData: SaveChangeHistoryData,
         ShowHideHoControl: ShowHideHoControl, ShowHideHOPlaza: ShowHideHOPlaza, ShowCloseTollingGrid: ShowCloseTollingGrid,
         GetUILayout: GetUILayout, SaveUILayout: SaveUILayout, makeDraggable: makeDraggable, ShowModel: ShowModel,
-        UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData
+        UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData, SaveUserFRPWD: SaveUserFRPWD
     });
 })(window, window.jQuery);
 // ---- AdminSystem ----
@@ -1537,6 +1550,8 @@ function GetvalidateReviewData(list, row) {
 function ExpandSidebar() {
     $('body').removeClass('sidebar-toggled');
     $('.sidebar').removeClass('toggled');
+}
+
 // ---- ReportViewer ----
 // Report screens: the PDF of a report (viewed or downloaded), the Excel (CSV) exports of report
 // data and the few page helpers the report views call and do not define. Guarded like the block
