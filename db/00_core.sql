@@ -176,7 +176,7 @@ INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description
   (63, 2, 'Minutes a user stays locked after three failed sign-ins', '15'),
   (90, 2, 'OTP on sign-in (1 = on)', '0'),
   (93, 2, 'Sign-in request approval (1 = on)', '0'),
-  (94, 2, 'Currency name', 'INR');
+  (94, 0, 'Currency name', 'INR');
 
 -- Modules, the Home group and its pages, and the administrator's rights on every page.
 INSERT IGNORE INTO mmodules (ModuleID, ModuleName, Description, ImagesName, ModuleOrder) VALUES
