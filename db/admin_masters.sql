@@ -592,3 +592,9 @@ INSERT IGNORE INTO mdocument (ID, DocumentName, ShortName) VALUES (1, 'Registrat
 INSERT IGNORE INTO mfinancialyear (ID, Description, ShortDescription, FromDate, ToDate) VALUES (1, '2025-2026', 'FY26', '2025-04-01', '2026-03-31');
 INSERT IGNORE INTO mholiday (ID, HolidayName, HolidayDate) VALUES (1, 'Republic Day', '2026-01-26');
 INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, ShortName, PaymentMeans, ProjectTypeID, IsPOS, IsManual) VALUES (1, 'Cash', 'CSH', 'Cash', 1, 1, 1);
+-- The project screen's create form reads general parameter 30 (project type of new projects:
+-- 0 single plaza, 1 closed tolling); the account master screen lists the account types (type 14).
+INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
+  (30, 2, 'Project type of new projects: 0 single plaza, 1 closed tolling', '0');
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc) VALUES
+  (1401, 14, 'Assets', 'AST'), (1402, 14, 'Liabilities', 'LIB'), (1403, 14, 'Income', 'INC'), (1404, 14, 'Expenses', 'EXP');

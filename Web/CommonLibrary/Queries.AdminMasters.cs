@@ -9,7 +9,7 @@ namespace RalleLor.TMS.CommonLibrary
         // Depots of a plaza with their city; the caller appends the plaza.
         public static class DepotListByPlaza
         {
-            public static readonly string Text = "SELECT d.ID, d.PlazaID, d.DepotName, (SELECT c.CityName FROM tms_mst_city c WHERE c.ID = d.CityID) AS CityName,"
+            public static readonly string Text = "SELECT d.ID, d.PlazaID, d.ProjectID, d.CityID, d.DepotName, (SELECT c.CityName FROM tms_mst_city c WHERE c.ID = d.CityID) AS CityName,"
                 + " CASE WHEN d.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM mdepotlist d WHERE d.PlazaID = ";
         }
 
@@ -25,7 +25,7 @@ namespace RalleLor.TMS.CommonLibrary
     /// </summary>
     public static partial class StoreProcedure
     {
-        public static readonly string AddPPPlazaLedger = "SELECT l.ID, l.PlazaID, l.LedgerName, l.LedgerShortName, l.LedgerOrder,"
+        public static readonly string AddPPPlazaLedger = "SELECT l.ID, l.PlazaID, l.ProjectID, l.MAcTTypeID, l.MAcTSubType, l.LedgerName, l.LedgerShortName, l.LedgerOrder,"
             + " (SELECT am.AccountName FROM maccountmaster am WHERE am.ID = l.MAcTTypeID) AS AccountType,"
             + " (SELECT asm.AccountSubName FROM maccountsubmaster asm WHERE asm.ID = l.MAcTSubType) AS AccountSubType,"
             + " l.IsMapped, CASE WHEN l.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM mledger l WHERE l.PlazaID = ";
@@ -45,7 +45,7 @@ namespace RalleLor.TMS.CommonLibrary
     public static partial class SqlQuery
     {
         // Account groups of a plaza; the caller appends the plaza.
-        public static readonly string AccountGroupById = "SELECT ag.ID, ag.PlazaID, ag.AccountGroupName, ag.ShortName,"
+        public static readonly string AccountGroupById = "SELECT ag.ID, ag.PlazaID, ag.ProjectID, ag.AccountGroupName, ag.ShortName,"
             + " CASE WHEN ag.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM maccountgroup ag WHERE ag.PlazaID = ";
 
         public static readonly string PlazaNameById = UserPlaza.Text;
@@ -54,7 +54,7 @@ namespace RalleLor.TMS.CommonLibrary
     public static partial class Script
     {
         // Registered vehicles of a plaza with their class; the caller appends the plaza.
-        public static readonly string districtRegisteredListOfPlaza = "SELECT dr.ID, dr.PlazaID, dr.VehicleNumber, dr.VehicleDescription,"
+        public static readonly string districtRegisteredListOfPlaza = "SELECT dr.ID, dr.PlazaID, dr.ProjectID, dr.ClassID AS CSID, dr.VehicleNumber, dr.VehicleDescription,"
             + " (SELECT c.ClassName FROM mclasses c WHERE c.ClassID = dr.ClassID) AS ClassName,"
             + " DATE_FORMAT(dr.FromDate, '%d-%m-%Y') AS FromDate, DATE_FORMAT(dr.ToDate, '%d-%m-%Y') AS ToDate, dr.IsDistrictReg,"
             + " CASE WHEN dr.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM mdistrictregistered dr WHERE dr.PlazaID = ";

@@ -1011,7 +1011,7 @@
                     cellTemplate: '<div class="ui-grid-cell-contents"><span ng-if="row.entity.IsCancel == 0" class="fa fa-window-close-o q-grid-delete" title="Cancel this transaction" ng-click="grid.appScope.CancelAnyTransaction(row.entity)"></span><span ng-if="row.entity.IsCancel == 1" class="q-warning-text">Cancelled</span></div>' });
             } else {
                 cols.push({ name: "_action", field: "", displayName: "", enableSorting: false, enableColumnMenu: false, width: 70,
-                    cellTemplate: '<div class="ui-grid-cell-contents"><span class="fa fa-edit q-grid-edit" title="Edit this item" ng-click="grid.appScope.EditState(row.entity)"></span> <span ng-if="row.entity.Active == 1" class="fa fa-trash q-grid-delete" title="InActive this item" ng-click="grid.appScope.DeleteData(row.entity)"></span></div>' });
+                    cellTemplate: '<div class="ui-grid-cell-contents"><span class="fa fa-edit q-grid-edit" title="Edit this item" ng-click="grid.appScope.EditState(row.entity)"></span> <span ng-if="row.entity.Active == 1 || row.entity.Act == \'Yes\'" class="fa fa-trash q-grid-delete" title="InActive this item" ng-click="grid.appScope.DeleteData(row.entity)"></span></div>' });
             }
         }
         return cols;
@@ -1097,6 +1097,7 @@
                     BATypeID: row.BATypeID, TypeID: row.TypeID, LaneOptTypeID: row.LaneOptTypeID }))) || {};
                 if (answer.status === "success") {
                     row.Active = 0;
+                    if (row.Act !== undefined) { row.Act = "No"; }
                     owner.$evalAsync();
                     Message(answer.Message, answer.status, 2000);
                 } else if (answer.status === "noright") {

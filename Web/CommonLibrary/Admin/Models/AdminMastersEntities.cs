@@ -875,6 +875,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public virtual int ID { get; set; }
         public virtual int PlazaID { get; set; }
+        public virtual int ProjectID { get; set; }
         public virtual string AccountGroupName { get; set; }
         public virtual string ShortName { get; set; }
         public virtual string Act { get; set; }
@@ -887,6 +888,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Table("maccountgroup");
             Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
             Map(x => x.PlazaID);
+            Map(x => x.ProjectID);
             Map(x => x.AccountGroupName);
             Map(x => x.ShortName);
             Map(x => x.Act);
@@ -897,6 +899,9 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public virtual int ID { get; set; }
         public virtual int PlazaID { get; set; }
+        public virtual int ProjectID { get; set; }
+        public virtual int MAcTTypeID { get; set; }
+        public virtual string MAcTSubType { get; set; }
         public virtual string LedgerName { get; set; }
         public virtual string LedgerShortName { get; set; }
         public virtual int LedgerOrder { get; set; }
@@ -913,6 +918,9 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Table("mledger");
             Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
             Map(x => x.PlazaID);
+            Map(x => x.ProjectID);
+            Map(x => x.MAcTTypeID);
+            Map(x => x.MAcTSubType);
             Map(x => x.LedgerName);
             Map(x => x.LedgerShortName);
             Map(x => x.LedgerOrder);
@@ -927,6 +935,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public virtual int ID { get; set; }
         public virtual int PlazaID { get; set; }
+        public virtual int ProjectID { get; set; }
+        public virtual int CityID { get; set; }
         public virtual string DepotName { get; set; }
         public virtual string CityName { get; set; }
         public virtual string Act { get; set; }
@@ -939,6 +949,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Table("mdepotlist");
             Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
             Map(x => x.PlazaID);
+            Map(x => x.ProjectID);
+            Map(x => x.CityID);
             Map(x => x.DepotName);
             Map(x => x.CityName);
             Map(x => x.Act);
@@ -949,6 +961,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public virtual int ID { get; set; }
         public virtual int PlazaID { get; set; }
+        public virtual int ProjectID { get; set; }
+        public virtual int CSID { get; set; }
         public virtual string VehicleNumber { get; set; }
         public virtual string VehicleDescription { get; set; }
         public virtual string ClassName { get; set; }
@@ -965,6 +979,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Table("mdistrictregistered");
             Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
             Map(x => x.PlazaID);
+            Map(x => x.ProjectID);
+            Map(x => x.CSID);
             Map(x => x.VehicleNumber);
             Map(x => x.VehicleDescription);
             Map(x => x.ClassName);
