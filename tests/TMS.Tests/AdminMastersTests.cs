@@ -205,22 +205,76 @@ namespace TMS.Tests
             }
         }
 
+        // Every screen of the part opens for the administrator, its add/edit form included; the Admin
+        // module is chosen first, as the menu does, which loads the general parameters (Project reads one).
         [Theory]
         [InlineData("Country")]
+        [InlineData("State")]
         [InlineData("City")]
         [InlineData("District")]
-        [InlineData("Bank")]
-        [InlineData("FastagBank")]
-        [InlineData("PaymentMeans")]
+        [InlineData("DistrictRegistered")]
+        [InlineData("Company")]
+        [InlineData("Client")]
+        [InlineData("Agency")]
+        [InlineData("Project")]
+        [InlineData("Plaza")]
         [InlineData("PlazaAccessories")]
         [InlineData("PlazaMappingClass")]
+        [InlineData("Board")]
+        [InlineData("DepotList")]
+        [InlineData("Bank")]
+        [InlineData("TAMSBank")]
+        [InlineData("FastagBank")]
+        [InlineData("Tax")]
+        [InlineData("FinancialYear")]
+        [InlineData("Holiday")]
+        [InlineData("Ledger")]
+        [InlineData("LedgerOpening")]
+        [InlineData("AccountGroup")]
+        [InlineData("AccountMaster")]
+        [InlineData("AccountSubMaster")]
+        [InlineData("VoucherType")]
+        [InlineData("Denimination")]
+        [InlineData("PaymentMeans")]
+        [InlineData("PaymentMethods")]
+        [InlineData("Document")]
         [InlineData("Vendor")]
         public async Task Screen_OpensForTheAdministrator(string screen)
         {
             HttpClient client = await app.SignIn();
+            await AppFactory.Post(client, "/UpdateModule", "moduleId", "1", "moduleName", "Admin");
+            await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "1");
             HttpResponseMessage page = await client.GetAsync("/Admin/" + screen);
             Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            Assert.Contains("q-container", await page.Content.ReadAsStringAsync());
+            string html = await page.Content.ReadAsStringAsync();
+            Assert.Contains("q-container", html);
+            Assert.Contains("FetchGridData(\"/Admin/" + screen + "\"", html);
+            Assert.Contains("id=\"addEditData\"", html);
+        }
+
+        // Plaza-bound screens find the row to edit by the ID, PlazaID and ProjectID that their list gives;
+        // the edit here sets the row inactive. {0} is the row's unique name, {1} the list row's keys, {2} a unique number.
+        [Theory]
+        [InlineData("AccountGroup", "SaveUpdateAccount", "{{\"AccountGroupName\":\"{0}\",\"ShortName\":\"E\",\"Active\":1{1}}}", "maccountgroup", "AccountGroupName")]
+        [InlineData("DepotList", "SaveUpdateDepotList", "{{\"DepotName\":\"{0}\",\"CityID\":1,\"Active\":1{1}}}", "mdepotlist", "DepotName")]
+        [InlineData("Ledger", "SaveUpdateLedger", "{{\"LedgerName\":\"{0}\",\"LedgerShortName\":\"E\",\"LedgerOrder\":{2},\"Active\":1{1}}}", "mledger", "LedgerName")]
+        [InlineData("DistrictRegistered", "SaveUpdateDistrictRegistered", "{{\"VehicleNumber\":\"{0}\",\"ClassID\":1,\"FromDate\":\"2026-01-01\",\"ToDate\":\"2026-12-31\",\"Active\":1{1}}}", "mdistrictregistered", "VehicleNumber")]
+        public async Task Edit_WithTheKeysOfTheListRow_ChangesTheRow(string screen, string save, string json, string table, string nameColumn)
+        {
+            string n = Unique(), name = "MH12ED" + n;
+            HttpClient client = await Open(screen);
+            await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "1", "jsonData", string.Format(json, name, "", n), "jsonDataPlaza", "[]", "checkDupli", "false");
+            string keys = "";
+            foreach (System.Text.Json.JsonElement row in System.Text.Json.JsonDocument.Parse(await AppFactory.Post(client, "/Admin/" + screen + "/GetList")).RootElement.EnumerateArray())
+            {
+                if (row.GetProperty(nameColumn).GetString() == name)
+                {
+                    keys = ",\"ID\":" + row.GetProperty("ID") + ",\"PlazaID\":" + row.GetProperty("PlazaID") + ",\"ProjectID\":" + row.GetProperty("ProjectID");
+                }
+            }
+            string edited = await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "2", "jsonData", string.Format(json, name, keys, n).Replace("\"Active\":1", "\"Active\":0"), "jsonDataPlaza", "[]", "checkDupli", "false");
+            Assert.Contains("Updated successfully", edited);
+            Assert.Equal(1L, Count(table, nameColumn, name, " AND Active = 0"));
         }
 
         [Fact]
