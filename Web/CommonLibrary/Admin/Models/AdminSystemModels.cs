@@ -74,7 +74,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         }
     }
 
-    public partial class BlacklistedVehicleList : BaseClass
+    public partial class BlacklistedVehicleList : ShowBlacklistedVehicleList
     {
         public virtual int ClassID { get; set; }
         public virtual int BlacKlistId { get; set; }
@@ -741,7 +741,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public TripMapping()
         {
             Table("mtrips");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
+            Id(x => x.ID).Column("TripsID").GeneratedBy.Assigned();
             Map(x => x.TotalTrips);
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);

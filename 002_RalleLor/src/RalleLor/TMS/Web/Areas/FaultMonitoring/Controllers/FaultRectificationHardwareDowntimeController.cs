@@ -15,6 +15,7 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.Web.Controllers;
 using Microsoft.AspNetCore.Http;
 using System.Data;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 {

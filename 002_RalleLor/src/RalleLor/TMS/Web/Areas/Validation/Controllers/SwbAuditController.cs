@@ -15,7 +15,6 @@ using System.Net.NetworkInformation;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using System.Net.Http;
 using Microsoft.AspNetCore.Http;
-using FastReport.Data;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.Validation.Controllers
