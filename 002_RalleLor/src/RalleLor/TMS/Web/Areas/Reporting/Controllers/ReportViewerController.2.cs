@@ -346,7 +346,7 @@ if (loginfo.ProjectTypeID == 1)
 		case "vrnanalysisreport":
 			// The procedure name contains a space and is passed unchanged, so it has to match the
 			// database object name exactly.
-			dref = HelperController.ExecuteSp("USP_Reporting_VRN Analysis", spParam);
+			dref = HelperController.ExecuteSp("`USP_Reporting_VRN Analysis`", spParam);
 			_param = JsonConvert.SerializeObject(dref, Formatting.Indented);
 			break;
 		case "violationinvoketransactionreport":
@@ -1076,7 +1076,7 @@ if (loginfo.ProjectTypeID == 2)
 				_param = JsonConvert.SerializeObject(dref, Formatting.Indented);
 				break;
 			case "vrnanalysisreport":
-				dref = HelperController.ExecuteSp("USP_Reporting_VRN Analysis", spParam);
+				dref = HelperController.ExecuteSp("`USP_Reporting_VRN Analysis`", spParam);
 				_param = JsonConvert.SerializeObject(dref, Formatting.Indented);
 				break;
 			case "violationinvoketransactionreport":
