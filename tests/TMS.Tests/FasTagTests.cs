@@ -368,5 +368,19 @@ namespace TMS.Tests
                 "isRealTime", "false", "DateType", "TransactionDate");
             Assert.Contains("\"FastagTransactionNumber\":\"" + ftn + "\"", review);
         }
+
+        [Fact]
+        public async Task SIAudit_ProcessModeList_ListsActiveModesOnly()
+        {
+            AppFactory.Sql("DELETE FROM mtollxperttabletype WHERE MTTTID IN (934001, 934002)");
+            AppFactory.Sql("INSERT INTO mtollxperttabletype (MTTTID, TypeID, Description, Active, IsApproved) VALUES (934001, 34, 'FT test mode on', 1, 1), (934002, 34, 'FT test mode off', 0, 1)");
+            HttpClient client = await SignInFasTag();
+            await client.GetAsync("/FasTag/SOLRIVIOManualSIAudit");
+            // As BindComboDataAudit of the page asks for the process modes.
+            string modes = await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "MTTTID", "valueColumnName", "Description", "tableName", "mtollxperttabletype",
+                "filterOptions", "Active=1 and isApproved=1 and TypeID=34", "isDistinct", "false");
+            Assert.Contains("FT test mode on", modes);
+            Assert.DoesNotContain("FT test mode off", modes);
+        }
     }
 }
