@@ -1011,7 +1011,7 @@
                     cellTemplate: '<div class="ui-grid-cell-contents"><span ng-if="row.entity.IsCancel == 0" class="fa fa-window-close-o q-grid-delete" title="Cancel this transaction" ng-click="grid.appScope.CancelAnyTransaction(row.entity)"></span><span ng-if="row.entity.IsCancel == 1" class="q-warning-text">Cancelled</span></div>' });
             } else {
                 cols.push({ name: "_action", field: "", displayName: "", enableSorting: false, enableColumnMenu: false, width: 70,
-                    cellTemplate: '<div class="ui-grid-cell-contents"><span class="fa fa-edit q-grid-edit" title="Edit this item" ng-click="grid.appScope.EditState(row.entity)"></span> <span ng-if="row.entity.Active == 1" class="fa fa-trash q-grid-delete" title="InActive this item" ng-click="grid.appScope.DeleteData(row.entity)"></span></div>' });
+                    cellTemplate: '<div class="ui-grid-cell-contents"><span class="fa fa-edit q-grid-edit" title="Edit this item" ng-click="grid.appScope.EditState(row.entity)"></span> <span ng-if="row.entity.Active == 1 || row.entity.Act == \'Yes\'" class="fa fa-trash q-grid-delete" title="InActive this item" ng-click="grid.appScope.DeleteData(row.entity)"></span></div>' });
             }
         }
         return cols;
@@ -1097,6 +1097,7 @@
                     BATypeID: row.BATypeID, TypeID: row.TypeID, LaneOptTypeID: row.LaneOptTypeID }))) || {};
                 if (answer.status === "success") {
                     row.Active = 0;
+                    if (row.Act !== undefined) { row.Act = "No"; }
                     owner.$evalAsync();
                     Message(answer.Message, answer.status, 2000);
                 } else if (answer.status === "noright") {
@@ -1202,6 +1203,19 @@
         });
     }
 
+    // Forgotten password (Home/UserFRPWD): posts the user's details and the new password, shows
+    // the answer and closes the password panel when it is saved.
+    function SaveUserFRPWD(url, jsonData, password) {
+        $.post(url, { jsonData: jsonData, password: password }, function (data) {
+            var answer = parseJson(data);
+            var row = $.isArray(answer) && answer.length > 0 ? answer[0] : {};
+            Message(row.Message || row.status || "Failed to save.", row.status == "success" ? "success" : "Alert");
+            if (row.status == "success") {
+                $("#divHide").slideUp(500);
+            }
+        });
+    }
+
     /* ---------- publish ---------- */
 
     if (!$.fn.modal) {
@@ -1236,9 +1250,308 @@
         SaveUpdateCloseTollingData: SaveUpdateCloseTollingData, SaveChangeHistoryData: SaveChangeHistoryData,
         ShowHideHoControl: ShowHideHoControl, ShowHideHOPlaza: ShowHideHOPlaza, ShowCloseTollingGrid: ShowCloseTollingGrid,
         GetUILayout: GetUILayout, SaveUILayout: SaveUILayout, makeDraggable: makeDraggable, ShowModel: ShowModel,
-        UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData
+        UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData, SaveUserFRPWD: SaveUserFRPWD
     });
 })(window, window.jQuery);
+// ---- AdminSystem ----
+// Functions the Admin-system views call and define nowhere. Each is set only when no view has
+// set it already (site.js runs again at the end of the body, after the views' own scripts).
+(function (window, $) {
+    "use strict";
+    if (!$) {
+        return;
+    }
+    function define(name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    }
+    function ctl(target) {
+        return typeof target === "string" ? $("#" + target) : $(target);
+    }
+    function esc(value) {
+        return String(value == null ? "" : value).replace(/&/g, "&amp;").replace(/</g, "&lt;")
+            .replace(/>/g, "&gt;").replace(/"/g, "&quot;").replace(/'/g, "&#39;");
+    }
+    function pad2(n) {
+        return ("0" + n).slice(-2);
+    }
+    function today() {
+        var d = new Date();
+        return d.getFullYear() + "-" + pad2(d.getMonth() + 1) + "-" + pad2(d.getDate());
+    }
+    function parse(text) {
+        var value = text;
+        for (var i = 0; i < 2 && typeof value === "string"; i++) {
+            try { value = JSON.parse(value); } catch (e) { return i === 0 ? null : value; }
+        }
+        return value;
+    }
+    function first(value) {
+        return $.isArray(value) ? value[0] : value;
+    }
+    function fail(target, msg) {
+        window.Message(msg, "Alert", 3000);
+        ctl(target).focus();
+        return false;
+    }
+    // Keypress filter (or, outside a key event, a check of the whole value) with an allowed-character test.
+    function allowChars(target, msg, e, test) {
+        var ev = e || window.event;
+        if (ev && /^key/.test(ev.type)) {
+            var code = ev.which || ev.keyCode || 0;
+            if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
+                return true;
+            }
+            var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
+            if (test.test(ch)) {
+                return true;
+            }
+            ev.preventDefault();
+            window.Message(msg, "", 2000);
+            return false;
+        }
+        var value = String(ctl(target).val() || "");
+        var clean = $.map(value.split(""), function (c) { return test.test(c) ? c : null; }).join("");
+        if (clean === value) {
+            return true;
+        }
+        ctl(target).val(clean).focus();
+        window.Message(msg, "", 2000);
+        return false;
+    }
+    // Posts and shows the [{status, Message}] answer; reloads the page after a success when reload is true.
+    function postAndShow(url, data, reload, async) {
+        var status = "";
+        $.ajax({
+            type: "POST", url: url, data: data, dataType: "text", async: async === true,
+            beforeSend: function () { $(".loader").show(); $("#btnSave").prop("disabled", true); },
+            success: function (text) {
+                var answer = first(parse(text)) || {};
+                status = String(answer.status || "").toLowerCase();
+                if (status === "noright") {
+                    window.Message("You do not have permission to perform this operation", "Warning", 5000);
+                } else {
+                    window.Message(answer.Message || "Could not save the data", answer.status || "Alert", 4500);
+                }
+                if (status === "success" && reload !== false) {
+                    setTimeout(function () { window.location.reload(); }, 1500);
+                }
+            },
+            error: function () { window.Message("Could not send the data to the server", "Alert", 4500); },
+            complete: function () { $(".loader").hide(); $("#btnSave").prop("disabled", false); }
+        });
+        return status;
+    }
+    // The plazas ticked for a closed-tolling project ("[]" otherwise).
+    function hoPlazas() {
+        var isHO = Number(window.currentProjectTypeID) === 2;
+        return isHO && typeof window.selectedHoPlazas === "function" ? window.selectedHoPlazas() : "[]";
+    }
+    // Stores a form's HTML as its layout (" as ~, < as (, > as )), as the views' own Save...Layout do.
+    function saveLayout(formId) {
+        var html = String($("#" + formId).html() || "").replace(/"/g, "~").replace(/</g, "(").replace(/>/g, ")");
+        window.SaveUILayout(html, 1);
+    }
+    // Fills a select with rows of {PlazaID, Description} (or [id, text]) after "-Select-".
+    function fillPlazas(controlId, rows) {
+        var $select = $("#" + controlId).empty().append($("<option>").val(0).text("-Select-"));
+        $.each($.isArray(rows) ? rows : [], function (i, row) {
+            var id = $.isArray(row) ? row[0] : (row.PlazaID !== undefined ? row.PlazaID : row.ID);
+            var text = $.isArray(row) ? row[1] : row.Description;
+            $select.append($("<option>").val(id).text(text));
+        });
+    }
+    // Rows of a table for check boxes ([[id, text], ...]) from /GetComboItems.
+    function comboRows(id, text, table, filter) {
+        return parse(window.GetData("/GetComboItems", { idCoumnName: id, valueColumnName: text, tableName: table, filterOptions: filter, isDistinct: false }, false)) || [];
+    }
+    function checkTable(tableId, allId, namePrefix, rows, title) {
+        var html = '<table id="' + tableId + '"><tr><td><input type="checkbox" id="' + allId + '" /></td><td><strong>' + esc(title) + "</strong></td></tr>";
+        $.each($.isArray(rows) ? rows : [], function (i, row) {
+            var id = $.isArray(row) ? row[0] : row.ID, text = $.isArray(row) ? row[1] : row.Description;
+            html += '<tr><td><input type="checkbox" name="' + namePrefix + esc(id) + '_" value="' + esc(id) + '" /></td><td><label>' + esc(text) + "</label></td></tr>";
+        });
+        return html + "</table>";
+    }
+
+    /* ---------- validation ---------- */
+
+    // Fails when a filled-in name holds no letter (only digits).
+    define("CheckNameWithCharacter", function (target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        return value !== "" && !/[A-Za-z]/.test(value) ? fail(target, msg) : true;
+    });
+    // Keypress filters: codes (letters, digits, spaces and -/), fare and type names (-).
+    define("validateEmpCode", function (target, msg, e) { return allowChars(target, msg, e, /[A-Za-z0-9 \/\-]/); });
+    define("validFareName", function (target, msg, e) { return allowChars(target, msg, e, /[A-Za-z0-9 \-]/); });
+    define("EncodeHtml", esc);
+
+    /* ---------- dates ---------- */
+
+    // A rights date may not lie before today: an empty or earlier date becomes today.
+    define("GetCurrentDate", function (controlId) {
+        var $c = ctl(controlId), value = String($c.val() || "");
+        if (value === "" || value.slice(0, 10) < today()) {
+            $c.val(today());
+            if (value !== "") {
+                window.Message("Date should be greater than or equal to current date", "", 3000);
+            }
+        }
+    });
+    // Offer dates: from date not before today, to date not before the from date.
+    define("CalculateValidDate", function (controlId) {
+        var from = $("#txtFromDate").val(), to = $("#txtToDate").val();
+        if (controlId === "txtFromDate" && from && from < today()) {
+            $("#txtFromDate").val(today());
+            window.Message("From date should greater than or equal to current date", "", 3000);
+        } else if (controlId === "txtToDate" && to && from && to < from) {
+            $("#txtToDate").val(from);
+            window.Message("To date should greater than from date", "", 3000);
+        }
+    });
+    // Week days of an offer's discount method, 1 (Monday) to 7 (Sunday).
+    define("BindComboDays", function (controlId) {
+        var $select = $("#" + controlId).empty();
+        $.each(["Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday"], function (i, day) {
+            $select.append($("<option>").val(i + 1).text(day));
+        });
+    });
+
+    /* ---------- layouts, files ---------- */
+
+    define("SaveExemptionsLayout", function () { saveLayout("ExemptionForm"); });
+    define("SaveLaneMaintenanceLayout", function () { saveLayout("LaneMaintenanceForm"); });
+
+    /* ---------- saves ---------- */
+
+    // Users: saves a role and its rights (POST /Admin/User/SaveUserRole).
+    define("SaveUserRole", function (jsonData, roleDetails, checkDupli) {
+        return postAndShow("/Admin/User/SaveUserRole", { jsonData: JSON.stringify(jsonData), roleDetails: JSON.stringify(roleDetails), checkDupli: checkDupli === true });
+    });
+    // Lane receipt message: up and down direction messages of a new lane message.
+    define("SaveLaneMessage", function (url, operationType, checkDupli, upList, downList) {
+        return postAndShow(url, { laneMessageUpDiretion: upList, laneMessageDownDiretion: downList, checkDupli: checkDupli === true, jsonDataPlaza: hoPlazas() });
+    });
+    // Lane maintenance: the approver's remark on a maintenance row.
+    define("SaveRemark", function (id) {
+        if (window.RequiredValue("txtApproverRemark", "Remark required")) {
+            postAndShow("/Admin/LaneMaintenance/SaveRemark", { remark: $("#txtApproverRemark").val(), id: id });
+        }
+    });
+
+    /* ---------- type masters (TollXperTType list) ---------- */
+
+    // Fills the type form with a type row (POST /Admin/TollXperTType/GetRecord).
+    define("DisplayEditData", function (id) {
+        var row = parse(window.GetData("/Admin/TollXperTType/GetRecord", { id: id }, false)) || {};
+        $("#ddlModuleName").val(row.ModuleID);
+        $("#txtDescription").val($.trim(row.Description));
+        $("#txtimgPath").val($.trim(row.ImagePath || ""));
+        $("#txtStatus, #TypeFormID").val(row.ID || id);
+        $("#TypeForm [data-field]").each(function () {
+            var v = row[$(this).data("field")];
+            if (this.type === "checkbox") { this.checked = Number(v) === 1; } else { $(this).val(v); }
+        });
+    });
+    // Fills the type detail form with a row (POST /Admin/TollXperTTableType/GetRecord).
+    define("DisplayEditData1", function (id, typeId) {
+        var row = parse(window.GetData("/Admin/TollXperTTableType/GetRecord", { id: id, TypeID: typeId }, false)) || {};
+        $("#ddlType").val(row.TypeID || typeId);
+        $("#txtDesc").val($.trim(row.Description));
+        $("#txtShortDescription").val($.trim(row.ShortDesc));
+        $("#txtSubImgPath").val($.trim(row.ImagePath || ""));
+        $("#txtStatus2, #TableTypeFormID").val(row.ID || id);
+        $("#TableTypeForm [data-field]").each(function () {
+            var v = row[$(this).data("field")];
+            if (this.type === "checkbox") { this.checked = Number(v) === 1; } else { $(this).val(v); }
+        });
+    });
+
+    /* ---------- fares ---------- */
+
+    // Shows or hides a plaza panel of the fare detail.
+    define("ShowHideUserPanel", function (panelId) {
+        $(document.getElementById(panelId)).toggle();
+    });
+    // Focuses the first element a selector finds.
+    define("focusFirst", function (selector) {
+        $(selector).filter(":visible").first().focus();
+    });
+    // Source plazas of the fare form (POST url, rows {PlazaID, Description}).
+    define("BindSourcePlaza", function (controlId, url) {
+        fillPlazas(controlId, parse(window.GetData(url, {}, false)));
+    });
+    // Destination plazas of a source plaza (POST /Admin/Fare/GetDestinationPlaza).
+    define("BindDestinationPlaza", function (controlId, sourcePlazaId) {
+        fillPlazas(controlId, parse(window.GetData("/Admin/Fare/GetDestinationPlaza", { id: parseInt(sourcePlazaId, 10) || 0 }, false)));
+    });
+    // Saves a new or changed fare (fareNew) with the plazas ticked.
+    define("SaveUpdateNewFare", function (jsonData, url, checkDupli, hoWithPlaza, async) {
+        return postAndShow(url, { fareNew: jsonData, checkDupli: checkDupli === true, jsonDataPlaza: hoWithPlaza === false ? "[]" : hoPlazas() }, true, async);
+    });
+    // Offer: the payment means and the vehicle classes to tick.
+    define("ShowPaymentMode", function () {
+        $("#contentpayment").html(checkTable("tblPaymentMode", "chkPaymentSelect", "chkPaymentSelect_",
+            comboRows("PaymentMeansID", "Description", "mpaymentmeans", "Active = 1"), "Payment mode"));
+    });
+    define("ShowVehicleClass", function () {
+        $("#content").html(checkTable("tblVehicle", "chkVehicleSelect", "chkVehicle_",
+            comboRows("ClassID", "ClassName", "mclasses", "Active = 1"), "Vehicle class"));
+    });
+    // Offer: saves the offer (generalInfoJson), its classes (qualificationJson) and payment means (documentInfoJson).
+    define("SaveMultipleTable", function (url, checkDupli, generalInfo, qualification, documentInfo) {
+        return postAndShow(url, { generalInfoJson: JSON.stringify(generalInfo), qualificationJson: JSON.stringify(qualification),
+            documentInfoJson: JSON.stringify(documentInfo), checkDupli: checkDupli === true, jsonDataPlaza: hoPlazas() });
+    });
+})(window, window.jQuery);
+
+// ---- FaultValidation ----
+// Review transaction page: the plaza list chose another plaza; the next search and the
+// image look-ups use it.
+function ChangedPlaza() {
+    var plaza = $('#ddlPlaza').val();
+    $('#hdnPlazaID').val(Array.isArray(plaza) ? plaza.join(',') : plaza);
+}
+
+// Review transaction page: one of the transaction type lists ('Daily', 'Audit', ...) changed;
+// "All" and single types exclude each other within that list.
+function CheckTransactionType(kind) {
+    var list = $('#ddl' + kind + 'TransType');
+    var chosen = list.val() || [];
+    if (chosen.length > 1 && chosen.indexOf('All') >= 0) {
+        list.val(chosen.filter(function (v) { return v != 'All'; }));
+    }
+}
+
+// Review transaction page: the same rule for the class lists ('Daily', 'Audit', ...).
+function CheckTransactionClass(kind) {
+    var list = $('#ddl' + kind + 'TransClass');
+    var chosen = list.val() || [];
+    if (chosen.length > 1 && chosen.indexOf('0') >= 0) {
+        list.val(chosen.filter(function (v) { return v != '0'; }));
+    }
+}
+
+// SI review page: loads the chosen transaction (SIReview/GetReviewSITrxnData) and puts each of
+// its values into the field of the same name (txt<Name> or <Name>).
+function GetvalidateReviewData(list, row) {
+    var entity = row && row.entity ? row.entity : row;
+    $.post('/Validation/SIReview/GetReviewSITrxnData', { jsondata: JSON.stringify(entity) }, function (answer) {
+        var data = typeof answer === 'string' && answer != '' ? JSON.parse(answer) : answer;
+        var item = Array.isArray(data) ? data[0] : data;
+        $.each(item || {}, function (name, value) {
+            var field = $('#txt' + name).length ? $('#txt' + name) : $('#' + name);
+            if (field.is('input, select, textarea')) { field.val(value); } else { field.text(value == null ? '' : value); }
+        });
+    });
+}
+
+// Opens the side menu (the SI review page starts with it expanded).
+function ExpandSidebar() {
+    $('body').removeClass('sidebar-toggled');
+    $('.sidebar').removeClass('toggled');
+}
 
 // ---- ReportViewer ----
 // Report screens: the PDF of a report (viewed or downloaded), the Excel (CSV) exports of report
@@ -1733,6 +2046,21 @@ function SaveFastagLayout() {
 
     // Whether the transaction screens read large date ranges through the database server's
     // export (usp_Fastagtransactions_Custom...); the views read it and nothing sets it.
+
+// ---- ReportingExcel ----
+/*
+ * Excel export of the reporting screens: a report answer (a serialized DataSet, a row array or
+ * "~"-joined parts of those) becomes an Excel workbook (HTML table .xls, one table per result set)
+ * with the plaza header. Functions are published only where the page or another block does not
+ * define them, and the block runs once although the layout loads this file twice.
+ */
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsReportingExcelLoaded) {
+        return;
+    }
+    window.tmsReportingExcelLoaded = true;
+
     if (window.useTransactionReportSp_custom === undefined) {
         window.useTransactionReportSp_custom = false;
     }
@@ -1750,6 +2078,58 @@ function SaveFastagLayout() {
         var a = document.createElement("a");
         a.href = URL.createObjectURL(new Blob([text], { type: type }));
         a.download = name;
+    function esc(value) {
+        return String(value == null ? "" : value).replace(/&/g, "&amp;").replace(/</g, "&lt;").replace(/>/g, "&gt;");
+    }
+
+    function heading() {
+        return $.trim($("#heading").text()) || "Report";
+    }
+
+    // The result sets of a report answer, each an array of row objects.
+    function reportTables(data) {
+        var parts = typeof data === "string" ? data.split("~") : [data], tables = [];
+        $.each(parts, function (i, part) {
+            var value = part;
+            for (var k = 0; k < 2 && typeof value === "string"; k++) {
+                try { value = JSON.parse(value); } catch (e) { return; }
+            }
+            if ($.isArray(value)) {
+                tables.push(value);
+            } else if (value && typeof value === "object") {
+                $.each(value, function (name, rows) {
+                    if ($.isArray(rows)) {
+                        tables.push(rows);
+                    }
+                });
+            }
+        });
+        return tables;
+    }
+
+    function tableHtml(rows) {
+        var keys = rows.length && typeof rows[0] === "object" ? Object.keys(rows[0]) : ["Value"];
+        var html = "<table border=\"1\"><tr>";
+        $.each(keys, function (i, key) {
+            html += "<th>" + esc(key.replace(/([a-z])([A-Z])/g, "$1 $2")) + "</th>";
+        });
+        html += "</tr>";
+        $.each(rows, function (r, row) {
+            html += "<tr>";
+            $.each(keys, function (i, key) {
+                html += "<td>" + esc(typeof row === "object" ? row[key] : row) + "</td>";
+            });
+            html += "</tr>";
+        });
+        return html + "</table>";
+    }
+
+    function saveWorkbook(bodyHtml, title) {
+        var stamp = SetCurrentDateTimeToControl(["NoControl"], 3);
+        var a = document.createElement("a");
+        a.href = URL.createObjectURL(new Blob(["\ufeff<html><head><meta charset=\"utf-8\"></head><body>" + bodyHtml + "</body></html>"],
+            { type: "application/vnd.ms-excel" }));
+        a.download = $.trim(title || "Report") + " " + stamp.replace(/:/g, ".") + ".xls";
         document.body.appendChild(a);
         a.click();
         setTimeout(function () { URL.revokeObjectURL(a.href); $(a).remove(); }, 1000);
@@ -1818,6 +2198,104 @@ function SaveFastagLayout() {
         a.href = exportedUrl(path);
         a.download = String(path).split(/[\\\/]/).pop();
         a.target = "_blank";
+    // Writes the rows of a report answer to an Excel file; false (and a message) when it has no rows.
+    function ReportingExcelDownload(data, title) {
+        var tables = $.grep(reportTables(data), function (rows) { return rows.length > 0; });
+        if (!tables.length) {
+            Message("No record found", "Alert");
+            return false;
+        }
+        var head = (GetPlazaDetailForReport() || [{}])[0] || {};
+        var html = "<table border=\"1\"><tr><th>" + esc(head.PlazaName) + "<br/>" + esc(head.PlazaAddress) + "</th></tr><tr><td>" + esc(title || heading()) +
+            " &nbsp; Printed By : " + esc(head.PrintedBy) + " &nbsp; Printed Date &amp; Time : " + SetCurrentDateTimeToControl(["NoControl"], 3) + "</td></tr></table>";
+        $.each(tables, function (i, rows) {
+            html += "<br/>" + tableHtml(rows);
+        });
+        saveWorkbook(html, title || heading());
+        return true;
+    }
+
+    // Posts a report (reportName and its parameters) to url and saves the answer as an Excel file.
+    function ExportReportToExcel(url, reportName, parameter, title, done) {
+        $.ajax({
+            type: "POST", url: url, dataType: "text",
+            contentType: "application/x-www-form-urlencoded; charset=utf-8",
+            data: { reportName: reportName, spParam: parameter },
+            beforeSend: function () { $(".loader").show(); $("#btnGenerateReport").attr("disabled", true); },
+            success: function (result) {
+                var ok = result !== "" && result !== "error" && ReportingExcelDownload(result, title || heading());
+                if (result === "" || result === "error") {
+                    Message("No record found", "Alert");
+                }
+                if (typeof done === "function") {
+                    done(ok, result);
+                }
+            },
+            complete: function () { $(".loader").hide(); $("#btnGenerateReport").removeAttr("disabled"); }
+        });
+    }
+
+    // Report export through the report viewer's Excel generator; answers "success" or "error".
+    function GenerateReportDownload(reportName, parameter, title) {
+        var status = "error";
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GeneratedExcel", dataType: "text", async: false,
+            data: { reportName: reportName, spParam: parameter },
+            success: function (result) {
+                if (result !== "" && result !== "error" && ReportingExcelDownload(result, title)) {
+                    status = "success";
+                } else if (result === "" || result === "error") {
+                    Message("No record found", "Alert");
+                }
+            }
+        });
+        return status;
+    }
+
+    // Report viewer export of pages that do not define their own: the parameters come from the
+    // page's GetParam (or are given) with the plaza of the page.
+    function GeneratedExcel(reportName, parameter) {
+        var list = $.isArray(parameter) ? parameter : (typeof window.GetParam === "function" ? window.GetParam() : []);
+        ExportReportToExcel("/Reporting/ReportViewer/GeneratedExcel", reportName, list, heading());
+    }
+
+    function exportAnswer(data) {
+        return ReportingExcelDownload(data, heading());
+    }
+
+    // An HTML table the page built, saved as an Excel file.
+    function DownloadExcelReport(html, title) {
+        if (typeof html === "string" && html.indexOf("<") >= 0) {
+            saveWorkbook(html, title || heading());
+        } else {
+            ReportingExcelDownload(html, title || heading());
+        }
+    }
+
+    // Fault summary export: the fault list of the picked dates.
+    function ExportFaultSummary() {
+        var from = $("input[type=date]").eq(0).val() || SetCurrentDateTimeToControl(["NoControl"]);
+        var to = $("input[type=date]").eq(1).val() || from;
+        var login = {};
+        $.ajax({ type: "POST", url: "/Home/GetProjectDetail", dataType: "text", async: false,
+            success: function (text) { try { login = JSON.parse(text) || {}; } catch (e) { login = {}; } } });
+        ExportReportToExcel("/Reporting/ReportViewer/GeneratedExcel", "FaultSummaryReport", [
+            { Param: "ProjectID", Value: login.ProjectID || 0, DbType: "int32" },
+            { Param: "PLAZAID", Value: login.PlazaID || 0, DbType: "int32" },
+            { Param: "Fromdate", Value: from, DbType: "datetime" },
+            { Param: "ToDate", Value: to, DbType: "datetime" }], heading());
+    }
+
+    function ExportEuipDowntimeSummary() {
+        GeneratedExcel("EuipDowntimeSummaryReport");
+    }
+
+    // Opens a PDF the report viewer wrote.
+    function DownloadPDFReport(url, name) {
+        var a = document.createElement("a");
+        a.href = url;
+        a.target = "_blank";
+        a.download = (name || "Report") + ".pdf";
         document.body.appendChild(a);
         a.click();
         $(a).remove();
@@ -1922,6 +2400,205 @@ function SaveFastagLayout() {
         DownloadTranReportFromDbServer: DownloadTranReportFromDbServer, ExportToCsv: ExportToCsv,
         CloseTable: CloseTable, GetvalidateData: GetvalidateData, RequiredFourchar: RequiredFourchar
     }, function (name, fn) {
+    // A report file the database server exported (its path), downloaded as is.
+    function DownloadTranReportFromDbServer(path) {
+        if (path) {
+            DownloadPDFReport(path, heading());
+        }
+    }
+
+    function GetTransactionDetailFromExportedPath(result) {
+        if (reportTables(result).length) {
+            return ReportingExcelDownload(result, heading());
+        }
+        DownloadTranReportFromDbServer(result);
+        return [];
+    }
+
+    /* ---------- grids of the log and cash-up report pages ---------- */
+
+    function gridScope(selector) {
+        var el = $(selector)[0];
+        return el && window.angular ? window.angular.element(el).scope() : null;
+    }
+
+    function selectedValues(id) {
+        var v = $("#" + id).val();
+        return $.isArray(v) && v.length ? v.join(",") : (v && v !== "0" ? String(v) : "0");
+    }
+
+    // Log report: the search and Excel buttons of its grid.
+    function bindLogReportGrid() {
+        var scope = gridScope("[ng-controller=uigridCtrl]");
+        if (!scope || !$("#ddlModuleId").length || scope.refreshDataLogReport) {
+            return;
+        }
+        scope.refreshDataLogReport = function () {
+            $.ajax({
+                type: "POST", url: "/Reporting/LogReport/GetList", dataType: "text",
+                data: { fromDate: $("#ddlFromDate").val() || "0", toDate: $("#ddlToDate").val() || "0",
+                    userID: selectedValues("ddlUserId"), ModuleID: selectedValues("ddlModuleId") },
+                success: function (text) {
+                    var rows = reportTables(text)[0] || [];
+                    scope.reloadData(rows);
+                    if (!rows.length) {
+                        Message("No record found", "Alert");
+                    }
+                }
+            });
+        };
+        scope.exportReport = function () {
+            ReportingExcelDownload(JSON.stringify(scope.users || []), heading());
+        };
+    }
+
+    var cashup = { rows: [], hide: [], registered: false };
+
+    function cashupColumns(rows) {
+        var cols = [];
+        $.each(Object.keys(rows[0] || {}), function (i, key) {
+            if (key !== "$$hashKey") {
+                cols.push({ field: key, visible: $.inArray(i + 1, cashup.hide) < 0 });
+            }
+        });
+        cols.push({ name: "_reprint", field: "", displayName: "", enableSorting: false, width: 70,
+            cellTemplate: '<div class="ui-grid-cell-contents"><span class="fa fa-print" title="Reprint cash-up" ng-click="grid.appScope.Reprint(row.entity)"></span></div>' });
+        return cols;
+    }
+
+    // Cash-up report: the grid of cash-ups (module uigridAppCashup), its search and date filter.
+    function BindReCashupGridView(rows, hideColumns) {
+        cashup.rows = $.isArray(rows) ? rows : [];
+        cashup.hide = hideColumns || [];
+        var scope = gridScope("[ng-controller=uigridCtrlcash]");
+        if (scope && scope.gridOptions) {
+            scope.users = cashup.rows;
+            scope.gridOptions.columnDefs = cashupColumns(cashup.rows);
+            scope.gridOptions.data = cashup.rows;
+            scope.$evalAsync();
+        }
+    }
+
+    function cashupController($scope, $filter) {
+        $scope.searchText = "";
+        $scope.users = cashup.rows;
+        $scope.gridOptions = { paginationPageSizes: [10, 25, 75], paginationPageSize: 10, enableSorting: true,
+            columnDefs: cashupColumns(cashup.rows), data: cashup.rows };
+        $scope.refreshDatacashup = function () {
+            $scope.gridOptions.data = $filter("filter")($scope.users, $scope.searchText);
+        };
+        $scope.recashupFilterDataSearch = function () {
+            var from = $("#ddlFromDate").val(), to = $("#ddlToDate").val();
+            $scope.gridOptions.data = $.grep($scope.users, function (row) {
+                var day = String(row.SOperationDate || "").slice(0, 10);
+                return (!from || day >= from) && (!to || day <= to);
+            });
+        };
+        $scope.ShowCloseTollPlaza = function (plazaID, url) {
+            var rows = reportTables(GetData(url + "/?plazaID=" + encodeURIComponent(plazaID), "1=1", false))[0] || [];
+            $scope.users = rows;
+            $scope.gridOptions.columnDefs = cashupColumns(rows);
+            $scope.gridOptions.data = rows;
+        };
+        $scope.Reprint = function (row) {
+            if (typeof window.ShowReprintCashupReport === "function") {
+                window.ShowReprintCashupReport(row);
+            }
+        };
+    }
+
+    /* ---------- list view of the WIM overload denied report ---------- */
+
+    var txn = { rows: [], registered: false, scope: null };
+
+    function txnColumns(rows) {
+        return $.map(Object.keys(rows[0] || {}), function (key) {
+            return key === "$$hashKey" ? null : { field: key, displayName: key.replace(/([a-z])([A-Z])/g, "$1 $2") };
+        });
+    }
+
+    // Shows report rows in the page's grid (module uigridApp, controller uigridCtrl).
+    function BindTransactionView(rows) {
+        txn.rows = $.isArray(rows) ? rows : [];
+        if (txn.scope) {
+            txn.scope.users = txn.rows;
+            txn.scope.gridOptions.columnDefs = txnColumns(txn.rows);
+            txn.scope.gridOptions.data = txn.rows;
+            txn.scope.$evalAsync();
+        } else if (!txn.registered && window.angular) {
+            txn.registered = true;
+            window.angular.module("uigridApp", ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns", "ui.grid.resizeColumns"])
+                .controller("uigridCtrl", ["$scope", "$filter", function ($scope, $filter) {
+                    txn.scope = $scope;
+                    $scope.searchText = "";
+                    $scope.users = txn.rows;
+                    $scope.gridOptions = { paginationPageSizes: [10, 25, 75], paginationPageSize: 10, enableSorting: true,
+                        columnDefs: txnColumns(txn.rows), data: txn.rows };
+                    $scope.refreshData = function () {
+                        $scope.gridOptions.data = $filter("filter")($scope.users, $scope.searchText);
+                    };
+                    $scope.export = function () {
+                        ReportingExcelDownload(JSON.stringify($scope.users || []), heading());
+                    };
+                }]);
+        }
+    }
+
+    // Runs a report through the report viewer and lists its rows on the page.
+    function GererateTransactions(reportName, parameter, title) {
+        $.ajax({
+            type: "POST", url: "/Reporting/ReportViewer/GeneratedExcel", dataType: "text",
+            data: { reportName: reportName, spParam: parameter },
+            beforeSend: function () { $(".loader").show(); },
+            success: function (result) {
+                var rows = reportTables(result)[0] || [];
+                if (!rows.length) {
+                    Message("No record found", "Alert");
+                    return;
+                }
+                BindTransactionView(rows);
+                window.selectedIndex = 1;
+                if (typeof window.changeCarousel === "function") {
+                    window.changeCarousel();
+                }
+            },
+            complete: function () { $(".loader").hide(); }
+        });
+    }
+
+    function GeneratedExcels(reportName, title, parameter) {
+        ExportReportToExcel("/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, title || heading());
+    }
+
+    var GeneratedExcelNH2 = GeneratedExcels;
+    var ExportGroupPermissionExcel = exportAnswer;
+    var excelexportMSI = exportAnswer;
+    var excelexportOPEN = exportAnswer;
+    var GenerateExelMSI = exportAnswer;
+    var GenerateExelOpen = exportAnswer;
+    var ExporttoExcel = exportAnswer;
+    var ExportExcelANPRAccuracy = exportAnswer;
+
+    if (window.angular) {
+        window.angular.module("uigridAppCashup", ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns"])
+            .controller("uigridCtrlcash", ["$scope", "$filter", cashupController]);
+    }
+    $(window).on("load", bindLogReportGrid);
+
+    var published = {
+        ReportingExcelDownload: ReportingExcelDownload, ExportReportToExcel: ExportReportToExcel,
+        GenerateReportDownload: GenerateReportDownload, GeneratedExcel: GeneratedExcel,
+        ExportGroupPermissionExcel: ExportGroupPermissionExcel, excelexportMSI: excelexportMSI, excelexportOPEN: excelexportOPEN,
+        GenerateExelMSI: GenerateExelMSI, GenerateExelOpen: GenerateExelOpen, ExporttoExcel: ExporttoExcel,
+        ExportExcelANPRAccuracy: ExportExcelANPRAccuracy, DownloadExcelReport: DownloadExcelReport,
+        BindTransactionView: BindTransactionView, GererateTransactions: GererateTransactions,
+        GeneratedExcels: GeneratedExcels, GeneratedExcelNH2: GeneratedExcelNH2,
+        ExportFaultSummary: ExportFaultSummary, ExportEuipDowntimeSummary: ExportEuipDowntimeSummary,
+        DownloadPDFReport: DownloadPDFReport, DownloadTranReportFromDbServer: DownloadTranReportFromDbServer,
+        GetTransactionDetailFromExportedPath: GetTransactionDetailFromExportedPath,
+        BindReCashupGridView: BindReCashupGridView
+    };
+    $.each(published, function (name, fn) {
         if (typeof window[name] !== "function") {
             window[name] = fn;
         }
@@ -1931,3 +2608,5 @@ function SaveFastagLayout() {
     window.GetTransactionDetailFromExportedPath = GetTransactionDetailFromExportedPath;
 })(window, window.jQuery);
 // ---- end FasTag ----
+})(window, window.jQuery);
+// ---- end ReportingExcel ----
