@@ -1898,154 +1898,6 @@ function SaveFastagLayout() {
     var htmlData = $("#FastagBankForm").html().replace(/"/g, "~").replace(/</g, "(").replace(/>/g, ")");
     SaveUILayout(htmlData, 1);
 }
-// ---- Configuration ----
-// Page functions that the Configuration screens (issue 5) call and no file defines. Guarded like
-// the blocks above, and each function is set only when nothing defines it yet, so a view's own
-// function wins.
-(function (window, $) {
-    "use strict";
-    if (!$ || window.tmsConfigurationLoaded) {
-        return;
-    }
-    window.tmsConfigurationLoaded = true;
-
-    var versionCache = null;
-
-    function ctl(target) {
-        return typeof target === "string" ? $("#" + target) : $(target);
-    }
-
-    function fail(target, msg) {
-        Message(msg, "Alert", 3000);
-        ctl(target).focus();
-        return false;
-    }
-
-    // During a key event lets only characters that pass the test through (msg shown when one is
-    // blocked); without a key event strips the characters that fail it from the value.
-    function charFilter(target, msg, e, test) {
-        var ev = e || window.event;
-        if (ev && /^key/.test(ev.type)) {
-            var code = ev.which || ev.keyCode || 0;
-            if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
-                return true;
-            }
-            var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
-            if (test.test(ch)) {
-                return true;
-            }
-            ev.preventDefault();
-            if (msg) {
-                Message(msg, "", 2000);
-            }
-            return false;
-        }
-        var $c = ctl(target), value = String($c.val() || "");
-        var clean = $.map(value.split(""), function (ch) { return test.test(ch) ? ch : null; }).join("");
-        if (clean === value) {
-            return true;
-        }
-        $c.val(clean);
-        return msg ? fail(target, msg) : false;
-    }
-
-    // Compares two dotted versions ("1.10.2" > "1.9"); negative, 0 or positive.
-    function compareVersions(a, b) {
-        var x = String(a).split("."), y = String(b).split(".");
-        for (var i = 0; i < Math.max(x.length, y.length); i++) {
-            var d = (parseInt(x[i], 10) || 0) - (parseInt(y[i], 10) || 0);
-            if (d !== 0) {
-                return d;
-            }
-        }
-        return 0;
-    }
-
-    // The modules' current version (POST /Configuration/Modules/GetVersionDetail) as [{Version}];
-    // [{Version: ""}] when the server gives none.
-    function GetVersionDetailForPage() {
-        var list = null;
-        $.ajax({
-            type: "POST", url: "/Configuration/Modules/GetVersionDetail", dataType: "text", async: false,
-            success: function (text) {
-                try { list = JSON.parse(text); } catch (e) { list = null; }
-            }
-        });
-        versionCache = Array.isArray(list) && list.length ? list : [{ Version: "" }];
-        return versionCache;
-    }
-
-    // Fails with msg when the typed version is lower than the modules' current version.
-    function VersionValidate(target, msg) {
-        var value = $.trim(ctl(target).val() || "");
-        var previous = $.trim((versionCache || GetVersionDetailForPage())[0].Version || "");
-        if (value === "" || previous === "") {
-            return true;
-        }
-        return compareVersions(value, previous) < 0 ? fail(target, msg) : true;
-    }
-
-    // Receipt body descriptions and labels: letters, digits, spaces and &-:;/.,
-    function ValidateDesc(target, msg, e) {
-        return charFilter(target, msg, e, /[A-Za-z0-9 &\-:;\/.,]/);
-    }
-
-    // Receipt unit of measure: letters, spaces, $ and the rupee sign.
-    function ValidateUom(target, msg, e) {
-        return charFilter(target, msg, e, /[A-Za-z $\u20B9]/);
-    }
-
-    // Keypress filter of IP address fields: digits and dots.
-    function EnterOnlyIP(element, e) {
-        return charFilter(element, "", e, /[0-9.]/);
-    }
-
-    // Fails with msg (focus on focusId) when the first number is greater than the second;
-    // with mode 1 also when they are equal.
-    function CompareTwoNumber(first, second, msg, mode, focusId) {
-        var a = Number($.trim(first)), b = Number($.trim(second));
-        if ($.trim(first) === "" || $.trim(second) === "" || isNaN(a) || isNaN(b)) {
-            return true;
-        }
-        var bad = Number(mode) === 1 ? a >= b : a > b;
-        return bad ? fail(focusId || "", msg) : true;
-    }
-
-    // Shows one tab panel (element or id) of a tab strip, hides its sibling panels and moves the
-    // red underline to the clicked link's .tablink.
-    function openTab(evt, tab) {
-        var $tab = typeof tab === "string" ? $("#" + tab) : $(tab);
-        $tab.siblings(".role").hide();
-        $tab.show();
-        var $link = $(evt && evt.currentTarget);
-        $link.closest(".tab").find(".tablink").removeClass("w3-border-red");
-        $link.find(".tablink").addBack(".tablink").addClass("w3-border-red");
-    }
-
-    $.each({
-        GetVersionDetailForPage: GetVersionDetailForPage, VersionValidate: VersionValidate,
-        ValidateDesc: ValidateDesc, ValidateUom: ValidateUom, EnterOnlyIP: EnterOnlyIP,
-        CompareTwoNumber: CompareTwoNumber, openTab: openTab
-    }, function (name, fn) {
-        if (typeof window[name] !== "function") {
-            window[name] = fn;
-        }
-    });
-})(window, window.jQuery);
-// ---- end Configuration ----
-// ---- FasTag ----
-// Page functions that the FASTag screens (issue 8) call and no file defines. Guarded like the
-// blocks above, and each function is set only when nothing defines it yet, so a view's own
-// function wins.
-(function (window, $) {
-    "use strict";
-    if (!$ || window.tmsFasTagLoaded) {
-        return;
-    }
-    window.tmsFasTagLoaded = true;
-
-    // Whether the transaction screens read large date ranges through the database server's
-    // export (usp_Fastagtransactions_Custom...); the views read it and nothing sets it.
 
 // ---- ReportingExcel ----
 /*
@@ -2065,19 +1917,6 @@ function SaveFastagLayout() {
         window.useTransactionReportSp_custom = false;
     }
 
-    function ctl(target) {
-        return typeof target === "string" ? $("#" + target) : $(target);
-    }
-
-    function csvCell(value) {
-        var text = value === null || value === undefined ? "" : String(value);
-        return /[",\r\n]/.test(text) ? '"' + text.replace(/"/g, '""') + '"' : text;
-    }
-
-    function saveFile(name, text, type) {
-        var a = document.createElement("a");
-        a.href = URL.createObjectURL(new Blob([text], { type: type }));
-        a.download = name;
     function esc(value) {
         return String(value == null ? "" : value).replace(/&/g, "&amp;").replace(/</g, "&lt;").replace(/>/g, "&gt;");
     }
@@ -2135,69 +1974,6 @@ function SaveFastagLayout() {
         setTimeout(function () { URL.revokeObjectURL(a.href); $(a).remove(); }, 1000);
     }
 
-    // The address of a file the database server exported: a full URL as it is, otherwise the
-    // file name under ExportedTransactionCSVpath when the page sets it, else the path on this site.
-    function exportedUrl(path) {
-        var p = $.trim(String(path || ""));
-        if (/^https?:\/\//i.test(p)) {
-            return p;
-        }
-        if (window.ExportedTransactionCSVpath) {
-            return window.ExportedTransactionCSVpath + p.split(/[\\\/]/).pop();
-        }
-        return window.location.origin + "/" + p.replace(/\\/g, "/").replace(/^\/+/, "");
-    }
-
-    // Splits CSV text into rows of cells (quoted cells may hold commas, quotes and line breaks).
-    function parseCsv(text) {
-        var rows = [], row = [], cell = "", quoted = false;
-        text = String(text || "").replace(/^\ufeff/, "");
-        for (var i = 0; i < text.length; i++) {
-            var ch = text.charAt(i);
-            if (quoted) {
-                if (ch === '"' && text.charAt(i + 1) === '"') { cell += '"'; i++; }
-                else if (ch === '"') { quoted = false; }
-                else { cell += ch; }
-            } else if (ch === '"') {
-                quoted = true;
-            } else if (ch === ",") {
-                row.push(cell); cell = "";
-            } else if (ch === "\n" || ch === "\r") {
-                if (ch === "\r" && text.charAt(i + 1) === "\n") { i++; }
-                row.push(cell); rows.push(row); row = []; cell = "";
-            } else {
-                cell += ch;
-            }
-        }
-        if (cell !== "" || row.length) { row.push(cell); rows.push(row); }
-        return $.grep(rows, function (r) { return r.length > 1 || $.trim(r[0]) !== ""; });
-    }
-
-    // Selected values of a select as "v1,v2," ("" when nothing is selected).
-    function ReviewComboItems(controlId) {
-        var text = "";
-        $("#" + controlId + " option:selected").each(function () {
-            text += $(this).val() + ",";
-        });
-        return text;
-    }
-
-    // Fills an audit filter select from a table (POST /GetComboItems), "All" (value 0) first
-    // unless the select is multiple.
-    function BindComboDataAudit(controlId, idColumnName, valueColumnName, tableName, filterOption, isMultiSelect, isDistinct) {
-        window.BindComboDataReporting(controlId, idColumnName, valueColumnName, tableName, filterOption || "1 = 1", isMultiSelect, isDistinct);
-    }
-
-    // Downloads the transaction file the database server exported (path from the server's answer).
-    function DownloadTranReportFromDbServer(path) {
-        if (!$.trim(String(path || ""))) {
-            Message("No record found", "Alert");
-            return;
-        }
-        var a = document.createElement("a");
-        a.href = exportedUrl(path);
-        a.download = String(path).split(/[\\\/]/).pop();
-        a.target = "_blank";
     // Writes the rows of a report answer to an Excel file; false (and a message) when it has no rows.
     function ReportingExcelDownload(data, title) {
         var tables = $.grep(reportTables(data), function (rows) { return rows.length > 0; });
@@ -2301,105 +2077,6 @@ function SaveFastagLayout() {
         $(a).remove();
     }
 
-    // Writes transaction rows (an array, or a data set {Table: [...]}) to a CSV file headed by the
-    // plaza, the page heading, the printing user and the filter dates.
-    function ExportToCsv(dataList) {
-        var rows = Array.isArray(dataList) ? dataList : dataList && Array.isArray(dataList.Table) ? dataList.Table : [];
-        if (!rows.length) {
-            Message("No record found", "Alert");
-            return false;
-        }
-        var plaza = GetPlazaDetailForReport()[0] || {};
-        var heading = $.trim($("#heading").text()) || "Transactions";
-        var columns = $.grep(Object.keys(rows[0]), function (key) { return key !== "$$hashKey"; });
-        var lines = [
-            "Plaza : ," + csvCell(plaza.PlazaName), "Address : ," + csvCell(plaza.PlazaAddress), "Phone : ," + csvCell(plaza.PhoneNo),
-            csvCell(heading) + ",,Printed By : ," + csvCell(plaza.PrintedBy) + ",,Printed Date : ," + csvCell(new Date().toLocaleString()) + ",,Total Records : ," + rows.length,
-            ",,From Date : ," + csvCell($("#txtFromdate, #txtFromDate").first().val()) + ",,To Date : ," + csvCell($("#txtTodate, #txtToDate").first().val()),
-            "", $.map(columns, csvCell).join(",")
-        ];
-        $.each(rows, function (i, row) {
-            lines.push($.map(columns, function (key) { return csvCell(row[key]); }).join(","));
-        });
-        saveFile(heading.replace(/[\\\/:*?"<>|]/g, "_") + "_" + new Date().toISOString().slice(0, 10) + ".csv", "\ufeff" + lines.join("\n") + "\n", "text/csv;charset=utf-8");
-        return true;
-    }
-
-    // Closes the lane table pop-up (#divTableRecord).
-    function CloseTable() {
-        $("#divTableRecord").hide(400);
-    }
-
-    // Remembers which row of the list the user chose to validate (window.newDataset, window.rowIndex).
-    function GetvalidateData(transactionList, row) {
-        var list = Array.isArray(transactionList) ? transactionList : [];
-        window.newDataset = list;
-        window.rowIndex = -1;
-        $.each(list, function (i, item) {
-            if (item === row || row && item.Txn_no !== undefined && item.Txn_no === row.Txn_no) {
-                window.rowIndex = i;
-                return false;
-            }
-        });
-        return window.rowIndex;
-    }
-
-    // Fails with msg when a filled-in value is shorter than four characters.
-    function RequiredFourchar(target, msg) {
-        var value = $.trim(ctl(target).val() || "");
-        if (value === "" || value.length >= 4) {
-            return true;
-        }
-        Message(msg, "Alert", 3000);
-        ctl(target).focus();
-        return false;
-    }
-
-    // With showInGrid the transaction file the database server exported is read (CSV, first line
-    // the column names) into the page's transaction grid (#divControllers); other calls go to the
-    // report helper above, which this one wraps.
-    var exportedPathHelper = window.GetTransactionDetailFromExportedPath;
-    function GetTransactionDetailFromExportedPath(path, reportName, download, showInGrid) {
-        if (showInGrid !== true) {
-            return typeof exportedPathHelper === "function" ? exportedPathHelper.apply(this, arguments) : undefined;
-        }
-        var rows = [];
-        $.ajax({
-            type: "GET", url: exportedUrl(path), dataType: "text", async: false,
-            success: function (text) {
-                var lines = parseCsv(text);
-                var head = lines.shift() || [];
-                rows = $.map(lines, function (cells) {
-                    var row = {};
-                    $.each(head, function (i, name) { row[name] = cells[i] === undefined ? "" : cells[i]; });
-                    return row;
-                });
-            }
-        });
-        $(".loader").hide();
-        if (!rows.length) {
-            Message("No record found", "Alert");
-            window.selectedIndex = 0;
-            window.rotateCarousel();
-            return rows;
-        }
-        window.etcTransactionListcustom = rows;
-        var scope = window.angular && window.angular.element($("#divControllers")).scope();
-        if (scope && typeof scope.reloadData === "function") {
-            scope.reloadData(rows);
-        }
-        window.selectedIndex = 1;
-        window.changeCarousel();
-        $("#lblTotalTrans").text(rows.length);
-        $("#lblList").removeAttr("hidden");
-        return rows;
-    }
-
-    $.each({
-        ReviewComboItems: ReviewComboItems, BindComboDataAudit: BindComboDataAudit,
-        DownloadTranReportFromDbServer: DownloadTranReportFromDbServer, ExportToCsv: ExportToCsv,
-        CloseTable: CloseTable, GetvalidateData: GetvalidateData, RequiredFourchar: RequiredFourchar
-    }, function (name, fn) {
     // A report file the database server exported (its path), downloaded as is.
     function DownloadTranReportFromDbServer(path) {
         if (path) {
@@ -2603,10 +2280,330 @@ function SaveFastagLayout() {
             window[name] = fn;
         }
     });
-    // Set over the report helper of the ReportViewer block (at this point only site.js has set the
-    // name; a view's own function, defined later, still wins).
+})(window, window.jQuery);
+// ---- end ReportingExcel ----
+// ---- Configuration ----
+// Page functions that the Configuration screens (issue 5) call and no file defines. Guarded like
+// the blocks above, and each function is set only when nothing defines it yet, so a view's own
+// function wins.
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsConfigurationLoaded) {
+        return;
+    }
+    window.tmsConfigurationLoaded = true;
+
+    var versionCache = null;
+
+    function ctl(target) {
+        return typeof target === "string" ? $("#" + target) : $(target);
+    }
+
+    function fail(target, msg) {
+        Message(msg, "Alert", 3000);
+        ctl(target).focus();
+        return false;
+    }
+
+    // During a key event lets only characters that pass the test through (msg shown when one is
+    // blocked); without a key event strips the characters that fail it from the value.
+    function charFilter(target, msg, e, test) {
+        var ev = e || window.event;
+        if (ev && /^key/.test(ev.type)) {
+            var code = ev.which || ev.keyCode || 0;
+            if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
+                return true;
+            }
+            var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
+            if (test.test(ch)) {
+                return true;
+            }
+            ev.preventDefault();
+            if (msg) {
+                Message(msg, "", 2000);
+            }
+            return false;
+        }
+        var $c = ctl(target), value = String($c.val() || "");
+        var clean = $.map(value.split(""), function (ch) { return test.test(ch) ? ch : null; }).join("");
+        if (clean === value) {
+            return true;
+        }
+        $c.val(clean);
+        return msg ? fail(target, msg) : false;
+    }
+
+    // Compares two dotted versions ("1.10.2" > "1.9"); negative, 0 or positive.
+    function compareVersions(a, b) {
+        var x = String(a).split("."), y = String(b).split(".");
+        for (var i = 0; i < Math.max(x.length, y.length); i++) {
+            var d = (parseInt(x[i], 10) || 0) - (parseInt(y[i], 10) || 0);
+            if (d !== 0) {
+                return d;
+            }
+        }
+        return 0;
+    }
+
+    // The modules' current version (POST /Configuration/Modules/GetVersionDetail) as [{Version}];
+    // [{Version: ""}] when the server gives none.
+    function GetVersionDetailForPage() {
+        var list = null;
+        $.ajax({
+            type: "POST", url: "/Configuration/Modules/GetVersionDetail", dataType: "text", async: false,
+            success: function (text) {
+                try { list = JSON.parse(text); } catch (e) { list = null; }
+            }
+        });
+        versionCache = Array.isArray(list) && list.length ? list : [{ Version: "" }];
+        return versionCache;
+    }
+
+    // Fails with msg when the typed version is lower than the modules' current version.
+    function VersionValidate(target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        var previous = $.trim((versionCache || GetVersionDetailForPage())[0].Version || "");
+        if (value === "" || previous === "") {
+            return true;
+        }
+        return compareVersions(value, previous) < 0 ? fail(target, msg) : true;
+    }
+
+    // Receipt body descriptions and labels: letters, digits, spaces and &-:;/.,
+    function ValidateDesc(target, msg, e) {
+        return charFilter(target, msg, e, /[A-Za-z0-9 &\-:;\/.,]/);
+    }
+
+    // Receipt unit of measure: letters, spaces, $ and the rupee sign.
+    function ValidateUom(target, msg, e) {
+        return charFilter(target, msg, e, /[A-Za-z $\u20B9]/);
+    }
+
+    // Keypress filter of IP address fields: digits and dots.
+    function EnterOnlyIP(element, e) {
+        return charFilter(element, "", e, /[0-9.]/);
+    }
+
+    // Fails with msg (focus on focusId) when the first number is greater than the second;
+    // with mode 1 also when they are equal.
+    function CompareTwoNumber(first, second, msg, mode, focusId) {
+        var a = Number($.trim(first)), b = Number($.trim(second));
+        if ($.trim(first) === "" || $.trim(second) === "" || isNaN(a) || isNaN(b)) {
+            return true;
+        }
+        var bad = Number(mode) === 1 ? a >= b : a > b;
+        return bad ? fail(focusId || "", msg) : true;
+    }
+
+    // Shows one tab panel (element or id) of a tab strip, hides its sibling panels and moves the
+    // red underline to the clicked link's .tablink.
+    function openTab(evt, tab) {
+        var $tab = typeof tab === "string" ? $("#" + tab) : $(tab);
+        $tab.siblings(".role").hide();
+        $tab.show();
+        var $link = $(evt && evt.currentTarget);
+        $link.closest(".tab").find(".tablink").removeClass("w3-border-red");
+        $link.find(".tablink").addBack(".tablink").addClass("w3-border-red");
+    }
+
+    $.each({
+        GetVersionDetailForPage: GetVersionDetailForPage, VersionValidate: VersionValidate,
+        ValidateDesc: ValidateDesc, ValidateUom: ValidateUom, EnterOnlyIP: EnterOnlyIP,
+        CompareTwoNumber: CompareTwoNumber, openTab: openTab
+    }, function (name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    });
+})(window, window.jQuery);
+// ---- end Configuration ----
+// ---- FasTag ----
+// Page functions that the FASTag screens (issue 8) call and no file defines. Guarded like the
+// blocks above, and each function is set only when nothing defines it yet, so a view's own
+// function wins.
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsFasTagLoaded) {
+        return;
+    }
+    window.tmsFasTagLoaded = true;
+
+    function ctl(target) {
+        return typeof target === "string" ? $("#" + target) : $(target);
+    }
+
+    function csvCell(value) {
+        var text = value === null || value === undefined ? "" : String(value);
+        return /[",\r\n]/.test(text) ? '"' + text.replace(/"/g, '""') + '"' : text;
+    }
+
+    function saveFile(name, text, type) {
+        var a = document.createElement("a");
+        a.href = URL.createObjectURL(new Blob([text], { type: type }));
+        a.download = name;
+        document.body.appendChild(a);
+        a.click();
+        setTimeout(function () { URL.revokeObjectURL(a.href); $(a).remove(); }, 1000);
+    }
+
+    // The address of a file the database server exported: a full URL as it is, otherwise the
+    // file name under ExportedTransactionCSVpath when the page sets it, else the path on this site.
+    function exportedUrl(path) {
+        var p = $.trim(String(path || ""));
+        if (/^https?:\/\//i.test(p)) {
+            return p;
+        }
+        if (window.ExportedTransactionCSVpath) {
+            return window.ExportedTransactionCSVpath + p.split(/[\\\/]/).pop();
+        }
+        return window.location.origin + "/" + p.replace(/\\/g, "/").replace(/^\/+/, "");
+    }
+
+    // Splits CSV text into rows of cells (quoted cells may hold commas, quotes and line breaks).
+    function parseCsv(text) {
+        var rows = [], row = [], cell = "", quoted = false;
+        text = String(text || "").replace(/^\ufeff/, "");
+        for (var i = 0; i < text.length; i++) {
+            var ch = text.charAt(i);
+            if (quoted) {
+                if (ch === '"' && text.charAt(i + 1) === '"') { cell += '"'; i++; }
+                else if (ch === '"') { quoted = false; }
+                else { cell += ch; }
+            } else if (ch === '"') {
+                quoted = true;
+            } else if (ch === ",") {
+                row.push(cell); cell = "";
+            } else if (ch === "\n" || ch === "\r") {
+                if (ch === "\r" && text.charAt(i + 1) === "\n") { i++; }
+                row.push(cell); rows.push(row); row = []; cell = "";
+            } else {
+                cell += ch;
+            }
+        }
+        if (cell !== "" || row.length) { row.push(cell); rows.push(row); }
+        return $.grep(rows, function (r) { return r.length > 1 || $.trim(r[0]) !== ""; });
+    }
+
+    // Selected values of a select as "v1,v2," ("" when nothing is selected).
+    function ReviewComboItems(controlId) {
+        var text = "";
+        $("#" + controlId + " option:selected").each(function () {
+            text += $(this).val() + ",";
+        });
+        return text;
+    }
+
+    // Fills an audit filter select from a table (POST /GetComboItems), "All" (value 0) first
+    // unless the select is multiple.
+    function BindComboDataAudit(controlId, idColumnName, valueColumnName, tableName, filterOption, isMultiSelect, isDistinct) {
+        window.BindComboDataReporting(controlId, idColumnName, valueColumnName, tableName, filterOption || "1 = 1", isMultiSelect, isDistinct);
+    }
+
+    // Writes transaction rows (an array, or a data set {Table: [...]}) to a CSV file headed by the
+    // plaza, the page heading, the printing user and the filter dates.
+    function ExportToCsv(dataList) {
+        var rows = Array.isArray(dataList) ? dataList : dataList && Array.isArray(dataList.Table) ? dataList.Table : [];
+        if (!rows.length) {
+            Message("No record found", "Alert");
+            return false;
+        }
+        var plaza = GetPlazaDetailForReport()[0] || {};
+        var heading = $.trim($("#heading").text()) || "Transactions";
+        var columns = $.grep(Object.keys(rows[0]), function (key) { return key !== "$$hashKey"; });
+        var lines = [
+            "Plaza : ," + csvCell(plaza.PlazaName), "Address : ," + csvCell(plaza.PlazaAddress), "Phone : ," + csvCell(plaza.PhoneNo),
+            csvCell(heading) + ",,Printed By : ," + csvCell(plaza.PrintedBy) + ",,Printed Date : ," + csvCell(new Date().toLocaleString()) + ",,Total Records : ," + rows.length,
+            ",,From Date : ," + csvCell($("#txtFromdate, #txtFromDate").first().val()) + ",,To Date : ," + csvCell($("#txtTodate, #txtToDate").first().val()),
+            "", $.map(columns, csvCell).join(",")
+        ];
+        $.each(rows, function (i, row) {
+            lines.push($.map(columns, function (key) { return csvCell(row[key]); }).join(","));
+        });
+        saveFile(heading.replace(/[\\\/:*?"<>|]/g, "_") + "_" + new Date().toISOString().slice(0, 10) + ".csv", "\ufeff" + lines.join("\n") + "\n", "text/csv;charset=utf-8");
+        return true;
+    }
+
+    // Closes the lane table pop-up (#divTableRecord).
+    function CloseTable() {
+        $("#divTableRecord").hide(400);
+    }
+
+    // Remembers which row of the list the user chose to validate (window.newDataset, window.rowIndex).
+    function GetvalidateData(transactionList, row) {
+        var list = Array.isArray(transactionList) ? transactionList : [];
+        window.newDataset = list;
+        window.rowIndex = -1;
+        $.each(list, function (i, item) {
+            if (item === row || row && item.Txn_no !== undefined && item.Txn_no === row.Txn_no) {
+                window.rowIndex = i;
+                return false;
+            }
+        });
+        return window.rowIndex;
+    }
+
+    // Fails with msg when a filled-in value is shorter than four characters.
+    function RequiredFourchar(target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        if (value === "" || value.length >= 4) {
+            return true;
+        }
+        Message(msg, "Alert", 3000);
+        ctl(target).focus();
+        return false;
+    }
+
+    // With showInGrid the transaction file the database server exported is read (CSV, first line
+    // the column names) into the page's transaction grid (#divControllers); other calls go to the
+    // report helper above, which this one wraps.
+    var exportedPathHelper = window.GetTransactionDetailFromExportedPath;
+    function GetTransactionDetailFromExportedPath(path, reportName, download, showInGrid) {
+        if (showInGrid !== true) {
+            return typeof exportedPathHelper === "function" ? exportedPathHelper.apply(this, arguments) : undefined;
+        }
+        var rows = [];
+        $.ajax({
+            type: "GET", url: exportedUrl(path), dataType: "text", async: false,
+            success: function (text) {
+                var lines = parseCsv(text);
+                var head = lines.shift() || [];
+                rows = $.map(lines, function (cells) {
+                    var row = {};
+                    $.each(head, function (i, name) { row[name] = cells[i] === undefined ? "" : cells[i]; });
+                    return row;
+                });
+            }
+        });
+        $(".loader").hide();
+        if (!rows.length) {
+            Message("No record found", "Alert");
+            window.selectedIndex = 0;
+            window.rotateCarousel();
+            return rows;
+        }
+        window.etcTransactionListcustom = rows;
+        var scope = window.angular && window.angular.element($("#divControllers")).scope();
+        if (scope && typeof scope.reloadData === "function") {
+            scope.reloadData(rows);
+        }
+        window.selectedIndex = 1;
+        window.changeCarousel();
+        $("#lblTotalTrans").text(rows.length);
+        $("#lblList").removeAttr("hidden");
+        return rows;
+    }
+
+    $.each({
+        ReviewComboItems: ReviewComboItems, BindComboDataAudit: BindComboDataAudit,
+        ExportToCsv: ExportToCsv,
+        CloseTable: CloseTable, GetvalidateData: GetvalidateData, RequiredFourchar: RequiredFourchar
+    }, function (name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    });
+    // Set over the report helper of the blocks above (at this point only site.js has set the name;
+    // a view's own function, defined later, still wins).
     window.GetTransactionDetailFromExportedPath = GetTransactionDetailFromExportedPath;
 })(window, window.jQuery);
 // ---- end FasTag ----
-})(window, window.jQuery);
-// ---- end ReportingExcel ----
