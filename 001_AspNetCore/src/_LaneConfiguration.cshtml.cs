@@ -710,7 +710,7 @@ namespace AspNetCore {
         $("".show-password, .hide-password"").on(""click"", function () {
             var passwordId = $(this).parents.find('input').attr('id');
             if ($(this).hasClass('show-password')) {
-                $(""#"" + passwordId).attr(""type"", 't");
+                $(""#"" + passwordId).attr(""type"", ""t");
             // These two functions feed IsDataUpdate. DataUpdateState marks an edited textbox with
             // class 1. DataUpdateRadio marks a clicked radio or checkbox with tempstatus "1". For
             // a radio, the whole group is first reset to "0", so only the latest choice counts as
