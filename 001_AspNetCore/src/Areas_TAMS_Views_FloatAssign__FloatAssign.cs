@@ -11,7 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #line 3 "/Areas/TAMS/Views/FloatAssign/_FloatAssign.cshtml"
-    using tms_webapp.Areas.Tams.Controllers;
 
     #line default
     #line hidden

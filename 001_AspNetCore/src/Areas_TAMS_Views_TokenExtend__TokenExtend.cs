@@ -9,7 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
 #line 1 "C:\Users\DELL\Desktop\3.0.0.2\op2\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden

@@ -46,7 +46,6 @@ using System.Threading.Tasks;
 #line default
 #line hidden
 #line 8 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using Alvitro.Extensions;
 
 #line default
 #line hidden
@@ -68,87 +67,70 @@ using System.Collections.Generic;
 #line default
 #line hidden
 #line 13 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
 #line 14 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas;
 
 #line default
 #line hidden
 #line 15 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS;
 
 #line default
 #line hidden
 #line 16 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models;
 
 #line default
 #line hidden
 #line 17 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.Adminstration;
 
 #line default
 #line hidden
 #line 18 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.Application;
 
 #line default
 #line hidden
 #line 19 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.Application.Reports;
 
 #line default
 #line hidden
 #line 20 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.Application.TransactionCCTV;
 
 #line default
 #line hidden
 #line 21 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.Application.TransactionScreenLock;
 
 #line default
 #line hidden
 #line 22 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.DB;
 
 #line default
 #line hidden
 #line 23 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.Operational;
 
 #line default
 #line hidden
 #line 24 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.Report;
 
 #line default
 #line hidden
 #line 25 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Controllers;
 
 #line default
 #line hidden
 #line 26 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Controllers.Application;
 
 #line default
 #line hidden
 #line 27 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Controllers.Application.TransactionCCTV;
 
 #line default
 #line hidden
 #line 28 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Controllers.Application.TransactionScreenLock;
 
 #line default
 #line hidden
 #line 29 "/Areas/TAMS/Views/_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Controllers.Operational;
 
 #line default
 #line hidden

@@ -11,42 +11,36 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #nullable restore
     #line 1 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 2 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 3 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Models.Admin;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 4 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Models.Common;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 5 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Models.rms;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 6 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Models.TRA;
 
 #line default
 #line hidden
@@ -59,42 +53,36 @@ using tms_webapp.Models.TRA;
     #nullable disable
     #nullable restore
     #line 8 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Models.TAMS;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 9 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Models.SecurityConfig;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 10 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 11 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.FloatAssign;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 12 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.DayConsolidate;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
     #line 13 "C:\Projects-DRAVANIX\AngularLatestUseTask{9-March-2019}\TMS30\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-using tms_webapp.Areas.TAMS.Models.DayCloser;
 
 #line default
 #line hidden

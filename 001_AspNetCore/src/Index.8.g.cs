@@ -11,7 +11,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Razor;
     
     #line 1 "C:\ZALVOLIA\TMS\oldPhysical\TMSWeb\Areas\TAMS\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden

@@ -8,27 +8,22 @@ namespace AspNetCore {
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #line 1 "F:\nis\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
     #line 28 "F:\nis\tms-webapp\Areas\TAMS\Views\TokenBleedoffAccept\Index.cshtml"
-    using static TmsEnumList;
 
     #line default
     #line hidden
     #line 27 "F:\nis\tms-webapp\Areas\TAMS\Views\TokenBleedoffAccept\Index.cshtml"
-    using TmsStaticClass;
 
     #line default
     #line hidden
     #line 26 "F:\nis\tms-webapp\Areas\TAMS\Views\TokenBleedoffAccept\Index.cshtml"
-    using tms_webapp.Common;
 
     #line default
     #line hidden
     #line 25 "F:\nis\tms-webapp\Areas\TAMS\Views\TokenBleedoffAccept\Index.cshtml"
-    using tms_webapp.Models;
 
     #line default
     #line hidden

@@ -9,12 +9,10 @@ namespace AspNetCore {
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #line 1 "F:\nis\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
     #line 1 "F:\nis\tms-webapp\Areas\TAMS\Views\TokenExtend\Index.cshtml"
-    using static TmsEnumList;
 
     #line default
     #line hidden

@@ -13,21 +13,18 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Razor.TagHelpers;
     #nullable restore
     #line 1 "E:\TMSP44567_New\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-    using tms_webapp;
 
     #line default
     #line hidden
     #nullable disable
     #nullable restore
     #line 3 "E:\TMSP44567_New\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.TAMS.Models;
 
     #line default
     #line hidden
     #nullable disable
     #nullable restore
     #line 4 "E:\TMSP44567_New\tms-webapp\Areas\TAMS\Views\_ViewImports.cshtml"
-    using tms_webapp.Areas.TAMS.Services;
 
     #line default
     #line hidden

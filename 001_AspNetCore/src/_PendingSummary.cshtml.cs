@@ -9,15 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.Razor;
-    using tms_webapp;
-    using tms_webapp.Models;
-    using tms_webapp.Areas;
-    using tms_webapp.Areas.TAMS;
-    using tms_webapp.Areas.TAMS.Models;
-    using tms_webapp.Areas.ICS;
-    using tms_webapp.Areas.ICS.Models;
-    using tms_webapp.Areas.TCS;
-    using tms_webapp.Areas.TCS.Models;
     #line 2 "/Areas/TAMS/Views/PendingSummary/_PendingSummary.cshtml"
 
     #line default

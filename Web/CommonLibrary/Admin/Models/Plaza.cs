@@ -8,7 +8,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     public partial class Plaza : BaseClass
     {
         public virtual string Description { get; set; }
-        public virtual int PlazaType { get; set; }
+        public virtual string PlazaType { get; set; }
         public virtual int IsSource { get; set; }
     }
 
@@ -22,6 +22,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.Description);
             Map(x => x.PlazaType);
             Map(x => x.IsSource);
+            Map(x => x.TotalLanes);
             this.MapBase();
         }
     }

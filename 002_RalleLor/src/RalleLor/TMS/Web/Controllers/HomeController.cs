@@ -21,7 +21,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Controllers
 {
-    public class HomeController : Controller
+    public partial class HomeController : Controller
     {
 
         internal static string reportPath;

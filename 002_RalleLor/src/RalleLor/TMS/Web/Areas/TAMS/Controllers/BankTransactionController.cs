@@ -7,15 +7,16 @@ using System.Linq;
 using System.Text;
 using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Admin.Controllers;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using NHibernate;
 using System.Data;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
+    [Area("TAMS")]
     public class BankTransactionController : Controller
     {
         public IActionResult Index()

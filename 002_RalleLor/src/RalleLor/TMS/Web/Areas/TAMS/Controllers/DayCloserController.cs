@@ -12,7 +12,6 @@ using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.AspNetCore.Mvc.Razor;
 using Microsoft.AspNetCore.Razor;
 using Microsoft.AspNetCore.Http;
-using tms_webapp.Models;
 using System.Data;
 using System.Data.Common;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
@@ -22,7 +21,6 @@ using NHibernate.Linq;
 using NHibernate.Criterion;
 using NHibernate.Transform;
 using NHibernate.Util;
-using FastReport.Export.PdfSimple;
 using System.IO;
 using RalleLor.TMS.Web.Controllers;
 using Microsoft.Extensions.Logging;
@@ -33,9 +31,11 @@ using Microsoft.AspNetCore.Http.Features;
 using Newtonsoft.Json;
 using NHibernate.Hql.Ast.ANTLR.Tree;
 using RalleLor.TMS.Web.Models;
+using ISession = NHibernate.ISession;
 
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
+    [Area("TAMS")]
     public class DayCloserController : Controller {
        
         public IActionResult Index() {
@@ -64,7 +64,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
 
 
                             string isCashupDeclaredCondition = string.Empty;
-                            if(Config.DbType== DbConnectionType.FreelancerOdbcMySql) {
+                            if(Config.DbType== DbConnectionType.MySql) {
                                 isCashupDeclaredCondition = " AND ifnull(IsCashupDeclared,0) = 0 AND TCUserInfoID > 2 ";
                             }else if (Config.DbType == DbConnectionType.SqlServer) {
                                 isCashupDeclaredCondition = " AND IsCashupDeclared = 0 AND TCUserInfoID > 2 ";
@@ -79,7 +79,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                         var collec = session.CreateSQLQuery(sql).List();
                         if (collec.Count > 0) {
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.ProcessError, "Day closer",
-                                             HttpContext.Session.GetString("UserInfo"), "Cashup is pending", ProjectID: 1);
+                                             HttpContext.Session.GetString("UserInfo"), "Cashup is pending", 1);
                             Message = "{\"status\": \"alert\", \"Message\":\"Cashup is pending \"}";
                             return Message;
                         }

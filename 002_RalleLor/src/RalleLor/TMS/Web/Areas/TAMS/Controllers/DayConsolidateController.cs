@@ -2,15 +2,16 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using NHibernate;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.Admin.OperationMgmt;
 using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
+    [Area("TAMS")]
     public class DayConsolidateController : Controller
     {
         public IActionResult Index()
@@ -26,7 +27,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         {
             if (value == null)
                 return null;
-            if (Config.DbType == DbConnectionType.MySQL)
+            if (Config.DbType == DbConnectionType.MySql)
                 value = value.Replace("\\", "\\\\");
             return value.Replace("'", "''");
         }
@@ -97,12 +98,12 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     try
                     {
                         string pendingDay = string.Empty;
-                        if(Config.DbType == DbConnectionType.MySQL)
+                        if(Config.DbType == DbConnectionType.MySql)
                         {
                             pendingDay = " AND ifnull(IsCashupDeclared,0) = 0 AND TCUserInfoID > 2 ";
 
                         }
-                        else if (Config.DbType == DbConnectionType.MSSQL)
+                        else if (Config.DbType == DbConnectionType.SqlServer)
                         {
                             pendingDay = " AND IsCashupDeclared = 0 AND TCUserInfoID > 2 ";
 
@@ -186,11 +187,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     {
                         LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                         string pendingDay = string.Empty;
-                        if (Config.DbType == DbConnectionType.MySQL)
+                        if (Config.DbType == DbConnectionType.MySql)
                         {
                             pendingDay = " AND ifnull(IsCashupDeclared,0) = 0 AND TCUserInfoID > 2 ";
                         }
-                        else if (Config.DbType == DbConnectionType.MSSQL)
+                        else if (Config.DbType == DbConnectionType.SqlServer)
                         {
                             pendingDay = " AND IsCashupDeclared = 0 AND TCUserInfoID > 2 ";
                         }

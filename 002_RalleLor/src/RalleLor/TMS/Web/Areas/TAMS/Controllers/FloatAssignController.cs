@@ -15,6 +15,7 @@ using System.Text;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
+    [Area("TAMS")]
     public class FloatAssignController : Controller
     {
 
@@ -110,7 +111,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 try
                 {
                     string AvoidDirectToken = string.Empty;
-                    if (Config.DbType == DbConnectionType.Mysql)
+                    if (Config.DbType == DbConnectionType.MySql)
                     {
                         AvoidDirectToken = " AND ifnull(st.IsShiftTokenCancel,0) = 0 ";
                     }

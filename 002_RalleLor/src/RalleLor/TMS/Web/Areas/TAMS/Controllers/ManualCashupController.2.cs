@@ -1,13 +1,11 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
-using qInsure;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.ViewModel;
-using RalleLor.TMS.CommonLibrary.RalleLor.TMS.CommonLibrary.TCS.Models;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections;
@@ -22,6 +20,7 @@ using NHibernate;
 using NHibernate.Transform;
 using System.Net.NetworkInformation;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using ISession = NHibernate.ISession;
 
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers

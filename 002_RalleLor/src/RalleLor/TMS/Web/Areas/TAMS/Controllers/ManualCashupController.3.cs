@@ -18,9 +18,8 @@ using RalleLor.TMS.Web.Controllers;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
-using RalleLor.TMS.CommonLibrary.CompDTSLTablesPackts;
-using RalleLor.TMS.Web.StaticConfiguration;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
@@ -91,7 +90,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                             // The query above fixes user, shift, plaza and token number, and this
                             // keeps the token whose date falls on the record's day.
-                            ShiftTokenHeader trToken = TokenList.Where(m => m.Date.Date == checkDate.Date && m.ShiftID == Convert.ToInt32(recordID[3])).FirstOrDefault();
+                            ShiftTokenHeader trToken = TokenList.Where(m => m.Date.Value.Date == checkDate.Date && m.ShiftID == Convert.ToInt32(recordID[3])).FirstOrDefault();
 
                             // Starts one second before now. Each footer below adds a second first,
                             // so the first footer gets about now and each later one a second more,

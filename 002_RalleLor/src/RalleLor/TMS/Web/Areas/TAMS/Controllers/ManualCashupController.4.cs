@@ -15,7 +15,6 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
-using RalleLor.TMS.Web.Services;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
@@ -116,9 +115,9 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                     //Check weather the float acceptance is done or not
                     string filterCondition = string.Empty;
-                    if (Config.DbType == DbConnectionType.Mysql)
+                    if (Config.DbType == DbConnectionType.MySql)
                         filterCondition = " AND ifnull(strh.IsTokenAccept, 0) =0  AND ifnull( strh.ShiftTokenAcceptedDate,0) = 0 ";
-                    else if (Config.DbType == DbConnectionType.Sqlsvr)
+                    else if (Config.DbType == DbConnectionType.SqlServer)
                         filterCondition = " AND  strh.ShiftTokenAcceptedDate IS NULL AND strh.IsTokenAccept =0 ";
 
                     // A non-numeric token part throws here and ends in the catch.

@@ -14,11 +14,15 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
 
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.Globalization;
 using System.Text;
 
 using ISession = NHibernate.ISession;
+using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {

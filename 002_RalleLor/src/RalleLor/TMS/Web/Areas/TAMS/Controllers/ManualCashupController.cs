@@ -10,6 +10,10 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
+using RalleLor.TMS.CommonLibrary.Helper;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
@@ -17,7 +21,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// Opens the manual cash-up page and returns, as JSON, the plaza's shift users whose cash-up is
     /// still undeclared.
     /// </summary>
-    public class ManualCashupController : Controller
+    [Area("TAMS")]
+    public partial class ManualCashupController : Controller
     {
         private const string V = "yyyy-MM-dd";
 

@@ -10,7 +10,10 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.Web.Models;
-using RalleLor.TMS.Web.Resources;
+using RalleLor.TMS.CommonLibrary.Helper;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
@@ -18,6 +21,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// Serves the pending-items page and its JSON endpoints. Each endpoint reads LoginInfo from the
     /// session, so it needs a logged-in session.
     /// </summary>
+    [Area("TAMS")]
     public class PendingSummaryController : Controller
     {
 

@@ -22,6 +22,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
+    [Area("TAMS")]
     public class ReCashupDeclarationController : Controller
     {
         //

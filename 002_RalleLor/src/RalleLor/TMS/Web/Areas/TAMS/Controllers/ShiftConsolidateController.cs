@@ -8,9 +8,6 @@ using System.Net.Mail;
 using System.Net.Security;
 using System.Text;
 using System.Transactions;
-using FastReport;
-using FastReport.Export.PdfSimple;
-using FastReport.Utils;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
@@ -22,9 +19,11 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
+    [Area("TAMS")]
     public class ShiftConsolidateController : Controller
     {
         public IActionResult Index()
@@ -227,7 +226,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         {
                              _where = @" AND ifnull(IsCashupDeclared,0) = 0 AND TCUserInfoID > 2 ";
                         }
-                        else if (CommonLibrary.Helper.Config.DbType == DbConnectionType.MongoDB)
+                        else if (CommonLibrary.Helper.Config.DbType == DbConnectionType.SqlServer)
                         {
                              _where = @" AND IsCashupDeclared = 0 AND TCUserInfoID > 2 ";
                         }

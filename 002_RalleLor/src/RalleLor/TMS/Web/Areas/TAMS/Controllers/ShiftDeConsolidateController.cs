@@ -11,9 +11,12 @@ using System.Linq;
 using System.Text;
 using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.CommonLibrary.Helper;
+using Microsoft.AspNetCore.Http;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
+    [Area("TAMS")]
     public class ShiftDeConsolidateController : Controller
     {
         #region Public View
@@ -130,7 +133,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         {
                             StatusCondition = " AND ifnull(IsCashupDeclared,0) = 0 AND TCUserInfoID > 2 ";
                         }
-                        else if (Config.DbType == DbConnectionType.MsSQL)
+                        else if (Config.DbType == DbConnectionType.SqlServer)
                         {
                             StatusCondition = " AND IsCashupDeclared = 0 AND TCUserInfoID > 2 ";
                         }

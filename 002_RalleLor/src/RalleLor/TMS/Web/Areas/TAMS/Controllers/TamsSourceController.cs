@@ -13,6 +13,8 @@ using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using RalleLor.TMS.CommonLibrary.Helper;
+using ISession = NHibernate.ISession;
 
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers

@@ -12,10 +12,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
+
+    [Area("TAMS")]
 
     public class TokenBleedoffAcceptController : Controller
     {
@@ -48,7 +51,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     {
                         extraWhere = "  AND ifnull(tr.IsTokenAccept,0)=0 AND ifnull(tr.ShiftTokenAcceptedDate,0)=0  ";
                     }
-                    else if (Config.DbType == DbConnectionType.MsSql)
+                    else if (Config.DbType == DbConnectionType.SqlServer)
                     {
                         extraWhere = " AND tr.IsTokenAccept = 0 ";
                     }
@@ -231,7 +234,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                         {
                                             denominationSql = SqlText.ShiftInchargeBalanceMySql.Text + dataList.TSTRHID.ToString() + "  limit 1) ";
                                         }
-                                        else if (Config.DbType == DbConnectionType.MsSql)
+                                        else if (Config.DbType == DbConnectionType.SqlServer)
                                         {
                                             denominationSql = SqlText.ShiftInchargeBalanceMsSql.Text + dataList.TSTRHID.ToString() + " ) ";
                                         }

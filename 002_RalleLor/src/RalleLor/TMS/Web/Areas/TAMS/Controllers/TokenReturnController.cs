@@ -12,9 +12,12 @@ using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
 using Newtonsoft.Json;
 using System.Text;
+using RalleLor.TMS.CommonLibrary.Helper;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
+    [Area("TAMS")]
     public class TokenReturnController : Controller
     {
         public IActionResult Index()
@@ -242,11 +245,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     DateTime _Date = DateTime.Now.AddDays(-(int.Parse(_FloatReturnDuration.DefaultValue)));
 
                     string _Where = string.Empty;
-                    if (CommonLibrary.Helper.Config.DbType == CommonLibrary.Helper.DbConnectionType.MSSQL)
+                    if (CommonLibrary.Helper.Config.DbType == CommonLibrary.Helper.DbConnectionType.SqlServer)
                     {
                         _Where = af.gnq.s;
                     }
-                    else if (CommonLibrary.Helper.Config.DbType == CommonLibrary.Helper.DbConnectionType.MYSQL)
+                    else if (CommonLibrary.Helper.Config.DbType == CommonLibrary.Helper.DbConnectionType.MySql)
                     {
                         _Where = af.gzl.s;
                     }

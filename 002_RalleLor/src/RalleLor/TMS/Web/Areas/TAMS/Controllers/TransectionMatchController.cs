@@ -8,7 +8,6 @@ using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
-using RalleLor.TMS.CommonLibrary.Election.Models;
 using RalleLor.TMS.Web.Controllers;
 using MySql.Data.MySqlClient;
 using System;
@@ -19,9 +18,12 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
+    [Area("TAMS")]
     public class TransectionMatchController : Controller
     {
         /// <summary>

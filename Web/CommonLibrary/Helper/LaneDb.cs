@@ -1,0 +1,92 @@
+using System;
+using FluentNHibernate.Cfg;
+using FluentNHibernate.Cfg.Db;
+using MySql.Data.MySqlClient;
+using NHibernate;
+
+namespace RalleLor.TMS.CommonLibrary.Helper
+{
+    /// <summary>
+    /// Sessions on a lane PC's database (lane = true) and on the server database (lane = false),
+    /// for the lane-to-server transaction synchronisation. The lane's connection text is
+    /// LaneToServerDataSynchronization.Helper.ConfigHelper.Config.LocalConString with {0} and
+    /// {1} replaced by the user and password of the LaneDbAppSetting connection.
+    /// </summary>
+    public class DB
+    {
+        private readonly NHibernateHelperLane lane;
+
+        public DB(bool useLocalConnection)
+        {
+            lane = new NHibernateHelperLane(useLocalConnection ? LaneToServerDataSynchronization.Helper.ConfigHelper.Config.LocalConString : null);
+        }
+
+        /// <summary>True when a connection to the lane (or the server) database opens.</summary>
+        public bool VerifySession(bool lane)
+        {
+            try
+            {
+                using (ISession session = OpenSession(lane))
+                {
+                    session.CreateSQLQuery("SELECT 1").UniqueResult();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                CommonLibrary.WriteLog(CommonLibrary.LogType.DataBase, "Lane database", "", ex.Message);
+                return false;
+            }
+        }
+
+        public ISession OpenSession(bool lane = false)
+        {
+            return lane ? this.lane.OpenSession(true) : NHibernateHelper.OpenSession();
+        }
+    }
+
+    /// <summary>
+    /// Session factory of one lane database, built from the lane connection text; the server
+    /// session comes from NHibernateHelper.
+    /// </summary>
+    public class NHibernateHelperLane
+    {
+        private static readonly object factoryLock = new object();
+        private static readonly System.Collections.Generic.Dictionary<string, ISessionFactory> factories = new System.Collections.Generic.Dictionary<string, ISessionFactory>();
+        private readonly string connectionFormat;
+
+        public NHibernateHelperLane(string connectionFormat = null)
+        {
+            this.connectionFormat = connectionFormat;
+        }
+
+        public ISession OpenSession(bool lane)
+        {
+            if (!lane || string.IsNullOrEmpty(connectionFormat))
+            {
+                return NHibernateHelper.OpenSession();
+            }
+            var laneSetting = new MySqlConnectionStringBuilder(LaneDbConfig.LaneDbConString ?? string.Empty);
+            string user = laneSetting.UserID;
+            string password = laneSetting.Password;
+            var builder = new MySqlConnectionStringBuilder(string.Format(connectionFormat, user, password).Replace(" ", ""));
+            builder.SslMode = MySqlSslMode.Disabled;
+            builder.AllowPublicKeyRetrieval = true;
+            builder.ConvertZeroDateTime = true;
+            string connection = builder.ConnectionString;
+            ISessionFactory factory;
+            lock (factoryLock)
+            {
+                if (!factories.TryGetValue(connection, out factory))
+                {
+                    factory = Fluently.Configure()
+                        .Database(MySQLConfiguration.Standard.ConnectionString(connection))
+                        .Mappings(m => m.FluentMappings.AddFromAssembly(typeof(NHibernateHelperLane).Assembly))
+                        .BuildSessionFactory();
+                    factories[connection] = factory;
+                }
+            }
+            return factory.OpenSession();
+        }
+    }
+}

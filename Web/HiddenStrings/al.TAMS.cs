@@ -1,0 +1,10 @@
+// Hidden strings of the TAMS files that af.cs / af.2.cs and the first commit do not hold:
+// declared in the same form, with no value (see ../shared/DESIGN.md).
+internal sealed partial class al
+{
+    internal sealed class p
+    {
+        internal static readonly string x;
+        internal static readonly string Ym;
+    }
+}
