@@ -130,7 +130,7 @@ namespace LaneToServerDataSynchronization.Model
         public virtual int HeightAboveAxle1 { get; set; }
         public virtual decimal InterAxleDistance { get; set; }
         public virtual int IsACVOff { get; set; }
-        public virtual decimal IsFastagPenalty { get; set; }
+        public virtual int IsFastagPenalty { get; set; }
         public virtual int IsHandheld { get; set; }
         public virtual int IsManualPayment { get; set; }
         public virtual int IsOnlinePayment { get; set; }
@@ -333,7 +333,7 @@ namespace LaneToServerDataSynchronization.Model
         public virtual int IsCentralUpdate { get; set; }
         public virtual int IsEDI { get; set; }
         public virtual int IsFakeViolation { get; set; }
-        public virtual decimal IsFastagPenalty { get; set; }
+        public virtual int IsFastagPenalty { get; set; }
         public virtual int IsHandheld { get; set; }
         public virtual int IsLaneWIMCancel { get; set; }
         public virtual int IsManualPayment { get; set; }

@@ -142,7 +142,7 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
     /// <summary>
     /// A float (shift token) given to a user for a shift (table tamsshifttokenh). Date and
     /// UserId are stored in TSTDateTime and TokenToUserID; the members of those names receive
-    /// the same columns when a query selects the whole row.
+    /// the same columns when a query selects the whole row (UserID is the user's UserInfoID).
     /// </summary>
     public class ShiftTokenHeader
     {
@@ -177,6 +177,9 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual DateTime? AddedDate { get; set; }
         public virtual int ModifyBy { get; set; }
         public virtual DateTime? ModifyDate { get; set; }
+        public virtual int UserID { get; set; }
+        public virtual int IsCashupRecevied { get; set; }
+        public virtual DateTime? CashUPReceivedDateTime { get; set; }
         public virtual string Name { get; set; }
         public virtual string STSTHID { get; set; }
         public virtual string SBTransNo { get; set; }
