@@ -12,11 +12,9 @@ using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
 using NHibernate;
 using System.Data;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class BankTransactionController : Controller
     {
         public IActionResult Index()

@@ -19,12 +19,10 @@ using LM = RalleLor.TMS.CommonLibrary.CommonLibrary;
 using LogType = RalleLor.TMS.CommonLibrary.CommonLibrary.LogType;
 
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class CashupProcessController : Controller
     {
         public IActionResult Index()

@@ -32,10 +32,10 @@ using Newtonsoft.Json;
 using NHibernate.Hql.Ast.ANTLR.Tree;
 using RalleLor.TMS.Web.Models;
 using ISession = NHibernate.ISession;
+using RalleLor.TMS.CommonLibrary;
 
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
-    [Area("TAMS")]
     public class DayCloserController : Controller {
        
         public IActionResult Index() {

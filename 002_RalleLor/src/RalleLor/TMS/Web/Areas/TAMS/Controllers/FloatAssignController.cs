@@ -15,7 +15,6 @@ using System.Text;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class FloatAssignController : Controller
     {
 

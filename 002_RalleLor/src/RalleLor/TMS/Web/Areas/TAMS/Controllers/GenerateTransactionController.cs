@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
@@ -29,7 +28,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// returns a JSON string built by hand. An empty string means nothing to report, or that an
     /// error was logged.
     /// </summary>
-    [Area("TAMS")]
     public class GenerateTransactionController : Controller
     {
         public IActionResult Index()

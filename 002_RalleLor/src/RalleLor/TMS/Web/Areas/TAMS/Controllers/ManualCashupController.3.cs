@@ -19,7 +19,6 @@ using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers

@@ -22,7 +22,6 @@ using System.Globalization;
 using System.Text;
 
 using ISession = NHibernate.ISession;
-using RalleLor.TMS.CommonLibrary.Helper;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {

@@ -10,7 +10,6 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
-using RalleLor.TMS.CommonLibrary.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,7 +20,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// Opens the manual cash-up page and returns, as JSON, the plaza's shift users whose cash-up is
     /// still undeclared.
     /// </summary>
-    [Area("TAMS")]
     public partial class ManualCashupController : Controller
     {
         private const string V = "yyyy-MM-dd";

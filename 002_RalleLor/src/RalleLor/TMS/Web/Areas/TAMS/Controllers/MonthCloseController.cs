@@ -8,7 +8,6 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using System.Text;
 using RalleLor.TMS.Web.Controllers;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 using System;
 using System.Collections.Generic;
@@ -16,7 +15,6 @@ using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class MonthCloseController : Controller
     {
         #region Action Result Methods

@@ -12,7 +12,6 @@ using System.Linq;
 using System.Text;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
@@ -22,7 +21,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// from the session, and the data actions return JSON text or an empty string when a read
     /// fails.
     /// </summary>
-    [Area("TAMS")]
     public class OperationConfigController : Controller
     {
         public IActionResult Index()

@@ -10,7 +10,6 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.Web.Models;
-using RalleLor.TMS.CommonLibrary.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,7 +20,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// Serves the pending-items page and its JSON endpoints. Each endpoint reads LoginInfo from the
     /// session, so it needs a logged-in session.
     /// </summary>
-    [Area("TAMS")]
     public class PendingSummaryController : Controller
     {
 

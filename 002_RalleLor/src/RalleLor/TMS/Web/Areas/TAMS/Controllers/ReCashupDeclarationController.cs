@@ -22,7 +22,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class ReCashupDeclarationController : Controller
     {
         //

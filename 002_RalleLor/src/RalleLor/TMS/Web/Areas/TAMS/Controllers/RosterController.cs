@@ -14,9 +14,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     using static RalleLor.TMS.Web.Controllers.HomeController;
     using ElroTroCommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
     using SessionExtensions = RalleLor.TMS.Web.Controllers.SessionExtensions;
-    using RalleLor.TMS.CommonLibrary.Helper;
-
-    [Area("TAMS")]
 
     public class RosterController : Controller
     {

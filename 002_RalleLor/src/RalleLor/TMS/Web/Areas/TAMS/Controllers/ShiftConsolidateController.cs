@@ -23,7 +23,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class ShiftConsolidateController : Controller
     {
         public IActionResult Index()

@@ -16,7 +16,6 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class ShiftDeConsolidateController : Controller
     {
         #region Public View

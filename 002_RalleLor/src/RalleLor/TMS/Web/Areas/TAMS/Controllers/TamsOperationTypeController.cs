@@ -10,14 +10,12 @@ using System.Linq;
 using RalleLor.TMS.Web.Controllers;
 using cl = RalleLor.TMS.CommonLibrary.CommonMessage;
 using NHibernate.Transform;
-using RalleLor.TMS.CommonLibrary.Helper;
 using Microsoft.AspNetCore.Http;
 using ISession = NHibernate.ISession;
 
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class TamsOperationTypeController : Controller
     {
         #region Private Method

@@ -13,7 +13,6 @@ using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 

@@ -18,8 +18,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
     using CommonLibrary = RalleLor.TMS.CommonLibrary.CommonLibrary;
 
-    [Area("TAMS")]
-
     public class TokenBleedoffAcceptController : Controller
     {
         public IActionResult Index()

@@ -12,12 +12,10 @@ using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
 using Newtonsoft.Json;
 using System.Text;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class TokenReturnController : Controller
     {
         public IActionResult Index()

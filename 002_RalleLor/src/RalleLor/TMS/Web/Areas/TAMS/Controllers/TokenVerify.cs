@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
-using RalleLor.TMS.CommonLibrary.Helper;
 #endregion Using
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
@@ -22,7 +21,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// These are the token verification page and its data endpoints, which list float hand-outs and
     /// verify a cashier's float.
     /// </summary>
-    [Area("TAMS")]
     public class TokenVerifyController:Controller
     {
         /// <summary>

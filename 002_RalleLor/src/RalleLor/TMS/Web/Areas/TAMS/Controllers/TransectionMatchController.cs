@@ -18,12 +18,10 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Helper;
 using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
-    [Area("TAMS")]
     public class TransectionMatchController : Controller
     {
         /// <summary>

@@ -3,8 +3,9 @@ using FluentNHibernate.Cfg;
 using FluentNHibernate.Cfg.Db;
 using MySql.Data.MySqlClient;
 using NHibernate;
+using RalleLor.TMS.CommonLibrary.Helper;
 
-namespace RalleLor.TMS.CommonLibrary.Helper
+namespace RalleLor.TMS.CommonLibrary
 {
     /// <summary>
     /// Sessions on a lane PC's database (lane = true) and on the server database (lane = false),
