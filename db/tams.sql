@@ -239,11 +239,12 @@ CREATE TABLE IF NOT EXISTS laneonlinepayment (
   LaneOperationShiftID BIGINT NOT NULL, PaymentMethodID INT NOT NULL, avi_amount DECIMAL(18,3) NOT NULL DEFAULT 0
 );
 
--- Names the cash-up and consolidate SQL uses for users, plazas, shifts and floats.
+-- Names the cash-up and consolidate SQL uses for users, plazas, shifts and floats. The lanes
+-- record a collector by his code (TCUserID), which tcuserinfo calls TCUserInfoID.
 CREATE OR REPLACE VIEW users AS
   SELECT UserInfoID AS UId, CONCAT(FirstName, ' ', LastName) AS UserFullName FROM muserinfo;
 CREATE OR REPLACE VIEW tcuserinfo AS
-  SELECT UserInfoID AS TCUserInfoID, UserID AS TCCode, FirstName, LastName,
+  SELECT UserID AS TCUserInfoID, UserInfoID, UserID AS TCCode, FirstName, LastName,
          CONCAT(FirstName, ' ', LastName) AS TCUserName, UserID AS UserCode, PlazaID AS TollPlazaID
   FROM muserinfo;
 CREATE OR REPLACE VIEW tollplaza AS
@@ -349,3 +350,17 @@ INSERT IGNORE INTO mtamscashupprocess (ID, Description, MPageID, AuthoRoleID, Is
   (1, 'Manual cash-up', 420, 1, 0, 1, 1),
   (2, 'Partial cash-up', 421, 1, 0, 0, 1),
   (12, 'Re-cash-up', 422, 1, 1, 0, 1);
+
+-- The operation configuration screen reads the plazas of the configuration database
+-- appconfigmysql; on this machine that name shows the plazas of this database.
+CREATE DATABASE IF NOT EXISTS appconfigmysql;
+SET @tams_sql = CONCAT('CREATE OR REPLACE VIEW appconfigmysql.mplazas AS SELECT * FROM `', DATABASE(), '`.mplazas');
+PREPARE tams_stmt FROM @tams_sql;
+EXECUTE tams_stmt;
+DEALLOCATE PREPARE tams_stmt;
+GRANT SELECT ON appconfigmysql.* TO 'tms'@'localhost';
+GRANT SELECT ON appconfigmysql.* TO 'tms'@'127.0.0.1';
+
+-- The configuration of the administrator role at plaza 1 (new configurations number on from it).
+INSERT IGNORE INTO moperationconfig (ID, ProjectID, PlazaID, CPlazaID, UserRoleID, Description, TotalLane, DayTotal, ShiftTotal, OCOrder, Active, IsApproved)
+VALUES (1, 1, 1, 1, 1, 'Administrator', 0, 1, 1, 0, 1, 1);

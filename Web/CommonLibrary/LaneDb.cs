@@ -11,15 +11,18 @@ namespace RalleLor.TMS.CommonLibrary
     /// Sessions on a lane PC's database (lane = true) and on the server database (lane = false),
     /// for the lane-to-server transaction synchronisation. The lane's connection text is
     /// LaneToServerDataSynchronization.Helper.ConfigHelper.Config.LocalConString with {0} and
-    /// {1} replaced by the user and password of the LaneDbAppSetting connection.
+    /// {1} replaced by the user and password of the LaneDbAppSetting connection; one factory is
+    /// kept per lane.
     /// </summary>
     public class DB
     {
-        private readonly NHibernateHelperLane lane;
+        private static readonly object factoryLock = new object();
+        private static readonly System.Collections.Generic.Dictionary<string, ISessionFactory> factories = new System.Collections.Generic.Dictionary<string, ISessionFactory>();
+        private readonly string laneConnectionFormat;
 
         public DB(bool useLocalConnection)
         {
-            lane = new NHibernateHelperLane(useLocalConnection ? LaneToServerDataSynchronization.Helper.ConfigHelper.Config.LocalConString : null);
+            laneConnectionFormat = useLocalConnection ? LaneToServerDataSynchronization.Helper.ConfigHelper.Config.LocalConString : null;
         }
 
         /// <summary>True when a connection to the lane (or the server) database opens.</summary>
@@ -42,35 +45,12 @@ namespace RalleLor.TMS.CommonLibrary
 
         public ISession OpenSession(bool lane = false)
         {
-            return lane ? this.lane.OpenSession(true) : NHibernateHelper.OpenSession();
-        }
-    }
-
-    /// <summary>
-    /// Session factory of one lane database, built from the lane connection text; the server
-    /// session comes from NHibernateHelper.
-    /// </summary>
-    public class NHibernateHelperLane
-    {
-        private static readonly object factoryLock = new object();
-        private static readonly System.Collections.Generic.Dictionary<string, ISessionFactory> factories = new System.Collections.Generic.Dictionary<string, ISessionFactory>();
-        private readonly string connectionFormat;
-
-        public NHibernateHelperLane(string connectionFormat = null)
-        {
-            this.connectionFormat = connectionFormat;
-        }
-
-        public ISession OpenSession(bool lane)
-        {
-            if (!lane || string.IsNullOrEmpty(connectionFormat))
+            if (!lane || string.IsNullOrEmpty(laneConnectionFormat))
             {
                 return NHibernateHelper.OpenSession();
             }
             var laneSetting = new MySqlConnectionStringBuilder(LaneDbConfig.LaneDbConString ?? string.Empty);
-            string user = laneSetting.UserID;
-            string password = laneSetting.Password;
-            var builder = new MySqlConnectionStringBuilder(string.Format(connectionFormat, user, password).Replace(" ", ""));
+            var builder = new MySqlConnectionStringBuilder(string.Format(laneConnectionFormat, laneSetting.UserID, laneSetting.Password).Replace(" ", ""));
             builder.SslMode = MySqlSslMode.Disabled;
             builder.AllowPublicKeyRetrieval = true;
             builder.ConvertZeroDateTime = true;
@@ -80,9 +60,11 @@ namespace RalleLor.TMS.CommonLibrary
             {
                 if (!factories.TryGetValue(connection, out factory))
                 {
+                    // The lane's own tables are read through the lane models, so this factory
+                    // carries the maps of this assembly.
                     factory = Fluently.Configure()
                         .Database(MySQLConfiguration.Standard.ConnectionString(connection))
-                        .Mappings(m => m.FluentMappings.AddFromAssembly(typeof(NHibernateHelperLane).Assembly))
+                        .Mappings(m => m.FluentMappings.AddFromAssembly(typeof(DB).Assembly))
                         .BuildSessionFactory();
                     factories[connection] = factory;
                 }

@@ -273,7 +273,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public static class ShiftTokenMaster
         {
             public static readonly string getShiftTimeSQL =
-                "SELECT ShiftID, ShiftsType, ShiftsStartTime, ShiftsEndTime FROM moperationshift WHERE ShiftID = ";
+                "SELECT ShiftID, ShiftsType, CAST(ShiftsStartTime AS CHAR) AS ShiftsStartTime, CAST(ShiftsEndTime AS CHAR) AS ShiftsEndTime"
+                + " FROM moperationshift WHERE ShiftID = ";
         }
 
         public static class GenrateTransactionForShiftToken
@@ -384,7 +385,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             + " tsi.ShiftName, IFNULL(cp.TCUPHID, 0) AS TCUPHID, IF(cp.TCUPHID IS NULL, 'Cashup Pending', mcp.Description) AS Status"
             + " FROM laneoperationshift los"
             + " INNER JOIN muserinfo lu ON lu.PlazaID = los.PlazaID"
-            + " LEFT JOIN tcuserinfo tcu ON tcu.TCUserInfoID = los.TCUserInfoID"
+            + " LEFT JOIN tcuserinfo tcu ON tcu.TCUserInfoID = los.TCUserID"
             + " LEFT JOIN tamscashupprocessh cp ON cp.TCUserID = los.TCUserID AND cp.ShiftID = los.ShiftID"
             + " AND CAST(cp.CashUpDateTimeToSystem AS DATE) = los.OperationMonth AND cp.IsActive = 1"
             + " LEFT JOIN tmstamscashupprocessstatus mcp ON mcp.MTAMSCPID = cp.MTAMSCPID"

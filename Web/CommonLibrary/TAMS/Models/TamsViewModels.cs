@@ -60,6 +60,7 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual int FloatStatus { get; set; }
         public virtual int VaultStatus { get; set; }
         public virtual int Active { get; set; }
+        public virtual int IsActive { get; set; }
         public virtual int IsApproved { get; set; }
         public virtual int AddedBy { get; set; }
         public virtual DateTime? AddedDate { get; set; }

@@ -10,6 +10,7 @@ using Microsoft.AspNetCore.Mvc;
 using NHibernate;
 using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary;
+using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;
@@ -18,6 +19,7 @@ using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
+    [Area("FasTag")]
     public class FastagViolationController : Controller
     {
         public IActionResult Index()
@@ -48,6 +50,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             public virtual int IsViolation { get; set; }
             public virtual string FastagTrxnNumber { get; set; }
             public virtual string VehicleNo { get; set; }
+            public virtual string LaneID { get; set; }
             public virtual string Lane { get; set; }
             public virtual string DateTime { get; set; }
             public virtual string TagID { get; set; }
