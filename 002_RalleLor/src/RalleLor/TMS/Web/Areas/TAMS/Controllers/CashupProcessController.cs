@@ -157,9 +157,9 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         TMSModulesPage singlePage = session.Query<TMSModulesPage>().Where(x => x.ID == (cashupData.MPageID)).SingleOrDefault<TMSModulesPage>();
                         if (singlePage != null)
                         {
-                            ((ShowTMSModulesPage)singlePage).Active = cashupData.Active;
+                            singlePage.Active = cashupData.Active;
                             singlePage.ModifyBy = loginInfo.UserID;
-                            singlePage.ModifyDate = (DateTime?)DateTime.Now;
+                            singlePage.ModifyDate = DateTime.Now;
                             session.Update(singlePage);
                         }
                         else
