@@ -23,8 +23,8 @@ CREATE TABLE IF NOT EXISTS mpaymentmeans (
 
 -- ---- TAMS ----
 -- Shifts of the day (moperationshift), currency denominations (MDenomination), bank accounts
--- and the plaza cash bank (tamsbank), companies (mcompany), lanes (mlaneconfiguration), fares
--- (mplazafare, mplazafaredetail), and the lane shifts and transactions the lanes send to the
+-- and the plaza cash bank (tamsbank), companies (mcompany), fares
+-- (mplazafare, mplazafaredetail), cash-up process steps (mtamscashupprocess), and the lane shifts and transactions the lanes send to the
 -- server (laneoperationshift, lanetransactions, laneswbtransactions).
 CREATE TABLE IF NOT EXISTS moperationshift (ShiftID INT PRIMARY KEY);
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsType VARCHAR(50) NULL;
@@ -86,15 +86,21 @@ ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NOT NULL DEFAU
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL DEFAULT 0;
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 
-CREATE TABLE IF NOT EXISTS mlaneconfiguration (TollLaneID INT PRIMARY KEY);
-ALTER TABLE mlaneconfiguration ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
-ALTER TABLE mlaneconfiguration ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
-ALTER TABLE mlaneconfiguration ADD COLUMN IF NOT EXISTS LaneName VARCHAR(100) NULL;
-ALTER TABLE mlaneconfiguration ADD COLUMN IF NOT EXISTS LaneIP VARCHAR(100) NULL;
-ALTER TABLE mlaneconfiguration ADD COLUMN IF NOT EXISTS LaneDatabaseName VARCHAR(100) NULL;
-ALTER TABLE mlaneconfiguration ADD COLUMN IF NOT EXISTS LaneDirectionID INT NOT NULL DEFAULT 1;
-ALTER TABLE mlaneconfiguration ADD COLUMN IF NOT EXISTS IsLaneDisaster INT NOT NULL DEFAULT 0;
-ALTER TABLE mlaneconfiguration ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
+CREATE TABLE IF NOT EXISTS mtamscashupprocess (MPageID INT NOT NULL PRIMARY KEY);
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS ID INT NOT NULL DEFAULT 0;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS Description VARCHAR(100) NULL;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS AuthoRoleID INT NOT NULL DEFAULT 0;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS IsVerificationReq INT NOT NULL DEFAULT 0;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS IsPlazaBalanceUpdate INT NOT NULL DEFAULT 0;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS IsClearBalance INT NOT NULL DEFAULT 0;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS AddedBy INT NOT NULL DEFAULT 0;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS AddedDate DATETIME NULL;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS ModifyBy INT NOT NULL DEFAULT 0;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NULL;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL DEFAULT 0;
+ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NULL;
 
 CREATE TABLE IF NOT EXISTS mplazafare (FareID INT PRIMARY KEY);
 ALTER TABLE mplazafare ADD COLUMN IF NOT EXISTS DOA DATETIME NULL;

@@ -35,15 +35,6 @@ CREATE TABLE IF NOT EXISTS mtamsoperationtype (
   ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NULL
 );
 
-CREATE TABLE IF NOT EXISTS mtamscashupprocess (
-  ID INT PRIMARY KEY,
-  Description VARCHAR(100), MPageID INT NOT NULL DEFAULT 0, AuthoRoleID INT NOT NULL DEFAULT 0,
-  IsVerificationReq INT NOT NULL DEFAULT 0, IsPlazaBalanceUpdate INT NOT NULL DEFAULT 0, IsClearBalance INT NOT NULL DEFAULT 0,
-  Active INT NOT NULL DEFAULT 1, IsApproved INT NOT NULL DEFAULT 1,
-  AddedBy INT NOT NULL DEFAULT 0, AddedDate DATETIME NULL, ModifyBy INT NOT NULL DEFAULT 0, ModifyDate DATETIME NULL,
-  ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NULL
-);
-
 CREATE TABLE IF NOT EXISTS moperationconfig (
   ID INT PRIMARY KEY,
   ProjectID INT NOT NULL DEFAULT 1, PlazaID INT NOT NULL DEFAULT 1, CPlazaID INT NOT NULL DEFAULT 0,
@@ -222,14 +213,7 @@ CREATE TABLE IF NOT EXISTS tamsfcdiycashdetail (
   TCUPHID BIGINT NOT NULL, MFCID INT NOT NULL, Quantity INT NOT NULL DEFAULT 0, TAmount DECIMAL(18,3) NOT NULL DEFAULT 0
 );
 
--- Manual receipt books of the lanes and the online payments of manual lanes.
-CREATE TABLE IF NOT EXISTS mlanemanualreceipt (
-  ID INT AUTO_INCREMENT PRIMARY KEY,
-  ManualBookNumber BIGINT NOT NULL, ClassId INT NOT NULL DEFAULT 0,
-  ReceiptNoFrom BIGINT NOT NULL DEFAULT 1, ReceiptNoTo BIGINT NOT NULL DEFAULT 100, LastReceiptNo BIGINT NULL,
-  ModifyBy INT NOT NULL DEFAULT 0, ModifyDate VARCHAR(50) NULL
-);
-
+-- The online payments of manual lanes.
 CREATE TABLE IF NOT EXISTS media_payment_method (
   ID INT PRIMARY KEY, WalletName VARCHAR(100), IsOnLine INT NOT NULL DEFAULT 1
 );
@@ -282,8 +266,8 @@ INSERT IGNORE INTO tmstamscashupprocessstatus (MTAMSCPID, Description) VALUES
 INSERT IGNORE INTO tmsfcnbcurrency (MFCID, Description, IsCoin, FCValue) VALUES
   (1, '500', 0, 500), (2, '100', 0, 100), (3, '10', 0, 10), (4, '5', 1, 5);
 INSERT IGNORE INTO media_payment_method (ID, WalletName, IsOnLine) VALUES (1, 'UPI', 1), (2, 'Card', 1);
-INSERT IGNORE INTO mlaneconfiguration (TollLaneID, LaneName, LaneIP, LaneDatabaseName, LaneDirectionID) VALUES
-  (1, 'Lane 01', '127.0.0.1', 'tms_lane', 1), (2, 'Lane 02', '127.0.0.1', 'tms_lane', 2);
+INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneIP, LaneDatabaseName, LaneDirectionID) VALUES
+  (1, 1, 'Lane 01', '127.0.0.1', 'tms_lane', 1), (2, 1, 'Lane 02', '127.0.0.1', 'tms_lane', 2);
 INSERT IGNORE INTO mplazafare (FareID, DOA) VALUES (1, '2020-01-01');
 UPDATE muserrole SET IsVault = 1, Description = 'Administrator' WHERE UserRoleID = 1 AND IsVault = 0;
 

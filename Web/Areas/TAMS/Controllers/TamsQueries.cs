@@ -260,7 +260,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
             // Next free receipt number and the last one of a manual receipt book.
             public static readonly string GetReceiptNoFromSQL =
-                "SELECT IFNULL(LastReceiptNo, ReceiptNoFrom - 1) + 1 AS ReceiptNoFrom, ReceiptNoTo, ClassId"
+                "SELECT CASE WHEN IFNULL(LastReceiptNo, 0) < ReceiptNoFrom THEN ReceiptNoFrom ELSE LastReceiptNo + 1 END AS ReceiptNoFrom, ReceiptNoTo, ClassId"
                 + " FROM mlanemanualreceipt WHERE ManualBookNumber = ";
 
             // Fare of a payment means, class and sub-class in force on a day; the caller adds the

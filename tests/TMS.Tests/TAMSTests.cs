@@ -1,0 +1,467 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace TMS.Tests
+{
+    /// <summary>
+    /// The TAMS screens through their controllers, signed in as the administrator (a vault user)
+    /// with the TAMS module opened. Each test makes its own collectors, floats, lane shifts and
+    /// cash-ups; the consolidate and close tests use dates of their own.
+    /// </summary>
+    [Collection("App")]
+    public class TAMSTests
+    {
+        private static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd");
+        private readonly AppFactory app;
+
+        public TAMSTests(AppFactory app)
+        {
+            this.app = app;
+            AppFactory.Sql("INSERT IGNORE INTO muserrole (UserRoleID, RoleName) VALUES (2, 'Operator')");
+        }
+
+        private async Task<HttpClient> SignInTams()
+        {
+            HttpClient client = await app.SignIn();
+            await AppFactory.Post(client, "/UpdateModule", "moduleId", "3", "moduleName", "TAMS");
+            await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "3");
+            return client;
+        }
+
+        private static async Task<string> Open(HttpClient client, string url)
+        {
+            HttpResponseMessage page = await client.GetAsync(url);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return await page.Content.ReadAsStringAsync();
+        }
+
+        private static void Collector(int userInfoId, string userId)
+        {
+            AppFactory.Sql("DELETE FROM muserinfo WHERE UserInfoID = @p0 OR UserID = @p1", userInfoId, userId);
+            AppFactory.Sql("INSERT INTO muserinfo (UserInfoID, ProjectID, PlazaID, UserID, FirstName, LastName, Password, UserRoleID, UserTypeID)"
+                + " VALUES (@p0, 1, 1, @p1, 'Toll', @p1, @p2, 2, 2)", userInfoId, userId, AppFactory.AdminPassword);
+        }
+
+        private static void LaneShift(long number, string userId, int userInfoId, int shift, string date, int declared, string columns = "", string values = "")
+        {
+            AppFactory.Sql("DELETE FROM laneoperationshift WHERE OperationShiftNumber = @p0", number);
+            AppFactory.Sql("INSERT INTO laneoperationshift (ProjectID, PlazaID, LaneID, OperationShiftNumber, TCUserID, TCUserInfoID, ShiftID, OperationMonth,"
+                + " operationdate, ShiftStartDateTime, IsCashupDeclared" + columns + ") VALUES (1, 1, 1, @p0, @p1, @p2, @p3, @p4, @p4, @p4, @p5" + values + ")",
+                number, userId, userInfoId, shift, date, declared);
+        }
+
+        private static void Cashup(long id, string userId, int shift, string date, int state)
+        {
+            AppFactory.Sql("DELETE FROM tamscashupprocessh WHERE TCUPHID = @p0", id);
+            AppFactory.Sql("INSERT INTO tamscashupprocessh (TCUPHID, ProjectID, PlazaID, CashUpDateTimeToSystem, TCUserID, ShiftID, MTAMSCPID)"
+                + " VALUES (@p0, 1, 1, @p1, @p2, @p3, @p4)", id, date + " 15:00:00", userId, shift, state);
+        }
+
+        private static string Denominations(int count, int amount)
+        {
+            return "[\"{'DeniminationID':'2','DenoShortDesc':'100','CurrencyTypeID':'1','CurrencyType':'Note','Count':'" + count + "','Amount':'" + amount + "'}\"]";
+        }
+
+        // A bank withdrawal to the plaza's cash and a vault assign of it to the administrator.
+        private static async Task FundVault(HttpClient client, int amount)
+        {
+            await Open(client, "/TAMS/BankTransaction");
+            Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'" + amount + "','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
+                "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
+            Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'3','TotalAmount':'" + amount + "','BankID':'1','PlazaID':'0','VaultUserID':'admin','VaultUserInfoID':'1'}",
+                "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
+        }
+
+        private static Task<string> AssignFloat(HttpClient client, string date, int shift, string userId, int userInfoId, int amount)
+        {
+            return AppFactory.Post(client, "/TAMS/FloatAssign/SaveUpdateUserToken", "operationType", "1",
+                "jsonData.ShiftHeader[0].Date", date, "jsonData.ShiftHeader[0].ShiftID", shift.ToString(),
+                "jsonData.ShiftHeader[0].TokenAmount", amount.ToString(), "jsonData.ShiftHeader[0].UserId", userId,
+                "jsonData.ShiftHeader[0].UserInfoID", userInfoId.ToString(),
+                "jsonData.ShiftFooter[0][0].DeniminationID", "2", "jsonData.ShiftFooter[0][0].DenoShortDesc", "100",
+                "jsonData.ShiftFooter[0][0].CurrencyTypeID", "1", "jsonData.ShiftFooter[0][0].CurrencyType", "Note",
+                "jsonData.ShiftFooter[0][0].Count", (amount / 100).ToString(), "jsonData.ShiftFooter[0][0].DenomAmt", amount.ToString());
+        }
+
+        [Theory]
+        [InlineData("/TAMS/TamsSource", "/TAMS/TamsSource")]
+        [InlineData("/TAMS/TamsOperationType", "/TAMS/TamsOperationType")]
+        [InlineData("/TAMS/OperationConfig", "/TAMS/OperationConfig")]
+        [InlineData("/TAMS/CashupProcess", "/TAMS/CashupProcess")]
+        [InlineData("/TAMS/Roster", "Roster")]
+        [InlineData("/TAMS/FloatAssign", "/TAMS/FloatAssign/GetList")]
+        [InlineData("/TAMS/TokenExtend", "/TAMS/TokenExtend")]
+        [InlineData("/TAMS/TokenReturn", "/TAMS/TokenReturn/GetList")]
+        [InlineData("/TAMS/TokenVerify", "/TAMS/TokenVerify/UpdateTokenVerify")]
+        [InlineData("/TAMS/TokenBleedoffAccept", "/TAMS/TokenBleedoffAccept/GetTokenReturnDetail")]
+        [InlineData("/TAMS/ManualCashup", "/TAMS/ManualCashup/GetList")]
+        [InlineData("/TAMS/PartialCashup", "")]
+        [InlineData("/TAMS/ReCashupDeclaration", "ReCashupDeclaration")]
+        [InlineData("/TAMS/PendingSummary", "PendingSummary")]
+        [InlineData("/TAMS/ShiftConsolidate", "/TAMS/ShiftConsolidate/UpdateShiftConsolidate")]
+        [InlineData("/TAMS/ShiftDeConsolidate", "/TAMS/ShiftDeConsolidate/UpdateShiftDeConsolidate")]
+        [InlineData("/TAMS/DayConsolidate", "/TAMS/DayConsolidate/GetList")]
+        [InlineData("/TAMS/DayCloser", "UpdateDayCloser")]
+        [InlineData("/TAMS/MonthClose", "UpdateMonthCloser")]
+        [InlineData("/TAMS/BankTransaction", "/TAMS/BankTransaction/GetList")]
+        [InlineData("/TAMS/GenerateTransaction", "GenerateTransaction")]
+        [InlineData("/TAMS/TransectionMatch", "/TAMS/TransectionMatch/SearchTransectionMatch")]
+        public async Task Screen_OpensForTheAdministrator(string url, string marker)
+        {
+            HttpClient client = await SignInTams();
+            Assert.Contains(marker, await Open(client, url));
+        }
+
+        [Fact]
+        public async Task Menu_ListsTheTamsScreens()
+        {
+            HttpClient client = await SignInTams();
+            string menu = await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "3");
+            Assert.Contains("\"/TAMS/FloatAssign\"", menu);
+            Assert.Contains("\"/TAMS/PartialCashup\"", menu);
+        }
+
+        [Fact]
+        public async Task TamsSource_CreateEditDelete_DuplicateRefused()
+        {
+            AppFactory.Sql("DELETE FROM mtamssource WHERE SourceDescp LIKE 'Test source%'");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/TamsSource");
+            string json = "{\"SourceDescp\":\"Test source\",\"SourceShortDescp\":\"TS\",\"Active\":1}";
+            Assert.Contains("Saved successfully", await AppFactory.Post(client, "/TAMS/TamsSource/SaveUpdateTamsSource", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("already exists", await AppFactory.Post(client, "/TAMS/TamsSource/SaveUpdateTamsSource", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            int id = Convert.ToInt32(AppFactory.Sql("SELECT TAMSSourceID FROM mtamssource WHERE SourceDescp = 'Test source'"));
+            string edit = "{\"ID\":" + id + ",\"SourceDescp\":\"Test source 2\",\"SourceShortDescp\":\"TS2\",\"Active\":1}";
+            Assert.Contains("Updated successfully", await AppFactory.Post(client, "/TAMS/TamsSource/SaveUpdateTamsSource", "operationType", "2", "jsonData", edit, "checkDupli", "true"));
+            Assert.Contains("\"SourceDescp\":\"Test source 2\"", await AppFactory.Post(client, "/TAMS/TamsSource/GetList"));
+            Assert.Contains("Record deleted", await AppFactory.Post(client, "/TAMS/TamsSource/Delete", "id", id.ToString()));
+            Assert.Equal(0, AppFactory.Sql("SELECT Active FROM mtamssource WHERE TAMSSourceID = @p0", id));
+        }
+
+        [Fact]
+        public async Task TamsOperationType_CreateDelete_DuplicateRefused()
+        {
+            AppFactory.Sql("DELETE FROM mtamsoperationtype WHERE OperationTypeDescp = 'Test type'");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/TamsOperationType");
+            string json = "{\"OperationTypeDescp\":\"Test type\",\"OperationTypeShortDescp\":\"TT\",\"Active\":1}";
+            Assert.Contains("Saved successfully", await AppFactory.Post(client, "/TAMS/TamsOperationType/SaveUpdateOperationType", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("already exists", await AppFactory.Post(client, "/TAMS/TamsOperationType/SaveUpdateOperationType", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("\"OperationTypeDescp\":\"Test type\"", await AppFactory.Post(client, "/TAMS/TamsOperationType/GetList"));
+            int id = Convert.ToInt32(AppFactory.Sql("SELECT TAMSOperationTypeID FROM mtamsoperationtype WHERE OperationTypeDescp = 'Test type'"));
+            Assert.Contains("Record deleted", await AppFactory.Post(client, "/TAMS/TamsOperationType/Delete", "id", id.ToString()));
+            Assert.Equal(0, AppFactory.Sql("SELECT Active FROM mtamsoperationtype WHERE TAMSOperationTypeID = @p0", id));
+        }
+
+        [Fact]
+        public async Task CashupProcess_CreateEditDelete_DuplicateRefused()
+        {
+            AppFactory.Sql("DELETE FROM mtamscashupprocess WHERE MPageID = 423");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/CashupProcess");
+            string pages = "410,411,412,413,414,420,421,422,423,430,431,432,440,441";
+            string json = "{\"Description\":\"Test process\",\"MPageID\":423,\"ProcessPage\":\"" + pages + "\",\"AuthoRoleID\":1,\"IsVerificationReq\":1,\"Active\":1}";
+            Assert.Contains("Saved successfully", await AppFactory.Post(client, "/TAMS/CashupProcess/SaveUpdateCashup", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            Assert.Contains("already exists", await AppFactory.Post(client, "/TAMS/CashupProcess/SaveUpdateCashup", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            int id = Convert.ToInt32(AppFactory.Sql("SELECT ID FROM mtamscashupprocess WHERE MPageID = 423"));
+            string edit = "{\"ID\":" + id + ",\"Description\":\"Test process 2\",\"MPageID\":423,\"ProcessPage\":\"" + pages + "\",\"AuthoRoleID\":1,\"Active\":1}";
+            Assert.Contains("Updated successfully", await AppFactory.Post(client, "/TAMS/CashupProcess/SaveUpdateCashup", "operationType", "2", "jsonData", edit, "checkDupli", "false"));
+            Assert.Equal(1L, AppFactory.Sql("SELECT COUNT(*) FROM mmodulespage WHERE PageID = 430 AND Active = 1"));
+            Assert.Contains("\"ProcessPageName\":\"Pending summary\"", await AppFactory.Post(client, "/TAMS/CashupProcess/GetList"));
+            Assert.Contains("Record deleted", await AppFactory.Post(client, "/TAMS/CashupProcess/Delete", "id", id.ToString()));
+            AppFactory.Sql("UPDATE mmodulespage SET Active = 1 WHERE PageID BETWEEN 400 AND 449");
+        }
+
+        [Fact]
+        public async Task OperationConfig_SaveUpdatesTheRoleTotals()
+        {
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/OperationConfig");
+            string answer = await AppFactory.Post(client, "/TAMS/OperationConfig/SaveOperation", "operationType", "1", "checkDupli", "false", "jsonDataPlaza", "",
+                "jsonData", "[{'PlazaID':'1','UserRoleID':'2','Description':'Toll collector','DayTotal':'6','ShiftTotal':'2','Active':'1','OCOrder':'1'}]");
+            Assert.Contains("success", answer);
+            Assert.Equal(6, AppFactory.Sql("SELECT DayTotal FROM moperationconfig WHERE PlazaID = 1 AND UserRoleID = 2"));
+            await Open(client, "/TAMS/FloatAssign");
+            Assert.Contains("\"UserRoleID\":2", await AppFactory.Post(client, "/TAMS/FloatAssign/GetOperationConfigDetail"));
+        }
+
+        [Fact]
+        public async Task BankTransaction_WithdrawalAndCancel_MoveThePlazaCash()
+        {
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/BankTransaction");
+            await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'300','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
+                "tableDataTwo", Denominations(3, 300), "tableDataThree", "[]");
+            decimal before = Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1 AND PlazaID = 1"));
+            Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'400','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
+                "tableDataTwo", Denominations(4, 400), "tableDataThree", "[]"));
+            Assert.Equal(before + 400, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1 AND PlazaID = 1")));
+            Assert.Contains("\"Source\":\"Bank withdrawal\"", await AppFactory.Post(client, "/TAMS/BankTransaction/GetList"));
+
+            string transNo = AppFactory.Sql("SELECT BTransNo FROM tamscashprocessh WHERE TAMSSourceID = 2 AND TotalAmount = 400 AND IsCancel = 0 ORDER BY AddedDate DESC LIMIT 1").ToString();
+            Assert.Contains("Transaction cancel successfully", await AppFactory.Post(client, "/TAMS/BankTransaction/CancelTransaction", "sourceID", transNo, "plazaID", "1", "rowDetails", "{\"SBTransNo\":\"" + transNo + "\"}"));
+            Assert.Equal(before, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1 AND PlazaID = 1")));
+            Assert.Contains("already cancelled", await AppFactory.Post(client, "/TAMS/BankTransaction/CancelTransaction", "sourceID", transNo, "plazaID", "1", "rowDetails", "{\"SBTransNo\":\"" + transNo + "\"}"));
+        }
+
+        [Fact]
+        public async Task BankTransaction_DateOutsideTheAllowedDays_IsRefused()
+        {
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/BankTransaction");
+            string old = DateTime.Now.AddDays(-30).ToString("yyyy-MM-dd");
+            string answer = await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
+                "tableDataOne", "{'BTransDate':'" + old + "','TAMSSourceID':'2','TotalAmount':'100','BankID':'2','PlazaID':'0'}",
+                "tableDataTwo", Denominations(1, 100), "tableDataThree", "[]");
+            Assert.Contains("Transaction allow between", answer);
+            Assert.Equal(0L, AppFactory.Sql("SELECT COUNT(*) FROM tamscashprocessh WHERE CAST(BTransDate AS DATE) = @p0", old));
+        }
+
+        [Fact]
+        public async Task FloatAssign_AssignsAFloatFromTheVaultAndCancelsIt()
+        {
+            Collector(611, "tc611");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TokenToUserID = 'tc611'");
+            HttpClient client = await SignInTams();
+            await FundVault(client, 500);
+            await Open(client, "/TAMS/FloatAssign");
+            Assert.Contains("Authorize", await AppFactory.Post(client, "/TAMS/FloatAssign/CheckAuthorizationLoginUser"));
+            Assert.Contains("Float assigned successfully", await AssignFloat(client, Today, 2, "tc611", 611, 200));
+            Assert.Equal(200m, Convert.ToDecimal(AppFactory.Sql("SELECT TokenAmount FROM tamsshifttokenh WHERE TokenToUserID = 'tc611'")));
+            Assert.Contains("\"UserID\":\"tc611\"", await AppFactory.Post(client, "/TAMS/FloatAssign/GetList"));
+
+            string token = AppFactory.Sql("SELECT TSTHID FROM tamsshifttokenh WHERE TokenToUserID = 'tc611'").ToString();
+            Assert.Contains("Float cancelled successfully", await AppFactory.Post(client, "/TAMS/FloatAssign/CancelTransaction", "sourceID", token, "plazaID", "1"));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsShiftTokenCancel FROM tamsshifttokenh WHERE TSTHID = @p0", token));
+        }
+
+        [Theory]
+        [InlineData(-30, "Date must be")]
+        [InlineData(30, "Date must be")]
+        public async Task FloatAssign_DateOutsideTheAllowedDays_IsRefused(int days, string message)
+        {
+            Collector(612, "tc612");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/FloatAssign");
+            string date = DateTime.Now.AddDays(days).ToString("yyyy-MM-dd");
+            Assert.Contains("\"no\"", await AppFactory.Post(client, "/TAMS/FloatAssign/ValidateTokenDate", "id", date));
+            Assert.Contains(message, await AssignFloat(client, date, 1, "tc612", 612, 100));
+            Assert.Equal(0L, AppFactory.Sql("SELECT COUNT(*) FROM tamsshifttokenh WHERE TokenToUserID = 'tc612'"));
+        }
+
+        [Fact]
+        public async Task TokenExtend_ExtendsAFloatsShiftEnd()
+        {
+            Collector(613, "tc613");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TokenToUserID = 'tc613'");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID)"
+                + " VALUES (6130001, 1, 1, @p0, 'tc613', 613, 6131, 1, 100, 1)", Today);
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/TokenExtend");
+            Assert.Contains("\"UserId\":\"tc613\"", await AppFactory.Post(client, "/TAMS/TokenExtend/GetTokenExtendUser", "shiftID", "1"));
+            Assert.Contains("Float extended successfully", await AppFactory.Post(client, "/TAMS/TokenExtend/SaveUpdateTokenTime", "operationType", "1",
+                "jsonData[0].PlazaID", "1", "jsonData[0].ShiftID", "1", "jsonData[0].UserId", "tc613", "jsonData[0].TSTHID", "6130001",
+                "jsonData[0].IsShiftTokenExtend", "1", "jsonData[0].ExtendedShiftEndTime", Today + " 16:30:00"));
+            Assert.Contains("\"ExtendTime\":\"16:30:00\"", await AppFactory.Post(client, "/TAMS/TokenExtend/GetList"));
+            Assert.Contains("\"UserID\":\"tc613\"", await AppFactory.Post(client, "/TAMS/TokenExtend/GetTokenExtendDetail", "id", "6131"));
+        }
+
+        [Fact]
+        public async Task TokenReturn_ShowsTheSignedInUsersOpenFloat()
+        {
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TSTHID = 6140001");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftInchargeTokenNo, ShiftID, TokenAmount)"
+                + " VALUES (6140001, 1, 1, @p0, 'admin', 1, 6141, 614, 3, 100)", Today);
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/TokenReturn");
+            Assert.Contains("\"ShiftTokenNo\":6141", await AppFactory.Post(client, "/TAMS/TokenReturn/GetTokenReturnUserDetail", "id", "6141", "infoid", "614"));
+            Assert.Equal("[]", await AppFactory.Post(client, "/TAMS/TokenReturn/GetTokenReturnUserDetail", "id", "6141", "infoid", "999"));
+            AppFactory.Sql("UPDATE tamsshifttokenh SET IsShiftTokenReturn = 1 WHERE TSTHID = 6140001");
+        }
+
+        [Theory]
+        [InlineData(1, 1, "Float accept successfully")]
+        [InlineData(2, 0, "Float rejected successfully")]
+        public async Task TokenBleedoffAccept_AcceptOrRejectAReturnedFloat(int operation, int accepted, string message)
+        {
+            int user = 620 + operation;
+            long token = 6200 + operation, ret = 6200001 + operation;
+            Collector(user, "tc" + user);
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE ShiftTokenNo = @p0", token);
+            AppFactory.Sql("DELETE FROM tamsshifttokenreturnh WHERE TSTRHID = @p0", ret);
+            AppFactory.Sql("DELETE FROM tamsshifttokenreturnf WHERE TSTRHID = @p0", ret);
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID, IsShiftTokenReturn)"
+                + " VALUES (@p0, 1, 1, @p1, @p2, @p3, @p4, 1, 100, 1, 1)", ret, Today, "tc" + user, user, token);
+            AppFactory.Sql("INSERT INTO tamsshifttokenreturnh (TSTRHID, ProjectID, PlazaID, TSTRDatetime, UserInfoID, ShiftID, ShiftTokenNo, TAMSOperationTypeID, ShiftTokenRetFrom, LaneRetAmount)"
+                + " VALUES (@p0, 1, 1, NOW(), @p1, 1, @p2, 3, 'C', 100)", ret, user, token);
+            AppFactory.Sql("INSERT INTO tamsshifttokenreturnf (TSTRFID, TSTRHID, ProjectID, PlazaID, DeniminationID, DenoShortDesc, CurrencyTypeID, CurrencyType, Count, LaneRetDenoValue)"
+                + " VALUES (@p0, @p0, 1, 1, 2, '100', 1, 'Note', 1, 100)", ret);
+            HttpClient client = await SignInTams();
+            await FundVault(client, 100);
+            await Open(client, "/TAMS/TokenBleedoffAccept");
+            Assert.Contains("\"ShiftFloatNo\":" + token, await AppFactory.Post(client, "/TAMS/TokenBleedoffAccept/GetTokenReturnDetail"));
+            Assert.Contains("\"LaneRetDenoValue\":100", await AppFactory.Post(client, "/TAMS/TokenBleedoffAccept/GetUserDenominationDetail", "id", "1_1_" + Today + "_" + token));
+            decimal vault = Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 3 AND UserInfoID = 1"));
+            Assert.Contains(message, await AppFactory.Post(client, "/TAMS/TokenBleedoffAccept/UpdateUserTokenReturn", "operationType", operation.ToString(),
+                "jsonData", "[{\"Projectid\":\"1\",\"Plazaid\":\"1\",\"Token\":\"" + token + "\",\"STSTRHID\":\"" + ret + "\"}]"));
+            Assert.Equal(accepted, AppFactory.Sql("SELECT IsTokenAccept FROM tamsshifttokenreturnh WHERE TSTRHID = @p0", ret));
+            Assert.Equal(vault + 100 * accepted, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 3 AND UserInfoID = 1")));
+        }
+
+        [Fact]
+        public async Task TokenVerify_PutsTheFloatOnTheUsersLaneShift()
+        {
+            Collector(615, "tc615");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TokenToUserID = 'tc615'");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID)"
+                + " VALUES (6150001, 1, 1, @p0, 'tc615', 615, 6151, 2, 100, 1)", Today);
+            LaneShift(6150101, "tc615", 615, 2, Today, 0, ", OfflineShiftTokenNo", ", 9");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/TokenVerify");
+            Assert.Contains("\"TCUserID\":\"tc615\"", await AppFactory.Post(client, "/TAMS/TokenVerify/GetList", "plazaID", "0"));
+            Assert.Contains("Float verified successfully", await AppFactory.Post(client, "/TAMS/TokenVerify/UpdateTokenVerify", "id", "x_2_" + Today + "_tc615_1_1"));
+            Assert.Equal(6151L, AppFactory.Sql("SELECT ShiftTokenNo FROM laneoperationshift WHERE OperationShiftNumber = 6150101"));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsShiftTokenUsed FROM tamsshifttokenh WHERE TSTHID = 6150001"));
+        }
+
+        [Fact]
+        public async Task ManualCashup_ListsTheSignedInUsersUndeclaredShifts()
+        {
+            LaneShift(6160101, "admin", 1, 3, "2031-02-01", 0, ", ShiftEndDateTime", ", '2031-02-01 23:00:00'");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/ManualCashup");
+            Assert.Contains("\"Date\":\"01/02/2031\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetList"));
+            Assert.Contains("\"LaneName\":\"Lane 01\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetLaneDetail", "recordID", "1_1_admin_3_2031-02-01"));
+            AppFactory.Sql("UPDATE laneoperationshift SET IsCashupDeclared = 1 WHERE OperationShiftNumber = 6160101");
+        }
+
+        [Fact]
+        public async Task ShiftConsolidate_ThenDeConsolidate_MoveTheCashupState()
+        {
+            const string date = "2031-03-01";
+            Collector(617, "tc617");
+            LaneShift(6170101, "tc617", 617, 1, date, 1);
+            Cashup(6170001, "tc617", 1, date, 1);
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/ShiftConsolidate");
+            Assert.Contains("\"ShowUserID\":\"tc617\"", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/GetList", "selectedDate", date, "selectedShift", "1"));
+            Assert.Contains("Shift consolidated successfully", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/UpdateShiftConsolidate", "recordID", date + "_1"));
+            Assert.Equal(6, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TCUPHID = 6170001"));
+
+            await Open(client, "/TAMS/ShiftDeConsolidate");
+            Assert.Contains("\"Status\":\"Shift consolidated\"", await AppFactory.Post(client, "/TAMS/ShiftDeConsolidate/GetList", "selectedDate", date, "selectedShift", "1"));
+            Assert.Contains("Deconsolidated successfully", await AppFactory.Post(client, "/TAMS/ShiftDeConsolidate/UpdateShiftDeConsolidate", "recordID", date + "_1"));
+            Assert.Equal(7, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TCUPHID = 6170001"));
+            Assert.Contains("already de-consolidated", await AppFactory.Post(client, "/TAMS/ShiftDeConsolidate/UpdateShiftDeConsolidate", "recordID", date + "_1"));
+        }
+
+        [Theory]
+        [InlineData("/TAMS/ShiftConsolidate", "/TAMS/ShiftConsolidate/UpdateShiftConsolidate", "recordID", "2031-03-02_1", "Cashup pending")]
+        [InlineData("/TAMS/ShiftDeConsolidate", "/TAMS/ShiftDeConsolidate/UpdateShiftDeConsolidate", "recordID", "2031-03-02_1", "Cashup is pending")]
+        [InlineData("/TAMS/DayCloser", "/TAMS/DayCloser/UpdateDayCloser", "selectedDate", "2031-03-02", "Cashup is pending")]
+        public async Task Closing_WithACashupPending_IsRefused(string page, string url, string name, string value, string message)
+        {
+            Collector(618, "tc618");
+            LaneShift(6180101, "tc618", 618, 1, "2031-03-02", 0);
+            HttpClient client = await SignInTams();
+            await Open(client, page);
+            Assert.Contains(message, await AppFactory.Post(client, url, name, value));
+        }
+
+        [Fact]
+        public async Task DayCloser_ClosesAConsolidatedDayIntoThePlazaCash()
+        {
+            const string date = "2031-04-01";
+            Collector(619, "tc619");
+            LaneShift(6190101, "tc619", 619, 1, date, 1);
+            Cashup(6190001, "tc619", 1, date, 8);
+            AppFactory.Sql("DELETE FROM tamscashupprocessf WHERE TCUPHID = 6190001");
+            AppFactory.Sql("INSERT INTO tamscashupprocessf (TCUPFID, TCUPHID, ProjectID, PlazaID, DeniminationID, DenoShortDesc, CurrencyTypeID, CurrencyType, Count, CDAmount)"
+                + " VALUES (61900012, 6190001, 1, 1, 2, '100', 1, 'Note', 3, 300)");
+            HttpClient client = await SignInTams();
+            await FundVault(client, 100);
+            decimal before = Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1"));
+            await Open(client, "/TAMS/DayCloser");
+            Assert.Contains("Day closed successfully", await AppFactory.Post(client, "/TAMS/DayCloser/UpdateDayCloser", "selectedDate", date));
+            Assert.Equal(10, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TCUPHID = 6190001"));
+            Assert.True(Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1")) >= before + 300);
+            Assert.Contains("already closed", await AppFactory.Post(client, "/TAMS/DayCloser/UpdateDayCloser", "selectedDate", date));
+        }
+
+        [Fact]
+        public async Task DayCloser_ShiftsNotDayConsolidated_AreRefused()
+        {
+            const string date = "2031-04-02";
+            Collector(620, "tc620");
+            LaneShift(6200101, "tc620", 620, 1, date, 1);
+            Cashup(6200101, "tc620", 1, date, 6);
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/DayCloser");
+            Assert.Contains("Consolidate day before Day Closure", await AppFactory.Post(client, "/TAMS/DayCloser/UpdateDayCloser", "selectedDate", date));
+        }
+
+        [Fact]
+        public async Task GenerateTransaction_SavesAManualLaneShiftWithItsReceipts()
+        {
+            Collector(621, "tc621");
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE TCUserID = 'tc621'");
+            AppFactory.Sql("DELETE FROM laneoperationshift WHERE TCUserID = 'tc621'");
+            AppFactory.Sql("DELETE FROM mlanemanualreceipt WHERE ManualBookID = 621");
+            AppFactory.Sql("INSERT INTO mlanemanualreceipt (ManualBookID, ManualBookNumber, ClassId, ReceiptNoFrom, ReceiptNoTo) VALUES (621, '621', 1, 1, 100)");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/GenerateTransaction");
+            Assert.Equal("[[1,100,1]]", await AppFactory.Post(client, "/TAMS/GenerateTransaction/GetReceiptNoFrom", "BookID", "621"));
+            Assert.Contains("06:00:00", await AppFactory.Post(client, "/TAMS/GenerateTransaction/GetShiftTime", "ShiftID", "1"));
+            string json = "[{\"OperationDay\":\"" + Today + "\",\"UserID\":\"tc621\",\"LaneID\":2,\"ShiftID\":1,\"StartTime\":\"06:00:00\",\"EndTime\":\"13:59:59\","
+                + "\"PaymentMode\":1,\"ClassID\":1,\"BookNo\":621,\"ReceiptNoFrom\":1,\"ReceiptCount\":2,\"FareAmount\":50,\"UserInfoID\":621,\"SubClassID\":1,\"ShiftTokenNo\":0}]";
+            Assert.Contains("saved successfully", await AppFactory.Post(client, "/TAMS/GenerateTransaction/SaveReceiptTransaction", "jsondatas", json));
+            Assert.Equal(2L, AppFactory.Sql("SELECT COUNT(*) FROM lanetransactions WHERE TCUserID = 'tc621' AND ManualBookNumber = '621'"));
+            Assert.Equal(2, Convert.ToInt32(AppFactory.Sql("SELECT LaneTransactionCount FROM laneoperationshift WHERE TCUserID = 'tc621'")));
+            Assert.Equal(2L, Convert.ToInt64(AppFactory.Sql("SELECT LastReceiptNo FROM mlanemanualreceipt WHERE ManualBookID = 621")));
+        }
+
+        [Fact]
+        public async Task GenerateTransaction_DateBeforeTheAllowedDays_IsRefused()
+        {
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/GenerateTransaction");
+            Assert.Contains("\"show\"", await AppFactory.Post(client, "/TAMS/GenerateTransaction/GetFloatType", "selectedDate", DateTime.Now.AddDays(-30).ToString("yyyy-MM-dd")));
+            Assert.Contains("\"float\"", await AppFactory.Post(client, "/TAMS/GenerateTransaction/GetFloatType", "selectedDate", Today));
+        }
+
+        [Fact]
+        public async Task TransectionMatch_SynchronizesALanesShiftToTheServer()
+        {
+            Collector(622, "tc622");
+            LaneShift(6220101, "tc622", 622, 3, Today, 0, ", LaneTransactionCount", ", 0");
+            AppFactory.Sql("UPDATE laneoperationshift SET LaneID = 2 WHERE OperationShiftNumber = 6220101");
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = 6220102");
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsHandheld, IsTfd)"
+                + " VALUES (6220102, 1, 1, 2, 3, 6220101, NOW(), 'tc622', 0, 0)");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/TransectionMatch");
+            string answer = await AppFactory.Post(client, "/TAMS/TransectionMatch/TransectionSearchSynchronize", "laneID", "2", "shiftID", "3", "userID", "tc622",
+                "operationDate", Today, "laneIp", "127.0.0.1", "dbName", AppFactory.Database, "operationTypeID", "1");
+            Assert.Contains("success", answer);
+            Assert.Equal(1, Convert.ToInt32(AppFactory.Sql("SELECT LaneTransactionCount FROM laneoperationshift WHERE OperationShiftNumber = 6220101")));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsTfd FROM lanetransactions WHERE LaneTransactionNumber = 6220102"));
+        }
+
+        [Theory]
+        [InlineData("Admin@123", "match")]
+        [InlineData("wrong", "Invalid password")]
+        public async Task ReCashupDeclaration_AuthorizerPasswordIsChecked(string password, string message)
+        {
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/ReCashupDeclaration");
+            Assert.Contains(message, await AppFactory.Post(client, "/TAMS/ReCashupDeclaration/ValidateUserID", "userID", "admin", "userPass", password, "isVault", "1", "id", "1", "authorizeBy", "1"));
+        }
+    }
+}
