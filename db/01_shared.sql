@@ -22,21 +22,10 @@ CREATE TABLE IF NOT EXISTS mpaymentmeans (
 );
 
 -- ---- TAMS ----
--- Shifts of the day (moperationshift), currency denominations (MDenomination), bank accounts
--- and the plaza cash bank (tamsbank), companies (mcompany), fares
--- (mplazafare, mplazafaredetail), cash-up process steps (mtamscashupprocess), and the lane shifts and transactions the lanes send to the
--- server (laneoperationshift, lanetransactions, laneswbtransactions).
-CREATE TABLE IF NOT EXISTS moperationshift (ShiftID INT PRIMARY KEY);
-ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsType VARCHAR(50) NULL;
-ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsStartTime TIME NULL;
-ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsEndTime TIME NULL;
-ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
-ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
-ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
-ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
-INSERT IGNORE INTO moperationshift (ShiftID, ShiftsType, ShiftsStartTime, ShiftsEndTime) VALUES
-  (1, 'A', '06:00:00', '13:59:59'), (2, 'B', '14:00:00', '21:59:59'), (3, 'C', '22:00:00', '23:59:59');
-
+-- Currency denominations (MDenomination), bank accounts and the plaza cash bank (tamsbank),
+-- companies (mcompany), fares (mplazafare, mplazafaredetail), cash-up process steps
+-- (mtamscashupprocess), and the lane shifts and transactions the lanes send to the server
+-- (laneoperationshift, lanetransactions, laneswbtransactions).
 CREATE TABLE IF NOT EXISTS mdenomination (DenominationID INT PRIMARY KEY);
 ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS ShortName VARCHAR(50) NULL;
 ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS DenoValue DECIMAL(18,3) NOT NULL DEFAULT 0;
@@ -71,7 +60,7 @@ ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NOT NULL DEF
 INSERT IGNORE INTO tamsbank (BankID, ProjectID, PlazaID, BankName, BankAccountNo, BC, BATypeID) VALUES
   (1, 1, 1, 'Plaza cash', '0', 2, 0), (2, 1, 1, 'State Bank', '1002003004', 1, 1);
 
-CREATE TABLE IF NOT EXISTS mcompany (CompanyID INT PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS mcompany (ID INT PRIMARY KEY);
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS CPlazaID INT NOT NULL DEFAULT 0;

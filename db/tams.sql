@@ -12,6 +12,12 @@ ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS IsActive INT NOT NULL DEFAULT 1;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS IsVault INT NOT NULL DEFAULT 0;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS IsFloatRequired INT NOT NULL DEFAULT 0;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS Description VARCHAR(200) NULL;
+-- The shifts (moperationshift, whose times the Admin part keeps as ticks) under the names the
+-- TAMS SQL reads: ShiftID, ShiftsType, ShiftsStartTime and ShiftsEndTime.
+ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftID INT AS (ID) VIRTUAL;
+ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsType VARCHAR(500) AS (ShiftType) VIRTUAL;
+ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsStartTime TIME AS (SEC_TO_TIME(ShiftStartTime DIV 10000000)) VIRTUAL;
+ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsEndTime TIME AS (SEC_TO_TIME(ShiftEndTime DIV 10000000)) VIRTUAL;
 ALTER TABLE mmodulespage ADD COLUMN IF NOT EXISTS ID INT AS (PageID) VIRTUAL;
 ALTER TABLE mmodulespage ADD COLUMN IF NOT EXISTS PageCode INT AS (PageID) VIRTUAL;
 ALTER TABLE mmodulespage ADD COLUMN IF NOT EXISTS ModifyBy INT NOT NULL DEFAULT 0;
@@ -254,7 +260,12 @@ BEGIN
 END //
 DELIMITER ;
 
--- Master rows.
+-- Master rows: the three shifts of the day (times in ticks of 100 ns), sources, operation
+-- types, cash-up states, currency notes, payment wallets and a fare.
+INSERT IGNORE INTO moperationshift (ID, ShiftType, ShiftDescription, ShiftStartTime, ShiftEndTime, ProjectID, PlazaID, Active, IsApproved) VALUES
+  (1, 'A', 'Morning', 216000000000, 503990000000, 1, 1, 1, 1),
+  (2, 'B', 'Evening', 504000000000, 791990000000, 1, 1, 1, 1),
+  (3, 'C', 'Night', 792000000000, 863990000000, 1, 1, 1, 1);
 INSERT IGNORE INTO mtamssource (TAMSSourceID, SourceDescp, SourceShortDescp) VALUES
   (1, 'Cash on plaza', 'COP'), (2, 'Bank withdrawal', 'BW'), (3, 'Vault assign', 'VA'), (4, 'Bank deposit', 'BD');
 INSERT IGNORE INTO mtamsoperationtype (TAMSOperationTypeID, OperationTypeDescp, OperationTypeShortDescp) VALUES
@@ -266,8 +277,6 @@ INSERT IGNORE INTO tmstamscashupprocessstatus (MTAMSCPID, Description) VALUES
 INSERT IGNORE INTO tmsfcnbcurrency (MFCID, Description, IsCoin, FCValue) VALUES
   (1, '500', 0, 500), (2, '100', 0, 100), (3, '10', 0, 10), (4, '5', 1, 5);
 INSERT IGNORE INTO media_payment_method (ID, WalletName, IsOnLine) VALUES (1, 'UPI', 1), (2, 'Card', 1);
-INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneIP, LaneDatabaseName, LaneDirectionID) VALUES
-  (1, 1, 'Lane 01', '127.0.0.1', 'tms_lane', 1), (2, 1, 'Lane 02', '127.0.0.1', 'tms_lane', 2);
 INSERT IGNORE INTO mplazafare (FareID, DOA) VALUES (1, '2020-01-01');
 UPDATE muserrole SET IsVault = 1, Description = 'Administrator' WHERE UserRoleID = 1 AND IsVault = 0;
 

@@ -448,26 +448,3 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring.Models
     }
 
 }
-namespace RalleLor.TMS.CommonLibrary.TAMS.Models
-{
-    public partial class CashupProcess
-    {
-        public virtual int ID { get; set; }
-        public virtual int AuthoRoleID { get; set; }
-        public virtual int ModifyBy { get; set; }
-        public virtual DateTime ModifyDate { get; set; }
-    }
-
-    public class CashupProcessMapping : ClassMap<CashupProcess>
-    {
-        public CashupProcessMapping()
-        {
-            Table("mcashupprocess");
-            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
-            Map(x => x.AuthoRoleID);
-            Map(x => x.ModifyBy);
-            Map(x => x.ModifyDate);
-        }
-    }
-
-}

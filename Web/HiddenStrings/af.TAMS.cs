@@ -183,11 +183,6 @@ internal sealed partial class af
         internal static readonly string s;
     }
 
-    internal sealed class pnb
-    {
-        internal static readonly string s;
-    }
-
     internal sealed class pqa
     {
         internal static readonly string s;

@@ -45,11 +45,18 @@ namespace TMS.Tests
                 + " VALUES (@p0, 1, 1, @p1, 'Toll', @p1, @p2, 2, 2)", userInfoId, userId, AppFactory.AdminPassword);
         }
 
+        // Lane 66 of plaza 1, on this machine.
+        private static void Lane()
+        {
+            AppFactory.Sql("INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneIP, LaneDatabaseName, LaneDirectionID, IsLaneDisaster)"
+                + " VALUES (66, 1, 'Lane 66', '127.0.0.1', 'tms_lane', 1, 0)");
+        }
+
         private static void LaneShift(long number, string userId, int userInfoId, int shift, string date, int declared, string columns = "", string values = "")
         {
             AppFactory.Sql("DELETE FROM laneoperationshift WHERE OperationShiftNumber = @p0", number);
             AppFactory.Sql("INSERT INTO laneoperationshift (ProjectID, PlazaID, LaneID, OperationShiftNumber, TCUserID, TCUserInfoID, ShiftID, OperationMonth,"
-                + " operationdate, ShiftStartDateTime, IsCashupDeclared" + columns + ") VALUES (1, 1, 1, @p0, @p1, @p2, @p3, @p4, @p4, @p4, @p5" + values + ")",
+                + " operationdate, ShiftStartDateTime, IsCashupDeclared" + columns + ") VALUES (1, 1, 66, @p0, @p1, @p2, @p3, @p4, @p4, @p4, @p5" + values + ")",
                 number, userId, userInfoId, shift, date, declared);
         }
 
@@ -326,7 +333,7 @@ namespace TMS.Tests
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/TokenVerify");
             Assert.Contains("\"TCUserID\":\"tc615\"", await AppFactory.Post(client, "/TAMS/TokenVerify/GetList", "plazaID", "0"));
-            Assert.Contains("Float verified successfully", await AppFactory.Post(client, "/TAMS/TokenVerify/UpdateTokenVerify", "id", "x_2_" + Today + "_tc615_1_1"));
+            Assert.Contains("Float verified successfully", await AppFactory.Post(client, "/TAMS/TokenVerify/UpdateTokenVerify", "id", "x_2_" + Today + "_tc615_66_1"));
             Assert.Equal(6151L, AppFactory.Sql("SELECT ShiftTokenNo FROM laneoperationshift WHERE OperationShiftNumber = 6150101"));
             Assert.Equal(1, AppFactory.Sql("SELECT IsShiftTokenUsed FROM tamsshifttokenh WHERE TSTHID = 6150001"));
         }
@@ -334,11 +341,12 @@ namespace TMS.Tests
         [Fact]
         public async Task ManualCashup_ListsTheSignedInUsersUndeclaredShifts()
         {
+            Lane();
             LaneShift(6160101, "admin", 1, 3, "2031-02-01", 0, ", ShiftEndDateTime", ", '2031-02-01 23:00:00'");
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/ManualCashup");
             Assert.Contains("\"Date\":\"01/02/2031\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetList"));
-            Assert.Contains("\"LaneName\":\"Lane 01\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetLaneDetail", "recordID", "1_1_admin_3_2031-02-01"));
+            Assert.Contains("\"LaneName\":\"Lane 66\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetLaneDetail", "recordID", "1_1_admin_3_2031-02-01"));
             AppFactory.Sql("UPDATE laneoperationshift SET IsCashupDeclared = 1 WHERE OperationShiftNumber = 6160101");
         }
 
@@ -411,6 +419,7 @@ namespace TMS.Tests
         public async Task GenerateTransaction_SavesAManualLaneShiftWithItsReceipts()
         {
             Collector(621, "tc621");
+            Lane();
             AppFactory.Sql("DELETE FROM lanetransactions WHERE TCUserID = 'tc621'");
             AppFactory.Sql("DELETE FROM laneoperationshift WHERE TCUserID = 'tc621'");
             AppFactory.Sql("DELETE FROM mlanemanualreceipt WHERE ManualBookID = 621");
@@ -419,7 +428,7 @@ namespace TMS.Tests
             await Open(client, "/TAMS/GenerateTransaction");
             Assert.Equal("[[1,100,1]]", await AppFactory.Post(client, "/TAMS/GenerateTransaction/GetReceiptNoFrom", "BookID", "621"));
             Assert.Contains("06:00:00", await AppFactory.Post(client, "/TAMS/GenerateTransaction/GetShiftTime", "ShiftID", "1"));
-            string json = "[{\"OperationDay\":\"" + Today + "\",\"UserID\":\"tc621\",\"LaneID\":2,\"ShiftID\":1,\"StartTime\":\"06:00:00\",\"EndTime\":\"13:59:59\","
+            string json = "[{\"OperationDay\":\"" + Today + "\",\"UserID\":\"tc621\",\"LaneID\":66,\"ShiftID\":1,\"StartTime\":\"06:00:00\",\"EndTime\":\"13:59:59\","
                 + "\"PaymentMode\":1,\"ClassID\":1,\"BookNo\":621,\"ReceiptNoFrom\":1,\"ReceiptCount\":2,\"FareAmount\":50,\"UserInfoID\":621,\"SubClassID\":1,\"ShiftTokenNo\":0}]";
             Assert.Contains("saved successfully", await AppFactory.Post(client, "/TAMS/GenerateTransaction/SaveReceiptTransaction", "jsondatas", json));
             Assert.Equal(2L, AppFactory.Sql("SELECT COUNT(*) FROM lanetransactions WHERE TCUserID = 'tc621' AND ManualBookNumber = '621'"));
@@ -440,14 +449,14 @@ namespace TMS.Tests
         public async Task TransectionMatch_SynchronizesALanesShiftToTheServer()
         {
             Collector(622, "tc622");
+            Lane();
             LaneShift(6220101, "tc622", 622, 3, Today, 0, ", LaneTransactionCount", ", 0");
-            AppFactory.Sql("UPDATE laneoperationshift SET LaneID = 2 WHERE OperationShiftNumber = 6220101");
             AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = 6220102");
             AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsHandheld, IsTfd)"
-                + " VALUES (6220102, 1, 1, 2, 3, 6220101, NOW(), 'tc622', 0, 0)");
+                + " VALUES (6220102, 1, 1, 66, 3, 6220101, NOW(), 'tc622', 0, 0)");
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/TransectionMatch");
-            string answer = await AppFactory.Post(client, "/TAMS/TransectionMatch/TransectionSearchSynchronize", "laneID", "2", "shiftID", "3", "userID", "tc622",
+            string answer = await AppFactory.Post(client, "/TAMS/TransectionMatch/TransectionSearchSynchronize", "laneID", "66", "shiftID", "3", "userID", "tc622",
                 "operationDate", Today, "laneIp", "127.0.0.1", "dbName", AppFactory.Database, "operationTypeID", "1");
             Assert.Contains("success", answer);
             Assert.Equal(1, Convert.ToInt32(AppFactory.Sql("SELECT LaneTransactionCount FROM laneoperationshift WHERE OperationShiftNumber = 6220101")));

@@ -4,7 +4,7 @@ using FluentNHibernate.Mapping;
 namespace RalleLor.TMS.CommonLibrary.TAMS.Models
 {
     // The TAMS tables the controllers read and write through NHibernate: sources and operation
-    // types, cash-up processes, operation configuration, shifts, rosters, floats
+    // types, cash-up processes, operation configuration, rosters, floats
     // (shift tokens) and their returns, cash processes (bank transactions), current balances and
     // cash-ups. Each class carries only the members its callers use; the extra members of a few
     // classes receive the columns of SQL that the callers turn into these classes.
@@ -90,17 +90,6 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual DateTime? ModifyDate { get; set; }
         public virtual int ApprovedBy { get; set; }
         public virtual DateTime? ApprovedDate { get; set; }
-    }
-
-    /// <summary>A shift of the day (table moperationshift).</summary>
-    public class OperationShift
-    {
-        public virtual int ID { get; set; }
-        public virtual string ShiftType { get; set; }
-        public virtual TimeSpan ShiftStartTime { get; set; }
-        public virtual TimeSpan ShiftEndTime { get; set; }
-        public virtual int Active { get; set; }
-        public virtual int IsApproved { get; set; }
     }
 
     /// <summary>A roster of a date and shift (table moperationroster).</summary>
@@ -551,20 +540,6 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
             Map(x => x.ModifyDate);
             Map(x => x.ApprovedBy);
             Map(x => x.ApprovedDate);
-        }
-    }
-
-    public class OperationShiftMapping : ClassMap<OperationShift>
-    {
-        public OperationShiftMapping()
-        {
-            Table("moperationshift");
-            Id(x => x.ID).Column("ShiftID").GeneratedBy.Assigned();
-            Map(x => x.ShiftType).Column("ShiftsType");
-            Map(x => x.ShiftStartTime).Column("ShiftsStartTime").CustomType("TimeAsTimeSpan");
-            Map(x => x.ShiftEndTime).Column("ShiftsEndTime").CustomType("TimeAsTimeSpan");
-            Map(x => x.Active);
-            Map(x => x.IsApproved);
         }
     }
 
