@@ -22,44 +22,9 @@ CREATE TABLE IF NOT EXISTS mpaymentmeans (
 );
 
 -- ---- TAMS ----
--- Currency denominations (MDenomination), bank accounts and the plaza cash bank (tamsbank),
--- companies (mcompany), fares (mplazafare, mplazafaredetail), cash-up process steps
+-- Companies (mcompany), fares (mplazafare, mplazafaredetail), cash-up process steps
 -- (mtamscashupprocess), and the lane shifts and transactions the lanes send to the server
 -- (laneoperationshift, lanetransactions, laneswbtransactions).
-CREATE TABLE IF NOT EXISTS mdenomination (DenominationID INT PRIMARY KEY);
-ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS ShortName VARCHAR(50) NULL;
-ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS DenoValue DECIMAL(18,3) NOT NULL DEFAULT 0;
-ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS CurrencyTypeID INT NOT NULL DEFAULT 1;
-ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS CurrencyType VARCHAR(50) NULL;
-ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS IsDefault INT NOT NULL DEFAULT 0;
-ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS LActive INT NOT NULL DEFAULT 1;
-ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS OrderNo INT NOT NULL DEFAULT 0;
-ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
-ALTER TABLE mdenomination ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
-INSERT IGNORE INTO mdenomination (DenominationID, ShortName, DenoValue, CurrencyTypeID, CurrencyType, IsDefault, OrderNo) VALUES
-  (1, '500', 500, 1, 'Note', 0, 1), (2, '100', 100, 1, 'Note', 1, 2), (3, '50', 50, 1, 'Note', 0, 3),
-  (4, '10', 10, 1, 'Note', 0, 4), (5, '5', 5, 2, 'Coin', 0, 5), (6, '1', 1, 2, 'Coin', 0, 6);
-
-CREATE TABLE IF NOT EXISTS tamsbank (BankID INT PRIMARY KEY);
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS CPlazaID INT NOT NULL DEFAULT 0;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS BankName VARCHAR(100) NULL;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS BankAccountNo VARCHAR(50) NULL;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS BC INT NOT NULL DEFAULT 1;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS BATypeID INT NOT NULL DEFAULT 0;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS CurrentBalance DECIMAL(18,3) NOT NULL DEFAULT 0;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS AddedBy INT NOT NULL DEFAULT 0;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS AddedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS ModifyBy INT NOT NULL DEFAULT 0;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL DEFAULT 0;
-ALTER TABLE tamsbank ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
-INSERT IGNORE INTO tamsbank (BankID, ProjectID, PlazaID, BankName, BankAccountNo, BC, BATypeID) VALUES
-  (1, 1, 1, 'Plaza cash', '0', 2, 0), (2, 1, 1, 'State Bank', '1002003004', 1, 1);
-
 CREATE TABLE IF NOT EXISTS mcompany (ID INT PRIMARY KEY);
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;

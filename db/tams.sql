@@ -229,8 +229,12 @@ CREATE TABLE IF NOT EXISTS laneonlinepayment (
   LaneOperationShiftID BIGINT NOT NULL, PaymentMethodID INT NOT NULL, avi_amount DECIMAL(18,3) NOT NULL DEFAULT 0
 );
 
--- Names the cash-up and consolidate SQL uses for users, plazas, shifts and floats. The lanes
+-- Names the bank transaction, cash-up and consolidate SQL uses for banks, users, plazas, shifts
+-- and floats. The lanes
 -- record a collector by his code (TCUserID), which tcuserinfo calls TCUserInfoID.
+CREATE OR REPLACE VIEW tamsbank AS
+  SELECT ID AS BankID, ProjectID, PlazaID, BankAccountNo, BankAccountNo AS BankName, BC, BATypeID, CurrentBalance, Active, IsApproved
+  FROM mtamsbank;
 CREATE OR REPLACE VIEW users AS
   SELECT UserInfoID AS UId, CONCAT(FirstName, ' ', LastName) AS UserFullName FROM muserinfo;
 CREATE OR REPLACE VIEW tcuserinfo AS
@@ -260,12 +264,19 @@ BEGIN
 END //
 DELIMITER ;
 
--- Master rows: the three shifts of the day (times in ticks of 100 ns), sources, operation
--- types, cash-up states, currency notes, payment wallets and a fare.
+-- Master rows: the three shifts of the day (times in ticks of 100 ns), currency notes, the
+-- plaza's cash bank (BC 2) and a bank account (BC 1), sources, operation types, cash-up states,
+-- payment wallets and a fare.
 INSERT IGNORE INTO moperationshift (ID, ShiftType, ShiftDescription, ShiftStartTime, ShiftEndTime, ProjectID, PlazaID, Active, IsApproved) VALUES
   (1, 'A', 'Morning', 216000000000, 503990000000, 1, 1, 1, 1),
   (2, 'B', 'Evening', 504000000000, 791990000000, 1, 1, 1, 1),
   (3, 'C', 'Night', 792000000000, 863990000000, 1, 1, 1, 1);
+INSERT IGNORE INTO mdenomination (ID, ProjectID, PlazaID, ShortName, DenominationName, CurrencyValue, CurrencyTypeID, CurrencyType, IsDefault, LActive, OrderNo) VALUES
+  (1, 1, 1, '500', '500', 500, 1, 'Note', 0, 1, 1), (2, 1, 1, '100', '100', 100, 1, 'Note', 1, 1, 2),
+  (3, 1, 1, '50', '50', 50, 1, 'Note', 0, 1, 3), (4, 1, 1, '10', '10', 10, 1, 'Note', 0, 1, 4),
+  (5, 1, 1, '5', '5', 5, 2, 'Coin', 0, 1, 5), (6, 1, 1, '1', '1', 1, 2, 'Coin', 0, 1, 6);
+INSERT IGNORE INTO mtamsbank (ID, ProjectID, PlazaID, BankAccountNo, BC, BATypeID) VALUES
+  (1, 1, 1, '0', 2, 0), (2, 1, 1, '1002003004', 1, 1);
 INSERT IGNORE INTO mtamssource (TAMSSourceID, SourceDescp, SourceShortDescp) VALUES
   (1, 'Cash on plaza', 'COP'), (2, 'Bank withdrawal', 'BW'), (3, 'Vault assign', 'VA'), (4, 'Bank deposit', 'BD');
 INSERT IGNORE INTO mtamsoperationtype (TAMSOperationTypeID, OperationTypeDescp, OperationTypeShortDescp) VALUES

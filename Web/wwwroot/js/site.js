@@ -1364,9 +1364,9 @@
         var inputs = "<table><tr><td>Denomination</td><td>Count</td><td>Amount</td></tr>", plaza = "<table><tr>";
         $.each(rows, function (i, d) {
             var name = d.ShortName + "_" + d.ID + "_" + d.CurrencyTypeID + "_" + d.CurrencyType;
-            inputs += "<tr><td>" + d.ShortName + "</td><td><input type='text' class='txtDenomination' name='" + name + "' id='txt_" + d.ID + "_" + d.DenoValue
+            inputs += "<tr><td>" + d.ShortName + "</td><td><input type='text' class='txtDenomination' name='" + name + "' id='txt_" + d.ID + "_" + d.CurrencyValue
                 + "' value='' /></td><td class='lblDenominationAmount' id='amt_" + d.ID + "'>0</td></tr>";
-            plaza += "<td name='" + name + "' id='td_" + d.ID + "_" + d.DenoValue + "'></td>";
+            plaza += "<td name='" + name + "' id='td_" + d.ID + "_" + d.CurrencyValue + "'></td>";
         });
         $(container || "#divWidthdrawlDenomination").html(inputs + "<tr><td>Total</td><td></td><td id='lblDinominationTotal' class='lblDinominationTotal'>0</td></tr></table>");
         $("#divPlazaDenomination").html(plaza + "</tr></table>");

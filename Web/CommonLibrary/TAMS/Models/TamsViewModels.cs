@@ -270,7 +270,7 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
     }
 
     /// <summary>A lane shift of a user, as the cash-up checks read it.</summary>
-    public class ShowLaneOperationShift
+    public partial class ShowLaneOperationShift
     {
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
@@ -285,9 +285,7 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual int ShiftID { get; set; }
         public virtual DateTime? OperationMonth { get; set; }
         public virtual DateTime? ShiftStartDateTime { get; set; }
-        public virtual DateTime? ShiftEndDateTime { get; set; }
         public virtual long ShiftTokenNo { get; set; }
-        public virtual long OfflineShiftTokenNo { get; set; }
         public virtual int IsManiualShiftToken { get; set; }
         public virtual int OperationTypeID { get; set; }
         public virtual long LaneTransactionCount { get; set; }
