@@ -47,7 +47,7 @@ namespace RalleLor.TMS.CommonLibrary
         {
             if (!lane || string.IsNullOrEmpty(laneConnectionFormat))
             {
-                return NHibernateHelper.OpenSession();
+                return Admin.Models.NHibernateHelper.OpenSession();
             }
             var laneSetting = new MySqlConnectionStringBuilder(LaneDbConfig.LaneDbConString ?? string.Empty);
             var builder = new MySqlConnectionStringBuilder(string.Format(laneConnectionFormat, laneSetting.UserID, laneSetting.Password).Replace(" ", ""));
