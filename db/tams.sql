@@ -4,7 +4,7 @@
 -- master rows the screens need.
 
 -- Columns of core tables that the TAMS code reads.
-ALTER TABLE mplazas MODIFY COLUMN PlazaType VARCHAR(10) NOT NULL DEFAULT 'T';
+ALTER TABLE mplazas MODIFY COLUMN PlazaType VARCHAR(10) NULL DEFAULT 'T';
 UPDATE mplazas SET PlazaType = 'T' WHERE PlazaType = '1';
 ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS TotalLanes INT NOT NULL DEFAULT 0;
 ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS TotalDownLanes INT NOT NULL DEFAULT 0;
