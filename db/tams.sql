@@ -288,7 +288,7 @@ INSERT IGNORE INTO tmstamscashupprocessstatus (MTAMSCPID, Description) VALUES
 INSERT IGNORE INTO tmsfcnbcurrency (MFCID, Description, IsCoin, FCValue) VALUES
   (1, '500', 0, 500), (2, '100', 0, 100), (3, '10', 0, 10), (4, '5', 1, 5);
 INSERT IGNORE INTO media_payment_method (ID, WalletName, IsOnLine) VALUES (1, 'UPI', 1), (2, 'Card', 1);
-INSERT IGNORE INTO mplazafare (FareID, DOA) VALUES (1, '2020-01-01');
+INSERT IGNORE INTO mplazafare (FareID, PlazaID, ProjectID, Description, isFareApproved, DOA) VALUES (1, 1, 1, 'Fare 1', 1, '2020-01-01');
 UPDATE muserrole SET IsVault = 1, Description = 'Administrator' WHERE UserRoleID = 1 AND IsVault = 0;
 
 -- General parameters of the TAMS module: 5/6 days back and forward a float or bank transaction

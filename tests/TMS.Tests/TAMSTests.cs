@@ -452,8 +452,8 @@ namespace TMS.Tests
             Lane();
             LaneShift(6220101, "tc622", 622, 3, Today, 0, ", LaneTransactionCount", ", 0");
             AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = 6220102");
-            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsHandheld, IsTfd)"
-                + " VALUES (6220102, 1, 1, 66, 3, 6220101, NOW(), 'tc622', 0, 0)");
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsHandheld, IsTfd, IsTCCancel, AVCTransactionNumber, AVCClassID)"
+                + " VALUES (6220102, 1, 1, 66, 3, 6220101, NOW(), 'tc622', 0, 0, 0, 0, 0)");
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/TransectionMatch");
             string answer = await AppFactory.Post(client, "/TAMS/TransectionMatch/TransectionSearchSynchronize", "laneID", "66", "shiftID", "3", "userID", "tc622",

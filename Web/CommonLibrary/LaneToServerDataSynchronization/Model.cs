@@ -17,7 +17,7 @@ namespace LaneToServerDataSynchronization.Model
         public virtual int LaneOptModeID { get; set; }
         public virtual int LaneOptTypeID { get; set; }
         public virtual long OfflineShiftTokenNo { get; set; }
-        public virtual DateTime OperationMonth { get; set; }
+        public virtual DateTime? OperationMonth { get; set; }
         public virtual long OperationShiftNumber { get; set; }
         public virtual int OperationTypeID { get; set; }
         public virtual int PlazaID { get; set; }
@@ -45,7 +45,7 @@ namespace LaneToServerDataSynchronization.Model
         public virtual decimal AuditorRefAmt { get; set; }
         public virtual int AuditorSubClassID { get; set; }
         public virtual int CPlazaID { get; set; }
-        public virtual DateTime DateTime { get; set; }
+        public virtual DateTime? DateTime { get; set; }
         public virtual int FareID { get; set; }
         public virtual long HTransactionNumber { get; set; }
         public virtual int IsAudited { get; set; }
@@ -87,11 +87,11 @@ namespace LaneToServerDataSynchronization.Model
 
     public class LaneTransactions
     {
-        public virtual string ATTRIBUTE_1 { get; set; }
+        public virtual int ATTRIBUTE_1 { get; set; }
         public virtual string ATTRIBUTE_10 { get; set; }
         public virtual string ATTRIBUTE_11 { get; set; }
         public virtual string ATTRIBUTE_12 { get; set; }
-        public virtual string ATTRIBUTE_13 { get; set; }
+        public virtual int ATTRIBUTE_13 { get; set; }
         public virtual string ATTRIBUTE_14 { get; set; }
         public virtual string ATTRIBUTE_15 { get; set; }
         public virtual string ATTRIBUTE_2 { get; set; }
@@ -103,9 +103,9 @@ namespace LaneToServerDataSynchronization.Model
         public virtual string ATTRIBUTE_8 { get; set; }
         public virtual string ATTRIBUTE_9 { get; set; }
         public virtual int AVCAxleCount { get; set; }
-        public virtual int AVCClassID { get; set; }
-        public virtual int AVCSubClassID { get; set; }
-        public virtual long AVCTransactionNumber { get; set; }
+        public virtual int? AVCClassID { get; set; }
+        public virtual int? AVCSubClassID { get; set; }
+        public virtual long? AVCTransactionNumber { get; set; }
         public virtual long AccountID { get; set; }
         public virtual DateTime? AvcUpdateTime { get; set; }
         public virtual int CPlazaID { get; set; }
@@ -119,7 +119,7 @@ namespace LaneToServerDataSynchronization.Model
         public virtual int EntryPlazaID { get; set; }
         public virtual string ExemptDocNo { get; set; }
         public virtual string ExemptionDesp { get; set; }
-        public virtual int ExemptionID { get; set; }
+        public virtual int? ExemptionID { get; set; }
         public virtual int ExitPlazaID { get; set; }
         public virtual decimal FAmount { get; set; }
         public virtual int FareID { get; set; }
@@ -128,23 +128,23 @@ namespace LaneToServerDataSynchronization.Model
         public virtual decimal FastagpenaltyPaidAmt { get; set; }
         public virtual long HTransactionNumber { get; set; }
         public virtual int HeightAboveAxle1 { get; set; }
-        public virtual decimal InterAxleDistance { get; set; }
+        public virtual decimal? InterAxleDistance { get; set; }
         public virtual int IsACVOff { get; set; }
         public virtual int IsFastagPenalty { get; set; }
-        public virtual int IsHandheld { get; set; }
+        public virtual int? IsHandheld { get; set; }
         public virtual int IsManualPayment { get; set; }
         public virtual int IsOnlinePayment { get; set; }
-        public virtual int IsOverloaded { get; set; }
+        public virtual int? IsOverloaded { get; set; }
         public virtual int IsReceiptPrinted { get; set; }
         public virtual int IsSWB { get; set; }
         public virtual int IsSimulated { get; set; }
-        public virtual int IsTCCancel { get; set; }
+        public virtual int? IsTCCancel { get; set; }
         public virtual int IsTfd { get; set; }
         public virtual int IsTowVehicle { get; set; }
         public virtual int IsTransactionComplete { get; set; }
         public virtual int IsViolation { get; set; }
         public virtual string IssuerBank { get; set; }
-        public virtual int LaneDirectionID { get; set; }
+        public virtual int? LaneDirectionID { get; set; }
         public virtual int LaneID { get; set; }
         public virtual int LaneOPMID { get; set; }
         public virtual long LaneTransactionNumber { get; set; }
@@ -153,14 +153,14 @@ namespace LaneToServerDataSynchronization.Model
         public virtual string OnLineReceiptNumber { get; set; }
         public virtual long OperationShiftNumber { get; set; }
         public virtual decimal PLActiveTime { get; set; }
-        public virtual int PMethodID { get; set; }
+        public virtual int? PMethodID { get; set; }
         public virtual int PaymentMeansID { get; set; }
         public virtual int PaymentStatus { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual long PosTripID { get; set; }
         public virtual int ProjectID { get; set; }
         public virtual int RSSICount { get; set; }
-        public virtual long ReceiptNumber { get; set; }
+        public virtual long? ReceiptNumber { get; set; }
         public virtual int SPlazaMOP { get; set; }
         public virtual int ShiftID { get; set; }
         public virtual string SmartCardNo { get; set; }
@@ -170,21 +170,21 @@ namespace LaneToServerDataSynchronization.Model
         public virtual int TCUserInfoID { get; set; }
         public virtual DateTime TDateTime { get; set; }
         public virtual string TIDNo { get; set; }
-        public virtual int TagClassID { get; set; }
+        public virtual string TagClassID { get; set; }
         public virtual int TagReadCount { get; set; }
         public virtual DateTime? TagReadTime { get; set; }
         public virtual string TagSignatur { get; set; }
-        public virtual int TagStatus { get; set; }
+        public virtual int? TagStatus { get; set; }
         public virtual decimal TotalPaidAmount { get; set; }
         public virtual DateTime? TransactionCompleteTime { get; set; }
-        public virtual decimal VehicleLengh { get; set; }
+        public virtual decimal? VehicleLengh { get; set; }
         public virtual string VehicleNumber { get; set; }
         public virtual int WIMClassID { get; set; }
         public virtual int WIMPMethodID { get; set; }
         public virtual decimal WIMPaidAmt { get; set; }
         public virtual int WIMPenaltyType { get; set; }
         public virtual int WIMSubClassID { get; set; }
-        public virtual decimal WIMWeight { get; set; }
+        public virtual decimal? WIMWeight { get; set; }
         public virtual decimal WimAmount { get; set; }
         public virtual int WimConfigID { get; set; }
     }
@@ -206,7 +206,7 @@ namespace LaneToServerDataSynchronization.Model
         public virtual int LaneOptTypeID { get; set; }
         public virtual int LaneTransactionCount { get; set; }
         public virtual long OfflineShiftTokenNo { get; set; }
-        public virtual DateTime OperationMonth { get; set; }
+        public virtual DateTime? OperationMonth { get; set; }
         public virtual long OperationShiftNumber { get; set; }
         public virtual int OperationTypeID { get; set; }
         public virtual int PlazaID { get; set; }
@@ -234,7 +234,7 @@ namespace LaneToServerDataSynchronization.Model
         public virtual decimal AuditorRefAmt { get; set; }
         public virtual int AuditorSubClassID { get; set; }
         public virtual int CPlazaID { get; set; }
-        public virtual DateTime DateTime { get; set; }
+        public virtual DateTime? DateTime { get; set; }
         public virtual int FareID { get; set; }
         public virtual long HTransactionNumber { get; set; }
         public virtual int IsAudited { get; set; }
@@ -277,11 +277,11 @@ namespace LaneToServerDataSynchronization.Model
 
     public class ServerTransactions
     {
-        public virtual string ATTRIBUTE_1 { get; set; }
+        public virtual int ATTRIBUTE_1 { get; set; }
         public virtual string ATTRIBUTE_10 { get; set; }
         public virtual string ATTRIBUTE_11 { get; set; }
         public virtual string ATTRIBUTE_12 { get; set; }
-        public virtual string ATTRIBUTE_13 { get; set; }
+        public virtual int ATTRIBUTE_13 { get; set; }
         public virtual string ATTRIBUTE_14 { get; set; }
         public virtual string ATTRIBUTE_15 { get; set; }
         public virtual string ATTRIBUTE_2 { get; set; }
@@ -293,12 +293,12 @@ namespace LaneToServerDataSynchronization.Model
         public virtual string ATTRIBUTE_8 { get; set; }
         public virtual string ATTRIBUTE_9 { get; set; }
         public virtual int AVCAxleCount { get; set; }
-        public virtual int AVCClassID { get; set; }
-        public virtual int AVCSubClassID { get; set; }
-        public virtual long AVCTransactionNumber { get; set; }
+        public virtual int? AVCClassID { get; set; }
+        public virtual int? AVCSubClassID { get; set; }
+        public virtual long? AVCTransactionNumber { get; set; }
         public virtual long AccountID { get; set; }
         public virtual int ApprovedBy { get; set; }
-        public virtual int AuditClassID { get; set; }
+        public virtual int? AuditClassID { get; set; }
         public virtual int AuditHistoryID { get; set; }
         public virtual string AuditMode { get; set; }
         public virtual string AuditorRemarks { get; set; }
@@ -306,7 +306,7 @@ namespace LaneToServerDataSynchronization.Model
         public virtual int CPlazaID { get; set; }
         public virtual string CardID { get; set; }
         public virtual int CardReadType { get; set; }
-        public virtual int CorrectionID { get; set; }
+        public virtual int? CorrectionID { get; set; }
         public virtual int DataProcessMode { get; set; }
         public virtual int DestinationPlazaID { get; set; }
         public virtual decimal DisAmount { get; set; }
@@ -315,7 +315,7 @@ namespace LaneToServerDataSynchronization.Model
         public virtual int EntryPlazaID { get; set; }
         public virtual string ExemptDocNo { get; set; }
         public virtual string ExemptionDesp { get; set; }
-        public virtual int ExemptionID { get; set; }
+        public virtual int? ExemptionID { get; set; }
         public virtual int ExitPlazaID { get; set; }
         public virtual decimal FAmount { get; set; }
         public virtual int FareID { get; set; }
@@ -325,34 +325,34 @@ namespace LaneToServerDataSynchronization.Model
         public virtual decimal FastagpenaltyPaidAmt { get; set; }
         public virtual long HTransactionNumber { get; set; }
         public virtual int HeightAboveAxle1 { get; set; }
-        public virtual decimal InterAxleDistance { get; set; }
+        public virtual decimal? InterAxleDistance { get; set; }
         public virtual int IsACVOff { get; set; }
         public virtual int IsApproved { get; set; }
-        public virtual int IsAuditCancel { get; set; }
+        public virtual int? IsAuditCancel { get; set; }
         public virtual int IsAudited { get; set; }
         public virtual int IsCentralUpdate { get; set; }
         public virtual int IsEDI { get; set; }
-        public virtual int IsFakeViolation { get; set; }
+        public virtual int? IsFakeViolation { get; set; }
         public virtual int IsFastagPenalty { get; set; }
-        public virtual int IsHandheld { get; set; }
+        public virtual int? IsHandheld { get; set; }
         public virtual int IsLaneWIMCancel { get; set; }
         public virtual int IsManualPayment { get; set; }
         public virtual int IsOnlinePayment { get; set; }
-        public virtual int IsOverloaded { get; set; }
+        public virtual int? IsOverloaded { get; set; }
         public virtual int IsReceiptPrinted { get; set; }
         public virtual int IsSWB { get; set; }
         public virtual int IsSimulated { get; set; }
-        public virtual int IsTCCancel { get; set; }
+        public virtual int? IsTCCancel { get; set; }
         public virtual int IsTagTfd { get; set; }
         public virtual int IsTowVehicle { get; set; }
         public virtual int IsTransactionComplete { get; set; }
         public virtual int IsViolation { get; set; }
         public virtual string IssuerBank { get; set; }
-        public virtual int LaneDirectionID { get; set; }
+        public virtual int? LaneDirectionID { get; set; }
         public virtual int LaneID { get; set; }
         public virtual int LaneOPMID { get; set; }
         public virtual long LaneTransactionNumber { get; set; }
-        public virtual int MMTTVTypeId { get; set; }
+        public virtual int? MMTTVTypeId { get; set; }
         public virtual int MTTIDFD { get; set; }
         public virtual string ManualBookNumber { get; set; }
         public virtual string ManualReceiptNumber { get; set; }
@@ -360,14 +360,14 @@ namespace LaneToServerDataSynchronization.Model
         public virtual string OnLineReceiptNumber { get; set; }
         public virtual long OperationShiftNumber { get; set; }
         public virtual decimal PLActiveTime { get; set; }
-        public virtual int PMethodID { get; set; }
+        public virtual int? PMethodID { get; set; }
         public virtual int PaymentMeansID { get; set; }
         public virtual int PaymentStatus { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual long PosTripID { get; set; }
         public virtual int ProjectID { get; set; }
         public virtual int RSSICount { get; set; }
-        public virtual long ReceiptNumber { get; set; }
+        public virtual long? ReceiptNumber { get; set; }
         public virtual int RecommendForBlacklist { get; set; }
         public virtual int SPlazaMOP { get; set; }
         public virtual int ShiftID { get; set; }
@@ -378,22 +378,22 @@ namespace LaneToServerDataSynchronization.Model
         public virtual int TCUserInfoID { get; set; }
         public virtual DateTime TDateTime { get; set; }
         public virtual string TIDNo { get; set; }
-        public virtual int TagClassID { get; set; }
+        public virtual string TagClassID { get; set; }
         public virtual int TagReadCount { get; set; }
         public virtual DateTime? TagReadTime { get; set; }
         public virtual string TagSignatur { get; set; }
-        public virtual int TagStatus { get; set; }
+        public virtual int? TagStatus { get; set; }
         public virtual decimal TotalPaidAmount { get; set; }
         public virtual DateTime? TransactionCompleteTime { get; set; }
         public virtual DateTime? TransactionSyncTime { get; set; }
-        public virtual decimal VehicleLengh { get; set; }
+        public virtual decimal? VehicleLengh { get; set; }
         public virtual string VehicleNumber { get; set; }
         public virtual int WIMClassID { get; set; }
         public virtual int WIMPMethodID { get; set; }
         public virtual decimal WIMPaidAmt { get; set; }
         public virtual int WIMPenaltyType { get; set; }
         public virtual int WIMSubClassID { get; set; }
-        public virtual decimal WIMWeight { get; set; }
+        public virtual decimal? WIMWeight { get; set; }
         public virtual decimal WimAmount { get; set; }
         public virtual int WimConfigID { get; set; }
     }

@@ -5,7 +5,7 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
-using RalleLor.TMS.CommonLibrary.TAMS.ViewModel;
+using RalleLor.TMS.CommonLibrary.Validation;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections;
