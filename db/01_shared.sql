@@ -25,11 +25,11 @@ CREATE TABLE IF NOT EXISTS mpaymentmeans (
 -- Companies (mcompany), cash-up process steps (mtamscashupprocess), and the lane shifts and
 -- transactions the lanes send to the server (laneoperationshift, lanetransactions,
 -- laneswbtransactions). The fares TAMS reads (mplazafare, mplazafaredetail) are in the AdminSystem block.
-CREATE TABLE IF NOT EXISTS mcompany (ID INT PRIMARY KEY);
-ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
-ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
+CREATE TABLE IF NOT EXISTS mcompany (ID INT AUTO_INCREMENT PRIMARY KEY);
+ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 0;
+ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 0;
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS CPlazaID INT NOT NULL DEFAULT 0;
-ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS CompanyName VARCHAR(200) NULL;
+ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS CompanyName VARCHAR(255) NULL;
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS ShortName VARCHAR(50) NULL;
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
@@ -56,7 +56,9 @@ ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NULL
 ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL DEFAULT 0;
 ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NULL;
 
-CREATE TABLE IF NOT EXISTS laneoperationshift (ID BIGINT AUTO_INCREMENT PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS laneoperationshift (OperationShiftID BIGINT AUTO_INCREMENT PRIMARY KEY);
+-- the TAMS SQL joins online payments on laneoperationshift.ID: the same number as the key.
+ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS ID BIGINT AS (OperationShiftID) VIRTUAL;
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS CashupDateTime DATETIME NULL;
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS IsCashupDeclared INT NOT NULL DEFAULT 0;
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS IsCentralUpdate INT NOT NULL DEFAULT 0;
