@@ -4,8 +4,6 @@
 -- master rows the screens need.
 
 -- Columns of core tables that the TAMS code reads.
-ALTER TABLE mplazas MODIFY COLUMN PlazaType VARCHAR(10) NULL DEFAULT 'T';
-UPDATE mplazas SET PlazaType = 'T' WHERE PlazaType = '1';
 ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS TotalLanes INT NOT NULL DEFAULT 0;
 ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS TotalDownLanes INT NOT NULL DEFAULT 0;
 ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS IsActive INT NOT NULL DEFAULT 1;
@@ -13,7 +11,8 @@ ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS IsVault INT NOT NULL DEFAULT 0;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS IsFloatRequired INT NOT NULL DEFAULT 0;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS Description VARCHAR(200) NULL;
 -- The shifts (moperationshift, whose times the Admin part keeps as ticks) under the names the
--- TAMS SQL reads: ShiftID, ShiftsType, ShiftsStartTime and ShiftsEndTime.
+-- TAMS SQL reads: ShiftID, ShiftsType, ShiftsStartTime and ShiftsEndTime. The POS block of
+-- 01_shared.sql already makes these real columns; then these lines change nothing.
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftID INT AS (ID) VIRTUAL;
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsType VARCHAR(500) AS (ShiftType) VIRTUAL;
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsStartTime TIME AS (SEC_TO_TIME(ShiftStartTime DIV 10000000)) VIRTUAL;
@@ -271,6 +270,9 @@ INSERT IGNORE INTO moperationshift (ID, ShiftType, ShiftDescription, ShiftStartT
   (1, 'A', 'Morning', 216000000000, 503990000000, 1, 1, 1, 1),
   (2, 'B', 'Evening', 504000000000, 791990000000, 1, 1, 1, 1),
   (3, 'C', 'Night', 792000000000, 863990000000, 1, 1, 1, 1);
+-- Where the shifts came with clock times only (the POS seed), their ticks follow them.
+UPDATE moperationshift SET ShiftStartTime = TIME_TO_SEC(ShiftsStartTime) * 10000000, ShiftEndTime = TIME_TO_SEC(ShiftsEndTime) * 10000000
+  WHERE ShiftStartTime = 0 AND ShiftEndTime = 0 AND ShiftsStartTime IS NOT NULL AND ShiftsEndTime IS NOT NULL;
 INSERT IGNORE INTO mdenomination (ID, ProjectID, PlazaID, ShortName, DenominationName, CurrencyValue, CurrencyTypeID, CurrencyType, IsDefault, LActive, OrderNo) VALUES
   (1, 1, 1, '500', '500', 500, 1, 'Note', 0, 1, 1), (2, 1, 1, '100', '100', 100, 1, 'Note', 1, 1, 2),
   (3, 1, 1, '50', '50', 50, 1, 'Note', 0, 1, 3), (4, 1, 1, '10', '10', 10, 1, 'Note', 0, 1, 4),
