@@ -139,19 +139,20 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     }
 
     /// <summary>
-    /// One day of a revert-all run: date, lane and number of transactions reverted.
+    /// One shift of a revert-all run: the day, the (upper-cased) toll collector and the shift.
+    /// Manual cash-up (TAMS) refuses a declaration while its user's shift is in this list.
     /// </summary>
     public class RevertAllData
     {
-        public RevertAllData(DateTime date, string lane, int count)
+        public RevertAllData(DateTime tDateTime, string tcUserID, int shiftId)
         {
-            Date = date;
-            Lane = lane;
-            Count = count;
+            TDateTime = tDateTime;
+            TCuserID = tcUserID;
+            ShiftId = shiftId;
         }
 
-        public DateTime Date { get; set; }
-        public string Lane { get; set; }
-        public int Count { get; set; }
+        public DateTime TDateTime { get; set; }
+        public string TCuserID { get; set; }
+        public int ShiftId { get; set; }
     }
 }

@@ -110,7 +110,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 try
                 {
                     string AvoidDirectToken = string.Empty;
-                    if (Config.DbType == DbConnectionType.Mysql)
+                    if (Config.DbType == DbConnectionType.MySql)
                     {
                         AvoidDirectToken = " AND ifnull(st.IsShiftTokenCancel,0) = 0 ";
                     }

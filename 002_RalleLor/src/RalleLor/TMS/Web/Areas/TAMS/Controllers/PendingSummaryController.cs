@@ -10,7 +10,9 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.Web.Models;
-using RalleLor.TMS.Web.Resources;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {

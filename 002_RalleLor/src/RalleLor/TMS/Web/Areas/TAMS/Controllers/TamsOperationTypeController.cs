@@ -10,6 +10,8 @@ using System.Linq;
 using RalleLor.TMS.Web.Controllers;
 using cl = RalleLor.TMS.CommonLibrary.CommonMessage;
 using NHibernate.Transform;
+using Microsoft.AspNetCore.Http;
+using ISession = NHibernate.ISession;
 
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers

@@ -12,6 +12,7 @@ using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
 using Newtonsoft.Json;
 using System.Text;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
@@ -242,11 +243,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     DateTime _Date = DateTime.Now.AddDays(-(int.Parse(_FloatReturnDuration.DefaultValue)));
 
                     string _Where = string.Empty;
-                    if (CommonLibrary.Helper.Config.DbType == CommonLibrary.Helper.DbConnectionType.MSSQL)
+                    if (CommonLibrary.Helper.Config.DbType == CommonLibrary.Helper.DbConnectionType.SqlServer)
                     {
                         _Where = af.gnq.s;
                     }
-                    else if (CommonLibrary.Helper.Config.DbType == CommonLibrary.Helper.DbConnectionType.MYSQL)
+                    else if (CommonLibrary.Helper.Config.DbType == CommonLibrary.Helper.DbConnectionType.MySql)
                     {
                         _Where = af.gzl.s;
                     }
