@@ -171,12 +171,12 @@ VALUES (1, 1, 1, 'admin', 'System', 'Administrator', '6U6yEDfwOHZs9PbjVSmDUw==',
 -- General parameters that the code reads by ID.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (1, 2, 'Configuration changes need no approval (1) or need approval (0)', '1'),
-  (7, 2, 'National highway rights: 1 honours user permissions in menus', '0'),
+  (7, 3, 'National highway rights (1 honours user permissions in menus); TAMS: 0 reads floats of the chosen date', '0'),
   (61, 2, 'NH-2 configuration', '0'),
   (63, 2, 'Minutes a user stays locked after three failed sign-ins', '15'),
   (90, 2, 'OTP on sign-in (1 = on)', '0'),
   (93, 2, 'Sign-in request approval (1 = on)', '0'),
-  (94, 0, 'Currency name', 'INR');
+  (94, 2, 'Currency name', 'INR');
 
 -- Modules, the Home group and its pages, and the administrator's rights on every page.
 INSERT IGNORE INTO mmodules (ModuleID, ModuleName, Description, ImagesName, ModuleOrder) VALUES
