@@ -340,7 +340,7 @@ INSERT IGNORE INTO mbalajiconfigclasses (ID, Description, QClassID, QSubClassID)
   (1, 'Car/Jeep/Van', 1, 1), (2, 'LCV', 2, 2), (3, 'Bus/Truck', 3, 3);
 INSERT IGNORE INTO c_tag_class (TagClassID, Code, Description) VALUES ('4', 'VC4', 'Car/Jeep/Van'), ('5', 'VC5', 'LCV'), ('7', 'VC7', 'Bus/Truck');
 INSERT IGNORE INTO mfastagbank (FastagBankID, ProjectID, PlazaID, TollZoneID) VALUES (1, 1, 1, '101');
-INSERT IGNORE INTO tollxperttabletype (TableTypeID, TypeID, Value, ShortDesc, Description) VALUES
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, ShortDesc, Description) VALUES
   (3901, 39, 1, 'Front', 'Front image folder'), (3902, 39, 2, 'Rear', 'Rear image folder'),
   (3903, 39, 3, 'Side', 'Side image folder'), (3904, 39, 4, 'Profiler', 'Profiler image folder');
 -- The services run through the stand-in service manager (stubs/services/bin/systemctl).
@@ -354,7 +354,7 @@ UPDATE mplazas SET ShortName = IFNULL(ShortName, 'PL01'), ServerIPAddress = IFNU
 -- 3rd of the list); the violation screen reads the 9th (66) as the AVC camera image switch. The bank's addresses point at
 -- the stand-in (stubs/FastagApi) on 127.0.0.1:5208.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
-  (26, 2, 'Image server address and port', '127.0.0.1,5208'),
+  (26, 6, 'Image store FTP user,password (the stand-ins take any; the audit pages write it into script, so digits)', '0,0'),
   (36, 8, 'FASTag reprocess window (days)', '3'),
   (37, 8, 'FASTag reprocess from lane transactions (1 = on)', '1'),
   (38, 8, 'FASTag reprocess page default hour', '72'),

@@ -146,8 +146,7 @@ INSERT IGNORE INTO mlaneincidents (ID, FIncidentID, Description, ShortDescriptio
   (1, NULL, 'Boom barrier not opening', 'Boom'), (2, NULL, 'AVC sensor fault', 'AVC'), (3, NULL, 'Lane camera offline', 'Camera');
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc) VALUES
   (4501, 45, 'Open', 'O'), (4502, 45, 'In progress', 'P'), (4503, 45, 'Closed', 'C'), (4504, 45, 'Faulty', 'F'),
-  (4601, 46, 'Per incident', 'PI'), (4602, 46, 'Percentage of monthly payment', 'PC'),
-  (3901, 39, 'Image', 'Image');
+  (4601, 46, 'Per incident', 'PI'), (4602, 46, 'Percentage of monthly payment', 'PC');
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (48, 7, 'Minutes before a fault can be closed', '0'),
   (55, 7, 'Minutes before a fault up time can be entered', '0'),

@@ -66,6 +66,66 @@ CREATE TABLE IF NOT EXISTS laneauditrevert (
   RevertedBy INT, RevertDate DATETIME NULL, CPlazaID INT
 );
 
+-- Lane transactions as the validation lists read them (project 1; the review list's own SQL
+-- names Vi_<ProjectID>_LaneTransactions): the lane's columns under the names the lists' SQL and
+-- grids use, with the lane, shift, payment means and class names of the masters.
+CREATE OR REPLACE VIEW Vi_1_LaneTransactions AS SELECT
+  lt.IsShiftOpen, lt.LaneTransactionNumber, lt.AuditSubClassID, lt.TCSubClassID AS SubClassID,
+  lt.HTransactionNumber, lt.LaneID, lt.LaneMode, lt.PaymentReferanceNumber,
+  DATE_FORMAT(lt.TDateTime, '%Y-%m-%d %H:%i:%s') AS DateTime, lt.ExitBarrierOpenTime,
+  lt.ExitBarrierCloseTime, lt.ExitBarrierStatus, lt.ShiftID, sh.ShiftName AS ShiftName, lt.ManualTicket,
+  lt.ExitLoopStatusOpen, lt.ExitLoopStatusClose, lt.PaymentMode, lt.AuditPaymentMeansID, lt.PaymentMeansID,
+  lt.TransactionAmount, lt.ReceivedAmount, lt.BackOfficeReceiveDateTime, lt.EntryDateTime, lt.TTxnDate,
+  lt.TTxnMS, lt.TTxnTime, lt.BackOfficeProcessDateTime, lt.TDateTime, lt.TCUserID, lt.AuditVehicleNo,
+  lt.VehicleNumber, lt.TVehicleNumber, lt.ReceiptNumber, ln.LaneName AS LaneName, lt.ClosingBlackListStatus,
+  lt.GeneratedBlackListStatus, lt.PriceSchemeID, lt.OpeningTag, lt.ClosingTag, lt.ComputerClock,
+  lt.ServerClock, lt.HeadOnCCTVUpload, lt.TollPlazaGeoCode, lt.ProjectID, lt.PlazaID, lt.CardIDPrimary,
+  lt.CardIDSecondary, lt.IsSimulation AS Simulation, lt.ShiftDateTimeOpen, lt.ShiftDateTimeClose,
+  lt.TagDeviceSNo, lt.TagIssuerID, lt.TagErrorTransaction, lt.ATTRIBUTE_1, lt.ATTRIBUTE_2, lt.ATTRIBUTE_3,
+  lt.ATTRIBUTE_4, lt.ATTRIBUTE_5, lt.ATTRIBUTE_6, lt.ATTRIBUTE_7, lt.ATTRIBUTE_8, lt.ATTRIBUTE_9,
+  lt.ATTRIBUTE_10, lt.ATTRIBUTE_11, lt.ATTRIBUTE_12, lt.ATTRIBUTE_13, lt.ATTRIBUTE_14, lt.ATTRIBUTE_15,
+  lt.ATTRIBUTE_16, lt.ATTRIBUTE_17, lt.ATTRIBUTE_18, lt.ATTRIBUTE_19, lt.ATTRIBUTE_20, lt.IsTagSwapped,
+  lt.OriginalFinalStateBalance, lt.TagCost, lt.TagBalance, lt.MinBalError, lt.TxCounter, lt.IsMSTCReplaced,
+  lt.IsTagValid, lt.TagResult, lt.WhitelistCardStatus, lt.IsEMetering, lt.MeteringType, lt.custcode,
+  lt.metid, lt.openingreading, lt.closingreading, lt.meteringstatus, lt.prepaidcard, lt.faultcode,
+  lt.TotalTrx, lt.PaymentType, lt.CardHexaDesc, lt.RFCardStatusReqID, lt.ClosingTagStatusMinBalError,
+  lt.ClosingTagStatusModeAccountNoMisMatch, lt.IsWhiteListVehicle, lt.StaffCode, lt.AuditDateTime,
+  lt.ValidateStatus, lt.AuditUserCategoryID, lt.UserCategoryID, lt.PlateViolation, lt.VehicleType,
+  lt.IsFakeViolation, lt.ChassisDetectorViolation, lt.OtherAuditViolation, lt.IsAudited, lt.Narration,
+  lt.AuditorID, lt.OldReceiptNumber, lt.LaneDirectionMode, lt.VideoID, lt.DataBaseUpdateSynStatus,
+  lt.DataBaseUpdateDateTime, lt.ExitBarrierStatusDateTime, lt.OpeningCash, lt.ClosingCash, lt.ReceivedType,
+  lt.entryStationCode, lt.entryLaneId, lt.entryLaneType, lt.entryAgency, lt.entryCheckinDateTime,
+  lt.entryOperator, lt.ExitLaneId, lt.ExitLaneType, lt.Exitdatetime, lt.DriverMargine, lt.Rfidstatus,
+  lt.VrnconfidenceLevel, lt.ClassConfidenceLevel, lt.SourceAuditSyncDateTime, lt.RevenueMonth,
+  lt.ServerReceivedDatetime, lt.SyncDatetime, lt.TmsupdationDatetime, lt.TmsSynstatus, lt.VRDriftStatus,
+  lt.VRDriftValue, lt.IsHandHeld AS IsHandheld, lt.IsPaperTicketReceived, lt.TxnReplaceType,
+  lt.IsGateTransaction, lt.FtagDeviceId, lt.FtagId, lt.FtagTxnAmount, lt.TCLaneId, lt.CrUser, lt.CrOn,
+  lt.TAGAVCID, lt.AuditStatus, lt.Status, lt.TrxnType, pm.Description AS PaymentMeans, lt.LaneDirectionID,
+  lt.FastagTransactionNumber, lt.CardID, lt.CardType, lt.TTxnDateTime, lt.TCSubClassID, lt.AVCSubClassID,
+  lt.SolrivioVehNo, lt.AnprVehNo, lt.IsOverloaded, lt.IsLaneWIMCancel, lt.WIMPaidAmt, lt.IsAuditCancel,
+  lt.TagStatus, lt.PMethodID, lt.AVCTransactionNumber, lt.AuditMode, lt.ExemptionID, lt.Handheldvehicleno,
+  lt.LicensePlateNumberProcess, lt.LicensePlateNumber, lt.AuditLicensePlateNumber, lt.IsTCCancel,
+  DATE_FORMAT(lt.AuditDateTime, '%Y-%m-%d %H:%i:%s') AS ADateTime, lt.ImgLaneTransactionNumber,
+  lt.OperationShiftNumber, ln.LaneName AS Lane, sh.ShiftName AS ShiftsType,
+  DATE_FORMAT(lt.TDateTime, '%Y-%m-%d %H:%i:%s') AS TransactionDateTime, lt.TCClassID, lt.AVCClassID,
+  sc.SubClassName AS SubClassName, sc.SubClassName AS ClassName, ac.SubClassName AS AVCSubClassName,
+  ac.SubClassName AS AVCClassName, au.SubClassName AS AuditSubClassName, au.SubClassName AS AuditClass,
+  tg.Description AS TagClass, apm.Description AS AuditPaymentMeans, lt.Amount, lt.AuditAmount,
+  lt.TotalPaidAmount, IFNULL(lt.AuditUserID, lt.AuditorID) AS AuditUser, lt.AuditorRemarks, lt.WIMWeight
+FROM lanetransactions lt
+LEFT JOIN mlanemst ln ON ln.LaneMstID = lt.LaneID
+LEFT JOIN shift sh ON sh.ID = lt.ShiftID
+LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+LEFT JOIN mpaymentmeans apm ON apm.PaymentMeansID = lt.AuditPaymentMeansID
+LEFT JOIN msubclass sc ON sc.SubClassID = lt.TCSubClassID
+LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCSubClassID
+LEFT JOIN msubclass au ON au.SubClassID = lt.AuditSubClassID
+LEFT JOIN c_tag_class tg ON tg.TagClassID = lt.TagClassID;
+
+-- Plaza image paths as the SI review image actions read them (their SQL names table mplaza).
+CREATE OR REPLACE VIEW mplaza AS SELECT z.PlazaID, z.Description AS PlazaName, z.ServerIPAddress AS PlazaIP, p.ShortName AS PlazaPath, z.ShortName AS PlazaShortName
+  FROM mplazas z INNER JOIN mprojects p ON p.ProjectID = z.ProjectID;
+
 -- Master rows the screens need: plaza image server, short names, a FASTag bank, the SI
 -- interface, lane settings 48 and 124, and the validation module's general parameters, which
 -- the pages read by position (30 of them).
@@ -75,13 +135,11 @@ INSERT IGNORE INTO msie (MSIID, Description, Active) VALUES (1, 'Local SI', 1);
 INSERT IGNORE INTO mlaneconfigurationdtl (LaneConfigDtlID, LaneConfigID, TollLaneID, PlazaID, Description, DefaultValue1, DefaultValue2, Active) VALUES
   (48, 0, 0, 1, 'Overload camera image on audit', '0', '0', 0), (124, 0, 0, 1, 'WIM penalty on fare', '0', '0', 1);
 INSERT IGNORE INTO mwimpenalityconfig (WIMPenaltyID, WimDescription, MinPerValue, MaxPerValue, MultiplyValue) VALUES (1, 'Up to 10 % overload', 0, 10, 1), (2, 'Over 10 % overload', 10, 100, 2);
+-- 99 = 1: the review transaction list reads its columns through the library's list; with 0 it runs
+-- its own column list, whose alias 'Received TC Date Time' no result class property can take.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
-  (26, 6, 'Image store user and password (user,password)', '0,0'),
   (77, 6, 'Audit remarks required (1 = on)', '0'),
-  (40, 0, 'Image store host and port', '127.0.0.1:5119'),
-  (62, 0, 'Image store root folder', '/'),
-  (81, 0, 'Image file extensions', '.jpg,.png'),
-  (99, 0, 'Bind ANPR vehicle number on audit (1 = on)', '0');
+  (99, 0, 'Bind ANPR vehicle number on audit (1 = on)', '1');
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue)
 WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 31)
 SELECT 6000 + i, 6, CONCAT('Validation setting ', i), '0' FROM n;

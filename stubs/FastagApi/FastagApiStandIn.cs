@@ -2,7 +2,7 @@
 //  - the acquirer bank / NPCI API (general parameter 41 and the FASTag API configuration rows):
 //    GetTagDetails (tag, vehicle number or TID lookup), ChkTxnDetails (status of a transaction),
 //    ReqPay (a pay request, which the bank records);
-//  - the image store that serves lane images over HTTP (general parameters 26, 40, 85);
+//  - the image store that serves lane images over HTTP (general parameters 40, 85);
 //  - the ALPR service of the SI auto audit (general parameter 105): api/init and api/alpr.
 // Every answer is computed from the request and the stand-in's own state: tags registered with
 // POST /FastagApi/Tags, transactions recorded by ReqPay, images stored with PUT.

@@ -40,6 +40,7 @@ namespace TMS.Tests
         {
             AppFactory.Sql("DELETE FROM osisitransaction WHERE LaneTransactionNumber = @p0", number);
             AppFactory.Sql("DELETE FROM lanetransactionaudit WHERE LaneTransactionNumber = @p0", number);
+            AppFactory.Sql("DELETE FROM laneswbtransaction WHERE LaneTransactionNumber = @p0", number);
             AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = @p0", number);
         }
 
@@ -186,6 +187,82 @@ namespace TMS.Tests
                 Assert.Equal("/AuditImage/900.jpg", await answer.Content.ReadAsStringAsync());
                 Assert.Equal(image, System.IO.File.ReadAllBytes(System.IO.Path.Combine(Environment.CurrentDirectory, "wwwroot", "AuditImage", "900.jpg")));
             }
+        }
+
+        // An audited lane transaction of today on lane 1, shift 1, weighed on weighbridge lane 2.
+        private static long AuditedTransaction(long baseNumber)
+        {
+            long lt = baseNumber + Unique();
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, ShiftID, TDateTime, TCClassID, TCSubClassID, PaymentMeansID, Amount, VehicleNumber,"
+                + " IsAudited, AuditDateTime, AuditSubClassID, AuditorID) VALUES (@p0, @p0, 1, 1, NOW(), 1, 1, 1, 65, 'LT1', 1, NOW(), 2, 'admin')", lt);
+            AppFactory.Sql("INSERT INTO laneswbtransaction (LaneID, LaneTransactionNumber, TDateTime, SWBLeneID, SWBWeight, SWBClassID, SWBUserInfoID) VALUES (1, @p0, NOW(), 2, 12000, 1, 1)", lt);
+            return lt;
+        }
+
+        private static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd");
+
+        // The audit and review lists read the lane transactions through Vi_1_LaneTransactions, with
+        // the lane, shift and class names of the masters; isSwb 1 lists the weighed ones.
+        [Theory]
+        [InlineData("/Validation/SIAudit", "/GetGridList", "0", "0", "jsonData.LaneID", "1")]
+        [InlineData("/Validation/SIAudit", "/GetGridList", "1", "0", "jsonData.LaneID", "2")]
+        [InlineData("/Validation/SIReview", "/GetReviewGridList", "0", "'0'", "jsonData.ShiftID", "1")]
+        [InlineData("/Validation/SIReview", "/GetReviewGridList", "1", "'0'", "jsonData.LaneID", "2")]
+        [InlineData("/Validation/ReviewTransaction", "/GetReviewListByFilters", "0", "'0'", "jsonData.ShiftID", "1")]
+        [InlineData("/Validation/ReviewTransaction", "/GetReviewListByFilters", "1", "'0'", "jsonData.LaneID", "2")]
+        public async Task AuditAndReviewLists_ShowTheAuditedTransaction(string screen, string action, string swb, string payment, string filter, string value)
+        {
+            HttpClient c = await Open(6, screen);
+            long lt = AuditedTransaction(930000000000);
+            string list = await AppFactory.Post(c, screen + action, "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.PlazaID", "1",
+                "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", payment, "jsonData.PMethodID", "0",
+                "jsonData.LaneDirectionID", "0", "jsonData.IsHandHelded", "7", "jsonData.AuditMode", "0", filter, value,
+                "isRealTime", "true", "DateType", "TransactionDate", "isSwb", swb, "orderBy", "OrderAsc");
+            RemoveTransaction(lt);
+            Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", list);
+            Assert.Contains("\"ShiftsType\":\"Shift A\"", list);
+            Assert.Contains("\"AuditClass\":\"LCV\"", list);
+        }
+
+        // The SWB audit lists weighings not yet audited whose lane transaction is audited.
+        [Fact]
+        public async Task SwbAudit_ListsTheWeighingUntilItIsAudited()
+        {
+            HttpClient c = await Open(6, "/Validation/SwbAudit");
+            long lt = AuditedTransaction(940000000000);
+            string[] search = { "jsonData.StartDate", Today, "jsonData.EndDate", Today, "jsonData.LaneID", "2", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0",
+                "jsonData.PaymentMeansID", "0", "isRealTime", "false" };
+            string pending = await AppFactory.Post(c, "/Validation/SwbAudit/GetSwbTrxnList", search);
+            AppFactory.Sql("UPDATE laneswbtransaction SET AuditDateTime = NOW() WHERE LaneTransactionNumber = @p0", lt);
+            string audited = await AppFactory.Post(c, "/Validation/SwbAudit/GetSwbTrxnList", search);
+            RemoveTransaction(lt);
+            Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\",\"HTransactionNumberS\":\"" + lt + "\"", pending);
+            Assert.Contains("\"SWBLane\":\"02\"", pending);
+            Assert.DoesNotContain(lt.ToString(), audited);
+        }
+
+        // The transaction image addresses: the image store (general parameter 40) by project,
+        // plaza, date, lane and shift; general parameter 26 (FTP user,password) must be there.
+        [Theory]
+        [InlineData("/Validation/SIAudit", "/GetTransactionImage")]
+        [InlineData("/Validation/SIReview", "/GetReviewTransactionImage")]
+        public async Task TransactionImage_AddressOnTheImageStore(string screen, string action)
+        {
+            HttpClient c = await Open(6, screen);
+            string before = RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp;
+            RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp = "1";
+            string image;
+            try
+            {
+                image = await AppFactory.Post(c, screen + action, "LTNumber", "102015062412000001", "LaneName", "2", "shiftName", "1", "imgDate", "2024-06-15", "PlazaId", "1");
+            }
+            finally
+            {
+                RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp = before;
+            }
+            object store = AppFactory.Sql("SELECT DefaultValue FROM mgeneralparameters WHERE GeneralParameterID = 40");
+            object project = AppFactory.Sql("SELECT p.ShortName FROM mprojects p INNER JOIN mplazas z ON z.ProjectID = p.ProjectID WHERE z.PlazaID = 1");
+            Assert.Equal("\"http://" + store + "/" + project + "/PL01/Snap/2024-06-15/Lane02/Shift(1)/Image/102015062412000001.jpg\"", image);
         }
 
         [Fact]

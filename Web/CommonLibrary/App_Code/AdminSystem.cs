@@ -26,7 +26,7 @@ namespace App_Code
     /// </summary>
     public sealed class Get_TypeDetails
     {
-        public static readonly string s = "SELECT TableTypeID AS MTTTID, TypeID, Description AS SubTypeName, IsEditable FROM tollxperttabletype WHERE Active = 1 ORDER BY TypeID, TableTypeID";
+        public static readonly string s = "SELECT MTTTID, TypeID, Description AS SubTypeName, IsEditable FROM mtollxperttabletype WHERE Active = 1 ORDER BY TypeID, MTTTID";
     }
 
     /// <summary>

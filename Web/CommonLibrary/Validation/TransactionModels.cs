@@ -22,8 +22,21 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public virtual int LaneID { get; set; }
         public virtual string LaneName { get; set; }
         public virtual int ShiftID { get; set; }
-        public virtual DateTime? TDateTime { get; set; }
+        public virtual System.DateTime? TDateTime { get; set; }
         public virtual string TransactionDateTime { get; set; }
+        public virtual string DateTime { get; set; }
+        public virtual string ADateTime { get; set; }
+        public virtual string Lane { get; set; }
+        public virtual string ShiftsType { get; set; }
+        public virtual string ClassName { get; set; }
+        public virtual string AVCClassName { get; set; }
+        public virtual string AuditClass { get; set; }
+        public virtual string TagClass { get; set; }
+        public virtual string AuditPaymentMeans { get; set; }
+        public virtual string AuditUser { get; set; }
+        public virtual string SolrivioVehNo { get; set; }
+        public virtual string AnprVehNo { get; set; }
+        public virtual decimal TotalPaidAmount { get; set; }
         public virtual int ClassID { get; set; }
         public virtual int SubClassID { get; set; }
         public virtual string SubClassName { get; set; }

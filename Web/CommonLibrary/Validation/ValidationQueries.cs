@@ -45,6 +45,28 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             + " AuditAmount, AmountDifference, TransactionMode, PaymentMeansID, BlackListTypeID, AuditDateTime, AuditorName, AuditorInfoID, FinalAmount, AuditorRemarks,"
             + " IsReverted, ModifyDate, IsUploaded, WimAuditClassID, WimAuditSubClassID, FastagAmount, TripID, InTransit, IsCancelledWIM, AuditPlazaID, PenaltyAmount, RefundAmount)"
             + " VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, '{13}', {14}, ";
+
+        // The review and audit lists read the view Vi_1_LaneTransactions (db/validation.sql) as vw,
+        // so that their WHERE clauses may name its columns with or without the alias.
+        internal const string View = " FROM Vi_1_LaneTransactions vw ";
+
+        // Columns of a listed transaction as ShowLaneTransactions and the list grids read them.
+        internal const string ViewList =
+            "vw.ProjectID, vw.PlazaID, vw.HTransactionNumber, vw.LaneTransactionNumber, IFNULL(vw.ImgLaneTransactionNumber,0) AS ImgLaneTransactionNumber,"
+            + " IFNULL(vw.AVCTransactionNumber,0) AS AVCTransactionNumber, vw.OperationShiftNumber, vw.LaneID, IFNULL(vw.LaneName,'') AS LaneName, IFNULL(vw.Lane,'') AS Lane,"
+            + " vw.ShiftID, IFNULL(vw.ShiftsType,'') AS ShiftsType, vw.TDateTime, vw.TransactionDateTime, vw.DateTime, IFNULL(vw.ADateTime,'') AS ADateTime,"
+            + " vw.TCClassID AS ClassID, vw.SubClassID, IFNULL(vw.SubClassName,'') AS SubClassName, IFNULL(vw.ClassName,'') AS ClassName,"
+            + " IFNULL(vw.AVCSubClassID,0) AS AVCSubClassID, IFNULL(vw.AVCSubClassName,'') AS AVCSubClassName, IFNULL(vw.AVCClassName,'') AS AVCClassName,"
+            + " IFNULL(vw.AuditSubClassID,0) AS AuditSubClassID, IFNULL(vw.AuditSubClassName,'') AS AuditSubClassName, IFNULL(vw.AuditClass,'') AS AuditClass,"
+            + " IFNULL(vw.TagClass,'') AS TagClass, vw.PaymentMeansID, IFNULL(vw.PaymentMeans,'') AS PaymentMeans, IFNULL(vw.AuditPaymentMeans,'') AS AuditPaymentMeans,"
+            + " IFNULL(vw.VehicleNumber,'') AS VehicleNumber, IFNULL(vw.AuditVehicleNo,'') AS AuditVehicleNo, IFNULL(vw.SolrivioVehNo,'') AS SolrivioVehNo,"
+            + " IFNULL(vw.AnprVehNo,'') AS AnprVehNo, vw.Amount, IFNULL(vw.AuditAmount,0) AS AuditAmount, IFNULL(vw.TotalPaidAmount,vw.Amount) AS TotalPaidAmount,"
+            + " IFNULL(vw.TCUserID,'') AS TCUserID, IFNULL(vw.AuditorID,'') AS AuditorID, IFNULL(vw.AuditUser,'') AS AuditUser, IFNULL(vw.AuditMode,'') AS AuditMode,"
+            + " IFNULL(vw.AuditorRemarks,'') AS AuditorRemarks, IFNULL(vw.IsAudited,0) AS IsAudited, IFNULL(vw.FastagTransactionNumber,'') AS FastagTransactionNumber,"
+            + " IFNULL(vw.CardID,'') AS CardID, IFNULL(vw.WIMWeight,0) AS WIMWeight";
+
+        // Lane transactions with a static weighbridge weighing (lst.SWBLeneID the weighbridge lane).
+        internal const string SwbList = "SELECT " + ViewList + View + "INNER JOIN laneswbtransaction lst ON lst.LaneTransactionNumber = vw.LaneTransactionNumber ";
     }
 
     public static class MasterQuery
@@ -53,10 +75,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             "SELECT z.PlazaID, IFNULL(z.ServerIPAddress,'') AS ServerIPAddress, IFNULL(p.ShortName,'') AS ProjectShortName, IFNULL(z.ShortName,'') AS PlazaShortName"
             + " FROM mplazas z INNER JOIN mprojects p ON p.ProjectID = z.ProjectID WHERE z.PlazaID = {0}";
         public static readonly string GetPlazaGeneralParameter = "SELECT GeneralParameterID, DefaultValue FROM mgeneralparameters WHERE ModuleID = 6 AND Active = 1";
-        public static readonly string TransactionsListForSwb =
-            "SELECT vw.ProjectID, vw.PlazaID, vw.HTransactionNumber, vw.LaneTransactionNumber, vw.LaneTransactionNumber AS ImgLaneTransactionNumber, 0 AS AVCTransactionNumber,"
-            + " vw.LaneID, vw.TDateTime, vw.TCSubClassID AS SubClassID, IFNULL(lst.AuditorSubClassID,0) AS AuditSubClassID, vw.Amount, IFNULL(vw.VehicleNumber,'') AS VehicleNumber, vw.IsAudited"
-            + " FROM lanetransactions vw INNER JOIN laneswbtransaction lst ON lst.LaneTransactionNumber = vw.LaneTransactionNumber";
+        public static readonly string TransactionsListForSwb = LtColumns.SwbList;
         public static readonly string ConditionTransactionForSwb = " and IFNULL(vw.IsAudited,0) = 0 and vw.PlazaID=";
         public static readonly string ListShowLaneTransactions = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.TCSubClassID, LT.IsAuditCancel, LT.IsFakeViolation, LT.IsOverloaded, LT.IsFastag, LT.IsManualFastag, LT.IsHandHeld AS IsHandheld, LT.LaneDirectionID, LT.ExemptionID, LT.CTxnNo, LT.ATTRIBUTE_1, LT.ATTRIBUTE_13, LT.IsTCCancel, LT.IsSimulation AS Simulation, LT.SolrivioVehNo, LT.AnprVehNo, LT.TagStatus, LT.PMethodID" + LtColumns.From + ") vt ";
         public static readonly string ListShowLaneTransactionsSolrivioAnpr = ListShowLaneTransactions;
@@ -109,8 +128,8 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     {
         public static readonly string LivePlazaPath = MasterQuery.GetPlazaPath;
         public static readonly string SwbLaneTransactions = MasterQuery.TransactionsListForSwb + " ";
-        public static readonly string AutoBindLaneTransactions = "SELECT " + LtColumns.List + LtColumns.From;
-        public static readonly string ValidateTransactionDetails = "SELECT " + LtColumns.List + LtColumns.From;
+        public static readonly string AutoBindLaneTransactions = "SELECT " + LtColumns.ViewList + LtColumns.View;
+        public static readonly string ValidateTransactionDetails = "SELECT " + LtColumns.ViewList + LtColumns.View;
         public static readonly string RevertDefaultLaneTransaction =
             "UPDATE lanetransactions SET IsAudited = 0, AuditClassID = NULL, AuditSubClassID = NULL, AuditAmount = NULL, AuditVehicleNo = NULL, AuditorID = NULL, AuditorInfoID = NULL, AuditDateTime = NULL, AuditorRemarks = NULL, AuditMode = NULL";
         public static readonly string RevertLiveLaneTransaction = "DELETE FROM lanetransactionaudit";
@@ -127,7 +146,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
 
     public static class GetTransactionSQL
     {
-        public static readonly string SelectAllLaneTransactionsSITransaction = "SELECT " + LtColumns.List + LtColumns.From;
+        public static readonly string SelectAllLaneTransactionsSITransaction = "SELECT " + LtColumns.ViewList + LtColumns.View;
         public static readonly string vw_SelectAllLaneTransactionsSITransaction = SelectAllLaneTransactionsSITransaction;
         public static readonly string SelectTransactionDetailBasedOnTransactionNumber = "SELECT " + LtColumns.List + ", IFNULL(LT.ATTRIBUTE_1,'') AS ATTRIBUTE_1" + LtColumns.From;
         // The caller appends the trip number and the closing quote.
@@ -167,14 +186,26 @@ namespace RalleLor.TMS.CommonLibrary.Validation
 
     public static class LaneSWBTransactionSQL
     {
-        public static readonly string SelectSwbStatusList = "SELECT LaneTransactionNumber FROM laneswbtransaction WHERE IFNULL(AuditorSubClassID,0) = 0";
+        public static readonly string SelectSwbStatusList = LtColumns.SwbList;
     }
 
     public static class AuditQuery
     {
         public static readonly string getPlazaPath = MasterQuery.GetPlazaPath;
-        public static readonly string SWBauditCondition = " and IFNULL(vw.IsAudited,0) = 0";
-        public static readonly string plazaLaneTrxData = "SELECT " + LtColumns.List + LtColumns.From;
+        // The SWB audit list: weighings (lst) and their lane transactions (lt); the caller appends
+        // the WHERE clause. A weighing is audited once the auditor's time is set.
+        public static readonly string SWBauditCondition =
+            "SELECT lt.ProjectID, lt.PlazaID, lt.HTransactionNumber, lst.SWBHTransactionNumber, lt.LaneTransactionNumber, IFNULL(lt.FastagTransactionNumber,'') AS FastagTransactionNumber,"
+            + " IFNULL(lt.CardID,'') AS CardID, IFNULL(lt.VehicleNumber,'') AS VehicleNumber, IFNULL(lt.Lane,'') AS Lane, IFNULL(sl.LaneName,'') AS SWBLane, lt.TDateTime,"
+            + " lt.TransactionDateTime AS TrxnDateTime, DATE_FORMAT(lst.DateTime,'%Y-%m-%d %H:%i:%s') AS SwbTrxnDateTime, lt.LaneID, IFNULL(lst.SWBLeneID,0) AS SWBLeneID, lt.ShiftID,"
+            + " IFNULL(lt.ShiftsType,'') AS ShiftsType, IFNULL(lt.ClassName,'') AS TcClassName, IFNULL(lt.AVCClassName,'') AS AVCClassName, IFNULL(lt.PaymentMeans,'') AS PaymentMeans,"
+            + " IFNULL(lt.TCUserID,'') AS TCUserID, lst.SWBUserID, lt.TCClassID AS TcClassID, IFNULL(lt.AVCClassID,0) AS AVCClassID, IFNULL(lt.TotalPaidAmount,lt.Amount) AS TotalPaidAmount,"
+            + " lt.OperationShiftNumber, lt.PaymentMeansID"
+            + " FROM (SELECT s.*, s.ID AS SWBHTransactionNumber, s.TDateTime AS DateTime, IF(s.AuditDateTime IS NULL, 0, 1) AS IsAudited, s.SWBClassID AS SWBSubClass,"
+            + " IFNULL(u.UserID,'') AS SWBUserID, t.ShiftID, t.VehicleNumber AS PlateNumber FROM laneswbtransaction s LEFT JOIN muserinfo u ON u.UserInfoID = s.SWBUserInfoID"
+            + " LEFT JOIN lanetransactions t ON t.LaneTransactionNumber = s.LaneTransactionNumber) lst"
+            + " INNER JOIN Vi_1_LaneTransactions lt ON lt.LaneTransactionNumber = lst.LaneTransactionNumber LEFT JOIN mlanemst sl ON sl.LaneMstID = lst.SWBLeneID";
+        public static readonly string plazaLaneTrxData = "SELECT " + LtColumns.ViewList + LtColumns.View;
         public static readonly string getbankName = "SELECT BankName FROM mfastagbank";
         public static readonly string selClass = "SELECT SubClassID AS ID, ClassID, ShortDescription AS ShortName, MaxWeight FROM mclassessub WHERE SubClassID = {0}";
         // {0} time, {1} token, {2} class, {3} sub-class, {4} user name, {5} user, {6} weight.
@@ -216,12 +247,13 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     {
         public static class QuerySWBTransactionDetails
         {
-            public static string GetQuery() { return "SELECT LaneTransactionNumber, SWBWeight, SWBAmount FROM laneswbtransaction "; }
+            public static string GetQuery() { return LtColumns.SwbList; }
         }
 
         public static class QueryForBENegativeData
         {
-            public static string GetQuery() { return "SELECT LaneTransactionNumber, Amount FROM lanetransactions WHERE Amount < 0 "; }
+            // The audited transactions the SI review lists; the caller appends the WHERE clause.
+            public static string GetQuery() { return "SELECT " + LtColumns.ViewList + LtColumns.View; }
             public static string GetQueryForMergeEvent() { return GetQuery(); }
         }
 

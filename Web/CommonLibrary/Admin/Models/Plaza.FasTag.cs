@@ -40,8 +40,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public TollXperTTableTypeMapping()
         {
-            Table("tollxperttabletype");
-            Id(x => x.ID).Column("TableTypeID").GeneratedBy.Assigned();
+            Table("mtollxperttabletype");
+            Id(x => x.ID).Column("MTTTID").GeneratedBy.Assigned();
             Map(x => x.TypeID);
             Map(x => x.Value);
             Map(x => x.ShortDesc);

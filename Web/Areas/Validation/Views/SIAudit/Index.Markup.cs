@@ -39,6 +39,7 @@ namespace AspNetCoreGeneratedDocument
         internal const string Part23 = "><option value=\"0\" selected>All</option></select></div>\r\n<div class=\"col-md-3\"><label for=\"ddlPaymentMeans\">Payment</label><select id=\"ddlPaymentMeans\" class=\"form-control form-control-sm\"";
         internal const string Part24 = "><option value=\"0\" selected>All</option></select></div>\r\n<div class=\"col-md-3\"><label for=\"ddlShift\">Shift</label><select id=\"ddlShift\" class=\"form-control form-control-sm\"";
         internal const string Part25 = "><option value=\"0\" selected>All</option></select></div>\r\n</div>\r\n"
+            + "<div class=\"row\"><div class=\"col-md-3\"><label for=\"ddlPlaza\">Plaza</label><select id=\"ddlPlaza\" class=\"form-control form-control-sm\"></select></div></div>\r\n"
             + "<div class=\"row\"><div class=\"col-md-12\"><button type=\"button\" id=\"btnSearch\" class=\"btnSave\" onclick=\"SIAuditSearch()\">Search</button></div></div>\r\n"
             + "</form>\r\n<div id=\"divTransactionList\"";
         internal const string Part26 = ">\r\n<table class=\"table table-sm\" id=\"tblSIAuditList\"><thead><tr><th>Transaction</th><th>Lane</th><th>Date time</th><th>Class</th>"
@@ -79,10 +80,11 @@ namespace AspNetCoreGeneratedDocument
         internal const string Part60 =
             "    // Lists the transactions of the chosen period and filters (SIAudit/GetGridList).\r\n"
             + "    function SIAuditSearch() {\r\n"
+            + "        var list = function (id) { return ($('#' + id).val() || ['0']).join(','); };\r\n"
             + "        $.ajax({ type: 'POST', url: '/Validation/SIAudit/GetGridList', dataType: 'json', data: {\r\n"
             + "            'jsonData.StartDate': $('#txtStartDate').val().replace('T', ' '), 'jsonData.EndDate': $('#txtEndDate').val().replace('T', ' '),\r\n"
-            + "            'jsonData.LaneID': $('#ddlLane').val(), 'jsonData.ShiftID': $('#ddlShift').val(), 'jsonData.SubClassID': $('#ddlSubClass').val(),\r\n"
-            + "            'jsonData.AVCSubClassID': '0', 'jsonData.PaymentMeansID': $('#ddlPaymentMeans').val(), 'jsonData.PMethodID': '0', 'jsonData.LaneDirectionID': '0',\r\n"
+            + "            'jsonData.LaneID': list('ddlLane'), 'jsonData.ShiftID': list('ddlShift'), 'jsonData.SubClassID': list('ddlSubClass'), 'jsonData.PlazaID': $('#ddlPlaza').val(),\r\n"
+            + "            'jsonData.AVCSubClassID': '0', 'jsonData.PaymentMeansID': list('ddlPaymentMeans'), 'jsonData.PMethodID': '0', 'jsonData.LaneDirectionID': '0',\r\n"
             + "            'jsonData.HTransactionNumber': $('#txtHTransactionNumber').val() || 0, 'jsonData.VehicleNumber': $('#txtVehicleNumber').val(), 'jsonData.IsHandHelded': 7,\r\n"
             + "            isRealTime: 'true', isSwb: 0 },\r\n"
             + "            success: function (rows) {\r\n"
@@ -96,7 +98,8 @@ namespace AspNetCoreGeneratedDocument
             + "        });\r\n"
             + "    }\r\n";
         internal const string Part61 =
-            "    // Shows one transaction (SIAudit/GetTrxnDtlByNo) and fills the audit form with it.\r\n"
+            "    $(function () { BindComboData('ddlPlaza', 'PlazaID', 'Description', 'mplazas', 'Active=1'); $('#ddlPlaza').val($('#ddlPlaza option').eq(1).val()); });\r\n"
+            + "    // Shows one transaction (SIAudit/GetTrxnDtlByNo) and fills the audit form with it.\r\n"
             + "    function GetSIAuditDetail(row) {\r\n"
             + "        $('#hdnLaneTransactionNumber').val(row.LaneTransactionNO);\r\n"
             + "        $.post('/Validation/SIAudit/GetTrxnDtlByNo', { jsondata: JSON.stringify({ LaneTransactionNumber: row.LaneTransactionNO, PlazaID: row.PlazaID }) }, function (data) {\r\n"
