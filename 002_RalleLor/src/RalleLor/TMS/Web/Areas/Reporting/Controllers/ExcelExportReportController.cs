@@ -5,7 +5,11 @@ using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
+using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using Microsoft.AspNetCore.Http;
 using System.Text;
 using static RalleLor.TMS.Web.Controllers.HelperController;
 
@@ -126,7 +130,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 json1 = JsonConvert.SerializeObject(ds);
                                 break;
                             case "classwisetrfastagnonfasttag":
-                                ds = HelperController.ExecuteSp("USP_Reporting_ClassWiseTR_FASTag&NonFASTag", spParam);
+                                ds = HelperController.ExecuteSp("`USP_Reporting_ClassWiseTR_FASTag&NonFASTag`", spParam);
                                 json1 = JsonConvert.SerializeObject(ds);
                                 break;
                             case "classwisetrafficandrevenuefastag":
@@ -279,7 +283,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     json1 = JsonConvert.SerializeObject(ds);
                                     break;
                                 case "classwisetrfastagnonfasttag":
-                                    ds = HelperController.ExecuteSp("USP_Reporting_ClassWiseTR_FASTag&NonFASTag", spParam);
+                                    ds = HelperController.ExecuteSp("`USP_Reporting_ClassWiseTR_FASTag&NonFASTag`", spParam);
                                     json1 = JsonConvert.SerializeObject(ds);
                                     break;
                                 default:
