@@ -562,9 +562,10 @@ INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description
   (71, 2, 'User rights screen hides the configuration pages (1 = hide)', '0'),
   (2, 2, 'Days a new password stays valid', '90'),
   (3, 2, 'Days after which a user is asked to change the password', '30'),
+  (49, 2, 'First fare version (the fare version numbering starts from it)', '1.00'),
   (95, 2, 'Lane maintenance: days back a maintenance may start', '7');
 -- The lane maintenance list prints the 18th Plaza-module parameter by position (read in
--- GeneralParameterID order): with the rows above that is ID 95.
+-- GeneralParameterID order): with the rows above that is ID 95 (26 is a Validation-module one).
 INSERT IGNORE INTO taviclass (TaviClassID, Description) VALUES (1, 'Car/Jeep/Van'), (2, 'LCV'), (3, 'Bus/Truck');
 INSERT IGNORE INTO divisionarea (DivisionAreaID, DivisionName, AreaName) VALUES (1, 'North', 'Zone 1');
 INSERT IGNORE INTO mtollxperttype (ID, Description, ModuleID, IsEditable) VALUES

@@ -509,7 +509,7 @@ CREATE PROCEDURE USP_Reporting_EquipInventory_Report(IN ProjectID VARCHAR(500), 
 BEGIN
   SELECT s.MTTHID AS ItemID, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS Item, s.OPQTY AS OpeningQuantity, s.ReceivedQTY AS Received,
          s.IssueQTY AS Issued, s.CurrentBalance AS Balance
-  FROM plazaitemscurrentstock s LEFT JOIN tollxperttabletype x ON x.TableTypeID = s.MTTHID
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID
   WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
 END //
 
@@ -520,7 +520,7 @@ BEGIN
   SELECT r.MTTHID AS ItemID, IFNULL(x.Description, CONCAT('Item ', r.MTTHID)) AS Item, r.SerialNo,
          IF(r.IsIssue = 1, 'Issued', 'In stock') AS Status, IFNULL(r.FaultNumber, '') AS FaultNumber,
          DATE_FORMAT(r.AddedDate, '%d/%m/%Y') AS ReceivedDate
-  FROM plazamaterialrecieveddtl r LEFT JOIN tollxperttabletype x ON x.TableTypeID = r.MTTHID
+  FROM plazamaterialrecieveddtl r LEFT JOIN mtollxperttabletype x ON x.MTTTID = r.MTTHID
   WHERE fn_rx_plaza(PLAZAID, r.PlazaID) = 1 ORDER BY r.MTTHID, r.SerialNo;
 END //
 
@@ -530,7 +530,7 @@ CREATE PROCEDURE USP_Reporting_ItemMovement_Report(IN projectId VARCHAR(500), IN
 BEGIN
   SELECT DATE_FORMAT(s.AddedDate, '%d/%m/%Y') AS MovementDate, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS Item,
          s.OPQTY AS Opening, s.ReceivedQTY AS Received, s.IssueQTY AS Issued, s.CurrentBalance AS Closing
-  FROM plazaitemscurrentstock s LEFT JOIN tollxperttabletype x ON x.TableTypeID = s.MTTHID
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID
   WHERE fn_rx_plaza(PlazaID, s.PlazaID) = 1 AND DATE(s.AddedDate) BETWEEN DATE(FromDate) AND DATE(ToDate)
   ORDER BY s.AddedDate, s.MTTHID;
 END //

@@ -1,6 +1,6 @@
-// Stand-in for the plaza image and video store: the lane servers' FTP share and the HTTP
-// address the audit pages load transaction images from (general parameter 40 and mplazas
-// ServerIPAddress point at this machine). It serves the files of one folder: over HTTP by GET
+// Stand-in for the plaza image and video store: the lane servers' FTP share (mplazas
+// ServerIPAddress, user and password from general parameter 26) and the HTTP address the review
+// page downloads transaction images from, both on this machine. It serves the files of one folder: over HTTP by GET
 // of their path, and over FTP (passive mode) by NLST/LIST of a folder and RETR of a file.
 // Any user name and password are accepted.
 using System;
