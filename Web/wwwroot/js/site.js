@@ -1375,298 +1375,6 @@
         return html + "</table>";
     }
 
-// ---- TAMS ----
-// Helpers of the TAMS screens (floats, bank transactions, cash-up, day and month close) that
-// neither their views nor the common part above define. A function a view defines for itself
-// keeps precedence: a name is only filled in when it is still free.
-(function (window, $) {
-    "use strict";
-    if (!$ || window.tmsTamsLoaded) {
-        return;
-    }
-    window.tmsTamsLoaded = true;
-
-    function define(name, fn) {
-        if (typeof window[name] !== "function") {
-            window[name] = fn;
-        }
-    }
-
-    function parse(text) {
-        try {
-            return JSON.parse(text);
-        } catch (e) {
-            return text;
-        }
-    }
-
-    // Synchronous POST; answers the parsed JSON (or the text when it is not JSON).
-    function post(url, data) {
-        var result = null;
-        $.ajax({ type: "POST", url: url, data: data || {}, dataType: "text", async: false,
-            success: function (text) { result = parse(text); } });
-        return result;
-    }
-
-    function firstOf(answer) {
-        return $.isArray(answer) ? answer[0] : answer;
-    }
-
-    function rowsOf(data) {
-        var rows = typeof data === "string" ? parse(data) : data;
-        return $.isArray(rows) ? rows : rows ? [rows] : [];
-    }
-
-    function showAnswer(answer, fallback) {
-        var a = firstOf(answer) || {};
-        if (a.status === "noright") {
-            Message("You do not have permission to perform this operation", "Warning", 5000);
-        } else {
-            Message(a.Message || fallback, a.status || "alert", 4000);
-        }
-        return String(a.status || "").toLowerCase() === "success";
-    }
-
-    // One record's detail: POST url with the record id, a second id, the table and the plaza.
-    define("GetDataSummary", function GetDataSummary(url, id, infoid, table, async, plazaID) {
-        return post(url, { id: id, infoid: infoid || 0, table: table || "", plazaID: plazaID || 0 });
-    });
-
-    // Saves a header and two detail lists in one call; answers 1 when saved, else 0.
-    define("SaveDataMultipleTable", function SaveDataMultipleTable(url, operationType, checkDupli, tableDataOne, tableDataTwo, tableDataThree) {
-        var answer = post(url, { operationType: operationType, checkDupli: checkDupli === true, tableDataOne: tableDataOne,
-            tableDataTwo: tableDataTwo || "[]", tableDataThree: tableDataThree || "[]" });
-        return showAnswer(answer, "Could not save the data") ? 1 : 0;
-    });
-
-    // The answer of a check call as text ("0", "1", ...).
-    define("FindExistValue", function FindExistValue(url, data) {
-        var answer = post(url, data);
-        return answer === null ? "" : String(answer);
-    });
-
-    // Fills a drop-down from url: rows of {Value, Text} or {index, value}; first item -SELECT- (0).
-    define("BindDropDown", function BindDropDown(target, url, data, async, keepValue) {
-        var $ctl = $("#" + target), old = $ctl.val();
-        var rows = rowsOf(post(url, typeof data === "string" ? { columnName: data } : data));
-        $ctl.empty().append($("<option></option>").val("0").text("-SELECT-"));
-        $.each(rows, function (i, row) {
-            $ctl.append($("<option></option>").val(row.Value !== undefined ? row.Value : row.index).text(row.Text !== undefined ? row.Text : row.value));
-        });
-        if (keepValue === true && old) {
-            $ctl.val(old);
-        }
-    });
-
-    // Header of a list page (2) or of its add/edit form (1).
-    define("PageHeaderTitle", function PageHeaderTitle(mode) {
-        $("#btnAddData, #HeaderButton input[type=search]").toggle(mode != 1);
-        $("#btnBackToList").toggle(mode == 1);
-    });
-
-    // The current month (yyyy-MM) into month inputs.
-    define("SetCurrentMonthToControl", function SetCurrentMonthToControl(controls) {
-        var now = new Date(), month = now.getFullYear() + "-" + ("0" + (now.getMonth() + 1)).slice(-2);
-        $.each(controls || [], function (i, id) {
-            $("#" + id).val($("#" + id).attr("type") === "date" ? month + "-01" : month);
-        });
-    });
-
-    // The staff configuration of a plaza, kept for the float assign form.
-    define("GetOperationConfigDetail", function GetOperationConfigDetail(plazaID) {
-        window.operationConfigDetail = rowsOf(post("/TAMS/FloatAssign/GetOperationConfigDetail", { plazaID: plazaID || 0 }));
-        return window.operationConfigDetail;
-    });
-
-    // The float assign panels: 1 shows the users' float list, 0 clears it.
-    define("ShowTokenAssignList", function ShowTokenAssignList(mode) {
-        $("#divTokenUserDetail, #divTokenAssignList").toggle(mode == 1);
-        if (mode != 1) {
-            $("#tblTokenUserDetail tr:gt(0)").remove();
-        }
-    });
-
-    // One line of denomination inputs for a float (shares the denomination renderer below).
-    define("TokenDemominationSingLine", function TokenDemominationSingLine() {
-        window.ShowDenomination("#divTokenDenomination");
-    });
-
-    // Denomination inputs (name ShortName_ID_CurrencyTypeID_CurrencyType, id txt_ID_value) into
-    // #divWidthdrawlDenomination and the plaza's counts (td of the same name) into
-    // #divPlazaDenomination; the entered total goes to #lblDinominationTotal.
-    define("ShowDenomination", function ShowDenomination(container) {
-        var rows = rowsOf(post("/TAMS/BankTransaction/GetDenominationDetail", { checkLActive: 1 }));
-        var inputs = "<table><tr><td>Denomination</td><td>Count</td><td>Amount</td></tr>", plaza = "<table><tr>";
-        $.each(rows, function (i, d) {
-            var name = d.ShortName + "_" + d.ID + "_" + d.CurrencyTypeID + "_" + d.CurrencyType;
-            inputs += "<tr><td>" + d.ShortName + "</td><td><input type='text' class='txtDenomination' name='" + name + "' id='txt_" + d.ID + "_" + d.CurrencyValue
-                + "' value='' /></td><td class='lblDenominationAmount' id='amt_" + d.ID + "'>0</td></tr>";
-            plaza += "<td name='" + name + "' id='td_" + d.ID + "_" + d.CurrencyValue + "'></td>";
-        });
-        $(container || "#divWidthdrawlDenomination").html(inputs + "<tr><td>Total</td><td></td><td id='lblDinominationTotal' class='lblDinominationTotal'>0</td></tr></table>");
-        $("#divPlazaDenomination").html(plaza + "</tr></table>");
-    });
-
-    define("ShowCurrencyDenomination", function ShowCurrencyDenomination() {
-        window.ShowDenomination("#divWidthdrawlDenomination");
-    });
-
-    $(document).on("keyup change", ".txtDenomination", function () {
-        var total = 0;
-        $(".txtDenomination").each(function () {
-            var value = parseInt(this.id.split("_")[2], 10) * (parseInt(this.value, 10) || 0);
-            $("#amt_" + this.id.split("_")[1]).text(value);
-            total += value;
-        });
-        $("#lblDinominationTotal").text(total);
-    });
-
-    // The current balance denominations of a source (JSON text for the view's BindDenomination).
-    define("GetDenomination", function GetDenomination(sourceID) {
-        var text = "[]";
-        $.ajax({ type: "POST", url: "/TAMS/BankTransaction/GetDenominationforBind", data: { sourceID: sourceID || 0 }, dataType: "text", async: false,
-            success: function (t) { text = t || "[]"; } });
-        return text;
-    });
-
-    // The denominations of an earlier cash-up into the denomination inputs.
-    define("GetCurrencyDenomination", function GetCurrencyDenomination(url, value) {
-        $.each(rowsOf(post(url, { value: value })), function (i, d) {
-            $(".txtDenomination[name*='_" + d.DeniminationID + "_']").val(d.Count).trigger("change");
-        });
-    });
-
-    // Vault users of the plaza into a drop-down (value UserInfoID_UserID).
-    define("BindVoultAssignDDL", function BindVoultAssignDDL(target) {
-        var $ctl = $("#" + target).empty().append($("<option></option>").val("0").text("-SELECT-"));
-        $.each(rowsOf(post("/TAMS/BankTransaction/FillVaultAssignDDL", { plazaID: 0 })), function (i, u) {
-            $ctl.append($("<option></option>").val(u.UserInfoID + "_" + u.UserID).text(u.Name));
-        });
-    });
-
-    define("SaveCountryLayout", function SaveCountryLayout() {
-        if (typeof window.SaveUILayout === "function") {
-            window.SaveUILayout("Country");
-        }
-    });
-
-    // Posts the operation configuration rows (single-quoted JSON, as the controller strips double quotes).
-    define("SaveOperations", function SaveOperations(url, operationType, checkDupli, jsonData) {
-        var answer = post(url, { operationType: operationType, checkDupli: checkDupli === true, jsonData: String(jsonData).replace(/"/g, "'"), jsonDataPlaza: "" });
-        return showAnswer(answer, "Could not save the configuration") ? 1 : 0;
-    });
-
-    define("GenerateReport", function GenerateReport(reportName) {
-        Message("Report " + reportName + " is not available.", "alert", 4000);
-        return "";
-    });
-
-    // The cash-up list (grid of the page's uigridApp).
-    define("BindGridview", function BindGridview(records, hideColumns) {
-        if (typeof window.FetchGridData === "function") {
-            window.FetchGridData("/TAMS/ManualCashup/GetList", hideColumns, false, false);
-        }
-    });
-
-    // Small grid apps of the TAMS pages that are not list pages of uigridApp: each holds rows,
-    // search filtering, selection and the page's own actions on the selected date.
-    var grids = {};
-
-    function gridApp(moduleName, controllerName, extend) {
-        if (!window.angular || grids[moduleName]) {
-            return grids[moduleName];
-        }
-        var state = grids[moduleName] = { rows: [], hide: [0], scope: null };
-        window.angular.module(moduleName, ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns", "ui.grid.resizeColumns", "ui.grid.selection"])
-            .controller(controllerName, ["$scope", "$filter", function ($scope, $filter) {
-                state.scope = state.scope || $scope;
-                $scope.searchText = "";
-                $scope.gridOptions = { paginationPageSizes: [10, 25, 75], paginationPageSize: 10, enableRowSelection: true, data: [], columnDefs: [],
-                    onRegisterApi: function (api) { $scope.gridApi = api; } };
-                $scope.load = function (rows) {
-                    rows = rowsOf(rows);
-                    $scope.users = rows;
-                    $scope.gridOptions.columnDefs = $.map(Object.keys(rows[0] || {}), function (key, i) {
-                        return { field: key, visible: $.inArray(i + 1, state.hide) < 0 };
-                    });
-                    $scope.gridOptions.data = rows;
-                };
-                $scope.refreshData = function () {
-                    $scope.gridOptions.data = $filter("filter")($scope.users || [], $scope.searchText);
-                };
-                $scope.ShowCloseTollPlaza = function (plazaID, url, hideColumns) {
-                    state.hide = hideColumns || [0];
-                    $scope.load(post(url + "/?plazaID=" + encodeURIComponent(plazaID)));
-                };
-                $scope.load(state.rows);
-                if (extend) {
-                    extend($scope);
-                }
-            }]);
-        return state;
-    }
-
-    function showGrid(moduleName, controllerName, data, hideColumns, extend) {
-        var state = gridApp(moduleName, controllerName, extend);
-        if (state) {
-            state.rows = rowsOf(data);
-            state.hide = hideColumns || [0];
-            if (state.scope) {
-                state.scope.load(state.rows);
-                state.scope.$evalAsync();
-            }
-        }
-    }
-
-    // Day consolidate, day close and month close act on the date in #ddlDate.
-    function closingActions($scope) {
-        var run = function (url) {
-            var answer = post(url, { selectedDate: $("#ddlDate").val() });
-            if (showAnswer(answer, "Please try later.")) {
-                $scope.refreshDataSearch(url.indexOf("MonthClose") >= 0 ? 4 : 3);
-            }
-        };
-        $scope.refreshDataSearch = function (mode) {
-            $scope.load(post(mode == 4 ? "/TAMS/MonthClose/GetList" : "/TAMS/DayConsolidate/GetList", { selectedDate: $("#ddlDate").val() }));
-        };
-        $scope.UpdateDayConsolidate = function () { run("/TAMS/DayConsolidate/UpdateDayConsolidate"); };
-        $scope.UpdateDayDeConsolidate = function () { run("/TAMS/DayConsolidate/UpdateDayDeConsolidate"); };
-        $scope.UpdateDayCloser = function () { run("/TAMS/DayCloser/UpdateDayCloser"); };
-        $scope.UpdateMonthCloser = function () { run("/TAMS/MonthClose/UpdateMonthCloser"); };
-    }
-
-    define("GridWithMultiselection", function GridWithMultiselection(data, hideColumns) {
-        showGrid("uigridMultiselect", "MultiselectCtrl", data, hideColumns, closingActions);
-    });
-
-    define("CustomizeGrid", function CustomizeGrid(data, hideColumns) {
-        showGrid("uigridCustomize", "CustomizeCtrl", data, hideColumns);
-    });
-
-    define("BindReCashupGridView", function BindReCashupGridView(data, hideColumns) {
-        showGrid("uigridAppCashup", "uigridCtrlcash", data, hideColumns, function ($scope) {
-            $scope.refreshDatacashup = $scope.refreshData;
-            $scope.recashupDataSearch = function () {
-                $scope.load(post("/TAMS/ReCashupDeclaration/GetList", { plazaID: 0, parameterList: $("#ddlFromDate").val() + "_" + $("#ddlToDate").val() }));
-            };
-        });
-    });
-
-    // The float assign list's Search button (ng-click tokenAssignDataSearch): the floats between
-    // #ddlFromDate and #ddlToDate into the page's grid.
-    $(document).on("click", "button[ng-click^='tokenAssignDataSearch']", function () {
-        var scope = window.angular && window.angular.element(document.getElementById("viewGridData")).scope();
-        var rows = post("/TAMS/FloatAssign/GetList", { plazaID: 0, parameterList: $("#ddlFromDate").val() + "_" + $("#ddlToDate").val() });
-        if (scope && scope.reloadData) {
-            scope.reloadData(rows);
-        }
-    });
-
-    // The Bleed-off page's grid app, when the page has not made it through CustomizeGrid.
-    $(function () {
-        if ($("[ng-app=uigridCustomize]").length && !grids.uigridCustomize) {
-            gridApp("uigridCustomize", "CustomizeCtrl");
-        }
     /* ---------- validation ---------- */
 
     // Fails when a filled-in name holds no letter (only digits).
@@ -2899,3 +2607,298 @@ function SaveFastagLayout() {
     window.GetTransactionDetailFromExportedPath = GetTransactionDetailFromExportedPath;
 })(window, window.jQuery);
 // ---- end FasTag ----
+
+// ---- TAMS ----
+// Helpers of the TAMS screens (floats, bank transactions, cash-up, day and month close) that
+// neither their views nor the common part above define. A function a view defines for itself
+// keeps precedence: a name is only filled in when it is still free.
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsTamsLoaded) {
+        return;
+    }
+    window.tmsTamsLoaded = true;
+
+    function define(name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    }
+
+    function parse(text) {
+        try {
+            return JSON.parse(text);
+        } catch (e) {
+            return text;
+        }
+    }
+
+    // Synchronous POST; answers the parsed JSON (or the text when it is not JSON).
+    function post(url, data) {
+        var result = null;
+        $.ajax({ type: "POST", url: url, data: data || {}, dataType: "text", async: false,
+            success: function (text) { result = parse(text); } });
+        return result;
+    }
+
+    function firstOf(answer) {
+        return $.isArray(answer) ? answer[0] : answer;
+    }
+
+    function rowsOf(data) {
+        var rows = typeof data === "string" ? parse(data) : data;
+        return $.isArray(rows) ? rows : rows ? [rows] : [];
+    }
+
+    function showAnswer(answer, fallback) {
+        var a = firstOf(answer) || {};
+        if (a.status === "noright") {
+            Message("You do not have permission to perform this operation", "Warning", 5000);
+        } else {
+            Message(a.Message || fallback, a.status || "alert", 4000);
+        }
+        return String(a.status || "").toLowerCase() === "success";
+    }
+
+    // One record's detail: POST url with the record id, a second id, the table and the plaza.
+    define("GetDataSummary", function GetDataSummary(url, id, infoid, table, async, plazaID) {
+        return post(url, { id: id, infoid: infoid || 0, table: table || "", plazaID: plazaID || 0 });
+    });
+
+    // Saves a header and two detail lists in one call; answers 1 when saved, else 0.
+    define("SaveDataMultipleTable", function SaveDataMultipleTable(url, operationType, checkDupli, tableDataOne, tableDataTwo, tableDataThree) {
+        var answer = post(url, { operationType: operationType, checkDupli: checkDupli === true, tableDataOne: tableDataOne,
+            tableDataTwo: tableDataTwo || "[]", tableDataThree: tableDataThree || "[]" });
+        return showAnswer(answer, "Could not save the data") ? 1 : 0;
+    });
+
+    // The answer of a check call as text ("0", "1", ...).
+    define("FindExistValue", function FindExistValue(url, data) {
+        var answer = post(url, data);
+        return answer === null ? "" : String(answer);
+    });
+
+    // Fills a drop-down from url: rows of {Value, Text} or {index, value}; first item -SELECT- (0).
+    define("BindDropDown", function BindDropDown(target, url, data, async, keepValue) {
+        var $ctl = $("#" + target), old = $ctl.val();
+        var rows = rowsOf(post(url, typeof data === "string" ? { columnName: data } : data));
+        $ctl.empty().append($("<option></option>").val("0").text("-SELECT-"));
+        $.each(rows, function (i, row) {
+            $ctl.append($("<option></option>").val(row.Value !== undefined ? row.Value : row.index).text(row.Text !== undefined ? row.Text : row.value));
+        });
+        if (keepValue === true && old) {
+            $ctl.val(old);
+        }
+    });
+
+    // Header of a list page (2) or of its add/edit form (1).
+    define("PageHeaderTitle", function PageHeaderTitle(mode) {
+        $("#btnAddData, #HeaderButton input[type=search]").toggle(mode != 1);
+        $("#btnBackToList").toggle(mode == 1);
+    });
+
+    // The current month (yyyy-MM) into month inputs.
+    define("SetCurrentMonthToControl", function SetCurrentMonthToControl(controls) {
+        var now = new Date(), month = now.getFullYear() + "-" + ("0" + (now.getMonth() + 1)).slice(-2);
+        $.each(controls || [], function (i, id) {
+            $("#" + id).val($("#" + id).attr("type") === "date" ? month + "-01" : month);
+        });
+    });
+
+    // The staff configuration of a plaza, kept for the float assign form.
+    define("GetOperationConfigDetail", function GetOperationConfigDetail(plazaID) {
+        window.operationConfigDetail = rowsOf(post("/TAMS/FloatAssign/GetOperationConfigDetail", { plazaID: plazaID || 0 }));
+        return window.operationConfigDetail;
+    });
+
+    // The float assign panels: 1 shows the users' float list, 0 clears it.
+    define("ShowTokenAssignList", function ShowTokenAssignList(mode) {
+        $("#divTokenUserDetail, #divTokenAssignList").toggle(mode == 1);
+        if (mode != 1) {
+            $("#tblTokenUserDetail tr:gt(0)").remove();
+        }
+    });
+
+    // One line of denomination inputs for a float (shares the denomination renderer below).
+    define("TokenDemominationSingLine", function TokenDemominationSingLine() {
+        window.ShowDenomination("#divTokenDenomination");
+    });
+
+    // Denomination inputs (name ShortName_ID_CurrencyTypeID_CurrencyType, id txt_ID_value) into
+    // #divWidthdrawlDenomination and the plaza's counts (td of the same name) into
+    // #divPlazaDenomination; the entered total goes to #lblDinominationTotal.
+    define("ShowDenomination", function ShowDenomination(container) {
+        var rows = rowsOf(post("/TAMS/BankTransaction/GetDenominationDetail", { checkLActive: 1 }));
+        var inputs = "<table><tr><td>Denomination</td><td>Count</td><td>Amount</td></tr>", plaza = "<table><tr>";
+        $.each(rows, function (i, d) {
+            var name = d.ShortName + "_" + d.ID + "_" + d.CurrencyTypeID + "_" + d.CurrencyType;
+            inputs += "<tr><td>" + d.ShortName + "</td><td><input type='text' class='txtDenomination' name='" + name + "' id='txt_" + d.ID + "_" + d.CurrencyValue
+                + "' value='' /></td><td class='lblDenominationAmount' id='amt_" + d.ID + "'>0</td></tr>";
+            plaza += "<td name='" + name + "' id='td_" + d.ID + "_" + d.CurrencyValue + "'></td>";
+        });
+        $(container || "#divWidthdrawlDenomination").html(inputs + "<tr><td>Total</td><td></td><td id='lblDinominationTotal' class='lblDinominationTotal'>0</td></tr></table>");
+        $("#divPlazaDenomination").html(plaza + "</tr></table>");
+    });
+
+    define("ShowCurrencyDenomination", function ShowCurrencyDenomination() {
+        window.ShowDenomination("#divWidthdrawlDenomination");
+    });
+
+    $(document).on("keyup change", ".txtDenomination", function () {
+        var total = 0;
+        $(".txtDenomination").each(function () {
+            var value = parseInt(this.id.split("_")[2], 10) * (parseInt(this.value, 10) || 0);
+            $("#amt_" + this.id.split("_")[1]).text(value);
+            total += value;
+        });
+        $("#lblDinominationTotal").text(total);
+    });
+
+    // The current balance denominations of a source (JSON text for the view's BindDenomination).
+    define("GetDenomination", function GetDenomination(sourceID) {
+        var text = "[]";
+        $.ajax({ type: "POST", url: "/TAMS/BankTransaction/GetDenominationforBind", data: { sourceID: sourceID || 0 }, dataType: "text", async: false,
+            success: function (t) { text = t || "[]"; } });
+        return text;
+    });
+
+    // The denominations of an earlier cash-up into the denomination inputs.
+    define("GetCurrencyDenomination", function GetCurrencyDenomination(url, value) {
+        $.each(rowsOf(post(url, { value: value })), function (i, d) {
+            $(".txtDenomination[name*='_" + d.DeniminationID + "_']").val(d.Count).trigger("change");
+        });
+    });
+
+    // Vault users of the plaza into a drop-down (value UserInfoID_UserID).
+    define("BindVoultAssignDDL", function BindVoultAssignDDL(target) {
+        var $ctl = $("#" + target).empty().append($("<option></option>").val("0").text("-SELECT-"));
+        $.each(rowsOf(post("/TAMS/BankTransaction/FillVaultAssignDDL", { plazaID: 0 })), function (i, u) {
+            $ctl.append($("<option></option>").val(u.UserInfoID + "_" + u.UserID).text(u.Name));
+        });
+    });
+
+    define("SaveCountryLayout", function SaveCountryLayout() {
+        if (typeof window.SaveUILayout === "function") {
+            window.SaveUILayout("Country");
+        }
+    });
+
+    // Posts the operation configuration rows (single-quoted JSON, as the controller strips double quotes).
+    define("SaveOperations", function SaveOperations(url, operationType, checkDupli, jsonData) {
+        var answer = post(url, { operationType: operationType, checkDupli: checkDupli === true, jsonData: String(jsonData).replace(/"/g, "'"), jsonDataPlaza: "" });
+        return showAnswer(answer, "Could not save the configuration") ? 1 : 0;
+    });
+
+    define("GenerateReport", function GenerateReport(reportName) {
+        Message("Report " + reportName + " is not available.", "alert", 4000);
+        return "";
+    });
+
+    // The cash-up list (grid of the page's uigridApp).
+    define("BindGridview", function BindGridview(records, hideColumns) {
+        if (typeof window.FetchGridData === "function") {
+            window.FetchGridData("/TAMS/ManualCashup/GetList", hideColumns, false, false);
+        }
+    });
+
+    // Small grid apps of the TAMS pages that are not list pages of uigridApp: each holds rows,
+    // search filtering, selection and the page's own actions on the selected date.
+    var grids = {};
+
+    function gridApp(moduleName, controllerName, extend) {
+        if (!window.angular || grids[moduleName]) {
+            return grids[moduleName];
+        }
+        var state = grids[moduleName] = { rows: [], hide: [0], scope: null };
+        window.angular.module(moduleName, ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns", "ui.grid.resizeColumns", "ui.grid.selection"])
+            .controller(controllerName, ["$scope", "$filter", function ($scope, $filter) {
+                state.scope = state.scope || $scope;
+                $scope.searchText = "";
+                $scope.gridOptions = { paginationPageSizes: [10, 25, 75], paginationPageSize: 10, enableRowSelection: true, data: [], columnDefs: [],
+                    onRegisterApi: function (api) { $scope.gridApi = api; } };
+                $scope.load = function (rows) {
+                    rows = rowsOf(rows);
+                    $scope.users = rows;
+                    $scope.gridOptions.columnDefs = $.map(Object.keys(rows[0] || {}), function (key, i) {
+                        return { field: key, visible: $.inArray(i + 1, state.hide) < 0 };
+                    });
+                    $scope.gridOptions.data = rows;
+                };
+                $scope.refreshData = function () {
+                    $scope.gridOptions.data = $filter("filter")($scope.users || [], $scope.searchText);
+                };
+                $scope.ShowCloseTollPlaza = function (plazaID, url, hideColumns) {
+                    state.hide = hideColumns || [0];
+                    $scope.load(post(url + "/?plazaID=" + encodeURIComponent(plazaID)));
+                };
+                $scope.load(state.rows);
+                if (extend) {
+                    extend($scope);
+                }
+            }]);
+        return state;
+    }
+
+    function showGrid(moduleName, controllerName, data, hideColumns, extend) {
+        var state = gridApp(moduleName, controllerName, extend);
+        if (state) {
+            state.rows = rowsOf(data);
+            state.hide = hideColumns || [0];
+            if (state.scope) {
+                state.scope.load(state.rows);
+                state.scope.$evalAsync();
+            }
+        }
+    }
+
+    // Day consolidate, day close and month close act on the date in #ddlDate.
+    function closingActions($scope) {
+        var run = function (url) {
+            var answer = post(url, { selectedDate: $("#ddlDate").val() });
+            if (showAnswer(answer, "Please try later.")) {
+                $scope.refreshDataSearch(url.indexOf("MonthClose") >= 0 ? 4 : 3);
+            }
+        };
+        $scope.refreshDataSearch = function (mode) {
+            $scope.load(post(mode == 4 ? "/TAMS/MonthClose/GetList" : "/TAMS/DayConsolidate/GetList", { selectedDate: $("#ddlDate").val() }));
+        };
+        $scope.UpdateDayConsolidate = function () { run("/TAMS/DayConsolidate/UpdateDayConsolidate"); };
+        $scope.UpdateDayDeConsolidate = function () { run("/TAMS/DayConsolidate/UpdateDayDeConsolidate"); };
+        $scope.UpdateDayCloser = function () { run("/TAMS/DayCloser/UpdateDayCloser"); };
+        $scope.UpdateMonthCloser = function () { run("/TAMS/MonthClose/UpdateMonthCloser"); };
+    }
+
+    define("GridWithMultiselection", function GridWithMultiselection(data, hideColumns) {
+        showGrid("uigridMultiselect", "MultiselectCtrl", data, hideColumns, closingActions);
+    });
+
+    define("CustomizeGrid", function CustomizeGrid(data, hideColumns) {
+        showGrid("uigridCustomize", "CustomizeCtrl", data, hideColumns);
+    });
+
+    define("BindReCashupGridView", function BindReCashupGridView(data, hideColumns) {
+        showGrid("uigridAppCashup", "uigridCtrlcash", data, hideColumns, function ($scope) {
+            $scope.refreshDatacashup = $scope.refreshData;
+            $scope.recashupDataSearch = function () {
+                $scope.load(post("/TAMS/ReCashupDeclaration/GetList", { plazaID: 0, parameterList: $("#ddlFromDate").val() + "_" + $("#ddlToDate").val() }));
+            };
+        });
+    });
+
+    // The float assign list's Search button (ng-click tokenAssignDataSearch): the floats between
+    // #ddlFromDate and #ddlToDate into the page's grid.
+    $(document).on("click", "button[ng-click^='tokenAssignDataSearch']", function () {
+        var scope = window.angular && window.angular.element(document.getElementById("viewGridData")).scope();
+        var rows = post("/TAMS/FloatAssign/GetList", { plazaID: 0, parameterList: $("#ddlFromDate").val() + "_" + $("#ddlToDate").val() });
+        if (scope && scope.reloadData) {
+            scope.reloadData(rows);
+        }
+    });
+
+    // The Bleed-off page's grid app, when the page has not made it through CustomizeGrid.
+    $(function () {
+        if ($("[ng-app=uigridCustomize]").length && !grids.uigridCustomize) {
+            gridApp("uigridCustomize", "CustomizeCtrl");
+        }
+    });
+})(window, window.jQuery);
