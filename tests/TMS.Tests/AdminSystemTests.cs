@@ -226,7 +226,7 @@ namespace TMS.Tests
         public async Task GeneralParameter_NationalHighwayTogglesThePage69()
         {
             HttpClient client = await Open("/Admin/GeneralParameter");
-            string json = "{\"ID\":7,\"Description\":\"National highway rights: 1 honours user permissions in menus\",\"DefaultValue\":\"{0}\",\"ModuleID\":2,\"Active\":1}";
+            string json = "{\"ID\":7,\"Description\":\"National highway rights: 1 honours user permissions in menus\",\"DefaultValue\":\"{0}\",\"ModuleID\":3,\"Active\":1}";
             await AppFactory.Post(client, "/Admin/GeneralParameter/SaveUpdateGeneralParameter", "operationType", "2", "jsonData", json.Replace("{0}", "0"), "jsonDataPlaza", "", "checkDupli", "false");
             Assert.Equal(0, Scalar("SELECT Active FROM mmodulespage WHERE PageID = 69"));
             await AppFactory.Post(client, "/Admin/GeneralParameter/SaveUpdateGeneralParameter", "operationType", "2", "jsonData", json.Replace("{0}", "1"), "jsonDataPlaza", "", "checkDupli", "false");

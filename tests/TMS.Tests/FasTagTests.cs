@@ -373,7 +373,7 @@ namespace TMS.Tests
         public async Task SIAudit_ProcessModeList_ListsActiveModesOnly()
         {
             AppFactory.Sql("DELETE FROM mtollxperttabletype WHERE MTTTID IN (934001, 934002)");
-            AppFactory.Sql("INSERT INTO mtollxperttabletype (MTTTID, TypeID, Description, Active, IsApproved) VALUES (934001, 34, 'FT test mode on', 1, 1), (934002, 34, 'FT test mode off', 0, 1)");
+            AppFactory.Sql("INSERT INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, Active, IsApproved) VALUES (934001, 34, 'FT test mode on', 'ON', 1, 1), (934002, 34, 'FT test mode off', 'OFF', 0, 1)");
             HttpClient client = await SignInFasTag();
             await client.GetAsync("/FasTag/SOLRIVIOManualSIAudit");
             // As BindComboDataAudit of the page asks for the process modes.
