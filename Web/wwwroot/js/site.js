@@ -315,7 +315,8 @@
     /* ---------- page frame: menu, page name, session ---------- */
 
     // Renders the current module's pages into #divSidebarMenu, grouped by group name in the order given.
-    function LoadSidebarMenu() {
+    function LoadSidebarMenu(reload) {
+        if (reload) { sidebarRows = null; sidebarRequest = null; } // the session's module changed: read the menu again
         getSidebarRows(function (rows) {
             var $menu = $("#divSidebarMenu").empty(), groups = [], byName = {}, here = normUrl(window.location.pathname);
             $.each(rows, function (i, row) {
