@@ -1775,6 +1775,31 @@ function ExpandSidebar() {
             window[name] = fn;
         }
     });
+
+    // The report grid of the WIM overload detail screen (ng-app "uigridTransaction", controller
+    // "TransactionCtrl"): searchText/refreshData filter, reloadData shows the report's rows, export
+    // saves them. A view that defines this module itself replaces it.
+    if (window.angular) {
+        window.angular.module("uigridTransaction", ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns", "ui.grid.resizeColumns"])
+            .controller("TransactionCtrl", ["$scope", "$filter", function ($scope, $filter) {
+                $scope.searchText = "";
+                $scope.users = [];
+                $scope.gridOptions = { paginationPageSizes: [10, 25, 75], paginationPageSize: 10, enableSorting: true, columnDefs: [], data: [] };
+                $scope.refreshData = function () {
+                    $scope.gridOptions.data = $filter("filter")($scope.users, $scope.searchText);
+                };
+                $scope.reloadData = function (rows) {
+                    $scope.users = $.isArray(rows) ? rows : [];
+                    $scope.gridOptions.columnDefs = $scope.users.length ? $.map(Object.keys($scope.users[0]), function (c) { return { field: c, minWidth: 110 }; }) : [];
+                    $scope.gridOptions.data = $scope.users;
+                    $scope.$evalAsync();
+                };
+                $scope.export = function () {
+                    if ($scope.gridOptions.data.length) { saveCsv($("#heading").text() || "Report", rowsToCsv($scope.gridOptions.data)); }
+                    else { Message("No record found", "alert"); }
+                };
+            }]);
+    }
 })(window, window.jQuery);
 // ---- POSInventory ----
 // Puts the page's smart-card reader into the given mode (2: read a card number for a search).
