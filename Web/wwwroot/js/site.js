@@ -447,7 +447,8 @@
 
     // Fails with msg when the control's value is empty or only spaces.
     function RequiredValue(target, msg) {
-        return trim(ctl(target).val() || "") === "" ? fail(target, msg) : true;
+        var $control = ctl(target); // a control the page does not have is not checked (report filters name some)
+        return $control.length && trim($control.val() || "") === "" ? fail(target, msg) : true;
     }
 
     // Fails with msg when a filled-in value consists only of spaces.
