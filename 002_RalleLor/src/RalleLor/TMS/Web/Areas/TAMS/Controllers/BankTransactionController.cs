@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.CommonLibrary;
-using RalleLor.TMS.CommonLibrary.Admin.Controllers;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
