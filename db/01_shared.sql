@@ -1218,3 +1218,11 @@ ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditUserInfoID INT NULL;
 DROP TABLE IF EXISTS tollxperttabletype;
 CREATE OR REPLACE VIEW tollxperttabletype AS SELECT MTTTID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, ImagePath, TypeName,
   Value, IsApproved, AddedBy, AddedDate, ModifyBy, ModifyDate, ApprovedBy, ApprovedDate FROM mtollxperttabletype;
+-- Reporting: type values both reporting parts' filters list: operation type (TypeID 29, the
+-- report screens' ddlOperationType) and report grouping (TypeID 32, AVC accuracy group wise).
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
+  (2901, 29, 1, 'Lane transactions', 'LANE', 'Operation type', 1, 1, 0, 1),
+  (2902, 29, 2, 'Validated transactions', 'VAL', 'Operation type', 1, 1, 0, 1),
+  (2903, 29, 3, 'Audited transactions', 'AUD', 'Operation type', 1, 1, 0, 1),
+  (3201, 32, 1, 'Class wise', 'CLS', 'Report group', 1, 1, 0, 1),
+  (3202, 32, 2, 'Sub-class wise', 'SCLS', 'Report group', 1, 1, 0, 1);

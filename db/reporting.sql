@@ -968,6 +968,11 @@ BEGIN
   ORDER BY MIN(lt.WIMWeight * 100 / tc.MaxWeight);
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  -- Table3: the filter under the names the Excel sheet reads (this report takes no lane, shift,
+  -- user, operation type or direction filter: all of each).
+  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS TODATEPAR,
+         'All' AS LANEIDPAR, 'All' AS SHIFTPAR, 'All' AS USERIDPAR, 'All' AS VALIDATEPAR, 'All' AS DirectionName,
+         DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS GenerateDatetime;
 END //
 
 -- Class-wise traffic with its split by payment.
@@ -1218,7 +1223,19 @@ BEGIN
   GROUP BY lt.TCSubClassID, tc.SubClassName
   ORDER BY lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  -- Table2: the filter under the names the Excel sheet reads (this report takes no lane, shift
+  -- or operation type filter: all of each).
+  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS TODATEPAR,
+         'All' AS LANEIDPAR, 'All' AS SHIFTPAR, 'All' AS Validate, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime;
+  -- Table3: accuracy over the period: fixed reader (tag class read), hand-held reader (HHM class)
+  -- and FASTag payments without a tag read (manual, AVC class), each against the collector's class.
+  SELECT ROUND(SUM(IFNULL(lt.TAGAVCID, 0) > 0 AND lt.TAGAVCID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.TAGAVCID, 0) > 0), 0), 2) AS TotalFixedRFIDaccuracy,
+         ROUND(SUM(lt.HHMClassID > 0 AND lt.HHMClassID = lt.TCSubClassID) * 100 / NULLIF(SUM(lt.HHMClassID > 0), 0), 2) AS TotalHHRAccuracy,
+         ROUND(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = '' AND lt.AVCClassID = lt.TCSubClassID) * 100
+               / NULLIF(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = ''), 0), 2) AS TotalManualFasTagTxnAccuracy,
+         NULL AS TotalCRIMSAccuracy
+  FROM lanetransactions lt
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
 END //
 
 -- Master transaction details: each transaction with its AVC and FASTag numbers and classes.
@@ -1459,3 +1476,12 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- Type values of the report viewer filters: hourly traffic operation type (TypeID 43) and WIM
+-- status (TypeID 53, Wimoverloaddetail's ddlWimStatus).
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
+  (4301, 43, 1, 'Traffic', 'TRF', 'Hourly report type', 1, 1, 0, 1),
+  (4302, 43, 2, 'Revenue', 'REV', 'Hourly report type', 1, 1, 0, 1),
+  (5301, 53, 1, 'All', 'ALL', 'WIM status', 1, 1, 0, 1),
+  (5302, 53, 2, 'Overloaded', 'OVL', 'WIM status', 1, 1, 0, 1),
+  (5303, 53, 3, 'Within limit', 'WL', 'WIM status', 1, 1, 0, 1);

@@ -10,6 +10,12 @@
 
 ALTER TABLE loginhistory ADD COLUMN IF NOT EXISTS AppType VARCHAR(20) NULL;
 ALTER TABLE loginhistory ADD COLUMN IF NOT EXISTS LaneID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS PlazaName VARCHAR(255) NULL;
+ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS PlazaAddress VARCHAR(255) NULL;
+ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS Phone VARCHAR(255) NULL;
+CREATE TABLE IF NOT EXISTS tms_mst_state (ID INT AUTO_INCREMENT PRIMARY KEY);
+ALTER TABLE tms_mst_state ADD COLUMN IF NOT EXISTS StateCode VARCHAR(255) NULL;
+ALTER TABLE tms_mst_state ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 
 
 CREATE TABLE IF NOT EXISTS plazaitemscurrentstock (CurrentStockID INT AUTO_INCREMENT PRIMARY KEY);
@@ -413,6 +419,14 @@ BEGIN
   FROM lanetransactions t
   WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY t.TCUserID, DATE(t.TDateTime) ORDER BY UserID, DATE(t.TDateTime);
+  -- Table1: the plaza heading (project, address, phone); Table2: the filter the sheet prints
+  -- (this report takes no direction, shift, operation type or class filter: all of each).
+  SELECT p.ProjectName, z.PlazaID, IFNULL(z.PlazaName, z.Description) AS PlazaName,
+         IFNULL(NULLIF(z.PlazaAddress, ''), z.Address) AS PlazaAddress, IFNULL(z.Phone, '') AS Phone
+  FROM mplazas z JOIN mprojects p ON p.ProjectID = z.ProjectID
+  WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PLAZAID, z.PlazaID) = 1 ORDER BY z.PlazaID;
+  SELECT DATE_FORMAT(DATE(FROMDATE), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(TODATE), '%d/%m/%Y') AS TODATE,
+         'All' AS DirectionName, 'All' AS Shift, 'All' AS Validate, 'All' AS vehicleClass;
 END //
 
 -- Collector performance: traffic per collector and day.
@@ -425,19 +439,45 @@ BEGIN
   FROM lanetransactions t
   WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY t.TCUserID, DATE(t.TDateTime) ORDER BY UserID, DATE(t.TDateTime);
+  -- Table1: the plaza heading (project, address, phone); Table2: the filter the sheet prints
+  -- (this report takes no direction, shift, operation type or class filter: all of each).
+  SELECT p.ProjectName, z.PlazaID, IFNULL(z.PlazaName, z.Description) AS PlazaName,
+         IFNULL(NULLIF(z.PlazaAddress, ''), z.Address) AS PlazaAddress, IFNULL(z.Phone, '') AS Phone
+  FROM mplazas z JOIN mprojects p ON p.ProjectID = z.ProjectID
+  WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PLAZAID, z.PlazaID) = 1 ORDER BY z.PlazaID;
+  SELECT DATE_FORMAT(DATE(FROMDATE), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(TODATE), '%d/%m/%Y') AS TODATE,
+         'All' AS DirectionName, 'All' AS Shift, 'All' AS Validate, 'All' AS vehicleClass;
 END //
 
 -- Vehicle numbers the collector entered against those the ANPR camera read, per day.
 DROP PROCEDURE IF EXISTS `USP_Reporting_VRN Analysis` //
 CREATE PROCEDURE `USP_Reporting_VRN Analysis`(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate, COUNT(*) AS TotalTransactions,
-         SUM(IF(IFNULL(t.VehicleNumber, '') <> '', 1, 0)) AS WithVRN,
-         SUM(IF(IFNULL(t.ANPRNumber, '') <> '' AND t.ANPRNumber = t.VehicleNumber, 1, 0)) AS ANPRMatched,
-         SUM(IF(IFNULL(t.ANPRNumber, '') <> '' AND t.ANPRNumber <> IFNULL(t.VehicleNumber, ''), 1, 0)) AS ANPRMismatched
+  -- Table: per known state code (the VRN's first two letters in tms_mst_state), how many entered
+  -- VRNs the ANPR camera read alike (CorrectVRN) and how many not (WrongVRN).
+  SELECT UPPER(LEFT(t.VehicleNumber, 2)) AS StateCode,
+         CAST(SUM(IF(IFNULL(t.ANPRNumber, '') = t.VehicleNumber, 1, 0)) AS SIGNED) AS CorrectVRN,
+         CAST(SUM(IF(IFNULL(t.ANPRNumber, '') = t.VehicleNumber, 0, 1)) AS SIGNED) AS WrongVRN
   FROM lanetransactions t
   WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
+    AND IFNULL(t.VehicleNumber, '') <> ''
+    AND EXISTS (SELECT 1 FROM tms_mst_state st WHERE st.Active = 1 AND UPPER(st.StateCode) = UPPER(LEFT(t.VehicleNumber, 2)))
+  GROUP BY UPPER(LEFT(t.VehicleNumber, 2)) ORDER BY StateCode;
+  -- Table1: VRNs whose first two letters are no known state code, all wrong.
+  SELECT UPPER(LEFT(t.VehicleNumber, 2)) AS StateCodeInValid, COUNT(*) AS WrongVRN
+  FROM lanetransactions t
+  WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+    AND IFNULL(t.VehicleNumber, '') <> ''
+    AND NOT EXISTS (SELECT 1 FROM tms_mst_state st WHERE st.Active = 1 AND UPPER(st.StateCode) = UPPER(LEFT(t.VehicleNumber, 2)))
+  GROUP BY UPPER(LEFT(t.VehicleNumber, 2)) ORDER BY StateCodeInValid;
+  -- Table2: the filter (the report takes no lane direction filter: all directions); Table3: the
+  -- plaza heading of the PDF (GenerateVrnAnalysisPdf).
+  SELECT DATE_FORMAT(DATE(Fromdate), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(ToDate), '%d/%m/%Y') AS TODATE,
+         'All' AS LaneDirection, DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS Generatedatetime;
+  SELECT z.PlazaID, p.ProjectName AS COMPANYNAME, IFNULL(z.PlazaName, z.Description) AS DESCRIPTION,
+         IFNULL(NULLIF(z.PlazaAddress, ''), z.Address) AS ADDRESS, '/images/logo.png' AS CompayLogoPath
+  FROM mplazas z JOIN mprojects p ON p.ProjectID = z.ProjectID
+  WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PlazaID, z.PlazaID) = 1 ORDER BY z.PlazaID;
 END //
 
 -- Violations raised at the lane, one row each, with whether the audit kept them.
@@ -477,6 +517,14 @@ BEGIN
   WHERE fn_rx_plaza(PlazaID, h.PlazaID) = 1 AND DATE(h.LoginTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
     AND (fn_rx_inlist(UserID, h.UserInfoID) = 1 OR fn_rx_inlist(UserID, h.UserID) = 1)
   ORDER BY h.LoginTime;
+  -- Table1: the plazas reported; Table2: the filter the sheet heading prints (the report takes
+  -- no shift filter, so every shift is in it).
+  SELECT z.PlazaID, z.Description AS PlazaName, z.PlazaCode, z.Address FROM mplazas z
+  WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PlazaID, z.PlazaID) = 1 ORDER BY z.PlazaID;
+  SELECT DATE_FORMAT(DATE(FROMDATE), '%d/%m/%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(TODATE), '%d/%m/%Y') AS TODATEPAR,
+         IF(fn_rx_inlist(UserID, '-1') = 1, 'All', IFNULL((SELECT GROUP_CONCAT(u.UserID ORDER BY u.UserID SEPARATOR ', ')
+            FROM muserinfo u WHERE fn_rx_inlist(UserID, u.UserInfoID) = 1 OR fn_rx_inlist(UserID, u.UserID) = 1), UserID)) AS USERIDPAR,
+         'All' AS SHIFTPAR, DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS GenerateDatetime;
 END //
 
 -- Spares consumed by lane faults in the period.
@@ -533,6 +581,11 @@ BEGIN
   FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID
   WHERE fn_rx_plaza(PlazaID, s.PlazaID) = 1 AND DATE(s.AddedDate) BETWEEN DATE(FromDate) AND DATE(ToDate)
   ORDER BY s.AddedDate, s.MTTHID;
+  -- Table1: the plazas reported; Table2: when and for which period (the sheet heading).
+  SELECT z.PlazaID, z.Description AS PlazaName, z.PlazaCode, z.Address FROM mplazas z
+  WHERE z.ProjectID = IFNULL(NULLIF(projectId, ''), 1) AND fn_rx_plaza(PlazaID, z.PlazaID) = 1 ORDER BY z.PlazaID;
+  SELECT DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS GenerateDatetime, DATE_FORMAT(DATE(FromDate), '%d/%m/%Y') AS FromDate,
+         DATE_FORMAT(DATE(ToDate), '%d/%m/%Y') AS ToDate;
 END //
 
 -- Equipment down time per lane and equipment in the period.

@@ -180,7 +180,8 @@ namespace TMS.Tests
         [InlineData("USP_Reporting_SameVehiclesExempted", "ReportType", "2", "\"VehicleNumber\":\"RX02\"")]
         [InlineData("USP_Reporting_TC_Performance_Revenue", "X", "0", "\"UserID\":\"rxtc1\",\"TransactionDate\":\"10/02/2020\",\"CashRevenue\":100.00")]
         [InlineData("USP_Reporting_TC_Performance_traffic", "X", "0", "\"UserID\":\"rxtc2\",\"TransactionDate\":\"10/02/2020\",\"CashTraffic\":1,\"FASTagTraffic\":0,\"ExemptTraffic\":1")]
-        [InlineData("`USP_Reporting_VRN Analysis`", "X", "0", "\"WithVRN\":3")]
+        [InlineData("USP_Reporting_TC_Performance_Revenue", "X", "0", "\"Table2\":[{\"FROMDATE\":\"10/02/2020\",\"TODATE\":\"11/02/2020\"")]
+        [InlineData("`USP_Reporting_VRN Analysis`", "X", "0", "\"StateCodeInValid\":\"RX\",\"WrongVRN\":5}],\"Table2\":[{\"FROMDATE\":\"10/02/2020\"")]
         [InlineData("USP_Reporting_ViolationInvokeTransactionReport", "X", "0", "\"TransactionNumber\":911000004")]
         [InlineData("USP_Reporting_WIMOverloadDeniedReport", "X", "0", "\"Weight\":9000")]
         [InlineData("USP_Reporting_ETC_TrafficRevenueReconciliation", "X", "0", "\"BankRevenue\":200.00")]
@@ -214,6 +215,7 @@ namespace TMS.Tests
             Assert.Contains("\"Balance\":6", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_EquipInventory_Report", p)));
             Assert.Contains("\"SerialNo\":\"RXSN1\",\"Status\":\"Issued\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_SpareStatus_Report", p)));
             Assert.Contains("\"Closing\":6", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_ItemMovement_Report", p)));
+            Assert.Contains("\"FromDate\":\"10/02/2020\",\"ToDate\":\"11/02/2020\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_ItemMovement_Report", p)));
         }
 
         [Fact]
@@ -224,6 +226,7 @@ namespace TMS.Tests
             HttpClient client = await app.SignIn();
             string logins = await AppFactory.Post(client, "/Reporting/LogReport/SearchLoginData", Report("LoginLogout", "UserID", "0"));
             Assert.Contains("\"Duration\":\"01:15:00\"", logins);
+            Assert.Contains("\"FROMDATEPAR\":\"10/02/2020\",\"TODATEPAR\":\"11/02/2020\",\"USERIDPAR\":\"All\"", logins);
             // The user log query (af.pif) is hidden SQL and has no value here.
             string log = await AppFactory.Post(client, "/Reporting/LogReport/GetList", "fromDate", "2020-02-10", "toDate", "2020-02-11");
             Assert.Contains("\"status\": \"alert\"", log);
