@@ -520,7 +520,7 @@ namespace AspNetCore
 
         switch (OperationType) {
             case 1: { jsonData = ""{'Description':'"" + incidentName + ""','ShortDescription':'"" + shortName + ""','Active':'"" + status + ""','IsScreenDisplay':'"" + display + ""','IsFastagRevenue':'"" + fastag + ""','MIAFRTypedID':'"" + typeId + ""','ReconReasonCode':'"" + reasonCode + ""','IncidentColour':'"" + colour + ""','IncidnetTypeID':"" + incidentTypeId[0] + "",'MTTTID");
-            WriteLiteral(@""":"" + incidentTypeId[1] + "" }""; break; }
+            WriteLiteral(@"':"" + incidentTypeId[1] + "" }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == incidentName.toUpperCase().trim()) { checkDupli = false }

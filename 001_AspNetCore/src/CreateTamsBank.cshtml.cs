@@ -428,7 +428,7 @@ namespace AspNetCore
         var MTTTBAID = ($(""#ddlAccountType"").val().split(""-"")[1] == null) ? 0 : parseInt($(""#ddlAccountType"").val().split(""-"")[1]);
         var bc = parseInt($(""#ddlType"").val().split(""-"")[1]);
         var accountNo = $(""#txtAccountNo"").val();
-        var accountLimit = ($");
+        var accountLimit = ($(");
             // Empty limit, opening or current balance is sent as 0; anything else has runs of
             // whitespace folded to one space and the ends trimmed, so "  1500 " is sent as "1500".
             // The project and plaza IDs are read back from the "plaza_<ProjectID>_<PlazaID>" class

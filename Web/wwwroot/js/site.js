@@ -1899,6 +1899,11 @@ function SaveFastagLayout() {
     SaveUILayout(htmlData, 1);
 }
 
+// Page names the City form passes to BindDDL (the server's "state" list) and to its layout calls (form "CityForm").
+if (typeof window.PageName === "undefined") {
+    window.PageName = { State: "state", City: "City" };
+}
+
 // ---- ReportingExcel ----
 /*
  * Excel export of the reporting screens: a report answer (a serialized DataSet, a row array or
