@@ -1387,6 +1387,14 @@
     define("validFareName", function (target, msg, e) { return allowChars(target, msg, e, /[A-Za-z0-9 \-]/); });
     define("EncodeHtml", esc);
 
+    // Remove rights (Admin/User/Remove) loads the select2 plugin from a CDN; where that cannot be
+    // reached the user list stays a plain select instead of stopping the page's ready code.
+    $(function () {
+        if (!$.fn.select2) {
+            $.fn.select2 = function () { return this; };
+        }
+    });
+
     /* ---------- dates ---------- */
 
     // A rights date may not lie before today: an empty or earlier date becomes today.
