@@ -22,8 +22,21 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public virtual int LaneID { get; set; }
         public virtual string LaneName { get; set; }
         public virtual int ShiftID { get; set; }
-        public virtual DateTime? TDateTime { get; set; }
+        public virtual System.DateTime? TDateTime { get; set; }
         public virtual string TransactionDateTime { get; set; }
+        public virtual string DateTime { get; set; }
+        public virtual string ADateTime { get; set; }
+        public virtual string Lane { get; set; }
+        public virtual string ShiftsType { get; set; }
+        public virtual string ClassName { get; set; }
+        public virtual string AVCClassName { get; set; }
+        public virtual string AuditClass { get; set; }
+        public virtual string TagClass { get; set; }
+        public virtual string AuditPaymentMeans { get; set; }
+        public virtual string AuditUser { get; set; }
+        public virtual string SolrivioVehNo { get; set; }
+        public virtual string AnprVehNo { get; set; }
+        public virtual decimal TotalPaidAmount { get; set; }
         public virtual int ClassID { get; set; }
         public virtual int SubClassID { get; set; }
         public virtual string SubClassName { get; set; }
@@ -139,19 +152,20 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     }
 
     /// <summary>
-    /// One day of a revert-all run: date, lane and number of transactions reverted.
+    /// One shift of a revert-all run: the day, the (upper-cased) toll collector and the shift.
+    /// Manual cash-up (TAMS) refuses a declaration while its user's shift is in this list.
     /// </summary>
     public class RevertAllData
     {
-        public RevertAllData(DateTime date, string lane, int count)
+        public RevertAllData(DateTime tDateTime, string tcUserID, int shiftId)
         {
-            Date = date;
-            Lane = lane;
-            Count = count;
+            TDateTime = tDateTime;
+            TCuserID = tcUserID;
+            ShiftId = shiftId;
         }
 
-        public DateTime Date { get; set; }
-        public string Lane { get; set; }
-        public int Count { get; set; }
+        public DateTime TDateTime { get; set; }
+        public string TCuserID { get; set; }
+        public int ShiftId { get; set; }
     }
 }

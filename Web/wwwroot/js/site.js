@@ -315,7 +315,8 @@
     /* ---------- page frame: menu, page name, session ---------- */
 
     // Renders the current module's pages into #divSidebarMenu, grouped by group name in the order given.
-    function LoadSidebarMenu() {
+    function LoadSidebarMenu(reload) {
+        if (reload) { sidebarRows = null; sidebarRequest = null; } // the session's module changed: read the menu again
         getSidebarRows(function (rows) {
             var $menu = $("#divSidebarMenu").empty(), groups = [], byName = {}, here = normUrl(window.location.pathname);
             $.each(rows, function (i, row) {
@@ -446,7 +447,8 @@
 
     // Fails with msg when the control's value is empty or only spaces.
     function RequiredValue(target, msg) {
-        return trim(ctl(target).val() || "") === "" ? fail(target, msg) : true;
+        var $control = ctl(target); // a control the page does not have is not checked (report filters name some)
+        return $control.length && trim($control.val() || "") === "" ? fail(target, msg) : true;
     }
 
     // Fails with msg when a filled-in value consists only of spaces.
@@ -1782,6 +1784,31 @@ function ExpandSidebar() {
             window[name] = fn;
         }
     });
+
+    // The report grid of the WIM overload detail screen (ng-app "uigridTransaction", controller
+    // "TransactionCtrl"): searchText/refreshData filter, reloadData shows the report's rows, export
+    // saves them. A view that defines this module itself replaces it.
+    if (window.angular) {
+        window.angular.module("uigridTransaction", ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns", "ui.grid.resizeColumns"])
+            .controller("TransactionCtrl", ["$scope", "$filter", function ($scope, $filter) {
+                $scope.searchText = "";
+                $scope.users = [];
+                $scope.gridOptions = { paginationPageSizes: [10, 25, 75], paginationPageSize: 10, enableSorting: true, columnDefs: [], data: [] };
+                $scope.refreshData = function () {
+                    $scope.gridOptions.data = $filter("filter")($scope.users, $scope.searchText);
+                };
+                $scope.reloadData = function (rows) {
+                    $scope.users = $.isArray(rows) ? rows : [];
+                    $scope.gridOptions.columnDefs = $scope.users.length ? $.map(Object.keys($scope.users[0]), function (c) { return { field: c, minWidth: 110 }; }) : [];
+                    $scope.gridOptions.data = $scope.users;
+                    $scope.$evalAsync();
+                };
+                $scope.export = function () {
+                    if ($scope.gridOptions.data.length) { saveCsv($("#heading").text() || "Report", rowsToCsv($scope.gridOptions.data)); }
+                    else { Message("No record found", "alert"); }
+                };
+            }]);
+    }
 })(window, window.jQuery);
 // ---- POSInventory ----
 // Puts the page's smart-card reader into the given mode (2: read a card number for a search).
@@ -2295,3 +2322,623 @@ if (typeof window.PageName === "undefined") {
     });
 })(window, window.jQuery);
 // ---- end ReportingExcel ----
+// ---- Configuration ----
+// Page functions that the Configuration screens (issue 5) call and no file defines. Guarded like
+// the blocks above, and each function is set only when nothing defines it yet, so a view's own
+// function wins.
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsConfigurationLoaded) {
+        return;
+    }
+    window.tmsConfigurationLoaded = true;
+
+    var versionCache = null;
+
+    function ctl(target) {
+        return typeof target === "string" ? $("#" + target) : $(target);
+    }
+
+    function fail(target, msg) {
+        Message(msg, "Alert", 3000);
+        ctl(target).focus();
+        return false;
+    }
+
+    // During a key event lets only characters that pass the test through (msg shown when one is
+    // blocked); without a key event strips the characters that fail it from the value.
+    function charFilter(target, msg, e, test) {
+        var ev = e || window.event;
+        if (ev && /^key/.test(ev.type)) {
+            var code = ev.which || ev.keyCode || 0;
+            if (code === 0 || code === 8 || code === 9 || code === 13 || ev.ctrlKey || ev.metaKey || ev.altKey || (ev.key && ev.key.length > 1)) {
+                return true;
+            }
+            var ch = ev.key && ev.key.length === 1 ? ev.key : String.fromCharCode(code);
+            if (test.test(ch)) {
+                return true;
+            }
+            ev.preventDefault();
+            if (msg) {
+                Message(msg, "", 2000);
+            }
+            return false;
+        }
+        var $c = ctl(target), value = String($c.val() || "");
+        var clean = $.map(value.split(""), function (ch) { return test.test(ch) ? ch : null; }).join("");
+        if (clean === value) {
+            return true;
+        }
+        $c.val(clean);
+        return msg ? fail(target, msg) : false;
+    }
+
+    // Compares two dotted versions ("1.10.2" > "1.9"); negative, 0 or positive.
+    function compareVersions(a, b) {
+        var x = String(a).split("."), y = String(b).split(".");
+        for (var i = 0; i < Math.max(x.length, y.length); i++) {
+            var d = (parseInt(x[i], 10) || 0) - (parseInt(y[i], 10) || 0);
+            if (d !== 0) {
+                return d;
+            }
+        }
+        return 0;
+    }
+
+    // The modules' current version (POST /Configuration/Modules/GetVersionDetail) as [{Version}];
+    // [{Version: ""}] when the server gives none.
+    function GetVersionDetailForPage() {
+        var list = null;
+        $.ajax({
+            type: "POST", url: "/Configuration/Modules/GetVersionDetail", dataType: "text", async: false,
+            success: function (text) {
+                try { list = JSON.parse(text); } catch (e) { list = null; }
+            }
+        });
+        versionCache = Array.isArray(list) && list.length ? list : [{ Version: "" }];
+        return versionCache;
+    }
+
+    // Fails with msg when the typed version is lower than the modules' current version.
+    function VersionValidate(target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        var previous = $.trim((versionCache || GetVersionDetailForPage())[0].Version || "");
+        if (value === "" || previous === "") {
+            return true;
+        }
+        return compareVersions(value, previous) < 0 ? fail(target, msg) : true;
+    }
+
+    // Receipt body descriptions and labels: letters, digits, spaces and &-:;/.,
+    function ValidateDesc(target, msg, e) {
+        return charFilter(target, msg, e, /[A-Za-z0-9 &\-:;\/.,]/);
+    }
+
+    // Receipt unit of measure: letters, spaces, $ and the rupee sign.
+    function ValidateUom(target, msg, e) {
+        return charFilter(target, msg, e, /[A-Za-z $\u20B9]/);
+    }
+
+    // Keypress filter of IP address fields: digits and dots.
+    function EnterOnlyIP(element, e) {
+        return charFilter(element, "", e, /[0-9.]/);
+    }
+
+    // Fails with msg (focus on focusId) when the first number is greater than the second;
+    // with mode 1 also when they are equal.
+    function CompareTwoNumber(first, second, msg, mode, focusId) {
+        var a = Number($.trim(first)), b = Number($.trim(second));
+        if ($.trim(first) === "" || $.trim(second) === "" || isNaN(a) || isNaN(b)) {
+            return true;
+        }
+        var bad = Number(mode) === 1 ? a >= b : a > b;
+        return bad ? fail(focusId || "", msg) : true;
+    }
+
+    // Shows one tab panel (element or id) of a tab strip, hides its sibling panels and moves the
+    // red underline to the clicked link's .tablink.
+    function openTab(evt, tab) {
+        var $tab = typeof tab === "string" ? $("#" + tab) : $(tab);
+        $tab.siblings(".role").hide();
+        $tab.show();
+        var $link = $(evt && evt.currentTarget);
+        $link.closest(".tab").find(".tablink").removeClass("w3-border-red");
+        $link.find(".tablink").addBack(".tablink").addClass("w3-border-red");
+    }
+
+    $.each({
+        GetVersionDetailForPage: GetVersionDetailForPage, VersionValidate: VersionValidate,
+        ValidateDesc: ValidateDesc, ValidateUom: ValidateUom, EnterOnlyIP: EnterOnlyIP,
+        CompareTwoNumber: CompareTwoNumber, openTab: openTab
+    }, function (name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    });
+})(window, window.jQuery);
+// ---- end Configuration ----
+// ---- FasTag ----
+// Page functions that the FASTag screens (issue 8) call and no file defines. Guarded like the
+// blocks above, and each function is set only when nothing defines it yet, so a view's own
+// function wins.
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsFasTagLoaded) {
+        return;
+    }
+    window.tmsFasTagLoaded = true;
+
+    function ctl(target) {
+        return typeof target === "string" ? $("#" + target) : $(target);
+    }
+
+    function csvCell(value) {
+        var text = value === null || value === undefined ? "" : String(value);
+        return /[",\r\n]/.test(text) ? '"' + text.replace(/"/g, '""') + '"' : text;
+    }
+
+    function saveFile(name, text, type) {
+        var a = document.createElement("a");
+        a.href = URL.createObjectURL(new Blob([text], { type: type }));
+        a.download = name;
+        document.body.appendChild(a);
+        a.click();
+        setTimeout(function () { URL.revokeObjectURL(a.href); $(a).remove(); }, 1000);
+    }
+
+    // The address of a file the database server exported: a full URL as it is, otherwise the
+    // file name under ExportedTransactionCSVpath when the page sets it, else the path on this site.
+    function exportedUrl(path) {
+        var p = $.trim(String(path || ""));
+        if (/^https?:\/\//i.test(p)) {
+            return p;
+        }
+        if (window.ExportedTransactionCSVpath) {
+            return window.ExportedTransactionCSVpath + p.split(/[\\\/]/).pop();
+        }
+        return window.location.origin + "/" + p.replace(/\\/g, "/").replace(/^\/+/, "");
+    }
+
+    // Splits CSV text into rows of cells (quoted cells may hold commas, quotes and line breaks).
+    function parseCsv(text) {
+        var rows = [], row = [], cell = "", quoted = false;
+        text = String(text || "").replace(/^\ufeff/, "");
+        for (var i = 0; i < text.length; i++) {
+            var ch = text.charAt(i);
+            if (quoted) {
+                if (ch === '"' && text.charAt(i + 1) === '"') { cell += '"'; i++; }
+                else if (ch === '"') { quoted = false; }
+                else { cell += ch; }
+            } else if (ch === '"') {
+                quoted = true;
+            } else if (ch === ",") {
+                row.push(cell); cell = "";
+            } else if (ch === "\n" || ch === "\r") {
+                if (ch === "\r" && text.charAt(i + 1) === "\n") { i++; }
+                row.push(cell); rows.push(row); row = []; cell = "";
+            } else {
+                cell += ch;
+            }
+        }
+        if (cell !== "" || row.length) { row.push(cell); rows.push(row); }
+        return $.grep(rows, function (r) { return r.length > 1 || $.trim(r[0]) !== ""; });
+    }
+
+    // Selected values of a select as "v1,v2," ("" when nothing is selected).
+    function ReviewComboItems(controlId) {
+        var text = "";
+        $("#" + controlId + " option:selected").each(function () {
+            text += $(this).val() + ",";
+        });
+        return text;
+    }
+
+    // Fills an audit filter select from a table (POST /GetComboItems), "All" (value 0) first
+    // unless the select is multiple.
+    function BindComboDataAudit(controlId, idColumnName, valueColumnName, tableName, filterOption, isMultiSelect, isDistinct) {
+        window.BindComboDataReporting(controlId, idColumnName, valueColumnName, tableName, filterOption || "1 = 1", isMultiSelect, isDistinct);
+    }
+
+    // Writes transaction rows (an array, or a data set {Table: [...]}) to a CSV file headed by the
+    // plaza, the page heading, the printing user and the filter dates.
+    function ExportToCsv(dataList) {
+        var rows = Array.isArray(dataList) ? dataList : dataList && Array.isArray(dataList.Table) ? dataList.Table : [];
+        if (!rows.length) {
+            Message("No record found", "Alert");
+            return false;
+        }
+        var plaza = GetPlazaDetailForReport()[0] || {};
+        var heading = $.trim($("#heading").text()) || "Transactions";
+        var columns = $.grep(Object.keys(rows[0]), function (key) { return key !== "$$hashKey"; });
+        var lines = [
+            "Plaza : ," + csvCell(plaza.PlazaName), "Address : ," + csvCell(plaza.PlazaAddress), "Phone : ," + csvCell(plaza.PhoneNo),
+            csvCell(heading) + ",,Printed By : ," + csvCell(plaza.PrintedBy) + ",,Printed Date : ," + csvCell(new Date().toLocaleString()) + ",,Total Records : ," + rows.length,
+            ",,From Date : ," + csvCell($("#txtFromdate, #txtFromDate").first().val()) + ",,To Date : ," + csvCell($("#txtTodate, #txtToDate").first().val()),
+            "", $.map(columns, csvCell).join(",")
+        ];
+        $.each(rows, function (i, row) {
+            lines.push($.map(columns, function (key) { return csvCell(row[key]); }).join(","));
+        });
+        saveFile(heading.replace(/[\\\/:*?"<>|]/g, "_") + "_" + new Date().toISOString().slice(0, 10) + ".csv", "\ufeff" + lines.join("\n") + "\n", "text/csv;charset=utf-8");
+        return true;
+    }
+
+    // Closes the lane table pop-up (#divTableRecord).
+    function CloseTable() {
+        $("#divTableRecord").hide(400);
+    }
+
+    // Remembers which row of the list the user chose to validate (window.newDataset, window.rowIndex).
+    function GetvalidateData(transactionList, row) {
+        var list = Array.isArray(transactionList) ? transactionList : [];
+        window.newDataset = list;
+        window.rowIndex = -1;
+        $.each(list, function (i, item) {
+            if (item === row || row && item.Txn_no !== undefined && item.Txn_no === row.Txn_no) {
+                window.rowIndex = i;
+                return false;
+            }
+        });
+        return window.rowIndex;
+    }
+
+    // Fails with msg when a filled-in value is shorter than four characters.
+    function RequiredFourchar(target, msg) {
+        var value = $.trim(ctl(target).val() || "");
+        if (value === "" || value.length >= 4) {
+            return true;
+        }
+        Message(msg, "Alert", 3000);
+        ctl(target).focus();
+        return false;
+    }
+
+    // With showInGrid the transaction file the database server exported is read (CSV, first line
+    // the column names) into the page's transaction grid (#divControllers); other calls go to the
+    // report helper above, which this one wraps.
+    var exportedPathHelper = window.GetTransactionDetailFromExportedPath;
+    function GetTransactionDetailFromExportedPath(path, reportName, download, showInGrid) {
+        if (showInGrid !== true) {
+            return typeof exportedPathHelper === "function" ? exportedPathHelper.apply(this, arguments) : undefined;
+        }
+        var rows = [];
+        $.ajax({
+            type: "GET", url: exportedUrl(path), dataType: "text", async: false,
+            success: function (text) {
+                var lines = parseCsv(text);
+                var head = lines.shift() || [];
+                rows = $.map(lines, function (cells) {
+                    var row = {};
+                    $.each(head, function (i, name) { row[name] = cells[i] === undefined ? "" : cells[i]; });
+                    return row;
+                });
+            }
+        });
+        $(".loader").hide();
+        if (!rows.length) {
+            Message("No record found", "Alert");
+            window.selectedIndex = 0;
+            window.rotateCarousel();
+            return rows;
+        }
+        window.etcTransactionListcustom = rows;
+        var scope = window.angular && window.angular.element($("#divControllers")).scope();
+        if (scope && typeof scope.reloadData === "function") {
+            scope.reloadData(rows);
+        }
+        window.selectedIndex = 1;
+        window.changeCarousel();
+        $("#lblTotalTrans").text(rows.length);
+        $("#lblList").removeAttr("hidden");
+        return rows;
+    }
+
+    $.each({
+        ReviewComboItems: ReviewComboItems, BindComboDataAudit: BindComboDataAudit,
+        ExportToCsv: ExportToCsv,
+        CloseTable: CloseTable, GetvalidateData: GetvalidateData, RequiredFourchar: RequiredFourchar
+    }, function (name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    });
+    // Set over the report helper of the blocks above (at this point only site.js has set the name;
+    // a view's own function, defined later, still wins).
+    window.GetTransactionDetailFromExportedPath = GetTransactionDetailFromExportedPath;
+})(window, window.jQuery);
+// ---- end FasTag ----
+
+// ---- TAMS ----
+// Helpers of the TAMS screens (floats, bank transactions, cash-up, day and month close) that
+// neither their views nor the common part above define. A function a view defines for itself
+// keeps precedence: a name is only filled in when it is still free.
+(function (window, $) {
+    "use strict";
+    if (!$ || window.tmsTamsLoaded) {
+        return;
+    }
+    window.tmsTamsLoaded = true;
+
+    function define(name, fn) {
+        if (typeof window[name] !== "function") {
+            window[name] = fn;
+        }
+    }
+
+    function parse(text) {
+        try {
+            return JSON.parse(text);
+        } catch (e) {
+            return text;
+        }
+    }
+
+    // Synchronous POST; answers the parsed JSON (or the text when it is not JSON).
+    function post(url, data) {
+        var result = null;
+        $.ajax({ type: "POST", url: url, data: data || {}, dataType: "text", async: false,
+            success: function (text) { result = parse(text); } });
+        return result;
+    }
+
+    function firstOf(answer) {
+        return $.isArray(answer) ? answer[0] : answer;
+    }
+
+    function rowsOf(data) {
+        var rows = typeof data === "string" ? parse(data) : data;
+        return $.isArray(rows) ? rows : rows ? [rows] : [];
+    }
+
+    function showAnswer(answer, fallback) {
+        var a = firstOf(answer) || {};
+        if (a.status === "noright") {
+            Message("You do not have permission to perform this operation", "Warning", 5000);
+        } else {
+            Message(a.Message || fallback, a.status || "alert", 4000);
+        }
+        return String(a.status || "").toLowerCase() === "success";
+    }
+
+    // One record's detail: POST url with the record id, a second id, the table and the plaza.
+    define("GetDataSummary", function GetDataSummary(url, id, infoid, table, async, plazaID) {
+        return post(url, { id: id, infoid: infoid || 0, table: table || "", plazaID: plazaID || 0 });
+    });
+
+    // Saves a header and two detail lists in one call; answers 1 when saved, else 0.
+    define("SaveDataMultipleTable", function SaveDataMultipleTable(url, operationType, checkDupli, tableDataOne, tableDataTwo, tableDataThree) {
+        var answer = post(url, { operationType: operationType, checkDupli: checkDupli === true, tableDataOne: tableDataOne,
+            tableDataTwo: tableDataTwo || "[]", tableDataThree: tableDataThree || "[]" });
+        return showAnswer(answer, "Could not save the data") ? 1 : 0;
+    });
+
+    // The answer of a check call as text ("0", "1", ...).
+    define("FindExistValue", function FindExistValue(url, data) {
+        var answer = post(url, data);
+        return answer === null ? "" : String(answer);
+    });
+
+    // Fills a drop-down from url: rows of {Value, Text} or {index, value}; first item -SELECT- (0).
+    define("BindDropDown", function BindDropDown(target, url, data, async, keepValue) {
+        var $ctl = $("#" + target), old = $ctl.val();
+        var rows = rowsOf(post(url, typeof data === "string" ? { columnName: data } : data));
+        $ctl.empty().append($("<option></option>").val("0").text("-SELECT-"));
+        $.each(rows, function (i, row) {
+            $ctl.append($("<option></option>").val(row.Value !== undefined ? row.Value : row.index).text(row.Text !== undefined ? row.Text : row.value));
+        });
+        if (keepValue === true && old) {
+            $ctl.val(old);
+        }
+    });
+
+    // Header of a list page (2) or of its add/edit form (1).
+    define("PageHeaderTitle", function PageHeaderTitle(mode) {
+        $("#btnAddData, #HeaderButton input[type=search]").toggle(mode != 1);
+        $("#btnBackToList").toggle(mode == 1);
+    });
+
+    // The current month (yyyy-MM) into month inputs.
+    define("SetCurrentMonthToControl", function SetCurrentMonthToControl(controls) {
+        var now = new Date(), month = now.getFullYear() + "-" + ("0" + (now.getMonth() + 1)).slice(-2);
+        $.each(controls || [], function (i, id) {
+            $("#" + id).val($("#" + id).attr("type") === "date" ? month + "-01" : month);
+        });
+    });
+
+    // The staff configuration of a plaza, kept for the float assign form.
+    define("GetOperationConfigDetail", function GetOperationConfigDetail(plazaID) {
+        window.operationConfigDetail = rowsOf(post("/TAMS/FloatAssign/GetOperationConfigDetail", { plazaID: plazaID || 0 }));
+        return window.operationConfigDetail;
+    });
+
+    // The float assign panels: 1 shows the users' float list, 0 clears it.
+    define("ShowTokenAssignList", function ShowTokenAssignList(mode) {
+        $("#divTokenUserDetail, #divTokenAssignList").toggle(mode == 1);
+        if (mode != 1) {
+            $("#tblTokenUserDetail tr:gt(0)").remove();
+        }
+    });
+
+    // One line of denomination inputs for a float (shares the denomination renderer below).
+    define("TokenDemominationSingLine", function TokenDemominationSingLine() {
+        window.ShowDenomination("#divTokenDenomination");
+    });
+
+    // Denomination inputs (name ShortName_ID_CurrencyTypeID_CurrencyType, id txt_ID_value) into
+    // #divWidthdrawlDenomination and the plaza's counts (td of the same name) into
+    // #divPlazaDenomination; the entered total goes to #lblDinominationTotal.
+    define("ShowDenomination", function ShowDenomination(container) {
+        var rows = rowsOf(post("/TAMS/BankTransaction/GetDenominationDetail", { checkLActive: 1 }));
+        var inputs = "<table><tr><td>Denomination</td><td>Count</td><td>Amount</td></tr>", plaza = "<table><tr>";
+        $.each(rows, function (i, d) {
+            var name = d.ShortName + "_" + d.ID + "_" + d.CurrencyTypeID + "_" + d.CurrencyType;
+            inputs += "<tr><td>" + d.ShortName + "</td><td><input type='text' class='txtDenomination' name='" + name + "' id='txt_" + d.ID + "_" + d.CurrencyValue
+                + "' value='' /></td><td class='lblDenominationAmount' id='amt_" + d.ID + "'>0</td></tr>";
+            plaza += "<td name='" + name + "' id='td_" + d.ID + "_" + d.CurrencyValue + "'></td>";
+        });
+        $(container || "#divWidthdrawlDenomination").html(inputs + "<tr><td>Total</td><td></td><td id='lblDinominationTotal' class='lblDinominationTotal'>0</td></tr></table>");
+        $("#divPlazaDenomination").html(plaza + "</tr></table>");
+    });
+
+    define("ShowCurrencyDenomination", function ShowCurrencyDenomination() {
+        window.ShowDenomination("#divWidthdrawlDenomination");
+    });
+
+    $(document).on("keyup change", ".txtDenomination", function () {
+        var total = 0;
+        $(".txtDenomination").each(function () {
+            var value = parseInt(this.id.split("_")[2], 10) * (parseInt(this.value, 10) || 0);
+            $("#amt_" + this.id.split("_")[1]).text(value);
+            total += value;
+        });
+        $("#lblDinominationTotal").text(total);
+    });
+
+    // The current balance denominations of a source (JSON text for the view's BindDenomination).
+    define("GetDenomination", function GetDenomination(sourceID) {
+        var text = "[]";
+        $.ajax({ type: "POST", url: "/TAMS/BankTransaction/GetDenominationforBind", data: { sourceID: sourceID || 0 }, dataType: "text", async: false,
+            success: function (t) { text = t || "[]"; } });
+        return text;
+    });
+
+    // The denominations of an earlier cash-up into the denomination inputs.
+    define("GetCurrencyDenomination", function GetCurrencyDenomination(url, value) {
+        $.each(rowsOf(post(url, { value: value })), function (i, d) {
+            $(".txtDenomination[name*='_" + d.DeniminationID + "_']").val(d.Count).trigger("change");
+        });
+    });
+
+    // Vault users of the plaza into a drop-down (value UserInfoID_UserID).
+    define("BindVoultAssignDDL", function BindVoultAssignDDL(target) {
+        var $ctl = $("#" + target).empty().append($("<option></option>").val("0").text("-SELECT-"));
+        $.each(rowsOf(post("/TAMS/BankTransaction/FillVaultAssignDDL", { plazaID: 0 })), function (i, u) {
+            $ctl.append($("<option></option>").val(u.UserInfoID + "_" + u.UserID).text(u.Name));
+        });
+    });
+
+    define("SaveCountryLayout", function SaveCountryLayout() {
+        if (typeof window.SaveUILayout === "function") {
+            window.SaveUILayout("Country");
+        }
+    });
+
+    // Posts the operation configuration rows (single-quoted JSON, as the controller strips double quotes).
+    define("SaveOperations", function SaveOperations(url, operationType, checkDupli, jsonData) {
+        var answer = post(url, { operationType: operationType, checkDupli: checkDupli === true, jsonData: String(jsonData).replace(/"/g, "'"), jsonDataPlaza: "" });
+        return showAnswer(answer, "Could not save the configuration") ? 1 : 0;
+    });
+
+    define("GenerateReport", function GenerateReport(reportName) {
+        Message("Report " + reportName + " is not available.", "alert", 4000);
+        return "";
+    });
+
+    // The cash-up list (grid of the page's uigridApp).
+    define("BindGridview", function BindGridview(records, hideColumns) {
+        if (typeof window.FetchGridData === "function") {
+            window.FetchGridData("/TAMS/ManualCashup/GetList", hideColumns, false, false);
+        }
+    });
+
+    // Small grid apps of the TAMS pages that are not list pages of uigridApp: each holds rows,
+    // search filtering, selection and the page's own actions on the selected date.
+    var grids = {};
+
+    function gridApp(moduleName, controllerName, extend) {
+        if (!window.angular || grids[moduleName]) {
+            return grids[moduleName];
+        }
+        var state = grids[moduleName] = { rows: [], hide: [0], scope: null };
+        window.angular.module(moduleName, ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns", "ui.grid.resizeColumns", "ui.grid.selection"])
+            .controller(controllerName, ["$scope", "$filter", function ($scope, $filter) {
+                state.scope = state.scope || $scope;
+                $scope.searchText = "";
+                $scope.gridOptions = { paginationPageSizes: [10, 25, 75], paginationPageSize: 10, enableRowSelection: true, data: [], columnDefs: [],
+                    onRegisterApi: function (api) { $scope.gridApi = api; } };
+                $scope.load = function (rows) {
+                    rows = rowsOf(rows);
+                    $scope.users = rows;
+                    $scope.gridOptions.columnDefs = $.map(Object.keys(rows[0] || {}), function (key, i) {
+                        return { field: key, visible: $.inArray(i + 1, state.hide) < 0 };
+                    });
+                    $scope.gridOptions.data = rows;
+                };
+                $scope.refreshData = function () {
+                    $scope.gridOptions.data = $filter("filter")($scope.users || [], $scope.searchText);
+                };
+                $scope.ShowCloseTollPlaza = function (plazaID, url, hideColumns) {
+                    state.hide = hideColumns || [0];
+                    $scope.load(post(url + "/?plazaID=" + encodeURIComponent(plazaID)));
+                };
+                $scope.load(state.rows);
+                if (extend) {
+                    extend($scope);
+                }
+            }]);
+        return state;
+    }
+
+    function showGrid(moduleName, controllerName, data, hideColumns, extend) {
+        var state = gridApp(moduleName, controllerName, extend);
+        if (state) {
+            state.rows = rowsOf(data);
+            state.hide = hideColumns || [0];
+            if (state.scope) {
+                state.scope.load(state.rows);
+                state.scope.$evalAsync();
+            }
+        }
+    }
+
+    // Day consolidate, day close and month close act on the date in #ddlDate.
+    function closingActions($scope) {
+        var run = function (url) {
+            var answer = post(url, { selectedDate: $("#ddlDate").val() });
+            if (showAnswer(answer, "Please try later.")) {
+                $scope.refreshDataSearch(url.indexOf("MonthClose") >= 0 ? 4 : 3);
+            }
+        };
+        $scope.refreshDataSearch = function (mode) {
+            $scope.load(post(mode == 4 ? "/TAMS/MonthClose/GetList" : "/TAMS/DayConsolidate/GetList", { selectedDate: $("#ddlDate").val() }));
+        };
+        $scope.UpdateDayConsolidate = function () { run("/TAMS/DayConsolidate/UpdateDayConsolidate"); };
+        $scope.UpdateDayDeConsolidate = function () { run("/TAMS/DayConsolidate/UpdateDayDeConsolidate"); };
+        $scope.UpdateDayCloser = function () { run("/TAMS/DayCloser/UpdateDayCloser"); };
+        $scope.UpdateMonthCloser = function () { run("/TAMS/MonthClose/UpdateMonthCloser"); };
+    }
+
+    define("GridWithMultiselection", function GridWithMultiselection(data, hideColumns) {
+        showGrid("uigridMultiselect", "MultiselectCtrl", data, hideColumns, closingActions);
+    });
+
+    define("CustomizeGrid", function CustomizeGrid(data, hideColumns) {
+        showGrid("uigridCustomize", "CustomizeCtrl", data, hideColumns);
+    });
+
+    define("BindReCashupGridView", function BindReCashupGridView(data, hideColumns) {
+        showGrid("uigridAppCashup", "uigridCtrlcash", data, hideColumns, function ($scope) {
+            $scope.refreshDatacashup = $scope.refreshData;
+            $scope.recashupDataSearch = function () {
+                $scope.load(post("/TAMS/ReCashupDeclaration/GetList", { plazaID: 0, parameterList: $("#ddlFromDate").val() + "_" + $("#ddlToDate").val() }));
+            };
+        });
+    });
+
+    // The float assign list's Search button (ng-click tokenAssignDataSearch): the floats between
+    // #ddlFromDate and #ddlToDate into the page's grid.
+    $(document).on("click", "button[ng-click^='tokenAssignDataSearch']", function () {
+        var scope = window.angular && window.angular.element(document.getElementById("viewGridData")).scope();
+        var rows = post("/TAMS/FloatAssign/GetList", { plazaID: 0, parameterList: $("#ddlFromDate").val() + "_" + $("#ddlToDate").val() });
+        if (scope && scope.reloadData) {
+            scope.reloadData(rows);
+        }
+    });
+
+    // The Bleed-off page's grid app, when the page has not made it through CustomizeGrid.
+    $(function () {
+        if ($("[ng-app=uigridCustomize]").length && !grids.uigridCustomize) {
+            gridApp("uigridCustomize", "CustomizeCtrl");
+        }
+    });
+})(window, window.jQuery);

@@ -10,6 +10,9 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
 using RalleLor.TMS.Web.Controllers;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
@@ -17,7 +20,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// Opens the manual cash-up page and returns, as JSON, the plaza's shift users whose cash-up is
     /// still undeclared.
     /// </summary>
-    public class ManualCashupController : Controller
+    public partial class ManualCashupController : Controller
     {
         private const string V = "yyyy-MM-dd";
 

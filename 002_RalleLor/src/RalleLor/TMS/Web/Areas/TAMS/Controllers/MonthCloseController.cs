@@ -8,6 +8,10 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using System.Text;
 using RalleLor.TMS.Web.Controllers;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using ISession = NHibernate.ISession;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {

@@ -12,7 +12,7 @@ using System.Linq;
 using System.Text;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.TAMS.Models;
-using RalleLor.TMS.Web.ViewModels;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {

@@ -11,6 +11,8 @@ using System.Linq;
 using System.Text;
 using RalleLor.TMS.Web.Controllers;
 using RalleLor.TMS.CommonLibrary.Helper;
+using Microsoft.AspNetCore.Http;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
@@ -130,7 +132,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         {
                             StatusCondition = " AND ifnull(IsCashupDeclared,0) = 0 AND TCUserInfoID > 2 ";
                         }
-                        else if (Config.DbType == DbConnectionType.MsSQL)
+                        else if (Config.DbType == DbConnectionType.SqlServer)
                         {
                             StatusCondition = " AND IsCashupDeclared = 0 AND TCUserInfoID > 2 ";
                         }

@@ -8,7 +8,6 @@ using NHibernate.Transform;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
-using RalleLor.TMS.CommonLibrary.Election.Models;
 using RalleLor.TMS.Web.Controllers;
 using MySql.Data.MySqlClient;
 using System;
@@ -19,6 +18,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using static RalleLor.TMS.CommonLibrary.CommonLibrary;
+using ISession = NHibernate.ISession;
 
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
