@@ -1389,6 +1389,14 @@
     define("validFareName", function (target, msg, e) { return allowChars(target, msg, e, /[A-Za-z0-9 \-]/); });
     define("EncodeHtml", esc);
 
+    // Remove rights (Admin/User/Remove) loads the select2 plugin from a CDN; where that cannot be
+    // reached the user list stays a plain select instead of stopping the page's ready code.
+    $(function () {
+        if (!$.fn.select2) {
+            $.fn.select2 = function () { return this; };
+        }
+    });
+
     /* ---------- dates ---------- */
 
     // A rights date may not lie before today: an empty or earlier date becomes today.
@@ -1924,6 +1932,11 @@ function ValidateVehicle(target, msg, e) {
 function SaveFastagLayout() {
     var htmlData = $("#FastagBankForm").html().replace(/"/g, "~").replace(/</g, "(").replace(/>/g, ")");
     SaveUILayout(htmlData, 1);
+}
+
+// Page names the City form passes to BindDDL (the server's "state" list) and to its layout calls (form "CityForm").
+if (typeof window.PageName === "undefined") {
+    window.PageName = { State: "state", City: "City" };
 }
 
 // ---- ReportingExcel ----
