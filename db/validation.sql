@@ -158,3 +158,6 @@ INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, PageURL, P
   (518, 6, 92, 'WIM audit', '/Validation/WimAudit', 9);
 INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
 SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 510 AND 518;
+-- SI review lists the source plazas that owner 'Q' runs (IsSource=1 AND PlazaOwner='Q'); the seeded plaza is owner 'Q'.
+-- It stays IsSource 0: the other plaza lists (closed-toll list, Default "plaza" list, reports) want the seeded plaza there.
+UPDATE mplazas SET PlazaOwner = 'Q' WHERE PlazaID = 1;

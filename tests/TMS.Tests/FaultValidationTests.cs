@@ -213,6 +213,17 @@ namespace TMS.Tests
         public async Task AuditAndReviewLists_ShowTheAuditedTransaction(string screen, string action, string swb, string payment, string filter, string value)
         {
             HttpClient c = await Open(6, screen);
+            if (screen == "/Validation/SIReview")
+            {
+                // As the page's BindComboData fills its plaza list: source plazas of owner 'Q'.
+                AppFactory.Sql("UPDATE mplazas SET IsSource = 1 WHERE PlazaID = 1");
+                try
+                {
+                    Assert.Contains("Demo Toll Plaza", await AppFactory.Post(c, "/GetComboItems", "idCoumnName", "PlazaID", "valueColumnName", "Description", "tableName", "mplazas",
+                        "filterOptions", "Active=1 AND isApproved=1 AND IsSource=1 AND PlazaOwner=\"Q\"", "isDistinct", "false"));
+                }
+                finally { AppFactory.Sql("UPDATE mplazas SET IsSource = 0 WHERE PlazaID = 1"); }
+            }
             long lt = AuditedTransaction(930000000000);
             string list = await AppFactory.Post(c, screen + action, "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.PlazaID", "1",
                 "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", payment, "jsonData.PMethodID", "0",

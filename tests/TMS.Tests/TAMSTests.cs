@@ -243,6 +243,7 @@ namespace TMS.Tests
             Assert.Contains("Float assigned successfully", await AssignFloat(client, Today, 2, "tc611", 611, 200));
             Assert.Equal(200m, Convert.ToDecimal(AppFactory.Sql("SELECT TokenAmount FROM tamsshifttokenh WHERE TokenToUserID = 'tc611'")));
             Assert.Contains("\"UserID\":\"tc611\"", await AppFactory.Post(client, "/TAMS/FloatAssign/GetList"));
+            Assert.Contains("\"UserID\":\"tc611\"", await AppFactory.Post(client, "/TAMS/FloatAssign/GetFloatUser", "selectedDate", Today, "shiftID", "2", "plazaID", "1"));
 
             string token = AppFactory.Sql("SELECT TSTHID FROM tamsshifttokenh WHERE TokenToUserID = 'tc611'").ToString();
             Assert.Contains("Float cancelled successfully", await AppFactory.Post(client, "/TAMS/FloatAssign/CancelTransaction", "sourceID", token, "plazaID", "1"));

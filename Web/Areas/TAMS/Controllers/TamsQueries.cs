@@ -30,6 +30,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             + " INNER JOIN mplazas pl ON pl.PlazaID = ui.PlazaID"
             + " INNER JOIN tamsshifttoken ust ON ust.UserId = ui.UserID AND ust.PlazaID = ui.PlazaID"
             + " INNER JOIN tamsshifttokenh uit ON uit.TSTHID = ust.TSTHID"
+            + " INNER JOIN tamsshifttoken st ON st.TSTHID = ust.TSTHID" // GetFloatUser's MySql clause reads st.IsShiftTokenCancel
             + " LEFT JOIN moperationroster mr ON mr.PlazaID = ui.PlazaID"
             + " WHERE ui.Active = 1";
 
