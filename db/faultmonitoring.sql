@@ -13,7 +13,6 @@ CREATE TABLE IF NOT EXISTS faultincidentcategory (
 
 -- Lane incidents (their master is the admin screens' table): the fault screens name an incident
 -- LIncidentID, always its ID, and link it to a fault category by FIncidentID.
-CREATE TABLE IF NOT EXISTS mlaneincidents (ID INT PRIMARY KEY);
 ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS Description VARCHAR(500) NULL;
 ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS ShortDescription VARCHAR(500) NULL;
 ALTER TABLE mlaneincidents ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;

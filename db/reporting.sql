@@ -686,28 +686,10 @@ BEGIN
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
 END //
 
--- Consolidated revenue by class and payment means; then heading, filter, by payment, by lane and the totals.
-DROP PROCEDURE IF EXISTS `USP_Reporting_ConsolidatedRevenue` //
-CREATE PROCEDURE `USP_Reporting_ConsolidatedRevenue`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+-- Traffic and revenue by payment means, by lane and in total, for the report procedures that end with them.
+DROP PROCEDURE IF EXISTS `USP_Reporting_PaymentLaneTotals` //
+CREATE PROCEDURE `USP_Reporting_PaymentLaneTotals`(IN p_ProjectID VARCHAR(500), IN p_From VARCHAR(500), IN p_To VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
-  SELECT tc.SubClassName AS Class, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount, SUM(lt.PaymentMeansID = 2) AS FastagTraffic, SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.ExemptionID > 0) AS ExemptTraffic, COUNT(*) AS TotalTraffic, SUM(lt.TotalPaidAmount) AS TotalAmount, SUM(lt.WimAmount) AS DREGISTEREDWIMAmount, SUM(lt.TotalPaidAmount) AS DREGISTEREDAmount
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.TCSubClassID, tc.SubClassName
-  ORDER BY lt.TCSubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
   SELECT pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
   FROM lanetransactions lt
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
@@ -742,6 +724,31 @@ BEGIN
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
 END //
 
+-- Consolidated revenue by class and payment means; then heading, filter, by payment, by lane and the totals.
+DROP PROCEDURE IF EXISTS `USP_Reporting_ConsolidatedRevenue` //
+CREATE PROCEDURE `USP_Reporting_ConsolidatedRevenue`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
+  SET p_ProjectID = ProjectID;
+  SET p_From = FROMDATE;
+  SET p_To = TODATE;
+  SELECT tc.SubClassName AS Class, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount, SUM(lt.PaymentMeansID = 2) AS FastagTraffic, SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.ExemptionID > 0) AS ExemptTraffic, COUNT(*) AS TotalTraffic, SUM(lt.TotalPaidAmount) AS TotalAmount, SUM(lt.WimAmount) AS DREGISTEREDWIMAmount, SUM(lt.TotalPaidAmount) AS DREGISTEREDAmount
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.TCSubClassID, tc.SubClassName
+  ORDER BY lt.TCSubClassID;
+  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_PaymentLaneTotals(p_ProjectID, p_From, p_To);
+END //
+
 -- Toll traffic summary by class; then heading, filter, by payment, by lane and the totals.
 DROP PROCEDURE IF EXISTS `USP_Reporting_TollTrafficSummary` //
 CREATE PROCEDURE `USP_Reporting_TollTrafficSummary`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
@@ -764,38 +771,7 @@ BEGIN
   ORDER BY lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
-  SELECT pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.PaymentMeansID, pm.Description;
-  SELECT ln.LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.LaneID, ln.LaneName;
-  SELECT COUNT(*) AS TotalTraffic, IFNULL(SUM(lt.TotalPaidAmount), 0) AS TotalRevenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
+  CALL USP_Reporting_PaymentLaneTotals(p_ProjectID, p_From, p_To);
 END //
 
 -- WIM traffic census: weighed vehicles per day and class, their average weight and how many were overloaded.

@@ -2,7 +2,6 @@
 -- fares and the settings the audit screens read. The lane transactions themselves are in
 -- 01_shared.sql.
 
-ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS ServerIPAddress VARCHAR(100) NULL;
 ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS ShortName VARCHAR(20) NULL;
 
 CREATE TABLE IF NOT EXISTS lanetransactionaudit (
