@@ -563,12 +563,20 @@ INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description
 -- The lane maintenance list prints the 18th Plaza-module parameter by position (read in
 -- GeneralParameterID order): with the rows above that is ID 95 (26 is a Validation-module one).
 INSERT IGNORE INTO taviclass (TaviClassID, Description) VALUES (1, 'Car/Jeep/Van'), (2, 'LCV'), (3, 'Bus/Truck');
-INSERT IGNORE INTO divisionarea (DivisionAreaID, DivisionName, AreaName) VALUES (1, 'North', 'Zone 1');
+INSERT IGNORE INTO divisionarea (DivisionAreaID, DivisionName, AreaName) VALUES (1, 'North', 'Zone 1'), (0, NULL, NULL);
+-- The lane maintenance lists join Project, Plaza, Lane and DivisionArea by those names; a saved
+-- maintenance keeps DivisionAreaId 0 (the screen sends none), row 0 above is that "no division".
+-- Lane: one row per lane number of the lane configuration (the form's lane list), its name as LaneNo.
+CREATE OR REPLACE VIEW project AS SELECT ProjectID, ProjectName AS Projectname FROM mprojects;
+CREATE OR REPLACE VIEW plaza AS SELECT PlazaID, Description AS Plazaname FROM mplazas;
+CREATE OR REPLACE VIEW lane AS SELECT TollLaneID AS LaneID, MIN(LaneName) AS LaneNo FROM mlaneconfiguration GROUP BY TollLaneID;
 INSERT IGNORE INTO mtollxperttype (ID, Description, ModuleID, IsEditable) VALUES
   (6, 'Reason code', 1, 1), (7, 'Staff document type', 1, 1), (9, 'Application type', 1, 0), (11, 'Lane receipt message', 1, 1);
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, IsEditable, IsView) VALUES
   (1, 9, 'Back office', 'BO', 0, 1), (2, 9, 'Lane', 'LN', 0, 1), (3, 7, 'Identity card', 'ID', 1, 1),
-  (4, 11, 'Thank you, happy journey', 'TY', 1, 1);
+  (4, 11, 'Thank you, happy journey', 'TY', 1, 1),
+  (3501, 35, 'Open', 'OP', 0, 1), (3502, 35, 'In progress', 'IP', 0, 1), (3503, 35, 'Closed', 'CL', 0, 1),
+  (3504, 35, 'Faulty', 'FL', 0, 1);
 INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, TablesName, TFDStatus) VALUES
   (101, 1, 1, 4, 'mclasses', 'mclasses', 0), (102, 1, 1, 19, 'blackedlistedvehicle', 'blackedlistedvehicle', 0),
   (103, 1, 2, 4, 'mclasses', 'mclasses', 0);

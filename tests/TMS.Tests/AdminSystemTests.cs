@@ -305,6 +305,16 @@ namespace TMS.Tests
             string text = Unique("Maint");
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/LaneMaintenance/SaveUpdateLaneMan", "operationType", "1", "jsonData", "{\"LaneID\":1,\"Description\":\"" + text + "\",\"DownReason\":\"sensor\",\"Status\":1}", "checkDupli", "true"));
             long id = Convert.ToInt64(Scalar("SELECT LMID FROM lanemaintenance WHERE Description = @p0", text));
+            AppFactory.Sql("INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName) VALUES (1, 1, 'Lane 1')");
+            string today = DateTime.Today.ToString("yyyy-MM-dd");
+            foreach (string list in new[] { "GetList", "GetApproverList" })
+            {
+                string rows = await AppFactory.Post(client, "/Admin/LaneMaintenance/" + list, "FromDate", today, "Todate", today);
+                Assert.Contains("\"Description\":\"" + text + "\"", rows);
+                Assert.Contains("\"Plazaname\":\"Demo Toll Plaza\"", rows);
+            }
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/LaneMaintenance/SaveUpdateLaneMan", "operationType", "2", "jsonData", "{'LMID':'" + id + "','LaneID':'1','Description':'" + text + "','UpTime':'" + today + "T09:00','UPReason':'fixed','Status':'3503'}", "checkDupli", "true"));
+            Assert.Equal("fixed", Scalar("SELECT UpReason FROM lanemaintenance WHERE LMID = @p0", id));
             Assert.Contains("Approved", await AppFactory.Post(client, "/Admin/LaneMaintenance/ApproveRecord", "id", id.ToString()));
             Assert.Equal(1, Scalar("SELECT IsApprover FROM lanemaintenance WHERE LMID = @p0", id));
             Assert.Contains("Remark Saved", await AppFactory.Post(client, "/Admin/LaneMaintenance/SaveRemark", "id", id.ToString(), "remark", "ok"));
@@ -336,6 +346,39 @@ namespace TMS.Tests
             string rights = "[{'FormID':150,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1}]";
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRoleDetail", "roleDetails", rights, "roleID", roleId.ToString()));
             Assert.Contains("\"FormID\":150", await AppFactory.Post(client, "/Admin/User/GetRoleDetails", "id", roleId.ToString()));
+        }
+
+        [Fact]
+        public async Task RemoveRights_TakesAPageFromOneUserOfTheRole()
+        {
+            HttpClient admin = await Open("/Admin/User");
+            string role = Unique("Role"), user = Unique("ru");
+            await AppFactory.Post(admin, "/Admin/User/SaveUserRole", "jsonData", "{'ID':0,'Description':'" + role + "','ShortDescription':'R','Active':1,'UserModuleID':1}", "roleDetails", "[]", "checkDupli", "true");
+            int roleId = Convert.ToInt32(Scalar("SELECT UserRoleID FROM muserrole WHERE RoleName = @p0", role));
+            // No screen approves a role or a user: they are saved approved only when general parameter 1 asks for it.
+            AppFactory.Sql("UPDATE muserrole SET IsApproved = 1 WHERE UserRoleID = @p0", roleId);
+            await AppFactory.Post(admin, "/Admin/User/SaveUserRoleDetail", "roleID", roleId.ToString(), "roleDetails",
+                "[{'FormID':153,'ModuleID':1,'GroupID':21,'Read':1,'Write':1,'Active':1},{'FormID':150,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1}]");
+            admin = await Open("/Admin/User/Create");
+            string valid = DateTime.Today.AddYears(1).ToString("yyyy-MM-dd");
+            Assert.Contains("success", await AppFactory.Post(admin, "/Admin/User/SaveUserInfo", "generalInfoJson", "{'UserID':'" + user + "','FirstName':'R','LastName':'U','Password':'Admin@123','UserRoleID':" + roleId
+                + ",'DesignationID':1,'EmployeeCode':'','MobileNumber':'','Email':'','UserValidityDate':'" + valid + "','PasswordValidityDate':'" + valid + "','Active':1,'ID':0}",
+                "qualificationJson", "[]", "documentInfoJson", "[]", "checkDupli", "true", "userImage", "", "jsonDataPlaza", ""));
+            int userId = Convert.ToInt32(Scalar("SELECT UserInfoID FROM muserinfo WHERE UserID = @p0", user));
+            AppFactory.Sql("UPDATE muserinfo SET IsApproved = 1 WHERE UserInfoID = @p0", userId);
+            Assert.Equal(HttpStatusCode.OK, (await (await app.SignIn(user)).GetAsync("/Admin/UserDesignation")).StatusCode);
+
+            admin = await Open("/Admin/User/Remove");
+            string right = "{{'ProjectID':1,'PlazaID':1,'UserID':" + userId + ",'UserRoleID':" + roleId + ",'ModuleID':1,'GroupID':21,'PageID':{0},'PRead':1,'PWrite':{1},'ExportExcel':0,'ExportPDF':0,'ExportHTML':'0','PermisionRemove':{2}}}";
+            Assert.Contains("success", await AppFactory.Post(admin, "/Admin/User/SaveUserRights", "userRightsDetail", "[" + string.Format(right, 153, 0, 0) + "," + string.Format(right, 150, 1, 1) + "]"));
+            Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM mpermission WHERE UserID = @p0", userId));
+            HttpClient client = await app.SignIn(user);
+            await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "1");
+            HttpResponseMessage denied = await client.GetAsync("/Admin/UserDesignation");
+            Assert.Equal("/Accessdenied", denied.Headers.Location?.ToString());
+            Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Admin/User")).StatusCode);
+            // The user's own write right on the role page overrides the role's read-only row.
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRole", "jsonData", "{'ID':0,'Description':'" + role + "B','ShortDescription':'R','Active':1,'UserModuleID':1}", "roleDetails", "[]", "checkDupli", "true"));
         }
 
         [Theory]

@@ -1119,7 +1119,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public UserRightsDetailMapping()
         {
             Table("mpermission");
-            Id(x => x.ID).Column("PermissionID").GeneratedBy.Assigned();
+            Id(x => x.ID).Column("PermissionID").GeneratedBy.Identity();
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);
             Map(x => x.UserID);
