@@ -349,6 +349,36 @@ namespace TMS.Tests
         }
 
         [Fact]
+        public async Task SubClass_SaveWithImageEditRefuseOrderAndDelete()
+        {
+            HttpClient client = await Open("/Admin/SubClass");
+            string name = Unique("Sub");
+            int order = 1000 + new Random().Next(1000000);
+            await client.PostAsync("/Admin/SubClass/Uploader", new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 137, 80, 78, 71 }), "files", name + ".png" } });
+            string json = "{{\"ID\":{0},\"SubClassName\":\"{1}\",\"ShortName\":\"S\",\"SubClassOrder\":" + order + ",\"ClassID\":1,\"Active\":1}}";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/SubClass/SaveUpdateSubClass", "operationType", "1", "jsonData", string.Format(json, 0, name), "checkDupli", "true"));
+            int id = Convert.ToInt32(Scalar("SELECT SubClassID FROM msubclass WHERE SubClassName = @p0", name));
+            Assert.Equal("\"iVBORw==\"", await AppFactory.Post(client, "/Admin/SubClass/DisplayEditData", "id", id.ToString()));
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/SubClass/SaveUpdateSubClass", "operationType", "2", "jsonData", string.Format(json, id, name + "E"), "checkDupli", "false"));
+            Assert.Contains("order already exists", await AppFactory.Post(client, "/Admin/SubClass/SaveUpdateSubClass", "operationType", "1", "jsonData", string.Format(json, 0, name + "X"), "checkDupli", "true"));
+            Assert.Contains("deleted", await AppFactory.Post(client, "/Admin/SubClass/Delete", "id", id.ToString()));
+            Assert.Equal(0, Scalar("SELECT Active FROM msubclass WHERE SubClassID = @p0", id));
+        }
+
+        [Fact]
+        public async Task UFDMessage_ListsEditsAndDeletes()
+        {
+            HttpClient client = await Open("/Admin/UFDMessage");
+            string text = Unique("Ufd");
+            await AppFactory.Post(client, "/Admin/UFDMessage/SaveUpdateMessage", "operationType", "1", "jsonData", "{\"Messages\":\"" + text + "\",\"TollLaneID\":1,\"Active\":1}", "checkDupli", "true", "jsonDataPlaza", "");
+            int id = Convert.ToInt32(Scalar("SELECT VMessage_ID FROM utmmessage WHERE VMessage = @p0", text));
+            Assert.Contains("\"Messages\":\"" + text + "\"", await AppFactory.Post(client, "/Admin/UFDMessage/GetList"));
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/UFDMessage/SaveUpdateMessage", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"PlazaID\":1,\"ProjectID\":1,\"Messages\":\"" + text + "E\",\"TollLaneID\":1,\"Active\":1}", "checkDupli", "true", "jsonDataPlaza", ""));
+            Assert.Equal(text + "E", Scalar("SELECT VMessage FROM utmmessage WHERE VMessage_ID = @p0", id));
+            Assert.Contains("deleted", await AppFactory.Post(client, "/Admin/UFDMessage/Delete", "id", id.ToString(), "plazaId", "1"));
+        }
+
+        [Fact]
         public async Task RemoveRights_TakesAPageFromOneUserOfTheRole()
         {
             HttpClient admin = await Open("/Admin/User");

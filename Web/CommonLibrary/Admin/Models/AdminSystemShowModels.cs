@@ -80,23 +80,24 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("utmmessage");
             ReadOnly();
-            Id(x => x.ID).Column("VMessage_ID").GeneratedBy.Assigned();
+            // Read only by the UFD list's SQL, which names the utmmessage columns by these aliases.
+            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
             Map(x => x.PlazaID).Column("PlazaId");
             Map(x => x.CProjectID).Column("CProjectID");
-            Map(x => x.ProjectID).Column("VProject_Id");
+            Map(x => x.ProjectID).Column("ProjectID");
             Map(x => x.CPlazaID).Column("CPlazaId");
-            Map(x => x.TollLaneID).Column("VTollLane_ID");
-            Map(x => x.Messages).Column("VMessage");
-            Map(x => x.FromDateTime).Column("VFromDate");
-            Map(x => x.ToDateTime).Column("VToDate");
-            Map(x => x.Active).Column("nActive");
-            Map(x => x.IsApproved).Column("nApprove");
-            Map(x => x.AddedBy).Column("cInsertBy");
-            Map(x => x.AddedDate).Column("dInsert");
-            Map(x => x.ModifyBy).Column("cModifyBy");
-            Map(x => x.ModifyDate).Column("dModify");
-            Map(x => x.ApprovedBy).Column("cApprovedBy");
-            Map(x => x.ApprovedDate).Column("dApproved");
+            Map(x => x.TollLaneID).Column("TollLaneID");
+            Map(x => x.Messages).Column("Messages");
+            Map(x => x.FromDateTime).Column("FromDateTime");
+            Map(x => x.ToDateTime).Column("ToDateTime");
+            Map(x => x.Active).Column("Active");
+            Map(x => x.IsApproved).Column("IsApproved");
+            Map(x => x.AddedBy).Column("AddedBy");
+            Map(x => x.AddedDate).Column("AddedDate");
+            Map(x => x.ModifyBy).Column("ModifyBy");
+            Map(x => x.ModifyDate).Column("ModifyDate");
+            Map(x => x.ApprovedBy).Column("ApprovedBy");
+            Map(x => x.ApprovedDate).Column("ApprovedDate");
         }
     }
 
