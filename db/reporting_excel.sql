@@ -606,23 +606,10 @@ BEGIN
   ORDER BY d.DownTime;
 END //
 
--- FASTag traffic and revenue reconciliation per day: at the lane against sent to the bank.
-DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation //
-CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
-BEGIN
-  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate, COUNT(*) AS LaneTraffic, SUM(t.TotalPaidAmount) AS LaneRevenue,
-         SUM(IF(IFNULL(t.FastagTransactionNumber, '') <> '', 1, 0)) AS BankTraffic,
-         SUM(IF(IFNULL(t.FastagTransactionNumber, '') <> '', t.TotalPaidAmount, 0)) AS BankRevenue,
-         SUM(IF(IFNULL(t.FastagTransactionNumber, '') = '', t.TotalPaidAmount, 0)) AS Difference
-  FROM lanetransactions t
-  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
-  GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
-END //
-
 DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation_Grid //
-CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation_Grid(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation_Grid(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
 BEGIN
-  CALL USP_Reporting_ETC_TrafficRevenueReconciliation(ProjectID, PLAZAID, FROMDATE, TODATE);
+  CALL USP_Reporting_ETC_TrafficRevenueReconciliation(ProjectID, PLAZAID, FROMDATE, TODATE, IsTxntsDate);
 END //
 
 -- Vehicles charged twice within 24 hours at the plaza (double fee), with both passages.
@@ -735,6 +722,173 @@ BEGIN
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
   WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY sc.SubClassID, sc.SubClassName ORDER BY sc.SubClassID;
+END //
+
+-- ---------------------------------------------------------------------------------------------
+-- Reports of CancelPayment/GenerateExcelReport that this part's screens post (ANPR accuracy,
+-- AVC lane-wise accuracy, lane-wise AVC accuracy detail, ETC reconciliation drill-down).
+-- ---------------------------------------------------------------------------------------------
+
+-- ANPR accuracy: each transaction's collector, SOLRIVIO, camera and auditor vehicle numbers and
+-- classes (Table), and the three accuracies in per cent (Table1).
+DROP PROCEDURE IF EXISTS USP_Reporting_ANPRAccuracy_Report //
+CREATE PROCEDURE USP_Reporting_ANPRAccuracy_Report(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN Shift VARCHAR(2000), IN LaneID VARCHAR(2000), IN UserID VARCHAR(2000), IN vehicleClass VARCHAR(2000), IN LaneDirection VARCHAR(500))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_anpr;
+  CREATE TEMPORARY TABLE tmp_rx_anpr AS
+  SELECT t.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(t.TDateTime, '%d/%m/%Y %H:%i:%s') AS DateTime,
+         IFNULL(l.LaneName, CONCAT('Lane ', t.LaneID)) AS LaneNo, IFNULL(s.ShiftName, '') AS Shift, t.TCUserID,
+         IFNULL(pm.Description, '') AS PaymentMeans, IFNULL(t.VehicleNumber, '') AS TCVehicleNumber,
+         IFNULL(t.SolrivioVehNo, '') AS SOLRIVIOVehicleNumber, IFNULL(t.ANPRNumber, '') AS ANPRVehicleNumber,
+         IFNULL(t.AuditVehicleNo, '') AS AuditVehicleNo, IFNULL(ac.SubClassName, '') AS AVCClass,
+         IFNULL(tc.SubClassName, '') AS TcClass, IFNULL(au.SubClassName, '') AS AuditorClass, IFNULL(t.TagClassID, '') AS TagClass
+  FROM lanetransactions t
+    LEFT JOIN mlaneconfiguration l ON l.TollLaneID = t.LaneID AND l.PlazaID = t.PlazaID
+    LEFT JOIN shift s ON s.ID = t.ShiftID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = t.PaymentMeansID
+    LEFT JOIN msubclass tc ON tc.SubClassID = t.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = t.AVCSubClassID
+    LEFT JOIN msubclass au ON au.SubClassID = t.AuditSubClassID
+  WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+    AND IFNULL(t.ANPRNumber, '') <> '' AND fn_rx_inlist(Shift, t.ShiftID) = 1 AND fn_rx_inlist(LaneID, t.LaneID) = 1
+    AND fn_rx_inlist(UserID, t.TCUserID) = 1 AND fn_rx_inlist(vehicleClass, t.TCSubClassID) = 1
+    AND (IFNULL(LaneDirection, '0') IN ('', '0') OR t.LaneDirectionID = LaneDirection)
+  ORDER BY t.TDateTime;
+  SELECT * FROM tmp_rx_anpr;
+  SELECT IFNULL(ROUND(100 * SUM(TCVehicleNumber = ANPRVehicleNumber) / COUNT(*), 2), 0) AS TCVSANPRAccuracy,
+         IFNULL(ROUND(100 * SUM(AuditVehicleNo = ANPRVehicleNumber) / NULLIF(SUM(AuditVehicleNo <> ''), 0), 2), 0) AS AuditAccuracy,
+         IFNULL(ROUND(100 * SUM(SOLRIVIOVehicleNumber = ANPRVehicleNumber) / NULLIF(SUM(SOLRIVIOVehicleNumber <> ''), 0), 2), 0) AS SOLRIVIOVsANPRAccuracy
+  FROM tmp_rx_anpr;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_anpr;
+END //
+
+-- AVC accuracy per lane and day: share of classified passages whose AVC class is the manual
+-- (audited, else collector) class. CancelPaymentController pivots it to one column per lane.
+DROP PROCEDURE IF EXISTS USP_Reporting_AVC_LanewiseAccuracy_NH2 //
+CREATE PROCEDURE USP_Reporting_AVC_LanewiseAccuracy_NH2(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN SHIFT VARCHAR(2000), IN LaneDirection VARCHAR(500))
+BEGIN
+  SELECT IFNULL(l.LaneName, CONCAT('Lane ', t.LaneID)) AS LaneName, DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS OperationDay,
+         ROUND(100 * SUM(t.AVCSubClassID = IFNULL(t.AuditSubClassID, t.TCSubClassID)) / COUNT(*), 2) AS Accuracy
+  FROM lanetransactions t LEFT JOIN mlaneconfiguration l ON l.TollLaneID = t.LaneID AND l.PlazaID = t.PlazaID
+  WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
+    AND fn_rx_inlist(SHIFT, t.ShiftID) = 1 AND (IFNULL(LaneDirection, '0') IN ('', '0') OR t.LaneDirectionID = LaneDirection)
+  GROUP BY DATE(t.TDateTime), t.LaneID, l.LaneName ORDER BY DATE(t.TDateTime), t.LaneID;
+END //
+
+-- Lane-wise AVC accuracy detail: the class names (Table), passages per lane, manual class and AVC
+-- class (Table1, "NoClass" where a class is missing), per lane (Table2), per class (Table3) and
+-- the lane statistics (Table4).
+DROP PROCEDURE IF EXISTS USP_Reporting_LaneWise_AVCAccuracyDetail //
+CREATE PROCEDURE USP_Reporting_LaneWise_AVCAccuracyDetail(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN IsRealTime VARCHAR(10), IN LaneID VARCHAR(2000), IN Shift VARCHAR(2000), IN LaneDirection VARCHAR(500))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_lwavc;
+  CREATE TEMPORARY TABLE tmp_rx_lwavc AS
+  SELECT t.LaneID, IFNULL(mc.SubClassName, 'NoClass') AS ClassName, IFNULL(ac.SubClassName, 'NoClass') AS AVCClassName
+  FROM lanetransactions t
+    LEFT JOIN msubclass mc ON mc.SubClassID = IFNULL(t.AuditSubClassID, t.TCSubClassID) AND mc.Active = 1
+    LEFT JOIN msubclass ac ON ac.SubClassID = t.AVCSubClassID AND ac.Active = 1
+  WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1
+    AND IF(IsRealTime = '1', t.TDateTime BETWEEN Fromdate AND ToDate, DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate))
+    AND fn_rx_inlist(LaneID, t.LaneID) = 1 AND fn_rx_inlist(Shift, t.ShiftID) = 1
+    AND (IFNULL(LaneDirection, '0') IN ('', '0') OR t.LaneDirectionID = LaneDirection);
+  SELECT SubClassName AS ClassName FROM msubclass WHERE Active = 1 ORDER BY SubClassID;
+  SELECT w.LaneID, w.ClassName, w.AVCClassName, COUNT(*) AS TCCount FROM tmp_rx_lwavc w GROUP BY w.LaneID, w.ClassName, w.AVCClassName ORDER BY w.LaneID;
+  SELECT CONCAT('Lane ', w.LaneID) AS Lane, COUNT(*) AS Transactions FROM tmp_rx_lwavc w GROUP BY w.LaneID ORDER BY w.LaneID;
+  SELECT w.ClassName, COUNT(*) AS Transactions, SUM(w.ClassName = w.AVCClassName) AS Matched FROM tmp_rx_lwavc w GROUP BY w.ClassName ORDER BY w.ClassName;
+  SELECT CONCAT('Lane ', w.LaneID) AS Lane, COUNT(*) AS Transactions, SUM(w.ClassName = w.AVCClassName) AS Matched,
+         SUM(w.ClassName <> w.AVCClassName) AS Mismatched, SUM(w.ClassName = 'NoClass' OR w.AVCClassName = 'NoClass') AS NoClass,
+         ROUND(100 * SUM(w.ClassName = w.AVCClassName) / COUNT(*), 2) AS Accuracy
+  FROM tmp_rx_lwavc w GROUP BY w.LaneID ORDER BY w.LaneID;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_lwavc;
+END //
+
+-- FASTag passages at the lane with the bank's answer (fasttagtransactionupload, by lane transaction
+-- number) and its reason code: the base of the ETC reconciliation summary and its drill-down.
+DROP PROCEDURE IF EXISTS rx_etc_reconciliation_rows //
+CREATE PROCEDURE rx_etc_reconciliation_rows(IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etc;
+  CREATE TEMPORARY TABLE tmp_rx_etc AS
+  SELECT t.LaneTransactionNumber, t.LaneID, t.TDateTime, t.VehicleNumber, t.TotalPaidAmount, t.ExemptionID,
+         t.TCSubClassID, IFNULL(t.AuditSubClassID, t.AVCSubClassID) AS AVCClassID, IFNULL(ac.SubClassName, '') AS AVCClass,
+         u.FTUID, u.Txnid, u.Txnts, u.TagID, u.MapperClass, IFNULL(u.TollFare, 0) AS TollFare, IFNULL(u.AcceptedAmount, 0) AS AcceptedAmount,
+         UPPER(IFNULL(u.Result, '')) AS Result, IFNULL(u.IsReprocessed, 0) AS IsReprocessed,
+         IFNULL((SELECT MAX(r.ReasonCode) FROM fastagtxnreasondetail r WHERE r.Txnid = u.Txnid), '') AS ReasonCode,
+         IFNULL((SELECT d.Amount FROM mplazafaredetail d WHERE d.PlazaID = t.PlazaID AND d.SubClassID = IFNULL(t.AuditSubClassID, t.AVCSubClassID)
+           AND d.PaymentMeansID = 2 ORDER BY d.FareID DESC LIMIT 1), t.TotalPaidAmount) AS ExpectedAmount
+  FROM lanetransactions t
+    LEFT JOIN fasttagtransactionupload u ON u.LaneTransactionNumber = t.LaneTransactionNumber
+    LEFT JOIN msubclass ac ON ac.SubClassID = IFNULL(t.AuditSubClassID, t.AVCSubClassID)
+  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1
+    AND DATE(IF(IsTxntsDate = '1', IFNULL(u.Txnts, t.TDateTime), t.TDateTime)) BETWEEN DATE(FROMDATE) AND DATE(TODATE);
+END //
+
+-- Drill-down of one figure of the summary (OperationType 1-11, the page's ShowTxnData codes).
+DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation_Details //
+CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation_Details(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500),
+  IN TODATE VARCHAR(500), IN OperationType VARCHAR(10), IN IsTxntsDate VARCHAR(10))
+BEGIN
+  CALL rx_etc_reconciliation_rows(PLAZAID, FROMDATE, TODATE, IsTxntsDate);
+  SELECT IFNULL(e.Txnid, CAST(e.LaneTransactionNumber AS CHAR)) AS FastagTransactionNumber,
+         DATE_FORMAT(IFNULL(e.Txnts, e.TDateTime), '%d/%m/%Y %H:%i:%s') AS FastagDateTime, IFNULL(e.TagID, '') AS TagID,
+         e.LaneID, e.ReasonCode, IFNULL(e.VehicleNumber, '') AS VehicleNo, IFNULL(e.MapperClass, '') AS TagClass, e.AVCClass, e.AcceptedAmount
+  FROM tmp_rx_etc e
+  WHERE CASE CAST(OperationType AS INT)
+          WHEN 1 THEN 1 WHEN 2 THEN e.FTUID IS NOT NULL WHEN 3 THEN e.Result = 'ACCEPTED' WHEN 4 THEN e.Result = 'REJECTED'
+          WHEN 5 THEN e.TCSubClassID < e.AVCClassID WHEN 6 THEN e.TCSubClassID > e.AVCClassID
+          WHEN 7 THEN e.Result = 'EXEMPTED' WHEN 8 THEN e.ExemptionID > 0 WHEN 9 THEN e.ReasonCode = 'BLKLISTTAG'
+          WHEN 10 THEN e.ReasonCode = 'DECLINED' WHEN 11 THEN e.ReasonCode IN ('MALTAG', 'DUPLICATE') ELSE 0 END
+  ORDER BY e.TDateTime;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etc;
+END //
+
+-- ETC reconciliation summary (one row; the page's grid and export read its columns): FASTag
+-- traffic at the lane (A) and at the bank's mapper (B), the bank's answers, revenue by the
+-- AVC/reviewer class (the plaza's FASTag fare of that class) against the mapper's, under- and
+-- over-classification, and traffic, revenue and violations per class. Monthly pass settlements,
+-- charge-backs and DA (D1, D2, E, F) have no source in this program and stay 0.
+DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation //
+CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500),
+  IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
+BEGIN
+  CALL rx_etc_reconciliation_rows(PLAZAID, FROMDATE, TODATE, IsTxntsDate);
+  SELECT x.*, x.Accepted_A + x.Inprocess_B + x.Rejected_C AS RComputedMClass, x.ExpectedAVCAmt AS TRAR,
+         x.UnderclassAVC_G AS ShortSUnderClass, x.OverclassAVC_H AS OverSClass,
+         x.ExpectedAVCAmt - x.UnderclassAVC_G + x.OverclassAVC_H AS RComputedbyMClass
+  FROM (SELECT COUNT(*) AS FTAR_A, SUM(FTUID IS NOT NULL) AS FTM_B, SUM(IsReprocessed = 1) AS Reprocessed,
+         SUM(FTUID IS NULL) AS NotUploaded, SUM(Result = 'ACCEPTED') AS Accepted,
+         SUM(FTUID IS NOT NULL AND Result NOT IN ('ACCEPTED', 'REJECTED')) AS Inprocess, SUM(Result = 'REJECTED') AS Rejected,
+         SUM(TCSubClassID < AVCClassID) AS Underclass, SUM(TCSubClassID > AVCClassID) AS Overclass,
+         SUM(Result = 'EXEMPTED') AS GExemption, SUM(ExemptionID > 0) AS LExemption, SUM(ReasonCode = 'BLKLISTTAG') AS Blacklist_Tag,
+         SUM(ReasonCode = 'DECLINED') AS Declined, SUM(ReasonCode IN ('MALTAG', 'DUPLICATE')) AS Dupli_TagMfunction,
+         IFNULL(SUM(IF(FTUID IS NOT NULL, TollFare, 0)), 0) AS TFRM,
+         IFNULL(SUM(IF(Result = 'ACCEPTED', AcceptedAmount, 0)), 0) AS Accepted_A,
+         IFNULL(SUM(IF(FTUID IS NOT NULL AND Result NOT IN ('ACCEPTED', 'REJECTED'), TollFare, 0)), 0) AS Inprocess_B,
+         IFNULL(SUM(IF(Result = 'REJECTED', TollFare, 0)), 0) AS Rejected_C, 0 AS MPSP_D1, 0 AS MPS_D2, 0 AS ChargeBack_E, 0 AS DA_F,
+         IFNULL(SUM(IF(TCSubClassID < AVCClassID, ExpectedAmount - TotalPaidAmount, 0)), 0) AS UnderclassAVC_G,
+         IFNULL(SUM(IF(TCSubClassID > AVCClassID, TotalPaidAmount - ExpectedAmount, 0)), 0) AS OverclassAVC_H,
+         IFNULL(SUM(ExpectedAmount), 0) AS ExpectedAVCAmt,
+         SUM(TCSubClassID < AVCClassID) AS VCSSUnderClass, SUM(TCSubClassID > AVCClassID) AS VCOSOverClass,
+         (SELECT IFNULL(MAX(SubClassName), 'LCV') FROM msubclass WHERE SubClassName LIKE '%lcv%') AS LCVClassName,
+         SUM(TCSubClassID <> AVCClassID AND (AVCClass LIKE '%multi%' OR AVCClass LIKE '%mav%')) AS MAV3to6Axle,
+         SUM(TCSubClassID <> AVCClassID AND AVCClass LIKE '%truck%') AS Truck2Axle,
+         SUM(TCSubClassID <> AVCClassID AND AVCClass LIKE '%lcv%') AS LCV,
+         SUM(TCSubClassID <> AVCClassID AND (AVCClass LIKE '%osv%' OR AVCClass LIKE '%oversize%')) AS OSV,
+         SUM(TCSubClassID <> AVCClassID AND AVCClass LIKE '%bus%') AS Bus2Axle,
+         SUM(AVCClass LIKE '%multi%' OR AVCClass LIKE '%mav%') AS MAV3to6Axle1, SUM(AVCClass LIKE '%car%') AS CAR1,
+         SUM(AVCClass LIKE '%truck%') AS Truck2Axle1, SUM(AVCClass LIKE '%lcv%') AS LCV1,
+         SUM(AVCClass LIKE '%osv%' OR AVCClass LIKE '%oversize%') AS OSV1, SUM(AVCClass LIKE '%bus%') AS Bus2Axle1,
+         IFNULL(SUM(IF(AVCClass LIKE '%multi%' OR AVCClass LIKE '%mav%', TotalPaidAmount, 0)), 0) AS MAV3to6Axle2,
+         IFNULL(SUM(IF(AVCClass LIKE '%car%', TotalPaidAmount, 0)), 0) AS CAR2,
+         IFNULL(SUM(IF(AVCClass LIKE '%truck%', TotalPaidAmount, 0)), 0) AS Truck2Axle2,
+         IFNULL(SUM(IF(AVCClass LIKE '%lcv%', TotalPaidAmount, 0)), 0) AS LCV2,
+         IFNULL(SUM(IF(AVCClass LIKE '%osv%' OR AVCClass LIKE '%oversize%', TotalPaidAmount, 0)), 0) AS OSV2,
+         IFNULL(SUM(IF(AVCClass LIKE '%bus%', TotalPaidAmount, 0)), 0) AS Bus2Axle2
+        FROM tmp_rx_etc) x;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etc;
 END //
 
 DELIMITER ;

@@ -2072,7 +2072,8 @@ if (typeof window.PageName === "undefined") {
     // page's GetParam (or are given) with the plaza of the page.
     function GeneratedExcel(reportName, parameter) {
         var list = $.isArray(parameter) ? parameter : (typeof window.GetParam === "function" ? window.GetParam() : []);
-        ExportReportToExcel("/Reporting/ReportViewer/GeneratedExcel", reportName, list, heading());
+        // The lane-wise AVC accuracy detail has its case in CancelPayment's generator only.
+        ExportReportToExcel(/^lanewiseavcaccuracydetail$/i.test(reportName) ? "/Reporting/CancelPayment/GenerateExcelReport" : "/Reporting/ReportViewer/GeneratedExcel", reportName, list, heading());
     }
 
     function exportAnswer(data) {
