@@ -184,7 +184,6 @@ namespace TMS.Tests
         [InlineData("`USP_Reporting_VRN Analysis`", "X", "0", "\"StateCodeInValid\":\"RX\",\"WrongVRN\":5}],\"Table2\":[{\"FROMDATE\":\"10/02/2020\"")]
         [InlineData("USP_Reporting_ViolationInvokeTransactionReport", "X", "0", "\"TransactionNumber\":911000004")]
         [InlineData("USP_Reporting_WIMOverloadDeniedReport", "X", "0", "\"Weight\":9000")]
-        [InlineData("USP_Reporting_ETC_TrafficRevenueReconciliation", "X", "0", "\"BankRevenue\":200.00")]
         [InlineData("USP_Reporting_DoubleFeeReconcilationReport", "X", "0", "\"FirstTransaction\":911000001,")]
         [InlineData("USP_Reporting_BankingReport", "X", "0", "\"PaymentMeans\":\"Cash\",\"Transactions\":1,\"Amount\":100.00")]
         [InlineData("USP_Reporting_Exemption_Report_Excel", "ExemptionType", "'1'", "\"VehicleNumber\":\"RX02\"")]
@@ -193,6 +192,31 @@ namespace TMS.Tests
             DataSet ds = HelperController.ExecuteSp(spName, Params("ProjectID", "1", "PlazaID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11",
                 "PlateNo", "0", "TagID", "0", "PaidStatus", "0", "ExemptionTypeText", "All", "ReportType", "1", "ExemptionType", "0", name, value));
             Assert.Contains(expected, Plain(JsonConvert.SerializeObject(ds)));
+        }
+
+        // Reports the screens post to CancelPayment/GenerateExcelReport (ANPR accuracy, AVC lane-wise
+        // accuracy, lane-wise AVC accuracy detail through the site script's GeneratedExcel, the ETC
+        // reconciliation drill-down) and the ETC reconciliation summary the page's grid reads.
+        [Theory]
+        [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "ANPRAccuracy", "\"ANPRVehicleNumber\":\"RX0I\"", "\"TCVSANPRAccuracy\":50.00,\"AuditAccuracy\":50.00")]
+        [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "AvcLaneWiseAccuracy", "{\"Date\\\\Lane\":\"10/02/2020\",", "(%)\":\"50.00\"")]
+        [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "LaneWiseAVCAccuracyDetail", "\"Class\":\"LCV\",\"NoClass\":null,\"Car\":\"1\"", "\"Lane\":\"Lane 1\",\"LaneAccuracy\":\"67\"")]
+        [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "ETCReconciliation", "\"FastagTransactionNumber\":\"RXTX4\"", "\"ReasonCode\":\"DECLINED\"")]
+        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "ETCReconciliationGrid", "\"FTAR_A\":2,\"FTM_B\":2,", "\"Accepted_A\":200.00,\"Inprocess_B\":0.00,\"Rejected_C\":50.00")]
+        public async Task CancelPaymentReports_ComputeRows(string url, string reportName, string expected, string expected2)
+        {
+            AppFactory.Sql("UPDATE lanetransactions SET ANPRNumber = IF(LaneTransactionNumber = 911000001, 'RX01', 'RX0I'), AuditVehicleNo = 'RX01'"
+                + " WHERE LaneTransactionNumber IN (911000001, 911000002)");
+            AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE LaneTransactionNumber BETWEEN 911000001 AND 911000099");
+            AppFactory.Sql("INSERT INTO fasttagtransactionupload (PlazaID, LaneID, LaneTransactionNumber, Txnid, Txnts, TagID, MapperClass, TollFare, AcceptedAmount, Result) VALUES"
+                + " (11, 1, 911000002, 'RXTX2', '2020-02-10 09:00:05', 'RXTAG2', '2', 200, 200, 'ACCEPTED'), (11, 1, 911000005, 'RXTX4', '2020-02-11 12:00:05', 'RXTAG4', '2', 50, 0, 'REJECTED')");
+            AppFactory.Sql("DELETE FROM fastagtxnreasondetail WHERE Txnid IN ('RXTX2', 'RXTX4')");
+            AppFactory.Sql("INSERT INTO fastagtxnreasondetail (Txnid, ReasonCode) VALUES ('RXTX4', 'DECLINED')");
+            HttpClient client = await app.SignIn();
+            string json = Plain(await AppFactory.Post(client, url, Report(reportName, "Shift", "0", "LaneID", "0", "UserID", "0", "vehicleClass", "0",
+                "LaneDirection", "0", "IsRealTime", "0", "OperationType", "10", "IsTxntsDate", "0")));
+            Assert.Contains(expected, json);
+            Assert.Contains(expected2, json);
         }
 
         [Fact]
