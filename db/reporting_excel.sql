@@ -204,17 +204,25 @@ BEGIN
   GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
 END //
 
--- FASTag service level per day: transactions answered by the bank within 10 minutes.
+-- FASTag service level: transactions by the time the bank took to answer (Table, the page reads
+-- TimeDiff, CN and %), the ICD version of the interface (Table1) and within/beyond 10 minutes (Table2).
 DROP PROCEDURE IF EXISTS USP_Reporting_ETCSLAReport_NH2AndSuha //
 CREATE PROCEDURE USP_Reporting_ETCSLAReport_NH2AndSuha(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate, COUNT(*) AS TotalTransactions,
-         SUM(IF(t.ModifyTime IS NOT NULL AND TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 10, 1, 0)) AS WithinSLA,
-         SUM(IF(t.ModifyTime IS NULL OR TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) > 10, 1, 0)) AS BeyondSLA,
-         ROUND(100 * SUM(IF(t.ModifyTime IS NOT NULL AND TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 10, 1, 0)) / COUNT(*), 2) AS SLAPercent
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_sla;
+  CREATE TEMPORARY TABLE tmp_rx_sla AS
+  SELECT CASE WHEN t.ModifyTime IS NULL THEN 5 WHEN TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 10 THEN 1
+              WHEN TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 30 THEN 2 WHEN TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 60 THEN 3 ELSE 4 END AS Bucket
   FROM lanetransactions t
-  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
+  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
+  SELECT ELT(s.Bucket, '<= 10 Min', '10 - 30 Min', '30 - 60 Min', '> 60 Min', 'Not processed') AS TimeDiff, COUNT(*) AS CN,
+         ROUND(100 * COUNT(*) / (SELECT COUNT(*) FROM tmp_rx_sla), 2) AS `%`
+  FROM tmp_rx_sla s GROUP BY s.Bucket ORDER BY s.Bucket;
+  SELECT '2.5' AS ICDVersion;
+  SELECT IF(s.Bucket = 1, 'Within SLA (<= 10 Min)', 'Beyond SLA') AS TimeDiff, COUNT(*) AS CN,
+         ROUND(100 * COUNT(*) / (SELECT COUNT(*) FROM tmp_rx_sla), 2) AS `%`
+  FROM tmp_rx_sla s GROUP BY s.Bucket = 1 ORDER BY MIN(s.Bucket);
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_sla;
 END //
 
 -- Class-wise traffic and revenue, FASTag against the other means of payment.

@@ -113,7 +113,7 @@ namespace TMS.Tests
         [InlineData("exemptionreportexcel", "\"TransactionNumber\":911000003")]
         [InlineData("avcaccuracygraphdetail", "\"Mismatched\":1")]
         [InlineData("cchplazareconsilationreport", "\"DifferenceCount\":1")]
-        [InlineData("etcslareport", "\"WithinSLA\":1")]
+        [InlineData("etcslareport", "{\"TimeDiff\":\"<= 10 Min\",\"CN\":1,\"%\":50.00},{\"TimeDiff\":\"Not processed\"")]
         [InlineData("classwisetrfastagnonfasttag", "\"FASTagTraffic\":1,\"FASTagRevenue\":150.00")]
         [InlineData("classwisetandrnonfastagcash", "\"VehicleClass\":\"Car\",\"Traffic\":1,\"Revenue\":100.00")]
         [InlineData("classwisetrafficnonfastagexempt", "\"Exemption\":\"Ambulance\",\"Traffic\":1")]
