@@ -341,26 +341,37 @@ END //
 -- Excel export reports these screens reach through ReportViewer/GeneratedExcel
 -- ---------------------------------------------------------------------------------------------
 
+-- Application versions deployed in the period: each with the version it replaced and when that was deployed.
 DROP PROCEDURE IF EXISTS USP_Reporting_ApplicationVersion_Report //
 CREATE PROCEDURE USP_Reporting_ApplicationVersion_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT a.NewVersion AS ApplicationName, DATE_FORMAT(a.NewVersionDate, '%d/%m/%Y %H:%i:%s') AS VersionDate, a.ReasonOfChange,
-         a.DeployedBy, a.VerifiedBy, a.Remarks
-  FROM applicationversion a
-  WHERE DATE(IFNULL(a.NewVersionDate, a.AddedDate)) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  ORDER BY a.NewVersionDate;
+  SELECT v.`Sr.no.`, v.ApplicationName, v.CurrentSoftwareversion, v.AddedDate, v.NewVersion, v.NewVersionDate, v.ReasonOfChange, v.DeployedBy,
+         v.VerifiedBy, v.Remarks, v.ModifyDate FROM (
+    SELECT 'Sr.no.' AS `Sr.no.`, IFNULL((SELECT m.Product FROM modulesversion m ORDER BY m.VersionId DESC LIMIT 1), 'TMS') AS ApplicationName,
+           LAG(a.NewVersion) OVER (ORDER BY IFNULL(a.NewVersionDate, a.AddedDate), a.ID) AS CurrentSoftwareversion,
+           DATE_FORMAT(LAG(IFNULL(a.NewVersionDate, a.AddedDate)) OVER (ORDER BY IFNULL(a.NewVersionDate, a.AddedDate), a.ID), '%d/%m/%Y %H:%i:%s') AS AddedDate,
+           a.NewVersion, DATE_FORMAT(a.NewVersionDate, '%d/%m/%Y %H:%i:%s') AS NewVersionDate, a.ReasonOfChange, a.DeployedBy, a.VerifiedBy,
+           a.Remarks, DATE_FORMAT(a.ModifyDate, '%d/%m/%Y %H:%i:%s') AS ModifyDate, IFNULL(a.NewVersionDate, a.AddedDate) AS VersionDate
+    FROM applicationversion a) v
+  WHERE DATE(v.VersionDate) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+  ORDER BY v.VersionDate;
 END //
 
--- Revenue of the picked month per day and means of payment.
+-- Revenue per month and kind of journey: of the picked month, or of every month of the year (MonthValue 0).
 DROP PROCEDURE IF EXISTS USP_Reporting_RevenueMOPWise //
-CREATE PROCEDURE USP_Reporting_RevenueMOPWise(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FilerMonth VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_RevenueMOPWise(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FilerMonth VARCHAR(500), IN MonthValue VARCHAR(10))
 BEGIN
-  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate,
-         SUM(IF(t.PaymentMeansID = 1, t.TotalPaidAmount, 0)) AS Cash, SUM(IF(t.PaymentMeansID = 2, t.TotalPaidAmount, 0)) AS FASTag,
-         SUM(IF(t.PaymentMeansID NOT IN (1, 2), t.TotalPaidAmount, 0)) AS Other, SUM(t.TotalPaidAmount) AS Total
-  FROM lanetransactions t
-  WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE_FORMAT(t.TDateTime, '%Y-%m') = DATE_FORMAT(DATE(FilerMonth), '%Y-%m')
-  GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
+  SELECT DATE_FORMAT(MIN(t.TDateTime), '%M %Y') AS MonthName,
+         SUM(IF(t.PaymentMeansID = 1 AND t.ExemptionID = 0 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS SingleJourney,
+         SUM(IF(t.PaymentMeansID = 2 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS FasTag,
+         SUM(IF(pm.Description LIKE '%daily%', t.TotalPaidAmount, 0)) AS DailyPass,
+         SUM(IF(pm.Description LIKE '%month%' OR pm.Description LIKE '%annual%', t.TotalPaidAmount, 0)) AS MonthlyPass,
+         SUM(IF(t.ExemptionID > 0, t.TotalPaidAmount, 0)) AS Exemption, SUM(IF(t.IsViolation = 1, t.TotalPaidAmount, 0)) AS Violation,
+         SUM(t.TotalPaidAmount) AS Total
+  FROM lanetransactions t LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = t.PaymentMeansID
+  WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND YEAR(t.TDateTime) = YEAR(DATE(FilerMonth))
+    AND (IFNULL(MonthValue, '0') IN ('', '0') OR MONTH(t.TDateTime) = MONTH(DATE(FilerMonth)))
+  GROUP BY YEAR(t.TDateTime), MONTH(t.TDateTime) ORDER BY MONTH(t.TDateTime);
 END //
 
 -- Traffic of the picked month per day and means of payment.
@@ -393,22 +404,48 @@ BEGIN
   SELECT IF(IFNULL(PaidStatus, '0') = '0', 'All', IF(PaidStatus = '1', 'Paid', 'Unpaid')) AS PaidStatus, IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
 END //
 
--- Same vehicle exempted more than once (ReportType 1), or paid cash and was also exempted
--- (ReportType 2, cash vs exemption), in the period.
+-- Vehicles exempted more than once (ReportType 1) or both exempted and paying cash (ReportType 2) in the
+-- period, with their exempted passages per exemption category (Table), and the filter texts (Table1).
 DROP PROCEDURE IF EXISTS USP_Reporting_SameVehiclesExempted //
-CREATE PROCEDURE USP_Reporting_SameVehiclesExempted(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN PlateNo VARCHAR(500), IN TagID VARCHAR(500), IN ReportType VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_SameVehiclesExempted(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN PlateNo VARCHAR(500), IN TagID VARCHAR(500), IN ReportType VARCHAR(500), IN ExemptionType VARCHAR(2000), IN PaidStatus VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
 BEGIN
-  SELECT t.VehicleNumber AS VehicleNumber, COUNT(*) AS TotalPassages, SUM(IF(t.ExemptionID > 0, 1, 0)) AS ExemptedPassages,
-         SUM(IF(t.ExemptionID = 0 AND t.PaymentMeansID = 1, 1, 0)) AS CashPassages, SUM(t.TotalPaidAmount) AS PaidAmount,
-         DATE_FORMAT(MIN(t.TDateTime), '%d/%m/%Y %H:%i:%s') AS FirstPassage, DATE_FORMAT(MAX(t.TDateTime), '%d/%m/%Y %H:%i:%s') AS LastPassage
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_sve;
+  CREATE TEMPORARY TABLE tmp_rx_sve AS
+  SELECT t.VehicleNumber, t.TDateTime, t.PaymentMeansID, t.TCSubClassID, t.AVCSubClassID, t.ExemptionID
   FROM lanetransactions t
   WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND IFNULL(t.VehicleNumber, '') <> ''
     AND (IFNULL(PlateNo, '') IN ('', '0') OR t.VehicleNumber = PlateNo) AND (IFNULL(TagID, '') IN ('', '0') OR t.CardID = TagID)
-  GROUP BY t.VehicleNumber
-  HAVING (ReportType = '2' AND SUM(IF(t.ExemptionID > 0, 1, 0)) > 0 AND SUM(IF(t.ExemptionID = 0 AND t.PaymentMeansID = 1, 1, 0)) > 0)
-      OR (ReportType <> '2' AND SUM(IF(t.ExemptionID > 0, 1, 0)) > 1)
-  ORDER BY t.VehicleNumber;
-  SELECT IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
+    AND (t.ExemptionID = 0 OR fn_rx_inlist(ExemptionType, t.ExemptionID) = 1);
+  IF ReportType = '2' THEN
+    SELECT DATE_FORMAT(MIN(x.TDateTime), '%d/%m/%Y') AS Date, x.VehicleNumber AS VehicleNumbers, MAX(sc.SubClassName) AS VehicleClass,
+           GROUP_CONCAT(DISTINCT pm.Description ORDER BY pm.PaymentMeansID) AS MOP, SUM(e.ExemptionName LIKE '%ambulance%') AS Ambulance, SUM(e.ExemptionName LIKE '%concession%') AS ConcessionaireGardelor,
+         SUM(e.ExemptionName LIKE '%defen%' OR e.ExemptionName LIKE '%army%') AS Defence, SUM(e.ExemptionName LIKE '%govern%') AS Government,
+         SUM(e.ExemptionName LIKE '%local%') AS Locals, SUM(e.ExemptionName LIKE '%nhai%') AS NHAIIE, SUM(e.ExemptionName LIKE '%police%') AS Police,
+         SUM(e.ExemptionName LIKE '%vip%') AS VIP,
+         SUM(e.ExemptionID IS NOT NULL AND e.ExemptionName NOT LIKE '%ambulance%' AND e.ExemptionName NOT LIKE '%concession%' AND e.ExemptionName NOT LIKE '%defen%'
+           AND e.ExemptionName NOT LIKE '%army%' AND e.ExemptionName NOT LIKE '%govern%' AND e.ExemptionName NOT LIKE '%local%' AND e.ExemptionName NOT LIKE '%nhai%'
+           AND e.ExemptionName NOT LIKE '%police%' AND e.ExemptionName NOT LIKE '%vip%') AS Others,
+         SUM(e.ExemptionID IS NOT NULL) AS Total
+    FROM tmp_rx_sve x LEFT JOIN mexemptions e ON e.ExemptionID = x.ExemptionID AND x.ExemptionID > 0
+      LEFT JOIN msubclass sc ON sc.SubClassID = x.TCSubClassID LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = x.PaymentMeansID
+    GROUP BY x.VehicleNumber HAVING SUM(x.ExemptionID > 0) > 0 AND SUM(x.ExemptionID = 0 AND x.PaymentMeansID = 1) > 0 ORDER BY x.VehicleNumber;
+  ELSE
+    SELECT DATE_FORMAT(MIN(x.TDateTime), '%d/%m/%Y') AS Date, x.VehicleNumber AS VehicleNumbers, MAX(sc.SubClassName) AS TcClass,
+           MAX(ac.SubClassName) AS AVCClass, SUM(e.ExemptionName LIKE '%ambulance%') AS Ambulance, SUM(e.ExemptionName LIKE '%concession%') AS ConcessionaireGardelor,
+         SUM(e.ExemptionName LIKE '%defen%' OR e.ExemptionName LIKE '%army%') AS Defence, SUM(e.ExemptionName LIKE '%govern%') AS Government,
+         SUM(e.ExemptionName LIKE '%local%') AS Locals, SUM(e.ExemptionName LIKE '%nhai%') AS NHAIIE, SUM(e.ExemptionName LIKE '%police%') AS Police,
+         SUM(e.ExemptionName LIKE '%vip%') AS VIP,
+         SUM(e.ExemptionID IS NOT NULL AND e.ExemptionName NOT LIKE '%ambulance%' AND e.ExemptionName NOT LIKE '%concession%' AND e.ExemptionName NOT LIKE '%defen%'
+           AND e.ExemptionName NOT LIKE '%army%' AND e.ExemptionName NOT LIKE '%govern%' AND e.ExemptionName NOT LIKE '%local%' AND e.ExemptionName NOT LIKE '%nhai%'
+           AND e.ExemptionName NOT LIKE '%police%' AND e.ExemptionName NOT LIKE '%vip%') AS Others,
+         SUM(e.ExemptionID IS NOT NULL) AS Total
+    FROM tmp_rx_sve x LEFT JOIN mexemptions e ON e.ExemptionID = x.ExemptionID AND x.ExemptionID > 0
+      LEFT JOIN msubclass sc ON sc.SubClassID = x.TCSubClassID LEFT JOIN msubclass ac ON ac.SubClassID = x.AVCSubClassID
+    WHERE x.ExemptionID > 0
+    GROUP BY x.VehicleNumber HAVING COUNT(*) > 1 ORDER BY x.VehicleNumber;
+  END IF;
+  SELECT IF(IFNULL(PaidStatus, '0') = '0', 'All', IF(PaidStatus = '1', 'Paid', 'Unpaid')) AS PaidStatus, IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_sve;
 END //
 
 -- Collector performance: revenue per collector and day.
@@ -482,17 +519,18 @@ BEGIN
   WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PlazaID, z.PlazaID) = 1 ORDER BY z.PlazaID;
 END //
 
--- Violations raised at the lane, one row each, with whether the audit kept them.
+-- Violations invoked per day, shift and validator: by validators or automatically, and the bank's answers.
 DROP PROCEDURE IF EXISTS USP_Reporting_ViolationInvokeTransactionReport //
-CREATE PROCEDURE USP_Reporting_ViolationInvokeTransactionReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ViolationInvokeTransactionReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN audituserId VARCHAR(2000), IN Shift VARCHAR(2000))
 BEGIN
-  SELECT t.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(t.TDateTime, '%d/%m/%Y %H:%i:%s') AS TransactionDateTime,
-         IFNULL(l.LaneName, t.LaneID) AS Lane, t.VehicleNumber, sc.SubClassName AS VehicleClass, t.TotalPaidAmount AS Amount,
-         IF(t.IsFakeViolation = 1, 'Fake', 'Genuine') AS ViolationStatus, IFNULL(t.AuditorID, '') AS AuditedBy
-  FROM lanetransactions t LEFT JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
-    LEFT JOIN mlaneconfiguration l ON l.TollLaneID = t.LaneID AND l.PlazaID = t.PlazaID
+  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS Date, IFNULL(s.ShiftName, '') AS Shift, IFNULL(t.AuditorID, '') AS AuditUserId,
+         SUM(IFNULL(t.AuditMode, '') <> 'A') AS InvokebyValidators, SUM(IFNULL(t.AuditMode, '') = 'A') AS InvokebyAutomatic, COUNT(*) AS Total,
+         SUM(UPPER(IFNULL(u.Result, '')) = 'ACCEPTED') AS AcceptedByBank, SUM(UPPER(IFNULL(u.Result, '')) = 'REJECTED') AS RejectedByBank
+  FROM lanetransactions t LEFT JOIN shift s ON s.ID = t.ShiftID
+    LEFT JOIN fasttagtransactionupload u ON u.LaneTransactionNumber = t.LaneTransactionNumber
   WHERE t.IsViolation = 1 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  ORDER BY t.TDateTime;
+    AND fn_rx_inlist(audituserId, t.AuditorID) = 1 AND fn_rx_inlist(Shift, t.ShiftID) = 1
+  GROUP BY DATE(t.TDateTime), t.ShiftID, s.ShiftName, t.AuditorID ORDER BY DATE(t.TDateTime), t.ShiftID;
 END //
 
 -- Overloaded vehicles (WIM) that did not pay the overload fee, one row each.
@@ -529,24 +567,30 @@ BEGIN
          'All' AS SHIFTPAR, DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS GenerateDatetime;
 END //
 
--- Spares consumed by lane faults in the period.
+-- Spares consumed by the faults of the period: the faulty item and the items issued from the plaza's stock for it.
 DROP PROCEDURE IF EXISTS USP_Reporting_Spareconsumption_Report //
-CREATE PROCEDURE USP_Reporting_Spareconsumption_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_Spareconsumption_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN LaneID VARCHAR(2000))
 BEGIN
-  SELECT IFNULL(d.FaultNumber, '') AS FaultNumber, IFNULL(l.LaneName, d.LaneID) AS Lane, d.Description AS Equipment,
-         DATE_FORMAT(d.DownTime, '%d/%m/%Y %H:%i:%s') AS DownTime, d.DownReason, d.SpareConsumption AS SpareQuantity
+  SELECT DATE_FORMAT(d.DownTime, '%d/%m/%Y') AS Date, IFNULL(l.LaneName, d.LaneID) AS LocationoffaultyItem, IFNULL(d.FaultNumber, '') AS FaultNo,
+         d.Description AS FaultyItemDescription, IFNULL(d.HardwareName, '') AS SubEquipItem, '' AS SerialNos, IFNULL(d.LaneHardwareID, '') AS AssetCode,
+         d.SpareConsumption AS QTY, IF(COUNT(r.ID) > 0, 'Plaza stock', '') AS ItemSource, IFNULL(MAX(r.MTTHID), '') AS AssetCode1,
+         IFNULL(GROUP_CONCAT(r.SerialNo ORDER BY r.SerialNo), '') AS SerialNos1, COUNT(r.ID) AS QTY1, IFNULL(MAX(CONCAT_WS(' ', u.FirstName, u.LastName)), '') AS EngineerAttended,
+         IFNULL(NULLIF(d.RectifiedReason, ''), IFNULL(d.UpReason, '')) AS Remarks
   FROM lanehardwaredowntime d LEFT JOIN mlaneconfiguration l ON l.TollLaneID = d.LaneID AND l.PlazaID = d.PlazaID
-  WHERE d.SpareConsumption > 0 AND fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  ORDER BY d.DownTime;
+    LEFT JOIN plazamaterialrecieveddtl r ON r.FaultNumber = d.FaultNumber AND r.PlazaID = d.PlazaID AND r.IsIssue = 1
+    LEFT JOIN muserinfo u ON u.UserInfoID = IF(d.ModifyBy > 0, d.ModifyBy, d.AddedBy)
+  WHERE d.SpareConsumption > 0 AND fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND fn_rx_inlist(LaneID, d.LaneID) = 1
+    AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+  GROUP BY d.ID ORDER BY d.DownTime;
 END //
 
 -- Lane maintenance windows in the period.
 DROP PROCEDURE IF EXISTS USP_Reporting_LaneMaintenanceReport //
 CREATE PROCEDURE USP_Reporting_LaneMaintenanceReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN FROMDATE VARCHAR(500), IN Todate VARCHAR(500), IN LANEID VARCHAR(2000))
 BEGIN
-  SELECT IFNULL(l.LaneName, m.LaneID) AS Lane, m.Description, DATE_FORMAT(m.FromDateTime, '%d/%m/%Y %H:%i:%s') AS FromDateTime,
-         DATE_FORMAT(m.ToDateTime, '%d/%m/%Y %H:%i:%s') AS ToDateTime, IFNULL(TIMEDIFF(m.ToDateTime, m.FromDateTime), '') AS Duration,
-         m.DownReason, m.UpReason
+  SELECT 'Sr.no.' AS `Sr.no.`, DATE_FORMAT(m.FromDateTime, '%d/%m/%Y') AS Date, IFNULL(l.LaneName, m.LaneID) AS LaneID, m.Description,
+         DATE_FORMAT(m.FromDateTime, '%d/%m/%Y %H:%i:%s') AS `Start Time`, IFNULL(DATE_FORMAT(m.ToDateTime, '%d/%m/%Y %H:%i:%s'), '') AS `End Time`,
+         IFNULL(TIMEDIFF(m.ToDateTime, m.FromDateTime), '') AS Duration, CONCAT_WS(' / ', NULLIF(m.DownReason, ''), NULLIF(m.UpReason, '')) AS Remarks
   FROM lanemaintenance m LEFT JOIN mlaneconfiguration l ON l.TollLaneID = m.LaneID AND l.PlazaID = m.PlazaID
   WHERE fn_rx_plaza(PlazaID, m.PlazaID) = 1 AND fn_rx_inlist(LANEID, m.LaneID) = 1
     AND DATE(m.FromDateTime) BETWEEN DATE(FROMDATE) AND DATE(Todate)
@@ -563,15 +607,18 @@ BEGIN
   WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
 END //
 
--- Received spares and whether each was issued.
+-- Spare stock of the plaza per item: opening, received, issued and balance, serial numbers and those still in stock.
 DROP PROCEDURE IF EXISTS USP_Reporting_SpareStatus_Report //
 CREATE PROCEDURE USP_Reporting_SpareStatus_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500))
 BEGIN
-  SELECT r.MTTHID AS ItemID, IFNULL(x.Description, CONCAT('Item ', r.MTTHID)) AS Item, r.SerialNo,
-         IF(r.IsIssue = 1, 'Issued', 'In stock') AS Status, IFNULL(r.FaultNumber, '') AS FaultNumber,
-         DATE_FORMAT(r.AddedDate, '%d/%m/%Y') AS ReceivedDate
-  FROM plazamaterialrecieveddtl r LEFT JOIN mtollxperttabletype x ON x.MTTTID = r.MTTHID
-  WHERE fn_rx_plaza(PLAZAID, r.PlazaID) = 1 ORDER BY r.MTTHID, r.SerialNo;
+  SELECT 'Sr.no.' AS `Sr.no.`, DATE_FORMAT(s.AddedDate, '%d/%m/%Y') AS Date, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS ItemName,
+         IFNULL(s.SubEquipID, '') AS SubEquipItem, '' AS Itemmodel,
+         IFNULL((SELECT GROUP_CONCAT(r.SerialNo ORDER BY r.SerialNo) FROM plazamaterialrecieveddtl r WHERE r.PlazaID = s.PlazaID AND r.MTTHID = s.MTTHID), '') AS ItemserialNo,
+         s.OPQTY AS OpeningQty, s.ReceivedQTY AS ItemRecievdQty, s.IssueQTY AS ItemIsuuedQty, s.CurrentBalance AS ItemBalance,
+         (SELECT COUNT(*) FROM plazamaterialrecieveddtl r WHERE r.PlazaID = s.PlazaID AND r.MTTHID = s.MTTHID AND r.IsIssue = 0) AS Received,
+         IFNULL(CONCAT_WS(' ', u.FirstName, u.LastName), '') AS IssuedBy
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID LEFT JOIN muserinfo u ON u.UserInfoID = s.AddedBy
+  WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
 END //
 
 -- Item stock movements dated in the period.
@@ -602,16 +649,31 @@ BEGIN
   GROUP BY d.LaneID, l.LaneName, d.Description ORDER BY d.LaneID, Equipment;
 END //
 
--- Lane faults in the period, one row each, with their state.
+-- Faults of the period with their report, rectification and spares (Table), their count (Table1) and the filter texts (Table2).
 DROP PROCEDURE IF EXISTS USP_Reporting_FaultSummary_Report //
-CREATE PROCEDURE USP_Reporting_FaultSummary_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_FaultSummary_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN LaneID VARCHAR(2000),
+  IN typeBreakdown VARCHAR(500), IN spareconsumptiontxt VARCHAR(500), IN equipmentnametxt VARCHAR(500), IN lanedirectiontxt VARCHAR(500), IN faultstatus VARCHAR(500),
+  IN DeployerText VARCHAR(500), IN FaultNumber VARCHAR(100))
 BEGIN
-  SELECT IFNULL(d.FaultNumber, '') AS FaultNumber, IFNULL(l.LaneName, d.LaneID) AS Lane, d.Description AS Equipment,
-         DATE_FORMAT(d.DownTime, '%d/%m/%Y %H:%i:%s') AS DownTime, IFNULL(DATE_FORMAT(d.UpTime, '%d/%m/%Y %H:%i:%s'), '') AS UpTime,
-         d.DownReason, IF(d.UpTime IS NULL, 'Open', 'Closed') AS Status
+  SELECT IFNULL(d.FaultNumber, '') AS FaultNo, IFNULL(l.LaneName, d.LaneID) AS Location, IFNULL(CONCAT_WS(' ', a.FirstName, a.LastName), '') AS FaultIntiatedby,
+         IF(d.IsAuto = 1, 'Auto', 'Manual') AS FaultType, d.Description AS EquipmentName, IFNULL(d.HardwareName, '') AS SubEquipItem,
+         IFNULL(d.DownReason, '') AS FaultDescription, DATE_FORMAT(d.DownTime, '%d/%m/%Y') AS DownDate, DATE_FORMAT(d.DownTime, '%H:%i:%s') AS DownTime,
+         IFNULL(NULLIF(d.RectifiedReason, ''), IFNULL(d.UpReason, '')) AS ActionTakenDescription, IFNULL(DATE_FORMAT(d.UpTime, '%d/%m/%Y'), '') AS UPDateTime,
+         IFNULL(DATE_FORMAT(d.UpTime, '%H:%i:%s'), '') AS UpTime, IF(d.IsMaintenance = 1, TIMESTAMPDIFF(MINUTE, d.DownTime, IFNULL(d.UpTime, NOW())), 0) AS LaneCloserMin,
+         d.SpareConsumption AS SpareConsumed, IF(d.SpareConsumption > 0, 'Spare', '') AS Scope,
+         IFNULL((SELECT GROUP_CONCAT(r.SerialNo) FROM plazamaterialrecieveddtl r WHERE r.FaultNumber = d.FaultNumber AND r.PlazaID = d.PlazaID AND r.IsIssue = 1), '') AS ItemsName,
+         '' AS Make, '' AS Model, IF(d.UpTime IS NULL, 'Pending', 'Repaired') AS closed, IFNULL(CONCAT_WS(' ', m.FirstName, m.LastName), '') AS AttendedBy,
+         TIMESTAMPDIFF(MINUTE, d.DownTime, IFNULL(d.UpTime, NOW())) AS TotalDownTime, '' AS ApplicableLDSLA
   FROM lanehardwaredowntime d LEFT JOIN mlaneconfiguration l ON l.TollLaneID = d.LaneID AND l.PlazaID = d.PlazaID
-  WHERE fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+    LEFT JOIN muserinfo a ON a.UserInfoID = d.AddedBy LEFT JOIN muserinfo m ON m.UserInfoID = d.ModifyBy
+  WHERE fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND fn_rx_inlist(LaneID, d.LaneID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+    AND (IFNULL(FaultNumber, '') IN ('', '0') OR d.FaultNumber = FaultNumber)
   ORDER BY d.DownTime;
+  SELECT COUNT(*) AS Faults FROM lanehardwaredowntime d WHERE fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
+  SELECT IF(IFNULL(LaneID, '') IN ('', '0'), 'All', LaneID) AS LaneIDpar, IFNULL(typeBreakdown, 'All') AS typeBreakdown,
+         IFNULL(equipmentnametxt, 'All') AS equipmentnametxt, IFNULL(lanedirectiontxt, 'All') AS lanedirectiontxt,
+         IFNULL(spareconsumptiontxt, 'All') AS spareconsumptiontxt, IF(IFNULL(FaultNumber, '') IN ('', '0'), 'All', FaultNumber) AS FaultNumber,
+         IFNULL(DeployerText, 'All') AS DeployerText, IFNULL(faultstatus, 'All') AS faultstatus;
 END //
 
 DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation_Grid //

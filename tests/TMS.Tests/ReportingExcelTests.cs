@@ -175,14 +175,14 @@ namespace TMS.Tests
         // called with the parameters the screens send.
         [Theory]
         [InlineData("USP_Reporting_TrafficMOPWise", "FilerMonth", "2020-02-01", "\"Cash\":2,\"FASTag\":1")]
-        [InlineData("USP_Reporting_RevenueMOPWise", "FilerMonth", "2020-02-01", "\"Cash\":100.00,\"FASTag\":200.00")]
+        [InlineData("USP_Reporting_RevenueMOPWise", "FilerMonth", "2020-2-01", "\"MonthName\":\"February 2020\",\"SingleJourney\":100.00,\"FasTag\":350.00,")]
         [InlineData("USP_Reporting_SameVehicleClassifiedReport", "PlateNo", "RX01", "\"VehicleNumbers\":\"RX01\"")]
-        [InlineData("USP_Reporting_SameVehiclesExempted", "ReportType", "2", "\"VehicleNumber\":\"RX02\"")]
+        [InlineData("USP_Reporting_SameVehiclesExempted", "ReportType", "2", "\"VehicleNumbers\":\"RX02\",\"VehicleClass\":\"LCV\",\"MOP\":\"Cash\",\"Ambulance\":1,")]
         [InlineData("USP_Reporting_TC_Performance_Revenue", "X", "0", "\"UserID\":\"rxtc1\",\"TransactionDate\":\"10/02/2020\",\"CashRevenue\":100.00")]
         [InlineData("USP_Reporting_TC_Performance_traffic", "X", "0", "\"UserID\":\"rxtc2\",\"TransactionDate\":\"10/02/2020\",\"CashTraffic\":1,\"FASTagTraffic\":0,\"ExemptTraffic\":1")]
         [InlineData("USP_Reporting_TC_Performance_Revenue", "X", "0", "\"Table2\":[{\"FROMDATE\":\"10/02/2020\",\"TODATE\":\"11/02/2020\"")]
         [InlineData("`USP_Reporting_VRN Analysis`", "X", "0", "\"StateCodeInValid\":\"RX\",\"WrongVRN\":5}],\"Table2\":[{\"FROMDATE\":\"10/02/2020\"")]
-        [InlineData("USP_Reporting_ViolationInvokeTransactionReport", "X", "0", "\"TransactionNumber\":911000004")]
+        [InlineData("USP_Reporting_ViolationInvokeTransactionReport", "X", "0", "\"InvokebyValidators\":1,\"InvokebyAutomatic\":0,\"Total\":1,")]
         [InlineData("USP_Reporting_WIMOverloadDeniedReport", "X", "0", "\"Weight\":9000")]
         [InlineData("USP_Reporting_DoubleFeeReconcilationReport", "X", "0", "\"FirstTransaction\":911000001,")]
         [InlineData("USP_Reporting_BankingReport", "X", "0", "\"PaymentMeans\":\"Cash\",\"Transactions\":1,\"Amount\":100.00")]
@@ -190,7 +190,8 @@ namespace TMS.Tests
         public void ViewerExcelReport_ComputesRows(string spName, string name, string value, string expected)
         {
             DataSet ds = HelperController.ExecuteSp(spName, Params("ProjectID", "1", "PlazaID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11",
-                "PlateNo", "0", "TagID", "0", "PaidStatus", "0", "ExemptionTypeText", "All", "ReportType", "1", "ExemptionType", "0", name, value));
+                "PlateNo", "0", "TagID", "0", "PaidStatus", "0", "ExemptionTypeText", "All", "ReportType", "1", "ExemptionType", "0", "MonthValue", "0",
+                "audituserId", "0", "Shift", "0", name, value));
             Assert.Contains(expected, Plain(JsonConvert.SerializeObject(ds)));
         }
 
@@ -229,15 +230,19 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT INTO lanemaintenance (LMID, ProjectID, PlazaID, LaneID, Description, FromDateTime, ToDateTime) VALUES (911, 1, 11, 1, 'RX repaint', '2020-02-10 06:00:00', '2020-02-10 07:30:00')");
             AppFactory.Sql("DELETE FROM plazaitemscurrentstock WHERE PlazaID = 11");
             AppFactory.Sql("INSERT INTO plazaitemscurrentstock (ProjectID, PlazaID, MTTHID, OPQTY, ReceivedQTY, IssueQTY, CurrentBalance, AddedDate) VALUES (1, 11, 7, 5, 3, 2, 6, '2020-02-10')");
-            AppFactory.Sql("DELETE FROM plazamaterialrecieveddtl WHERE PlazaID = 11");
-            AppFactory.Sql("INSERT INTO plazamaterialrecieveddtl (ProjectID, PlazaID, MTTHID, SerialNo, IsIssue, AddedDate) VALUES (1, 11, 7, 'RXSN1', 1, '2020-02-10')");
-            var p = Params("ProjectID", "1", "PLAZAID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11", "LANEID", "0");
-            Assert.Contains("\"SpareQuantity\":2", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_Spareconsumption_Report", p)));
+            AppFactory.Sql("DELETE FROM plazamaterialrecieveddtl WHERE PlazaID = 11 OR ID = 9111");
+            AppFactory.Sql("INSERT INTO plazamaterialrecieveddtl (ID, ProjectID, PlazaID, MTTHID, SerialNo, IsIssue, FaultNumber, AddedDate) VALUES (9111, 1, 11, 7, 'RXSN1', 1, 'RXFLT1', '2020-02-10')");
+            AppFactory.Sql("DELETE FROM applicationversion WHERE ID IN (911, 912)");
+            AppFactory.Sql("INSERT INTO applicationversion (ID, NewVersion, NewVersionDate, ReasonOfChange) VALUES (911, 'RX 1.0', '2020-02-01 10:00:00', 'First'), (912, 'RX 1.1', '2020-02-10 10:00:00', 'Fixes')");
+            var p = Params("ProjectID", "1", "PLAZAID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11", "LANEID", "0", "FaultNumber", "0", "typeBreakdown", "All",
+                "spareconsumptiontxt", "All", "equipmentnametxt", "All", "lanedirectiontxt", "All", "faultstatus", "All", "DeployerText", "All");
+            Assert.Contains("\"QTY\":2,\"ItemSource\":\"Plaza stock\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_Spareconsumption_Report", p)));
             Assert.Contains("\"TotalDownTime\":\"02:00:00\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_EuipDowntimeSummary_Report", p)));
-            Assert.Contains("\"FaultNumber\":\"RXFLT1\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_FaultSummary_Report", p)));
+            Assert.Contains("\"FaultNo\":\"RXFLT1\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_FaultSummary_Report", p)));
             Assert.Contains("\"Duration\":\"01:30:00\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_LaneMaintenanceReport", p)));
             Assert.Contains("\"Balance\":6", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_EquipInventory_Report", p)));
-            Assert.Contains("\"SerialNo\":\"RXSN1\",\"Status\":\"Issued\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_SpareStatus_Report", p)));
+            Assert.Contains("\"ItemserialNo\":\"RXSN1\",\"OpeningQty\":5", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_SpareStatus_Report", p)));
+            Assert.Contains("\"CurrentSoftwareversion\":\"RX 1.0\",\"AddedDate\":\"01/02/2020 10:00:00\",\"NewVersion\":\"RX 1.1\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_ApplicationVersion_Report", p)));
             Assert.Contains("\"Closing\":6", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_ItemMovement_Report", p)));
             Assert.Contains("\"FromDate\":\"10/02/2020\",\"ToDate\":\"11/02/2020\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_ItemMovement_Report", p)));
         }
