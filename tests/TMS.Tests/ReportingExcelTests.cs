@@ -113,7 +113,7 @@ namespace TMS.Tests
         [InlineData("exemptionreportexcel", "\"TransactionNumber\":911000003")]
         [InlineData("avcaccuracygraphdetail", "\"Mismatched\":1")]
         [InlineData("cchplazareconsilationreport", "\"DifferenceCount\":1")]
-        [InlineData("etcslareport", "\"WithinSLA\":1")]
+        [InlineData("etcslareport", "{\"TimeDiff\":\"<= 10 Min\",\"CN\":1,\"%\":50.00},{\"TimeDiff\":\"Not processed\"")]
         [InlineData("classwisetrfastagnonfasttag", "\"FASTagTraffic\":1,\"FASTagRevenue\":150.00")]
         [InlineData("classwisetandrnonfastagcash", "\"VehicleClass\":\"Car\",\"Traffic\":1,\"Revenue\":100.00")]
         [InlineData("classwisetrafficnonfastagexempt", "\"Exemption\":\"Ambulance\",\"Traffic\":1")]
@@ -175,24 +175,49 @@ namespace TMS.Tests
         // called with the parameters the screens send.
         [Theory]
         [InlineData("USP_Reporting_TrafficMOPWise", "FilerMonth", "2020-02-01", "\"Cash\":2,\"FASTag\":1")]
-        [InlineData("USP_Reporting_RevenueMOPWise", "FilerMonth", "2020-02-01", "\"Cash\":100.00,\"FASTag\":200.00")]
+        [InlineData("USP_Reporting_RevenueMOPWise", "FilerMonth", "2020-2-01", "\"MonthName\":\"February 2020\",\"SingleJourney\":100.00,\"FasTag\":350.00,")]
         [InlineData("USP_Reporting_SameVehicleClassifiedReport", "PlateNo", "RX01", "\"VehicleNumbers\":\"RX01\"")]
-        [InlineData("USP_Reporting_SameVehiclesExempted", "ReportType", "2", "\"VehicleNumber\":\"RX02\"")]
+        [InlineData("USP_Reporting_SameVehiclesExempted", "ReportType", "2", "\"VehicleNumbers\":\"RX02\",\"VehicleClass\":\"LCV\",\"MOP\":\"Cash\",\"Ambulance\":1,")]
         [InlineData("USP_Reporting_TC_Performance_Revenue", "X", "0", "\"UserID\":\"rxtc1\",\"TransactionDate\":\"10/02/2020\",\"CashRevenue\":100.00")]
         [InlineData("USP_Reporting_TC_Performance_traffic", "X", "0", "\"UserID\":\"rxtc2\",\"TransactionDate\":\"10/02/2020\",\"CashTraffic\":1,\"FASTagTraffic\":0,\"ExemptTraffic\":1")]
         [InlineData("USP_Reporting_TC_Performance_Revenue", "X", "0", "\"Table2\":[{\"FROMDATE\":\"10/02/2020\",\"TODATE\":\"11/02/2020\"")]
         [InlineData("`USP_Reporting_VRN Analysis`", "X", "0", "\"StateCodeInValid\":\"RX\",\"WrongVRN\":5}],\"Table2\":[{\"FROMDATE\":\"10/02/2020\"")]
-        [InlineData("USP_Reporting_ViolationInvokeTransactionReport", "X", "0", "\"TransactionNumber\":911000004")]
+        [InlineData("USP_Reporting_ViolationInvokeTransactionReport", "X", "0", "\"InvokebyValidators\":1,\"InvokebyAutomatic\":0,\"Total\":1,")]
         [InlineData("USP_Reporting_WIMOverloadDeniedReport", "X", "0", "\"Weight\":9000")]
-        [InlineData("USP_Reporting_ETC_TrafficRevenueReconciliation", "X", "0", "\"BankRevenue\":200.00")]
         [InlineData("USP_Reporting_DoubleFeeReconcilationReport", "X", "0", "\"FirstTransaction\":911000001,")]
         [InlineData("USP_Reporting_BankingReport", "X", "0", "\"PaymentMeans\":\"Cash\",\"Transactions\":1,\"Amount\":100.00")]
         [InlineData("USP_Reporting_Exemption_Report_Excel", "ExemptionType", "'1'", "\"VehicleNumber\":\"RX02\"")]
         public void ViewerExcelReport_ComputesRows(string spName, string name, string value, string expected)
         {
             DataSet ds = HelperController.ExecuteSp(spName, Params("ProjectID", "1", "PlazaID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11",
-                "PlateNo", "0", "TagID", "0", "PaidStatus", "0", "ExemptionTypeText", "All", "ReportType", "1", "ExemptionType", "0", name, value));
+                "PlateNo", "0", "TagID", "0", "PaidStatus", "0", "ExemptionTypeText", "All", "ReportType", "1", "ExemptionType", "0", "MonthValue", "0",
+                "audituserId", "0", "Shift", "0", name, value));
             Assert.Contains(expected, Plain(JsonConvert.SerializeObject(ds)));
+        }
+
+        // Reports the screens post to CancelPayment/GenerateExcelReport (ANPR accuracy, AVC lane-wise
+        // accuracy, lane-wise AVC accuracy detail through the site script's GeneratedExcel, the ETC
+        // reconciliation drill-down) and the ETC reconciliation summary the page's grid reads.
+        [Theory]
+        [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "ANPRAccuracy", "\"ANPRVehicleNumber\":\"RX0I\"", "\"TCVSANPRAccuracy\":50.00,\"AuditAccuracy\":50.00")]
+        [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "AvcLaneWiseAccuracy", "{\"Date\\\\Lane\":\"10/02/2020\",", "(%)\":\"50.00\"")]
+        [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "LaneWiseAVCAccuracyDetail", "\"Class\":\"LCV\",\"NoClass\":null,\"Car\":\"1\"", "\"Lane\":\"Lane 1\",\"LaneAccuracy\":\"67\"")]
+        [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "ETCReconciliation", "\"FastagTransactionNumber\":\"RXTX4\"", "\"ReasonCode\":\"DECLINED\"")]
+        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "ETCReconciliationGrid", "\"FTAR_A\":2,\"FTM_B\":2,", "\"Accepted_A\":200.00,\"Inprocess_B\":0.00,\"Rejected_C\":50.00")]
+        public async Task CancelPaymentReports_ComputeRows(string url, string reportName, string expected, string expected2)
+        {
+            AppFactory.Sql("UPDATE lanetransactions SET ANPRNumber = IF(LaneTransactionNumber = 911000001, 'RX01', 'RX0I'), AuditVehicleNo = 'RX01'"
+                + " WHERE LaneTransactionNumber IN (911000001, 911000002)");
+            AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE LaneTransactionNumber BETWEEN 911000001 AND 911000099");
+            AppFactory.Sql("INSERT INTO fasttagtransactionupload (PlazaID, LaneID, LaneTransactionNumber, Txnid, Txnts, TagID, MapperClass, TollFare, AcceptedAmount, Result) VALUES"
+                + " (11, 1, 911000002, 'RXTX2', '2020-02-10 09:00:05', 'RXTAG2', '2', 200, 200, 'ACCEPTED'), (11, 1, 911000005, 'RXTX4', '2020-02-11 12:00:05', 'RXTAG4', '2', 50, 0, 'REJECTED')");
+            AppFactory.Sql("DELETE FROM fastagtxnreasondetail WHERE Txnid IN ('RXTX2', 'RXTX4')");
+            AppFactory.Sql("INSERT INTO fastagtxnreasondetail (Txnid, ReasonCode) VALUES ('RXTX4', 'DECLINED')");
+            HttpClient client = await app.SignIn();
+            string json = Plain(await AppFactory.Post(client, url, Report(reportName, "Shift", "0", "LaneID", "0", "UserID", "0", "vehicleClass", "0",
+                "LaneDirection", "0", "IsRealTime", "0", "OperationType", "10", "IsTxntsDate", "0")));
+            Assert.Contains(expected, json);
+            Assert.Contains(expected2, json);
         }
 
         [Fact]
@@ -205,15 +230,19 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT INTO lanemaintenance (LMID, ProjectID, PlazaID, LaneID, Description, FromDateTime, ToDateTime) VALUES (911, 1, 11, 1, 'RX repaint', '2020-02-10 06:00:00', '2020-02-10 07:30:00')");
             AppFactory.Sql("DELETE FROM plazaitemscurrentstock WHERE PlazaID = 11");
             AppFactory.Sql("INSERT INTO plazaitemscurrentstock (ProjectID, PlazaID, MTTHID, OPQTY, ReceivedQTY, IssueQTY, CurrentBalance, AddedDate) VALUES (1, 11, 7, 5, 3, 2, 6, '2020-02-10')");
-            AppFactory.Sql("DELETE FROM plazamaterialrecieveddtl WHERE PlazaID = 11");
-            AppFactory.Sql("INSERT INTO plazamaterialrecieveddtl (ProjectID, PlazaID, MTTHID, SerialNo, IsIssue, AddedDate) VALUES (1, 11, 7, 'RXSN1', 1, '2020-02-10')");
-            var p = Params("ProjectID", "1", "PLAZAID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11", "LANEID", "0");
-            Assert.Contains("\"SpareQuantity\":2", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_Spareconsumption_Report", p)));
+            AppFactory.Sql("DELETE FROM plazamaterialrecieveddtl WHERE PlazaID = 11 OR ID = 9111");
+            AppFactory.Sql("INSERT INTO plazamaterialrecieveddtl (ID, ProjectID, PlazaID, MTTHID, SerialNo, IsIssue, FaultNumber, AddedDate) VALUES (9111, 1, 11, 7, 'RXSN1', 1, 'RXFLT1', '2020-02-10')");
+            AppFactory.Sql("DELETE FROM applicationversion WHERE ID IN (911, 912)");
+            AppFactory.Sql("INSERT INTO applicationversion (ID, NewVersion, NewVersionDate, ReasonOfChange) VALUES (911, 'RX 1.0', '2020-02-01 10:00:00', 'First'), (912, 'RX 1.1', '2020-02-10 10:00:00', 'Fixes')");
+            var p = Params("ProjectID", "1", "PLAZAID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11", "LANEID", "0", "FaultNumber", "0", "typeBreakdown", "All",
+                "spareconsumptiontxt", "All", "equipmentnametxt", "All", "lanedirectiontxt", "All", "faultstatus", "All", "DeployerText", "All");
+            Assert.Contains("\"QTY\":2,\"ItemSource\":\"Plaza stock\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_Spareconsumption_Report", p)));
             Assert.Contains("\"TotalDownTime\":\"02:00:00\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_EuipDowntimeSummary_Report", p)));
-            Assert.Contains("\"FaultNumber\":\"RXFLT1\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_FaultSummary_Report", p)));
+            Assert.Contains("\"FaultNo\":\"RXFLT1\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_FaultSummary_Report", p)));
             Assert.Contains("\"Duration\":\"01:30:00\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_LaneMaintenanceReport", p)));
             Assert.Contains("\"Balance\":6", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_EquipInventory_Report", p)));
-            Assert.Contains("\"SerialNo\":\"RXSN1\",\"Status\":\"Issued\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_SpareStatus_Report", p)));
+            Assert.Contains("\"ItemserialNo\":\"RXSN1\",\"OpeningQty\":5", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_SpareStatus_Report", p)));
+            Assert.Contains("\"CurrentSoftwareversion\":\"RX 1.0\",\"AddedDate\":\"01/02/2020 10:00:00\",\"NewVersion\":\"RX 1.1\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_ApplicationVersion_Report", p)));
             Assert.Contains("\"Closing\":6", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_ItemMovement_Report", p)));
             Assert.Contains("\"FromDate\":\"10/02/2020\",\"ToDate\":\"11/02/2020\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_ItemMovement_Report", p)));
         }
