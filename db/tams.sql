@@ -247,6 +247,19 @@ CREATE OR REPLACE VIEW tamsshifttoken AS
   FROM tamsshifttokenh;
 CREATE OR REPLACE VIEW shifttokenheader AS
   SELECT TSTHID, ProjectID, PlazaID, ShiftID, TokenToUserID, IsCashupRecevied, CashUPReceivedDateTime FROM tamsshifttokenh;
+-- The float assigner's balance under the names the float assign screen reads: a source's cash
+-- (tamscurrentbalh, no shift) and its denominations, and the plazas of each role (those of its users).
+CREATE OR REPLACE VIEW tamscurrentbalheader AS
+  SELECT TCBHID AS tCBHID, ProjectID, PlazaID, TAMSSourceID, UserInfoID, UserID, CurrentBalance AS BalanceAmt,
+         IFNULL(ModifyDate, AddedDate) AS Date, 0 AS ShiftID
+  FROM tamscurrentbalh;
+CREATE OR REPLACE VIEW tamscurrentbalfooter AS
+  SELECT TCBFID AS tCBFID, TCBHID AS tCBHID, ProjectID, PlazaID, DeniminationID, DenoShortDesc, CurrencyTypeID, CurrencyType,
+         Count, Amount AS DenomAmt
+  FROM tamscurrentbalf;
+CREATE OR REPLACE VIEW muserroleplaza AS
+  SELECT DISTINCT ui.ProjectID, ui.PlazaID, ui.UserRoleID, ur.Active, ur.IsApproved
+  FROM muserinfo ui INNER JOIN muserrole ur ON ur.UserRoleID = ui.UserRoleID;
 
 -- A date-time moved forward ('+') or back ('-') by a time.
 DROP FUNCTION IF EXISTS DecimalAddSub;

@@ -23,9 +23,9 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT IGNORE INTO muserrole (UserRoleID, RoleName) VALUES (2, 'Operator')");
         }
 
-        private async Task<HttpClient> SignInTams()
+        private async Task<HttpClient> SignInTams(string userId = "admin")
         {
-            HttpClient client = await app.SignIn();
+            HttpClient client = await app.SignIn(userId);
             await AppFactory.Post(client, "/UpdateModule", "moduleId", "3", "moduleName", "TAMS");
             await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "3");
             return client;
@@ -73,14 +73,14 @@ namespace TMS.Tests
         }
 
         // A bank withdrawal to the plaza's cash and a vault assign of it to the administrator.
-        private static async Task FundVault(HttpClient client, int amount)
+        private static async Task FundVault(HttpClient client, int amount, string vaultUser = "admin", int vaultUserInfoId = 1)
         {
             await Open(client, "/TAMS/BankTransaction");
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
                 "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'" + amount + "','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
                 "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'3','TotalAmount':'" + amount + "','BankID':'1','PlazaID':'0','VaultUserID':'admin','VaultUserInfoID':'1'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'3','TotalAmount':'" + amount + "','BankID':'1','PlazaID':'0','VaultUserID':'" + vaultUser + "','VaultUserInfoID':'" + vaultUserInfoId + "'}",
                 "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
         }
 
@@ -248,6 +248,28 @@ namespace TMS.Tests
             string token = AppFactory.Sql("SELECT TSTHID FROM tamsshifttokenh WHERE TokenToUserID = 'tc611'").ToString();
             Assert.Contains("Float cancelled successfully", await AppFactory.Post(client, "/TAMS/FloatAssign/CancelTransaction", "sourceID", token, "plazaID", "1"));
             Assert.Equal(1, AppFactory.Sql("SELECT IsShiftTokenCancel FROM tamsshifttokenh WHERE TSTHID = @p0", token));
+        }
+
+        // The balance query compares the login's user ID with its user number, so the vault
+        // user here signs in with the number as ID.
+        [Fact]
+        public async Task FloatAssign_TheAssignersBalanceShowsAndMovesWithTheFloat()
+        {
+            AppFactory.Sql("DELETE FROM muserinfo WHERE UserInfoID = 616 OR UserID = '616'");
+            AppFactory.Sql("INSERT INTO muserinfo (UserInfoID, ProjectID, PlazaID, UserID, FirstName, LastName, Password, UserRoleID) VALUES (616, 1, 1, '616', 'Vault', 'Keeper', @p0, 1)", AppFactory.AdminPassword);
+            AppFactory.Sql("DELETE FROM tamscurrentbalf WHERE TCBHID IN (SELECT TCBHID FROM tamscurrentbalh WHERE UserInfoID = 616)");
+            AppFactory.Sql("DELETE FROM tamscurrentbalh WHERE UserInfoID = 616");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TokenToUserID IN ('616', 'tc618')");
+            Collector(618, "tc618");
+            HttpClient client = await SignInTams("616");
+            await FundVault(client, 500, "616", 616);
+            await Open(client, "/TAMS/FloatAssign");
+            Assert.Contains("\"TokenCount\":500.000", await AppFactory.Post(client, "/TAMS/FloatAssign/GetLoginUserParameters", "plazaID", "0"));
+            Assert.Contains("Float assigned successfully", await AssignFloat(client, Today, 3, "tc618", 618, 200));
+            // The in-charge's own float of the shift and the collector's both leave the vault.
+            string balance = await AppFactory.Post(client, "/TAMS/FloatAssign/GetLoginUserParameters", "plazaID", "0");
+            Assert.Contains("\"Count\":1,\"Amount\":100.000", balance);
+            Assert.Contains("\"TokenCount\":100.000", balance);
         }
 
         [Theory]

@@ -327,8 +327,10 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual int Count { get; set; }
         public virtual decimal Amount { get; set; }
         public virtual DateTime? AddedDate { get; set; }
-        public virtual string STCBHID { get; set; }
-        public virtual string STCBFID { get; set; }
+        // The float assigner's balance query fills these with the IDs (numbers) and its caller
+        // then sets their text; other callers set text.
+        public virtual object STCBHID { get; set; }
+        public virtual object STCBFID { get; set; }
         public virtual int InfoID { get; set; }
         public virtual string Name { get; set; }
         public virtual decimal TokenCount { get; set; }
