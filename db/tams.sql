@@ -181,11 +181,16 @@ CREATE TABLE IF NOT EXISTS tamscashupprocesshh (
 );
 
 CREATE TABLE IF NOT EXISTS tamscashupprocessfh (
-  TCUPFID BIGINT PRIMARY KEY, TCUPHHID BIGINT NOT NULL,
+  TCUPFHID BIGINT AUTO_INCREMENT PRIMARY KEY, TCUPFID BIGINT NOT NULL, TCUPHHID BIGINT NOT NULL,
   ProjectID INT NOT NULL DEFAULT 1, PlazaID INT NOT NULL DEFAULT 1,
   DeniminationID INT NOT NULL DEFAULT 0, DenoShortDesc VARCHAR(50), CurrencyTypeID INT NOT NULL DEFAULT 0, CurrencyType VARCHAR(50),
   Count INT NOT NULL DEFAULT 0, CDAmount DECIMAL(18,3) NOT NULL DEFAULT 0, AddedDate DATETIME NULL
 );
+-- Tables made before the footer copies had their own number were keyed by TCUPFID.
+SET @tams_sql = IF((SELECT COUNT(*) FROM information_schema.columns WHERE table_schema = DATABASE()
+  AND table_name = 'tamscashupprocessfh' AND column_name = 'TCUPFHID') = 0,
+  'ALTER TABLE tamscashupprocessfh DROP PRIMARY KEY, ADD COLUMN TCUPFHID BIGINT AUTO_INCREMENT PRIMARY KEY FIRST', 'DO 0');
+PREPARE tams_stmt FROM @tams_sql; EXECUTE tams_stmt; DEALLOCATE PREPARE tams_stmt;
 
 CREATE TABLE IF NOT EXISTS tamscashupbankh (
   TCBHID INT PRIMARY KEY,

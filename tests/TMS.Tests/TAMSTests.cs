@@ -486,6 +486,31 @@ namespace TMS.Tests
             Assert.Equal(1, AppFactory.Sql("SELECT IsTfd FROM lanetransactions WHERE LaneTransactionNumber = 6220102"));
         }
 
+        // The signed-in user declares his cash-up again; each earlier declaration is kept.
+        [Fact]
+        public async Task ReCashupDeclaration_RedeclaresACashupAndKeepsTheEarlierOnes()
+        {
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TSTHID = 6250001");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID, BTransNo)"
+                + " VALUES (6250001, 1, 1, @p0, 'admin', 1, 6251, 1, 100, 1, 6252)", Today + " 06:00:00");
+            AppFactory.Sql("DELETE FROM tamscashupprocessfh WHERE TCUPHHID IN (SELECT TCUPHHID FROM tamscashupprocesshh WHERE TCUPHID = 6250002)");
+            AppFactory.Sql("DELETE FROM tamscashupprocesshh WHERE TCUPHID = 6250002");
+            Cashup(6250002, "admin", 1, Today, 1);
+            AppFactory.Sql("DELETE FROM tamscashupprocessf WHERE TCUPHID = 6250002");
+            AppFactory.Sql("INSERT INTO tamscashupprocessf (TCUPFID, TCUPHID, DeniminationID, DenoShortDesc, CurrencyTypeID, CurrencyType, Count, CDAmount) VALUES (62500022, 6250002, 2, '100', 1, 'Note', 1, 100)");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/ReCashupDeclaration");
+            foreach (int count in new[] { 3, 4 })
+            {
+                Assert.Contains("Re Cashup declared successfully", await AppFactory.Post(client, "/TAMS/ReCashupDeclaration/SaveUpdateReCashupDetail", "operationType", "1", "checkDupli", "false",
+                    "tableDataOne", "1_1_1_6250002_1_" + Today + "_x_6250001_6252_6251_x_L66",
+                    "tableDataTwo", "[{\"DeniminationID\":2,\"DenoShortDesc\":\"100\",\"CurrencyTypeID\":1,\"CurrencyType\":\"Note\",\"Count\":" + count + ",\"CDAmount\":" + count * 100 + "}]"));
+            }
+            Assert.Equal(400m, Convert.ToDecimal(AppFactory.Sql("SELECT CDAmount FROM tamscashupprocessf WHERE TCUPHID = 6250002")));
+            Assert.Equal(12, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TCUPHID = 6250002"));
+            Assert.Equal(400m, Convert.ToDecimal(AppFactory.Sql("SELECT SUM(f.CDAmount) FROM tamscashupprocessfh f INNER JOIN tamscashupprocesshh h ON h.TCUPHHID = f.TCUPHHID WHERE h.TCUPHID = 6250002")));
+        }
+
         [Theory]
         [InlineData("Admin@123", "match")]
         [InlineData("wrong", "Invalid password")]

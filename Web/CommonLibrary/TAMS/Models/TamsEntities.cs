@@ -433,6 +433,9 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual int Count { get; set; }
         public virtual decimal CDAmount { get; set; }
         public virtual DateTime? AddedDate { get; set; }
+
+        // The row's own number (each re-cash-up keeps its copies of the footers, whose TCUPFID repeats).
+        public virtual long TCUPFHID { get; set; }
     }
 
     /// <summary>Online (non-cash) takings of a cash-up, per payment method (table tamscashupbankh).</summary>
@@ -860,7 +863,8 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public ReCashupDeclarationHistoryFooterMapping()
         {
             Table("tamscashupprocessfh");
-            Id(x => x.TCUPFID).GeneratedBy.Assigned();
+            Id(x => x.TCUPFHID).GeneratedBy.Identity();
+            Map(x => x.TCUPFID);
             Map(x => x.TCUPHHID);
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);

@@ -385,6 +385,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                 }
                                 session.CreateSQLQuery(string.Concat("DELETE FROM  TAMSCashupProcessF WHERE TCUPHID = ", getExistHeaderDetail.TCUPHID))
                                    .ExecuteUpdate();
+                                getExistFooterDetail.ForEach(session.Evict); // the deleted rows leave the session, so the new ones of the same keys are inserted
 
                             }
 
