@@ -370,7 +370,17 @@ namespace TMS.Tests
             await Open(client, "/TAMS/ManualCashup");
             Assert.Contains("\"Date\":\"01/02/2031\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetList"));
             Assert.Contains("\"LaneName\":\"Lane 66\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetLaneDetail", "recordID", "1_1_admin_3_2031-02-01"));
-            AppFactory.Sql("UPDATE laneoperationshift SET IsCashupDeclared = 1 WHERE OperationShiftNumber = 6160101");
+
+            // The declaration of the shift's float.
+            AppFactory.Sql("DELETE FROM tamscashupprocessh WHERE TSTHID = 6160102");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TSTHID = 6160102");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID)"
+                + " VALUES (6160102, 1, 1, '2031-02-01 22:00:00', 'admin', 1, 6161, 3, 100, 1)");
+            Assert.Contains("Saved successfully", await AppFactory.Post(client, "/TAMS/ManualCashup/SaveUpdateCashupDetail", "operationType", "1", "checkDupli", "false",
+                "tableDataOne", "lbl_1_admin_3_2031-02-01_0_x_x_6161", "tableDataThree", "[]",
+                "tableDataTwo", "[{\"DeniminationID\":2,\"DenoShortDesc\":\"100\",\"CurrencyTypeID\":1,\"CurrencyType\":\"Note\",\"Count\":2,\"CDAmount\":200}]"));
+            Assert.Equal(200m, Convert.ToDecimal(AppFactory.Sql("SELECT CPAmount FROM tamscashupprocessh WHERE TSTHID = 6160102 AND OperationShiftNumber = 6160101")));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsCashupDeclared FROM laneoperationshift WHERE OperationShiftNumber = 6160101"));
         }
 
         [Fact]
