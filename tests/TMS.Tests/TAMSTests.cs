@@ -23,9 +23,9 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT IGNORE INTO muserrole (UserRoleID, RoleName) VALUES (2, 'Operator')");
         }
 
-        private async Task<HttpClient> SignInTams()
+        private async Task<HttpClient> SignInTams(string userId = "admin")
         {
-            HttpClient client = await app.SignIn();
+            HttpClient client = await app.SignIn(userId);
             await AppFactory.Post(client, "/UpdateModule", "moduleId", "3", "moduleName", "TAMS");
             await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "3");
             return client;
@@ -73,14 +73,14 @@ namespace TMS.Tests
         }
 
         // A bank withdrawal to the plaza's cash and a vault assign of it to the administrator.
-        private static async Task FundVault(HttpClient client, int amount)
+        private static async Task FundVault(HttpClient client, int amount, string vaultUser = "admin", int vaultUserInfoId = 1)
         {
             await Open(client, "/TAMS/BankTransaction");
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
                 "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'" + amount + "','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
                 "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'3','TotalAmount':'" + amount + "','BankID':'1','PlazaID':'0','VaultUserID':'admin','VaultUserInfoID':'1'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'3','TotalAmount':'" + amount + "','BankID':'1','PlazaID':'0','VaultUserID':'" + vaultUser + "','VaultUserInfoID':'" + vaultUserInfoId + "'}",
                 "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
         }
 
@@ -250,6 +250,28 @@ namespace TMS.Tests
             Assert.Equal(1, AppFactory.Sql("SELECT IsShiftTokenCancel FROM tamsshifttokenh WHERE TSTHID = @p0", token));
         }
 
+        // The balance query compares the login's user ID with its user number, so the vault
+        // user here signs in with the number as ID.
+        [Fact]
+        public async Task FloatAssign_TheAssignersBalanceShowsAndMovesWithTheFloat()
+        {
+            AppFactory.Sql("DELETE FROM muserinfo WHERE UserInfoID = 616 OR UserID = '616'");
+            AppFactory.Sql("INSERT INTO muserinfo (UserInfoID, ProjectID, PlazaID, UserID, FirstName, LastName, Password, UserRoleID) VALUES (616, 1, 1, '616', 'Vault', 'Keeper', @p0, 1)", AppFactory.AdminPassword);
+            AppFactory.Sql("DELETE FROM tamscurrentbalf WHERE TCBHID IN (SELECT TCBHID FROM tamscurrentbalh WHERE UserInfoID = 616)");
+            AppFactory.Sql("DELETE FROM tamscurrentbalh WHERE UserInfoID = 616");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TokenToUserID IN ('616', 'tc618')");
+            Collector(618, "tc618");
+            HttpClient client = await SignInTams("616");
+            await FundVault(client, 500, "616", 616);
+            await Open(client, "/TAMS/FloatAssign");
+            Assert.Contains("\"TokenCount\":500.000", await AppFactory.Post(client, "/TAMS/FloatAssign/GetLoginUserParameters", "plazaID", "0"));
+            Assert.Contains("Float assigned successfully", await AssignFloat(client, Today, 3, "tc618", 618, 200));
+            // The in-charge's own float of the shift and the collector's both leave the vault.
+            string balance = await AppFactory.Post(client, "/TAMS/FloatAssign/GetLoginUserParameters", "plazaID", "0");
+            Assert.Contains("\"Count\":1,\"Amount\":100.000", balance);
+            Assert.Contains("\"TokenCount\":100.000", balance);
+        }
+
         [Theory]
         [InlineData(-30, "Date must be")]
         [InlineData(30, "Date must be")]
@@ -348,7 +370,17 @@ namespace TMS.Tests
             await Open(client, "/TAMS/ManualCashup");
             Assert.Contains("\"Date\":\"01/02/2031\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetList"));
             Assert.Contains("\"LaneName\":\"Lane 66\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetLaneDetail", "recordID", "1_1_admin_3_2031-02-01"));
-            AppFactory.Sql("UPDATE laneoperationshift SET IsCashupDeclared = 1 WHERE OperationShiftNumber = 6160101");
+
+            // The declaration of the shift's float.
+            AppFactory.Sql("DELETE FROM tamscashupprocessh WHERE TSTHID = 6160102");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TSTHID = 6160102");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID)"
+                + " VALUES (6160102, 1, 1, '2031-02-01 22:00:00', 'admin', 1, 6161, 3, 100, 1)");
+            Assert.Contains("Saved successfully", await AppFactory.Post(client, "/TAMS/ManualCashup/SaveUpdateCashupDetail", "operationType", "1", "checkDupli", "false",
+                "tableDataOne", "lbl_1_admin_3_2031-02-01_0_x_x_6161", "tableDataThree", "[]",
+                "tableDataTwo", "[{\"DeniminationID\":2,\"DenoShortDesc\":\"100\",\"CurrencyTypeID\":1,\"CurrencyType\":\"Note\",\"Count\":2,\"CDAmount\":200}]"));
+            Assert.Equal(200m, Convert.ToDecimal(AppFactory.Sql("SELECT CPAmount FROM tamscashupprocessh WHERE TSTHID = 6160102 AND OperationShiftNumber = 6160101")));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsCashupDeclared FROM laneoperationshift WHERE OperationShiftNumber = 6160101"));
         }
 
         [Fact]
@@ -462,6 +494,31 @@ namespace TMS.Tests
             Assert.Contains("success", answer);
             Assert.Equal(1, Convert.ToInt32(AppFactory.Sql("SELECT LaneTransactionCount FROM laneoperationshift WHERE OperationShiftNumber = 6220101")));
             Assert.Equal(1, AppFactory.Sql("SELECT IsTfd FROM lanetransactions WHERE LaneTransactionNumber = 6220102"));
+        }
+
+        // The signed-in user declares his cash-up again; each earlier declaration is kept.
+        [Fact]
+        public async Task ReCashupDeclaration_RedeclaresACashupAndKeepsTheEarlierOnes()
+        {
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TSTHID = 6250001");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID, BTransNo)"
+                + " VALUES (6250001, 1, 1, @p0, 'admin', 1, 6251, 1, 100, 1, 6252)", Today + " 06:00:00");
+            AppFactory.Sql("DELETE FROM tamscashupprocessfh WHERE TCUPHHID IN (SELECT TCUPHHID FROM tamscashupprocesshh WHERE TCUPHID = 6250002)");
+            AppFactory.Sql("DELETE FROM tamscashupprocesshh WHERE TCUPHID = 6250002");
+            Cashup(6250002, "admin", 1, Today, 1);
+            AppFactory.Sql("DELETE FROM tamscashupprocessf WHERE TCUPHID = 6250002");
+            AppFactory.Sql("INSERT INTO tamscashupprocessf (TCUPFID, TCUPHID, DeniminationID, DenoShortDesc, CurrencyTypeID, CurrencyType, Count, CDAmount) VALUES (62500022, 6250002, 2, '100', 1, 'Note', 1, 100)");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/ReCashupDeclaration");
+            foreach (int count in new[] { 3, 4 })
+            {
+                Assert.Contains("Re Cashup declared successfully", await AppFactory.Post(client, "/TAMS/ReCashupDeclaration/SaveUpdateReCashupDetail", "operationType", "1", "checkDupli", "false",
+                    "tableDataOne", "1_1_1_6250002_1_" + Today + "_x_6250001_6252_6251_x_L66",
+                    "tableDataTwo", "[{\"DeniminationID\":2,\"DenoShortDesc\":\"100\",\"CurrencyTypeID\":1,\"CurrencyType\":\"Note\",\"Count\":" + count + ",\"CDAmount\":" + count * 100 + "}]"));
+            }
+            Assert.Equal(400m, Convert.ToDecimal(AppFactory.Sql("SELECT CDAmount FROM tamscashupprocessf WHERE TCUPHID = 6250002")));
+            Assert.Equal(12, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TCUPHID = 6250002"));
+            Assert.Equal(400m, Convert.ToDecimal(AppFactory.Sql("SELECT SUM(f.CDAmount) FROM tamscashupprocessfh f INNER JOIN tamscashupprocesshh h ON h.TCUPHHID = f.TCUPHHID WHERE h.TCUPHID = 6250002")));
         }
 
         [Theory]

@@ -327,8 +327,10 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual int Count { get; set; }
         public virtual decimal Amount { get; set; }
         public virtual DateTime? AddedDate { get; set; }
-        public virtual string STCBHID { get; set; }
-        public virtual string STCBFID { get; set; }
+        // The float assigner's balance query fills these with the IDs (numbers) and its caller
+        // then sets their text; other callers set text.
+        public virtual object STCBHID { get; set; }
+        public virtual object STCBFID { get; set; }
         public virtual int InfoID { get; set; }
         public virtual string Name { get; set; }
         public virtual decimal TokenCount { get; set; }
@@ -431,6 +433,9 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual int Count { get; set; }
         public virtual decimal CDAmount { get; set; }
         public virtual DateTime? AddedDate { get; set; }
+
+        // The row's own number (each re-cash-up keeps its copies of the footers, whose TCUPFID repeats).
+        public virtual long TCUPFHID { get; set; }
     }
 
     /// <summary>Online (non-cash) takings of a cash-up, per payment method (table tamscashupbankh).</summary>
@@ -858,7 +863,8 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public ReCashupDeclarationHistoryFooterMapping()
         {
             Table("tamscashupprocessfh");
-            Id(x => x.TCUPFID).GeneratedBy.Assigned();
+            Id(x => x.TCUPFHID).GeneratedBy.Identity();
+            Map(x => x.TCUPFID);
             Map(x => x.TCUPHHID);
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);
