@@ -922,32 +922,43 @@ BEGIN
   GROUP BY lt.PaymentMeansID, pm.Description;
 END //
 
--- Weighed vehicles by how far they were above their class's permissible weight.
+-- Weighed vehicles by how far they were above their class's permissible weight (WIMDISC), as the
+-- Excel sheet reads them: Table the totals per class, Table1 per band and class, Table3 the filter
+-- (Table2 is the heading). Traffic and revenue by payment: SL single journey (cash, dynamic QR),
+-- MP pass, FASTAG, Exemption; RJ, RJV and DR (return journeys) stay 0, the lane transactions keep
+-- no journey type.
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimPercentageWiseReport` //
 CREATE PROCEDURE `USP_Reporting_WimPercentageWiseReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
-  SELECT CASE WHEN lt.WIMWeight <= tc.MaxWeight THEN 'Within limit' WHEN (lt.WIMWeight - tc.MaxWeight) * 100 / tc.MaxWeight <= 10 THEN 'Up to 10%' WHEN (lt.WIMWeight - tc.MaxWeight) * 100 / tc.MaxWeight <= 20 THEN '10% to 20%' ELSE 'Above 20%' END AS OverloadBand, COUNT(*) AS Vehicles, SUM(lt.WimAmount) AS WimAmount
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0 AND tc.MaxWeight > 0
-  GROUP BY OverloadBand
-  ORDER BY MIN(lt.WIMWeight * 100 / tc.MaxWeight);
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
-  -- Table3: the filter under the names the Excel sheet reads (this report takes no lane, shift,
-  -- user, operation type or direction filter: all of each).
-  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS TODATEPAR,
-         'All' AS LANEIDPAR, 'All' AS SHIFTPAR, 'All' AS USERIDPAR, 'All' AS VALIDATEPAR, 'All' AS DirectionName,
+  DROP TEMPORARY TABLE IF EXISTS tmp_rv_wimpct;
+  CREATE TEMPORARY TABLE tmp_rv_wimpct AS
+  SELECT CASE WHEN lt.WIMWeight <= tc.MaxWeight THEN 'Within limit' WHEN (lt.WIMWeight - tc.MaxWeight) * 100 / tc.MaxWeight <= 10 THEN 'Up to 10%' WHEN (lt.WIMWeight - tc.MaxWeight) * 100 / tc.MaxWeight <= 20 THEN '10% to 20%' ELSE 'Above 20%' END AS WIMDISC,
+         lt.WIMWeight * 100 / tc.MaxWeight AS LoadPercent, lt.TCSubClassID, tc.SubClassName AS SUBCLASS, lt.PaymentMeansID, lt.TotalPaidAmount
+  FROM lanetransactions lt JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.WIMWeight > 0 AND tc.MaxWeight > 0;
+  SELECT SUBCLASS, SUM(PaymentMeansID IN (1, 5)) AS SLTraffic, SUM(IF(PaymentMeansID IN (1, 5), TotalPaidAmount, 0)) AS SLAmount, 0 AS RJTraffic, 0.00 AS RJAmount,
+         0 AS RJVTraffic, 0.00 AS RJVAmount, 0 AS DRTraffic, 0.00 AS DRAmount, SUM(PaymentMeansID = 4) AS MPTraffic, SUM(IF(PaymentMeansID = 4, TotalPaidAmount, 0)) AS MPAmount,
+         SUM(PaymentMeansID = 2) AS FASTAGTraffic, SUM(IF(PaymentMeansID = 2, TotalPaidAmount, 0)) AS FASTAGAmount, SUM(PaymentMeansID = 3) AS ExemptionTraffic,
+         SUM(IF(PaymentMeansID = 3, TotalPaidAmount, 0)) AS ExemptionAmount, COUNT(*) AS TotalSumTraffic, SUM(TotalPaidAmount) AS TotalSumAmt
+  FROM tmp_rv_wimpct GROUP BY TCSubClassID, SUBCLASS ORDER BY TCSubClassID;
+  SELECT WIMDISC, SUBCLASS, SUM(PaymentMeansID IN (1, 5)) AS SLTraffic, SUM(IF(PaymentMeansID IN (1, 5), TotalPaidAmount, 0)) AS SLAmount, 0 AS RJTraffic, 0.00 AS RJAmount,
+         0 AS RJVTraffic, 0.00 AS RJVAmount, 0 AS DRTraffic, 0.00 AS DRAmount, SUM(PaymentMeansID = 4) AS MPTraffic, SUM(IF(PaymentMeansID = 4, TotalPaidAmount, 0)) AS MPAmount,
+         SUM(PaymentMeansID = 2) AS FASTAGTraffic, SUM(IF(PaymentMeansID = 2, TotalPaidAmount, 0)) AS FASTAGAmount, SUM(PaymentMeansID = 3) AS ExemptionTraffic,
+         SUM(IF(PaymentMeansID = 3, TotalPaidAmount, 0)) AS ExemptionAmount, COUNT(*) AS TotalTraffic, SUM(TotalPaidAmount) AS TotalAmt
+  FROM tmp_rv_wimpct GROUP BY WIMDISC, TCSubClassID, SUBCLASS ORDER BY MIN(LoadPercent), TCSubClassID;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rv_wimpct;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_SheetFilter(FROMDATE, TODATE);
+END //
+
+-- The filter of a report whose sheet reads the *PAR names, also under the names the PDF reads
+-- (no lane, shift, user, operation type or direction filter: all of each).
+DROP PROCEDURE IF EXISTS USP_Reporting_SheetFilter //
+CREATE PROCEDURE USP_Reporting_SheetFilter(IN p_From VARCHAR(30), IN p_To VARCHAR(30))
+BEGIN
+  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FROMDATE, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS TODATE, '0' AS LaneID, '0' AS Shift, '0' AS UserID,
+         DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS TODATEPAR,
+         'All' AS LANEIDPAR, 'All' AS SHIFTPAR, 'All' AS USERIDPAR, 'All' AS VALIDATEPAR, 'All' AS Validate, 'All' AS DirectionName,
          DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS GenerateDatetime;
 END //
 
@@ -1178,40 +1189,51 @@ BEGIN
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
 END //
 
--- RFID against hand-held (HHM) classification: share of hand-held classes equal to the tag's class.
-DROP PROCEDURE IF EXISTS `USP_Reporting_RFIDvsHHMAccuracy` //
-CREATE PROCEDURE `USP_Reporting_RFIDvsHHMAccuracy`(IN projectId VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+-- RFID against hand-held (HHM) classification per lane, as the Excel sheet reads it: reads of the
+-- fixed reader (tag class), the hand-held reader (HHM class) and FASTag payments without a tag read
+-- (manual, AVC class), each with its accuracy against the collector's class. NH-2 adds the manual
+-- VRN (CRIMS) columns; no table holds CRIMS reads, so they are 0 and their accuracy empty.
+DROP PROCEDURE IF EXISTS USP_Reporting_RFIDvsHHMRows //
+CREATE PROCEDURE USP_Reporting_RFIDvsHHMRows(IN p_ProjectID VARCHAR(500), IN p_From VARCHAR(500), IN p_To VARCHAR(500), IN p_NH2 INT)
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = projectId;
-  SET p_From = FromDate;
-  SET p_To = ToDate;
-  SELECT tc.SubClassName AS Class, COUNT(*) AS TotalTraffic, SUM(lt.HHMClassID = lt.TCSubClassID) AS HHMMatched, ROUND(SUM(lt.HHMClassID = lt.TCSubClassID) * 100 / COUNT(*), 2) AS AccuracyPercent
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.HHMClassID > 0
-  GROUP BY lt.TCSubClassID, tc.SubClassName
-  ORDER BY lt.TCSubClassID;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rv_rfid;
+  CREATE TEMPORARY TABLE tmp_rv_rfid AS
+  SELECT IFNULL(ln.LaneName, lt.LaneID) AS Lane, SUM(IFNULL(lt.TAGAVCID, 0) > 0) AS FixedRFIDcount, SUM(IFNULL(lt.HHMClassID, 0) > 0) AS HHRCount,
+         SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = '') AS ManualFasTagTxn, COUNT(*) AS TotalCount,
+         ROUND(SUM(IFNULL(lt.TAGAVCID, 0) > 0 AND lt.TAGAVCID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.TAGAVCID, 0) > 0), 0), 2) AS FixedRFIDaccuracy,
+         ROUND(SUM(IFNULL(lt.HHMClassID, 0) > 0 AND lt.HHMClassID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.HHMClassID, 0) > 0), 0), 2) AS HHRAccuracy,
+         ROUND(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = '' AND lt.AVCClassID = lt.TCSubClassID) * 100
+               / NULLIF(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = ''), 0), 2) AS ManualFasTagTxnAccuracy
+  FROM lanetransactions lt LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  GROUP BY lt.LaneID, ln.LaneName ORDER BY lt.LaneID;
+  IF p_NH2 = 1 THEN
+    SELECT Lane AS LaneNo, FixedRFIDcount, HHRCount, ManualFasTagTxn, 0 AS CRIMSCount, TotalCount, FixedRFIDaccuracy, HHRAccuracy, ManualFasTagTxnAccuracy, NULL AS CRIMSAccuracy FROM tmp_rv_rfid;
+  ELSE
+    SELECT Lane AS LaneID, FixedRFIDcount, HHRCount, ManualFasTagTxn, TotalCount, FixedRFIDaccuracy, HHRAccuracy, ManualFasTagTxnAccuracy FROM tmp_rv_rfid;
+  END IF;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rv_rfid;
   CALL USP_Reporting_Heading(p_ProjectID);
-  -- Table2: the filter under the names the Excel sheet reads (this report takes no lane, shift
-  -- or operation type filter: all of each).
-  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS TODATEPAR,
-         'All' AS LANEIDPAR, 'All' AS SHIFTPAR, 'All' AS Validate, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime;
-  -- Table3: accuracy over the period: fixed reader (tag class read), hand-held reader (HHM class)
-  -- and FASTag payments without a tag read (manual, AVC class), each against the collector's class.
+  CALL USP_Reporting_SheetFilter(p_From, p_To);
   SELECT ROUND(SUM(IFNULL(lt.TAGAVCID, 0) > 0 AND lt.TAGAVCID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.TAGAVCID, 0) > 0), 0), 2) AS TotalFixedRFIDaccuracy,
-         ROUND(SUM(lt.HHMClassID > 0 AND lt.HHMClassID = lt.TCSubClassID) * 100 / NULLIF(SUM(lt.HHMClassID > 0), 0), 2) AS TotalHHRAccuracy,
+         ROUND(SUM(IFNULL(lt.HHMClassID, 0) > 0 AND lt.HHMClassID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.HHMClassID, 0) > 0), 0), 2) AS TotalHHRAccuracy,
          ROUND(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = '' AND lt.AVCClassID = lt.TCSubClassID) * 100
                / NULLIF(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = ''), 0), 2) AS TotalManualFasTagTxnAccuracy,
          NULL AS TotalCRIMSAccuracy
   FROM lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
+END //
+
+DROP PROCEDURE IF EXISTS `USP_Reporting_RFIDvsHHMAccuracy` //
+CREATE PROCEDURE `USP_Reporting_RFIDvsHHMAccuracy`(IN projectId VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  CALL USP_Reporting_RFIDvsHHMRows(projectId, FromDate, ToDate, 0);
+END //
+
+DROP PROCEDURE IF EXISTS `USP_Reporting_RFIDvsHHMAccuracy_NH2` //
+CREATE PROCEDURE `USP_Reporting_RFIDvsHHMAccuracy_NH2`(IN projectId VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  CALL USP_Reporting_RFIDvsHHMRows(projectId, FromDate, ToDate, 1);
 END //
 
 -- Master transaction details: each transaction with its AVC and FASTag numbers and classes.
@@ -1450,6 +1472,84 @@ BEGIN
   GROUP BY DATE(lt.TDateTime)
   ORDER BY DATE(lt.TDateTime);
 END //
+
+-- AVC accuracy by sub-class: each collector's class against each class the AVC gave, with the share
+-- of the collector's class it makes up.
+DROP PROCEDURE IF EXISTS `USP_Reporting_AVCAccuracyDetail_SubClassBy` //
+CREATE PROCEDURE `USP_Reporting_AVCAccuracyDetail_SubClassBy`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  SELECT tc.SubClassName AS TCSubClass, IFNULL(ac.SubClassName, 'Not classified') AS AVCSubClass, COUNT(*) AS Traffic,
+         ROUND(COUNT(*) * 100 / (SELECT COUNT(*) FROM lanetransactions t WHERE t.ProjectID = lt.ProjectID AND t.TCSubClassID = lt.TCSubClassID AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)), 2) AS SharePercent,
+         IF(lt.AVCClassID = lt.TCSubClassID, 'Matched', 'Mismatched') AS Status
+  FROM lanetransactions lt
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
+  GROUP BY lt.ProjectID, lt.TCSubClassID, tc.SubClassName, lt.AVCClassID, ac.SubClassName
+  ORDER BY lt.TCSubClassID, lt.AVCClassID;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
+END //
+
+-- MIS by sub-class: the day's traffic and revenue by class and payment means.
+DROP PROCEDURE IF EXISTS `USP_Reporting_MIS_SubClassBy` //
+CREATE PROCEDURE `USP_Reporting_MIS_SubClassBy`(IN ProjectID VARCHAR(500), IN Operationday VARCHAR(500))
+BEGIN
+  SELECT tc.SubClassName AS Class, pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM lanetransactions lt
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) = DATE(Operationday)
+  GROUP BY lt.TCSubClassID, tc.SubClassName, lt.PaymentMeansID, pm.Description
+  ORDER BY lt.TCSubClassID, lt.PaymentMeansID;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Operationday, Operationday, NULL, NULL);
+END //
+
+-- NH-2 variants (chosen by the screens when general parameter 61, "NH-2 configuration", is 1):
+-- the same rows as the plain reports, with every column their exports read or remove.
+DROP PROCEDURE IF EXISTS `USP_Reporting_AVCAccuracyDetail_SubClassBy_NH2` //
+CREATE PROCEDURE `USP_Reporting_AVCAccuracyDetail_SubClassBy_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN CALL `USP_Reporting_AVCAccuracyDetail_SubClassBy`(ProjectID, FROMDATE, TODATE); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_DayBookReport_NH2` //
+CREATE PROCEDURE `USP_Reporting_DayBookReport_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN CALL `USP_Reporting_DayBookReport`(ProjectID, Fromdate, ToDate); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_HourlytrafficReport_NH2` //
+CREATE PROCEDURE `USP_Reporting_HourlytrafficReport_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN CALL `USP_Reporting_HourlytrafficReport`(ProjectID, Fromdate, ToDate); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_ExcessShortage_NH2` //
+CREATE PROCEDURE `USP_Reporting_ExcessShortage_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN CALL `USP_Reporting_ExcessShortage`(ProjectID, FROMDATE, TODATE); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_ShortageExcessSummary_Report_NH2` //
+CREATE PROCEDURE `USP_Reporting_ShortageExcessSummary_Report_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN CALL `USP_Reporting_ShortageExcessSummary_Report`(ProjectID, FROMDATE, TODATE); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_SWBSummaryReport_NH2` //
+CREATE PROCEDURE `USP_Reporting_SWBSummaryReport_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN CALL `USP_Reporting_SWBSummaryReport`(ProjectID, Fromdate, ToDate); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_SWIMCollection_NH2` //
+CREATE PROCEDURE `USP_Reporting_SWIMCollection_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN CALL `USP_Reporting_SWIMCollection`(ProjectID, Fromdate, ToDate); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_TollTrafficSummary_NH2` //
+CREATE PROCEDURE `USP_Reporting_TollTrafficSummary_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN CALL `USP_Reporting_TollTrafficSummary`(ProjectID, FROMDATE, TODATE); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_MonthlyFeeStatement_NH2` //
+CREATE PROCEDURE `USP_Reporting_MonthlyFeeStatement_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN CALL `USP_Reporting_MonthlyFeeStatement`(ProjectID, FROMDATE, TODATE); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_WimTraffic_NH2` //
+CREATE PROCEDURE `USP_Reporting_WimTraffic_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN CALL `USP_Reporting_WimTraffic`(ProjectID, FROMDATE, TODATE); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionSearch_NH2` //
+CREATE PROCEDURE `USP_Reporting_TransactionSearch_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN CALL `USP_Reporting_TransactionSearch`(ProjectID, FROMDATE, TODATE); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_TrafficMOPWise_NH2` //
+CREATE PROCEDURE `USP_Reporting_TrafficMOPWise_NH2`(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FilerMonth VARCHAR(500))
+BEGIN CALL USP_Reporting_TrafficMOPWise(ProjectID, PLAZAID, FilerMonth); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_WIMOverloadDeniedReport_NH2` //
+CREATE PROCEDURE `USP_Reporting_WIMOverloadDeniedReport_NH2`(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN CALL USP_Reporting_WIMOverloadDeniedReport(ProjectID, PlazaID, Fromdate, ToDate); END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_SameVehicleClassifiedReport_NH2` //
+CREATE PROCEDURE `USP_Reporting_SameVehicleClassifiedReport_NH2`(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN PlateNo VARCHAR(500), IN TagID VARCHAR(500), IN PaidStatus VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
+BEGIN CALL USP_Reporting_SameVehicleClassifiedReport(ProjectID, PlazaID, Fromdate, ToDate, PlateNo, TagID, PaidStatus, ExemptionTypeText); END //
 
 DELIMITER ;
 

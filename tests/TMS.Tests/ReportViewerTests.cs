@@ -155,7 +155,8 @@ namespace TMS.Tests
             new object[] { "monthlyfeestatement", Range(), "\"Fee\": 333.00" },
             new object[] { "misreport", new[] { "ProjectID", "1", "Operationday", Day }, "\"Revenue\": 333.00" },
             new object[] { "swbsummary", Range(fromName: "Fromdate", toName: "ToDate"), "\"NetSWBAmount\": 555.00" },
-            new object[] { "wimpercentagewisereport", Range(), "10% to 20%" },
+            new object[] { "wimpercentagewisereport", Range(), "\"WIMDISC\": \"10% to 20%\"" },
+            new object[] { "wimpercentagewisereport", Range(), "\"FASTAGAmount\": 222.00" },
             new object[] { "wimpercentagewisereport", Range(), "\"VALIDATEPAR\": \"All\"" },
             new object[] { "hourlytraffic", Range(fromName: "Fromdate", toName: "ToDate"), "\"Hour\": \"09\"" },
             new object[] { "shortageexcess", Range(ShiftDay, ShiftDay), "\"Declareexcess\": 0.00" },
@@ -163,7 +164,9 @@ namespace TMS.Tests
             new object[] { "exemptionreport", Range(), "Exemption 7" },
             new object[] { "shortageexcesssummary", Range(ShiftDay, ShiftDay), "\"Difference\": -25.00" },
             new object[] { "dayenddetails", new[] { "PLAZAID", "1", "ProjectID", "1", "Operationday", Day }, "\"Revenue\": 555.00" },
-            new object[] { "rfidvshhmaccuracy", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"AccuracyPercent\": 100.00" },
+            new object[] { "rfidvshhmaccuracy", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"HHRAccuracy\": 100.00" },
+            new object[] { "avcaccuracysubclassby", Range(), "\"AVCSubClass\": \"Multi Axle Vehicle\"" },
+            new object[] { "misreportsubclassby", new[] { "ProjectID", "1", "Operationday", Day }, "\"PaymentMeans\": \"Dynamic QR\"" },
             new object[] { "rfidvshhmaccuracy", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"TotalHHRAccuracy\": 100.00" },
             new object[] { "dtslhistory", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "rv_lanetransactions" },
             new object[] { "vehiclemomentreport", Range().Concat(new[] { "VehicleNumber", "RV10DQR005" }).ToArray(), "RV10DQR005" },
@@ -208,7 +211,9 @@ namespace TMS.Tests
             new object[] { "wimaxledetail", Range(fromName: "Fromdate", toName: "ToDate"), "10000" },
             new object[] { "shiftenddetails", new[] { "PLAZAID", "1", "ProjectID", "1", "Operationday", ShiftDay, "Shift", "2" }, "625" },
             new object[] { "exemptionreport", Range(), "Exemption 7" },
-            new object[] { "wimtraffic", Range(), "Total" }
+            new object[] { "wimtraffic", Range(), "Total" },
+            new object[] { "wimpercentagewisereport", Range(), "10% to 20%" },
+            new object[] { "misreportsubclassby", new[] { "ProjectID", "1", "Operationday", Day }, "Dynamic QR" }
         };
 
         [Theory]
@@ -219,6 +224,42 @@ namespace TMS.Tests
             string fileName = await PostReport(client, "/Reporting/ReportViewer/GenerateReport", reportName, "Report", "Report", parameters);
             Assert.EndsWith(".pdf", fileName);
             Assert.Contains(expected, PdfText(fileName));
+        }
+
+        public static IEnumerable<object[]> Nh2Reports() => new[]
+        {
+            new object[] { "GeneratedExcel", "daybook_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "\"TotalAmount\": 555.00" },
+            new object[] { "GeneratedExcel", "hourlytraffic_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "\"Hour\": \"09\"" },
+            new object[] { "GeneratedExcel", "shortageexcess_NH2", Range(ShiftDay, ShiftDay), "\"Declareexcess\": 0.00" },
+            new object[] { "GeneratedExcel", "shortageexcesssummary_NH2", Range(ShiftDay, ShiftDay), "\"DeclaredAmount\": 600.00" },
+            new object[] { "GeneratedExcel", "swbsummary_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "\"NetSWBAmount\": 555.00" },
+            new object[] { "GeneratedExcel", "avcaccuracysubclassby_NH2", Range(), "\"AVCSubClass\": \"Multi Axle Vehicle\"" },
+            new object[] { "GeneratedExcel", "consolidatedrevenue_NH2", Range(), "\"FastagAmount\": 222.00" },
+            new object[] { "GeneratedExcel", "RFIDvsHHMAccuracy_nh2", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"CRIMSCount\": 0" },
+            new object[] { "GenerateReport", "swbtransaction_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "RV10TRK002" },
+            new object[] { "GenerateReport", "ExemptionReport_NH2", Range(), "Exemption 7" },
+            new object[] { "GenerateReport", "daybookuserwise_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "555" }
+        };
+
+        /// <summary>With general parameter 61 ("NH-2 configuration") at 1 the screens post the
+        /// *_NH2 report names; their searches and PDFs read the NH-2 procedures.</summary>
+        [Theory]
+        [MemberData(nameof(Nh2Reports))]
+        public async Task Nh2_reports_read_their_procedures(string action, string reportName, string[] parameters, string expected)
+        {
+            AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '1' WHERE GeneralParameterID = 61");
+            try
+            {
+                HttpClient client = await app.SignIn();
+                string html = await (await client.GetAsync("/Reporting/ReportViewer/AvcAccuracy")).Content.ReadAsStringAsync();
+                Assert.Contains("ExportAVCToExcel_NH2", html);
+                string answer = await PostReport(client, "/Reporting/ReportViewer/" + action, reportName, action == "GenerateReport" ? "Report" : null, "Report", parameters);
+                Assert.Contains(expected, action == "GenerateReport" ? PdfText(answer) : answer);
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '0' WHERE GeneralParameterID = 61");
+            }
         }
 
         [Fact]

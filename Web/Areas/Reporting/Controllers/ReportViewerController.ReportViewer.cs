@@ -67,7 +67,30 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             ["dqrpaymentreport"] = "USP_Reporting_DQRPayment",
             ["rssireport"] = "USP_Reporting_RSSI_Report",
             ["tollplazaperformance"] = "USP_Reporting_Toll_Plaza_PerformanceReport",
-            ["cancelpayment"] = "USP_Reporting_CancelledPaymentReport"
+            ["cancelpayment"] = "USP_Reporting_CancelledPaymentReport",
+            ["avcaccuracysubclassby"] = "USP_Reporting_AVCAccuracyDetail_SubClassBy",
+            ["misreportsubclassby"] = "USP_Reporting_MIS_SubClassBy",
+            // NH-2 variants the screens choose when the session's IsNH_2_Configuration is 1.
+            ["avcaccuracysubclassby_nh2"] = "USP_Reporting_AVCAccuracyDetail_SubClassBy_NH2",
+            ["consolidatedrevenue_nh2"] = "USP_Reporting_ConsolidatedRevenue",
+            ["daybook_nh2"] = "USP_Reporting_DayBookReport_NH2",
+            ["daybookuserwise_nh2"] = "USP_Reporting_DayBookReport_NH2",
+            ["exemptionreport_nh2"] = "USP_Reporting_ExemptionClassReport",
+            ["hourlytraffic_nh2"] = "USP_Reporting_HourlytrafficReport_NH2",
+            ["rfidvshhmaccuracy_nh2"] = "USP_Reporting_RFIDvsHHMAccuracy_NH2",
+            ["shortageexcess_nh2"] = "USP_Reporting_ExcessShortage_NH2",
+            ["shortageexcesssummary_nh2"] = "USP_Reporting_ShortageExcessSummary_Report_NH2",
+            ["swbsummary_nh2"] = "USP_Reporting_SWBSummaryReport_NH2",
+            ["swbtransaction_nh2"] = "USP_Reporting_SWIMCollection_NH2"
+        };
+
+        /// <summary>
+        /// Reports whose procedure returns its PDF's rows, heading and filter at other positions
+        /// than 0, 1 and 2 (the shape its Excel sheet reads): the positions of the three.
+        /// </summary>
+        private static readonly Dictionary<string, int[]> PdfTables = new Dictionary<string, int[]>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["wimpercentagewisereport"] = new[] { 1, 2, 3 }
         };
 
         /// <summary>
@@ -85,6 +108,15 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 return string.Empty;
             }
             DataSet ds = HelperController.ExecuteSp(procedure, spParam ?? new List<HelperController.Parameter>());
+            if (PdfTables.TryGetValue(reportName, out int[] tables) && ds.Tables.Count > tables[2])
+            {
+                DataSet pdfSet = new DataSet();
+                foreach (int t in tables)
+                {
+                    pdfSet.Tables.Add(ds.Tables[t].Copy());
+                }
+                ds = pdfSet;
+            }
             string pdfName = Regex.Replace(reportName, "[^A-Za-z0-9_]", "") + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
             return new Pdf().GeneratePdf(ds, reportName, pdfName, loginInfo.LoginID, true, false);
         }
