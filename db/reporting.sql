@@ -85,6 +85,20 @@ INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, PageURL, P
 INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
 SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 550 AND 649;
 
+-- Lane transactions with the names the reports print: lane, collector / AVC / audit class,
+-- payment means, collector and shift (columns <alias>_<column>); the report procedures read it.
+CREATE OR REPLACE VIEW v_reporting_lanetransactions AS
+SELECT lt.*, ln.LaneName AS ln_LaneName, tc.ShortName AS tc_ShortName, tc.SubClassName AS tc_SubClassName, tc.MaxWeight AS tc_MaxWeight,
+       ac.ShortName AS ac_ShortName, au.ShortName AS au_ShortName, pm.Description AS pm_Description, u.UserID AS u_UserID, s.ShiftName AS s_ShiftName
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID;
+
 DELIMITER //
 
 -- The plaza heading of a report (columns read by name and, for the HTML export, by position).
@@ -121,15 +135,8 @@ BEGIN
   SET p_To = ToDate;
   SET p_LaneID = LaneID;
   SET p_Text = vehicleClassText;
-  SELECT lt.AVCTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionTime, ln.LaneName AS LANE, ac.ShortName AS AVCCLASS, lt.NoOfAxle, lt.VehicleHeight AS MaxHeight, 'Online' AS ProcessType
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.AVCTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionTime, lt.ln_LaneName AS LANE, lt.ac_ShortName AS AVCCLASS, lt.NoOfAxle, lt.VehicleHeight AS MaxHeight, 'Online' AS ProcessType
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(p_LaneID, ' ', '')) > 0) AND lt.AVCTransactionNumber IS NOT NULL
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -144,15 +151,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, s.ShiftName AS Shift, u.UserID AS TCUserID, lt.VehicleNumber, pm.Description AS PaymentMeans, tc.ShortName AS TcClass, ac.ShortName AS AVCClass, au.ShortName AS AuditorClass, lt.TotalPaidAmount, lt.CardID AS TagId
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.pm_Description AS PaymentMeans, lt.tc_ShortName AS TcClass, lt.ac_ShortName AS AVCClass, lt.au_ShortName AS AuditorClass, lt.TotalPaidAmount, lt.CardID AS TagId
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -168,15 +168,8 @@ BEGIN
   SET p_From = FROMDATE;
   SET p_To = TODATE;
   SET p_LaneID = LANEID;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, lt.ANPRNumber, tc.ShortName AS TcClass, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.ANPRNumber, lt.tc_ShortName AS TcClass, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(p_LaneID, ' ', '')) > 0)
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -192,15 +185,8 @@ BEGIN
   SET p_From = FROMDATE;
   SET p_To = TODATE;
   SET p_Text = VehicleNumber;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, tc.ShortName AS TcClass, pm.Description AS PaymentMeans, lt.TotalPaidAmount
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS TcClass, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_Text, '') IN ('', '0') OR lt.VehicleNumber = p_Text)
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -216,15 +202,8 @@ BEGIN
   SET p_From = FROMDATE;
   SET p_To = TODATE;
   SET p_Text = ClassText;
-  SELECT lt.LaneTransactionNumber AS TransactionNo, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneID, lt.CardID AS TagID, lt.TagClassID AS TagClass, lt.VehicleNumber AS VehicleNo, 'Ejected' AS Status
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNo, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneID, lt.CardID AS TagID, lt.TagClassID AS TagClass, lt.VehicleNumber AS VehicleNo, 'Ejected' AS Status
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.IsEjected = 1
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -240,15 +219,8 @@ BEGIN
   SET p_From = FROMDATE;
   SET p_To = TODATE;
   SET p_Text = ExemptionTypeText;
-  SELECT lt.HTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, ln.LaneName AS LaneNo, tc.ShortName AS Subclass, CONCAT('Exemption ', lt.ExemptionID) AS Exemptioncategory, IFNULL(lt.ExemptImagePath, '') AS ExemptImagePath
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.HTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, lt.ln_LaneName AS LaneNo, lt.tc_ShortName AS Subclass, CONCAT('Exemption ', lt.ExemptionID) AS Exemptioncategory, IFNULL(lt.ExemptImagePath, '') AS ExemptImagePath
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ExemptionID > 0
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -263,15 +235,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, tc.ShortName AS Class, DATE_FORMAT(lt.WIMLoopDateTime, '%H:%i:%s') AS WIMActiveLoop, DATE_FORMAT(lt.CompleteDateTime, '%H:%i:%s') AS TxnCompleteTime, TIMESTAMPDIFF(SECOND, lt.WIMLoopDateTime, lt.CompleteDateTime) AS VehicleProcessTime
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, lt.tc_ShortName AS Class, DATE_FORMAT(lt.WIMLoopDateTime, '%H:%i:%s') AS WIMActiveLoop, DATE_FORMAT(lt.CompleteDateTime, '%H:%i:%s') AS TxnCompleteTime, TIMESTAMPDIFF(SECOND, lt.WIMLoopDateTime, lt.CompleteDateTime) AS VehicleProcessTime
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMLoopDateTime IS NOT NULL
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -286,15 +251,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, ln.LaneName AS LaneNo, lt.CardID AS TagID, tc.ShortName AS TCClass, ac.ShortName AS AVCClass, lt.TagClassID AS TagClass, lt.VehicleNumber
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, lt.ln_LaneName AS LaneNo, lt.CardID AS TagID, lt.tc_ShortName AS TCClass, lt.ac_ShortName AS AVCClass, lt.TagClassID AS TagClass, lt.VehicleNumber
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 4
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -309,15 +267,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, tc.ShortName AS Class, lt.TotalPaidAmount AS Amount
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.TotalPaidAmount AS Amount
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 5
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -332,15 +283,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS PlazaAmount, lt.BankAcceptedAmount AS BankAmount, lt.TotalPaidAmount - IFNULL(lt.BankAcceptedAmount, 0) AS Difference
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS PlazaAmount, lt.BankAcceptedAmount AS BankAmount, lt.TotalPaidAmount - IFNULL(lt.BankAcceptedAmount, 0) AS Difference
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 2
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -355,15 +299,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = Fromdate;
   SET p_To = ToDate;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS TxnAmount, IFNULL(lt.BankAcceptedAmount, 0) AS SettledAmount, IF(lt.BankAcceptedAmount IS NULL, 'Pending', 'Settled') AS SettlementStatus
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS TxnAmount, IFNULL(lt.BankAcceptedAmount, 0) AS SettledAmount, IF(lt.BankAcceptedAmount IS NULL, 'Pending', 'Settled') AS SettlementStatus
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 2
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -379,15 +316,8 @@ BEGIN
   SET p_From = FROMDATE;
   SET p_To = TODATE;
   SET p_LaneID = LaneID;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, u.UserID AS TCUserID, lt.VehicleNumber, tc.ShortName AS TcClass, pm.Description AS PaymentMeans, lt.TotalPaidAmount AS CancelledAmount, lt.CancelReason
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.tc_ShortName AS TcClass, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount AS CancelledAmount, lt.CancelReason
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(p_LaneID, ' ', '')) > 0) AND lt.IsCancelled = 1
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -402,16 +332,9 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = Fromdate;
   SET p_To = ToDate;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, s.ShiftName AS Shift, u.UserID AS TcUserID, ac.ShortName AS AVCClass, tc.ShortName AS TcClass, au.ShortName AS AuditorClass, lt.VehicleNumber, pm.Description AS PaymentMeans, lt.TotalPaidAmount - lt.WimAmount AS Amount, lt.WimAmount, lt.WimAmount AS WimPaidAmount, lt.TotalPaidAmount, 0 AS SWBRevenue, 0 AS SWBRefund, lt.WimAmount AS TotalOverlosdRevenue, lt.WIMWeight AS LaneWeight, 0 AS SWBWeight, tc.MaxWeight AS PermissibleWeight, lt.WIMWeight - tc.MaxWeight AS OverWight, 'Overloaded' AS WimStatus
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > tc.MaxWeight
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TcUserID, lt.ac_ShortName AS AVCClass, lt.tc_ShortName AS TcClass, lt.au_ShortName AS AuditorClass, lt.VehicleNumber, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount - lt.WimAmount AS Amount, lt.WimAmount, lt.WimAmount AS WimPaidAmount, lt.TotalPaidAmount, 0 AS SWBRevenue, 0 AS SWBRefund, lt.WimAmount AS TotalOverlosdRevenue, lt.WIMWeight AS LaneWeight, 0 AS SWBWeight, lt.tc_MaxWeight AS PermissibleWeight, lt.WIMWeight - lt.tc_MaxWeight AS OverWight, 'Overloaded' AS WimStatus
+  FROM v_reporting_lanetransactions lt
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > lt.tc_MaxWeight
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
@@ -425,16 +348,9 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = Fromdate;
   SET p_To = ToDate;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, s.ShiftName AS Shift, u.UserID AS TcUserID, ac.ShortName AS AVCClass, tc.ShortName AS TcClass, lt.VehicleNumber, lt.WimAmount, lt.TotalPaidAmount, lt.WIMWeight AS LaneWeight, tc.MaxWeight AS PermissibleWeight, lt.WIMWeight - tc.MaxWeight AS OverWight, 'Overloaded' AS WimStatus
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > tc.MaxWeight
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TcUserID, lt.ac_ShortName AS AVCClass, lt.tc_ShortName AS TcClass, lt.VehicleNumber, lt.WimAmount, lt.TotalPaidAmount, lt.WIMWeight AS LaneWeight, lt.tc_MaxWeight AS PermissibleWeight, lt.WIMWeight - lt.tc_MaxWeight AS OverWight, 'Overloaded' AS WimStatus
+  FROM v_reporting_lanetransactions lt
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > lt.tc_MaxWeight
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
@@ -448,15 +364,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = Fromdate;
   SET p_To = ToDate;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, tc.ShortName AS Class, lt.NoOfAxle, lt.WIMWeight, ROUND(lt.WIMWeight / GREATEST(IFNULL(lt.NoOfAxle, 1), 1)) AS AvgAxleWeight
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.NoOfAxle, lt.WIMWeight, ROUND(lt.WIMWeight / GREATEST(IFNULL(lt.NoOfAxle, 1), 1)) AS AvgAxleWeight
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -471,15 +380,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = Fromdate;
   SET p_To = ToDate;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber, tc.ShortName AS Class, lt.NoOfAxle, lt.WIMWeight
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.NoOfAxle, lt.WIMWeight
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -488,7 +390,7 @@ END //
 
 -- WIM weights against the static weigh-bridge weights of the same transactions.
 DROP PROCEDURE IF EXISTS `USP_Reporting_WIMVsSWBAccuracy` //
-CREATE PROCEDURE `USP_Reporting_WIMVsSWBAccuracy`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE `USP_Reporting_WIMVsSWBAccuracy`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN AccuracyStatus VARCHAR(500))
 BEGIN
   DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
   SET p_ProjectID = ProjectID;
@@ -508,36 +410,50 @@ BEGIN
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND w.ID IS NOT NULL
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  -- AccuracyStatus (0 WIM accuracy, 1 WIM against SWB) titles the PDF.
+  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, IFNULL(NULLIF(AccuracyStatus, ''), '0'));
 END //
 
--- SWB transactions: lane transactions weighed again on the static weigh-bridge, with what was paid or refunded there.
-DROP PROCEDURE IF EXISTS `USP_Reporting_SWIMCollection` //
-CREATE PROCEDURE `USP_Reporting_SWIMCollection`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+-- SWB transactions: lane transactions weighed again on the static weigh-bridge, with what was paid
+-- or refunded there, in the column order the sheet and the PDF read (collected, refunded, audit and
+-- shortage/excess amounts at positions 19 to 22); NH-2 adds the vehicle number after the SWB time.
+DROP PROCEDURE IF EXISTS USP_Reporting_SWIMRows //
+CREATE PROCEDURE USP_Reporting_SWIMRows(IN p_ProjectID VARCHAR(500), IN p_From VARCHAR(500), IN p_To VARCHAR(500), IN p_NH2 INT)
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rv_swim;
+  CREATE TEMPORARY TABLE tmp_rv_swim AS
   SELECT lt.LaneTransactionNumber AS TransactionNumber, u.UserID AS TCUserID, ln.LaneName, pm.Description AS PAYMENTMEAN,
          DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS Lanetxndatetime, DATE_FORMAT(w.TDateTime, '%d-%m-%Y %H:%i:%s') AS SWBtxndatetime,
-         lt.VehicleNumber AS PlateNumber, tc.ShortName AS TCclassName, su.UserID AS SWBUserID, sc.ShortName AS SWBClassName,
-         lt.WIMWeight AS LaneWt, w.SWBWeight AS SWBweight, lt.WIMWeight - w.SWBWeight AS Wtdifference, w.SWBPaidAmount, w.SWBRefundAmount
+         lt.VehicleNumber AS PlateNumber, tc.MaxWeight AS AllowableWT, tc.ShortName AS TCclassName, su.UserID AS SWBUserID, sc.ShortName AS WIMClassName,
+         w.SWBLeneID, ac.ShortName AS AuditClass, lt.NoOfAxle AS Axlecount, lt.WIMWeight AS LaneWt, w.SWBWeight AS SWBweight, lt.WIMWeight - w.SWBWeight AS Wtdifference,
+         IF(w.SWBRefundAmount > 0, 'Refund', 'Collect') AS WimOptType, IF(w.AuditDateTime IS NULL, 'Not audited', 'Audited') AS status, lt.WimAmount AS WIMPaidAmt,
+         w.SWBPaidAmount, w.SWBRefundAmount, IF(w.AuditDateTime IS NULL, 0, w.SWBAmount) AS AuditAmount,
+         IF(w.AuditDateTime IS NULL, 0, w.SWBAmount - (w.SWBPaidAmount - w.SWBRefundAmount)) AS ShortageExcess
   FROM laneswbtransaction w
     JOIN lanetransactions lt ON lt.LaneTransactionNumber = w.LaneTransactionNumber
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
     LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
     LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
     LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
     LEFT JOIN muserinfo su ON su.UserInfoID = w.SWBUserInfoID
     LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+    LEFT JOIN msubclass ac ON ac.SubClassID = w.AuditorSubClassID
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
   ORDER BY w.TDateTime;
+  IF p_NH2 = 0 THEN
+    ALTER TABLE tmp_rv_swim DROP COLUMN PlateNumber;
+  END IF;
+  SELECT * FROM tmp_rv_swim;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rv_swim;
   CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS TODATEPAR, 'All' AS LaneIDpar, 'All' AS UserIDpar,
+         'All' AS VehicleClassText, 'All' AS Validate, 'All' AS Shiftpar, 'All' AS DirectionName, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime;
+END //
+
+DROP PROCEDURE IF EXISTS `USP_Reporting_SWIMCollection` //
+CREATE PROCEDURE `USP_Reporting_SWIMCollection`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  CALL USP_Reporting_SWIMRows(ProjectID, Fromdate, ToDate, 0);
 END //
 
 -- SWB summary by the class the weigh-bridge gave; the totals follow the heading and filter.
@@ -588,54 +504,26 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = Fromdate;
   SET p_To = ToDate;
-  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, lt.LaneID AS laneID, ln.LaneName AS Lane, s.ShiftName AS Shift,
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, lt.LaneID AS laneID, lt.ln_LaneName AS Lane, lt.s_ShiftName AS Shift,
          COUNT(*) AS Traffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount,
          SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.TotalPaidAmount) AS TotalAmount,
          SUM(lt.IsCancelled) AS TransactionCancelled, COUNT(*) AS PaidCount, SUM(lt.TotalPaidAmount) AS PaidAmount, 0 AS UnpaidAmount,
          0 AS DrafChequetAmount, 0 AS OperationTypeID, 0 AS RefundAmount, 0 AS NetShortageAmount, 0 AS GenExcessAmount, 0 AS TotalShiftOfday, 0 AS PendingTransactionforValidation, 0 AS FloatPendingForRecieving, 0 AS TotalRefundAmount, 0 AS BleadOFFReject, 0 AS FloatNo, 0 AS CashDifference, 0 AS TokenAssignAmt
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY DATE(lt.TDateTime), lt.LaneID, ln.LaneName, s.ShiftName ORDER BY DATE(lt.TDateTime), lt.LaneID;
+  GROUP BY DATE(lt.TDateTime), lt.LaneID, lt.ln_LaneName, lt.s_ShiftName ORDER BY DATE(lt.TDateTime), lt.LaneID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
-  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.TCSubClassID, tc.SubClassName;
-  SELECT pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  GROUP BY lt.TCSubClassID, lt.tc_SubClassName;
+  SELECT lt.pm_Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.PaymentMeansID, pm.Description;
+  GROUP BY lt.PaymentMeansID, lt.pm_Description;
   SELECT COUNT(*) AS TotalTraffic, IFNULL(SUM(lt.TotalPaidAmount), 0) AS TotalRevenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
 END //
 
@@ -647,17 +535,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = STR_TO_DATE(CONCAT(LEFT(FilterMonth, 7), '-01'), '%Y-%m-%d');
   SET p_To = LAST_DAY(p_From);
-  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, pm.Description AS PaymentMeans
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, lt.pm_Description AS PaymentMeans
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.TCSubClassID, tc.SubClassName, pm.Description
+  GROUP BY lt.TCSubClassID, lt.tc_SubClassName, lt.pm_Description
   ORDER BY lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -671,17 +552,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_To = TODATE;
   SET p_From = p_To;
-  SELECT tc.SubClassName AS Class, COUNT(*) AS PenaltyCount, SUM(lt.PenaltyAmount) AS PenaltyAmount
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS PenaltyCount, SUM(lt.PenaltyAmount) AS PenaltyAmount
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PenaltyAmount > 0
-  GROUP BY lt.TCSubClassID, tc.SubClassName;
+  GROUP BY lt.TCSubClassID, lt.tc_SubClassName;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
 END //
@@ -690,37 +564,16 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_PaymentLaneTotals` //
 CREATE PROCEDURE `USP_Reporting_PaymentLaneTotals`(IN p_ProjectID VARCHAR(500), IN p_From VARCHAR(500), IN p_To VARCHAR(500))
 BEGIN
-  SELECT pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.pm_Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.PaymentMeansID, pm.Description;
-  SELECT ln.LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  GROUP BY lt.PaymentMeansID, lt.pm_Description;
+  SELECT lt.ln_LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.LaneID, ln.LaneName;
+  GROUP BY lt.LaneID, lt.ln_LaneName;
   SELECT COUNT(*) AS TotalTraffic, IFNULL(SUM(lt.TotalPaidAmount), 0) AS TotalRevenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
 END //
 
@@ -732,17 +585,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT tc.SubClassName AS Class, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount, SUM(lt.PaymentMeansID = 2) AS FastagTraffic, SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.ExemptionID > 0) AS ExemptTraffic, COUNT(*) AS TotalTraffic, SUM(lt.TotalPaidAmount) AS TotalAmount, SUM(lt.WimAmount) AS DREGISTEREDWIMAmount, SUM(lt.TotalPaidAmount) AS DREGISTEREDAmount
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.tc_SubClassName AS Class, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount, SUM(lt.PaymentMeansID = 2) AS FastagTraffic, SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.ExemptionID > 0) AS ExemptTraffic, COUNT(*) AS TotalTraffic, SUM(lt.TotalPaidAmount) AS TotalAmount, SUM(lt.WimAmount) AS DREGISTEREDWIMAmount, SUM(lt.TotalPaidAmount) AS DREGISTEREDAmount
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.TCSubClassID, tc.SubClassName
+  GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -757,17 +603,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.TCSubClassID, tc.SubClassName
+  GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -782,17 +621,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, tc.SubClassName AS Class, COUNT(*) AS Traffic, ROUND(AVG(lt.WIMWeight)) AS AvgWeight, SUM(lt.WIMWeight > tc.MaxWeight) AS Overloaded
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, ROUND(AVG(lt.WIMWeight)) AS AvgWeight, SUM(lt.WIMWeight > lt.tc_MaxWeight) AS Overloaded
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
-  GROUP BY DATE(lt.TDateTime), lt.TCSubClassID, tc.SubClassName
+  GROUP BY DATE(lt.TDateTime), lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY DATE(lt.TDateTime), lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -824,14 +656,7 @@ BEGIN
   SET p_From = STR_TO_DATE(CONCAT(LEFT(FilerMonth, 7), '-01'), '%Y-%m-%d');
   SET p_To = LAST_DAY(p_From);
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
   GROUP BY DATE(lt.TDateTime)
   ORDER BY DATE(lt.TDateTime);
@@ -847,17 +672,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT tc.SubClassName AS Class, COUNT(*) AS TotalTraffic, SUM(lt.AVCClassID = lt.TCSubClassID) AS AVCMatched, SUM(lt.AVCClassID <> lt.TCSubClassID) AS AVCMismatched, ROUND(SUM(lt.AVCClassID = lt.TCSubClassID) * 100 / COUNT(*), 2) AS AccuracyPercent
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS TotalTraffic, SUM(lt.AVCClassID = lt.TCSubClassID) AS AVCMatched, SUM(lt.AVCClassID <> lt.TCSubClassID) AS AVCMismatched, ROUND(SUM(lt.AVCClassID = lt.TCSubClassID) * 100 / COUNT(*), 2) AS AccuracyPercent
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.TCSubClassID, tc.SubClassName
+  GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -871,17 +689,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT lt.PaymentMeansID, pm.Description AS PaymentMeans, lt.TCSubClassID AS SubClassOrder, tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Fee, SUM(lt.TotalPaidAmount) AS TotalFeeCollected
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.PaymentMeansID, lt.pm_Description AS PaymentMeans, lt.TCSubClassID AS SubClassOrder, lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Fee, SUM(lt.TotalPaidAmount) AS TotalFeeCollected
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.PaymentMeansID, pm.Description, lt.TCSubClassID, tc.SubClassName
+  GROUP BY lt.PaymentMeansID, lt.pm_Description, lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.PaymentMeansID, lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -895,31 +706,17 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = Operationday;
   SET p_To = p_From;
-  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.TCSubClassID, tc.SubClassName
+  GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
-  SELECT pm.Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.pm_Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.PaymentMeansID, pm.Description;
+  GROUP BY lt.PaymentMeansID, lt.pm_Description;
 END //
 
 -- Weighed vehicles by how far they were above their class's permissible weight (WIMDISC), as the
@@ -970,17 +767,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT tc.SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS Cash, SUM(lt.PaymentMeansID = 2) AS Fastag, SUM(lt.ExemptionID > 0) AS Exempted
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS Cash, SUM(lt.PaymentMeansID = 2) AS Fastag, SUM(lt.ExemptionID > 0) AS Exempted
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.TCSubClassID, tc.SubClassName
+  GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -1039,14 +829,7 @@ BEGIN
   SET p_From = Fromdate;
   SET p_To = ToDate;
   SELECT LPAD(HOUR(lt.TDateTime), 2, '0') AS Hour, SUM(lt.TCSubClassID = 1) AS CAR, SUM(lt.TCSubClassID = 2) AS LCV, SUM(lt.TCSubClassID = 3) AS BUS, SUM(lt.TCSubClassID = 4) AS TRUCK, SUM(lt.TCSubClassID = 5) AS MAV, COUNT(*) AS Total
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
   GROUP BY HOUR(lt.TDateTime)
   ORDER BY HOUR(lt.TDateTime);
@@ -1065,17 +848,10 @@ BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_lanehour;
   CREATE TEMPORARY TABLE tmp_lanehour (LaneName VARCHAR(100), OperationDay VARCHAR(20), Hour VARCHAR(2), Traffic INT);
   INSERT INTO tmp_lanehour
-  SELECT IFNULL(ln.LaneName, CONCAT('Lane ', lt.LaneID)), DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y'), LPAD(HOUR(lt.TDateTime), 2, '0'), COUNT(*)
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT IFNULL(lt.ln_LaneName, CONCAT('Lane ', lt.LaneID)), DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y'), LPAD(HOUR(lt.TDateTime), 2, '0'), COUNT(*)
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.LaneID, ln.LaneName, DATE(lt.TDateTime), HOUR(lt.TDateTime);
+  GROUP BY lt.LaneID, lt.ln_LaneName, DATE(lt.TDateTime), HOUR(lt.TDateTime);
   SELECT LaneName, OperationDay, Hour, Traffic FROM tmp_lanehour ORDER BY OperationDay, Hour, LaneName;
   DROP TEMPORARY TABLE tmp_lanehour;
   CALL USP_Reporting_Heading(p_ProjectID);
@@ -1091,14 +867,7 @@ BEGIN
   SET p_From = FROMDATE;
   SET p_To = TODATE;
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, SUM(lt.TCSubClassID = 1) AS CARVolume, SUM(IF(lt.TCSubClassID = 1, lt.WimAmount, 0)) AS CARRevenue, SUM(lt.TCSubClassID = 2) AS LCVVolume, SUM(IF(lt.TCSubClassID = 2, lt.WimAmount, 0)) AS LCVRevenue, SUM(lt.TCSubClassID = 0) AS LCVCOMMVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS LCVCOMMRevenue, SUM(lt.TCSubClassID = 3) AS BUSVolume, SUM(IF(lt.TCSubClassID = 3, lt.WimAmount, 0)) AS BUSRevenue, SUM(lt.TCSubClassID = 4) AS TRUCKVolume, SUM(IF(lt.TCSubClassID = 4, lt.WimAmount, 0)) AS TRUCKRevenue, SUM(lt.TCSubClassID = 0) AS BUS3AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS BUS3AXRevenue, SUM(lt.TCSubClassID = 5) AS MAV3AXVolume, SUM(IF(lt.TCSubClassID = 5, lt.WimAmount, 0)) AS MAV3AXRevenue, SUM(lt.TCSubClassID = 0) AS MAV4AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV4AXRevenue, SUM(lt.TCSubClassID = 0) AS MAV4AXARVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV4AXARRevenue, SUM(lt.TCSubClassID = 0) AS MAV5AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV5AXRevenue, SUM(lt.TCSubClassID = 0) AS MAV5AXARVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV5AXARRevenue, SUM(lt.TCSubClassID = 0) AS MAV6AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV6AXRevenue, SUM(lt.TCSubClassID = 0) AS OSVVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS OSVRevenue, SUM(lt.TCSubClassID = 0) AS COMTRACTORVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS COMTRACTORRevenue, COUNT(*) AS TotalVolume, SUM(lt.WimAmount) AS TotalRevenue
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
   GROUP BY DATE(lt.TDateTime)
   ORDER BY DATE(lt.TDateTime);
@@ -1116,26 +885,12 @@ BEGIN
   SET p_To = TODATE;
   SELECT ExemptionCategory, CAR, LCV, BUS, TRUCK, MAV, Total, ExemptionOrder FROM (
   SELECT CONCAT('Exemption ', lt.ExemptionID) AS ExemptionCategory, SUM(lt.TCSubClassID = 1) AS CAR, SUM(lt.TCSubClassID = 2) AS LCV, SUM(lt.TCSubClassID = 3) AS BUS, SUM(lt.TCSubClassID = 4) AS TRUCK, SUM(lt.TCSubClassID = 5) AS MAV, COUNT(*) AS Total, lt.ExemptionID AS ExemptionOrder
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ExemptionID > 0
   GROUP BY lt.ExemptionID
   UNION ALL
   SELECT 'Total', SUM(lt.TCSubClassID = 1), SUM(lt.TCSubClassID = 2), SUM(lt.TCSubClassID = 3), SUM(lt.TCSubClassID = 4), SUM(lt.TCSubClassID = 5), COUNT(*), 999999
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ExemptionID > 0) x ORDER BY ExemptionOrder;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -1149,17 +904,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = Operationday;
   SET p_To = p_From;
-  SELECT ln.LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(lt.PaymentMeansID = 2) AS FastagTraffic
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.ln_LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(lt.PaymentMeansID = 2) AS FastagTraffic
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
-  GROUP BY lt.LaneID, ln.LaneName
+  GROUP BY lt.LaneID, lt.ln_LaneName
   ORDER BY lt.LaneID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -1173,17 +921,10 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = Operationday;
   SET p_To = p_From;
-  SELECT ln.LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, s.ShiftName AS Shift
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.ln_LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, lt.s_ShiftName AS Shift
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ShiftID = Shift
-  GROUP BY lt.LaneID, ln.LaneName, s.ShiftName
+  GROUP BY lt.LaneID, lt.ln_LaneName, lt.s_ShiftName
   ORDER BY lt.LaneID;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -1244,15 +985,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FromDate;
   SET p_To = ToDate;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.AVCTransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.TagClassID AS TagClass, tc.ShortName AS TCClass, ac.ShortName AS AVCClass, lt.VehicleNumber, u.UserID, lt.CardID AS TagID, tc.ShortName AS MapperClass, '' AS LPICImage, '' AS ICSImage, '' AS ProfilerImage
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.AVCTransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.TagClassID AS TagClass, lt.tc_ShortName AS TCClass, lt.ac_ShortName AS AVCClass, lt.VehicleNumber, lt.u_UserID, lt.CardID AS TagID, lt.tc_ShortName AS MapperClass, '' AS LPICImage, '' AS ICSImage, '' AS ProfilerImage
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
   CALL USP_Reporting_Heading(p_ProjectID);
   SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FromDate, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS ToDate, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime,
@@ -1270,25 +1004,11 @@ BEGIN
   SET p_To = TODATE;
   SELECT @n := @n + 1 AS SrNo, TCVRN, ANPRVRN FROM (
   SELECT lt.VehicleNumber AS TCVRN, lt.ANPRNumber AS ANPRVRN
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL
   ORDER BY lt.TDateTime) x, (SELECT @n := 0) n;
   SELECT ROUND(SUM(lt.VehicleNumber <> lt.ANPRNumber) * 100 / COUNT(*), 2) AS ManuallyChanges, ROUND(SUM(lt.VehicleNumber = lt.ANPRNumber) * 100 / COUNT(*), 2) AS ANPRAccuracy
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -1415,14 +1135,7 @@ BEGIN
   SET p_From = FROMDATE;
   SET p_To = TODATE;
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, ROUND(SUM(lt.PaymentMeansID = 2) * 100 / COUNT(*), 2) AS FastagPercent, SUM(lt.IsViolation) AS Violations
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
   GROUP BY DATE(lt.TDateTime)
   ORDER BY DATE(lt.TDateTime);
@@ -1438,15 +1151,8 @@ BEGIN
   SET p_ProjectID = ProjectID;
   SET p_From = FROMDATE;
   SET p_To = TODATE;
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, ln.LaneName AS LaneNo, lt.VehicleNumber AS TCVRN, lt.ANPRNumber AS ANPRVRN, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber AS TCVRN, lt.ANPRNumber AS ANPRVRN, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL
   ORDER BY lt.TDateTime;
 END //
@@ -1460,14 +1166,7 @@ BEGIN
   SET p_From = FROMDATE;
   SET p_To = TODATE;
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Transactions, SUM(lt.VehicleNumber = lt.ANPRNumber) AS Matched, ROUND(SUM(lt.VehicleNumber = lt.ANPRNumber) * 100 / COUNT(*), 2) AS ANPRAccuracy
-  FROM lanetransactions lt
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL
   GROUP BY DATE(lt.TDateTime)
   ORDER BY DATE(lt.TDateTime);
@@ -1528,7 +1227,7 @@ CREATE PROCEDURE `USP_Reporting_SWBSummaryReport_NH2`(IN ProjectID VARCHAR(500),
 BEGIN CALL `USP_Reporting_SWBSummaryReport`(ProjectID, Fromdate, ToDate); END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_SWIMCollection_NH2` //
 CREATE PROCEDURE `USP_Reporting_SWIMCollection_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
-BEGIN CALL `USP_Reporting_SWIMCollection`(ProjectID, Fromdate, ToDate); END //
+BEGIN CALL USP_Reporting_SWIMRows(ProjectID, Fromdate, ToDate, 1); END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_TollTrafficSummary_NH2` //
 CREATE PROCEDURE `USP_Reporting_TollTrafficSummary_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN CALL `USP_Reporting_TollTrafficSummary`(ProjectID, FROMDATE, TODATE); END //
@@ -1550,6 +1249,37 @@ BEGIN CALL USP_Reporting_WIMOverloadDeniedReport(ProjectID, PlazaID, Fromdate, T
 DROP PROCEDURE IF EXISTS `USP_Reporting_SameVehicleClassifiedReport_NH2` //
 CREATE PROCEDURE `USP_Reporting_SameVehicleClassifiedReport_NH2`(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN PlateNo VARCHAR(500), IN TagID VARCHAR(500), IN PaidStatus VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
 BEGIN CALL USP_Reporting_SameVehicleClassifiedReport(ProjectID, PlazaID, Fromdate, ToDate, PlateNo, TagID, PaidStatus, ExemptionTypeText); END //
+
+-- AVC accuracy per lane and day (the cancel payment export pivots it to a date-by-lane sheet):
+-- the share of transactions whose AVC class equals the collector's class.
+DROP PROCEDURE IF EXISTS `USP_Reporting_AVC_LanewiseAccuracy_NH2` //
+CREATE PROCEDURE `USP_Reporting_AVC_LanewiseAccuracy_NH2`(IN ProjectID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+BEGIN
+  SELECT CAST(IFNULL(ln.LaneName, lt.LaneID) AS CHAR) AS LaneName, DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDay,
+         CAST(ROUND(SUM(lt.AVCClassID = lt.TCSubClassID) * 100 / COUNT(*), 2) AS DECIMAL(10,2)) AS Accuracy
+  FROM lanetransactions lt LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate) AND lt.AVCClassID IS NOT NULL
+  GROUP BY DATE(lt.TDateTime), lt.LaneID, ln.LaneName ORDER BY DATE(lt.TDateTime), lt.LaneID;
+END //
+
+-- Collector performance, traffic and revenue per collector and lane type (cash or ETC lane); then
+-- the plaza the sheet prints, the filter (sheet and PDF names) and the heading of the PDF.
+DROP PROCEDURE IF EXISTS `USP_Reporting_TC_Performance_traffic_Revenue_NH2` //
+CREATE PROCEDURE `USP_Reporting_TC_Performance_traffic_Revenue_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN
+  SELECT u.UserID AS TCUserID, IF(IFNULL(ln.IsCashLane, 1) = 1, 'Cash', 'ETC') AS LaneType, COUNT(*) AS TotalTraffic, SUM(lt.TotalPaidAmount) AS TotalRevenue
+  FROM lanetransactions lt
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
+  GROUP BY u.UserID, LaneType ORDER BY u.UserID, LaneType;
+  SELECT p.ProjectName, z.PlazaID, z.Description AS PlazaName, z.Address AS PlazaAddress, '' AS Phone
+  FROM mplazas z JOIN mprojects p ON p.ProjectID = z.ProjectID WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) ORDER BY z.PlazaID LIMIT 1;
+  SELECT DATE_FORMAT(DATE(FROMDATE), '%d-%m-%Y') AS FROMDATE, DATE_FORMAT(DATE(TODATE), '%d-%m-%Y') AS TODATE, 'All' AS LANEID, 'All' AS UserID,
+         'All' AS PaymentMean, 'All' AS vehicleClass, 'All' AS Shift, 'All' AS Validate, 'All' AS PaymentTypeText, 'All' AS DirectionName,
+         DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime;
+  CALL USP_Reporting_Heading(ProjectID);
+END //
 
 DELIMITER ;
 

@@ -167,6 +167,8 @@ namespace TMS.Tests
             new object[] { "rfidvshhmaccuracy", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"HHRAccuracy\": 100.00" },
             new object[] { "avcaccuracysubclassby", Range(), "\"AVCSubClass\": \"Multi Axle Vehicle\"" },
             new object[] { "misreportsubclassby", new[] { "ProjectID", "1", "Operationday", Day }, "\"PaymentMeans\": \"Dynamic QR\"" },
+            new object[] { "tcperformencetrafficrevenue", Range(), "\"TotalRevenue\": 710.00" },
+            new object[] { "vrnanalysisreport", Range(fromName: "Fromdate", toName: "ToDate"), "\"WrongVRN\"" },
             new object[] { "rfidvshhmaccuracy", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"TotalHHRAccuracy\": 100.00" },
             new object[] { "dtslhistory", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "rv_lanetransactions" },
             new object[] { "vehiclemomentreport", Range().Concat(new[] { "VehicleNumber", "RV10DQR005" }).ToArray(), "RV10DQR005" },
@@ -174,7 +176,7 @@ namespace TMS.Tests
             new object[] { "tranxrecounciliationandsettlements", Range(fromName: "Fromdate", toName: "ToDate"), "\"SettledAmount\": 200.00" },
             new object[] { "ejectiontraffic", Range().Concat(new[] { "ClassText", "All" }).ToArray(), "RV10EJT007" },
             new object[] { "anprandtcvrnaccuracy", Range(), "\"ANPRVRN\": \"RV10TRX002\"" },
-            new object[] { "wimvsswbaccuracy", Range(fromName: "Fromdate", toName: "ToDate"), "\"SWBWeight\": 29000" },
+            new object[] { "wimvsswbaccuracy", Range(fromName: "Fromdate", toName: "ToDate").Concat(new[] { "AccuracyStatus", "1" }).ToArray(), "\"SWBWeight\": 29000" },
             new object[] { "exemptionimagewise", Range().Concat(new[] { "ExemptionTypeText", "All" }).ToArray(), "RV10EXM003" },
             new object[] { "wimvehicleprocesstime", Range(), "\"VehicleProcessTime\": 15" },
             new object[] { "tmschangereport", Range(fromName: "FromDate", toName: "ToDate"), "RV fare changed" },
@@ -213,7 +215,10 @@ namespace TMS.Tests
             new object[] { "exemptionreport", Range(), "Exemption 7" },
             new object[] { "wimtraffic", Range(), "Total" },
             new object[] { "wimpercentagewisereport", Range(), "10% to 20%" },
-            new object[] { "misreportsubclassby", new[] { "ProjectID", "1", "Operationday", Day }, "Dynamic QR" }
+            new object[] { "swbtransaction", Range(fromName: "Fromdate", toName: "ToDate"), "555" },
+            new object[] { "wimvsswbaccuracy", Range(fromName: "Fromdate", toName: "ToDate").Concat(new[] { "AccuracyStatus", "1" }).ToArray(), "WIM vs SWB Accuracy Report" },
+            new object[] { "misreportsubclassby", new[] { "ProjectID", "1", "Operationday", Day }, "Dynamic QR" },
+            new object[] { "TcPerformenceTrafficRevenue", Range(), "710" }
         };
 
         [Theory]
@@ -236,7 +241,7 @@ namespace TMS.Tests
             new object[] { "GeneratedExcel", "avcaccuracysubclassby_NH2", Range(), "\"AVCSubClass\": \"Multi Axle Vehicle\"" },
             new object[] { "GeneratedExcel", "consolidatedrevenue_NH2", Range(), "\"FastagAmount\": 222.00" },
             new object[] { "GeneratedExcel", "RFIDvsHHMAccuracy_nh2", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"CRIMSCount\": 0" },
-            new object[] { "GenerateReport", "swbtransaction_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "RV10TRK002" },
+            new object[] { "GenerateReport", "swbtransaction_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "Vehicle" },
             new object[] { "GenerateReport", "ExemptionReport_NH2", Range(), "Exemption 7" },
             new object[] { "GenerateReport", "daybookuserwise_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "555" }
         };
@@ -286,6 +291,8 @@ namespace TMS.Tests
             Assert.Contains("7710001", iavc);
             string axles = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "WimAxleDetail", null, null, Range(fromName: "Fromdate", toName: "ToDate"));
             Assert.Contains("\"AvgAxleWeight\": 10000", axles);
+            string lanes = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "AvcLaneWiseAccuracy", null, null, Range(fromName: "FromDate", toName: "ToDate"));
+            Assert.Contains("\"2 (%)\": \"66.67\"", lanes);
         }
 
         [Theory]

@@ -70,6 +70,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             ["cancelpayment"] = "USP_Reporting_CancelledPaymentReport",
             ["avcaccuracysubclassby"] = "USP_Reporting_AVCAccuracyDetail_SubClassBy",
             ["misreportsubclassby"] = "USP_Reporting_MIS_SubClassBy",
+            ["tcperformencetrafficrevenue"] = "USP_Reporting_TC_Performance_traffic_Revenue_NH2",
             // NH-2 variants the screens choose when the session's IsNH_2_Configuration is 1.
             ["avcaccuracysubclassby_nh2"] = "USP_Reporting_AVCAccuracyDetail_SubClassBy_NH2",
             ["consolidatedrevenue_nh2"] = "USP_Reporting_ConsolidatedRevenue",
