@@ -71,6 +71,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             ["avcaccuracysubclassby"] = "USP_Reporting_AVCAccuracyDetail_SubClassBy",
             ["misreportsubclassby"] = "USP_Reporting_MIS_SubClassBy",
             ["tcperformencetrafficrevenue"] = "USP_Reporting_TC_Performance_traffic_Revenue_NH2",
+            ["wimoverloaddeniedreport"] = "USP_Reporting_WIMOverloadDeniedReport",
             // NH-2 variants the screens choose when the session's IsNH_2_Configuration is 1.
             ["avcaccuracysubclassby_nh2"] = "USP_Reporting_AVCAccuracyDetail_SubClassBy_NH2",
             ["consolidatedrevenue_nh2"] = "USP_Reporting_ConsolidatedRevenue",
