@@ -320,8 +320,10 @@ ALTER TABLE mlanemst ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
 ALTER TABLE mlanemst ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
 ALTER TABLE mlanemst ADD COLUMN IF NOT EXISTS DownTime DATETIME NULL;
 ALTER TABLE mlanemst ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
-CREATE TABLE IF NOT EXISTS mtollxperttabletype (MTTTID INT PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS mtollxperttabletype (MTTTID INT NOT NULL, TypeID INT NOT NULL DEFAULT 0, PRIMARY KEY (TypeID, MTTTID));
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS TypeID INT NOT NULL DEFAULT 0;
+-- A value is numbered within its type (the first commit's SQL reads TypeID=29 and MTTTID=3).
+ALTER TABLE mtollxperttabletype DROP PRIMARY KEY, ADD PRIMARY KEY (TypeID, MTTTID);
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS Description VARCHAR(200);
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ShortDesc VARCHAR(50);
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
@@ -1046,8 +1048,8 @@ CREATE OR REPLACE VIEW tollxperttabletype AS SELECT MTTTID, TypeID, Description,
 -- Reporting: type values both reporting parts' filters list: operation type (TypeID 29, the
 -- report screens' ddlOperationType) and report grouping (TypeID 32, AVC accuracy group wise).
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
-  (2901, 29, 1, 'Lane transactions', 'LANE', 'Operation type', 1, 1, 0, 1),
-  (2902, 29, 2, 'Validated transactions', 'VAL', 'Operation type', 1, 1, 0, 1),
-  (2903, 29, 3, 'Audited transactions', 'AUD', 'Operation type', 1, 1, 0, 1),
-  (3201, 32, 1, 'Class wise', 'CLS', 'Report group', 1, 1, 0, 1),
-  (3202, 32, 2, 'Sub-class wise', 'SCLS', 'Report group', 1, 1, 0, 1);
+  (1, 29, 1, 'Lane transactions', 'LANE', 'Operation type', 1, 1, 0, 1),
+  (2, 29, 2, 'Validated transactions', 'VAL', 'Operation type', 1, 1, 0, 1),
+  (3, 29, 3, 'Audited transactions', 'AUD', 'Operation type', 1, 1, 0, 1),
+  (1, 32, 1, 'Class wise', 'CLS', 'Report group', 1, 1, 0, 1),
+  (2, 32, 2, 'Sub-class wise', 'SCLS', 'Report group', 1, 1, 0, 1);

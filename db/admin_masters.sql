@@ -584,21 +584,26 @@ INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, ShortName, Paymen
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (30, 2, 'Project type of new projects: 0 single plaza, 1 closed tolling', '0');
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc) VALUES
-  (1401, 14, 'Assets', 'AST'), (1402, 14, 'Liabilities', 'LIB'), (1403, 14, 'Income', 'INC'), (1404, 14, 'Expenses', 'EXP');
+  (1, 14, 'Assets', 'AST'), (2, 14, 'Liabilities', 'LIB'), (3, 14, 'Income', 'INC'), (4, 14, 'Expenses', 'EXP');
 
--- Type values the masters' drop-downs read (GET /Admin/Default/GetColumnData): denomination
--- currency (type 15, "master": option value MTTTID) and currency type (type 22); the TAMS bank's
--- account type (type 21, "tollxpert" with filter: option value "MTTTID-TypeID").
--- Not seeded, the forms compare with fixed MTTTIDs that type 9 (1 Back office, 2 Lane) and
--- type 11 (4) rows already hold (MTTTID is the key): project type (type 5: 1 single plaza,
--- 2 closed tolling), bank/cash type (type 36: 1 bank, 2 cash), plaza accessory equipment type
--- (type 18, listed only for MTTTID IN (4,2): 2 hardware, 4 plaza item).
+-- Type values the masters' drop-downs read (GET /Admin/Default/GetColumnData), numbered within
+-- their type: denomination currency (type 15, "master": option value MTTTID) and currency type
+-- (type 22); the TAMS bank's account type (type 21, "tollxpert" with filter: "MTTTID-TypeID");
+-- the fixed values the forms set and compare: project type (type 5: 1 single plaza, 2 closed
+-- tolling), bank/cash (type 36: 1 bank, 2 cash), plaza accessory type (type 18, listed for
+-- MTTTID IN (4,2): 2 hardware, 4 plaza item).
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
-  (1501, 15, 1, 'Rupee', 'INR', 'Currency', 1, 1, 1, 1),
-  (2101, 21, 1, 'Savings', 'SB', 'Bank account type', 1, 1, 1, 1),
-  (2102, 21, 2, 'Current', 'CA', 'Bank account type', 1, 1, 1, 1),
-  (2201, 22, 1, 'Note', 'NT', 'Currency type', 1, 1, 1, 1),
-  (2202, 22, 2, 'Coin', 'CN', 'Currency type', 1, 1, 1, 1);
+  (1, 15, 1, 'Rupee', 'INR', 'Currency', 1, 1, 1, 1),
+  (1, 21, 1, 'Savings', 'SB', 'Bank account type', 1, 1, 1, 1),
+  (2, 21, 2, 'Current', 'CA', 'Bank account type', 1, 1, 1, 1),
+  (1, 22, 1, 'Note', 'NT', 'Currency type', 1, 1, 1, 1),
+  (2, 22, 2, 'Coin', 'CN', 'Currency type', 1, 1, 1, 1),
+  (1, 5, 1, 'Single plaza', 'SP', 'Project type', 1, 1, 0, 1),
+  (2, 5, 2, 'Closed tolling', 'CT', 'Project type', 1, 1, 0, 1),
+  (1, 36, 1, 'Bank', 'BNK', 'Bank/Cash', 1, 1, 0, 1),
+  (2, 36, 2, 'Cash', 'CSH', 'Bank/Cash', 1, 1, 0, 1),
+  (2, 18, 2, 'Hardware', 'HW', 'Plaza accessory type', 1, 1, 0, 1),
+  (4, 18, 4, 'Plaza item', 'PI', 'Plaza accessory type', 1, 1, 0, 1);
 -- The TAMS bank form lists banks as "BankID, BC, Description" from MBank (GetComboMultiItems).
 ALTER TABLE mbank ADD COLUMN IF NOT EXISTS BankID INT AS (ID) VIRTUAL;
 ALTER TABLE mbank ADD COLUMN IF NOT EXISTS Description VARCHAR(255) AS (BankName) VIRTUAL;

@@ -341,8 +341,8 @@ INSERT IGNORE INTO mbalajiconfigclasses (ID, Description, QClassID, QSubClassID)
 INSERT IGNORE INTO c_tag_class (TagClassID, Code, Description) VALUES ('4', 'VC4', 'Car/Jeep/Van'), ('5', 'VC5', 'LCV'), ('7', 'VC7', 'Bus/Truck');
 INSERT IGNORE INTO mfastagbank (FastagBankID, ProjectID, PlazaID, TollZoneID) VALUES (1, 1, 1, '101');
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, ShortDesc, Description) VALUES
-  (3901, 39, 1, 'Front', 'Front image folder'), (3902, 39, 2, 'Rear', 'Rear image folder'),
-  (3903, 39, 3, 'Side', 'Side image folder'), (3904, 39, 4, 'Profiler', 'Profiler image folder');
+  (1, 39, 1, 'Front', 'Front image folder'), (2, 39, 2, 'Rear', 'Rear image folder'),
+  (3, 39, 3, 'Side', 'Side image folder'), (4, 39, 4, 'Profiler', 'Profiler image folder');
 -- The services run through the stand-in service manager (stubs/services/bin/systemctl).
 INSERT IGNORE INTO mserverservices (ServiceID, ServiceName, ServiceStatusCommand, ServiceStartCommand) VALUES
   (1, 'FASTag 2.4 SFTP service', 'systemctl status tms-fastag-sftp.service', 'systemctl start tms-fastag-sftp.service'),

@@ -144,8 +144,8 @@ INSERT IGNORE INTO mlanemst (LaneMstID, LaneName, ProjectID, PlazaID) VALUES (1,
 INSERT IGNORE INTO mlaneincidents (ID, FIncidentID, Description, ShortDescription) VALUES
   (1, NULL, 'Boom barrier not opening', 'Boom'), (2, NULL, 'AVC sensor fault', 'AVC'), (3, NULL, 'Lane camera offline', 'Camera');
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc) VALUES
-  (4501, 45, 'Open', 'O'), (4502, 45, 'In progress', 'P'), (4503, 45, 'Closed', 'C'), (4504, 45, 'Faulty', 'F'),
-  (4601, 46, 'Per incident', 'PI'), (4602, 46, 'Percentage of monthly payment', 'PC');
+  (1, 45, 'Open', 'O'), (2, 45, 'In progress', 'P'), (3, 45, 'Closed', 'C'), (4, 45, 'Faulty', 'F'),
+  (1, 46, 'Per incident', 'PI'), (2, 46, 'Percentage of monthly payment', 'PC');
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (48, 7, 'Minutes before a fault can be closed', '0'),
   (55, 7, 'Minutes before a fault up time can be entered', '0'),
@@ -173,7 +173,7 @@ SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE Pa
 INSERT IGNORE INTO faultincidentcategory (FIncidentID, Description, ShortDescription, Active, PermissibleDownTime, IsFaultCalculation) VALUES
   (1, 'Lane equipment down', 'LED', 1, 240, 1), (2, 'Software fault', 'SWF', 1, 120, 1), (3, 'Scheduled maintenance', 'SCM', 1, 0, 0), (4, 'ETC Rejection Penalty', 'ETC', 1, 0, 1);
 INSERT IGNORE INTO faultpenaltyconfiguration (FPenaltyID, FIncidentID, PenaltyDescription, FromValue, ToValue, DeductionPerIncident, PenaltyTypeID, AddedDate) VALUES
-  (1, 1, 'Lane equipment down beyond permissible time', 1, 5, 500, 4601, NOW());
+  (1, 1, 'Lane equipment down beyond permissible time', 1, 5, 500, 1, NOW());
 INSERT IGNORE INTO faultschedule (faultId, FIncidentID, LIncidentID, MTTTID, ScheduleTypeID, AlertDay, Active, AddedDate) VALUES (1, 3, 1, 1, 1, 30, 1, NOW());
 INSERT IGNORE INTO faultscheduledetail (FSDID, Description, MTTTID, ScheduleTypeID, ScheduleDay, AddedDate) VALUES (1, 'Monthly boom barrier check', 1, 1, 1, NOW());
 INSERT IGNORE INTO faultdeductiondetails (ID, FIncidentID, FIncidentDesc, OperationMonth, DeductionAmt, AddedDate) VALUES (1, 0, 'Opening balance', '2000-01-01', 0, NOW());

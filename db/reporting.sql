@@ -1456,8 +1456,8 @@ DELIMITER ;
 -- Type values of the report viewer filters: hourly traffic operation type (TypeID 43) and WIM
 -- status (TypeID 53, Wimoverloaddetail's ddlWimStatus).
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
-  (4301, 43, 1, 'Traffic', 'TRF', 'Hourly report type', 1, 1, 0, 1),
-  (4302, 43, 2, 'Revenue', 'REV', 'Hourly report type', 1, 1, 0, 1),
-  (5301, 53, 1, 'All', 'ALL', 'WIM status', 1, 1, 0, 1),
-  (5302, 53, 2, 'Overloaded', 'OVL', 'WIM status', 1, 1, 0, 1),
-  (5303, 53, 3, 'Within limit', 'WL', 'WIM status', 1, 1, 0, 1);
+  (1, 43, 1, 'Traffic', 'TRF', 'Hourly report type', 1, 1, 0, 1),
+  (2, 43, 2, 'Revenue', 'REV', 'Hourly report type', 1, 1, 0, 1),
+  (1, 53, 1, 'All', 'ALL', 'WIM status', 1, 1, 0, 1),
+  (2, 53, 2, 'Overloaded', 'OVL', 'WIM status', 1, 1, 0, 1),
+  (3, 53, 3, 'Within limit', 'WL', 'WIM status', 1, 1, 0, 1);

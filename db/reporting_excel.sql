@@ -551,7 +551,7 @@ CREATE PROCEDURE USP_Reporting_EquipInventory_Report(IN ProjectID VARCHAR(500), 
 BEGIN
   SELECT s.MTTHID AS ItemID, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS Item, s.OPQTY AS OpeningQuantity, s.ReceivedQTY AS Received,
          s.IssueQTY AS Issued, s.CurrentBalance AS Balance
-  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.TypeID = s.MTTHID AND x.MTTTID = s.HTYPEID
   WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
 END //
 
@@ -562,7 +562,7 @@ BEGIN
   SELECT r.MTTHID AS ItemID, IFNULL(x.Description, CONCAT('Item ', r.MTTHID)) AS Item, r.SerialNo,
          IF(r.IsIssue = 1, 'Issued', 'In stock') AS Status, IFNULL(r.FaultNumber, '') AS FaultNumber,
          DATE_FORMAT(r.AddedDate, '%d/%m/%Y') AS ReceivedDate
-  FROM plazamaterialrecieveddtl r LEFT JOIN mtollxperttabletype x ON x.MTTTID = r.MTTHID
+  FROM plazamaterialrecieveddtl r LEFT JOIN mtollxperttabletype x ON x.TypeID = r.MTTHID AND x.MTTTID = r.HTYPEID
   WHERE fn_rx_plaza(PLAZAID, r.PlazaID) = 1 ORDER BY r.MTTHID, r.SerialNo;
 END //
 
@@ -572,7 +572,7 @@ CREATE PROCEDURE USP_Reporting_ItemMovement_Report(IN projectId VARCHAR(500), IN
 BEGIN
   SELECT DATE_FORMAT(s.AddedDate, '%d/%m/%Y') AS MovementDate, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS Item,
          s.OPQTY AS Opening, s.ReceivedQTY AS Received, s.IssueQTY AS Issued, s.CurrentBalance AS Closing
-  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.TypeID = s.MTTHID AND x.MTTTID = s.HTYPEID
   WHERE fn_rx_plaza(PlazaID, s.PlazaID) = 1 AND DATE(s.AddedDate) BETWEEN DATE(FromDate) AND DATE(ToDate)
   ORDER BY s.AddedDate, s.MTTHID;
   -- Table1: the plazas reported; Table2: when and for which period (the sheet heading).

@@ -212,7 +212,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.SP
         {
             return "SELECT li.ID, li.Description, li.ShortDescription, li.IsScreenDisplay, li.MIAFRTypedID, li.IsFastagRevenue, li.ReconReasonCode,"
                 + " li.MTTTID, li.IncidnetTypeID, li.IncidentColour, t.Description AS IncidentType, li.Active FROM mlaneincidents li"
-                + " LEFT JOIN mtollxperttabletype t ON t.MTTTID = li.IncidnetTypeID ORDER BY li.ID";
+                + " LEFT JOIN mtollxperttabletype t ON t.MTTTID = li.IncidnetTypeID AND t.TypeID = 40 ORDER BY li.ID";
         }
     }
 }

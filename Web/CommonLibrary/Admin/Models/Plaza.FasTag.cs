@@ -41,8 +41,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public TollXperTTableTypeMapping()
         {
             Table("mtollxperttabletype");
-            Id(x => x.ID).Column("MTTTID").GeneratedBy.Assigned();
-            Map(x => x.TypeID);
+            CompositeId().KeyProperty(x => x.TypeID).KeyProperty(x => x.ID, "MTTTID");
             Map(x => x.Value);
             Map(x => x.ShortDesc);
             Map(x => x.Description);
