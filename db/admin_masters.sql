@@ -187,6 +187,14 @@ ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS Description VARCHAR(255) 
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS ICTypeID INT NOT NULL DEFAULT 0;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS ShortDesc VARCHAR(255) NULL;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS IsNetwork INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS MTTHID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS HTYPEID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS MTTICID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS SubEquipID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS LaneConfigID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS LaneConfigDtlID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS IsROL INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS IsCritical INT NOT NULL DEFAULT 0;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS AddedBy INT NOT NULL DEFAULT 0;
@@ -479,8 +487,9 @@ ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS ToLocation VARCHAR(200) NULL;
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS FromKm DECIMAL(18,2) NOT NULL DEFAULT 0;
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS ToKm DECIMAL(18,2) NOT NULL DEFAULT 0;
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS NoofPlazas INT NOT NULL DEFAULT 0;
-ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS CloseTollType INT NOT NULL DEFAULT 0;
-ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS PaymentCollection INT NOT NULL DEFAULT 0;
+-- The project form sends close toll type '0', 'R' or 'S' and payment collection 'NULL', 'In' or 'Out'.
+ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS CloseTollType VARCHAR(10) NULL DEFAULT '0';
+ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS PaymentCollection VARCHAR(10) NULL DEFAULT 'NULL';
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS MTTTID INT NOT NULL DEFAULT 5;
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS Remarks VARCHAR(255) NULL;
 
@@ -575,6 +584,7 @@ SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE Pa
 -- Master rows the screens start from: their create code numbers a new row after the highest one.
 INSERT IGNORE INTO tms_mst_country (ID, CountryName, ShortName, ISDCode, CurrencyID, MTTTIDCU) VALUES (1, 'India', 'IN', '91', 1, 15);
 INSERT IGNORE INTO mclient (ID, ClientName, ShortName) VALUES (1, 'National Highways Authority', 'NHA');
+INSERT IGNORE INTO mcompany (ID, CompanyCode, CompanyName, DisplayName, ShortName, Active, IsApproved) VALUES (1, 'TOC', 'Toll Operating Company', 'Toll Operating Company', 'TOC', 1, 1);
 INSERT IGNORE INTO mdocument (ID, DocumentName, ShortName) VALUES (1, 'Registration certificate', 'RC');
 INSERT IGNORE INTO mfinancialyear (ID, Description, ShortDescription, FromDate, ToDate) VALUES (1, '2025-2026', 'FY26', '2025-04-01', '2026-03-31');
 INSERT IGNORE INTO mholiday (ID, HolidayName, HolidayDate) VALUES (1, 'Republic Day', '2026-01-26');

@@ -151,6 +151,7 @@ namespace TMS.Tests
         [InlineData("Country", "SaveUpdatecountry", "{\"CountryName\":\"Elsewhere\",\"ShortName\":\"XX\",\"ISDCode\":\"91\"}", "ISD code already exists")]
         [InlineData("Client", "SaveUpdateClient", "{\"ClientName\":\"National Highways Authority\",\"ShortName\":\"NHA\"}", "already exists")]
         [InlineData("FinancialYear", "SaveUpdateFinancialYear", "{\"Description\":\"2025-2026\",\"FromDate\":\"2025-04-01\",\"ToDate\":\"2026-03-31\"}", "already exists")]
+        [InlineData("Bank", "SaveUpdateBank", "{'BankName':'Second cash','BC':'2','ShortName':'SC','IfscCode':'','Active':'1'}", "Can not create more cash ledger")]
         public async Task Save_DuplicateOfExistingRow_IsRefused(string screen, string save, string json, string message)
         {
             HttpClient client = await Open(screen);
@@ -275,6 +276,46 @@ namespace TMS.Tests
             string edited = await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "2", "jsonData", string.Format(json, name, keys, n).Replace("\"Active\":1", "\"Active\":0"), "jsonDataPlaza", "[]", "checkDupli", "false");
             Assert.Contains("Updated successfully", edited);
             Assert.Equal(1L, Count(table, nameColumn, name, " AND Active = 0"));
+        }
+
+        // The forms set and compare fixed values of their type (type values are numbered within the type).
+        [Theory]
+        [InlineData("Project", "master", "5", "", "{\"index\":1,\"value\":\"Single plaza\"},{\"index\":2,")]
+        [InlineData("Bank", "master", "36", "", "{\"index\":1,\"value\":\"Bank\"},{\"index\":2,\"value\":\"Cash\"}")]
+        [InlineData("PlazaAccessories", "tollxpert", "18", "4,2", "{\"index\":\"2-18\",\"value\":\"Hardware\"},{\"index\":\"4-18\",")]
+        public async Task Form_TypeDropDown_HoldsTheValuesTheFormExpects(string screen, string pageName, string type, string ids, string expected)
+        {
+            HttpClient client = await Open(screen);
+            Assert.Contains(expected, await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", pageName, "param", type,
+                "isFilter", (ids != "").ToString().ToLower(), "multiParam", ids));
+        }
+
+        [Fact]
+        public async Task Project_FormSave_TakesTheCloseTollAndPaymentCollectionCodes()
+        {
+            string n = Unique();
+            HttpClient client = await Open("Project");
+            string company = await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "company", "param", "0", "isFilter", "false", "multiParam", "");
+            Assert.Contains("\"index\":1,", company);
+            string saved = await AppFactory.Post(client, "/Admin/Project/SaveUpdateProject", "operationType", "1", "checkDupli", "true", "jsonData",
+                "{'ClientID':1,'ProjectTypeID':2, 'ProjectCode':'PC" + n + "', 'ProjectName':'Closed" + n + "','ShortName':'C" + n + "','FromKm':'10','Active':'1','ToKm':'20','FromLocation':'A','ToLocation':'B','Address':'X','NoofPlazas':'2','Remarks':'','CloseTollType':'R','PaymentCollection':'In','CompanyID':'1','IsOSRequired':'0'}");
+            Assert.Contains("success", saved);
+            Assert.Equal(1L, Count("mprojects", "ProjectName", "Closed" + n, " AND CloseTollType = 'R' AND PaymentCollection = 'In' AND ProjectTypeID = 2"));
+            Assert.Contains("Closed" + n, await AppFactory.Post(client, "/Admin/Project/GetList"));
+        }
+
+        [Fact]
+        public async Task PlazaAccessories_Edit_ReadsBackTheFormsChoices()
+        {
+            string n = Unique();
+            HttpClient client = await Open("PlazaAccessories");
+            string[] form = { "plazaaccess[MTTHID]", "18", "plazaaccess[HTYPEID]", "4", "plazaaccess[Description]", "Lens" + n, "plazaaccess[ShortDesc]", "L" + n,
+                "plazaaccess[Active]", "1", "plazaaccess[SubEquipID]", "1", "plazaaccess[IsROL]", "5", "plazaaccess[IsCritical]", "1", "infoJson", "", "type", "4" };
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/PlazaAccessories/CreateOrUpdate", form));
+            string id = AppFactory.Sql("SELECT ID FROM mplazaaccessories WHERE Description = @p0", "Lens" + n).ToString();
+            string record = await AppFactory.Post(client, "/PlazaAccessories/GetRecord", "id", id);
+            Assert.Contains("\"MTTHID\":18,\"HTYPEID\":4,", record);
+            Assert.Contains("\"IsROL\":5,\"IsCritical\":1", record);
         }
 
         [Fact]

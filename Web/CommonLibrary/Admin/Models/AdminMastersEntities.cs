@@ -329,6 +329,16 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int ICTypeID { get; set; }
         public virtual string ShortDesc { get; set; }
         public virtual int IsNetwork { get; set; }
+        // The form's type choice ("HTYPEID-MTTHID": value and type of type 18), item category and
+        // lane config link, re-order level and critical flag; its edit reads them back (GetRecord).
+        public virtual int MTTHID { get; set; }
+        public virtual int HTYPEID { get; set; }
+        public virtual int MTTICID { get; set; }
+        public virtual int SubEquipID { get; set; }
+        public virtual int LaneConfigID { get; set; }
+        public virtual int LaneConfigDtlID { get; set; }
+        public virtual int IsROL { get; set; }
+        public virtual int IsCritical { get; set; }
     }
 
     public class PlazaAccessoriesMap : ClassMap<PlazaAccessories>
@@ -344,6 +354,14 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.ICTypeID);
             Map(x => x.ShortDesc);
             Map(x => x.IsNetwork);
+            Map(x => x.MTTHID);
+            Map(x => x.HTYPEID);
+            Map(x => x.MTTICID);
+            Map(x => x.SubEquipID);
+            Map(x => x.LaneConfigID);
+            Map(x => x.LaneConfigDtlID);
+            Map(x => x.IsROL);
+            Map(x => x.IsCritical);
             this.MapBase();
         }
     }

@@ -14,8 +14,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual decimal FromKm { get; set; }
         public virtual decimal ToKm { get; set; }
         public virtual int NoofPlazas { get; set; }
-        public virtual int CloseTollType { get; set; }
-        public virtual int PaymentCollection { get; set; }
+        public virtual string CloseTollType { get; set; }
+        public virtual string PaymentCollection { get; set; }
         public virtual int MTTTID { get; set; }
         public virtual string Remarks { get; set; }
     }

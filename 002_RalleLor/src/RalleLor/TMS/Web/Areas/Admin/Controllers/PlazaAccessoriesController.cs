@@ -228,6 +228,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
         }
         [HttpPost]
+        [Route("PlazaAccessories/GetRecord")]
         public string GetRecord(int id)
         {
             string json = "";
