@@ -453,6 +453,11 @@ CREATE TABLE IF NOT EXISTS mvendor (ID INT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 0;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 0;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS CPlazaID INT NOT NULL DEFAULT 0;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS Description VARCHAR(255) NULL;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS ContactNo VARCHAR(255) NULL;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS ContactPerson VARCHAR(255) NULL;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS GSTNo VARCHAR(255) NULL;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS Address VARCHAR(255) NULL;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS VendorCode VARCHAR(255) NULL;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS VendorName VARCHAR(255) NULL;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
@@ -584,7 +589,13 @@ SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE Pa
 -- Master rows the screens start from: their create code numbers a new row after the highest one.
 INSERT IGNORE INTO tms_mst_country (ID, CountryName, ShortName, ISDCode, CurrencyID, MTTTIDCU) VALUES (1, 'India', 'IN', '91', 1, 15);
 INSERT IGNORE INTO mclient (ID, ClientName, ShortName) VALUES (1, 'National Highways Authority', 'NHA');
+-- An approved state, district and city, so that the forms that pick them have one to pick (new
+-- rows are saved unapproved while general parameter 1 asks for approval).
+INSERT IGNORE INTO tms_mst_state (ID, CountryID, Name, StateCode, GSTCode) VALUES (1, 1, 'Maharashtra', 'MH', '27');
+INSERT IGNORE INTO tms_mst_district (ID, StateID, DistrictName, ShortName) VALUES (1, 1, 'Pune', 'PN');
+INSERT IGNORE INTO tms_mst_city (ID, StateID, DistID, CityName, ShortName, ZIPCode) VALUES (1, 1, 1, 'Pune', 'PUN', '411001');
 INSERT IGNORE INTO mcompany (ID, CompanyCode, CompanyName, DisplayName, ShortName, Active, IsApproved) VALUES (1, 'TOC', 'Toll Operating Company', 'Toll Operating Company', 'TOC', 1, 1);
+INSERT IGNORE INTO mpaymentmethods (ID, PaymentMethod, ShortName, WalletName, OrderNumber) VALUES (1, 'Cash', 'CSH', 'Cash', 1);
 INSERT IGNORE INTO mdocument (ID, DocumentName, ShortName) VALUES (1, 'Registration certificate', 'RC');
 INSERT IGNORE INTO mfinancialyear (ID, Description, ShortDescription, FromDate, ToDate) VALUES (1, '2025-2026', 'FY26', '2025-04-01', '2026-03-31');
 INSERT IGNORE INTO mholiday (ID, HolidayName, HolidayDate) VALUES (1, 'Republic Day', '2026-01-26');
@@ -614,6 +625,9 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, Shor
   (2, 36, 2, 'Cash', 'CSH', 'Bank/Cash', 1, 1, 0, 1),
   (2, 18, 2, 'Hardware', 'HW', 'Plaza accessory type', 1, 1, 0, 1),
   (4, 18, 4, 'Plaza item', 'PI', 'Plaza accessory type', 1, 1, 0, 1);
+-- The FASTag bank form sends its organisation and acquirer IDs as text ('NULL' when left empty).
+ALTER TABLE mfastagbank MODIFY COLUMN AcquirerID VARCHAR(50) NULL;
+ALTER TABLE mfastagbank MODIFY COLUMN OrgID VARCHAR(50) NULL;
 -- The TAMS bank form lists banks as "BankID, BC, Description" from MBank (GetComboMultiItems).
 ALTER TABLE mbank ADD COLUMN IF NOT EXISTS BankID INT AS (ID) VIRTUAL;
 ALTER TABLE mbank ADD COLUMN IF NOT EXISTS Description VARCHAR(255) AS (BankName) VIRTUAL;

@@ -57,7 +57,7 @@ namespace TMS.Tests
         [InlineData("Agency", "SaveUpdateAgency", "{\"AgencyName\":\"Agency{n}\",\"ShortName\":\"A{n}\",\"Active\":1}", "magency", "AgencyName")]
         [InlineData("Project", "SaveUpdateProject", "{\"ProjectName\":\"Project{n}\",\"ShortName\":\"P{n}\",\"ProjectCode\":\"P{n}\",\"ProjectTypeID\":1,\"Active\":1}", "mprojects", "ProjectName")]
         [InlineData("Plaza", "SaveUpdatePlaza", "{\"Description\":\"Plaza{n}\",\"PlazaName\":\"Plaza{n}\",\"PlazaCode\":\"P{n}\",\"ProjectID\":1,\"Active\":1}", "mplazas", "Description")]
-        [InlineData("PlazaMappingClass", "SaveUpdatePlazaMapping", "{\"ClassName\":\"Class{n}\",\"MCID\":{n},\"MappingClass\":\"M{n}\",\"NpciClass\":\"N{n}\",\"Active\":1}", "mplazamappingclass", "ClassName")]
+        [InlineData("PlazaMappingClass", "/Configuration/PlazaMappingClass/SaveUpdatePlazaMapping", "{\"ClassName\":\"Class{n}\",\"MCID\":{n},\"MappingClass\":\"M{n}\",\"NpciClass\":\"N{n}\",\"Active\":1}", "mplazamappingclass", "ClassName")]
         [InlineData("Board", "SaveUpdateBoard", "{\"BoardName\":\"Board{n}\",\"BoardShortName\":\"B{n}\",\"StateID\":1,\"Active\":1}", "tms_mst_board", "BoardName")]
         [InlineData("DepotList", "SaveUpdateDepotList", "{\"DepotName\":\"Depot{n}\",\"CityID\":1,\"Active\":1}", "mdepotlist", "DepotName")]
         [InlineData("Bank", "SaveUpdateBank", "{\"BankName\":\"Bank{n}\",\"ShortName\":\"B{n}\",\"IfscCode\":\"B{n}\",\"BC\":1,\"Active\":1}", "mbank", "BankName")]
@@ -79,7 +79,7 @@ namespace TMS.Tests
             string n = Unique();
             string name = json.Replace("{n}", n).Split("\"" + (nameColumn == "Name" ? "StateName" : nameColumn) + "\":\"")[1].Split('"')[0];
             HttpClient client = await Open(screen);
-            string saved = await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "1", "jsonData", json.Replace("{n}", n),
+            string saved = await AppFactory.Post(client, save.StartsWith("/") ? save : "/Admin/" + screen + "/" + save, "operationType", "1", "jsonData", json.Replace("{n}", n),
                 "jsonDataPlaza", "[]", "checkDupli", "false");
             Assert.True(saved.Contains("success"), saved);
             Assert.Equal(1L, Count(table, nameColumn, name));
@@ -132,9 +132,10 @@ namespace TMS.Tests
         {
             string n = Unique();
             HttpClient client = await Open("Vendor");
-            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Vendor/CreateOrUpdate", "VendorName", "Vendor" + n, "VendorCode", "V" + n, "Active", "1"));
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Vendor/CreateOrUpdate", "objven[VendorName]", "Vendor" + n, "objven[VendorCode]", "V" + n, "objven[GSTNo]", "G" + n, "objven[Active]", "1"));
             Assert.Contains("Vendor" + n, await AppFactory.Post(client, "/Admin/Vendor/GetList"));
             string id = AppFactory.Sql("SELECT ID FROM mvendor WHERE VendorName = @p0", "Vendor" + n).ToString();
+            Assert.Contains("\"GSTNo\":\"G" + n, await AppFactory.Post(client, "/Vendor/GetRecord", "id", id));
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/Vendor/Delete", "id", id));
             Assert.Equal(0L, Count("mvendor", "ID", id, " AND Active = 1"));
 

@@ -482,7 +482,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
     public partial class FastagBank : BaseClass
     {
-        public virtual int AcquirerID { get; set; }
+        public virtual string AcquirerID { get; set; }
         public virtual string AgencyCode { get; set; }
         public virtual string BankAPIPublicKeyPath { get; set; }
         public virtual string BankName { get; set; }
@@ -501,7 +501,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string HeaderFileElement { get; set; }
         public virtual string LaneImageProcessFilePath { get; set; }
         public virtual string LaneImageUnprocessFilepath { get; set; }
-        public virtual int OrgID { get; set; }
+        public virtual string OrgID { get; set; }
         public virtual string PortNo { get; set; }
         public virtual string PrivateKeypath { get; set; }
         public virtual string PrivateKeypwd { get; set; }
@@ -837,6 +837,12 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public virtual string VendorCode { get; set; }
         public virtual string VendorName { get; set; }
+        // The vendor form's other fields; its edit reads them back (GetRecord).
+        public virtual string Description { get; set; }
+        public virtual string ContactNo { get; set; }
+        public virtual string ContactPerson { get; set; }
+        public virtual string GSTNo { get; set; }
+        public virtual string Address { get; set; }
     }
 
     public class VendorMap : ClassMap<Vendor>
@@ -850,6 +856,11 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.CPlazaID);
             Map(x => x.VendorCode);
             Map(x => x.VendorName);
+            Map(x => x.Description);
+            Map(x => x.ContactNo);
+            Map(x => x.ContactPerson);
+            Map(x => x.GSTNo);
+            Map(x => x.Address);
             this.MapBase();
         }
     }

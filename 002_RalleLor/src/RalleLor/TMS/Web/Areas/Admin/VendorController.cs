@@ -164,6 +164,7 @@ namespace RalleLor.TMS.Web.Areas.Admin
         }
 
         [HttpPost]
+        [Route("Vendor/GetRecord")]
         public string GetRecord(int id)
         {
             string records = "";

@@ -194,6 +194,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         /// Call Save/Update data method accordingly
         /// </summary>
         [HttpPost]
+        [Route("Configuration/PlazaMappingClass/SaveUpdatePlazaMapping")]
         public string SaveUpdatePlazaMapping(int operationType, string jsonData, bool checkDupli)
         {
             string res = string.Empty;
