@@ -61,7 +61,7 @@ namespace TMS.Tests
         [InlineData("Board", "SaveUpdateBoard", "{\"BoardName\":\"Board{n}\",\"BoardShortName\":\"B{n}\",\"StateID\":1,\"Active\":1}", "tms_mst_board", "BoardName")]
         [InlineData("DepotList", "SaveUpdateDepotList", "{\"DepotName\":\"Depot{n}\",\"CityID\":1,\"Active\":1}", "mdepotlist", "DepotName")]
         [InlineData("Bank", "SaveUpdateBank", "{\"BankName\":\"Bank{n}\",\"ShortName\":\"B{n}\",\"IfscCode\":\"B{n}\",\"BC\":1,\"Active\":1}", "mbank", "BankName")]
-        [InlineData("TAMSBank", "SaveUpdateTamsBank", "{\"BankAccountNo\":\"{n}\",\"BATypeID\":1,\"BC\":1,\"MTTTBAID\":1,\"Active\":1}", "mtamsbank", "BankAccountNo")]
+        [InlineData("TAMSBank", "SaveUpdateTamsBank", "{\"ID\":1,\"BankAccountNo\":\"{n}\",\"BATypeID\":1,\"BC\":1,\"MTTTBAID\":21,\"Active\":1}", "mtamsbank", "BankAccountNo")]
         [InlineData("FastagBank", "SaveUpdateFastag", "{\"BankName\":\"Fastag{n}\",\"AcquirerID\":\"{n}\",\"Active\":1}", "mfastagbank", "BankName")]
         [InlineData("FinancialYear", "SaveUpdateFinancialYear", "{\"Description\":\"FY{n}\",\"ShortDescription\":\"F{n}\",\"FromDate\":\"2030-04-01\",\"ToDate\":\"2031-03-31\",\"Active\":1}", "mfinancialyear", "Description")]
         [InlineData("Holiday", "SaveUpdateHoliday", "{\"HolidayName\":\"Holiday{n}\",\"HolidayDate\":\"2030-08-15\",\"Active\":1}", "mholiday", "HolidayName")]
@@ -317,6 +317,19 @@ namespace TMS.Tests
             string record = await AppFactory.Post(client, "/PlazaAccessories/GetRecord", "id", id);
             Assert.Contains("\"MTTHID\":18,\"HTYPEID\":4,", record);
             Assert.Contains("\"IsROL\":5,\"IsCritical\":1", record);
+        }
+
+        // The TAMS bank form sends the chosen bank as ID; its edit finds the account by bank, type and plaza.
+        [Fact]
+        public async Task TAMSBank_Edit_FindsTheAccountByBankAndType()
+        {
+            string n = Unique();
+            HttpClient client = await Open("TAMSBank");
+            string json = "{'BATypeID':'2','BC':'1','Active':'1','BankAccountNo':'T" + n + "','AccountLimit':'{0}','OpeningBalance':'0','CurrentBalance':'0','ID':1,'MTTTBAID':'21','ProjectID':'1','PlazaID':'1'}";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/TAMSBank/SaveUpdateTamsBank", "operationType", "1", "jsonData", json.Replace("{0}", "0"), "checkDupli", "true"));
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/TAMSBank/SaveUpdateTamsBank", "operationType", "2", "jsonData", json.Replace("{0}", "750"), "checkDupli", "false"));
+            Assert.Equal(1L, Count("mtamsbank", "BankAccountNo", "T" + n, " AND ID = 1 AND BATypeID = 2 AND AccountLimit = 750"));
+            AppFactory.Sql("DELETE FROM mtamsbank WHERE BankAccountNo = @p0", "T" + n);
         }
 
         [Fact]

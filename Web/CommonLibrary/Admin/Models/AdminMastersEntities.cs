@@ -458,6 +458,18 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual decimal CurrentBalance { get; set; }
         public virtual int MTTTBAID { get; set; }
         public virtual decimal OpeningBalance { get; set; }
+
+        // An account is the bank's (ID, the form's bank choice) account of a type at a plaza; the
+        // screen finds it by these four values.
+        public override bool Equals(object obj)
+        {
+            return obj is TAMSBank o && o.ID == ID && o.BATypeID == BATypeID && o.ProjectID == ProjectID && o.PlazaID == PlazaID;
+        }
+
+        public override int GetHashCode()
+        {
+            return System.HashCode.Combine(ID, BATypeID, ProjectID, PlazaID);
+        }
     }
 
     public class TAMSBankMap : ClassMap<TAMSBank>
@@ -465,12 +477,9 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public TAMSBankMap()
         {
             Table("mtamsbank");
-            Id(x => x.ID).Column("ID").GeneratedBy.Identity();
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
+            CompositeId().KeyProperty(x => x.ID, "ID").KeyProperty(x => x.BATypeID).KeyProperty(x => x.ProjectID).KeyProperty(x => x.PlazaID);
             Map(x => x.CPlazaID);
             Map(x => x.AccountLimit);
-            Map(x => x.BATypeID);
             Map(x => x.BC);
             Map(x => x.BankAccountNo);
             Map(x => x.CurrentBalance);
