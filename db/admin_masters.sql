@@ -187,6 +187,14 @@ ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS Description VARCHAR(255) 
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS ICTypeID INT NOT NULL DEFAULT 0;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS ShortDesc VARCHAR(255) NULL;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS IsNetwork INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS MTTHID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS HTYPEID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS MTTICID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS SubEquipID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS LaneConfigID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS LaneConfigDtlID INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS IsROL INT NOT NULL DEFAULT 0;
+ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS IsCritical INT NOT NULL DEFAULT 0;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
 ALTER TABLE mplazaaccessories ADD COLUMN IF NOT EXISTS AddedBy INT NOT NULL DEFAULT 0;
@@ -225,7 +233,9 @@ ALTER TABLE mbank ADD COLUMN IF NOT EXISTS ModifyBy INT NOT NULL DEFAULT 0;
 ALTER TABLE mbank ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mbank ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL DEFAULT 0;
 ALTER TABLE mbank ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
-CREATE TABLE IF NOT EXISTS mtamsbank (ID INT AUTO_INCREMENT PRIMARY KEY);
+-- A TAMS bank account: the bank (ID, as the form's bank choice gives it) and account type at a plaza.
+CREATE TABLE IF NOT EXISTS mtamsbank (ID INT NOT NULL, BATypeID INT NOT NULL DEFAULT 0, ProjectID INT NOT NULL DEFAULT 0, PlazaID INT NOT NULL DEFAULT 0,
+  PRIMARY KEY (ID, BATypeID, ProjectID, PlazaID));
 ALTER TABLE mtamsbank ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 0;
 ALTER TABLE mtamsbank ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 0;
 ALTER TABLE mtamsbank ADD COLUMN IF NOT EXISTS CPlazaID INT NOT NULL DEFAULT 0;
@@ -445,6 +455,11 @@ CREATE TABLE IF NOT EXISTS mvendor (ID INT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 0;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 0;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS CPlazaID INT NOT NULL DEFAULT 0;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS Description VARCHAR(255) NULL;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS ContactNo VARCHAR(255) NULL;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS ContactPerson VARCHAR(255) NULL;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS GSTNo VARCHAR(255) NULL;
+ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS Address VARCHAR(255) NULL;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS VendorCode VARCHAR(255) NULL;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS VendorName VARCHAR(255) NULL;
 ALTER TABLE mvendor ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
@@ -479,8 +494,9 @@ ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS ToLocation VARCHAR(200) NULL;
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS FromKm DECIMAL(18,2) NOT NULL DEFAULT 0;
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS ToKm DECIMAL(18,2) NOT NULL DEFAULT 0;
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS NoofPlazas INT NOT NULL DEFAULT 0;
-ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS CloseTollType INT NOT NULL DEFAULT 0;
-ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS PaymentCollection INT NOT NULL DEFAULT 0;
+-- The project form sends close toll type '0', 'R' or 'S' and payment collection 'NULL', 'In' or 'Out'.
+ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS CloseTollType VARCHAR(10) NULL DEFAULT '0';
+ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS PaymentCollection VARCHAR(10) NULL DEFAULT 'NULL';
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS MTTTID INT NOT NULL DEFAULT 5;
 ALTER TABLE mprojects ADD COLUMN IF NOT EXISTS Remarks VARCHAR(255) NULL;
 
@@ -575,6 +591,13 @@ SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE Pa
 -- Master rows the screens start from: their create code numbers a new row after the highest one.
 INSERT IGNORE INTO tms_mst_country (ID, CountryName, ShortName, ISDCode, CurrencyID, MTTTIDCU) VALUES (1, 'India', 'IN', '91', 1, 15);
 INSERT IGNORE INTO mclient (ID, ClientName, ShortName) VALUES (1, 'National Highways Authority', 'NHA');
+-- An approved state, district and city, so that the forms that pick them have one to pick (new
+-- rows are saved unapproved while general parameter 1 asks for approval).
+INSERT IGNORE INTO tms_mst_state (ID, CountryID, Name, StateCode, GSTCode) VALUES (1, 1, 'Maharashtra', 'MH', '27');
+INSERT IGNORE INTO tms_mst_district (ID, StateID, DistrictName, ShortName) VALUES (1, 1, 'Pune', 'PN');
+INSERT IGNORE INTO tms_mst_city (ID, StateID, DistID, CityName, ShortName, ZIPCode) VALUES (1, 1, 1, 'Pune', 'PUN', '411001');
+INSERT IGNORE INTO mcompany (ID, CompanyCode, CompanyName, DisplayName, ShortName, Active, IsApproved) VALUES (1, 'TOC', 'Toll Operating Company', 'Toll Operating Company', 'TOC', 1, 1);
+INSERT IGNORE INTO mpaymentmethods (ID, PaymentMethod, ShortName, WalletName, OrderNumber) VALUES (1, 'Cash', 'CSH', 'Cash', 1);
 INSERT IGNORE INTO mdocument (ID, DocumentName, ShortName) VALUES (1, 'Registration certificate', 'RC');
 INSERT IGNORE INTO mfinancialyear (ID, Description, ShortDescription, FromDate, ToDate) VALUES (1, '2025-2026', 'FY26', '2025-04-01', '2026-03-31');
 INSERT IGNORE INTO mholiday (ID, HolidayName, HolidayDate) VALUES (1, 'Republic Day', '2026-01-26');
@@ -584,21 +607,29 @@ INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, ShortName, Paymen
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (30, 2, 'Project type of new projects: 0 single plaza, 1 closed tolling', '0');
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc) VALUES
-  (1401, 14, 'Assets', 'AST'), (1402, 14, 'Liabilities', 'LIB'), (1403, 14, 'Income', 'INC'), (1404, 14, 'Expenses', 'EXP');
+  (1, 14, 'Assets', 'AST'), (2, 14, 'Liabilities', 'LIB'), (3, 14, 'Income', 'INC'), (4, 14, 'Expenses', 'EXP');
 
--- Type values the masters' drop-downs read (GET /Admin/Default/GetColumnData): denomination
--- currency (type 15, "master": option value MTTTID) and currency type (type 22); the TAMS bank's
--- account type (type 21, "tollxpert" with filter: option value "MTTTID-TypeID").
--- Not seeded, the forms compare with fixed MTTTIDs that type 9 (1 Back office, 2 Lane) and
--- type 11 (4) rows already hold (MTTTID is the key): project type (type 5: 1 single plaza,
--- 2 closed tolling), bank/cash type (type 36: 1 bank, 2 cash), plaza accessory equipment type
--- (type 18, listed only for MTTTID IN (4,2): 2 hardware, 4 plaza item).
+-- Type values the masters' drop-downs read (GET /Admin/Default/GetColumnData), numbered within
+-- their type: denomination currency (type 15, "master": option value MTTTID) and currency type
+-- (type 22); the TAMS bank's account type (type 21, "tollxpert" with filter: "MTTTID-TypeID");
+-- the fixed values the forms set and compare: project type (type 5: 1 single plaza, 2 closed
+-- tolling), bank/cash (type 36: 1 bank, 2 cash), plaza accessory type (type 18, listed for
+-- MTTTID IN (4,2): 2 hardware, 4 plaza item).
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
-  (1501, 15, 1, 'Rupee', 'INR', 'Currency', 1, 1, 1, 1),
-  (2101, 21, 1, 'Savings', 'SB', 'Bank account type', 1, 1, 1, 1),
-  (2102, 21, 2, 'Current', 'CA', 'Bank account type', 1, 1, 1, 1),
-  (2201, 22, 1, 'Note', 'NT', 'Currency type', 1, 1, 1, 1),
-  (2202, 22, 2, 'Coin', 'CN', 'Currency type', 1, 1, 1, 1);
+  (1, 15, 1, 'Rupee', 'INR', 'Currency', 1, 1, 1, 1),
+  (1, 21, 1, 'Savings', 'SB', 'Bank account type', 1, 1, 1, 1),
+  (2, 21, 2, 'Current', 'CA', 'Bank account type', 1, 1, 1, 1),
+  (1, 22, 1, 'Note', 'NT', 'Currency type', 1, 1, 1, 1),
+  (2, 22, 2, 'Coin', 'CN', 'Currency type', 1, 1, 1, 1),
+  (1, 5, 1, 'Single plaza', 'SP', 'Project type', 1, 1, 0, 1),
+  (2, 5, 2, 'Closed tolling', 'CT', 'Project type', 1, 1, 0, 1),
+  (1, 36, 1, 'Bank', 'BNK', 'Bank/Cash', 1, 1, 0, 1),
+  (2, 36, 2, 'Cash', 'CSH', 'Bank/Cash', 1, 1, 0, 1),
+  (2, 18, 2, 'Hardware', 'HW', 'Plaza accessory type', 1, 1, 0, 1),
+  (4, 18, 4, 'Plaza item', 'PI', 'Plaza accessory type', 1, 1, 0, 1);
+-- The FASTag bank form sends its organisation and acquirer IDs as text ('NULL' when left empty).
+ALTER TABLE mfastagbank MODIFY COLUMN AcquirerID VARCHAR(50) NULL;
+ALTER TABLE mfastagbank MODIFY COLUMN OrgID VARCHAR(50) NULL;
 -- The TAMS bank form lists banks as "BankID, BC, Description" from MBank (GetComboMultiItems).
 ALTER TABLE mbank ADD COLUMN IF NOT EXISTS BankID INT AS (ID) VIRTUAL;
 ALTER TABLE mbank ADD COLUMN IF NOT EXISTS Description VARCHAR(255) AS (BankName) VIRTUAL;

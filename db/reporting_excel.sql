@@ -603,7 +603,7 @@ CREATE PROCEDURE USP_Reporting_EquipInventory_Report(IN ProjectID VARCHAR(500), 
 BEGIN
   SELECT s.MTTHID AS ItemID, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS Item, s.OPQTY AS OpeningQuantity, s.ReceivedQTY AS Received,
          s.IssueQTY AS Issued, s.CurrentBalance AS Balance
-  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.TypeID = s.MTTHID AND x.MTTTID = s.HTYPEID
   WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
 END //
 
@@ -617,7 +617,7 @@ BEGIN
          s.OPQTY AS OpeningQty, s.ReceivedQTY AS ItemRecievdQty, s.IssueQTY AS ItemIsuuedQty, s.CurrentBalance AS ItemBalance,
          (SELECT COUNT(*) FROM plazamaterialrecieveddtl r WHERE r.PlazaID = s.PlazaID AND r.MTTHID = s.MTTHID AND r.IsIssue = 0) AS Received,
          IFNULL(CONCAT_WS(' ', u.FirstName, u.LastName), '') AS IssuedBy
-  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID LEFT JOIN muserinfo u ON u.UserInfoID = s.AddedBy
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.TypeID = s.MTTHID AND x.MTTTID = s.HTYPEID LEFT JOIN muserinfo u ON u.UserInfoID = s.AddedBy
   WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
 END //
 
@@ -627,7 +627,7 @@ CREATE PROCEDURE USP_Reporting_ItemMovement_Report(IN projectId VARCHAR(500), IN
 BEGIN
   SELECT DATE_FORMAT(s.AddedDate, '%d/%m/%Y') AS MovementDate, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS Item,
          s.OPQTY AS Opening, s.ReceivedQTY AS Received, s.IssueQTY AS Issued, s.CurrentBalance AS Closing
-  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.TypeID = s.MTTHID AND x.MTTTID = s.HTYPEID
   WHERE fn_rx_plaza(PlazaID, s.PlazaID) = 1 AND DATE(s.AddedDate) BETWEEN DATE(FromDate) AND DATE(ToDate)
   ORDER BY s.AddedDate, s.MTTHID;
   -- Table1: the plazas reported; Table2: when and for which period (the sheet heading).

@@ -57,11 +57,11 @@ namespace TMS.Tests
         [InlineData("Agency", "SaveUpdateAgency", "{\"AgencyName\":\"Agency{n}\",\"ShortName\":\"A{n}\",\"Active\":1}", "magency", "AgencyName")]
         [InlineData("Project", "SaveUpdateProject", "{\"ProjectName\":\"Project{n}\",\"ShortName\":\"P{n}\",\"ProjectCode\":\"P{n}\",\"ProjectTypeID\":1,\"Active\":1}", "mprojects", "ProjectName")]
         [InlineData("Plaza", "SaveUpdatePlaza", "{\"Description\":\"Plaza{n}\",\"PlazaName\":\"Plaza{n}\",\"PlazaCode\":\"P{n}\",\"ProjectID\":1,\"Active\":1}", "mplazas", "Description")]
-        [InlineData("PlazaMappingClass", "SaveUpdatePlazaMapping", "{\"ClassName\":\"Class{n}\",\"MCID\":{n},\"MappingClass\":\"M{n}\",\"NpciClass\":\"N{n}\",\"Active\":1}", "mplazamappingclass", "ClassName")]
+        [InlineData("PlazaMappingClass", "/Configuration/PlazaMappingClass/SaveUpdatePlazaMapping", "{\"ClassName\":\"Class{n}\",\"MCID\":{n},\"MappingClass\":\"M{n}\",\"NpciClass\":\"N{n}\",\"Active\":1}", "mplazamappingclass", "ClassName")]
         [InlineData("Board", "SaveUpdateBoard", "{\"BoardName\":\"Board{n}\",\"BoardShortName\":\"B{n}\",\"StateID\":1,\"Active\":1}", "tms_mst_board", "BoardName")]
         [InlineData("DepotList", "SaveUpdateDepotList", "{\"DepotName\":\"Depot{n}\",\"CityID\":1,\"Active\":1}", "mdepotlist", "DepotName")]
         [InlineData("Bank", "SaveUpdateBank", "{\"BankName\":\"Bank{n}\",\"ShortName\":\"B{n}\",\"IfscCode\":\"B{n}\",\"BC\":1,\"Active\":1}", "mbank", "BankName")]
-        [InlineData("TAMSBank", "SaveUpdateTamsBank", "{\"BankAccountNo\":\"{n}\",\"BATypeID\":1,\"BC\":1,\"MTTTBAID\":1,\"Active\":1}", "mtamsbank", "BankAccountNo")]
+        [InlineData("TAMSBank", "SaveUpdateTamsBank", "{\"ID\":1,\"BankAccountNo\":\"{n}\",\"BATypeID\":1,\"BC\":1,\"MTTTBAID\":21,\"Active\":1}", "mtamsbank", "BankAccountNo")]
         [InlineData("FastagBank", "SaveUpdateFastag", "{\"BankName\":\"Fastag{n}\",\"AcquirerID\":\"{n}\",\"Active\":1}", "mfastagbank", "BankName")]
         [InlineData("FinancialYear", "SaveUpdateFinancialYear", "{\"Description\":\"FY{n}\",\"ShortDescription\":\"F{n}\",\"FromDate\":\"2030-04-01\",\"ToDate\":\"2031-03-31\",\"Active\":1}", "mfinancialyear", "Description")]
         [InlineData("Holiday", "SaveUpdateHoliday", "{\"HolidayName\":\"Holiday{n}\",\"HolidayDate\":\"2030-08-15\",\"Active\":1}", "mholiday", "HolidayName")]
@@ -79,7 +79,7 @@ namespace TMS.Tests
             string n = Unique();
             string name = json.Replace("{n}", n).Split("\"" + (nameColumn == "Name" ? "StateName" : nameColumn) + "\":\"")[1].Split('"')[0];
             HttpClient client = await Open(screen);
-            string saved = await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "1", "jsonData", json.Replace("{n}", n),
+            string saved = await AppFactory.Post(client, save.StartsWith("/") ? save : "/Admin/" + screen + "/" + save, "operationType", "1", "jsonData", json.Replace("{n}", n),
                 "jsonDataPlaza", "[]", "checkDupli", "false");
             Assert.True(saved.Contains("success"), saved);
             Assert.Equal(1L, Count(table, nameColumn, name));
@@ -132,9 +132,10 @@ namespace TMS.Tests
         {
             string n = Unique();
             HttpClient client = await Open("Vendor");
-            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Vendor/CreateOrUpdate", "VendorName", "Vendor" + n, "VendorCode", "V" + n, "Active", "1"));
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Vendor/CreateOrUpdate", "objven[VendorName]", "Vendor" + n, "objven[VendorCode]", "V" + n, "objven[GSTNo]", "G" + n, "objven[Active]", "1"));
             Assert.Contains("Vendor" + n, await AppFactory.Post(client, "/Admin/Vendor/GetList"));
             string id = AppFactory.Sql("SELECT ID FROM mvendor WHERE VendorName = @p0", "Vendor" + n).ToString();
+            Assert.Contains("\"GSTNo\":\"G" + n, await AppFactory.Post(client, "/Vendor/GetRecord", "id", id));
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/Vendor/Delete", "id", id));
             Assert.Equal(0L, Count("mvendor", "ID", id, " AND Active = 1"));
 
@@ -151,6 +152,7 @@ namespace TMS.Tests
         [InlineData("Country", "SaveUpdatecountry", "{\"CountryName\":\"Elsewhere\",\"ShortName\":\"XX\",\"ISDCode\":\"91\"}", "ISD code already exists")]
         [InlineData("Client", "SaveUpdateClient", "{\"ClientName\":\"National Highways Authority\",\"ShortName\":\"NHA\"}", "already exists")]
         [InlineData("FinancialYear", "SaveUpdateFinancialYear", "{\"Description\":\"2025-2026\",\"FromDate\":\"2025-04-01\",\"ToDate\":\"2026-03-31\"}", "already exists")]
+        [InlineData("Bank", "SaveUpdateBank", "{'BankName':'Second cash','BC':'2','ShortName':'SC','IfscCode':'','Active':'1'}", "Can not create more cash ledger")]
         public async Task Save_DuplicateOfExistingRow_IsRefused(string screen, string save, string json, string message)
         {
             HttpClient client = await Open(screen);
@@ -275,6 +277,59 @@ namespace TMS.Tests
             string edited = await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "2", "jsonData", string.Format(json, name, keys, n).Replace("\"Active\":1", "\"Active\":0"), "jsonDataPlaza", "[]", "checkDupli", "false");
             Assert.Contains("Updated successfully", edited);
             Assert.Equal(1L, Count(table, nameColumn, name, " AND Active = 0"));
+        }
+
+        // The forms set and compare fixed values of their type (type values are numbered within the type).
+        [Theory]
+        [InlineData("Project", "master", "5", "", "{\"index\":1,\"value\":\"Single plaza\"},{\"index\":2,")]
+        [InlineData("Bank", "master", "36", "", "{\"index\":1,\"value\":\"Bank\"},{\"index\":2,\"value\":\"Cash\"}")]
+        [InlineData("PlazaAccessories", "tollxpert", "18", "4,2", "{\"index\":\"2-18\",\"value\":\"Hardware\"},{\"index\":\"4-18\",")]
+        public async Task Form_TypeDropDown_HoldsTheValuesTheFormExpects(string screen, string pageName, string type, string ids, string expected)
+        {
+            HttpClient client = await Open(screen);
+            Assert.Contains(expected, await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", pageName, "param", type,
+                "isFilter", (ids != "").ToString().ToLower(), "multiParam", ids));
+        }
+
+        [Fact]
+        public async Task Project_FormSave_TakesTheCloseTollAndPaymentCollectionCodes()
+        {
+            string n = Unique();
+            HttpClient client = await Open("Project");
+            string company = await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "company", "param", "0", "isFilter", "false", "multiParam", "");
+            Assert.Contains("\"index\":1,", company);
+            string saved = await AppFactory.Post(client, "/Admin/Project/SaveUpdateProject", "operationType", "1", "checkDupli", "true", "jsonData",
+                "{'ClientID':1,'ProjectTypeID':2, 'ProjectCode':'PC" + n + "', 'ProjectName':'Closed" + n + "','ShortName':'C" + n + "','FromKm':'10','Active':'1','ToKm':'20','FromLocation':'A','ToLocation':'B','Address':'X','NoofPlazas':'2','Remarks':'','CloseTollType':'R','PaymentCollection':'In','CompanyID':'1','IsOSRequired':'0'}");
+            Assert.Contains("success", saved);
+            Assert.Equal(1L, Count("mprojects", "ProjectName", "Closed" + n, " AND CloseTollType = 'R' AND PaymentCollection = 'In' AND ProjectTypeID = 2"));
+            Assert.Contains("Closed" + n, await AppFactory.Post(client, "/Admin/Project/GetList"));
+        }
+
+        [Fact]
+        public async Task PlazaAccessories_Edit_ReadsBackTheFormsChoices()
+        {
+            string n = Unique();
+            HttpClient client = await Open("PlazaAccessories");
+            string[] form = { "plazaaccess[MTTHID]", "18", "plazaaccess[HTYPEID]", "4", "plazaaccess[Description]", "Lens" + n, "plazaaccess[ShortDesc]", "L" + n,
+                "plazaaccess[Active]", "1", "plazaaccess[SubEquipID]", "1", "plazaaccess[IsROL]", "5", "plazaaccess[IsCritical]", "1", "infoJson", "", "type", "4" };
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/PlazaAccessories/CreateOrUpdate", form));
+            string id = AppFactory.Sql("SELECT ID FROM mplazaaccessories WHERE Description = @p0", "Lens" + n).ToString();
+            string record = await AppFactory.Post(client, "/PlazaAccessories/GetRecord", "id", id);
+            Assert.Contains("\"MTTHID\":18,\"HTYPEID\":4,", record);
+            Assert.Contains("\"IsROL\":5,\"IsCritical\":1", record);
+        }
+
+        // The TAMS bank form sends the chosen bank as ID; its edit finds the account by bank, type and plaza.
+        [Fact]
+        public async Task TAMSBank_Edit_FindsTheAccountByBankAndType()
+        {
+            string n = Unique();
+            HttpClient client = await Open("TAMSBank");
+            string json = "{'BATypeID':'2','BC':'1','Active':'1','BankAccountNo':'T" + n + "','AccountLimit':'{0}','OpeningBalance':'0','CurrentBalance':'0','ID':1,'MTTTBAID':'21','ProjectID':'1','PlazaID':'1'}";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/TAMSBank/SaveUpdateTamsBank", "operationType", "1", "jsonData", json.Replace("{0}", "0"), "checkDupli", "true"));
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/TAMSBank/SaveUpdateTamsBank", "operationType", "2", "jsonData", json.Replace("{0}", "750"), "checkDupli", "false"));
+            Assert.Equal(1L, Count("mtamsbank", "BankAccountNo", "T" + n, " AND ID = 1 AND BATypeID = 2 AND AccountLimit = 750"));
+            AppFactory.Sql("DELETE FROM mtamsbank WHERE BankAccountNo = @p0", "T" + n);
         }
 
         [Fact]

@@ -313,7 +313,7 @@ namespace TMS.Tests
                 Assert.Contains("\"Description\":\"" + text + "\"", rows);
                 Assert.Contains("\"Plazaname\":\"Demo Toll Plaza\"", rows);
             }
-            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/LaneMaintenance/SaveUpdateLaneMan", "operationType", "2", "jsonData", "{'LMID':'" + id + "','LaneID':'1','Description':'" + text + "','UpTime':'" + today + "T09:00','UPReason':'fixed','Status':'3503'}", "checkDupli", "true"));
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/LaneMaintenance/SaveUpdateLaneMan", "operationType", "2", "jsonData", "{'LMID':'" + id + "','LaneID':'1','Description':'" + text + "','UpTime':'" + today + "T09:00','UPReason':'fixed','Status':'3'}", "checkDupli", "true"));
             Assert.Equal("fixed", Scalar("SELECT UpReason FROM lanemaintenance WHERE LMID = @p0", id));
             Assert.Contains("Approved", await AppFactory.Post(client, "/Admin/LaneMaintenance/ApproveRecord", "id", id.ToString()));
             Assert.Equal(1, Scalar("SELECT IsApprover FROM lanemaintenance WHERE LMID = @p0", id));
