@@ -1250,18 +1250,6 @@ DROP PROCEDURE IF EXISTS `USP_Reporting_SameVehicleClassifiedReport_NH2` //
 CREATE PROCEDURE `USP_Reporting_SameVehicleClassifiedReport_NH2`(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN PlateNo VARCHAR(500), IN TagID VARCHAR(500), IN PaidStatus VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
 BEGIN CALL USP_Reporting_SameVehicleClassifiedReport(ProjectID, PlazaID, Fromdate, ToDate, PlateNo, TagID, PaidStatus, ExemptionTypeText); END //
 
--- AVC accuracy per lane and day (the cancel payment export pivots it to a date-by-lane sheet):
--- the share of transactions whose AVC class equals the collector's class.
-DROP PROCEDURE IF EXISTS `USP_Reporting_AVC_LanewiseAccuracy_NH2` //
-CREATE PROCEDURE `USP_Reporting_AVC_LanewiseAccuracy_NH2`(IN ProjectID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
-BEGIN
-  SELECT CAST(IFNULL(ln.LaneName, lt.LaneID) AS CHAR) AS LaneName, DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDay,
-         CAST(ROUND(SUM(lt.AVCClassID = lt.TCSubClassID) * 100 / COUNT(*), 2) AS DECIMAL(10,2)) AS Accuracy
-  FROM lanetransactions lt LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate) AND lt.AVCClassID IS NOT NULL
-  GROUP BY DATE(lt.TDateTime), lt.LaneID, ln.LaneName ORDER BY DATE(lt.TDateTime), lt.LaneID;
-END //
-
 -- Collector performance, traffic and revenue per collector and lane type (cash or ETC lane); then
 -- the plaza the sheet prints, the filter (sheet and PDF names) and the heading of the PDF.
 DROP PROCEDURE IF EXISTS `USP_Reporting_TC_Performance_traffic_Revenue_NH2` //

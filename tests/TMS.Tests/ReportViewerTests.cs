@@ -291,8 +291,6 @@ namespace TMS.Tests
             Assert.Contains("7710001", iavc);
             string axles = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "WimAxleDetail", null, null, Range(fromName: "Fromdate", toName: "ToDate"));
             Assert.Contains("\"AvgAxleWeight\": 10000", axles);
-            string lanes = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "AvcLaneWiseAccuracy", null, null, Range(fromName: "FromDate", toName: "ToDate"));
-            Assert.Contains("\"2 (%)\": \"66.67\"", lanes);
         }
 
         [Theory]
