@@ -170,7 +170,7 @@ VALUES (1, 1, 1, 'admin', 'System', 'Administrator', '6U6yEDfwOHZs9PbjVSmDUw==',
 
 -- General parameters that the code reads by ID.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
-  (1, 2, 'Configuration changes need no approval (1) or need approval (0)', '1'),
+  (1, 2, 'New rows need approval (1) or are saved approved (0)', '0'),
   (7, 3, 'National highway rights (1 honours user permissions in menus); TAMS: 0 reads floats of the chosen date', '0'),
   (61, 2, 'NH-2 configuration', '0'),
   (63, 2, 'Minutes a user stays locked after three failed sign-ins', '15'),

@@ -385,8 +385,6 @@ namespace TMS.Tests
             string role = Unique("Role"), user = Unique("ru");
             await AppFactory.Post(admin, "/Admin/User/SaveUserRole", "jsonData", "{'ID':0,'Description':'" + role + "','ShortDescription':'R','Active':1,'UserModuleID':1}", "roleDetails", "[]", "checkDupli", "true");
             int roleId = Convert.ToInt32(Scalar("SELECT UserRoleID FROM muserrole WHERE RoleName = @p0", role));
-            // No screen approves a role or a user: they are saved approved only when general parameter 1 asks for it.
-            AppFactory.Sql("UPDATE muserrole SET IsApproved = 1 WHERE UserRoleID = @p0", roleId);
             await AppFactory.Post(admin, "/Admin/User/SaveUserRoleDetail", "roleID", roleId.ToString(), "roleDetails",
                 "[{'FormID':153,'ModuleID':1,'GroupID':21,'Read':1,'Write':1,'Active':1},{'FormID':150,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1}]");
             admin = await Open("/Admin/User/Create");
@@ -395,7 +393,6 @@ namespace TMS.Tests
                 + ",'DesignationID':1,'EmployeeCode':'','MobileNumber':'','Email':'','UserValidityDate':'" + valid + "','PasswordValidityDate':'" + valid + "','Active':1,'ID':0}",
                 "qualificationJson", "[]", "documentInfoJson", "[]", "checkDupli", "true", "userImage", "", "jsonDataPlaza", ""));
             int userId = Convert.ToInt32(Scalar("SELECT UserInfoID FROM muserinfo WHERE UserID = @p0", user));
-            AppFactory.Sql("UPDATE muserinfo SET IsApproved = 1 WHERE UserInfoID = @p0", userId);
             Assert.Equal(HttpStatusCode.OK, (await (await app.SignIn(user)).GetAsync("/Admin/UserDesignation")).StatusCode);
 
             admin = await Open("/Admin/User/Remove");

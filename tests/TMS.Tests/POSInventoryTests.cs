@@ -317,7 +317,7 @@ namespace TMS.Tests
                 "objData[SerialNo]", serial + "-1", "objData[SubEquipID]", "0", "SerialList", serial + "-1," + serial + "-2,", "GrnNumber", "0");
             Assert.Contains(Saved, received);
             long grn = Number("SELECT GrnNo FROM plazamaterialrecieveddtl WHERE SerialNo = @p0", serial + "-1");
-            Assert.Equal(1L, Number("SELECT isApproved = 0 FROM plazamaterialrecievedhdr WHERE TranNo = @p0", grn));
+            Assert.Equal(1L, Number("SELECT isApproved = 1 FROM plazamaterialrecievedhdr WHERE TranNo = @p0", grn));
             Assert.Contains(serial + "-2", await AppFactory.Post(client, "/Inventry/ReceivingQuantity/GetSerialNumber", "grnno", grn.ToString()));
             Assert.Contains("\"VendorName\":\"Dell\"", await AppFactory.Post(client, "/Inventry/ReceivingQuantity/GetRecord", "id", grn.ToString()));
             Assert.Equal(2, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0", item));
@@ -360,7 +360,7 @@ namespace TMS.Tests
             string[] form = { "objData[ID]", "0", "objData[LaneConfigAccessID]", item.ToString(), "objData[LaneID]", "2", "objData[MTTHID]", "1", "objData[HTYPEID]", "2",
                 "objData[ReceivedQTY]", "1", "objData[SerialNo]", serial, "objData[AssetNo]", "AF1", "objData[FaultNumber]", fault, "checkDupli", "false", "MaterialType", "1" };
             Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/FaultyReceived/CreateOrUpdate", form));
-            Assert.Equal(0, AppFactory.Sql("SELECT isApproved FROM plazafaultyrecieved WHERE SerialNo = @p0", serial));
+            Assert.Equal(1, AppFactory.Sql("SELECT isApproved FROM plazafaultyrecieved WHERE SerialNo = @p0", serial));
             Assert.Contains("Serial No already exist", await AppFactory.Post(client, "/Inventry/FaultyReceived/CreateOrUpdate", form));
             form[13] = serial + "B";
             Assert.Contains("Fault No already exist", await AppFactory.Post(client, "/Inventry/FaultyReceived/CreateOrUpdate", form));
