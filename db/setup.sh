@@ -13,6 +13,10 @@ if ! command -v mariadbd >/dev/null 2>&1; then
   apt-get update -qq
   apt-get install -y -qq mariadb-server >/dev/null
 fi
+# System.Drawing (the Validation and FASTag image actions) needs GDI+ on Linux.
+if [ ! -e /usr/lib/libgdiplus.so ]; then
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq libgdiplus >/dev/null || { apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq libgdiplus >/dev/null; }
+fi
 
 conf=/etc/mysql/mariadb.conf.d/99-tms.cnf
 if [ ! -f "$conf" ]; then

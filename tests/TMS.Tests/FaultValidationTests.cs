@@ -6,6 +6,14 @@ using Xunit;
 
 namespace TMS.Tests
 {
+    internal static class DrawingSwitch
+    {
+        // The program's runtimeconfig carries System.Drawing.EnableUnixSupport (FaultValidation.props);
+        // the test host runs with its own, so the switch is set here as well.
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void On() => AppContext.SetSwitch("System.Drawing.EnableUnixSupport", true);
+    }
+
     /// <summary>
     /// Fault monitoring and validation screens, through their controllers as the program joins
     /// them: each screen opens with GET (which also sets the page the rights are checked on) and
@@ -274,6 +282,49 @@ namespace TMS.Tests
             object store = AppFactory.Sql("SELECT DefaultValue FROM mgeneralparameters WHERE GeneralParameterID = 40");
             object project = AppFactory.Sql("SELECT p.ShortName FROM mprojects p INNER JOIN mplazas z ON z.ProjectID = p.ProjectID WHERE z.PlazaID = 1");
             Assert.Equal("\"http://" + store + "/" + project + "/PL01/Snap/2024-06-15/Lane02/Shift(1)/Image/102015062412000001.jpg\"", image);
+        }
+
+        // The image actions list the transaction's video-folder images on the plaza's FTP store
+        // (mplazas ServerIPAddress) and answer them as base64, or the no-image picture when none.
+        [Theory]
+        [InlineData("/Validation/SIAudit", "/GetImageAndVideo", null)]
+        [InlineData("/Validation/ValidateTransaction", "/GetImageAndVideo", "/GetListByFilters")]
+        [InlineData("/Validation/WimAudit", "/GetImageAndVideo", "/GetListByFilters")]
+        [InlineData("/Validation/ReviewTransaction", "/GetReviewImageAndVideo", "/GetReviewListByFilters")]
+        [InlineData("/Validation/SIReview", "/GetReviewImageAndVideo", null)]
+        public async Task ImageAndVideo_FtpImagesOrTheNoImagePicture(string screen, string action, string list)
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tms-ftp-" + Unique());
+            string video = System.IO.Path.Combine(folder, "DTP", "PL01", "Snap", "2024-06-15", "Lane02", "Shift(1)", "Video");
+            System.IO.Directory.CreateDirectory(video);
+            byte[] picture = System.IO.File.ReadAllBytes("wwwroot/Img/no-image.png");
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(video, "102015062412000001_1.png"), picture);
+            string before = RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp;
+            using (var store = new RalleLor.TMS.Stubs.ImageStoreServer(folder))
+            {
+                // Most screens keep the plaza's paths from their transaction list, which the page loads first.
+                AppFactory.Sql("UPDATE mplazas SET ServerIPAddress = @p0 WHERE PlazaID = 1", "127.0.0.1:" + store.FtpPort);
+                try
+                {
+                    HttpClient c = await Open(6, screen);
+                    RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp = "1";
+                    if (list != null)
+                    {
+                        await AppFactory.Post(c, screen + list, "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.PlazaID", "1", "jsonData.LaneID", "0",
+                            "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "0", "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0",
+                            "jsonData.IsHandHelded", "7", "isRealTime", "true", "DateType", "TransactionDate", "isSwb", "0", "orderBy", "OrderAsc", "isPendingTxn", "0", "jsonData.AuditMode", "0");
+                    }
+                    string none = await AppFactory.Post(c, screen + action, "LTNumber", "102015062412000009", "LaneName", "2", "shiftName", "1", "imgDate", "2024-06-15", "PlazaId", "1");
+                    Assert.StartsWith("\"iVBORw0KGgo", none);
+                    string found = await AppFactory.Post(c, screen + action, "LTNumber", "102015062412000001", "LaneName", "2", "shiftName", "1", "imgDate", "2024-06-15", "PlazaId", "1");
+                    Assert.EndsWith("\"" + Convert.ToBase64String(picture) + "\"]", found);
+                }
+                finally
+                {
+                    RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp = before;
+                    AppFactory.Sql("UPDATE mplazas SET ServerIPAddress = '127.0.0.1' WHERE PlazaID = 1");
+                }
+            }
         }
 
         [Fact]

@@ -471,8 +471,6 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    string strb641 = ImageToBase64("wwwroot/Img/no-image.png");
-                    jjsonString = JsonConvert.SerializeObject(strb641);
                     session.Close();
                 }
             }
