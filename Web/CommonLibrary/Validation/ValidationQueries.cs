@@ -22,6 +22,28 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         // The same columns by their names, for a select over a derived table of them.
         internal const string Names = "ProjectID, PlazaID, HTransactionNumber, LaneTransactionNumber, ImgLaneTransactionNumber, AVCTransactionNumber, OperationShiftNumber, LaneID, LaneName, ShiftID, TDateTime, TransactionDateTime, ClassID, SubClassID, SubClassName, AVCSubClassID, AVCSubClassName, AuditSubClassID, AuditSubClassName, PaymentMeansID, PaymentMeans, VehicleNumber, AuditVehicleNo, Amount, AuditAmount, TCUserID, AuditorID, AuditMode, AuditorRemarks, IsAudited, FastagTransactionNumber, CardID, WIMWeight";
 
+        // One transaction's detail as SIAuditController.ShowDataforSIAudit reads it (SI audit and
+        // SI review), under a derived table vw so that the callers' WHERE names its columns.
+        internal const string SIAuditDetail = "SELECT * FROM (SELECT LT.ProjectID, LT.PlazaID, LT.HTransactionNumber, LT.LaneTransactionNumber,"
+            + " IFNULL(LT.AVCTransactionNumber,0) AS AVCTransactionNumber, IFNULL(LT.VehicleNumber,'') AS VehicleNumber, IFNULL(ln.LaneName,'') AS LaneName, LT.TDateTime,"
+            + " LT.LaneID, LT.ShiftID, IFNULL(LT.TCUserID,'') AS TCUserID, IFNULL(sc.SubClassName,'') AS ClassName, IFNULL(sc.SubClassName,'') AS SubClassName,"
+            + " IFNULL(LT.CardID,'') AS CardID, LT.Amount, LT.FAmount, LT.FareID, IFNULL(LT.ExemptionID,0) AS ExemptionID, LT.IsAudited, LT.OperationShiftNumber,"
+            + " LT.TCSubClassID AS SubClassID, LT.TCClassID AS TcClassID, IFNULL(ac.SubClassName,'') AS AVCClassName, IFNULL(LT.AVCClassID,0) AS AVCClassID,"
+            + " IFNULL(pm.Description,'') AS PaymentMeans, LT.PaymentMeansID, IFNULL(LT.FastagTransactionNumber,'') AS FastagTransactionNumber,"
+            + " IFNULL(LT.AuditSubClassID,0) AS AuditSubClassID, IFNULL(LT.AVCSubClassID,0) AS AVCSubClassID, IFNULL(LT.AuditAmount,0) AS AuditAmount,"
+            + " IFNULL(LT.AuditorRemarks,'') AS AuditorRemarks, IFNULL(au.SubClassName,'') AS AuditClass, IFNULL(LT.IsAuditCancel,0) AS IsAuditCancel,"
+            + " IFNULL(LT.WIMWeight,0) AS WIMWeight, IFNULL(LT.ATTRIBUTE_1,'') AS ATTRIBUTE_1, IFNULL(LT.LaneDirectionID,0) AS LaneDirectionID,"
+            + " IFNULL(LT.SolrivioVehNo,'') AS SolrivioVehNo, IFNULL(LT.AnprVehNo,'') AS AnprVehNo, IFNULL(LT.AuditVehicleNo,'') AS AuditVehicleNo" + From + ") vw";
+
+        // The other plaza's transaction of a trip as SIAuditController.GetOtherPlazaTrxnDtl reads it;
+        // the caller appends the trip value of the last column named.
+        internal const string OtherPlaza = "SELECT CAST(LT.ATTRIBUTE_1 AS CHAR) AS Tp_id, z.Description AS PlazaName, CAST(LT.LaneID AS CHAR) AS lane_id,"
+            + " DATE_FORMAT(LT.TDateTime,'%Y-%m-%d %H:%i:%s') AS Txn_dt, CAST(LT.LaneTransactionNumber AS CHAR) AS Txn_no, pm.Description AS mop_type,"
+            + " LT.VehicleNumber AS veh_reg_no, LT.FtagId AS tag_id, sc.SubClassName AS veh_tc_class, ac.SubClassName AS veh_avc_class, CAST(LT.ShiftID AS CHAR) AS shift_id,"
+            + " LT.TCUserID AS user_id, CAST(LT.Amount AS CHAR) AS amt_paid FROM lanetransactions LT LEFT JOIN mplazas z ON z.PlazaID = LT.PlazaID"
+            + " LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = LT.PaymentMeansID LEFT JOIN msubclass sc ON sc.SubClassID = LT.TCSubClassID"
+            + " LEFT JOIN msubclass ac ON ac.SubClassID = LT.AVCSubClassID WHERE LT.";
+
         internal const string From =
             " FROM lanetransactions LT LEFT JOIN mlanemst ln ON ln.LaneMstID = LT.LaneID LEFT JOIN msubclass sc ON sc.SubClassID = LT.TCSubClassID"
             + " LEFT JOIN msubclass ac ON ac.SubClassID = LT.AVCSubClassID LEFT JOIN msubclass au ON au.SubClassID = LT.AuditSubClassID"
@@ -134,12 +156,15 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             "UPDATE lanetransactions SET IsAudited = 0, AuditClassID = NULL, AuditSubClassID = NULL, AuditAmount = NULL, AuditVehicleNo = NULL, AuditorID = NULL, AuditorInfoID = NULL, AuditDateTime = NULL, AuditorRemarks = NULL, AuditMode = NULL";
         public static readonly string RevertLiveLaneTransaction = "DELETE FROM lanetransactionaudit";
         public static readonly string CheckLaneTransactionAudit = "SELECT HTransactionNumber, LaneTransactionNumber, AuditClassID, AuditSubClassID, AuditAmount FROM lanetransactionaudit WHERE HTransactionNumber = {0} AND LaneTransactionNumber = {1}";
-        // {0} project, {1} plaza, {2} lane transaction, {3} detail, {4} user, {5} time, {6} plaza.
+        // {0} project, {1} plaza, {2} lane transaction, {3} detail, {4} user, {5} time (the callers quote it), {6} plaza.
         public static readonly string InsertLiveValidateTransaction =
-            "INSERT INTO laneauditrevert (ProjectID, PlazaID, LaneTransactionNumber, Detail, RevertedBy, RevertDate, CPlazaID) VALUES ({0}, {1}, {2}, '{3}', {4}, '{5}', {6})";
+            "INSERT INTO laneauditrevert (ProjectID, PlazaID, LaneTransactionNumber, Detail, RevertedBy, RevertDate, CPlazaID) VALUES ({0}, {1}, {2}, '{3}', {4}, {5}, {6})";
+        // Revert all: the caller appends "And ..." conditions (vw.IsSI: the SI audit state); it reads
+        // HTransactionNumber [0], LaneTransactionNumber [1] and LaneID [7] of each row.
         public static readonly string RevertAllSummary =
-            "SELECT IFNULL(ln.LaneName, LT.LaneID), COUNT(*), MIN(LT.TDateTime) FROM lanetransactions LT LEFT JOIN mlanemst ln ON ln.LaneMstID = LT.LaneID ";
-        public static readonly string SelectRevertAllTransactions = "SELECT LT.LaneTransactionNumber, LT.HTransactionNumber FROM lanetransactions LT ";
+            "SELECT IFNULL(ln.LaneName, LT.LaneID), COUNT(*), MIN(LT.TDateTime) FROM lanetransactions LT LEFT JOIN mlanemst ln ON ln.LaneMstID = LT.LaneID WHERE 1=1 ";
+        public static readonly string SelectRevertAllTransactions = "SELECT LT.HTransactionNumber, LT.LaneTransactionNumber, LT.ProjectID, LT.PlazaID, LT.ShiftID, LT.TCUserID, LT.TDateTime, LT.LaneID FROM lanetransactions LT"
+            + " LEFT JOIN lanetransactionsprocesstime vw ON vw.LaneTransactionNumber = LT.LaneTransactionNumber WHERE 1=1 ";
         public static readonly string RevertDefaultLaneTransactionByLaneNumber = RevertDefaultLaneTransaction;
         public static readonly string GeneralParameters = "SELECT GeneralParameterID AS ID, DefaultValue, Active, Visible FROM mgeneralparameters WHERE ModuleID = 6";
     }
@@ -148,9 +173,9 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     {
         public static readonly string SelectAllLaneTransactionsSITransaction = "SELECT " + LtColumns.ViewList + LtColumns.View;
         public static readonly string vw_SelectAllLaneTransactionsSITransaction = SelectAllLaneTransactionsSITransaction;
-        public static readonly string SelectTransactionDetailBasedOnTransactionNumber = "SELECT " + LtColumns.List + ", IFNULL(LT.ATTRIBUTE_1,'') AS ATTRIBUTE_1" + LtColumns.From;
+        public static readonly string SelectTransactionDetailBasedOnTransactionNumber = LtColumns.SIAuditDetail;
         // The caller appends the trip number and the closing quote.
-        public static readonly string SelectOtherPlazaInOutData = "SELECT PlazaID, LaneTransactionNumber, TDateTime FROM lanetransactions WHERE ATTRIBUTE_1 = '";
+        public static readonly string SelectOtherPlazaInOutData = LtColumns.OtherPlaza + "ATTRIBUTE_1 = '";
         public static readonly string SelectOtherPlazaInOutDataVFCPL = SelectOtherPlazaInOutData;
         // {0} sub-class, {1} fare, {2} payment, {3} project, {4} plaza, {5} entry plaza: a WHERE
         // clause for the fare table.
@@ -259,7 +284,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
 
         public static class SIReviewSQL
         {
-            public static string GetQueryForSI() { return "SELECT " + LtColumns.List + LtColumns.From; }
+            public static string GetQueryForSI() { return LtColumns.SIAuditDetail; }
         }
 
         public static class QueryForSIAudit
@@ -269,12 +294,12 @@ namespace RalleLor.TMS.CommonLibrary.Validation
 
         public static class QueryForOutletTrxnDetails
         {
-            public static string GetQuery() { return "SELECT PlazaID, LaneTransactionNumber, TDateTime FROM lanetransactions WHERE ATTRIBUTE_1 = "; }
+            public static string GetQuery() { return LtColumns.OtherPlaza + "ATTRIBUTE_1 = "; }
         }
 
         public static class QueryForInDetailRefCode
         {
-            public static string QueryForInDetails() { return "SELECT PlazaID, LaneTransactionNumber, TDateTime FROM lanetransactions WHERE ATTRIBUTE_2 = "; }
+            public static string QueryForInDetails() { return LtColumns.OtherPlaza + "ATTRIBUTE_2 = "; }
         }
 
         public static class UpdateQuery

@@ -1543,11 +1543,13 @@ function CheckTransactionClass(kind) {
     }
 }
 
-// SI review page: loads the chosen transaction (SIReview/GetReviewSITrxnData) and puts each of
-// its values into the field of the same name (txt<Name> or <Name>).
+// SI review page: loads the chosen transaction (SIReview/GetReviewSITrxnData, which reads the key
+// by position in the form the other audit pages send it) and puts each of its values into the
+// field of the same name (txt<Name> or <Name>).
 function GetvalidateReviewData(list, row) {
     var entity = row && row.entity ? row.entity : row;
-    $.post('/Validation/SIReview/GetReviewSITrxnData', { jsondata: JSON.stringify(entity) }, function (answer) {
+    var key = "{'HTransactionNumber':'" + entity.HTransactionNumber + ", 'PlazaID':'" + entity.PlazaID + "}";
+    $.post('/Validation/SIReview/GetReviewSITrxnData', { jsondata: key }, function (answer) {
         var data = typeof answer === 'string' && answer != '' ? JSON.parse(answer) : answer;
         var item = Array.isArray(data) ? data[0] : data;
         $.each(item || {}, function (name, value) {
