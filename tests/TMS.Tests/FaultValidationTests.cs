@@ -221,17 +221,6 @@ namespace TMS.Tests
         public async Task AuditAndReviewLists_ShowTheAuditedTransaction(string screen, string action, string swb, string payment, string filter, string value)
         {
             HttpClient c = await Open(6, screen);
-            if (screen == "/Validation/SIReview")
-            {
-                // As the page's BindComboData fills its plaza list: source plazas of owner 'Q'.
-                AppFactory.Sql("UPDATE mplazas SET IsSource = 1 WHERE PlazaID = 1");
-                try
-                {
-                    Assert.Contains("Demo Toll Plaza", await AppFactory.Post(c, "/GetComboItems", "idCoumnName", "PlazaID", "valueColumnName", "Description", "tableName", "mplazas",
-                        "filterOptions", "Active=1 AND isApproved=1 AND IsSource=1 AND PlazaOwner=\"Q\"", "isDistinct", "false"));
-                }
-                finally { AppFactory.Sql("UPDATE mplazas SET IsSource = 0 WHERE PlazaID = 1"); }
-            }
             long lt = AuditedTransaction(930000000000);
             string list = await AppFactory.Post(c, screen + action, "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.PlazaID", "1",
                 "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", payment, "jsonData.PMethodID", "0",
@@ -241,6 +230,55 @@ namespace TMS.Tests
             Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", list);
             Assert.Contains("\"ShiftsType\":\"Shift A\"", list);
             Assert.Contains("\"AuditClass\":\"LCV\"", list);
+        }
+
+        // SI review as its page runs it: the plaza list holds source plazas of owner 'Q' (one is
+        // added here: a seeded one would also enter the closed-toll source list, which HomeTests
+        // expects empty), the list of that plaza's audited transactions, the chosen transaction's
+        // detail (GetvalidateReviewData's key) and SI audit's detail of the same transaction.
+        [Fact]
+        public async Task SIReview_SourcePlazaListDetail()
+        {
+            int plaza = 900 + (int)(Unique() % 90);
+            AppFactory.Sql("INSERT INTO mplazas (PlazaID, ProjectID, Description, PlazaCode, IsSource, PlazaOwner, Active, IsApproved, ShortName) VALUES (@p0, 1, @p1, 'SQ', 1, 'Q', 1, 1, 'PLQ')", plaza, "Source " + plaza);
+            long lt = AuditedTransaction(950000000000);
+            AppFactory.Sql("UPDATE lanetransactions SET PlazaID = @p0 WHERE LaneTransactionNumber = @p1", plaza, lt);
+            try
+            {
+                HttpClient c = await Open(6, "/Validation/SIReview");
+                Assert.Contains("[" + plaza + ",\"Source " + plaza + "\"]", await AppFactory.Post(c, "/GetComboItems", "idCoumnName", "PlazaID", "valueColumnName", "Description", "tableName", "mplazas",
+                    "filterOptions", "Active=1 AND isApproved=1 AND IsSource=1 AND PlazaOwner=\"Q\"", "isDistinct", "false"));
+                Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", await AppFactory.Post(c, "/Validation/SIReview/GetReviewGridList", "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59",
+                    "jsonData.PlazaID", plaza.ToString(), "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "'0'",
+                    "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0", "jsonData.IsHandHelded", "7", "isRealTime", "true", "DateType", "TransactionDate", "isSwb", "0"));
+                string key = "{'HTransactionNumber':'" + lt + ", 'PlazaID':'" + plaza + "}";
+                Assert.Contains("\"AuditClass\":\"LCV\"", await AppFactory.Post(c, "/Validation/SIReview/GetReviewSITrxnData", "jsondata", key));
+                HttpClient audit = await Open(6, "/Validation/SIAudit");
+                Assert.Contains("\"HTransactionNumber\":" + lt, await AppFactory.Post(audit, "/Validation/SIAudit/GetTrxnDtlByNo", "jsondata", key));
+            }
+            finally
+            {
+                RemoveTransaction(lt);
+                AppFactory.Sql("DELETE FROM mplazas WHERE PlazaID = @p0", plaza);
+            }
+        }
+
+        // Revert all (the SI review and review pages' button) reverts the login plaza's audited
+        // transactions of the audit date range and logs each revert.
+        [Fact]
+        public async Task RevertAll_RevertsTheAuditedTransactionsOfTheAuditDates()
+        {
+            HttpClient c = await Open(6, "/Validation/SIReview");
+            long lt = AuditedTransaction(960000000000);
+            string answer = await AppFactory.Post(c, "/Validation/ReviewTransaction/RevertAll", "newTransList", "[{\"LaneTransactionNO\":\"" + lt + "\"}]",
+                "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.LaneID", "1", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0",
+                "jsonData.AVCSubClassID", "0", "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0", "jsonData.TCUserID", "0", "isRealTime", "true", "DateType", "AuditDate", "PlazaID", "1");
+            object audited = AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt);
+            object logged = AppFactory.Sql("SELECT COUNT(*) FROM laneauditrevert WHERE LaneTransactionNumber = @p0", lt);
+            RemoveTransaction(lt);
+            Assert.Contains("Revert Transaction Successfully", answer);
+            Assert.Equal(0, audited);
+            Assert.Equal(1L, logged);
         }
 
         // The SWB audit lists weighings not yet audited whose lane transaction is audited.
