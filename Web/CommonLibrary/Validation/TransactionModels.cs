@@ -8,6 +8,8 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     /// </summary>
     public class ShowLaneTransactions
     {
+        // ValidateTransaction.GetList reads the login plaza's short name into this class.
+        public virtual string ShortName { get; set; }
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual long HTransactionNumber { get; set; }

@@ -103,7 +103,8 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public static readonly string ListShowLaneTransactionsSolrivioAnpr = ListShowLaneTransactions;
         public static readonly string FilterCondition = " Where IFNULL(IsAudited,0) = 0 and cast(TDateTime as date) = CURDATE() and PlazaID=";
         public static readonly string ConditionTransaction = " and IFNULL(IsAudited,0) = 0 and PlazaID=";
-        public static readonly string ListValidationTransaction = "SELECT " + LtColumns.List + LtColumns.From;
+        // The caller appends an unqualified WHERE (LaneTransactionNumber, PlazaID, HTransactionNumber, IsAuditCancel).
+        public static readonly string ListValidationTransaction = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.IsAuditCancel" + LtColumns.From + ") vw ";
         public static readonly string FastagValidationDetails =
             "SELECT c.CardID, IFNULL(c.CardType,'') AS CardType, IFNULL(c.VehicleNumber,'') AS VehicleNumber, IFNULL(c.CustomerName,'') AS CustomerName, c.ValidTill FROM poscards c";
         public static readonly string ShowDivertclass = "SELECT ClassID, SubClassID AS ID, ShortDescription AS ShortName FROM mclassessub WHERE SubClassID = {0}";
@@ -231,7 +232,8 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             + " LEFT JOIN lanetransactions t ON t.LaneTransactionNumber = s.LaneTransactionNumber) lst"
             + " INNER JOIN Vi_1_LaneTransactions lt ON lt.LaneTransactionNumber = lst.LaneTransactionNumber LEFT JOIN mlanemst sl ON sl.LaneMstID = lst.SWBLeneID";
         public static readonly string plazaLaneTrxData = "SELECT " + LtColumns.ViewList + LtColumns.View;
-        public static readonly string getbankName = "SELECT BankName FROM mfastagbank";
+        // Despite its name, SWB audit reads it into ClassDetails as the transaction's class list.
+        public static readonly string getbankName = ClassSQL.SelectClassData;
         public static readonly string selClass = "SELECT SubClassID AS ID, ClassID, ShortDescription AS ShortName, MaxWeight FROM mclassessub WHERE SubClassID = {0}";
         // {0} time, {1} token, {2} class, {3} sub-class, {4} user name, {5} user, {6} weight.
         public static readonly string updLaneTransactionQuery =
@@ -250,7 +252,8 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public static readonly string GetLaneTransactionWimAuditDetail = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.TCSubClassID, LT.IsAuditCancel, LT.IsFakeViolation, LT.IsOverloaded, LT.IsFastag, LT.IsManualFastag, LT.IsHandHeld AS IsHandheld, LT.LaneDirectionID, LT.ExemptionID, LT.CTxnNo, LT.ATTRIBUTE_1, LT.ATTRIBUTE_13, LT.IsTCCancel, LT.IsSimulation AS Simulation, LT.SolrivioVehNo, LT.AnprVehNo, LT.TagStatus, LT.PMethodID" + LtColumns.From + ") vw ";
         public static readonly string WhereConditionWIM = " and IFNULL(WIMWeight,0) > 0";
         public static readonly string WhereConditionWIM2 = " and IFNULL(vw.WIMWeight,0) > 0";
-        public static readonly string GetLaneTransactionWimAuditDetailByID = "SELECT " + LtColumns.List + LtColumns.From;
+        // The caller appends a WHERE on vw (LaneTransactionNumber, PlazaID, IsAuditCancel).
+        public static readonly string GetLaneTransactionWimAuditDetailByID = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.IsAuditCancel" + LtColumns.From + ") vw ";
         public static readonly string GetPosDetails = MasterQuery.FastagValidationDetails;
         public static readonly string GetLaneTransactionWimAuditAxleWtDetail = MasterQuery.Show_AxleWt.Replace("{0}", " ");
         public static readonly string GetLaneTransactionList = "SELECT LaneTransactionNumber FROM lanetransactions WHERE PlazaID = {0}";
