@@ -26,6 +26,12 @@ ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorInfoID INT;
 ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorID VARCHAR(50);
 ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditDateTime DATETIME NULL;
 ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS PenaltyAmount DECIMAL(12,2);
+-- The SWB and WIM audit saves find the weighing by its H transaction number and mark it audited.
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS HTransactionNumber BIGINT NULL;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS IsAudited INT NOT NULL DEFAULT 0;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS Isswbaudited INT NOT NULL DEFAULT 0;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditAmt DECIMAL(12,2) NULL;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorRefAmt DECIMAL(12,2) NULL;
 
 CREATE TABLE IF NOT EXISTS plazablacklistedvehiclelist (
   PBVLID INT NOT NULL, ProjectID INT NOT NULL, PlazaID INT NOT NULL, ClassID INT, BlackListTypeID INT, VehicleDescription VARCHAR(200),
