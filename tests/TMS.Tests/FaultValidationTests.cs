@@ -281,6 +281,43 @@ namespace TMS.Tests
             Assert.Equal(1L, logged);
         }
 
+        // The audit pages' transaction detail: WIM audit and validate read the transaction under
+        // vw by lane transaction number, SWB audit by H transaction number with the class list.
+        [Theory]
+        [InlineData("/Validation/WimAudit", "/GetVaidationTransactionByID", "{{'LaneTransactionNumber':'{0}, 'PlazaID':'1}}")]
+        [InlineData("/Validation/ValidateTransaction", "/GetVaidationTransactionByID", "{{'LaneTransactionNumber':'{0}, 'SubClassID':'1, 'HTransactionNumber':'{0}}}")]
+        [InlineData("/Validation/SwbAudit", "/GetTrxnDtl", "{{'HTransactionNumber':'{0}, 'LaneTransactionNumber':'{0}}}")]
+        public async Task AuditDetail_ReadsTheTransaction(string screen, string action, string key)
+        {
+            HttpClient c = await Open(6, screen);
+            long lt = AuditedTransaction(970000000000);
+            AppFactory.Sql("UPDATE lanetransactions SET IsAuditCancel = 0 WHERE LaneTransactionNumber = @p0", lt);
+            string detail = await AppFactory.Post(c, screen + action, "jsondata", string.Format(key, lt));
+            RemoveTransaction(lt);
+            Assert.Contains("\"LaneTransactionNumber\":" + lt, detail);
+            Assert.Contains(screen == "/Validation/SwbAudit" ? "\"ShortName\":\"LCV\"" : "\"AuditSubClassID\":2", detail);
+        }
+
+        // The SWB and WIM audit saves mark the weighing audited with the auditor's class.
+        [Theory]
+        [InlineData("/Validation/SwbAudit", "/SaveSwbAuditData", 0)]
+        [InlineData("/Validation/WimAudit", "/SaveValidateTransaction", 1)]
+        public async Task SwbAndWimAuditSave_MarkTheWeighing(string screen, string action, int swbAudited)
+        {
+            HttpClient c = await Open(6, screen);
+            long lt = AuditedTransaction(980000000000);
+            AppFactory.Sql("UPDATE laneswbtransaction SET HTransactionNumber = @p0 WHERE LaneTransactionNumber = @p0", lt);
+            string answer = await AppFactory.Post(c, screen + action, "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.HTransactionNumber", lt.ToString(), "jsondata.PlazaID", "1",
+                "jsondata.ProjectID", "1", "jsondata.LaneID", "1", "jsondata.SubClassID", "1", "jsondata.AuditSubClassID", "3", "jsondata.SWBSubClass", "3", "jsondata.PaymentMeansID", "1",
+                "jsondata.Amount", "65", "jsondata.FareID", "1", "isAudit", "1", "swbAmt", "10", "swbRefundAmt", "0", "FastagpenaltyPaidAmt", "0", "FareAmount", "65", "isFastagPenalty", "0");
+            object subClass = AppFactory.Sql("SELECT AuditorSubClassID FROM laneswbtransaction WHERE LaneTransactionNumber = @p0", lt);
+            object swb = AppFactory.Sql("SELECT Isswbaudited FROM laneswbtransaction WHERE LaneTransactionNumber = @p0", lt);
+            RemoveTransaction(lt);
+            Assert.Contains("Audit Successfully", answer);
+            Assert.Equal(3, subClass);
+            Assert.Equal(swbAudited, swb);
+        }
+
         // The SWB audit lists weighings not yet audited whose lane transaction is audited.
         [Fact]
         public async Task SwbAudit_ListsTheWeighingUntilItIsAudited()
