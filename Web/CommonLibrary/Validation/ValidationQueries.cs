@@ -227,7 +227,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             + " IFNULL(lt.ShiftsType,'') AS ShiftsType, IFNULL(lt.ClassName,'') AS TcClassName, IFNULL(lt.AVCClassName,'') AS AVCClassName, IFNULL(lt.PaymentMeans,'') AS PaymentMeans,"
             + " IFNULL(lt.TCUserID,'') AS TCUserID, lst.SWBUserID, lt.TCClassID AS TcClassID, IFNULL(lt.AVCClassID,0) AS AVCClassID, IFNULL(lt.TotalPaidAmount,lt.Amount) AS TotalPaidAmount,"
             + " lt.OperationShiftNumber, lt.PaymentMeansID"
-            + " FROM (SELECT s.*, s.ID AS SWBHTransactionNumber, s.TDateTime AS DateTime, IF(s.AuditDateTime IS NULL, 0, 1) AS IsAudited, s.SWBClassID AS SWBSubClass,"
+            + " FROM (SELECT s.LaneTransactionNumber, s.SWBLeneID, s.ID AS SWBHTransactionNumber, s.TDateTime AS DateTime, IF(s.AuditDateTime IS NULL, 0, 1) AS IsAudited, s.SWBClassID AS SWBSubClass,"
             + " IFNULL(u.UserID,'') AS SWBUserID, t.ShiftID, t.VehicleNumber AS PlateNumber FROM laneswbtransaction s LEFT JOIN muserinfo u ON u.UserInfoID = s.SWBUserInfoID"
             + " LEFT JOIN lanetransactions t ON t.LaneTransactionNumber = s.LaneTransactionNumber) lst"
             + " INNER JOIN Vi_1_LaneTransactions lt ON lt.LaneTransactionNumber = lst.LaneTransactionNumber LEFT JOIN mlanemst sl ON sl.LaneMstID = lst.SWBLeneID";
