@@ -135,6 +135,8 @@ CREATE OR REPLACE VIEW mplaza AS SELECT z.PlazaID, z.Description AS PlazaName, z
 -- interface, lane settings 48 and 124, and the validation module's general parameters, which
 -- the pages read by position (30 of them).
 UPDATE mplazas SET ServerIPAddress = IFNULL(ServerIPAddress, '127.0.0.1'), ShortName = IFNULL(ShortName, 'PL01') WHERE PlazaID = 1;
+-- The lane server's image FTP share is the image store stand-in's FTP port (start.sh: 2122).
+UPDATE mplazas SET ServerIPAddress = '127.0.0.1:2122' WHERE PlazaID = 1 AND ServerIPAddress = '127.0.0.1';
 INSERT IGNORE INTO mfastagbank (FastagBankID, BankName) VALUES (1, 'Demo Bank');
 INSERT IGNORE INTO msie (MSIID, Description, Active) VALUES (1, 'Local SI', 1);
 INSERT IGNORE INTO mlaneconfigurationdtl (LaneConfigDtlID, LaneConfigID, TollLaneID, PlazaID, Description, DefaultValue1, DefaultValue2, Active) VALUES

@@ -375,6 +375,7 @@ namespace TMS.Tests
             byte[] picture = System.IO.File.ReadAllBytes("wwwroot/Img/no-image.png");
             System.IO.File.WriteAllBytes(System.IO.Path.Combine(video, "102015062412000001_1.png"), picture);
             string before = RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp;
+            object server = AppFactory.Sql("SELECT ServerIPAddress FROM mplazas WHERE PlazaID = 1");
             using (var store = new RalleLor.TMS.Stubs.ImageStoreServer(folder))
             {
                 // Most screens keep the plaza's paths from their transaction list, which the page loads first.
@@ -397,7 +398,7 @@ namespace TMS.Tests
                 finally
                 {
                     RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp = before;
-                    AppFactory.Sql("UPDATE mplazas SET ServerIPAddress = '127.0.0.1' WHERE PlazaID = 1");
+                    AppFactory.Sql("UPDATE mplazas SET ServerIPAddress = @p0 WHERE PlazaID = 1", server);
                 }
             }
         }
