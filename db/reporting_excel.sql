@@ -204,17 +204,25 @@ BEGIN
   GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
 END //
 
--- FASTag service level per day: transactions answered by the bank within 10 minutes.
+-- FASTag service level: transactions by the time the bank took to answer (Table, the page reads
+-- TimeDiff, CN and %), the ICD version of the interface (Table1) and within/beyond 10 minutes (Table2).
 DROP PROCEDURE IF EXISTS USP_Reporting_ETCSLAReport_NH2AndSuha //
 CREATE PROCEDURE USP_Reporting_ETCSLAReport_NH2AndSuha(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate, COUNT(*) AS TotalTransactions,
-         SUM(IF(t.ModifyTime IS NOT NULL AND TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 10, 1, 0)) AS WithinSLA,
-         SUM(IF(t.ModifyTime IS NULL OR TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) > 10, 1, 0)) AS BeyondSLA,
-         ROUND(100 * SUM(IF(t.ModifyTime IS NOT NULL AND TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 10, 1, 0)) / COUNT(*), 2) AS SLAPercent
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_sla;
+  CREATE TEMPORARY TABLE tmp_rx_sla AS
+  SELECT CASE WHEN t.ModifyTime IS NULL THEN 5 WHEN TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 10 THEN 1
+              WHEN TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 30 THEN 2 WHEN TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 60 THEN 3 ELSE 4 END AS Bucket
   FROM lanetransactions t
-  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
+  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
+  SELECT ELT(s.Bucket, '<= 10 Min', '10 - 30 Min', '30 - 60 Min', '> 60 Min', 'Not processed') AS TimeDiff, COUNT(*) AS CN,
+         ROUND(100 * COUNT(*) / (SELECT COUNT(*) FROM tmp_rx_sla), 2) AS `%`
+  FROM tmp_rx_sla s GROUP BY s.Bucket ORDER BY s.Bucket;
+  SELECT '2.5' AS ICDVersion;
+  SELECT IF(s.Bucket = 1, 'Within SLA (<= 10 Min)', 'Beyond SLA') AS TimeDiff, COUNT(*) AS CN,
+         ROUND(100 * COUNT(*) / (SELECT COUNT(*) FROM tmp_rx_sla), 2) AS `%`
+  FROM tmp_rx_sla s GROUP BY s.Bucket = 1 ORDER BY MIN(s.Bucket);
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_sla;
 END //
 
 -- Class-wise traffic and revenue, FASTag against the other means of payment.
@@ -333,26 +341,37 @@ END //
 -- Excel export reports these screens reach through ReportViewer/GeneratedExcel
 -- ---------------------------------------------------------------------------------------------
 
+-- Application versions deployed in the period: each with the version it replaced and when that was deployed.
 DROP PROCEDURE IF EXISTS USP_Reporting_ApplicationVersion_Report //
 CREATE PROCEDURE USP_Reporting_ApplicationVersion_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT a.NewVersion AS ApplicationName, DATE_FORMAT(a.NewVersionDate, '%d/%m/%Y %H:%i:%s') AS VersionDate, a.ReasonOfChange,
-         a.DeployedBy, a.VerifiedBy, a.Remarks
-  FROM applicationversion a
-  WHERE DATE(IFNULL(a.NewVersionDate, a.AddedDate)) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  ORDER BY a.NewVersionDate;
+  SELECT v.`Sr.no.`, v.ApplicationName, v.CurrentSoftwareversion, v.AddedDate, v.NewVersion, v.NewVersionDate, v.ReasonOfChange, v.DeployedBy,
+         v.VerifiedBy, v.Remarks, v.ModifyDate FROM (
+    SELECT 'Sr.no.' AS `Sr.no.`, IFNULL((SELECT m.Product FROM modulesversion m ORDER BY m.VersionId DESC LIMIT 1), 'TMS') AS ApplicationName,
+           LAG(a.NewVersion) OVER (ORDER BY IFNULL(a.NewVersionDate, a.AddedDate), a.ID) AS CurrentSoftwareversion,
+           DATE_FORMAT(LAG(IFNULL(a.NewVersionDate, a.AddedDate)) OVER (ORDER BY IFNULL(a.NewVersionDate, a.AddedDate), a.ID), '%d/%m/%Y %H:%i:%s') AS AddedDate,
+           a.NewVersion, DATE_FORMAT(a.NewVersionDate, '%d/%m/%Y %H:%i:%s') AS NewVersionDate, a.ReasonOfChange, a.DeployedBy, a.VerifiedBy,
+           a.Remarks, DATE_FORMAT(a.ModifyDate, '%d/%m/%Y %H:%i:%s') AS ModifyDate, IFNULL(a.NewVersionDate, a.AddedDate) AS VersionDate
+    FROM applicationversion a) v
+  WHERE DATE(v.VersionDate) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+  ORDER BY v.VersionDate;
 END //
 
--- Revenue of the picked month per day and means of payment.
+-- Revenue per month and kind of journey: of the picked month, or of every month of the year (MonthValue 0).
 DROP PROCEDURE IF EXISTS USP_Reporting_RevenueMOPWise //
-CREATE PROCEDURE USP_Reporting_RevenueMOPWise(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FilerMonth VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_RevenueMOPWise(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FilerMonth VARCHAR(500), IN MonthValue VARCHAR(10))
 BEGIN
-  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate,
-         SUM(IF(t.PaymentMeansID = 1, t.TotalPaidAmount, 0)) AS Cash, SUM(IF(t.PaymentMeansID = 2, t.TotalPaidAmount, 0)) AS FASTag,
-         SUM(IF(t.PaymentMeansID NOT IN (1, 2), t.TotalPaidAmount, 0)) AS Other, SUM(t.TotalPaidAmount) AS Total
-  FROM lanetransactions t
-  WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE_FORMAT(t.TDateTime, '%Y-%m') = DATE_FORMAT(DATE(FilerMonth), '%Y-%m')
-  GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
+  SELECT DATE_FORMAT(MIN(t.TDateTime), '%M %Y') AS MonthName,
+         SUM(IF(t.PaymentMeansID = 1 AND t.ExemptionID = 0 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS SingleJourney,
+         SUM(IF(t.PaymentMeansID = 2 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS FasTag,
+         SUM(IF(pm.Description LIKE '%daily%', t.TotalPaidAmount, 0)) AS DailyPass,
+         SUM(IF(pm.Description LIKE '%month%' OR pm.Description LIKE '%annual%', t.TotalPaidAmount, 0)) AS MonthlyPass,
+         SUM(IF(t.ExemptionID > 0, t.TotalPaidAmount, 0)) AS Exemption, SUM(IF(t.IsViolation = 1, t.TotalPaidAmount, 0)) AS Violation,
+         SUM(t.TotalPaidAmount) AS Total
+  FROM lanetransactions t LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = t.PaymentMeansID
+  WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND YEAR(t.TDateTime) = YEAR(DATE(FilerMonth))
+    AND (IFNULL(MonthValue, '0') IN ('', '0') OR MONTH(t.TDateTime) = MONTH(DATE(FilerMonth)))
+  GROUP BY YEAR(t.TDateTime), MONTH(t.TDateTime) ORDER BY MONTH(t.TDateTime);
 END //
 
 -- Traffic of the picked month per day and means of payment.
@@ -385,22 +404,48 @@ BEGIN
   SELECT IF(IFNULL(PaidStatus, '0') = '0', 'All', IF(PaidStatus = '1', 'Paid', 'Unpaid')) AS PaidStatus, IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
 END //
 
--- Same vehicle exempted more than once (ReportType 1), or paid cash and was also exempted
--- (ReportType 2, cash vs exemption), in the period.
+-- Vehicles exempted more than once (ReportType 1) or both exempted and paying cash (ReportType 2) in the
+-- period, with their exempted passages per exemption category (Table), and the filter texts (Table1).
 DROP PROCEDURE IF EXISTS USP_Reporting_SameVehiclesExempted //
-CREATE PROCEDURE USP_Reporting_SameVehiclesExempted(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN PlateNo VARCHAR(500), IN TagID VARCHAR(500), IN ReportType VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_SameVehiclesExempted(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN PlateNo VARCHAR(500), IN TagID VARCHAR(500), IN ReportType VARCHAR(500), IN ExemptionType VARCHAR(2000), IN PaidStatus VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
 BEGIN
-  SELECT t.VehicleNumber AS VehicleNumber, COUNT(*) AS TotalPassages, SUM(IF(t.ExemptionID > 0, 1, 0)) AS ExemptedPassages,
-         SUM(IF(t.ExemptionID = 0 AND t.PaymentMeansID = 1, 1, 0)) AS CashPassages, SUM(t.TotalPaidAmount) AS PaidAmount,
-         DATE_FORMAT(MIN(t.TDateTime), '%d/%m/%Y %H:%i:%s') AS FirstPassage, DATE_FORMAT(MAX(t.TDateTime), '%d/%m/%Y %H:%i:%s') AS LastPassage
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_sve;
+  CREATE TEMPORARY TABLE tmp_rx_sve AS
+  SELECT t.VehicleNumber, t.TDateTime, t.PaymentMeansID, t.TCSubClassID, t.AVCSubClassID, t.ExemptionID
   FROM lanetransactions t
   WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND IFNULL(t.VehicleNumber, '') <> ''
     AND (IFNULL(PlateNo, '') IN ('', '0') OR t.VehicleNumber = PlateNo) AND (IFNULL(TagID, '') IN ('', '0') OR t.CardID = TagID)
-  GROUP BY t.VehicleNumber
-  HAVING (ReportType = '2' AND SUM(IF(t.ExemptionID > 0, 1, 0)) > 0 AND SUM(IF(t.ExemptionID = 0 AND t.PaymentMeansID = 1, 1, 0)) > 0)
-      OR (ReportType <> '2' AND SUM(IF(t.ExemptionID > 0, 1, 0)) > 1)
-  ORDER BY t.VehicleNumber;
-  SELECT IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
+    AND (t.ExemptionID = 0 OR fn_rx_inlist(ExemptionType, t.ExemptionID) = 1);
+  IF ReportType = '2' THEN
+    SELECT DATE_FORMAT(MIN(x.TDateTime), '%d/%m/%Y') AS Date, x.VehicleNumber AS VehicleNumbers, MAX(sc.SubClassName) AS VehicleClass,
+           GROUP_CONCAT(DISTINCT pm.Description ORDER BY pm.PaymentMeansID) AS MOP, SUM(e.ExemptionName LIKE '%ambulance%') AS Ambulance, SUM(e.ExemptionName LIKE '%concession%') AS ConcessionaireGardelor,
+         SUM(e.ExemptionName LIKE '%defen%' OR e.ExemptionName LIKE '%army%') AS Defence, SUM(e.ExemptionName LIKE '%govern%') AS Government,
+         SUM(e.ExemptionName LIKE '%local%') AS Locals, SUM(e.ExemptionName LIKE '%nhai%') AS NHAIIE, SUM(e.ExemptionName LIKE '%police%') AS Police,
+         SUM(e.ExemptionName LIKE '%vip%') AS VIP,
+         SUM(e.ExemptionID IS NOT NULL AND e.ExemptionName NOT LIKE '%ambulance%' AND e.ExemptionName NOT LIKE '%concession%' AND e.ExemptionName NOT LIKE '%defen%'
+           AND e.ExemptionName NOT LIKE '%army%' AND e.ExemptionName NOT LIKE '%govern%' AND e.ExemptionName NOT LIKE '%local%' AND e.ExemptionName NOT LIKE '%nhai%'
+           AND e.ExemptionName NOT LIKE '%police%' AND e.ExemptionName NOT LIKE '%vip%') AS Others,
+         SUM(e.ExemptionID IS NOT NULL) AS Total
+    FROM tmp_rx_sve x LEFT JOIN mexemptions e ON e.ExemptionID = x.ExemptionID AND x.ExemptionID > 0
+      LEFT JOIN msubclass sc ON sc.SubClassID = x.TCSubClassID LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = x.PaymentMeansID
+    GROUP BY x.VehicleNumber HAVING SUM(x.ExemptionID > 0) > 0 AND SUM(x.ExemptionID = 0 AND x.PaymentMeansID = 1) > 0 ORDER BY x.VehicleNumber;
+  ELSE
+    SELECT DATE_FORMAT(MIN(x.TDateTime), '%d/%m/%Y') AS Date, x.VehicleNumber AS VehicleNumbers, MAX(sc.SubClassName) AS TcClass,
+           MAX(ac.SubClassName) AS AVCClass, SUM(e.ExemptionName LIKE '%ambulance%') AS Ambulance, SUM(e.ExemptionName LIKE '%concession%') AS ConcessionaireGardelor,
+         SUM(e.ExemptionName LIKE '%defen%' OR e.ExemptionName LIKE '%army%') AS Defence, SUM(e.ExemptionName LIKE '%govern%') AS Government,
+         SUM(e.ExemptionName LIKE '%local%') AS Locals, SUM(e.ExemptionName LIKE '%nhai%') AS NHAIIE, SUM(e.ExemptionName LIKE '%police%') AS Police,
+         SUM(e.ExemptionName LIKE '%vip%') AS VIP,
+         SUM(e.ExemptionID IS NOT NULL AND e.ExemptionName NOT LIKE '%ambulance%' AND e.ExemptionName NOT LIKE '%concession%' AND e.ExemptionName NOT LIKE '%defen%'
+           AND e.ExemptionName NOT LIKE '%army%' AND e.ExemptionName NOT LIKE '%govern%' AND e.ExemptionName NOT LIKE '%local%' AND e.ExemptionName NOT LIKE '%nhai%'
+           AND e.ExemptionName NOT LIKE '%police%' AND e.ExemptionName NOT LIKE '%vip%') AS Others,
+         SUM(e.ExemptionID IS NOT NULL) AS Total
+    FROM tmp_rx_sve x LEFT JOIN mexemptions e ON e.ExemptionID = x.ExemptionID AND x.ExemptionID > 0
+      LEFT JOIN msubclass sc ON sc.SubClassID = x.TCSubClassID LEFT JOIN msubclass ac ON ac.SubClassID = x.AVCSubClassID
+    WHERE x.ExemptionID > 0
+    GROUP BY x.VehicleNumber HAVING COUNT(*) > 1 ORDER BY x.VehicleNumber;
+  END IF;
+  SELECT IF(IFNULL(PaidStatus, '0') = '0', 'All', IF(PaidStatus = '1', 'Paid', 'Unpaid')) AS PaidStatus, IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_sve;
 END //
 
 -- Collector performance: revenue per collector and day.
@@ -474,17 +519,18 @@ BEGIN
   WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PlazaID, z.PlazaID) = 1 ORDER BY z.PlazaID;
 END //
 
--- Violations raised at the lane, one row each, with whether the audit kept them.
+-- Violations invoked per day, shift and validator: by validators or automatically, and the bank's answers.
 DROP PROCEDURE IF EXISTS USP_Reporting_ViolationInvokeTransactionReport //
-CREATE PROCEDURE USP_Reporting_ViolationInvokeTransactionReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ViolationInvokeTransactionReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN audituserId VARCHAR(2000), IN Shift VARCHAR(2000))
 BEGIN
-  SELECT t.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(t.TDateTime, '%d/%m/%Y %H:%i:%s') AS TransactionDateTime,
-         IFNULL(l.LaneName, t.LaneID) AS Lane, t.VehicleNumber, sc.SubClassName AS VehicleClass, t.TotalPaidAmount AS Amount,
-         IF(t.IsFakeViolation = 1, 'Fake', 'Genuine') AS ViolationStatus, IFNULL(t.AuditorID, '') AS AuditedBy
-  FROM lanetransactions t LEFT JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
-    LEFT JOIN mlaneconfiguration l ON l.TollLaneID = t.LaneID AND l.PlazaID = t.PlazaID
+  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS Date, IFNULL(s.ShiftName, '') AS Shift, IFNULL(t.AuditorID, '') AS AuditUserId,
+         SUM(IFNULL(t.AuditMode, '') <> 'A') AS InvokebyValidators, SUM(IFNULL(t.AuditMode, '') = 'A') AS InvokebyAutomatic, COUNT(*) AS Total,
+         SUM(UPPER(IFNULL(u.Result, '')) = 'ACCEPTED') AS AcceptedByBank, SUM(UPPER(IFNULL(u.Result, '')) = 'REJECTED') AS RejectedByBank
+  FROM lanetransactions t LEFT JOIN shift s ON s.ID = t.ShiftID
+    LEFT JOIN fasttagtransactionupload u ON u.LaneTransactionNumber = t.LaneTransactionNumber
   WHERE t.IsViolation = 1 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  ORDER BY t.TDateTime;
+    AND fn_rx_inlist(audituserId, t.AuditorID) = 1 AND fn_rx_inlist(Shift, t.ShiftID) = 1
+  GROUP BY DATE(t.TDateTime), t.ShiftID, s.ShiftName, t.AuditorID ORDER BY DATE(t.TDateTime), t.ShiftID;
 END //
 
 -- Overloaded vehicles (WIM) that did not pay the overload fee, one row each.
@@ -521,24 +567,30 @@ BEGIN
          'All' AS SHIFTPAR, DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS GenerateDatetime;
 END //
 
--- Spares consumed by lane faults in the period.
+-- Spares consumed by the faults of the period: the faulty item and the items issued from the plaza's stock for it.
 DROP PROCEDURE IF EXISTS USP_Reporting_Spareconsumption_Report //
-CREATE PROCEDURE USP_Reporting_Spareconsumption_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_Spareconsumption_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN LaneID VARCHAR(2000))
 BEGIN
-  SELECT IFNULL(d.FaultNumber, '') AS FaultNumber, IFNULL(l.LaneName, d.LaneID) AS Lane, d.Description AS Equipment,
-         DATE_FORMAT(d.DownTime, '%d/%m/%Y %H:%i:%s') AS DownTime, d.DownReason, d.SpareConsumption AS SpareQuantity
+  SELECT DATE_FORMAT(d.DownTime, '%d/%m/%Y') AS Date, IFNULL(l.LaneName, d.LaneID) AS LocationoffaultyItem, IFNULL(d.FaultNumber, '') AS FaultNo,
+         d.Description AS FaultyItemDescription, IFNULL(d.HardwareName, '') AS SubEquipItem, '' AS SerialNos, IFNULL(d.LaneHardwareID, '') AS AssetCode,
+         d.SpareConsumption AS QTY, IF(COUNT(r.ID) > 0, 'Plaza stock', '') AS ItemSource, IFNULL(MAX(r.MTTHID), '') AS AssetCode1,
+         IFNULL(GROUP_CONCAT(r.SerialNo ORDER BY r.SerialNo), '') AS SerialNos1, COUNT(r.ID) AS QTY1, IFNULL(MAX(CONCAT_WS(' ', u.FirstName, u.LastName)), '') AS EngineerAttended,
+         IFNULL(NULLIF(d.RectifiedReason, ''), IFNULL(d.UpReason, '')) AS Remarks
   FROM lanehardwaredowntime d LEFT JOIN mlaneconfiguration l ON l.TollLaneID = d.LaneID AND l.PlazaID = d.PlazaID
-  WHERE d.SpareConsumption > 0 AND fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  ORDER BY d.DownTime;
+    LEFT JOIN plazamaterialrecieveddtl r ON r.FaultNumber = d.FaultNumber AND r.PlazaID = d.PlazaID AND r.IsIssue = 1
+    LEFT JOIN muserinfo u ON u.UserInfoID = IF(d.ModifyBy > 0, d.ModifyBy, d.AddedBy)
+  WHERE d.SpareConsumption > 0 AND fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND fn_rx_inlist(LaneID, d.LaneID) = 1
+    AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+  GROUP BY d.ID ORDER BY d.DownTime;
 END //
 
 -- Lane maintenance windows in the period.
 DROP PROCEDURE IF EXISTS USP_Reporting_LaneMaintenanceReport //
 CREATE PROCEDURE USP_Reporting_LaneMaintenanceReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN FROMDATE VARCHAR(500), IN Todate VARCHAR(500), IN LANEID VARCHAR(2000))
 BEGIN
-  SELECT IFNULL(l.LaneName, m.LaneID) AS Lane, m.Description, DATE_FORMAT(m.FromDateTime, '%d/%m/%Y %H:%i:%s') AS FromDateTime,
-         DATE_FORMAT(m.ToDateTime, '%d/%m/%Y %H:%i:%s') AS ToDateTime, IFNULL(TIMEDIFF(m.ToDateTime, m.FromDateTime), '') AS Duration,
-         m.DownReason, m.UpReason
+  SELECT 'Sr.no.' AS `Sr.no.`, DATE_FORMAT(m.FromDateTime, '%d/%m/%Y') AS Date, IFNULL(l.LaneName, m.LaneID) AS LaneID, m.Description,
+         DATE_FORMAT(m.FromDateTime, '%d/%m/%Y %H:%i:%s') AS `Start Time`, IFNULL(DATE_FORMAT(m.ToDateTime, '%d/%m/%Y %H:%i:%s'), '') AS `End Time`,
+         IFNULL(TIMEDIFF(m.ToDateTime, m.FromDateTime), '') AS Duration, CONCAT_WS(' / ', NULLIF(m.DownReason, ''), NULLIF(m.UpReason, '')) AS Remarks
   FROM lanemaintenance m LEFT JOIN mlaneconfiguration l ON l.TollLaneID = m.LaneID AND l.PlazaID = m.PlazaID
   WHERE fn_rx_plaza(PlazaID, m.PlazaID) = 1 AND fn_rx_inlist(LANEID, m.LaneID) = 1
     AND DATE(m.FromDateTime) BETWEEN DATE(FROMDATE) AND DATE(Todate)
@@ -551,19 +603,22 @@ CREATE PROCEDURE USP_Reporting_EquipInventory_Report(IN ProjectID VARCHAR(500), 
 BEGIN
   SELECT s.MTTHID AS ItemID, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS Item, s.OPQTY AS OpeningQuantity, s.ReceivedQTY AS Received,
          s.IssueQTY AS Issued, s.CurrentBalance AS Balance
-  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.TypeID = s.MTTHID AND x.MTTTID = s.HTYPEID
   WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
 END //
 
--- Received spares and whether each was issued.
+-- Spare stock of the plaza per item: opening, received, issued and balance, serial numbers and those still in stock.
 DROP PROCEDURE IF EXISTS USP_Reporting_SpareStatus_Report //
 CREATE PROCEDURE USP_Reporting_SpareStatus_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500))
 BEGIN
-  SELECT r.MTTHID AS ItemID, IFNULL(x.Description, CONCAT('Item ', r.MTTHID)) AS Item, r.SerialNo,
-         IF(r.IsIssue = 1, 'Issued', 'In stock') AS Status, IFNULL(r.FaultNumber, '') AS FaultNumber,
-         DATE_FORMAT(r.AddedDate, '%d/%m/%Y') AS ReceivedDate
-  FROM plazamaterialrecieveddtl r LEFT JOIN mtollxperttabletype x ON x.MTTTID = r.MTTHID
-  WHERE fn_rx_plaza(PLAZAID, r.PlazaID) = 1 ORDER BY r.MTTHID, r.SerialNo;
+  SELECT 'Sr.no.' AS `Sr.no.`, DATE_FORMAT(s.AddedDate, '%d/%m/%Y') AS Date, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS ItemName,
+         IFNULL(s.SubEquipID, '') AS SubEquipItem, '' AS Itemmodel,
+         IFNULL((SELECT GROUP_CONCAT(r.SerialNo ORDER BY r.SerialNo) FROM plazamaterialrecieveddtl r WHERE r.PlazaID = s.PlazaID AND r.MTTHID = s.MTTHID), '') AS ItemserialNo,
+         s.OPQTY AS OpeningQty, s.ReceivedQTY AS ItemRecievdQty, s.IssueQTY AS ItemIsuuedQty, s.CurrentBalance AS ItemBalance,
+         (SELECT COUNT(*) FROM plazamaterialrecieveddtl r WHERE r.PlazaID = s.PlazaID AND r.MTTHID = s.MTTHID AND r.IsIssue = 0) AS Received,
+         IFNULL(CONCAT_WS(' ', u.FirstName, u.LastName), '') AS IssuedBy
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.TypeID = s.MTTHID AND x.MTTTID = s.HTYPEID LEFT JOIN muserinfo u ON u.UserInfoID = s.AddedBy
+  WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
 END //
 
 -- Item stock movements dated in the period.
@@ -572,7 +627,7 @@ CREATE PROCEDURE USP_Reporting_ItemMovement_Report(IN projectId VARCHAR(500), IN
 BEGIN
   SELECT DATE_FORMAT(s.AddedDate, '%d/%m/%Y') AS MovementDate, IFNULL(x.Description, CONCAT('Item ', s.MTTHID)) AS Item,
          s.OPQTY AS Opening, s.ReceivedQTY AS Received, s.IssueQTY AS Issued, s.CurrentBalance AS Closing
-  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.MTTTID = s.MTTHID
+  FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.TypeID = s.MTTHID AND x.MTTTID = s.HTYPEID
   WHERE fn_rx_plaza(PlazaID, s.PlazaID) = 1 AND DATE(s.AddedDate) BETWEEN DATE(FromDate) AND DATE(ToDate)
   ORDER BY s.AddedDate, s.MTTHID;
   -- Table1: the plazas reported; Table2: when and for which period (the sheet heading).
@@ -594,35 +649,37 @@ BEGIN
   GROUP BY d.LaneID, l.LaneName, d.Description ORDER BY d.LaneID, Equipment;
 END //
 
--- Lane faults in the period, one row each, with their state.
+-- Faults of the period with their report, rectification and spares (Table), their count (Table1) and the filter texts (Table2).
 DROP PROCEDURE IF EXISTS USP_Reporting_FaultSummary_Report //
-CREATE PROCEDURE USP_Reporting_FaultSummary_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_FaultSummary_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN LaneID VARCHAR(2000),
+  IN typeBreakdown VARCHAR(500), IN spareconsumptiontxt VARCHAR(500), IN equipmentnametxt VARCHAR(500), IN lanedirectiontxt VARCHAR(500), IN faultstatus VARCHAR(500),
+  IN DeployerText VARCHAR(500), IN FaultNumber VARCHAR(100))
 BEGIN
-  SELECT IFNULL(d.FaultNumber, '') AS FaultNumber, IFNULL(l.LaneName, d.LaneID) AS Lane, d.Description AS Equipment,
-         DATE_FORMAT(d.DownTime, '%d/%m/%Y %H:%i:%s') AS DownTime, IFNULL(DATE_FORMAT(d.UpTime, '%d/%m/%Y %H:%i:%s'), '') AS UpTime,
-         d.DownReason, IF(d.UpTime IS NULL, 'Open', 'Closed') AS Status
+  SELECT IFNULL(d.FaultNumber, '') AS FaultNo, IFNULL(l.LaneName, d.LaneID) AS Location, IFNULL(CONCAT_WS(' ', a.FirstName, a.LastName), '') AS FaultIntiatedby,
+         IF(d.IsAuto = 1, 'Auto', 'Manual') AS FaultType, d.Description AS EquipmentName, IFNULL(d.HardwareName, '') AS SubEquipItem,
+         IFNULL(d.DownReason, '') AS FaultDescription, DATE_FORMAT(d.DownTime, '%d/%m/%Y') AS DownDate, DATE_FORMAT(d.DownTime, '%H:%i:%s') AS DownTime,
+         IFNULL(NULLIF(d.RectifiedReason, ''), IFNULL(d.UpReason, '')) AS ActionTakenDescription, IFNULL(DATE_FORMAT(d.UpTime, '%d/%m/%Y'), '') AS UPDateTime,
+         IFNULL(DATE_FORMAT(d.UpTime, '%H:%i:%s'), '') AS UpTime, IF(d.IsMaintenance = 1, TIMESTAMPDIFF(MINUTE, d.DownTime, IFNULL(d.UpTime, NOW())), 0) AS LaneCloserMin,
+         d.SpareConsumption AS SpareConsumed, IF(d.SpareConsumption > 0, 'Spare', '') AS Scope,
+         IFNULL((SELECT GROUP_CONCAT(r.SerialNo) FROM plazamaterialrecieveddtl r WHERE r.FaultNumber = d.FaultNumber AND r.PlazaID = d.PlazaID AND r.IsIssue = 1), '') AS ItemsName,
+         '' AS Make, '' AS Model, IF(d.UpTime IS NULL, 'Pending', 'Repaired') AS closed, IFNULL(CONCAT_WS(' ', m.FirstName, m.LastName), '') AS AttendedBy,
+         TIMESTAMPDIFF(MINUTE, d.DownTime, IFNULL(d.UpTime, NOW())) AS TotalDownTime, '' AS ApplicableLDSLA
   FROM lanehardwaredowntime d LEFT JOIN mlaneconfiguration l ON l.TollLaneID = d.LaneID AND l.PlazaID = d.PlazaID
-  WHERE fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+    LEFT JOIN muserinfo a ON a.UserInfoID = d.AddedBy LEFT JOIN muserinfo m ON m.UserInfoID = d.ModifyBy
+  WHERE fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND fn_rx_inlist(LaneID, d.LaneID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+    AND (IFNULL(FaultNumber, '') IN ('', '0') OR d.FaultNumber = FaultNumber)
   ORDER BY d.DownTime;
-END //
-
--- FASTag traffic and revenue reconciliation per day: at the lane against sent to the bank.
-DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation //
-CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
-BEGIN
-  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate, COUNT(*) AS LaneTraffic, SUM(t.TotalPaidAmount) AS LaneRevenue,
-         SUM(IF(IFNULL(t.FastagTransactionNumber, '') <> '', 1, 0)) AS BankTraffic,
-         SUM(IF(IFNULL(t.FastagTransactionNumber, '') <> '', t.TotalPaidAmount, 0)) AS BankRevenue,
-         SUM(IF(IFNULL(t.FastagTransactionNumber, '') = '', t.TotalPaidAmount, 0)) AS Difference
-  FROM lanetransactions t
-  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
-  GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
+  SELECT COUNT(*) AS Faults FROM lanehardwaredowntime d WHERE fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
+  SELECT IF(IFNULL(LaneID, '') IN ('', '0'), 'All', LaneID) AS LaneIDpar, IFNULL(typeBreakdown, 'All') AS typeBreakdown,
+         IFNULL(equipmentnametxt, 'All') AS equipmentnametxt, IFNULL(lanedirectiontxt, 'All') AS lanedirectiontxt,
+         IFNULL(spareconsumptiontxt, 'All') AS spareconsumptiontxt, IF(IFNULL(FaultNumber, '') IN ('', '0'), 'All', FaultNumber) AS FaultNumber,
+         IFNULL(DeployerText, 'All') AS DeployerText, IFNULL(faultstatus, 'All') AS faultstatus;
 END //
 
 DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation_Grid //
-CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation_Grid(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation_Grid(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
 BEGIN
-  CALL USP_Reporting_ETC_TrafficRevenueReconciliation(ProjectID, PLAZAID, FROMDATE, TODATE);
+  CALL USP_Reporting_ETC_TrafficRevenueReconciliation(ProjectID, PLAZAID, FROMDATE, TODATE, IsTxntsDate);
 END //
 
 -- Vehicles charged twice within 24 hours at the plaza (double fee), with both passages.
@@ -735,6 +792,173 @@ BEGIN
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
   WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY sc.SubClassID, sc.SubClassName ORDER BY sc.SubClassID;
+END //
+
+-- ---------------------------------------------------------------------------------------------
+-- Reports of CancelPayment/GenerateExcelReport that this part's screens post (ANPR accuracy,
+-- AVC lane-wise accuracy, lane-wise AVC accuracy detail, ETC reconciliation drill-down).
+-- ---------------------------------------------------------------------------------------------
+
+-- ANPR accuracy: each transaction's collector, SOLRIVIO, camera and auditor vehicle numbers and
+-- classes (Table), and the three accuracies in per cent (Table1).
+DROP PROCEDURE IF EXISTS USP_Reporting_ANPRAccuracy_Report //
+CREATE PROCEDURE USP_Reporting_ANPRAccuracy_Report(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN Shift VARCHAR(2000), IN LaneID VARCHAR(2000), IN UserID VARCHAR(2000), IN vehicleClass VARCHAR(2000), IN LaneDirection VARCHAR(500))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_anpr;
+  CREATE TEMPORARY TABLE tmp_rx_anpr AS
+  SELECT t.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(t.TDateTime, '%d/%m/%Y %H:%i:%s') AS DateTime,
+         IFNULL(l.LaneName, CONCAT('Lane ', t.LaneID)) AS LaneNo, IFNULL(s.ShiftName, '') AS Shift, t.TCUserID,
+         IFNULL(pm.Description, '') AS PaymentMeans, IFNULL(t.VehicleNumber, '') AS TCVehicleNumber,
+         IFNULL(t.SolrivioVehNo, '') AS SOLRIVIOVehicleNumber, IFNULL(t.ANPRNumber, '') AS ANPRVehicleNumber,
+         IFNULL(t.AuditVehicleNo, '') AS AuditVehicleNo, IFNULL(ac.SubClassName, '') AS AVCClass,
+         IFNULL(tc.SubClassName, '') AS TcClass, IFNULL(au.SubClassName, '') AS AuditorClass, IFNULL(t.TagClassID, '') AS TagClass
+  FROM lanetransactions t
+    LEFT JOIN mlaneconfiguration l ON l.TollLaneID = t.LaneID AND l.PlazaID = t.PlazaID
+    LEFT JOIN shift s ON s.ID = t.ShiftID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = t.PaymentMeansID
+    LEFT JOIN msubclass tc ON tc.SubClassID = t.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = t.AVCSubClassID
+    LEFT JOIN msubclass au ON au.SubClassID = t.AuditSubClassID
+  WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
+    AND IFNULL(t.ANPRNumber, '') <> '' AND fn_rx_inlist(Shift, t.ShiftID) = 1 AND fn_rx_inlist(LaneID, t.LaneID) = 1
+    AND fn_rx_inlist(UserID, t.TCUserID) = 1 AND fn_rx_inlist(vehicleClass, t.TCSubClassID) = 1
+    AND (IFNULL(LaneDirection, '0') IN ('', '0') OR t.LaneDirectionID = LaneDirection)
+  ORDER BY t.TDateTime;
+  SELECT * FROM tmp_rx_anpr;
+  SELECT IFNULL(ROUND(100 * SUM(TCVehicleNumber = ANPRVehicleNumber) / COUNT(*), 2), 0) AS TCVSANPRAccuracy,
+         IFNULL(ROUND(100 * SUM(AuditVehicleNo = ANPRVehicleNumber) / NULLIF(SUM(AuditVehicleNo <> ''), 0), 2), 0) AS AuditAccuracy,
+         IFNULL(ROUND(100 * SUM(SOLRIVIOVehicleNumber = ANPRVehicleNumber) / NULLIF(SUM(SOLRIVIOVehicleNumber <> ''), 0), 2), 0) AS SOLRIVIOVsANPRAccuracy
+  FROM tmp_rx_anpr;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_anpr;
+END //
+
+-- AVC accuracy per lane and day: share of classified passages whose AVC class is the manual
+-- (audited, else collector) class. CancelPaymentController pivots it to one column per lane.
+DROP PROCEDURE IF EXISTS USP_Reporting_AVC_LanewiseAccuracy_NH2 //
+CREATE PROCEDURE USP_Reporting_AVC_LanewiseAccuracy_NH2(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN SHIFT VARCHAR(2000), IN LaneDirection VARCHAR(500))
+BEGIN
+  SELECT IFNULL(l.LaneName, CONCAT('Lane ', t.LaneID)) AS LaneName, DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS OperationDay,
+         ROUND(100 * SUM(t.AVCSubClassID = IFNULL(t.AuditSubClassID, t.TCSubClassID)) / COUNT(*), 2) AS Accuracy
+  FROM lanetransactions t LEFT JOIN mlaneconfiguration l ON l.TollLaneID = t.LaneID AND l.PlazaID = t.PlazaID
+  WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
+    AND fn_rx_inlist(SHIFT, t.ShiftID) = 1 AND (IFNULL(LaneDirection, '0') IN ('', '0') OR t.LaneDirectionID = LaneDirection)
+  GROUP BY DATE(t.TDateTime), t.LaneID, l.LaneName ORDER BY DATE(t.TDateTime), t.LaneID;
+END //
+
+-- Lane-wise AVC accuracy detail: the class names (Table), passages per lane, manual class and AVC
+-- class (Table1, "NoClass" where a class is missing), per lane (Table2), per class (Table3) and
+-- the lane statistics (Table4).
+DROP PROCEDURE IF EXISTS USP_Reporting_LaneWise_AVCAccuracyDetail //
+CREATE PROCEDURE USP_Reporting_LaneWise_AVCAccuracyDetail(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN IsRealTime VARCHAR(10), IN LaneID VARCHAR(2000), IN Shift VARCHAR(2000), IN LaneDirection VARCHAR(500))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_lwavc;
+  CREATE TEMPORARY TABLE tmp_rx_lwavc AS
+  SELECT t.LaneID, IFNULL(mc.SubClassName, 'NoClass') AS ClassName, IFNULL(ac.SubClassName, 'NoClass') AS AVCClassName
+  FROM lanetransactions t
+    LEFT JOIN msubclass mc ON mc.SubClassID = IFNULL(t.AuditSubClassID, t.TCSubClassID) AND mc.Active = 1
+    LEFT JOIN msubclass ac ON ac.SubClassID = t.AVCSubClassID AND ac.Active = 1
+  WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1
+    AND IF(IsRealTime = '1', t.TDateTime BETWEEN Fromdate AND ToDate, DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate))
+    AND fn_rx_inlist(LaneID, t.LaneID) = 1 AND fn_rx_inlist(Shift, t.ShiftID) = 1
+    AND (IFNULL(LaneDirection, '0') IN ('', '0') OR t.LaneDirectionID = LaneDirection);
+  SELECT SubClassName AS ClassName FROM msubclass WHERE Active = 1 ORDER BY SubClassID;
+  SELECT w.LaneID, w.ClassName, w.AVCClassName, COUNT(*) AS TCCount FROM tmp_rx_lwavc w GROUP BY w.LaneID, w.ClassName, w.AVCClassName ORDER BY w.LaneID;
+  SELECT CONCAT('Lane ', w.LaneID) AS Lane, COUNT(*) AS Transactions FROM tmp_rx_lwavc w GROUP BY w.LaneID ORDER BY w.LaneID;
+  SELECT w.ClassName, COUNT(*) AS Transactions, SUM(w.ClassName = w.AVCClassName) AS Matched FROM tmp_rx_lwavc w GROUP BY w.ClassName ORDER BY w.ClassName;
+  SELECT CONCAT('Lane ', w.LaneID) AS Lane, COUNT(*) AS Transactions, SUM(w.ClassName = w.AVCClassName) AS Matched,
+         SUM(w.ClassName <> w.AVCClassName) AS Mismatched, SUM(w.ClassName = 'NoClass' OR w.AVCClassName = 'NoClass') AS NoClass,
+         ROUND(100 * SUM(w.ClassName = w.AVCClassName) / COUNT(*), 2) AS Accuracy
+  FROM tmp_rx_lwavc w GROUP BY w.LaneID ORDER BY w.LaneID;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_lwavc;
+END //
+
+-- FASTag passages at the lane with the bank's answer (fasttagtransactionupload, by lane transaction
+-- number) and its reason code: the base of the ETC reconciliation summary and its drill-down.
+DROP PROCEDURE IF EXISTS rx_etc_reconciliation_rows //
+CREATE PROCEDURE rx_etc_reconciliation_rows(IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etc;
+  CREATE TEMPORARY TABLE tmp_rx_etc AS
+  SELECT t.LaneTransactionNumber, t.LaneID, t.TDateTime, t.VehicleNumber, t.TotalPaidAmount, t.ExemptionID,
+         t.TCSubClassID, IFNULL(t.AuditSubClassID, t.AVCSubClassID) AS AVCClassID, IFNULL(ac.SubClassName, '') AS AVCClass,
+         u.FTUID, u.Txnid, u.Txnts, u.TagID, u.MapperClass, IFNULL(u.TollFare, 0) AS TollFare, IFNULL(u.AcceptedAmount, 0) AS AcceptedAmount,
+         UPPER(IFNULL(u.Result, '')) AS Result, IFNULL(u.IsReprocessed, 0) AS IsReprocessed,
+         IFNULL((SELECT MAX(r.ReasonCode) FROM fastagtxnreasondetail r WHERE r.Txnid = u.Txnid), '') AS ReasonCode,
+         IFNULL((SELECT d.Amount FROM mplazafaredetail d WHERE d.PlazaID = t.PlazaID AND d.SubClassID = IFNULL(t.AuditSubClassID, t.AVCSubClassID)
+           AND d.PaymentMeansID = 2 ORDER BY d.FareID DESC LIMIT 1), t.TotalPaidAmount) AS ExpectedAmount
+  FROM lanetransactions t
+    LEFT JOIN fasttagtransactionupload u ON u.LaneTransactionNumber = t.LaneTransactionNumber
+    LEFT JOIN msubclass ac ON ac.SubClassID = IFNULL(t.AuditSubClassID, t.AVCSubClassID)
+  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1
+    AND DATE(IF(IsTxntsDate = '1', IFNULL(u.Txnts, t.TDateTime), t.TDateTime)) BETWEEN DATE(FROMDATE) AND DATE(TODATE);
+END //
+
+-- Drill-down of one figure of the summary (OperationType 1-11, the page's ShowTxnData codes).
+DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation_Details //
+CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation_Details(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500),
+  IN TODATE VARCHAR(500), IN OperationType VARCHAR(10), IN IsTxntsDate VARCHAR(10))
+BEGIN
+  CALL rx_etc_reconciliation_rows(PLAZAID, FROMDATE, TODATE, IsTxntsDate);
+  SELECT IFNULL(e.Txnid, CAST(e.LaneTransactionNumber AS CHAR)) AS FastagTransactionNumber,
+         DATE_FORMAT(IFNULL(e.Txnts, e.TDateTime), '%d/%m/%Y %H:%i:%s') AS FastagDateTime, IFNULL(e.TagID, '') AS TagID,
+         e.LaneID, e.ReasonCode, IFNULL(e.VehicleNumber, '') AS VehicleNo, IFNULL(e.MapperClass, '') AS TagClass, e.AVCClass, e.AcceptedAmount
+  FROM tmp_rx_etc e
+  WHERE CASE CAST(OperationType AS INT)
+          WHEN 1 THEN 1 WHEN 2 THEN e.FTUID IS NOT NULL WHEN 3 THEN e.Result = 'ACCEPTED' WHEN 4 THEN e.Result = 'REJECTED'
+          WHEN 5 THEN e.TCSubClassID < e.AVCClassID WHEN 6 THEN e.TCSubClassID > e.AVCClassID
+          WHEN 7 THEN e.Result = 'EXEMPTED' WHEN 8 THEN e.ExemptionID > 0 WHEN 9 THEN e.ReasonCode = 'BLKLISTTAG'
+          WHEN 10 THEN e.ReasonCode = 'DECLINED' WHEN 11 THEN e.ReasonCode IN ('MALTAG', 'DUPLICATE') ELSE 0 END
+  ORDER BY e.TDateTime;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etc;
+END //
+
+-- ETC reconciliation summary (one row; the page's grid and export read its columns): FASTag
+-- traffic at the lane (A) and at the bank's mapper (B), the bank's answers, revenue by the
+-- AVC/reviewer class (the plaza's FASTag fare of that class) against the mapper's, under- and
+-- over-classification, and traffic, revenue and violations per class. Monthly pass settlements,
+-- charge-backs and DA (D1, D2, E, F) have no source in this program and stay 0.
+DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation //
+CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500),
+  IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
+BEGIN
+  CALL rx_etc_reconciliation_rows(PLAZAID, FROMDATE, TODATE, IsTxntsDate);
+  SELECT x.*, x.Accepted_A + x.Inprocess_B + x.Rejected_C AS RComputedMClass, x.ExpectedAVCAmt AS TRAR,
+         x.UnderclassAVC_G AS ShortSUnderClass, x.OverclassAVC_H AS OverSClass,
+         x.ExpectedAVCAmt - x.UnderclassAVC_G + x.OverclassAVC_H AS RComputedbyMClass
+  FROM (SELECT COUNT(*) AS FTAR_A, SUM(FTUID IS NOT NULL) AS FTM_B, SUM(IsReprocessed = 1) AS Reprocessed,
+         SUM(FTUID IS NULL) AS NotUploaded, SUM(Result = 'ACCEPTED') AS Accepted,
+         SUM(FTUID IS NOT NULL AND Result NOT IN ('ACCEPTED', 'REJECTED')) AS Inprocess, SUM(Result = 'REJECTED') AS Rejected,
+         SUM(TCSubClassID < AVCClassID) AS Underclass, SUM(TCSubClassID > AVCClassID) AS Overclass,
+         SUM(Result = 'EXEMPTED') AS GExemption, SUM(ExemptionID > 0) AS LExemption, SUM(ReasonCode = 'BLKLISTTAG') AS Blacklist_Tag,
+         SUM(ReasonCode = 'DECLINED') AS Declined, SUM(ReasonCode IN ('MALTAG', 'DUPLICATE')) AS Dupli_TagMfunction,
+         IFNULL(SUM(IF(FTUID IS NOT NULL, TollFare, 0)), 0) AS TFRM,
+         IFNULL(SUM(IF(Result = 'ACCEPTED', AcceptedAmount, 0)), 0) AS Accepted_A,
+         IFNULL(SUM(IF(FTUID IS NOT NULL AND Result NOT IN ('ACCEPTED', 'REJECTED'), TollFare, 0)), 0) AS Inprocess_B,
+         IFNULL(SUM(IF(Result = 'REJECTED', TollFare, 0)), 0) AS Rejected_C, 0 AS MPSP_D1, 0 AS MPS_D2, 0 AS ChargeBack_E, 0 AS DA_F,
+         IFNULL(SUM(IF(TCSubClassID < AVCClassID, ExpectedAmount - TotalPaidAmount, 0)), 0) AS UnderclassAVC_G,
+         IFNULL(SUM(IF(TCSubClassID > AVCClassID, TotalPaidAmount - ExpectedAmount, 0)), 0) AS OverclassAVC_H,
+         IFNULL(SUM(ExpectedAmount), 0) AS ExpectedAVCAmt,
+         SUM(TCSubClassID < AVCClassID) AS VCSSUnderClass, SUM(TCSubClassID > AVCClassID) AS VCOSOverClass,
+         (SELECT IFNULL(MAX(SubClassName), 'LCV') FROM msubclass WHERE SubClassName LIKE '%lcv%') AS LCVClassName,
+         SUM(TCSubClassID <> AVCClassID AND (AVCClass LIKE '%multi%' OR AVCClass LIKE '%mav%')) AS MAV3to6Axle,
+         SUM(TCSubClassID <> AVCClassID AND AVCClass LIKE '%truck%') AS Truck2Axle,
+         SUM(TCSubClassID <> AVCClassID AND AVCClass LIKE '%lcv%') AS LCV,
+         SUM(TCSubClassID <> AVCClassID AND (AVCClass LIKE '%osv%' OR AVCClass LIKE '%oversize%')) AS OSV,
+         SUM(TCSubClassID <> AVCClassID AND AVCClass LIKE '%bus%') AS Bus2Axle,
+         SUM(AVCClass LIKE '%multi%' OR AVCClass LIKE '%mav%') AS MAV3to6Axle1, SUM(AVCClass LIKE '%car%') AS CAR1,
+         SUM(AVCClass LIKE '%truck%') AS Truck2Axle1, SUM(AVCClass LIKE '%lcv%') AS LCV1,
+         SUM(AVCClass LIKE '%osv%' OR AVCClass LIKE '%oversize%') AS OSV1, SUM(AVCClass LIKE '%bus%') AS Bus2Axle1,
+         IFNULL(SUM(IF(AVCClass LIKE '%multi%' OR AVCClass LIKE '%mav%', TotalPaidAmount, 0)), 0) AS MAV3to6Axle2,
+         IFNULL(SUM(IF(AVCClass LIKE '%car%', TotalPaidAmount, 0)), 0) AS CAR2,
+         IFNULL(SUM(IF(AVCClass LIKE '%truck%', TotalPaidAmount, 0)), 0) AS Truck2Axle2,
+         IFNULL(SUM(IF(AVCClass LIKE '%lcv%', TotalPaidAmount, 0)), 0) AS LCV2,
+         IFNULL(SUM(IF(AVCClass LIKE '%osv%' OR AVCClass LIKE '%oversize%', TotalPaidAmount, 0)), 0) AS OSV2,
+         IFNULL(SUM(IF(AVCClass LIKE '%bus%', TotalPaidAmount, 0)), 0) AS Bus2Axle2
+        FROM tmp_rx_etc) x;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etc;
 END //
 
 DELIMITER ;

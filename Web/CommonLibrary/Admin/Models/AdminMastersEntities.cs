@@ -329,6 +329,16 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int ICTypeID { get; set; }
         public virtual string ShortDesc { get; set; }
         public virtual int IsNetwork { get; set; }
+        // The form's type choice ("HTYPEID-MTTHID": value and type of type 18), item category and
+        // lane config link, re-order level and critical flag; its edit reads them back (GetRecord).
+        public virtual int MTTHID { get; set; }
+        public virtual int HTYPEID { get; set; }
+        public virtual int MTTICID { get; set; }
+        public virtual int SubEquipID { get; set; }
+        public virtual int LaneConfigID { get; set; }
+        public virtual int LaneConfigDtlID { get; set; }
+        public virtual int IsROL { get; set; }
+        public virtual int IsCritical { get; set; }
     }
 
     public class PlazaAccessoriesMap : ClassMap<PlazaAccessories>
@@ -344,6 +354,14 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.ICTypeID);
             Map(x => x.ShortDesc);
             Map(x => x.IsNetwork);
+            Map(x => x.MTTHID);
+            Map(x => x.HTYPEID);
+            Map(x => x.MTTICID);
+            Map(x => x.SubEquipID);
+            Map(x => x.LaneConfigID);
+            Map(x => x.LaneConfigDtlID);
+            Map(x => x.IsROL);
+            Map(x => x.IsCritical);
             this.MapBase();
         }
     }
@@ -440,6 +458,18 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual decimal CurrentBalance { get; set; }
         public virtual int MTTTBAID { get; set; }
         public virtual decimal OpeningBalance { get; set; }
+
+        // An account is the bank's (ID, the form's bank choice) account of a type at a plaza; the
+        // screen finds it by these four values.
+        public override bool Equals(object obj)
+        {
+            return obj is TAMSBank o && o.ID == ID && o.BATypeID == BATypeID && o.ProjectID == ProjectID && o.PlazaID == PlazaID;
+        }
+
+        public override int GetHashCode()
+        {
+            return System.HashCode.Combine(ID, BATypeID, ProjectID, PlazaID);
+        }
     }
 
     public class TAMSBankMap : ClassMap<TAMSBank>
@@ -447,12 +477,9 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public TAMSBankMap()
         {
             Table("mtamsbank");
-            Id(x => x.ID).Column("ID").GeneratedBy.Identity();
-            Map(x => x.ProjectID);
-            Map(x => x.PlazaID);
+            CompositeId().KeyProperty(x => x.ID, "ID").KeyProperty(x => x.BATypeID).KeyProperty(x => x.ProjectID).KeyProperty(x => x.PlazaID);
             Map(x => x.CPlazaID);
             Map(x => x.AccountLimit);
-            Map(x => x.BATypeID);
             Map(x => x.BC);
             Map(x => x.BankAccountNo);
             Map(x => x.CurrentBalance);
@@ -464,7 +491,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
     public partial class FastagBank : BaseClass
     {
-        public virtual int AcquirerID { get; set; }
+        public virtual string AcquirerID { get; set; }
         public virtual string AgencyCode { get; set; }
         public virtual string BankAPIPublicKeyPath { get; set; }
         public virtual string BankName { get; set; }
@@ -483,7 +510,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string HeaderFileElement { get; set; }
         public virtual string LaneImageProcessFilePath { get; set; }
         public virtual string LaneImageUnprocessFilepath { get; set; }
-        public virtual int OrgID { get; set; }
+        public virtual string OrgID { get; set; }
         public virtual string PortNo { get; set; }
         public virtual string PrivateKeypath { get; set; }
         public virtual string PrivateKeypwd { get; set; }
@@ -819,6 +846,12 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public virtual string VendorCode { get; set; }
         public virtual string VendorName { get; set; }
+        // The vendor form's other fields; its edit reads them back (GetRecord).
+        public virtual string Description { get; set; }
+        public virtual string ContactNo { get; set; }
+        public virtual string ContactPerson { get; set; }
+        public virtual string GSTNo { get; set; }
+        public virtual string Address { get; set; }
     }
 
     public class VendorMap : ClassMap<Vendor>
@@ -832,6 +865,11 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.CPlazaID);
             Map(x => x.VendorCode);
             Map(x => x.VendorName);
+            Map(x => x.Description);
+            Map(x => x.ContactNo);
+            Map(x => x.ContactPerson);
+            Map(x => x.GSTNo);
+            Map(x => x.Address);
             this.MapBase();
         }
     }
