@@ -26,6 +26,12 @@ ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorInfoID INT;
 ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorID VARCHAR(50);
 ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditDateTime DATETIME NULL;
 ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS PenaltyAmount DECIMAL(12,2);
+-- The SWB and WIM audit saves find the weighing by its H transaction number and mark it audited.
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS HTransactionNumber BIGINT NULL;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS IsAudited INT NOT NULL DEFAULT 0;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS Isswbaudited INT NOT NULL DEFAULT 0;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditAmt DECIMAL(12,2) NULL;
+ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS AuditorRefAmt DECIMAL(12,2) NULL;
 
 CREATE TABLE IF NOT EXISTS plazablacklistedvehiclelist (
   PBVLID INT NOT NULL, ProjectID INT NOT NULL, PlazaID INT NOT NULL, ClassID INT, BlackListTypeID INT, VehicleDescription VARCHAR(200),
@@ -129,6 +135,8 @@ CREATE OR REPLACE VIEW mplaza AS SELECT z.PlazaID, z.Description AS PlazaName, z
 -- interface, lane settings 48 and 124, and the validation module's general parameters, which
 -- the pages read by position (30 of them).
 UPDATE mplazas SET ServerIPAddress = IFNULL(ServerIPAddress, '127.0.0.1'), ShortName = IFNULL(ShortName, 'PL01') WHERE PlazaID = 1;
+-- The lane server's image FTP share is the image store stand-in's FTP port (start.sh: 2122).
+UPDATE mplazas SET ServerIPAddress = '127.0.0.1:2122' WHERE PlazaID = 1 AND ServerIPAddress = '127.0.0.1';
 INSERT IGNORE INTO mfastagbank (FastagBankID, BankName) VALUES (1, 'Demo Bank');
 INSERT IGNORE INTO msie (MSIID, Description, Active) VALUES (1, 'Local SI', 1);
 INSERT IGNORE INTO mlaneconfigurationdtl (LaneConfigDtlID, LaneConfigID, TollLaneID, PlazaID, Description, DefaultValue1, DefaultValue2, Active) VALUES

@@ -6,6 +6,14 @@ using Xunit;
 
 namespace TMS.Tests
 {
+    internal static class DrawingSwitch
+    {
+        // The program's runtimeconfig carries System.Drawing.EnableUnixSupport (FaultValidation.props);
+        // the test host runs with its own, so the switch is set here as well.
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void On() => AppContext.SetSwitch("System.Drawing.EnableUnixSupport", true);
+    }
+
     /// <summary>
     /// Fault monitoring and validation screens, through their controllers as the program joins
     /// them: each screen opens with GET (which also sets the page the rights are checked on) and
@@ -213,17 +221,6 @@ namespace TMS.Tests
         public async Task AuditAndReviewLists_ShowTheAuditedTransaction(string screen, string action, string swb, string payment, string filter, string value)
         {
             HttpClient c = await Open(6, screen);
-            if (screen == "/Validation/SIReview")
-            {
-                // As the page's BindComboData fills its plaza list: source plazas of owner 'Q'.
-                AppFactory.Sql("UPDATE mplazas SET IsSource = 1 WHERE PlazaID = 1");
-                try
-                {
-                    Assert.Contains("Demo Toll Plaza", await AppFactory.Post(c, "/GetComboItems", "idCoumnName", "PlazaID", "valueColumnName", "Description", "tableName", "mplazas",
-                        "filterOptions", "Active=1 AND isApproved=1 AND IsSource=1 AND PlazaOwner=\"Q\"", "isDistinct", "false"));
-                }
-                finally { AppFactory.Sql("UPDATE mplazas SET IsSource = 0 WHERE PlazaID = 1"); }
-            }
             long lt = AuditedTransaction(930000000000);
             string list = await AppFactory.Post(c, screen + action, "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.PlazaID", "1",
                 "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", payment, "jsonData.PMethodID", "0",
@@ -233,6 +230,92 @@ namespace TMS.Tests
             Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", list);
             Assert.Contains("\"ShiftsType\":\"Shift A\"", list);
             Assert.Contains("\"AuditClass\":\"LCV\"", list);
+        }
+
+        // SI review as its page runs it: the plaza list holds source plazas of owner 'Q' (one is
+        // added here: a seeded one would also enter the closed-toll source list, which HomeTests
+        // expects empty), the list of that plaza's audited transactions, the chosen transaction's
+        // detail (GetvalidateReviewData's key) and SI audit's detail of the same transaction.
+        [Fact]
+        public async Task SIReview_SourcePlazaListDetail()
+        {
+            int plaza = 900 + (int)(Unique() % 90);
+            AppFactory.Sql("INSERT INTO mplazas (PlazaID, ProjectID, Description, PlazaCode, IsSource, PlazaOwner, Active, IsApproved, ShortName) VALUES (@p0, 1, @p1, 'SQ', 1, 'Q', 1, 1, 'PLQ')", plaza, "Source " + plaza);
+            long lt = AuditedTransaction(950000000000);
+            AppFactory.Sql("UPDATE lanetransactions SET PlazaID = @p0 WHERE LaneTransactionNumber = @p1", plaza, lt);
+            try
+            {
+                HttpClient c = await Open(6, "/Validation/SIReview");
+                Assert.Contains("[" + plaza + ",\"Source " + plaza + "\"]", await AppFactory.Post(c, "/GetComboItems", "idCoumnName", "PlazaID", "valueColumnName", "Description", "tableName", "mplazas",
+                    "filterOptions", "Active=1 AND isApproved=1 AND IsSource=1 AND PlazaOwner=\"Q\"", "isDistinct", "false"));
+                Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", await AppFactory.Post(c, "/Validation/SIReview/GetReviewGridList", "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59",
+                    "jsonData.PlazaID", plaza.ToString(), "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "'0'",
+                    "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0", "jsonData.IsHandHelded", "7", "isRealTime", "true", "DateType", "TransactionDate", "isSwb", "0"));
+                string key = "{'HTransactionNumber':'" + lt + ", 'PlazaID':'" + plaza + "}";
+                Assert.Contains("\"AuditClass\":\"LCV\"", await AppFactory.Post(c, "/Validation/SIReview/GetReviewSITrxnData", "jsondata", key));
+                HttpClient audit = await Open(6, "/Validation/SIAudit");
+                Assert.Contains("\"HTransactionNumber\":" + lt, await AppFactory.Post(audit, "/Validation/SIAudit/GetTrxnDtlByNo", "jsondata", key));
+            }
+            finally
+            {
+                RemoveTransaction(lt);
+                AppFactory.Sql("DELETE FROM mplazas WHERE PlazaID = @p0", plaza);
+            }
+        }
+
+        // Revert all (the SI review and review pages' button) reverts the login plaza's audited
+        // transactions of the audit date range and logs each revert.
+        [Fact]
+        public async Task RevertAll_RevertsTheAuditedTransactionsOfTheAuditDates()
+        {
+            HttpClient c = await Open(6, "/Validation/SIReview");
+            long lt = AuditedTransaction(960000000000);
+            string answer = await AppFactory.Post(c, "/Validation/ReviewTransaction/RevertAll", "newTransList", "[{\"LaneTransactionNO\":\"" + lt + "\"}]",
+                "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.LaneID", "1", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0",
+                "jsonData.AVCSubClassID", "0", "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0", "jsonData.TCUserID", "0", "isRealTime", "true", "DateType", "AuditDate", "PlazaID", "1");
+            object audited = AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt);
+            object logged = AppFactory.Sql("SELECT COUNT(*) FROM laneauditrevert WHERE LaneTransactionNumber = @p0", lt);
+            RemoveTransaction(lt);
+            Assert.Contains("Revert Transaction Successfully", answer);
+            Assert.Equal(0, audited);
+            Assert.Equal(1L, logged);
+        }
+
+        // The audit pages' transaction detail: WIM audit and validate read the transaction under
+        // vw by lane transaction number, SWB audit by H transaction number with the class list.
+        [Theory]
+        [InlineData("/Validation/WimAudit", "/GetVaidationTransactionByID", "{{'LaneTransactionNumber':'{0}, 'PlazaID':'1}}")]
+        [InlineData("/Validation/ValidateTransaction", "/GetVaidationTransactionByID", "{{'LaneTransactionNumber':'{0}, 'SubClassID':'1, 'HTransactionNumber':'{0}}}")]
+        [InlineData("/Validation/SwbAudit", "/GetTrxnDtl", "{{'HTransactionNumber':'{0}, 'LaneTransactionNumber':'{0}}}")]
+        public async Task AuditDetail_ReadsTheTransaction(string screen, string action, string key)
+        {
+            HttpClient c = await Open(6, screen);
+            long lt = AuditedTransaction(970000000000);
+            AppFactory.Sql("UPDATE lanetransactions SET IsAuditCancel = 0 WHERE LaneTransactionNumber = @p0", lt);
+            string detail = await AppFactory.Post(c, screen + action, "jsondata", string.Format(key, lt));
+            RemoveTransaction(lt);
+            Assert.Contains("\"LaneTransactionNumber\":" + lt, detail);
+            Assert.Contains(screen == "/Validation/SwbAudit" ? "\"ShortName\":\"LCV\"" : "\"AuditSubClassID\":2", detail);
+        }
+
+        // The SWB and WIM audit saves mark the weighing audited with the auditor's class.
+        [Theory]
+        [InlineData("/Validation/SwbAudit", "/SaveSwbAuditData", 0)]
+        [InlineData("/Validation/WimAudit", "/SaveValidateTransaction", 1)]
+        public async Task SwbAndWimAuditSave_MarkTheWeighing(string screen, string action, int swbAudited)
+        {
+            HttpClient c = await Open(6, screen);
+            long lt = AuditedTransaction(980000000000);
+            AppFactory.Sql("UPDATE laneswbtransaction SET HTransactionNumber = @p0 WHERE LaneTransactionNumber = @p0", lt);
+            string answer = await AppFactory.Post(c, screen + action, "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.HTransactionNumber", lt.ToString(), "jsondata.PlazaID", "1",
+                "jsondata.ProjectID", "1", "jsondata.LaneID", "1", "jsondata.SubClassID", "1", "jsondata.AuditSubClassID", "3", "jsondata.SWBSubClass", "3", "jsondata.PaymentMeansID", "1",
+                "jsondata.Amount", "65", "jsondata.FareID", "1", "isAudit", "1", "swbAmt", "10", "swbRefundAmt", "0", "FastagpenaltyPaidAmt", "0", "FareAmount", "65", "isFastagPenalty", "0");
+            object subClass = AppFactory.Sql("SELECT AuditorSubClassID FROM laneswbtransaction WHERE LaneTransactionNumber = @p0", lt);
+            object swb = AppFactory.Sql("SELECT Isswbaudited FROM laneswbtransaction WHERE LaneTransactionNumber = @p0", lt);
+            RemoveTransaction(lt);
+            Assert.Contains("Audit Successfully", answer);
+            Assert.Equal(3, subClass);
+            Assert.Equal(swbAudited, swb);
         }
 
         // The SWB audit lists weighings not yet audited whose lane transaction is audited.
@@ -274,6 +357,50 @@ namespace TMS.Tests
             object store = AppFactory.Sql("SELECT DefaultValue FROM mgeneralparameters WHERE GeneralParameterID = 40");
             object project = AppFactory.Sql("SELECT p.ShortName FROM mprojects p INNER JOIN mplazas z ON z.ProjectID = p.ProjectID WHERE z.PlazaID = 1");
             Assert.Equal("\"http://" + store + "/" + project + "/PL01/Snap/2024-06-15/Lane02/Shift(1)/Image/102015062412000001.jpg\"", image);
+        }
+
+        // The image actions list the transaction's video-folder images on the plaza's FTP store
+        // (mplazas ServerIPAddress) and answer them as base64, or the no-image picture when none.
+        [Theory]
+        [InlineData("/Validation/SIAudit", "/GetImageAndVideo", null)]
+        [InlineData("/Validation/ValidateTransaction", "/GetImageAndVideo", "/GetListByFilters")]
+        [InlineData("/Validation/WimAudit", "/GetImageAndVideo", "/GetListByFilters")]
+        [InlineData("/Validation/ReviewTransaction", "/GetReviewImageAndVideo", "/GetReviewListByFilters")]
+        [InlineData("/Validation/SIReview", "/GetReviewImageAndVideo", null)]
+        public async Task ImageAndVideo_FtpImagesOrTheNoImagePicture(string screen, string action, string list)
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tms-ftp-" + Unique());
+            string video = System.IO.Path.Combine(folder, "DTP", "PL01", "Snap", "2024-06-15", "Lane02", "Shift(1)", "Video");
+            System.IO.Directory.CreateDirectory(video);
+            byte[] picture = System.IO.File.ReadAllBytes("wwwroot/Img/no-image.png");
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(video, "102015062412000001_1.png"), picture);
+            string before = RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp;
+            object server = AppFactory.Sql("SELECT ServerIPAddress FROM mplazas WHERE PlazaID = 1");
+            using (var store = new RalleLor.TMS.Stubs.ImageStoreServer(folder))
+            {
+                // Most screens keep the plaza's paths from their transaction list, which the page loads first.
+                AppFactory.Sql("UPDATE mplazas SET ServerIPAddress = @p0 WHERE PlazaID = 1", "127.0.0.1:" + store.FtpPort);
+                try
+                {
+                    HttpClient c = await Open(6, screen);
+                    RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp = "1";
+                    if (list != null)
+                    {
+                        await AppFactory.Post(c, screen + list, "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.PlazaID", "1", "jsonData.LaneID", "0",
+                            "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "0", "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0",
+                            "jsonData.IsHandHelded", "7", "isRealTime", "true", "DateType", "TransactionDate", "isSwb", "0", "orderBy", "OrderAsc", "isPendingTxn", "0", "jsonData.AuditMode", "0");
+                    }
+                    string none = await AppFactory.Post(c, screen + action, "LTNumber", "102015062412000009", "LaneName", "2", "shiftName", "1", "imgDate", "2024-06-15", "PlazaId", "1");
+                    Assert.StartsWith("\"iVBORw0KGgo", none);
+                    string found = await AppFactory.Post(c, screen + action, "LTNumber", "102015062412000001", "LaneName", "2", "shiftName", "1", "imgDate", "2024-06-15", "PlazaId", "1");
+                    Assert.EndsWith("\"" + Convert.ToBase64String(picture) + "\"]", found);
+                }
+                finally
+                {
+                    RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp = before;
+                    AppFactory.Sql("UPDATE mplazas SET ServerIPAddress = @p0 WHERE PlazaID = 1", server);
+                }
+            }
         }
 
         [Fact]

@@ -22,6 +22,28 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         // The same columns by their names, for a select over a derived table of them.
         internal const string Names = "ProjectID, PlazaID, HTransactionNumber, LaneTransactionNumber, ImgLaneTransactionNumber, AVCTransactionNumber, OperationShiftNumber, LaneID, LaneName, ShiftID, TDateTime, TransactionDateTime, ClassID, SubClassID, SubClassName, AVCSubClassID, AVCSubClassName, AuditSubClassID, AuditSubClassName, PaymentMeansID, PaymentMeans, VehicleNumber, AuditVehicleNo, Amount, AuditAmount, TCUserID, AuditorID, AuditMode, AuditorRemarks, IsAudited, FastagTransactionNumber, CardID, WIMWeight";
 
+        // One transaction's detail as SIAuditController.ShowDataforSIAudit reads it (SI audit and
+        // SI review), under a derived table vw so that the callers' WHERE names its columns.
+        internal const string SIAuditDetail = "SELECT * FROM (SELECT LT.ProjectID, LT.PlazaID, LT.HTransactionNumber, LT.LaneTransactionNumber,"
+            + " IFNULL(LT.AVCTransactionNumber,0) AS AVCTransactionNumber, IFNULL(LT.VehicleNumber,'') AS VehicleNumber, IFNULL(ln.LaneName,'') AS LaneName, LT.TDateTime,"
+            + " LT.LaneID, LT.ShiftID, IFNULL(LT.TCUserID,'') AS TCUserID, IFNULL(sc.SubClassName,'') AS ClassName, IFNULL(sc.SubClassName,'') AS SubClassName,"
+            + " IFNULL(LT.CardID,'') AS CardID, LT.Amount, LT.FAmount, LT.FareID, IFNULL(LT.ExemptionID,0) AS ExemptionID, LT.IsAudited, LT.OperationShiftNumber,"
+            + " LT.TCSubClassID AS SubClassID, LT.TCClassID AS TcClassID, IFNULL(ac.SubClassName,'') AS AVCClassName, IFNULL(LT.AVCClassID,0) AS AVCClassID,"
+            + " IFNULL(pm.Description,'') AS PaymentMeans, LT.PaymentMeansID, IFNULL(LT.FastagTransactionNumber,'') AS FastagTransactionNumber,"
+            + " IFNULL(LT.AuditSubClassID,0) AS AuditSubClassID, IFNULL(LT.AVCSubClassID,0) AS AVCSubClassID, IFNULL(LT.AuditAmount,0) AS AuditAmount,"
+            + " IFNULL(LT.AuditorRemarks,'') AS AuditorRemarks, IFNULL(au.SubClassName,'') AS AuditClass, IFNULL(LT.IsAuditCancel,0) AS IsAuditCancel,"
+            + " IFNULL(LT.WIMWeight,0) AS WIMWeight, IFNULL(LT.ATTRIBUTE_1,'') AS ATTRIBUTE_1, IFNULL(LT.LaneDirectionID,0) AS LaneDirectionID,"
+            + " IFNULL(LT.SolrivioVehNo,'') AS SolrivioVehNo, IFNULL(LT.AnprVehNo,'') AS AnprVehNo, IFNULL(LT.AuditVehicleNo,'') AS AuditVehicleNo" + From + ") vw";
+
+        // The other plaza's transaction of a trip as SIAuditController.GetOtherPlazaTrxnDtl reads it;
+        // the caller appends the trip value of the last column named.
+        internal const string OtherPlaza = "SELECT CAST(LT.ATTRIBUTE_1 AS CHAR) AS Tp_id, z.Description AS PlazaName, CAST(LT.LaneID AS CHAR) AS lane_id,"
+            + " DATE_FORMAT(LT.TDateTime,'%Y-%m-%d %H:%i:%s') AS Txn_dt, CAST(LT.LaneTransactionNumber AS CHAR) AS Txn_no, pm.Description AS mop_type,"
+            + " LT.VehicleNumber AS veh_reg_no, LT.FtagId AS tag_id, sc.SubClassName AS veh_tc_class, ac.SubClassName AS veh_avc_class, CAST(LT.ShiftID AS CHAR) AS shift_id,"
+            + " LT.TCUserID AS user_id, CAST(LT.Amount AS CHAR) AS amt_paid FROM lanetransactions LT LEFT JOIN mplazas z ON z.PlazaID = LT.PlazaID"
+            + " LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = LT.PaymentMeansID LEFT JOIN msubclass sc ON sc.SubClassID = LT.TCSubClassID"
+            + " LEFT JOIN msubclass ac ON ac.SubClassID = LT.AVCSubClassID WHERE LT.";
+
         internal const string From =
             " FROM lanetransactions LT LEFT JOIN mlanemst ln ON ln.LaneMstID = LT.LaneID LEFT JOIN msubclass sc ON sc.SubClassID = LT.TCSubClassID"
             + " LEFT JOIN msubclass ac ON ac.SubClassID = LT.AVCSubClassID LEFT JOIN msubclass au ON au.SubClassID = LT.AuditSubClassID"
@@ -81,7 +103,8 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public static readonly string ListShowLaneTransactionsSolrivioAnpr = ListShowLaneTransactions;
         public static readonly string FilterCondition = " Where IFNULL(IsAudited,0) = 0 and cast(TDateTime as date) = CURDATE() and PlazaID=";
         public static readonly string ConditionTransaction = " and IFNULL(IsAudited,0) = 0 and PlazaID=";
-        public static readonly string ListValidationTransaction = "SELECT " + LtColumns.List + LtColumns.From;
+        // The caller appends an unqualified WHERE (LaneTransactionNumber, PlazaID, HTransactionNumber, IsAuditCancel).
+        public static readonly string ListValidationTransaction = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.IsAuditCancel" + LtColumns.From + ") vw ";
         public static readonly string FastagValidationDetails =
             "SELECT c.CardID, IFNULL(c.CardType,'') AS CardType, IFNULL(c.VehicleNumber,'') AS VehicleNumber, IFNULL(c.CustomerName,'') AS CustomerName, c.ValidTill FROM poscards c";
         public static readonly string ShowDivertclass = "SELECT ClassID, SubClassID AS ID, ShortDescription AS ShortName FROM mclassessub WHERE SubClassID = {0}";
@@ -134,12 +157,15 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             "UPDATE lanetransactions SET IsAudited = 0, AuditClassID = NULL, AuditSubClassID = NULL, AuditAmount = NULL, AuditVehicleNo = NULL, AuditorID = NULL, AuditorInfoID = NULL, AuditDateTime = NULL, AuditorRemarks = NULL, AuditMode = NULL";
         public static readonly string RevertLiveLaneTransaction = "DELETE FROM lanetransactionaudit";
         public static readonly string CheckLaneTransactionAudit = "SELECT HTransactionNumber, LaneTransactionNumber, AuditClassID, AuditSubClassID, AuditAmount FROM lanetransactionaudit WHERE HTransactionNumber = {0} AND LaneTransactionNumber = {1}";
-        // {0} project, {1} plaza, {2} lane transaction, {3} detail, {4} user, {5} time, {6} plaza.
+        // {0} project, {1} plaza, {2} lane transaction, {3} detail, {4} user, {5} time (the callers quote it), {6} plaza.
         public static readonly string InsertLiveValidateTransaction =
-            "INSERT INTO laneauditrevert (ProjectID, PlazaID, LaneTransactionNumber, Detail, RevertedBy, RevertDate, CPlazaID) VALUES ({0}, {1}, {2}, '{3}', {4}, '{5}', {6})";
+            "INSERT INTO laneauditrevert (ProjectID, PlazaID, LaneTransactionNumber, Detail, RevertedBy, RevertDate, CPlazaID) VALUES ({0}, {1}, {2}, '{3}', {4}, {5}, {6})";
+        // Revert all: the caller appends "And ..." conditions (vw.IsSI: the SI audit state); it reads
+        // HTransactionNumber [0], LaneTransactionNumber [1] and LaneID [7] of each row.
         public static readonly string RevertAllSummary =
-            "SELECT IFNULL(ln.LaneName, LT.LaneID), COUNT(*), MIN(LT.TDateTime) FROM lanetransactions LT LEFT JOIN mlanemst ln ON ln.LaneMstID = LT.LaneID ";
-        public static readonly string SelectRevertAllTransactions = "SELECT LT.LaneTransactionNumber, LT.HTransactionNumber FROM lanetransactions LT ";
+            "SELECT IFNULL(ln.LaneName, LT.LaneID), COUNT(*), MIN(LT.TDateTime) FROM lanetransactions LT LEFT JOIN mlanemst ln ON ln.LaneMstID = LT.LaneID WHERE 1=1 ";
+        public static readonly string SelectRevertAllTransactions = "SELECT LT.HTransactionNumber, LT.LaneTransactionNumber, LT.ProjectID, LT.PlazaID, LT.ShiftID, LT.TCUserID, LT.TDateTime, LT.LaneID FROM lanetransactions LT"
+            + " LEFT JOIN lanetransactionsprocesstime vw ON vw.LaneTransactionNumber = LT.LaneTransactionNumber WHERE 1=1 ";
         public static readonly string RevertDefaultLaneTransactionByLaneNumber = RevertDefaultLaneTransaction;
         public static readonly string GeneralParameters = "SELECT GeneralParameterID AS ID, DefaultValue, Active, Visible FROM mgeneralparameters WHERE ModuleID = 6";
     }
@@ -148,9 +174,9 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     {
         public static readonly string SelectAllLaneTransactionsSITransaction = "SELECT " + LtColumns.ViewList + LtColumns.View;
         public static readonly string vw_SelectAllLaneTransactionsSITransaction = SelectAllLaneTransactionsSITransaction;
-        public static readonly string SelectTransactionDetailBasedOnTransactionNumber = "SELECT " + LtColumns.List + ", IFNULL(LT.ATTRIBUTE_1,'') AS ATTRIBUTE_1" + LtColumns.From;
+        public static readonly string SelectTransactionDetailBasedOnTransactionNumber = LtColumns.SIAuditDetail;
         // The caller appends the trip number and the closing quote.
-        public static readonly string SelectOtherPlazaInOutData = "SELECT PlazaID, LaneTransactionNumber, TDateTime FROM lanetransactions WHERE ATTRIBUTE_1 = '";
+        public static readonly string SelectOtherPlazaInOutData = LtColumns.OtherPlaza + "ATTRIBUTE_1 = '";
         public static readonly string SelectOtherPlazaInOutDataVFCPL = SelectOtherPlazaInOutData;
         // {0} sub-class, {1} fare, {2} payment, {3} project, {4} plaza, {5} entry plaza: a WHERE
         // clause for the fare table.
@@ -201,12 +227,13 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             + " IFNULL(lt.ShiftsType,'') AS ShiftsType, IFNULL(lt.ClassName,'') AS TcClassName, IFNULL(lt.AVCClassName,'') AS AVCClassName, IFNULL(lt.PaymentMeans,'') AS PaymentMeans,"
             + " IFNULL(lt.TCUserID,'') AS TCUserID, lst.SWBUserID, lt.TCClassID AS TcClassID, IFNULL(lt.AVCClassID,0) AS AVCClassID, IFNULL(lt.TotalPaidAmount,lt.Amount) AS TotalPaidAmount,"
             + " lt.OperationShiftNumber, lt.PaymentMeansID"
-            + " FROM (SELECT s.*, s.ID AS SWBHTransactionNumber, s.TDateTime AS DateTime, IF(s.AuditDateTime IS NULL, 0, 1) AS IsAudited, s.SWBClassID AS SWBSubClass,"
+            + " FROM (SELECT s.LaneTransactionNumber, s.SWBLeneID, s.ID AS SWBHTransactionNumber, s.TDateTime AS DateTime, IF(s.AuditDateTime IS NULL, 0, 1) AS IsAudited, s.SWBClassID AS SWBSubClass,"
             + " IFNULL(u.UserID,'') AS SWBUserID, t.ShiftID, t.VehicleNumber AS PlateNumber FROM laneswbtransaction s LEFT JOIN muserinfo u ON u.UserInfoID = s.SWBUserInfoID"
             + " LEFT JOIN lanetransactions t ON t.LaneTransactionNumber = s.LaneTransactionNumber) lst"
             + " INNER JOIN Vi_1_LaneTransactions lt ON lt.LaneTransactionNumber = lst.LaneTransactionNumber LEFT JOIN mlanemst sl ON sl.LaneMstID = lst.SWBLeneID";
         public static readonly string plazaLaneTrxData = "SELECT " + LtColumns.ViewList + LtColumns.View;
-        public static readonly string getbankName = "SELECT BankName FROM mfastagbank";
+        // Despite its name, SWB audit reads it into ClassDetails as the transaction's class list.
+        public static readonly string getbankName = ClassSQL.SelectClassData;
         public static readonly string selClass = "SELECT SubClassID AS ID, ClassID, ShortDescription AS ShortName, MaxWeight FROM mclassessub WHERE SubClassID = {0}";
         // {0} time, {1} token, {2} class, {3} sub-class, {4} user name, {5} user, {6} weight.
         public static readonly string updLaneTransactionQuery =
@@ -225,7 +252,8 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public static readonly string GetLaneTransactionWimAuditDetail = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.TCSubClassID, LT.IsAuditCancel, LT.IsFakeViolation, LT.IsOverloaded, LT.IsFastag, LT.IsManualFastag, LT.IsHandHeld AS IsHandheld, LT.LaneDirectionID, LT.ExemptionID, LT.CTxnNo, LT.ATTRIBUTE_1, LT.ATTRIBUTE_13, LT.IsTCCancel, LT.IsSimulation AS Simulation, LT.SolrivioVehNo, LT.AnprVehNo, LT.TagStatus, LT.PMethodID" + LtColumns.From + ") vw ";
         public static readonly string WhereConditionWIM = " and IFNULL(WIMWeight,0) > 0";
         public static readonly string WhereConditionWIM2 = " and IFNULL(vw.WIMWeight,0) > 0";
-        public static readonly string GetLaneTransactionWimAuditDetailByID = "SELECT " + LtColumns.List + LtColumns.From;
+        // The caller appends a WHERE on vw (LaneTransactionNumber, PlazaID, IsAuditCancel).
+        public static readonly string GetLaneTransactionWimAuditDetailByID = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.IsAuditCancel" + LtColumns.From + ") vw ";
         public static readonly string GetPosDetails = MasterQuery.FastagValidationDetails;
         public static readonly string GetLaneTransactionWimAuditAxleWtDetail = MasterQuery.Show_AxleWt.Replace("{0}", " ");
         public static readonly string GetLaneTransactionList = "SELECT LaneTransactionNumber FROM lanetransactions WHERE PlazaID = {0}";
@@ -259,7 +287,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
 
         public static class SIReviewSQL
         {
-            public static string GetQueryForSI() { return "SELECT " + LtColumns.List + LtColumns.From; }
+            public static string GetQueryForSI() { return LtColumns.SIAuditDetail; }
         }
 
         public static class QueryForSIAudit
@@ -269,12 +297,12 @@ namespace RalleLor.TMS.CommonLibrary.Validation
 
         public static class QueryForOutletTrxnDetails
         {
-            public static string GetQuery() { return "SELECT PlazaID, LaneTransactionNumber, TDateTime FROM lanetransactions WHERE ATTRIBUTE_1 = "; }
+            public static string GetQuery() { return LtColumns.OtherPlaza + "ATTRIBUTE_1 = "; }
         }
 
         public static class QueryForInDetailRefCode
         {
-            public static string QueryForInDetails() { return "SELECT PlazaID, LaneTransactionNumber, TDateTime FROM lanetransactions WHERE ATTRIBUTE_2 = "; }
+            public static string QueryForInDetails() { return LtColumns.OtherPlaza + "ATTRIBUTE_2 = "; }
         }
 
         public static class UpdateQuery
