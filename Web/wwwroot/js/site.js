@@ -2944,4 +2944,36 @@ if (typeof window.PageName === "undefined") {
             gridApp("uigridCustomize", "CustomizeCtrl");
         }
     });
+
+    // The generate transaction page's form helpers: enable, disable and blank its inputs by id.
+    function eachControl(ids, fn) {
+        $.each($.isArray(ids) ? ids : [ids], function (i, id) { fn($("#" + id)); });
+    }
+    define("DisableDropdown", function DisableDropdown(ids) { eachControl(ids, function (c) { c.prop("disabled", true); }); });
+    define("EnableDropdown", function EnableDropdown(ids) { eachControl(ids, function (c) { c.prop("disabled", false); }); });
+    define("DisableTextbox", function DisableTextbox(ids) { eachControl(ids, function (c) { c.prop("disabled", true); }); });
+    define("EnableTextbox", function EnableTextbox(ids) { eachControl(ids, function (c) { c.prop("disabled", false); }); });
+    define("ResetTextbox", function ResetTextbox(ids) { eachControl(ids, function (c) { c.val(""); }); });
+    define("SetBlankTime", function SetBlankTime(ids) { eachControl(ids, function (c) { c.val(""); }); });
+
+    // A date as yyyy-MM-dd, the form the page's SQL filters compare with.
+    define("SqlFormattedDate", function SqlFormattedDate(date) {
+        var d = new Date(date);
+        if (isNaN(d.getTime())) {
+            return "";
+        }
+        return d.getFullYear() + "-" + ("0" + (d.getMonth() + 1)).slice(-2) + "-" + ("0" + d.getDate()).slice(-2);
+    });
+
+    // Fills the shift select (POST /GetComboMultiItems): value "ShiftID-start-end" (the page splits
+    // it on "-"), text the shift type with its times.
+    define("BindShiftDetail", function BindShiftDetail(controlId, columnList, tableName, filterOption) {
+        var rows = post("/GetComboMultiItems", { columnList: columnList, tableName: tableName, filterOptions: filterOption || "1=1" });
+        var select = $("#" + controlId).empty().append($("<option></option>").val(0).text("-Select-"));
+        $.each($.isArray(rows) ? rows : [], function (i, row) {
+            if ($.isArray(row) && row.length > 3) {
+                select.append($("<option></option>").val(row[0] + "-" + row[1] + "-" + row[2]).text(row[3] + " " + row[1] + " - " + row[2]));
+            }
+        });
+    });
 })(window, window.jQuery);
