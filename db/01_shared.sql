@@ -266,6 +266,10 @@ ALTER TABLE laneswbtransactions ADD COLUMN IF NOT EXISTS TXnMode VARCHAR(100) NU
 ALTER TABLE laneswbtransactions ADD COLUMN IF NOT EXISTS TransactionSyncTime DATETIME NULL;
 ALTER TABLE laneswbtransactions ADD COLUMN IF NOT EXISTS WIMAmount DECIMAL(18,3) NOT NULL DEFAULT 0;
 ALTER TABLE laneswbtransactions ADD COLUMN IF NOT EXISTS WIMClass INT NOT NULL DEFAULT 0;
+-- Sub-classes as the generate transaction page lists them (approved ones, in their order).
+CREATE TABLE IF NOT EXISTS mclassessub (SubClassID INT NOT NULL PRIMARY KEY);
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS SubClassOrder INT NOT NULL DEFAULT 0;
 -- ---- FaultValidation ----
 CREATE TABLE IF NOT EXISTS lanehardwaredowntime (ID BIGINT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS LaneHDwnID BIGINT NULL;

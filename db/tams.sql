@@ -266,6 +266,11 @@ CREATE OR REPLACE VIEW muserroleplaza AS
   SELECT DISTINCT ui.ProjectID, ui.PlazaID, ui.UserRoleID, ur.Active, ur.IsApproved
   FROM muserinfo ui INNER JOIN muserrole ur ON ur.UserRoleID = ui.UserRoleID;
 
+-- The plaza's payment means under the name the generate transaction page lists them by.
+CREATE OR REPLACE VIEW mplazapaymentmeans AS
+  SELECT PaymentMeansID, Description, ShortName, ProjectID, PlazaID, PaymentMethod, ProjectTypeID, IsFareReq, Active, IsApproved
+  FROM mpaymentmeans;
+
 -- A date-time moved forward ('+') or back ('-') by a time.
 DROP FUNCTION IF EXISTS DecimalAddSub;
 DELIMITER //

@@ -530,5 +530,32 @@ namespace TMS.Tests
             await Open(client, "/TAMS/ReCashupDeclaration");
             Assert.Contains(message, await AppFactory.Post(client, "/TAMS/ReCashupDeclaration/ValidateUserID", "userID", "admin", "userPass", password, "isVault", "1", "id", "1", "authorizeBy", "1"));
         }
+
+        // The list pages hide their first columns by position (1 to 3, or 1 to 8 for cash-up
+        // processes): the shown columns come after them, and a process shows its name.
+        [Theory]
+        [InlineData("/TAMS/TamsSource", "{\"ID\":1,\"Status\":\"Active\",\"IsApproved\":1,\"SourceDescp\":")]
+        [InlineData("/TAMS/TamsOperationType", "{\"ID\":1,\"Status\":\"Active\",\"IsApproved\":1,\"OperationTypeDescp\":")]
+        [InlineData("/TAMS/CashupProcess", "\"Description\":\"Manual cash-up\",\"ProcessName\":\"Manual cash-up\",\"ProcessPageName\":")]
+        public async Task MasterLists_ShownColumnsFollowTheHiddenOnes(string url, string expected)
+        {
+            HttpClient client = await SignInTams();
+            await Open(client, url);
+            Assert.Contains(expected, await AppFactory.Post(client, url + "/GetList"));
+        }
+
+        // The generate transaction page's own lists: fare payment means of the plaza and approved sub-classes.
+        [Fact]
+        public async Task GenerateTransaction_PageListsPaymentMeansAndSubClasses()
+        {
+            AppFactory.Sql("INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, PaymentMethod, ProjectTypeID, IsFareReq, Active, IsApproved) VALUES (9061, 'Cash R6', 1, 1, 1, 1, 1)");
+            AppFactory.Sql("INSERT IGNORE INTO mclassessub (SubClassID, ClassID, Description, Active) VALUES (9061, 1, 'Sub-class R6', 1)");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/GenerateTransaction");
+            Assert.Contains("[9061,\"Cash R6\"]", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "PaymentMeansID", "valueColumnName", "Description",
+                "tableName", "MPlazaPaymentMeans", "filterOptions", " IsFareReq=1 AND PaymentMethod=1 AND Active=1 and isApproved=1 and ProjectTypeID=1", "isDistinct", "true"));
+            Assert.Contains("[1,9061,\"Sub-class R6\"]", await AppFactory.Post(client, "/GetComboMultiItems", "columnList", "classId,SubClassID,description",
+                "tableName", "mclassessub", "filterOptions", "Active=1 and isApproved=1 Order By SubClassOrder"));
+        }
     }
 }

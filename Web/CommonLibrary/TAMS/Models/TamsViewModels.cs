@@ -7,41 +7,47 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
     // name and type of the column it receives; the S... members hold the text form the
     // controllers write for the page (IDs too long for script numbers, dates as dd/MM/yyyy).
 
+    // Property order is the list's column order: the page hides columns 1 to 3.
     public class ShowTamsSourceDetail
     {
         public virtual int ID { get; set; }
+        public virtual string Status { get; set; }
+        public virtual int IsApproved { get; set; }
         public virtual string SourceDescp { get; set; }
         public virtual string SourceShortDescp { get; set; }
-        public virtual string Status { get; set; }
         public virtual int Active { get; set; }
-        public virtual int IsApproved { get; set; }
     }
 
+    // Property order is the list's column order: the page hides columns 1 to 3.
     public class ShowTamsOperationDetail
     {
         public virtual int ID { get; set; }
+        public virtual string Status { get; set; }
+        public virtual int IsApproved { get; set; }
         public virtual string OperationTypeDescp { get; set; }
         public virtual string OperationTypeShortDescp { get; set; }
-        public virtual string Status { get; set; }
         public virtual int Active { get; set; }
-        public virtual int IsApproved { get; set; }
     }
 
+    // Property order is the list's column order: the page hides columns 1 to 8. The list's SQL
+    // names the description ProcessName and the controller then copies Description into it, so
+    // Description answers ProcessName until it is set.
     public class ShowCashupProcessDetail
     {
+        private string description;
         public virtual int ID { get; set; }
-        public virtual string ProcessName { get; set; }
-        public virtual string ProcessPageName { get; set; }
         public virtual int ProcessPage { get; set; }
-        public virtual string VerificationRequire { get; set; }
-        public virtual string BalanceUpdate { get; set; }
         public virtual int AuthoRoleID { get; set; }
         public virtual int IsVerificationReq { get; set; }
         public virtual int IsPlazaBalanceUpdate { get; set; }
         public virtual int IsApproved { get; set; }
-        public virtual int Active { get; set; }
         public virtual string AddedBy { get; set; }
-        public virtual string Description { get; set; }
+        public virtual string Description { get => description ?? ProcessName; set => description = value; }
+        public virtual string ProcessName { get; set; }
+        public virtual string ProcessPageName { get; set; }
+        public virtual string VerificationRequire { get; set; }
+        public virtual string BalanceUpdate { get; set; }
+        public virtual int Active { get; set; }
     }
 
     /// <summary>A configuration row with its plaza name (oc.* of moperationconfig and StationName).</summary>
