@@ -270,6 +270,10 @@ ALTER TABLE laneswbtransactions ADD COLUMN IF NOT EXISTS WIMClass INT NOT NULL D
 CREATE TABLE IF NOT EXISTS mclassessub (SubClassID INT NOT NULL PRIMARY KEY);
 ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
 ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS SubClassOrder INT NOT NULL DEFAULT 0;
+-- Shifts by the description the bank transaction page lists them under (ShiftsDescription).
+CREATE TABLE IF NOT EXISTS moperationshift (ID INT PRIMARY KEY);
+ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS `ShiftDescription` VARCHAR(500) NULL;
+ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsDescription VARCHAR(500) AS (ShiftDescription) VIRTUAL;
 -- ---- FaultValidation ----
 CREATE TABLE IF NOT EXISTS lanehardwaredowntime (ID BIGINT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS LaneHDwnID BIGINT NULL;

@@ -77,10 +77,10 @@ namespace TMS.Tests
         {
             await Open(client, "/TAMS/BankTransaction");
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'" + amount + "','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'" + amount + "','BankID':'1','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
                 "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'3','TotalAmount':'" + amount + "','BankID':'1','PlazaID':'0','VaultUserID':'" + vaultUser + "','VaultUserInfoID':'" + vaultUserInfoId + "'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'3','TotalAmount':'" + amount + "','BankID':'2','PlazaID':'0','VaultUserID':'" + vaultUser + "','VaultUserInfoID':'" + vaultUserInfoId + "'}",
                 "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
         }
 
@@ -202,14 +202,19 @@ namespace TMS.Tests
         {
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/BankTransaction");
+            Assert.Contains("[1,\"Morning\"]", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "ShiftID", "valueColumnName", "ShiftsDescription",
+                "tableName", "MOperationShift", "filterOptions", "Active = 1 AND isApproved = 1", "isDistinct", "false"));
             await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'300','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'300','BankID':'1','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
                 "tableDataTwo", Denominations(3, 300), "tableDataThree", "[]");
             decimal before = Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1 AND PlazaID = 1"));
+            // The bank the page lists for a withdrawal (mbank 1, BC 1) holds the account the withdrawal draws on.
+            decimal bank = Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM mtamsbank WHERE ID = 1 AND BC = 1 AND BankAccountNo = '1002003004'"));
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'400','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'400','BankID':'1','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
                 "tableDataTwo", Denominations(4, 400), "tableDataThree", "[]"));
             Assert.Equal(before + 400, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1 AND PlazaID = 1")));
+            Assert.Equal(bank - 400, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM mtamsbank WHERE ID = 1")));
             Assert.Contains("\"Source\":\"Bank withdrawal\"", await AppFactory.Post(client, "/TAMS/BankTransaction/GetList"));
 
             string transNo = AppFactory.Sql("SELECT BTransNo FROM tamscashprocessh WHERE TAMSSourceID = 2 AND TotalAmount = 400 AND IsCancel = 0 ORDER BY AddedDate DESC LIMIT 1").ToString();
@@ -225,7 +230,7 @@ namespace TMS.Tests
             await Open(client, "/TAMS/BankTransaction");
             string old = DateTime.Now.AddDays(-30).ToString("yyyy-MM-dd");
             string answer = await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + old + "','TAMSSourceID':'2','TotalAmount':'100','BankID':'2','PlazaID':'0'}",
+                "tableDataOne", "{'BTransDate':'" + old + "','TAMSSourceID':'2','TotalAmount':'100','BankID':'1','PlazaID':'0'}",
                 "tableDataTwo", Denominations(1, 100), "tableDataThree", "[]");
             Assert.Contains("Transaction allow between", answer);
             Assert.Equal(0L, AppFactory.Sql("SELECT COUNT(*) FROM tamscashprocessh WHERE CAST(BTransDate AS DATE) = @p0", old));

@@ -2976,4 +2976,23 @@ if (typeof window.PageName === "undefined") {
             }
         });
     });
+
+    // A plaza (not closed-tolling) project hides the TAMS pages' plaza select (#divSelectCloseTollPlazaDDL),
+    // whose value the pages still read as the plaza (CloseTollPlazaID): once the page has filled it,
+    // its only plaza is chosen.
+    $(function () {
+        if (window.location.pathname.indexOf("/TAMS/") !== 0) {
+            return;
+        }
+        setTimeout(function () {
+            var select = $("#divSelectCloseTollPlazaDDL");
+            if (!select.length || Number(window.currentProjectTypeID) === 2 || Number(select.val()) > 0) {
+                return;
+            }
+            var plazas = select.find("option").filter(function () { return Number(this.value) > 0; });
+            if (plazas.length === 1) {
+                select.val(plazas.val());
+            }
+        }, 0);
+    });
 })(window, window.jQuery);
