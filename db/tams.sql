@@ -297,8 +297,8 @@ INSERT IGNORE INTO mdenomination (ID, ProjectID, PlazaID, ShortName, Denominatio
   (1, 1, 1, '500', '500', 500, 1, 'Note', 0, 1, 1), (2, 1, 1, '100', '100', 100, 1, 'Note', 1, 1, 2),
   (3, 1, 1, '50', '50', 50, 1, 'Note', 0, 1, 3), (4, 1, 1, '10', '10', 10, 1, 'Note', 0, 1, 4),
   (5, 1, 1, '5', '5', 5, 2, 'Coin', 0, 1, 5), (6, 1, 1, '1', '1', 1, 2, 'Coin', 0, 1, 6);
-INSERT IGNORE INTO mtamsbank (ID, ProjectID, PlazaID, BankAccountNo, BC, BATypeID) VALUES
-  (1, 1, 1, '1002003004', 1, 1), (2, 1, 1, '0', 2, 0);
+INSERT IGNORE INTO mtamsbank (ID, ProjectID, PlazaID, BankAccountNo, BC, BATypeID, CurrentBalance) VALUES
+  (1, 1, 1, '1002003004', 1, 1, 1000000), (2, 1, 1, '0', 2, 0, 0);
 INSERT IGNORE INTO mtamssource (TAMSSourceID, SourceDescp, SourceShortDescp) VALUES
   (1, 'Cash on plaza', 'COP'), (2, 'Bank withdrawal', 'BW'), (3, 'Vault assign', 'VA'), (4, 'Bank deposit', 'BD');
 INSERT IGNORE INTO mtamsoperationtype (TAMSOperationTypeID, OperationTypeDescp, OperationTypeShortDescp) VALUES

@@ -2995,4 +2995,14 @@ if (typeof window.PageName === "undefined") {
             }
         }, 0);
     });
+
+    // jQuery UI's effect ("shake"), which the bank transaction and generate transaction pages call
+    // on a field whose value was refused; the layout loads no jQuery UI.
+    if (!$.fn.effect) {
+        $.fn.effect = function () {
+            return this.each(function () {
+                $(this).stop(true, true).animate({ marginLeft: -6 }, 60).animate({ marginLeft: 6 }, 60).animate({ marginLeft: 0 }, 60);
+            });
+        };
+    }
 })(window, window.jQuery);
