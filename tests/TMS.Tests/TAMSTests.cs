@@ -373,7 +373,8 @@ namespace TMS.Tests
             LaneShift(6160101, "admin", 1, 3, "2031-02-01", 0, ", ShiftEndDateTime", ", '2031-02-01 23:00:00'");
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/ManualCashup");
-            Assert.Contains("\"Date\":\"01/02/2031\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetList"));
+            // Columns 1-3, 7 and 8 are hidden by position: date, user and name come 4th to 6th.
+            Assert.Contains("\"TCUserID\":\"admin\",\"Date\":\"01/02/2031\",\"UserId\":\"admin\",\"UserName\":", await AppFactory.Post(client, "/TAMS/ManualCashup/GetList"));
             Assert.Contains("\"LaneName\":\"Lane 66\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetLaneDetail", "recordID", "1_1_admin_3_2031-02-01"));
 
             // The declaration of the shift's float.

@@ -2772,7 +2772,7 @@ if (typeof window.PageName === "undefined") {
     // #divPlazaDenomination; the entered total goes to #lblDinominationTotal.
     define("ShowDenomination", function ShowDenomination(container) {
         var rows = rowsOf(post("/TAMS/BankTransaction/GetDenominationDetail", { checkLActive: 1 }));
-        var inputs = "<table><tr><td>Denomination</td><td>Count</td><td>Amount</td></tr>", plaza = "<table><tr>";
+        var inputs = "<table id='tblWidthdrawlDenomination'><tr><td>Denomination</td><td>Count</td><td>Amount</td></tr>", plaza = "<table><tr>";
         $.each(rows, function (i, d) {
             var name = d.ShortName + "_" + d.ID + "_" + d.CurrencyTypeID + "_" + d.CurrencyType;
             inputs += "<tr><td>" + d.ShortName + "</td><td><input type='text' class='txtDenomination' name='" + name + "' id='txt_" + d.ID + "_" + d.CurrencyValue
@@ -3003,6 +3003,22 @@ if (typeof window.PageName === "undefined") {
             return this.each(function () {
                 $(this).stop(true, true).animate({ marginLeft: -6 }, 60).animate({ marginLeft: 6 }, 60).animate({ marginLeft: 0 }, 60);
             });
+        };
+    }
+
+    // Manual cash-up: the list's edit button opens the row's cash-up (the page passes "cashup" to
+    // BindGridview) instead of a master form. Its online payments are shown, its float number goes
+    // to #lblShiftTokenNo, and the denomination panel's class holds the record the page's Save
+    // sends: lbl_plaza_user_shift_date_project_userinfo_shifttype, to which the page adds the float.
+    if (window.location.pathname.replace(/\/+$/, "").toLowerCase() === "/tams/manualcashup") {
+        window.DisplayEditData = function (row) {
+            var date = row.SDate ? String(row.SDate).substring(0, 10) : "";
+            $("#divUserSummaryDetail").empty();
+            if (typeof window.ViewOnlinePaymentDetail === "function") {
+                window.ViewOnlinePaymentDetail([row.ProjectID, row.PlazaID, row.TCUserID, row.ShiftID, date].join("_"));
+            }
+            $("#lblShiftTokenNo").text(row.SshiftFloatNo || row.ShiftFloatNo || 0);
+            $("#divWidthdrawlDenomination").attr("class", ["lbl", row.PlazaID, row.TCUserID, row.ShiftID, date, row.ProjectID, row.UserInfoID, row.ShiftType].join("_"));
         };
     }
 })(window, window.jQuery);

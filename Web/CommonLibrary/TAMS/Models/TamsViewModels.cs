@@ -298,18 +298,20 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
     }
 
     /// <summary>A user's lane shift waiting for cash-up.</summary>
+    // Property order is the list's column order: the page hides columns 1-3, 7, 8 and 11-14,
+    // showing date, user, name, shift and float.
     public class ShowManualCashupUsers
     {
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
-        public virtual string Date { get; set; }
         public virtual string TCUserID { get; set; }
+        public virtual string Date { get; set; }
         public virtual string UserId { get; set; }
         public virtual string UserName { get; set; }
         public virtual int ShiftID { get; set; }
+        public virtual int UserInfoID { get; set; }
         public virtual string ShiftType { get; set; }
         public virtual string SshiftFloatNo { get; set; }
-        public virtual int UserInfoID { get; set; }
         public virtual long ShiftFloatNo { get; set; }
         public virtual DateTime? SDate { get; set; }
     }
