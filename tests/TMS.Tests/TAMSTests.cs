@@ -542,12 +542,22 @@ namespace TMS.Tests
         [Theory]
         [InlineData("/TAMS/TamsSource", "{\"ID\":1,\"Status\":\"Active\",\"IsApproved\":1,\"SourceDescp\":")]
         [InlineData("/TAMS/TamsOperationType", "{\"ID\":1,\"Status\":\"Active\",\"IsApproved\":1,\"OperationTypeDescp\":")]
-        [InlineData("/TAMS/CashupProcess", "\"Description\":\"Manual cash-up\",\"ProcessName\":\"Manual cash-up\",\"ProcessPageName\":")]
+        [InlineData("/TAMS/CashupProcess", "\"IsApproved\":1,\"Description\":\"Manual cash-up\",\"ProcessName\":\"Manual cash-up\",\"ProcessPageName\":")]
         public async Task MasterLists_ShownColumnsFollowTheHiddenOnes(string url, string expected)
         {
             HttpClient client = await SignInTams();
             await Open(client, url);
             Assert.Contains(expected, await AppFactory.Post(client, url + "/GetList"));
+        }
+
+        // The cash-up process form lists the TAMS pages by number (PageID) and name (Description).
+        [Fact]
+        public async Task CashupProcess_PageListNamesEachPage()
+        {
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/CashupProcess");
+            Assert.Contains("\"ID\":420,\"PageID\":420,", await AppFactory.Post(client, "/TAMS/CashupProcess/GetTamsPageList"));
+            Assert.Contains("\"Description\":\"Manual cash-up\"", await AppFactory.Post(client, "/TAMS/CashupProcess/GetTamsPageList"));
         }
 
         // The generate transaction page's own lists: fare payment means of the plaza and approved sub-classes.

@@ -31,23 +31,25 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
 
     // Property order is the list's column order: the page hides columns 1 to 8. The list's SQL
     // names the description ProcessName and the controller then copies Description into it, so
-    // Description answers ProcessName until it is set.
+    // Description answers ProcessName (a TAMS page's name in the page list) until it is set. The
+    // form reads a page's number as PageID (ProcessPage in both queries).
     public class ShowCashupProcessDetail
     {
         private string description;
         public virtual int ID { get; set; }
+        public virtual int PageID => ProcessPage;
         public virtual int ProcessPage { get; set; }
         public virtual int AuthoRoleID { get; set; }
         public virtual int IsVerificationReq { get; set; }
         public virtual int IsPlazaBalanceUpdate { get; set; }
         public virtual int IsApproved { get; set; }
-        public virtual string AddedBy { get; set; }
-        public virtual string Description { get => description ?? ProcessName; set => description = value; }
+        public virtual string Description { get => description ?? ProcessName ?? ProcessPageName; set => description = value; }
         public virtual string ProcessName { get; set; }
         public virtual string ProcessPageName { get; set; }
         public virtual string VerificationRequire { get; set; }
         public virtual string BalanceUpdate { get; set; }
         public virtual int Active { get; set; }
+        public virtual string AddedBy { get; set; }
     }
 
     /// <summary>A configuration row with its plaza name (oc.* of moperationconfig and StationName).</summary>
