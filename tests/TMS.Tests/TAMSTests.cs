@@ -77,10 +77,10 @@ namespace TMS.Tests
         {
             await Open(client, "/TAMS/BankTransaction");
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'" + amount + "','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'" + amount + "','BankID':'1','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
                 "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'3','TotalAmount':'" + amount + "','BankID':'1','PlazaID':'0','VaultUserID':'" + vaultUser + "','VaultUserInfoID':'" + vaultUserInfoId + "'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'3','TotalAmount':'" + amount + "','BankID':'2','PlazaID':'0','VaultUserID':'" + vaultUser + "','VaultUserInfoID':'" + vaultUserInfoId + "'}",
                 "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
         }
 
@@ -202,14 +202,19 @@ namespace TMS.Tests
         {
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/BankTransaction");
+            Assert.Contains("[1,\"Morning\"]", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "ShiftID", "valueColumnName", "ShiftsDescription",
+                "tableName", "MOperationShift", "filterOptions", "Active = 1 AND isApproved = 1", "isDistinct", "false"));
             await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'300','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'300','BankID':'1','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
                 "tableDataTwo", Denominations(3, 300), "tableDataThree", "[]");
             decimal before = Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1 AND PlazaID = 1"));
+            // The bank the page lists for a withdrawal (mbank 1, BC 1) holds the account the withdrawal draws on.
+            decimal bank = Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM mtamsbank WHERE ID = 1 AND BC = 1 AND BankAccountNo = '1002003004'"));
             Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'400','BankID':'2','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'2','TotalAmount':'400','BankID':'1','BATypeID':'1','AccountNo':'1002003004','PlazaID':'0'}",
                 "tableDataTwo", Denominations(4, 400), "tableDataThree", "[]"));
             Assert.Equal(before + 400, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1 AND PlazaID = 1")));
+            Assert.Equal(bank - 400, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM mtamsbank WHERE ID = 1")));
             Assert.Contains("\"Source\":\"Bank withdrawal\"", await AppFactory.Post(client, "/TAMS/BankTransaction/GetList"));
 
             string transNo = AppFactory.Sql("SELECT BTransNo FROM tamscashprocessh WHERE TAMSSourceID = 2 AND TotalAmount = 400 AND IsCancel = 0 ORDER BY AddedDate DESC LIMIT 1").ToString();
@@ -225,7 +230,7 @@ namespace TMS.Tests
             await Open(client, "/TAMS/BankTransaction");
             string old = DateTime.Now.AddDays(-30).ToString("yyyy-MM-dd");
             string answer = await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
-                "tableDataOne", "{'BTransDate':'" + old + "','TAMSSourceID':'2','TotalAmount':'100','BankID':'2','PlazaID':'0'}",
+                "tableDataOne", "{'BTransDate':'" + old + "','TAMSSourceID':'2','TotalAmount':'100','BankID':'1','PlazaID':'0'}",
                 "tableDataTwo", Denominations(1, 100), "tableDataThree", "[]");
             Assert.Contains("Transaction allow between", answer);
             Assert.Equal(0L, AppFactory.Sql("SELECT COUNT(*) FROM tamscashprocessh WHERE CAST(BTransDate AS DATE) = @p0", old));
@@ -368,7 +373,8 @@ namespace TMS.Tests
             LaneShift(6160101, "admin", 1, 3, "2031-02-01", 0, ", ShiftEndDateTime", ", '2031-02-01 23:00:00'");
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/ManualCashup");
-            Assert.Contains("\"Date\":\"01/02/2031\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetList"));
+            // Columns 1-3, 7 and 8 are hidden by position: date, user and name come 4th to 6th.
+            Assert.Contains("\"TCUserID\":\"admin\",\"Date\":\"01/02/2031\",\"UserId\":\"admin\",\"UserName\":", await AppFactory.Post(client, "/TAMS/ManualCashup/GetList"));
             Assert.Contains("\"LaneName\":\"Lane 66\"", await AppFactory.Post(client, "/TAMS/ManualCashup/GetLaneDetail", "recordID", "1_1_admin_3_2031-02-01"));
 
             // The declaration of the shift's float.
@@ -529,6 +535,43 @@ namespace TMS.Tests
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/ReCashupDeclaration");
             Assert.Contains(message, await AppFactory.Post(client, "/TAMS/ReCashupDeclaration/ValidateUserID", "userID", "admin", "userPass", password, "isVault", "1", "id", "1", "authorizeBy", "1"));
+        }
+
+        // The list pages hide their first columns by position (1 to 3, or 1 to 8 for cash-up
+        // processes): the shown columns come after them, and a process shows its name.
+        [Theory]
+        [InlineData("/TAMS/TamsSource", "{\"ID\":1,\"Status\":\"Active\",\"IsApproved\":1,\"SourceDescp\":")]
+        [InlineData("/TAMS/TamsOperationType", "{\"ID\":1,\"Status\":\"Active\",\"IsApproved\":1,\"OperationTypeDescp\":")]
+        [InlineData("/TAMS/CashupProcess", "\"IsApproved\":1,\"Description\":\"Manual cash-up\",\"ProcessName\":\"Manual cash-up\",\"ProcessPageName\":")]
+        public async Task MasterLists_ShownColumnsFollowTheHiddenOnes(string url, string expected)
+        {
+            HttpClient client = await SignInTams();
+            await Open(client, url);
+            Assert.Contains(expected, await AppFactory.Post(client, url + "/GetList"));
+        }
+
+        // The cash-up process form lists the TAMS pages by number (PageID) and name (Description).
+        [Fact]
+        public async Task CashupProcess_PageListNamesEachPage()
+        {
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/CashupProcess");
+            Assert.Contains("\"ID\":420,\"PageID\":420,", await AppFactory.Post(client, "/TAMS/CashupProcess/GetTamsPageList"));
+            Assert.Contains("\"Description\":\"Manual cash-up\"", await AppFactory.Post(client, "/TAMS/CashupProcess/GetTamsPageList"));
+        }
+
+        // The generate transaction page's own lists: fare payment means of the plaza and approved sub-classes.
+        [Fact]
+        public async Task GenerateTransaction_PageListsPaymentMeansAndSubClasses()
+        {
+            AppFactory.Sql("INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, PaymentMethod, ProjectTypeID, IsFareReq, Active, IsApproved) VALUES (9061, 'Cash R6', 1, 1, 1, 1, 1)");
+            AppFactory.Sql("INSERT IGNORE INTO mclassessub (SubClassID, ClassID, Description, Active) VALUES (9061, 1, 'Sub-class R6', 1)");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/GenerateTransaction");
+            Assert.Contains("[9061,\"Cash R6\"]", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "PaymentMeansID", "valueColumnName", "Description",
+                "tableName", "MPlazaPaymentMeans", "filterOptions", " IsFareReq=1 AND PaymentMethod=1 AND Active=1 and isApproved=1 and ProjectTypeID=1", "isDistinct", "true"));
+            Assert.Contains("[1,9061,\"Sub-class R6\"]", await AppFactory.Post(client, "/GetComboMultiItems", "columnList", "classId,SubClassID,description",
+                "tableName", "mclassessub", "filterOptions", "Active=1 and isApproved=1 Order By SubClassOrder"));
         }
     }
 }

@@ -2772,7 +2772,7 @@ if (typeof window.PageName === "undefined") {
     // #divPlazaDenomination; the entered total goes to #lblDinominationTotal.
     define("ShowDenomination", function ShowDenomination(container) {
         var rows = rowsOf(post("/TAMS/BankTransaction/GetDenominationDetail", { checkLActive: 1 }));
-        var inputs = "<table><tr><td>Denomination</td><td>Count</td><td>Amount</td></tr>", plaza = "<table><tr>";
+        var inputs = "<table id='tblWidthdrawlDenomination'><tr><td>Denomination</td><td>Count</td><td>Amount</td></tr>", plaza = "<table><tr>";
         $.each(rows, function (i, d) {
             var name = d.ShortName + "_" + d.ID + "_" + d.CurrencyTypeID + "_" + d.CurrencyType;
             inputs += "<tr><td>" + d.ShortName + "</td><td><input type='text' class='txtDenomination' name='" + name + "' id='txt_" + d.ID + "_" + d.CurrencyValue
@@ -2944,4 +2944,81 @@ if (typeof window.PageName === "undefined") {
             gridApp("uigridCustomize", "CustomizeCtrl");
         }
     });
+
+    // The generate transaction page's form helpers: enable, disable and blank its inputs by id.
+    function eachControl(ids, fn) {
+        $.each($.isArray(ids) ? ids : [ids], function (i, id) { fn($("#" + id)); });
+    }
+    define("DisableDropdown", function DisableDropdown(ids) { eachControl(ids, function (c) { c.prop("disabled", true); }); });
+    define("EnableDropdown", function EnableDropdown(ids) { eachControl(ids, function (c) { c.prop("disabled", false); }); });
+    define("DisableTextbox", function DisableTextbox(ids) { eachControl(ids, function (c) { c.prop("disabled", true); }); });
+    define("EnableTextbox", function EnableTextbox(ids) { eachControl(ids, function (c) { c.prop("disabled", false); }); });
+    define("ResetTextbox", function ResetTextbox(ids) { eachControl(ids, function (c) { c.val(""); }); });
+    define("SetBlankTime", function SetBlankTime(ids) { eachControl(ids, function (c) { c.val(""); }); });
+
+    // A date as yyyy-MM-dd, the form the page's SQL filters compare with.
+    define("SqlFormattedDate", function SqlFormattedDate(date) {
+        var d = new Date(date);
+        if (isNaN(d.getTime())) {
+            return "";
+        }
+        return d.getFullYear() + "-" + ("0" + (d.getMonth() + 1)).slice(-2) + "-" + ("0" + d.getDate()).slice(-2);
+    });
+
+    // Fills the shift select (POST /GetComboMultiItems): value "ShiftID-start-end" (the page splits
+    // it on "-"), text the shift type with its times.
+    define("BindShiftDetail", function BindShiftDetail(controlId, columnList, tableName, filterOption) {
+        var rows = post("/GetComboMultiItems", { columnList: columnList, tableName: tableName, filterOptions: filterOption || "1=1" });
+        var select = $("#" + controlId).empty().append($("<option></option>").val(0).text("-Select-"));
+        $.each($.isArray(rows) ? rows : [], function (i, row) {
+            if ($.isArray(row) && row.length > 3) {
+                select.append($("<option></option>").val(row[0] + "-" + row[1] + "-" + row[2]).text(row[3] + " " + row[1] + " - " + row[2]));
+            }
+        });
+    });
+
+    // A plaza (not closed-tolling) project hides the TAMS pages' plaza select (#divSelectCloseTollPlazaDDL),
+    // whose value the pages still read as the plaza (CloseTollPlazaID): once the page has filled it,
+    // its only plaza is chosen.
+    $(function () {
+        if (window.location.pathname.indexOf("/TAMS/") !== 0) {
+            return;
+        }
+        setTimeout(function () {
+            var select = $("#divSelectCloseTollPlazaDDL");
+            if (!select.length || Number(window.currentProjectTypeID) === 2 || Number(select.val()) > 0) {
+                return;
+            }
+            var plazas = select.find("option").filter(function () { return Number(this.value) > 0; });
+            if (plazas.length === 1) {
+                select.val(plazas.val());
+            }
+        }, 0);
+    });
+
+    // jQuery UI's effect ("shake"), which the bank transaction and generate transaction pages call
+    // on a field whose value was refused; the layout loads no jQuery UI.
+    if (!$.fn.effect) {
+        $.fn.effect = function () {
+            return this.each(function () {
+                $(this).stop(true, true).animate({ marginLeft: -6 }, 60).animate({ marginLeft: 6 }, 60).animate({ marginLeft: 0 }, 60);
+            });
+        };
+    }
+
+    // Manual cash-up: the list's edit button opens the row's cash-up (the page passes "cashup" to
+    // BindGridview) instead of a master form. Its online payments are shown, its float number goes
+    // to #lblShiftTokenNo, and the denomination panel's class holds the record the page's Save
+    // sends: lbl_plaza_user_shift_date_project_userinfo_shifttype, to which the page adds the float.
+    if (window.location.pathname.replace(/\/+$/, "").toLowerCase() === "/tams/manualcashup") {
+        window.DisplayEditData = function (row) {
+            var date = row.SDate ? String(row.SDate).substring(0, 10) : "";
+            $("#divUserSummaryDetail").empty();
+            if (typeof window.ViewOnlinePaymentDetail === "function") {
+                window.ViewOnlinePaymentDetail([row.ProjectID, row.PlazaID, row.TCUserID, row.ShiftID, date].join("_"));
+            }
+            $("#lblShiftTokenNo").text(row.SshiftFloatNo || row.ShiftFloatNo || 0);
+            $("#divWidthdrawlDenomination").attr("class", ["lbl", row.PlazaID, row.TCUserID, row.ShiftID, date, row.ProjectID, row.UserInfoID, row.ShiftType].join("_"));
+        };
+    }
 })(window, window.jQuery);

@@ -7,41 +7,49 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
     // name and type of the column it receives; the S... members hold the text form the
     // controllers write for the page (IDs too long for script numbers, dates as dd/MM/yyyy).
 
+    // Property order is the list's column order: the page hides columns 1 to 3.
     public class ShowTamsSourceDetail
     {
         public virtual int ID { get; set; }
+        public virtual string Status { get; set; }
+        public virtual int IsApproved { get; set; }
         public virtual string SourceDescp { get; set; }
         public virtual string SourceShortDescp { get; set; }
-        public virtual string Status { get; set; }
         public virtual int Active { get; set; }
-        public virtual int IsApproved { get; set; }
     }
 
+    // Property order is the list's column order: the page hides columns 1 to 3.
     public class ShowTamsOperationDetail
     {
         public virtual int ID { get; set; }
+        public virtual string Status { get; set; }
+        public virtual int IsApproved { get; set; }
         public virtual string OperationTypeDescp { get; set; }
         public virtual string OperationTypeShortDescp { get; set; }
-        public virtual string Status { get; set; }
         public virtual int Active { get; set; }
-        public virtual int IsApproved { get; set; }
     }
 
+    // Property order is the list's column order: the page hides columns 1 to 8. The list's SQL
+    // names the description ProcessName and the controller then copies Description into it, so
+    // Description answers ProcessName (a TAMS page's name in the page list) until it is set. The
+    // form reads a page's number as PageID (ProcessPage in both queries).
     public class ShowCashupProcessDetail
     {
+        private string description;
         public virtual int ID { get; set; }
-        public virtual string ProcessName { get; set; }
-        public virtual string ProcessPageName { get; set; }
+        public virtual int PageID => ProcessPage;
         public virtual int ProcessPage { get; set; }
-        public virtual string VerificationRequire { get; set; }
-        public virtual string BalanceUpdate { get; set; }
         public virtual int AuthoRoleID { get; set; }
         public virtual int IsVerificationReq { get; set; }
         public virtual int IsPlazaBalanceUpdate { get; set; }
         public virtual int IsApproved { get; set; }
+        public virtual string Description { get => description ?? ProcessName ?? ProcessPageName; set => description = value; }
+        public virtual string ProcessName { get; set; }
+        public virtual string ProcessPageName { get; set; }
+        public virtual string VerificationRequire { get; set; }
+        public virtual string BalanceUpdate { get; set; }
         public virtual int Active { get; set; }
         public virtual string AddedBy { get; set; }
-        public virtual string Description { get; set; }
     }
 
     /// <summary>A configuration row with its plaza name (oc.* of moperationconfig and StationName).</summary>
@@ -292,18 +300,20 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
     }
 
     /// <summary>A user's lane shift waiting for cash-up.</summary>
+    // Property order is the list's column order: the page hides columns 1-3, 7, 8 and 11-14,
+    // showing date, user, name, shift and float.
     public class ShowManualCashupUsers
     {
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
-        public virtual string Date { get; set; }
         public virtual string TCUserID { get; set; }
+        public virtual string Date { get; set; }
         public virtual string UserId { get; set; }
         public virtual string UserName { get; set; }
         public virtual int ShiftID { get; set; }
+        public virtual int UserInfoID { get; set; }
         public virtual string ShiftType { get; set; }
         public virtual string SshiftFloatNo { get; set; }
-        public virtual int UserInfoID { get; set; }
         public virtual long ShiftFloatNo { get; set; }
         public virtual DateTime? SDate { get; set; }
     }
