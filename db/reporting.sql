@@ -1279,3 +1279,7 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, Shor
   (1, 53, 1, 'All', 'ALL', 'WIM status', 1, 1, 0, 1),
   (2, 53, 2, 'Overloaded', 'OVL', 'WIM status', 1, 1, 0, 1),
   (3, 53, 3, 'Within limit', 'WL', 'WIM status', 1, 1, 0, 1);
+
+-- The report screens bind the lane direction list by `LaneDirectionID` (BindComboDataReporting);
+-- the lane direction master keys its rows by ID: the same value under the name the screens read.
+ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS LaneDirectionID INT AS (ID) VIRTUAL;

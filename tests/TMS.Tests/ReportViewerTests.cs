@@ -317,5 +317,15 @@ namespace TMS.Tests
             Assert.Contains("Demo Toll Project", text);
             Assert.Contains(expected, text);
         }
+
+        [Fact]
+        public async Task Lane_direction_list_of_the_report_screens_binds_by_LaneDirectionID()
+        {
+            HttpClient client = await app.SignIn();
+            // As BindComboDataReporting("ddlLaneDirection", "LaneDirectionID", ...) of the report screens asks.
+            string directions = await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "LaneDirectionID", "valueColumnName", "Description",
+                "tableName", "mlanedirection", "filterOptions", "Active=1 And isApproved=1");
+            Assert.Contains("[1,\"Up bound\"]", directions);
+        }
     }
 }
