@@ -318,6 +318,24 @@ namespace TMS.Tests
             Assert.Contains(expected, text);
         }
 
+        /// <summary>The WIM overload detail screen prints through "wimoverloaddetail_NH2", whose PDF is
+        /// written in two parts (each needs a row); a one-row report printed after it is written whole.</summary>
+        [Fact]
+        public async Task Wim_overload_pdf_prints_its_rows_and_leaves_the_next_report_whole()
+        {
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber IN (881000201, 881000202)");
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, TDateTime, TCSubClassID, AVCClassID, PaymentMeansID, VehicleNumber, TotalPaidAmount, WIMWeight, TCUserInfoID) "
+                + "VALUES (881000201, 1, 1, 2, 1, '2031-06-10 09:00:00', 4, 4, 1, 'RV60OVL201', 222, 30000, 1), (881000202, 1, 1, 2, 1, '2031-06-10 10:00:00', 4, 4, 1, 'RV60OVL202', 222, 31000, 1)");
+            HttpClient client = await app.SignIn();
+            string wim = await PostReport(client, "/Reporting/ReportViewer/GenerateReport", "wimoverloaddetail_NH2", "Report", "Report",
+                Range("2031-06-10", "2031-06-10", "Fromdate", "ToDate"));
+            string text = PdfText(wim);
+            Assert.Contains("RV60OVL201", text);
+            Assert.Contains("RV60OVL202", text);
+            string next = await PostReport(client, "/Reporting/ReportViewer/GenerateReport", "dtslhistory", "Report", "Report", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day });
+            Assert.Contains("rv_lanetransactions", PdfText(next));
+        }
+
         [Fact]
         public async Task Lane_direction_list_of_the_report_screens_binds_by_LaneDirectionID()
         {

@@ -83,7 +83,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             ["shortageexcess_nh2"] = "USP_Reporting_ExcessShortage_NH2",
             ["shortageexcesssummary_nh2"] = "USP_Reporting_ShortageExcessSummary_Report_NH2",
             ["swbsummary_nh2"] = "USP_Reporting_SWBSummaryReport_NH2",
-            ["swbtransaction_nh2"] = "USP_Reporting_SWIMCollection_NH2"
+            ["swbtransaction_nh2"] = "USP_Reporting_SWIMCollection_NH2",
+            ["wimoverloaddetail_nh2"] = "USP_Reporting_WimOverloadDetailreport_NH2"
         };
 
         /// <summary>

@@ -106,6 +106,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                     pdfDoc.SetCloseReader(true);
                     pdfDoc.SetFlushUnusedObjects(true);
                     Document doc;
+                    ReportName = reportName.ToLower();
                     if (reportName.ToLower().Equals("transactionsearch_nh2") || reportName.ToLower().Equals("transactionsearch"))
                     {
                         doc = new Document(pdfDoc, PageSize.A1.Rotate());
