@@ -1283,3 +1283,9 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, Shor
 -- The report screens bind the lane direction list by `LaneDirectionID` (BindComboDataReporting);
 -- the lane direction master keys its rows by ID: the same value under the name the screens read.
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS LaneDirectionID INT AS (ID) VIRTUAL;
+
+-- MIS report "Group Wise" list (ddlGroup, TypeID 33): 1 prints MISReport (by class), any other
+-- value MISReportSubClassBy (by sub-class).
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
+  (1, 33, 1, 'Class wise', 'CLS', 'MIS report group', 1, 1, 0, 1),
+  (2, 33, 2, 'Sub-class wise', 'SUB', 'MIS report group', 1, 1, 0, 1);

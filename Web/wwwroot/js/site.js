@@ -1654,8 +1654,12 @@ function ExpandSidebar() {
         postReport(url || "/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, function (text) { exportAnswer(text, reportName); });
     }
 
+    // The filter of the page: its own GetParam, else the list its GetParameter builds (MIS report),
+    // else the parameter list it last built, else the generic date range below.
     function pageParam() {
-        return typeof window.GetParam === "function" ? window.GetParam() : (window.parameter || []);
+        if (typeof window.GetParam === "function" && window.GetParam !== GetParam) { return window.GetParam(); }
+        if (typeof window.GetParameter === "function") { var built = window.GetParameter(); if ($.isArray(built)) { return built; } }
+        return $.isArray(window.parameter) && window.parameter.length ? window.parameter : GetParam();
     }
 
     function downloadChoice() {
