@@ -336,14 +336,16 @@ namespace TMS.Tests
             Assert.Contains("rv_lanetransactions", PdfText(next));
         }
 
-        [Fact]
-        public async Task Lane_direction_list_of_the_report_screens_binds_by_LaneDirectionID()
+        /// <summary>Lists the report screens bind: lane direction (by LaneDirectionID) and the MIS "Group Wise" types.</summary>
+        [Theory]
+        [InlineData("LaneDirectionID", "mlanedirection", "Active=1 And isApproved=1", "[1,\"Up bound\"]")]
+        [InlineData("MTTTID", "mtollxperttabletype", "Active=1 And isApproved=1 and TypeID=33", "[2,\"Sub-class wise\"]")]
+        public async Task Report_screen_lists_bind(string idColumn, string table, string filter, string expected)
         {
             HttpClient client = await app.SignIn();
-            // As BindComboDataReporting("ddlLaneDirection", "LaneDirectionID", ...) of the report screens asks.
-            string directions = await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "LaneDirectionID", "valueColumnName", "Description",
-                "tableName", "mlanedirection", "filterOptions", "Active=1 And isApproved=1");
-            Assert.Contains("[1,\"Up bound\"]", directions);
+            string items = await AppFactory.Post(client, "/GetComboItems", "idCoumnName", idColumn, "valueColumnName", "Description",
+                "tableName", table, "filterOptions", filter);
+            Assert.Contains(expected, items);
         }
     }
 }
