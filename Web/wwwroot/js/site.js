@@ -1649,8 +1649,14 @@ function ExpandSidebar() {
         });
     }
 
+    // The shift end report reads its Shift as a number; GetComboItems quotes it ("'2'").
+    function shiftAsNumber(parameter) {
+        return $.map(parameter || [], function (p) { return p && /^shift$/i.test(p.Param) ? $.extend({}, p, { Value: String(p.Value).replace(/'/g, "") }) : p; });
+    }
+
     // The report's data (GeneratedExcel of the report viewer) exported as CSV.
     function exportReport(reportName, parameter, url) {
+        parameter = /^shiftenddetails/i.test(reportName) ? shiftAsNumber(parameter) : parameter;
         postReport(url || "/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, function (text) { exportAnswer(text, reportName); });
     }
 
@@ -1772,7 +1778,7 @@ function ExpandSidebar() {
         ExportPivottoExcel: function (rows, title) { if (rows && rows.length) { saveCsv(title, rowsToCsv(typeof rows === "string" ? answerRows(rows) : rows)); } else { Message("No record found", "alert"); } },
         GetTransactionDetailFromExportedPath: function (path, reportName) { if (path) { DownloadPDFReport(window.location.origin + "/" + String(path).replace(/^\/+/, ""), reportName); } },
         DayEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
-        ShiftEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
+        ShiftEndGenerate: function (reportName, parameter) { showTables(reportName, shiftAsNumber(parameter)); },
         ExpandSidebar: function () { $("#q-container-sidebar").show(); },
         Back: function () { window.selectedIndex = 0; if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); } $("#btnBack").hide(); },
         ReportScreenExcel: function (reportName, parameter, url) { exportReport(reportName, parameter, url); },
