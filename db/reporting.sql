@@ -137,7 +137,7 @@ BEGIN
   SET p_Text = vehicleClassText;
   SELECT lt.AVCTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionTime, lt.ln_LaneName AS LANE, lt.ac_ShortName AS AVCCLASS, lt.NoOfAxle, lt.VehicleHeight AS MaxHeight, 'Online' AS ProcessType
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(p_LaneID, ' ', '')) > 0) AND lt.AVCTransactionNumber IS NOT NULL
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(REPLACE(p_LaneID, ' ', ''), '''', '')) > 0) AND lt.AVCTransactionNumber IS NOT NULL
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
@@ -170,7 +170,7 @@ BEGIN
   SET p_LaneID = LANEID;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.ANPRNumber, lt.tc_ShortName AS TcClass, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(p_LaneID, ' ', '')) > 0)
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(REPLACE(p_LaneID, ' ', ''), '''', '')) > 0)
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
@@ -318,7 +318,7 @@ BEGIN
   SET p_LaneID = LaneID;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.tc_ShortName AS TcClass, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount AS CancelledAmount, lt.CancelReason
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(p_LaneID, ' ', '')) > 0) AND lt.IsCancelled = 1
+  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(REPLACE(p_LaneID, ' ', ''), '''', '')) > 0) AND lt.IsCancelled = 1
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(p_ProjectID);
   CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);

@@ -293,6 +293,18 @@ namespace TMS.Tests
             Assert.Contains("\"AvgAxleWeight\": 10000", axles);
         }
 
+        /// <summary>A picked lane comes as GetComboItems writes it ("'2'"): only that lane's rows.</summary>
+        [Fact]
+        public async Task Iavc_search_keeps_the_picked_lane()
+        {
+            HttpClient client = await app.SignIn();
+            string[] filter = Iavc();
+            filter[Array.IndexOf(filter, "LaneID") + 1] = "'2'";
+            string iavc = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "IavcTransaction", null, null, filter);
+            Assert.Contains("7710002", iavc);
+            Assert.DoesNotContain("7710001", iavc);
+        }
+
         [Theory]
         [InlineData("2031-05-01", "2031-05-10", "Select More Than 30 Days")]
         [InlineData("2031-04-25", "2031-05-10", "RV10TRX002")]
