@@ -293,6 +293,18 @@ namespace TMS.Tests
             Assert.Contains("\"AvgAxleWeight\": 10000", axles);
         }
 
+        /// <summary>A picked lane comes as GetComboItems writes it ("'2'"): only that lane's rows.</summary>
+        [Fact]
+        public async Task Iavc_search_keeps_the_picked_lane()
+        {
+            HttpClient client = await app.SignIn();
+            string[] filter = Iavc();
+            filter[Array.IndexOf(filter, "LaneID") + 1] = "'2'";
+            string iavc = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "IavcTransaction", null, null, filter);
+            Assert.Contains("7710002", iavc);
+            Assert.DoesNotContain("7710001", iavc);
+        }
+
         [Theory]
         [InlineData("2031-05-01", "2031-05-10", "Select More Than 30 Days")]
         [InlineData("2031-04-25", "2031-05-10", "RV10TRX002")]
@@ -316,6 +328,36 @@ namespace TMS.Tests
             string text = PdfText(fileName);
             Assert.Contains("Demo Toll Project", text);
             Assert.Contains(expected, text);
+        }
+
+        /// <summary>The WIM overload detail screen prints through "wimoverloaddetail_NH2", whose PDF is
+        /// written in two parts (each needs a row); a one-row report printed after it is written whole.</summary>
+        [Fact]
+        public async Task Wim_overload_pdf_prints_its_rows_and_leaves_the_next_report_whole()
+        {
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber IN (881000201, 881000202)");
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, TDateTime, TCSubClassID, AVCClassID, PaymentMeansID, VehicleNumber, TotalPaidAmount, WIMWeight, TCUserInfoID) "
+                + "VALUES (881000201, 1, 1, 2, 1, '2031-06-10 09:00:00', 4, 4, 1, 'RV60OVL201', 222, 30000, 1), (881000202, 1, 1, 2, 1, '2031-06-10 10:00:00', 4, 4, 1, 'RV60OVL202', 222, 31000, 1)");
+            HttpClient client = await app.SignIn();
+            string wim = await PostReport(client, "/Reporting/ReportViewer/GenerateReport", "wimoverloaddetail_NH2", "Report", "Report",
+                Range("2031-06-10", "2031-06-10", "Fromdate", "ToDate"));
+            string text = PdfText(wim);
+            Assert.Contains("RV60OVL201", text);
+            Assert.Contains("RV60OVL202", text);
+            string next = await PostReport(client, "/Reporting/ReportViewer/GenerateReport", "dtslhistory", "Report", "Report", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day });
+            Assert.Contains("rv_lanetransactions", PdfText(next));
+        }
+
+        /// <summary>Lists the report screens bind: lane direction (by LaneDirectionID) and the MIS "Group Wise" types.</summary>
+        [Theory]
+        [InlineData("LaneDirectionID", "mlanedirection", "Active=1 And isApproved=1", "[1,\"Up bound\"]")]
+        [InlineData("MTTTID", "mtollxperttabletype", "Active=1 And isApproved=1 and TypeID=33", "[2,\"Sub-class wise\"]")]
+        public async Task Report_screen_lists_bind(string idColumn, string table, string filter, string expected)
+        {
+            HttpClient client = await app.SignIn();
+            string items = await AppFactory.Post(client, "/GetComboItems", "idCoumnName", idColumn, "valueColumnName", "Description",
+                "tableName", table, "filterOptions", filter);
+            Assert.Contains(expected, items);
         }
     }
 }

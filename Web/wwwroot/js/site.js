@@ -1649,13 +1649,23 @@ function ExpandSidebar() {
         });
     }
 
+    // The shift end report reads its Shift as a number; GetComboItems quotes it ("'2'").
+    function shiftAsNumber(parameter) {
+        return $.map(parameter || [], function (p) { return p && /^shift$/i.test(p.Param) ? $.extend({}, p, { Value: String(p.Value).replace(/'/g, "") }) : p; });
+    }
+
     // The report's data (GeneratedExcel of the report viewer) exported as CSV.
     function exportReport(reportName, parameter, url) {
+        parameter = /^shiftenddetails/i.test(reportName) ? shiftAsNumber(parameter) : parameter;
         postReport(url || "/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, function (text) { exportAnswer(text, reportName); });
     }
 
+    // The filter of the page: its own GetParam, else the list its GetParameter builds (MIS report),
+    // else the parameter list it last built, else the generic date range below.
     function pageParam() {
-        return typeof window.GetParam === "function" ? window.GetParam() : (window.parameter || []);
+        if (typeof window.GetParam === "function" && window.GetParam !== GetParam) { return window.GetParam(); }
+        if (typeof window.GetParameter === "function") { var built = window.GetParameter(); if ($.isArray(built)) { return built; } }
+        return $.isArray(window.parameter) && window.parameter.length ? window.parameter : GetParam();
     }
 
     function downloadChoice() {
@@ -1753,8 +1763,8 @@ function ExpandSidebar() {
         DownloadPDFReport: DownloadPDFReport,
         ExportPdf: ExportPdf,
         GetParam: GetParam,
-        GeneratedExcel: function (reportName) { exportReport(reportName, pageParam()); },
-        GenerateExcel: function (reportName) { exportReport(reportName, pageParam()); },
+        GeneratedExcel: function (reportName, parameter) { exportReport(reportName, $.isArray(parameter) ? parameter : pageParam()); },
+        GenerateExcel: function (reportName, parameter) { exportReport(reportName, $.isArray(parameter) ? parameter : pageParam()); },
         GeneratedExcelDQRPayment: function (reportName) { exportReport(reportName, pageParam()); },
         GeneratedEjectionExcel: function (reportName) { exportReport(reportName, pageParam()); },
         TransactionSettlementCSV: function () { exportReport("TranxRecounciliationAndSettlements", pageParam()); },
@@ -1768,7 +1778,7 @@ function ExpandSidebar() {
         ExportPivottoExcel: function (rows, title) { if (rows && rows.length) { saveCsv(title, rowsToCsv(typeof rows === "string" ? answerRows(rows) : rows)); } else { Message("No record found", "alert"); } },
         GetTransactionDetailFromExportedPath: function (path, reportName) { if (path) { DownloadPDFReport(window.location.origin + "/" + String(path).replace(/^\/+/, ""), reportName); } },
         DayEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
-        ShiftEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
+        ShiftEndGenerate: function (reportName, parameter) { showTables(reportName, shiftAsNumber(parameter)); },
         ExpandSidebar: function () { $("#q-container-sidebar").show(); },
         Back: function () { window.selectedIndex = 0; if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); } $("#btnBack").hide(); },
         ReportScreenExcel: function (reportName, parameter, url) { exportReport(reportName, parameter, url); },
