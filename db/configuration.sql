@@ -246,3 +246,8 @@ INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, PageURL, P
   (273, 2, 35, 'Role wise table truncate', '/Configuration/TruncateTable/RoleWiseTableTruncate', 5);
 INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
 SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 250 AND 299;
+
+-- Two lanes of the seeded plaza (entry and exit direction, cash lanes): creating a lane on the Lane
+-- configuration screen needs hidden strings, and the lane lists of the other screens read these.
+INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, ProjectID, LaneName, AliasName, LaneIP, LaneDirectionID, IsCashLane, Active, IsApproved) VALUES
+  (1, 1, 1, 'Lane 1', 'L01', '127.0.0.1', 1, 1, 1, 1), (2, 1, 1, 'Lane 2', 'L02', '127.0.0.1', 2, 1, 1, 1);

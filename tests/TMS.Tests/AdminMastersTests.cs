@@ -61,7 +61,7 @@ namespace TMS.Tests
         [InlineData("Board", "SaveUpdateBoard", "{\"BoardName\":\"Board{n}\",\"BoardShortName\":\"B{n}\",\"StateID\":1,\"Active\":1}", "tms_mst_board", "BoardName")]
         [InlineData("DepotList", "SaveUpdateDepotList", "{\"DepotName\":\"Depot{n}\",\"CityID\":1,\"Active\":1}", "mdepotlist", "DepotName")]
         [InlineData("Bank", "SaveUpdateBank", "{\"BankName\":\"Bank{n}\",\"ShortName\":\"B{n}\",\"IfscCode\":\"B{n}\",\"BC\":1,\"Active\":1}", "mbank", "BankName")]
-        [InlineData("TAMSBank", "SaveUpdateTamsBank", "{\"ID\":1,\"BankAccountNo\":\"{n}\",\"BATypeID\":1,\"BC\":1,\"MTTTBAID\":21,\"Active\":1}", "mtamsbank", "BankAccountNo")]
+        [InlineData("TAMSBank", "SaveUpdateTamsBank", "{\"ID\":2,\"BankAccountNo\":\"{n}\",\"BATypeID\":1,\"BC\":1,\"MTTTBAID\":21,\"Active\":1}", "mtamsbank", "BankAccountNo")]
         [InlineData("FastagBank", "SaveUpdateFastag", "{\"BankName\":\"Fastag{n}\",\"AcquirerID\":\"{n}\",\"Active\":1}", "mfastagbank", "BankName")]
         [InlineData("FinancialYear", "SaveUpdateFinancialYear", "{\"Description\":\"FY{n}\",\"ShortDescription\":\"F{n}\",\"FromDate\":\"2030-04-01\",\"ToDate\":\"2031-03-31\",\"Active\":1}", "mfinancialyear", "Description")]
         [InlineData("Holiday", "SaveUpdateHoliday", "{\"HolidayName\":\"Holiday{n}\",\"HolidayDate\":\"2030-08-15\",\"Active\":1}", "mholiday", "HolidayName")]
