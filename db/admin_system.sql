@@ -191,7 +191,7 @@ ALTER TABLE mlaneconfigtypedetail ADD COLUMN IF NOT EXISTS `ApprovedDate` DATETI
 CREATE TABLE IF NOT EXISTS mlanedirection (ID INT PRIMARY KEY);
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `Description` VARCHAR(500) NULL;
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `DirectionType` VARCHAR(500) NULL;
-ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `LDirection` INT NOT NULL DEFAULT 0;
+ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `LDirection` VARCHAR(5) NULL;
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `ProjectID` INT NOT NULL DEFAULT 0;
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `PlazaID` INT NOT NULL DEFAULT 0;
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `CPlazaID` INT NOT NULL DEFAULT 0;
@@ -583,7 +583,7 @@ INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, T
 
 -- First rows of the masters whose next ID the code takes as the highest ID plus one.
 INSERT IGNORE INTO mfastag (ID, TagStartDigit, TagVerifiedLength, FormulaApplied, ICDTagValue, TagLength) VALUES (1, '3416', '24', 'EPC', '1', 24);
-INSERT IGNORE INTO mlanedirection (ID, Description, DirectionType, LDirection) VALUES (1, 'Up bound', 'U', 'U'), (2, 'Down bound', 'D', 'D');
+INSERT IGNORE INTO mlanedirection (ID, Description, DirectionType, LDirection) VALUES (1, 'Up bound', 'I', 'N'), (2, 'Down bound', 'O', 'S');
 INSERT IGNORE INTO mtrips (TripsID, TotalTrips) VALUES (1, 1), (2, 2);
 INSERT IGNORE INTO mexemptions (ExemptionID, ExemptionName, ShortName, ExemptionOrder) VALUES (1, 'Ambulance', 'AMB', 1), (2, 'Fire brigade', 'FIR', 2);
 INSERT IGNORE INTO mexemptedvehiclelist (ID, ClassID, ExemptionID, VehicleDescription, VehicleNumber, IsAlways) VALUES (1, 1, 1, 'District ambulance', 'KA01AB0001', 1);

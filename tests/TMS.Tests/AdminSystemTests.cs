@@ -411,7 +411,7 @@ namespace TMS.Tests
         [Theory]
         [InlineData("/Admin/Trip", "SaveUpdateTrip", "mtrips", "TotalTrips", "{{\"TotalTrips\":{0},\"Active\":0}}")]
         [InlineData("/Admin/OperationShift", "SaveUpdateShift", "moperationshift", "ShiftType", "{{\"ShiftType\":\"{0}\",\"ShiftDescription\":\"Morning\",\"Active\":1}}")]
-        [InlineData("/Admin/LaneDirection", "SaveUpdateDirection", "mlanedirection", "Description", "{{\"Description\":\"{0}\",\"DirectionType\":\"U\",\"LDirection\":1,\"Active\":1}}")]
+        [InlineData("/Admin/LaneDirection", "SaveUpdateDirection", "mlanedirection", "Description", "{{\"Description\":\"{0}\",\"DirectionType\":\"I\",\"LDirection\":\"N\",\"Active\":1}}")]
         [InlineData("/Admin/UFDMessage", "SaveUpdateMessage", "utmmessage", "VMessage", "{{\"Messages\":\"{0}\",\"TollLaneID\":1,\"Active\":1}}")]
         [InlineData("/Admin/UserSms", "SaveUpdateUserSms", "musersms", "UserInfoID", "{{\"UserInfoID\":{0},\"MTTTypeId\":1,\"UserRoleID\":1,\"Active\":1}}")]
         [InlineData("/Admin/TagDigitFlip", "SaveUpdatetagflip", "tagdigit", "VehicleNo", "{{\"VehicleNo\":\"{0}\",\"IncorrectClassID\":1,\"CorrectClassID\":2,\"IncorrectTagId\":\"A1\",\"CorrectTagId\":\"A2\",\"Active\":1}}")]
@@ -424,6 +424,16 @@ namespace TMS.Tests
             string answer = await AppFactory.Post(client, screen + "/" + action, "operationType", "1", "OperationType", "1", "jsonData", data, "JsonData", data, "jsonDataPlaza", "", "checkDupli", "true");
             Assert.Contains("success", answer);
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + column + " = @p0", value));
+        }
+
+        // The page sends the direction codes I/O and N/S; the list gives In/Out and North/South back, as its edit reads them.
+        [Fact]
+        public async Task LaneDirection_CodesOfThePage_SaveAndListAsText()
+        {
+            HttpClient client = await Open("/Admin/LaneDirection");
+            string name = Unique("Dir");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/LaneDirection/SaveUpdateDirection", "operationType", "1", "jsonData", "{'Description':'" + name + "','DirectionType':'O','LDirection':'S','Active':'1','ProjectID':'1','PlazaID':'1'}", "checkDupli", "true"));
+            Assert.Contains("\"Description\":\"" + name + "\",\"DirectionType\":\"Out\",\"LDirection\":\"South\"", await AppFactory.Post(client, "/Admin/LaneDirection/GetList"));
         }
 
         [Fact]

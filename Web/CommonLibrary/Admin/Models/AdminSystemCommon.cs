@@ -53,7 +53,10 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public static class LaneDirectionByPlaza
         {
-            public const string Value = "SELECT * FROM mlanedirection WHERE PlazaID = ";
+            // The page sends I/O and N/S and its edit compares the list's In/Out and North/South.
+            public const string Value = "SELECT ID, Description, CASE DirectionType WHEN 'I' THEN 'In' WHEN 'O' THEN 'Out' ELSE DirectionType END AS DirectionType, "
+                + "CASE LDirection WHEN 'N' THEN 'North' WHEN 'S' THEN 'South' ELSE LDirection END AS LDirection, ProjectID, PlazaID, CPlazaID, Active, IsApproved, "
+                + "AddedBy, AddedDate, ModifyBy, ModifyDate, ApprovedBy, ApprovedDate FROM mlanedirection WHERE PlazaID = ";
         }
 
         public static class FirstPlazaOfUser

@@ -453,7 +453,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public virtual string Description { get; set; }
         public virtual string DirectionType { get; set; }
-        public virtual int LDirection { get; set; }
+        public virtual string LDirection { get; set; }
     }
 
     public class LaneDirectionMapping : ClassMap<LaneDirection>
@@ -476,7 +476,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public virtual string Description { get; set; }
         public virtual string DirectionType { get; set; }
-        public virtual int LDirection { get; set; }
+        public virtual string LDirection { get; set; }
     }
 
     public class ShowLaneDirectionMapping : ClassMap<ShowLaneDirection>
