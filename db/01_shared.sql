@@ -1053,3 +1053,7 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, Shor
   (3, 29, 3, 'Audited transactions', 'AUD', 'Operation type', 1, 1, 0, 1),
   (1, 32, 1, 'Class wise', 'CLS', 'Report group', 1, 1, 0, 1),
   (2, 32, 2, 'Sub-class wise', 'SCLS', 'Report group', 1, 1, 0, 1);
+-- AdminSystem: the tag digit flip form lists sub-classes from mclassessub by approval and order.
+CREATE TABLE IF NOT EXISTS mclassessub (SubClassID INT NOT NULL PRIMARY KEY);
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS SubClassOrder INT NOT NULL DEFAULT 0;

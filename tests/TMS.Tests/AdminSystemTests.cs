@@ -436,6 +436,16 @@ namespace TMS.Tests
             Assert.Contains("\"Description\":\"" + name + "\",\"DirectionType\":\"Out\",\"LDirection\":\"South\"", await AppFactory.Post(client, "/Admin/LaneDirection/GetList"));
         }
 
+        // The tag digit flip form's class lists: approved sub-classes of mclassessub in their order.
+        [Fact]
+        public async Task TagDigitFlip_SubClassList()
+        {
+            HttpClient client = await Open("/Admin/TagDigitFlip");
+            string list = await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "SubClassID", "valueColumnName", "Description", "tableName", "mclassessub",
+                "filterOptions", "order:Active=1 and isApproved=1 Order By SubClassOrder", "isDistinct", "false");
+            Assert.Contains("[1,\"Car/Jeep/Van\"]", list);
+        }
+
         [Fact]
         public async Task LaneConfigTypeDetail_SaveAndList()
         {
