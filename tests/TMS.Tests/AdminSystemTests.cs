@@ -446,6 +446,17 @@ namespace TMS.Tests
             Assert.Contains("[1,\"Car/Jeep/Van\"]", list);
         }
 
+        // Lists the forms fill from the type tables: lane config types of type value 18 and hardware kind 2
+        // (type detail's hardware type), and the blacklist names (type 10, blacklisted vehicles).
+        [Theory]
+        [InlineData("/Admin/LaneConfigType/TypeDetail", "hardwareconfigtype", "18", "true", "2", "\"value\":\"AVC\"")]
+        [InlineData("/Admin/BlacklistedVehicleList", "master", "10", "false", "", "\"value\":\"Stolen vehicle\"")]
+        public async Task FormLists_FromTypeTables(string screen, string pageName, string param, string isFilter, string multiParam, string expected)
+        {
+            HttpClient client = await Open(screen);
+            Assert.Contains(expected, await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", pageName, "param", param, "isFilter", isFilter, "multiParam", multiParam));
+        }
+
         [Fact]
         public async Task LaneConfigTypeDetail_SaveAndList()
         {

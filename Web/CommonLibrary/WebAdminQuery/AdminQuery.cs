@@ -20,7 +20,7 @@ namespace RalleLor.TMS.Web.Area.Admin.sql.area.master
         public const string getsdetype_02 = "SELECT MTTTID, Description FROM mtollxperttabletype WHERE TypeID = 8 AND Active = 1 ORDER BY MTTTID";
         public const string getplazaaccess_02 = "SELECT ID AS `index`, Description AS `value` FROM mplazaaccessories WHERE Active = 1 AND IsApproved = 1 ORDER BY Description";
         public const string getappltype_02 = "SELECT MTTTID AS `index`, Description AS `value` FROM mtollxperttabletype WHERE TypeID = 9 AND Active = 1 AND IsApproved = 1 ORDER BY MTTTID";
-        public const string getlanehradwarefltr_02 = "SELECT CAST(ID AS CHAR) AS `index`, Description AS `value` FROM mlaneconfigtype WHERE Active = 1 AND IsApproved = 1 AND ID = ";
+        public const string getlanehradwarefltr_02 = "SELECT CAST(ID AS CHAR) AS `index`, Description AS `value` FROM mlaneconfigtype WHERE Active = 1 AND IsApproved = 1 AND MTTHTID = ";
         public const string getlanehradware_02 = "SELECT CAST(ID AS CHAR) AS `index`, Description AS `value` FROM mlaneconfigtype WHERE Active = 1 AND IsApproved = 1 ORDER BY Description";
         public const string getlanecfgtype_02 = "SELECT CAST(ID AS CHAR) AS `index`, Description AS `value` FROM mlaneconfigtypedetail WHERE Active = 1 AND IsApproved = 1 ORDER BY Description";
         public const string getnormaluser_02 = "SELECT CAST(UserInfoID AS CHAR) AS `index`, UserID AS `value` FROM muserinfo WHERE Active = 1 AND IsApproved = 1 AND UserTypeID = 2 ORDER BY UserID";
