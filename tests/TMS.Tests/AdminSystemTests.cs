@@ -447,10 +447,13 @@ namespace TMS.Tests
         }
 
         // Lists the forms fill from the type tables: lane config types of type value 18 and hardware kind 2
-        // (type detail's hardware type), and the blacklist names (type 10, blacklisted vehicles).
+        // (type detail's hardware type), the blacklist names (type 10, blacklisted vehicles) and the offer's
+        // discount types and methods (16, 37).
         [Theory]
         [InlineData("/Admin/LaneConfigType/TypeDetail", "hardwareconfigtype", "18", "true", "2", "\"value\":\"AVC\"")]
         [InlineData("/Admin/BlacklistedVehicleList", "master", "10", "false", "", "\"value\":\"Stolen vehicle\"")]
+        [InlineData("/Admin/Fare/Offer", "tollxpert", "16", "true", "", "\"value\":\"Percentage\"")]
+        [InlineData("/Admin/Fare/Offer", "tollxpert", "37", "true", "", "\"value\":\"Days of week\"")]
         public async Task FormLists_FromTypeTables(string screen, string pageName, string param, string isFilter, string multiParam, string expected)
         {
             HttpClient client = await Open(screen);
