@@ -680,3 +680,11 @@ INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, Descriptio
   (205, 1, 26, 'Fare offers', 'Fare offers', '/Admin/Fare/Offer', 6);
 INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
 SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 150 AND 249 OR PageID = 69;
+
+-- The role screen's rights grid (UserController.UserRole, entity Users): one row per module, its pages
+-- listed under the module name.
+CREATE OR REPLACE VIEW vusermodules AS SELECT ModuleID AS ID, ModuleName AS Description, NULL AS ShortDescription,
+  0 AS IsApprover, 0 AS IsDashboard, 0 AS IsDeployment, 0 AS IsFloatRequired, 0 AS IsRequiredRoster, 0 AS IsVault,
+  ModuleID AS UserModuleID, 0 AS ProjectID, 0 AS PlazaID, 0 AS CPlazaID, Active, 1 AS IsApproved, 0 AS AddedBy,
+  VersionUpdateDate AS AddedDate, 0 AS ModifyBy, VersionUpdateDate AS ModifyDate, 0 AS ApprovedBy,
+  VersionUpdateDate AS ApprovedDate FROM mmodules;

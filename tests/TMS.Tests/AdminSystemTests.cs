@@ -460,6 +460,16 @@ namespace TMS.Tests
             Assert.Contains(expected, await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", pageName, "param", param, "isFilter", isFilter, "multiParam", multiParam));
         }
 
+        // The role screen's rights grid: one entry per module with the module's pages.
+        [Fact]
+        public async Task RoleRightsGrid_ListsModulesWithTheirPages()
+        {
+            HttpClient client = await Open("/Admin/User");
+            string grid = await AppFactory.Post(client, "/Admin/User/UserRole");
+            Assert.Contains("\"Description\":\"Admin\"", grid);
+            Assert.Contains("\"PageName\":\"Country\"", grid);
+        }
+
         [Fact]
         public async Task LaneConfigTypeDetail_SaveAndList()
         {

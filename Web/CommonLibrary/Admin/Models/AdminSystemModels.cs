@@ -974,9 +974,12 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public UsersMapping()
         {
-            Table("muserrole");
-            Id(x => x.ID).Column("UserRoleID").GeneratedBy.Assigned();
-            Map(x => x.Description).Column("RoleName");
+            // The rights grid of the role screen lists one entry per module (heading Description,
+            // pages of UserModuleID): a view over mmodules.
+            Table("vusermodules");
+            ReadOnly();
+            Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
+            Map(x => x.Description);
             Map(x => x.ShortDescription);
             Map(x => x.IsApprover);
             Map(x => x.IsDashboard);
