@@ -191,7 +191,7 @@ ALTER TABLE mlaneconfigtypedetail ADD COLUMN IF NOT EXISTS `ApprovedDate` DATETI
 CREATE TABLE IF NOT EXISTS mlanedirection (ID INT PRIMARY KEY);
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `Description` VARCHAR(500) NULL;
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `DirectionType` VARCHAR(500) NULL;
-ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `LDirection` INT NOT NULL DEFAULT 0;
+ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `LDirection` VARCHAR(5) NULL;
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `ProjectID` INT NOT NULL DEFAULT 0;
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `PlazaID` INT NOT NULL DEFAULT 0;
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS `CPlazaID` INT NOT NULL DEFAULT 0;
@@ -571,19 +571,23 @@ CREATE OR REPLACE VIEW project AS SELECT ProjectID, ProjectName AS Projectname F
 CREATE OR REPLACE VIEW plaza AS SELECT PlazaID, Description AS Plazaname FROM mplazas;
 CREATE OR REPLACE VIEW lane AS SELECT TollLaneID AS LaneID, MIN(LaneName) AS LaneNo FROM mlaneconfiguration GROUP BY TollLaneID;
 INSERT IGNORE INTO mtollxperttype (ID, Description, ModuleID, IsEditable) VALUES
-  (6, 'Reason code', 1, 1), (7, 'Staff document type', 1, 1), (9, 'Application type', 1, 0), (11, 'Lane receipt message', 1, 1);
+  (6, 'Reason code', 1, 1), (7, 'Staff document type', 1, 1), (9, 'Application type', 1, 0), (11, 'Lane receipt message', 1, 1),
+  (10, 'Blacklist name', 1, 1), (16, 'Discount type', 1, 0), (37, 'Discount method', 1, 0);
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, IsEditable, IsView) VALUES
   (1, 9, 'Back office', 'BO', 0, 1), (2, 9, 'Lane', 'LN', 0, 1), (1, 7, 'Identity card', 'ID', 1, 1),
   (1, 11, 'Thank you, happy journey', 'TY', 1, 1),
   (1, 35, 'Open', 'OP', 0, 1), (2, 35, 'In progress', 'IP', 0, 1), (3, 35, 'Closed', 'CL', 0, 1),
-  (4, 35, 'Faulty', 'FL', 0, 1);
+  (4, 35, 'Faulty', 'FL', 0, 1),
+  (1, 10, 'Stolen vehicle', 'STL', 1, 1), (2, 10, 'Toll evader', 'EVD', 1, 1),
+  (1, 16, 'Trip', 'TRP', 0, 1), (2, 16, 'Percentage', 'PER', 0, 1), (3, 16, 'Fixed', 'FIX', 0, 1),
+  (1, 37, 'Days of week', 'DAY', 0, 1), (2, 37, 'POS user', 'POS', 0, 1);
 INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, TablesName, TFDStatus) VALUES
   (101, 1, 1, 4, 'mclasses', 'mclasses', 0), (102, 1, 1, 19, 'blackedlistedvehicle', 'blackedlistedvehicle', 0),
   (103, 1, 2, 4, 'mclasses', 'mclasses', 0);
 
 -- First rows of the masters whose next ID the code takes as the highest ID plus one.
 INSERT IGNORE INTO mfastag (ID, TagStartDigit, TagVerifiedLength, FormulaApplied, ICDTagValue, TagLength) VALUES (1, '3416', '24', 'EPC', '1', 24);
-INSERT IGNORE INTO mlanedirection (ID, Description, DirectionType, LDirection) VALUES (1, 'Up bound', 'U', 'U'), (2, 'Down bound', 'D', 'D');
+INSERT IGNORE INTO mlanedirection (ID, Description, DirectionType, LDirection) VALUES (1, 'Up bound', 'I', 'N'), (2, 'Down bound', 'O', 'S');
 INSERT IGNORE INTO mtrips (TripsID, TotalTrips) VALUES (1, 1), (2, 2);
 INSERT IGNORE INTO mexemptions (ExemptionID, ExemptionName, ShortName, ExemptionOrder) VALUES (1, 'Ambulance', 'AMB', 1), (2, 'Fire brigade', 'FIR', 2);
 INSERT IGNORE INTO mexemptedvehiclelist (ID, ClassID, ExemptionID, VehicleDescription, VehicleNumber, IsAlways) VALUES (1, 1, 1, 'District ambulance', 'KA01AB0001', 1);
@@ -676,3 +680,11 @@ INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, Descriptio
   (205, 1, 26, 'Fare offers', 'Fare offers', '/Admin/Fare/Offer', 6);
 INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
 SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 150 AND 249 OR PageID = 69;
+
+-- The role screen's rights grid (UserController.UserRole, entity Users): one row per module, its pages
+-- listed under the module name.
+CREATE OR REPLACE VIEW vusermodules AS SELECT ModuleID AS ID, ModuleName AS Description, NULL AS ShortDescription,
+  0 AS IsApprover, 0 AS IsDashboard, 0 AS IsDeployment, 0 AS IsFloatRequired, 0 AS IsRequiredRoster, 0 AS IsVault,
+  ModuleID AS UserModuleID, 0 AS ProjectID, 0 AS PlazaID, 0 AS CPlazaID, Active, 1 AS IsApproved, 0 AS AddedBy,
+  VersionUpdateDate AS AddedDate, 0 AS ModifyBy, VersionUpdateDate AS ModifyDate, 0 AS ApprovedBy,
+  VersionUpdateDate AS ApprovedDate FROM mmodules;
