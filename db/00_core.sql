@@ -83,14 +83,19 @@ CREATE TABLE IF NOT EXISTS mmodulespage (
 );
 
 CREATE TABLE IF NOT EXISTS muserroledetail (
-  UserRoleDetailID INT AUTO_INCREMENT PRIMARY KEY,
+  UserRoleDetailID INT AUTO_INCREMENT, KEY (UserRoleDetailID),
   UserRoleID INT NOT NULL, ModuleID INT NOT NULL DEFAULT 0, GroupID INT NOT NULL DEFAULT 0,
   FormID INT NOT NULL,
   PageRead INT NOT NULL DEFAULT 0, PageWrite INT NOT NULL DEFAULT 0,
   ExportExcel INT NOT NULL DEFAULT 0, ExportPDF INT NOT NULL DEFAULT 0, ExportHTML INT NOT NULL DEFAULT 0,
   Active INT NOT NULL DEFAULT 1,
-  UNIQUE KEY uq_muserroledetail (UserRoleID, FormID)
+  PRIMARY KEY (UserRoleID, FormID)
 );
+-- A database made when the rows were keyed by UserRoleDetailID alone gets the (role, page) key.
+SET @tms_sql = IF((SELECT COUNT(*) FROM information_schema.statistics WHERE table_schema = DATABASE()
+  AND table_name = 'muserroledetail' AND index_name = 'uq_muserroledetail') > 0,
+  'ALTER TABLE muserroledetail DROP PRIMARY KEY, ADD KEY (UserRoleDetailID), DROP KEY uq_muserroledetail, ADD PRIMARY KEY (UserRoleID, FormID)', 'DO 0');
+PREPARE tms_stmt FROM @tms_sql; EXECUTE tms_stmt; DEALLOCATE PREPARE tms_stmt;
 
 CREATE TABLE IF NOT EXISTS mpermission (
   PermissionID INT AUTO_INCREMENT PRIMARY KEY,

@@ -339,13 +339,18 @@ namespace TMS.Tests
             HttpClient client = await Open("/Admin/User");
             string role = Unique("Role");
             string json = "{'ID':0,'Description':'" + role + "','ShortDescription':'R','Active':1,'UserModuleID':1}";
-            Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRole", "jsonData", json, "roleDetails", "[]", "checkDupli", "true"));
+            object adminRights = Scalar("SELECT COUNT(*) FROM muserroledetail WHERE UserRoleID = 1");
+            string pages = "[{'FormID':150,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1},{'FormID':151,'ModuleID':1,'GroupID':21,'Read':1,'Write':1,'Active':1}]";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRole", "jsonData", json, "roleDetails", pages, "checkDupli", "true"));
             Assert.Contains("\"RoleName\":\"" + role + "\"", await AppFactory.Post(client, "/Admin/User/GetRoles"));
             Assert.DoesNotContain("success", await AppFactory.Post(client, "/Admin/User/SaveUserRole", "jsonData", json, "roleDetails", "[]", "checkDupli", "true"));
             int roleId = Convert.ToInt32(Scalar("SELECT UserRoleID FROM muserrole WHERE RoleName = @p0", role));
-            string rights = "[{'FormID':150,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1}]";
+            // The role's rows are numbered within the role: the administrator's rights stay as they were.
+            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM muserroledetail WHERE UserRoleID = @p0", roleId)));
+            Assert.Equal(adminRights, Scalar("SELECT COUNT(*) FROM muserroledetail WHERE UserRoleID = 1"));
+            string rights = "[{'FormID':152,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1},{'FormID':153,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1}]";
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRoleDetail", "roleDetails", rights, "roleID", roleId.ToString()));
-            Assert.Contains("\"FormID\":150", await AppFactory.Post(client, "/Admin/User/GetRoleDetails", "id", roleId.ToString()));
+            Assert.Contains("\"FormID\":153", await AppFactory.Post(client, "/Admin/User/GetRoleDetails", "id", roleId.ToString()));
         }
 
         [Fact]
