@@ -434,7 +434,7 @@ using System.Threading.Tasks;
             $(""#ddlMaintenance"").val(editRow.Status + ""-"" + editRow.MTTSID);
         }
         $("".btnSave"").text(""Update"");
-        $(""#btnBack""");
+        $(""#btnBack"")");
             WriteLiteral(".show();\r\n        $(\"#btnCancelForm\").hide();\r\n        $(\".HeadTitle\").html(\"<strong>Edit FaultSchedule Maintenance</strong>\");\r\n        GetCurrentPageNameEdit();\r\n    }\r\n\r\n</script>\r\n");
         }
         #pragma warning restore 1998

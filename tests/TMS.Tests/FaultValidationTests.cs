@@ -87,6 +87,7 @@ namespace TMS.Tests
             int id = (int)(Unique() % 1000000) + 1000;
             AppFactory.Sql("INSERT INTO faultmaintenance (FSMID, FIncidentID, LIncidentID, Status, AddedDate) VALUES (@p0, 1, 1, 1, NOW())", id);
             HttpClient tech = await Open(7, "/FaultMonitoring/FaultMaintenance");
+            Assert.Contains("$(\"#btnBack\").show();", await tech.GetStringAsync("/FaultMonitoring/FaultMaintenance")); // the edit form script parses
             Assert.Contains("\"FSMID\":" + id, await AppFactory.Post(tech, "/FaultMonitoring/FaultMaintenance/GetList", "Year", DateTime.Now.Year.ToString(), "Month", DateTime.Now.Month.ToString()));
             Assert.Contains("Updated successfully", await AppFactory.Post(tech, "/FaultMonitoring/FaultMaintenance/SaveUpdateData", "objData.FSMID", id.ToString(),
                 "objData.Status", "3", "objData.MTTSID", "45", "objData.ActivityRemark", "Replaced", "checkDupli", "true"));
