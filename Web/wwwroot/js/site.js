@@ -1565,6 +1565,22 @@ function ExpandSidebar() {
     $('.sidebar').removeClass('toggled');
 }
 
+// Fault monitoring list pages bind their own grids (not FetchGridData), so nothing else gives
+// their list header (#HeaderButton, in the grid's scope) the Add New and Export buttons; the
+// grids' own scopes hold export(), and their scripts show, hide and click these buttons.
+$(function () {
+    var header = $('#HeaderButton');
+    if (!/^\/FaultMonitoring\//i.test(window.location.pathname) || !header.length || $('#btnAddData').length) {
+        return;
+    }
+    if (window.rWrite !== false && $('#addEditData').length) {
+        header.prepend('<span id="btnAddData" class="q-header-btn" title="Add new record" onclick="AddNew()"><i class="fa fa-plus"></i> Add New</span>');
+    }
+    if (window.rExport !== false && !$('#btnExportData').length) {
+        header.append('<span id="btnExportData" class="q-header-btn" title="Export data" onclick="angular.element(this).scope().export(this)">Export <i class="fa fa-file-excel-o"></i></span>');
+    }
+});
+
 // ---- ReportViewer ----
 // Report screens: the PDF of a report (viewed or downloaded), the Excel (CSV) exports of report
 // data and the few page helpers the report views call and do not define. Guarded like the block
