@@ -146,6 +146,10 @@ INSERT IGNORE INTO mlaneincidents (ID, FIncidentID, Description, ShortDescriptio
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc) VALUES
   (1, 45, 'Open', 'O'), (2, 45, 'In progress', 'P'), (3, 45, 'Closed', 'C'), (4, 45, 'Faulty', 'F'),
   (1, 46, 'Per incident', 'PI'), (2, 46, 'Percentage of monthly payment', 'PC');
+-- Schedule types (TypeID 44, the schedule detail page's list and FaultSchedule's SID): Value is
+-- how many schedule days a month the type has (the page asks for that many days).
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, Value) VALUES
+  (1, 44, 'Once a month', 'M1', 1), (2, 44, 'Twice a month', 'M2', 2), (3, 44, 'Thrice a month', 'M3', 3);
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (48, 7, 'Minutes before a fault can be closed', '0'),
   (55, 7, 'Minutes before a fault up time can be entered', '0'),
@@ -174,7 +178,7 @@ INSERT IGNORE INTO faultincidentcategory (FIncidentID, Description, ShortDescrip
   (1, 'Lane equipment down', 'LED', 1, 240, 1), (2, 'Software fault', 'SWF', 1, 120, 1), (3, 'Scheduled maintenance', 'SCM', 1, 0, 0), (4, 'ETC Rejection Penalty', 'ETC', 1, 0, 1);
 INSERT IGNORE INTO faultpenaltyconfiguration (FPenaltyID, FIncidentID, PenaltyDescription, FromValue, ToValue, DeductionPerIncident, PenaltyTypeID, AddedDate) VALUES
   (1, 1, 'Lane equipment down beyond permissible time', 1, 5, 500, 1, NOW());
-INSERT IGNORE INTO faultschedule (faultId, FIncidentID, LIncidentID, MTTTID, ScheduleTypeID, AlertDay, Active, AddedDate) VALUES (1, 3, 1, 1, 1, 30, 1, NOW());
-INSERT IGNORE INTO faultscheduledetail (FSDID, Description, MTTTID, ScheduleTypeID, ScheduleDay, AddedDate) VALUES (1, 'Monthly boom barrier check', 1, 1, 1, NOW());
+INSERT IGNORE INTO faultschedule (faultId, FIncidentID, LIncidentID, MTTTID, ScheduleTypeID, AlertDay, Active, AddedDate) VALUES (1, 3, 1, 1, 44, 30, 1, NOW());
+INSERT IGNORE INTO faultscheduledetail (FSDID, Description, MTTTID, ScheduleTypeID, ScheduleDay, AddedDate) VALUES (1, 'Monthly boom barrier check', 1, 44, 1, NOW());
 INSERT IGNORE INTO faultdeductiondetails (ID, FIncidentID, FIncidentDesc, OperationMonth, DeductionAmt, AddedDate) VALUES (1, 0, 'Opening balance', '2000-01-01', 0, NOW());
 INSERT IGNORE INTO faultmaintenance (FSMID, FIncidentID, LIncidentID, MTTSID, Status, ScheduleDate, AlertGeneratedDate, AddedDate) VALUES (1, 3, 1, 45, 1, NOW(), NOW(), NOW());

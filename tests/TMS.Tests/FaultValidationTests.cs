@@ -136,11 +136,14 @@ namespace TMS.Tests
         public async Task ScheduleDetail_OneRowPerDay()
         {
             HttpClient c = await Open(7, "/FaultMonitoring/FaultScheduleDetail");
-            string name = "Day" + Unique();
-            Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/SaveUpdateData", "objData.Description", name, "objData.MTTTID", "1",
-                "objData.ScheduleTypeID", "1", "checkDupli", "true", "ScheduleDay", "1,15,", "operationTypeId", "0"));
+            // The schedule type list gives ID, type, name and days a month; the page posts "ID-44-days".
+            Assert.Contains("[2,44,\"Twice a month\",2]", await AppFactory.Post(c, "/Admin/Default/GetColumnData", "pageName", "scheduletype", "param", "0"));
+            string name = "2-44-2-" + Unique();
+            Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/SaveUpdateData", "objData.Description", name, "objData.MTTTID", "2",
+                "objData.ScheduleTypeID", "44", "checkDupli", "true", "ScheduleDay", "1,15,", "operationTypeId", "0"));
             Assert.Equal(2L, AppFactory.Sql("SELECT COUNT(*) FROM faultscheduledetail WHERE Description = @p0", name));
-            Assert.Contains(name, await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/GetList"));
+            string list = await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/GetList");
+            Assert.Matches("\"Description\":\"" + name + "\"[^}]*\"ScheduleType\":\"Twice a month\"", list);
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring
             "SELECT sd.FSDID AS ID, sd.Description, sd.MTTTID, IFNULL(mt.MTTTDescription,'') AS MaintenanceType, sd.ScheduleTypeID,"
             + " IFNULL(st.Description,'') AS ScheduleType, sd.ScheduleDay, sd.Active"
             + " FROM faultscheduledetail sd LEFT JOIN mmttt mt ON mt.MTTTID = sd.MTTTID"
-            + " LEFT JOIN mtollxperttabletype st ON st.MTTTID = sd.ScheduleTypeID AND st.TypeID = 45"
+            + " LEFT JOIN mtollxperttabletype st ON st.MTTTID = sd.MTTTID AND st.TypeID = sd.ScheduleTypeID"
             + " ORDER BY sd.MTTTID, sd.ScheduleDay";
 
         // Lane incidents for a fault category ({0} the category, quoted): 0 incident, 1 its

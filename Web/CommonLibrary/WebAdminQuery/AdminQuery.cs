@@ -17,7 +17,7 @@ namespace RalleLor.TMS.Web.Area.Admin.sql.area.master
         public const string getdefincident_02 = "SELECT ID AS `index`, Description AS `value` FROM mlaneincidents WHERE Active = 1 AND IsApproved = 1 AND MIAFRTypedID = ";
         public const string getstaticincident_02 = "SELECT ID AS `index`, Description AS `value` FROM mlaneincidents WHERE Active = 1 AND IsApproved = 1 AND IsScreenDisplay = 1 ORDER BY Description";
         public const string getauditsha = "SELECT SubClassID AS `index`, SubClassName AS `value` FROM msubclass WHERE Active = 1 AND IsApproved = 1 AND AuditSubClassID = SubClassID ORDER BY SubClassOrder";
-        public const string getsdetype_02 = "SELECT MTTTID, Description FROM mtollxperttabletype WHERE TypeID = 8 AND Active = 1 ORDER BY MTTTID";
+        public const string getsdetype_02 = "SELECT MTTTID, TypeID, Description, Value FROM mtollxperttabletype WHERE TypeID = 44 AND Active = 1 AND IsApproved = 1 ORDER BY MTTTID";
         public const string getplazaaccess_02 = "SELECT ID AS `index`, Description AS `value` FROM mplazaaccessories WHERE Active = 1 AND IsApproved = 1 ORDER BY Description";
         public const string getappltype_02 = "SELECT MTTTID AS `index`, Description AS `value` FROM mtollxperttabletype WHERE TypeID = 9 AND Active = 1 AND IsApproved = 1 ORDER BY MTTTID";
         public const string getlanehradwarefltr_02 = "SELECT CAST(ID AS CHAR) AS `index`, Description AS `value` FROM mlaneconfigtype WHERE Active = 1 AND IsApproved = 1 AND ID = ";
