@@ -143,7 +143,7 @@ namespace TMS.Tests
                 "objData.ScheduleTypeID", "44", "checkDupli", "true", "ScheduleDay", "1,15,", "operationTypeId", "0"));
             Assert.Equal(2L, AppFactory.Sql("SELECT COUNT(*) FROM faultscheduledetail WHERE Description = @p0", name));
             string list = await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/GetList");
-            Assert.Matches("\"Description\":\"" + name + "\"[^}]*\"ScheduleType\":\"Twice a month\"", list);
+            Assert.Matches("\"Description\":\"" + name + "\",\"ScheduleType\":\"Twice a month\",\"ScheduleDay\":15", list); // the grid shows its first four columns
         }
 
         [Fact]

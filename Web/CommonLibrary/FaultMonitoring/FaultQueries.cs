@@ -8,7 +8,7 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring
         // Schedule days with their maintenance type and schedule type names.
         public static readonly string GetAllSchedule =
             "SELECT sd.FSDID AS ID, sd.Description, sd.MTTTID, IFNULL(mt.MTTTDescription,'') AS MaintenanceType, sd.ScheduleTypeID,"
-            + " IFNULL(st.Description,'') AS ScheduleType, sd.ScheduleDay, sd.Active"
+            + " IFNULL(st.Description,'') AS ScheduleType, sd.ScheduleDay, sd.Active, IFNULL(sd.isApproved,0) AS isApproved, IFNULL(sd.AddedBy,0) AS AddedBy, sd.AddedDate, IFNULL(sd.ModifyBy,0) AS ModifyBy, sd.ModifyDate"
             + " FROM faultscheduledetail sd LEFT JOIN mmttt mt ON mt.MTTTID = sd.MTTTID"
             + " LEFT JOIN mtollxperttabletype st ON st.MTTTID = sd.MTTTID AND st.TypeID = sd.ScheduleTypeID"
             + " ORDER BY sd.MTTTID, sd.ScheduleDay";

@@ -186,14 +186,21 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring
     /// </summary>
     public class FaultSchudeule
     {
+        // In the order the page's grid takes its columns: it shows the first four and hides the
+        // next nine (columns 5 to 13), after which comes its edit button.
         public virtual int ID { get; set; }
         public virtual string Description { get; set; }
+        public virtual string ScheduleType { get; set; }
+        public virtual int ScheduleDay { get; set; }
         public virtual int MTTTID { get; set; }
         public virtual string MaintenanceType { get; set; }
         public virtual int ScheduleTypeID { get; set; }
-        public virtual string ScheduleType { get; set; }
-        public virtual int ScheduleDay { get; set; }
         public virtual int Active { get; set; }
+        public virtual int isApproved { get; set; }
+        public virtual int AddedBy { get; set; }
+        public virtual DateTime? AddedDate { get; set; }
+        public virtual int ModifyBy { get; set; }
+        public virtual DateTime? ModifyDate { get; set; }
     }
 
     /// <summary>
