@@ -168,3 +168,15 @@ SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE Pa
 -- SI review lists the source plazas that owner 'Q' runs (IsSource=1 AND PlazaOwner='Q'); the seeded plaza is owner 'Q'.
 -- It stays IsSource 0: the other plaza lists (closed-toll list, Default "plaza" list, reports) want the seeded plaza there.
 UPDATE mplazas SET PlazaOwner = 'Q' WHERE PlazaID = 1;
+
+-- The plaza payment means the SI review filter lists (MPlazaPaymentMeans joined to the project
+-- by its project type): the payment means master.
+CREATE OR REPLACE VIEW mplazapaymentmeans AS
+  SELECT PaymentMeansID, Description, ShortName, ProjectTypeID, ProjectID, PlazaID, Active, IsApproved FROM mpaymentmeans;
+
+-- The column names the SI review page's filter lists read (shift, lane direction, payment
+-- method, approved sub-classes), over the masters' own columns.
+ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsDescription VARCHAR(500) AS (ShiftDescription) VIRTUAL;
+ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS LaneDirectionID INT AS (ID) VIRTUAL;
+ALTER TABLE mpaymentmethods ADD COLUMN IF NOT EXISTS PMethodID INT AS (ID) VIRTUAL;
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
