@@ -175,8 +175,9 @@ CREATE OR REPLACE VIEW mplazapaymentmeans AS
   SELECT PaymentMeansID, Description, ShortName, ProjectTypeID, ProjectID, PlazaID, Active, IsApproved FROM mpaymentmeans;
 
 -- The column names the SI review page's filter lists read (shift, lane direction, payment
--- method, approved sub-classes), over the masters' own columns.
+-- method, approved sub-classes in their order), over the masters' own columns.
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsDescription VARCHAR(500) AS (ShiftDescription) VIRTUAL;
 ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS LaneDirectionID INT AS (ID) VIRTUAL;
 ALTER TABLE mpaymentmethods ADD COLUMN IF NOT EXISTS PMethodID INT AS (ID) VIRTUAL;
 ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
+ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS SubClassOrder INT NOT NULL DEFAULT 0;

@@ -412,7 +412,7 @@ namespace TMS.Tests
         [InlineData("ShiftId", "ShiftsDescription", "moperationshift", "Active=1 And IsApproved=1", "Morning")]
         [InlineData("LaneDirectionID", "Description", "mlanedirection", "Active=1 And IsApproved=1", "Up bound")]
         [InlineData("PMethodID", "WalletName", "MPaymentMethods", "Active=1 and isApproved=1", "Cash")]
-        [InlineData("mcs.SubClassID", "mcs.ShortDescription", "MClassesSub mcs inner join MClasses mc on mcs.ClassID=mc.ClassID", "order:mcs.Active=1 and mcs.isApproved=1", "CAR")]
+        [InlineData("mcs.SubClassID", "mcs.ShortDescription", "MClassesSub mcs inner join MClasses mc on mcs.ClassID=mc.ClassID", "order:mcs.Active=1 and mcs.isApproved=1 Order By SubClassOrder", "CAR")]
         [InlineData("pm.PaymentMeansID", "pm.Description", "MPlazaPaymentMeans pm inner join MProjects mp on mp.ProjectTypeID=pm.ProjectTypeID", "pm.Active=1 and pm.isApproved=1", "FASTag")]
         public async Task SIReview_FilterListsAnswer(string id, string value, string table, string filter, string expected)
         {
