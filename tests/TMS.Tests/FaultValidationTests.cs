@@ -87,6 +87,7 @@ namespace TMS.Tests
             int id = (int)(Unique() % 1000000) + 1000;
             AppFactory.Sql("INSERT INTO faultmaintenance (FSMID, FIncidentID, LIncidentID, Status, AddedDate) VALUES (@p0, 1, 1, 1, NOW())", id);
             HttpClient tech = await Open(7, "/FaultMonitoring/FaultMaintenance");
+            Assert.Contains("$(\"#btnBack\").show();", await tech.GetStringAsync("/FaultMonitoring/FaultMaintenance")); // the edit form script parses
             Assert.Contains("\"FSMID\":" + id, await AppFactory.Post(tech, "/FaultMonitoring/FaultMaintenance/GetList", "Year", DateTime.Now.Year.ToString(), "Month", DateTime.Now.Month.ToString()));
             Assert.Contains("Updated successfully", await AppFactory.Post(tech, "/FaultMonitoring/FaultMaintenance/SaveUpdateData", "objData.FSMID", id.ToString(),
                 "objData.Status", "3", "objData.MTTSID", "45", "objData.ActivityRemark", "Replaced", "checkDupli", "true"));
@@ -135,11 +136,14 @@ namespace TMS.Tests
         public async Task ScheduleDetail_OneRowPerDay()
         {
             HttpClient c = await Open(7, "/FaultMonitoring/FaultScheduleDetail");
-            string name = "Day" + Unique();
-            Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/SaveUpdateData", "objData.Description", name, "objData.MTTTID", "1",
-                "objData.ScheduleTypeID", "1", "checkDupli", "true", "ScheduleDay", "1,15,", "operationTypeId", "0"));
+            // The schedule type list gives ID, type, name and days a month; the page posts "ID-44-days".
+            Assert.Contains("[2,44,\"Twice a month\",2]", await AppFactory.Post(c, "/Admin/Default/GetColumnData", "pageName", "scheduletype", "param", "0"));
+            string name = "2-44-2-" + Unique();
+            Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/SaveUpdateData", "objData.Description", name, "objData.MTTTID", "2",
+                "objData.ScheduleTypeID", "44", "checkDupli", "true", "ScheduleDay", "1,15,", "operationTypeId", "0"));
             Assert.Equal(2L, AppFactory.Sql("SELECT COUNT(*) FROM faultscheduledetail WHERE Description = @p0", name));
-            Assert.Contains(name, await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/GetList"));
+            string list = await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/GetList");
+            Assert.Matches("\"Description\":\"" + name + "\",\"ScheduleType\":\"Twice a month\",\"ScheduleDay\":15", list); // the grid shows its first four columns
         }
 
         [Fact]
@@ -401,6 +405,19 @@ namespace TMS.Tests
                     AppFactory.Sql("UPDATE mplazas SET ServerIPAddress = @p0 WHERE PlazaID = 1", server);
                 }
             }
+        }
+
+        // The SI review page's filter lists (GetComboItems with the page's own columns and tables).
+        [Theory]
+        [InlineData("ShiftId", "ShiftsDescription", "moperationshift", "Active=1 And IsApproved=1", "Morning")]
+        [InlineData("LaneDirectionID", "Description", "mlanedirection", "Active=1 And IsApproved=1", "Up bound")]
+        [InlineData("PMethodID", "WalletName", "MPaymentMethods", "Active=1 and isApproved=1", "Cash")]
+        [InlineData("mcs.SubClassID", "mcs.ShortDescription", "MClassesSub mcs inner join MClasses mc on mcs.ClassID=mc.ClassID", "order:mcs.Active=1 and mcs.isApproved=1 Order By SubClassOrder", "CAR")]
+        [InlineData("pm.PaymentMeansID", "pm.Description", "MPlazaPaymentMeans pm inner join MProjects mp on mp.ProjectTypeID=pm.ProjectTypeID", "pm.Active=1 and pm.isApproved=1", "FASTag")]
+        public async Task SIReview_FilterListsAnswer(string id, string value, string table, string filter, string expected)
+        {
+            HttpClient c = await Open(6, "/Validation/SIReview");
+            Assert.Contains("\"" + expected + "\"]", await AppFactory.Post(c, "/GetComboItems", "idCoumnName", id, "valueColumnName", value, "tableName", table, "filterOptions", filter, "isDistinct", "false"));
         }
 
         [Fact]
