@@ -266,7 +266,7 @@ ALTER TABLE laneswbtransactions ADD COLUMN IF NOT EXISTS TXnMode VARCHAR(100) NU
 ALTER TABLE laneswbtransactions ADD COLUMN IF NOT EXISTS TransactionSyncTime DATETIME NULL;
 ALTER TABLE laneswbtransactions ADD COLUMN IF NOT EXISTS WIMAmount DECIMAL(18,3) NOT NULL DEFAULT 0;
 ALTER TABLE laneswbtransactions ADD COLUMN IF NOT EXISTS WIMClass INT NOT NULL DEFAULT 0;
--- Sub-classes as the generate transaction page lists them (approved ones, in their order).
+-- Sub-classes as the generate transaction and tag digit flip pages list them (approved ones, in their order).
 CREATE TABLE IF NOT EXISTS mclassessub (SubClassID INT NOT NULL PRIMARY KEY);
 ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
 ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS SubClassOrder INT NOT NULL DEFAULT 0;
@@ -1061,7 +1061,3 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, Shor
   (3, 29, 3, 'Audited transactions', 'AUD', 'Operation type', 1, 1, 0, 1),
   (1, 32, 1, 'Class wise', 'CLS', 'Report group', 1, 1, 0, 1),
   (2, 32, 2, 'Sub-class wise', 'SCLS', 'Report group', 1, 1, 0, 1);
--- AdminSystem: the tag digit flip form lists sub-classes from mclassessub by approval and order.
-CREATE TABLE IF NOT EXISTS mclassessub (SubClassID INT NOT NULL PRIMARY KEY);
-ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
-ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS SubClassOrder INT NOT NULL DEFAULT 0;

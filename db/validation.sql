@@ -169,15 +169,7 @@ SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE Pa
 -- It stays IsSource 0: the other plaza lists (closed-toll list, Default "plaza" list, reports) want the seeded plaza there.
 UPDATE mplazas SET PlazaOwner = 'Q' WHERE PlazaID = 1;
 
--- The plaza payment means the SI review filter lists (MPlazaPaymentMeans joined to the project
--- by its project type): the payment means master.
-CREATE OR REPLACE VIEW mplazapaymentmeans AS
-  SELECT PaymentMeansID, Description, ShortName, ProjectTypeID, ProjectID, PlazaID, Active, IsApproved FROM mpaymentmeans;
-
--- The column names the SI review page's filter lists read (shift, lane direction, payment
--- method, approved sub-classes in their order), over the masters' own columns.
-ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsDescription VARCHAR(500) AS (ShiftDescription) VIRTUAL;
-ALTER TABLE mlanedirection ADD COLUMN IF NOT EXISTS LaneDirectionID INT AS (ID) VIRTUAL;
+-- The SI review page's filter lists read the plaza payment means (view mplazapaymentmeans,
+-- db/tams.sql), shifts by ShiftsDescription and approved sub-classes in order (db/01_shared.sql),
+-- the lane direction by LaneDirectionID (db/reporting.sql) and the payment method by PMethodID:
 ALTER TABLE mpaymentmethods ADD COLUMN IF NOT EXISTS PMethodID INT AS (ID) VIRTUAL;
-ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
-ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS SubClassOrder INT NOT NULL DEFAULT 0;
