@@ -236,6 +236,9 @@ BEGIN
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
   WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
   GROUP BY sc.SubClassID, sc.SubClassName ORDER BY sc.SubClassID;
+  -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
 END //
 
 -- Class-wise traffic and revenue of cash transactions (neither FASTag, exempt nor violation).
@@ -247,6 +250,9 @@ BEGIN
   WHERE t.PaymentMeansID = 1 AND t.ExemptionID = 0 AND t.IsViolation = 0
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
   GROUP BY sc.SubClassID, sc.SubClassName ORDER BY sc.SubClassID;
+  -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
 END //
 
 -- Class-wise traffic of exempted vehicles, per exemption.
@@ -258,6 +264,9 @@ BEGIN
   WHERE t.PaymentMeansID <> 2 AND t.ExemptionID > 0
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
   GROUP BY sc.SubClassID, sc.SubClassName, e.ExemptionName ORDER BY sc.SubClassID, Exemption;
+  -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
 END //
 
 -- Class-wise traffic and amount of violations.
@@ -269,6 +278,9 @@ BEGIN
   WHERE t.PaymentMeansID <> 2 AND t.IsViolation = 1
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
   GROUP BY sc.SubClassID, sc.SubClassName ORDER BY sc.SubClassID;
+  -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
 END //
 
 -- Class-wise traffic and revenue of the other means of payment (not cash, FASTag, exempt or violation).
@@ -280,6 +292,9 @@ BEGIN
   WHERE t.PaymentMeansID NOT IN (1, 2) AND t.ExemptionID = 0 AND t.IsViolation = 0
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
   GROUP BY sc.SubClassID, sc.SubClassName, pm.Description ORDER BY sc.SubClassID;
+  -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
 END //
 
 -- Class-wise count as the collector classified and as the AVC classified.
@@ -292,6 +307,9 @@ BEGIN
          (SELECT COUNT(*) FROM lanetransactions t WHERE t.AVCSubClassID = sc.SubClassID AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1
             AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)) AS AVCCount
   FROM msubclass sc WHERE sc.Active = 1 ORDER BY sc.SubClassID;
+  -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
 END //
 
 -- Exempted traffic per exemption category and day.

@@ -131,6 +131,21 @@ namespace TMS.Tests
             Assert.Contains(expected, Plain(json));
         }
 
+        // The class-wise pages show the report viewer's PDF first (its rows, plaza heading and filter).
+        [Theory]
+        [InlineData("ClassWiseTRFasTagNoNFastTag")]
+        [InlineData("ClassWiseTandRNonFASTagCash")]
+        [InlineData("ClassWiseTLCvsAVCTrafficCount")]
+        [InlineData("ClassWiseTrafficNonFASTagExempt")]
+        [InlineData("ClassWiseTrafficNonFASTagOther")]
+        [InlineData("ClassWiseTrafficNonFASTagViolation")]
+        public async Task ClassWisePage_ShowsPdf(string reportName)
+        {
+            HttpClient client = await app.SignIn();
+            string file = await AppFactory.Post(client, "/Reporting/ReportViewer/GenerateReport", Report(reportName));
+            Assert.EndsWith(".pdf", file);
+        }
+
         [Fact]
         public async Task ExcelReport_CCHHeartbeat_CountsFailures()
         {

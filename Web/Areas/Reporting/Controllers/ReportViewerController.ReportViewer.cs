@@ -72,6 +72,13 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             ["misreportsubclassby"] = "USP_Reporting_MIS_SubClassBy",
             ["tcperformencetrafficrevenue"] = "USP_Reporting_TC_Performance_traffic_Revenue_NH2",
             ["wimoverloaddeniedreport"] = "USP_Reporting_WIMOverloadDeniedReport",
+            // The class-wise traffic pages of the Excel reports show their PDF first (then export).
+            ["classwisetrfastagnonfasttag"] = "`USP_Reporting_ClassWiseTR_FASTag&NonFASTag`",
+            ["classwisetandrnonfastagcash"] = "USP_Reporting_ClassWiseTR_NonFASTagCash",
+            ["classwisetlcvsavctrafficcount"] = "USP_Reporting_ClassWise_TCvsAVCTrafficCount",
+            ["classwisetrafficnonfastagexempt"] = "USP_Reporting_ClassWiseTraffic_NonFASTagExempt",
+            ["classwisetrafficnonfastagother"] = "USP_Reporting_ClassWiseTraffic_NonFASTagOther",
+            ["classwisetrafficnonfastagviolation"] = "USP_Reporting_ClassWiseTraffic_NonFASTagViolation",
             // NH-2 variants the screens choose when the session's IsNH_2_Configuration is 1.
             ["avcaccuracysubclassby_nh2"] = "USP_Reporting_AVCAccuracyDetail_SubClassBy_NH2",
             ["consolidatedrevenue_nh2"] = "USP_Reporting_ConsolidatedRevenue",
