@@ -2323,6 +2323,15 @@ if (typeof window.PageName === "undefined") {
             window[name] = fn;
         }
     });
+    // The report viewer block publishes GeneratedExcel first; the lane-wise AVC accuracy detail
+    // (with the parameters its page passes) still goes to CancelPayment's generator.
+    var viewerGeneratedExcel = window.GeneratedExcel;
+    if (viewerGeneratedExcel !== GeneratedExcel) {
+        window.GeneratedExcel = function (reportName, parameter) {
+            return /^lanewiseavcaccuracydetail$/i.test(reportName) ? GeneratedExcel(reportName, $.isArray(parameter) ? parameter : window.parameter)
+                : viewerGeneratedExcel.apply(this, arguments);
+        };
+    }
 })(window, window.jQuery);
 // ---- end ReportingExcel ----
 // ---- Configuration ----
