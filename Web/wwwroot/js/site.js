@@ -2304,6 +2304,12 @@ if (typeof window.PageName === "undefined") {
             .controller("uigridCtrlcash", ["$scope", "$filter", cashupController]);
     }
     $(window).on("load", bindLogReportGrid);
+    // The grid's scope may not stand yet at load: bind (once) before the Search button's ng-click runs.
+    document.addEventListener("click", function (e) {
+        if (e.target && $(e.target).closest("#btnGenerateReport").length) {
+            bindLogReportGrid();
+        }
+    }, true);
 
     var published = {
         ReportingExcelDownload: ReportingExcelDownload, ExportReportToExcel: ExportReportToExcel,
