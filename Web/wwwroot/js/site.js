@@ -2330,6 +2330,12 @@ if (typeof window.PageName === "undefined") {
             .controller("uigridCtrlcash", ["$scope", "$filter", cashupController]);
     }
     $(window).on("load", bindLogReportGrid);
+    // The grid's scope may not stand yet at load: bind (once) before the Search button's ng-click runs.
+    document.addEventListener("click", function (e) {
+        if (e.target && $(e.target).closest("#btnGenerateReport").length) {
+            bindLogReportGrid();
+        }
+    }, true);
 
     var published = {
         ReportingExcelDownload: ReportingExcelDownload, ExportReportToExcel: ExportReportToExcel,
@@ -2349,6 +2355,15 @@ if (typeof window.PageName === "undefined") {
             window[name] = fn;
         }
     });
+    // The report viewer block publishes GeneratedExcel first; the lane-wise AVC accuracy detail
+    // (with the parameters its page passes) still goes to CancelPayment's generator.
+    var viewerGeneratedExcel = window.GeneratedExcel;
+    if (viewerGeneratedExcel !== GeneratedExcel) {
+        window.GeneratedExcel = function (reportName, parameter) {
+            return /^lanewiseavcaccuracydetail$/i.test(reportName) ? GeneratedExcel(reportName, $.isArray(parameter) ? parameter : window.parameter)
+                : viewerGeneratedExcel.apply(this, arguments);
+        };
+    }
 })(window, window.jQuery);
 // ---- end ReportingExcel ----
 // ---- Configuration ----
