@@ -601,7 +601,9 @@ INSERT IGNORE INTO mpaymentmethods (ID, PaymentMethod, ShortName, WalletName, Or
 INSERT IGNORE INTO mdocument (ID, DocumentName, ShortName) VALUES (1, 'Registration certificate', 'RC');
 INSERT IGNORE INTO mfinancialyear (ID, Description, ShortDescription, FromDate, ToDate) VALUES (1, '2025-2026', 'FY26', '2025-04-01', '2026-03-31');
 INSERT IGNORE INTO mholiday (ID, HolidayName, HolidayDate) VALUES (1, 'Republic Day', '2026-01-26');
-INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, ShortName, PaymentMeans, ProjectTypeID, IsPOS, IsManual) VALUES (1, 'Cash', 'CSH', 'Cash', 1, 1, 1);
+-- Cash (row 1, seeded in 01_shared.sql): its name, POS and manual use, a fare, and the cash payment method.
+UPDATE mpaymentmeans SET PaymentMeans = 'Cash', IsPOS = 1, IsManual = 1, IsFareReq = 1, PaymentMethod = '1'
+WHERE PaymentMeansID = 1 AND PaymentMeans IS NULL;
 -- The project screen's create form reads general parameter 30 (project type of new projects:
 -- 0 single plaza, 1 closed tolling); the account master screen lists the account types (type 14).
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES

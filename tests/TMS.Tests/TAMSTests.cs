@@ -461,6 +461,8 @@ namespace TMS.Tests
             Lane();
             AppFactory.Sql("DELETE FROM lanetransactions WHERE TCUserID = 'tc621'");
             AppFactory.Sql("DELETE FROM laneoperationshift WHERE TCUserID = 'tc621'");
+            // An earlier shift of the plaza: the new one takes the next offline token number after it.
+            LaneShift(6210001, "tc620", 620, 1, Today, 1);
             AppFactory.Sql("DELETE FROM mlanemanualreceipt WHERE ManualBookID = 621");
             AppFactory.Sql("INSERT INTO mlanemanualreceipt (ManualBookID, ManualBookNumber, ClassId, ReceiptNoFrom, ReceiptNoTo) VALUES (621, '621', 1, 1, 100)");
             HttpClient client = await SignInTams();
@@ -564,11 +566,10 @@ namespace TMS.Tests
         [Fact]
         public async Task GenerateTransaction_PageListsPaymentMeansAndSubClasses()
         {
-            AppFactory.Sql("INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, PaymentMethod, ProjectTypeID, IsFareReq, Active, IsApproved) VALUES (9061, 'Cash R6', 1, 1, 1, 1, 1)");
             AppFactory.Sql("INSERT IGNORE INTO mclassessub (SubClassID, ClassID, Description, Active) VALUES (9061, 1, 'Sub-class R6', 1)");
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/GenerateTransaction");
-            Assert.Contains("[9061,\"Cash R6\"]", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "PaymentMeansID", "valueColumnName", "Description",
+            Assert.Contains("[1,\"Cash\"]", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "PaymentMeansID", "valueColumnName", "Description",
                 "tableName", "MPlazaPaymentMeans", "filterOptions", " IsFareReq=1 AND PaymentMethod=1 AND Active=1 and isApproved=1 and ProjectTypeID=1", "isDistinct", "true"));
             Assert.Contains("[1,9061,\"Sub-class R6\"]", await AppFactory.Post(client, "/GetComboMultiItems", "columnList", "classId,SubClassID,description",
                 "tableName", "mclassessub", "filterOptions", "Active=1 and isApproved=1 Order By SubClassOrder"));
