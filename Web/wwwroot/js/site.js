@@ -448,6 +448,10 @@
     // Fails with msg when the control's value is empty or only spaces.
     function RequiredValue(target, msg) {
         var $control = ctl(target); // a control the page does not have is not checked (report filters name some)
+        // nor is a field the form hides in its current mode (e.g. an ID shown only when editing)
+        if ($control.length && $control.attr("type") !== "hidden" && !$control.is(":visible")) {
+            return true;
+        }
         return $control.length && trim($control.val() || "") === "" ? fail(target, msg) : true;
     }
 
