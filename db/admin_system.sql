@@ -572,7 +572,8 @@ CREATE OR REPLACE VIEW plaza AS SELECT PlazaID, Description AS Plazaname FROM mp
 CREATE OR REPLACE VIEW lane AS SELECT TollLaneID AS LaneID, MIN(LaneName) AS LaneNo FROM mlaneconfiguration GROUP BY TollLaneID;
 INSERT IGNORE INTO mtollxperttype (ID, Description, ModuleID, IsEditable) VALUES
   (6, 'Reason code', 1, 1), (7, 'Staff document type', 1, 1), (9, 'Application type', 1, 0), (11, 'Lane receipt message', 1, 1),
-  (10, 'Blacklist name', 1, 1), (16, 'Discount type', 1, 0), (37, 'Discount method', 1, 0);
+  (10, 'Blacklist name', 1, 1), (16, 'Discount type', 1, 0), (37, 'Discount method', 1, 0),
+  (30, 'Down time type', 1, 0), (31, 'Equipment status', 1, 0), (38, 'Down time location', 1, 0);
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, IsEditable, IsView) VALUES
   (1, 9, 'Back office', 'BO', 0, 1), (2, 9, 'Lane', 'LN', 0, 1), (1, 7, 'Identity card', 'ID', 1, 1),
   (1, 11, 'Thank you, happy journey', 'TY', 1, 1),
@@ -580,7 +581,14 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, 
   (4, 35, 'Faulty', 'FL', 0, 1),
   (1, 10, 'Stolen vehicle', 'STL', 1, 1), (2, 10, 'Toll evader', 'EVD', 1, 1),
   (1, 16, 'Trip', 'TRP', 0, 1), (2, 16, 'Percentage', 'PER', 0, 1), (3, 16, 'Fixed', 'FIX', 0, 1),
-  (1, 37, 'Days of week', 'DAY', 0, 1), (2, 37, 'POS user', 'POS', 0, 1);
+  (1, 37, 'Days of week', 'DAY', 0, 1), (2, 37, 'POS user', 'POS', 0, 1),
+  -- The hardware down time forms: the type picks lane (1), application (2) or location (3); a new
+  -- down time starts "Not working" (1), and "Replaced" (3) of a lane's hardware consumes a spare;
+  -- a location's accessories are the plaza's own (1, 2) or its network's (3).
+  (1, 30, 'Lane', 'LN', 0, 1), (2, 30, 'Application', 'APP', 0, 1), (3, 30, 'Location', 'LOC', 0, 1),
+  (1, 31, 'Not working', 'NW', 0, 1), (2, 31, 'Repaired', 'REP', 0, 1), (3, 31, 'Replaced', 'RPL', 0, 1),
+  (4, 31, 'Faulty', 'FLT', 0, 1),
+  (1, 38, 'Lane', 'LN', 0, 1), (2, 38, 'Plaza', 'PLZ', 0, 1), (3, 38, 'Network', 'NET', 0, 1);
 INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, TablesName, TFDStatus) VALUES
   (101, 1, 1, 4, 'mclasses', 'mclasses', 0), (102, 1, 1, 19, 'blackedlistedvehicle', 'blackedlistedvehicle', 0),
   (103, 1, 2, 4, 'mclasses', 'mclasses', 0);

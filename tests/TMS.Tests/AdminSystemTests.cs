@@ -465,6 +465,17 @@ namespace TMS.Tests
             Assert.Contains(expected, await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", pageName, "param", param, "isFilter", isFilter, "multiParam", multiParam));
         }
 
+        // The hardware down time form's type, equipment status and location lists (types 30, 31, 38).
+        [Theory]
+        [InlineData("TypeID = 30 and Active=1 And IsApproved=1", "[1,30,\"Lane\"]")]
+        [InlineData("TypeID = 31", "[3,31,\"Replaced\"]")]
+        [InlineData("TypeID = 38 and Active=1 And IsApproved=1", "[3,38,\"Network\"]")]
+        public async Task HardwareDownTime_FormLists(string filter, string expected)
+        {
+            HttpClient client = await Open("/Admin/HardwareDownTime");
+            Assert.Contains(expected, await AppFactory.Post(client, "/GetComboMultiItems", "columnList", "MTTTID,TypeID,Description", "tableName", "MTollXperTTableType", "filterOptions", filter));
+        }
+
         // The role screen's rights grid: one entry per module with the module's pages.
         [Fact]
         public async Task RoleRightsGrid_ListsModulesWithTheirPages()
