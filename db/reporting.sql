@@ -101,6 +101,14 @@ SELECT lt.*, ln.LaneName AS ln_LaneName, tc.ShortName AS tc_ShortName, tc.SubCla
 
 DELIMITER //
 
+-- Whether a row's value is among the ones a screen picked: the list as the screens post it
+-- (quoted '1','2' from GetComboItems, plain 1,2, or texts CAR,BUS from GetComboItemsText);
+-- empty, 0 or All pick every value. fn_rx_inlist (db/reporting_excel.sql) reads the list; the
+-- value loses its spaces as the list does, so texts with spaces match.
+DROP FUNCTION IF EXISTS fn_rv_picked //
+CREATE FUNCTION fn_rv_picked(p_list VARCHAR(2000), p_value VARCHAR(500)) RETURNS INT DETERMINISTIC
+  RETURN IF(TRIM(IFNULL(p_list, '')) = 'All', 1, fn_rx_inlist(p_list, REPLACE(IFNULL(p_value, ''), ' ', '')));
+
 -- The plaza heading of a report (columns read by name and, for the HTML export, by position).
 DROP PROCEDURE IF EXISTS USP_Reporting_Heading //
 CREATE PROCEDURE USP_Reporting_Heading(IN p_ProjectID VARCHAR(20))
@@ -129,273 +137,201 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_IAVCTransactionReport` //
 CREATE PROCEDURE `USP_Reporting_IAVCTransactionReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN LaneID VARCHAR(500), IN vehicleClassText VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
-  SET p_LaneID = LaneID;
-  SET p_Text = vehicleClassText;
   SELECT lt.AVCTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionTime, lt.ln_LaneName AS LANE, lt.ac_ShortName AS AVCCLASS, lt.NoOfAxle, lt.VehicleHeight AS MaxHeight, 'Online' AS ProcessType
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(REPLACE(p_LaneID, ' ', ''), '''', '')) > 0) AND lt.AVCTransactionNumber IS NOT NULL
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND fn_rv_picked(LaneID, lt.LaneID) = 1 AND lt.AVCTransactionNumber IS NOT NULL
+    AND fn_rv_picked(vehicleClassText, (SELECT c.ShortName FROM msubclass sc JOIN mclasses c ON c.ClassID = sc.ClassID WHERE sc.SubClassID = lt.AVCClassID)) = 1
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, LaneID, vehicleClassText);
 END //
 
 -- Transaction search: every lane transaction in the date range.
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionSearch` //
 CREATE PROCEDURE `USP_Reporting_TransactionSearch`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.pm_Description AS PaymentMeans, lt.tc_ShortName AS TcClass, lt.ac_ShortName AS AVCClass, lt.au_ShortName AS AuditorClass, lt.TotalPaidAmount, lt.CardID AS TagId
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Transactions with the vehicle number the collector entered and the one the camera read.
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionVRN` //
 CREATE PROCEDURE `USP_Reporting_TransactionVRN`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN LANEID VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
-  SET p_LaneID = LANEID;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.ANPRNumber, lt.tc_ShortName AS TcClass, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(REPLACE(p_LaneID, ' ', ''), '''', '')) > 0)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND fn_rv_picked(LANEID, lt.LaneID) = 1
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, LANEID, NULL);
 END //
 
 -- Vehicle movement: the passages of one vehicle (all vehicles when none is given).
 DROP PROCEDURE IF EXISTS `USP_Reporting_VehicleMovementReport` //
 CREATE PROCEDURE `USP_Reporting_VehicleMovementReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN VehicleNumber VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
-  SET p_Text = VehicleNumber;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS TcClass, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_Text, '') IN ('', '0') OR lt.VehicleNumber = p_Text)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND (IFNULL(VehicleNumber, '') IN ('', '0') OR lt.VehicleNumber = VehicleNumber)
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, VehicleNumber);
 END //
 
 -- Ejection traffic: vehicles ejected from the lane.
 DROP PROCEDURE IF EXISTS `USP_Reporting_EjectionTransaction` //
 CREATE PROCEDURE `USP_Reporting_EjectionTransaction`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN ClassText VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
-  SET p_Text = ClassText;
   SELECT lt.LaneTransactionNumber AS TransactionNo, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneID, lt.CardID AS TagID, lt.TagClassID AS TagClass, lt.VehicleNumber AS VehicleNo, 'Ejected' AS Status
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.IsEjected = 1
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.IsEjected = 1
+    AND fn_rv_picked(ClassText, (SELECT cs.ShortDescription FROM mclassessub cs WHERE cs.SubClassID = lt.TCSubClassID)) = 1
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, ClassText);
 END //
 
 -- Exempted transactions with the image of the vehicle.
 DROP PROCEDURE IF EXISTS `USP_Reporting_ExemptionImageWise` //
 CREATE PROCEDURE `USP_Reporting_ExemptionImageWise`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
-  SET p_Text = ExemptionTypeText;
   SELECT lt.HTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, lt.ln_LaneName AS LaneNo, lt.tc_ShortName AS Subclass, CONCAT('Exemption ', lt.ExemptionID) AS Exemptioncategory, IFNULL(lt.ExemptImagePath, '') AS ExemptImagePath
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ExemptionID > 0
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ExemptionID > 0
+    AND fn_rv_picked(ExemptionTypeText, (SELECT e.ExemptionName FROM mexemptions e WHERE e.ExemptionID = lt.ExemptionID)) = 1
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, ExemptionTypeText);
 END //
 
 -- Seconds from the WIM loop to the end of each weighed transaction.
 DROP PROCEDURE IF EXISTS `USP_Reporting_WIMVehicleProcessTime_Report` //
 CREATE PROCEDURE `USP_Reporting_WIMVehicleProcessTime_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, lt.tc_ShortName AS Class, DATE_FORMAT(lt.WIMLoopDateTime, '%H:%i:%s') AS WIMActiveLoop, DATE_FORMAT(lt.CompleteDateTime, '%H:%i:%s') AS TxnCompleteTime, TIMESTAMPDIFF(SECOND, lt.WIMLoopDateTime, lt.CompleteDateTime) AS VehicleProcessTime
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMLoopDateTime IS NOT NULL
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.WIMLoopDateTime IS NOT NULL
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Annual pass passages.
 DROP PROCEDURE IF EXISTS `USP_Reporting_AnnualPass` //
 CREATE PROCEDURE `USP_Reporting_AnnualPass`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, lt.ln_LaneName AS LaneNo, lt.CardID AS TagID, lt.tc_ShortName AS TCClass, lt.ac_ShortName AS AVCClass, lt.TagClassID AS TagClass, lt.VehicleNumber
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 4
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PaymentMeansID = 4
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Payments by dynamic QR code.
 DROP PROCEDURE IF EXISTS `USP_Reporting_DQRPayment` //
 CREATE PROCEDURE `USP_Reporting_DQRPayment`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.TotalPaidAmount AS Amount
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 5
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PaymentMeansID = 5
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- FASTag amounts charged at the plaza against the amounts the bank accepted.
 DROP PROCEDURE IF EXISTS `USP_Reporting_FastagBankAmount_Comparison_Report` //
 CREATE PROCEDURE `USP_Reporting_FastagBankAmount_Comparison_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS PlazaAmount, lt.BankAcceptedAmount AS BankAmount, lt.TotalPaidAmount - IFNULL(lt.BankAcceptedAmount, 0) AS Difference
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 2
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PaymentMeansID = 2
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- FASTag transactions and their settlement by the bank.
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionsReconciliationAndSettlements` //
 CREATE PROCEDURE `USP_Reporting_TransactionsReconciliationAndSettlements`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS TxnAmount, IFNULL(lt.BankAcceptedAmount, 0) AS SettledAmount, IF(lt.BankAcceptedAmount IS NULL, 'Pending', 'Settled') AS SettlementStatus
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PaymentMeansID = 2
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.PaymentMeansID = 2
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
 END //
 
 -- Cancelled payments.
 DROP PROCEDURE IF EXISTS `USP_Reporting_CancelledPaymentReport` //
 CREATE PROCEDURE `USP_Reporting_CancelledPaymentReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN LaneID VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
-  SET p_LaneID = LaneID;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.tc_ShortName AS TcClass, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount AS CancelledAmount, lt.CancelReason
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND (IFNULL(p_LaneID, '0') IN ('0', '') OR FIND_IN_SET(lt.LaneID, REPLACE(REPLACE(p_LaneID, ' ', ''), '''', '')) > 0) AND lt.IsCancelled = 1
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND fn_rv_picked(LaneID, lt.LaneID) = 1 AND lt.IsCancelled = 1
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, LaneID, NULL);
 END //
 
 -- Overloaded vehicles (weight above the class's permissible weight).
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimOverloadDetailreport` //
 CREATE PROCEDURE `USP_Reporting_WimOverloadDetailreport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TcUserID, lt.ac_ShortName AS AVCClass, lt.tc_ShortName AS TcClass, lt.au_ShortName AS AuditorClass, lt.VehicleNumber, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount - lt.WimAmount AS Amount, lt.WimAmount, lt.WimAmount AS WimPaidAmount, lt.TotalPaidAmount, 0 AS SWBRevenue, 0 AS SWBRefund, lt.WimAmount AS TotalOverlosdRevenue, lt.WIMWeight AS LaneWeight, 0 AS SWBWeight, lt.tc_MaxWeight AS PermissibleWeight, lt.WIMWeight - lt.tc_MaxWeight AS OverWight, 'Overloaded' AS WimStatus
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > lt.tc_MaxWeight
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.WIMWeight > lt.tc_MaxWeight
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
 END //
 
 -- Overloaded vehicles, NH-2 layout.
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimOverloadDetailreport_NH2` //
 CREATE PROCEDURE `USP_Reporting_WimOverloadDetailreport_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TcUserID, lt.ac_ShortName AS AVCClass, lt.tc_ShortName AS TcClass, lt.VehicleNumber, lt.WimAmount, lt.TotalPaidAmount, lt.WIMWeight AS LaneWeight, lt.tc_MaxWeight AS PermissibleWeight, lt.WIMWeight - lt.tc_MaxWeight AS OverWight, 'Overloaded' AS WimStatus
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > lt.tc_MaxWeight
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.WIMWeight > lt.tc_MaxWeight
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
 END //
 
 -- Weighed transactions with their axles.
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimAxleDetail_NH2` //
 CREATE PROCEDURE `USP_Reporting_WimAxleDetail_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.NoOfAxle, lt.WIMWeight, ROUND(lt.WIMWeight / GREATEST(IFNULL(lt.NoOfAxle, 1), 1)) AS AvgAxleWeight
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.WIMWeight > 0
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
 END //
 
 -- Weighed transactions with their axles, for the Excel export.
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimAxleDetail_Excel_NH2` //
 CREATE PROCEDURE `USP_Reporting_WimAxleDetail_Excel_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.NoOfAxle, lt.WIMWeight
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.WIMWeight > 0
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
 END //
 
 -- WIM weights against the static weigh-bridge weights of the same transactions.
 DROP PROCEDURE IF EXISTS `USP_Reporting_WIMVsSWBAccuracy` //
 CREATE PROCEDURE `USP_Reporting_WIMVsSWBAccuracy`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN AccuracyStatus VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, DATE_FORMAT(w.TDateTime, '%d-%m-%Y %H:%i:%s') AS SWBDateTime, ln.LaneName AS LaneNo, lt.TCSubClassID AS Subclassid, tc.MaxWeight AS StandardWeight, w.SWBClassID AS SWBclassid, sc.MaxWeight AS StandardWeightSWB, lt.WIMWeight, ROUND(100 - ABS(lt.WIMWeight - w.SWBWeight) * 100 / GREATEST(w.SWBWeight, 1), 2) AS WIMAccuracy, w.SWBWeight, 100 AS SWBAccuracy
   FROM lanetransactions lt
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
@@ -407,11 +343,11 @@ BEGIN
     LEFT JOIN laneswbtransaction w ON w.LaneTransactionNumber = lt.LaneTransactionNumber
     LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
     LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND w.ID IS NOT NULL
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND w.ID IS NOT NULL
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
+  CALL USP_Reporting_Heading(ProjectID);
   -- AccuracyStatus (0 WIM accuracy, 1 WIM against SWB) titles the PDF.
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, IFNULL(NULLIF(AccuracyStatus, ''), '0'));
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, IFNULL(NULLIF(AccuracyStatus, ''), '0'));
 END //
 
 -- SWB transactions: lane transactions weighed again on the static weigh-bridge, with what was paid
@@ -460,10 +396,6 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_SWBSummaryReport` //
 CREATE PROCEDURE `USP_Reporting_SWBSummaryReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   SELECT sc.SubClassName AS Class, COUNT(*) AS Vehicles, SUM(w.SWBPaidAmount) AS SWBPaidAmount, SUM(w.SWBRefundAmount) AS SWBRefundAmount,
          SUM(w.SWBPaidAmount) - SUM(w.SWBRefundAmount) AS NetSWBAmount
   FROM laneswbtransaction w
@@ -477,10 +409,10 @@ BEGIN
     LEFT JOIN muserinfo su ON su.UserInfoID = w.SWBUserInfoID
     LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
     LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
   GROUP BY w.SWBClassID, sc.SubClassName ORDER BY w.SWBClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
   SELECT COUNT(*) AS TotalVehicles, IFNULL(SUM(w.SWBPaidAmount), 0) AS TotalSWBPaidAmount, IFNULL(SUM(w.SWBRefundAmount), 0) AS TotalSWBRefundAmount
   FROM laneswbtransaction w
     JOIN lanetransactions lt ON lt.LaneTransactionNumber = w.LaneTransactionNumber
@@ -493,71 +425,62 @@ BEGIN
     LEFT JOIN muserinfo su ON su.UserInfoID = w.SWBUserInfoID
     LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
     LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
 END //
 
 -- Day book: traffic and collection per day, lane and shift; then heading, filter, by class, by payment and the totals.
 DROP PROCEDURE IF EXISTS `USP_Reporting_DayBookReport` //
 CREATE PROCEDURE `USP_Reporting_DayBookReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, lt.LaneID AS laneID, lt.ln_LaneName AS Lane, lt.s_ShiftName AS Shift,
          COUNT(*) AS Traffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount,
          SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.TotalPaidAmount) AS TotalAmount,
          SUM(lt.IsCancelled) AS TransactionCancelled, COUNT(*) AS PaidCount, SUM(lt.TotalPaidAmount) AS PaidAmount, 0 AS UnpaidAmount,
          0 AS DrafChequetAmount, 0 AS OperationTypeID, 0 AS RefundAmount, 0 AS NetShortageAmount, 0 AS GenExcessAmount, 0 AS TotalShiftOfday, 0 AS PendingTransactionforValidation, 0 AS FloatPendingForRecieving, 0 AS TotalRefundAmount, 0 AS BleadOFFReject, 0 AS FloatNo, 0 AS CashDifference, 0 AS TokenAssignAmt
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
   GROUP BY DATE(lt.TDateTime), lt.LaneID, lt.ln_LaneName, lt.s_ShiftName ORDER BY DATE(lt.TDateTime), lt.LaneID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
   SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName;
   SELECT lt.pm_Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
   GROUP BY lt.PaymentMeansID, lt.pm_Description;
   SELECT COUNT(*) AS TotalTraffic, IFNULL(SUM(lt.TotalPaidAmount), 0) AS TotalRevenue
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
 END //
 
 -- Schedule M: the month's traffic and revenue by class and payment means.
 DROP PROCEDURE IF EXISTS `USP_Reporting_MReport` //
 CREATE PROCEDURE `USP_Reporting_MReport`(IN ProjectID VARCHAR(500), IN FilterMonth VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
+  DECLARE p_From, p_To VARCHAR(500) DEFAULT NULL;
   SET p_From = STR_TO_DATE(CONCAT(LEFT(FilterMonth, 7), '-01'), '%Y-%m-%d');
   SET p_To = LAST_DAY(p_From);
   SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, lt.pm_Description AS PaymentMeans
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName, lt.pm_Description
   ORDER BY lt.TCSubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, NULL, NULL);
 END //
 
 -- FASTag penalties of the day by class.
 DROP PROCEDURE IF EXISTS `USP_Reporting_FastagPenaltySummary` //
 CREATE PROCEDURE `USP_Reporting_FastagPenaltySummary`(IN ProjectID VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_To = TODATE;
-  SET p_From = p_To;
   SELECT lt.tc_SubClassName AS Class, COUNT(*) AS PenaltyCount, SUM(lt.PenaltyAmount) AS PenaltyAmount
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.PenaltyAmount > 0
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) = DATE(TODATE) AND lt.PenaltyAmount > 0
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(TODATE, TODATE, NULL, NULL);
 END //
 
 -- Traffic and revenue by payment means, by lane and in total, for the report procedures that end with them.
@@ -581,141 +504,112 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ConsolidatedRevenue` //
 CREATE PROCEDURE `USP_Reporting_ConsolidatedRevenue`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.tc_SubClassName AS Class, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount, SUM(lt.PaymentMeansID = 2) AS FastagTraffic, SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.ExemptionID > 0) AS ExemptTraffic, COUNT(*) AS TotalTraffic, SUM(lt.TotalPaidAmount) AS TotalAmount, SUM(lt.WimAmount) AS DREGISTEREDWIMAmount, SUM(lt.TotalPaidAmount) AS DREGISTEREDAmount
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
-  CALL USP_Reporting_PaymentLaneTotals(p_ProjectID, p_From, p_To);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
+  CALL USP_Reporting_PaymentLaneTotals(ProjectID, FROMDATE, TODATE);
 END //
 
 -- Toll traffic summary by class; then heading, filter, by payment, by lane and the totals.
 DROP PROCEDURE IF EXISTS `USP_Reporting_TollTrafficSummary` //
 CREATE PROCEDURE `USP_Reporting_TollTrafficSummary`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
-  CALL USP_Reporting_PaymentLaneTotals(p_ProjectID, p_From, p_To);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
+  CALL USP_Reporting_PaymentLaneTotals(ProjectID, FROMDATE, TODATE);
 END //
 
 -- WIM traffic census: weighed vehicles per day and class, their average weight and how many were overloaded.
 DROP PROCEDURE IF EXISTS `USP_Reporting_WIMTrafficCensusReport` //
 CREATE PROCEDURE `USP_Reporting_WIMTrafficCensusReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, ROUND(AVG(lt.WIMWeight)) AS AvgWeight, SUM(lt.WIMWeight > lt.tc_MaxWeight) AS Overloaded
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.WIMWeight > 0
   GROUP BY DATE(lt.TDateTime), lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY DATE(lt.TDateTime), lt.TCSubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Schedule N: traffic by class in the chosen week, the week before and the same week a year earlier.
 DROP PROCEDURE IF EXISTS `USP_Reporting_ScheduleNTrafficReport` //
 CREATE PROCEDURE `USP_Reporting_ScheduleNTrafficReport`(IN ProjectID VARCHAR(500), IN CurrentWeekStart VARCHAR(500), IN CurrentWeekEnd VARCHAR(500), IN PreviousWeekStart VARCHAR(500), IN PreviousWeekEnd VARCHAR(500), IN PreviousYearCurrentWeekStart VARCHAR(500), IN PreviousYearCurrentWeekEnd VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = CurrentWeekStart;
-  SET p_To = CurrentWeekEnd;
   SELECT c.SubClassName AS Class,
     (SELECT COUNT(*) FROM lanetransactions lt WHERE lt.TCSubClassID = c.SubClassID AND DATE(lt.TDateTime) BETWEEN DATE(CurrentWeekStart) AND DATE(CurrentWeekEnd)) AS CurrentWeek,
     (SELECT COUNT(*) FROM lanetransactions lt WHERE lt.TCSubClassID = c.SubClassID AND DATE(lt.TDateTime) BETWEEN DATE(PreviousWeekStart) AND DATE(PreviousWeekEnd)) AS PreviousWeek,
     (SELECT COUNT(*) FROM lanetransactions lt WHERE lt.TCSubClassID = c.SubClassID AND DATE(lt.TDateTime) BETWEEN DATE(PreviousYearCurrentWeekStart) AND DATE(PreviousYearCurrentWeekEnd)) AS PreviousYearWeek
   FROM msubclass c WHERE c.Active = 1 ORDER BY c.SubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(CurrentWeekStart, CurrentWeekEnd, NULL, NULL);
 END //
 
 -- Monthly traffic and revenue, day by day.
 DROP PROCEDURE IF EXISTS `USP_Reporting_MonthlyTrafficRevenue` //
 CREATE PROCEDURE `USP_Reporting_MonthlyTrafficRevenue`(IN ProjectID VARCHAR(500), IN FilerMonth VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
+  DECLARE p_From, p_To VARCHAR(500) DEFAULT NULL;
   SET p_From = STR_TO_DATE(CONCAT(LEFT(FilerMonth, 7), '-01'), '%Y-%m-%d');
   SET p_To = LAST_DAY(p_From);
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
   GROUP BY DATE(lt.TDateTime)
   ORDER BY DATE(lt.TDateTime);
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(p_From, p_To, NULL, NULL);
 END //
 
 -- AVC accuracy: share of transactions whose AVC class equals the collector's class, by class.
 DROP PROCEDURE IF EXISTS `USP_Reporting_AVCAccuracyDetail` //
 CREATE PROCEDURE `USP_Reporting_AVCAccuracyDetail`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.tc_SubClassName AS Class, COUNT(*) AS TotalTraffic, SUM(lt.AVCClassID = lt.TCSubClassID) AS AVCMatched, SUM(lt.AVCClassID <> lt.TCSubClassID) AS AVCMismatched, ROUND(SUM(lt.AVCClassID = lt.TCSubClassID) * 100 / COUNT(*), 2) AS AccuracyPercent
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Monthly fee statement by payment means and class.
 DROP PROCEDURE IF EXISTS `USP_Reporting_MonthlyFeeStatement` //
 CREATE PROCEDURE `USP_Reporting_MonthlyFeeStatement`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.PaymentMeansID, lt.pm_Description AS PaymentMeans, lt.TCSubClassID AS SubClassOrder, lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Fee, SUM(lt.TotalPaidAmount) AS TotalFeeCollected
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY lt.PaymentMeansID, lt.pm_Description, lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.PaymentMeansID, lt.TCSubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- MIS: the day's traffic and revenue by class, and by payment means after the heading and filter.
 DROP PROCEDURE IF EXISTS `USP_Reporting_MIS` //
 CREATE PROCEDURE `USP_Reporting_MIS`(IN ProjectID VARCHAR(500), IN Operationday VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Operationday;
-  SET p_To = p_From;
   SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) = DATE(Operationday)
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Operationday, Operationday, NULL, NULL);
   SELECT lt.pm_Description AS PaymentMeans, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) = DATE(Operationday)
   GROUP BY lt.PaymentMeansID, lt.pm_Description;
 END //
 
@@ -763,27 +657,19 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ClasswiseTrafficReport` //
 CREATE PROCEDURE `USP_Reporting_ClasswiseTrafficReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS Cash, SUM(lt.PaymentMeansID = 2) AS Fastag, SUM(lt.ExemptionID > 0) AS Exempted
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName
   ORDER BY lt.TCSubClassID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Shortage and excess of each collector's shift: declared and audited cash against what the lane registered.
 DROP PROCEDURE IF EXISTS `USP_Reporting_ExcessShortage` //
 CREATE PROCEDURE `USP_Reporting_ExcessShortage`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT OperationMonth, ShiftsType, TCUserID, ShiftOrigin, TotalSyatemAmount, TotalDeclareAmt, TotalAuditAmount,
          LEAST(TotalAuditAmount - TotalSyatemAmount, 0) AS ShortageAmt, GREATEST(TotalAuditAmount - TotalSyatemAmount, 0) AS AccessAmt,
          LEAST(-WimAmount, 0) AS WimShortage, 0.00 AS WimExcess,
@@ -795,139 +681,111 @@ BEGIN
     JOIN muserinfo u ON u.UserInfoID = los.TCUserInfoID
     LEFT JOIN shift s ON s.ID = los.ShiftID
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = los.LaneID AND ln.PlazaID = los.PlazaID
-  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(p_From) AND DATE(p_To)) x ORDER BY OperationMonth, TCUserID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)) x ORDER BY OperationMonth, TCUserID;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Shortage and excess per collector over the date range.
 DROP PROCEDURE IF EXISTS `USP_Reporting_ShortageExcessSummary_Report` //
 CREATE PROCEDURE `USP_Reporting_ShortageExcessSummary_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT u.UserID AS TCUserID, COUNT(*) AS Shifts, SUM((SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime))) AS SystemAmount, SUM(los.DeclaredAmount) AS DeclaredAmount,
          SUM(los.DeclaredAmount) - SUM((SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime))) AS Difference
   FROM laneoperatorshift los
     JOIN muserinfo u ON u.UserInfoID = los.TCUserInfoID
     LEFT JOIN shift s ON s.ID = los.ShiftID
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = los.LaneID AND ln.PlazaID = los.PlazaID
-  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY u.UserID ORDER BY u.UserID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Hourly traffic by class.
 DROP PROCEDURE IF EXISTS `USP_Reporting_HourlytrafficReport` //
 CREATE PROCEDURE `USP_Reporting_HourlytrafficReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   SELECT LPAD(HOUR(lt.TDateTime), 2, '0') AS Hour, SUM(lt.TCSubClassID = 1) AS CAR, SUM(lt.TCSubClassID = 2) AS LCV, SUM(lt.TCSubClassID = 3) AS BUS, SUM(lt.TCSubClassID = 4) AS TRUCK, SUM(lt.TCSubClassID = 5) AS MAV, COUNT(*) AS Total
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
   GROUP BY HOUR(lt.TDateTime)
   ORDER BY HOUR(lt.TDateTime);
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
 END //
 
 -- Lane-wise hourly traffic (lane, day and hour as text, traffic as a whole number).
 DROP PROCEDURE IF EXISTS `USP_Reporting_LaneWiseHourlytrafficReport` //
 CREATE PROCEDURE `USP_Reporting_LaneWiseHourlytrafficReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Fromdate;
-  SET p_To = ToDate;
   DROP TEMPORARY TABLE IF EXISTS tmp_lanehour;
   CREATE TEMPORARY TABLE tmp_lanehour (LaneName VARCHAR(100), OperationDay VARCHAR(20), Hour VARCHAR(2), Traffic INT);
   INSERT INTO tmp_lanehour
   SELECT IFNULL(lt.ln_LaneName, CONCAT('Lane ', lt.LaneID)), DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y'), LPAD(HOUR(lt.TDateTime), 2, '0'), COUNT(*)
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
   GROUP BY lt.LaneID, lt.ln_LaneName, DATE(lt.TDateTime), HOUR(lt.TDateTime);
   SELECT LaneName, OperationDay, Hour, Traffic FROM tmp_lanehour ORDER BY OperationDay, Hour, LaneName;
   DROP TEMPORARY TABLE tmp_lanehour;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
 END //
 
 -- WIM traffic: weighed vehicles and WIM revenue per day and class.
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimTraffic` //
 CREATE PROCEDURE `USP_Reporting_WimTraffic`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, SUM(lt.TCSubClassID = 1) AS CARVolume, SUM(IF(lt.TCSubClassID = 1, lt.WimAmount, 0)) AS CARRevenue, SUM(lt.TCSubClassID = 2) AS LCVVolume, SUM(IF(lt.TCSubClassID = 2, lt.WimAmount, 0)) AS LCVRevenue, SUM(lt.TCSubClassID = 0) AS LCVCOMMVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS LCVCOMMRevenue, SUM(lt.TCSubClassID = 3) AS BUSVolume, SUM(IF(lt.TCSubClassID = 3, lt.WimAmount, 0)) AS BUSRevenue, SUM(lt.TCSubClassID = 4) AS TRUCKVolume, SUM(IF(lt.TCSubClassID = 4, lt.WimAmount, 0)) AS TRUCKRevenue, SUM(lt.TCSubClassID = 0) AS BUS3AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS BUS3AXRevenue, SUM(lt.TCSubClassID = 5) AS MAV3AXVolume, SUM(IF(lt.TCSubClassID = 5, lt.WimAmount, 0)) AS MAV3AXRevenue, SUM(lt.TCSubClassID = 0) AS MAV4AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV4AXRevenue, SUM(lt.TCSubClassID = 0) AS MAV4AXARVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV4AXARRevenue, SUM(lt.TCSubClassID = 0) AS MAV5AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV5AXRevenue, SUM(lt.TCSubClassID = 0) AS MAV5AXARVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV5AXARRevenue, SUM(lt.TCSubClassID = 0) AS MAV6AXVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS MAV6AXRevenue, SUM(lt.TCSubClassID = 0) AS OSVVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS OSVRevenue, SUM(lt.TCSubClassID = 0) AS COMTRACTORVolume, SUM(IF(lt.TCSubClassID = 0, lt.WimAmount, 0)) AS COMTRACTORRevenue, COUNT(*) AS TotalVolume, SUM(lt.WimAmount) AS TotalRevenue
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.WIMWeight > 0
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.WIMWeight > 0
   GROUP BY DATE(lt.TDateTime)
   ORDER BY DATE(lt.TDateTime);
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Exempted vehicles by exemption category and class, with a total row last.
 DROP PROCEDURE IF EXISTS `USP_Reporting_ExemptionClassReport` //
 CREATE PROCEDURE `USP_Reporting_ExemptionClassReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT ExemptionCategory, CAR, LCV, BUS, TRUCK, MAV, Total, ExemptionOrder FROM (
   SELECT CONCAT('Exemption ', lt.ExemptionID) AS ExemptionCategory, SUM(lt.TCSubClassID = 1) AS CAR, SUM(lt.TCSubClassID = 2) AS LCV, SUM(lt.TCSubClassID = 3) AS BUS, SUM(lt.TCSubClassID = 4) AS TRUCK, SUM(lt.TCSubClassID = 5) AS MAV, COUNT(*) AS Total, lt.ExemptionID AS ExemptionOrder
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ExemptionID > 0
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ExemptionID > 0
   GROUP BY lt.ExemptionID
   UNION ALL
   SELECT 'Total', SUM(lt.TCSubClassID = 1), SUM(lt.TCSubClassID = 2), SUM(lt.TCSubClassID = 3), SUM(lt.TCSubClassID = 4), SUM(lt.TCSubClassID = 5), COUNT(*), 999999
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ExemptionID > 0) x ORDER BY ExemptionOrder;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ExemptionID > 0) x ORDER BY ExemptionOrder;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Day end: the day's traffic and collection per lane.
 DROP PROCEDURE IF EXISTS `USP_Reporting_DayEndDetail_NH2` //
 CREATE PROCEDURE `USP_Reporting_DayEndDetail_NH2`(IN ProjectID VARCHAR(500), IN Operationday VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Operationday;
-  SET p_To = p_From;
   SELECT lt.ln_LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(lt.PaymentMeansID = 2) AS FastagTraffic
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) = DATE(Operationday)
   GROUP BY lt.LaneID, lt.ln_LaneName
   ORDER BY lt.LaneID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Operationday, Operationday, NULL, NULL);
 END //
 
 -- Shift end: the shift's traffic and collection per lane.
 DROP PROCEDURE IF EXISTS `USP_Reporting_ShiftEndDetail_NH2` //
 CREATE PROCEDURE `USP_Reporting_ShiftEndDetail_NH2`(IN ProjectID VARCHAR(500), IN Operationday VARCHAR(500), IN Shift VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = Operationday;
-  SET p_To = p_From;
   SELECT lt.ln_LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, lt.s_ShiftName AS Shift
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ShiftID = Shift
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) = DATE(Operationday) AND fn_rv_picked(Shift, lt.ShiftID) = 1
   GROUP BY lt.LaneID, lt.ln_LaneName, lt.s_ShiftName
   ORDER BY lt.LaneID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(Operationday, Operationday, NULL, NULL);
 END //
 
 -- RFID against hand-held (HHM) classification per lane, as the Excel sheet reads it: reads of the
@@ -981,15 +839,11 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionStatusReport` //
 CREATE PROCEDURE `USP_Reporting_TransactionStatusReport`(IN ProjectID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FromDate;
-  SET p_To = ToDate;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.AVCTransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.TagClassID AS TagClass, lt.tc_ShortName AS TCClass, lt.ac_ShortName AS AVCClass, lt.VehicleNumber, lt.u_UserID, lt.CardID AS TagID, lt.tc_ShortName AS MapperClass, '' AS LPICImage, '' AS ICSImage, '' AS ProfilerImage
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
-  CALL USP_Reporting_Heading(p_ProjectID);
-  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FromDate, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS ToDate, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime,
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate);
+  CALL USP_Reporting_Heading(ProjectID);
+  SELECT DATE_FORMAT(DATE(FromDate), '%d-%m-%Y') AS FromDate, DATE_FORMAT(DATE(ToDate), '%d-%m-%Y') AS ToDate, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime,
          'LPIC' AS TypeOfImages, 'All' AS VehicleNumber, 'All' AS TagID, 'All' AS Shift, 'All' AS LaneNo, 'All' AS JourneyType, 'All' AS Class,
          'All' AS LaneDirection, 'All' AS TransactionNo, 'All' AS Discrepancy;
 END //
@@ -998,76 +852,56 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ANPRAndTCVRNAccuracy` //
 CREATE PROCEDURE `USP_Reporting_ANPRAndTCVRNAccuracy`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT @n := @n + 1 AS SrNo, TCVRN, ANPRVRN FROM (
   SELECT lt.VehicleNumber AS TCVRN, lt.ANPRNumber AS ANPRVRN
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ANPRNumber IS NOT NULL
   ORDER BY lt.TDateTime) x, (SELECT @n := 0) n;
   SELECT ROUND(SUM(lt.VehicleNumber <> lt.ANPRNumber) * 100 / COUNT(*), 2) AS ManuallyChanges, ROUND(SUM(lt.VehicleNumber = lt.ANPRNumber) * 100 / COUNT(*), 2) AS ANPRAccuracy
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ANPRNumber IS NOT NULL;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- DTSL history: the lanes' table transfers in the date range.
 DROP PROCEDURE IF EXISTS `USP_Reporting_DTSLHistory` //
 CREATE PROCEDURE `USP_Reporting_DTSLHistory`(IN projectId VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = projectId;
-  SET p_From = FromDate;
-  SET p_To = ToDate;
   SELECT h.ID, h.LaneNo, h.TableName, h.RecordCount, DATE_FORMAT(h.SyncDateTime, '%d-%m-%Y %H:%i:%s') AS SyncDateTime, h.Status
-  FROM dtslhistory h WHERE DATE(h.SyncDateTime) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY h.SyncDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  FROM dtslhistory h WHERE DATE(h.SyncDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate) ORDER BY h.SyncDateTime;
+  CALL USP_Reporting_Heading(projectId);
+  CALL USP_Reporting_Filter(FromDate, ToDate, NULL, NULL);
 END //
 
 -- TMS change report: master data changes in the date range.
 DROP PROCEDURE IF EXISTS `USP_Reporting_MasterHistory` //
 CREATE PROCEDURE `USP_Reporting_MasterHistory`(IN ProjectID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FromDate;
-  SET p_To = ToDate;
   SELECT DATE_FORMAT(h.ChangeDate, '%d-%m-%Y %H:%i:%s') AS ChangeDate, m.ModuleName, p.PageName, h.ChangeDescription, h.ChangeBy, h.SystemIp
   FROM mdatachangehistory h LEFT JOIN mmodules m ON m.ModuleID = h.ModuleID LEFT JOIN mmodulespage p ON p.PageID = h.PageID
-  WHERE DATE(h.ChangeDate) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY h.ChangeDate;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  WHERE DATE(h.ChangeDate) BETWEEN DATE(FromDate) AND DATE(ToDate) ORDER BY h.ChangeDate;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FromDate, ToDate, NULL, NULL);
 END //
 
 -- Sign-ins of users in the date range.
 DROP PROCEDURE IF EXISTS `USP_Reporting_LoginUsingRoster_Report` //
 CREATE PROCEDURE `USP_Reporting_LoginUsingRoster_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT r.RoleName AS UserRole, u.UserID, CONCAT_WS(' ', u.FirstName, u.LastName) AS UserName, DATE_FORMAT(h.LoginTime, '%d-%m-%Y') AS OperationDate,
          '' AS ShiftType, IF(h.LogoutTime IS NULL, 'Logged in', 'Logged out') AS LoginStatus, '' AS FloatStatus,
          DATE_FORMAT(h.LoginTime, '%d-%m-%Y %H:%i:%s') AS RosterCreatedDate, '' AS PlazaController
   FROM loginhistory h JOIN muserinfo u ON u.UserInfoID = h.UserInfoID LEFT JOIN muserrole r ON r.UserRoleID = u.UserRoleID
-  WHERE DATE(h.LoginTime) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY h.LoginTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  WHERE DATE(h.LoginTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) ORDER BY h.LoginTime;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Collectors' lane shifts: online while the shift is open.
 DROP PROCEDURE IF EXISTS `USP_Reporting_OnlineOffline` //
 CREATE PROCEDURE `USP_Reporting_OnlineOffline`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT u.UserID AS TCUserID, s.ShiftName AS ShiftsType, ln.LaneName AS LaneID, DATE_FORMAT(los.ShiftStartDateTime, '%d-%m-%Y %H:%i:%s') AS ShiftStartDateTime,
          DATE_FORMAT(los.ShiftEndDateTime, '%d-%m-%Y %H:%i:%s') AS ShiftEndDateTime, TIMESTAMPDIFF(MINUTE, los.ShiftStartDateTime, IFNULL(los.ShiftEndDateTime, NOW())) AS Duration,
          IF(los.ShiftEndDateTime IS NULL, 'Online', 'Offline') AS Status
@@ -1075,85 +909,65 @@ BEGIN
     JOIN muserinfo u ON u.UserInfoID = los.TCUserInfoID
     LEFT JOIN shift s ON s.ID = los.ShiftID
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = los.LaneID AND ln.PlazaID = los.PlazaID
-  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   ORDER BY los.ShiftStartDateTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Hardware incidents of the lanes and whether they are closed.
 DROP PROCEDURE IF EXISTS `USP_Reporting_HardwareIncidentStatus` //
 CREATE PROCEDURE `USP_Reporting_HardwareIncidentStatus`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT h.ID AS IncidentNo, ln.LaneName AS Lane, h.HardwareName, DATE_FORMAT(h.DownTime, '%d-%m-%Y %H:%i:%s') AS DownTime, h.DownReason,
          DATE_FORMAT(h.UpTime, '%d-%m-%Y %H:%i:%s') AS UpTime, h.UPReason, IF(h.UpTime IS NULL, 'Open', 'Closed') AS Status
   FROM lanehardwaredowntime h LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = h.LaneID AND ln.PlazaID = h.PlazaID
-  WHERE DATE(h.DownTime) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY h.DownTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  WHERE DATE(h.DownTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) ORDER BY h.DownTime;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Suspicious activity alerts sent in the date range.
 DROP PROCEDURE IF EXISTS `USP_Reporting_suspicious_details` //
 CREATE PROCEDURE `USP_Reporting_suspicious_details`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT d.serialno, d.loginuser, d.setuser, d.description, DATE_FORMAT(d.SentTime, '%d-%m-%Y %H:%i:%s') AS SentTime, d.mobile_number
-  FROM suspicious_details d WHERE DATE(d.SentTime) BETWEEN DATE(p_From) AND DATE(p_To) ORDER BY d.SentTime;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  FROM suspicious_details d WHERE DATE(d.SentTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) ORDER BY d.SentTime;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- RFID reads per lane and tag with their signal strength range.
 DROP PROCEDURE IF EXISTS `USP_Reporting_RSSI_Report` //
 CREATE PROCEDURE `USP_Reporting_RSSI_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT ln.LaneName AS Lane, r.TagID, MIN(r.RSSI) AS MinRSSI, MAX(r.RSSI) AS MaxRSSI, CAST(SUM(r.ReadCount) AS SIGNED) AS TotalRFIDReadCount
   FROM lanerfidreads r LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = r.LaneID AND ln.PlazaID = r.PlazaID
-  WHERE DATE(r.ReadDateTime) BETWEEN DATE(p_From) AND DATE(p_To) GROUP BY r.LaneID, ln.LaneName, r.TagID ORDER BY r.LaneID, r.TagID;
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  WHERE DATE(r.ReadDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) GROUP BY r.LaneID, ln.LaneName, r.TagID ORDER BY r.LaneID, r.TagID;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Toll plaza performance per day: traffic, revenue, FASTag share and violations.
 DROP PROCEDURE IF EXISTS `USP_Reporting_Toll_Plaza_PerformanceReport` //
 CREATE PROCEDURE `USP_Reporting_Toll_Plaza_PerformanceReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, ROUND(SUM(lt.PaymentMeansID = 2) * 100 / COUNT(*), 2) AS FastagPercent, SUM(lt.IsViolation) AS Violations
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY DATE(lt.TDateTime)
   ORDER BY DATE(lt.TDateTime);
-  CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_Filter(p_From, p_To, p_LaneID, p_Text);
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- ANPR bulk data: each transaction's collector and camera vehicle numbers (one window of the range).
 DROP PROCEDURE IF EXISTS `USP_Reporting_ANPRAccuracybulkdataWITUAcy` //
 CREATE PROCEDURE `USP_Reporting_ANPRAccuracybulkdataWITUAcy`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber AS TCVRN, lt.ANPRNumber AS ANPRVRN, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ANPRNumber IS NOT NULL
   ORDER BY lt.TDateTime;
 END //
 
@@ -1161,13 +975,9 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ANPRAccuracybulkdataaccuracyonly` //
 CREATE PROCEDURE `USP_Reporting_ANPRAccuracybulkdataaccuracyonly`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  DECLARE p_ProjectID, p_From, p_To, p_LaneID, p_Text VARCHAR(500) DEFAULT NULL;
-  SET p_ProjectID = ProjectID;
-  SET p_From = FROMDATE;
-  SET p_To = TODATE;
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Transactions, SUM(lt.VehicleNumber = lt.ANPRNumber) AS Matched, ROUND(SUM(lt.VehicleNumber = lt.ANPRNumber) * 100 / COUNT(*), 2) AS ANPRAccuracy
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To) AND lt.ANPRNumber IS NOT NULL
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ANPRNumber IS NOT NULL
   GROUP BY DATE(lt.TDateTime)
   ORDER BY DATE(lt.TDateTime);
 END //

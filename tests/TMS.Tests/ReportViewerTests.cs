@@ -20,6 +20,7 @@ namespace TMS.Tests
     {
         private const string Day = "2031-05-10";
         private const string ShiftDay = "2031-05-11";
+        private const string FilterDay = "2031-06-20";
         private static bool seeded;
         private readonly AppFactory app;
 
@@ -293,16 +294,37 @@ namespace TMS.Tests
             Assert.Contains("\"AvgAxleWeight\": 10000", axles);
         }
 
-        /// <summary>A picked lane comes as GetComboItems writes it ("'2'"): only that lane's rows.</summary>
-        [Fact]
-        public async Task Iavc_search_keeps_the_picked_lane()
+        /// <summary>
+        /// Two transactions of 20 June 2031 on lanes 1/2, shifts 1/2, classes CAR/TRUCK (AVC CAR/LCV) and
+        /// exemptions 1/2: a filter picked as the screen posts it (quoted or plain lane list, class or
+        /// exemption text, shift) keeps the picked row and drops the other.
+        /// </summary>
+        public static IEnumerable<object[]> PickedFilters() => new[]
         {
+            new object[] { "CancelPayment/GenerateExcelReport", "IavcTransaction", new[] { "Fromdate", FilterDay, "ToDate", FilterDay, "LaneID", "'2'", "vehicleClassText", "All" }, "7730002", "7730001" },
+            new object[] { "CancelPayment/GenerateExcelReport", "IavcTransaction", new[] { "Fromdate", FilterDay, "ToDate", FilterDay, "LaneID", "0", "vehicleClassText", "CAR" }, "7730001", "7730002" },
+            new object[] { "ReportViewer/GenerateReport", "transactionvrn", new[] { "FROMDATE", FilterDay, "TODATE", FilterDay, "LANEID", "1" }, "RV20A301", "RV20B302" },
+            new object[] { "ReportViewer/GeneratedExcel", "CancelPayment", new[] { "FROMDATE", FilterDay, "TODATE", FilterDay, "LaneID", "'2'," }, "RV20B302", "RV20A301" },
+            new object[] { "ReportViewer/GeneratedExcel", "ejectiontraffic", new[] { "FROMDATE", FilterDay, "TODATE", FilterDay, "ClassText", "TRUCK" }, "RV20B302", "RV20A301" },
+            new object[] { "ReportViewer/GeneratedExcel", "exemptionimagewise", new[] { "FROMDATE", FilterDay, "TODATE", FilterDay, "ExemptionTypeText", "Fire brigade" }, "RV20B302", "RV20A301" },
+            new object[] { "ReportViewer/GeneratedExcel", "shiftenddetails", new[] { "Operationday", FilterDay, "ProjectTypeID", "1", "Shift", "1" }, "Shift A", "Shift B" }
+        };
+
+        [Theory]
+        [MemberData(nameof(PickedFilters))]
+        public async Task Report_keeps_only_the_rows_of_the_picked_filter(string action, string reportName, string[] filter, string kept, string dropped)
+        {
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber IN (881000301, 881000302)");
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, TDateTime, TCSubClassID, AVCClassID, PaymentMeansID, VehicleNumber, "
+                + "ANPRNumber, TotalPaidAmount, AVCTransactionNumber, ExemptionID, IsCancelled, IsEjected, TCUserInfoID) VALUES "
+                + "(881000301, 1, 1, 1, 1, '2031-06-20 08:00:00', 1, 1, 1, 'RV20A301', 'RV20A301', 10, 7730001, 1, 1, 1, 1),"
+                + "(881000302, 1, 1, 2, 2, '2031-06-20 16:00:00', 4, 2, 1, 'RV20B302', 'RV20B302', 20, 7730002, 2, 1, 1, 1)");
             HttpClient client = await app.SignIn();
-            string[] filter = Iavc();
-            filter[Array.IndexOf(filter, "LaneID") + 1] = "'2'";
-            string iavc = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "IavcTransaction", null, null, filter);
-            Assert.Contains("7710002", iavc);
-            Assert.DoesNotContain("7710001", iavc);
+            string[] parameters = new[] { "PLAZAID", "1", "ProjectID", "1" }.Concat(filter).ToArray();
+            string answer = await PostReport(client, "/Reporting/" + action, reportName, null, null, parameters);
+            string rows = action.EndsWith("GenerateReport") ? PdfText(answer) : answer;
+            Assert.Contains(kept, rows);
+            Assert.DoesNotContain(dropped, rows);
         }
 
         [Theory]
