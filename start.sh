@@ -5,7 +5,7 @@
 # (HTTP 5120, FTP 2122) and the services manager (stubs/services/bin on PATH).
 set -euo pipefail
 cd "$(dirname "$0")"
-bash db/setup.sh
+TMS_DB=tms bash db/setup.sh
 export PATH="$PWD/stubs/services/bin:$PATH"
 dotnet build Web >/dev/null
 for p in FastagApi LaneServices ImageStore; do dotnet build "stubs/$p" >/dev/null; done

@@ -17,8 +17,9 @@ using Xunit;
 namespace TMS.Tests
 {
     /// <summary>
-    /// The program as Program starts it, on the database that db/setup.sh loaded (TMS_DB, default
-    /// tms). Tests sign in through POST /UserLogin like the login page does.
+    /// The program as Program starts it, on the database that db/setup.sh loaded (TMS_DB, which the
+    /// README's test command sets to tms_test, so the program's own tms stays untouched; its lane
+    /// database is TMS_DB_lane). Tests sign in through POST /UserLogin like the login page does.
     /// </summary>
     public class AppFactory : WebApplicationFactory<RalleLor.TMS.Web.Program>
     {
@@ -43,6 +44,7 @@ namespace TMS.Tests
             builder.ConfigureAppConfiguration((context, config) => config.AddInMemoryCollection(new Dictionary<string, string>
             {
                 ["AppSetting:dbConnection"] = ConnectionString,
+                ["LaneDbAppSetting:LaneConnection"] = ConnectionString.Replace("Database=" + Database + ";", "Database=" + Database + "_lane;"),
                 ["AppSetting:LoggedPath"] = Path.Combine(Path.GetTempPath(), "tms-test-logs") + "/"
             }));
         }

@@ -49,7 +49,7 @@ namespace TMS.Tests
         private static void Lane()
         {
             AppFactory.Sql("INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneIP, LaneDatabaseName, LaneDirectionID, IsLaneDisaster)"
-                + " VALUES (66, 1, 'Lane 66', '127.0.0.1', 'tms_lane', 1, 0)");
+                + " VALUES (66, 1, 'Lane 66', '127.0.0.1', @p0, 1, 0)", AppFactory.Database + "_lane");
         }
 
         private static void LaneShift(long number, string userId, int userInfoId, int shift, string date, int declared, string columns = "", string values = "")
