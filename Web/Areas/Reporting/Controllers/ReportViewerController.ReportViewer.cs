@@ -105,9 +105,11 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
         /// <summary>
         /// Runs the report's procedure with the screen's filter values and writes its PDF (through
-        /// Pdf.GeneratePdf) under wwwroot/report-viewer/web/report/. Returns the PDF's file name,
-        /// an empty string for a report name it does not know or a request without a sign-in, and
-        /// "error" when the PDF cannot be written.
+        /// Pdf.GeneratePdf) under wwwroot/report-viewer/web/report/, named and titled with the
+        /// screen's heading (Report; the report name when the screen posts none), as the
+        /// CancelPayment PDFs pass it. Returns the PDF's file name, an empty string for a report
+        /// name it does not know or a request without a sign-in, and "error" when the PDF cannot
+        /// be written.
         /// </summary>
         [HttpPost]
         public string GenerateReport(string reportName, List<HelperController.Parameter> spParam, string Report = "")
@@ -127,7 +129,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 }
                 ds = pdfSet;
             }
-            string pdfName = Regex.Replace(reportName, "[^A-Za-z0-9_]", "") + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            string pdfName = Regex.Replace(string.IsNullOrWhiteSpace(Report) ? reportName : Report.Trim(), "[^A-Za-z0-9_ &().,-]", " ");
             return new Pdf().GeneratePdf(ds, reportName, pdfName, loginInfo.LoginID, true, false);
         }
     }
