@@ -199,7 +199,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ExemptionImageWise` //
 CREATE PROCEDURE `USP_Reporting_ExemptionImageWise`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
 BEGIN
-  SELECT lt.HTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, lt.ln_LaneName AS LaneNo, lt.tc_ShortName AS Subclass, CONCAT('Exemption ', lt.ExemptionID) AS Exemptioncategory, IFNULL(lt.ExemptImagePath, '') AS ExemptImagePath
+  SELECT lt.HTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, lt.ln_LaneName AS LaneNo, lt.tc_ShortName AS Subclass, IFNULL((SELECT e.ExemptionName FROM mexemptions e WHERE e.ExemptionID = lt.ExemptionID), CONCAT('Exemption ', lt.ExemptionID)) AS Exemptioncategory, IFNULL(lt.ExemptImagePath, '') AS ExemptImagePath
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ExemptionID > 0
     AND fn_rv_picked(ExemptionTypeText, (SELECT e.ExemptionName FROM mexemptions e WHERE e.ExemptionID = lt.ExemptionID)) = 1
@@ -471,16 +471,16 @@ BEGIN
   CALL USP_Reporting_Filter(p_From, p_To, NULL, NULL);
 END //
 
--- FASTag penalties of the day by class.
+-- FASTag penalties of the date range by class.
 DROP PROCEDURE IF EXISTS `USP_Reporting_FastagPenaltySummary` //
-CREATE PROCEDURE `USP_Reporting_FastagPenaltySummary`(IN ProjectID VARCHAR(500), IN TODATE VARCHAR(500))
+CREATE PROCEDURE `USP_Reporting_FastagPenaltySummary`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
   SELECT lt.tc_SubClassName AS Class, COUNT(*) AS PenaltyCount, SUM(lt.PenaltyAmount) AS PenaltyAmount
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) = DATE(TODATE) AND lt.PenaltyAmount > 0
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PenaltyAmount > 0
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName;
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(TODATE, TODATE, NULL, NULL);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
 -- Traffic and revenue by payment means, by lane and in total, for the report procedures that end with them.
@@ -667,24 +667,33 @@ BEGIN
 END //
 
 -- Shortage and excess of each collector's shift: declared and audited cash against what the lane registered.
-DROP PROCEDURE IF EXISTS `USP_Reporting_ExcessShortage` //
-CREATE PROCEDURE `USP_Reporting_ExcessShortage`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+-- NH-2 (p_NH2 1) keeps the collector's name (TcName) after the user, where its PDF reads it.
+DROP PROCEDURE IF EXISTS USP_Reporting_ExcessShortageRows //
+CREATE PROCEDURE USP_Reporting_ExcessShortageRows(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN p_NH2 INT)
 BEGIN
-  SELECT OperationMonth, ShiftsType, TCUserID, ShiftOrigin, TotalSyatemAmount, TotalDeclareAmt, TotalAuditAmount,
+  DROP TEMPORARY TABLE IF EXISTS tmp_rv_excess;
+  CREATE TEMPORARY TABLE tmp_rv_excess AS
+  SELECT OperationMonth, ShiftsType, TCUserID, TcName, ShiftOrigin, TotalSyatemAmount, TotalDeclareAmt, TotalAuditAmount,
          LEAST(TotalAuditAmount - TotalSyatemAmount, 0) AS ShortageAmt, GREATEST(TotalAuditAmount - TotalSyatemAmount, 0) AS AccessAmt,
          LEAST(-WimAmount, 0) AS WimShortage, 0.00 AS WimExcess,
          LEAST(TotalDeclareAmt - TotalSyatemAmount, 0) AS DeclareShortage, GREATEST(TotalDeclareAmt - TotalSyatemAmount, 0) AS Declareexcess
   FROM (SELECT DATE_FORMAT(los.ShiftStartDateTime, '%d-%m-%Y') AS OperationMonth, s.ShiftName AS ShiftsType, u.UserID AS TCUserID,
-               ln.LaneName AS ShiftOrigin, (SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime)) AS TotalSyatemAmount, los.DeclaredAmount AS TotalDeclareAmt,
+               TRIM(CONCAT_WS(' ', u.FirstName, u.LastName)) AS TcName, ln.LaneName AS ShiftOrigin, (SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime)) AS TotalSyatemAmount, los.DeclaredAmount AS TotalDeclareAmt,
                los.AuditAmount AS TotalAuditAmount, 0 AS WimAmount
   FROM laneoperatorshift los
     JOIN muserinfo u ON u.UserInfoID = los.TCUserInfoID
     LEFT JOIN shift s ON s.ID = los.ShiftID
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = los.LaneID AND ln.PlazaID = los.PlazaID
-  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)) x ORDER BY OperationMonth, TCUserID;
+  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)) x;
+  IF p_NH2 = 0 THEN ALTER TABLE tmp_rv_excess DROP COLUMN TcName; END IF;
+  SELECT * FROM tmp_rv_excess ORDER BY OperationMonth, TCUserID;
+  DROP TEMPORARY TABLE tmp_rv_excess;
   CALL USP_Reporting_Heading(ProjectID);
   CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
+DROP PROCEDURE IF EXISTS `USP_Reporting_ExcessShortage` //
+CREATE PROCEDURE `USP_Reporting_ExcessShortage`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+BEGIN CALL USP_Reporting_ExcessShortageRows(ProjectID, FROMDATE, TODATE, 0); END //
 
 -- Shortage and excess per collector over the date range.
 DROP PROCEDURE IF EXISTS `USP_Reporting_ShortageExcessSummary_Report` //
@@ -750,7 +759,7 @@ DROP PROCEDURE IF EXISTS `USP_Reporting_ExemptionClassReport` //
 CREATE PROCEDURE `USP_Reporting_ExemptionClassReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
   SELECT ExemptionCategory, CAR, LCV, BUS, TRUCK, MAV, Total, ExemptionOrder FROM (
-  SELECT CONCAT('Exemption ', lt.ExemptionID) AS ExemptionCategory, SUM(lt.TCSubClassID = 1) AS CAR, SUM(lt.TCSubClassID = 2) AS LCV, SUM(lt.TCSubClassID = 3) AS BUS, SUM(lt.TCSubClassID = 4) AS TRUCK, SUM(lt.TCSubClassID = 5) AS MAV, COUNT(*) AS Total, lt.ExemptionID AS ExemptionOrder
+  SELECT IFNULL((SELECT e.ExemptionName FROM mexemptions e WHERE e.ExemptionID = lt.ExemptionID), CONCAT('Exemption ', lt.ExemptionID)) AS ExemptionCategory, SUM(lt.TCSubClassID = 1) AS CAR, SUM(lt.TCSubClassID = 2) AS LCV, SUM(lt.TCSubClassID = 3) AS BUS, SUM(lt.TCSubClassID = 4) AS TRUCK, SUM(lt.TCSubClassID = 5) AS MAV, COUNT(*) AS Total, lt.ExemptionID AS ExemptionOrder
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ExemptionID > 0
   GROUP BY lt.ExemptionID
@@ -1028,7 +1037,7 @@ CREATE PROCEDURE `USP_Reporting_HourlytrafficReport_NH2`(IN ProjectID VARCHAR(50
 BEGIN CALL `USP_Reporting_HourlytrafficReport`(ProjectID, Fromdate, ToDate); END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ExcessShortage_NH2` //
 CREATE PROCEDURE `USP_Reporting_ExcessShortage_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
-BEGIN CALL `USP_Reporting_ExcessShortage`(ProjectID, FROMDATE, TODATE); END //
+BEGIN CALL USP_Reporting_ExcessShortageRows(ProjectID, FROMDATE, TODATE, 1); END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ShortageExcessSummary_Report_NH2` //
 CREATE PROCEDURE `USP_Reporting_ShortageExcessSummary_Report_NH2`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN CALL `USP_Reporting_ShortageExcessSummary_Report`(ProjectID, FROMDATE, TODATE); END //
