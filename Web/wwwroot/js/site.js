@@ -1702,9 +1702,13 @@ $(function () {
         document.body.removeChild(link);
     }
 
+    // The report the page last generated (its rows are what ExportPivottoExcel exports).
+    var lastReport = "";
+
     // The PDF of a report: downloaded when "PDF" is chosen, otherwise shown in the page's report area.
     function GenerateReport(reportName, parameterList, heading, asyncronous) {
         var status = "";
+        lastReport = reportName;
         busy(true);
         $.ajax({
             type: "POST", url: "/Reporting/ReportViewer/GenerateReport", dataType: "text", async: asyncronous !== false,
@@ -1763,19 +1767,15 @@ $(function () {
         });
     }
 
-    // A generic filter of date range, lanes and plaza, for pages that call GetParam without defining it.
+    // A generic filter of date range, lanes, classes and plaza, for pages that call GetParam without defining it.
     function GetParam() {
         var list = [];
         list.push({ Param: "ProjectID", Value: $("#hdnProjectID").val() || 1, DbType: "int32" });
         list.push({ Param: "Fromdate", Value: $("#txtFromDate").val(), DbType: "date" });
         list.push({ Param: "ToDate", Value: $("#txtToDate").val(), DbType: "date" });
         list.push({ Param: "LaneID", Value: (GetComboItems("ddlLaneName") || "0").replace(/,\s*$/, "") || "0", DbType: "string" });
+        list.push({ Param: "ClassText", Value: GetComboItemsText("ddlClass").replace(/,\s*$/, "") || "All", DbType: "string" });
         return list;
-    }
-
-    function answerRows(text) {
-        var parts = sections(text);
-        return parts.length ? parts[0] : [];
     }
 
     var helpers = {
@@ -1795,10 +1795,11 @@ $(function () {
         ExportAVCToExcel: function (data, reportName) { exportAnswer(data, reportName); },
         ExportAVCToExcel_NH2: function (data, reportName) { exportAnswer(data, reportName); },
         ExportWimOverloadToExcel: function (rows) { if (rows && rows.length) { saveCsv("WimOverloadDetail", rowsToCsv(rows)); } else { Message("No record found", "alert"); } },
-        ExportPivottoExcel: function (rows, title) { if (rows && rows.length) { saveCsv(title, rowsToCsv(typeof rows === "string" ? answerRows(rows) : rows)); } else { Message("No record found", "alert"); } },
+        // The class-wise traffic and monthly traffic revenue pages pass their report area (the PDF frame): the rows of the report they generated are exported.
+        ExportPivottoExcel: function (html, title, a, b, parameter) { exportReport(lastReport, $.isArray(parameter) ? parameter : pageParam()); },
         GetTransactionDetailFromExportedPath: function (path, reportName) { if (path) { DownloadPDFReport(window.location.origin + "/" + String(path).replace(/^\/+/, ""), reportName); } },
-        DayEndGenerate: function (reportName, parameter) { showTables(reportName, parameter); },
-        ShiftEndGenerate: function (reportName, parameter) { showTables(reportName, shiftAsNumber(parameter)); },
+        DayEndGenerate: function (reportName, parameter, heading) { if (downloadChoice() === "pdf") { GenerateReport(reportName, parameter, heading); } else { showTables(reportName, parameter); } },
+        ShiftEndGenerate: function (reportName, parameter, heading) { if (downloadChoice() === "pdf") { GenerateReport(reportName, shiftAsNumber(parameter), heading); } else { showTables(reportName, shiftAsNumber(parameter)); } },
         ExpandSidebar: function () { $("#q-container-sidebar").show(); },
         Back: function () { window.selectedIndex = 0; if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); } $("#btnBack").hide(); },
         ReportScreenExcel: function (reportName, parameter, url) { exportReport(reportName, parameter, url); },

@@ -216,6 +216,7 @@ if (loginfo.ProjectTypeID == 1)
 			break;
 		case "monthlytrafficrevenue":
 			dref = HelperController.ExecuteSp("USP_Reporting_MonthlyTrafficRevenue", spParam);
+			_param = JsonConvert.SerializeObject(dref, Formatting.Indented);
 			break;
 		case "wimpercentagewisereport":
 			dref = HelperController.ExecuteSp("USP_Reporting_WimPercentageWiseReport", spParam);
@@ -227,6 +228,7 @@ if (loginfo.ProjectTypeID == 1)
 			break;
 		case "classwisetraffic":
 			dref = HelperController.ExecuteSp("USP_Reporting_ClasswiseTrafficReport", spParam);
+			_param = JsonConvert.SerializeObject(dref, Formatting.Indented);
 			break;
 		case "hourlytraffic":
 			dref = HelperController.ExecuteSp("USP_Reporting_HourlytrafficReport", spParam);
