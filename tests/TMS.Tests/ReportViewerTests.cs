@@ -118,7 +118,7 @@ namespace TMS.Tests
             "VehicleMovementReport", "MasterTransactionDetails", "TrxnReconciliationAndSettlements", "WimOverloadDetails", "EjectionTraffic",
             "ANPRAndTCVrnAccuracy", "WIMVsSWBAccuracy", "ExemptionImageWise", "WIMVehicleProcessTime", "TMSChangeReport", "LoginUsingRoaster",
             "OnlineOffline", "HardwareIncidentStatus", "SuspiciousDetails", "AnnualPass", "FastagBankAmountComparison", "DQRPaymentReport",
-            "RSSIReport", "TollPlazaPerformance"
+            "RSSIReport", "TollPlazaPerformance", "Index"
         }.Select(name => new object[] { name });
 
         [Theory]
@@ -148,7 +148,7 @@ namespace TMS.Tests
         {
             new object[] { "swbtransaction", Range(fromName: "Fromdate", toName: "ToDate"), "555.00" },
             new object[] { "daybook", Range(fromName: "Fromdate", toName: "ToDate"), "\"TotalAmount\": 555.00" },
-            new object[] { "fastagpenaltysummary", new[] { "ProjectID", "1", "TODATE", Day }, "\"PenaltyAmount\": 75.00" },
+            new object[] { "fastagpenaltysummary", Range(), "\"PenaltyAmount\": 75.00" },
             new object[] { "consolidatedrevenue", Range(), "\"FastagAmount\": 222.00" },
             new object[] { "wimtrafficcensusreport", Range(), "\"Overloaded\": 1" },
             new object[] { "tolltrafficsummary", Range(), "\"TotalRevenue\": 710.00" },
@@ -189,7 +189,10 @@ namespace TMS.Tests
             new object[] { "fastagbankamountcomparison", Range(), "\"Difference\": 22.00" },
             new object[] { "dqrpaymentreport", Range(), "RV10DQR005" },
             new object[] { "rssireport", Range(), "\"TotalRFIDReadCount\": 42" },
-            new object[] { "tollplazaperformance", Range(), "\"Violations\": 0" }
+            new object[] { "tollplazaperformance", Range(), "\"Violations\": 0" },
+            // The class-wise traffic and monthly traffic revenue pages export these rows (ExportPivottoExcel).
+            new object[] { "ClasswiseTraffic", Range(), "\"Class\": \"Truck\"" },
+            new object[] { "MonthlyTrafficRevenue", new[] { "ProjectID", "1", "FilerMonth", "2031-05" }, "\"Revenue\": 710.00" }
         };
 
         [Theory]
@@ -244,7 +247,8 @@ namespace TMS.Tests
             new object[] { "GeneratedExcel", "RFIDvsHHMAccuracy_nh2", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"CRIMSCount\": 0" },
             new object[] { "GenerateReport", "swbtransaction_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "Vehicle" },
             new object[] { "GenerateReport", "ExemptionReport_NH2", Range(), "Exemption 7" },
-            new object[] { "GenerateReport", "daybookuserwise_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "555" }
+            new object[] { "GenerateReport", "daybookuserwise_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "555" },
+            new object[] { "GenerateReport", "ShortageExcess_NH2", Range(ShiftDay, ShiftDay), "TC Name" }
         };
 
         /// <summary>With general parameter 61 ("NH-2 configuration") at 1 the screens post the
@@ -275,6 +279,56 @@ namespace TMS.Tests
             string answer = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", "DayEndDetails", null, null,
                 "PLAZAID", "1", "ProjectID", "1", "Operationday", ShiftDay);
             Assert.Contains("Cashup is pending", answer);
+        }
+
+        /// <summary>The PDF is named and titled with the heading the screen posts (Report).</summary>
+        [Fact]
+        public async Task Report_pdf_is_titled_with_the_screen_heading()
+        {
+            HttpClient client = await app.SignIn();
+            string fileName = await PostReport(client, "/Reporting/ReportViewer/GenerateReport", "AnnualPassReport", "Report", "Annual Pass Report", Range());
+            Assert.Equal("Annual Pass Report.pdf", fileName);
+            Assert.Contains("(Annual Pass Report)", PdfText(fileName));
+        }
+
+        /// <summary>
+        /// Transactions of 1 to 3 July 2031, one a day, each with a FASTag penalty, the first two
+        /// exempted (Ambulance, Fire brigade): the FASTag penalty range counts every day and the
+        /// exemption reports print the exemptions' names.
+        /// </summary>
+        [Theory]
+        [InlineData("GeneratedExcel", "FastagPenaltySummary", "\"PenaltyCount\": 3")]
+        [InlineData("GeneratedExcel", "ExemptionReport", "\"ExemptionCategory\": \"Fire brigade\"")]
+        [InlineData("GenerateReport", "ExemptionImageWise", "(Ambulance)")]
+        public async Task Reports_over_several_days_read_the_range_and_the_exemption_names(string action, string reportName, string expected)
+        {
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber BETWEEN 881000401 AND 881000403");
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, TDateTime, TCSubClassID, PaymentMeansID, VehicleNumber, TotalPaidAmount, PenaltyAmount, ExemptionID, TCUserInfoID) VALUES "
+                + "(881000401, 1, 1, 1, 1, '2031-07-01 08:00:00', 4, 3, 'RV01EXM401', 0, 40, 1, 1), (881000402, 1, 1, 2, 1, '2031-07-02 09:00:00', 4, 3, 'RV02EXM402', 0, 40, 2, 1),"
+                + "(881000403, 1, 1, 1, 2, '2031-07-03 10:00:00', 4, 2, 'RV03PEN403', 300, 40, 0, 1)");
+            HttpClient client = await app.SignIn();
+            string[] parameters = Range("2031-07-01", "2031-07-03").Concat(new[] { "ExemptionTypeText", "All" }).ToArray();
+            string answer = await PostReport(client, "/Reporting/ReportViewer/" + action, reportName, action == "GenerateReport" ? "Report" : null, "Report", parameters);
+            Assert.Contains(expected, action == "GenerateReport" ? PdfText(answer) : answer);
+        }
+
+        /// <summary>The HTML download (OperationType 1) zips the page with the Images placeholders it names.</summary>
+        [Fact]
+        public async Task Master_transaction_details_html_zips_the_rows_and_images()
+        {
+            HttpClient client = await app.SignIn();
+            string path = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", "MasterTransactionDetails", null, null,
+                Range(fromName: "FromDate", toName: "ToDate").Concat(new[] { "OperationType", "1", "ImageType", "All" }).ToArray());
+            Assert.StartsWith("TransactionDetailReport/", path);
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(Path.Combine(Environment.CurrentDirectory, "wwwroot", path)))
+            {
+                Assert.Contains(zip.Entries, e => e.FullName.EndsWith("Images/no-image.png"));
+                var html = zip.Entries.Single(e => e.FullName.EndsWith(".html"));
+                using (var reader = new StreamReader(html.Open()))
+                {
+                    Assert.Contains("RV10CAR001", reader.ReadToEnd());
+                }
+            }
         }
 
         [Fact]
