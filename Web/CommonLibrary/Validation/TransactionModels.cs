@@ -93,6 +93,10 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public virtual int IsHandheld { get; set; }
         public virtual decimal DQRAmount { get; set; }
         public virtual int AVCClassID { get; set; }
+        public virtual decimal FAmount { get; set; }
+        // No column holds them here; the validate form shows the unset time (0001-01-01) as none.
+        public virtual System.DateTime AvcUpdateTime { get; set; }
+        public virtual System.DateTime TagReadTime { get; set; }
     }
 
     /// <summary>

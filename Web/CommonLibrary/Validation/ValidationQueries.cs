@@ -11,7 +11,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         // Columns of a lane transaction as ShowLaneTransactions / ShowDataforValidate read them.
         internal const string List =
             "LT.ProjectID, LT.PlazaID, LT.HTransactionNumber, LT.LaneTransactionNumber, IFNULL(LT.ImgLaneTransactionNumber,0) AS ImgLaneTransactionNumber,"
-            + " IFNULL(LT.AVCTransactionNumber,0) AS AVCTransactionNumber, LT.OperationShiftNumber, LT.LaneID, IFNULL(ln.LaneName,'') AS LaneName, LT.ShiftID, LT.TDateTime,"
+            + " IFNULL(LT.AVCTransactionNumber,0) AS AVCTransactionNumber, LT.OperationShiftNumber, LT.LaneID, IFNULL(ln.LaneName,'') AS LaneName, IFNULL(ln.LaneName,'') AS Lane, LT.ShiftID, LT.TDateTime,"
             + " DATE_FORMAT(LT.TDateTime,'%Y-%m-%d %H:%i:%s') AS TransactionDateTime, LT.TCClassID AS ClassID, LT.TCSubClassID AS SubClassID, IFNULL(sc.SubClassName,'') AS SubClassName,"
             + " IFNULL(LT.AVCSubClassID,0) AS AVCSubClassID, IFNULL(ac.SubClassName,'') AS AVCSubClassName, IFNULL(LT.AuditSubClassID,0) AS AuditSubClassID,"
             + " IFNULL(au.SubClassName,'') AS AuditSubClassName, LT.PaymentMeansID, IFNULL(pm.Description,'') AS PaymentMeans, IFNULL(LT.VehicleNumber,'') AS VehicleNumber,"
@@ -20,7 +20,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             + " IFNULL(LT.CardID,'') AS CardID, IFNULL(LT.WIMWeight,0) AS WIMWeight";
 
         // The same columns by their names, for a select over a derived table of them.
-        internal const string Names = "ProjectID, PlazaID, HTransactionNumber, LaneTransactionNumber, ImgLaneTransactionNumber, AVCTransactionNumber, OperationShiftNumber, LaneID, LaneName, ShiftID, TDateTime, TransactionDateTime, ClassID, SubClassID, SubClassName, AVCSubClassID, AVCSubClassName, AuditSubClassID, AuditSubClassName, PaymentMeansID, PaymentMeans, VehicleNumber, AuditVehicleNo, Amount, AuditAmount, TCUserID, AuditorID, AuditMode, AuditorRemarks, IsAudited, FastagTransactionNumber, CardID, WIMWeight";
+        internal const string Names = "ProjectID, PlazaID, HTransactionNumber, LaneTransactionNumber, ImgLaneTransactionNumber, AVCTransactionNumber, OperationShiftNumber, LaneID, LaneName, Lane, ShiftID, TDateTime, TransactionDateTime, ClassID, SubClassID, SubClassName, AVCSubClassID, AVCSubClassName, AuditSubClassID, AuditSubClassName, PaymentMeansID, PaymentMeans, VehicleNumber, AuditVehicleNo, Amount, AuditAmount, TCUserID, AuditorID, AuditMode, AuditorRemarks, IsAudited, FastagTransactionNumber, CardID, WIMWeight";
 
         // One transaction's detail as SIAuditController.ShowDataforSIAudit reads it (SI audit and
         // SI review), under a derived table vw so that the callers' WHERE names its columns.
@@ -104,7 +104,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public static readonly string FilterCondition = " Where IFNULL(IsAudited,0) = 0 and cast(TDateTime as date) = CURDATE() and PlazaID=";
         public static readonly string ConditionTransaction = " and IFNULL(IsAudited,0) = 0 and PlazaID=";
         // The caller appends an unqualified WHERE (LaneTransactionNumber, PlazaID, HTransactionNumber, IsAuditCancel).
-        public static readonly string ListValidationTransaction = "SELECT " + LtColumns.Names + " FROM (SELECT " + LtColumns.List + ", LT.IsAuditCancel" + LtColumns.From + ") vw ";
+        public static readonly string ListValidationTransaction = "SELECT " + LtColumns.Names + ", FAmount FROM (SELECT " + LtColumns.List + ", LT.IsAuditCancel, LT.FAmount" + LtColumns.From + ") vw ";
         public static readonly string FastagValidationDetails =
             "SELECT c.CardID, IFNULL(c.CardType,'') AS CardType, IFNULL(c.VehicleNumber,'') AS VehicleNumber, IFNULL(c.CustomerName,'') AS CustomerName, c.ValidTill FROM poscards c";
         public static readonly string ShowDivertclass = "SELECT ClassID, SubClassID AS ID, ShortDescription AS ShortName FROM mclassessub WHERE SubClassID = {0}";
