@@ -339,7 +339,7 @@ INSERT IGNORE INTO mplazamappingclass (ID, NPCIClass, QCLASSID, QCLASSSubID, QCL
 INSERT IGNORE INTO mbalajiconfigclasses (ID, Description, QClassID, QSubClassID) VALUES
   (1, 'Car/Jeep/Van', 1, 1), (2, 'LCV', 2, 2), (3, 'Bus/Truck', 3, 3);
 INSERT IGNORE INTO c_tag_class (TagClassID, Code, Description) VALUES ('4', 'VC4', 'Car/Jeep/Van'), ('5', 'VC5', 'LCV'), ('7', 'VC7', 'Bus/Truck');
-INSERT IGNORE INTO mfastagbank (FastagBankID, ProjectID, PlazaID, TollZoneID) VALUES (1, 1, 1, '101');
+INSERT IGNORE INTO mfastagbank (FastagBankID, ProjectID, PlazaID, TollZoneID, BankName) VALUES (1, 1, 1, '101', 'Demo Bank');
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, ShortDesc, Description) VALUES
   (1, 39, 1, 'Front', 'Front image folder'), (2, 39, 2, 'Rear', 'Rear image folder'),
   (3, 39, 3, 'Side', 'Side image folder'), (4, 39, 4, 'Profiler', 'Profiler image folder');

@@ -141,7 +141,7 @@ namespace TMS.Tests
             string name = "2-44-2-" + Unique();
             Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/SaveUpdateData", "objData.Description", name, "objData.MTTTID", "2",
                 "objData.ScheduleTypeID", "44", "checkDupli", "true", "ScheduleDay", "1,15,", "operationTypeId", "0"));
-            Assert.Equal(2L, AppFactory.Sql("SELECT COUNT(*) FROM faultscheduledetail WHERE Description = @p0", name));
+            Assert.Equal(2L, AppFactory.Sql("SELECT COUNT(*) FROM faultscheduledetail WHERE Description = @p0 AND Active = 1", name));
             string list = await AppFactory.Post(c, "/FaultMonitoring/FaultScheduleDetail/GetList");
             Assert.Matches("\"Description\":\"" + name + "\",\"ScheduleType\":\"Twice a month\",\"ScheduleDay\":15", list); // the grid shows its first four columns
         }
@@ -462,6 +462,90 @@ namespace TMS.Tests
             object audited = AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt);
             RemoveTransaction(lt);
             Assert.Equal(1, audited);
+        }
+
+        // The validate page renders the first commit's validate form (_Validate): a listed
+        // transaction carries the lane the form shows, its detail the amount and AVC time it reads, and
+        // the form's Confirm saves the audit class with the fields its script posts.
+        [Fact]
+        public async Task ValidateTransaction_FormOpensAndSavesTheAudit()
+        {
+            HttpClient c = await Open(6, "/Validation/ValidateTransaction");
+            Assert.Contains("/Validation/ValidateTransaction/SaveValidateTransaction", await c.GetStringAsync("/Validation/ValidateTransaction"));
+            long lt = 990000000000 + Unique();
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, ShiftID, TDateTime, TCClassID, TCSubClassID, PaymentMeansID, Amount, FAmount) VALUES (@p0, @p0, 1, 1, NOW(), 1, 1, 1, 65, 65)", lt);
+            try
+            {
+                string list = await AppFactory.Post(c, "/Validation/ValidateTransaction/GetListByFilters", "jsonData.StartDate", Today + " 00:00", "jsonData.EndDate", Today + " 23:59",
+                    "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "0", "jsonData.PMethodID", "0",
+                    "jsonData.LaneDirectionID", "0", "jsonData.IsHandHelded", "7", "isRealTime", "true", "isSwb", "0", "orderBy", "OrderAsc", "isPendingTxn", "0");
+                Assert.Matches("\"LaneTransactionNO\":\"" + lt + "\"[^}]*\"Lane\":\"01\"", list);
+                string key = "{'LaneTransactionNO':'" + lt + ", 'PlazaID':'1 ,'HTransactionNumber':'" + lt + "}";
+                string detail = await AppFactory.Post(c, "/Validation/ValidateTransaction/GetVaidationTransactionByID", "jsondata", key);
+                Assert.Contains("\"FAmount\":65.0", detail);
+                Assert.Contains("\"AvcUpdateTime\":\"0001-01-01T00:00:00\"", detail);
+                string answer = await AppFactory.Post(c, "/Validation/ValidateTransaction/SaveValidateTransaction", "jsondata[HTransactionNumber]", lt.ToString(),
+                    "jsondata[LaneTransactionNumber]", lt.ToString(), "jsondata[OperationShiftNumber]", "0", "jsondata[AuditSubClassID]", "2", "jsondata[AuditAmount]", "0", "jsondata[AmtDiff]", "0",
+                    "jsondata[MMTTVTypeId]", "6", "jsondata[CorrectionID]", "3", "jsondata[PaymentMeansID]", "1", "jsondata[TcClassID]", "1", "jsondata[LaneID]", "1", "jsondata[ID]", "1",
+                    "jsondata[ProjectID]", "1", "jsondata[PlazaID]", "1", "jsondata[AuditVehicleNo]", "", "isAudit", "true", "BlackListTypeID", "0", "isconvExDR", "false",
+                    "isCancelledWIM", "0", "nonFastagExemption", "0", "isCancel", "0", "swbAmt", "0", "swbRefundAmt", "0", "nonFastagPenlatyViolation", "0",
+                    "nonFastagPenlatyManualFastag", "0", "IsAuditorAccepted", "2");
+                Assert.Contains("Audit Successfully", answer);
+                Assert.Equal(2, AppFactory.Sql("SELECT AuditSubClassID FROM lanetransactions WHERE LaneTransactionNumber = @p0 AND IsAudited = 1", lt));
+            }
+            finally
+            {
+                RemoveTransaction(lt);
+            }
+        }
+
+        // The SI audit page asks for a transaction's detail in the key form the action reads
+        // (with the seeded FASTag bank's name), and its Save posts the audit class, vehicle and remarks.
+        [Fact]
+        public async Task SIAudit_DetailAndSaveFromItsPage()
+        {
+            HttpClient c = await Open(6, "/Validation/SIAudit");
+            string page = await c.GetStringAsync("/Validation/SIAudit");
+            Assert.Contains("jsondata: \"{'HTransactionNumber':'\" + row.HTransactionNumber", page);
+            Assert.Contains("/Validation/SIAudit/SaveAuditTrxnDtl", page);
+            long lt = 991000000000 + Unique();
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, ShiftID, TDateTime, TCClassID, TCSubClassID, PaymentMeansID, Amount) VALUES (@p0, @p0, 1, 1, NOW(), 1, 1, 1, 65)", lt);
+            try
+            {
+                string detail = await AppFactory.Post(c, "/Validation/SIAudit/GetTrxnDtlByNo", "jsondata", "{'HTransactionNumber':'" + lt + ", 'PlazaID':'1}");
+                Assert.Contains("\"HTransactionNumber\":" + lt, detail);
+                Assert.Contains("\"FastagBankName\":\"Demo Bank\"", detail);
+                string answer = await AppFactory.Post(c, "/Validation/SIAudit/SaveAuditTrxnDtl", "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.HTransactionNumber", lt.ToString(),
+                    "jsondata.PlazaID", "1", "jsondata.OperationShiftNumber", "0", "jsondata.AuditSubClassID", "3", "jsondata.AuditAmount", "0", "jsondata.AmtDiff", "65",
+                    "jsondata.PaymentMeansID", "1", "jsondata.FareID", "0", "jsondata.WIMWeight", "0", "jsondata.AuditVehicleNo", "SI01", "jsondata.AuditorRemarks", "Seen",
+                    "isAudit", "true", "BlackListTypeID", "0", "isCancelledWIM", "0", "isconvExDR", "false", "isFakeViolation", "false", "IsAuditorAccepted", "2",
+                    "LaneDirectionID", "0", "PaymentMeansId", "1");
+                Assert.Contains("Audit Successfully", answer);
+                Assert.Equal("SI01", AppFactory.Sql("SELECT AuditVehicleNo FROM lanetransactions WHERE LaneTransactionNumber = @p0 AND IsAudited = 1 AND AuditSubClassID = 3", lt));
+                Assert.Equal("Seen", AppFactory.Sql("SELECT AuditorRemarks FROM lanetransactionaudit WHERE LaneTransactionNumber = @p0", lt));
+            }
+            finally
+            {
+                RemoveTransaction(lt);
+            }
+        }
+
+        // The revert buttons of SI review (Revert_SI) and review (_RevertValidate) revert the
+        // audit of the transaction through the action their script posts to.
+        [Theory]
+        [InlineData("/Validation/SIReview", "/Validation/SIReview/RevertAuditTrxn")]
+        [InlineData("/Validation/ReviewTransaction", "/Validation/ReviewTransaction/RevertValidateTransaction")]
+        public async Task RevertButton_RevertsTheAudit(string screen, string action)
+        {
+            HttpClient c = await Open(6, screen);
+            Assert.Contains("$.post('" + action + "'", await c.GetStringAsync(screen));
+            long lt = AuditedTransaction(992000000000);
+            string answer = await AppFactory.Post(c, action, "jsondata.HTransactionNumber", lt.ToString(), "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.PlazaID", "1",
+                "jstring", "{\"HTransactionNumber\":" + lt + ",\"RevertRemark\":\"Wrong class\"}", "revertTrxn", "0");
+            object audited = AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt);
+            RemoveTransaction(lt);
+            Assert.Contains("Revert Transaction Successfully", answer);
+            Assert.Equal(0, audited);
         }
     }
 }

@@ -150,7 +150,8 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring
         public virtual int MTTTID { get; set; }
         public virtual int ScheduleTypeID { get; set; }
         public virtual int ScheduleDay { get; set; }
-        public virtual int Active { get; set; }
+        // A new schedule day is active, as the table's default; the page posts no Active.
+        public virtual int Active { get; set; } = 1;
         public virtual int isApproved { get; set; }
         public virtual int AddedBy { get; set; }
         public virtual DateTime? AddedDate { get; set; }

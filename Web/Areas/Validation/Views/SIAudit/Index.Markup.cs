@@ -102,9 +102,10 @@ namespace AspNetCoreGeneratedDocument
             + "    // Shows one transaction (SIAudit/GetTrxnDtlByNo) and fills the audit form with it.\r\n"
             + "    function GetSIAuditDetail(row) {\r\n"
             + "        $('#hdnLaneTransactionNumber').val(row.LaneTransactionNO);\r\n"
-            + "        $.post('/Validation/SIAudit/GetTrxnDtlByNo', { jsondata: JSON.stringify({ LaneTransactionNumber: row.LaneTransactionNO, PlazaID: row.PlazaID }) }, function (data) {\r\n"
+            + "        // The action reads the transaction and plaza by position, in the form the audit pages send them.\r\n"
+            + "        $.post('/Validation/SIAudit/GetTrxnDtlByNo', { jsondata: \"{'HTransactionNumber':'\" + row.HTransactionNumber + \", 'PlazaID':'\" + row.PlazaID + \"}\" }, function (data) {\r\n"
             + "            $('#preTransactionDetail').text(typeof data === 'string' ? data : JSON.stringify(data, null, 2));\r\n"
-            + "            if (typeof SIAuditFillForm === 'function') { SIAuditFillForm(row); }\r\n"
+            + "            SIAuditFillForm(row, typeof data === 'string' && data != '' ? JSON.parse(data) : data);\r\n"
             + "        });\r\n"
             + "    }\r\n";
         internal const string Part62 = "";
