@@ -157,6 +157,8 @@ CREATE TABLE IF NOT EXISTS ihmclblacklistfinaltagdetails (
   UpdatedTime DATETIME NULL, EffectiveDate DATETIME NULL, SynchTime DATETIME NULL
 );
 CREATE TABLE IF NOT EXISTS ihmclblacklistrespdetailshistory LIKE ihmclblacklistfinaltagdetails;
+-- The bank side's blacklist answers per tag (tag status, ShowBlackList).
+CREATE TABLE IF NOT EXISTS fastagblacklistrespdetailshistory LIKE ihmclblacklistfinaltagdetails;
 
 -- Requests the program keeps for the bank (ReqDetails XML by request file type).
 CREATE TABLE IF NOT EXISTS fastagrequestblacklist (
@@ -348,6 +350,22 @@ INSERT IGNORE INTO mserverservices (ServiceID, ServiceName, ServiceStatusCommand
   (1, 'FASTag 2.4 SFTP service', 'systemctl status tms-fastag-sftp.service', 'systemctl start tms-fastag-sftp.service'),
   (2, 'FASTag 2.5 service', 'systemctl status tms-fastag.service', 'systemctl start tms-fastag.service');
 UPDATE mplazas SET ShortName = IFNULL(ShortName, 'PL01'), ServerIPAddress = IFNULL(ServerIPAddress, '127.0.0.1') WHERE PlazaID = 1;
+-- The column may come from admin_masters.sql without its default; reconciliation reads the ICD version.
+UPDATE mplazas SET FastagConfiguration = '2.5' WHERE PlazaID = 1 AND FastagConfiguration IS NULL;
+-- Filter lists of the ETC and SI audit screens: process modes (type 34; the pages map value n to
+-- lane transaction mode n-1, 5 and 6 to manual cash and manual FASTag), CCH statuses (the bank's
+-- reason codes, incident type 6 shown on screen), audit sub-classes (the sub-classes seeded so far
+-- audit as themselves), and an SI auditor (role 18) with the SI audit and review screens.
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
+  (1, 34, 1, 'Lane', 'LANE', 'Process mode', 1, 1, 0, 1), (2, 34, 2, 'Handheld', 'HH', 'Process mode', 1, 1, 0, 1),
+  (3, 34, 3, 'BalaJi', 'BJ', 'Process mode', 1, 1, 0, 1), (4, 34, 4, 'CRIMS', 'CRIMS', 'Process mode', 1, 1, 0, 1),
+  (5, 34, 5, 'Manual transaction (cash)', 'MCASH', 'Process mode', 1, 1, 0, 1), (6, 34, 6, 'Manual transaction (FASTag)', 'MTAG', 'Process mode', 1, 1, 0, 1);
+INSERT IGNORE INTO mlaneincidents (ID, Description, ShortDescription, MIAFRTypedID, IsScreenDisplay) VALUES
+  (601, 'DECLINED', 'DECLINED', 6, 1), (602, 'BLKLISTTAG', 'BLKLISTTAG', 6, 1), (603, 'INVALDTAG', 'INVALDTAG', 6, 1);
+UPDATE msubclass SET AuditSubClassID = SubClassID WHERE AuditSubClassID = 0;
+INSERT IGNORE INTO muserrole (UserRoleID, RoleName, Description) VALUES (18, 'SI auditor', 'SI auditor');
+INSERT IGNORE INTO muserinfo (UserInfoID, ProjectID, PlazaID, UserID, FirstName, LastName, Password, DesignationID, UserRoleID, UserTypeID)
+VALUES (18, 1, 1, 'siauditor', 'SI', 'Auditor', '6U6yEDfwOHZs9PbjVSmDUw==', 1, 18, 1);
 
 -- General parameters the FASTag screens read by ID. The FASTag module (8) list starts with the
 -- reprocess window in days (36) and its page hour (38) (the screens read them as the 1st and
@@ -403,3 +421,5 @@ INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, PageURL, P
   (356, 8, 82, 'FASTag dashboard', '/FasTag/FastagDashboard', 0);
 INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
 SELECT 1, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID BETWEEN 300 AND 399;
+INSERT IGNORE INTO muserroledetail (UserRoleID, ModuleID, GroupID, FormID, PageRead, PageWrite, ExportExcel, ExportPDF, ExportHTML, Active)
+SELECT 18, ModuleID, GroupID, PageID, 1, 1, 1, 1, 1, 1 FROM mmodulespage WHERE PageID IN (317, 318);

@@ -48,7 +48,7 @@ namespace RalleLor.TMS.CommonLibrary
     {
         public static readonly string ReconcOSISelectQuery =
             "SELECT OAT.entryMsgID AS Txn_no, DATE_FORMAT(OAT.entryTransactionDateTime, '%Y-%m-%d %H:%i:%s') AS Txn_dt, OAT.lpNumber AS veh_reg_no,"
-            + " OAT.tID AS daily_pass_id, OAT.tagId AS tag_id, CAST(OAT.laneId AS CHAR) AS lane_id, p.Description AS Plaza, 'OSI' AS SI, OAT.amount AS amt_paid,"
+            + " OAT.tID AS daily_pass_id, OAT.tagId AS tag_id, CAST(OAT.laneId AS CHAR) AS lane_id, p.Description AS PlazaName, 'OSI' AS SI, OAT.amount AS amt_paid,"
             + " OAT.shift AS OtherShift, OAT.tcClass AS OtherTCClass, OAT.tagClass AS OtherTagClass, OAT.avcClass AS OtherAVCClass, ";
 
         public static readonly string ReconcPaytmOSIQuery = "'Paytm' AS OtherPaymentMeans,";
@@ -61,7 +61,7 @@ namespace RalleLor.TMS.CommonLibrary
 
         public static readonly string ReconcFTRSelectQuery =
             "SELECT OAT.Txn_no, DATE_FORMAT(OAT.Txn_dt, '%Y-%m-%d %H:%i:%s') AS Txn_dt, OAT.veh_reg_no, OAT.daily_pass_id, OAT.tag_id,"
-            + " CAST(OAT.lane_id AS CHAR) AS lane_id, p.Description AS Plaza, OAT.SI, OAT.amt_paid, OAT.OtherPaymentMeans, OAT.OtherShift,"
+            + " CAST(OAT.lane_id AS CHAR) AS lane_id, p.Description AS PlazaName, OAT.SI, OAT.amt_paid, OAT.OtherPaymentMeans, OAT.OtherShift,"
             + " OAT.OtherTCClass, OAT.OtherTagClass, OAT.OtherAVCClass FROM ositransactions OAT LEFT JOIN mplazas p ON p.PlazaID = OAT.PlazaID";
 
         // Reprocessed transactions (ITRH) with their bank transaction (FTU).

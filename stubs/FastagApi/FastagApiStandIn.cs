@@ -88,7 +88,8 @@ namespace TMS.Stubs.FastagApi
                 string plate = ReadPlate(base64);
                 return plate == ""
                     ? Results.Content("", "application/json")
-                    : Results.Json(new[] { new { PlateNumber = plate, Accuracy = 90, Rect = "0,0,0,0", ClassId = 1, ClassName = "Car", Person = new object[0], Remarks = "", VehRect = "0,0,0,0", Sequence = 1, VehicleAccuracy = 90 } });
+                    : Results.Json(new[] { new { PlateNumber = plate, Accuracy = 90, Rect = "0,0,0,0", ClassId = 1, ClassName = "Car", Person = new object[0], Remarks = "", VehRect = "0,0,0,0", Sequence = 1, VehicleAccuracy = 90 } },
+                        new JsonSerializerOptions()); // the names as written: the SI audit reads PlateNumber case-sensitively
             });
             app.MapPut("/{**path}", async (HttpRequest request, string path) =>
             {

@@ -219,7 +219,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string daily_pass_id { get; set; }
         public virtual string tag_id { get; set; }
         public virtual string lane_id { get; set; }
-        public virtual string Plaza { get; set; }
+        public virtual string PlazaName { get; set; }
         public virtual string SI { get; set; }
         public virtual decimal amt_paid { get; set; }
         public virtual string OtherPaymentMeans { get; set; }
@@ -291,6 +291,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string TagID { get; set; }
         public virtual string Txnid { get; set; }
         public virtual DateTime? Txnts { get; set; }
+        public virtual string TransDateTime { get; set; }
         public virtual string LaneID { get; set; }
         public virtual string TMDTagVRN { get; set; }
         public virtual string TagClass { get; set; }

@@ -138,14 +138,16 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         // {0} project, {1} plaza, {2} shift, {3} lane number, {4} H number, {5} FASTag number,
         // {6} AVC number, {7} lane, {8} toll zone, {9} tag, {10} VRN, {11} lane time,
         // {12} audit time (quoted), {14} tag class, {15} AVC class, {16}..{20} profile,
-        // {36} response code, {37} user name, {38} user.
+        // {36} response code, {37} user name, {38} user. The lane transaction takes the audit time
+        // too: the violation review by audit date reads LT.AuditDateTime.
         public sealed class RejectTransactionByAuditorLaneTransactions
         {
             public static readonly string s =
                 "INSERT INTO fastagtransactionaudit (ProjectID, PlazaID, OperationShiftNumber, LaneTransactionNumber, HTransactionNumber, FastagTransactionNumber,"
                 + " AVCTransactionNumber, LaneID, TollZoneId, CARDID, VRN, DATETIME, AuditDATETIME, TMDTagVC, AVCClassID, NoOfAxle, InterAxleDistance,"
                 + " DoubleWheelDetected, VehicleHeight, VehicleLengh, IsViolation, RespCode, AuditorName, AuditorID)"
-                + " VALUES ({0}, {1}, {2}, {3}, '{4}', '{5}', {6}, {7}, '{8}', '{9}', '{10}', '{11}', {12}, '{14}', {15}, {16}, {17}, {18}, {19}, {20}, 0, '{36}', '{37}', {38})";
+                + " VALUES ({0}, {1}, {2}, {3}, '{4}', '{5}', {6}, {7}, '{8}', '{9}', '{10}', '{11}', {12}, '{14}', {15}, {16}, {17}, {18}, {19}, {20}, 0, '{36}', '{37}', {38});"
+                + " UPDATE lanetransactions SET AuditDateTime = {12} WHERE LaneTransactionNumber = {3}";
         }
 
         public sealed class AcceptTransactionByAuditorLaneTransactions
@@ -154,7 +156,8 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
                 "INSERT INTO fastagtransactionaudit (ProjectID, PlazaID, OperationShiftNumber, LaneTransactionNumber, HTransactionNumber, FastagTransactionNumber,"
                 + " AVCTransactionNumber, LaneID, TollZoneId, CARDID, VRN, DATETIME, AuditDATETIME, TMDTagVC, AVCClassID, NoOfAxle, InterAxleDistance,"
                 + " DoubleWheelDetected, VehicleHeight, VehicleLengh, IsViolation, RespCode, AuditorName, AuditorID)"
-                + " VALUES ({0}, {1}, {2}, {3}, '{4}', '{5}', {6}, {7}, '{8}', '{9}', '{10}', '{11}', {12}, '{14}', {15}, {16}, {17}, {18}, {19}, {20}, 1, '{36}', '{37}', {38})";
+                + " VALUES ({0}, {1}, {2}, {3}, '{4}', '{5}', {6}, {7}, '{8}', '{9}', '{10}', '{11}', {12}, '{14}', {15}, {16}, {17}, {18}, {19}, {20}, 1, '{36}', '{37}', {38});"
+                + " UPDATE lanetransactions SET AuditDateTime = {12} WHERE LaneTransactionNumber = {3}";
         }
 
         // {0} axles, {1} inter-axle distance, {2} height, {3} length, {4} AVC number.

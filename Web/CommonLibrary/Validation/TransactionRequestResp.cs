@@ -26,7 +26,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public virtual string REGNUMBER { get; set; }
         public virtual string TID { get; set; }
         public virtual string VEHICLECLASS { get; set; }
-        public virtual string TAGST { get; set; }
+        public virtual string TAGSTATUS { get; set; }
         public virtual string EXCCODE { get; set; }
         public virtual string COMVEHICLE { get; set; }
         public virtual string REQUESTTIME { get; set; }
