@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -176,7 +178,7 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public async Task Reconciliation_BlacklistRows_AndTheBrokenCountQueryAnswersFail()
+        public async Task Reconciliation_BlacklistAndBankRowsOfATag_AndTheBrokenCountQueryAnswersFail()
         {
             AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE TagID = 'TAGREC0001'");
             AppFactory.Sql("INSERT INTO fasttagtransactionupload (TagID, TID, VRN, VTP, TransactionTimestamp, Transaction_Timestamp) VALUES ('TAGREC0001', 'TIDREC', 'DL01R1', 'LVAN', '2024-06-01 10:00:00', '2024-06-01 10:00:00')");
@@ -184,6 +186,11 @@ namespace TMS.Tests
             string rows = await AppFactory.Post(client, "/FasTag/FastagReconciliation/GetBlklistRowdtl", "laneId", "1", "TagId", "TAGREC0001");
             Assert.Equal("[{\"TransactionTimestamp\":\"2024-06-01 10:00:00\",\"TID\":\"TIDREC\",\"VRN\":\"DL01R1\"}]", rows);
             Assert.Equal("fail", await AppFactory.Post(client, "/FasTag/FastagReconciliation/SearchTransaction", "StartDate", Today));
+            AppFactory.Sql("DELETE FROM vrn_and_vehicle_info WHERE TagID = 'TAGREC0001'");
+            AppFactory.Sql("INSERT INTO vrn_and_vehicle_info (TagID, plazaid, VehicleRegNumber, UpdatedTime, Amount) VALUES ('TAGREC0001', '1', 'DL01R1', '2024-06-01 10:00:00', 55)");
+            string tag = await AppFactory.Post(client, "/FasTag/FastagReconciliation/GetTrxRowdtl", "TagId", "TAGREC0001", "laneId", "1");
+            Assert.Contains("\"VehicleRegNumber\":\"DL01R1\"", tag);
+            Assert.Contains("\"FastagConfiguration\":\"2.5\"", tag);
         }
 
         [Fact]
@@ -221,16 +228,23 @@ namespace TMS.Tests
             Assert.Equal("[]", await AppFactory.Post(client, "/FasTag/ManualFastagReprocess/GetTagStatusDtl", "VehicleNo", "UNKNOWN01"));
         }
 
+        // The page takes the tag's class from the bank and sends the plaza's mapping of it
+        // (/GetComboItems over mplazamappingclass); the bank's class as such is refused.
         [Theory]
-        [InlineData("VC4 Car/Jeep/Van", "success", 3)]
-        [InlineData("No such class", "Select Valid Tag Class", 0)]
-        public async Task ManualReprocess_ProcessesWithAValidTagClassOnly(string tagClass, string answer, int attribute)
+        [InlineData(true, "success", 3)]
+        [InlineData(false, "Select Valid Tag Class", 0)]
+        public async Task ManualReprocess_ProcessesWithThePlazasMappingOfTheBanksClass(bool mapped, string answer, int attribute)
         {
             long number = 930000000001;
             LaneTransaction(number, ", TIDNo, PosId, ATTRIBUTE_1", ", 'NA', 'NA', 0");
+            await RegisterTag("TAGMAN0001", "UP01MN1", "TIDMAN");
             HttpClient client = await SignInFasTag();
             string rows = await AppFactory.Post(client, "/FasTag/ManualFastagReprocess/GetTransactionList", "StartDate", Today, "Status", "0");
             Assert.Contains("\"LaneTransactionN\":\"930000000001\"", rows);
+            Assert.Contains("\"VEHICLECLASS\":\"VC4\"", await AppFactory.Post(client, "/FasTag/ManualFastagReprocess/GetTagStatusDtl", "VehicleNo", "UP01MN1"));
+            string classes = await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "NPCIClass", "valueColumnName", "QCLASSSubDesc", "tableName", "mplazamappingclass",
+                "filterOptions", "Active=1", "isDistinct", "false");
+            string tagClass = mapped ? JsonDocument.Parse(classes).RootElement.EnumerateArray().First(c => c[0].GetString() == "VC4")[1].GetString() : "VC4";
             string trans = "[{'LaneTransactionN':'930000000001','TagClass':'" + tagClass + "','CardID':'TAGMAN0001','TIDNo':'TIDMAN','VehicleNumber':'UP01MN1'}]";
             Assert.Contains(answer, await AppFactory.Post(client, "/FasTag/ManualFastagReprocess/TransProcess", "transList", trans));
             Assert.Equal(attribute, AppFactory.Sql("SELECT ATTRIBUTE_1 FROM lanetransactions WHERE LaneTransactionNumber = @p0", number));
@@ -255,7 +269,9 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT INTO fastagmanualrequest (TAGID, REGNUMBER, TID, VEHICLECLASS, TAGSTATUS, EXCCODE, COMVEHICLE, REQUESTTIME, RESPONSETIME, LANEID) VALUES ('TAGMRR0001', 'TN01M1', 'TIDM', 'VC4', 'A', '00', 'F', NOW(), NOW(), 2)");
             HttpClient client = await SignInFasTag();
             Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/FasTag/ManualRequestAndResponse")).StatusCode);
-            Assert.Contains("\"REGNUMBER\":\"TN01M1\"", await AppFactory.Post(client, "/FasTag/ManualRequestAndResponse/ManualRequestResponse", "StartDate", Today, "EndDate", Today, "TAGID", "TAGMRR0001"));
+            string rows = await AppFactory.Post(client, "/FasTag/ManualRequestAndResponse/ManualRequestResponse", "StartDate", Today, "EndDate", Today, "TAGID", "TAGMRR0001");
+            Assert.Contains("\"REGNUMBER\":\"TN01M1\"", rows);
+            Assert.Contains("\"TAGSTATUS\":\"A\"", rows);
             Assert.Equal("[]", await AppFactory.Post(client, "/FasTag/ManualRequestAndResponse/ManualRequestResponse", "StartDate", Today, "EndDate", Today, "TAGID", "OTHERTAG"));
         }
 
@@ -268,7 +284,7 @@ namespace TMS.Tests
             await client.GetAsync("/FasTag/OSITransactionList");
             string rows = await AppFactory.Post(client, "/FasTag/OSITransactionList/GetGridList", "StartDate", Today, "EndDate", Today, "veh_reg_no", "OS1", "isRealTime", "false");
             Assert.Contains("\"Txn_no\":\"OSI0001\"", rows);
-            Assert.Contains("\"Plaza\":\"Demo Toll Plaza\"", rows);
+            Assert.Contains("\"PlazaName\":\"Demo Toll Plaza\"", rows);
         }
 
         [Fact]
@@ -284,7 +300,9 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT INTO fasttagtransactionupload (LaneID, Txnid, Txnts, VehicleTagID, TMDTagVRN, Result, TollFare) VALUES (3, 'FTONL0001', NOW(), 'TAGONL0001', 'AP09ON1', 'ACCEPTED', 75)");
             AppFactory.Sql("INSERT INTO fastagreqpay (FastagTransactionNumber, TransactionDateTime, TagID, RequestTime, ResponseTime) VALUES ('FTONL0001', NOW(), 'TAGONL0001', NOW(), NOW())");
             HttpClient client = await SignInFasTag();
-            Assert.Contains("\"Txnid\":\"FTONL0001\"", await AppFactory.Post(client, "/FasTag/OnlineTransactionStatus/SearchTransaction", "StartDate", Today, "EndDate", Today, "TagID", "TAGONL0001"));
+            string rows = await AppFactory.Post(client, "/FasTag/OnlineTransactionStatus/SearchTransaction", "StartDate", Today, "EndDate", Today, "TagID", "TAGONL0001");
+            Assert.Contains("\"Txnid\":\"FTONL0001\"", rows);
+            Assert.Contains("\"TransDateTime\":\"" + Today + " ", rows);
             string bank = await AppFactory.Post(client, "/FasTag/OnlineTransactionStatus/FindOnlineTransactionResult", "TransactionNumber", "FTONL0001");
             Assert.Contains("\"LaneId\":\"3\"", bank);
             Assert.Contains("\"Result\":\"ACCEPTED\"", bank);
@@ -309,7 +327,7 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public async Task TagStatus_BlacklistSearchUpdateAndOnlineStatus()
+        public async Task TagStatus_BlacklistSearchUpdateOnlineStatusAndBankSideList()
         {
             AppFactory.Sql("DELETE FROM ihmclblacklistfinaltagdetails WHERE TagID = 'TAGBL0001'");
             AppFactory.Sql("DELETE FROM ihmclblacklistaddtagsdetail WHERE TagID = 'TAGBL0001'");
@@ -320,6 +338,9 @@ namespace TMS.Tests
             HttpClient client = await SignInFasTag();
             Assert.Contains("\"RegNo\":\"WB02BL1\"", await AppFactory.Post(client, "/FasTag/TagStatus/FindBlackListTagStatus", "TagID", "TAGBL0001"));
             Assert.Contains("\"excCode\":\"05\"", await AppFactory.Post(client, "/FasTag/TagStatus/ShowBlackListDtl", "TagID", "TAGBL0001"));
+            AppFactory.Sql("DELETE FROM fastagblacklistrespdetailshistory WHERE TagID = 'TAGBL0001'");
+            AppFactory.Sql("INSERT INTO fastagblacklistrespdetailshistory (TagID, Status, excCode, UpdatedTime) VALUES ('TAGBL0001', 'A', '05', NOW())");
+            Assert.Contains("\"Status\":\"A\",\"excCode\":\"05\"", await AppFactory.Post(client, "/FasTag/TagStatus/ShowBlackList", "TagID", "TAGBL0001"));
             Assert.Contains("Updated successfully.|Valid,00", await AppFactory.Post(client, "/FasTag/TagStatus/SaveTagStatusCode", "status", "Valid", "code", "00", "tagId", "TAGBL0001"));
             Assert.Equal("00", AppFactory.Sql("SELECT excCode FROM ihmclblacklistfinaltagdetails WHERE TagID = 'TAGBL0001'"));
             Assert.Contains("\"EXCCODE\":\"Blacklist\"", await AppFactory.Post(client, "/FasTag/TagStatus/FindOnlineTagStatus", "ddlValue", "1", "objData", "TAGBL0001"));
@@ -365,7 +386,7 @@ namespace TMS.Tests
             Assert.Equal(stillViolation, AppFactory.Sql("SELECT IsViolation FROM fastagtollreconciliation WHERE FastagTransactionNumber = @p0", ftn));
             Assert.Equal(3, AppFactory.Sql("SELECT NoOfAxle FROM laneavctransactions WHERE AVCTransactionNumber = @p0", number));
             string review = await AppFactory.Post(client, "/FasTag/ViolationTransaction/SearchViolationReview", "StartDate", Today, "EndDate", Today, "PlazaID", "1", "ddlStatus", "1",
-                "isRealTime", "false", "DateType", "TransactionDate");
+                "isRealTime", "false", "DateType", "AuditDate");
             Assert.Contains("\"FastagTransactionNumber\":\"" + ftn + "\"", review);
         }
 
@@ -381,6 +402,72 @@ namespace TMS.Tests
                 "filterOptions", "Active=1 and isApproved=1 and TypeID=34", "isDistinct", "false");
             Assert.Contains("FT test mode on", modes);
             Assert.DoesNotContain("FT test mode off", modes);
+        }
+
+        [Fact]
+        public async Task FilterLists_OfTheEtcAndSIScreens_AreSeeded()
+        {
+            HttpClient client = await SignInFasTag();
+            // As the ETC page's BindDDL calls ask for them.
+            Assert.Contains("\"value\":\"Handheld\"", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "master", "param", "34"));
+            Assert.Contains("\"value\":\"DECLINED\"", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "laneincidents"));
+            Assert.Contains("\"value\":\"Car\"", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "auditSubclass"));
+            // As the review page's BindComboData asks for the SI auditors.
+            Assert.Contains("siauditor", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "UserID", "valueColumnName", "UserID", "tableName", "muserinfo",
+                "filterOptions", "Active=1 And IsApproved=1 and UserRoleID=18", "isDistinct", "false"));
+        }
+
+        [Fact]
+        public async Task SIAutoAudit_MatchesThePlateTheAlprReads()
+        {
+            long number = 940000000101;
+            LaneTransaction(number, ", CardID, VehicleNumber, FastagTransactionNumber", ", 'TAGAA0001', 'OD02AA1', 'FTAA0001'");
+            AppFactory.Sql("DELETE FROM lanetransactionsprocesstime WHERE LaneTransactionNumber = @p0", number);
+            AppFactory.Sql("INSERT INTO lanetransactionsprocesstime (LaneTransactionNumber, HTransactionNumber, IsSI, IsAuditorAccepted) VALUES (@p0, 5550101, 0, 1)", number);
+            HttpClient client = await SignInFasTag();
+            await client.GetAsync("/FasTag/SOLRIVIOManualSIAudit");
+            Assert.Contains("FTAA0001", await AppFactory.Post(client, "/FasTag/SOLRIVIOManualSIAudit/SearchTransaction", "StartDate", Today, "EndDate", Today, "ProcessMode", "7", "TagID", "TAGAA0001"));
+            string[] image = { "LTNumber", number.ToString(), "LaneId", "2", "ShiftId", "1", "ImgDateTime", Today, "PlazaId", "1" };
+            string path = JsonSerializer.Deserialize<string>(await AppFactory.Post(client, "/FasTag/SOLRIVIOManualSIAudit/GetTransactionImageFront", image));
+            using (var http = new HttpClient())
+            {
+                (await http.PutAsync(path, new StringContent("OD02AA1"))).EnsureSuccessStatusCode();
+            }
+            await AppFactory.Post(client, "/FasTag/SOLRIVIOManualSIAudit/GetTransactionImageFront", image.Concat(new[] { "AutoAudit", "true" }).ToArray());
+            Assert.Contains("1-OD02AA1", await AppFactory.Post(client, "/FasTag/SOLRIVIOManualSIAudit/SOLRIVIOManualFastagAutoAuditpostdata", "VehicleNo", "OD02AA1"));
+            Assert.Equal(2, AppFactory.Sql("SELECT IsSI FROM lanetransactionsprocesstime WHERE LaneTransactionNumber = @p0", number));
+        }
+
+        [Fact]
+        public async Task ViolationRearImage_TakesTheDateOfTheLaneTransactionNumber()
+        {
+            HttpClient client = await SignInFasTag();
+            await AppFactory.Post(client, "/FasTag/ViolationTransaction/SearchViolationTransaction", "StartDate", Today, "EndDate", Today, "PlazaID", "1", "isRealTime", "false");
+            // Lane transaction number ...15 06 24: the 15th of June 2024.
+            Assert.Equal("\"http://127.0.0.1:5208/DTP/PL01/Rear/2024/06/15-06-2024/Lane00/Shift(1)/950001150624R.jpg\"", await AppFactory.Post(client,
+                "/FasTag/ViolationTransaction/GetTransactionImageRear", "LTNumber", "950001150624", "LaneId", "2", "ShiftId", "1", "ImgDateTime", Today + " 10:00:00", "PlazaId", "1"));
+        }
+
+        // The added pages' own scripts: messages as (text, status), the date fields they have
+        // filled, the bank file sent as InsertFastagData reads it, the plaza's class of the bank's, and the transaction detail of
+        // the ETC and SI audit pages under names of its own, with the SI audit's accept and reject.
+        [Theory]
+        [InlineData("/FasTag/UploadTransaction", "replace(/\"/g, \"'\")")]
+        [InlineData("/FasTag/FastagReprocessed", "SetCurrentDateTimeToControl(['txtFromdate'])")]
+        [InlineData("/FasTag/ManualFastagReprocess", "SetCurrentDateTimeToControl(['txtFromdate'])", "tagClasses[tag.VEHICLECLASS]")]
+        [InlineData("/FasTag/FastagReconciliation", "SetCurrentDateTimeToControl(['txtFromdate'])")]
+        [InlineData("/FasTag/ViolationTransaction", "ShowViolationTransactionDetails")]
+        [InlineData("/FasTag/ViolationTransaction/ReviewViolation", "ShowViolationReviewDetails")]
+        [InlineData("/FasTag/ETCTransaction", "ListTransactionFields(row)")]
+        [InlineData("/FasTag/SOLRIVIOManualSIAudit", "/FasTag/SOLRIVIOManualSIAudit/UpdateLanetxnprocesstime")]
+        public async Task PageScripts_OfTheAddedViews(string url, params string[] markers)
+        {
+            HttpClient client = await SignInFasTag();
+            string page = await (await client.GetAsync(url)).Content.ReadAsStringAsync();
+            Assert.All(markers, marker => Assert.Contains(marker, page));
+            Assert.DoesNotMatch(@"Message\(\(?a\[0\][^;]*?\.status\s*,", page);
+            var functions = System.Text.RegularExpressions.Regex.Matches(page, @"function (\w+)\(").Select(m => m.Groups[1].Value).ToList();
+            Assert.Equal(functions.Distinct().Count(), functions.Count);
         }
     }
 }
