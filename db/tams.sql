@@ -161,6 +161,13 @@ CREATE TABLE IF NOT EXISTS tamscashupprocessh (
   AddedBy INT NOT NULL DEFAULT 0, AddedDate DATETIME NULL, ModifyBy INT NOT NULL DEFAULT 0, ModifyDate DATETIME NULL
 );
 
+-- The manual cash-up page's declaration names its float (TSTHID) but no collector (TCUserID) and
+-- no operation day (CashUpDateTimeToSystem), which the consolidate, de-consolidate and day close
+-- SQL join on: a row inserted without them takes the float's holder and date.
+CREATE OR REPLACE TRIGGER tamscashupprocessh_float BEFORE INSERT ON tamscashupprocessh FOR EACH ROW
+  SET NEW.TCUserID = IFNULL(NEW.TCUserID, (SELECT TokenToUserID FROM tamsshifttokenh WHERE TSTHID = NEW.TSTHID)),
+      NEW.CashUpDateTimeToSystem = IFNULL(NEW.CashUpDateTimeToSystem, (SELECT TSTDateTime FROM tamsshifttokenh WHERE TSTHID = NEW.TSTHID));
+
 CREATE TABLE IF NOT EXISTS tamscashupprocessf (
   TCUPFID BIGINT PRIMARY KEY, TCUPHID BIGINT NOT NULL,
   ProjectID INT NOT NULL DEFAULT 1, PlazaID INT NOT NULL DEFAULT 1,

@@ -84,15 +84,16 @@ namespace TMS.Tests
                 "tableDataTwo", Denominations(amount / 100, amount), "tableDataThree", "[]"));
         }
 
+        // The float assign page's save, in the field names jQuery gives its jsonData.
         private static Task<string> AssignFloat(HttpClient client, string date, int shift, string userId, int userInfoId, int amount)
         {
             return AppFactory.Post(client, "/TAMS/FloatAssign/SaveUpdateUserToken", "operationType", "1",
-                "jsonData.ShiftHeader[0].Date", date, "jsonData.ShiftHeader[0].ShiftID", shift.ToString(),
-                "jsonData.ShiftHeader[0].TokenAmount", amount.ToString(), "jsonData.ShiftHeader[0].UserId", userId,
-                "jsonData.ShiftHeader[0].UserInfoID", userInfoId.ToString(),
-                "jsonData.ShiftFooter[0][0].DeniminationID", "2", "jsonData.ShiftFooter[0][0].DenoShortDesc", "100",
-                "jsonData.ShiftFooter[0][0].CurrencyTypeID", "1", "jsonData.ShiftFooter[0][0].CurrencyType", "Note",
-                "jsonData.ShiftFooter[0][0].Count", (amount / 100).ToString(), "jsonData.ShiftFooter[0][0].DenomAmt", amount.ToString());
+                "jsonData[ShiftHeader][0][Date]", date, "jsonData[ShiftHeader][0][ShiftID]", shift.ToString(),
+                "jsonData[ShiftHeader][0][TokenAmount]", amount.ToString(), "jsonData[ShiftHeader][0][UserId]", userId,
+                "jsonData[ShiftHeader][0][UserInfoID]", userInfoId.ToString(),
+                "jsonData[ShiftFooter][0][0][DeniminationID]", "2", "jsonData[ShiftFooter][0][0][DenoShortDesc]", "100",
+                "jsonData[ShiftFooter][0][0][CurrencyTypeID]", "1", "jsonData[ShiftFooter][0][0][CurrencyType]", "Note",
+                "jsonData[ShiftFooter][0][0][Count]", (amount / 100).ToString(), "jsonData[ShiftFooter][0][0][DenomAmt]", amount.ToString());
         }
 
         [Theory]
@@ -190,7 +191,7 @@ namespace TMS.Tests
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/OperationConfig");
             string answer = await AppFactory.Post(client, "/TAMS/OperationConfig/SaveOperation", "operationType", "1", "checkDupli", "false", "jsonDataPlaza", "",
-                "jsonData", "[{'PlazaID':'1','UserRoleID':'2','Description':'Toll collector','DayTotal':'6','ShiftTotal':'2','Active':'1','OCOrder':'1'}]");
+                "jsonData", "[\"{'DayTotal' : '6' ,'UserRoleID': '2','Description': 'Toll collector' ,'ShiftTotal' : '2' ,'OCOrder' : '1' ,'Active' : '1' ,'PlazaID': '1'}\"]");
             Assert.Contains("success", answer);
             Assert.Equal(6, AppFactory.Sql("SELECT DayTotal FROM moperationconfig WHERE PlazaID = 1 AND UserRoleID = 2"));
             await Open(client, "/TAMS/FloatAssign");
@@ -250,9 +251,23 @@ namespace TMS.Tests
             Assert.Contains("\"UserID\":\"tc611\"", await AppFactory.Post(client, "/TAMS/FloatAssign/GetList"));
             Assert.Contains("\"UserID\":\"tc611\"", await AppFactory.Post(client, "/TAMS/FloatAssign/GetFloatUser", "selectedDate", Today, "shiftID", "2", "plazaID", "1"));
 
+            // The grid's cancel sends the row's STSTHID.
             string token = AppFactory.Sql("SELECT TSTHID FROM tamsshifttokenh WHERE TokenToUserID = 'tc611'").ToString();
+            Assert.Contains("\"STSTHID\":\"" + token + "\"", await AppFactory.Post(client, "/TAMS/FloatAssign/GetList"));
             Assert.Contains("Float cancelled successfully", await AppFactory.Post(client, "/TAMS/FloatAssign/CancelTransaction", "sourceID", token, "plazaID", "1"));
             Assert.Equal(1, AppFactory.Sql("SELECT IsShiftTokenCancel FROM tamsshifttokenh WHERE TSTHID = @p0", token));
+        }
+
+        // The page's user list offers a collector with no float yet (float 0), with his role.
+        [Fact]
+        public async Task FloatAssign_OffersACollectorWithNoFloatYet()
+        {
+            Collector(631, "tc631");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TokenToUserID = 'tc631'");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/FloatAssign");
+            Assert.Matches("\"UserID\":\"tc631\",[^}]*\"Role\":\"[^\"]+\"[^}]*\"STSTHID\":\"0\"",
+                await AppFactory.Post(client, "/TAMS/FloatAssign/GetFloatUser", "selectedDate", Today, "shiftID", "1", "plazaID", "1"));
         }
 
         // The balance query compares the login's user ID with its user number, so the vault
@@ -300,7 +315,8 @@ namespace TMS.Tests
                 + " VALUES (6130001, 1, 1, @p0, 'tc613', 613, 6131, 1, 100, 1)", Today);
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/TokenExtend");
-            Assert.Contains("\"UserId\":\"tc613\"", await AppFactory.Post(client, "/TAMS/TokenExtend/GetTokenExtendUser", "shiftID", "1"));
+            Assert.Contains("\"TokenToUserID\":\"tc613\"", await AppFactory.Post(client, "/TAMS/TokenExtend/GetTokenExtendUser", "shiftID", "1"));
+            Assert.Matches("\"Value\":\"1_[0-9:]+ — [0-9:]+_", await AppFactory.Post(client, "/TAMS/FloatAssign/GetCurrentShiftList", "columnName", "id=1"));
             Assert.Contains("Float extended successfully", await AppFactory.Post(client, "/TAMS/TokenExtend/SaveUpdateTokenTime", "operationType", "1",
                 "jsonData[0].PlazaID", "1", "jsonData[0].ShiftID", "1", "jsonData[0].UserId", "tc613", "jsonData[0].TSTHID", "6130001",
                 "jsonData[0].IsShiftTokenExtend", "1", "jsonData[0].ExtendedShiftEndTime", Today + " 16:30:00"));
@@ -486,22 +502,60 @@ namespace TMS.Tests
             Assert.Contains("\"float\"", await AppFactory.Post(client, "/TAMS/GenerateTransaction/GetFloatType", "selectedDate", Today));
         }
 
+        // The lane's shift and transaction, in the lane database, reach the server and are marked sent.
         [Fact]
         public async Task TransectionMatch_SynchronizesALanesShiftToTheServer()
         {
+            string lane = "`" + AppFactory.Database + "_lane`.";
             Collector(622, "tc622");
             Lane();
-            LaneShift(6220101, "tc622", 622, 3, Today, 0, ", LaneTransactionCount", ", 0");
+            AppFactory.Sql("DELETE FROM laneoperationshift WHERE OperationShiftNumber = 6220101");
             AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = 6220102");
-            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsHandheld, IsTfd, IsTCCancel, AVCTransactionNumber, AVCClassID)"
+            AppFactory.Sql("DELETE FROM " + lane + "laneoperationshift WHERE OperationShiftNumber = 6220101");
+            AppFactory.Sql("DELETE FROM " + lane + "lanetransactions WHERE LaneTransactionNumber = 6220102");
+            AppFactory.Sql("INSERT INTO " + lane + "laneoperationshift (ProjectID, PlazaID, LaneID, OperationShiftNumber, TCUserID, TCUserInfoID, ShiftID, OperationMonth, ShiftStartDateTime)"
+                + " VALUES (1, 1, 66, 6220101, 'tc622', 622, 3, @p0, @p0)", Today);
+            AppFactory.Sql("INSERT INTO " + lane + "lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsHandheld, IsTfd, IsTCCancel, AVCTransactionNumber, AVCClassID)"
                 + " VALUES (6220102, 1, 1, 66, 3, 6220101, NOW(), 'tc622', 0, 0, 0, 0, 0)");
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/TransectionMatch");
             string answer = await AppFactory.Post(client, "/TAMS/TransectionMatch/TransectionSearchSynchronize", "laneID", "66", "shiftID", "3", "userID", "tc622",
-                "operationDate", Today, "laneIp", "127.0.0.1", "dbName", AppFactory.Database, "operationTypeID", "1");
+                "operationDate", Today, "laneIp", "127.0.0.1", "dbName", AppFactory.Database + "_lane", "operationTypeID", "1");
             Assert.Contains("success", answer);
             Assert.Equal(1, Convert.ToInt32(AppFactory.Sql("SELECT LaneTransactionCount FROM laneoperationshift WHERE OperationShiftNumber = 6220101")));
-            Assert.Equal(1, AppFactory.Sql("SELECT IsTfd FROM lanetransactions WHERE LaneTransactionNumber = 6220102"));
+            Assert.Equal(1L, AppFactory.Sql("SELECT COUNT(*) FROM lanetransactions WHERE LaneTransactionNumber = 6220102"));
+            Assert.Equal(1, AppFactory.Sql("SELECT IsTfd FROM " + lane + "lanetransactions WHERE LaneTransactionNumber = 6220102"));
+        }
+
+        // A collector's declaration from the manual cash-up page is consolidated, de-consolidated
+        // and found by the day close (which then wants the day consolidated).
+        [Fact]
+        public async Task ManualCashup_PageDeclarationIsConsolidatedAndFoundByTheDayClose()
+        {
+            const string date = "2031-05-01";
+            Collector(632, "tc632");
+            AppFactory.Sql("UPDATE muserinfo SET UserRoleID = 1 WHERE UserInfoID = 632");
+            LaneShift(6320101, "tc632", 632, 1, date, 0, ", ShiftEndDateTime", ", '2031-05-01 13:00:00'");
+            AppFactory.Sql("DELETE FROM tamscashupprocessh WHERE TSTHID = 6320102");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TSTHID = 6320102");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID)"
+                + " VALUES (6320102, 1, 1, @p0, 'tc632', 632, 6321, 1, 100, 1)", date);
+            HttpClient collector = await SignInTams("tc632");
+            await Open(collector, "/TAMS/ManualCashup");
+            Assert.Contains("Saved successfully", await AppFactory.Post(collector, "/TAMS/ManualCashup/SaveUpdateCashupDetail", "operationType", "1", "checkDupli", "false",
+                "tableDataOne", "lbl_1_tc632_1_" + date + "_1_632_A_6321", "tableDataThree", "[]",
+                "tableDataTwo", "[{\"DeniminationID\":2,\"DenoShortDesc\":\"100\",\"CurrencyTypeID\":1,\"CurrencyType\":\"Note\",\"Count\":1,\"CDAmount\":100}]"));
+
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/ShiftConsolidate");
+            Assert.Matches("\"ShowUserID\":\"tc632\"[^}]*\"TCUPHID\":[1-9]", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/GetList", "selectedDate", date, "selectedShift", "1"));
+            Assert.Contains("Shift consolidated successfully", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/UpdateShiftConsolidate", "recordID", date + "_1"));
+            Assert.Equal(6, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TSTHID = 6320102"));
+            await Open(client, "/TAMS/ShiftDeConsolidate");
+            Assert.Contains("Deconsolidated successfully", await AppFactory.Post(client, "/TAMS/ShiftDeConsolidate/UpdateShiftDeConsolidate", "recordID", date + "_1"));
+            Assert.Equal(7, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TSTHID = 6320102"));
+            await Open(client, "/TAMS/DayCloser");
+            Assert.Contains("Consolidate day before Day Closure", await AppFactory.Post(client, "/TAMS/DayCloser/UpdateDayCloser", "selectedDate", date));
         }
 
         // The signed-in user declares his cash-up again; each earlier declaration is kept.

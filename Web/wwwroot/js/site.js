@@ -1113,13 +1113,14 @@
                 }
             });
         };
-        // Cancels a transaction row after confirmation (POST <list url>/CancelTransaction).
+        // Cancels a transaction row after confirmation (POST <list url>/CancelTransaction); a float row
+        // is known by its STSTHID.
         $scope.CancelAnyTransaction = function (row) {
             confirmDialog(grid.message || "Do you want to cancel this transaction?", function (yes) {
                 if (!yes) {
                     return;
                 }
-                var answer = first(parseJson(postSync(grid.baseUrl + "/CancelTransaction", { sourceID: row.ID, plazaID: row.PlazaID,
+                var answer = first(parseJson(postSync(grid.baseUrl + "/CancelTransaction", { sourceID: row.ID || row.STSTHID, plazaID: row.PlazaID,
                     rowDetails: JSON.stringify(row) }))) || {};
                 if (answer.status === "success") {
                     row.IsCancel = 1;
@@ -2793,23 +2794,57 @@ if (typeof window.PageName === "undefined") {
         });
     });
 
-    // The staff configuration of a plaza, kept for the float assign form.
+    // The staff configuration of a plaza, kept for the float assign form, whose #divConfigDetail
+    // shows the users each role may still be given per shift (span id cfg_<UserRoleID>, which the
+    // page counts down as users are ticked).
     define("GetOperationConfigDetail", function GetOperationConfigDetail(plazaID) {
         window.operationConfigDetail = rowsOf(post("/TAMS/FloatAssign/GetOperationConfigDetail", { plazaID: plazaID || 0 }));
+        $("#divConfigDetail").html($.map(window.operationConfigDetail, function (c) {
+            return "<tr><td>" + $("<i></i>").text(c.Description).html() + "</td><td><span id='cfg_" + c.UserRoleID + "'>" + c.ShiftTotal + "</span></td></tr>";
+        }).join(""));
         return window.operationConfigDetail;
     });
 
-    // The float assign panels: 1 shows the users' float list, 0 clears it.
-    define("ShowTokenAssignList", function ShowTokenAssignList(mode) {
-        $("#divTokenUserDetail, #divTokenAssignList").toggle(mode == 1);
-        if (mode != 1) {
-            $("#tblTokenUserDetail tr:gt(0)").remove();
-        }
+    // The float assign form's denominations (#tblPlazaDenomination in #divPlazaDenomination2): a
+    // head row, the vault's counts (td name ShortName_ID_CurrencyTypeID_CurrencyType, which the
+    // page's GetParameters fills) and one row per user given a float.
+    var floatDenominations = [];
+    define("TokenDemominationSingLine", function TokenDemominationSingLine() {
+        floatDenominations = rowsOf(post("/TAMS/BankTransaction/GetDenominationDetail", { checkLActive: 1 }));
+        var head = "<tr><td>User</td><td>Amount</td>", vault = "<tr><td>Vault</td><td></td>";
+        $.each(floatDenominations, function (i, d) {
+            head += "<td>" + d.ShortName + "</td>";
+            vault += "<td name='" + d.ShortName + "_" + d.ID + "_" + d.CurrencyTypeID + "_" + d.CurrencyType + "'>0</td>";
+        });
+        $("#divPlazaDenomination2").html("<table id='tblPlazaDenomination'><thead>" + head + "</tr>" + vault + "</tr></thead><tbody></tbody></table>");
     });
 
-    // One line of denomination inputs for a float (shares the denomination renderer below).
-    define("TokenDemominationSingLine", function TokenDemominationSingLine() {
-        window.ShowDenomination("#divTokenDenomination");
+    // 1 adds a row for each user ticked in the user list (#tblTokenUserDetail, checkbox id
+    // chk_UserInfoID_UserID_...), as the page's save reads it: tr class row_Detail_UserInfoID_UserID
+    // with the float's amount (#txt_Amount_) and a count per denomination (.txtfooterdetail, name
+    // as the vault's td, id txt_ID_value); 0 removes those rows.
+    define("ShowTokenAssignList", function ShowTokenAssignList(mode) {
+        $("#tblPlazaDenomination tr[class^=row_Detail_]").remove();
+        if (mode != 1) {
+            return;
+        }
+        $("#tblTokenUserDetail input[type=checkbox]:checked:enabled").each(function () {
+            var id = this.id.split("_"), row = $("<tr name='row_User_Token_Denom'></tr>").attr("class", "row_Detail_" + id[1] + "_" + id[2]);
+            row.append($("<td></td>").text(id[2]), "<td><input type='text' id='txt_Amount_' value='0' readonly style='width:70px' /></td>");
+            $.each(floatDenominations, function (i, d) {
+                row.append($("<td><input type='text' class='txtfooterdetail' style='width:50px' /></td>").find("input")
+                    .attr({ name: d.ShortName + "_" + d.ID + "_" + d.CurrencyTypeID + "_" + d.CurrencyType, id: "txt_" + d.ID + "_" + d.CurrencyValue }).end());
+            });
+            $("#tblPlazaDenomination tbody").append(row);
+        });
+    });
+
+    $(document).on("keyup change", ".txtfooterdetail", function () {
+        var row = $(this).closest("tr"), total = 0;
+        row.find(".txtfooterdetail").each(function () {
+            total += parseFloat(this.id.split("_")[2]) * (parseInt(this.value, 10) || 0);
+        });
+        row.find("input[id=txt_Amount_]").val(total);
     });
 
     // Denomination inputs (name ShortName_ID_CurrencyTypeID_CurrencyType, id txt_ID_value) into
@@ -2871,9 +2906,10 @@ if (typeof window.PageName === "undefined") {
         }
     });
 
-    // Posts the operation configuration rows (single-quoted JSON, as the controller strips double quotes).
+    // Posts the operation configuration rows as the page gives them (a JSON list of single-quoted
+    // objects: the controller strips the double quotes around each).
     define("SaveOperations", function SaveOperations(url, operationType, checkDupli, jsonData) {
-        var answer = post(url, { operationType: operationType, checkDupli: checkDupli === true, jsonData: String(jsonData).replace(/"/g, "'"), jsonDataPlaza: "" });
+        var answer = post(url, { operationType: operationType, checkDupli: checkDupli === true, jsonData: jsonData, jsonDataPlaza: "" });
         return showAnswer(answer, "Could not save the configuration") ? 1 : 0;
     });
 
@@ -2974,9 +3010,9 @@ if (typeof window.PageName === "undefined") {
     });
 
     // The float assign list's Search button (ng-click tokenAssignDataSearch): the floats between
-    // #ddlFromDate and #ddlToDate into the page's grid.
+    // #ddlFromDate and #ddlToDate into the page's grid (the button's scope is the grid's controller).
     $(document).on("click", "button[ng-click^='tokenAssignDataSearch']", function () {
-        var scope = window.angular && window.angular.element(document.getElementById("viewGridData")).scope();
+        var scope = window.angular && window.angular.element(this).scope();
         var rows = post("/TAMS/FloatAssign/GetList", { plazaID: 0, parameterList: $("#ddlFromDate").val() + "_" + $("#ddlToDate").val() });
         if (scope && scope.reloadData) {
             scope.reloadData(rows);

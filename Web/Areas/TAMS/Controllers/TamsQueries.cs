@@ -20,19 +20,20 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             + " LEFT JOIN moperationshift sh ON sh.ShiftID = st.ShiftID"
             + " WHERE st.PlazaID = ";
 
-        // Users holding a float of a date and shift, with their latest float; the caller adds the
-        // date, shift, plaza (and roster) conditions and the order.
+        // Active users with their float of a date and shift, if any. The caller's date, shift,
+        // plaza (and roster) conditions and its order follow the last ON, so they pick the float
+        // shown and a user with no float yet is still listed (with float 0), whatever his plaza.
         public static readonly string GetFloatUsersOne =
-            "SELECT ui.UserInfoID AS ID, ui.UserID, ui.FirstName, ui.MiddleName, ui.LastName, ui.UserRoleID, ur.RoleName,"
-            + " uit.TSTHID, uit.ShiftTokenNo, uit.TokenAmount"
-            + " FROM muserinfo ui"
+            "SELECT ui.UserInfoID AS ID, ui.UserID, ui.FirstName, ui.MiddleName, ui.LastName, ui.UserRoleID, ur.RoleName AS Role, dg.Description AS Designation,"
+            + " IFNULL(uit.TSTHID, 0) AS TSTHID, IFNULL(uit.ShiftTokenNo, 0) AS ShiftTokenNo, IFNULL(uit.TokenAmount, 0) AS TokenAmount"
+            + " FROM (SELECT * FROM muserinfo WHERE Active = 1) ui"
             + " INNER JOIN muserrole ur ON ur.UserRoleID = ui.UserRoleID"
             + " INNER JOIN mplazas pl ON pl.PlazaID = ui.PlazaID"
-            + " INNER JOIN tamsshifttoken ust ON ust.UserId = ui.UserID AND ust.PlazaID = ui.PlazaID"
-            + " INNER JOIN tamsshifttokenh uit ON uit.TSTHID = ust.TSTHID"
-            + " INNER JOIN tamsshifttoken st ON st.TSTHID = ust.TSTHID" // GetFloatUser's MySql clause reads st.IsShiftTokenCancel
+            + " LEFT JOIN mdesignation dg ON dg.DesignationID = ui.DesignationID"
             + " LEFT JOIN moperationroster mr ON mr.PlazaID = ui.PlazaID"
-            + " WHERE ui.Active = 1";
+            + " LEFT JOIN (tamsshifttoken ust INNER JOIN tamsshifttokenh uit ON uit.TSTHID = ust.TSTHID"
+            + " INNER JOIN tamsshifttoken st ON st.TSTHID = ust.TSTHID)" // GetFloatUser's MySql clause reads st.IsShiftTokenCancel
+            + " ON ust.UserId = ui.UserID AND ust.PlazaID = ui.PlazaID";
 
         // Cash-up states of the floats of a shift; the caller adds the shift, date and assigner.
         public static readonly string FindShiftConsolidateUsers =
@@ -230,7 +231,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
         // Open floats of a shift; the caller adds the shift, date and plaza.
         public static readonly string GetTokenExtendShiftUsers =
-            "SELECT st.TSTHID, st.ProjectID, st.PlazaID, st.TokenToUserID AS UserId, st.UserInfoID,"
+            "SELECT st.TSTHID, st.ProjectID, st.PlazaID, st.TokenToUserID AS UserId, st.TokenToUserID, st.UserInfoID,"
             + " CONCAT(ui.FirstName, ' ', ui.LastName) AS Name, st.ShiftID, st.ShiftTokenNo, st.TokenAmount,"
             + " st.IsShiftTokenExtend, st.ExtendedShiftEndTime, st.TSTDateTime AS Date"
             + " FROM tamsshifttokenh st INNER JOIN muserinfo ui ON ui.UserInfoID = st.UserInfoID"

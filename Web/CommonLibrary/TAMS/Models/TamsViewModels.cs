@@ -151,7 +151,8 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual string MiddleName { get; set; }
         public virtual string LastName { get; set; }
         public virtual int UserRoleID { get; set; }
-        public virtual string RoleName { get; set; }
+        public virtual string Role { get; set; }
+        public virtual string Designation { get; set; }
         public virtual long TSTHID { get; set; }
         public virtual string STSTHID { get; set; }
         public virtual long ShiftTokenNo { get; set; }

@@ -213,7 +213,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     var results = session.Query<OperationShift>().Where(a => a.Active == 1)
                          .Select(x => new
                          {
-                             Value = x.ID + "_" + x.ShiftStartTime + "_" + x.ShiftEndTime + "_" + x.ShiftType,
+                             Value = x.ID + "_" + x.ShiftStartTime + " — " + x.ShiftEndTime + "_" + x.ShiftType,
                              Text = x.ID + "/" + x.ShiftType + "\t" + x.ShiftStartTime + "\t" + x.ShiftEndTime
                          }).ToList();
 
