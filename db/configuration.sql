@@ -18,7 +18,8 @@ ALTER TABLE mmodules ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL DEFAULT 0;
 ALTER TABLE mmodules ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 
 ALTER TABLE mmodulesgroups ADD COLUMN IF NOT EXISTS ShortName VARCHAR(50) NULL;
-ALTER TABLE mmodulesgroups ADD COLUMN IF NOT EXISTS Description VARCHAR(100) NULL;
+-- The name the Module pages form lists a group by (mmodulesgroups.Description) is its group name.
+ALTER TABLE mmodulesgroups DROP COLUMN IF EXISTS Description, ADD COLUMN Description VARCHAR(100) AS (GroupName) VIRTUAL;
 ALTER TABLE mmodulesgroups ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
 ALTER TABLE mmodulesgroups ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 1;
 ALTER TABLE mmodulesgroups ADD COLUMN IF NOT EXISTS CPlazaID INT NOT NULL DEFAULT 0;
@@ -119,7 +120,7 @@ CREATE TABLE IF NOT EXISTS mlaneloginmode (
 
 CREATE TABLE IF NOT EXISTS mlanereceiptbody (
   ReceiptBodyID INT NOT NULL, PlazaID INT NOT NULL, ProjectID INT NOT NULL DEFAULT 1, CPlazaID INT NOT NULL DEFAULT 0,
-  ReceiptBodyType INT NOT NULL DEFAULT 0, ReceiptBodyTypeDesc VARCHAR(100), ReceiptBodyLabel VARCHAR(100),
+  ReceiptBodyType CHAR(1) NOT NULL DEFAULT 'N', ReceiptBodyTypeDesc VARCHAR(100), ReceiptBodyLabel VARCHAR(100),
   ReceiptUOM VARCHAR(20), SequenceNo INT NOT NULL DEFAULT 0,
   Active INT NOT NULL DEFAULT 1, IsApproved INT NOT NULL DEFAULT 1,
   AddedBy INT NOT NULL DEFAULT 0, AddedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
@@ -127,6 +128,8 @@ CREATE TABLE IF NOT EXISTS mlanereceiptbody (
   ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   PRIMARY KEY (ReceiptBodyID, PlazaID)
 );
+-- The type is the form's code: N lane receipt normal, O overload, L login, E logout receipt.
+ALTER TABLE mlanereceiptbody MODIFY ReceiptBodyType CHAR(1) NOT NULL DEFAULT 'N';
 
 CREATE TABLE IF NOT EXISTS mmodulelicense (
   LicenseID INT NOT NULL, PlazaID INT NOT NULL, ProjectID INT NOT NULL DEFAULT 1, CPlazaID INT NOT NULL DEFAULT 0,
@@ -192,11 +195,17 @@ CREATE OR REPLACE VIEW tmsmodulesgroups AS SELECT g.GroupID, g.ModuleID, m.Modul
 
 -- Seed: role descriptions, the plaza's lane counts, general parameters of the screens.
 UPDATE muserrole SET Description = RoleName WHERE Description IS NULL;
-UPDATE mmodulesgroups SET Description = GroupName WHERE Description IS NULL;
 UPDATE mplazas SET TotalLanes = 4, TotalUPLanes = 2, TotalDownLanes = 2 WHERE PlazaID = 1 AND TotalLanes = 0;
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (19, 2, 'Lane transaction parameter (tag read retries)', '3'),
   (74, 2, 'FTP path of the database backup time file', 'ftp://127.0.0.1:2121/DB_BackupTime.txt');
+
+-- Type values of the Modules form (module type 27, option value MTTTID; the seeded modules are of
+-- type 1) and of the lane form (lane type 19, option value "MTTTID-19"; lane type 5 is the static
+-- weigh bridge, whose lanes the plaza's SWB counts limit).
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
+  (1, 27, 1, 'Back office', 'BO', 'Module type', 1, 1, 0, 1), (2, 27, 2, 'Lane', 'LN', 'Module type', 1, 1, 0, 1),
+  (1, 19, 1, 'Toll lane', 'TL', 'Lane type', 1, 1, 0, 1), (5, 19, 5, 'Static weigh bridge', 'SWB', 'Lane type', 1, 1, 0, 1);
 
 INSERT IGNORE INTO mlaneloginmode (LaneOptModeID, LaneOptTypeID, Description) VALUES
   (1, 1, 'User ID and password'), (2, 1, 'Smart card'), (3, 2, 'User ID and password'), (4, 2, 'Biometric');
@@ -205,7 +214,7 @@ INSERT IGNORE INTO mosintegmopconfig (OSIID, QISMOPID, OSIMOPID) VALUES (2, 1, '
 INSERT IGNORE INTO truncatetabledata (TableID, TableName, TableType, TruncateStatus) VALUES
   (1, 'lanetransactions', 'Transaction', 1), (2, 'tabletruncate_history', 'History', 1);
 INSERT IGNORE INTO mlanereceiptbody (ReceiptBodyID, PlazaID, ReceiptBodyType, ReceiptBodyTypeDesc, ReceiptBodyLabel, ReceiptUOM, SequenceNo) VALUES
-  (1, 1, 1, 'Header', 'Toll receipt', '', 1);
+  (1, 1, 'N', 'Header', 'Toll receipt', '', 1);
 -- DTSL list template (lane 0): the tables a new lane receives.
 INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, TablesName, Description, TableType, TFDStatus) VALUES
   (1, 1, 0, 7, 'mlaneconfiguration', 'mlaneconfiguration', 'Lane configuration', 'M', 0),
@@ -213,12 +222,12 @@ INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, T
   (3, 1, 0, 12, 'lanelogins', 'lanelogins', 'Lane sign-in modes', 'M', 0);
 
 -- Menu: the Configuration groups (31-35) and screens (250-299), and the administrator's rights.
-INSERT IGNORE INTO mmodulesgroups (GroupID, ModuleID, GroupName, Description, GroupOrder, ImagesName) VALUES
-  (31, 2, 'Lanes', 'Lanes', 1, 'fa-road'),
-  (32, 2, 'Modules', 'Modules', 2, 'fa-th-large'),
-  (33, 2, 'Integration', 'Integration', 3, 'fa-exchange'),
-  (34, 2, 'Plaza', 'Plaza', 4, 'fa-building'),
-  (35, 2, 'Database', 'Database', 5, 'fa-database');
+INSERT IGNORE INTO mmodulesgroups (GroupID, ModuleID, GroupName, GroupOrder, ImagesName) VALUES
+  (31, 2, 'Lanes', 1, 'fa-road'),
+  (32, 2, 'Modules', 2, 'fa-th-large'),
+  (33, 2, 'Integration', 3, 'fa-exchange'),
+  (34, 2, 'Plaza', 4, 'fa-building'),
+  (35, 2, 'Database', 5, 'fa-database');
 INSERT IGNORE INTO mmodulespage (PageID, ModuleID, GroupID, PageName, PageURL, PageOrder) VALUES
   (250, 2, 31, 'Lane configuration', '/Configuration/LaneConfig', 1),
   (251, 2, 31, 'Lane login', '/Configuration/LaneLogin', 2),

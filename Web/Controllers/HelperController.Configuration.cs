@@ -13,8 +13,12 @@ namespace RalleLor.TMS.Web.Controllers
 
         public static partial class HOSql
         {
-            // Receipt body lines of a plaza; the caller appends the plaza and the order.
-            public static readonly string HostSQL_ShowReceiptTypeBody = "SELECT st.* FROM mlanereceiptbody st WHERE st.PlazaID = ";
+            // Receipt body lines of a plaza, the type code (N, O, L, E) as the type's name, which the
+            // form's edit reads; the caller appends the plaza and the order.
+            public static readonly string HostSQL_ShowReceiptTypeBody = "SELECT st.ReceiptBodyID, st.PlazaID, st.ProjectID, st.CPlazaID,"
+                + " ELT(FIELD(st.ReceiptBodyType, 'N', 'O', 'L', 'E'), 'Lane Receipt Normal', 'Lane Receipt Overload', 'Login Receipt', 'Logout Receipt') AS ReceiptBodyType,"
+                + " st.ReceiptBodyTypeDesc, st.ReceiptBodyLabel, st.ReceiptUOM, st.SequenceNo, st.Active, st.IsApproved, st.AddedBy, st.AddedDate,"
+                + " st.ModifyBy, st.ModifyDate, st.ApprovedBy, st.ApprovedDate FROM mlanereceiptbody st WHERE st.PlazaID = ";
         }
 
         public static partial class LaneReceiptSql

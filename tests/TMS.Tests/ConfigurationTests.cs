@@ -188,18 +188,19 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public async Task LaneReceiptBody_SequenceIsUnique()
+        public async Task LaneReceiptBody_TypeCodesAndUniqueSequence()
         {
             HttpClient client = await Open("/Configuration/LaneReceiptBody");
             int sequence = Convert.ToInt32(Scalar("SELECT MAX(SequenceNo) + 1 FROM mlanereceiptbody"));
             string label = Unique("Label ");
-            string json = "{'ReceiptBodyType':'2','Active':'1','ReceiptBodyTypeDesc':'Line','ReceiptBodyLabel':'" + label + "','SequenceNo':'" + sequence + "','ReceiptUOM':'Rs','ProjectID':'1','PlazaID':'1'}";
+            string json = "{'ReceiptBodyType':'N','Active':'1','ReceiptBodyTypeDesc':'Line','ReceiptBodyLabel':'" + label + "','SequenceNo':'" + sequence + "','ReceiptUOM':'Rs','ProjectID':'1','PlazaID':'1'}";
             Assert.Contains("Saved", await AppFactory.Post(client, "/Configuration/LaneReceiptBody/SaveUpdateReceiptBody", "operationType", "1", "jsonData", json, "jsonDataPlaza", "", "checkDupli", "true"));
             Assert.Contains("Sequence no already exists", await AppFactory.Post(client, "/Configuration/LaneReceiptBody/SaveUpdateReceiptBody", "operationType", "1", "jsonData", json, "jsonDataPlaza", "", "checkDupli", "true"));
             int id = Convert.ToInt32(Scalar("SELECT ReceiptBodyID FROM mlanereceiptbody WHERE ReceiptBodyLabel = @p0", label));
-            string edit = json.Replace("'Line'", "'Footer'").TrimEnd('}') + ",'ID':" + id + "}";
+            string edit = json.Replace("'Line'", "'Footer'").Replace("'N'", "'O'").TrimEnd('}') + ",'ID':" + id + "}";
             Assert.Contains("Updated", await AppFactory.Post(client, "/Configuration/LaneReceiptBody/SaveUpdateReceiptBody", "operationType", "2", "jsonData", edit, "jsonDataPlaza", "", "checkDupli", "false"));
-            Assert.Contains("Footer", await AppFactory.Post(client, "/Configuration/LaneReceiptBody/GetList"));
+            // The list gives the type by the name the form's edit turns back into its code.
+            Assert.Contains("\"ReceiptBodyType\":\"Lane Receipt Overload\",\"ReceiptBodyTypeDesc\":\"Footer\"", await AppFactory.Post(client, "/Configuration/LaneReceiptBody/GetList"));
             Assert.Contains("deleted", await AppFactory.Post(client, "/Configuration/LaneReceiptBody/Delete", "plazaId", "1", "id", id.ToString()));
             Assert.Equal(0, Scalar("SELECT Active FROM mlanereceiptbody WHERE ReceiptBodyID = @p0 AND PlazaID = 1", id));
         }
@@ -245,17 +246,31 @@ namespace TMS.Tests
         [Fact]
         public async Task ModuleGroups_CreateListEditDelete()
         {
+            // A POS group: the seeded POS groups (71-73) sit beside Inventry's group 74.
             HttpClient client = await Open("/Configuration/ModulesGroups");
             string name = Unique("Group ");
-            string json = "{'ModuleID':'2','Active':'1','GroupName':'" + name + "','ShortName':'TG','GroupOrder':'9','GroupImage':'fa-star'}";
+            string json = "{'ModuleID':'4','Active':'1','GroupName':'" + name + "','ShortName':'TG','GroupOrder':'9','GroupImage':'fa-star'}";
             Assert.Contains("Saved", await AppFactory.Post(client, "/Configuration/ModulesGroups/SaveUpdateModuleGroups", "operationType", "1", "jsonData", json, "jsonDataPlaza", "", "checkDupli", "true"));
             Assert.Contains("alert", await AppFactory.Post(client, "/Configuration/ModulesGroups/SaveUpdateModuleGroups", "operationType", "1", "jsonData", json, "jsonDataPlaza", "", "checkDupli", "true"));
             int id = Convert.ToInt32(Scalar("SELECT GroupID FROM mmodulesgroups WHERE GroupName = @p0", name));
-            string edit = "{'GroupName':'" + name + "','ShortName':'TG2','GroupOrder':'9','Active':'1','GroupImage':'fa-star','ModuleID':'2','ID':" + id + "}";
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM mmodulesgroups WHERE GroupID = @p0", id));
+            Assert.Equal("Spares stock", Scalar("SELECT GroupName FROM mmodulesgroups WHERE GroupID = 74 AND ModuleID = 9"));
+            // The Module pages form lists a module's groups by their Description.
+            Assert.Contains("[" + id + ",\"" + name + "\"]", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "groupId", "valueColumnName", "Description",
+                "tableName", "mmodulesgroups", "filterOptions", "moduleId = 4", "isDistinct", "false"));
+            string edit = "{'GroupName':'" + name + "','ShortName':'TG2','GroupOrder':'9','Active':'1','GroupImage':'fa-star','ModuleID':'4','ID':" + id + "}";
             Assert.Contains("Updated", await AppFactory.Post(client, "/Configuration/ModulesGroups/SaveUpdateModuleGroups", "operationType", "2", "jsonData", edit, "jsonDataPlaza", "", "checkDupli", "false"));
             Assert.Contains("\"ShortName\":\"TG2\"", await AppFactory.Post(client, "/Configuration/ModulesGroups/GetList"));
             Assert.Contains("deleted", await AppFactory.Post(client, "/Configuration/ModulesGroups/Delete", "plazaId", "1", "id", id.ToString()));
             Assert.Equal(0, Scalar("SELECT Active FROM mmodulesgroups WHERE GroupID = @p0", id));
+        }
+
+        [Fact]
+        public async Task TypeLists_OfTheModuleAndLaneForms()
+        {
+            HttpClient client = await Open("/Configuration/Modules");
+            Assert.Contains("{\"index\":1,\"value\":\"Back office\"}", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "master", "param", "27", "isFilter", "false", "multiParam", ""));
+            Assert.Contains("{\"index\":\"5-19\",\"value\":\"Static weigh bridge\"}", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "tollxpert", "param", "19", "isFilter", "true", "multiParam", ""));
         }
 
         [Fact]
@@ -267,12 +282,15 @@ namespace TMS.Tests
             Assert.Contains("Saved", await AppFactory.Post(client, "/Configuration/ModulesPage/SaveUpdateModulesPage", "operationType", "1", "jsonData", json, "jsonDataPlaza", "", "checkDupli", "true"));
             Assert.Contains("alert", await AppFactory.Post(client, "/Configuration/ModulesPage/SaveUpdateModulesPage", "operationType", "1", "jsonData", json, "jsonDataPlaza", "", "checkDupli", "true"));
             int id = Convert.ToInt32(Scalar("SELECT PageID FROM mmodulespage WHERE PageName = @p0", name));
+            // Seeded pages carry PlazaID 0 (every plaza).
+            AppFactory.Sql("UPDATE mmodulespage SET PlazaID = 0 WHERE PageID = @p0", id);
             string edit = "{'PageUrl':'/Configuration/Test2','PageName':'" + name + "','PageOrder':'91','Active':'1','ModuleID':'2','GroupID':'35','ID':" + id + "}";
             Assert.Contains("Updated", await AppFactory.Post(client, "/Configuration/ModulesPage/SaveUpdateModulesPage", "operationType", "2", "jsonData", edit, "jsonDataPlaza", "", "checkDupli", "false"));
+            Assert.Equal("/Configuration/Test2", Scalar("SELECT PageURL FROM mmodulespage WHERE PageID = @p0", id));
             string list = await AppFactory.Post(client, "/Configuration/ModulesPage/GetList");
             Assert.Contains("/Configuration/Test2", list);
             Assert.Contains("\"GroupName\":\"Database\"", list);
-            Assert.Contains("deleted", await AppFactory.Post(client, "/Configuration/ModulesPage/Delete", "plazaId", "1", "id", id.ToString()));
+            Assert.Contains("deleted", await AppFactory.Post(client, "/Configuration/ModulesPage/Delete", "plazaId", "0", "id", id.ToString()));
             Assert.Equal(0, Scalar("SELECT Active FROM mmodulespage WHERE PageID = @p0", id));
         }
 
@@ -341,8 +359,11 @@ namespace TMS.Tests
             int value = Convert.ToInt32(Scalar("SELECT TableValue FROM dtsltableslist_ct WHERE ID = @p0", id));
             string edit = "{'CTDTSLID':" + id + ",'TableValue':" + value + ",'TablesName':'" + table + "','Description':'Edited','TableType':'M','LaneTableValue':8,'Active':1}";
             Assert.Contains("Updated", await AppFactory.Post(client, "/Configuration/Dtsl_CT/SaveUpdateDtsl", "operationType", "2", "jsonData", edit, "checkDupli", "false"));
-            Assert.Contains("\"Description\":\"Edited\"", await AppFactory.Post(client, "/Configuration/Dtsl_CT/GetList"));
-            Assert.Contains("deleted", await AppFactory.Post(client, "/Configuration/Dtsl_CT/Delete", "id", id.ToString()));
+            string list = await AppFactory.Post(client, "/Configuration/Dtsl_CT/GetList");
+            Assert.Contains("\"Description\":\"Edited\"", list);
+            // The grid's delete sends the row's ID.
+            System.Text.Json.JsonElement row = System.Text.Json.JsonDocument.Parse(list).RootElement.EnumerateArray().First(r => r.GetProperty("TablesName").GetString() == table);
+            Assert.Contains("deleted", await AppFactory.Post(client, "/Configuration/Dtsl_CT/Delete", "plazaId", "0", "id", row.GetProperty("ID").ToString()));
             Assert.Equal(0, Scalar("SELECT Active FROM dtsltableslist_ct WHERE ID = @p0", id));
         }
 

@@ -304,6 +304,9 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public virtual DateTime? LastSynchDateTime { get; set; }
         public virtual int Active { get; set; }
         public virtual int IsPlazaID { get; set; }
+
+        /// <summary>The row's number as the list grid sends it to Delete (row.ID).</summary>
+        public virtual int ID { get { return CTDTSLID; } }
     }
 
     public class Dtsl_CTMapping : ClassMap<Dtsl_CT>
@@ -509,7 +512,7 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
             set { ID = value.ID; PlazaID = value.PlazaID; }
         }
 
-        public virtual int ReceiptBodyType { get; set; }
+        public virtual string ReceiptBodyType { get; set; }
         public virtual string ReceiptBodyTypeDesc { get; set; }
         public virtual string ReceiptBodyLabel { get; set; }
         public virtual string ReceiptUOM { get; set; }

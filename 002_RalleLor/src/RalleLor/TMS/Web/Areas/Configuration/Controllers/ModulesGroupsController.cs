@@ -61,7 +61,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 
                         if (moduleGroupList.Count == 0)
                         {
-                            int? MaxID = nSession.Query<TMSModulesGroups>().Where(x => x.ModuleID.Equals(newModuleGroups.ModuleID)).Max(x => (int?)x.ID);
+                            int? MaxID = nSession.Query<TMSModulesGroups>().Max(x => (int?)x.ID);
                             newModuleGroups.ID = (MaxID.HasValue) ? Convert.ToInt32(MaxID) + 1 : 1;
                             newModuleGroups.IsApproved = approval;
                             if (loginInfo.IsApprovalRequired == 1)

@@ -114,7 +114,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                         bool validData = false;
                         if (validData == false)
                         {
-                            TMSModulesPage tMSModulesPages = session.Query<TMSModulesPage>().Where(x => x.PlazaID == plazaId && x.ID == modulePageData.ID).FirstOrDefault();
+                            TMSModulesPage tMSModulesPages = session.Query<TMSModulesPage>().Where(x => (x.PlazaID == plazaId || x.PlazaID == 0) && x.ID == modulePageData.ID).FirstOrDefault();
                             if (tMSModulesPages != null)
                             {
                                 tMSModulesPages.ModuleID = modulePageData.ModuleID;
