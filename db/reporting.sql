@@ -146,17 +146,11 @@ BEGIN
   CALL USP_Reporting_Filter(Fromdate, ToDate, LaneID, vehicleClassText);
 END //
 
--- Transaction search: every lane transaction in the date range.
+-- Transaction search: every lane transaction in the date range (the search screen's filtered form,
+-- USP_Reporting_TransactionSearch_Filter in db/reporting_excel.sql, with every value).
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionSearch` //
 CREATE PROCEDURE `USP_Reporting_TransactionSearch`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
-BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.pm_Description AS PaymentMeans, lt.tc_ShortName AS TcClass, lt.ac_ShortName AS AVCClass, lt.au_ShortName AS AuditorClass, lt.TotalPaidAmount, lt.CardID AS TagId
-  FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
-  ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
-END //
+  CALL USP_Reporting_TransactionSearch_Filter(ProjectID, '0', FROMDATE, TODATE, '0', '0', '0', '0', '0', '0', '0', '0', '0', '0', '0', '0', '0', '0', '0', '0', '0', '0') //
 
 -- Transactions with the vehicle number the collector entered and the one the camera read.
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionVRN` //

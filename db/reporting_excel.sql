@@ -85,7 +85,8 @@ END //
 -- Excel export reports of ExcelExportReportController.GenerateExcelReport
 -- ---------------------------------------------------------------------------------------------
 
--- Rights of each role on each page, for the roles and modules picked.
+-- Rights of each role on each page, for the roles and modules picked (Table); the plaza heading
+-- (Table1) and the print time (Table2) of the PDF.
 DROP PROCEDURE IF EXISTS USP_Reporting_Group_Permission //
 CREATE PROCEDURE USP_Reporting_Group_Permission(IN ProjectID VARCHAR(500), IN UserRole VARCHAR(2000), IN ModuleName VARCHAR(2000))
 BEGIN
@@ -99,6 +100,8 @@ BEGIN
     LEFT JOIN mmodulesgroups g ON g.GroupID = p.GroupID
   WHERE rd.Active = 1 AND fn_rx_inlist(UserRole, rd.UserRoleID) = 1 AND fn_rx_inlist(ModuleName, p.ModuleID) = 1
   ORDER BY r.RoleName, m.ModuleOrder, g.GroupOrder, p.PageOrder;
+  CALL USP_Reporting_Heading(ProjectID);
+  SELECT DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS Generatedatetime;
 END //
 
 -- Traffic per day: this period against the same days a year before.
@@ -138,17 +141,23 @@ BEGIN
   GROUP BY DATE(t.TDateTime), t.ExemptionID, e.ExemptionName ORDER BY TransactionDate, Exemption;
 END //
 
--- FASTag transactions per day and lane: count, amount, sent to the bank and not sent.
+-- FASTag transactions of the period by the bank's answer (one row, the page's summary sheet): the
+-- accepted ones and each rejection reason (the reason code, else the result, without spaces),
+-- reprocessed, not sent to the bank and the total (counts, 0 for a period without any). IsTxntsDate 1
+-- dates them by the bank's time.
 DROP PROCEDURE IF EXISTS USP_Reporting_ETC_Transaction_Summary //
-CREATE PROCEDURE USP_Reporting_ETC_Transaction_Summary(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ETC_Transaction_Summary(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
 BEGIN
-  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate, IFNULL(l.LaneName, t.LaneID) AS Lane,
-         COUNT(*) AS TotalTransactions, SUM(t.TotalPaidAmount) AS TotalAmount,
-         SUM(IF(t.FastagTransactionNumber IS NOT NULL AND t.FastagTransactionNumber <> '', 1, 0)) AS SentToBank,
-         SUM(IF(t.FastagTransactionNumber IS NULL OR t.FastagTransactionNumber = '', 1, 0)) AS NotSent
-  FROM lanetransactions t LEFT JOIN mlaneconfiguration l ON l.TollLaneID = t.LaneID AND l.PlazaID = t.PlazaID
-  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
-  GROUP BY DATE(t.TDateTime), t.LaneID, l.LaneName ORDER BY DATE(t.TDateTime), t.LaneID;
+  CALL rx_etc_reconciliation_rows(PLAZAID, FROMDATE, TODATE, IsTxntsDate);
+  SELECT COUNT(NULLIF(c = 'ACCEPTED', 0)) AS Accepted, COUNT(NULLIF(c IN ('BLKLISTTAG', 'BLACKLISTTAG'), 0)) AS BlackList, COUNT(NULLIF(c = 'CLONED', 0)) AS Cloned,
+         COUNT(NULLIF(c = 'DECLINED', 0)) AS Declined, COUNT(NULLIF(c = 'DUPLICATE', 0)) AS Duplicat, COUNT(NULLIF(c = 'EMPTYTAG', 0)) AS EmptyTag, COUNT(NULLIF(c = 'FUTUREDATETRIP', 0)) AS FutureDateTrip,
+         COUNT(NULLIF(c = 'IMAGEEVIDENCEREQUIRED', 0)) AS ImageEvidence, COUNT(NULLIF(c = 'IMAGEREVIEW', 0)) AS ImageReview, COUNT(NULLIF(c = 'IMGREVREJECTED', 0)) AS ImgRevRejected,
+         COUNT(NULLIF(c IN ('INVALDFRMT', 'INVALIDFORMAT'), 0)) AS InvalidFormat, COUNT(NULLIF(c = 'INVALIDTAGGMID', 0)) AS InvalidTagGM, COUNT(NULLIF(c = 'INVALIDTAGHEADER', 0)) AS InValidTagHead,
+         COUNT(NULLIF(c = 'NOTANICICITAG', 0)) AS NotAnICICI, COUNT(NULLIF(c IN ('INVALDTAG', 'TAGDOESNOTEXISTS'), 0)) AS TagNotExist, COUNT(NULLIF(c IN ('MALTAG', 'TAGMALFUNCTION'), 0)) AS TagMalFunction,
+         COUNT(NULLIF(c IN ('INVALDDATE', 'TOOOLDTRIP'), 0)) AS OldTrip, COUNT(NULLIF(c = 'VEHICLECLASSMISMATCHREJECTED', 0)) AS MISMATCHREJECTED,
+         COUNT(NULLIF(IsReprocessed = 1, 0)) AS Reprocessed, COUNT(NULLIF(FTUID IS NULL, 0)) AS NotUploaded, COUNT(*) AS Total
+  FROM (SELECT e.*, UPPER(REPLACE(IF(e.ReasonCode <> '', e.ReasonCode, e.Result), ' ', '')) AS c FROM tmp_rx_etc e) x;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etc;
 END //
 
 -- Exempted transactions, one row each.
@@ -191,9 +200,11 @@ BEGIN
   GROUP BY DATE(h.HeartbeatTime), p.Description ORDER BY DATE(h.HeartbeatTime);
 END //
 
--- FASTag transactions of the plaza against those the CCH holds (sent with a bank number), per day.
+-- FASTag transactions of the plaza against those the CCH holds (sent with a bank number), per day,
+-- of the picked lanes, collectors (user numbers) and collector classes.
 DROP PROCEDURE IF EXISTS USP_Reporting_CCHPlaza_Reconcilation //
-CREATE PROCEDURE USP_Reporting_CCHPlaza_Reconcilation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_CCHPlaza_Reconcilation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500),
+  IN LANEID VARCHAR(2000), IN UserID VARCHAR(2000), IN vehicleClass VARCHAR(2000))
 BEGIN
   SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate, COUNT(*) AS PlazaCount, SUM(t.TotalPaidAmount) AS PlazaAmount,
          SUM(IF(IFNULL(t.FastagTransactionNumber, '') <> '', 1, 0)) AS CCHCount,
@@ -201,33 +212,41 @@ BEGIN
          SUM(IF(IFNULL(t.FastagTransactionNumber, '') = '', 1, 0)) AS DifferenceCount
   FROM lanetransactions t
   WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
+    AND fn_rv_picked(LANEID, t.LaneID) = 1 AND fn_rv_picked(UserID, t.TCUserInfoID) = 1 AND fn_rv_picked(vehicleClass, t.TCSubClassID) = 1
   GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
 END //
 
--- FASTag service level: transactions by the time the bank took to answer (Table, the page reads
--- TimeDiff, CN and %), the ICD version of the interface (Table1) and within/beyond 10 minutes (Table2).
+-- FASTag service level: transactions by the seconds the bank took to answer (Table, the page reads
+-- TimeDiff, CN and %; buckets 1-6 are the page's 5/15/30/60/90/>90 s, 7 not answered), the ICD
+-- version of the interface (Table1) and within/beyond 90 seconds (Table2). fromtime..totime are
+-- the page's bucket range (fromtime 0: every transaction).
 DROP PROCEDURE IF EXISTS USP_Reporting_ETCSLAReport_NH2AndSuha //
-CREATE PROCEDURE USP_Reporting_ETCSLAReport_NH2AndSuha(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ETCSLAReport_NH2AndSuha(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN fromtime VARCHAR(10), IN totime VARCHAR(10))
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_rx_sla;
   CREATE TEMPORARY TABLE tmp_rx_sla AS
-  SELECT CASE WHEN t.ModifyTime IS NULL THEN 5 WHEN TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 10 THEN 1
-              WHEN TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 30 THEN 2 WHEN TIMESTAMPDIFF(MINUTE, t.TDateTime, t.ModifyTime) <= 60 THEN 3 ELSE 4 END AS Bucket
-  FROM lanetransactions t
-  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
-  SELECT ELT(s.Bucket, '<= 10 Min', '10 - 30 Min', '30 - 60 Min', '> 60 Min', 'Not processed') AS TimeDiff, COUNT(*) AS CN,
-         ROUND(100 * COUNT(*) / (SELECT COUNT(*) FROM tmp_rx_sla), 2) AS `%`
+  SELECT x.Bucket FROM (
+    SELECT IF(t.ModifyTime IS NULL, 7, 1 + (TIMESTAMPDIFF(SECOND, t.TDateTime, t.ModifyTime) > 5) + (TIMESTAMPDIFF(SECOND, t.TDateTime, t.ModifyTime) > 15)
+             + (TIMESTAMPDIFF(SECOND, t.TDateTime, t.ModifyTime) > 30) + (TIMESTAMPDIFF(SECOND, t.TDateTime, t.ModifyTime) > 60)
+             + (TIMESTAMPDIFF(SECOND, t.TDateTime, t.ModifyTime) > 90)) AS Bucket
+    FROM lanetransactions t
+    WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)) x
+  WHERE IFNULL(fromtime, '0') IN ('', '0') OR x.Bucket BETWEEN CAST(fromtime AS INT) AND GREATEST(CAST(fromtime AS INT), CAST(IFNULL(totime, fromtime) AS INT));
+  SELECT ELT(s.Bucket, 'Within 5 Seconds', 'Within 15 Seconds', 'Within 30 Seconds', 'Within 60 Seconds', 'Within 90 Seconds', 'More Than 90 Seconds', 'Not processed') AS TimeDiff,
+         COUNT(*) AS CN, ROUND(100 * COUNT(*) / (SELECT COUNT(*) FROM tmp_rx_sla), 2) AS `%`
   FROM tmp_rx_sla s GROUP BY s.Bucket ORDER BY s.Bucket;
   SELECT '2.5' AS ICDVersion;
-  SELECT IF(s.Bucket = 1, 'Within SLA (<= 10 Min)', 'Beyond SLA') AS TimeDiff, COUNT(*) AS CN,
+  SELECT IF(s.Bucket <= 5, 'Within 90 Seconds', 'More Than 90 Seconds') AS TimeDiff, COUNT(*) AS CN,
          ROUND(100 * COUNT(*) / (SELECT COUNT(*) FROM tmp_rx_sla), 2) AS `%`
-  FROM tmp_rx_sla s GROUP BY s.Bucket = 1 ORDER BY MIN(s.Bucket);
+  FROM tmp_rx_sla s GROUP BY s.Bucket <= 5 ORDER BY MIN(s.Bucket);
   DROP TEMPORARY TABLE IF EXISTS tmp_rx_sla;
 END //
 
 -- Class-wise traffic and revenue, FASTag against the other means of payment.
 DROP PROCEDURE IF EXISTS `USP_Reporting_ClassWiseTR_FASTag&NonFASTag` //
-CREATE PROCEDURE `USP_Reporting_ClassWiseTR_FASTag&NonFASTag`(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE `USP_Reporting_ClassWiseTR_FASTag&NonFASTag`(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN Shift VARCHAR(2000), IN LaneID VARCHAR(2000), IN UserID VARCHAR(2000))
 BEGIN
   SELECT sc.SubClassName AS VehicleClass,
          SUM(IF(t.PaymentMeansID = 2, 1, 0)) AS FASTagTraffic, SUM(IF(t.PaymentMeansID = 2, t.TotalPaidAmount, 0)) AS FASTagRevenue,
@@ -235,81 +254,93 @@ BEGIN
          COUNT(*) AS TotalTraffic, SUM(t.TotalPaidAmount) AS TotalRevenue
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
   WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
+    AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1
   GROUP BY sc.SubClassID, sc.SubClassName ORDER BY sc.SubClassID;
   -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
+  CALL USP_Reporting_Filter(FromDate, ToDate, LaneID, '');
 END //
 
 -- Class-wise traffic and revenue of cash transactions (neither FASTag, exempt nor violation).
 DROP PROCEDURE IF EXISTS USP_Reporting_ClassWiseTR_NonFASTagCash //
-CREATE PROCEDURE USP_Reporting_ClassWiseTR_NonFASTagCash(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ClassWiseTR_NonFASTagCash(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN Shift VARCHAR(2000), IN LaneID VARCHAR(2000), IN UserID VARCHAR(2000))
 BEGIN
   SELECT sc.SubClassName AS VehicleClass, COUNT(*) AS Traffic, SUM(t.TotalPaidAmount) AS Revenue
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
-  WHERE t.PaymentMeansID = 1 AND t.ExemptionID = 0 AND t.IsViolation = 0
+  WHERE t.PaymentMeansID = 1 AND IFNULL(t.ExemptionID, 0) = 0 AND t.IsViolation = 0
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
+    AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1
   GROUP BY sc.SubClassID, sc.SubClassName ORDER BY sc.SubClassID;
   -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
+  CALL USP_Reporting_Filter(FromDate, ToDate, LaneID, '');
 END //
 
 -- Class-wise traffic of exempted vehicles, per exemption.
 DROP PROCEDURE IF EXISTS USP_Reporting_ClassWiseTraffic_NonFASTagExempt //
-CREATE PROCEDURE USP_Reporting_ClassWiseTraffic_NonFASTagExempt(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ClassWiseTraffic_NonFASTagExempt(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN Shift VARCHAR(2000), IN LaneID VARCHAR(2000), IN UserID VARCHAR(2000))
 BEGIN
   SELECT sc.SubClassName AS VehicleClass, IFNULL(e.ExemptionName, '') AS Exemption, COUNT(*) AS Traffic
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID LEFT JOIN mexemptions e ON e.ExemptionID = t.ExemptionID
   WHERE t.PaymentMeansID <> 2 AND t.ExemptionID > 0
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
+    AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1
   GROUP BY sc.SubClassID, sc.SubClassName, e.ExemptionName ORDER BY sc.SubClassID, Exemption;
   -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
+  CALL USP_Reporting_Filter(FromDate, ToDate, LaneID, '');
 END //
 
 -- Class-wise traffic and amount of violations.
 DROP PROCEDURE IF EXISTS USP_Reporting_ClassWiseTraffic_NonFASTagViolation //
-CREATE PROCEDURE USP_Reporting_ClassWiseTraffic_NonFASTagViolation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ClassWiseTraffic_NonFASTagViolation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN Shift VARCHAR(2000), IN LaneID VARCHAR(2000), IN UserID VARCHAR(2000))
 BEGIN
   SELECT sc.SubClassName AS VehicleClass, COUNT(*) AS Traffic, SUM(t.TotalPaidAmount) AS Amount
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
   WHERE t.PaymentMeansID <> 2 AND t.IsViolation = 1
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
+    AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1
   GROUP BY sc.SubClassID, sc.SubClassName ORDER BY sc.SubClassID;
   -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
+  CALL USP_Reporting_Filter(FromDate, ToDate, LaneID, '');
 END //
 
 -- Class-wise traffic and revenue of the other means of payment (not cash, FASTag, exempt or violation).
 DROP PROCEDURE IF EXISTS USP_Reporting_ClassWiseTraffic_NonFASTagOther //
-CREATE PROCEDURE USP_Reporting_ClassWiseTraffic_NonFASTagOther(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ClassWiseTraffic_NonFASTagOther(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN Shift VARCHAR(2000), IN LaneID VARCHAR(2000), IN UserID VARCHAR(2000))
 BEGIN
   SELECT sc.SubClassName AS VehicleClass, IFNULL(pm.Description, '') AS PaymentMeans, COUNT(*) AS Traffic, SUM(t.TotalPaidAmount) AS Revenue
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = t.PaymentMeansID
-  WHERE t.PaymentMeansID NOT IN (1, 2) AND t.ExemptionID = 0 AND t.IsViolation = 0
+  WHERE t.PaymentMeansID NOT IN (1, 2) AND IFNULL(t.ExemptionID, 0) = 0 AND t.IsViolation = 0
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
+    AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1
   GROUP BY sc.SubClassID, sc.SubClassName, pm.Description ORDER BY sc.SubClassID;
   -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
+  CALL USP_Reporting_Filter(FromDate, ToDate, LaneID, '');
 END //
 
 -- Class-wise count as the collector classified and as the AVC classified.
 DROP PROCEDURE IF EXISTS USP_Reporting_ClassWise_TCvsAVCTrafficCount //
-CREATE PROCEDURE USP_Reporting_ClassWise_TCvsAVCTrafficCount(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE USP_Reporting_ClassWise_TCvsAVCTrafficCount(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500),
+  IN Shift VARCHAR(2000), IN LaneID VARCHAR(2000), IN UserID VARCHAR(2000))
 BEGIN
   SELECT sc.SubClassName AS VehicleClass,
          (SELECT COUNT(*) FROM lanetransactions t WHERE t.TCSubClassID = sc.SubClassID AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1
-            AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)) AS TCCount,
+            AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
+            AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1) AS TCCount,
          (SELECT COUNT(*) FROM lanetransactions t WHERE t.AVCSubClassID = sc.SubClassID AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1
-            AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)) AS AVCCount
+            AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
+            AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1) AS AVCCount
   FROM msubclass sc WHERE sc.Active = 1 ORDER BY sc.SubClassID;
   -- The PDF the page shows first reads the plaza heading and the filter as the next two result sets.
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FromDate, ToDate, '0', '');
+  CALL USP_Reporting_Filter(FromDate, ToDate, LaneID, '');
 END //
 
 -- Exempted traffic per exemption category and day.
@@ -359,6 +390,39 @@ END //
 -- Excel export reports these screens reach through ReportViewer/GeneratedExcel
 -- ---------------------------------------------------------------------------------------------
 
+-- Transaction search (TransactionSearch/SearchTransaction): the transactions of the period with the
+-- page's filters (a list, number or text of 0 / empty / All picks every value): lanes, shifts,
+-- collectors (user numbers or IDs), payment means, collector / audit / AVC classes, transaction,
+-- vehicle and tag number, overload (1 overloaded, 2 not), simulation (1 yes, 2 no), fake violation
+-- and reprocess (1 without, 2 only those), audit-cancelled (1 left out), lane direction, exemption
+-- and payment method. USP_Reporting_TransactionSearch (the report viewer's) calls it with all.
+DROP PROCEDURE IF EXISTS USP_Reporting_TransactionSearch_Filter //
+CREATE PROCEDURE USP_Reporting_TransactionSearch_Filter(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500),
+  IN LaneID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100), IN TCClass VARCHAR(2000), IN AuditClass VARCHAR(2000),
+  IN AVCClass VARCHAR(2000), IN TransactionNo VARCHAR(100), IN PlateNo VARCHAR(100), IN TagNumber VARCHAR(100), IN OverloadStatus VARCHAR(10),
+  IN SimulationStatus VARCHAR(10), IN FakeViolation VARCHAR(10), IN IsAuditCancel VARCHAR(10), IN Reprocess VARCHAR(10), IN LaneDirection VARCHAR(100),
+  IN ExemptionType VARCHAR(100), IN PaymentType VARCHAR(2000))
+BEGIN
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift,
+         lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.pm_Description AS PaymentMeans, lt.tc_ShortName AS TcClass, lt.ac_ShortName AS AVCClass,
+         lt.au_ShortName AS AuditorClass, lt.TotalPaidAmount, lt.CardID AS TagId
+  FROM v_reporting_lanetransactions lt
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
+    AND fn_rv_picked(PlazaID, lt.PlazaID) = 1 AND fn_rv_picked(LaneID, lt.LaneID) = 1 AND fn_rv_picked(Shift, lt.ShiftID) = 1
+    AND (fn_rv_picked(UserID, lt.TCUserInfoID) = 1 OR fn_rv_picked(UserID, lt.TCUserID) = 1) AND fn_rv_picked(PaymentMean, lt.PaymentMeansID) = 1
+    AND fn_rv_picked(TCClass, lt.TCSubClassID) = 1 AND fn_rv_picked(AuditClass, lt.AuditSubClassID) = 1 AND fn_rv_picked(AVCClass, lt.AVCClassID) = 1
+    AND fn_rv_picked(TransactionNo, lt.LaneTransactionNumber) = 1 AND fn_rv_picked(PlateNo, lt.VehicleNumber) = 1 AND fn_rv_picked(TagNumber, lt.CardID) = 1
+    AND (IFNULL(OverloadStatus, '0') NOT IN ('1', '2') OR (IFNULL(lt.IsOverloaded, 0) = 1) = (OverloadStatus = '1'))
+    AND (IFNULL(SimulationStatus, '0') NOT IN ('1', '2') OR (lt.IsSimulated = 1) = (SimulationStatus = '1'))
+    AND (IFNULL(FakeViolation, '0') NOT IN ('1', '2') OR (IFNULL(lt.IsFakeViolation, 0) = 1) = (FakeViolation = '2'))
+    AND (IFNULL(Reprocess, '0') NOT IN ('1', '2') OR (IFNULL(lt.IsReprocessed, 0) = 1) = (Reprocess = '2'))
+    AND (IFNULL(IsAuditCancel, '0') <> '1' OR IFNULL(lt.IsAuditCancel, 0) = 0)
+    AND fn_rv_picked(LaneDirection, lt.LaneDirectionID) = 1 AND fn_rv_picked(ExemptionType, lt.ExemptionID) = 1 AND fn_rv_picked(PaymentType, lt.PMethodID) = 1
+  ORDER BY lt.TDateTime;
+  CALL USP_Reporting_Heading(ProjectID);
+  CALL USP_Reporting_Filter(FROMDATE, TODATE, LaneID, NULL);
+END //
+
 -- Application versions deployed in the period: each with the version it replaced and when that was deployed.
 DROP PROCEDURE IF EXISTS USP_Reporting_ApplicationVersion_Report //
 CREATE PROCEDURE USP_Reporting_ApplicationVersion_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
@@ -380,7 +444,7 @@ DROP PROCEDURE IF EXISTS USP_Reporting_RevenueMOPWise //
 CREATE PROCEDURE USP_Reporting_RevenueMOPWise(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FilerMonth VARCHAR(500), IN MonthValue VARCHAR(10))
 BEGIN
   SELECT DATE_FORMAT(MIN(t.TDateTime), '%M %Y') AS MonthName,
-         SUM(IF(t.PaymentMeansID = 1 AND t.ExemptionID = 0 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS SingleJourney,
+         SUM(IF(t.PaymentMeansID = 1 AND IFNULL(t.ExemptionID, 0) = 0 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS SingleJourney,
          SUM(IF(t.PaymentMeansID = 2 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS FasTag,
          SUM(IF(pm.Description LIKE '%daily%', t.TotalPaidAmount, 0)) AS DailyPass,
          SUM(IF(pm.Description LIKE '%month%' OR pm.Description LIKE '%annual%', t.TotalPaidAmount, 0)) AS MonthlyPass,
@@ -466,49 +530,44 @@ BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_rx_sve;
 END //
 
--- Collector performance: revenue per collector and day.
-DROP PROCEDURE IF EXISTS USP_Reporting_TC_Performance_Revenue //
-CREATE PROCEDURE USP_Reporting_TC_Performance_Revenue(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
+-- Collector performance (ReportType 'R' revenue, 'T' traffic) per collector and lane type (Table:
+-- TCUserID, LaneType, Total), the plaza heading of the sheet and the PDF (Table1) and the filter
+-- the sheet prints (Table2). The picked lanes, shifts, collectors (user IDs or their numbers) and
+-- means of payment apply; the pages' direction, operation type, class and payment type do not.
+DROP PROCEDURE IF EXISTS rx_tc_performance //
+CREATE PROCEDURE rx_tc_performance(IN ReportType CHAR(1), IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500),
+  IN LANEID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100))
 BEGIN
-  SELECT IFNULL(t.TCUserID, '') AS UserID, DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate,
-         SUM(IF(t.PaymentMeansID = 1, t.TotalPaidAmount, 0)) AS CashRevenue, SUM(IF(t.PaymentMeansID = 2, t.TotalPaidAmount, 0)) AS FASTagRevenue,
-         SUM(t.TotalPaidAmount) AS TotalRevenue
-  FROM lanetransactions t
+  SELECT IFNULL(t.TCUserID, '') AS TCUserID, IF(IFNULL(l.IsCashLane, 1) = 1, 'Cash', 'ETC') AS LaneType,
+         IF(ReportType = 'R', SUM(t.TotalPaidAmount), COUNT(*)) AS Total
+  FROM lanetransactions t LEFT JOIN mlaneconfiguration l ON l.TollLaneID = t.LaneID AND l.PlazaID = t.PlazaID
   WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
-  GROUP BY t.TCUserID, DATE(t.TDateTime) ORDER BY UserID, DATE(t.TDateTime);
-  -- Table1: the plaza heading (project, address, phone); Table2: the filter the sheet prints
-  -- (this report takes no direction, shift, operation type or class filter: all of each).
+    AND fn_rv_picked(LANEID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1
+    AND (fn_rv_picked(UserID, t.TCUserID) = 1 OR fn_rv_picked(UserID, t.TCUserInfoID) = 1) AND fn_rv_picked(PaymentMean, t.PaymentMeansID) = 1
+  GROUP BY t.TCUserID, LaneType ORDER BY TCUserID, LaneType;
   SELECT p.ProjectName, z.PlazaID, IFNULL(z.PlazaName, z.Description) AS PlazaName,
-         IFNULL(NULLIF(z.PlazaAddress, ''), z.Address) AS PlazaAddress, IFNULL(z.Phone, '') AS Phone
+         IFNULL(NULLIF(z.PlazaAddress, ''), z.Address) AS PlazaAddress, IFNULL(z.Phone, '') AS Phone, p.ProjectName AS COMPANYNAME,
+         z.Description AS DESCRIPTION, z.Address AS ADDRESS, '/images/logo.png' AS CompayLogoPath
   FROM mplazas z JOIN mprojects p ON p.ProjectID = z.ProjectID
   WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PLAZAID, z.PlazaID) = 1 ORDER BY z.PlazaID;
-  SELECT DATE_FORMAT(DATE(FROMDATE), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(TODATE), '%d/%m/%Y') AS TODATE,
-         'All' AS DirectionName, 'All' AS Shift, 'All' AS Validate, 'All' AS vehicleClass;
+  SELECT DATE_FORMAT(DATE(FROMDATE), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(TODATE), '%d/%m/%Y') AS TODATE, 'All' AS DirectionName,
+         IF(fn_rv_picked(Shift, '-1') = 1, 'All', (SELECT GROUP_CONCAT(o.ShiftType ORDER BY o.ID) FROM moperationshift o WHERE fn_rx_inlist(Shift, o.ID) = 1)) AS Shift,
+         'All' AS Validate, 'All' AS vehicleClass;
 END //
 
--- Collector performance: traffic per collector and day.
+DROP PROCEDURE IF EXISTS USP_Reporting_TC_Performance_Revenue //
+CREATE PROCEDURE USP_Reporting_TC_Performance_Revenue(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500),
+  IN LANEID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100))
+  CALL rx_tc_performance('R', ProjectID, PLAZAID, FROMDATE, TODATE, LANEID, Shift, UserID, PaymentMean) //
+
 DROP PROCEDURE IF EXISTS USP_Reporting_TC_Performance_traffic //
-CREATE PROCEDURE USP_Reporting_TC_Performance_traffic(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
-BEGIN
-  SELECT IFNULL(t.TCUserID, '') AS UserID, DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate,
-         SUM(IF(t.PaymentMeansID = 1, 1, 0)) AS CashTraffic, SUM(IF(t.PaymentMeansID = 2, 1, 0)) AS FASTagTraffic,
-         SUM(IF(t.ExemptionID > 0, 1, 0)) AS ExemptTraffic, COUNT(*) AS TotalTraffic
-  FROM lanetransactions t
-  WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
-  GROUP BY t.TCUserID, DATE(t.TDateTime) ORDER BY UserID, DATE(t.TDateTime);
-  -- Table1: the plaza heading (project, address, phone); Table2: the filter the sheet prints
-  -- (this report takes no direction, shift, operation type or class filter: all of each).
-  SELECT p.ProjectName, z.PlazaID, IFNULL(z.PlazaName, z.Description) AS PlazaName,
-         IFNULL(NULLIF(z.PlazaAddress, ''), z.Address) AS PlazaAddress, IFNULL(z.Phone, '') AS Phone
-  FROM mplazas z JOIN mprojects p ON p.ProjectID = z.ProjectID
-  WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PLAZAID, z.PlazaID) = 1 ORDER BY z.PlazaID;
-  SELECT DATE_FORMAT(DATE(FROMDATE), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(TODATE), '%d/%m/%Y') AS TODATE,
-         'All' AS DirectionName, 'All' AS Shift, 'All' AS Validate, 'All' AS vehicleClass;
-END //
+CREATE PROCEDURE USP_Reporting_TC_Performance_traffic(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500),
+  IN LANEID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100))
+  CALL rx_tc_performance('T', ProjectID, PLAZAID, FROMDATE, TODATE, LANEID, Shift, UserID, PaymentMean) //
 
 -- Vehicle numbers the collector entered against those the ANPR camera read, per day.
 DROP PROCEDURE IF EXISTS `USP_Reporting_VRN Analysis` //
-CREATE PROCEDURE `USP_Reporting_VRN Analysis`(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
+CREATE PROCEDURE `USP_Reporting_VRN Analysis`(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN LaneDirection VARCHAR(100))
 BEGIN
   -- Table: per known state code (the VRN's first two letters in tms_mst_state), how many entered
   -- VRNs the ANPR camera read alike (CorrectVRN) and how many not (WrongVRN).
@@ -517,29 +576,31 @@ BEGIN
          CAST(SUM(IF(IFNULL(t.ANPRNumber, '') = t.VehicleNumber, 0, 1)) AS SIGNED) AS WrongVRN
   FROM lanetransactions t
   WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-    AND IFNULL(t.VehicleNumber, '') <> ''
+    AND IFNULL(t.VehicleNumber, '') <> '' AND fn_rv_picked(LaneDirection, t.LaneDirectionID) = 1
     AND EXISTS (SELECT 1 FROM tms_mst_state st WHERE st.Active = 1 AND UPPER(st.StateCode) = UPPER(LEFT(t.VehicleNumber, 2)))
   GROUP BY UPPER(LEFT(t.VehicleNumber, 2)) ORDER BY StateCode;
   -- Table1: VRNs whose first two letters are no known state code, all wrong.
   SELECT UPPER(LEFT(t.VehicleNumber, 2)) AS StateCodeInValid, COUNT(*) AS WrongVRN
   FROM lanetransactions t
   WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-    AND IFNULL(t.VehicleNumber, '') <> ''
+    AND IFNULL(t.VehicleNumber, '') <> '' AND fn_rv_picked(LaneDirection, t.LaneDirectionID) = 1
     AND NOT EXISTS (SELECT 1 FROM tms_mst_state st WHERE st.Active = 1 AND UPPER(st.StateCode) = UPPER(LEFT(t.VehicleNumber, 2)))
   GROUP BY UPPER(LEFT(t.VehicleNumber, 2)) ORDER BY StateCodeInValid;
-  -- Table2: the filter (the report takes no lane direction filter: all directions); Table3: the
-  -- plaza heading of the PDF (GenerateVrnAnalysisPdf).
+  -- Table2: the filter (the picked lane direction); Table3: the plaza heading of the PDF (GenerateVrnAnalysisPdf).
   SELECT DATE_FORMAT(DATE(Fromdate), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(ToDate), '%d/%m/%Y') AS TODATE,
-         'All' AS LaneDirection, DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS Generatedatetime;
+         IFNULL((SELECT d.Description FROM mlanedirection d WHERE d.ID = LaneDirection), 'All') AS LaneDirection, DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS Generatedatetime;
   SELECT z.PlazaID, p.ProjectName AS COMPANYNAME, IFNULL(z.PlazaName, z.Description) AS DESCRIPTION,
          IFNULL(NULLIF(z.PlazaAddress, ''), z.Address) AS ADDRESS, '/images/logo.png' AS CompayLogoPath
   FROM mplazas z JOIN mprojects p ON p.ProjectID = z.ProjectID
   WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PlazaID, z.PlazaID) = 1 ORDER BY z.PlazaID;
 END //
 
--- Violations invoked per day, shift and validator: by validators or automatically, and the bank's answers.
+-- Violations invoked per day, shift and validator: by validators or automatically, and the bank's
+-- answers (Table); the plaza heading of the PDF (Table1) and the filter the sheet prints (Table2).
+-- audituserId holds the picked validators' user IDs ("All" when none).
 DROP PROCEDURE IF EXISTS USP_Reporting_ViolationInvokeTransactionReport //
-CREATE PROCEDURE USP_Reporting_ViolationInvokeTransactionReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN audituserId VARCHAR(2000), IN Shift VARCHAR(2000))
+CREATE PROCEDURE USP_Reporting_ViolationInvokeTransactionReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN audituserId VARCHAR(2000), IN Shift VARCHAR(2000),
+  IN ShiftTypeText VARCHAR(500))
 BEGIN
   SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS Date, IFNULL(s.ShiftName, '') AS Shift, IFNULL(t.AuditorID, '') AS AuditUserId,
          SUM(IFNULL(t.AuditMode, '') <> 'A') AS InvokebyValidators, SUM(IFNULL(t.AuditMode, '') = 'A') AS InvokebyAutomatic, COUNT(*) AS Total,
@@ -547,42 +608,66 @@ BEGIN
   FROM lanetransactions t LEFT JOIN shift s ON s.ID = t.ShiftID
     LEFT JOIN fasttagtransactionupload u ON u.LaneTransactionNumber = t.LaneTransactionNumber
   WHERE t.IsViolation = 1 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-    AND fn_rx_inlist(audituserId, t.AuditorID) = 1 AND fn_rx_inlist(Shift, t.ShiftID) = 1
+    AND fn_rv_picked(audituserId, t.AuditorID) = 1 AND fn_rx_inlist(Shift, t.ShiftID) = 1
   GROUP BY DATE(t.TDateTime), t.ShiftID, s.ShiftName, t.AuditorID ORDER BY DATE(t.TDateTime), t.ShiftID;
+  CALL USP_Reporting_Heading(ProjectID);
+  SELECT DATE_FORMAT(DATE(Fromdate), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(ToDate), '%d/%m/%Y') AS TODATE,
+         IFNULL(NULLIF(audituserId, ''), 'All') AS AuditUserId, IFNULL(NULLIF(ShiftTypeText, ''), 'All') AS ShiftTypeText;
 END //
 
--- Overloaded vehicles (WIM) that did not pay the overload fee, one row each.
+-- Overloaded vehicles (WIM), one row each under the column names its PDF prints (the SWB weight
+-- where the vehicle crossed the weigh bridge; remark Y where an overload fee was paid), the plaza
+-- heading (Table1) and the filter (Table2) of the PDF.
 DROP PROCEDURE IF EXISTS USP_Reporting_WIMOverloadDeniedReport //
 CREATE PROCEDURE USP_Reporting_WIMOverloadDeniedReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT t.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(t.TDateTime, '%d/%m/%Y %H:%i:%s') AS TransactionDateTime,
-         IFNULL(l.LaneName, t.LaneID) AS Lane, t.VehicleNumber, sc.SubClassName AS VehicleClass, t.WIMWeight AS Weight,
-         sc.MaxWeight AS PermittedWeight, t.TotalPaidAmount AS PaidAmount
+  SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS DateTime, DATE_FORMAT(t.TDateTime, '%H:%i:%s') AS Time, IFNULL(l.LaneName, t.LaneID) AS LaneNo,
+         t.VehicleNumber, sc.SubClassName AS Class, t.WIMWeight, w.SWBWeight AS SWBWimWeight, sc.MaxWeight AS PermissibleWeight,
+         t.WIMWeight - sc.MaxWeight AS Differences, 'Y' AS OverloadStatus, IF(t.WIMPaidAmt > 0 OR t.WimAmount > 0, 'Y', 'N') AS OverlodeReamarks
   FROM lanetransactions t LEFT JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
     LEFT JOIN mlaneconfiguration l ON l.TollLaneID = t.LaneID AND l.PlazaID = t.PlazaID
+    LEFT JOIN laneswbtransaction w ON w.LaneTransactionNumber = t.LaneTransactionNumber
   WHERE t.IsOverloaded = 1 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
   ORDER BY t.TDateTime;
+  CALL USP_Reporting_Heading(ProjectID);
+  SELECT DATE_FORMAT(DATE(Fromdate), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(ToDate), '%d/%m/%Y') AS TODATE,
+         DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS Generatedatetime;
 END //
 
--- Sign-ins and sign-outs of users in the period (also LogReport/SearchLoginData).
+-- Sign-ins and sign-outs in the period (also LogReport/SearchLoginData): date and time, user, the
+-- shift of the sign-in time, lane (0 at the back office), lane open/close, duration and the lane's
+-- traffic while signed in (Table); the plaza heading of the PDF (Table1) and the filter the sheet
+-- and the PDF print (Table2). The picked lanes, shifts, users and application types (type 9 values;
+-- a sign-in of the web program, which records none, is the back office, 1) apply.
 DROP PROCEDURE IF EXISTS USP_Reporting_Login_Logout_report //
-CREATE PROCEDURE USP_Reporting_Login_Logout_report(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN UserID VARCHAR(2000))
+CREATE PROCEDURE USP_Reporting_Login_Logout_report(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN UserID VARCHAR(2000),
+  IN LaneID VARCHAR(2000), IN Shift VARCHAR(2000), IN AppType VARCHAR(500))
 BEGIN
-  SELECT h.UserID, CONCAT(IFNULL(u.FirstName, ''), ' ', IFNULL(u.LastName, '')) AS UserName,
-         DATE_FORMAT(h.LoginTime, '%d/%m/%Y %H:%i:%s') AS LoginTime, IFNULL(DATE_FORMAT(h.LogoutTime, '%d/%m/%Y %H:%i:%s'), '') AS LogoutTime,
-         IFNULL(TIMEDIFF(h.LogoutTime, h.LoginTime), '') AS Duration, IFNULL(h.AppType, 'Web') AS Application
-  FROM loginhistory h LEFT JOIN muserinfo u ON u.UserInfoID = h.UserInfoID
-  WHERE fn_rx_plaza(PlazaID, h.PlazaID) = 1 AND DATE(h.LoginTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
-    AND (fn_rx_inlist(UserID, h.UserInfoID) = 1 OR fn_rx_inlist(UserID, h.UserID) = 1)
-  ORDER BY h.LoginTime;
-  -- Table1: the plazas reported; Table2: the filter the sheet heading prints (the report takes
-  -- no shift filter, so every shift is in it).
-  SELECT z.PlazaID, z.Description AS PlazaName, z.PlazaCode, z.Address FROM mplazas z
-  WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PlazaID, z.PlazaID) = 1 ORDER BY z.PlazaID;
+  SELECT DATE_FORMAT(x.LoginTime, '%d/%m/%Y') AS Date, DATE_FORMAT(x.LoginTime, '%H:%i:%s') AS Time, x.UserID, IFNULL(o.ShiftType, '') AS ShiftsType,
+         x.LaneID, DATE_FORMAT(x.LoginTime, '%d/%m/%Y %H:%i:%s') AS LoginTime, IFNULL(DATE_FORMAT(x.LogoutTime, '%d/%m/%Y %H:%i:%s'), '') AS LogoutTime,
+         IFNULL(TIMEDIFF(x.LogoutTime, x.LoginTime), '') AS Duration,
+         (SELECT COUNT(*) FROM lanetransactions t WHERE t.PlazaID = x.PlazaID AND t.LaneID = x.LaneID AND x.LaneID > 0
+            AND t.TDateTime BETWEEN x.LoginTime AND IFNULL(x.LogoutTime, NOW())) AS TrafficTotal
+  FROM (SELECT h.*, (SELECT s.ID FROM moperationshift s WHERE s.Active = 1 AND IF(s.ShiftsStartTime < s.ShiftsEndTime,
+          TIME(h.LoginTime) >= s.ShiftsStartTime AND TIME(h.LoginTime) < s.ShiftsEndTime, TIME(h.LoginTime) >= s.ShiftsStartTime OR TIME(h.LoginTime) < s.ShiftsEndTime)
+          ORDER BY s.ID LIMIT 1) AS ShiftID
+        FROM loginhistory h
+        WHERE fn_rx_plaza(PlazaID, h.PlazaID) = 1 AND DATE(h.LoginTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
+          AND (fn_rx_inlist(UserID, h.UserInfoID) = 1 OR fn_rx_inlist(UserID, h.UserID) = 1)
+          AND fn_rv_picked(LaneID, h.LaneID) = 1 AND fn_rv_picked(AppType, IFNULL(NULLIF(h.AppType, ''), '1')) = 1) x
+    LEFT JOIN moperationshift o ON o.ID = x.ShiftID
+  WHERE fn_rv_picked(Shift, x.ShiftID) = 1
+  ORDER BY x.LoginTime;
+  CALL USP_Reporting_Heading(ProjectID);
   SELECT DATE_FORMAT(DATE(FROMDATE), '%d/%m/%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(TODATE), '%d/%m/%Y') AS TODATEPAR,
          IF(fn_rx_inlist(UserID, '-1') = 1, 'All', IFNULL((SELECT GROUP_CONCAT(u.UserID ORDER BY u.UserID SEPARATOR ', ')
             FROM muserinfo u WHERE fn_rx_inlist(UserID, u.UserInfoID) = 1 OR fn_rx_inlist(UserID, u.UserID) = 1), UserID)) AS USERIDPAR,
-         'All' AS SHIFTPAR, DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS GenerateDatetime;
+         IF(fn_rv_picked(Shift, '-1') = 1, 'All', (SELECT GROUP_CONCAT(o.ShiftType ORDER BY o.ID) FROM moperationshift o WHERE fn_rx_inlist(Shift, o.ID) = 1)) AS SHIFTPAR,
+         IF(fn_rv_picked(LaneID, '-1') = 1, 'All', (SELECT GROUP_CONCAT(l.LaneName ORDER BY l.TollLaneID) FROM mlaneconfiguration l
+            WHERE fn_rx_plaza(PlazaID, l.PlazaID) = 1 AND fn_rx_inlist(LaneID, l.TollLaneID) = 1)) AS LANEIDPAR,
+         IF(fn_rv_picked(AppType, '-1') = 1, 'All', (SELECT GROUP_CONCAT(a.Description ORDER BY a.MTTTID) FROM mtollxperttabletype a
+            WHERE a.TypeID = 9 AND fn_rx_inlist(AppType, a.MTTTID) = 1)) AS AppTypeText,
+         DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS GenerateDatetime;
 END //
 
 -- Spares consumed by the faults of the period: the faulty item and the items issued from the plaza's stock for it.
@@ -625,7 +710,8 @@ BEGIN
   WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
 END //
 
--- Spare stock of the plaza per item: opening, received, issued and balance, serial numbers and those still in stock.
+-- Spare stock of the plaza per item: opening, received, issued and balance, serial numbers and those still in
+-- stock (Table); the plaza heading (Table1) and the print time (Table2) of the PDF.
 DROP PROCEDURE IF EXISTS USP_Reporting_SpareStatus_Report //
 CREATE PROCEDURE USP_Reporting_SpareStatus_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500))
 BEGIN
@@ -637,6 +723,8 @@ BEGIN
          IFNULL(CONCAT_WS(' ', u.FirstName, u.LastName), '') AS IssuedBy
   FROM plazaitemscurrentstock s LEFT JOIN mtollxperttabletype x ON x.TypeID = s.MTTHID AND x.MTTTID = s.HTYPEID LEFT JOIN muserinfo u ON u.UserInfoID = s.AddedBy
   WHERE fn_rx_plaza(PLAZAID, s.PlazaID) = 1 ORDER BY s.MTTHID;
+  CALL USP_Reporting_Heading(ProjectID);
+  SELECT DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS Generatedatetime;
 END //
 
 -- Item stock movements dated in the period.
@@ -655,19 +743,32 @@ BEGIN
          DATE_FORMAT(DATE(ToDate), '%d/%m/%Y') AS ToDate;
 END //
 
--- Equipment down time per lane and equipment in the period.
+-- Equipment down time of the period, one row per fault under the column names its PDF prints
+-- (no source here for the spare request time, SLA down time, make, model, suggested action,
+-- LD and incident type: empty), the plaza heading (Table1) and the filter (Table2) of the PDF.
 DROP PROCEDURE IF EXISTS USP_Reporting_EuipDowntimeSummary_Report //
 CREATE PROCEDURE USP_Reporting_EuipDowntimeSummary_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT IFNULL(l.LaneName, d.LaneID) AS Lane, d.Description AS Equipment, COUNT(*) AS Breakdowns,
-         SEC_TO_TIME(SUM(TIMESTAMPDIFF(SECOND, d.DownTime, IFNULL(d.UpTime, NOW())))) AS TotalDownTime,
-         SUM(IF(d.UpTime IS NULL, 1, 0)) AS OpenFaults
+  SELECT DATE_FORMAT(d.DownTime, '%d/%m/%Y') AS Date, IFNULL(d.FaultNumber, '') AS FaultNumber, d.Description AS EquipmentName,
+         IFNULL(d.HardwareName, '') AS SubEquipItem, IFNULL(l.LaneName, d.LaneID) AS Location, IF(d.IsAuto = 1, 'Auto', 'Manual') AS BreakdownHardwareSoftware,
+         IFNULL(d.DownReason, '') AS Causeofbreakdown, DATE_FORMAT(d.DownTime, '%d/%m/%Y %H:%i:%s') AS StartDate,
+         IFNULL(DATE_FORMAT(d.UpTime, '%d/%m/%Y %H:%i:%s'), '') AS Enddate, IFNULL(DATE_FORMAT(d.UpTime, '%d/%m/%Y %H:%i:%s'), '') AS FinalCloseTime,
+         '' AS SpareRequestTime, IFNULL(DATE_FORMAT(MIN(r.AddedDate), '%d/%m/%Y %H:%i:%s'), '') AS SpareIssueTime,
+         TIMESTAMPDIFF(MINUTE, d.DownTime, IFNULL(d.UpTime, NOW())) AS TotalDowntimeMins, '' AS SLADownTime,
+         ROUND(100 * TIMESTAMPDIFF(MINUTE, d.DownTime, IFNULL(d.UpTime, NOW())) / ((DATEDIFF(DATE(ToDate), DATE(Fromdate)) + 1) * 1440), 2) AS TotalDowntime,
+         IFNULL(NULLIF(d.RectifiedReason, ''), IFNULL(d.UpReason, '')) AS ReasonofDowntime, IF(d.SpareConsumption > 0, 'Yes', 'No') AS SpareConsumptionApplicable,
+         IF(d.SpareConsumption > 0, 'Spare', '') AS Scope, IFNULL(GROUP_CONCAT(r.SerialNo ORDER BY r.SerialNo), '') AS ItemsName, '' AS Make, '' AS Model,
+         '' AS SuggestedCorrectionFault, '' AS ApplicableLDSLA, '' AS IncidentType
   FROM lanehardwaredowntime d LEFT JOIN mlaneconfiguration l ON l.TollLaneID = d.LaneID AND l.PlazaID = d.PlazaID
+    LEFT JOIN plazamaterialrecieveddtl r ON r.FaultNumber = d.FaultNumber AND r.PlazaID = d.PlazaID AND r.IsIssue = 1
   WHERE fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
-  GROUP BY d.LaneID, l.LaneName, d.Description ORDER BY d.LaneID, Equipment;
+  GROUP BY d.ID ORDER BY d.DownTime;
+  CALL USP_Reporting_Heading(ProjectID);
+  SELECT DATE_FORMAT(DATE(Fromdate), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(ToDate), '%d/%m/%Y') AS TODATE,
+         DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS Generatedatetime;
 END //
 
--- Faults of the period with their report, rectification and spares (Table), their count (Table1) and the filter texts (Table2).
+-- Faults of the period with their report, rectification and spares (Table), the plaza heading of the PDF (Table1) and the filter texts (Table2).
 DROP PROCEDURE IF EXISTS USP_Reporting_FaultSummary_Report //
 CREATE PROCEDURE USP_Reporting_FaultSummary_Report(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN LaneID VARCHAR(2000),
   IN typeBreakdown VARCHAR(500), IN spareconsumptiontxt VARCHAR(500), IN equipmentnametxt VARCHAR(500), IN lanedirectiontxt VARCHAR(500), IN faultstatus VARCHAR(500),
@@ -687,17 +788,21 @@ BEGIN
   WHERE fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND fn_rx_inlist(LaneID, d.LaneID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
     AND (IFNULL(FaultNumber, '') IN ('', '0') OR d.FaultNumber = FaultNumber)
   ORDER BY d.DownTime;
-  SELECT COUNT(*) AS Faults FROM lanehardwaredowntime d WHERE fn_rx_plaza(PLAZAID, d.PlazaID) = 1 AND DATE(d.DownTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
-  SELECT IF(IFNULL(LaneID, '') IN ('', '0'), 'All', LaneID) AS LaneIDpar, IFNULL(typeBreakdown, 'All') AS typeBreakdown,
+  CALL USP_Reporting_Heading(ProjectID);
+  SELECT DATE_FORMAT(DATE(Fromdate), '%d/%m/%Y') AS Fromdate, DATE_FORMAT(DATE(ToDate), '%d/%m/%Y') AS ToDate,
+         DATE_FORMAT(NOW(), '%d/%m/%Y %H:%i:%s') AS Generatedatetime, IF(IFNULL(LaneID, '') IN ('', '0'), 'All', LaneID) AS LaneIDpar, IFNULL(typeBreakdown, 'All') AS typeBreakdown,
          IFNULL(equipmentnametxt, 'All') AS equipmentnametxt, IFNULL(lanedirectiontxt, 'All') AS lanedirectiontxt,
          IFNULL(spareconsumptiontxt, 'All') AS spareconsumptiontxt, IF(IFNULL(FaultNumber, '') IN ('', '0'), 'All', FaultNumber) AS FaultNumber,
          IFNULL(DeployerText, 'All') AS DeployerText, IFNULL(faultstatus, 'All') AS faultstatus;
 END //
 
+-- The ETC reconciliation summary row the page's grid reads.
 DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation_Grid //
 CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation_Grid(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
 BEGIN
-  CALL USP_Reporting_ETC_TrafficRevenueReconciliation(ProjectID, PLAZAID, FROMDATE, TODATE, IsTxntsDate);
+  CALL rx_etc_reconciliation_summary(PLAZAID, FROMDATE, TODATE, IsTxntsDate);
+  SELECT * FROM tmp_rx_etcsum;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etcsum;
 END //
 
 -- Vehicles charged twice within 24 hours at the plaza (double fee), with both passages.
@@ -781,7 +886,7 @@ END //
 DROP PROCEDURE IF EXISTS USP_Reporting_TrafficRevenueReport_ExcelExport_NH2 //
 CREATE PROCEDURE USP_Reporting_TrafficRevenueReport_ExcelExport_NH2(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT sc.SubClassName AS VehicleClass, SUM(IF(t.ExemptionID = 0 AND t.IsViolation = 0, 1, 0)) AS PaidTraffic,
+  SELECT sc.SubClassName AS VehicleClass, SUM(IF(IFNULL(t.ExemptionID, 0) = 0 AND t.IsViolation = 0, 1, 0)) AS PaidTraffic,
          SUM(IF(t.ExemptionID > 0, 1, 0)) AS ExemptTraffic, SUM(IF(t.IsViolation = 1, 1, 0)) AS ViolationTraffic,
          COUNT(*) AS TotalTraffic, SUM(t.TotalPaidAmount) AS Revenue
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
@@ -933,16 +1038,17 @@ BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_rx_etc;
 END //
 
--- ETC reconciliation summary (one row; the page's grid and export read its columns): FASTag
+-- ETC reconciliation summary (one row, in tmp_rx_etcsum; the page's grid reads its columns): FASTag
 -- traffic at the lane (A) and at the bank's mapper (B), the bank's answers, revenue by the
 -- AVC/reviewer class (the plaza's FASTag fare of that class) against the mapper's, under- and
 -- over-classification, and traffic, revenue and violations per class. Monthly pass settlements,
 -- charge-backs and DA (D1, D2, E, F) have no source in this program and stay 0.
-DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation //
-CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500),
-  IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
+DROP PROCEDURE IF EXISTS rx_etc_reconciliation_summary //
+CREATE PROCEDURE rx_etc_reconciliation_summary(IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
 BEGIN
   CALL rx_etc_reconciliation_rows(PLAZAID, FROMDATE, TODATE, IsTxntsDate);
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etcsum;
+  CREATE TEMPORARY TABLE tmp_rx_etcsum AS
   SELECT x.*, x.Accepted_A + x.Inprocess_B + x.Rejected_C AS RComputedMClass, x.ExpectedAVCAmt AS TRAR,
          x.UnderclassAVC_G AS ShortSUnderClass, x.OverclassAVC_H AS OverSClass,
          x.ExpectedAVCAmt - x.UnderclassAVC_G + x.OverclassAVC_H AS RComputedbyMClass
@@ -950,7 +1056,7 @@ BEGIN
          SUM(FTUID IS NULL) AS NotUploaded, SUM(Result = 'ACCEPTED') AS Accepted,
          SUM(FTUID IS NOT NULL AND Result NOT IN ('ACCEPTED', 'REJECTED')) AS Inprocess, SUM(Result = 'REJECTED') AS Rejected,
          SUM(TCSubClassID < AVCClassID) AS Underclass, SUM(TCSubClassID > AVCClassID) AS Overclass,
-         SUM(Result = 'EXEMPTED') AS GExemption, SUM(ExemptionID > 0) AS LExemption, SUM(ReasonCode = 'BLKLISTTAG') AS Blacklist_Tag,
+         SUM(Result = 'EXEMPTED') AS GExemption, SUM(IFNULL(ExemptionID, 0) > 0) AS LExemption, SUM(ReasonCode = 'BLKLISTTAG') AS Blacklist_Tag,
          SUM(ReasonCode = 'DECLINED') AS Declined, SUM(ReasonCode IN ('MALTAG', 'DUPLICATE')) AS Dupli_TagMfunction,
          IFNULL(SUM(IF(FTUID IS NOT NULL, TollFare, 0)), 0) AS TFRM,
          IFNULL(SUM(IF(Result = 'ACCEPTED', AcceptedAmount, 0)), 0) AS Accepted_A,
@@ -977,6 +1083,76 @@ BEGIN
          IFNULL(SUM(IF(AVCClass LIKE '%bus%', TotalPaidAmount, 0)), 0) AS Bus2Axle2
         FROM tmp_rx_etc) x;
   DROP TEMPORARY TABLE IF EXISTS tmp_rx_etc;
+END //
+
+-- ETC reconciliation sheet (the page's Excel choice): the summary as rows of the page's grid
+-- (GroupName rowheader/rowdata, GroupStatus, SrNo, Particulars, Traffic).
+DROP PROCEDURE IF EXISTS USP_Reporting_ETC_TrafficRevenueReconciliation //
+CREATE PROCEDURE USP_Reporting_ETC_TrafficRevenueReconciliation(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500),
+  IN TODATE VARCHAR(500), IN IsTxntsDate VARCHAR(10))
+BEGIN
+  CALL rx_etc_reconciliation_summary(PLAZAID, FROMDATE, TODATE, IsTxntsDate);
+  SELECT 'rowheader' AS GroupName, 1 AS GroupStatus, '1' AS SrNo, 'Traffic AVC vs Mapper' AS Particulars, NULL AS Traffic FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'A', 'Fastag Traffic - AVC/Reviewr (A)', FTAR_A FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'B', 'Fastag Traffic - Mapper (B)', FTM_B FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Difference (B)-(A)', ABS(FTM_B - FTAR_A) FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Reprocessed', Reprocessed FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Not Uploaded', NotUploaded FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowheader', 1, '2', 'Fastag Traffic - Breakup', NULL FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Accepted', Accepted FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Inprocess', Inprocess FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Rejected', Rejected FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Underclass', Underclass FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Overclass', Overclass FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Global Exemption', GExemption FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Local Exemption', LExemption FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowheader', 1, '3', 'Rejection Count Breakup', NULL FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Blacklist Tag', Blacklist_Tag FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Declined', Declined FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Duplicate/ Tag Malfunction', Dupli_TagMfunction FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowheader', 1, '4', 'Revenue Breakup', NULL FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Total Revenue - AVC/ Reviewer', TRAR FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Total Fastag Revenue-Mapper', TFRM FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'A', 'Accepted (A)', Accepted_A FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'B', 'Inprocess (B)', Inprocess_B FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'C', 'Rejected (C)', Rejected_C FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'D1', 'Monthly Pass Settlement Plaza (D1)', MPSP_D1 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'D2', 'Monthly Pass Settlement Bank (D2)', MPS_D2 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'E', 'Charge Back (-)(E)', ChargeBack_E FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'F', 'DA (+)(F)', DA_F FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'G', 'Underclassification as per AVC/Reviewer(G)', UnderclassAVC_G FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'H', 'Overclassification as per AVC/Reviewer(H)', OverclassAVC_H FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Revenue Computed in Mapper Class', RComputedMClass FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Net Difference', ABS(ExpectedAVCAmt - RComputedMClass) FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowheader', 0, '', 'ETC EOS', NULL FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'A', 'Expected Amt by AVC/ Reviewer Class', ExpectedAVCAmt FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'B', 'Short Settlement/ UnderClassification', ShortSUnderClass FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'C', 'Over Settlement/ Over Classification', OverSClass FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'A-B+C', 'Revenue Computed by Mapper Class', RComputedbyMClass FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowheader', 0, '', 'Violation Count', NULL FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'A', 'Short Settlement/ UnderClassification', VCSSUnderClass FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, 'B', 'Over Settlement/ Over Classification', VCOSOverClass FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowheader', 0, '', 'Classwise break up of Violation Count', NULL FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'MAV(3 to 6 Axle)', MAV3to6Axle FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Truck=2 Axle', Truck2Axle FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', LCVClassName, LCV FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'OSV', OSV FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Bus=2 Axle', Bus2Axle FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowheader', 0, '', 'Classwise breakup of ETC Traffic', NULL FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'MAV(3 to 6 Axle)', MAV3to6Axle1 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'CAR', CAR1 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Truck=2 Axle', Truck2Axle1 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'LCV', LCV1 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'OSV', OSV1 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Bus=2 Axle', Bus2Axle1 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowheader', 0, '', 'Classwise breakup of ETC Revenue', NULL FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'MAV(3 to 6 Axle)', MAV3to6Axle2 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'CAR', CAR2 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Truck=2 Axle', Truck2Axle2 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'LCV', LCV2 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'OSV', OSV2 FROM tmp_rx_etcsum
+  UNION ALL SELECT 'rowdata', 0, '', 'Bus=2 Axle', Bus2Axle2 FROM tmp_rx_etcsum;
+  DROP TEMPORARY TABLE IF EXISTS tmp_rx_etcsum;
 END //
 
 DELIMITER ;

@@ -169,7 +169,7 @@ namespace TMS.Tests
             new object[] { "avcaccuracysubclassby", Range(), "\"AVCSubClass\": \"Multi Axle Vehicle\"" },
             new object[] { "misreportsubclassby", new[] { "ProjectID", "1", "Operationday", Day }, "\"PaymentMeans\": \"Dynamic QR\"" },
             new object[] { "tcperformencetrafficrevenue", Range(), "\"TotalRevenue\": 710.00" },
-            new object[] { "vrnanalysisreport", Range(fromName: "Fromdate", toName: "ToDate"), "\"WrongVRN\"" },
+            new object[] { "vrnanalysisreport", Range(fromName: "Fromdate", toName: "ToDate").Concat(new[] { "LaneDirection", "0" }).ToArray(), "\"WrongVRN\"" },
             new object[] { "rfidvshhmaccuracy", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"TotalHHRAccuracy\": 100.00" },
             new object[] { "dtslhistory", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "rv_lanetransactions" },
             new object[] { "vehiclemomentreport", Range().Concat(new[] { "VehicleNumber", "RV10DQR005" }).ToArray(), "RV10DQR005" },

@@ -37,8 +37,18 @@ namespace TMS.Tests
 
         private static string[] Report(string reportName, params string[] extra)
         {
+            return Form(reportName, new[] { "ProjectID", "1", "PLAZAID", Plaza, "FROMDATE", "2020-02-10", "TODATE", "2020-02-11" }, extra);
+        }
+
+        // A report of plaza 24 (the rows Rows24 makes, 13-15 April 2020).
+        private static string[] Report24(string reportName, params string[] extra)
+        {
+            return Form(reportName, new[] { "ProjectID", "1", "PLAZAID", "24", "FROMDATE", "2020-04-13", "TODATE", "2020-04-15" }, extra);
+        }
+
+        private static string[] Form(string reportName, string[] values, string[] extra)
+        {
             var form = new List<string> { "reportName", reportName };
-            string[] values = { "ProjectID", "1", "PLAZAID", Plaza, "FROMDATE", "2020-02-10", "TODATE", "2020-02-11" };
             var all = new List<string>(values);
             all.AddRange(extra);
             for (int i = 0; i + 1 < all.Count; i += 2)
@@ -46,6 +56,37 @@ namespace TMS.Tests
                 form.AddRange(new[] { "spParam[" + (i / 2) + "].Param", all[i], "spParam[" + (i / 2) + "].Value", all[i + 1], "spParam[" + (i / 2) + "].DbType", "string" });
             }
             return form.ToArray();
+        }
+
+        // Transactions of plaza 24 over three days (lanes 1/2 and their directions, shifts, two
+        // collectors, cash with no exemption recorded, FASTag answered in 3 s and 100 s, dynamic QR,
+        // an overloaded violation), the bank's answers, sign-ins, a fault, a spare item and the plaza.
+        private static void Rows24()
+        {
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber BETWEEN 924000001 AND 924000099");
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, LaneDirectionID, ShiftID, TDateTime, ModifyTime, TCSubClassID, AVCSubClassID,"
+                + " PaymentMeansID, ExemptionID, IsViolation, IsOverloaded, WIMWeight, TotalPaidAmount, VehicleNumber, FastagTransactionNumber, TCUserID, TCUserInfoID, AuditorID, AuditMode) VALUES"
+                + " (924000001, 1, 24, 1, 1, 1, '2020-04-13 07:00:00', NULL, 1, 1, 1, NULL, 0, 0, 0, 100, 'KA03DD4004', NULL, 'rxone', 9241, NULL, NULL),"
+                + " (924000002, 1, 24, 2, 2, 1, '2020-04-13 08:00:00', '2020-04-13 08:00:03', 1, 1, 2, NULL, 0, 0, 0, 80, 'KA05AB1111', 'RX24F2', 'rxone', 9241, NULL, NULL),"
+                + " (924000003, 1, 24, 2, 2, 2, '2020-04-14 15:00:00', '2020-04-14 15:01:40', 2, 2, 2, NULL, 0, 0, 0, 140, 'MH12CD2222', 'RX24F3', 'rxtwo', 9242, NULL, NULL),"
+                + " (924000004, 1, 24, 1, 1, 2, '2020-04-14 15:30:00', NULL, 1, 1, 1, NULL, 0, 0, 0, 100, 'KA03DD4004', NULL, 'rxtwo', 9242, NULL, NULL),"
+                + " (924000005, 1, 24, 2, 2, 3, '2020-04-15 23:00:00', NULL, 1, 1, 5, NULL, 0, 0, 0, 60, 'KA01EF3333', NULL, 'rxtwo', 9242, NULL, NULL),"
+                + " (924000006, 1, 24, 1, 1, 1, '2020-04-15 09:00:00', NULL, 2, 1, 1, NULL, 1, 1, 9000, 50, 'KA07VI0001', NULL, 'rxone', 9241, 'rxaud', 'M')");
+            AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE LaneTransactionNumber BETWEEN 924000001 AND 924000099");
+            AppFactory.Sql("INSERT INTO fasttagtransactionupload (PlazaID, LaneID, LaneTransactionNumber, Txnid, Txnts, TagID, MapperClass, TollFare, AcceptedAmount, Result) VALUES"
+                + " (24, 2, 924000002, 'RX24T2', '2020-04-13 08:00:03', 'RX24TAG2', 'VC4', 80, 80, 'ACCEPTED'), (24, 2, 924000003, 'RX24T3', '2020-04-14 15:01:40', 'RX24TAG3', 'VC5', 140, 0, 'REJECTED')");
+            AppFactory.Sql("DELETE FROM fastagtxnreasondetail WHERE Txnid IN ('RX24T2', 'RX24T3')");
+            AppFactory.Sql("INSERT INTO fastagtxnreasondetail (Txnid, ReasonCode) VALUES ('RX24T3', 'BLKLISTTAG')");
+            AppFactory.Sql("DELETE FROM loginhistory WHERE HistoryId BETWEEN 924001 AND 924009");
+            AppFactory.Sql("INSERT INTO loginhistory (HistoryId, UserInfoID, UserID, ProjectID, PlazaID, LoginTime, LogoutTime, AppType, LaneID) VALUES"
+                + " (924001, 9241, 'rxone', 1, 24, '2020-04-13 06:55:00', '2020-04-13 13:50:00', '2', 1), (924002, 9242, 'rxtwo', 1, 24, '2020-04-14 14:05:00', '2020-04-14 21:00:00', '2', 1),"
+                + " (924003, 1, 'admin', 1, 24, '2020-04-15 10:00:00', '2020-04-15 11:00:00', NULL, 0)");
+            AppFactory.Sql("DELETE FROM lanehardwaredowntime WHERE PlazaID = 24");
+            AppFactory.Sql("INSERT INTO lanehardwaredowntime (ProjectID, PlazaID, LaneID, FaultNumber, Description, DownTime, UpTime, DownReason, SpareConsumption)"
+                + " VALUES (1, 24, 1, 'RX24FLT', 'AVC', '2020-04-14 10:00:00', '2020-04-14 12:00:00', 'Sensor', 1)");
+            AppFactory.Sql("DELETE FROM plazaitemscurrentstock WHERE PlazaID = 24 OR CurrentStockID = 924");
+            AppFactory.Sql("INSERT INTO plazaitemscurrentstock (CurrentStockID, ProjectID, PlazaID, MTTHID, OPQTY, ReceivedQTY, IssueQTY, CurrentBalance, AddedDate) VALUES (924, 1, 24, 924, 5, 3, 2, 6, '2020-04-14')");
+            AppFactory.Sql("INSERT IGNORE INTO mplazas (PlazaID, ProjectID, Description) VALUES (24, 1, 'Report test plaza 24')");
         }
 
         // Later pairs replace earlier ones of the same name (names match without case, as MySQL's do).
@@ -109,11 +150,11 @@ namespace TMS.Tests
         // ExcelExportReport/GenerateExcelReport: each report computes its rows from the transactions.
         [Theory]
         [InlineData("comparetraffic", "\"CurrentTraffic\":3")]
-        [InlineData("etctransactionsummary", "\"TotalTransactions\":1,\"TotalAmount\":200.00,\"SentToBank\":1")]
+        [InlineData("etctransactionsummary", "\"Total\":2}")]
         [InlineData("exemptionreportexcel", "\"TransactionNumber\":911000003")]
         [InlineData("avcaccuracygraphdetail", "\"Mismatched\":1")]
         [InlineData("cchplazareconsilationreport", "\"DifferenceCount\":1")]
-        [InlineData("etcslareport", "{\"TimeDiff\":\"<= 10 Min\",\"CN\":1,\"%\":50.00},{\"TimeDiff\":\"Not processed\"")]
+        [InlineData("etcslareport", "{\"TimeDiff\":\"More Than 90 Seconds\",\"CN\":1,\"%\":50.00},{\"TimeDiff\":\"Not processed\"")]
         [InlineData("classwisetrfastagnonfasttag", "\"FASTagTraffic\":1,\"FASTagRevenue\":150.00")]
         [InlineData("classwisetandrnonfastagcash", "\"VehicleClass\":\"Car\",\"Traffic\":1,\"Revenue\":100.00")]
         [InlineData("classwisetrafficnonfastagexempt", "\"Exemption\":\"Ambulance\",\"Traffic\":1")]
@@ -127,7 +168,8 @@ namespace TMS.Tests
         {
             HttpClient client = await app.SignIn();
             string json = await AppFactory.Post(client, "/Reporting/ExcelExportReport/GenerateExcelReport",
-                Report(reportName, "UserRole", "'1'", "ModuleName", "'5'", "ExemptionType", "0"));
+                Report(reportName, "UserRole", "'1'", "ModuleName", "'5'", "ExemptionType", "0", "Shift", "0", "LaneID", "0", "UserID", "0",
+                "vehicleClass", "0", "fromtime", "0", "totime", "0", "IsTxntsDate", "0"));
             Assert.Contains(expected, Plain(json));
         }
 
@@ -142,7 +184,7 @@ namespace TMS.Tests
         public async Task ClassWisePage_ShowsPdf(string reportName)
         {
             HttpClient client = await app.SignIn();
-            string file = await AppFactory.Post(client, "/Reporting/ReportViewer/GenerateReport", Report(reportName));
+            string file = await AppFactory.Post(client, "/Reporting/ReportViewer/GenerateReport", Report(reportName, "Shift", "0", "LaneID", "0", "UserID", "0"));
             Assert.EndsWith(".pdf", file);
         }
 
@@ -193,12 +235,12 @@ namespace TMS.Tests
         [InlineData("USP_Reporting_RevenueMOPWise", "FilerMonth", "2020-2-01", "\"MonthName\":\"February 2020\",\"SingleJourney\":100.00,\"FasTag\":350.00,")]
         [InlineData("USP_Reporting_SameVehicleClassifiedReport", "PlateNo", "RX01", "\"VehicleNumbers\":\"RX01\"")]
         [InlineData("USP_Reporting_SameVehiclesExempted", "ReportType", "2", "\"VehicleNumbers\":\"RX02\",\"VehicleClass\":\"LCV\",\"MOP\":\"Cash\",\"Ambulance\":1,")]
-        [InlineData("USP_Reporting_TC_Performance_Revenue", "X", "0", "\"UserID\":\"rxtc1\",\"TransactionDate\":\"10/02/2020\",\"CashRevenue\":100.00")]
-        [InlineData("USP_Reporting_TC_Performance_traffic", "X", "0", "\"UserID\":\"rxtc2\",\"TransactionDate\":\"10/02/2020\",\"CashTraffic\":1,\"FASTagTraffic\":0,\"ExemptTraffic\":1")]
+        [InlineData("USP_Reporting_TC_Performance_Revenue", "X", "0", "\"TCUserID\":\"rxtc1\",\"LaneType\":\"Cash\",\"Total\":450.00")]
+        [InlineData("USP_Reporting_TC_Performance_traffic", "X", "0", "\"TCUserID\":\"rxtc2\",\"LaneType\":\"Cash\",\"Total\":2.00")]
         [InlineData("USP_Reporting_TC_Performance_Revenue", "X", "0", "\"Table2\":[{\"FROMDATE\":\"10/02/2020\",\"TODATE\":\"11/02/2020\"")]
         [InlineData("`USP_Reporting_VRN Analysis`", "X", "0", "\"StateCodeInValid\":\"RX\",\"WrongVRN\":5}],\"Table2\":[{\"FROMDATE\":\"10/02/2020\"")]
         [InlineData("USP_Reporting_ViolationInvokeTransactionReport", "X", "0", "\"InvokebyValidators\":1,\"InvokebyAutomatic\":0,\"Total\":1,")]
-        [InlineData("USP_Reporting_WIMOverloadDeniedReport", "X", "0", "\"Weight\":9000")]
+        [InlineData("USP_Reporting_WIMOverloadDeniedReport", "X", "0", "\"WIMWeight\":9000")]
         [InlineData("USP_Reporting_DoubleFeeReconcilationReport", "X", "0", "\"FirstTransaction\":911000001,")]
         [InlineData("USP_Reporting_BankingReport", "X", "0", "\"PaymentMeans\":\"Cash\",\"Transactions\":1,\"Amount\":100.00")]
         [InlineData("USP_Reporting_Exemption_Report_Excel", "ExemptionType", "'1'", "\"VehicleNumber\":\"RX02\"")]
@@ -206,7 +248,7 @@ namespace TMS.Tests
         {
             DataSet ds = HelperController.ExecuteSp(spName, Params("ProjectID", "1", "PlazaID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11",
                 "PlateNo", "0", "TagID", "0", "PaidStatus", "0", "ExemptionTypeText", "All", "ReportType", "1", "ExemptionType", "0", "MonthValue", "0",
-                "audituserId", "0", "Shift", "0", name, value));
+                "audituserId", "0", "Shift", "0", "ShiftTypeText", "All", "LaneID", "0", "UserID", "0", "PaymentMean", "0", "LaneDirection", "0", name, value));
             Assert.Contains(expected, Plain(JsonConvert.SerializeObject(ds)));
         }
 
@@ -219,6 +261,9 @@ namespace TMS.Tests
         [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "LaneWiseAVCAccuracyDetail", "\"Class\":\"LCV\",\"NoClass\":null,\"Car\":\"1\"", "\"Lane\":\"Lane 1\",\"LaneAccuracy\":\"67\"")]
         [InlineData("/Reporting/CancelPayment/GenerateExcelReport", "ETCReconciliation", "\"FastagTransactionNumber\":\"RXTX4\"", "\"ReasonCode\":\"DECLINED\"")]
         [InlineData("/Reporting/ReportViewer/GeneratedExcel", "ETCReconciliationGrid", "\"FTAR_A\":2,\"FTM_B\":2,", "\"Accepted_A\":200.00,\"Inprocess_B\":0.00,\"Rejected_C\":50.00")]
+        // The page's Excel choice: the summary as the rows of the grid.
+        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "ETCReconciliation", "{\"GroupName\":\"rowdata\",\"GroupStatus\":0,\"SrNo\":\"A\",\"Particulars\":\"Fastag Traffic - AVC/Reviewr (A)\",\"Traffic\":2.00}",
+            "{\"GroupName\":\"rowdata\",\"GroupStatus\":0,\"SrNo\":\"C\",\"Particulars\":\"Rejected (C)\",\"Traffic\":50.00}")]
         public async Task CancelPaymentReports_ComputeRows(string url, string reportName, string expected, string expected2)
         {
             AppFactory.Sql("UPDATE lanetransactions SET ANPRNumber = IF(LaneTransactionNumber = 911000001, 'RX01', 'RX0I'), AuditVehicleNo = 'RX01'"
@@ -252,7 +297,7 @@ namespace TMS.Tests
             var p = Params("ProjectID", "1", "PLAZAID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11", "LANEID", "0", "FaultNumber", "0", "typeBreakdown", "All",
                 "spareconsumptiontxt", "All", "equipmentnametxt", "All", "lanedirectiontxt", "All", "faultstatus", "All", "DeployerText", "All");
             Assert.Contains("\"QTY\":2,\"ItemSource\":\"Plaza stock\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_Spareconsumption_Report", p)));
-            Assert.Contains("\"TotalDownTime\":\"02:00:00\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_EuipDowntimeSummary_Report", p)));
+            Assert.Contains("\"TotalDowntimeMins\":120", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_EuipDowntimeSummary_Report", p)));
             Assert.Contains("\"FaultNo\":\"RXFLT1\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_FaultSummary_Report", p)));
             Assert.Contains("\"Duration\":\"01:30:00\"", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_LaneMaintenanceReport", p)));
             Assert.Contains("\"Balance\":6", JsonConvert.SerializeObject(HelperController.ExecuteSp("USP_Reporting_EquipInventory_Report", p)));
@@ -268,7 +313,7 @@ namespace TMS.Tests
             AppFactory.Sql("DELETE FROM loginhistory WHERE HistoryId = 911001");
             AppFactory.Sql("INSERT INTO loginhistory (HistoryId, UserInfoID, UserID, ProjectID, PlazaID, LoginTime, LogoutTime) VALUES (911001, 1, 'admin', 1, 11, '2020-02-10 08:00:00', '2020-02-10 09:15:00')");
             HttpClient client = await app.SignIn();
-            string logins = await AppFactory.Post(client, "/Reporting/LogReport/SearchLoginData", Report("LoginLogout", "UserID", "0"));
+            string logins = await AppFactory.Post(client, "/Reporting/LogReport/SearchLoginData", Report("LoginLogout", "UserID", "0", "LaneID", "0", "Shift", "0", "AppType", "0"));
             Assert.Contains("\"Duration\":\"01:15:00\"", logins);
             Assert.Contains("\"FROMDATEPAR\":\"10/02/2020\",\"TODATEPAR\":\"11/02/2020\",\"USERIDPAR\":\"All\"", logins);
             // The user log query (af.pif) is hidden SQL and has no value here.
@@ -352,6 +397,135 @@ namespace TMS.Tests
             string json = await AppFactory.Post(client, "/Reporting/UserStatusReport/GetList");
             Assert.Contains("\"UserID\":\"admin\"", json);
             Assert.Contains("\"SignedIn\":\"Yes\"", json);
+        }
+
+        // Violation invoke export: with no validator picked the page sends audituserId "All"; the
+        // sheet heading reads the shift text from Table2.
+        [Fact]
+        public async Task ViolationInvoke_Export_AllValidators_WithShiftText()
+        {
+            Rows24();
+            HttpClient client = await app.SignIn();
+            string json = Plain(await AppFactory.Post(client, "/Reporting/ReportViewer/GeneratedExcel", Report24("ViolationInvokeTransactionReport",
+                "auditId", "0", "audituserId", "All", "Shift", "0", "ShiftTypeText", "All")));
+            Assert.Contains("\"AuditUserId\":\"rxaud\",\"InvokebyValidators\":1,\"InvokebyAutomatic\":0,\"Total\":1,", json);
+            Assert.Contains("\"Table2\":[{\"FROMDATE\":\"13/04/2020\",\"TODATE\":\"15/04/2020\",\"AuditUserId\":\"All\",\"ShiftTypeText\":\"All\"}]", json);
+        }
+
+        // Transaction search applies the page's filters (here the vehicle number and the shift).
+        [Fact]
+        public async Task TransactionSearch_AppliesThePagesFilters()
+        {
+            Rows24();
+            HttpClient client = await app.SignIn();
+            string json = await AppFactory.Post(client, "/Reporting/TransactionSearch/SearchTransaction", Report24("TransactionSearch",
+                "LaneID", "0", "Shift", "'2'", "UserID", "0", "PaymentMean", "0", "TCClass", "0", "AuditClass", "0", "AVCClass", "0", "TransactionNo", "0",
+                "PlateNo", "KA03DD4004", "TagNumber", "0", "PenaltyPaidStatus", "0", "OverloadStatus", "0", "SimulationStatus", "0", "VALIDATE", "1",
+                "FakeViolation", "1", "IsAuditCancel", "1", "Reprocess", "1", "LaneDirection", "0", "ExemptionType", "0", "PaymentType", "0"));
+            Assert.Contains("\"TransactionNumber\":924000004", json);
+            Assert.DoesNotContain("924000001", json);
+            Assert.DoesNotContain("924000003", json);
+        }
+
+        // TC performance traffic sheet: rows per collector and lane type, the heading and the filter.
+        [Fact]
+        public async Task TcPerformanceTraffic_SheetColumns()
+        {
+            Rows24();
+            HttpClient client = await app.SignIn();
+            string json = Plain(await AppFactory.Post(client, "/Reporting/ReportViewer/GeneratedExcel", Report24("TcPerformenceTraffic",
+                "LANEID", "0", "Shift", "0", "UserID", "0", "PaymentMean", "0")));
+            Assert.Contains("{\"TCUserID\":\"rxone\",\"LaneType\":\"Cash\",\"Total\":3.00}", json);
+            Assert.Contains("\"Table1\":[{\"ProjectName\":\"Demo Toll Project\"", json);
+            Assert.Contains("\"Shift\":\"All\",\"Validate\":\"All\",\"vehicleClass\":\"All\"", json);
+        }
+
+        // ETC transaction summary: one row of the bank's answers the page's sheet reads.
+        [Fact]
+        public async Task EtcTransactionSummary_OneRowOfAnswers()
+        {
+            Rows24();
+            HttpClient client = await app.SignIn();
+            string json = Plain(await AppFactory.Post(client, "/Reporting/ReportViewer/GeneratedExcel", Report24("ETCTransaction", "IsTxntsDate", "1")));
+            Assert.Contains("{\"Accepted\":1,\"BlackList\":1,\"Cloned\":0,", json);
+            Assert.Contains("\"Reprocessed\":0,\"NotUploaded\":0,\"Total\":2}", json);
+        }
+
+        // Filters the pages send: class-wise lanes, TC performance collector and payment means,
+        // login/logout lane, shift and application (its sheet's columns), CCH lane, collector and
+        // class, VRN analysis direction.
+        [Theory]
+        [InlineData("/Reporting/ExcelExportReport/GenerateExcelReport", "ClassWiseTRFasTagNoNFastTag", new[] { "Shift", "0", "LaneID", "'1'", "UserID", "0" },
+            "{\"VehicleClass\":\"Car\",\"FASTagTraffic\":0,\"FASTagRevenue\":0.00,\"NonFASTagTraffic\":2,", "\"FASTagTraffic\":1,")]
+        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "TcPerformencerevenue", new[] { "LANEID", "0", "Shift", "0", "UserID", "'rxtwo'", "PaymentMean", "1" },
+            "{\"TCUserID\":\"rxtwo\",\"LaneType\":\"Cash\",\"Total\":100.00}", "rxone")]
+        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "LoginLogout", new[] { "UserID", "0", "LaneID", "'1'", "Shift", "'2'", "AppType", "'2'" },
+            "{\"Date\":\"14/04/2020\",\"Time\":\"14:05:00\",\"UserID\":\"rxtwo\",\"ShiftsType\":\"B\",\"LaneID\":1,\"LoginTime\":\"14/04/2020 14:05:00\",\"LogoutTime\":\"14/04/2020 21:00:00\",\"Duration\":\"06:55:00\",\"TrafficTotal\":1}",
+            "\"UserID\":\"rxone\"")]
+        [InlineData("/Reporting/ExcelExportReport/GenerateExcelReport", "cchplazareconsilationreport", new[] { "LaneID", "'2'", "UserID", "'9242'", "vehicleClass", "'2'" },
+            "\"PlazaCount\":1,\"PlazaAmount\":140.00", "80.00")]
+        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "VRNAnalysisReport", new[] { "LaneDirection", "2" }, "{\"StateCodeInValid\":\"KA\",\"WrongVRN\":2}", "\"WrongVRN\":5")]
+        public async Task Reports_ApplyThePagesFilters(string url, string reportName, string[] filters, string expected, string filteredOut)
+        {
+            Rows24();
+            HttpClient client = await app.SignIn();
+            string json = Plain(await AppFactory.Post(client, url, Report24(reportName, filters)));
+            Assert.Contains(expected, json);
+            Assert.DoesNotContain(filteredOut, json);
+        }
+
+        // ETC SLA in seconds: the page's buckets, the "Within 90 Seconds" summary and its time range.
+        [Fact]
+        public async Task EtcSla_SecondBuckets_AndTimeRange()
+        {
+            Rows24();
+            HttpClient client = await app.SignIn();
+            string all = Plain(await AppFactory.Post(client, "/Reporting/ExcelExportReport/GenerateExcelReport", Report24("etcslareport", "fromtime", "0", "totime", "1")));
+            Assert.Contains("[{\"TimeDiff\":\"Within 5 Seconds\",\"CN\":1,\"%\":50.00},{\"TimeDiff\":\"More Than 90 Seconds\",\"CN\":1,\"%\":50.00}]", all);
+            Assert.Contains("\"Table2\":[{\"TimeDiff\":\"Within 90 Seconds\",\"CN\":1,\"%\":50.00}", all);
+            string beyond = Plain(await AppFactory.Post(client, "/Reporting/ExcelExportReport/GenerateExcelReport", Report24("etcslareport", "fromtime", "6", "totime", "6")));
+            Assert.Contains("\"Table\":[{\"TimeDiff\":\"More Than 90 Seconds\",\"CN\":1,\"%\":100.00}]", beyond);
+        }
+
+        // The PDF (View/PDF) choices of the Excel report pages that offer one.
+        [Theory]
+        [InlineData("WIMOverloadDeniedReport", new string[0], "9000")]
+        [InlineData("TcPerformencetraffic", new[] { "LANEID", "0", "Shift", "0", "UserID", "0", "PaymentMean", "0" }, "rxone")]
+        [InlineData("FaultSummaryReport", new[] { "LaneID", "0", "typeBreakdown", "All", "spareconsumptiontxt", "All", "equipmentnametxt", "All", "lanedirectiontxt", "All",
+            "faultstatus", "All", "DeployerText", "All", "FaultNumber", "0" }, "Sensor")]
+        [InlineData("EuipDowntimeSummaryReport", new string[0], "Sensor")]
+        [InlineData("SpareStatusReport", new string[0], "Item 924")]
+        [InlineData("ViolationInvokeTransactionReport", new[] { "audituserId", "All", "Shift", "0", "ShiftTypeText", "All" }, "rxaud")]
+        [InlineData("UserGroupPermission", new[] { "UserRole", "'1'", "ModuleName", "'5'" }, "Administrator")]
+        [InlineData("LoginLogout", new[] { "UserID", "0", "LaneID", "0", "Shift", "0", "AppType", "0" }, "rxone")]
+        public async Task ExcelReportPage_PrintsPdf(string reportName, string[] filters, string expected)
+        {
+            Rows24();
+            HttpClient client = await app.SignIn();
+            string file = await AppFactory.Post(client, "/Reporting/ReportViewer/GenerateReport", Report24(reportName, filters));
+            Assert.EndsWith(".pdf", file);
+            var reader = new iTextSharp.text.pdf.PdfReader(System.IO.File.ReadAllBytes(System.IO.Path.Combine(System.Environment.CurrentDirectory, "wwwroot", "report-viewer", "web", "report", file)));
+            var text = new System.Text.StringBuilder();
+            for (int page = 1; page <= reader.NumberOfPages; page++)
+            {
+                text.Append(System.Text.Encoding.Latin1.GetString(reader.GetPageContent(page)));
+            }
+            Assert.Contains(expected, text.ToString());
+        }
+
+        // Cash, other means, revenue MOP single journey and NH-2 paid traffic count transactions
+        // whose exemption is NULL (the column's default) as not exempted.
+        [Theory]
+        [InlineData("/Reporting/ExcelExportReport/GenerateExcelReport", "ClassWiseTandRNonFASTagCash", "{\"VehicleClass\":\"Car\",\"Traffic\":2,\"Revenue\":200.00}")]
+        [InlineData("/Reporting/ExcelExportReport/GenerateExcelReport", "ClassWiseTrafficNonFASTagOther", "\"PaymentMeans\":\"Dynamic QR\",\"Traffic\":1,\"Revenue\":60.00")]
+        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "RevenueMOPWise", "\"MonthName\":\"April 2020\",\"SingleJourney\":200.00,")]
+        [InlineData("/Reporting/TrafficRevenueReport/TrafficRevenue_Nh2", "TrafficRevenue", "{\"VehicleClass\":\"Car\",\"PaidTraffic\":4,")]
+        public async Task Reports_CountNullExemptionAsNotExempted(string url, string reportName, string expected)
+        {
+            Rows24();
+            HttpClient client = await app.SignIn();
+            string json = Plain(await AppFactory.Post(client, url, Report24(reportName, "Shift", "0", "LaneID", "0", "UserID", "0", "FilerMonth", "2020-04-01", "MonthValue", "1")));
+            Assert.Contains(expected, json);
         }
 
         [Fact]

@@ -79,6 +79,15 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             ["classwisetrafficnonfastagexempt"] = "USP_Reporting_ClassWiseTraffic_NonFASTagExempt",
             ["classwisetrafficnonfastagother"] = "USP_Reporting_ClassWiseTraffic_NonFASTagOther",
             ["classwisetrafficnonfastagviolation"] = "USP_Reporting_ClassWiseTraffic_NonFASTagViolation",
+            // View/PDF choices of other Excel report pages (their procedures return the heading and filter too).
+            ["tcperformencetraffic"] = "USP_Reporting_TC_Performance_traffic",
+            ["tcperformencerevenue"] = "USP_Reporting_TC_Performance_Revenue",
+            ["faultsummaryreport"] = "USP_Reporting_FaultSummary_Report",
+            ["euipdowntimesummaryreport"] = "USP_Reporting_EuipDowntimeSummary_Report",
+            ["sparestatusreport"] = "USP_Reporting_SpareStatus_Report",
+            ["violationinvoketransactionreport"] = "USP_Reporting_ViolationInvokeTransactionReport",
+            ["usergrouppermission"] = "USP_Reporting_Group_Permission",
+            ["loginlogout"] = "USP_Reporting_Login_Logout_report",
             // NH-2 variants the screens choose when the session's IsNH_2_Configuration is 1.
             ["avcaccuracysubclassby_nh2"] = "USP_Reporting_AVCAccuracyDetail_SubClassBy_NH2",
             ["consolidatedrevenue_nh2"] = "USP_Reporting_ConsolidatedRevenue",

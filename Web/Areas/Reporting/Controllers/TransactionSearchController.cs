@@ -26,8 +26,9 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         }
 
         /// <summary>
-        /// Runs the transaction search procedure with the page's filters and returns its first
-        /// result set as a JSON array (empty string when nothing is found or the call fails). The
+        /// Runs the transaction search procedure (USP_Reporting_TransactionSearch_Filter, which applies
+        /// the page's filters) and returns its first result set as a JSON array (empty string when
+        /// nothing is found or the call fails). The
         /// page's PDF and database-server CSV variants (exportPdf, useCustomSp) have no generator
         /// here, so they get the same empty answer the page reads as "No record found".
         /// </summary>
@@ -39,7 +40,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             {
                 if (!exportPdf && !useCustomSp)
                 {
-                    DataSet ds = HelperController.ExecuteSp("USP_Reporting_TransactionSearch", spParam);
+                    DataSet ds = HelperController.ExecuteSp("USP_Reporting_TransactionSearch_Filter", spParam);
                     if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                     {
                         result = JsonConvert.SerializeObject(ds.Tables[0]);
