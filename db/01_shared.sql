@@ -337,7 +337,7 @@ ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ShortDesc VARCHAR(50);
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
 -- ---- POSInventory ----
--- TollXperT types (card types 24, pass types 4, card states 25 ...), read by the POS lists.
+-- TollXperT types of the maintenance lists (mmttt).
 ALTER TABLE mmttt ADD COLUMN IF NOT EXISTS Description VARCHAR(100);
 ALTER TABLE mmttt ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 ALTER TABLE mmttt ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
@@ -470,8 +470,8 @@ ALTER TABLE mlane ADD COLUMN IF NOT EXISTS LaneType INT NOT NULL DEFAULT 0;
 ALTER TABLE mlane ADD COLUMN IF NOT EXISTS TollPlazaCCID INT NOT NULL DEFAULT 0;
 ALTER TABLE mlane ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 
--- Hardware faults of lanes (the spares screens read their fault numbers).
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS AutoFaultNumber BIGINT NULL;
+-- Hardware faults of lanes (the spares screens read their fault numbers: the row's key LaneHDwnID).
+ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS AutoFaultNumber BIGINT AS (LaneHDwnID) VIRTUAL;
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS Status INT NOT NULL DEFAULT 0;
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS ApproverStatus INT NULL;
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS DownReason VARCHAR(200) NULL;
@@ -514,10 +514,14 @@ ALTER TABLE plazastockissueqty ADD COLUMN IF NOT EXISTS AddedDate DATETIME NULL;
 ALTER TABLE plazastockissueqty ADD COLUMN IF NOT EXISTS ModifyBy INT NOT NULL DEFAULT 0;
 ALTER TABLE plazastockissueqty ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NULL;
 
-INSERT IGNORE INTO mmttt (MTTTID, TypeID, Description) VALUES
-  (401, 4, 'Monthly Pass'), (402, 4, 'Quarterly Pass'), (403, 4, 'Local Resident Pass'),
-  (2401, 24, 'Smart Card'), (2402, 24, 'RFID Card'),
-  (2501, 25, 'New'), (2502, 25, 'Initialized'), (2503, 25, 'Faulty');
+-- Type values the POS and inventory forms list (GetColumnData "tollxpert"): pass types (4), card
+-- types (24), card states (25), scope (51) and issue type (52).
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description) VALUES
+  (1, 4, 'Monthly Pass'), (2, 4, 'Quarterly Pass'), (3, 4, 'Local Resident Pass'),
+  (1, 24, 'Smart Card'), (2, 24, 'RFID Card'),
+  (1, 25, 'New'), (2, 25, 'Initialized'), (3, 25, 'Faulty'),
+  (1, 51, 'In scope'), (2, 51, 'Out of scope'),
+  (1, 52, 'Replacement'), (2, 52, 'New installation'), (3, 52, 'Against a closed fault');
 INSERT IGNORE INTO mlane (ID, ProjectID, PlazaID, LaneName, LaneType) VALUES
   (1, 1, 1, 'Lane 1', 1), (2, 1, 1, 'Lane 2', 2);
 -- ---- end POSInventory ----

@@ -12,11 +12,12 @@ CREATE TABLE IF NOT EXISTS plazahardwaretype (
 CREATE TABLE IF NOT EXISTS plazahardwaresubequip (
   ID INT PRIMARY KEY, Name VARCHAR(100), Active INT NOT NULL DEFAULT 1
 );
--- A lane item: hardware (HTypeID 2) or accessory (HTypeID 4, ParentID its hardware).
-CREATE TABLE IF NOT EXISTS laneconfigaccess (
-  ID INT PRIMARY KEY, Name VARCHAR(100), HTypeID INT NOT NULL DEFAULT 2, MTTHID INT NOT NULL DEFAULT 0,
-  ParentID INT NOT NULL DEFAULT 0, Active INT NOT NULL DEFAULT 1
-);
+-- A lane item as the forms pick it: hardware (HTypeID 2) of the lane configuration types, or a
+-- plaza item (HTypeID 4, ParentID its hardware) of the plaza accessories.
+DROP TABLE IF EXISTS laneconfigaccess;
+CREATE OR REPLACE VIEW laneconfigaccess AS
+  SELECT ID, Description AS Name, 2 AS HTypeID, MTTHTID AS MTTHID, 0 AS ParentID, Active FROM mlaneconfigtype WHERE HTypeID = 2
+  UNION ALL SELECT ID, Description, 4, MTTHID, LaneConfigID, Active FROM mplazaaccessories;
 
 CREATE TABLE IF NOT EXISTS openingqty (
   OpeningQtyID INT AUTO_INCREMENT PRIMARY KEY, ID INT NOT NULL, LaneID INT NOT NULL, HTypeID INT NOT NULL,
@@ -63,11 +64,13 @@ CREATE TABLE IF NOT EXISTS plazafaultyrecieved (
   LaneConfigAccessID INT NOT NULL DEFAULT 0, MTTHID INT NOT NULL DEFAULT 0, HTYPEID INT NOT NULL DEFAULT 0, MTID INT NOT NULL DEFAULT 0,
   LaneID INT NOT NULL DEFAULT 0, ReceivedQTY INT NOT NULL DEFAULT 0, SerialNo VARCHAR(100) NULL, AssetNo VARCHAR(100),
   ItemSource VARCHAR(50), IsRepaired INT NOT NULL DEFAULT 0, FaultNumber VARCHAR(50), MaterialType INT NOT NULL DEFAULT 0,
-  GrnNo BIGINT NOT NULL DEFAULT 0, SeqNo BIGINT NOT NULL DEFAULT 0,
+  GrnNo BIGINT NULL, SeqNo BIGINT NOT NULL DEFAULT 0,
   isApproved INT NOT NULL DEFAULT 1, ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NULL,
   NotificationBy INT NOT NULL DEFAULT 0, NotificationDate DATETIME NULL,
   AddedBy INT NOT NULL DEFAULT 0, AddedDate DATETIME NULL, ModifyBy INT NOT NULL DEFAULT 0, ModifyDate DATETIME NULL
 );
+-- GrnNo: the receipt that brings the item back repaired; none (NULL) until then.
+ALTER TABLE plazafaultyrecieved MODIFY COLUMN GrnNo BIGINT NULL;
 
 -- Items going back to the vendor; IsFaulty marks faulty ones, IsReturn those sent back.
 CREATE TABLE IF NOT EXISTS plazamaterialreturndtl (
@@ -97,8 +100,6 @@ UPDATE mprojects SET ID = ProjectID, Name = ProjectName WHERE ID IS NULL;
 -- Masters the screens need.
 INSERT IGNORE INTO plazahardwaretype (ID, Name) VALUES (2, 'Hardware'), (4, 'Accessories');
 INSERT IGNORE INTO plazaequipmenttype (ID, EquipmentType) VALUES (1, 'Lane controller'), (2, 'Camera'), (18, 'Accessories');
-INSERT IGNORE INTO laneconfigaccess (ID, Name, HTypeID, MTTHID, ParentID) VALUES
-  (1, 'Lane PC', 2, 1, 0), (2, 'Lane camera', 2, 2, 0), (3, 'Power cable', 4, 18, 1), (4, 'Camera lens', 4, 18, 2);
 INSERT IGNORE INTO mhardwaretype (ID, Name) VALUES (2, 'Hardware'), (4, 'Accessories');
 INSERT IGNORE INTO mmaterialtypeheader (ID, MaterialTypeText) VALUES (1, 'Lane controller'), (2, 'Camera'), (18, 'Accessories');
 INSERT IGNORE INTO masterstatus (ID, TableName, Name) VALUES

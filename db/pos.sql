@@ -152,14 +152,14 @@ CREATE TABLE IF NOT EXISTS postranpaymentdetails (
 CREATE OR REPLACE VIEW showcard AS
   SELECT CM.MPOSCMID AS ID, CM.CardTypeID AS CardTypeID, CAST(IFNULL(T.Description, '') AS CHAR(100)) AS CardType,
          CM.Description AS Description, CM.Active AS Active
-  FROM mposcardmanufacturer CM LEFT JOIN mmttt T ON T.MTTTID = CM.CardTypeID;
+  FROM mposcardmanufacturer CM LEFT JOIN mtollxperttabletype T ON T.TypeID = 24 AND T.MTTTID = CM.CardTypeID;
 
 -- The Pass parameters list: each pass with the name of its pass type.
 CREATE OR REPLACE VIEW showpass AS
   SELECT PP.PassParamID AS ID, CAST(IFNULL(T.Description, '') AS CHAR(100)) AS PassType,
          CAST(IFNULL(T.Description, '') AS CHAR(100)) AS CategoryName, PP.Description AS Description,
          PP.FeeAmount AS FeeAmount, PP.Active AS Active
-  FROM mpospassparameters PP LEFT JOIN mmttt T ON T.MTTTID = PP.PassTypeID;
+  FROM mpospassparameters PP LEFT JOIN mtollxperttabletype T ON T.TypeID = 4 AND T.MTTTID = PP.PassTypeID;
 
 -- The three operation shifts of the day (the POS counter's shift is found by the time it starts).
 INSERT IGNORE INTO moperationshift (ID, ShiftID, ShiftType, ShiftDescription, ShiftsType, ShiftsStartTime, ShiftsEndTime) VALUES

@@ -22,9 +22,11 @@ namespace RalleLor.TMS.CommonLibrary.POS
             + " CAST(CASE PUA.AccntBlackListID WHEN 2 THEN 'Closed' WHEN 4 THEN 'Suspended' ELSE 'Active' END AS CHAR) AS Accountstatus,"
             + " PUA.MobileNumber AS MobileNumber, PUA.Email AS Email, PAVL.VehiclePlateNumber AS VehicleNumber"
             + " FROM posusersaccount PUA"
-            + " LEFT JOIN posaccountvehiclelist PAVL ON PAVL.AccountID = PUA.AccountID AND PAVL.CardID = PUA.CardID"
-            + " LEFT JOIN mmttt PT ON PT.MTTTID = PUA.PassTypeID"
-            + " LEFT JOIN mmttt CT ON CT.MTTTID = PUA.CardStatusID"
+            + " LEFT JOIN posaccountvehiclelist PAVL ON PAVL.AccountID = PUA.AccountID"
+            + " LEFT JOIN mtollxperttabletype PT ON PT.TypeID = 4 AND PT.MTTTID = PUA.PassTypeID"
+            + " LEFT JOIN poscardstock PCS ON PCS.CardID = PUA.CardID LEFT JOIN mposcardmodels CMO ON CMO.MPOSCMoID = PCS.MPOSCMoID"
+            + " LEFT JOIN mposcardmanufacturer CM ON CM.MPOSCMID = CMO.MPOSCMID"
+            + " LEFT JOIN mtollxperttabletype CT ON CT.TypeID = 24 AND CT.MTTTID = CM.CardTypeID"
             + " LEFT JOIN msubclass SC ON SC.SubClassID = PUA.SubClassID"
             + " WHERE PUA.PlazaID = ";
 
@@ -64,7 +66,7 @@ namespace RalleLor.TMS.CommonLibrary.POS
                 + " PUA.IsDoc AS IsDoc, CAST(IFNULL(MT.Description, '') AS CHAR) AS PassType,"
                 + " IFNULL(PT.AddedDate, PUA.AddedDate) AS AddedDate, PUA.Active AS Active"
                 + " FROM posusersaccount PUA LEFT JOIN postransactions PT ON PT.AccountID = PUA.AccountID AND PT.PlazaID = PUA.PlazaID"
-                + " LEFT JOIN mmttt MT ON MT.MTTTID = PUA.PassTypeID"
+                + " LEFT JOIN mtollxperttabletype MT ON MT.TypeID = 4 AND MT.MTTTID = PUA.PassTypeID"
                 + " WHERE PUA.Active = 1 AND PUA.PlazaID = ";
         }
 
@@ -185,6 +187,6 @@ namespace RalleLor.TMS.CommonLibrary
             + " PCS.MTTTCSID AS MTTTCSID, PCS.CardStatusID AS CardStatusID, CAST(IFNULL(CS.Description, '') AS CHAR) AS CardStatus,"
             + " PCS.StockInDateTime AS StockInDateTime, PCS.StockInUser AS StockInUser, PCS.Active AS Active"
             + " FROM poscardstock PCS LEFT JOIN mposcardmodels CM ON CM.MPOSCMoID = PCS.MPOSCMoID"
-            + " LEFT JOIN mmttt CS ON CS.MTTTID = PCS.CardStatusID ORDER BY PCS.CardStockID";
+            + " LEFT JOIN mtollxperttabletype CS ON CS.TypeID = 25 AND CS.MTTTID = PCS.CardStatusID ORDER BY PCS.CardStockID";
     }
 }

@@ -156,7 +156,7 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
                 + " PSI.FaultNumber AS FaultNumber, PSI.AssetNo AS AssetNo, PSI.Remarks AS Remarks, PSI.AddedDate AS AddedDate,"
                 + " PSI.LaneConfigAccessID AS LaneConfigAccessID, PSI.MTTHID AS MTTHID, PSI.HTYPEID AS HTYPEID, PSI.SubEquipID AS SubEquipID"
                 + " FROM plazastockissueqty PSI LEFT JOIN plazaequipmenttype PET ON PET.ID = PSI.MTTHID"
-                + " LEFT JOIN laneconfigaccess LCA ON LCA.ID = PSI.LaneConfigAccessID LEFT JOIN mlane ML ON ML.ID = PSI.LaneID"
+                + " LEFT JOIN laneconfigaccess LCA ON LCA.ID = PSI.LaneConfigAccessID AND LCA.HTypeID = PSI.HTYPEID LEFT JOIN mlane ML ON ML.ID = PSI.LaneID"
                 + " ORDER BY PSI.AddedDate DESC";
         }
 
