@@ -268,7 +268,7 @@ namespace AspNetCore {
         switch (OperationType) {
             case 1: { jsonData = ""{'Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','Active':'"" + status + ""','IsVerificationReq':'"" + verification + ""','IsPlazaBalanceUpdate':'"" + Plaza + ""','AuthoRoleID':'"" + roleId + ""' }""; break; }
             case 2: {
-                if (JSON.parse(localStorage.item).Description != undefined) {
+                if (JSON.parse(localStorage.item||0).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }
                 jsonData = ""{'Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','Active':'"" + status + ""','IsVerificationReq':'"" + verification + ""','IsPlazaBalanceUpdate':'"" + Plaza + ""','AuthoRoleID':'"" + roleId + ""','MPageID':'"" + pageID + ""','ID':"" + cashupId + "",'ProcessPage': '"" + updatePageID + ""'}""; break;

@@ -1854,6 +1854,42 @@ function Initialized(mode) {
     return window.cardReaderMode;
 }
 
+// Begins (0) or ends (1) the user's POS operation (POST /POSOptColNoGenerate). The layout's
+// #divPOSOpBegin holds the begin button; while an operation runs (localStorage "isStart" "1",
+// its number in "POSOperationShiftNo") the POS pages empty it and the end button shows.
+function POSOperation(isShiftEnd) {
+    $.ajax({
+        type: "POST", url: "/POSOptColNoGenerate", dataType: "text",
+        data: { isShiftEnd: isShiftEnd, operationShiftNo: localStorage.getItem("POSOperationShiftNo") || "0" },
+        success: function (text) {
+            var result = text ? JSON.parse(text) : [];
+            if (isShiftEnd == 1) {
+                localStorage.removeItem("isStart");
+                localStorage.removeItem("POSOperationShiftNo");
+                location.reload();
+            } else if (result.length && result[0].status == "success") {
+                var message = result[0].Message.split("_");
+                localStorage.setItem("isStart", "1");
+                localStorage.setItem("POSOperationShiftNo", message.pop());
+                $("#divPOSOpBegin").empty();
+                $("#btnPOSOpEnd").show();
+                Message(message.join("_"), "success");
+            } else {
+                Message(result.length ? result[0].Message : "POS operation not begun", "alert");
+            }
+        }
+    });
+}
+
+// The spares list pages (Receiving quantity, Issue quantity ...) bind their own grids, not
+// FetchGridData, so nothing else gives their list header the Add New button that opens the form.
+$(function () {
+    var header = $("#HeaderButton");
+    if (/^\/Inventry\//i.test(window.location.pathname) && header.length && !$("#btnAddData").length && window.rWrite !== false && $("#addEditData").length) {
+        header.prepend('<span id="btnAddData" class="q-header-btn" title="Add new record" onclick="AddNew()"><i class="fa fa-plus"></i> Add New</span>');
+    }
+});
+
 // Keeps a quantity typed into a field between min and max.
 function ValidateMaxLenth(control, min, max) {
     var field = $(control);
