@@ -78,9 +78,21 @@ namespace TMS.Tests
         {
             return await AppFactory.Post(client, "/POS/UsersAccount/SaveUserAccInfo",
                 "generalInfoJson", "{'ID':" + id + ",'UserName':'" + name + "','Sex':'M','MobileNumber':'9876543210','GroupID':" + group
-                    + ",'PassTypeID':401,'MTTTPassTypeID':4,'AccntBlackListID':1,'Active':1,'UserAccountValidity':'2030-01-01'}",
+                    + ",'PassTypeID':1,'MTTTPassTypeID':4,'AccntBlackListID':1,'Active':1,'UserAccountValidity':'2030-01-01'}",
                 "vehicleInfoJson", "[{'CardID':'" + card + "','CardStatusID':1,'ClassID':1,'SubClassID':1,'VehiclePlateNumber':'" + vehicle + "'}]",
                 "documentInfoJson", "[{'DocumentTypeID':1,'DocumentNo':'DL-1','FilePath':''}]");
+        }
+
+        /// <summary>
+        /// A new item with an ID that neither item master holds yet: hardware of the lane
+        /// configuration types, or (plaza) a plaza item.
+        /// </summary>
+        private static int NewItem(string name, bool plaza = false)
+        {
+            int id = (int)Number("SELECT GREATEST((SELECT IFNULL(MAX(ID), 0) FROM mlaneconfigtype), (SELECT IFNULL(MAX(ID), 0) FROM mplazaaccessories)) + 1");
+            AppFactory.Sql(plaza ? "INSERT INTO mplazaaccessories (ID, Description, MTTHID, HTYPEID) VALUES (@p0, @p1, 18, 4)"
+                : "INSERT INTO mlaneconfigtype (ID, HTypeID, Description, MTTHTID) VALUES (@p0, 2, @p1, 1)", id, name);
+            return id;
         }
 
         private static long AccountOf(string name)
@@ -89,10 +101,10 @@ namespace TMS.Tests
         }
 
         [Theory]
-        [InlineData("/POS/CardManufacturer", "SaveUpdateCard", "mposcardmanufacturer", "{'CardTypeID':'2401','Description':'{0}','Active':'1'}")]
+        [InlineData("/POS/CardManufacturer", "SaveUpdateCard", "mposcardmanufacturer", "{'CardTypeID':'1','Description':'{0}','Active':'1'}")]
         [InlineData("/POS/CardModels", "SaveUpdateCardModels", "mposcardmodels", "{'MPOSCMID':'1','Description':'{0}','Manufacturer':'Acme','Active':'1'}")]
         [InlineData("/POS/POSAccountGroup", "SaveUpdateAccountGroup", "mposaccountgroup", "{'Description':'{0}','ShortDesc':'GRP','Active':'1'}")]
-        [InlineData("/POS/PassParameters", "SaveUpdatePass", "mpospassparameters", "{'PassTypeID':'401','Description':'{0}','ShortDescription':'MP','FeeAmount':'330','Active':'1'}")]
+        [InlineData("/POS/PassParameters", "SaveUpdatePass", "mpospassparameters", "{'PassTypeID':'1','Description':'{0}','ShortDescription':'MP','FeeAmount':'330','Active':'1'}")]
         public async Task Masters_AddEditListDelete_AndRefuseDuplicates(string screen, string save, string table, string form)
         {
             HttpClient client = await Open(screen, 4, "q-container");
@@ -128,6 +140,19 @@ namespace TMS.Tests
         }
 
         [Fact]
+        public async Task TypeLists_GiveTheFormsTheirValues_AndTheListsNameThem()
+        {
+            HttpClient client = await Open("/POS/CardManufacturer", 4, "q-container");
+            foreach (string type in new[] { "4", "24", "25", "51", "52" })
+            {
+                Assert.Contains("\"1-" + type + "\"", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "tollxpert", "param", type, "isFilter", "true", "multiParam", ""));
+            }
+            string name = Unique("Maker");
+            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/CardManufacturer/SaveUpdateCard", "operationType", "1", "jsonData", "{'CardTypeID':'2','Description':'" + name + "','Active':'1' }", "checkDupli", "true"));
+            Assert.Contains("\"CardType\":\"RFID Card\",\"Description\":\"" + name + "\"", await AppFactory.Post(client, "/POS/CardManufacturer/GetList"));
+        }
+
+        [Fact]
         public async Task SundryList_AddEditList_AndRefuseDuplicates()
         {
             HttpClient client = await Open("/POS/SundryList", 4, "q-container");
@@ -147,7 +172,7 @@ namespace TMS.Tests
         {
             HttpClient client = await Open("/POS/CardInitialization", 4, "Initialize Card");
             string card = NewCard(false);
-            string form = "{'MPOSCMoID':'1','CardID':'" + card + "','MTTTCSID':'25','CardStatusID':'2502','Active':'1'}";
+            string form = "{'MPOSCMoID':'1','CardID':'" + card + "','MTTTCSID':'25','CardStatusID':'2','Active':'1'}";
             Assert.Contains(Saved, await AppFactory.Post(client, "/POS/CardInitialization/SaveUpdateCardInit", "operationType", "1", "jsonData", form, "checkDupli", "true"));
             Assert.Equal(1, AppFactory.Sql("SELECT CardNoStatus FROM plazacardlist WHERE CardNo = @p0", card));
             Assert.Contains("already Initialized", await AppFactory.Post(client, "/POS/CardInitialization/SaveUpdateCardInit", "operationType", "1", "jsonData", form, "checkDupli", "true"));
@@ -216,7 +241,7 @@ namespace TMS.Tests
 
             await Task.Delay(1100);
             string issue = await AppFactory.Post(client, "/POS/PassIssue/InsertTransactions",
-                "jsonData", "{'AccountID':" + account + ",'Accounttype':401,'PassTypeID':401,'SundryID':" + sundry + ",'PMethodID':2,'PaidAmount':330,'MTTTPOSTranTypeID':26,'TransactionTypeid':1,'Active':1}",
+                "jsonData", "{'AccountID':" + account + ",'Accounttype':1,'PassTypeID':1,'SundryID':" + sundry + ",'PMethodID':2,'PaidAmount':330,'MTTTPOSTranTypeID':26,'TransactionTypeid':1,'Active':1}",
                 "passChargeInfoJson", "[{'PassParamID':1,'Amount':330}]",
                 "sundryAmtInfoJson", "[{'SuandryID':" + sundry + ",'PMethodID':2,'PaymentMethod':'DD','Amount':330}]",
                 "documentInfoJson", "[]", "CardNo", card, "CardStatusId", "1");
@@ -230,7 +255,7 @@ namespace TMS.Tests
             Assert.Equal(HttpStatusCode.OK, recharge.StatusCode);
             await Task.Delay(1100);
             Assert.Contains(Saved, await AppFactory.Post(client, "/POS/PassRecharge/SaveRechargeDetails",
-                "jsonData", "{'AccountID':'" + account + "','Accounttype':'401','SundryID':'0','PMethodID':'1','PaidAmount':'500','Remarks':'top up','MTTTPOSTranTypeID':'26','TransactionTypeid':'2','Active':'1'}",
+                "jsonData", "{'AccountID':'" + account + "','Accounttype':'1','SundryID':'0','PMethodID':'1','PaidAmount':'500','Remarks':'top up','MTTTPOSTranTypeID':'26','TransactionTypeid':'2','Active':'1'}",
                 "sundryAmtInfoJson", "[]", "CardNo", card));
             Assert.Equal(500m, AppFactory.Sql("SELECT CurrentBalance FROM posusersaccount WHERE AccountID = @p0", account));
             Assert.Equal(1L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = @p0 AND TransactionTypeid = 2", account));
@@ -272,13 +297,40 @@ namespace TMS.Tests
             Assert.Equal(2, AppFactory.Sql("SELECT AccntBlackListID FROM posusersaccount WHERE AccountID = @p0", account));
             Assert.Equal(150m, AppFactory.Sql("SELECT PaidAmount FROM postransactions WHERE AccountID = @p0 AND TransactionTypeid = 5", account));
             Assert.Equal(1, AppFactory.Sql("SELECT IsRefund FROM postransparameter WHERE TransactionID = @p0", account));
-            Assert.Contains("Refund", await AppFactory.Post(client, "/POS/AccountVehicleList/GetEditDetails", "PassId", "401", "AccountId", account.ToString()));
+            Assert.Contains("Refund", await AppFactory.Post(client, "/POS/AccountVehicleList/GetEditDetails", "PassId", "1", "AccountId", account.ToString()));
 
             string begin = await AppFactory.Post(client, "/POSOptColNoGenerate", "isShiftEnd", "0", "operationShiftNo", "0");
             Assert.Contains("operation has started", begin);
             string shift = begin.Split('_')[1].Split('"')[0];
             Assert.Contains("success", await AppFactory.Post(client, "/POSOptColNoGenerate", "isShiftEnd", "1", "operationShiftNo", shift));
             Assert.NotNull(AppFactory.Sql("SELECT ShiftEndDateTime FROM laneoperationshift WHERE OperationShiftNumber = @p0", shift));
+        }
+
+        [Fact]
+        public async Task PosPages_LayoutBeginsAndEndsThePosOperation()
+        {
+            HttpClient client = await Open("/POS/PassIssue", 4, "<div id=\"divPOSOpBegin\"");
+            Assert.Contains("onclick=\"POSOperation(1)\"", await client.GetStringAsync("/POS/UsersAccount"));
+            Assert.Contains("url: \"/POSOptColNoGenerate\"", await client.GetStringAsync("/js/site.js"));
+        }
+
+        [Fact]
+        public async Task HelpDesk_FindsTheVehicleAfterACardReplacement_WithItsCardType()
+        {
+            HttpClient client = await Open("/POS/AccountVehicleList", 4, "Account Status List");
+            string name = Unique("Replaced");
+            string vehicle = "KA06R" + sequence;
+            Assert.Contains(Saved, await SaveAccount(client, name, NewCard(true), vehicle));
+            string card = NewCard(true);
+            long maker = Number("SELECT IFNULL(MAX(MPOSCMID), 0) + 1 FROM mposcardmanufacturer");
+            AppFactory.Sql("INSERT INTO mposcardmanufacturer (MPOSCMID, CardTypeID, Description, MTTPASID) VALUES (@p0, 2, @p1, 24)", maker, Unique("Maker"));
+            long model = Number("SELECT IFNULL(MAX(MPOSCMoID), 0) + 1 FROM mposcardmodels");
+            AppFactory.Sql("INSERT INTO mposcardmodels (MPOSCMoID, MPOSCMID, Description) VALUES (@p0, @p1, 'Model R')", model, maker);
+            AppFactory.Sql("INSERT INTO poscardstock (CardStockID, MPOSCMoID, CardID, MTTTCSID, CardStatusID) SELECT IFNULL(MAX(CardStockID), 0) + 1, @p0, @p1, 25, 2 FROM poscardstock", model, card);
+            Assert.Contains(Updated, await AppFactory.Post(client, "/POS/AccountVehicleList/UpdateAccountStatus", "jsonData", "{'ID':" + AccountOf(name) + ",'AccntBlackListID':3,'ReasonForClose':'lost'}", "newCardNo", card, "type", "3", "RefAmt", "0"));
+            string found = await AppFactory.Post(client, "/POS/HelpDesk/GetHelpDesk", "ddlId", "2", "ddlVal", vehicle);
+            Assert.Contains("\"CardID\":\"" + card + "\"", found);
+            Assert.Contains("\"CardType\":\"RFID Card\"", found);
         }
 
         [Fact]
@@ -301,8 +353,7 @@ namespace TMS.Tests
         public async Task Inventory_OpeningReceivingIssue_KeepTheStock()
         {
             HttpClient client = await Open("/Inventry/OpeningQuantity", 9, "/Inventry/OpeningQuantity/SaveDetails/");
-            int item = (int)Number("SELECT IFNULL(MAX(ID), 0) + 1 FROM laneconfigaccess");
-            AppFactory.Sql("INSERT INTO laneconfigaccess (ID, Name, HTypeID, MTTHID) VALUES (@p0, @p1, 2, 1)", item, Unique("Item"));
+            int item = NewItem(Unique("Item"));
             string serial = "SN" + item;
             string opening = "[{'ID':" + item + ",'LaneID':1,'MTTTIDHT':1,'HTypeID':2,'OPQTY':'2','AssetNo':'A" + item + "','SerialNo':'" + serial + "','Make':'Dell','Model':'X','PurchaseDate':'2024-01-01','InstallationDate':'','MRP':'100','Remarks':'ok'}]";
             Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/OpeningQuantity/SaveDetails", "infoJson", opening, "accessInfoJson", "[]", "type", "1", "SerialList", ""));
@@ -349,11 +400,10 @@ namespace TMS.Tests
         public async Task Inventory_FaultyReceivedAndReturned()
         {
             HttpClient client = await Open("/Inventry/FaultyReceived", 9, "Faulty Received List");
-            int item = (int)Number("SELECT IFNULL(MAX(ID), 0) + 1 FROM laneconfigaccess");
-            AppFactory.Sql("INSERT INTO laneconfigaccess (ID, Name, HTypeID, MTTHID) VALUES (@p0, 'Faulty item', 2, 1)", item);
+            int item = NewItem("Faulty item");
             string serial = "FS" + item;
             string fault = (70000 + item).ToString();
-            AppFactory.Sql("INSERT INTO lanehardwaredowntime (AutoFaultNumber, LaneID, LaneConfigID, SpareConsumption, Status, AddedDate) VALUES (@p0, 2, @p1, 1, 3, NOW())", fault, item);
+            AppFactory.Sql("INSERT INTO lanehardwaredowntime (LaneHDwnID, LaneID, LaneConfigID, SpareConsumption, Status, AddedDate) VALUES (@p0, 2, @p1, 1, 3, NOW())", fault, item);
             Assert.Contains(fault, await AppFactory.Post(client, "/Inventry/FaultyReceived/GetFaultNumber", "laneId", "2", "hardawareId", item.ToString()));
 
             await Task.Delay(1100);
@@ -376,6 +426,44 @@ namespace TMS.Tests
                 "LaneConfigAccessID", item.ToString(), "MTTHID", "1", "HTYPEID", "2", "SerialNo", serial, "SubEquipID", "0"));
             Assert.Equal(1, AppFactory.Sql("SELECT IsReturn FROM plazamaterialreturndtl WHERE SerialNo = @p0", serial));
             Assert.Equal(5, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0", item));
+        }
+
+        [Fact]
+        public async Task ReceivingQuantity_NewReceipt_LeavesFaultyItemsOfNoReceipt()
+        {
+            HttpClient client = await Open("/Inventry/ReceivingQuantity", 9, "/Inventry/ReceivingQuantity/CreateOrUpdate");
+            int item = NewItem(Unique("Repairable"));
+            long faulty = Number("SELECT IFNULL(MAX(ID), 0) + 1 FROM plazafaultyrecieved");
+            AppFactory.Sql("INSERT INTO plazafaultyrecieved (ID, LaneConfigAccessID, MTTHID, HTYPEID, SerialNo) VALUES (@p0, @p1, 18, 2, @p2)", faulty, item, "RP" + item);
+            await Task.Delay(1100);
+            Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/ReceivingQuantity/CreateOrUpdate",
+                "objData[ID]", "0", "objData[MTTHID]", "18", "objData[HTYPEID]", "2", "objData[LaneConfigAccessID]", item.ToString(), "objData[ReceivedQTY]", "1",
+                "objData[ReceivedType]", "New", "objData[Make]", "Dell", "objData[Model]", "X1", "objData[SerialNo]", "RN" + item, "objData[SubEquipID]", "0",
+                "SerialList", "undefined,", "GrnNumber", "0"));
+            Assert.Equal(0, AppFactory.Sql("SELECT IsRepaired FROM plazafaultyrecieved WHERE ID = @p0", faulty));
+        }
+
+        [Fact]
+        public async Task IssueAndFaultyLists_NameThePlazaItemTheFormsSaved()
+        {
+            HttpClient client = await Open("/Inventry/FaultyReceived", 9, "Faulty Received List");
+            string name = Unique("Spare fuse");
+            int item = NewItem(name, true);
+            AppFactory.Sql("INSERT INTO plazastockissueqty (ID, LaneConfigAccessID, LaneID, MTTHID, HTYPEID, IssueQTY, SerialNo, AddedDate) SELECT IFNULL(MAX(ID), 0) + 1, @p0, 1, 18, 4, 1, @p1, NOW() FROM plazastockissueqty", item, "PI" + item);
+            Assert.Contains("\"HardwareAccessories\":\"" + name + "\"", await AppFactory.Post(client, "/Inventry/IssueQuantity/Getlist"));
+            await Task.Delay(1100);
+            Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/FaultyReceived/CreateOrUpdate", "objData[ID]", "0", "objData[LaneConfigAccessID]", item.ToString(),
+                "objData[MTTHID]", "18", "objData[HTYPEID]", "4", "objData[ReceivedQTY]", "1", "objData[SerialNo]", "PF" + item, "objData[FaultNumber]", "PF" + item,
+                "checkDupli", "true", "MaterialType", "1"));
+            Assert.Contains("\"location\":\"" + name + "\"", await AppFactory.Post(client, "/Inventry/FaultyReceived/Getlist"));
+        }
+
+        [Fact]
+        public async Task IssueQuantityAndCashupAdds_NeedNoEditedRowFirst()
+        {
+            HttpClient client = await Open("/Inventry/IssueQuantity", 9, "JSON.parse(localStorage.item||0).SerialNumber");
+            await AppFactory.Post(client, "/UpdateModule", "moduleId", "3", "moduleName", "TAMS");
+            Assert.Contains("JSON.parse(localStorage.item||0).Description", await client.GetStringAsync("/TAMS/CashupProcess"));
         }
 
         [Fact]
