@@ -467,5 +467,36 @@ namespace TMS.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// The DB backup page posts its time change and lane backup to /Admin/DB_Backup/..., which
+        /// Startup routes to the Configuration area's controller.
+        /// </summary>
+        [Fact]
+        public async Task DbBackup_PageChangesTheTimeAndTakesALaneBackupByItsOwnPaths()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "tms-config-" + Guid.NewGuid().ToString("N"));
+            using (var ftp = new FtpStandIn(Path.Combine(folder, "ftp"), 0))
+            using (var agent = new LaneBackupAgent(6999, AppFactory.Database + "_lane", "tms", "tms", Path.Combine(folder, "backups")))
+            {
+                string file = Path.Combine(folder, "ftp", "DB_BackupTime.txt");
+                AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = @p0 WHERE GeneralParameterID = 74", "ftp://127.0.0.1:" + ftp.Port + "/DB_BackupTime.txt");
+                try
+                {
+                    HttpClient client = await Open("/Configuration/DB_Backup");
+                    Assert.Contains("changed successfully", await AppFactory.Post(client, "/Admin/DB_Backup/SaveTime", "oldTime", "", "newTime", "05:10"));
+                    for (int i = 0; i < 50 && !(File.Exists(file) && File.ReadAllText(file) == "05:10"); i++) await Task.Delay(100);
+                    Assert.Equal("05:10", File.ReadAllText(file));
+                    Assert.Contains("backup take successfully", await AppFactory.Post(client, "/Admin/DB_Backup/SendCommand", "laneIp", "127.0.0.1"));
+                    for (int i = 0; i < 100 && Directory.GetFiles(Path.Combine(folder, "backups"), "*.sql").Length == 0; i++) await Task.Delay(100);
+                    Assert.Single(Directory.GetFiles(Path.Combine(folder, "backups"), "*.sql"));
+                }
+                finally
+                {
+                    AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = 'ftp://127.0.0.1:2121/DB_BackupTime.txt' WHERE GeneralParameterID = 74");
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
     }
 }

@@ -289,6 +289,8 @@ namespace TMS.Tests
             Assert.Contains("\"LaneId\":\"3\"", bank);
             Assert.Contains("\"Result\":\"ACCEPTED\"", bank);
             Assert.Contains("\"TransactionStatus\":\"SUCCESS\"", bank);
+            // The ETC transaction and SI audit pages ask for the same answer by /FasTag/TagStatus/... (Startup's route).
+            Assert.Contains("\"Result\":\"ACCEPTED\"", await AppFactory.Post(client, "/FasTag/TagStatus/FindOnlineTransactionResult", "TransactionNumber", "FTONL0001"));
         }
 
         [Fact]

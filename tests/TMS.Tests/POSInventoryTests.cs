@@ -384,5 +384,47 @@ namespace TMS.Tests
             HttpClient client = await Open("/Inventry/CurrentStock", 9, "Current Stock");
             Assert.Equal("", await AppFactory.Post(client, "/Inventry/CurrentStock/Getlist"));
         }
+
+        /// <summary>
+        /// The Issue quantity form lists the serials in stock and reads an issued row and its
+        /// fault's state by the root paths its script calls (/FaultyReceived/..., /IssueQuantity/...).
+        /// </summary>
+        [Fact]
+        public async Task Inventory_IssueForm_ListsTheSerialsInStockByItsOwnPaths()
+        {
+            HttpClient client = await Open("/Inventry/IssueQuantity", 9, "/FaultyReceived/GetComboSerialNo");
+            int item = 96000 + Interlocked(ref sequence);
+            string serial = "IF" + DateTime.Now.Ticks;
+            AppFactory.Sql("INSERT INTO plazamaterialrecieveddtl (ID, LaneConfigAccessID, MTTHID, HTYPEID, SerialNo, IsIssue) SELECT IFNULL(MAX(ID), 0) + 1, @p0, 18, 2, @p1, 0 FROM plazamaterialrecieveddtl", item, serial);
+            string[] inStock = { "Id", item.ToString(), "mttId", "18", "TypeId", "2", "querytype", "3" };
+            Assert.Equal("[\"" + serial + "\"]", await AppFactory.Post(client, "/FaultyReceived/GetComboSerialNo", inStock));
+            Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/IssueQuantity/CreateOrUpdate", "objissue[ID]", "0", "objissue[LaneConfigAccessID]", item.ToString(),
+                "objissue[LaneID]", "1", "objissue[MTTHID]", "18", "objissue[HTYPEID]", "2", "objissue[IssueQTY]", "1", "objissue[SerialNo]", serial,
+                "objissue[SubEquipID]", "0", "checkDupli", "true", "IsReplaceSerial", "0", "ReplaceSerialNo", ""));
+            Assert.Equal("[]", await AppFactory.Post(client, "/FaultyReceived/GetComboSerialNo", inStock));
+            long id = Number("SELECT ID FROM plazastockissueqty WHERE SerialNo = @p0", serial);
+            Assert.Contains("\"SerialNo\":\"" + serial + "\"", await AppFactory.Post(client, "/IssueQuantity/GetRecord", "id", id.ToString()));
+            Assert.Equal("[]", await AppFactory.Post(client, "/IssueQuantity/IsClose", "autoFaultNo", "-1"));
+        }
+
+        /// <summary>
+        /// The Faulty received form's edit reads its row and the material type of its fault by the
+        /// root paths its script calls.
+        /// </summary>
+        [Fact]
+        public async Task Inventory_FaultyReceivedForm_ReadsItsRowByItsOwnPaths()
+        {
+            HttpClient client = await Open("/Inventry/FaultyReceived", 9, "/FaultyReceived/GetRecord");
+            int item = 900 + Interlocked(ref sequence); // the save numbers the row with the item's ID: three digits at most
+            string serial = "FR" + DateTime.Now.Ticks;
+            string fault = DateTime.Now.ToString("HHmmssfff");
+            AppFactory.Sql("INSERT INTO plazastockissueqty (ID, LaneConfigAccessID, MTTHID, HTYPEID, IssueQTY, SerialNo, FaultNumber) SELECT IFNULL(MAX(ID), 0) + 1, @p0, 18, 2, 1, @p1, @p2 FROM plazastockissueqty", item, serial + "N", fault);
+            Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/FaultyReceived/CreateOrUpdate", "objData[ID]", "0", "objData[LaneConfigAccessID]", item.ToString(),
+                "objData[LaneID]", "1", "objData[MTTHID]", "18", "objData[HTYPEID]", "2", "objData[ReceivedQTY]", "1", "objData[SerialNo]", serial,
+                "objData[FaultNumber]", fault, "checkDupli", "true", "MaterialType", "2"));
+            long id = Number("SELECT ID FROM plazafaultyrecieved WHERE SerialNo = @p0", serial);
+            Assert.Contains("\"SerialNo\":\"" + serial + "\"", await AppFactory.Post(client, "/FaultyReceived/GetRecord", "id", id.ToString()));
+            Assert.Equal("[2]", await AppFactory.Post(client, "/FaultyReceived/GetMaterialType", "faultNo", fault));
+        }
     }
 }

@@ -198,6 +198,9 @@ namespace RalleLor.TMS.Web
                 endpoints.MapAreaControllerRoute(
                    name: "areaFaultMonitoring", "FaultMonitoring",
                    "FaultMonitoring/{controller=Home}/{action=Index}/{id?}");
+                endpoints.MapAreaControllerRoute("areaInventryPaths", "Inventry", "{controller:regex(^(IssueQuantity|FaultyReceived)$)}/{action}");
+                endpoints.MapAreaControllerRoute("areaConfigurationAdminPaths", "Configuration", "Admin/{controller:regex(^DB_Backup$)}/{action}");
+                endpoints.MapAreaControllerRoute("areaFasTagTagStatusPaths", "FasTag", "FasTag/TagStatus/FindOnlineTransactionResult", new { controller = "OnlineTransactionStatus", action = "FindOnlineTransactionResult" });
 
                 endpoints.MapHub<LaneConfigHub>("/LaneConfigHub");
             });
