@@ -516,12 +516,12 @@ ALTER TABLE plazastockissueqty ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NULL
 
 -- Type values the POS and inventory forms list (GetColumnData "tollxpert"): pass types (4), card
 -- types (24), card states (25), scope (51) and issue type (52).
-INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description) VALUES
-  (1, 4, 'Monthly Pass'), (2, 4, 'Quarterly Pass'), (3, 4, 'Local Resident Pass'),
-  (1, 24, 'Smart Card'), (2, 24, 'RFID Card'),
-  (1, 25, 'New'), (2, 25, 'Initialized'), (3, 25, 'Faulty'),
-  (1, 51, 'In scope'), (2, 51, 'Out of scope'),
-  (1, 52, 'Replacement'), (2, 52, 'New installation'), (3, 52, 'Against a closed fault');
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc) VALUES
+  (1, 4, 'Monthly Pass', 'MP'), (2, 4, 'Quarterly Pass', 'QP'), (3, 4, 'Local Resident Pass', 'LRP'),
+  (1, 24, 'Smart Card', 'SC'), (2, 24, 'RFID Card', 'RFID'),
+  (1, 25, 'New', 'NEW'), (2, 25, 'Initialized', 'INIT'), (3, 25, 'Faulty', 'FLT'),
+  (1, 51, 'In scope', 'IN'), (2, 51, 'Out of scope', 'OUT'),
+  (1, 52, 'Replacement', 'REP'), (2, 52, 'New installation', 'NEW'), (3, 52, 'Against a closed fault', 'CLF');
 INSERT IGNORE INTO mlane (ID, ProjectID, PlazaID, LaneName, LaneType) VALUES
   (1, 1, 1, 'Lane 1', 1), (2, 1, 1, 'Lane 2', 2);
 -- ---- end POSInventory ----
