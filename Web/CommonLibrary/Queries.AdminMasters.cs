@@ -56,7 +56,7 @@ namespace RalleLor.TMS.CommonLibrary
         // Registered vehicles of a plaza with their class; the caller appends the plaza.
         public static readonly string districtRegisteredListOfPlaza = "SELECT dr.ID, dr.PlazaID, dr.ProjectID, dr.ClassID AS CSID, dr.VehicleNumber, dr.VehicleDescription,"
             + " (SELECT c.ClassName FROM mclasses c WHERE c.ClassID = dr.ClassID) AS ClassName,"
-            + " DATE_FORMAT(dr.FromDate, '%d-%m-%Y') AS FromDate, DATE_FORMAT(dr.ToDate, '%d-%m-%Y') AS ToDate, dr.IsDistrictReg,"
+            + " DATE_FORMAT(dr.FromDate, '%Y-%m-%d') AS FromDate, DATE_FORMAT(dr.ToDate, '%Y-%m-%d') AS ToDate, dr.IsDistrictReg,"
             + " CASE WHEN dr.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM mdistrictregistered dr WHERE dr.PlazaID = ";
 
         public static readonly string getPlazaListOfUser = UserPlaza.Text;
@@ -66,10 +66,9 @@ namespace RalleLor.TMS.CommonLibrary
     {
         public static class Core
         {
-            // Denominations with their currency type.
-            public static readonly string cs = "SELECT d.ID, d.DenominationName, d.ShortName, d.CurrencyType, d.CurrencyValue, d.OrderNo,"
-                + " CASE WHEN d.IsDefault = 1 THEN 'Yes' ELSE 'No' END AS IsDefault,"
-                + " CASE WHEN d.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM mdenomination d ORDER BY d.OrderNo, d.ID";
+            // Denominations with their currency type, and the values the edit form reads (1/0 flags).
+            public static readonly string cs = "SELECT d.ID, d.CountryID, d.CurrencyTypeID, d.LActive, d.DenominationName, d.ShortName, d.CurrencyType, d.CurrencyValue, d.OrderNo,"
+                + " d.IsDefault, d.Active FROM mdenomination d ORDER BY d.OrderNo, d.ID";
         }
     }
 
@@ -80,8 +79,8 @@ namespace RalleLor.TMS.CommonLibrary
 
     public static partial class CommonQuery
     {
-        // States with their country.
-        public static readonly string r_statelist = "SELECT st.ID, (SELECT c.CountryName FROM tms_mst_country c WHERE c.ID = st.CountryID) AS CountryID,"
+        // States with their country (ID, as the edit form reads it, and name).
+        public static readonly string r_statelist = "SELECT st.ID, st.CountryID, (SELECT c.CountryName FROM tms_mst_country c WHERE c.ID = st.CountryID) AS CountryName,"
             + " st.Name AS StateName, st.StateCode, st.GSTCode, CASE WHEN st.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM tms_mst_state st";
     }
 
@@ -129,8 +128,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public static class Season
         {
-            // Districts with their state.
-            public static readonly string District = "SELECT dt.ID, (SELECT st.Name FROM tms_mst_state st WHERE st.ID = dt.StateID) AS StateID,"
+            // Districts with their state (ID, as the edit form reads it).
+            public static readonly string District = "SELECT dt.ID, dt.StateID,"
                 + " dt.DistrictName, dt.ShortName, CASE WHEN dt.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM tms_mst_district dt";
         }
     }

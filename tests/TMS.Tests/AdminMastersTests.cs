@@ -40,6 +40,19 @@ namespace TMS.Tests
             return client;
         }
 
+        /// <summary>
+        /// Signs in, chooses the Admin module as the menu does (which loads the general parameters,
+        /// the approval setting among them) and opens the screen.
+        /// </summary>
+        private async Task<HttpClient> OpenFromMenu(string screen)
+        {
+            HttpClient client = await app.SignIn();
+            await AppFactory.Post(client, "/UpdateModule", "moduleId", "1", "moduleName", "Admin");
+            await AppFactory.Post(client, "/SidebarMenuList", "moduleId", "1");
+            await client.GetAsync("/Admin/" + screen);
+            return client;
+        }
+
         private static long Count(string table, string column, string value, string extra = "")
         {
             return Convert.ToInt64(AppFactory.Sql("SELECT COUNT(*) FROM " + table + " WHERE " + column + " = @p0" + extra, value));
@@ -203,7 +216,7 @@ namespace TMS.Tests
             }
             finally
             {
-                AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '1' WHERE GeneralParameterID = 1");
+                AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '0' WHERE GeneralParameterID = 1");
             }
         }
 
@@ -277,6 +290,75 @@ namespace TMS.Tests
             string edited = await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "2", "jsonData", string.Format(json, name, keys, n).Replace("\"Active\":1", "\"Active\":0"), "jsonDataPlaza", "[]", "checkDupli", "false");
             Assert.Contains("Updated successfully", edited);
             Assert.Equal(1L, Count(table, nameColumn, name, " AND Active = 0"));
+        }
+
+        // The edit forms fill their fields from the list row ({Key} below is the row's value) and save
+        // them back; the row keeps what it had. Screen, save action, create JSON ({n} a unique number),
+        // edit JSON, list name key, table, name column, what the edited row still holds.
+        [Theory]
+        [InlineData("Denimination", "SaveUpdateDenimination", "{'CountryID':1,'DenominationName':'Deno{n}','ShortName':'D','Currency':'Rupee','CurrencyTypeID':'1','CurrencyType':'Note','CurrencyValue':'{n}','OrderNo':'9','LActive':'1','IsDefault':'0','Active':'1'}",
+            "{'DenominationName':'{DenominationName}','ShortName':'{ShortName}','Currency':'Rupee','CurrencyTypeID':'{CurrencyTypeID}','CurrencyType':'{CurrencyType}','CurrencyValue':'{CurrencyValue}','OrderNo':'{OrderNo}','LActive':'{LActive}','IsDefault':'{IsDefault}','Active':'{Active}','CountryID':{CountryID},'ID':{ID}}",
+            "DenominationName", "mdenomination", "DenominationName", " AND IsDefault = 0 AND LActive = 1 AND CountryID = 1 AND CurrencyTypeID = 1")]
+        [InlineData("District", "SaveUpdateDistrict", "{'ID':0,'StateID':1,'DistrictName':'District{n}','ShortName':'D','Active':1}",
+            "{'DistrictName':'{DistrictName}','ShortName':'{ShortName}','Active':1,'StateID':{StateID},'ID':{ID}}", "DistrictName", "tms_mst_district", "DistrictName", " AND StateID = 1")]
+        [InlineData("State", "SaveUpdateState", "{'CountryID':1,'StateName':'State{n}','StateCode':'S','GSTCode':'{n}','Active':'1'}",
+            "{'StateName':'{StateName}','StateCode':'{StateCode}','GSTCode':'{GSTCode}','Active':'1','CountryID':{CountryID},'ID':{ID}}", "StateName", "tms_mst_state", "Name", " AND CountryID = 1")]
+        [InlineData("DistrictRegistered", "SaveUpdateDistrictRegistered", "{'ClassID':1,'VehicleDescription':'Car','VehicleNumber':'MH12DR{n}','FromDate':'2026-01-05','ToDate':'2026-12-20','IsDistrictReg':'1','Active':'1','ProjectID':'1','PlazaID':'1'}",
+            "{'VehicleDescription':'{VehicleDescription}','VehicleNumber':'{VehicleNumber}','FromDate':'{FromDate}','ToDate':'{ToDate}','IsDistrictReg':'{IsDistrictReg}','Active':'1','ClassID':{CSID},'ProjectID':'{ProjectID}','PlazaID':'{PlazaID}','ID':{ID}}",
+            "VehicleNumber", "mdistrictregistered", "VehicleNumber", " AND FromDate = '2026-01-05' AND ToDate = '2026-12-20'")]
+        public async Task Edit_FromTheListRow_KeepsTheRowsValues(string screen, string save, string create, string edit, string listName, string table, string nameColumn, string check)
+        {
+            string n = Unique(), name = create.Replace("{n}", n).Split("'" + listName + "':'")[1].Split('\'')[0];
+            HttpClient client = await Open(screen);
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "1", "jsonData", create.Replace("{n}", n), "jsonDataPlaza", "[]", "checkDupli", "true"));
+            foreach (System.Text.Json.JsonElement row in System.Text.Json.JsonDocument.Parse(await AppFactory.Post(client, "/Admin/" + screen + "/GetList")).RootElement.EnumerateArray())
+            {
+                if (row.GetProperty(listName).GetString() == name)
+                {
+                    foreach (System.Text.Json.JsonProperty value in row.EnumerateObject())
+                    {
+                        edit = edit.Replace("{" + value.Name + "}", value.Value.ToString());
+                    }
+                }
+            }
+            Assert.Contains("Updated successfully", await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "2", "jsonData", edit, "jsonDataPlaza", "[]", "checkDupli", "false"));
+            Assert.Equal(1L, Count(table, nameColumn, name, check + " AND ModifyBy = 1"));
+        }
+
+        // The payment means form sends its name as paymentMeans; the other screens' lists read it.
+        [Fact]
+        public async Task PaymentMeans_FormSave_NamesTheMeansInTheSharedLists()
+        {
+            string n = Unique();
+            HttpClient client = await OpenFromMenu("PaymentMeans");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/PaymentMeans/SaveUpdatePayment", "operationType", "1", "checkDupli", "true",
+                "jsonData", "{'ProjectTypeID':1, 'paymentMeans':'Means" + n + "','ShortName':'M','PaymentMethod':'1','ShortcutKey':'NULL','Active':'1','IsFareReq':'1'}"));
+            Assert.Contains("\"value\":\"Means" + n + "\"", await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "paymentmeans", "param", "0", "isFilter", "false", "multiParam", ""));
+            string id = AppFactory.Sql("SELECT PaymentMeansID FROM mpaymentmeans WHERE Description = @p0", "Means" + n).ToString();
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/PaymentMeans/Delete", "projectTypeId", "1", "id", id));
+        }
+
+        // The session's page, module and user (kept at sign-in, module choice and page opening) reach
+        // the form layout calls of the master forms and the General screen's lists.
+        [Fact]
+        public async Task FormLayout_SavesAndReadsBackPerPage_AndGeneralListsAnswer()
+        {
+            string layout = "(div class=~Layout" + Unique() + "~)" + new string(' ', 600) + "(/div)";
+            HttpClient client = await OpenFromMenu("General");
+            Assert.Contains("Pune", await AppFactory.Post(client, "/Admin/General/GetAllData", "Module", "District"));
+            try
+            {
+                foreach (string screen in new[] { "Country", "Bank" })
+                {
+                    await client.GetAsync("/Admin/" + screen);
+                    Assert.Contains("success", await AppFactory.Post(client, "/Admin/Default/SaveUILayout", "jsonData", layout + screen, "OperationType", "1"));
+                    Assert.Equal("[" + System.Text.Json.JsonSerializer.Serialize(layout + screen) + "]", await AppFactory.Post(client, "/Admin/Default/GetUIDetails", "pageName", screen));
+                }
+            }
+            finally
+            {
+                AppFactory.Sql("DELETE FROM mpagecontrols WHERE InnerHTML LIKE @p0", layout + "%");
+            }
         }
 
         // The forms set and compare fixed values of their type (type values are numbered within the type).

@@ -1032,7 +1032,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     public partial class ShowState
     {
         public virtual int ID { get; set; }
-        public virtual string CountryID { get; set; }
+        public virtual int CountryID { get; set; }
+        public virtual string CountryName { get; set; }
         public virtual string StateName { get; set; }
         public virtual string StateCode { get; set; }
         public virtual string GSTCode { get; set; }
@@ -1046,6 +1047,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Table("tms_mst_state");
             Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
             Map(x => x.CountryID);
+            Map(x => x.CountryName);
             Map(x => x.StateName);
             Map(x => x.StateCode);
             Map(x => x.GSTCode);
@@ -1086,7 +1088,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     public partial class ShowDiscrict
     {
         public virtual int ID { get; set; }
-        public virtual string StateID { get; set; }
+        public virtual int StateID { get; set; }
         public virtual string DistrictName { get; set; }
         public virtual string ShortName { get; set; }
         public virtual string Act { get; set; }
@@ -1108,13 +1110,16 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     public partial class ShowDinomination
     {
         public virtual int ID { get; set; }
+        public virtual int CountryID { get; set; }
+        public virtual int CurrencyTypeID { get; set; }
+        public virtual int LActive { get; set; }
         public virtual string DenominationName { get; set; }
         public virtual string ShortName { get; set; }
         public virtual string CurrencyType { get; set; }
         public virtual decimal CurrencyValue { get; set; }
         public virtual int OrderNo { get; set; }
-        public virtual string IsDefault { get; set; }
-        public virtual string Act { get; set; }
+        public virtual int IsDefault { get; set; }
+        public virtual int Active { get; set; }
     }
 
     public class ShowDinominationMap : ClassMap<ShowDinomination>
@@ -1123,13 +1128,16 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("mdenomination");
             Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
+            Map(x => x.CountryID);
+            Map(x => x.CurrencyTypeID);
+            Map(x => x.LActive);
             Map(x => x.DenominationName);
             Map(x => x.ShortName);
             Map(x => x.CurrencyType);
             Map(x => x.CurrencyValue);
             Map(x => x.OrderNo);
             Map(x => x.IsDefault);
-            Map(x => x.Act);
+            Map(x => x.Active);
         }
     }
 

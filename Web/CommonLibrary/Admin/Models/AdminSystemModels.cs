@@ -1170,7 +1170,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.PageID);
             Map(x => x.TabNumber);
             Map(x => x.InnerHTML);
-            Map(x => x.Order);
+            Map(x => x.Order).Column("`Order`");
             Map(x => x.Active);
             Map(x => x.AddedBy);
             Map(x => x.AddedDate);

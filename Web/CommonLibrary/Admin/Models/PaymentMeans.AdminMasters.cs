@@ -45,11 +45,10 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             Table("mpaymentmeans");
             Id(x => x.ID).Column("PaymentMeansID").GeneratedBy.Assigned();
-            Map(x => x.Description);
             Map(x => x.ShortName);
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);
-            Map(x => x.paymentMeans).Column("PaymentMeans");
+            Map(x => x.paymentMeans).Column("Description");
             Map(x => x.PaymentMethod);
             Map(x => x.ShortcutKey);
             Map(x => x.MTTPID);

@@ -8,6 +8,12 @@ namespace RalleLor.TMS.Web.Controllers
         public static void SetObjectAsJson(this ISession session, string key, object value)
         {
             session.SetString(key, JsonConvert.SerializeObject(value));
+            if (value is RalleLor.TMS.CommonLibrary.Admin.Models.LoginInfo info)
+            {
+                session.SetInt32("PageId", info.PageId);
+                session.SetInt32("ModuleId", info.ModuleID);
+                session.SetInt32("UserID", info.UserID);
+            }
         }
 
         /// <summary>
