@@ -2005,12 +2005,6 @@ function SaveFastagLayout() {
     SaveUILayout(htmlData, 1);
 }
 
-// jQuery UI's draggable, which the Country and State forms call on their controls before saving
-// the layout, is not loaded: makeDraggable does the dragging, so the call leaves them as they are.
-if (window.jQuery && !$.fn.draggable) {
-    $.fn.draggable = function () { return this; };
-}
-
 // Page names the City form passes to BindDDL (the server's "state" list) and to its layout calls (form "CityForm").
 if (typeof window.PageName === "undefined") {
     window.PageName = { State: "state", City: "City" };
