@@ -148,6 +148,8 @@ ALTER TABLE mlaneconfigtype ADD COLUMN IF NOT EXISTS `ModifyBy` INT NOT NULL DEF
 ALTER TABLE mlaneconfigtype ADD COLUMN IF NOT EXISTS `ModifyDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mlaneconfigtype ADD COLUMN IF NOT EXISTS `ApprovedBy` INT NOT NULL DEFAULT 0;
 ALTER TABLE mlaneconfigtype ADD COLUMN IF NOT EXISTS `ApprovedDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
+-- The hardware down time forms list a lane's hardware by LaneConfigID (the type's ID).
+ALTER TABLE mlaneconfigtype ADD COLUMN IF NOT EXISTS `LaneConfigID` INT AS (ID) VIRTUAL;
 ALTER TABLE mlaneconfigtypem ADD COLUMN IF NOT EXISTS `HTypeID` INT NOT NULL DEFAULT 0;
 ALTER TABLE mlaneconfigtypem ADD COLUMN IF NOT EXISTS `Description` VARCHAR(500) NULL;
 ALTER TABLE mlaneconfigtypem ADD COLUMN IF NOT EXISTS `IsUPReq` INT NOT NULL DEFAULT 0;
@@ -400,7 +402,7 @@ ALTER TABLE mvehiclemodels ADD COLUMN IF NOT EXISTS `ModifyBy` INT NOT NULL DEFA
 ALTER TABLE mvehiclemodels ADD COLUMN IF NOT EXISTS `ModifyDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mvehiclemodels ADD COLUMN IF NOT EXISTS `ApprovedBy` INT NOT NULL DEFAULT 0;
 ALTER TABLE mvehiclemodels ADD COLUMN IF NOT EXISTS `ApprovedDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
-ALTER TABLE mvehiclemodels ADD COLUMN IF NOT EXISTS `MakeName` VARCHAR(500) NULL;
+ALTER TABLE mvehiclemodels DROP COLUMN IF EXISTS `MakeName`;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS `RoleName` VARCHAR(500) NULL;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS `ShortDescription` VARCHAR(500) NULL;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS `IsApprover` INT NOT NULL DEFAULT 0;
@@ -573,10 +575,17 @@ CREATE OR REPLACE VIEW lane AS SELECT TollLaneID AS LaneID, MIN(LaneName) AS Lan
 INSERT IGNORE INTO mtollxperttype (ID, Description, ModuleID, IsEditable) VALUES
   (6, 'Reason code', 1, 1), (7, 'Staff document type', 1, 1), (9, 'Application type', 1, 0), (11, 'Lane receipt message', 1, 1),
   (10, 'Blacklist name', 1, 1), (16, 'Discount type', 1, 0), (37, 'Discount method', 1, 0),
-  (30, 'Down time type', 1, 0), (31, 'Equipment status', 1, 0), (38, 'Down time location', 1, 0);
+  (30, 'Down time type', 1, 0), (31, 'Equipment status', 1, 0), (38, 'Down time location', 1, 0),
+  -- the types whose values the parts seed, so a new type is numbered after them
+  (5, 'Project type', 1, 0), (14, 'Account type', 1, 1), (15, 'Currency', 1, 1), (18, 'Plaza accessory type', 1, 0),
+  (21, 'Bank account type', 1, 1), (22, 'Currency type', 1, 1), (29, 'Operation type', 5, 0), (32, 'Report group', 5, 0),
+  (33, 'MIS report group', 5, 0), (35, 'Lane maintenance status', 1, 0), (36, 'Bank/Cash', 1, 0), (39, 'Image folder', 8, 0),
+  (43, 'Hourly report type', 5, 0), (44, 'Schedule type', 7, 0), (45, 'Fault status', 7, 0), (46, 'Penalty type', 7, 0),
+  (53, 'WIM status', 5, 0);
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, IsEditable, IsView) VALUES
   (1, 9, 'Back office', 'BO', 0, 1), (2, 9, 'Lane', 'LN', 0, 1), (1, 7, 'Identity card', 'ID', 1, 1),
-  (1, 11, 'Thank you, happy journey', 'TY', 1, 1),
+  (1, 11, 'Receipt header', 'RH', 1, 1), (2, 11, 'Receipt footer', 'RF', 1, 1), (3, 11, 'UFD default', 'UFD', 1, 1),
+  (4, 11, 'After record saved', 'ARS', 1, 1),
   (1, 35, 'Open', 'OP', 0, 1), (2, 35, 'In progress', 'IP', 0, 1), (3, 35, 'Closed', 'CL', 0, 1),
   (4, 35, 'Faulty', 'FL', 0, 1),
   (1, 10, 'Stolen vehicle', 'STL', 1, 1), (2, 10, 'Toll evader', 'EVD', 1, 1),
@@ -599,7 +608,7 @@ INSERT IGNORE INTO mlanedirection (ID, Description, DirectionType, LDirection) V
 INSERT IGNORE INTO mtrips (TripsID, TotalTrips) VALUES (1, 1), (2, 2);
 INSERT IGNORE INTO mexemptions (ExemptionID, ExemptionName, ShortName, ExemptionOrder) VALUES (1, 'Ambulance', 'AMB', 1), (2, 'Fire brigade', 'FIR', 2);
 INSERT IGNORE INTO mexemptedvehiclelist (ID, ClassID, ExemptionID, VehicleDescription, VehicleNumber, IsAlways) VALUES (1, 1, 1, 'District ambulance', 'KA01AB0001', 1);
-INSERT IGNORE INTO mlanereceiptmessage (MessageID, LaneID, LaneMessage, MTTTID, Direction) VALUES (1, 1, 'Thank you, happy journey', 11, 1);
+INSERT IGNORE INTO mlanereceiptmessage (MessageID, LaneID, LaneMessage, MTTTID, MessageTypeID, Direction) VALUES (1, 1, 'Thank you, happy journey', 11, 1, 1);
 INSERT IGNORE INTO utmmessage (VMessage_ID, VTollLane_ID, VMessage) VALUES (1, 1, 'Welcome');
 INSERT IGNORE INTO musersms (ID, UserInfoID, UserRoleID, MTTTypeId, MTTTID) VALUES (1, 1, 1, 0, 0);
 INSERT IGNORE INTO mlaneconfigtype (ID, HTypeID, Description, HType, MTTHTID) VALUES (1, 2, 'AVC', 'Hardware', 18);

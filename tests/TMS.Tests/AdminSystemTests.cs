@@ -287,6 +287,42 @@ namespace TMS.Tests
             Assert.Contains(name, await AppFactory.Post(client2, "/Admin/TollXperTTableType/GetList"));
         }
 
+        // The type master's pop-up forms hold what its script addresses; a new type is numbered after
+        // every type whose values are seeded, and its edit updates that type.
+        [Fact]
+        public async Task TypeMaster_FormsAddAndEditAType()
+        {
+            HttpClient client = await Open("/Main");
+            string page = await client.GetStringAsync("/Admin/TollXperTType");
+            foreach (string id in new[] { "imgTypeLogo", "btnSave", "ddlModuleName", "txtimgPath", "imgSubTypeLogo", "btnSave2", "ddlType", "txtSubImgPath" })
+            {
+                Assert.Contains("id=\"" + id + "\"", page);
+            }
+            string name = Unique("Type");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/TollXperTType/SaveUpdateType", "operationType", "1",
+                "jsonData", "{\"ID\":0,\"ModuleID\":1,\"Description\":\"" + name + "\",\"IsEditable\":1,\"Active\":1}", "checkDupli", "true"));
+            int typeId = Convert.ToInt32(Scalar("SELECT ID FROM mtollxperttype WHERE Description = @p0", name));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM mtollxperttabletype WHERE TypeID = @p0", typeId));
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/TollXperTType/SaveUpdateType", "operationType", "2",
+                "jsonData", "{\"ID\":" + typeId + ",\"ModuleID\":1,\"Description\":\"" + name + "X\",\"IsEditable\":1,\"Active\":1}", "checkDupli", "true"));
+            Assert.Equal(name + "X", Scalar("SELECT Description FROM mtollxperttype WHERE ID = @p0", typeId));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM mtollxperttype WHERE Description = @p0", name));
+        }
+
+        // The vehicle model list names each model's make.
+        [Fact]
+        public async Task VehicleModels_ListNamesTheMake()
+        {
+            HttpClient client = await Open("/Admin/VehicleMakes");
+            string make = Unique("Mk");
+            await AppFactory.Post(client, "/Admin/VehicleMakes/SaveUpdateVehicleMakes", "operationType", "1", "jsonData", "{\"VehicleMakesName\":\"" + make + "\",\"Active\":1}", "checkDupli", "true");
+            int makeId = Convert.ToInt32(Scalar("SELECT ID FROM mvehiclemakes WHERE VehicleMakesName = @p0", make));
+            client = await Open("/Admin/VehicleModels");
+            string model = Unique("Md");
+            await AppFactory.Post(client, "/Admin/VehicleModels/SaveUpdateVehicleModels", "operationType", "1", "jsonData", "{\"VehicleModelsName\":\"" + model + "\",\"MakeID\":" + makeId + ",\"Active\":1}", "checkDupli", "true");
+            Assert.Contains("\"VehicleModelsName\":\"" + model + "\",\"MakeName\":\"" + make + "\"", await AppFactory.Post(client, "/Admin/VehicleModels/GetList"));
+        }
+
         [Fact]
         public async Task SubClass_ListAndDefaultLookups()
         {
@@ -326,11 +362,18 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneDirectionID) VALUES (1, 1, 'Lane 1', 1), (2, 1, 'Lane 2', 2)");
             HttpClient client = await Open("/Admin/LaneReceiptMessage");
             string text = Unique("Msg");
-            string answer = await AppFactory.Post(client, "/Admin/LaneReceiptMessage/SaveLaneMessage", "laneMessageUpDiretion[0].LaneMessage", text, "laneMessageDownDiretion[0].LaneMessage", text + "D", "checkDupli", "false", "jsonDataPlaza", "");
+            // the form's textareas are the type 11 values, each textarea's id the value's number (MessageTypeID)
+            Assert.Contains("[\"UFD default\",3]", await AppFactory.Post(client, "/GetMessage"));
+            string answer = await AppFactory.Post(client, "/Admin/LaneReceiptMessage/SaveLaneMessage", "laneMessageUpDiretion[0].LaneMessage", text, "laneMessageUpDiretion[0].MessageTypeID", "3",
+                "laneMessageDownDiretion[0].LaneMessage", text + "D", "laneMessageDownDiretion[0].MessageTypeID", "3", "checkDupli", "false", "jsonDataPlaza", "");
             Assert.Contains("success", answer);
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM mlanereceiptmessage WHERE LaneMessage = @p0 AND LaneID = 1", text));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM mlanereceiptmessage WHERE LaneMessage = @p0 AND LaneID = 1 AND MessageTypeID = 3", text));
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM mlanereceiptmessage WHERE LaneMessage = @p0 AND LaneID = 2", text + "D"));
-            Assert.Contains(text, await AppFactory.Post(client, "/Admin/LaneReceiptMessage/GetList"));
+            int id = Convert.ToInt32(Scalar("SELECT MessageID FROM mlanereceiptmessage WHERE LaneMessage = @p0", text));
+            Assert.Contains("\"ID\":" + id, await AppFactory.Post(client, "/Admin/LaneReceiptMessage/GetList"));
+            // the list's delete posts the row's plaza and ID to the page's path
+            Assert.Contains("deleted", await AppFactory.Post(client, "/Admin/LaneReceiptMessage/Delete/", "plazaId", "1", "id", id.ToString()));
+            Assert.Equal(0, Scalar("SELECT Active FROM mlanereceiptmessage WHERE MessageID = @p0", id));
         }
 
         [Fact]
@@ -486,6 +529,22 @@ namespace TMS.Tests
             Assert.Contains("\"PageName\":\"Country\"", grid);
         }
 
+        // The type detail form splits its hardware list's value into LaneConfigID and ConfigType; the
+        // list's delete posts to the page's path.
+        [Fact]
+        public async Task LaneConfigTypeDetail_HardwareValueSavesItsConfigTypeAndTheListDeletes()
+        {
+            HttpClient client = await Open("/Admin/LaneConfigType/TypeDetail");
+            string list = await AppFactory.Post(client, "/Admin/Default/GetColumnData", "pageName", "hardwareconfigtype", "param", "18", "isFilter", "true", "multiParam", "2");
+            Assert.Contains("\"index\":\"1-HW\"", list);
+            string name = Unique("Hw");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/LaneConfigType/SaveConfigTypeDetail", "operationType", "1",
+                "jsonData", "{'ID':'0','LaneConfigID':1,'ConfigType':'HW','Description':'" + name + "','DefaultValue':'COM3','Active':1}", "checkDupli", "false"));
+            int id = Convert.ToInt32(Scalar("SELECT ID FROM mlaneconfigtypedetail WHERE Description = @p0 AND ConfigType = 'HW'", name));
+            Assert.Contains("deleted", await AppFactory.Post(client, "/Admin/LaneConfigType/TypeDetail/Delete/", "id", id.ToString()));
+            Assert.Equal(0, Scalar("SELECT Active FROM mlaneconfigtypedetail WHERE ID = @p0", id));
+        }
+
         [Fact]
         public async Task LaneConfigTypeDetail_SaveAndList()
         {
@@ -494,6 +553,15 @@ namespace TMS.Tests
             string answer = await AppFactory.Post(client, "/Admin/LaneConfigType/SaveConfigTypeDetail", "jsonData", "{'ID':0,'LaneConfigID':1,'ConfigType':'COM','Description':'" + name + "','DefaultValue':'COM2','Active':1}", "checkDupli", "true");
             Assert.Contains("success", answer);
             Assert.Contains(name, await AppFactory.Post(client, "/Admin/LaneConfigType/GetConfigTypeDetail"));
+        }
+
+        // The down time form's hardware list (a lane's hardware types, by LaneConfigID).
+        [Fact]
+        public async Task HardwareDownTime_HardwareList()
+        {
+            HttpClient client = await Open("/Admin/HardwareDownTime");
+            Assert.Contains("[1,\"AVC\"]", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "LaneConfigID", "valueColumnName", "Description",
+                "tableName", "mlaneconfigtype", "filterOptions", "Active=1 And IsApproved=1 And HTypeID=2", "isDistinct", "false"));
         }
 
         [Fact]

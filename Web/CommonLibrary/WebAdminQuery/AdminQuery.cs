@@ -1,6 +1,7 @@
 // Part AdminSystem: the lookup SQL of DefaultController.GetColumnData (alias appquery). Each
 // query names its columns index and value; where the caller appends text, the query ends where
-// the caller goes on.
+// the caller goes on. The lane config type lists answer "ID-ConfigType", ConfigType being the short
+// name of the type's kind (type value MTTHTID/HTypeID), as the type detail form splits it.
 namespace RalleLor.TMS.Web.Area.Admin.sql.area.master
 {
     public static class AdminQuery
@@ -20,8 +21,8 @@ namespace RalleLor.TMS.Web.Area.Admin.sql.area.master
         public const string getsdetype_02 = "SELECT MTTTID, TypeID, Description, Value FROM mtollxperttabletype WHERE TypeID = 44 AND Active = 1 AND IsApproved = 1 ORDER BY MTTTID";
         public const string getplazaaccess_02 = "SELECT ID AS `index`, Description AS `value` FROM mplazaaccessories WHERE Active = 1 AND IsApproved = 1 ORDER BY Description";
         public const string getappltype_02 = "SELECT MTTTID AS `index`, Description AS `value` FROM mtollxperttabletype WHERE TypeID = 9 AND Active = 1 AND IsApproved = 1 ORDER BY MTTTID";
-        public const string getlanehradwarefltr_02 = "SELECT CAST(ID AS CHAR) AS `index`, Description AS `value` FROM mlaneconfigtype WHERE Active = 1 AND IsApproved = 1 AND MTTHTID = ";
-        public const string getlanehradware_02 = "SELECT CAST(ID AS CHAR) AS `index`, Description AS `value` FROM mlaneconfigtype WHERE Active = 1 AND IsApproved = 1 ORDER BY Description";
+        public const string getlanehradwarefltr_02 = "SELECT CONCAT(ID, '-', IFNULL((SELECT t.ShortDesc FROM mtollxperttabletype t WHERE t.TypeID = mlaneconfigtype.MTTHTID AND t.MTTTID = mlaneconfigtype.HTypeID), '')) AS `index`, Description AS `value` FROM mlaneconfigtype WHERE Active = 1 AND IsApproved = 1 AND MTTHTID = ";
+        public const string getlanehradware_02 = "SELECT CONCAT(ID, '-', IFNULL((SELECT t.ShortDesc FROM mtollxperttabletype t WHERE t.TypeID = mlaneconfigtype.MTTHTID AND t.MTTTID = mlaneconfigtype.HTypeID), '')) AS `index`, Description AS `value` FROM mlaneconfigtype WHERE Active = 1 AND IsApproved = 1 ORDER BY Description";
         public const string getlanecfgtype_02 = "SELECT CAST(ID AS CHAR) AS `index`, Description AS `value` FROM mlaneconfigtypedetail WHERE Active = 1 AND IsApproved = 1 ORDER BY Description";
         public const string getnormaluser_02 = "SELECT CAST(UserInfoID AS CHAR) AS `index`, UserID AS `value` FROM muserinfo WHERE Active = 1 AND IsApproved = 1 AND UserTypeID = 2 ORDER BY UserID";
         public const string gettollxpert_02 = "SELECT CONCAT(MTTTID, '-', TypeID) AS `index`, Description AS `value` FROM mtollxperttabletype WHERE TypeID = ";

@@ -1090,7 +1090,7 @@
                 this.checked = parseInt(this.value, 10) === row.PlazaID;
             });
         };
-        // Sets a row inactive after confirmation (POST <list url>/Delete).
+        // Sets a row inactive after confirmation (POST <page path>/Delete/, as the first commit's grids post it).
         $scope.DeleteData = function (row) {
             if (row.Active == 0) {
                 return;
@@ -1099,7 +1099,7 @@
                 if (!yes) {
                     return;
                 }
-                var answer = first(parseJson(postSync(grid.baseUrl + "/Delete/", { plazaId: row.PlazaID, id: row.ID, projectTypeId: row.ProjectTypeID,
+                var answer = first(parseJson(postSync(window.location.pathname.replace(/\/+$/, "") + "/Delete/", { plazaId: row.PlazaID, id: row.ID, projectTypeId: row.ProjectTypeID,
                     BATypeID: row.BATypeID, TypeID: row.TypeID, LaneOptTypeID: row.LaneOptTypeID }))) || {};
                 if (answer.status === "success") {
                     row.Active = 0;
@@ -1454,32 +1454,51 @@
         }
     });
 
+    // The hardware down time list binds its own grid (not FetchGridData), so nothing else puts the
+    // Add New button, which opens its form, into its list header.
+    $(function () {
+        if (/^\/Admin\/HardwareDownTime\/?$/i.test(window.location.pathname) && window.rWrite !== false && !$("#btnAddData").length) {
+            $("#HeaderButton").prepend('<span id="btnAddData" class="q-header-btn" title="Add new record" onclick="AddNew()"><i class="fa fa-plus"></i> Add New</span>');
+        }
+    });
+
     /* ---------- type masters (TollXperTType list) ---------- */
 
-    // Fills the type form with a type row (POST /Admin/TollXperTType/GetRecord).
+    // Fills the type form with a type row (POST /Admin/TollXperTType/GetRecord); its save then updates it.
     define("DisplayEditData", function (id) {
         var row = parse(window.GetData("/Admin/TollXperTType/GetRecord", { id: id }, false)) || {};
+        $("#txtStatus").val(row.ID || id);
         $("#ddlModuleName").val(row.ModuleID);
-        $("#txtDescription").val($.trim(row.Description));
-        $("#txtimgPath").val($.trim(row.ImagePath || ""));
-        $("#txtStatus, #TypeFormID").val(row.ID || id);
-        $("#TypeForm [data-field]").each(function () {
-            var v = row[$(this).data("field")];
-            if (this.type === "checkbox") { this.checked = Number(v) === 1; } else { $(this).val(v); }
-        });
+        $("#txtDescription").val($.trim(row.Description)).attr("data-old", $.trim(row.Description));
+        $("#chkIsEditable").prop("checked", Number(row.IsEditable) === 1);
+        $("#chkActive").prop("checked", Number(row.Active) === 1);
+        $("#imgTypeLogo").attr("src", row.ImagePath && row.ImagePath !== "NULL" ? row.ImagePath : "/Img/no-image.png");
+        $(".HeadTitle").html("<strong>Edit Config Type</strong>");
+        $("#btnSave").text("Update");
     });
-    // Fills the type detail form with a row (POST /Admin/TollXperTTableType/GetRecord).
+    // Fills the type value form with a row (POST /Admin/TollXperTTableType/GetRecord); its save then updates it.
     define("DisplayEditData1", function (id, typeId) {
         var row = parse(window.GetData("/Admin/TollXperTTableType/GetRecord", { id: id, TypeID: typeId }, false)) || {};
+        $("#txtStatus2").val(row.ID || id);
         $("#ddlType").val(row.TypeID || typeId);
-        $("#txtDesc").val($.trim(row.Description));
+        $("#txtDesc").val($.trim(row.Description)).attr("data-old", $.trim(row.Description));
         $("#txtShortDescription").val($.trim(row.ShortDesc));
-        $("#txtSubImgPath").val($.trim(row.ImagePath || ""));
-        $("#txtStatus2, #TableTypeFormID").val(row.ID || id);
-        $("#TableTypeForm [data-field]").each(function () {
-            var v = row[$(this).data("field")];
-            if (this.type === "checkbox") { this.checked = Number(v) === 1; } else { $(this).val(v); }
-        });
+        $("#chkIsEditable2").prop("checked", Number(row.IsEditable) === 1);
+        $("#chkIsView").prop("checked", Number(row.IsView) === 1);
+        $("#chkActive2").prop("checked", Number(row.Active) === 1);
+        $("#imgSubTypeLogo").attr("src", row.ImagePath && row.ImagePath !== "NULL" ? row.ImagePath : "/Img/no-image.png");
+        $(".w3-margin-right").html("<strong>Edit Config Sub Type</strong>");
+        $("#btnSave2").text("Update");
+    });
+    // Sends a chosen image to the type form's upload action (kept for the next save) and shows it.
+    define("UploadTypeImage", function (input, url, imageId) {
+        var data = new FormData();
+        if (!input.files || !input.files[0]) {
+            return;
+        }
+        data.append("files", input.files[0]);
+        $.ajax({ type: "POST", url: url, data: data, processData: false, contentType: false });
+        $("#" + imageId).attr("src", URL.createObjectURL(input.files[0]));
     });
 
     /* ---------- fares ---------- */

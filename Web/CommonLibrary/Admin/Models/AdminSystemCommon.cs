@@ -96,7 +96,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public const string GetLaneReceiptMessage = "SELECT * FROM mlanereceiptmessage WHERE PlazaID = ";
         public const string GetDefaultPlaza = "SELECT PlazaID, UserID FROM userrightsplaza WHERE Status = 1 AND UserID = ";
-        public const string GetMessageList = "SELECT Description, ShortDesc FROM mtollxperttabletype WHERE TypeID = 11 AND Active = 1 ORDER BY MTTTID";
+        public const string GetMessageList = "SELECT Description, MTTTID FROM mtollxperttabletype WHERE TypeID = 11 AND Active = 1 ORDER BY MTTTID";
     }
 
     public static partial class CommonConstants

@@ -590,6 +590,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int LaneID { get; set; }
         public virtual string LaneMessage { get; set; }
         public virtual int MTTTID { get; set; }
+        public virtual int MessageTypeID { get; set; }
         public virtual int Direction { get; set; }
     }
 
@@ -602,6 +603,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.LaneID);
             Map(x => x.LaneMessage);
             Map(x => x.MTTTID);
+            Map(x => x.MessageTypeID);
             Map(x => x.Direction);
             Map(x => x.ProjectID);
             Map(x => x.PlazaID);
