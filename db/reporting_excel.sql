@@ -493,11 +493,11 @@ CREATE PROCEDURE USP_Reporting_SameVehiclesExempted(IN ProjectID VARCHAR(500), I
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_rx_sve;
   CREATE TEMPORARY TABLE tmp_rx_sve AS
-  SELECT t.VehicleNumber, t.TDateTime, t.PaymentMeansID, t.TCSubClassID, t.AVCSubClassID, t.ExemptionID
+  SELECT t.VehicleNumber, t.TDateTime, t.PaymentMeansID, t.TCSubClassID, t.AVCSubClassID, IFNULL(t.ExemptionID, 0) AS ExemptionID
   FROM lanetransactions t
   WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND IFNULL(t.VehicleNumber, '') <> ''
     AND (IFNULL(PlateNo, '') IN ('', '0') OR t.VehicleNumber = PlateNo) AND (IFNULL(TagID, '') IN ('', '0') OR t.CardID = TagID)
-    AND (t.ExemptionID = 0 OR fn_rx_inlist(ExemptionType, t.ExemptionID) = 1);
+    AND (IFNULL(t.ExemptionID, 0) = 0 OR fn_rx_inlist(ExemptionType, t.ExemptionID) = 1);
   IF ReportType = '2' THEN
     SELECT DATE_FORMAT(MIN(x.TDateTime), '%d/%m/%Y') AS Date, x.VehicleNumber AS VehicleNumbers, MAX(sc.SubClassName) AS VehicleClass,
            GROUP_CONCAT(DISTINCT pm.Description ORDER BY pm.PaymentMeansID) AS MOP, SUM(e.ExemptionName LIKE '%ambulance%') AS Ambulance, SUM(e.ExemptionName LIKE '%concession%') AS ConcessionaireGardelor,
