@@ -1455,14 +1455,6 @@
         }
     });
 
-    // The hardware down time list binds its own grid (not FetchGridData), so nothing else puts the
-    // Add New button, which opens its form, into its list header.
-    $(function () {
-        if (/^\/Admin\/HardwareDownTime\/?$/i.test(window.location.pathname) && window.rWrite !== false && !$("#btnAddData").length) {
-            $("#HeaderButton").prepend('<span id="btnAddData" class="q-header-btn" title="Add new record" onclick="AddNew()"><i class="fa fa-plus"></i> Add New</span>');
-        }
-    });
-
     /* ---------- type masters (TollXperTType list) ---------- */
 
     // Fills the type form with a type row (POST /Admin/TollXperTType/GetRecord); its save then updates it.
@@ -1590,18 +1582,19 @@ function ExpandSidebar() {
     $('.sidebar').removeClass('toggled');
 }
 
-// Fault monitoring list pages bind their own grids (not FetchGridData), so nothing else gives
-// their list header (#HeaderButton, in the grid's scope) the Add New and Export buttons; the
-// grids' own scopes hold export(), and their scripts show, hide and click these buttons.
+// Fault monitoring, the spares (Inventry) and the hardware down time list pages bind their own
+// grids (not FetchGridData), so nothing else gives their list header (#HeaderButton, in the grid's
+// scope) the Add New button that opens the form, nor the fault monitoring pages the Export button;
+// the grids' own scopes hold export(), and their scripts show, hide and click these buttons.
 $(function () {
-    var header = $('#HeaderButton');
-    if (!/^\/FaultMonitoring\//i.test(window.location.pathname) || !header.length || $('#btnAddData').length) {
+    var header = $('#HeaderButton'), faultMonitoring = /^\/FaultMonitoring\//i.test(window.location.pathname);
+    if (!(faultMonitoring || /^\/(Inventry\/|Admin\/HardwareDownTime\/?$)/i.test(window.location.pathname)) || !header.length || $('#btnAddData').length) {
         return;
     }
     if (window.rWrite !== false && $('#addEditData').length) {
         header.prepend('<span id="btnAddData" class="q-header-btn" title="Add new record" onclick="AddNew()"><i class="fa fa-plus"></i> Add New</span>');
     }
-    if (window.rExport !== false && !$('#btnExportData').length) {
+    if (faultMonitoring && window.rExport !== false && !$('#btnExportData').length) {
         header.append('<span id="btnExportData" class="q-header-btn" title="Export data" onclick="angular.element(this).scope().export(this)">Export <i class="fa fa-file-excel-o"></i></span>');
     }
 });
@@ -1902,15 +1895,6 @@ function POSOperation(isShiftEnd) {
         }
     });
 }
-
-// The spares list pages (Receiving quantity, Issue quantity ...) bind their own grids, not
-// FetchGridData, so nothing else gives their list header the Add New button that opens the form.
-$(function () {
-    var header = $("#HeaderButton");
-    if (/^\/Inventry\//i.test(window.location.pathname) && header.length && !$("#btnAddData").length && window.rWrite !== false && $("#addEditData").length) {
-        header.prepend('<span id="btnAddData" class="q-header-btn" title="Add new record" onclick="AddNew()"><i class="fa fa-plus"></i> Add New</span>');
-    }
-});
 
 // Keeps a quantity typed into a field between min and max.
 function ValidateMaxLenth(control, min, max) {

@@ -765,7 +765,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
                         if (((ShowMGeneralParameters)lstGenParamPath).DefaultValue == "1")
                         {
-                            basePath = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", ((ShowMGeneralParameters)lstGenParam).DefaultValue, strProject.Trim(), plzName.Trim(), fdrName, DateTime.ParseExact(trxnDate, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy"), DateTime.ParseExact(trxnDate, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("MM"), trxnDate.Trim(), LaneId.Trim(), ShiftId.Trim());
+                            basePath = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", ((ShowMGeneralParameters)lstGenParam).DefaultValue, strProject.Trim(), plzName.Trim(), fdrName, trxnDate.Trim().Substring(6, 4), trxnDate.Trim().Substring(3, 2), trxnDate.Trim(), LaneId.Trim(), ShiftId.Trim());
                         }
                         else
                         {
