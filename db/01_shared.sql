@@ -85,6 +85,10 @@ ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS VerifiedDateTime DATETIM
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS IsTfd INT NOT NULL DEFAULT 0;
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS OperationShiftID BIGINT NULL;
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS operationdate DATE NULL;
+-- Float verify lists shifts by operationdate; a shift that comes without one (Transaction match's
+-- synchronise copies OperationMonth only) takes its OperationMonth.
+CREATE OR REPLACE TRIGGER laneoperationshift_operationdate BEFORE INSERT ON laneoperationshift FOR EACH ROW
+  SET NEW.operationdate = IFNULL(NEW.operationdate, NEW.OperationMonth);
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS EntryDate DATETIME NULL;
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS ShiftTokenVerifiedBy VARCHAR(50) NULL;
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS TokenVerifedDateTime DATETIME NULL;

@@ -322,8 +322,8 @@ UPDATE muserrole SET IsVault = 1, Description = 'Administrator' WHERE UserRoleID
 
 -- General parameters of the TAMS module: 5/6 days back and forward a float or bank transaction
 -- may be dated, 8 system running normal (1) or auto (0), 9 float carries its amount, 10 days a
--- list goes back, 11 float top-up allowed, 12 days the extend list goes back, 13 float extend
--- by user, 14 days a manual cash-up may go back, 23 the system user of the auto cash-up, 37
+-- list goes back, 11 float top-up allowed, 12 days the extend list goes back, 13 minutes a float
+-- may be extended (the extend page's default and most), 14 days a manual cash-up may go back, 23 the system user of the auto cash-up, 37
 -- lane sync check before cash-up, 97 roster users from the day's roster, 100 roster user
 -- column, 101 days ahead a roster may be made, 106 lane sync on cash-up.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
@@ -334,7 +334,7 @@ INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description
   (10, 3, 'Days back the TAMS lists show', '30'),
   (11, 3, 'Float top-up and extend allowed (1)', '1'),
   (12, 3, 'Days back the float extend list shows', '7'),
-  (13, 3, 'Float extend by user (1)', '1'),
+  (13, 3, 'Minutes a float may be extended (default and most)', '60'),
   (14, 3, 'Days back a manual cash-up may be declared', '30'),
   (23, 3, 'System user of the auto cash-up', '1'),
   (37, 3, 'Check lane to server synchronisation before cash-up (1)', '0'),

@@ -438,24 +438,46 @@ namespace TMS.Tests
             Assert.Contains(message, await AppFactory.Post(client, url, name, value));
         }
 
-        [Fact]
-        public async Task DayCloser_ClosesAConsolidatedDayIntoThePlazaCash()
+        // The manual cash-up puts the declared cash into the plaza cash when one cash-up process
+        // says so (IsPlazaBalanceUpdate, seeded on); the day close adds the day's cash-ups only
+        // when none does, and the vault's cash always.
+        [Theory]
+        [InlineData(1, "2031-04-01")]
+        [InlineData(0, "2031-04-03")]
+        public async Task DayCloser_CountsEachCashupOnceInThePlazaCash(int balanceUpdate, string date)
         {
-            const string date = "2031-04-01";
             Collector(619, "tc619");
-            LaneShift(6190101, "tc619", 619, 1, date, 1);
-            Cashup(6190001, "tc619", 1, date, 8);
-            AppFactory.Sql("DELETE FROM tamscashupprocessf WHERE TCUPHID = 6190001");
-            AppFactory.Sql("INSERT INTO tamscashupprocessf (TCUPFID, TCUPHID, ProjectID, PlazaID, DeniminationID, DenoShortDesc, CurrencyTypeID, CurrencyType, Count, CDAmount)"
-                + " VALUES (61900012, 6190001, 1, 1, 2, '100', 1, 'Note', 3, 300)");
+            AppFactory.Sql("UPDATE muserinfo SET UserRoleID = 1 WHERE UserInfoID = 619");
+            LaneShift(6190101, "tc619", 619, 1, date, 0, ", ShiftEndDateTime", ", '" + date + " 13:00:00'");
+            AppFactory.Sql("DELETE FROM tamscashupprocessh WHERE TSTHID = 6190102");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE TSTHID = 6190102");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID)"
+                + " VALUES (6190102, 1, 1, @p0, 'tc619', 619, 6191, 1, 100, 1)", date);
             HttpClient client = await SignInTams();
             await FundVault(client, 100);
-            decimal before = Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1"));
-            await Open(client, "/TAMS/DayCloser");
-            Assert.Contains("Day closed successfully", await AppFactory.Post(client, "/TAMS/DayCloser/UpdateDayCloser", "selectedDate", date));
-            Assert.Equal(10, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TCUPHID = 6190001"));
-            Assert.True(Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1")) >= before + 300);
-            Assert.Contains("already closed", await AppFactory.Post(client, "/TAMS/DayCloser/UpdateDayCloser", "selectedDate", date));
+            AppFactory.Sql("UPDATE mtamscashupprocess SET IsPlazaBalanceUpdate = @p0 WHERE ID = 1", balanceUpdate);
+            try
+            {
+                string plaza = "SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1";
+                decimal before = Convert.ToDecimal(AppFactory.Sql(plaza));
+                HttpClient collector = await SignInTams("tc619");
+                await Open(collector, "/TAMS/ManualCashup");
+                Assert.Contains("Saved successfully", await AppFactory.Post(collector, "/TAMS/ManualCashup/SaveUpdateCashupDetail", "operationType", "1", "checkDupli", "false",
+                    "tableDataOne", "lbl_1_tc619_1_" + date + "_1_619_A_6191", "tableDataThree", "[]",
+                    "tableDataTwo", "[{\"DeniminationID\":2,\"DenoShortDesc\":\"100\",\"CurrencyTypeID\":1,\"CurrencyType\":\"Note\",\"Count\":3,\"CDAmount\":300}]"));
+                // Day consolidated (no page can: its SQL is hidden).
+                AppFactory.Sql("UPDATE tamscashupprocessh SET MTAMSCPID = 8 WHERE TSTHID = 6190102");
+                decimal vault = Convert.ToDecimal(AppFactory.Sql("SELECT IFNULL(SUM(f.Amount), 0) FROM tamscurrentbalf f INNER JOIN tamscurrentbalh b ON b.TCBHID = f.TCBHID WHERE b.TAMSSourceID = 3 AND f.Amount > 0"));
+                await Open(client, "/TAMS/DayCloser");
+                Assert.Contains("Day closed successfully", await AppFactory.Post(client, "/TAMS/DayCloser/UpdateDayCloser", "selectedDate", date));
+                Assert.Equal(10, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TSTHID = 6190102"));
+                Assert.Equal(before + 300 + vault, Convert.ToDecimal(AppFactory.Sql(plaza)));
+                Assert.Contains("already closed", await AppFactory.Post(client, "/TAMS/DayCloser/UpdateDayCloser", "selectedDate", date));
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE mtamscashupprocess SET IsPlazaBalanceUpdate = 1 WHERE ID = 1");
+            }
         }
 
         [Fact]
@@ -502,7 +524,8 @@ namespace TMS.Tests
             Assert.Contains("\"float\"", await AppFactory.Post(client, "/TAMS/GenerateTransaction/GetFloatType", "selectedDate", Today));
         }
 
-        // The lane's shift and transaction, in the lane database, reach the server and are marked sent.
+        // The lane's shift and transaction, in the lane database, reach the server and are marked sent;
+        // float verify then lists the shift.
         [Fact]
         public async Task TransectionMatch_SynchronizesALanesShiftToTheServer()
         {
@@ -525,6 +548,9 @@ namespace TMS.Tests
             Assert.Equal(1, Convert.ToInt32(AppFactory.Sql("SELECT LaneTransactionCount FROM laneoperationshift WHERE OperationShiftNumber = 6220101")));
             Assert.Equal(1L, AppFactory.Sql("SELECT COUNT(*) FROM lanetransactions WHERE LaneTransactionNumber = 6220102"));
             Assert.Equal(1, AppFactory.Sql("SELECT IsTfd FROM " + lane + "lanetransactions WHERE LaneTransactionNumber = 6220102"));
+            // The shift takes its operation day, so float verify offers it.
+            await Open(client, "/TAMS/TokenVerify");
+            Assert.Contains("\"TCUserID\":\"tc622\"", await AppFactory.Post(client, "/TAMS/TokenVerify/GetList", "plazaID", "0"));
         }
 
         // A collector's declaration from the manual cash-up page is consolidated, de-consolidated

@@ -81,14 +81,17 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 + " FROM tamscashupprocessh cp WHERE cp.IsActive = 1 AND CAST(cp.CashUpDateTimeToSystem AS DATE) = '";
         }
 
-        // Cash-up denominations of a day, summed.
+        // Cash-up denominations of a day, summed. When exactly one active cash-up process has
+        // IsPlazaBalanceUpdate set, the cash-up declaration has already put them into the plaza
+        // cash, so none are counted again.
         public static class CashupDenominationStart
         {
             public static readonly string Text =
                 "SELECT CAST(0 AS SIGNED) AS TCBHID, f.DeniminationID, f.DenoShortDesc, SUM(f.Count) AS DenominationCount,"
                 + " SUM(f.CDAmount) AS Amount, f.CurrencyType, f.CurrencyTypeID"
                 + " FROM tamscashupprocessf f INNER JOIN tamscashupprocessh cp ON cp.TCUPHID = f.TCUPHID"
-                + " WHERE cp.IsActive = 1 AND CAST(cp.CashUpDateTimeToSystem AS DATE) = '";
+                + " WHERE (SELECT COUNT(*) FROM mtamscashupprocess WHERE Active = 1 AND IsPlazaBalanceUpdate = 1) <> 1"
+                + " AND cp.IsActive = 1 AND CAST(cp.CashUpDateTimeToSystem AS DATE) = '";
         }
 
         public static class CashupDenominationEnd
