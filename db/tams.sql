@@ -323,9 +323,10 @@ UPDATE muserrole SET IsVault = 1, Description = 'Administrator' WHERE UserRoleID
 -- General parameters of the TAMS module: 5/6 days back and forward a float or bank transaction
 -- may be dated, 8 system running normal (1) or auto (0), 9 float carries its amount, 10 days a
 -- list goes back, 11 float top-up allowed, 12 days the extend list goes back, 13 minutes a float
--- may be extended (the extend page's default and most), 14 days a manual cash-up may go back, 23 the system user of the auto cash-up, 37
--- lane sync check before cash-up, 97 roster users from the day's roster, 100 roster user
--- column, 101 days ahead a roster may be made, 106 lane sync on cash-up.
+-- may be extended (the extend page's default and most), 14 days a manual cash-up may go back,
+-- 23 the system user of the auto cash-up, 37 lane sync check before cash-up, 97 roster users from
+-- the day's roster, 100 roster user column, 101 days ahead a roster may be made, 106 lane sync on
+-- cash-up.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
   (5, 3, 'Days back a float or bank transaction may be dated', '7'),
   (6, 3, 'Days forward a float or bank transaction may be dated', '7'),
