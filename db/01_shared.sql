@@ -727,7 +727,7 @@ ALTER TABLE mtamscashupprocess ADD COLUMN IF NOT EXISTS NoOfData INT NOT NULL DE
 CREATE TABLE IF NOT EXISTS mtrcashscreentype (CashScreenType INT NOT NULL PRIMARY KEY);
 ALTER TABLE mtrcashscreentype ADD COLUMN IF NOT EXISTS CashScreenTypeDesc VARCHAR(100);
 
-INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, ShortName) VALUES (1, 'Cash', 'CSH'), (2, 'FASTag', 'FTG');
+INSERT IGNORE INTO mpaymentmeans (PaymentMeansID, Description, ShortName) VALUES (1, 'Cash', 'CSH'), (10, 'FASTag', 'FTG');
 -- FASTag acquirer banks: the FASTag bank screen's columns.
 CREATE TABLE IF NOT EXISTS mfastagbank (FastagBankID INT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE mfastagbank ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 0;

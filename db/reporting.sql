@@ -244,7 +244,7 @@ CREATE PROCEDURE `USP_Reporting_FastagBankAmount_Comparison_Report`(IN ProjectID
 BEGIN
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS PlazaAmount, lt.BankAcceptedAmount AS BankAmount, lt.TotalPaidAmount - IFNULL(lt.BankAcceptedAmount, 0) AS Difference
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PaymentMeansID = 2
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PaymentMeansID = 10
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(ProjectID);
   CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
@@ -256,7 +256,7 @@ CREATE PROCEDURE `USP_Reporting_TransactionsReconciliationAndSettlements`(IN Pro
 BEGIN
   SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS TxnAmount, IFNULL(lt.BankAcceptedAmount, 0) AS SettledAmount, IF(lt.BankAcceptedAmount IS NULL, 'Pending', 'Settled') AS SettlementStatus
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.PaymentMeansID = 2
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.PaymentMeansID = 10
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(ProjectID);
   CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
@@ -428,7 +428,7 @@ CREATE PROCEDURE `USP_Reporting_DayBookReport`(IN ProjectID VARCHAR(500), IN Fro
 BEGIN
   SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, lt.LaneID AS laneID, lt.ln_LaneName AS Lane, lt.s_ShiftName AS Shift,
          COUNT(*) AS Traffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount,
-         SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.TotalPaidAmount) AS TotalAmount,
+         SUM(IF(lt.PaymentMeansID = 10, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.TotalPaidAmount) AS TotalAmount,
          SUM(lt.IsCancelled) AS TransactionCancelled, COUNT(*) AS PaidCount, SUM(lt.TotalPaidAmount) AS PaidAmount, 0 AS UnpaidAmount,
          0 AS DrafChequetAmount, 0 AS OperationTypeID, 0 AS RefundAmount, 0 AS NetShortageAmount, 0 AS GenExcessAmount, 0 AS TotalShiftOfday, 0 AS PendingTransactionforValidation, 0 AS FloatPendingForRecieving, 0 AS TotalRefundAmount, 0 AS BleadOFFReject, 0 AS FloatNo, 0 AS CashDifference, 0 AS TokenAssignAmt
   FROM v_reporting_lanetransactions lt
@@ -498,7 +498,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ConsolidatedRevenue` //
 CREATE PROCEDURE `USP_Reporting_ConsolidatedRevenue`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT lt.tc_SubClassName AS Class, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount, SUM(lt.PaymentMeansID = 2) AS FastagTraffic, SUM(IF(lt.PaymentMeansID = 2, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.ExemptionID > 0) AS ExemptTraffic, COUNT(*) AS TotalTraffic, SUM(lt.TotalPaidAmount) AS TotalAmount, SUM(lt.WimAmount) AS DREGISTEREDWIMAmount, SUM(lt.TotalPaidAmount) AS DREGISTEREDAmount
+  SELECT lt.tc_SubClassName AS Class, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(IF(lt.PaymentMeansID = 1, lt.TotalPaidAmount, 0)) AS CashAmount, SUM(lt.PaymentMeansID = 10) AS FastagTraffic, SUM(IF(lt.PaymentMeansID = 10, lt.TotalPaidAmount, 0)) AS FastagAmount, SUM(lt.ExemptionID > 0) AS ExemptTraffic, COUNT(*) AS TotalTraffic, SUM(lt.TotalPaidAmount) AS TotalAmount, SUM(lt.WimAmount) AS DREGISTEREDWIMAmount, SUM(lt.TotalPaidAmount) AS DREGISTEREDAmount
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName
@@ -623,12 +623,12 @@ BEGIN
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.WIMWeight > 0 AND tc.MaxWeight > 0;
   SELECT SUBCLASS, SUM(PaymentMeansID IN (1, 5)) AS SLTraffic, SUM(IF(PaymentMeansID IN (1, 5), TotalPaidAmount, 0)) AS SLAmount, 0 AS RJTraffic, 0.00 AS RJAmount,
          0 AS RJVTraffic, 0.00 AS RJVAmount, 0 AS DRTraffic, 0.00 AS DRAmount, SUM(PaymentMeansID = 4) AS MPTraffic, SUM(IF(PaymentMeansID = 4, TotalPaidAmount, 0)) AS MPAmount,
-         SUM(PaymentMeansID = 2) AS FASTAGTraffic, SUM(IF(PaymentMeansID = 2, TotalPaidAmount, 0)) AS FASTAGAmount, SUM(PaymentMeansID = 3) AS ExemptionTraffic,
+         SUM(PaymentMeansID = 10) AS FASTAGTraffic, SUM(IF(PaymentMeansID = 10, TotalPaidAmount, 0)) AS FASTAGAmount, SUM(PaymentMeansID = 3) AS ExemptionTraffic,
          SUM(IF(PaymentMeansID = 3, TotalPaidAmount, 0)) AS ExemptionAmount, COUNT(*) AS TotalSumTraffic, SUM(TotalPaidAmount) AS TotalSumAmt
   FROM tmp_rv_wimpct GROUP BY TCSubClassID, SUBCLASS ORDER BY TCSubClassID;
   SELECT WIMDISC, SUBCLASS, SUM(PaymentMeansID IN (1, 5)) AS SLTraffic, SUM(IF(PaymentMeansID IN (1, 5), TotalPaidAmount, 0)) AS SLAmount, 0 AS RJTraffic, 0.00 AS RJAmount,
          0 AS RJVTraffic, 0.00 AS RJVAmount, 0 AS DRTraffic, 0.00 AS DRAmount, SUM(PaymentMeansID = 4) AS MPTraffic, SUM(IF(PaymentMeansID = 4, TotalPaidAmount, 0)) AS MPAmount,
-         SUM(PaymentMeansID = 2) AS FASTAGTraffic, SUM(IF(PaymentMeansID = 2, TotalPaidAmount, 0)) AS FASTAGAmount, SUM(PaymentMeansID = 3) AS ExemptionTraffic,
+         SUM(PaymentMeansID = 10) AS FASTAGTraffic, SUM(IF(PaymentMeansID = 10, TotalPaidAmount, 0)) AS FASTAGAmount, SUM(PaymentMeansID = 3) AS ExemptionTraffic,
          SUM(IF(PaymentMeansID = 3, TotalPaidAmount, 0)) AS ExemptionAmount, COUNT(*) AS TotalTraffic, SUM(TotalPaidAmount) AS TotalAmt
   FROM tmp_rv_wimpct GROUP BY WIMDISC, TCSubClassID, SUBCLASS ORDER BY MIN(LoadPercent), TCSubClassID;
   DROP TEMPORARY TABLE IF EXISTS tmp_rv_wimpct;
@@ -651,7 +651,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ClasswiseTrafficReport` //
 CREATE PROCEDURE `USP_Reporting_ClasswiseTrafficReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS Cash, SUM(lt.PaymentMeansID = 2) AS Fastag, SUM(lt.ExemptionID > 0) AS Exempted
+  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS Cash, SUM(lt.PaymentMeansID = 10) AS Fastag, SUM(lt.ExemptionID > 0) AS Exempted
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY lt.TCSubClassID, lt.tc_SubClassName
@@ -769,7 +769,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_DayEndDetail_NH2` //
 CREATE PROCEDURE `USP_Reporting_DayEndDetail_NH2`(IN ProjectID VARCHAR(500), IN Operationday VARCHAR(500))
 BEGIN
-  SELECT lt.ln_LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(lt.PaymentMeansID = 2) AS FastagTraffic
+  SELECT lt.ln_LaneName AS Lane, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, SUM(lt.PaymentMeansID = 1) AS CashTraffic, SUM(lt.PaymentMeansID = 10) AS FastagTraffic
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) = DATE(Operationday)
   GROUP BY lt.LaneID, lt.ln_LaneName
@@ -801,11 +801,11 @@ BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_rv_rfid;
   CREATE TEMPORARY TABLE tmp_rv_rfid AS
   SELECT IFNULL(ln.LaneName, lt.LaneID) AS Lane, SUM(IFNULL(lt.TAGAVCID, 0) > 0) AS FixedRFIDcount, SUM(IFNULL(lt.HHMClassID, 0) > 0) AS HHRCount,
-         SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = '') AS ManualFasTagTxn, COUNT(*) AS TotalCount,
+         SUM(lt.PaymentMeansID = 10 AND IFNULL(lt.FtagId, '') = '') AS ManualFasTagTxn, COUNT(*) AS TotalCount,
          ROUND(SUM(IFNULL(lt.TAGAVCID, 0) > 0 AND lt.TAGAVCID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.TAGAVCID, 0) > 0), 0), 2) AS FixedRFIDaccuracy,
          ROUND(SUM(IFNULL(lt.HHMClassID, 0) > 0 AND lt.HHMClassID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.HHMClassID, 0) > 0), 0), 2) AS HHRAccuracy,
-         ROUND(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = '' AND lt.AVCClassID = lt.TCSubClassID) * 100
-               / NULLIF(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = ''), 0), 2) AS ManualFasTagTxnAccuracy
+         ROUND(SUM(lt.PaymentMeansID = 10 AND IFNULL(lt.FtagId, '') = '' AND lt.AVCClassID = lt.TCSubClassID) * 100
+               / NULLIF(SUM(lt.PaymentMeansID = 10 AND IFNULL(lt.FtagId, '') = ''), 0), 2) AS ManualFasTagTxnAccuracy
   FROM lanetransactions lt LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To)
   GROUP BY lt.LaneID, ln.LaneName ORDER BY lt.LaneID;
@@ -819,8 +819,8 @@ BEGIN
   CALL USP_Reporting_SheetFilter(p_From, p_To);
   SELECT ROUND(SUM(IFNULL(lt.TAGAVCID, 0) > 0 AND lt.TAGAVCID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.TAGAVCID, 0) > 0), 0), 2) AS TotalFixedRFIDaccuracy,
          ROUND(SUM(IFNULL(lt.HHMClassID, 0) > 0 AND lt.HHMClassID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.HHMClassID, 0) > 0), 0), 2) AS TotalHHRAccuracy,
-         ROUND(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = '' AND lt.AVCClassID = lt.TCSubClassID) * 100
-               / NULLIF(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = ''), 0), 2) AS TotalManualFasTagTxnAccuracy,
+         ROUND(SUM(lt.PaymentMeansID = 10 AND IFNULL(lt.FtagId, '') = '' AND lt.AVCClassID = lt.TCSubClassID) * 100
+               / NULLIF(SUM(lt.PaymentMeansID = 10 AND IFNULL(lt.FtagId, '') = ''), 0), 2) AS TotalManualFasTagTxnAccuracy,
          NULL AS TotalCRIMSAccuracy
   FROM lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(p_ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(p_From) AND DATE(p_To);
@@ -955,7 +955,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_Toll_Plaza_PerformanceReport` //
 CREATE PROCEDURE `USP_Reporting_Toll_Plaza_PerformanceReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, ROUND(SUM(lt.PaymentMeansID = 2) * 100 / COUNT(*), 2) AS FastagPercent, SUM(lt.IsViolation) AS Violations
+  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, COUNT(*) AS Traffic, SUM(lt.TotalPaidAmount) AS Revenue, ROUND(SUM(lt.PaymentMeansID = 10) * 100 / COUNT(*), 2) AS FastagPercent, SUM(lt.IsViolation) AS Violations
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY DATE(lt.TDateTime)

@@ -211,7 +211,7 @@ BEGIN
          SUM(IF(IFNULL(t.FastagTransactionNumber, '') <> '', t.TotalPaidAmount, 0)) AS CCHAmount,
          SUM(IF(IFNULL(t.FastagTransactionNumber, '') = '', 1, 0)) AS DifferenceCount
   FROM lanetransactions t
-  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
+  WHERE t.PaymentMeansID = 10 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
     AND fn_rv_picked(LANEID, t.LaneID) = 1 AND fn_rv_picked(UserID, t.TCUserInfoID) = 1 AND fn_rv_picked(vehicleClass, t.TCSubClassID) = 1
   GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
 END //
@@ -231,7 +231,7 @@ BEGIN
              + (TIMESTAMPDIFF(SECOND, t.TDateTime, t.ModifyTime) > 30) + (TIMESTAMPDIFF(SECOND, t.TDateTime, t.ModifyTime) > 60)
              + (TIMESTAMPDIFF(SECOND, t.TDateTime, t.ModifyTime) > 90)) AS Bucket
     FROM lanetransactions t
-    WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)) x
+    WHERE t.PaymentMeansID = 10 AND fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)) x
   WHERE IFNULL(fromtime, '0') IN ('', '0') OR x.Bucket BETWEEN CAST(fromtime AS INT) AND GREATEST(CAST(fromtime AS INT), CAST(IFNULL(totime, fromtime) AS INT));
   SELECT ELT(s.Bucket, 'Within 5 Seconds', 'Within 15 Seconds', 'Within 30 Seconds', 'Within 60 Seconds', 'Within 90 Seconds', 'More Than 90 Seconds', 'Not processed') AS TimeDiff,
          COUNT(*) AS CN, ROUND(100 * COUNT(*) / (SELECT COUNT(*) FROM tmp_rx_sla), 2) AS `%`
@@ -249,8 +249,8 @@ CREATE PROCEDURE `USP_Reporting_ClassWiseTR_FASTag&NonFASTag`(IN ProjectID VARCH
   IN Shift VARCHAR(2000), IN LaneID VARCHAR(2000), IN UserID VARCHAR(2000))
 BEGIN
   SELECT sc.SubClassName AS VehicleClass,
-         SUM(IF(t.PaymentMeansID = 2, 1, 0)) AS FASTagTraffic, SUM(IF(t.PaymentMeansID = 2, t.TotalPaidAmount, 0)) AS FASTagRevenue,
-         SUM(IF(t.PaymentMeansID <> 2, 1, 0)) AS NonFASTagTraffic, SUM(IF(t.PaymentMeansID <> 2, t.TotalPaidAmount, 0)) AS NonFASTagRevenue,
+         SUM(IF(t.PaymentMeansID = 10, 1, 0)) AS FASTagTraffic, SUM(IF(t.PaymentMeansID = 10, t.TotalPaidAmount, 0)) AS FASTagRevenue,
+         SUM(IF(t.PaymentMeansID <> 10, 1, 0)) AS NonFASTagTraffic, SUM(IF(t.PaymentMeansID <> 10, t.TotalPaidAmount, 0)) AS NonFASTagRevenue,
          COUNT(*) AS TotalTraffic, SUM(t.TotalPaidAmount) AS TotalRevenue
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
   WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
@@ -284,7 +284,7 @@ CREATE PROCEDURE USP_Reporting_ClassWiseTraffic_NonFASTagExempt(IN ProjectID VAR
 BEGIN
   SELECT sc.SubClassName AS VehicleClass, IFNULL(e.ExemptionName, '') AS Exemption, COUNT(*) AS Traffic
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID LEFT JOIN mexemptions e ON e.ExemptionID = t.ExemptionID
-  WHERE t.PaymentMeansID <> 2 AND t.ExemptionID > 0
+  WHERE t.PaymentMeansID <> 10 AND t.ExemptionID > 0
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
     AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1
   GROUP BY sc.SubClassID, sc.SubClassName, e.ExemptionName ORDER BY sc.SubClassID, Exemption;
@@ -300,7 +300,7 @@ CREATE PROCEDURE USP_Reporting_ClassWiseTraffic_NonFASTagViolation(IN ProjectID 
 BEGIN
   SELECT sc.SubClassName AS VehicleClass, COUNT(*) AS Traffic, SUM(t.TotalPaidAmount) AS Amount
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID
-  WHERE t.PaymentMeansID <> 2 AND t.IsViolation = 1
+  WHERE t.PaymentMeansID <> 10 AND t.IsViolation = 1
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
     AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1
   GROUP BY sc.SubClassID, sc.SubClassName ORDER BY sc.SubClassID;
@@ -316,7 +316,7 @@ CREATE PROCEDURE USP_Reporting_ClassWiseTraffic_NonFASTagOther(IN ProjectID VARC
 BEGIN
   SELECT sc.SubClassName AS VehicleClass, IFNULL(pm.Description, '') AS PaymentMeans, COUNT(*) AS Traffic, SUM(t.TotalPaidAmount) AS Revenue
   FROM lanetransactions t INNER JOIN msubclass sc ON sc.SubClassID = t.TCSubClassID LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = t.PaymentMeansID
-  WHERE t.PaymentMeansID NOT IN (1, 2) AND IFNULL(t.ExemptionID, 0) = 0 AND t.IsViolation = 0
+  WHERE t.PaymentMeansID NOT IN (1, 10) AND IFNULL(t.ExemptionID, 0) = 0 AND t.IsViolation = 0
     AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate)
     AND fn_rv_picked(LaneID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1 AND fn_rv_picked(UserID, t.TCUserID) = 1
   GROUP BY sc.SubClassID, sc.SubClassName, pm.Description ORDER BY sc.SubClassID;
@@ -372,7 +372,7 @@ BEGIN
          SUM(IF(IFNULL(t.FastagTransactionNumber, '') = '', 1, 0)) AS Pending,
          SUM(t.TotalPaidAmount) AS Amount
   FROM lanetransactions t
-  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
+  WHERE t.PaymentMeansID = 10 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
   GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
 END //
 
@@ -445,7 +445,7 @@ CREATE PROCEDURE USP_Reporting_RevenueMOPWise(IN ProjectID VARCHAR(500), IN PLAZ
 BEGIN
   SELECT DATE_FORMAT(MIN(t.TDateTime), '%M %Y') AS MonthName,
          SUM(IF(t.PaymentMeansID = 1 AND IFNULL(t.ExemptionID, 0) = 0 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS SingleJourney,
-         SUM(IF(t.PaymentMeansID = 2 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS FasTag,
+         SUM(IF(t.PaymentMeansID = 10 AND t.IsViolation = 0, t.TotalPaidAmount, 0)) AS FasTag,
          SUM(IF(pm.Description LIKE '%daily%', t.TotalPaidAmount, 0)) AS DailyPass,
          SUM(IF(pm.Description LIKE '%month%' OR pm.Description LIKE '%annual%', t.TotalPaidAmount, 0)) AS MonthlyPass,
          SUM(IF(t.ExemptionID > 0, t.TotalPaidAmount, 0)) AS Exemption, SUM(IF(t.IsViolation = 1, t.TotalPaidAmount, 0)) AS Violation,
@@ -461,8 +461,8 @@ DROP PROCEDURE IF EXISTS USP_Reporting_TrafficMOPWise //
 CREATE PROCEDURE USP_Reporting_TrafficMOPWise(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FilerMonth VARCHAR(500))
 BEGIN
   SELECT DATE_FORMAT(t.TDateTime, '%d/%m/%Y') AS TransactionDate,
-         SUM(IF(t.PaymentMeansID = 1, 1, 0)) AS Cash, SUM(IF(t.PaymentMeansID = 2, 1, 0)) AS FASTag,
-         SUM(IF(t.PaymentMeansID NOT IN (1, 2), 1, 0)) AS Other, COUNT(*) AS Total
+         SUM(IF(t.PaymentMeansID = 1, 1, 0)) AS Cash, SUM(IF(t.PaymentMeansID = 10, 1, 0)) AS FASTag,
+         SUM(IF(t.PaymentMeansID NOT IN (1, 10), 1, 0)) AS Other, COUNT(*) AS Total
   FROM lanetransactions t
   WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE_FORMAT(t.TDateTime, '%Y-%m') = DATE_FORMAT(DATE(FilerMonth), '%Y-%m')
   GROUP BY DATE(t.TDateTime) ORDER BY DATE(t.TDateTime);
@@ -903,7 +903,7 @@ DROP PROCEDURE IF EXISTS USP_TrafficDashboard //
 CREATE PROCEDURE USP_TrafficDashboard(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
   SELECT COUNT(*) AS TotalTraffic, IFNULL(SUM(t.TotalPaidAmount), 0) AS TotalRevenue,
-         SUM(IF(t.PaymentMeansID = 2, 1, 0)) AS FASTagTraffic, SUM(IF(t.ExemptionID > 0, 1, 0)) AS ExemptTraffic,
+         SUM(IF(t.PaymentMeansID = 10, 1, 0)) AS FASTagTraffic, SUM(IF(t.ExemptionID > 0, 1, 0)) AS ExemptTraffic,
          SUM(IF(t.IsViolation = 1, 1, 0)) AS ViolationTraffic
   FROM lanetransactions t
   WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE);
@@ -1011,11 +1011,11 @@ BEGIN
          UPPER(IFNULL(u.Result, '')) AS Result, IFNULL(u.IsReprocessed, 0) AS IsReprocessed,
          IFNULL((SELECT MAX(r.ReasonCode) FROM fastagtxnreasondetail r WHERE r.Txnid = u.Txnid), '') AS ReasonCode,
          IFNULL((SELECT d.Amount FROM mplazafaredetail d WHERE d.PlazaID = t.PlazaID AND d.SubClassID = IFNULL(t.AuditSubClassID, t.AVCSubClassID)
-           AND d.PaymentMeansID = 2 ORDER BY d.FareID DESC LIMIT 1), t.TotalPaidAmount) AS ExpectedAmount
+           AND d.PaymentMeansID = 10 ORDER BY d.FareID DESC LIMIT 1), t.TotalPaidAmount) AS ExpectedAmount
   FROM lanetransactions t
     LEFT JOIN fasttagtransactionupload u ON u.LaneTransactionNumber = t.LaneTransactionNumber
     LEFT JOIN msubclass ac ON ac.SubClassID = IFNULL(t.AuditSubClassID, t.AVCSubClassID)
-  WHERE t.PaymentMeansID = 2 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1
+  WHERE t.PaymentMeansID = 10 AND fn_rx_plaza(PLAZAID, t.PlazaID) = 1
     AND DATE(IF(IsTxntsDate = '1', IFNULL(u.Txnts, t.TDateTime), t.TDateTime)) BETWEEN DATE(FROMDATE) AND DATE(TODATE);
 END //
 

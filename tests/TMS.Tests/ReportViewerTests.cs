@@ -43,12 +43,12 @@ namespace TMS.Tests
                 + "IsEjected, HHMClassID, FastagTransactionNumber, BankAcceptedAmount, CardID, HTransactionNumber, WIMLoopDateTime, CompleteDateTime, TCUserInfoID) VALUES ";
             AppFactory.Sql(cols
                 + "(881000001, 1, 1, 1, 1, '2031-05-10 08:15:00', 1, 1, 1, 'RV10CAR001', 'RV10CAR001', 111, 7710001, 2, 0, 0, 0, 0, 0, NULL, 0, 1, NULL, NULL, NULL, 'H881000001', NULL, NULL, 1),"
-                + "(881000002, 1, 1, 2, 1, '2031-05-10 09:20:00', 4, 5, 2, 'RV10TRK002', 'RV10TRX002', 222, 7710002, 3, 30000, 50, 75, 0, 0, NULL, 0, 4, 'F881000002', 200, 'TAG881002', 'H881000002', '2031-05-10 09:19:50', '2031-05-10 09:20:05', 1),"
+                + "(881000002, 1, 1, 2, 1, '2031-05-10 09:20:00', 4, 5, 10, 'RV10TRK002', 'RV10TRX002', 222, 7710002, 3, 30000, 50, 75, 0, 0, NULL, 0, 4, 'F881000002', 200, 'TAG881002', 'H881000002', '2031-05-10 09:19:50', '2031-05-10 09:20:05', 1),"
                 + "(881000003, 1, 1, 1, 1, '2031-05-10 10:05:00', 1, 1, 3, 'RV10EXM003', NULL, 0, NULL, 2, 0, 0, 0, 7, 0, NULL, 0, 0, NULL, NULL, NULL, 'H881000003', NULL, NULL, 1),"
                 + "(881000004, 1, 1, 1, 1, '2031-05-10 11:00:00', 2, 2, 4, 'RV10APS004', NULL, 0, NULL, 2, 0, 0, 0, 0, 0, NULL, 0, 0, 'F881000004', NULL, 'TAG881004', 'H881000004', NULL, NULL, 1),"
                 + "(881000005, 1, 1, 2, 1, '2031-05-10 12:00:00', 3, 3, 5, 'RV10DQR005', NULL, 333, NULL, 2, 0, 0, 0, 0, 0, NULL, 0, 0, NULL, NULL, NULL, 'H881000005', NULL, NULL, 1),"
                 + "(881000006, 1, 1, 1, 1, '2031-05-10 13:00:00', 1, 1, 1, 'RV10CNL006', NULL, 44, NULL, 2, 0, 0, 0, 0, 1, 'Wrong class', 0, 0, NULL, NULL, NULL, 'H881000006', NULL, NULL, 1),"
-                + "(881000007, 1, 1, 2, 1, '2031-05-10 14:00:00', 4, 4, 2, 'RV10EJT007', NULL, 0, NULL, 3, 0, 0, 0, 0, 0, NULL, 1, 0, NULL, NULL, 'TAG881007', 'H881000007', NULL, NULL, 1)");
+                + "(881000007, 1, 1, 2, 1, '2031-05-10 14:00:00', 4, 4, 10, 'RV10EJT007', NULL, 0, NULL, 3, 0, 0, 0, 0, 0, NULL, 1, 0, NULL, NULL, 'TAG881007', 'H881000007', NULL, NULL, 1)");
             AppFactory.Sql("INSERT INTO laneswbtransaction (LaneID, LaneTransactionNumber, TDateTime, SWBWeight, SWBClassID, SWBPaidAmount, SWBRefundAmount, SWBUserInfoID) "
                 + "VALUES (2, 881000002, '2031-05-10 09:40:00', 29000, 4, 555, 0, 1)");
             AppFactory.Sql("DELETE FROM laneoperatorshift WHERE ShiftStartDateTime BETWEEN '2031-05-10' AND '2031-05-12'");
@@ -305,7 +305,7 @@ namespace TMS.Tests
             AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber BETWEEN 881000401 AND 881000403");
             AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, TDateTime, TCSubClassID, PaymentMeansID, VehicleNumber, TotalPaidAmount, PenaltyAmount, ExemptionID, TCUserInfoID) VALUES "
                 + "(881000401, 1, 1, 1, 1, '2031-07-01 08:00:00', 4, 3, 'RV01EXM401', 0, 40, 1, 1), (881000402, 1, 1, 2, 1, '2031-07-02 09:00:00', 4, 3, 'RV02EXM402', 0, 40, 2, 1),"
-                + "(881000403, 1, 1, 1, 2, '2031-07-03 10:00:00', 4, 2, 'RV03PEN403', 300, 40, 0, 1)");
+                + "(881000403, 1, 1, 1, 2, '2031-07-03 10:00:00', 4, 10, 'RV03PEN403', 300, 40, 0, 1)");
             HttpClient client = await app.SignIn();
             string[] parameters = Range("2031-07-01", "2031-07-03").Concat(new[] { "ExemptionTypeText", "All" }).ToArray();
             string answer = await PostReport(client, "/Reporting/ReportViewer/" + action, reportName, action == "GenerateReport" ? "Report" : null, "Report", parameters);

@@ -29,10 +29,10 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, TDateTime, ModifyTime, TCSubClassID, AVCSubClassID,"
                 + " PaymentMeansID, ExemptionID, IsViolation, IsOverloaded, WIMWeight, TotalPaidAmount, VehicleNumber, FastagTransactionNumber, TCUserID) VALUES"
                 + " (911000001, 1, 11, 1, '2020-02-10 08:00:00', NULL, 1, 1, 1, 0, 0, 0, 0, 100, 'RX01', NULL, 'rxtc1'),"
-                + " (911000002, 1, 11, 1, '2020-02-10 09:00:00', '2020-02-10 09:05:00', 2, 1, 2, 0, 0, 0, 0, 200, 'RX01', 'RXF1', 'rxtc1'),"
+                + " (911000002, 1, 11, 1, '2020-02-10 09:00:00', '2020-02-10 09:05:00', 2, 1, 10, 0, 0, 0, 0, 200, 'RX01', 'RXF1', 'rxtc1'),"
                 + " (911000003, 1, 11, 2, '2020-02-10 10:00:00', NULL, 1, 1, 1, 1, 0, 0, 0, 0, 'RX02', NULL, 'rxtc2'),"
                 + " (911000004, 1, 11, 2, '2020-02-11 11:00:00', NULL, 2, 2, 1, 0, 1, 0, 0, 50, 'RX02', NULL, 'rxtc2'),"
-                + " (911000005, 1, 11, 1, '2020-02-11 12:00:00', NULL, 1, 1, 2, 0, 0, 1, 9000, 150, 'RX03', NULL, 'rxtc1')");
+                + " (911000005, 1, 11, 1, '2020-02-11 12:00:00', NULL, 1, 1, 10, 0, 0, 1, 9000, 150, 'RX03', NULL, 'rxtc1')");
         }
 
         private static string[] Report(string reportName, params string[] extra)
@@ -67,8 +67,8 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, LaneDirectionID, ShiftID, TDateTime, ModifyTime, TCSubClassID, AVCSubClassID,"
                 + " PaymentMeansID, ExemptionID, IsViolation, IsOverloaded, WIMWeight, TotalPaidAmount, VehicleNumber, FastagTransactionNumber, TCUserID, TCUserInfoID, AuditorID, AuditMode) VALUES"
                 + " (924000001, 1, 24, 1, 1, 1, '2020-04-13 07:00:00', NULL, 1, 1, 1, NULL, 0, 0, 0, 100, 'KA03DD4004', NULL, 'rxone', 9241, NULL, NULL),"
-                + " (924000002, 1, 24, 2, 2, 1, '2020-04-13 08:00:00', '2020-04-13 08:00:03', 1, 1, 2, NULL, 0, 0, 0, 80, 'KA05AB1111', 'RX24F2', 'rxone', 9241, NULL, NULL),"
-                + " (924000003, 1, 24, 2, 2, 2, '2020-04-14 15:00:00', '2020-04-14 15:01:40', 2, 2, 2, NULL, 0, 0, 0, 140, 'MH12CD2222', 'RX24F3', 'rxtwo', 9242, NULL, NULL),"
+                + " (924000002, 1, 24, 2, 2, 1, '2020-04-13 08:00:00', '2020-04-13 08:00:03', 1, 1, 10, NULL, 0, 0, 0, 80, 'KA05AB1111', 'RX24F2', 'rxone', 9241, NULL, NULL),"
+                + " (924000003, 1, 24, 2, 2, 2, '2020-04-14 15:00:00', '2020-04-14 15:01:40', 2, 2, 10, NULL, 0, 0, 0, 140, 'MH12CD2222', 'RX24F3', 'rxtwo', 9242, NULL, NULL),"
                 + " (924000004, 1, 24, 1, 1, 2, '2020-04-14 15:30:00', NULL, 1, 1, 1, NULL, 0, 0, 0, 100, 'KA03DD4004', NULL, 'rxtwo', 9242, NULL, NULL),"
                 + " (924000005, 1, 24, 2, 2, 3, '2020-04-15 23:00:00', NULL, 1, 1, 5, NULL, 0, 0, 0, 60, 'KA01EF3333', NULL, 'rxtwo', 9242, NULL, NULL),"
                 + " (924000006, 1, 24, 1, 1, 1, '2020-04-15 09:00:00', NULL, 2, 1, 1, NULL, 1, 1, 9000, 50, 'KA07VI0001', NULL, 'rxone', 9241, 'rxaud', 'M')");
