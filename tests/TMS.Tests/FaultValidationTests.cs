@@ -499,6 +499,30 @@ namespace TMS.Tests
             }
         }
 
+        // The validate form reads the audit class's fare by the detail's FareID (GetFareDetail):
+        // the detail carries the transaction's fare, which gives the auditor amount.
+        [Fact]
+        public async Task ValidateTransaction_DetailFareIdGivesTheAuditAmount()
+        {
+            HttpClient c = await Open(6, "/Validation/ValidateTransaction");
+            long lt = 992000000000 + Unique();
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, ShiftID, TDateTime, TCClassID, TCSubClassID, PaymentMeansID, Amount, FareID) VALUES (@p0, @p0, 1, 1, NOW(), 1, 1, 1, 65, 9321)", lt);
+            AppFactory.Sql("REPLACE INTO mplazafaredetail (ProjectID, PlazaID, FareID, DPlazaID, PaymentMeansID, ClassID, SubClassID, Amount) VALUES (1, 1, 9321, 0, 1, 2, 2, 95)");
+            try
+            {
+                string detail = await AppFactory.Post(c, "/Validation/ValidateTransaction/GetVaidationTransactionByID", "jsondata", "{'LaneTransactionNO':'" + lt + ", 'PlazaID':'1 ,'HTransactionNumber':'" + lt + "}");
+                string fareId = System.Text.RegularExpressions.Regex.Match(detail, "\"FareID\":(\\d+)").Groups[1].Value;
+                Assert.Equal("9321", fareId);
+                Assert.Contains("\"Amount\":95.0", await AppFactory.Post(c, "/Validation/ValidateTransaction/GetFareDetail", "SubClassID", "2", "FareID", fareId,
+                    "PaymentMeansID", "1", "DrictYesFlag", "0", "PlazaID", "1", "laneId", "1"));
+            }
+            finally
+            {
+                RemoveTransaction(lt);
+                AppFactory.Sql("DELETE FROM mplazafaredetail WHERE FareID = 9321");
+            }
+        }
+
         // The SI audit page asks for a transaction's detail in the key form the action reads
         // (with the seeded FASTag bank's name), and its Save posts the audit class, vehicle and remarks.
         [Fact]

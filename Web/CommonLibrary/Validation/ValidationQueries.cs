@@ -104,7 +104,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public static readonly string FilterCondition = " Where IFNULL(IsAudited,0) = 0 and cast(TDateTime as date) = CURDATE() and PlazaID=";
         public static readonly string ConditionTransaction = " and IFNULL(IsAudited,0) = 0 and PlazaID=";
         // The caller appends an unqualified WHERE (LaneTransactionNumber, PlazaID, HTransactionNumber, IsAuditCancel).
-        public static readonly string ListValidationTransaction = "SELECT " + LtColumns.Names + ", FAmount FROM (SELECT " + LtColumns.List + ", LT.IsAuditCancel, LT.FAmount" + LtColumns.From + ") vw ";
+        public static readonly string ListValidationTransaction = "SELECT " + LtColumns.Names + ", FAmount, FareID FROM (SELECT " + LtColumns.List + ", LT.IsAuditCancel, LT.FAmount, LT.FareID" + LtColumns.From + ") vw ";
         public static readonly string FastagValidationDetails =
             "SELECT c.CardID, IFNULL(c.CardType,'') AS CardType, IFNULL(c.VehicleNumber,'') AS VehicleNumber, IFNULL(c.CustomerName,'') AS CustomerName, c.ValidTill FROM poscards c";
         public static readonly string ShowDivertclass = "SELECT ClassID, SubClassID AS ID, ShortDescription AS ShortName FROM mclassessub WHERE SubClassID = {0}";
