@@ -392,6 +392,18 @@ namespace TMS.Tests
             Assert.Contains("\"FastagTransactionNumber\":\"" + ftn + "\"", review);
         }
 
+        // Re-upload from the violation review sends an audited violation again, also one the bank has not answered.
+        [Fact]
+        public async Task ViolationReview_Reupload_SendsAnUnansweredViolationAgain()
+        {
+            AppFactory.Sql("DELETE FROM fastagviolationresponse WHERE FastagTransactionNumber = 'FTRU0001'");
+            AppFactory.Sql("DELETE FROM fastagtransactionaudit WHERE FastagTransactionNumber = 'FTRU0001'");
+            AppFactory.Sql("INSERT INTO fastagtransactionaudit (FastagTransactionNumber, IsViolation, IsTransferred) VALUES ('FTRU0001', 1, 1)");
+            HttpClient client = await SignInFasTag();
+            Assert.Contains("Transaction Reupload successfully.", await AppFactory.Post(client, "/FasTag/ViolationTransaction/UpdateIstransffed", "fastagnumber", "FTRU0001", "Violationstatus", ""));
+            Assert.Equal(0, AppFactory.Sql("SELECT IsTransferred FROM fastagtransactionaudit WHERE FastagTransactionNumber = 'FTRU0001'"));
+        }
+
         [Fact]
         public async Task SIAudit_ProcessModeList_ListsActiveModesOnly()
         {

@@ -511,7 +511,9 @@ namespace TMS.Tests
                 "objData[LaneID]", "1", "objData[MTTHID]", "18", "objData[HTYPEID]", "2", "objData[ReceivedQTY]", "1", "objData[SerialNo]", serial,
                 "objData[FaultNumber]", fault, "checkDupli", "true", "MaterialType", "2"));
             long id = Number("SELECT ID FROM plazafaultyrecieved WHERE SerialNo = @p0", serial);
-            Assert.Contains("\"SerialNo\":\"" + serial + "\"", await AppFactory.Post(client, "/FaultyReceived/GetRecord", "id", id.ToString()));
+            string record = await AppFactory.Post(client, "/FaultyReceived/GetRecord", "id", id.ToString());
+            Assert.Contains("\"SerialNo\":\"" + serial + "\"", record);
+            Assert.Contains("\"SubEquipID\":0", record); // the form's edit shows the serial only when SubEquipID is 0
             Assert.Equal("[2]", await AppFactory.Post(client, "/FaultyReceived/GetMaterialType", "faultNo", fault));
         }
     }

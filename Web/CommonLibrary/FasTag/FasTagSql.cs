@@ -210,7 +210,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public sealed class UpdateIstransffed
         {
             public static readonly string s =
-                "UPDATE fastagtransactionaudit fta INNER JOIN fastagviolationresponse ftv ON ftv.FastagTransactionNumber = fta.FastagTransactionNumber"
+                "UPDATE fastagtransactionaudit fta LEFT JOIN fastagviolationresponse ftv ON ftv.FastagTransactionNumber = fta.FastagTransactionNumber"
                 + " SET fta.IsTransferred = 0, ftv.ImagePreview = NULL WHERE fta.FastagTransactionNumber = '";
         }
 

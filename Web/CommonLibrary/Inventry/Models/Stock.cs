@@ -312,6 +312,7 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
         public virtual int LaneConfigAccessID { get; set; }
         public virtual int MTTHID { get; set; }
         public virtual int HTYPEID { get; set; }
+        public virtual int SubEquipID { get; set; }
         public virtual int LaneID { get; set; }
         public virtual int ReceivedQTY { get; set; }
         public virtual string SerialNo { get; set; }
@@ -342,6 +343,7 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
             Map(x => x.LaneConfigAccessID);
             Map(x => x.MTTHID);
             Map(x => x.HTYPEID);
+            Map(x => x.SubEquipID);
             Map(x => x.LaneID);
             Map(x => x.ReceivedQTY);
             Map(x => x.SerialNo);

@@ -16,6 +16,7 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
         public virtual int LaneConfigAccessID { get; set; }
         public virtual int MTTHID { get; set; }
         public virtual int HTYPEID { get; set; }
+        public virtual int SubEquipID { get; set; }
         public virtual int MTID { get; set; }
         public virtual int LaneID { get; set; }
         public virtual int ReceivedQTY { get; set; }
