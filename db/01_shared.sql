@@ -452,8 +452,10 @@ ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ModifyBy INT NOT NULL D
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL DEFAULT 0;
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
-INSERT IGNORE INTO mclasses (ClassID, ClassName, ShortName, ClassOrder) VALUES (1, 'Car/Jeep/Van', 'CAR', 1), (2, 'LCV', 'LCV', 2);
-INSERT IGNORE INTO msubclass (SubClassID, ClassID, SubClassName, ShortName, SubClassOrder) VALUES (1, 1, 'Car', 'CAR', 1), (2, 2, 'LCV', 'LCV', 2);
+INSERT IGNORE INTO mclasses (ClassID, ClassName, ShortName, ClassOrder) VALUES (1, 'Car/Jeep/Van', 'CAR', 1), (2, 'LCV', 'LCV', 2),
+  (3, 'Bus', 'BUS', 3), (4, 'Truck', 'TRUCK', 4), (5, 'Multi Axle Vehicle', 'MAV', 5);
+INSERT IGNORE INTO msubclass (SubClassID, ClassID, SubClassName, ShortName, SubClassOrder, MaxWeight) VALUES (1, 1, 'Car', 'CAR', 1, 0), (2, 2, 'LCV', 'LCV', 2, 0),
+  (3, 3, 'Bus', 'BUS', 3, 18500), (4, 4, 'Truck', 'TRUCK', 4, 25000), (5, 5, 'Multi Axle Vehicle', 'MAV', 5, 40000);
 -- Cash-up process steps (the user role screen sets the authorising role of step 5).
 CREATE TABLE IF NOT EXISTS mcashupprocess (ID INT PRIMARY KEY);
 ALTER TABLE mcashupprocess ADD COLUMN IF NOT EXISTS AuthoRoleID INT NOT NULL DEFAULT 0;

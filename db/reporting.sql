@@ -17,10 +17,7 @@ CREATE TABLE IF NOT EXISTS lanerfidreads (
   RSSI INT NOT NULL DEFAULT 0, ReadCount INT NOT NULL DEFAULT 1, ReadDateTime DATETIME NULL
 );
 
--- Classes the reports group by.
-INSERT IGNORE INTO msubclass (SubClassID, ClassID, SubClassName, ShortName, MaxWeight) VALUES
-  (1, 1, 'Car/Jeep/Van', 'CAR', 7500), (2, 2, 'Light Commercial Vehicle', 'LCV', 12000), (3, 3, 'Bus', 'BUS', 18500),
-  (4, 4, 'Truck', 'TRUCK', 25000), (5, 5, 'Multi Axle Vehicle', 'MAV', 40000);
+-- Classes the reports group by (their sub-classes are in db/01_shared.sql).
 INSERT IGNORE INTO mclassessub (SubClassID, ClassID, ShortDescription, Description) VALUES
   (1, 1, 'CAR', 'Car/Jeep/Van'), (2, 2, 'LCV', 'Light Commercial Vehicle'), (3, 3, 'BUS', 'Bus'),
   (4, 4, 'TRUCK', 'Truck'), (5, 5, 'MAV', 'Multi Axle Vehicle');
@@ -250,19 +247,20 @@ BEGIN
   CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
 
--- FASTag transactions and their settlement by the bank.
+-- FASTag transactions and their settlement by the bank (AcceptedAmount, which the sheet sums), then the
+-- filter (Table1, the dates its CSV prints) and the heading.
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionsReconciliationAndSettlements` //
 CREATE PROCEDURE `USP_Reporting_TransactionsReconciliationAndSettlements`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS TxnAmount, IFNULL(lt.BankAcceptedAmount, 0) AS SettledAmount, IF(lt.BankAcceptedAmount IS NULL, 'Pending', 'Settled') AS SettlementStatus
+  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS TxnAmount, IFNULL(lt.BankAcceptedAmount, 0) AS AcceptedAmount, IF(lt.BankAcceptedAmount IS NULL, 'Pending', 'Settled') AS SettlementStatus
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.PaymentMeansID = 2
   ORDER BY lt.TDateTime;
-  CALL USP_Reporting_Heading(ProjectID);
   CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
+  CALL USP_Reporting_Heading(ProjectID);
 END //
 
--- Cancelled payments.
+-- Cancelled payments, the heading and the filter its sheet prints.
 DROP PROCEDURE IF EXISTS `USP_Reporting_CancelledPaymentReport` //
 CREATE PROCEDURE `USP_Reporting_CancelledPaymentReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN LaneID VARCHAR(500))
 BEGIN
@@ -271,7 +269,8 @@ BEGIN
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND fn_rv_picked(LaneID, lt.LaneID) = 1 AND lt.IsCancelled = 1
   ORDER BY lt.TDateTime;
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FROMDATE, TODATE, LaneID, NULL);
+  SELECT DATE_FORMAT(DATE(FROMDATE), '%d-%m-%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(TODATE), '%d-%m-%Y') AS TODATEPAR, 'All' AS VALIDATEPAR,
+         IF(IFNULL(LaneID, '') IN ('', '0'), 'All', TRIM(TRAILING ',' FROM REPLACE(LaneID, '''', ''))) AS LANEIDPAR, 'All' AS DirectionName, 'All' AS USERID;
 END //
 
 -- Overloaded vehicles (weight above the class's permissible weight).
@@ -386,10 +385,43 @@ BEGIN
   CALL USP_Reporting_SWIMRows(ProjectID, Fromdate, ToDate, 0);
 END //
 
--- SWB summary by the class the weigh-bridge gave; the totals follow the heading and filter.
+-- SWB summary: the Excel sheet's row per means of payment with the amount and count collected and
+-- refunded per weigh-bridge class (Counts<Class>/Amount<Class>, R for refunds; a multi-axle vehicle
+-- under its axles, 3 to 6; the sheet's classes the plaza has not, 0), the heading, the rows by class
+-- the PDF prints (Table2, PdfTables) and the filter the sheet reads as its second section (Table3).
 DROP PROCEDURE IF EXISTS `USP_Reporting_SWBSummaryReport` //
 CREATE PROCEDURE `USP_Reporting_SWBSummaryReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
+  SELECT Mop, SUM(IF(k = 'CAR', p, 0)) AS AmountCAR, SUM(k = 'CAR' AND p > 0) AS CountsCAR, SUM(IF(k = 'LCV', p, 0)) AS AmountLCV, SUM(k = 'LCV' AND p > 0) AS CountsLCV,
+         SUM(IF(k = 'BUS', p, 0)) AS AmountBus, SUM(k = 'BUS' AND p > 0) AS CountsBus, SUM(IF(k = 'TRUCK', p, 0)) AS AmountTruck, SUM(k = 'TRUCK' AND p > 0) AS CountsTruck,
+         0 AS AmountBUS3Ax, 0 AS CountsBUS3Ax, SUM(IF(k = 'MAV3', p, 0)) AS AmountMAV3Ax, SUM(k = 'MAV3' AND p > 0) AS CountsMAV3Ax,
+         SUM(IF(k = 'MAV4', p, 0)) AS AmountMAV4Ax, SUM(k = 'MAV4' AND p > 0) AS CountsMAV4Ax, 0 AS AmountMAV4AxAr, 0 AS CountsMAV4AxAr,
+         SUM(IF(k = 'MAV5', p, 0)) AS AmountMAV5Ax, SUM(k = 'MAV5' AND p > 0) AS CountsMAV5Ax, 0 AS AmountMAV5AxAr, 0 AS CountsMAV5AxAr,
+         SUM(IF(k = 'MAV6', p, 0)) AS AmountMAV6Ax, SUM(k = 'MAV6' AND p > 0) AS CountsMAV6Ax, 0 AS AmountOSV, 0 AS CountsOSV, 0 AS AmountComTractor, 0 AS CountsComTractor,
+         SUM(p > 0) AS TotalCCount, SUM(p) AS TotalCAmt,
+         SUM(IF(k = 'CAR', r, 0)) AS AmountCARR, SUM(k = 'CAR' AND r > 0) AS CountsCARR, SUM(IF(k = 'LCV', r, 0)) AS AmountLCVR, SUM(k = 'LCV' AND r > 0) AS CountsLCVR,
+         SUM(IF(k = 'BUS', r, 0)) AS AmountBusR, SUM(k = 'BUS' AND r > 0) AS CountsBusR, SUM(IF(k = 'TRUCK', r, 0)) AS AmountTruckR, SUM(k = 'TRUCK' AND r > 0) AS CountsTruckR,
+         0 AS AmountBUS3AxR, 0 AS CountsBUS3AxR, SUM(IF(k = 'MAV3', r, 0)) AS AmountMAV3AxR, SUM(k = 'MAV3' AND r > 0) AS CountsMAV3AxR,
+         SUM(IF(k = 'MAV4', r, 0)) AS AmountMAV4AxR, SUM(k = 'MAV4' AND r > 0) AS CountsMAV4AxR, 0 AS AmountMAV4AxArR, 0 AS CountsMAV4AxArR,
+         SUM(IF(k = 'MAV5', r, 0)) AS AmountMAV5AxR, SUM(k = 'MAV5' AND r > 0) AS CountsMAV5AxR, 0 AS AmountMAV5AxArR, 0 AS CountsMAV5AxArR,
+         SUM(IF(k = 'MAV6', r, 0)) AS AmountMAV6AxR, SUM(k = 'MAV6' AND r > 0) AS CountsMAV6AxR, 0 AS AmountOSVR, 0 AS CountsOSVR, 0 AS CountsTRACTORR,
+         SUM(r > 0) AS TotalRCount, SUM(r) AS TotalRAmt
+  FROM (SELECT lt.PaymentMeansID, pm.Description AS Mop, w.SWBPaidAmount AS p, w.SWBRefundAmount AS r,
+               IF(sc.ShortName = 'MAV', CONCAT('MAV', LEAST(GREATEST(IFNULL(lt.NoOfAxle, 0), 3), 6)), sc.ShortName) AS k
+  FROM laneswbtransaction w
+    JOIN lanetransactions lt ON lt.LaneTransactionNumber = w.LaneTransactionNumber
+    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
+    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
+    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
+    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
+    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
+    LEFT JOIN muserinfo su ON su.UserInfoID = w.SWBUserInfoID
+    LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
+    LEFT JOIN shift s ON s.ID = lt.ShiftID
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)) x
+  GROUP BY PaymentMeansID, Mop ORDER BY PaymentMeansID;
+  CALL USP_Reporting_Heading(ProjectID);
   SELECT sc.SubClassName AS Class, COUNT(*) AS Vehicles, SUM(w.SWBPaidAmount) AS SWBPaidAmount, SUM(w.SWBRefundAmount) AS SWBRefundAmount,
          SUM(w.SWBPaidAmount) - SUM(w.SWBRefundAmount) AS NetSWBAmount
   FROM laneswbtransaction w
@@ -405,21 +437,8 @@ BEGIN
     LEFT JOIN shift s ON s.ID = lt.ShiftID
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate)
   GROUP BY w.SWBClassID, sc.SubClassName ORDER BY w.SWBClassID;
-  CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(Fromdate, ToDate, NULL, NULL);
-  SELECT COUNT(*) AS TotalVehicles, IFNULL(SUM(w.SWBPaidAmount), 0) AS TotalSWBPaidAmount, IFNULL(SUM(w.SWBRefundAmount), 0) AS TotalSWBRefundAmount
-  FROM laneswbtransaction w
-    JOIN lanetransactions lt ON lt.LaneTransactionNumber = w.LaneTransactionNumber
-    LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
-    LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
-    LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
-    LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
-    LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
-    LEFT JOIN muserinfo su ON su.UserInfoID = w.SWBUserInfoID
-    LEFT JOIN msubclass sc ON sc.SubClassID = w.SWBClassID
-    LEFT JOIN shift s ON s.ID = lt.ShiftID
-  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
+  SELECT DATE_FORMAT(DATE(Fromdate), '%d-%m-%Y') AS Fromdatepar, DATE_FORMAT(DATE(ToDate), '%d-%m-%Y') AS ToDatepar, 'All' AS LANEIDPAR, 'All' AS SHIFTPAR,
+         'All' AS Validate, 'All' AS DirectionName;
 END //
 
 -- Day book: traffic and collection per day, lane and shift; then heading, filter, by class, by payment and the totals.
@@ -465,16 +484,18 @@ BEGIN
   CALL USP_Reporting_Filter(p_From, p_To, NULL, NULL);
 END //
 
--- FASTag penalties of the date range by class.
+-- FASTag penalties of the date range by lane and class: paid, not paid and the amount paid; the filter its sheet prints.
 DROP PROCEDURE IF EXISTS `USP_Reporting_FastagPenaltySummary` //
 CREATE PROCEDURE `USP_Reporting_FastagPenaltySummary`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT lt.tc_SubClassName AS Class, COUNT(*) AS PenaltyCount, SUM(lt.PenaltyAmount) AS PenaltyAmount
+  SELECT lt.LaneID AS LaneNo, lt.tc_SubClassName AS Class, SUM(lt.FastagpenaltyPaidAmt > 0) AS PenaltyPaidcount, SUM(lt.FastagpenaltyPaidAmt = 0) AS TotalPenaltytransaction,
+         SUM(lt.FastagpenaltyPaidAmt) AS FastagpenaltyPaidAmt
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PenaltyAmount > 0
-  GROUP BY lt.TCSubClassID, lt.tc_SubClassName;
+  GROUP BY lt.LaneID, lt.TCSubClassID, lt.tc_SubClassName ORDER BY lt.LaneID, lt.TCSubClassID;
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
+  SELECT DATE_FORMAT(DATE(FROMDATE), '%d-%m-%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(TODATE), '%d-%m-%Y') AS TODATEPAR, 'All' AS VALIDATEPAR, 'All' AS LANEIDPAR,
+         'All' AS SHIFTPAR, 'All' AS PENALTYPAIDSTATUS, 'All' AS DirectionName, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS GenerateDatetime;
 END //
 
 -- Traffic and revenue by payment means, by lane and in total, for the report procedures that end with them.
@@ -522,15 +543,19 @@ BEGIN
   CALL USP_Reporting_PaymentLaneTotals(ProjectID, FROMDATE, TODATE);
 END //
 
--- WIM traffic census: weighed vehicles per day and class, their average weight and how many were overloaded.
+-- WIM traffic census: weighed vehicles per class with its permissible weight in tonnes, how many were within
+-- it and how many above it by 0-20, 20-40, 40-60, 60-80 and over 80 % (the columns the weekly census sheet
+-- reads and totals; a class with no permissible weight counts as within).
 DROP PROCEDURE IF EXISTS `USP_Reporting_WIMTrafficCensusReport` //
 CREATE PROCEDURE `USP_Reporting_WIMTrafficCensusReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT DATE_FORMAT(DATE(lt.TDateTime), '%d-%m-%Y') AS OperationDate, lt.tc_SubClassName AS Class, COUNT(*) AS Traffic, ROUND(AVG(lt.WIMWeight)) AS AvgWeight, SUM(lt.WIMWeight > lt.tc_MaxWeight) AS Overloaded
+  SELECT Subclass, WtInTonne, COUNT(*) AS NoOfVeSplSize, SUM(Pct IS NULL OR Pct <= 0) AS NoOfVePerLmt, SUM(Pct > 0 AND Pct <= 20) AS NoOfVeUpto10,
+         SUM(Pct > 20 AND Pct <= 40) AS NoOfVe10To20, SUM(Pct > 40 AND Pct <= 60) AS NoOfVeAbv20, SUM(Pct > 60 AND Pct <= 80) AS NoOfVe60to80, SUM(Pct > 80) AS NoofVeabv80
+  FROM (SELECT lt.TCSubClassID, lt.tc_SubClassName AS Subclass, lt.tc_MaxWeight / 1000 AS WtInTonne, (lt.WIMWeight - lt.tc_MaxWeight) * 100 / NULLIF(lt.tc_MaxWeight, 0) AS Pct
   FROM v_reporting_lanetransactions lt
-  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.WIMWeight > 0
-  GROUP BY DATE(lt.TDateTime), lt.TCSubClassID, lt.tc_SubClassName
-  ORDER BY DATE(lt.TDateTime), lt.TCSubClassID;
+  WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.WIMWeight > 0) x
+  GROUP BY TCSubClassID, Subclass, WtInTonne
+  ORDER BY TCSubClassID;
   CALL USP_Reporting_Heading(ProjectID);
   CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
 END //
@@ -689,20 +714,24 @@ DROP PROCEDURE IF EXISTS `USP_Reporting_ExcessShortage` //
 CREATE PROCEDURE `USP_Reporting_ExcessShortage`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN CALL USP_Reporting_ExcessShortageRows(ProjectID, FROMDATE, TODATE, 0); END //
 
--- Shortage and excess per collector over the date range.
+-- Shortage and excess per collector over the date range: the shifts' declared cash against what the
+-- lane registered (short and over summed per shift), then the heading and the filter its sheet prints.
 DROP PROCEDURE IF EXISTS `USP_Reporting_ShortageExcessSummary_Report` //
 CREATE PROCEDURE `USP_Reporting_ShortageExcessSummary_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT u.UserID AS TCUserID, COUNT(*) AS Shifts, SUM((SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime))) AS SystemAmount, SUM(los.DeclaredAmount) AS DeclaredAmount,
-         SUM(los.DeclaredAmount) - SUM((SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime))) AS Difference
+  SELECT TCUserID, CollectorName, GROUP_CONCAT(DISTINCT ShiftOrigin ORDER BY ShiftOrigin) AS ShiftOrigin, SUM(LEAST(Diff, 0)) AS DeclareShortage,
+         SUM(GREATEST(Diff, 0)) AS Declareexcess, SUM(Diff) AS Difference
+  FROM (SELECT u.UserID AS TCUserID, TRIM(CONCAT_WS(' ', u.FirstName, u.LastName)) AS CollectorName, ln.LaneName AS ShiftOrigin,
+               los.DeclaredAmount - (SELECT IFNULL(SUM(lt.TotalPaidAmount), 0) FROM lanetransactions lt WHERE lt.TCUserInfoID = los.TCUserInfoID AND lt.ShiftID = los.ShiftID AND lt.LaneID = los.LaneID AND DATE(lt.TDateTime) = DATE(los.ShiftStartDateTime)) AS Diff
   FROM laneoperatorshift los
     JOIN muserinfo u ON u.UserInfoID = los.TCUserInfoID
     LEFT JOIN shift s ON s.ID = los.ShiftID
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = los.LaneID AND ln.PlazaID = los.PlazaID
-  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
-  GROUP BY u.UserID ORDER BY u.UserID;
+  WHERE DATE(los.ShiftStartDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)) x
+  GROUP BY TCUserID, CollectorName ORDER BY TCUserID;
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FROMDATE, TODATE, NULL, NULL);
+  SELECT DATE_FORMAT(DATE(FROMDATE), '%d-%m-%Y') AS FROMDATE, DATE_FORMAT(DATE(TODATE), '%d-%m-%Y') AS TODATE, 'All' AS Shift, 'All' AS UserID,
+         'All' AS ShortExcess, 'All' AS DirectionName, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime;
 END //
 
 -- Hourly traffic by class.
@@ -816,7 +845,8 @@ BEGIN
   END IF;
   DROP TEMPORARY TABLE IF EXISTS tmp_rv_rfid;
   CALL USP_Reporting_Heading(p_ProjectID);
-  CALL USP_Reporting_SheetFilter(p_From, p_To);
+  SELECT DATE_FORMAT(DATE(p_From), '%d-%m-%Y') AS FROMDATEPAR, DATE_FORMAT(DATE(p_To), '%d-%m-%Y') AS TODATEPAR, 'All' AS LANEIDPAR, 'All' AS SHIFTPAR,
+         'All' AS Validate, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime;
   SELECT ROUND(SUM(IFNULL(lt.TAGAVCID, 0) > 0 AND lt.TAGAVCID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.TAGAVCID, 0) > 0), 0), 2) AS TotalFixedRFIDaccuracy,
          ROUND(SUM(IFNULL(lt.HHMClassID, 0) > 0 AND lt.HHMClassID = lt.TCSubClassID) * 100 / NULLIF(SUM(IFNULL(lt.HHMClassID, 0) > 0), 0), 2) AS TotalHHRAccuracy,
          ROUND(SUM(lt.PaymentMeansID = 2 AND IFNULL(lt.FtagId, '') = '' AND lt.AVCClassID = lt.TCSubClassID) * 100
@@ -885,7 +915,7 @@ BEGIN
   FROM mdatachangehistory h LEFT JOIN mmodules m ON m.ModuleID = h.ModuleID LEFT JOIN mmodulespage p ON p.PageID = h.PageID
   WHERE DATE(h.ChangeDate) BETWEEN DATE(FromDate) AND DATE(ToDate) ORDER BY h.ChangeDate;
   CALL USP_Reporting_Heading(ProjectID);
-  CALL USP_Reporting_Filter(FromDate, ToDate, NULL, NULL);
+  SELECT DATE_FORMAT(DATE(FromDate), '%d-%m-%Y') AS FromDate, DATE_FORMAT(DATE(ToDate), '%d-%m-%Y') AS ToDate, DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS GenerateDatetime;
 END //
 
 -- Sign-ins of users in the date range.

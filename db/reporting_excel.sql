@@ -469,7 +469,7 @@ BEGIN
 END //
 
 -- Vehicles that crossed more than once in the period, with their passages per class group
--- (Table), and the filter texts (Table2).
+-- (Table), the plaza heading of the PDF (Table1) and the filter texts (Table2).
 DROP PROCEDURE IF EXISTS USP_Reporting_SameVehicleClassifiedReport //
 CREATE PROCEDURE USP_Reporting_SameVehicleClassifiedReport(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN PlateNo VARCHAR(500), IN TagID VARCHAR(500), IN PaidStatus VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
 BEGIN
@@ -482,12 +482,15 @@ BEGIN
     AND IFNULL(t.VehicleNumber, '') <> '' AND (IFNULL(PlateNo, '') IN ('', '0') OR t.VehicleNumber = PlateNo)
     AND (IFNULL(TagID, '') IN ('', '0') OR t.CardID = TagID)
   GROUP BY t.VehicleNumber HAVING COUNT(DISTINCT t.TCSubClassID) > 1 OR COUNT(*) > 1 ORDER BY t.VehicleNumber;
-  SELECT COUNT(*) AS TotalTransactions FROM lanetransactions t WHERE fn_rx_plaza(PlazaID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate);
-  SELECT IF(IFNULL(PaidStatus, '0') = '0', 'All', IF(PaidStatus = '1', 'Paid', 'Unpaid')) AS PaidStatus, IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
+  CALL USP_Reporting_Heading(ProjectID);
+  SELECT DATE_FORMAT(DATE(Fromdate), '%d-%m-%Y') AS fdate, DATE_FORMAT(DATE(ToDate), '%d-%m-%Y') AS tdate, IF(IFNULL(PlateNo, '') IN ('', '0'), 'All', PlateNo) AS PlateNo,
+         IF(IFNULL(PaidStatus, '0') = '0', 'All', IF(PaidStatus = '1', 'Paid', 'Unpaid')) AS PaidStatus, IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
 END //
 
 -- Vehicles exempted more than once (ReportType 1) or both exempted and paying cash (ReportType 2) in the
--- period, with their exempted passages per exemption category (Table), and the filter texts (Table1).
+-- period, with their exempted passages per exemption category (Table), the plaza heading of the PDF
+-- (Table1) and the filter texts (Table2; the cash vs exemption PDF reads fdate, tdate, operationvalue,
+-- Generatedatetime and PlateNo).
 DROP PROCEDURE IF EXISTS USP_Reporting_SameVehiclesExempted //
 CREATE PROCEDURE USP_Reporting_SameVehiclesExempted(IN ProjectID VARCHAR(500), IN PlazaID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN PlateNo VARCHAR(500), IN TagID VARCHAR(500), IN ReportType VARCHAR(500), IN ExemptionType VARCHAR(2000), IN PaidStatus VARCHAR(500), IN ExemptionTypeText VARCHAR(500))
 BEGIN
@@ -526,7 +529,10 @@ BEGIN
     WHERE x.ExemptionID > 0
     GROUP BY x.VehicleNumber HAVING COUNT(*) > 1 ORDER BY x.VehicleNumber;
   END IF;
-  SELECT IF(IFNULL(PaidStatus, '0') = '0', 'All', IF(PaidStatus = '1', 'Paid', 'Unpaid')) AS PaidStatus, IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
+  CALL USP_Reporting_Heading(ProjectID);
+  SELECT DATE_FORMAT(DATE(Fromdate), '%d-%m-%Y') AS fdate, DATE_FORMAT(DATE(ToDate), '%d-%m-%Y') AS tdate, 'All' AS operationvalue,
+         DATE_FORMAT(NOW(), '%d-%m-%Y %H:%i:%s') AS Generatedatetime, IF(IFNULL(PlateNo, '') IN ('', '0'), 'All', PlateNo) AS PlateNo,
+         IF(IFNULL(PaidStatus, '0') = '0', 'All', IF(PaidStatus = '1', 'Paid', 'Unpaid')) AS PaidStatus, IFNULL(ExemptionTypeText, 'All') AS ExemptionTypeText;
   DROP TEMPORARY TABLE IF EXISTS tmp_rx_sve;
 END //
 
@@ -743,7 +749,8 @@ BEGIN
          DATE_FORMAT(DATE(ToDate), '%d/%m/%Y') AS ToDate;
 END //
 
--- Equipment down time of the period, one row per fault under the column names its PDF prints
+-- Equipment down time of the period (a fault still open, or closed after the period, counted to
+-- the period's end), one row per fault under the column names its PDF prints
 -- (no source here for the spare request time, SLA down time, make, model, suggested action,
 -- LD and incident type: empty), the plaza heading (Table1) and the filter (Table2) of the PDF.
 DROP PROCEDURE IF EXISTS USP_Reporting_EuipDowntimeSummary_Report //
@@ -754,8 +761,8 @@ BEGIN
          IFNULL(d.DownReason, '') AS Causeofbreakdown, DATE_FORMAT(d.DownTime, '%d/%m/%Y %H:%i:%s') AS StartDate,
          IFNULL(DATE_FORMAT(d.UpTime, '%d/%m/%Y %H:%i:%s'), '') AS Enddate, IFNULL(DATE_FORMAT(d.UpTime, '%d/%m/%Y %H:%i:%s'), '') AS FinalCloseTime,
          '' AS SpareRequestTime, IFNULL(DATE_FORMAT(MIN(r.AddedDate), '%d/%m/%Y %H:%i:%s'), '') AS SpareIssueTime,
-         TIMESTAMPDIFF(MINUTE, d.DownTime, IFNULL(d.UpTime, NOW())) AS TotalDowntimeMins, '' AS SLADownTime,
-         ROUND(100 * TIMESTAMPDIFF(MINUTE, d.DownTime, IFNULL(d.UpTime, NOW())) / ((DATEDIFF(DATE(ToDate), DATE(Fromdate)) + 1) * 1440), 2) AS TotalDowntime,
+         TIMESTAMPDIFF(MINUTE, d.DownTime, LEAST(IFNULL(d.UpTime, NOW()), DATE(ToDate) + INTERVAL 1 DAY)) AS TotalDowntimeMins, '' AS SLADownTime,
+         ROUND(100 * TIMESTAMPDIFF(MINUTE, d.DownTime, LEAST(IFNULL(d.UpTime, NOW()), DATE(ToDate) + INTERVAL 1 DAY)) / ((DATEDIFF(DATE(ToDate), DATE(Fromdate)) + 1) * 1440), 2) AS TotalDowntime,
          IFNULL(NULLIF(d.RectifiedReason, ''), IFNULL(d.UpReason, '')) AS ReasonofDowntime, IF(d.SpareConsumption > 0, 'Yes', 'No') AS SpareConsumptionApplicable,
          IF(d.SpareConsumption > 0, 'Spare', '') AS Scope, IFNULL(GROUP_CONCAT(r.SerialNo ORDER BY r.SerialNo), '') AS ItemsName, '' AS Make, '' AS Model,
          '' AS SuggestedCorrectionFault, '' AS ApplicableLDSLA, '' AS IncidentType

@@ -148,14 +148,11 @@ namespace TMS.Tests
         {
             new object[] { "swbtransaction", Range(fromName: "Fromdate", toName: "ToDate"), "555.00" },
             new object[] { "daybook", Range(fromName: "Fromdate", toName: "ToDate"), "\"TotalAmount\": 555.00" },
-            new object[] { "fastagpenaltysummary", Range(), "\"PenaltyAmount\": 75.00" },
             new object[] { "consolidatedrevenue", Range(), "\"FastagAmount\": 222.00" },
-            new object[] { "wimtrafficcensusreport", Range(), "\"Overloaded\": 1" },
             new object[] { "tolltrafficsummary", Range(), "\"TotalRevenue\": 710.00" },
             new object[] { "avcaccuracy", Range(), "\"AccuracyPercent\": 50.00" },
             new object[] { "monthlyfeestatement", Range(), "\"Fee\": 333.00" },
             new object[] { "misreport", new[] { "ProjectID", "1", "Operationday", Day }, "\"Revenue\": 333.00" },
-            new object[] { "swbsummary", Range(fromName: "Fromdate", toName: "ToDate"), "\"NetSWBAmount\": 555.00" },
             new object[] { "wimpercentagewisereport", Range(), "\"WIMDISC\": \"10% to 20%\"" },
             new object[] { "wimpercentagewisereport", Range(), "\"FASTAGAmount\": 222.00" },
             new object[] { "wimpercentagewisereport", Range(), "\"VALIDATEPAR\": \"All\"" },
@@ -174,7 +171,6 @@ namespace TMS.Tests
             new object[] { "dtslhistory", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "rv_lanetransactions" },
             new object[] { "vehiclemomentreport", Range().Concat(new[] { "VehicleNumber", "RV10DQR005" }).ToArray(), "RV10DQR005" },
             new object[] { "mastertransactiondetails", Range(fromName: "FromDate", toName: "ToDate").Concat(new[] { "OperationType", "2" }).ToArray(), "F881000002" },
-            new object[] { "tranxrecounciliationandsettlements", Range(fromName: "Fromdate", toName: "ToDate"), "\"SettledAmount\": 200.00" },
             new object[] { "ejectiontraffic", Range().Concat(new[] { "ClassText", "All" }).ToArray(), "RV10EJT007" },
             new object[] { "anprandtcvrnaccuracy", Range(), "\"ANPRVRN\": \"RV10TRX002\"" },
             new object[] { "wimvsswbaccuracy", Range(fromName: "Fromdate", toName: "ToDate").Concat(new[] { "AccuracyStatus", "1" }).ToArray(), "\"SWBWeight\": 29000" },
@@ -202,6 +198,27 @@ namespace TMS.Tests
             HttpClient client = await app.SignIn();
             string json = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", reportName, null, null, parameters);
             Assert.Contains(expected, json);
+        }
+
+        /// <summary>
+        /// The sheets the pages build from the search read fixed keys (case-sensitive) of the rows
+        /// and of the filter section: the procedures return them under those names and positions.
+        /// </summary>
+        [Theory]
+        [InlineData("CancelPayment", new[] { "ProjectID", "1", "FROMDATE", Day, "TODATE", Day, "LaneID", "'1'," },
+            "\"FROMDATEPAR\": \"10-05-2031\",\\s*\"TODATEPAR\": \"10-05-2031\",\\s*\"VALIDATEPAR\": \"All\",\\s*\"LANEIDPAR\": \"1\",\\s*\"DirectionName\": \"All\",\\s*\"USERID\": \"All\"")]
+        [InlineData("TMSChangeReport", new[] { "ProjectID", "1", "FromDate", Day, "ToDate", Day }, "\"Table2\": \\[\\s*\\{\\s*\"FromDate\": \"10-05-2031\",\\s*\"ToDate\": \"10-05-2031\",\\s*\"GenerateDatetime\"")]
+        [InlineData("TranxRecounciliationAndSettlements", new[] { "ProjectID", "1", "Fromdate", Day, "ToDate", Day }, "\"AcceptedAmount\": 200.00[\\s\\S]*\"Table1\": \\[\\s*\\{\\s*\"FROMDATE\": \"10-05-2031\"")]
+        [InlineData("RFIDvsHHMAccuracy", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"Table2\": \\[\\s*\\{\\s*\"FROMDATEPAR\": \"10-05-2031\",[^}]*\"Generatedatetime\"")]
+        [InlineData("ShortageExcessSummary", new[] { "ProjectID", "1", "FROMDATE", ShiftDay, "TODATE", ShiftDay }, "\"TCUserID\": \"admin\",\\s*\"CollectorName\": \"System Administrator\",\\s*\"ShiftOrigin\": \"Lane 1\",\\s*\"DeclareShortage\": -25.00,\\s*\"Declareexcess\": 0.00,\\s*\"Difference\": -25.00[\\s\\S]*\"ShortExcess\": \"All\"")]
+        [InlineData("FastagPenaltySummary", new[] { "ProjectID", "1", "FROMDATE", Day, "TODATE", Day }, "\"LaneNo\": 2,\\s*\"Class\": \"Truck\",\\s*\"PenaltyPaidcount\": 0.0,\\s*\"TotalPenaltytransaction\": 1.0,\\s*\"FastagpenaltyPaidAmt\": 0.000[\\s\\S]*\"PENALTYPAIDSTATUS\": \"All\"")]
+        [InlineData("SwbSummary", new[] { "ProjectID", "1", "Fromdate", Day, "ToDate", Day }, "\"AmountTruck\": 555.00,\\s*\"CountsTruck\": 1.0[^~]*~\\s*\\[\\s*\\{\\s*\"Fromdatepar\": \"10-05-2031\",\\s*\"ToDatepar\": \"10-05-2031\",\\s*\"LANEIDPAR\": \"All\",\\s*\"SHIFTPAR\": \"All\"")]
+        [InlineData("WimTrafficCensusReport", new[] { "ProjectID", "1", "FROMDATE", Day, "TODATE", Day }, "\"Subclass\": \"Truck\",\\s*\"WtInTonne\": 25.0,\\s*\"NoOfVeSplSize\": 1,\\s*\"NoOfVePerLmt\": 0.0,\\s*\"NoOfVeUpto10\": 1.0")]
+        public async Task Excel_sheets_get_the_keys_their_pages_read(string reportName, string[] parameters, string pattern)
+        {
+            HttpClient client = await app.SignIn();
+            string answer = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", reportName, null, null, parameters);
+            Assert.Matches(pattern, answer);
         }
 
         public static IEnumerable<object[]> PdfReports() => new[]
@@ -240,8 +257,8 @@ namespace TMS.Tests
             new object[] { "GeneratedExcel", "daybook_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "\"TotalAmount\": 555.00" },
             new object[] { "GeneratedExcel", "hourlytraffic_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "\"Hour\": \"09\"" },
             new object[] { "GeneratedExcel", "shortageexcess_NH2", Range(ShiftDay, ShiftDay), "\"Declareexcess\": 0.00" },
-            new object[] { "GeneratedExcel", "shortageexcesssummary_NH2", Range(ShiftDay, ShiftDay), "\"DeclaredAmount\": 600.00" },
-            new object[] { "GeneratedExcel", "swbsummary_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "\"NetSWBAmount\": 555.00" },
+            new object[] { "GeneratedExcel", "shortageexcesssummary_NH2", Range(ShiftDay, ShiftDay), "\"DeclareShortage\": -25.00" },
+            new object[] { "GeneratedExcel", "swbsummary_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "\"AmountTruck\": 555.00" },
             new object[] { "GeneratedExcel", "avcaccuracysubclassby_NH2", Range(), "\"AVCSubClass\": \"Multi Axle Vehicle\"" },
             new object[] { "GeneratedExcel", "consolidatedrevenue_NH2", Range(), "\"FastagAmount\": 222.00" },
             new object[] { "GeneratedExcel", "RFIDvsHHMAccuracy_nh2", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"CRIMSCount\": 0" },
@@ -297,7 +314,7 @@ namespace TMS.Tests
         /// exemption reports print the exemptions' names.
         /// </summary>
         [Theory]
-        [InlineData("GeneratedExcel", "FastagPenaltySummary", "\"PenaltyCount\": 3")]
+        [InlineData("GeneratedExcel", "FastagPenaltySummary", "\"TotalPenaltytransaction\": 2.0")]
         [InlineData("GeneratedExcel", "ExemptionReport", "\"ExemptionCategory\": \"Fire brigade\"")]
         [InlineData("GenerateReport", "ExemptionImageWise", "(Ambulance)")]
         public async Task Reports_over_several_days_read_the_range_and_the_exemption_names(string action, string reportName, string expected)

@@ -502,7 +502,12 @@ namespace TMS.Tests
         {
             Rows24();
             HttpClient client = await app.SignIn();
-            string file = await AppFactory.Post(client, "/Reporting/ReportViewer/GenerateReport", Report24(reportName, filters));
+            Assert.Contains(expected, PdfText(await AppFactory.Post(client, "/Reporting/ReportViewer/GenerateReport", Report24(reportName, filters))));
+        }
+
+        // The text of the PDF the report viewer wrote (file name ending in .pdf).
+        private static string PdfText(string file)
+        {
             Assert.EndsWith(".pdf", file);
             var reader = new iTextSharp.text.pdf.PdfReader(System.IO.File.ReadAllBytes(System.IO.Path.Combine(System.Environment.CurrentDirectory, "wwwroot", "report-viewer", "web", "report", file)));
             var text = new System.Text.StringBuilder();
@@ -510,7 +515,53 @@ namespace TMS.Tests
             {
                 text.Append(System.Text.Encoding.Latin1.GetString(reader.GetPageContent(page)));
             }
-            Assert.Contains(expected, text.ToString());
+            return text.ToString();
+        }
+
+        // The PDF choice of the same vehicle classified, same vehicles exempted (ReportType 1) and cash vs
+        // exemption (ReportType 2) pages: rows, plaza heading and the filter their layouts read.
+        [Theory]
+        [InlineData("SameVehicleClassifiedReport", "1", "RX01")]
+        [InlineData("SameVehiclesExemptedReport", "1", "Same Vehicles Exempted Report")]
+        [InlineData("CashvsExemptionReport", "2", "RX02")]
+        public async Task SameVehiclePages_PrintPdf(string reportName, string reportType, string expected)
+        {
+            HttpClient client = await app.SignIn();
+            string file = await AppFactory.Post(client, "/Reporting/ReportViewer/GenerateReport", Report(reportName, "PlateNo", "0", "TagID", "0", "PaidStatus", "0",
+                "ExemptionTypeText", "All", "ExemptionType", "0", "ReportType", reportType));
+            string text = PdfText(file);
+            Assert.Contains(expected, text);
+            Assert.Contains("Demo Toll Plaza", text);
+        }
+
+        // The class pickers (TC performance, CCH reconciliation, transaction search) list every class.
+        [Theory]
+        [InlineData("/Admin/Default/GetColumnData", new[] { "pageName", "auditsubclass", "param", "0", "isFilter", "false", "multiParam", "" }, "Multi Axle Vehicle")]
+        [InlineData("/Admin/Default/GetColumnData", new[] { "pageName", "classes", "param", "0", "isFilter", "false", "multiParam", "" }, "MAV")]
+        [InlineData("/GetComboItems", new[] { "idCoumnName", "mcs.SubClassID", "valueColumnName", "mcs.ShortDescription", "tableName", "MClassesSub mcs inner join MClasses mc on mcs.ClassID=mc.ClassID",
+            "filterOptions", "order:mc.Active=1 and mcs.isApproved=1 Order By SubClassOrder", "isDistinct", "false" }, "MAV")]
+        public async Task ClassPickers_ListEveryClass(string url, string[] form, string expected)
+        {
+            HttpClient client = await app.SignIn();
+            Assert.Contains(expected, await AppFactory.Post(client, url, form));
+        }
+
+        // A fault still open counts its down time up to the end of the period, not to now.
+        [Fact]
+        public async Task EquipmentDowntime_OpenFault_EndsAtThePeriodsEnd()
+        {
+            AppFactory.Sql("DELETE FROM lanehardwaredowntime WHERE FaultNumber = 'RXOPEN'");
+            AppFactory.Sql("INSERT INTO lanehardwaredowntime (ProjectID, PlazaID, LaneID, FaultNumber, Description, DownTime, UpTime, DownReason) VALUES (1, 11, 2, 'RXOPEN', 'AVC', '2020-02-10 10:00:00', NULL, 'Open')");
+            try
+            {
+                HttpClient client = await app.SignIn();
+                string json = Plain(await AppFactory.Post(client, "/Reporting/ReportViewer/GeneratedExcel", Report("EuipDowntimeSummaryReport")));
+                Assert.Contains("\"TotalDowntimeMins\":2280,\"SLADownTime\":\"\",\"TotalDowntime\":79.17", json);
+            }
+            finally
+            {
+                AppFactory.Sql("DELETE FROM lanehardwaredowntime WHERE FaultNumber = 'RXOPEN'");
+            }
         }
 
         // Cash, other means, revenue MOP single journey and NH-2 paid traffic count transactions

@@ -88,6 +88,9 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             ["violationinvoketransactionreport"] = "USP_Reporting_ViolationInvokeTransactionReport",
             ["usergrouppermission"] = "USP_Reporting_Group_Permission",
             ["loginlogout"] = "USP_Reporting_Login_Logout_report",
+            ["samevehicleclassifiedreport"] = "USP_Reporting_SameVehicleClassifiedReport",
+            ["samevehiclesexemptedreport"] = "USP_Reporting_SameVehiclesExempted",
+            ["cashvsexemptionreport"] = "USP_Reporting_SameVehiclesExempted",
             // NH-2 variants the screens choose when the session's IsNH_2_Configuration is 1.
             ["avcaccuracysubclassby_nh2"] = "USP_Reporting_AVCAccuracyDetail_SubClassBy_NH2",
             ["consolidatedrevenue_nh2"] = "USP_Reporting_ConsolidatedRevenue",
@@ -109,7 +112,10 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         /// </summary>
         private static readonly Dictionary<string, int[]> PdfTables = new Dictionary<string, int[]>(StringComparer.OrdinalIgnoreCase)
         {
-            ["wimpercentagewisereport"] = new[] { 1, 2, 3 }
+            ["wimpercentagewisereport"] = new[] { 1, 2, 3 },
+            ["swbsummary"] = new[] { 2, 1, 3 },
+            ["swbsummary_nh2"] = new[] { 2, 1, 3 },
+            ["tranxrecounciliationandsettlements"] = new[] { 0, 2, 1 }
         };
 
         /// <summary>
