@@ -1051,12 +1051,6 @@ ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS LicensePlateNumber VARCHAR
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditLicensePlateNumber VARCHAR(100) NULL;
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditUserID VARCHAR(50) NULL;
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditUserInfoID INT NULL;
--- Type values: one table, mtollxperttabletype (the first commit's SQL and the TollXperTTableType
--- map); the table type screen's "SELECT * FROM TollXperTTableType" reads it by position through
--- this view (ID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, ImagePath, TypeName).
-DROP TABLE IF EXISTS tollxperttabletype;
-CREATE OR REPLACE VIEW tollxperttabletype AS SELECT MTTTID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, ImagePath, TypeName,
-  Value, IsApproved, AddedBy, AddedDate, ModifyBy, ModifyDate, ApprovedBy, ApprovedDate FROM mtollxperttabletype;
 -- Reporting: type values both reporting parts' filters list: operation type (TypeID 29, the
 -- report screens' ddlOperationType) and report grouping (TypeID 32, AVC accuracy group wise).
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES

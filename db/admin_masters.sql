@@ -597,6 +597,9 @@ INSERT IGNORE INTO tms_mst_state (ID, CountryID, Name, StateCode, GSTCode) VALUE
 INSERT IGNORE INTO tms_mst_district (ID, StateID, DistrictName, ShortName) VALUES (1, 1, 'Pune', 'PN');
 INSERT IGNORE INTO tms_mst_city (ID, StateID, DistID, CityName, ShortName, ZIPCode) VALUES (1, 1, 1, 'Pune', 'PUN', '411001');
 INSERT IGNORE INTO mcompany (ID, CompanyCode, CompanyName, DisplayName, ShortName, Active, IsApproved) VALUES (1, 'TOC', 'Toll Operating Company', 'Toll Operating Company', 'TOC', 1, 1);
+-- The seeded project's company, client and plaza count, and the plaza's names, as their edit forms require them.
+UPDATE mprojects SET CompanyID = 1, ClientID = 1, NoofPlazas = 1 WHERE ProjectID = 1 AND CompanyID = 0;
+UPDATE mplazas SET ShortDescription = 'Demo Plaza', PlazaName = 'Demo Toll Plaza' WHERE PlazaID = 1 AND ShortDescription IS NULL;
 INSERT IGNORE INTO mpaymentmethods (ID, PaymentMethod, ShortName, WalletName, OrderNumber) VALUES (1, 'Cash', 'CSH', 'Cash', 1);
 INSERT IGNORE INTO mdocument (ID, DocumentName, ShortName) VALUES (1, 'Registration certificate', 'RC');
 INSERT IGNORE INTO mfinancialyear (ID, Description, ShortDescription, FromDate, ToDate) VALUES (1, '2025-2026', 'FY26', '2025-04-01', '2026-03-31');

@@ -314,6 +314,14 @@ ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ModifyBy` INT NOT NULL DEFA
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ModifyDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ApprovedBy` INT NOT NULL DEFAULT 0;
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ApprovedDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
+-- Type values: one table, mtollxperttabletype (the first commit's SQL and the TollXperTTableType
+-- map); the table type screen's "SELECT * FROM TollXperTTableType" reads it by position through
+-- this view (ID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, ImagePath, TypeName),
+-- the type's name from its type row (mtollxperttype).
+DROP TABLE IF EXISTS tollxperttabletype;
+CREATE OR REPLACE VIEW tollxperttabletype AS SELECT MTTTID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, ImagePath,
+  IFNULL((SELECT t.Description FROM mtollxperttype t WHERE t.ID = m.TypeID), TypeName) AS TypeName,
+  Value, IsApproved, AddedBy, AddedDate, ModifyBy, ModifyDate, ApprovedBy, ApprovedDate FROM mtollxperttabletype m;
 CREATE TABLE IF NOT EXISTS mtrips (TripsID INT PRIMARY KEY);
 ALTER TABLE mtrips ADD COLUMN IF NOT EXISTS `TotalTrips` INT NOT NULL DEFAULT 0;
 ALTER TABLE mtrips ADD COLUMN IF NOT EXISTS `ProjectID` INT NOT NULL DEFAULT 0;
@@ -581,7 +589,9 @@ INSERT IGNORE INTO mtollxperttype (ID, Description, ModuleID, IsEditable) VALUES
   (21, 'Bank account type', 1, 1), (22, 'Currency type', 1, 1), (29, 'Operation type', 5, 0), (32, 'Report group', 5, 0),
   (33, 'MIS report group', 5, 0), (35, 'Lane maintenance status', 1, 0), (36, 'Bank/Cash', 1, 0), (39, 'Image folder', 8, 0),
   (43, 'Hourly report type', 5, 0), (44, 'Schedule type', 7, 0), (45, 'Fault status', 7, 0), (46, 'Penalty type', 7, 0),
-  (53, 'WIM status', 5, 0);
+  (53, 'WIM status', 5, 0), (4, 'Pass type', 4, 0), (19, 'Lane type', 2, 0), (24, 'Card type', 4, 0), (25, 'Card status', 4, 0),
+  (27, 'Module type', 2, 0), (34, 'Process mode', 8, 0), (51, 'Scope', 9, 0), (52, 'Issue type', 9, 0),
+  (50, 'FASTag configuration', 8, 0);
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, IsEditable, IsView) VALUES
   (1, 9, 'Back office', 'BO', 0, 1), (2, 9, 'Lane', 'LN', 0, 1), (1, 7, 'Identity card', 'ID', 1, 1),
   (1, 11, 'Receipt header', 'RH', 1, 1), (2, 11, 'Receipt footer', 'RF', 1, 1), (3, 11, 'UFD default', 'UFD', 1, 1),
@@ -603,12 +613,12 @@ INSERT IGNORE INTO dtsltableslist (ID, PlazaID, LaneNo, TableValue, TableName, T
   (103, 1, 2, 4, 'mclasses', 'mclasses', 0);
 
 -- First rows of the masters whose next ID the code takes as the highest ID plus one.
-INSERT IGNORE INTO mfastag (ID, TagStartDigit, TagVerifiedLength, FormulaApplied, ICDTagValue, TagLength) VALUES (1, '3416', '24', 'EPC', '1', 24);
-INSERT IGNORE INTO mlanedirection (ID, Description, DirectionType, LDirection) VALUES (1, 'Up bound', 'I', 'N'), (2, 'Down bound', 'O', 'S');
+INSERT IGNORE INTO mfastag (ID, TagStartDigit, TagVerifiedLength, FormulaApplied, ICDTagValue, TagLength) VALUES (1, '34', '24', '1', '1', 24);
+INSERT IGNORE INTO mlanedirection (ID, Description, DirectionType, LDirection, ProjectID, PlazaID) VALUES (1, 'Up bound', 'I', 'N', 1, 1), (2, 'Down bound', 'O', 'S', 1, 1);
 INSERT IGNORE INTO mtrips (TripsID, TotalTrips) VALUES (1, 1), (2, 2);
 INSERT IGNORE INTO mexemptions (ExemptionID, ExemptionName, ShortName, ExemptionOrder) VALUES (1, 'Ambulance', 'AMB', 1), (2, 'Fire brigade', 'FIR', 2);
-INSERT IGNORE INTO mexemptedvehiclelist (ID, ClassID, ExemptionID, VehicleDescription, VehicleNumber, IsAlways) VALUES (1, 1, 1, 'District ambulance', 'KA01AB0001', 1);
-INSERT IGNORE INTO mlanereceiptmessage (MessageID, LaneID, LaneMessage, MTTTID, MessageTypeID, Direction) VALUES (1, 1, 'Thank you, happy journey', 11, 1, 1);
+INSERT IGNORE INTO mexemptedvehiclelist (ID, ClassID, ExemptionID, VehicleDescription, VehicleNumber, IsAlways, ProjectID, PlazaID) VALUES (1, 1, 1, 'District ambulance', 'KA01AB0001', 1, 1, 1);
+INSERT IGNORE INTO mlanereceiptmessage (MessageID, LaneID, LaneMessage, MTTTID, MessageTypeID, Direction, ProjectID, PlazaID) VALUES (1, 1, 'Thank you, happy journey', 11, 1, 1, 1, 1);
 INSERT IGNORE INTO utmmessage (VMessage_ID, VTollLane_ID, VMessage) VALUES (1, 1, 'Welcome');
 INSERT IGNORE INTO musersms (ID, UserInfoID, UserRoleID, MTTTypeId, MTTTID) VALUES (1, 1, 1, 0, 0);
 INSERT IGNORE INTO mlaneconfigtype (ID, HTypeID, Description, HType, MTTHTID) VALUES (1, 2, 'AVC', 'Hardware', 18);

@@ -336,12 +336,13 @@ INSERT IGNORE INTO fastagerrreason (ErrReasonID, ReasonCode, MIAFRTypedID, Descr
   (3, 'BLKLISTTAG', 1, 'Blacklisted tag', NOW()), (4, 'INVALDTAG', 1, 'Invalid tag', NOW()),
   (5, 'INVALDFRMT', 1, 'Invalid format', NOW()), (6, 'INVALDDATE', 1, 'Invalid date', NOW());
 INSERT IGNORE INTO mmastersi (MSIID, Description, Active) VALUES (1, 'FasTag', 1), (2, 'Other SI', 0), (4, 'Paytm', 0), (5, 'Other bank', 0);
-INSERT IGNORE INTO mplazamappingclass (ID, NPCIClass, QCLASSID, QCLASSSubID, QCLASSSubDesc) VALUES
-  (1, 'VC4', 1, 1, 'VC4 Car/Jeep/Van'), (2, 'VC5', 2, 2, 'VC5 LCV'), (3, 'VC7', 3, 3, 'VC7 Bus/Truck'), (4, 'VC12', 4, 4, 'VC12 MAV 3 Axle');
+INSERT IGNORE INTO mplazamappingclass (ID, NPCIClass, QCLASSID, QCLASSSubID, QCLASSSubDesc, MCID, MappingClass) VALUES
+  (1, 'VC4', 1, 1, 'VC4 Car/Jeep/Van', 4, 'Car/Jeep/Van'), (2, 'VC5', 2, 2, 'VC5 LCV', 5, 'LCV'), (3, 'VC7', 3, 3, 'VC7 Bus/Truck', 7, 'Bus/Truck'),
+  (4, 'VC12', 4, 4, 'VC12 MAV 3 Axle', 12, 'MAV 3 Axle');
 INSERT IGNORE INTO mbalajiconfigclasses (ID, Description, QClassID, QSubClassID) VALUES
   (1, 'Car/Jeep/Van', 1, 1), (2, 'LCV', 2, 2), (3, 'Bus/Truck', 3, 3);
 INSERT IGNORE INTO c_tag_class (TagClassID, Code, Description) VALUES ('4', 'VC4', 'Car/Jeep/Van'), ('5', 'VC5', 'LCV'), ('7', 'VC7', 'Bus/Truck');
-INSERT IGNORE INTO mfastagbank (FastagBankID, ProjectID, PlazaID, TollZoneID, BankName) VALUES (1, 1, 1, '101', 'Demo Bank');
+INSERT IGNORE INTO mfastagbank (FastagBankID, ProjectID, PlazaID, TollZoneID, OrgID, BankName, SftpAddress, PortNo) VALUES (1, 1, 1, 'TZ101', 'ORG1', 'Demo Bank', '127.0.0.1', '22');
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, ShortDesc, Description) VALUES
   (1, 39, 1, 'Front', 'Front image folder'), (2, 39, 2, 'Rear', 'Rear image folder'),
   (3, 39, 3, 'Side', 'Side image folder'), (4, 39, 4, 'Profiler', 'Profiler image folder');
@@ -352,6 +353,9 @@ INSERT IGNORE INTO mserverservices (ServiceID, ServiceName, ServiceStatusCommand
 UPDATE mplazas SET ShortName = IFNULL(ShortName, 'PL01'), ServerIPAddress = IFNULL(ServerIPAddress, '127.0.0.1') WHERE PlazaID = 1;
 -- The column may come from admin_masters.sql without its default; reconciliation reads the ICD version.
 UPDATE mplazas SET FastagConfiguration = '2.5' WHERE PlazaID = 1 AND FastagConfiguration IS NULL;
+-- The plaza form's FASTag configuration list (type 50; value and text are the description).
+INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, Active, IsApproved, IsEditable, IsView) VALUES
+  (1, 50, 1, '2.4', 'V24', 1, 1, 0, 1), (2, 50, 2, '2.5', 'V25', 1, 1, 0, 1);
 -- Filter lists of the ETC and SI audit screens: process modes (type 34; the pages map value n to
 -- lane transaction mode n-1, 5 and 6 to manual cash and manual FASTag), CCH statuses (the bank's
 -- reason codes, incident type 6 shown on screen), audit sub-classes (the sub-classes seeded so far

@@ -300,10 +300,10 @@ INSERT IGNORE INTO moperationshift (ID, ShiftType, ShiftDescription, ShiftStartT
 -- Where the shifts came with clock times only (the POS seed), their ticks follow them.
 UPDATE moperationshift SET ShiftStartTime = TIME_TO_SEC(ShiftsStartTime) * 10000000, ShiftEndTime = TIME_TO_SEC(ShiftsEndTime) * 10000000
   WHERE ShiftStartTime = 0 AND ShiftEndTime = 0 AND ShiftsStartTime IS NOT NULL AND ShiftsEndTime IS NOT NULL;
-INSERT IGNORE INTO mdenomination (ID, ProjectID, PlazaID, ShortName, DenominationName, CurrencyValue, CurrencyTypeID, CurrencyType, IsDefault, LActive, OrderNo) VALUES
-  (1, 1, 1, '500', '500', 500, 1, 'Note', 0, 1, 1), (2, 1, 1, '100', '100', 100, 1, 'Note', 1, 1, 2),
-  (3, 1, 1, '50', '50', 50, 1, 'Note', 0, 1, 3), (4, 1, 1, '10', '10', 10, 1, 'Note', 0, 1, 4),
-  (5, 1, 1, '5', '5', 5, 2, 'Coin', 0, 1, 5), (6, 1, 1, '1', '1', 1, 2, 'Coin', 0, 1, 6);
+INSERT IGNORE INTO mdenomination (ID, ProjectID, PlazaID, CountryID, ShortName, DenominationName, CurrencyValue, CurrencyTypeID, CurrencyType, IsDefault, LActive, OrderNo) VALUES
+  (1, 1, 1, 1, '500', '500', 500, 1, 'Note', 0, 1, 1), (2, 1, 1, 1, '100', '100', 100, 1, 'Note', 1, 1, 2),
+  (3, 1, 1, 1, '50', '50', 50, 1, 'Note', 0, 1, 3), (4, 1, 1, 1, '10', '10', 10, 1, 'Note', 0, 1, 4),
+  (5, 1, 1, 1, '5', '5', 5, 2, 'Coin', 0, 1, 5), (6, 1, 1, 1, '1', '1', 1, 2, 'Coin', 0, 1, 6);
 INSERT IGNORE INTO mtamsbank (ID, ProjectID, PlazaID, BankAccountNo, BC, BATypeID, CurrentBalance) VALUES
   (1, 1, 1, '1002003004', 1, 1, 1000000), (2, 1, 1, '0', 2, 0, 0);
 INSERT IGNORE INTO mtamssource (TAMSSourceID, SourceDescp, SourceShortDescp) VALUES

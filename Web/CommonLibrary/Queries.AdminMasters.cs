@@ -57,7 +57,7 @@ namespace RalleLor.TMS.CommonLibrary
         public static readonly string districtRegisteredListOfPlaza = "SELECT dr.ID, dr.PlazaID, dr.ProjectID, dr.ClassID AS CSID, dr.VehicleNumber, dr.VehicleDescription,"
             + " (SELECT c.ClassName FROM mclasses c WHERE c.ClassID = dr.ClassID) AS ClassName,"
             + " DATE_FORMAT(dr.FromDate, '%Y-%m-%d') AS FromDate, DATE_FORMAT(dr.ToDate, '%Y-%m-%d') AS ToDate, dr.IsDistrictReg,"
-            + " CASE WHEN dr.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM mdistrictregistered dr WHERE dr.PlazaID = ";
+            + " dr.Active FROM mdistrictregistered dr WHERE dr.PlazaID = ";
 
         public static readonly string getPlazaListOfUser = UserPlaza.Text;
     }
@@ -81,7 +81,7 @@ namespace RalleLor.TMS.CommonLibrary
     {
         // States with their country (ID, as the edit form reads it, and name).
         public static readonly string r_statelist = "SELECT st.ID, st.CountryID, (SELECT c.CountryName FROM tms_mst_country c WHERE c.ID = st.CountryID) AS CountryName,"
-            + " st.Name AS StateName, st.StateCode, st.GSTCode, CASE WHEN st.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM tms_mst_state st";
+            + " st.Name AS StateName, st.StateCode, st.GSTCode, st.Active FROM tms_mst_state st";
     }
 
     /// <summary>
@@ -130,7 +130,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         {
             // Districts with their state (ID, as the edit form reads it).
             public static readonly string District = "SELECT dt.ID, dt.StateID,"
-                + " dt.DistrictName, dt.ShortName, CASE WHEN dt.Active = 1 THEN 'Yes' ELSE 'No' END AS Act FROM tms_mst_district dt";
+                + " dt.DistrictName, dt.ShortName, dt.Active FROM tms_mst_district dt";
         }
     }
 }

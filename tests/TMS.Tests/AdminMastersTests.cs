@@ -293,19 +293,20 @@ namespace TMS.Tests
         }
 
         // The edit forms fill their fields from the list row ({Key} below is the row's value) and save
-        // them back; the row keeps what it had. Screen, save action, create JSON ({n} a unique number),
-        // edit JSON, list name key, table, name column, what the edited row still holds.
+        // them back; the row keeps what it had, an inactive State, District or District registration
+        // its status. Screen, save action, create JSON ({n} a unique number), edit JSON, list name key,
+        // table, name column, what the edited row still holds.
         [Theory]
         [InlineData("Denimination", "SaveUpdateDenimination", "{'CountryID':1,'DenominationName':'Deno{n}','ShortName':'D','Currency':'Rupee','CurrencyTypeID':'1','CurrencyType':'Note','CurrencyValue':'{n}','OrderNo':'9','LActive':'1','IsDefault':'0','Active':'1'}",
             "{'DenominationName':'{DenominationName}','ShortName':'{ShortName}','Currency':'Rupee','CurrencyTypeID':'{CurrencyTypeID}','CurrencyType':'{CurrencyType}','CurrencyValue':'{CurrencyValue}','OrderNo':'{OrderNo}','LActive':'{LActive}','IsDefault':'{IsDefault}','Active':'{Active}','CountryID':{CountryID},'ID':{ID}}",
             "DenominationName", "mdenomination", "DenominationName", " AND IsDefault = 0 AND LActive = 1 AND CountryID = 1 AND CurrencyTypeID = 1")]
-        [InlineData("District", "SaveUpdateDistrict", "{'ID':0,'StateID':1,'DistrictName':'District{n}','ShortName':'D','Active':1}",
-            "{'DistrictName':'{DistrictName}','ShortName':'{ShortName}','Active':1,'StateID':{StateID},'ID':{ID}}", "DistrictName", "tms_mst_district", "DistrictName", " AND StateID = 1")]
-        [InlineData("State", "SaveUpdateState", "{'CountryID':1,'StateName':'State{n}','StateCode':'S','GSTCode':'{n}','Active':'1'}",
-            "{'StateName':'{StateName}','StateCode':'{StateCode}','GSTCode':'{GSTCode}','Active':'1','CountryID':{CountryID},'ID':{ID}}", "StateName", "tms_mst_state", "Name", " AND CountryID = 1")]
-        [InlineData("DistrictRegistered", "SaveUpdateDistrictRegistered", "{'ClassID':1,'VehicleDescription':'Car','VehicleNumber':'MH12DR{n}','FromDate':'2026-01-05','ToDate':'2026-12-20','IsDistrictReg':'1','Active':'1','ProjectID':'1','PlazaID':'1'}",
-            "{'VehicleDescription':'{VehicleDescription}','VehicleNumber':'{VehicleNumber}','FromDate':'{FromDate}','ToDate':'{ToDate}','IsDistrictReg':'{IsDistrictReg}','Active':'1','ClassID':{CSID},'ProjectID':'{ProjectID}','PlazaID':'{PlazaID}','ID':{ID}}",
-            "VehicleNumber", "mdistrictregistered", "VehicleNumber", " AND FromDate = '2026-01-05' AND ToDate = '2026-12-20'")]
+        [InlineData("District", "SaveUpdateDistrict", "{'ID':0,'StateID':1,'DistrictName':'District{n}','ShortName':'D','Active':0}",
+            "{'DistrictName':'{DistrictName}','ShortName':'{ShortName}','Active':{Active},'StateID':{StateID},'ID':{ID}}", "DistrictName", "tms_mst_district", "DistrictName", " AND StateID = 1 AND Active = 0")]
+        [InlineData("State", "SaveUpdateState", "{'CountryID':1,'StateName':'State{n}','StateCode':'S','GSTCode':'{n}','Active':'0'}",
+            "{'StateName':'{StateName}','StateCode':'{StateCode}','GSTCode':'{GSTCode}','Active':'{Active}','CountryID':{CountryID},'ID':{ID}}", "StateName", "tms_mst_state", "Name", " AND CountryID = 1 AND Active = 0")]
+        [InlineData("DistrictRegistered", "SaveUpdateDistrictRegistered", "{'ClassID':1,'VehicleDescription':'Car','VehicleNumber':'MH12DR{n}','FromDate':'2026-01-05','ToDate':'2026-12-20','IsDistrictReg':'1','Active':'0','ProjectID':'1','PlazaID':'1'}",
+            "{'VehicleDescription':'{VehicleDescription}','VehicleNumber':'{VehicleNumber}','FromDate':'{FromDate}','ToDate':'{ToDate}','IsDistrictReg':'{IsDistrictReg}','Active':'{Active}','ClassID':{CSID},'ProjectID':'{ProjectID}','PlazaID':'{PlazaID}','ID':{ID}}",
+            "VehicleNumber", "mdistrictregistered", "VehicleNumber", " AND FromDate = '2026-01-05' AND ToDate = '2026-12-20' AND Active = 0")]
         public async Task Edit_FromTheListRow_KeepsTheRowsValues(string screen, string save, string create, string edit, string listName, string table, string nameColumn, string check)
         {
             string n = Unique(), name = create.Replace("{n}", n).Split("'" + listName + "':'")[1].Split('\'')[0];

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -284,7 +285,10 @@ namespace TMS.Tests
             HttpClient client2 = await Open("/Admin/TollXperTTableType");
             string name = Unique("TT");
             Assert.Contains("success", await AppFactory.Post(client2, "/Admin/TollXperTTableType/SaveUpdateTableType", "operationType", "1", "jsonData", "{\"TypeID\":11,\"Description\":\"" + name + "\",\"ShortDesc\":\"S\",\"Active\":1,\"IsEditable\":1,\"IsView\":1}", "checkDupli", "true"));
-            Assert.Contains(name, await AppFactory.Post(client2, "/Admin/TollXperTTableType/GetList"));
+            // The list names each value's type from the type row (type 11, "Lane receipt message").
+            System.Text.Json.JsonElement row = System.Text.Json.JsonDocument.Parse(await AppFactory.Post(client2, "/Admin/TollXperTTableType/GetList")).RootElement
+                .EnumerateArray().First(r => r.GetProperty("Description").GetString() == name);
+            Assert.Equal("Lane receipt message", row.GetProperty("TypeName").GetString());
         }
 
         // The type master's pop-up forms hold what its script addresses; a new type is numbered after

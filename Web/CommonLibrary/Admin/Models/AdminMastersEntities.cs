@@ -1007,7 +1007,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string FromDate { get; set; }
         public virtual string ToDate { get; set; }
         public virtual int IsDistrictReg { get; set; }
-        public virtual string Act { get; set; }
+        public virtual int Active { get; set; }
     }
 
     public class ShowDistrictRegisteredMap : ClassMap<ShowDistrictRegistered>
@@ -1025,7 +1025,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.FromDate);
             Map(x => x.ToDate);
             Map(x => x.IsDistrictReg);
-            Map(x => x.Act);
+            Map(x => x.Active);
         }
     }
 
@@ -1037,7 +1037,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string StateName { get; set; }
         public virtual string StateCode { get; set; }
         public virtual string GSTCode { get; set; }
-        public virtual string Act { get; set; }
+        public virtual int Active { get; set; }
     }
 
     public class ShowStateMap : ClassMap<ShowState>
@@ -1051,7 +1051,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.StateName);
             Map(x => x.StateCode);
             Map(x => x.GSTCode);
-            Map(x => x.Act);
+            Map(x => x.Active);
         }
     }
 
@@ -1091,7 +1091,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int StateID { get; set; }
         public virtual string DistrictName { get; set; }
         public virtual string ShortName { get; set; }
-        public virtual string Act { get; set; }
+        public virtual int Active { get; set; }
     }
 
     public class ShowDiscrictMap : ClassMap<ShowDiscrict>
@@ -1103,7 +1103,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.StateID);
             Map(x => x.DistrictName);
             Map(x => x.ShortName);
-            Map(x => x.Act);
+            Map(x => x.Active);
         }
     }
 
