@@ -21,8 +21,6 @@ CREATE TABLE IF NOT EXISTS lanerfidreads (
 INSERT IGNORE INTO mclassessub (SubClassID, ClassID, ShortDescription, Description) VALUES
   (1, 1, 'CAR', 'Car/Jeep/Van'), (2, 2, 'LCV', 'Light Commercial Vehicle'), (3, 3, 'BUS', 'Bus'),
   (4, 4, 'TRUCK', 'Truck'), (5, 5, 'MAV', 'Multi Axle Vehicle');
--- Their classes, which the seeded plaza mapping classes (db/fastag.sql) map to.
-INSERT IGNORE INTO mclasses (ClassID, ClassName, ShortName, ClassOrder) VALUES (3, 'Bus', 'BUS', 3), (4, 'Truck', 'TRUCK', 4), (5, 'Multi Axle Vehicle', 'MAV', 5);
 
 -- Module pages of the report screens (Reporting module 5, groups 101-105) and the
 -- administrator's rights on them.
