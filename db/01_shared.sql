@@ -470,8 +470,9 @@ ALTER TABLE mlane ADD COLUMN IF NOT EXISTS LaneType INT NOT NULL DEFAULT 0;
 ALTER TABLE mlane ADD COLUMN IF NOT EXISTS TollPlazaCCID INT NOT NULL DEFAULT 0;
 ALTER TABLE mlane ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 
--- Hardware faults of lanes (the spares screens read their fault numbers: the row's key LaneHDwnID).
-ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS AutoFaultNumber BIGINT AS (LaneHDwnID) VIRTUAL;
+-- Hardware faults of lanes (the spares screens read their fault numbers, as text: the row's key LaneHDwnID
+-- has 18 digits, which a JavaScript number would round).
+ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS AutoFaultNumber VARCHAR(20) AS (LaneHDwnID) VIRTUAL;
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS Status INT NOT NULL DEFAULT 0;
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS ApproverStatus INT NULL;
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS DownReason VARCHAR(200) NULL;

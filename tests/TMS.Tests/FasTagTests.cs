@@ -371,7 +371,8 @@ namespace TMS.Tests
         [InlineData("RejectTransactionByAuditor", "Rejected successfully", 0, 0)]
         public async Task Violation_SearchAuditAndReview(string action, string message, int violation, int stillViolation)
         {
-            long number = 950000000001 + violation;
+            // An 18-digit lane number (JSON.parse would round it): the page posts the row's text copies.
+            long number = 102116122600000073 + violation * 2;
             string ftn = "FTVT000" + violation;
             LaneTransaction(number, ", AVCTransactionNumber, NoOfAxle", ", @p0, 2");
             AppFactory.Sql("DELETE FROM fastagtollreconciliation WHERE FastagTransactionNumber = @p0", ftn);
@@ -382,10 +383,16 @@ namespace TMS.Tests
             HttpClient client = await SignInFasTag();
             string rows = await AppFactory.Post(client, "/FasTag/ViolationTransaction/SearchViolationTransaction", "StartDate", Today, "EndDate", Today, "PlazaID", "1", "VRN", "MP09VT1", "isRealTime", "false");
             Assert.Contains("\"FastagTransactionNumber\":\"" + ftn + "\"", rows);
-            Assert.Contains(message, await AppFactory.Post(client, "/FasTag/ViolationTransaction/" + action, "FastagTransactionNumber", ftn, "LaneTransactionNumber", number.ToString(),
-                "AVCTransactionNumber", number.ToString(), "LaneID", "2", "TollZoneId", "101", "TagID", "TAGVT1", "VRN", "MP09VT1", "TransactionDateTime", Today + " 10:00:00",
-                "TMDTagVC", "VC4", "AVCClassID", "3", "NoOfAxle", "3"));
+            Assert.Contains("\"LaneTransactionNo\":\"" + number + "\"", rows);
+            Assert.Contains("\"AVCTrxnNo\":\"" + number + "\"", rows);
+            Assert.Contains("{ LaneTransactionNumber: 'LaneTransactionNo', AVCTransactionNumber: 'AVCTrxnNo', ImgLaneTransactionNumber: 'ImgLaneTrxnNo' }",
+                await client.GetStringAsync("/FasTag/ViolationTransaction"));
+            Assert.Contains(message, await AppFactory.Post(client, "/FasTag/ViolationTransaction/" + action, "jsonData.FastagTransactionNumber", ftn, "jsonData.LaneTransactionNumber", number.ToString(),
+                "jsonData.AVCTransactionNumber", number.ToString(), "jsonData.LaneID", "2", "jsonData.TollZoneId", "101", "jsonData.TagID", "TAGVT1", "jsonData.VRN", "MP09VT1",
+                "jsonData.TransactionDateTime", Today + " 10:00:00", "jsonData.TMDTagVC", "VC4", "jsonData.AVCClassID", "3", "jsonData.NoOfAxle", "3"));
             Assert.Equal(stillViolation, AppFactory.Sql("SELECT IsViolation FROM fastagtollreconciliation WHERE FastagTransactionNumber = @p0", ftn));
+            Assert.Equal(number, AppFactory.Sql("SELECT LaneTransactionNumber FROM fastagtransactionaudit WHERE FastagTransactionNumber = @p0", ftn));
+            Assert.NotEqual(DBNull.Value, AppFactory.Sql("SELECT AuditDateTime FROM lanetransactions WHERE LaneTransactionNumber = @p0", number));
             Assert.Equal(3, AppFactory.Sql("SELECT NoOfAxle FROM laneavctransactions WHERE AVCTransactionNumber = @p0", number));
             string review = await AppFactory.Post(client, "/FasTag/ViolationTransaction/SearchViolationReview", "StartDate", Today, "EndDate", Today, "PlazaID", "1", "ddlStatus", "1",
                 "isRealTime", "false", "DateType", "AuditDate");

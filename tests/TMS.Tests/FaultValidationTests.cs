@@ -507,15 +507,20 @@ namespace TMS.Tests
             HttpClient c = await Open(6, "/Validation/SIAudit");
             string page = await c.GetStringAsync("/Validation/SIAudit");
             Assert.Contains("jsondata: \"{'HTransactionNumber':'\" + row.HTransactionNumber", page);
-            Assert.Contains("/Validation/SIAudit/SaveAuditTrxnDtl", page);
-            long lt = 991000000000 + Unique();
-            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, ShiftID, TDateTime, TCClassID, TCSubClassID, PaymentMeansID, Amount) VALUES (@p0, @p0, 1, 1, NOW(), 1, 1, 1, 65)", lt);
+            // The save posts the 18-digit lane number as the list row gave it in text (JSON.parse rounds it).
+            Assert.Contains("$('#hdnLaneTransactionNumber').val(row.LaneTransactionNO)", page);
+            Assert.Contains("'jsondata.LaneTransactionNumber': $('#hdnLaneTransactionNumber').val()", page);
+            long ht = 991000000000 + Unique(), lt = 102116122600000001 + 2 * Unique();
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, ShiftID, TDateTime, TCClassID, TCSubClassID, PaymentMeansID, Amount) VALUES (@p0, @p1, 1, 1, NOW(), 1, 1, 1, 65)", lt, ht);
             try
             {
-                string detail = await AppFactory.Post(c, "/Validation/SIAudit/GetTrxnDtlByNo", "jsondata", "{'HTransactionNumber':'" + lt + ", 'PlazaID':'1}");
-                Assert.Contains("\"HTransactionNumber\":" + lt, detail);
+                Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", await AppFactory.Post(c, "/Validation/SIAudit/GetGridList", "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59",
+                    "jsonData.PlazaID", "1", "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "0",
+                    "jsonData.PMethodID", "0", "jsonData.LaneDirectionID", "0", "jsonData.HTransactionNumber", ht.ToString(), "jsonData.IsHandHelded", "7", "isRealTime", "true", "isSwb", "0"));
+                string detail = await AppFactory.Post(c, "/Validation/SIAudit/GetTrxnDtlByNo", "jsondata", "{'HTransactionNumber':'" + ht + ", 'PlazaID':'1}");
+                Assert.Contains("\"HTransactionNumber\":" + ht, detail);
                 Assert.Contains("\"FastagBankName\":\"Demo Bank\"", detail);
-                string answer = await AppFactory.Post(c, "/Validation/SIAudit/SaveAuditTrxnDtl", "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.HTransactionNumber", lt.ToString(),
+                string answer = await AppFactory.Post(c, "/Validation/SIAudit/SaveAuditTrxnDtl", "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.HTransactionNumber", ht.ToString(),
                     "jsondata.PlazaID", "1", "jsondata.OperationShiftNumber", "0", "jsondata.AuditSubClassID", "3", "jsondata.AuditAmount", "0", "jsondata.AmtDiff", "65",
                     "jsondata.PaymentMeansID", "1", "jsondata.FareID", "0", "jsondata.WIMWeight", "0", "jsondata.AuditVehicleNo", "SI01", "jsondata.AuditorRemarks", "Seen",
                     "isAudit", "true", "BlackListTypeID", "0", "isCancelledWIM", "0", "isconvExDR", "false", "isFakeViolation", "false", "IsAuditorAccepted", "2",
@@ -531,21 +536,28 @@ namespace TMS.Tests
         }
 
         // The revert buttons of SI review (Revert_SI) and review (_RevertValidate) revert the
-        // audit of the transaction through the action their script posts to.
+        // audit of the transaction through the action their script posts to, with the 18-digit lane
+        // number as text: the list row's LaneTransactionNO (SI review) or the number typed (review).
         [Theory]
-        [InlineData("/Validation/SIReview", "/Validation/SIReview/RevertAuditTrxn")]
-        [InlineData("/Validation/ReviewTransaction", "/Validation/ReviewTransaction/RevertValidateTransaction")]
-        public async Task RevertButton_RevertsTheAudit(string screen, string action)
+        [InlineData("/Validation/SIReview", "/Validation/SIReview/RevertAuditTrxn", "'jsondata.LaneTransactionNumber': t.LaneTransactionNO")]
+        [InlineData("/Validation/ReviewTransaction", "/Validation/ReviewTransaction/RevertValidateTransaction", "'jsondata.LaneTransactionNumber': lt")]
+        public async Task RevertButton_RevertsTheAudit(string screen, string action, string posted)
         {
             HttpClient c = await Open(6, screen);
-            Assert.Contains("$.post('" + action + "'", await c.GetStringAsync(screen));
-            long lt = AuditedTransaction(992000000000);
-            string answer = await AppFactory.Post(c, action, "jsondata.HTransactionNumber", lt.ToString(), "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.PlazaID", "1",
-                "jstring", "{\"HTransactionNumber\":" + lt + ",\"RevertRemark\":\"Wrong class\"}", "revertTrxn", "0");
+            string page = await c.GetStringAsync(screen);
+            Assert.Contains("$.post('" + action + "'", page);
+            Assert.Contains(posted, page);
+            Assert.Contains("LaneTransactionNO: entity.LaneTransactionNO", await c.GetStringAsync("/js/site.js"));
+            long lt = AuditedTransaction(102116122600000001 + Unique()), ht = 992000000000 + Unique();
+            AppFactory.Sql("UPDATE lanetransactions SET HTransactionNumber = @p0 WHERE LaneTransactionNumber = @p1", ht, lt);
+            string answer = await AppFactory.Post(c, action, "jsondata.HTransactionNumber", ht.ToString(), "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.PlazaID", "1",
+                "jstring", "{\"HTransactionNumber\":" + ht + ",\"LaneTransactionNumber\":\"" + lt + "\",\"RevertRemark\":\"Wrong class\"}", "revertTrxn", "0");
             object audited = AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt);
+            object logged = AppFactory.Sql("SELECT COUNT(*) FROM laneauditrevert WHERE LaneTransactionNumber = @p0", lt);
             RemoveTransaction(lt);
             Assert.Contains("Revert Transaction Successfully", answer);
             Assert.Equal(0, audited);
+            Assert.Equal(1L, logged);
         }
     }
 }

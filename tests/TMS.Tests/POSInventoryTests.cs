@@ -402,9 +402,9 @@ namespace TMS.Tests
             HttpClient client = await Open("/Inventry/FaultyReceived", 9, "Faulty Received List");
             int item = NewItem("Faulty item");
             string serial = "FS" + item;
-            string fault = (70000 + item).ToString();
+            string fault = (261216025740100001 + 2 * item).ToString(); // 18 digits: the answer gives it as text, which JSON.parse keeps
             AppFactory.Sql("INSERT INTO lanehardwaredowntime (LaneHDwnID, LaneID, LaneConfigID, SpareConsumption, Status, AddedDate) VALUES (@p0, 2, @p1, 1, 3, NOW())", fault, item);
-            Assert.Contains(fault, await AppFactory.Post(client, "/Inventry/FaultyReceived/GetFaultNumber", "laneId", "2", "hardawareId", item.ToString()));
+            Assert.Equal("[\"" + fault + "\"]", await AppFactory.Post(client, "/Inventry/FaultyReceived/GetFaultNumber", "laneId", "2", "hardawareId", item.ToString()));
 
             await Task.Delay(1100);
             string[] form = { "objData[ID]", "0", "objData[LaneConfigAccessID]", item.ToString(), "objData[LaneID]", "2", "objData[MTTHID]", "1", "objData[HTYPEID]", "2",
@@ -493,6 +493,13 @@ namespace TMS.Tests
             long id = Number("SELECT ID FROM plazastockissueqty WHERE SerialNo = @p0", serial);
             Assert.Contains("\"SerialNo\":\"" + serial + "\"", await AppFactory.Post(client, "/IssueQuantity/GetRecord", "id", id.ToString()));
             Assert.Equal("[]", await AppFactory.Post(client, "/IssueQuantity/IsClose", "autoFaultNo", "-1"));
+            // The form's fault number (18 digits) comes as text and finds its own fault, not the one next to it.
+            long fault = 261216025740101001;
+            AppFactory.Sql("DELETE FROM lanehardwaredowntime WHERE LaneHDwnID IN (@p0, @p1)", fault, fault - 1);
+            AppFactory.Sql("INSERT INTO lanehardwaredowntime (LaneHDwnID, LaneID, LaneConfigID, SpareConsumption, Status, ApproverStatus, AddedDate) VALUES (@p0, 1, @p2, 1, 3, 1, NOW()), (@p1, 1, 0, 1, 3, 0, NOW())", fault, fault - 1, item);
+            Assert.Equal("[\"" + fault + "\"]", await AppFactory.Post(client, "/Inventry/FaultyReceived/GetFaultNumber/", "laneId", "1", "hardawareId", item.ToString(), "type", "0"));
+            Assert.Equal("[1]", await AppFactory.Post(client, "/IssueQuantity/IsClose", "autoFaultNo", fault.ToString()));
+            AppFactory.Sql("DELETE FROM lanehardwaredowntime WHERE LaneHDwnID IN (@p0, @p1)", fault, fault - 1);
         }
 
         /// <summary>

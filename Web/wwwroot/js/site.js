@@ -1561,14 +1561,15 @@ function CheckTransactionClass(kind) {
 
 // SI review page: loads the chosen transaction (SIReview/GetReviewSITrxnData, which reads the key
 // by position in the form the other audit pages send it) and puts each of its values into the
-// field of the same name (txt<Name> or <Name>); the revert button reverts it (reviewTransaction).
+// field of the same name (txt<Name> or <Name>); the revert button reverts it (reviewTransaction,
+// with the list row's text copy of the lane transaction number, LaneTransactionNO).
 function GetvalidateReviewData(list, row) {
     var entity = row && row.entity ? row.entity : row;
     var key = "{'HTransactionNumber':'" + entity.HTransactionNumber + ", 'PlazaID':'" + entity.PlazaID + "}";
     $.post('/Validation/SIReview/GetReviewSITrxnData', { jsondata: key }, function (answer) {
         var data = typeof answer === 'string' && answer != '' ? JSON.parse(answer) : answer;
         var item = Array.isArray(data) ? data[0] : data;
-        window.reviewTransaction = item && item.HTransactionNumber ? item : null;
+        window.reviewTransaction = item && item.HTransactionNumber ? $.extend({}, item, { LaneTransactionNO: entity.LaneTransactionNO }) : null;
         $.each(item || {}, function (name, value) {
             var field = $('#txt' + name).length ? $('#txt' + name) : $('#' + name);
             if (field.is('input, select, textarea')) { field.val(value); } else { field.text(value == null ? '' : value); }
