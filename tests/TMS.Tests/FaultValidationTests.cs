@@ -294,11 +294,13 @@ namespace TMS.Tests
         public async Task AuditDetail_ReadsTheTransaction(string screen, string action, string key)
         {
             HttpClient c = await Open(6, screen);
-            long lt = AuditedTransaction(970000000000);
-            AppFactory.Sql("UPDATE lanetransactions SET IsAuditCancel = 0 WHERE LaneTransactionNumber = @p0", lt);
+            long lt = AuditedTransaction(970000000000), avc = 102116122600000001 + 2 * Unique();
+            AppFactory.Sql("UPDATE lanetransactions SET IsAuditCancel = 0, AVCTransactionNumber = @p1 WHERE LaneTransactionNumber = @p0", lt, avc);
             string detail = await AppFactory.Post(c, screen + action, "jsondata", string.Format(key, lt));
             RemoveTransaction(lt);
             Assert.Contains("\"LaneTransactionNumber\":" + lt, detail);
+            // The 18-digit AVC number as text: the SWB audit form posts it for the profiler image.
+            Assert.Contains("\"AVCTransactionNumber\":\"" + avc + "\"", detail);
             Assert.Contains(screen == "/Validation/SwbAudit" ? "\"ShortName\":\"LCV\"" : "\"AuditSubClassID\":2", detail);
         }
 
