@@ -68,11 +68,13 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     /// </summary>
     public class FastagAPIConfig : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
         public virtual string ApiName { get; set; }
         public virtual string ApiPath { get; set; }
         public virtual int DefaultReqTime { get; set; }
         public virtual int FastagReqFileID { get; set; }
         public virtual DateTime OperationTime { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class FastagAPIConfigMapping : ClassMap<FastagAPIConfig>
@@ -124,40 +126,40 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     {
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
-        public virtual DateTime? Txnts { get; set; }
-        public virtual int LaneID { get; set; }
         public virtual string Lane { get; set; }
+        public virtual int LaneID { get; set; }
         public virtual int ShiftID { get; set; }
-        public virtual string Shift { get; set; }
         public virtual int TCSubClassID { get; set; }
         public virtual string TCClass { get; set; }
-        public virtual string TagClass { get; set; }
-        public virtual string AVCClass { get; set; }
-        public virtual int ProcessMode { get; set; }
+        public virtual string Shift { get; set; }
         public virtual int PaymentMeansID { get; set; }
-        public virtual string VehicleNo { get; set; }
-        public virtual string AnprNumber { get; set; }
-        public virtual string TagID { get; set; }
-        public virtual string FastagTransactionNumber { get; set; }
-        public virtual string HTrxnNumber { get; set; }
+        public virtual string TagClass { get; set; }
+        public virtual DateTime? Txnts { get; set; }
         public virtual long LaneTransactionNumber { get; set; }
         public virtual long ImgLaneTransactionNumber { get; set; }
+        public virtual string AVCClass { get; set; }
+        public virtual int ProcessMode { get; set; }
+        public virtual string VehicleNo { get; set; }
+        public virtual string AnprNumber { get; set; }
         public virtual string LTransactionNumber { get; set; }
+        public virtual string TagID { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
-        public virtual string DateTime { get; set; }
-        public virtual string TxnDate { get; set; }
+        public virtual string FastagTransactionNumber { get; set; }
         public virtual int IsViolation { get; set; }
+        public virtual string HTrxnNumber { get; set; }
         public virtual string CCHStatus { get; set; }
-        public virtual string Result { get; set; }
-        public virtual decimal AcceptedAmount { get; set; }
-        public virtual decimal ViolationAcceptedAmount { get; set; }
-        public virtual int IsReprocessed { get; set; }
         public virtual string IsSI { get; set; }
+        public virtual string TxnDate { get; set; }
         public virtual string IsAuditorAccepted { get; set; }
+        public virtual decimal AcceptedAmount { get; set; }
         public virtual string SIAuditUserID { get; set; }
         public virtual string SIAuditDateTime { get; set; }
+        public virtual string Result { get; set; }
         public virtual int ATTRIBUTE_13 { get; set; }
         public virtual int IsAuditCancel { get; set; }
+        public virtual string DateTime { get; set; }
+        public virtual decimal ViolationAcceptedAmount { get; set; }
+        public virtual int IsReprocessed { get; set; }
     }
 
     /// <summary>
@@ -211,8 +213,6 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     /// </summary>
     public class ShowTrxnDtl
     {
-        public virtual string StartDate { get; set; }
-        public virtual string EndDate { get; set; }
         public virtual string Txn_no { get; set; }
         public virtual string Txn_dt { get; set; }
         public virtual string veh_reg_no { get; set; }
@@ -226,6 +226,8 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string OtherShift { get; set; }
         public virtual string OtherTCClass { get; set; }
         public virtual string OtherTagClass { get; set; }
+        public virtual string StartDate { get; set; }
+        public virtual string EndDate { get; set; }
         public virtual string OtherAVCClass { get; set; }
     }
 
@@ -413,18 +415,18 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual int AnnualPass { get; set; }
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionNo { get; set; }
+        public virtual string FastagTransactionNumber { get; set; }
         public virtual long ImgLaneTransactionNumber { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
+        public virtual string TagID { get; set; }
+        public virtual string VRN { get; set; }
         public virtual long AVCTransactionNumber { get; set; }
         public virtual string AVCTrxnNo { get; set; }
         public virtual long OperationShiftNumber { get; set; }
         public virtual string HTransactionNumber { get; set; }
-        public virtual string FastagTransactionNumber { get; set; }
         public virtual int LaneID { get; set; }
         public virtual string TollZoneId { get; set; }
-        public virtual string TagID { get; set; }
         public virtual string TID { get; set; }
-        public virtual string VRN { get; set; }
         public virtual DateTime? TransactionDateTime { get; set; }
         public virtual string TransDateTime { get; set; }
         public virtual string TMDTagVC { get; set; }
@@ -451,32 +453,32 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string EndDate { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual int AnnualPass { get; set; }
-        public virtual int PendingResponse { get; set; }
-        public virtual string ImagePreview { get; set; }
+        public virtual string FastagTransactionNumber { get; set; }
         public virtual string CARDID { get; set; }
+        public virtual int PendingResponse { get; set; }
+        public virtual int LaneID { get; set; }
         public virtual long LaneTransactionNumber { get; set; }
+        public virtual string PLATENUMBER { get; set; }
         public virtual string LaneTransactionNo { get; set; }
+        public virtual string TrxnDateTime { get; set; }
+        public virtual string AdDateTime { get; set; }
         public virtual long ImgLaneTransactionNumber { get; set; }
+        public virtual string TagClass { get; set; }
+        public virtual string AVCClass { get; set; }
+        public virtual string MapperClass { get; set; }
+        public virtual int IsVIOLATION { get; set; }
+        public virtual string ImagePreview { get; set; }
+        public virtual decimal AcceptedAmount { get; set; }
+        public virtual decimal ViolationAmount { get; set; }
+        public virtual decimal DifferenceAmount { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
         public virtual long AVCTransactionNumber { get; set; }
         public virtual string AVCTrxnNo { get; set; }
-        public virtual string FastagTransactionNumber { get; set; }
-        public virtual int LaneID { get; set; }
-        public virtual string PLATENUMBER { get; set; }
-        public virtual string TrxnDateTime { get; set; }
-        public virtual string AdDateTime { get; set; }
-        public virtual string TagClass { get; set; }
-        public virtual string TCClass { get; set; }
-        public virtual string AVCClass { get; set; }
-        public virtual string MapperClass { get; set; }
         public virtual string UpdatedMapperClass { get; set; }
         public virtual string AuditClass { get; set; }
         public virtual string ViolationAuditedAVCClass { get; set; }
-        public virtual int IsVIOLATION { get; set; }
-        public virtual decimal AcceptedAmount { get; set; }
+        public virtual string TCClass { get; set; }
         public virtual decimal AvcAmount { get; set; }
-        public virtual decimal ViolationAmount { get; set; }
-        public virtual decimal DifferenceAmount { get; set; }
     }
 
     public enum ProjectTypeNumber

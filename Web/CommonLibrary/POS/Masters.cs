@@ -61,9 +61,11 @@ namespace RalleLor.TMS.CommonLibrary.POS
     /// </summary>
     public class CardModels : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
         public virtual int MPOSCMID { get; set; }
         public virtual string Description { get; set; }
         public virtual string Manufacturer { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class CardModelsMapping : ClassMap<CardModels>
@@ -155,8 +157,12 @@ namespace RalleLor.TMS.CommonLibrary.POS
     /// </summary>
     public class POSAccountGroup : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
+        public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
         public virtual string Description { get; set; }
         public virtual string ShortDesc { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class POSAccountGroupMapping : ClassMap<POSAccountGroup>
@@ -237,10 +243,14 @@ namespace RalleLor.TMS.CommonLibrary.POS
     /// </summary>
     public class SundryList : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
+        public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
+        public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
         public virtual int PAGroupID { get; set; }
-        public virtual string SNo { get; set; }
         public virtual int PaymentClearanceStatus { get; set; }
         public virtual int PMethodID { get; set; }
+        public virtual string SNo { get; set; }
         public virtual string Descriptions { get; set; }
         public virtual string BankName { get; set; }
         public virtual string DraftNo { get; set; }

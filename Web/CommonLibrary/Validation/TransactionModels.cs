@@ -10,35 +10,42 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     {
         // ValidateTransaction.GetList reads the login plaza's short name into this class.
         public virtual string ShortName { get; set; }
-        public virtual int ProjectID { get; set; }
-        public virtual int PlazaID { get; set; }
-        public virtual long HTransactionNumber { get; set; }
-        public virtual string HTransactionNumberS { get; set; }
-        public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionNO { get; set; }
+        public virtual string HTransactionNumberS { get; set; }
+        public virtual int ProjectID { get; set; }
+        public virtual string VehicleNumber { get; set; }
+        public virtual string Lane { get; set; }
+        public virtual string DateTime { get; set; }
+        public virtual string ADateTime { get; set; }
+        public virtual string ShiftsType { get; set; }
+        public virtual string ClassName { get; set; }
+        public virtual int PlazaID { get; set; }
+        public virtual string AVCClassName { get; set; }
+        public virtual string AuditClass { get; set; }
+        public virtual long HTransactionNumber { get; set; }
+        public virtual long LaneTransactionNumber { get; set; }
+        public virtual string TagClass { get; set; }
+        public virtual string TCUserID { get; set; }
+        public virtual string CardID { get; set; }
+        public virtual decimal TotalPaidAmount { get; set; }
+        public virtual string FastagTransactionNumber { get; set; }
+        public virtual string AuditVehicleNo { get; set; }
+        public virtual string PaymentMeans { get; set; }
+        public virtual string AuditPaymentMeans { get; set; }
+        public virtual string AuditUser { get; set; }
         public virtual long ImgLaneTransactionNumber { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
         public virtual long AVCTransactionNumber { get; set; }
         public virtual string AVCTrxnNo { get; set; }
         public virtual long OperationShiftNumber { get; set; }
+        public virtual string AuditorRemarks { get; set; }
         public virtual int LaneID { get; set; }
         public virtual string LaneName { get; set; }
         public virtual int ShiftID { get; set; }
         public virtual System.DateTime? TDateTime { get; set; }
         public virtual string TransactionDateTime { get; set; }
-        public virtual string DateTime { get; set; }
-        public virtual string ADateTime { get; set; }
-        public virtual string Lane { get; set; }
-        public virtual string ShiftsType { get; set; }
-        public virtual string ClassName { get; set; }
-        public virtual string AVCClassName { get; set; }
-        public virtual string AuditClass { get; set; }
-        public virtual string TagClass { get; set; }
-        public virtual string AuditPaymentMeans { get; set; }
-        public virtual string AuditUser { get; set; }
         public virtual string SolrivioVehNo { get; set; }
         public virtual string AnprVehNo { get; set; }
-        public virtual decimal TotalPaidAmount { get; set; }
         public virtual int ClassID { get; set; }
         public virtual int SubClassID { get; set; }
         public virtual string SubClassName { get; set; }
@@ -47,18 +54,11 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public virtual int AuditSubClassID { get; set; }
         public virtual string AuditSubClassName { get; set; }
         public virtual int PaymentMeansID { get; set; }
-        public virtual string PaymentMeans { get; set; }
-        public virtual string VehicleNumber { get; set; }
-        public virtual string AuditVehicleNo { get; set; }
         public virtual decimal Amount { get; set; }
         public virtual decimal AuditAmount { get; set; }
-        public virtual string TCUserID { get; set; }
         public virtual string AuditorID { get; set; }
         public virtual string AuditMode { get; set; }
-        public virtual string AuditorRemarks { get; set; }
         public virtual int IsAudited { get; set; }
-        public virtual string FastagTransactionNumber { get; set; }
-        public virtual string CardID { get; set; }
         public virtual int WIMWeight { get; set; }
     }
 

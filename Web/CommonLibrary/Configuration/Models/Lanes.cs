@@ -342,11 +342,11 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     {
         public virtual int ID { get; set; }
         public virtual int PlazaID { get; set; }
-        public virtual string LaneName { get; set; }
-        public virtual string LaneIP { get; set; }
         public virtual string LaneDatabaseName { get; set; }
-        public virtual int Active { get; set; }
+        public virtual string LaneName { get; set; }
         public virtual int IsSend { get; set; }
+        public virtual string LaneIP { get; set; }
+        public virtual int Active { get; set; }
 
         public override bool Equals(object obj)
         {
@@ -512,11 +512,16 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
             set { ID = value.ID; PlazaID = value.PlazaID; }
         }
 
+        public override int ID { get => base.ID; set => base.ID = value; }
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
+        public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
+        public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
         public virtual string ReceiptBodyType { get; set; }
         public virtual string ReceiptBodyTypeDesc { get; set; }
         public virtual string ReceiptBodyLabel { get; set; }
-        public virtual string ReceiptUOM { get; set; }
         public virtual int SequenceNo { get; set; }
+        public virtual string ReceiptUOM { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
 
         public override bool Equals(object obj)
         {
@@ -628,13 +633,13 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     {
         public virtual int ID { get; set; }
         public virtual int PlazaID { get; set; }
+        public virtual int ClassId { get; set; }
+        public virtual long LastReceiptNo { get; set; }
         public virtual string BookNumber { get; set; }
         public virtual string Description { get; set; }
-        public virtual int ClassId { get; set; }
         public virtual string ClassName { get; set; }
         public virtual long ReceiptFrom { get; set; }
         public virtual long ReceiptTo { get; set; }
-        public virtual long LastReceiptNo { get; set; }
         public virtual int Active { get; set; }
     }
 
@@ -644,6 +649,10 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// </summary>
     public class OSIntegConfig : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
+        public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
+        public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
         public virtual string SICode { get; set; }
         public virtual int StringTotalLength { get; set; }
         public virtual string QRCodeString { get; set; }

@@ -14,9 +14,11 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A lane incident / FASTag rejection type (table mlaneincidentandfastagrejtype).</summary>
     public class IncidentAndFastagType : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
         public virtual string Description { get; set; }
         public virtual string ShortDescription { get; set; }
         public virtual int IsFastagRevenue { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class IncidentAndFastagTypeMapping : ClassMap<IncidentAndFastagType>
@@ -37,8 +39,10 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A lane operation (table mlaneoperation).</summary>
     public class LaneOperation : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
         public virtual string Description { get; set; }
         public virtual string ShortDesc { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class LaneOperationMapping : ClassMap<LaneOperation>
@@ -56,11 +60,13 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A penalty band of a lane (table mlanepenaltyconfig).</summary>
     public class LanePenaltyConfig : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
         public virtual string Description { get; set; }
         public virtual int PenaltyType { get; set; }
         public virtual decimal FromRange { get; set; }
         public virtual decimal ToRange { get; set; }
         public virtual decimal PenaltyPercentage { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class LanePenaltyConfigMapping : ClassMap<LanePenaltyConfig>
@@ -81,10 +87,13 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A weigh-in-motion overload band and its multiplier (table mwimpenalityconfig).</summary>
     public class LaneWimPenlty : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
         public virtual string WimDescription { get; set; }
         public virtual double MinPerValue { get; set; }
         public virtual double MaxPerValue { get; set; }
         public virtual int MultiplyValue { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class LaneWimPenltyMapping : ClassMap<LaneWimPenlty>
@@ -105,8 +114,10 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>An operation type of a plaza (table mplazaoperationtype).</summary>
     public class PlazaOperationType : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
         public virtual string Description { get; set; }
         public virtual string ShortDescription { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class PlazaOperationTypeMapping : ClassMap<PlazaOperationType>
@@ -124,8 +135,10 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A source of plaza data (table mplazasource; the view calls its ID the SourceID).</summary>
     public class PlazaSource : BaseClass
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
         public virtual string Description { get; set; }
         public virtual string ShortDescription { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class PlazaSourceMapping : ClassMap<PlazaSource>
@@ -153,10 +166,12 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
             set { ID = value.ID; LaneOptTypeID = value.PlazaID; }
         }
 
+        public override int ID { get => base.ID; set => base.ID = value; }
         public virtual int LaneOptTypeID { get; set; }
         public virtual string LaneOperationType { get; set; }
         public virtual string Description { get; set; }
         public virtual string ShortDescription { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
 
         public override bool Equals(object obj)
         {

@@ -99,7 +99,11 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A group as the groups list shows it (view tmsmodulesgroups, with its module's name).</summary>
     public class ShowTMSModulesGroups : TMSModulesGroups
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
         public virtual string ModuleName { get; set; }
+        public override string GroupName { get => base.GroupName; set => base.GroupName = value; }
+        public override string ShortName { get => base.ShortName; set => base.ShortName = value; }
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class ShowTMSModulesGroupsMapping : ClassMap<ShowTMSModulesGroups>
@@ -243,7 +247,12 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A licence range as the list shows it, with the plaza's name.</summary>
     public class ShowModuleLiscense : ModuleLiscense
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
+        public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
         public virtual string PlazaName { get; set; }
+        public override string FromLicenseNo { get => base.FromLicenseNo; set => base.FromLicenseNo = value; }
+        public override string ToLicenseNo { get => base.ToLicenseNo; set => base.ToLicenseNo = value; }
     }
 
     public class ShowModuleLiscenseMapping : ClassMap<ShowModuleLiscense>

@@ -286,9 +286,19 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring.Models
     /// </summary>
     public class FaultPenaltyConfigurationdetails : FaultPenaltyConfiguration
     {
+        public override int ID { get => base.ID; set => base.ID = value; }
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
+        public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
         public virtual string FIncidentDescription { get; set; }
+        public override int FIncidentID { get => base.FIncidentID; set => base.FIncidentID = value; }
+        public override string PenaltyDescription { get => base.PenaltyDescription; set => base.PenaltyDescription = value; }
         public virtual string PenaltyType { get; set; }
         public virtual string MTTTPenaltyType { get; set; }
+        public override int FromValue { get => base.FromValue; set => base.FromValue = value; }
+        public override int ToValue { get => base.ToValue; set => base.ToValue = value; }
+        public override int NoOfPendingFault { get => base.NoOfPendingFault; set => base.NoOfPendingFault = value; }
+        public override int NoOfLane { get => base.NoOfLane; set => base.NoOfLane = value; }
+        public override decimal DeductionPerIncident { get => base.DeductionPerIncident; set => base.DeductionPerIncident = value; }
         public virtual string Status { get; set; }
     }
 

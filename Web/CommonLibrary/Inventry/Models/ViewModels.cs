@@ -56,10 +56,10 @@ namespace RalleLor.TMS.CommonLibrary.Inventry.Models
     /// </summary>
     public class GetIssueQuantity
     {
-        public virtual int ID { get; set; }
         public virtual string EquipmentType { get; set; }
         public virtual string HardwareAccessories { get; set; }
         public virtual string LaneName { get; set; }
+        public virtual int ID { get; set; }
         public virtual string SerialNo { get; set; }
         public virtual int IssueQTY { get; set; }
         public virtual string IssueType { get; set; }
