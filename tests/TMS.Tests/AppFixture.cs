@@ -95,6 +95,25 @@ namespace TMS.Tests
                 return command.ExecuteScalar();
             }
         }
+
+        /// <summary>
+        /// The keys of a list answer's first row that a page shows when it hides the given
+        /// positions: the grids count the keys from 1 (after their hidden column 0), the exports
+        /// from 0.
+        /// </summary>
+        public static string[] ShownColumns(string list, int first, params int[] hidden)
+        {
+            var shown = new List<string>();
+            int position = first;
+            foreach (System.Text.Json.JsonProperty key in System.Text.Json.JsonDocument.Parse(list).RootElement[0].EnumerateObject())
+            {
+                if (Array.IndexOf(hidden, position++) < 0)
+                {
+                    shown.Add(key.Name);
+                }
+            }
+            return shown.ToArray();
+        }
     }
 
     /// <summary>

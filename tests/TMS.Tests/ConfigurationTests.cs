@@ -126,6 +126,16 @@ namespace TMS.Tests
             Assert.Equal(0, Scalar("SELECT Active FROM mwimpenalityconfig WHERE WIMPenaltyID = @p0", id));
         }
 
+        // The WIM penalty grid hides positions 1 and 2 (FetchGridData(url, [1,2])): the row's ID and
+        // project, so its description and bands show.
+        [Fact]
+        public async Task LaneWimPenalty_GridShowsTheBandsColumns()
+        {
+            HttpClient client = await Open("/Configuration/LaneWimPenlty");
+            string list = await AppFactory.Post(client, "/Configuration/LaneWimPenlty/GetList");
+            Assert.Equal(new[] { "WimDescription", "MinPerValue", "MaxPerValue", "MultiplyValue", "Active" }, AppFactory.ShownColumns(list, 1, 1, 2)[..5]);
+        }
+
         [Fact]
         public async Task Master_WithoutWriteRight_IsRefused()
         {
@@ -442,7 +452,7 @@ namespace TMS.Tests
             HttpClient client = await Open("/Configuration/DataSynchOnLane");
             string lanes = await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetList");
             Assert.Contains("\"LaneName\":\"Synch Lane 991\"", lanes);
-            Assert.Contains("\"ID\":991,\"PlazaID\":1,\"LaneName\":\"Synch Lane 991\",\"LaneIP\":\"127.0.0.1\",\"LaneDatabaseName\":\"lane991\",\"Active\":1,\"IsSend\":0", lanes);
+            Assert.Contains("\"ID\":991,\"PlazaID\":1,\"LaneDatabaseName\":\"lane991\",\"LaneName\":\"Synch Lane 991\",\"IsSend\":0,\"LaneIP\":\"127.0.0.1\",\"Active\":1", lanes);
             Assert.Contains("\"TablesName\":\"mplazasource\"", await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetDtslTable", "Lane", "991", "PlazaId", "1"));
 
             string table = await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetTableDetails", "tableName", "mplazasource", "DataSource", "127.0.0.1", "Database", AppFactory.Database + "_lane");

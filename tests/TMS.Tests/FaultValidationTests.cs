@@ -116,6 +116,16 @@ namespace TMS.Tests
             Assert.Contains("\"ToValue\":9", await AppFactory.Post(c, "/FaultMonitoring/FaultPenaltyConfiguration/GetList"));
         }
 
+        // The penalty grid hides positions 1-3, 5 and 15-23 of the row (its IDs and audit columns).
+        [Fact]
+        public async Task PenaltyConfiguration_GridShowsIncidentPenaltyAndBands()
+        {
+            HttpClient c = await Open(7, "/FaultMonitoring/FaultPenaltyConfiguration");
+            string list = await AppFactory.Post(c, "/FaultMonitoring/FaultPenaltyConfiguration/GetList");
+            Assert.Equal(new[] { "FIncidentDescription", "PenaltyDescription", "PenaltyType", "MTTTPenaltyType", "FromValue", "ToValue", "NoOfPendingFault", "NoOfLane",
+                "DeductionPerIncident", "Status" }, AppFactory.ShownColumns(list, 1, 1, 2, 3, 5, 15, 16, 17, 18, 19, 20, 21, 22, 23)[..10]);
+        }
+
         [Fact]
         public async Task Schedule_LinksIncidentsAndSavesAlertDays()
         {
@@ -234,6 +244,22 @@ namespace TMS.Tests
             Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\"", list);
             Assert.Contains("\"ShiftsType\":\"Shift A\"", list);
             Assert.Contains("\"AuditClass\":\"LCV\"", list);
+        }
+
+        // The SI review export skips the key positions of its HideColumns list (counted from 0).
+        [Fact]
+        public async Task SIReview_ExportShowsTheTransactionVehicleClassesAndAudit()
+        {
+            HttpClient c = await Open(6, "/Validation/SIReview");
+            long lt = AuditedTransaction(960000000000);
+            string list = await AppFactory.Post(c, "/Validation/SIReview/GetReviewGridList", "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.PlazaID", "1",
+                "jsonData.LaneID", "0", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "'0'", "jsonData.PMethodID", "0",
+                "jsonData.LaneDirectionID", "0", "jsonData.IsHandHelded", "7", "isRealTime", "true", "DateType", "TransactionDate", "isSwb", "0");
+            RemoveTransaction(lt);
+            int[] hidden = { 1, 3, 10, 13, 14, 24, 25, 26, 27, 28 };
+            Assert.Equal(new[] { "ShortName", "HTransactionNumberS", "VehicleNumber", "Lane", "DateTime", "ADateTime", "ShiftsType", "ClassName", "AVCClassName", "AuditClass",
+                "TagClass", "TCUserID", "CardID", "TotalPaidAmount", "FastagTransactionNumber", "AuditVehicleNo", "PaymentMeans", "AuditPaymentMeans", "AuditUser", "AuditorRemarks" },
+                AppFactory.ShownColumns(list, 0, hidden)[..20]);
         }
 
         // SI review as its page runs it: the plaza list holds source plazas of owner 'Q' (one is

@@ -100,6 +100,17 @@ namespace TMS.Tests
             return Number("SELECT AccountID FROM posusersaccount WHERE UserName = @p0", name);
         }
 
+        // The account group grid hides positions 1-3 and 7-13 (FetchGridData("/POS/POSAccountGroup", [1,2,3,7,...])).
+        [Fact]
+        public async Task AccountGroups_GridShowsDescriptionShortNameAndStatus()
+        {
+            HttpClient client = await Open("/POS/POSAccountGroup", 4, "q-container");
+            string json = "{'Description':'" + Unique("Group") + "','ShortDesc':'GRP','Active':'1'}";
+            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/POSAccountGroup/SaveUpdateAccountGroup", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            string list = await AppFactory.Post(client, "/POS/POSAccountGroup/GetList");
+            Assert.Equal(new[] { "Description", "ShortDesc", "Active" }, AppFactory.ShownColumns(list, 1, 1, 2, 3, 7, 8, 9, 10, 11, 12, 13)[..3]);
+        }
+
         [Theory]
         [InlineData("/POS/CardManufacturer", "SaveUpdateCard", "mposcardmanufacturer", "{'CardTypeID':'1','Description':'{0}','Active':'1'}")]
         [InlineData("/POS/CardModels", "SaveUpdateCardModels", "mposcardmodels", "{'MPOSCMID':'1','Description':'{0}','Manufacturer':'Acme','Active':'1'}")]
