@@ -1,6 +1,8 @@
 using System;
 using System.Net;
 using System.Net.Http;
+using System.Linq;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -185,6 +187,17 @@ namespace TMS.Tests
             string edited = await AppFactory.Post(client, "/Admin/Country/SaveUpdatecountry", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"CountryName\":\"Renamed" + n + "\",\"ShortName\":\"E\",\"ISDCode\":\"e" + n + "\",\"Active\":1}", "checkDupli", "true");
             Assert.Contains("Updated successfully", edited);
             Assert.Equal(1L, Count("tms_mst_country", "CountryName", "Renamed" + n, " AND ModifyBy = 1"));
+        }
+
+        [Fact]
+        public async Task CountryList_SendsTheColumnsInTheOrderThePageCounts()
+        {
+            HttpClient client = await Open("Country");
+            string list = await AppFactory.Post(client, "/Admin/Country/GetList");
+            // the page's FetchGridData("/Admin/Country", [1,5,6,7,9,10,11,12,13,14,15]) hides the row's keys by position from 1
+            int[] hidden = { 1, 5, 6, 7, 9, 10, 11, 12, 13, 14, 15 };
+            var shown = JsonDocument.Parse(list).RootElement[0].EnumerateObject().Select(p => p.Name).Where((key, i) => !hidden.Contains(i + 1));
+            Assert.Equal(new[] { "CountryName", "ShortName", "ISDCode", "Active" }, shown.Take(4));
         }
 
         [Theory]

@@ -1,6 +1,8 @@
 using System;
 using System.Net;
 using System.Net.Http;
+using System.Linq;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -374,6 +376,20 @@ namespace TMS.Tests
             // the list's delete posts the row's plaza and ID to the page's path
             Assert.Contains("deleted", await AppFactory.Post(client, "/Admin/LaneReceiptMessage/Delete/", "plazaId", "1", "id", id.ToString()));
             Assert.Equal(0, Scalar("SELECT Active FROM mlanereceiptmessage WHERE MessageID = @p0", id));
+        }
+
+        [Fact]
+        public async Task LaneReceiptMessageList_SendsTheColumnsInTheOrderThePageCounts()
+        {
+            AppFactory.Sql("INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneDirectionID) VALUES (1, 1, 'Lane 1', 1), (2, 1, 'Lane 2', 2)");
+            HttpClient client = await Open("/Admin/LaneReceiptMessage");
+            await AppFactory.Post(client, "/Admin/LaneReceiptMessage/SaveLaneMessage", "laneMessageUpDiretion[0].LaneMessage", Unique("Msg"), "laneMessageUpDiretion[0].MessageTypeID", "3",
+                "checkDupli", "false", "jsonDataPlaza", "");
+            string list = await AppFactory.Post(client, "/Admin/LaneReceiptMessage/GetList");
+            // the page's FetchGridData("/Admin/LaneReceiptMessage", [1, 2, 5,6,7, 10,11,12, 13, 14,15,16]) hides the row's keys by position from 1
+            int[] hidden = { 1, 2, 5, 6, 7, 10, 11, 12, 13, 14, 15, 16 };
+            var shown = JsonDocument.Parse(list).RootElement[0].EnumerateObject().Select(p => p.Name).Where((key, i) => !hidden.Contains(i + 1));
+            Assert.Equal(new[] { "LaneID", "Direction", "MessageTypeID", "LaneMessage", "Active" }, shown);
         }
 
         [Fact]

@@ -162,33 +162,33 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
     public partial class Company : BaseClass
     {
-        public virtual string AboutCompany { get; set; }
-        public virtual int BCityID { get; set; }
-        public virtual int BDistID { get; set; }
-        public virtual int BStateID { get; set; }
-        public virtual string BillingAddress { get; set; }
-        public virtual string BillingEmail { get; set; }
-        public virtual string BillingFaxNo { get; set; }
-        public virtual string BillingMobileNo { get; set; }
-        public virtual string BillingPhoneNo { get; set; }
         public virtual string CompanyCode { get; set; }
         public virtual string CompanyName { get; set; }
-        public virtual string CompayLogoPath { get; set; }
-        public virtual string ContactPerson { get; set; }
         public virtual string DisplayName { get; set; }
-        public virtual string GSTNo { get; set; }
-        public virtual string NHAILogoPath { get; set; }
-        public virtual int OCityID { get; set; }
-        public virtual int ODistID { get; set; }
-        public virtual int OStateID { get; set; }
+        public virtual string ContactPerson { get; set; }
         public virtual string OfficeAddress { get; set; }
-        public virtual string OfficeEmail { get; set; }
-        public virtual string OfficeFaxNo { get; set; }
+        public virtual int OStateID { get; set; }
+        public virtual int ODistID { get; set; }
+        public virtual int OCityID { get; set; }
         public virtual string OfficePhoneNo { get; set; }
-        public virtual string PANNo { get; set; }
-        public virtual string ProductLogoPath { get; set; }
-        public virtual string ServiceTaNo { get; set; }
+        public virtual string OfficeFaxNo { get; set; }
+        public virtual string OfficeEmail { get; set; }
+        public virtual string BillingAddress { get; set; }
+        public virtual int BStateID { get; set; }
+        public virtual int BDistID { get; set; }
+        public virtual int BCityID { get; set; }
+        public virtual string BillingPhoneNo { get; set; }
+        public virtual string BillingMobileNo { get; set; }
+        public virtual string BillingFaxNo { get; set; }
+        public virtual string BillingEmail { get; set; }
         public virtual string Website { get; set; }
+        public virtual string GSTNo { get; set; }
+        public virtual string ServiceTaNo { get; set; }
+        public virtual string PANNo { get; set; }
+        public virtual string AboutCompany { get; set; }
+        public virtual string CompayLogoPath { get; set; }
+        public virtual string ProductLogoPath { get; set; }
+        public virtual string NHAILogoPath { get; set; }
     }
 
     public class CompanyMap : ClassMap<Company>
@@ -368,16 +368,16 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
     public partial class PlazaMappingCls : BaseClass
     {
+        public virtual int QCLASSID { get; set; }
         public virtual string ClassName { get; set; }
-        public virtual int IsEDIMap { get; set; }
-        public virtual int IsFastagMap { get; set; }
+        public virtual int QCLASSSubID { get; set; }
+        public virtual string SubClassName { get; set; }
         public virtual int MCID { get; set; }
         public virtual string MappingClass { get; set; }
         public virtual string NpciClass { get; set; }
         public virtual decimal PcuFactor { get; set; }
-        public virtual int QCLASSID { get; set; }
-        public virtual int QCLASSSubID { get; set; }
-        public virtual string SubClassName { get; set; }
+        public virtual int IsEDIMap { get; set; }
+        public virtual int IsFastagMap { get; set; }
     }
 
     public class PlazaMappingClsMap : ClassMap<PlazaMappingCls>
@@ -491,10 +491,10 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
 
     public partial class FastagBank : BaseClass
     {
+        public virtual string BankName { get; set; }
         public virtual string AcquirerID { get; set; }
         public virtual string AgencyCode { get; set; }
         public virtual string BankAPIPublicKeyPath { get; set; }
-        public virtual string BankName { get; set; }
         public virtual string BankSFTPPublicKey { get; set; }
         public virtual string BlacklistFilepath { get; set; }
         public virtual string DecryptBlacklistFilepath { get; set; }

@@ -197,6 +197,12 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int IsAlways { get; set; }
         public virtual DateTime? FromDate { get; set; }
         public virtual DateTime? ToDate { get; set; }
+        [Newtonsoft.Json.JsonProperty(Order = -2)]
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
+        [Newtonsoft.Json.JsonProperty(Order = -2)]
+        public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
+        [Newtonsoft.Json.JsonProperty(Order = -2)]
+        public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
     }
 
     public class ShowExemptedVehicleListMapping : ClassMap<ShowExemptedVehicleList>
@@ -477,6 +483,12 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string Description { get; set; }
         public virtual string DirectionType { get; set; }
         public virtual string LDirection { get; set; }
+        [Newtonsoft.Json.JsonProperty(Order = -2)]
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
+        [Newtonsoft.Json.JsonProperty(Order = -2)]
+        public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
+        [Newtonsoft.Json.JsonProperty(Order = -2)]
+        public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
     }
 
     public class ShowLaneDirectionMapping : ClassMap<ShowLaneDirection>
@@ -617,6 +629,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string Description { get; set; }
         public virtual string SICode { get; set; }
         public virtual string Address { get; set; }
+        [Newtonsoft.Json.JsonProperty(Order = -2)]
+        public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
     }
 
     public class OSIntegratorMapping : ClassMap<OSIntegrator>
@@ -641,6 +655,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string ShiftDescription { get; set; }
         public virtual TimeSpan ShiftStartTime { get; set; }
         public virtual TimeSpan ShiftEndTime { get; set; }
+        [Newtonsoft.Json.JsonProperty(Order = 1)]
         public virtual TimeSpan StartTimeValue { get; set; }
     }
 

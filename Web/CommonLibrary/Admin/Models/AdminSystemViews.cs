@@ -137,8 +137,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     {
         public int ID { get; set; }
         public int HTypeID { get; set; }
-        public string Description { get; set; }
         public int IsUPReq { get; set; }
+        public string Description { get; set; }
         public string HType { get; set; }
         public int IsCritical { get; set; }
         public int IsPenalty { get; set; }

@@ -1,18 +1,18 @@
 using System;
 using FluentNHibernate.Mapping;
+using Newtonsoft.Json;
 
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     /// <summary>
     /// Columns that every master row carries: its key, owner project and plaza, state, approval
-    /// and who added, changed and approved it.
+    /// and who added, changed and approved it. A list answer sends the key first, then the row's
+    /// own columns, then these in the order below, as the list pages count their columns.
     /// </summary>
     public class BaseClass
     {
+        [JsonProperty(Order = -2)]
         public virtual int ID { get; set; }
-        public virtual int ProjectID { get; set; }
-        public virtual int PlazaID { get; set; }
-        public virtual int CPlazaID { get; set; }
         public virtual int Active { get; set; }
         public virtual int IsApproved { get; set; }
         public virtual int AddedBy { get; set; }
@@ -21,6 +21,9 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual DateTime ModifyDate { get; set; }
         public virtual int ApprovedBy { get; set; }
         public virtual DateTime ApprovedDate { get; set; }
+        public virtual int ProjectID { get; set; }
+        public virtual int PlazaID { get; set; }
+        public virtual int CPlazaID { get; set; }
     }
 
     public static class BaseClassMapping

@@ -67,13 +67,13 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     public class ShowSubClass
     {
         public virtual int ID { get; set; }
-        public virtual int ClassID { get; set; }
         public virtual string SubClassName { get; set; }
+        public virtual int ClassID { get; set; }
         public virtual string ShortName { get; set; }
         public virtual double MaxWeight { get; set; }
+        public virtual int SubClassOrder { get; set; }
         public virtual int NextOverloadClassID { get; set; }
         public virtual int AuditSubClassID { get; set; }
-        public virtual int SubClassOrder { get; set; }
         public virtual int IsReducedLeviableAmount { get; set; }
         public virtual int IsExempted { get; set; }
         public virtual int IsOverloaded { get; set; }

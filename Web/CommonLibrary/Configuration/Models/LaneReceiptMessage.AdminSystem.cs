@@ -5,16 +5,22 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
 {
     /// <summary>
     /// Part AdminSystem: the state and audit members the lane receipt message screen writes, and
-    /// the row's ID as the list's delete sends it (the message number; written last, after the
-    /// columns the list hides by position).
+    /// the row's ID as the list's delete sends it (the message number). The list answer sends them
+    /// after the message's own columns, the status last, as the list counts its columns.
     /// </summary>
     public partial class LaneReceiptMessage
     {
+        [JsonProperty(Order = 1)]
         public virtual int CPlazaID { get; set; }
+        [JsonProperty(Order = 2)]
         public virtual int Active { get; set; }
+        [JsonProperty(Order = 1)]
         public virtual int AddedBy { get; set; }
+        [JsonProperty(Order = 1)]
         public virtual DateTime AddedDate { get; set; }
+        [JsonProperty(Order = 1)]
         public virtual int ModifyBy { get; set; }
+        [JsonProperty(Order = 1)]
         public virtual DateTime ModifyDate { get; set; }
         [JsonProperty(Order = 1)]
         public virtual int ID { get { return MessageID; } }

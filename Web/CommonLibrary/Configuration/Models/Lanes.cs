@@ -198,10 +198,10 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public virtual int LaneID { get; set; }
         public virtual int Direction { get; set; }
         public virtual int MTTTID { get; set; }
-        public virtual int MessageTypeID { get; set; }
-        public virtual string LaneMessage { get; set; }
         public virtual int IsApproved { get; set; }
         public virtual DateTime? ApprovedDate { get; set; }
+        public virtual int MessageTypeID { get; set; }
+        public virtual string LaneMessage { get; set; }
         public virtual int ApprovedBy { get; set; }
 
         public override bool Equals(object obj)
