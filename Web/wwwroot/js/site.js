@@ -1832,6 +1832,18 @@ $(function () {
         }
     });
 
+    // After a status change the list pages call $http.post() with no URL, which AngularJS refuses
+    // ($http:badreq); such a call answers a resolved promise, so the page's .then refreshes the row.
+    if (window.angular) {
+        window.angular.module("ng").decorator("$http", ["$delegate", "$q", function ($http, $q) {
+            var post = $http.post;
+            $http.post = function (url) {
+                return url === undefined ? $q.resolve() : post.apply($http, arguments);
+            };
+            return $http;
+        }]);
+    }
+
     // The report grid of the WIM overload detail screen (ng-app "uigridTransaction", controller
     // "TransactionCtrl"): searchText/refreshData filter, reloadData shows the report's rows, export
     // saves them. A view that defines this module itself replaces it.
