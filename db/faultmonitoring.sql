@@ -124,7 +124,7 @@ DROP PROCEDURE IF EXISTS USP_FaultMonitoring_DeductionReport;
 DELIMITER //
 CREATE PROCEDURE USP_FaultMonitoring_DeductionReport(IN MonthValue VARCHAR(7))
 BEGIN
-  SELECT h.LaneHDwnID, h.FaultNumber, IFNULL(l.LaneName, '') AS LaneName, h.Description, h.DownTime, h.UpTime,
+  SELECT CAST(h.LaneHDwnID AS CHAR) AS LaneHDwnID, h.FaultNumber, IFNULL(l.LaneName, '') AS LaneName, h.Description, h.DownTime, h.UpTime,
          TIMESTAMPDIFF(MINUTE, h.DownTime, IFNULL(h.UpTime, NOW())) AS DownMinutes, IF(h.UpTime IS NULL, 'Pending', 'Closed') AS FaultStatus
   FROM lanehardwaredowntime h LEFT JOIN mlanemst l ON l.LaneMstID = h.LaneID
   WHERE DATE_FORMAT(h.DownTime, '%Y-%m') = MonthValue

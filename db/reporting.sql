@@ -134,7 +134,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_IAVCTransactionReport` //
 CREATE PROCEDURE `USP_Reporting_IAVCTransactionReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN LaneID VARCHAR(500), IN vehicleClassText VARCHAR(500))
 BEGIN
-  SELECT lt.AVCTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionTime, lt.ln_LaneName AS LANE, lt.ac_ShortName AS AVCCLASS, lt.NoOfAxle, lt.VehicleHeight AS MaxHeight, 'Online' AS ProcessType
+  SELECT CAST(lt.AVCTransactionNumber AS CHAR) AS AVCTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionTime, lt.ln_LaneName AS LANE, lt.ac_ShortName AS AVCCLASS, lt.NoOfAxle, lt.VehicleHeight AS MaxHeight, 'Online' AS ProcessType
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND fn_rv_picked(LaneID, lt.LaneID) = 1 AND lt.AVCTransactionNumber IS NOT NULL
     AND fn_rv_picked(vehicleClassText, (SELECT c.ShortName FROM msubclass sc JOIN mclasses c ON c.ClassID = sc.ClassID WHERE sc.SubClassID = lt.AVCClassID)) = 1
@@ -153,7 +153,7 @@ CREATE PROCEDURE `USP_Reporting_TransactionSearch`(IN ProjectID VARCHAR(500), IN
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionVRN` //
 CREATE PROCEDURE `USP_Reporting_TransactionVRN`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN LANEID VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.ANPRNumber, lt.tc_ShortName AS TcClass, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.ANPRNumber, lt.tc_ShortName AS TcClass, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND fn_rv_picked(LANEID, lt.LaneID) = 1
   ORDER BY lt.TDateTime;
@@ -165,7 +165,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_VehicleMovementReport` //
 CREATE PROCEDURE `USP_Reporting_VehicleMovementReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN VehicleNumber VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS TcClass, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS TcClass, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND (IFNULL(VehicleNumber, '') IN ('', '0') OR lt.VehicleNumber = VehicleNumber)
   ORDER BY lt.TDateTime;
@@ -177,7 +177,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_EjectionTransaction` //
 CREATE PROCEDURE `USP_Reporting_EjectionTransaction`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN ClassText VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNo, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneID, lt.CardID AS TagID, lt.TagClassID AS TagClass, lt.VehicleNumber AS VehicleNo, 'Ejected' AS Status
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNo, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneID, lt.CardID AS TagID, lt.TagClassID AS TagClass, lt.VehicleNumber AS VehicleNo, 'Ejected' AS Status
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.IsEjected = 1
     AND fn_rv_picked(ClassText, (SELECT cs.ShortDescription FROM mclassessub cs WHERE cs.SubClassID = lt.TCSubClassID)) = 1
@@ -203,7 +203,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_WIMVehicleProcessTime_Report` //
 CREATE PROCEDURE `USP_Reporting_WIMVehicleProcessTime_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, lt.tc_ShortName AS Class, DATE_FORMAT(lt.WIMLoopDateTime, '%H:%i:%s') AS WIMActiveLoop, DATE_FORMAT(lt.CompleteDateTime, '%H:%i:%s') AS TxnCompleteTime, TIMESTAMPDIFF(SECOND, lt.WIMLoopDateTime, lt.CompleteDateTime) AS VehicleProcessTime
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TrnxDateTime, lt.VehicleNumber, lt.tc_ShortName AS Class, DATE_FORMAT(lt.WIMLoopDateTime, '%H:%i:%s') AS WIMActiveLoop, DATE_FORMAT(lt.CompleteDateTime, '%H:%i:%s') AS TxnCompleteTime, TIMESTAMPDIFF(SECOND, lt.WIMLoopDateTime, lt.CompleteDateTime) AS VehicleProcessTime
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.WIMLoopDateTime IS NOT NULL
   ORDER BY lt.TDateTime;
@@ -215,7 +215,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_AnnualPass` //
 CREATE PROCEDURE `USP_Reporting_AnnualPass`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, lt.ln_LaneName AS LaneNo, lt.CardID AS TagID, lt.tc_ShortName AS TCClass, lt.ac_ShortName AS AVCClass, lt.TagClassID AS TagClass, lt.VehicleNumber
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, lt.ln_LaneName AS LaneNo, lt.CardID AS TagID, lt.tc_ShortName AS TCClass, lt.ac_ShortName AS AVCClass, lt.TagClassID AS TagClass, lt.VehicleNumber
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PaymentMeansID = 4
   ORDER BY lt.TDateTime;
@@ -227,7 +227,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_DQRPayment` //
 CREATE PROCEDURE `USP_Reporting_DQRPayment`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.TotalPaidAmount AS Amount
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.TotalPaidAmount AS Amount
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PaymentMeansID = 5
   ORDER BY lt.TDateTime;
@@ -239,7 +239,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_FastagBankAmount_Comparison_Report` //
 CREATE PROCEDURE `USP_Reporting_FastagBankAmount_Comparison_Report`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS PlazaAmount, lt.BankAcceptedAmount AS BankAmount, lt.TotalPaidAmount - IFNULL(lt.BankAcceptedAmount, 0) AS Difference
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS PlazaAmount, lt.BankAcceptedAmount AS BankAmount, lt.TotalPaidAmount - IFNULL(lt.BankAcceptedAmount, 0) AS Difference
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.PaymentMeansID = 10
   ORDER BY lt.TDateTime;
@@ -252,7 +252,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionsReconciliationAndSettlements` //
 CREATE PROCEDURE `USP_Reporting_TransactionsReconciliationAndSettlements`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS TxnAmount, IFNULL(lt.BankAcceptedAmount, 0) AS AcceptedAmount, IF(lt.BankAcceptedAmount IS NULL, 'Pending', 'Settled') AS SettlementStatus
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.FastagTransactionNumber, lt.CardID AS TagID, lt.TotalPaidAmount AS TxnAmount, IFNULL(lt.BankAcceptedAmount, 0) AS AcceptedAmount, IF(lt.BankAcceptedAmount IS NULL, 'Pending', 'Settled') AS SettlementStatus
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.PaymentMeansID = 10
   ORDER BY lt.TDateTime;
@@ -264,7 +264,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_CancelledPaymentReport` //
 CREATE PROCEDURE `USP_Reporting_CancelledPaymentReport`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN LaneID VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.tc_ShortName AS TcClass, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount AS CancelledAmount, lt.CancelReason
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.tc_ShortName AS TcClass, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount AS CancelledAmount, lt.CancelReason
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND fn_rv_picked(LaneID, lt.LaneID) = 1 AND lt.IsCancelled = 1
   ORDER BY lt.TDateTime;
@@ -277,7 +277,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimOverloadDetailreport` //
 CREATE PROCEDURE `USP_Reporting_WimOverloadDetailreport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TcUserID, lt.ac_ShortName AS AVCClass, lt.tc_ShortName AS TcClass, lt.au_ShortName AS AuditorClass, lt.VehicleNumber, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount - lt.WimAmount AS Amount, lt.WimAmount, lt.WimAmount AS WimPaidAmount, lt.TotalPaidAmount, 0 AS SWBRevenue, 0 AS SWBRefund, lt.WimAmount AS TotalOverlosdRevenue, lt.WIMWeight AS LaneWeight, 0 AS SWBWeight, lt.tc_MaxWeight AS PermissibleWeight, lt.WIMWeight - lt.tc_MaxWeight AS OverWight, 'Overloaded' AS WimStatus
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TcUserID, lt.ac_ShortName AS AVCClass, lt.tc_ShortName AS TcClass, lt.au_ShortName AS AuditorClass, lt.VehicleNumber, lt.pm_Description AS PaymentMeans, lt.TotalPaidAmount - lt.WimAmount AS Amount, lt.WimAmount, lt.WimAmount AS WimPaidAmount, lt.TotalPaidAmount, 0 AS SWBRevenue, 0 AS SWBRefund, lt.WimAmount AS TotalOverlosdRevenue, lt.WIMWeight AS LaneWeight, 0 AS SWBWeight, lt.tc_MaxWeight AS PermissibleWeight, lt.WIMWeight - lt.tc_MaxWeight AS OverWight, 'Overloaded' AS WimStatus
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.WIMWeight > lt.tc_MaxWeight
   ORDER BY lt.TDateTime;
@@ -289,7 +289,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimOverloadDetailreport_NH2` //
 CREATE PROCEDURE `USP_Reporting_WimOverloadDetailreport_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TcUserID, lt.ac_ShortName AS AVCClass, lt.tc_ShortName AS TcClass, lt.VehicleNumber, lt.WimAmount, lt.TotalPaidAmount, lt.WIMWeight AS LaneWeight, lt.tc_MaxWeight AS PermissibleWeight, lt.WIMWeight - lt.tc_MaxWeight AS OverWight, 'Overloaded' AS WimStatus
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift, lt.u_UserID AS TcUserID, lt.ac_ShortName AS AVCClass, lt.tc_ShortName AS TcClass, lt.VehicleNumber, lt.WimAmount, lt.TotalPaidAmount, lt.WIMWeight AS LaneWeight, lt.tc_MaxWeight AS PermissibleWeight, lt.WIMWeight - lt.tc_MaxWeight AS OverWight, 'Overloaded' AS WimStatus
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.WIMWeight > lt.tc_MaxWeight
   ORDER BY lt.TDateTime;
@@ -301,7 +301,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimAxleDetail_NH2` //
 CREATE PROCEDURE `USP_Reporting_WimAxleDetail_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.NoOfAxle, lt.WIMWeight, ROUND(lt.WIMWeight / GREATEST(IFNULL(lt.NoOfAxle, 1), 1)) AS AvgAxleWeight
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.NoOfAxle, lt.WIMWeight, ROUND(lt.WIMWeight / GREATEST(IFNULL(lt.NoOfAxle, 1), 1)) AS AvgAxleWeight
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.WIMWeight > 0
   ORDER BY lt.TDateTime;
@@ -313,7 +313,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_WimAxleDetail_Excel_NH2` //
 CREATE PROCEDURE `USP_Reporting_WimAxleDetail_Excel_NH2`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.NoOfAxle, lt.WIMWeight
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber, lt.tc_ShortName AS Class, lt.NoOfAxle, lt.WIMWeight
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(Fromdate) AND DATE(ToDate) AND lt.WIMWeight > 0
   ORDER BY lt.TDateTime;
@@ -325,7 +325,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_WIMVsSWBAccuracy` //
 CREATE PROCEDURE `USP_Reporting_WIMVsSWBAccuracy`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500), IN AccuracyStatus VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, DATE_FORMAT(w.TDateTime, '%d-%m-%Y %H:%i:%s') AS SWBDateTime, ln.LaneName AS LaneNo, lt.TCSubClassID AS Subclassid, tc.MaxWeight AS StandardWeight, w.SWBClassID AS SWBclassid, sc.MaxWeight AS StandardWeightSWB, lt.WIMWeight, ROUND(100 - ABS(lt.WIMWeight - w.SWBWeight) * 100 / GREATEST(w.SWBWeight, 1), 2) AS WIMAccuracy, w.SWBWeight, 100 AS SWBAccuracy
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS TransactionDateTime, DATE_FORMAT(w.TDateTime, '%d-%m-%Y %H:%i:%s') AS SWBDateTime, ln.LaneName AS LaneNo, lt.TCSubClassID AS Subclassid, tc.MaxWeight AS StandardWeight, w.SWBClassID AS SWBclassid, sc.MaxWeight AS StandardWeightSWB, lt.WIMWeight, ROUND(100 - ABS(lt.WIMWeight - w.SWBWeight) * 100 / GREATEST(w.SWBWeight, 1), 2) AS WIMAccuracy, w.SWBWeight, 100 AS SWBAccuracy
   FROM lanetransactions lt
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
     LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
@@ -351,7 +351,7 @@ CREATE PROCEDURE USP_Reporting_SWIMRows(IN p_ProjectID VARCHAR(500), IN p_From V
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_rv_swim;
   CREATE TEMPORARY TABLE tmp_rv_swim AS
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, u.UserID AS TCUserID, ln.LaneName, pm.Description AS PAYMENTMEAN,
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, u.UserID AS TCUserID, ln.LaneName, pm.Description AS PAYMENTMEAN,
          DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS Lanetxndatetime, DATE_FORMAT(w.TDateTime, '%d-%m-%Y %H:%i:%s') AS SWBtxndatetime,
          lt.VehicleNumber AS PlateNumber, tc.MaxWeight AS AllowableWT, tc.ShortName AS TCclassName, su.UserID AS SWBUserID, sc.ShortName AS WIMClassName,
          w.SWBLeneID, ac.ShortName AS AuditClass, lt.NoOfAxle AS Axlecount, lt.WIMWeight AS LaneWt, w.SWBWeight AS SWBweight, lt.WIMWeight - w.SWBWeight AS Wtdifference,
@@ -872,7 +872,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_TransactionStatusReport` //
 CREATE PROCEDURE `USP_Reporting_TransactionStatusReport`(IN ProjectID VARCHAR(500), IN FromDate VARCHAR(500), IN ToDate VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, lt.AVCTransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.TagClassID AS TagClass, lt.tc_ShortName AS TCClass, lt.ac_ShortName AS AVCClass, lt.VehicleNumber, lt.u_UserID, lt.CardID AS TagID, lt.tc_ShortName AS MapperClass, '' AS LPICImage, '' AS ICSImage, '' AS ProfilerImage
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, CAST(lt.AVCTransactionNumber AS CHAR) AS AVCTransactionNumber, lt.FastagTransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.TagClassID AS TagClass, lt.tc_ShortName AS TCClass, lt.ac_ShortName AS AVCClass, lt.VehicleNumber, lt.u_UserID, lt.CardID AS TagID, lt.tc_ShortName AS MapperClass, '' AS LPICImage, '' AS ICSImage, '' AS ProfilerImage
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FromDate) AND DATE(ToDate);
   CALL USP_Reporting_Heading(ProjectID);
@@ -998,7 +998,7 @@ END //
 DROP PROCEDURE IF EXISTS `USP_Reporting_ANPRAccuracybulkdataWITUAcy` //
 CREATE PROCEDURE `USP_Reporting_ANPRAccuracybulkdataWITUAcy`(IN ProjectID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber AS TCVRN, lt.ANPRNumber AS ANPRVRN, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.VehicleNumber AS TCVRN, lt.ANPRNumber AS ANPRVRN, IF(lt.VehicleNumber = lt.ANPRNumber, 'Matched', 'Mismatch') AS Status
   FROM v_reporting_lanetransactions lt
   WHERE lt.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND DATE(lt.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE) AND lt.ANPRNumber IS NOT NULL
   ORDER BY lt.TDateTime;

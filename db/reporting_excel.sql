@@ -164,7 +164,7 @@ END //
 DROP PROCEDURE IF EXISTS USP_Reporting_Exemption_Report_Excel //
 CREATE PROCEDURE USP_Reporting_Exemption_Report_Excel(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500), IN ExemptionType VARCHAR(2000))
 BEGIN
-  SELECT t.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(t.TDateTime, '%d/%m/%Y %H:%i:%s') AS TransactionDateTime,
+  SELECT CAST(t.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(t.TDateTime, '%d/%m/%Y %H:%i:%s') AS TransactionDateTime,
          IFNULL(l.LaneName, t.LaneID) AS Lane, t.VehicleNumber, sc.SubClassName AS VehicleClass,
          IFNULL(e.ExemptionName, '') AS ExemptionType, t.TCUserID AS UserID
   FROM lanetransactions t LEFT JOIN mexemptions e ON e.ExemptionID = t.ExemptionID
@@ -403,7 +403,7 @@ CREATE PROCEDURE USP_Reporting_TransactionSearch_Filter(IN ProjectID VARCHAR(500
   IN SimulationStatus VARCHAR(10), IN FakeViolation VARCHAR(10), IN IsAuditCancel VARCHAR(10), IN Reprocess VARCHAR(10), IN LaneDirection VARCHAR(100),
   IN ExemptionType VARCHAR(100), IN PaymentType VARCHAR(2000))
 BEGIN
-  SELECT lt.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift,
+  SELECT CAST(lt.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(lt.TDateTime, '%d-%m-%Y %H:%i:%s') AS DateTime, lt.ln_LaneName AS LaneNo, lt.s_ShiftName AS Shift,
          lt.u_UserID AS TCUserID, lt.VehicleNumber, lt.pm_Description AS PaymentMeans, lt.tc_ShortName AS TcClass, lt.ac_ShortName AS AVCClass,
          lt.au_ShortName AS AuditorClass, lt.TotalPaidAmount, lt.CardID AS TagId
   FROM v_reporting_lanetransactions lt
@@ -816,8 +816,8 @@ END //
 DROP PROCEDURE IF EXISTS USP_Reporting_DoubleFeeReconcilationReport //
 CREATE PROCEDURE USP_Reporting_DoubleFeeReconcilationReport(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500))
 BEGIN
-  SELECT a.VehicleNumber, a.LaneTransactionNumber AS FirstTransaction, DATE_FORMAT(a.TDateTime, '%d/%m/%Y %H:%i:%s') AS FirstDateTime,
-         a.TotalPaidAmount AS FirstAmount, b.LaneTransactionNumber AS SecondTransaction,
+  SELECT a.VehicleNumber, CAST(a.LaneTransactionNumber AS CHAR) AS FirstTransaction, DATE_FORMAT(a.TDateTime, '%d/%m/%Y %H:%i:%s') AS FirstDateTime,
+         a.TotalPaidAmount AS FirstAmount, CAST(b.LaneTransactionNumber AS CHAR) AS SecondTransaction,
          DATE_FORMAT(b.TDateTime, '%d/%m/%Y %H:%i:%s') AS SecondDateTime, b.TotalPaidAmount AS SecondAmount
   FROM lanetransactions a INNER JOIN lanetransactions b ON b.VehicleNumber = a.VehicleNumber AND b.PlazaID = a.PlazaID
     AND b.TDateTime > a.TDateTime AND b.TDateTime <= a.TDateTime + INTERVAL 24 HOUR
@@ -937,7 +937,7 @@ CREATE PROCEDURE USP_Reporting_ANPRAccuracy_Report(IN ProjectID VARCHAR(500), IN
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_rx_anpr;
   CREATE TEMPORARY TABLE tmp_rx_anpr AS
-  SELECT t.LaneTransactionNumber AS TransactionNumber, DATE_FORMAT(t.TDateTime, '%d/%m/%Y %H:%i:%s') AS DateTime,
+  SELECT CAST(t.LaneTransactionNumber AS CHAR) AS TransactionNumber, DATE_FORMAT(t.TDateTime, '%d/%m/%Y %H:%i:%s') AS DateTime,
          IFNULL(l.LaneName, CONCAT('Lane ', t.LaneID)) AS LaneNo, IFNULL(s.ShiftName, '') AS Shift, t.TCUserID,
          IFNULL(pm.Description, '') AS PaymentMeans, IFNULL(t.VehicleNumber, '') AS TCVehicleNumber,
          IFNULL(t.SolrivioVehNo, '') AS SOLRIVIOVehicleNumber, IFNULL(t.ANPRNumber, '') AS ANPRVehicleNumber,

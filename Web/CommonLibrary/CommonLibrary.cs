@@ -145,4 +145,16 @@ namespace RalleLor.TMS.CommonLibrary
             return aes;
         }
     }
+
+    /// <summary>
+    /// Writes a long number as text, which JSON.parse keeps whole (a JavaScript number holds 15-16
+    /// digits); reading takes the text or the number.
+    /// </summary>
+    public class NumberAsText : Newtonsoft.Json.JsonConverter
+    {
+        public override bool CanRead => false;
+        public override bool CanConvert(Type objectType) => objectType == typeof(long);
+        public override void WriteJson(Newtonsoft.Json.JsonWriter writer, object value, Newtonsoft.Json.JsonSerializer serializer) => writer.WriteValue(Convert.ToString(value));
+        public override object ReadJson(Newtonsoft.Json.JsonReader reader, Type objectType, object existingValue, Newtonsoft.Json.JsonSerializer serializer) => throw new NotSupportedException();
+    }
 }

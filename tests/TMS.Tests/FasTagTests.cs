@@ -384,6 +384,7 @@ namespace TMS.Tests
             string rows = await AppFactory.Post(client, "/FasTag/ViolationTransaction/SearchViolationTransaction", "StartDate", Today, "EndDate", Today, "PlazaID", "1", "VRN", "MP09VT1", "isRealTime", "false");
             Assert.Contains("\"FastagTransactionNumber\":\"" + ftn + "\"", rows);
             Assert.Contains("\"LaneTransactionNo\":\"" + number + "\"", rows);
+            Assert.Contains("\"LaneTransactionNumber\":\"" + number + "\"", rows);
             Assert.Contains("\"AVCTrxnNo\":\"" + number + "\"", rows);
             Assert.Contains("{ LaneTransactionNumber: 'LaneTransactionNo', AVCTransactionNumber: 'AVCTrxnNo', ImgLaneTransactionNumber: 'ImgLaneTrxnNo' }",
                 await client.GetStringAsync("/FasTag/ViolationTransaction"));

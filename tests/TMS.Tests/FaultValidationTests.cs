@@ -153,6 +153,13 @@ namespace TMS.Tests
             string month = DateTime.Now.ToString("yyyy-MM");
             Assert.Contains("\"Table\"", await AppFactory.Post(c, "/FaultMonitoring/FaultDeductionReport/GeneratedGrid", "reportName", "r",
                 "spParam[0].Param", "MonthValue", "spParam[0].DbType", "String", "spParam[0].Value", month));
+            // A pending fault's 18-digit number (LaneHDwnID) comes as text, which JSON.parse keeps whole.
+            long fault = 261216025740101001 + 2 * Unique();
+            AppFactory.Sql("INSERT INTO lanehardwaredowntime (LaneHDwnID, LaneID, DownTime, AddedDate) VALUES (@p0, 1, NOW(), NOW())", fault);
+            string pending = await AppFactory.Post(c, "/FaultMonitoring/FaultDeductionReport/PendingFaultGetData", "reportName", "r",
+                "spParam[0].Param", "MonthValue", "spParam[0].DbType", "String", "spParam[0].Value", month);
+            AppFactory.Sql("DELETE FROM lanehardwaredowntime WHERE LaneHDwnID = @p0", fault);
+            Assert.Contains("\"LaneHDwnID\":\"" + fault + "\"", pending);
             int category = (int)(Unique() % 100000) + 200000;
             string[] deduction = { "objData.FIncidentID", category.ToString(), "objData.Description", "Penalty", "objData.OperationMonth", month + "-01", "objData.DeductionAmount", "250", "checkDupli", "true" };
             Assert.Contains("Saved successfully", await AppFactory.Post(c, "/FaultMonitoring/FaultDeductionReport/SaveUpdateHardwareDownTime", deduction));
@@ -298,7 +305,7 @@ namespace TMS.Tests
             AppFactory.Sql("UPDATE lanetransactions SET IsAuditCancel = 0, AVCTransactionNumber = @p1 WHERE LaneTransactionNumber = @p0", lt, avc);
             string detail = await AppFactory.Post(c, screen + action, "jsondata", string.Format(key, lt));
             RemoveTransaction(lt);
-            Assert.Contains("\"LaneTransactionNumber\":" + lt, detail);
+            Assert.Contains("\"LaneTransactionNumber\":\"" + lt + "\"", detail);
             // The 18-digit AVC number as text: the SWB audit form posts it for the profiler image.
             Assert.Contains("\"AVCTransactionNumber\":\"" + avc + "\"", detail);
             Assert.Contains(screen == "/Validation/SwbAudit" ? "\"ShortName\":\"LCV\"" : "\"AuditSubClassID\":2", detail);
@@ -426,13 +433,13 @@ namespace TMS.Tests
         public async Task SIManualTrxn_ListsManualSITransactions()
         {
             HttpClient c = await Open(6, "/Validation/SIManualTrxn");
-            long lt = 900000000000 + Unique();
+            long lt = 101116122600000001 + 2 * Unique(); // 18 digits, which JSON.parse would round: the list gives them as text
             AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, HTransactionNumber, LaneID, TDateTime, VehicleNumber) VALUES (@p0, @p0, 1, NOW(), 'SI1')", lt);
             AppFactory.Sql("INSERT INTO osisitransaction (LaneTransactionNumber, SIReferenceNo, Amount, IsManually) VALUES (@p0, 'REF', 55, 1)", lt);
             string today = DateTime.Now.ToString("yyyy-MM-dd");
             string list = await AppFactory.Post(c, "/Validation/SIManualTrxn/GetTransaction", "StartDate", today, "EndDate", today);
             RemoveTransaction(lt);
-            Assert.Contains("\"LaneTransactionNumber\":" + lt, list);
+            Assert.Contains("\"LaneTransactionNumber\":\"" + lt + "\"", list);
         }
 
         [Fact]

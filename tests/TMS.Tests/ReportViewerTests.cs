@@ -200,6 +200,23 @@ namespace TMS.Tests
             Assert.Contains(expected, json);
         }
 
+        // 18-digit lane and AVC numbers reach the sheets and grids as text (JSON.parse would round a number).
+        [Fact]
+        public async Task Report_search_gives_18_digit_numbers_as_text()
+        {
+            const long number = 102116122600000073, avc = 102116122600000075;
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = @p0", number);
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, TDateTime, TCSubClassID, AVCClassID, PaymentMeansID, VehicleNumber, AVCTransactionNumber)"
+                + " VALUES (@p0, 1, 1, 1, 1, '2031-07-07 08:00:00', 1, 1, 1, 'RV18DIGIT', @p1)", number, avc);
+            HttpClient client = await app.SignIn();
+            string[] range = Range("2031-07-07", "2031-07-07", "Fromdate", "ToDate");
+            string movement = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", "vehiclemomentreport", null, null, range.Concat(new[] { "VehicleNumber", "RV18DIGIT" }).ToArray());
+            string iavc = await PostReport(client, "/Reporting/CancelPayment/GenerateExcelReport", "IavcTransaction", null, null, range.Concat(new[] { "vehicleClassText", "All" }).ToArray());
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = @p0", number);
+            Assert.Contains("\"TransactionNumber\": \"" + number + "\"", movement);
+            Assert.Contains("\"AVCTransactionNumber\": \"" + avc + "\"", iavc);
+        }
+
         /// <summary>
         /// The sheets the pages build from the search read fixed keys (case-sensitive) of the rows
         /// and of the filter section: the procedures return them under those names and positions.

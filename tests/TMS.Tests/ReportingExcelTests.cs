@@ -151,7 +151,7 @@ namespace TMS.Tests
         [Theory]
         [InlineData("comparetraffic", "\"CurrentTraffic\":3")]
         [InlineData("etctransactionsummary", "\"Total\":2}")]
-        [InlineData("exemptionreportexcel", "\"TransactionNumber\":911000003")]
+        [InlineData("exemptionreportexcel", "\"TransactionNumber\":\"911000003\"")]
         [InlineData("avcaccuracygraphdetail", "\"Mismatched\":1")]
         [InlineData("cchplazareconsilationreport", "\"DifferenceCount\":1")]
         [InlineData("etcslareport", "{\"TimeDiff\":\"More Than 90 Seconds\",\"CN\":1,\"%\":50.00},{\"TimeDiff\":\"Not processed\"")]
@@ -241,7 +241,7 @@ namespace TMS.Tests
         [InlineData("`USP_Reporting_VRN Analysis`", "X", "0", "\"StateCodeInValid\":\"RX\",\"WrongVRN\":5}],\"Table2\":[{\"FROMDATE\":\"10/02/2020\"")]
         [InlineData("USP_Reporting_ViolationInvokeTransactionReport", "X", "0", "\"InvokebyValidators\":1,\"InvokebyAutomatic\":0,\"Total\":1,")]
         [InlineData("USP_Reporting_WIMOverloadDeniedReport", "X", "0", "\"WIMWeight\":9000")]
-        [InlineData("USP_Reporting_DoubleFeeReconcilationReport", "X", "0", "\"FirstTransaction\":911000001,")]
+        [InlineData("USP_Reporting_DoubleFeeReconcilationReport", "X", "0", "\"FirstTransaction\":\"911000001\",")]
         [InlineData("USP_Reporting_BankingReport", "X", "0", "\"PaymentMeans\":\"Cash\",\"Transactions\":1,\"Amount\":100.00")]
         [InlineData("USP_Reporting_Exemption_Report_Excel", "ExemptionType", "'1'", "\"VehicleNumber\":\"RX02\"")]
         public void ViewerExcelReport_ComputesRows(string spName, string name, string value, string expected)
@@ -422,7 +422,7 @@ namespace TMS.Tests
                 "LaneID", "0", "Shift", "'2'", "UserID", "0", "PaymentMean", "0", "TCClass", "0", "AuditClass", "0", "AVCClass", "0", "TransactionNo", "0",
                 "PlateNo", "KA03DD4004", "TagNumber", "0", "PenaltyPaidStatus", "0", "OverloadStatus", "0", "SimulationStatus", "0", "VALIDATE", "1",
                 "FakeViolation", "1", "IsAuditCancel", "1", "Reprocess", "1", "LaneDirection", "0", "ExemptionType", "0", "PaymentType", "0"));
-            Assert.Contains("\"TransactionNumber\":924000004", json);
+            Assert.Contains("\"TransactionNumber\":\"924000004\"", json);
             Assert.DoesNotContain("924000001", json);
             Assert.DoesNotContain("924000003", json);
         }

@@ -140,7 +140,9 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string TagID { get; set; }
         public virtual string FastagTransactionNumber { get; set; }
         public virtual string HTrxnNumber { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long ImgLaneTransactionNumber { get; set; }
         public virtual string LTransactionNumber { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
@@ -321,6 +323,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     public class FastagReprocessed
     {
         public virtual string StartDate { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionN { get; set; }
         public virtual string FastagTransactionNumber { get; set; }
@@ -340,6 +343,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
 
     public class LaneTransactionReprocessed
     {
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionN { get; set; }
         public virtual string FastagTransactionNumber { get; set; }
@@ -362,6 +366,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     {
         public virtual string StartDate { get; set; }
         public virtual int Status { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionN { get; set; }
         public virtual long TripId { get; set; }
@@ -411,10 +416,13 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string EndDate { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual int AnnualPass { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionNo { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long ImgLaneTransactionNumber { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long AVCTransactionNumber { get; set; }
         public virtual string AVCTrxnNo { get; set; }
         public virtual long OperationShiftNumber { get; set; }
@@ -454,10 +462,13 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual int PendingResponse { get; set; }
         public virtual string ImagePreview { get; set; }
         public virtual string CARDID { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionNo { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long ImgLaneTransactionNumber { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long AVCTransactionNumber { get; set; }
         public virtual string AVCTrxnNo { get; set; }
         public virtual string FastagTransactionNumber { get; set; }

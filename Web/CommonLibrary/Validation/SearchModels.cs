@@ -58,6 +58,8 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public virtual string StartDate { get; set; }
         public virtual string EndDate { get; set; }
         public virtual int PlazaID { get; set; }
+        // 18 digits, given as text: the SI manual list shows it.
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual long HTransactionNumber { get; set; }
         public virtual string TransactionDateTime { get; set; }

@@ -14,11 +14,14 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public virtual int PlazaID { get; set; }
         public virtual long HTransactionNumber { get; set; }
         public virtual string HTransactionNumberS { get; set; }
+        // 18 digits, given as text: the SI review export shows them; the SWB audit form reads the
+        // AVC number from the detail (its profiler image).
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionNO { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long ImgLaneTransactionNumber { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
-        // 18 digits, given as text: the SWB audit form reads it from the detail (its profiler image).
         [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long AVCTransactionNumber { get; set; }
         public virtual string AVCTrxnNo { get; set; }
@@ -72,6 +75,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
     public class ShowDataforValidate : ShowLaneTransactions
     {
         public virtual string SWBTransactionNo { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long SWBTransactionNumber { get; set; }
         public virtual string FastagBankName { get; set; }
         public virtual int SWBSubClass { get; set; }
@@ -99,18 +103,6 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         // No column holds them here; the validate form shows the unset time (0001-01-01) as none.
         public virtual System.DateTime AvcUpdateTime { get; set; }
         public virtual System.DateTime TagReadTime { get; set; }
-    }
-
-    /// <summary>
-    /// Writes a long number as text, which JSON.parse keeps whole (a JavaScript number holds 15-16
-    /// digits); reading takes the text or the number.
-    /// </summary>
-    public class NumberAsText : Newtonsoft.Json.JsonConverter
-    {
-        public override bool CanRead => false;
-        public override bool CanConvert(Type objectType) => objectType == typeof(long);
-        public override void WriteJson(Newtonsoft.Json.JsonWriter writer, object value, Newtonsoft.Json.JsonSerializer serializer) => writer.WriteValue(Convert.ToString(value));
-        public override object ReadJson(Newtonsoft.Json.JsonReader reader, Type objectType, object existingValue, Newtonsoft.Json.JsonSerializer serializer) => throw new NotSupportedException();
     }
 
     /// <summary>
