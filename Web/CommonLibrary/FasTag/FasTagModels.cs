@@ -135,7 +135,9 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual int PaymentMeansID { get; set; }
         public virtual string TagClass { get; set; }
         public virtual DateTime? Txnts { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long ImgLaneTransactionNumber { get; set; }
         public virtual string AVCClass { get; set; }
         public virtual int ProcessMode { get; set; }
@@ -323,6 +325,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     public class FastagReprocessed
     {
         public virtual string StartDate { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionN { get; set; }
         public virtual string FastagTransactionNumber { get; set; }
@@ -342,6 +345,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
 
     public class LaneTransactionReprocessed
     {
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionN { get; set; }
         public virtual string FastagTransactionNumber { get; set; }
@@ -364,6 +368,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     {
         public virtual string StartDate { get; set; }
         public virtual int Status { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionN { get; set; }
         public virtual long TripId { get; set; }
@@ -413,13 +418,16 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string EndDate { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual int AnnualPass { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string LaneTransactionNo { get; set; }
         public virtual string FastagTransactionNumber { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long ImgLaneTransactionNumber { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
         public virtual string TagID { get; set; }
         public virtual string VRN { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long AVCTransactionNumber { get; set; }
         public virtual string AVCTrxnNo { get; set; }
         public virtual long OperationShiftNumber { get; set; }
@@ -457,11 +465,13 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string CARDID { get; set; }
         public virtual int PendingResponse { get; set; }
         public virtual int LaneID { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long LaneTransactionNumber { get; set; }
         public virtual string PLATENUMBER { get; set; }
         public virtual string LaneTransactionNo { get; set; }
         public virtual string TrxnDateTime { get; set; }
         public virtual string AdDateTime { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long ImgLaneTransactionNumber { get; set; }
         public virtual string TagClass { get; set; }
         public virtual string AVCClass { get; set; }
@@ -472,6 +482,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual decimal ViolationAmount { get; set; }
         public virtual decimal DifferenceAmount { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
+        [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long AVCTransactionNumber { get; set; }
         public virtual string AVCTrxnNo { get; set; }
         public virtual string UpdatedMapperClass { get; set; }
