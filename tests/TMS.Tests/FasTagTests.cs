@@ -132,7 +132,7 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public async Task EtcTransactions_SearchByDateAndTag_AndImagePath()
+        public async Task EtcTransactions_SearchByDateAndTag_ExportColumns_AndImagePath()
         {
             LaneTransaction(910000000001);
             AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE Txnid = 'FTETC0001'");
@@ -144,27 +144,14 @@ namespace TMS.Tests
                 "ProcessMode", "7", "TagID", "TAGETC0001", "ShiftID", "0", "IsTxntsDate", "1");
             Assert.Contains("\"FastagTransactionNumber\":\"FTETC0001\"", rows);
             Assert.Contains("\"LTransactionNumber\":\"910000000001\"", rows);
-            Assert.Equal("[]", await AppFactory.Post(client, "/FasTag/ETCTransaction/SearchTransaction", "StartDate", "2001-01-01", "EndDate", "2001-01-01", "ProcessMode", "7", "IsTxntsDate", "1"));
-            string image = await AppFactory.Post(client, "/FasTag/ETCTransaction/GetTransactionImageFront", "LTNumber", "102015062412000001", "LaneId", "2", "ShiftId", "1", "ImgDateTime", "2024-06-15", "PlazaId", "1");
-            Assert.Equal("\"http://127.0.0.1:5208/DTP/PL01/Front/2024/06/2024-06-15/Lane20/Shift(1)/102015062412000001.jpg\"", image);
-        }
-
-        // The ETC page's export skips the key positions in its HideColumns list (counted from 0);
-        // the SI audit and manual review exports read the same row.
-        [Fact]
-        public async Task EtcTransactions_ExportShowsTheTagNumberLaneClassesAndFlags()
-        {
-            LaneTransaction(910000000002);
-            AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE Txnid = 'FTETC0002'");
-            AppFactory.Sql("INSERT INTO fasttagtransactionupload (LaneID, LaneTransactionNumber, Txnid, Txnts, RVRts, VehicleTagID, TMDTagVRN, TMDTagVC, VDAVC, Result, AcceptedAmount)"
-                + " VALUES (2, 910000000002, 'FTETC0002', NOW(), NOW(), 'TAGETC0002', 'MH01AB1235', 'VC4', 'VC4', 'ACCEPTED', 65)");
-            HttpClient client = await SignInFasTag();
-            await client.GetAsync("/FasTag/ETCTransaction");
-            string rows = await AppFactory.Post(client, "/FasTag/ETCTransaction/SearchTransaction", "StartDate", Today, "EndDate", Today, "LaneID", "0", "TCSubClassID", "0",
-                "ProcessMode", "7", "TagID", "TAGETC0002", "ShiftID", "0", "IsTxntsDate", "1");
+            // The export skips the positions in its HideColumns list (counted from 0); the SI audit
+            // and manual review exports read the same row.
             int[] hidden = { 0, 1, 3, 4, 5, 7, 8, 10, 11, 12, 16, 17, 19, 21, 23, 24, 26, 28, 29, 30, 31, 32, 33, 37, 38, 39, 40, 41, 42, 44, 43, 45, 46, 47, 48, 49, 50, 51, 52 };
             Assert.Equal(new[] { "Lane", "TCClass", "TagClass", "AVCClass", "ProcessMode", "VehicleNo", "TagID", "FastagTransactionNumber", "HTrxnNumber", "TxnDate",
                 "AcceptedAmount", "ViolationAcceptedAmount", "IsReprocessed" }, AppFactory.ShownColumns(rows, 0, hidden));
+            Assert.Equal("[]", await AppFactory.Post(client, "/FasTag/ETCTransaction/SearchTransaction", "StartDate", "2001-01-01", "EndDate", "2001-01-01", "ProcessMode", "7", "IsTxntsDate", "1"));
+            string image = await AppFactory.Post(client, "/FasTag/ETCTransaction/GetTransactionImageFront", "LTNumber", "102015062412000001", "LaneId", "2", "ShiftId", "1", "ImgDateTime", "2024-06-15", "PlazaId", "1");
+            Assert.Equal("\"http://127.0.0.1:5208/DTP/PL01/Front/2024/06/2024-06-15/Lane20/Shift(1)/102015062412000001.jpg\"", image);
         }
 
         [Fact]
