@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Xunit;
