@@ -387,7 +387,8 @@ END //
 
 -- SWB summary: the Excel sheet's row per means of payment with the amount and count collected and
 -- refunded per weigh-bridge class (Counts<Class>/Amount<Class>, R for refunds; a multi-axle vehicle
--- under its axles, 3 to 6; the sheet's classes the plaza has not, 0), the heading, the rows by class
+-- under its axles, 3 to 6; the sheet's classes the plaza has not, 0) and, for the NH-2 sheet, audited
+-- (A: weighings with an audit time, by the auditor's sub-class, the audited SWBAmount), the heading, the rows by class
 -- the PDF prints (Table2, PdfTables) and the filter the sheet reads as its second section (Table3).
 DROP PROCEDURE IF EXISTS `USP_Reporting_SWBSummaryReport` //
 CREATE PROCEDURE `USP_Reporting_SWBSummaryReport`(IN ProjectID VARCHAR(500), IN Fromdate VARCHAR(500), IN ToDate VARCHAR(500))
@@ -405,15 +406,24 @@ BEGIN
          SUM(IF(k = 'MAV4', r, 0)) AS AmountMAV4AxR, SUM(k = 'MAV4' AND r > 0) AS CountsMAV4AxR, 0 AS AmountMAV4AxArR, 0 AS CountsMAV4AxArR,
          SUM(IF(k = 'MAV5', r, 0)) AS AmountMAV5AxR, SUM(k = 'MAV5' AND r > 0) AS CountsMAV5AxR, 0 AS AmountMAV5AxArR, 0 AS CountsMAV5AxArR,
          SUM(IF(k = 'MAV6', r, 0)) AS AmountMAV6AxR, SUM(k = 'MAV6' AND r > 0) AS CountsMAV6AxR, 0 AS AmountOSVR, 0 AS CountsOSVR, 0 AS CountsTRACTORR,
-         SUM(r > 0) AS TotalRCount, SUM(r) AS TotalRAmt
+         SUM(r > 0) AS TotalRCount, SUM(r) AS TotalRAmt,
+         0 AS AmountLCVComm, 0 AS CountsLCVComm, 0 AS AmountMAV6AxAr, 0 AS CountsMAV6AxAr, 0 AS AmountLCVCommR, 0 AS CountsLCVCommR, 0 AS AmountMAV6AxArR, 0 AS CountsMAV6AxArR,
+         SUM(IF(ak = 'CAR', a, 0)) AS AmountCARA, SUM(ak = 'CAR') AS CountsCARA, SUM(IF(ak = 'LCV', a, 0)) AS AmountLCVA, SUM(ak = 'LCV') AS CountsLCVA, 0 AS AmountLCVCommA, 0 AS CountsLCVCommA,
+         SUM(IF(ak = 'BUS', a, 0)) AS AmountBusA, SUM(ak = 'BUS') AS CountsBusA, SUM(IF(ak = 'TRUCK', a, 0)) AS AmountTruckA, SUM(ak = 'TRUCK') AS CountsTruckA,
+         0 AS AmountBUS3AxA, 0 AS CountsBUS3AxA, SUM(IF(ak = 'MAV3', a, 0)) AS AmountMAV3AxA, SUM(ak = 'MAV3') AS CountsMAV3AxA,
+         SUM(IF(ak = 'MAV4', a, 0)) AS AmountMAV4AxA, SUM(ak = 'MAV4') AS CountsMAV4AxA, 0 AS AmountMAV4AxArA, 0 AS CountsMAV4AxArA,
+         SUM(IF(ak = 'MAV5', a, 0)) AS AmountMAV5AxA, SUM(ak = 'MAV5') AS CountsMAV5AxA, 0 AS AmountMAV5AxArA, 0 AS CountsMAV5AxArA,
+         SUM(IF(ak = 'MAV6', a, 0)) AS AmountMAV6AxA, SUM(ak = 'MAV6') AS CountsMAV6AxA, 0 AS AmountMAV6AxArA, 0 AS CountsMAV6AxArA, 0 AS AmountOSVA, 0 AS CountsOSVA, 0 AS CountsTRACTORA,
+         SUM(ak <> '') AS TotalACount, SUM(IF(ak <> '', a, 0)) AS TotalAAmt
   FROM (SELECT lt.PaymentMeansID, pm.Description AS Mop, w.SWBPaidAmount AS p, w.SWBRefundAmount AS r,
-               IF(sc.ShortName = 'MAV', CONCAT('MAV', LEAST(GREATEST(IFNULL(lt.NoOfAxle, 0), 3), 6)), sc.ShortName) AS k
+               IF(sc.ShortName = 'MAV', CONCAT('MAV', LEAST(GREATEST(IFNULL(lt.NoOfAxle, 0), 3), 6)), sc.ShortName) AS k, IFNULL(w.SWBAmount, 0) AS a,
+               IF(w.AuditDateTime IS NULL, '', IF(au.ShortName = 'MAV', CONCAT('MAV', LEAST(GREATEST(IFNULL(lt.NoOfAxle, 0), 3), 6)), IFNULL(au.ShortName, ''))) AS ak
   FROM laneswbtransaction w
     JOIN lanetransactions lt ON lt.LaneTransactionNumber = w.LaneTransactionNumber
     LEFT JOIN mlaneconfiguration ln ON ln.TollLaneID = lt.LaneID AND ln.PlazaID = lt.PlazaID
     LEFT JOIN msubclass tc ON tc.SubClassID = lt.TCSubClassID
     LEFT JOIN msubclass ac ON ac.SubClassID = lt.AVCClassID
-    LEFT JOIN msubclass au ON au.SubClassID = lt.AuditClassID
+    LEFT JOIN msubclass au ON au.SubClassID = w.AuditorSubClassID
     LEFT JOIN mpaymentmeans pm ON pm.PaymentMeansID = lt.PaymentMeansID
     LEFT JOIN muserinfo u ON u.UserInfoID = lt.TCUserInfoID
     LEFT JOIN muserinfo su ON su.UserInfoID = w.SWBUserInfoID

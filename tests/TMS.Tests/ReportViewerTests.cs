@@ -49,8 +49,8 @@ namespace TMS.Tests
                 + "(881000005, 1, 1, 2, 1, '2031-05-10 12:00:00', 3, 3, 5, 'RV10DQR005', NULL, 333, NULL, 2, 0, 0, 0, 0, 0, NULL, 0, 0, NULL, NULL, NULL, 'H881000005', NULL, NULL, 1),"
                 + "(881000006, 1, 1, 1, 1, '2031-05-10 13:00:00', 1, 1, 1, 'RV10CNL006', NULL, 44, NULL, 2, 0, 0, 0, 0, 1, 'Wrong class', 0, 0, NULL, NULL, NULL, 'H881000006', NULL, NULL, 1),"
                 + "(881000007, 1, 1, 2, 1, '2031-05-10 14:00:00', 4, 4, 10, 'RV10EJT007', NULL, 0, NULL, 3, 0, 0, 0, 0, 0, NULL, 1, 0, NULL, NULL, 'TAG881007', 'H881000007', NULL, NULL, 1)");
-            AppFactory.Sql("INSERT INTO laneswbtransaction (LaneID, LaneTransactionNumber, TDateTime, SWBWeight, SWBClassID, SWBPaidAmount, SWBRefundAmount, SWBUserInfoID) "
-                + "VALUES (2, 881000002, '2031-05-10 09:40:00', 29000, 4, 555, 0, 1)");
+            AppFactory.Sql("INSERT INTO laneswbtransaction (LaneID, LaneTransactionNumber, TDateTime, SWBWeight, SWBClassID, SWBPaidAmount, SWBRefundAmount, SWBUserInfoID, AuditorSubClassID, SWBAmount, AuditDateTime) "
+                + "VALUES (2, 881000002, '2031-05-10 09:40:00', 29000, 4, 555, 0, 1, 5, 600, '2031-05-11 10:00:00')");
             AppFactory.Sql("DELETE FROM laneoperatorshift WHERE ShiftStartDateTime BETWEEN '2031-05-10' AND '2031-05-12'");
             AppFactory.Sql("INSERT INTO laneoperatorshift (PlazaID, LaneID, ShiftID, TCUserInfoID, ShiftStartDateTime, ShiftEndDateTime, DeclaredAmount, AuditAmount) "
                 + "VALUES (1, 1, 2, 1, '2031-05-11 14:00:00', '2031-05-11 22:00:00', 600, 650)");
@@ -275,7 +275,8 @@ namespace TMS.Tests
             new object[] { "GeneratedExcel", "hourlytraffic_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "\"Hour\": \"09\"" },
             new object[] { "GeneratedExcel", "shortageexcess_NH2", Range(ShiftDay, ShiftDay), "\"Declareexcess\": 0.00" },
             new object[] { "GeneratedExcel", "shortageexcesssummary_NH2", Range(ShiftDay, ShiftDay), "\"DeclareShortage\": -25.00" },
-            new object[] { "GeneratedExcel", "swbsummary_NH2", Range(fromName: "Fromdate", toName: "ToDate"), "\"AmountTruck\": 555.00" },
+            new object[] { "GeneratedExcel", "swbsummary_NH2", Range(fromName: "Fromdate", toName: "ToDate"),
+                "\"AmountTruck\": 555.00[\\s\\S]*\"CountsLCVComm\": 0[\\s\\S]*\"CountsMAV6AxArR\": 0[\\s\\S]*\"CountsTruckA\": 0[\\s\\S]*\"AmountMAV3AxA\": 600.00,\\s*\"CountsMAV3AxA\": 1[\\s\\S]*\"TotalAAmt\": 600.00" },
             new object[] { "GeneratedExcel", "avcaccuracysubclassby_NH2", Range(), "\"AVCSubClass\": \"Multi Axle Vehicle\"" },
             new object[] { "GeneratedExcel", "consolidatedrevenue_NH2", Range(), "\"FastagAmount\": 222.00" },
             new object[] { "GeneratedExcel", "RFIDvsHHMAccuracy_nh2", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day }, "\"CRIMSCount\": 0" },
@@ -298,7 +299,7 @@ namespace TMS.Tests
                 string html = await (await client.GetAsync("/Reporting/ReportViewer/AvcAccuracy")).Content.ReadAsStringAsync();
                 Assert.Contains("ExportAVCToExcel_NH2", html);
                 string answer = await PostReport(client, "/Reporting/ReportViewer/" + action, reportName, action == "GenerateReport" ? "Report" : null, "Report", parameters);
-                Assert.Contains(expected, action == "GenerateReport" ? PdfText(answer) : answer);
+                Assert.Matches(expected, action == "GenerateReport" ? PdfText(answer) : answer);
             }
             finally
             {
