@@ -391,6 +391,10 @@ namespace TMS.Tests
             Assert.Contains("\"LaneTransactionNo\":\"" + number + "\"", rows);
             Assert.Contains("\"LaneTransactionNumber\":\"" + number + "\"", rows);
             Assert.Contains("\"AVCTrxnNo\":\"" + number + "\"", rows);
+            // As the page's export counts (HideColumns, from 0).
+            int[] hidden = { 0, 1, 2, 3, 4, 5, 7, 8, 11, 12, 13, 14, 15, 16, 17, 18, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 31, 32, 33, 35, 42, 43, 44, 45, 46, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56, 57 };
+            Assert.Equal(new[] { "FastagTransactionNumber", "TagID", "VRN", "TransDateTime", "LaneID", "TagClass", "TcClassName", "AVCClass", "MapperClass", "FAmount", "BankAcceptedAmount" },
+                AppFactory.ShownColumns(rows, 0, hidden));
             Assert.Contains("{ LaneTransactionNumber: 'LaneTransactionNo', AVCTransactionNumber: 'AVCTrxnNo', ImgLaneTransactionNumber: 'ImgLaneTrxnNo' }",
                 await client.GetStringAsync("/FasTag/ViolationTransaction"));
             Assert.Contains(message, await AppFactory.Post(client, "/FasTag/ViolationTransaction/" + action, "jsonData.FastagTransactionNumber", ftn, "jsonData.LaneTransactionNumber", number.ToString(),

@@ -432,17 +432,12 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string AVCTrxnNo { get; set; }
         public virtual long OperationShiftNumber { get; set; }
         public virtual string HTransactionNumber { get; set; }
-        public virtual int LaneID { get; set; }
         public virtual string TollZoneId { get; set; }
         public virtual string TID { get; set; }
+        public virtual string TMDTagVC { get; set; }
         public virtual DateTime? TransactionDateTime { get; set; }
         public virtual string TransDateTime { get; set; }
-        public virtual string TMDTagVC { get; set; }
-        public virtual string TagClass { get; set; }
-        public virtual string TcClassName { get; set; }
-        public virtual string MapperClass { get; set; }
         public virtual int AVCClassID { get; set; }
-        public virtual string AVCClass { get; set; }
         public virtual string AuditClass { get; set; }
         public virtual int NoOfAxle { get; set; }
         public virtual int InterAxleDistance { get; set; }
@@ -450,6 +445,20 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual int VehicleHeight { get; set; }
         public virtual int VehicleLengh { get; set; }
         public virtual string RespCode { get; set; }
+        public virtual int ShiftID { get; set; }
+        public virtual int TCClassID { get; set; }
+        public virtual int TCSubClassID { get; set; }
+        public virtual string TagClassID { get; set; }
+        public virtual int AVCSubClassID { get; set; }
+        public virtual int PaymentMeansID { get; set; }
+        public virtual int LaneID { get; set; }
+        public virtual int LaneDirectionID { get; set; }
+        public virtual string TagClass { get; set; }
+        public virtual string TcClassName { get; set; }
+        public virtual string AVCClass { get; set; }
+        public virtual string MapperClass { get; set; }
+        public virtual decimal FAmount { get; set; }
+        public virtual decimal BankAcceptedAmount { get; set; }
     }
 
     /// <summary>

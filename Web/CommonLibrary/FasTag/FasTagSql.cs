@@ -124,7 +124,10 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
                 + " DATE_FORMAT(FTR.TransactionDateTime, '%Y-%m-%d %H:%i:%s') AS TransDateTime, FTR.TMDTagVC, FTR.TMDTagVC AS TagClass,"
                 + " IFNULL(sc.SubClassName, '') AS TcClassName, FTR.MapperClass, LT.AVCClassID, IFNULL(av.SubClassName, '') AS AVCClass, '' AS AuditClass,"
                 + " IFNULL(LT.NoOfAxle, 0) AS NoOfAxle, IFNULL(LT.InterAxleDistance, 0) AS InterAxleDistance, IFNULL(LT.DoubleWheelDetected, 0) AS DoubleWheelDetected,"
-                + " IFNULL(LT.VehicleHeight, 0) AS VehicleHeight, IFNULL(LT.VehicleLengh, 0) AS VehicleLengh, FTR.RespCode"
+                + " IFNULL(LT.VehicleHeight, 0) AS VehicleHeight, IFNULL(LT.VehicleLengh, 0) AS VehicleLengh, FTR.RespCode,"
+                + " IFNULL(LT.ShiftID, 0) AS ShiftID, IFNULL(LT.TCClassID, 0) AS TCClassID, IFNULL(LT.TCSubClassID, 0) AS TCSubClassID, LT.TagClassID,"
+                + " IFNULL(LT.AVCSubClassID, 0) AS AVCSubClassID, IFNULL(LT.PaymentMeansID, 0) AS PaymentMeansID, IFNULL(LT.LaneDirectionID, 0) AS LaneDirectionID,"
+                + " IFNULL(LT.FAmount, 0) AS FAmount, IFNULL(LT.BankAcceptedAmount, 0) AS BankAcceptedAmount"
                 + " FROM fastagtollreconciliation FTR INNER JOIN lanetransactions LT ON LT.LaneTransactionNumber = FTR.LaneTransactionNumber"
                 + " LEFT JOIN msubclass sc ON sc.SubClassID = LT.TCSubClassID LEFT JOIN msubclass av ON av.SubClassID = LT.AVCClassID"
                 + " WHERE FTR.IsViolation = 1 AND IFNULL(FTR.IsFastagAudit, 0) = 0 ";
