@@ -148,7 +148,7 @@ namespace RalleLor.TMS.CommonLibrary
 
     /// <summary>
     /// Writes a long number as text, which JSON.parse keeps whole (a JavaScript number holds 15-16
-    /// digits); reading takes the text or the number.
+    /// digits); reading is left to the serializer, which takes the text or the number.
     /// </summary>
     public class NumberAsText : Newtonsoft.Json.JsonConverter
     {
