@@ -210,7 +210,7 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, Shor
 INSERT IGNORE INTO mlaneloginmode (LaneOptModeID, LaneOptTypeID, Description) VALUES
   (1, 1, 'User ID and password'), (2, 1, 'Smart card'), (3, 2, 'User ID and password'), (4, 2, 'Biometric');
 INSERT IGNORE INTO mosintegrator (OSIID, Description) VALUES (1, 'This system'), (2, 'Neighbour plaza system');
-INSERT IGNORE INTO mosintegmopconfig (OSIID, QISMOPID, OSIMOPID) VALUES (2, 1, 'C'), (2, 2, 'F');
+INSERT IGNORE INTO mosintegmopconfig (OSIID, QISMOPID, OSIMOPID) VALUES (2, 1, 'C'), (2, 10, 'F');
 INSERT IGNORE INTO truncatetabledata (TableID, TableName, TableType, TruncateStatus) VALUES
   (1, 'lanetransactions', 'Transaction', 1), (2, 'tabletruncate_history', 'History', 1);
 INSERT IGNORE INTO mlanereceiptbody (ReceiptBodyID, PlazaID, ReceiptBodyType, ReceiptBodyTypeDesc, ReceiptBodyLabel, ReceiptUOM, SequenceNo) VALUES

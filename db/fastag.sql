@@ -336,9 +336,9 @@ INSERT IGNORE INTO fastagerrreason (ErrReasonID, ReasonCode, MIAFRTypedID, Descr
   (3, 'BLKLISTTAG', 1, 'Blacklisted tag', NOW()), (4, 'INVALDTAG', 1, 'Invalid tag', NOW()),
   (5, 'INVALDFRMT', 1, 'Invalid format', NOW()), (6, 'INVALDDATE', 1, 'Invalid date', NOW());
 INSERT IGNORE INTO mmastersi (MSIID, Description, Active) VALUES (1, 'FasTag', 1), (2, 'Other SI', 0), (4, 'Paytm', 0), (5, 'Other bank', 0);
-INSERT IGNORE INTO mplazamappingclass (ID, NPCIClass, QCLASSID, QCLASSSubID, QCLASSSubDesc, MCID, MappingClass) VALUES
-  (1, 'VC4', 1, 1, 'VC4 Car/Jeep/Van', 4, 'Car/Jeep/Van'), (2, 'VC5', 2, 2, 'VC5 LCV', 5, 'LCV'), (3, 'VC7', 3, 3, 'VC7 Bus/Truck', 7, 'Bus/Truck'),
-  (4, 'VC12', 4, 4, 'VC12 MAV 3 Axle', 12, 'MAV 3 Axle');
+INSERT IGNORE INTO mplazamappingclass (ID, NPCIClass, QCLASSID, ClassName, QCLASSSubID, SubClassName, QCLASSSubDesc, MCID, MappingClass) VALUES
+  (1, 'VC4', 1, 'CAR', 1, 'Car', 'VC4 Car/Jeep/Van', 4, 'Car/Jeep/Van'), (2, 'VC5', 2, 'LCV', 2, 'LCV', 'VC5 LCV', 5, 'LCV'),
+  (3, 'VC7', 3, 'BUS', 3, 'Bus', 'VC7 Bus/Truck', 7, 'Bus/Truck'), (4, 'VC12', 4, 'TRUCK', 4, 'Truck', 'VC12 MAV 3 Axle', 12, 'MAV 3 Axle');
 INSERT IGNORE INTO mbalajiconfigclasses (ID, Description, QClassID, QSubClassID) VALUES
   (1, 'Car/Jeep/Van', 1, 1), (2, 'LCV', 2, 2), (3, 'Bus/Truck', 3, 3);
 INSERT IGNORE INTO c_tag_class (TagClassID, Code, Description) VALUES ('4', 'VC4', 'Car/Jeep/Van'), ('5', 'VC5', 'LCV'), ('7', 'VC7', 'Bus/Truck');

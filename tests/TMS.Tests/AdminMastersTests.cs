@@ -387,6 +387,14 @@ namespace TMS.Tests
                 "isFilter", (ids != "").ToString().ToLower(), "multiParam", ids));
         }
 
+        // The seeded plaza mapping rows name their class and sub-class as the form's lists do.
+        [Fact]
+        public async Task PlazaMapping_SeededRowsNameTheirClasses()
+        {
+            HttpClient client = await Open("PlazaMappingClass");
+            Assert.Contains("\"QCLASSID\":1,\"ClassName\":\"CAR\",\"QCLASSSubID\":1,\"SubClassName\":\"Car\"", await AppFactory.Post(client, "/Admin/PlazaMappingClass/GetList"));
+        }
+
         [Fact]
         public async Task Project_FormSave_TakesTheCloseTollAndPaymentCollectionCodes()
         {

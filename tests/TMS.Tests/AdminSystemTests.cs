@@ -463,6 +463,9 @@ namespace TMS.Tests
             Assert.Equal(HttpStatusCode.OK, (await (await app.SignIn(user)).GetAsync("/Admin/UserDesignation")).StatusCode);
 
             admin = await Open("/Admin/User/Remove");
+            string users = await AppFactory.Post(admin, "/Admin/Default/GetColumnData", "pageName", "aruser");
+            Assert.Contains("\"value\":\"" + user + "\"", users);
+            Assert.Contains("\"value\":\"siauditor\"", users);
             string right = "{{'ProjectID':1,'PlazaID':1,'UserID':" + userId + ",'UserRoleID':" + roleId + ",'ModuleID':1,'GroupID':21,'PageID':{0},'PRead':1,'PWrite':{1},'ExportExcel':0,'ExportPDF':0,'ExportHTML':'0','PermisionRemove':{2}}}";
             Assert.Contains("success", await AppFactory.Post(admin, "/Admin/User/SaveUserRights", "userRightsDetail", "[" + string.Format(right, 153, 0, 0) + "," + string.Format(right, 150, 1, 1) + "]"));
             Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM mpermission WHERE UserID = @p0", userId));

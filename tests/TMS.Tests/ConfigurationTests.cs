@@ -325,9 +325,10 @@ namespace TMS.Tests
             string mop = await AppFactory.Post(client, "/Configuration/OSIntegMopConfig/GetMopDetails");
             Assert.Contains("Neighbour plaza system", mop);
             Assert.DoesNotContain("This system", mop);
+            Assert.Contains("FASTag", mop);
             Assert.Contains("Updated", await AppFactory.Post(client, "/Configuration/OSIntegMopConfig/SaveMopDetails",
-                "tableDetails[0][OSIID]", "2", "tableDetails[0][QISMOPID]", "2", "tableDetails[0][OSIMOPID]", "TAG"));
-            Assert.Equal("TAG", Scalar("SELECT OSIMOPID FROM mosintegmopconfig WHERE OSIID = 2 AND QISMOPID = 2"));
+                "tableDetails[0][OSIID]", "2", "tableDetails[0][QISMOPID]", "10", "tableDetails[0][OSIMOPID]", "TAG"));
+            Assert.Equal("TAG", Scalar("SELECT OSIMOPID FROM mosintegmopconfig WHERE OSIID = 2 AND QISMOPID = 10"));
         }
 
         [Fact]

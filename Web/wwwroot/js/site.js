@@ -747,6 +747,14 @@
 
     /* ---------- add/edit forms ---------- */
 
+    // A Reset (#btnCancelForm) outside the page's form, or a plain button, resets nothing of itself:
+    // reset the page's forms first (capture phase), before the page's own Reset handler runs.
+    document.addEventListener("click", function (e) {
+        if (e.target && $(e.target).closest("#btnCancelForm").length) {
+            $("form").trigger("reset");
+        }
+    }, true);
+
     // Puts the Save / Reset / Back buttons into an empty #formActionButton (when the view has none of its own).
     function renderFormButtons() {
         var $box = $("#formActionButton");
@@ -1161,7 +1169,9 @@
     // Adds the Add New and Export buttons to the list header (#HeaderButton) by the user's rights.
     function addGridHeaderButtons() {
         var $header = $("#HeaderButton");
-        if (window.rWrite !== false && $("#addEditData").length && !$("#btnAddData").length) {
+        // Manual cash-up opens its form only from a row: no Add New there.
+        if (window.rWrite !== false && $("#addEditData").length && !$("#btnAddData").length
+            && window.location.pathname.replace(/\/+$/, "").toLowerCase() !== "/tams/manualcashup") {
             $header.prepend('<span id="btnAddData" class="q-header-btn" title="Add new record" onclick="AddNew()"><i class="fa fa-plus"></i> Add New</span>');
         }
         if (window.rExport !== false && !$("#btnExportData").length) {
@@ -2271,7 +2281,7 @@ if (typeof window.PageName === "undefined") {
         return cols;
     }
 
-    // Cash-up report: the grid of cash-ups (module uigridAppCashup), its search and date filter.
+    // Cash-up report and re-cash-up declaration: the grid of cash-ups (module uigridAppCashup) and each page's search.
     function BindReCashupGridView(rows, hideColumns) {
         cashup.rows = $.isArray(rows) ? rows : [];
         cashup.hide = hideColumns || [];
@@ -2292,18 +2302,30 @@ if (typeof window.PageName === "undefined") {
         $scope.refreshDatacashup = function () {
             $scope.gridOptions.data = $filter("filter")($scope.users, $scope.searchText);
         };
-        $scope.recashupFilterDataSearch = function () {
-            var from = $("#ddlFromDate").val(), to = $("#ddlToDate").val();
-            $scope.gridOptions.data = $.grep($scope.users, function (row) {
-                var day = String(row.SOperationDate || "").slice(0, 10);
-                return (!from || day >= from) && (!to || day <= to);
-            });
-        };
-        $scope.ShowCloseTollPlaza = function (plazaID, url) {
-            var rows = reportTables(GetData(url + "/?plazaID=" + encodeURIComponent(plazaID), "1=1", false))[0] || [];
+        var showRows = function (answer) {
+            var rows = reportTables(answer)[0] || [];
             $scope.users = rows;
             $scope.gridOptions.columnDefs = cashupColumns(rows);
             $scope.gridOptions.data = rows;
+            return rows;
+        };
+        var showFound = function (answer) {
+            if (!showRows(answer).length) {
+                Message("No record found", "Alert");
+            }
+        };
+        // Cash-up report: the cash-ups of the operation dates (none given: of the reprint period).
+        $scope.recashupFilterDataSearch = function () {
+            showFound(GetData("/TAMS/ReCashupDeclaration/GetListReprint", { StartDate: $("#ddlFromDate").val(), EndDate: $("#ddlToDate").val(),
+                plazaID: Number($("#divSelectCloseTollPlaza").val()) || 0 }, false));
+        };
+        // Re-cash-up declaration: parameterList is from_to_shift_date kind (1 cash-up, 2 operation date).
+        $scope.recashupDataSearch = function () {
+            showFound(GetData("/TAMS/ReCashupDeclaration/GetList", { plazaID: 0, parameterList: [$("#ddlFromDate").val(), $("#ddlToDate").val(),
+                $("#ddlShift").val() || 0, $("input[name=rdbDate]:checked").val()].join("_") }, false));
+        };
+        $scope.ShowCloseTollPlaza = function (plazaID, url) {
+            showRows(GetData(url + "/?plazaID=" + encodeURIComponent(plazaID), "1=1", false));
         };
         $scope.Reprint = function (row) {
             if (typeof window.ShowReprintCashupReport === "function") {
@@ -3052,15 +3074,6 @@ if (typeof window.PageName === "undefined") {
 
     define("CustomizeGrid", function CustomizeGrid(data, hideColumns) {
         showGrid("uigridCustomize", "CustomizeCtrl", data, hideColumns);
-    });
-
-    define("BindReCashupGridView", function BindReCashupGridView(data, hideColumns) {
-        showGrid("uigridAppCashup", "uigridCtrlcash", data, hideColumns, function ($scope) {
-            $scope.refreshDatacashup = $scope.refreshData;
-            $scope.recashupDataSearch = function () {
-                $scope.load(post("/TAMS/ReCashupDeclaration/GetList", { plazaID: 0, parameterList: $("#ddlFromDate").val() + "_" + $("#ddlToDate").val() }));
-            };
-        });
     });
 
     // The float assign list's Search button (ng-click tokenAssignDataSearch): the floats between

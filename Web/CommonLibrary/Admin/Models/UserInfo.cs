@@ -20,7 +20,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int UserTypeID { get; set; }
         public virtual int Locked { get; set; }
         public virtual int LoginStatus { get; set; }
-        public virtual string IsST { get; set; }
+        public virtual string IsST { get; set; } = "N";
         public virtual DateTime? SuspendTillDate { get; set; }
         public virtual DateTime UserValidityDate { get; set; }
         public virtual DateTime PasswordValidityDate { get; set; }
