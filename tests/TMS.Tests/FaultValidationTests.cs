@@ -253,6 +253,24 @@ namespace TMS.Tests
             Assert.Contains("\"AuditClass\":\"LCV\"", list);
         }
 
+        // The review transaction page's Run (site.js, ReviewTransactionSearch): its lanes, lane mode
+        // (direction) and audit class lists narrow the list to the transaction of that direction.
+        [Fact]
+        public async Task ReviewTransaction_RunListsTheChosenDirectionsAuditedTransactions()
+        {
+            HttpClient c = await Open(6, "/Validation/ReviewTransaction");
+            long up = AuditedTransaction(970000000000), down = AuditedTransaction(980000000000);
+            AppFactory.Sql("UPDATE lanetransactions SET LaneDirectionID = IF(LaneTransactionNumber = @p0, 1, 2) WHERE LaneTransactionNumber IN (@p0, @p1)", up, down);
+            string list = await AppFactory.Post(c, "/Validation/ReviewTransaction/GetReviewListByFilters", "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59",
+                "jsonData.PlazaID", "1", "jsonData.LaneID", "1,2", "jsonData.LaneDirectionID", "1", "jsonData.SubClassID", "2", "jsonData.IslanewimCancel", "0", "jsonData.ShiftID", "0",
+                "jsonData.AVCSubClassID", "0", "jsonData.PaymentMeansID", "'0'", "jsonData.PMethodID", "0", "jsonData.IsHandHelded", "7", "jsonData.AuditMode", "0",
+                "isRealTime", "true", "DateType", "TransactionDate", "isSwb", "0", "orderBy", "OrderAsc");
+            RemoveTransaction(up);
+            RemoveTransaction(down);
+            Assert.Contains("\"LaneTransactionNO\":\"" + up + "\"", list);
+            Assert.DoesNotContain("\"LaneTransactionNO\":\"" + down + "\"", list);
+        }
+
         // The SI review export skips the key positions of its HideColumns list (counted from 0).
         [Fact]
         public async Task SIReview_ExportShowsTheTransactionVehicleClassesAndAudit()

@@ -1533,12 +1533,122 @@
 })(window, window.jQuery);
 
 // ---- FaultValidation ----
-// Review transaction page: the plaza list chose another plaza; the next search and the
-// image look-ups use it.
-function ChangedPlaza() {
-    var plaza = $('#ddlPlaza').val();
-    $('#hdnPlazaID').val(Array.isArray(plaza) ? plaza.join(',') : plaza);
+// Review transaction page: its own script block pushes its settings into `parameter`, which
+// must already be an array.
+if (/^\/Validation\/ReviewTransaction(\/Index)?\/?$/i.test(window.location.pathname)) {
+    window.parameter = window.parameter || [];
 }
+
+// Review transaction page: the plaza list chose another plaza; its lanes and lane modes
+// (directions) fill the lane lists, as the SI review and SWB audit pages do on a plaza change.
+function ChangedPlaza() {
+    var plaza = Number($('#ddlPlaza').val()) || 0;
+    BindComboData('ddlLane', 'TollLaneID', 'LaneName', 'MLaneConfiguration', 'Active=1 And IsApproved=1 And PlazaID = ' + plaza);
+    BindComboData('ddlLaneMode', 'LaneDirectionID', 'Description', 'mlanedirection', 'Active=1 And IsApproved=1 And PlazaID = ' + plaza);
+}
+
+// Review transaction page: the value of one of the page's own `parameter` entries.
+function ReviewParam(name) {
+    var entry = $.grep(window.parameter || [], function (p) { return p.Param == name; })[0];
+    return entry ? entry.Value : null;
+}
+
+// Review transaction page: the plaza list at the login plaza with its lanes and lane modes, and
+// the three "other" lists with the Show/Hide values the page's `parameter` names, preset from
+// and shown by their general parameters.
+function ReviewTransactionFilters() {
+    $('#ddlPlaza').val(String(ReviewParam('PlazaID')));
+    ChangedPlaza();
+    $.each([['wimlanecancel', 'KeywimLaneCancellation', 'gpWIMCNCL'], ['swbcancel', 'KeyswitchCancellation', 'gpSWBCNCL'], ['pfimgiav', 'KeywimLaneCancellation', 'gpPFImgIav']], function (i, o) {
+        $('#' + o[0]).empty().append($('<option>').val(ReviewParam(o[1] + 'Show')).text('Show'), $('<option>').val(ReviewParam(o[1] + 'Hide')).text('Hide'))
+            .val(String(window[o[2] + 'DefaultValue'])).closest('.form-group').toggle(window[o[2] + 'Visible'] != 0);
+    });
+}
+
+// Review transaction page: the listed columns (the table, the detail box and the export).
+var reviewColumns = [['LaneTransactionNO', 'Transaction No'], ['LaneName', 'Lane'], ['TransactionDateTime', 'Trxn DateTime'], ['ShiftsType', 'Shift'],
+    ['ClassName', 'TC Class'], ['AVCClassName', 'AVC Class'], ['AuditClass', 'Audit Class'], ['PaymentMeans', 'Payment'], ['TotalPaidAmount', 'Paid Amount'],
+    ['VehicleNumber', 'Vehicle No'], ['AuditVehicleNo', 'Audit Vehicle No'], ['ADateTime', 'Audit DateTime'], ['AuditUser', 'Auditor']];
+
+// Review transaction page, Run: the login plaza's audited transactions of the transaction date
+// range, lanes, lane modes (directions), audit classes and WIM/lane cancellation
+// (ReviewTransaction/GetReviewListByFilters), listed under the filters.
+function ReviewTransactionSearch() {
+    var list = function (id) { return ($('#' + id).val() || []).join(',') || '0'; };
+    if (!$('#txtStartTimeTrans').val() || !$('#txtEndTimeTrans').val()) {
+        Message('Select the transaction dates.', 'alert', 3000);
+        return;
+    }
+    $('#LoadingDataTable').show();
+    $.post('/Validation/ReviewTransaction/GetReviewListByFilters', {
+        'jsonData.StartDate': $('#txtStartTimeTrans').val() + ' 00:00:00', 'jsonData.EndDate': $('#txtEndTimeTrans').val() + ' 23:59:59', 'jsonData.PlazaID': $('#ddlPlaza').val(),
+        'jsonData.LaneID': list('ddlLane'), 'jsonData.LaneDirectionID': list('ddlLaneMode'), 'jsonData.SubClassID': list('ddlAuditTransClass'),
+        'jsonData.IslanewimCancel': $('#wimlanecancel').val(), 'jsonData.ShiftID': '0', 'jsonData.AVCSubClassID': '0', 'jsonData.PaymentMeansID': "'0'", 'jsonData.PMethodID': '0',
+        'jsonData.IsHandHelded': 7, 'jsonData.AuditMode': '0', isRealTime: 'true', DateType: 'TransactionDate', isSwb: 0, orderBy: 'OrderAsc'
+    }, function (answer) {
+        var rows = answer ? JSON.parse(answer) : [];
+        window.reviewTransactionList = Array.isArray(rows) ? rows : [];
+        $('#LoadingDataTable').hide();
+        var table = $('#tblReviewList').length ? $('#tblReviewList') : $('<table id="tblReviewList" class="table table-condensed"><thead><tr></tr></thead><tbody></tbody></table>').insertAfter('#tagFilter');
+        table.find('thead tr').empty().append($.map(reviewColumns, function (c) { return $('<th>').text(c[1]); }));
+        var body = table.find('tbody').empty();
+        if (!window.reviewTransactionList.length) {
+            body.append($('<tr>').append($('<td>').attr('colspan', reviewColumns.length).text('No record found')));
+        }
+        $.each(window.reviewTransactionList, function (i, r) {
+            $('<tr>').append($.map(reviewColumns, function (c) { return $('<td>').text(r[c[0]]); }))
+                .css('cursor', 'pointer').on('click', function () { ReviewTransactionShow(r); }).appendTo(body);
+        });
+    });
+}
+
+// Review transaction page: a clicked row's camera image (GetReviewTransactionImage), its lane's
+// image-and-video pictures (GetReviewImageAndVideo), its profiler image (GetProfilerImage, when
+// it has an AVC number) and its details, in the "AVC Camera Image" box.
+function ReviewTransactionShow(r) {
+    var args = { LTNumber: r.LaneTransactionNO, LaneName: r.LaneName, shiftName: r.ShiftID, imgDate: String(r.DateTime).substr(0, 10), PlazaId: r.PlazaID };
+    var picture = function (box, src) { $(box).append($('<img alt="No image" style="max-width:100%">').attr('src', src)); };
+    $('#colImgA, #colImgB, #colImgC').empty();
+    $('#allDetails tr:gt(0)').remove();
+    $.each(reviewColumns, function (i, c) { $('#allDetails').append($('<tr>').append($('<th>').text(c[1]), $('<td>').text(r[c[0]]))); });
+    $('#showtag').css('visibility', 'visible').show();
+    $.post('/Validation/ReviewTransaction/GetReviewTransactionImage', args, function (a) { if (a && JSON.parse(a)) { picture('#colImgA', JSON.parse(a)); } });
+    $.post('/Validation/ReviewTransaction/GetReviewImageAndVideo', args, function (a) {
+        $.each([].concat(a ? JSON.parse(a) : []), function (i, img) { picture('#colImgB', 'data:image/png;base64,' + img); });
+    });
+    if (r.AVCTrxnNo && r.AVCTrxnNo != '0') {
+        $.post('/Validation/ReviewTransaction/GetProfilerImage', $.extend({}, args, { AVCTXNumber: r.AVCTrxnNo }), function (a) { if (a && JSON.parse(a)) { picture('#colImgC', JSON.parse(a)); } });
+    }
+}
+
+// Review transaction page: Run without reloading the page (the deposit and trip dates the form
+// requires are no filter of the list), Reset, the three Export links and the image box's close.
+$(function () {
+    var form = $('#frmReview');
+    if (!form.length || form.data('review')) {
+        return;
+    }
+    form.data('review', 1).attr('novalidate', 'novalidate').on('submit', function (e) { e.preventDefault(); ReviewTransactionSearch(); });
+    BindComboData('ddlPlaza', 'PlazaID', 'Description', 'mplazas', 'Active=1 And IsApproved=1');
+    ReviewTransactionFilters();
+    $('#LoadingDataTable').hide();
+    $('#hidetag').on('click', function () { $('#showtag').css('visibility', 'hidden').hide(); });
+    $('#btnReset').on('click', function () {
+        form[0].reset();
+        ReviewTransactionFilters();
+        $('#tblReviewList').remove();
+        window.reviewTransactionList = [];
+        $('#showtag').css('visibility', 'hidden').hide();
+    });
+    // As the SI review export, the 18-digit transaction number is written as =TRIM("...") so the sheet keeps it whole.
+    $('#btnExcelWim, #btnExcelWini, #btnExcelIav').on('click', function () {
+        ReportingExcelDownload(JSON.stringify($.map(window.reviewTransactionList || [], function (r) {
+            var row = {};
+            $.each(reviewColumns, function (i, c) { row[c[1]] = c[0] == 'LaneTransactionNO' ? '=TRIM("' + r[c[0]] + '")' : r[c[0]]; });
+            return row;
+        })), 'Review Transaction');
+    });
+});
 
 // Review transaction page: one of the transaction type lists ('Daily', 'Audit', ...) changed;
 // "All" and single types exclude each other within that list.
