@@ -2748,6 +2748,24 @@ if (typeof window.PageName === "undefined") {
     // Set over the report helper of the blocks above (at this point only site.js has set the name;
     // a view's own function, defined later, still wins).
     window.GetTransactionDetailFromExportedPath = GetTransactionDetailFromExportedPath;
+
+    $(function () {
+        // Manual request and response: Generate searches again after the page's own checks (the
+        // page itself searches only once, on load).
+        if (typeof window.ManualRequestResp === "function") {
+            $("#btnGenerateReport").on("click", function () {
+                if (window.IsValidControl() == true) {
+                    window.ManualRequestResp();
+                }
+            });
+        }
+        // ETC transaction: with the custom report off the normal Export is shown from the start, as
+        // SearchEtcTransaction shows it after a search (the custom one reads Griddata, set only there).
+        if ($("#btnExportDataCustom").length && window.useTransactionReportSp_custom !== true) {
+            $("#btnExportData").show();
+            $("#btnExportDataCustom").hide();
+        }
+    });
 })(window, window.jQuery);
 // ---- end FasTag ----
 
