@@ -376,7 +376,7 @@ VALUES (18, 1, 1, 'siauditor', 'SI', 'Auditor', '6U6yEDfwOHZs9PbjVSmDUw==', 1, 1
 -- 3rd of the list); the violation screen reads the 9th (66) as the AVC camera image switch. The bank's addresses point at
 -- the stand-in (stubs/FastagApi) on 127.0.0.1:5208.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
-  (26, 6, 'Image store FTP user,password (the stand-ins take any; the audit pages write it into script, so digits)', '0,0'),
+  (26, 6, 'Image store FTP user,password (the stand-ins take any)', '0,0'),
   (36, 8, 'FASTag reprocess window (days)', '3'),
   (37, 8, 'FASTag reprocess from lane transactions (1 = on)', '1'),
   (38, 8, 'FASTag reprocess page default hour', '72'),

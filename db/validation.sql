@@ -133,7 +133,7 @@ CREATE OR REPLACE VIEW mplaza AS SELECT z.PlazaID, z.Description AS PlazaName, z
 
 -- Master rows the screens need: plaza image server, short names, a FASTag bank, the SI
 -- interface, lane settings 48 and 124, and the validation module's general parameters, which
--- the pages read by position (30 of them).
+-- the pages read by position (0-31, in ID order).
 UPDATE mplazas SET ServerIPAddress = IFNULL(ServerIPAddress, '127.0.0.1'), ShortName = IFNULL(ShortName, 'PL01') WHERE PlazaID = 1;
 -- The lane server's image FTP share is the image store stand-in's FTP port (start.sh: 2122).
 UPDATE mplazas SET ServerIPAddress = '127.0.0.1:2122' WHERE PlazaID = 1 AND ServerIPAddress = '127.0.0.1';
@@ -142,13 +142,26 @@ INSERT IGNORE INTO msie (MSIID, Description, Active) VALUES (1, 'Local SI', 1);
 INSERT IGNORE INTO mlaneconfigurationdtl (LaneConfigDtlID, LaneConfigID, TollLaneID, PlazaID, Description, DefaultValue1, DefaultValue2, Active) VALUES
   (48, 0, 0, 1, 'Overload camera image on audit', '0', '0', 0), (124, 0, 0, 1, 'WIM penalty on fare', '0', '0', 1);
 INSERT IGNORE INTO mwimpenalityconfig (WIMPenaltyID, WimDescription, MinPerValue, MaxPerValue, MultiplyValue) VALUES (1, 'Up to 10 % overload', 0, 10, 1), (2, 'Over 10 % overload', 10, 100, 2);
+-- Positions the audit pages (SWB audit, SI audit, SI review, review, validate) read: 0 WIM and 1
+-- SWB cancel (they want IDs 12 and 13, which TAMS holds here: off), 3 semi-auto validate, 10 the
+-- profiler (AVC camera) image, ID 34, 11 simulation, 12 FASTag and 16 overload auto audit, 13 SWB
+-- class on audit, 17 profiler image as <AVC>_1.jpeg, ID 60, 22 SOLRIVIO manual, 24 plaza, 25 and
+-- 26, 28 ANPR vehicle number, 29 customer number, 31 DQR penalty. 26 (FTP, db/fastag.sql) is
+-- position 8, 77 position 18; the others are fillers named by their position.
 -- 99 = 1: the review transaction list reads its columns through the library's list; with 0 it runs
 -- its own column list, whose alias 'Received TC Date Time' no result class property can take.
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue) VALUES
+  (15, 6, 'WIM cancel on audit (the pages want ID 12)', '0'), (16, 6, 'SWB cancel on audit (the pages want ID 13)', '0'),
+  (17, 6, 'Validation setting 2', '0'), (18, 6, 'Semi-auto validate', '0'), (20, 6, 'Validation setting 4', '0'),
+  (22, 6, 'Validation setting 5', '0'), (24, 6, 'Validation setting 6', '0'), (25, 6, 'Validation setting 7', '0'),
+  (31, 6, 'Validation setting 9', '0'), (34, 6, 'Profiler/AVC camera image on audit (1 = on)', '1'),
+  (35, 6, 'Simulated transactions on audit', '0'), (42, 6, 'FASTag auto audit', '0'), (43, 6, 'SWB class on audit', '0'),
+  (44, 6, 'Validation setting 14', '0'), (47, 6, 'Validation setting 15', '0'), (50, 6, 'Overload auto audit', '0'),
+  (60, 6, 'Profiler image named <AVC>_1.jpeg (1) or with the extension of 81 (0)', '0'),
   (77, 6, 'Audit remarks required (1 = on)', '0'),
   (99, 0, 'Bind ANPR vehicle number on audit (1 = on)', '1');
 INSERT IGNORE INTO mgeneralparameters (GeneralParameterID, ModuleID, Description, DefaultValue)
-WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 31)
+WITH RECURSIVE n(i) AS (SELECT 19 UNION ALL SELECT i + 1 FROM n WHERE i < 31)
 SELECT 6000 + i, 6, CONCAT('Validation setting ', i), '0' FROM n;
 
 -- Menu: module 6 Validation, group 92; pages 510-518.

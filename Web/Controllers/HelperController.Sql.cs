@@ -80,8 +80,9 @@ namespace RalleLor.TMS.Web.Controllers
         public static string host = " WHERE mp.ModuleID = {0} AND rd.UserRoleID = {1} AND mp.Active = 1 AND rd.Active = 1 AND rd.PageRead = 1"
             + " ORDER BY g.GroupOrder, mp.PageOrder";
 
-        // General parameters of a module: {0} module.
-        public static string sql = "SELECT GeneralParameterID AS ID, DefaultValue FROM mgeneralparameters WHERE ModuleID = {0} AND Active = 1";
+        // General parameters of a module: {0} module. The pages read them by position, in ID order,
+        // with their Active and Visible.
+        public static string sql = "SELECT GeneralParameterID AS ID, DefaultValue, Active, Visible FROM mgeneralparameters WHERE ModuleID = {0} AND Active = 1 ORDER BY GeneralParameterID";
 
         // Report header; the caller appends the plaza and project.
         public static string Reportheader = "SELECT MPRO.ProjectName AS ProjectName, MPL.Description AS PlazaName, MPL.Address AS PlazaAddress"

@@ -201,6 +201,15 @@ namespace TMS.Tests
             Assert.Contains("<script", await c.GetStringAsync(screen));
         }
 
+        // The SWB audit page reads the profiler image setting at position 10 of the module's list
+        // (general parameter 34, on, with its Visible), so its form asks for the profiler image.
+        [Fact]
+        public async Task SwbAudit_PageTurnsTheProfilerImageOn()
+        {
+            HttpClient c = await Open(6, "/Validation/SwbAudit");
+            Assert.Contains("gpavccameraimgid =34;\r\n        gpavccameraimgVisible =1;\r\n        gpavccameraimgdvalue=1;", await c.GetStringAsync("/Validation/SwbAudit"));
+        }
+
         [Fact]
         public async Task ReviewTransaction_DownloadsImageFromImageStore()
         {
