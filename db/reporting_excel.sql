@@ -538,11 +538,12 @@ END //
 
 -- Collector performance (ReportType 'R' revenue, 'T' traffic) per collector and lane type (Table:
 -- TCUserID, LaneType, Total), the plaza heading of the sheet and the PDF (Table1) and the filter
--- the sheet prints (Table2). The picked lanes, shifts, collectors (user IDs or their numbers) and
--- means of payment apply; the pages' direction, operation type, class and payment type do not.
+-- the sheet prints (Table2). The picked lanes, shifts, collectors (user IDs or their numbers),
+-- means of payment and classes (collector sub-classes) apply; the pages' direction, operation type
+-- and payment type do not.
 DROP PROCEDURE IF EXISTS rx_tc_performance //
 CREATE PROCEDURE rx_tc_performance(IN ReportType CHAR(1), IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500),
-  IN LANEID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100))
+  IN LANEID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100), IN vehicleClass VARCHAR(2000))
 BEGIN
   SELECT IFNULL(t.TCUserID, '') AS TCUserID, IF(IFNULL(l.IsCashLane, 1) = 1, 'Cash', 'ETC') AS LaneType,
          IF(ReportType = 'R', SUM(t.TotalPaidAmount), COUNT(*)) AS Total
@@ -550,6 +551,7 @@ BEGIN
   WHERE fn_rx_plaza(PLAZAID, t.PlazaID) = 1 AND DATE(t.TDateTime) BETWEEN DATE(FROMDATE) AND DATE(TODATE)
     AND fn_rv_picked(LANEID, t.LaneID) = 1 AND fn_rv_picked(Shift, t.ShiftID) = 1
     AND (fn_rv_picked(UserID, t.TCUserID) = 1 OR fn_rv_picked(UserID, t.TCUserInfoID) = 1) AND fn_rv_picked(PaymentMean, t.PaymentMeansID) = 1
+    AND fn_rv_picked(vehicleClass, t.TCSubClassID) = 1
   GROUP BY t.TCUserID, LaneType ORDER BY TCUserID, LaneType;
   SELECT p.ProjectName, z.PlazaID, IFNULL(z.PlazaName, z.Description) AS PlazaName,
          IFNULL(NULLIF(z.PlazaAddress, ''), z.Address) AS PlazaAddress, IFNULL(z.Phone, '') AS Phone, p.ProjectName AS COMPANYNAME,
@@ -558,18 +560,19 @@ BEGIN
   WHERE z.ProjectID = IFNULL(NULLIF(ProjectID, ''), 1) AND fn_rx_plaza(PLAZAID, z.PlazaID) = 1 ORDER BY z.PlazaID;
   SELECT DATE_FORMAT(DATE(FROMDATE), '%d/%m/%Y') AS FROMDATE, DATE_FORMAT(DATE(TODATE), '%d/%m/%Y') AS TODATE, 'All' AS DirectionName,
          IF(fn_rv_picked(Shift, '-1') = 1, 'All', (SELECT GROUP_CONCAT(o.ShiftType ORDER BY o.ID) FROM moperationshift o WHERE fn_rx_inlist(Shift, o.ID) = 1)) AS Shift,
-         'All' AS Validate, 'All' AS vehicleClass;
+         'All' AS Validate,
+         IF(fn_rv_picked(vehicleClass, '-1') = 1, 'All', (SELECT GROUP_CONCAT(c.ShortDescription ORDER BY c.SubClassID) FROM mclassessub c WHERE fn_rx_inlist(vehicleClass, c.SubClassID) = 1)) AS vehicleClass;
 END //
 
 DROP PROCEDURE IF EXISTS USP_Reporting_TC_Performance_Revenue //
 CREATE PROCEDURE USP_Reporting_TC_Performance_Revenue(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500),
-  IN LANEID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100))
-  CALL rx_tc_performance('R', ProjectID, PLAZAID, FROMDATE, TODATE, LANEID, Shift, UserID, PaymentMean) //
+  IN LANEID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100), IN vehicleClass VARCHAR(2000))
+  CALL rx_tc_performance('R', ProjectID, PLAZAID, FROMDATE, TODATE, LANEID, Shift, UserID, PaymentMean, vehicleClass) //
 
 DROP PROCEDURE IF EXISTS USP_Reporting_TC_Performance_traffic //
 CREATE PROCEDURE USP_Reporting_TC_Performance_traffic(IN ProjectID VARCHAR(500), IN PLAZAID VARCHAR(500), IN FROMDATE VARCHAR(500), IN TODATE VARCHAR(500),
-  IN LANEID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100))
-  CALL rx_tc_performance('T', ProjectID, PLAZAID, FROMDATE, TODATE, LANEID, Shift, UserID, PaymentMean) //
+  IN LANEID VARCHAR(2000), IN Shift VARCHAR(2000), IN UserID VARCHAR(2000), IN PaymentMean VARCHAR(100), IN vehicleClass VARCHAR(2000))
+  CALL rx_tc_performance('T', ProjectID, PLAZAID, FROMDATE, TODATE, LANEID, Shift, UserID, PaymentMean, vehicleClass) //
 
 -- Vehicle numbers the collector entered against those the ANPR camera read, per day.
 DROP PROCEDURE IF EXISTS `USP_Reporting_VRN Analysis` //

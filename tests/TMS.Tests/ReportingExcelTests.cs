@@ -248,7 +248,7 @@ namespace TMS.Tests
         {
             DataSet ds = HelperController.ExecuteSp(spName, Params("ProjectID", "1", "PlazaID", Plaza, "Fromdate", "2020-02-10", "ToDate", "2020-02-11",
                 "PlateNo", "0", "TagID", "0", "PaidStatus", "0", "ExemptionTypeText", "All", "ReportType", "1", "ExemptionType", "0", "MonthValue", "0",
-                "audituserId", "0", "Shift", "0", "ShiftTypeText", "All", "LaneID", "0", "UserID", "0", "PaymentMean", "0", "LaneDirection", "0", name, value));
+                "audituserId", "0", "Shift", "0", "ShiftTypeText", "All", "LaneID", "0", "UserID", "0", "PaymentMean", "0", "vehicleClass", "0", "LaneDirection", "0", name, value));
             Assert.Contains(expected, Plain(JsonConvert.SerializeObject(ds)));
         }
 
@@ -434,7 +434,7 @@ namespace TMS.Tests
             Rows24();
             HttpClient client = await app.SignIn();
             string json = Plain(await AppFactory.Post(client, "/Reporting/ReportViewer/GeneratedExcel", Report24("TcPerformenceTraffic",
-                "LANEID", "0", "Shift", "0", "UserID", "0", "PaymentMean", "0")));
+                "LANEID", "0", "Shift", "0", "UserID", "0", "PaymentMean", "0", "vehicleClass", "0")));
             Assert.Contains("{\"TCUserID\":\"rxone\",\"LaneType\":\"Cash\",\"Total\":3.00}", json);
             Assert.Contains("\"Table1\":[{\"ProjectName\":\"Demo Toll Project\"", json);
             Assert.Contains("\"Shift\":\"All\",\"Validate\":\"All\",\"vehicleClass\":\"All\"", json);
@@ -451,14 +451,16 @@ namespace TMS.Tests
             Assert.Contains("\"Reprocessed\":0,\"NotUploaded\":0,\"Total\":2}", json);
         }
 
-        // Filters the pages send: class-wise lanes, TC performance collector and payment means,
+        // Filters the pages send: class-wise lanes, TC performance collector, payment means and class,
         // login/logout lane, shift and application (its sheet's columns), CCH lane, collector and
         // class, VRN analysis direction.
         [Theory]
         [InlineData("/Reporting/ExcelExportReport/GenerateExcelReport", "ClassWiseTRFasTagNoNFastTag", new[] { "Shift", "0", "LaneID", "'1'", "UserID", "0" },
             "{\"VehicleClass\":\"Car\",\"FASTagTraffic\":0,\"FASTagRevenue\":0.00,\"NonFASTagTraffic\":2,", "\"FASTagTraffic\":1,")]
-        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "TcPerformencerevenue", new[] { "LANEID", "0", "Shift", "0", "UserID", "'rxtwo'", "PaymentMean", "1" },
+        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "TcPerformencerevenue", new[] { "LANEID", "0", "Shift", "0", "UserID", "'rxtwo'", "PaymentMean", "1", "vehicleClass", "0" },
             "{\"TCUserID\":\"rxtwo\",\"LaneType\":\"Cash\",\"Total\":100.00}", "rxone")]
+        [InlineData("/Reporting/ReportViewer/GeneratedExcel", "TcPerformencetraffic", new[] { "LANEID", "0", "Shift", "0", "UserID", "0", "PaymentMean", "0", "vehicleClass", "'2'" },
+            "{\"TCUserID\":\"rxone\",\"LaneType\":\"Cash\",\"Total\":1.00}", "\"vehicleClass\":\"All\"")]
         [InlineData("/Reporting/ReportViewer/GeneratedExcel", "LoginLogout", new[] { "UserID", "0", "LaneID", "'1'", "Shift", "'2'", "AppType", "'2'" },
             "{\"Date\":\"14/04/2020\",\"Time\":\"14:05:00\",\"UserID\":\"rxtwo\",\"ShiftsType\":\"B\",\"LaneID\":1,\"LoginTime\":\"14/04/2020 14:05:00\",\"LogoutTime\":\"14/04/2020 21:00:00\",\"Duration\":\"06:55:00\",\"TrafficTotal\":1}",
             "\"UserID\":\"rxone\"")]
@@ -490,7 +492,7 @@ namespace TMS.Tests
         // The PDF (View/PDF) choices of the Excel report pages that offer one.
         [Theory]
         [InlineData("WIMOverloadDeniedReport", new string[0], "9000")]
-        [InlineData("TcPerformencetraffic", new[] { "LANEID", "0", "Shift", "0", "UserID", "0", "PaymentMean", "0" }, "rxone")]
+        [InlineData("TcPerformencetraffic", new[] { "LANEID", "0", "Shift", "0", "UserID", "0", "PaymentMean", "0", "vehicleClass", "0" }, "rxone")]
         [InlineData("FaultSummaryReport", new[] { "LaneID", "0", "typeBreakdown", "All", "spareconsumptiontxt", "All", "equipmentnametxt", "All", "lanedirectiontxt", "All",
             "faultstatus", "All", "DeployerText", "All", "FaultNumber", "0" }, "Sensor")]
         [InlineData("EuipDowntimeSummaryReport", new string[0], "Sensor")]
