@@ -593,7 +593,7 @@ namespace AspNetCore
                                     <label>Transaction No</label>
                                 </div>
                                 <div class=""w3-col s6"">
-                                    <input type=""text"" id=""txtTransactionNo"" style=""width:172px;"" maxlength=""15"" />
+                                    <input type=""text"" id=""txtTransactionNo"" style=""width:172px;"" maxlength=""18"" />
                                ");
             WriteLiteral(@" </div>
                             </div>
