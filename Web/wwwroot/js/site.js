@@ -2415,10 +2415,14 @@ if (typeof window.PageName === "undefined") {
         }
     });
     // The report viewer block publishes GeneratedExcel first; the lane-wise AVC accuracy detail
-    // (with the parameters its page passes) still goes to CancelPayment's generator.
+    // (with the parameters its page passes) still goes to CancelPayment's generator, and a call
+    // without a report name (the WIM overload denied list's Export) saves the rows the list shows.
     var viewerGeneratedExcel = window.GeneratedExcel;
     if (viewerGeneratedExcel !== GeneratedExcel) {
         window.GeneratedExcel = function (reportName, parameter) {
+            if (!reportName && txn.rows.length) {
+                return ReportingExcelDownload(JSON.stringify(txn.rows, function (key, value) { return key === "$$hashKey" ? undefined : value; }), heading());
+            }
             return /^lanewiseavcaccuracydetail$/i.test(reportName) ? GeneratedExcel(reportName, $.isArray(parameter) ? parameter : window.parameter)
                 : viewerGeneratedExcel.apply(this, arguments);
         };
