@@ -1010,6 +1010,12 @@
                     cols[index].visible = false;
                 }
             });
+            // project and plaza keys after the page's last counted position are neither shown nor exported (edit and delete read them from the row)
+            $.each(cols, function (index, col) {
+                if (index > Math.max.apply(null, hide) && /^(ProjectID|PlazaID|CPlazaID)$/.test(col.field)) {
+                    col.visible = false;
+                }
+            });
         }
         if (window.rWrite !== false && $("#addEditData").length) {
             if (grid.buttonName === "cancel") {
