@@ -316,10 +316,11 @@ ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ApprovedBy` INT NOT NULL DE
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ApprovedDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 -- Type values: one table, mtollxperttabletype (the first commit's SQL and the TollXperTTableType
 -- map); the table type screen's "SELECT * FROM TollXperTTableType" reads it by position through
--- this view (ID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, ImagePath, TypeName),
+-- this view (ID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, ImagePath (none for the
+-- 'NULL' a save without an image stores), TypeName),
 -- the type's name from its type row (mtollxperttype).
 DROP TABLE IF EXISTS tollxperttabletype;
-CREATE OR REPLACE VIEW tollxperttabletype AS SELECT MTTTID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, ImagePath,
+CREATE OR REPLACE VIEW tollxperttabletype AS SELECT MTTTID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, NULLIF(ImagePath, 'NULL') AS ImagePath,
   IFNULL((SELECT t.Description FROM mtollxperttype t WHERE t.ID = m.TypeID), TypeName) AS TypeName,
   Value, IsApproved, AddedBy, AddedDate, ModifyBy, ModifyDate, ApprovedBy, ApprovedDate FROM mtollxperttabletype m;
 CREATE TABLE IF NOT EXISTS mtrips (TripsID INT PRIMARY KEY);

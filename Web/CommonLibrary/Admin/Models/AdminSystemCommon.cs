@@ -148,11 +148,12 @@ namespace RalleLor.TMS.CommonLibrary
     }
 
     /// <summary>
-    /// SQL of the exempted vehicle list; the caller appends the plaza or the user.
+    /// SQL of the exempted vehicle list (with its class and exemption names); the caller appends the plaza or the user.
     /// </summary>
     public static partial class SqlQueries
     {
-        public const string GetList = "SELECT * FROM mexemptedvehiclelist WHERE PlazaID = ";
+        public const string GetList = "SELECT st.*, c.ClassName, e.ExemptionName FROM mexemptedvehiclelist st LEFT JOIN mclasses c ON c.ClassID = st.ClassID"
+            + " LEFT JOIN mexemptions e ON e.ExemptionID = st.ExemptionID WHERE st.PlazaID = ";
         public const string GetUserPlaza = "SELECT PlazaID, UserID FROM userrightsplaza WHERE Status = 1 AND UserID = ";
 
         public static class DTSLUpdate

@@ -40,19 +40,22 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         }
     }
 
+    /// <summary>
+    /// A version row in the order the list page counts it (it hides 1, 2, 8 and 10).
+    /// </summary>
     public partial class ShowApplicationVersion
     {
         public virtual int ID { get; set; }
+        public virtual int AddedBy { get; set; }
         public virtual string NewVersion { get; set; }
         public virtual DateTime? NewVersionDate { get; set; }
         public virtual string ReasonOfChange { get; set; }
         public virtual string DeployedBy { get; set; }
         public virtual string VerifiedBy { get; set; }
-        public virtual string Remarks { get; set; }
-        public virtual int AddedBy { get; set; }
-        public virtual DateTime AddedDate { get; set; }
         public virtual int? ModifyBy { get; set; }
+        public virtual string Remarks { get; set; }
         public virtual DateTime? ModifyDate { get; set; }
+        public virtual DateTime AddedDate { get; set; }
     }
 
     public class ShowApplicationVersionMapping : ClassMap<ShowApplicationVersion>
@@ -188,21 +191,37 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         }
     }
 
+    /// <summary>
+    /// An exempted vehicle as the list page counts it (it hides 1-6, 13, 15 and 16): project and
+    /// plaza keys, IDs, the class and exemption names, the vehicle, Status, and no audit columns after AddedBy.
+    /// </summary>
     public partial class ShowExemptedVehicleList : BaseClass
     {
         public virtual int ClassID { get; set; }
         public virtual int ExemptionID { get; set; }
+        public virtual string ClassName { get; set; }
+        public virtual string ExemptionName { get; set; }
         public virtual string VehicleDescription { get; set; }
         public virtual string VehicleNumber { get; set; }
-        public virtual int IsAlways { get; set; }
         public virtual DateTime? FromDate { get; set; }
         public virtual DateTime? ToDate { get; set; }
+        public virtual int IsAlways { get; set; }
         [Newtonsoft.Json.JsonProperty(Order = -2)]
         public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
         [Newtonsoft.Json.JsonProperty(Order = -2)]
         public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
         [Newtonsoft.Json.JsonProperty(Order = -2)]
         public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime AddedDate { get => base.AddedDate; set => base.AddedDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int ModifyBy { get => base.ModifyBy; set => base.ModifyBy = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime ModifyDate { get => base.ModifyDate; set => base.ModifyDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int ApprovedBy { get => base.ApprovedBy; set => base.ApprovedBy = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime ApprovedDate { get => base.ApprovedDate; set => base.ApprovedDate = value; }
     }
 
     public class ShowExemptedVehicleListMapping : ClassMap<ShowExemptedVehicleList>
@@ -213,6 +232,8 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Id(x => x.ID).Column("ID").GeneratedBy.Assigned();
             Map(x => x.ClassID);
             Map(x => x.ExemptionID);
+            Map(x => x.ClassName);
+            Map(x => x.ExemptionName);
             Map(x => x.VehicleDescription);
             Map(x => x.VehicleNumber);
             Map(x => x.IsAlways);
@@ -478,6 +499,9 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         }
     }
 
+    /// <summary>
+    /// A lane direction as the list page counts it (it hides 1-4, 9 and 10): no audit columns after AddedBy.
+    /// </summary>
     public partial class ShowLaneDirection : BaseClass
     {
         public virtual string Description { get; set; }
@@ -489,6 +513,16 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
         [Newtonsoft.Json.JsonProperty(Order = -2)]
         public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime AddedDate { get => base.AddedDate; set => base.AddedDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int ModifyBy { get => base.ModifyBy; set => base.ModifyBy = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime ModifyDate { get => base.ModifyDate; set => base.ModifyDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int ApprovedBy { get => base.ApprovedBy; set => base.ApprovedBy = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime ApprovedDate { get => base.ApprovedDate; set => base.ApprovedDate = value; }
     }
 
     public class ShowLaneDirectionMapping : ClassMap<ShowLaneDirection>
@@ -655,7 +689,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual string ShiftDescription { get; set; }
         public virtual TimeSpan ShiftStartTime { get; set; }
         public virtual TimeSpan ShiftEndTime { get; set; }
-        [Newtonsoft.Json.JsonProperty(Order = 1)]
+        [Newtonsoft.Json.JsonIgnore]
         public virtual TimeSpan StartTimeValue { get; set; }
     }
 

@@ -162,15 +162,15 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public string LaneConfigName { get; set; }
         public string ConfigType { get; set; }
         public string Description { get; set; }
+        public int Active { get; set; }
         public string DefaultValue { get; set; }
         public string DefaultValue1 { get; set; }
+        public string Default { get; set; }
+        public string Default1 { get; set; }
         public string Default1PlaceHolder { get; set; }
         public string Default2PlaceHolder { get; set; }
         public int IsDefault1Enable { get; set; }
         public int IsDefault2Enable { get; set; }
-        public int Active { get; set; }
-        public string Default { get; set; }
-        public string Default1 { get; set; }
     }
 
     public class ShowHardwareDownTime

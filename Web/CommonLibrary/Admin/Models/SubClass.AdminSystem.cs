@@ -82,7 +82,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual double VehicleAxle { get; set; }
         public virtual double VehicleHeight { get; set; }
         public virtual int Active { get; set; }
-        public virtual int IsApproved { get; set; }
     }
 
     public class ShowSubClassMapping : ClassMap<ShowSubClass>
@@ -107,7 +106,6 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.VehicleAxle);
             Map(x => x.VehicleHeight);
             Map(x => x.Active);
-            Map(x => x.IsApproved);
         }
     }
 }
