@@ -336,7 +336,8 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
 
     /// <summary>
     /// A lane as the data synch screen lists it: the lane's address and database, and IsSend 1
-    /// when no table of the lane waits to be sent (TFDStatus 1 in dtsltableslist).
+    /// when no table of the lane waits to be sent (TFDStatus 1 in dtsltableslist); 8 keys, as the
+    /// page counts before its Transfer Status and Synch buttons (it hides 1-3, 5 and 8).
     /// </summary>
     public class DataSynchOnLane
     {
@@ -347,6 +348,7 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public virtual int IsSend { get; set; }
         public virtual string LaneIP { get; set; }
         public virtual int Active { get; set; }
+        public virtual int IsApproved { get; set; }
 
         public override bool Equals(object obj)
         {
@@ -370,6 +372,7 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
             Map(x => x.LaneIP);
             Map(x => x.LaneDatabaseName);
             Map(x => x.Active);
+            Map(x => x.IsApproved);
             Map(x => x.IsSend).Formula("(SELECT CASE WHEN COUNT(*) = 0 THEN 1 ELSE 0 END FROM dtsltableslist d WHERE d.LaneNo = TollLaneID AND d.PlazaID = PlazaID AND d.TFDStatus = 1)");
         }
     }
@@ -553,9 +556,19 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         }
     }
 
-    /// <summary>A receipt body line as the list shows it.</summary>
+    /// <summary>A receipt body line as the list shows it (the page counts 12 columns: no audit columns after IsApproved and AddedBy).</summary>
     public class ShowReceiptBody : LaneReceiptBody
     {
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime AddedDate { get => base.AddedDate; set => base.AddedDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int ModifyBy { get => base.ModifyBy; set => base.ModifyBy = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime ModifyDate { get => base.ModifyDate; set => base.ModifyDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int ApprovedBy { get => base.ApprovedBy; set => base.ApprovedBy = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime ApprovedDate { get => base.ApprovedDate; set => base.ApprovedDate = value; }
     }
 
     public class ShowReceiptBodyMapping : ClassMap<ShowReceiptBody>

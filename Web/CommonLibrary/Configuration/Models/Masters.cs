@@ -84,7 +84,10 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         }
     }
 
-    /// <summary>A weigh-in-motion overload band and its multiplier (table mwimpenalityconfig).</summary>
+    /// <summary>
+    /// A weigh-in-motion overload band and its multiplier (table mwimpenalityconfig). The list
+    /// page hides ID and project and shows the rest, so the row sends no approval or audit columns.
+    /// </summary>
     public class LaneWimPenlty : BaseClass
     {
         public override int ID { get => base.ID; set => base.ID = value; }
@@ -94,6 +97,20 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public virtual double MaxPerValue { get; set; }
         public virtual int MultiplyValue { get; set; }
         public override int Active { get => base.Active; set => base.Active = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int IsApproved { get => base.IsApproved; set => base.IsApproved = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int AddedBy { get => base.AddedBy; set => base.AddedBy = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime AddedDate { get => base.AddedDate; set => base.AddedDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int ModifyBy { get => base.ModifyBy; set => base.ModifyBy = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime ModifyDate { get => base.ModifyDate; set => base.ModifyDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override int ApprovedBy { get => base.ApprovedBy; set => base.ApprovedBy = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public override DateTime ApprovedDate { get => base.ApprovedDate; set => base.ApprovedDate = value; }
     }
 
     public class LaneWimPenltyMapping : ClassMap<LaneWimPenlty>
