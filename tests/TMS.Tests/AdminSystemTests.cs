@@ -382,7 +382,7 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public async Task LaneReceiptMessageList_SendsTheColumnsInTheOrderThePageCounts()
+        public async Task ListRows_SendTheColumnsInTheOrderThePagesCount()
         {
             AppFactory.Sql("INSERT IGNORE INTO mlaneconfiguration (TollLaneID, PlazaID, LaneName, LaneDirectionID) VALUES (1, 1, 'Lane 1', 1), (2, 1, 'Lane 2', 2)");
             HttpClient client = await Open("/Admin/LaneReceiptMessage");
@@ -393,6 +393,11 @@ namespace TMS.Tests
             int[] hidden = { 1, 2, 5, 6, 7, 10, 11, 12, 13, 14, 15, 16 };
             var shown = JsonDocument.Parse(list).RootElement[0].EnumerateObject().Select(p => p.Name).Where((key, i) => !hidden.Contains(i + 1));
             Assert.Equal(new[] { "LaneID", "Direction", "MessageTypeID", "LaneMessage", "Active" }, shown);
+            // the exempted vehicle page hides [1..6, 13, 15, 16]: the row names the class and exemption and ends there
+            string exempted = await AppFactory.Post(client, "/Admin/ExemptedVehicleList/GetList");
+            Assert.Equal(new[] { "ClassName", "ExemptionName", "VehicleDescription", "VehicleNumber", "FromDate", "ToDate", "Active" },
+                AppFactory.ShownColumns(exempted, 1, 1, 2, 3, 4, 5, 6, 13, 15, 16));
+            Assert.Contains("\"ClassName\":\"Car/Jeep/Van\",\"ExemptionName\":\"Ambulance\"", exempted);
         }
 
         [Fact]

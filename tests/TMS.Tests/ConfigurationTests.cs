@@ -127,13 +127,14 @@ namespace TMS.Tests
         }
 
         // The WIM penalty grid hides positions 1 and 2 (FetchGridData(url, [1,2])): the row's ID and
-        // project, so its description and bands show.
+        // project, so its description, bands and status show, and no approval or audit columns
+        // (the plaza keys after them the site script leaves out).
         [Fact]
         public async Task LaneWimPenalty_GridShowsTheBandsColumns()
         {
             HttpClient client = await Open("/Configuration/LaneWimPenlty");
             string list = await AppFactory.Post(client, "/Configuration/LaneWimPenlty/GetList");
-            Assert.Equal(new[] { "WimDescription", "MinPerValue", "MaxPerValue", "MultiplyValue", "Active" }, AppFactory.ShownColumns(list, 1, 1, 2)[..5]);
+            Assert.Equal(new[] { "WimDescription", "MinPerValue", "MaxPerValue", "MultiplyValue", "Active", "PlazaID", "CPlazaID" }, AppFactory.ShownColumns(list, 1, 1, 2));
         }
 
         [Fact]
@@ -452,7 +453,7 @@ namespace TMS.Tests
             HttpClient client = await Open("/Configuration/DataSynchOnLane");
             string lanes = await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetList");
             Assert.Contains("\"LaneName\":\"Synch Lane 991\"", lanes);
-            Assert.Contains("\"ID\":991,\"PlazaID\":1,\"LaneDatabaseName\":\"lane991\",\"LaneName\":\"Synch Lane 991\",\"IsSend\":0,\"LaneIP\":\"127.0.0.1\",\"Active\":1", lanes);
+            Assert.Contains("\"ID\":991,\"PlazaID\":1,\"LaneDatabaseName\":\"lane991\",\"LaneName\":\"Synch Lane 991\",\"IsSend\":0,\"LaneIP\":\"127.0.0.1\",\"Active\":1,\"IsApproved\":1}", lanes);
             Assert.Contains("\"TablesName\":\"mplazasource\"", await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetDtslTable", "Lane", "991", "PlazaId", "1"));
 
             string table = await AppFactory.Post(client, "/Configuration/DataSynchOnLane/GetTableDetails", "tableName", "mplazasource", "DataSource", "127.0.0.1", "Database", AppFactory.Database + "_lane");
