@@ -216,7 +216,10 @@ namespace TMS.Tests
                 "tableDataTwo", Denominations(4, 400), "tableDataThree", "[]"));
             Assert.Equal(before + 400, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1 AND PlazaID = 1")));
             Assert.Equal(bank - 400, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM mtamsbank WHERE ID = 1")));
-            Assert.Contains("\"Source\":\"Bank withdrawal\"", await AppFactory.Post(client, "/TAMS/BankTransaction/GetList"));
+            string list = await AppFactory.Post(client, "/TAMS/BankTransaction/GetList");
+            Assert.Contains("\"Source\":\"Bank withdrawal\",\"BankName\":\"Plaza bank\"", list);
+            // The page hides positions 1-3, 8-12 and 14 (FetchGridData("/TAMS/BankTransaction", [1, 2,3,8,9,10,11,12, 14])).
+            Assert.Equal(new[] { "SDate", "Source", "BankName", "AccountNo", "TotalAmount", "CancelStatus" }, AppFactory.ShownColumns(list, 1, 1, 2, 3, 8, 9, 10, 11, 12, 14));
 
             string transNo = AppFactory.Sql("SELECT BTransNo FROM tamscashprocessh WHERE TAMSSourceID = 2 AND TotalAmount = 400 AND IsCancel = 0 ORDER BY AddedDate DESC LIMIT 1").ToString();
             Assert.Contains("Transaction cancel successfully", await AppFactory.Post(client, "/TAMS/BankTransaction/CancelTransaction", "sourceID", transNo, "plazaID", "1", "rowDetails", "{\"SBTransNo\":\"" + transNo + "\"}"));

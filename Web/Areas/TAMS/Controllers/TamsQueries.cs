@@ -204,10 +204,10 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         private const string CashProcessColumns =
             "SELECT cp.ProjectID, cp.PlazaID, src.SourceDescp AS Source, bk.BankName, cp.AccountNo, cp.VaultUserID, cp.TotalAmount,"
             + " CASE WHEN cp.IsCancel = 1 THEN 'Yes' ELSE 'No' END AS CancelStatus, cp.TAMSSourceID, cp.IsCancel, cp.BTransNo,"
-            + " cp.BTransDate AS Date"
+            + " cp.BTransDate AS Date, cp.BankID"
             + " FROM tamscashprocessh cp"
             + " LEFT JOIN mtamssource src ON src.TAMSSourceID = cp.TAMSSourceID"
-            + " LEFT JOIN tamsbank bk ON bk.BankID = cp.BankID";
+            + " LEFT JOIN mbank bk ON bk.ID = cp.BankID";
 
         // All transactions of a single-plaza project.
         public static readonly string getCashOnPlazaHeader = CashProcessColumns + " ORDER BY cp.BTransDate DESC";

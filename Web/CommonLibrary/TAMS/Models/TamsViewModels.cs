@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace RalleLor.TMS.CommonLibrary.TAMS.Models
 {
@@ -53,13 +54,15 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
     }
 
     /// <summary>A configuration row with its plaza name (oc.* of moperationconfig and StationName).</summary>
+    // The page hides columns 1 to 3 only (ID, project, plaza): the role, approval and audit
+    // columns, which the list's oc.* fills, are not sent.
     public class ShowOperation
     {
         public virtual int ID { get; set; }
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
-        public virtual int CPlazaID { get; set; }
-        public virtual int UserRoleID { get; set; }
+        [JsonIgnore] public virtual int CPlazaID { get; set; }
+        [JsonIgnore] public virtual int UserRoleID { get; set; }
         public virtual string Description { get; set; }
         public virtual int TotalLane { get; set; }
         public virtual int DayTotal { get; set; }
@@ -68,14 +71,14 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual int FloatStatus { get; set; }
         public virtual int VaultStatus { get; set; }
         public virtual int Active { get; set; }
-        public virtual int IsActive { get; set; }
-        public virtual int IsApproved { get; set; }
-        public virtual int AddedBy { get; set; }
-        public virtual DateTime? AddedDate { get; set; }
-        public virtual int ModifyBy { get; set; }
-        public virtual DateTime? ModifyDate { get; set; }
-        public virtual int ApprovedBy { get; set; }
-        public virtual DateTime? ApprovedDate { get; set; }
+        [JsonIgnore] public virtual int IsActive { get; set; }
+        [JsonIgnore] public virtual int IsApproved { get; set; }
+        [JsonIgnore] public virtual int AddedBy { get; set; }
+        [JsonIgnore] public virtual DateTime? AddedDate { get; set; }
+        [JsonIgnore] public virtual int ModifyBy { get; set; }
+        [JsonIgnore] public virtual DateTime? ModifyDate { get; set; }
+        [JsonIgnore] public virtual int ApprovedBy { get; set; }
+        [JsonIgnore] public virtual DateTime? ApprovedDate { get; set; }
         public virtual string StationName { get; set; }
     }
 
@@ -118,6 +121,8 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
     }
 
     /// <summary>A float in the float assign list.</summary>
+    // Property order is the list's column order: the page hides columns 1-3, 6-8 and 13-17,
+    // showing date, user, name, shift, float number and amount, cancel status and float use.
     public class ShowShiftTokenHeaderUI
     {
         public virtual int ProjectID { get; set; }
@@ -125,20 +130,20 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual string STSTHID { get; set; }
         public virtual string Date { get; set; }
         public virtual string UserID { get; set; }
+        public virtual long TSTHID { get; set; }
+        public virtual int ShiftID { get; set; }
+        public virtual DateTime? SDate { get; set; }
         public virtual string Name { get; set; }
         public virtual string ShiftType { get; set; }
         public virtual long ShiftTokenNo { get; set; }
         public virtual decimal TokenAmount { get; set; }
-        public virtual string CancelStatus { get; set; }
-        public virtual string FloatUse { get; set; }
-        public virtual long TSTHID { get; set; }
-        public virtual int ShiftID { get; set; }
         public virtual string FirstName { get; set; }
         public virtual string MiddleName { get; set; }
         public virtual string LastName { get; set; }
         public virtual int IsCancel { get; set; }
         public virtual int IsShiftTokenUsed { get; set; }
-        public virtual DateTime? SDate { get; set; }
+        public virtual string CancelStatus { get; set; }
+        public virtual string FloatUse { get; set; }
     }
 
     /// <summary>A user who can be given a float for a date and shift.</summary>
@@ -171,6 +176,8 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual long ShiftTokenNo { get; set; }
     }
 
+    // Property order is the list's column order: the page hides columns 1-3, 7, 11, 13 and 14
+    // (and 12 for another plaza's list).
     public class ShowTokenExtendUser
     {
         public virtual int ProjectID { get; set; }
@@ -182,8 +189,8 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual int ShiftID { get; set; }
         public virtual long ShiftTokenNo { get; set; }
         public virtual string ExtendTime { get; set; }
-        public virtual long TSTHID { get; set; }
         public virtual DateTime? Date { get; set; }
+        public virtual long TSTHID { get; set; }
         public virtual DateTime? ShiftExtendTime { get; set; }
     }
 
@@ -367,6 +374,8 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual decimal CDAmount { get; set; }
     }
 
+    // Property order is the list's column order: the page hides columns 1-3, 8-12 and 14,
+    // showing date, source, bank, account, total amount and cancel status.
     public class ShowCashProcessHeader
     {
         public virtual int ProjectID { get; set; }
@@ -377,12 +386,13 @@ namespace RalleLor.TMS.CommonLibrary.TAMS.Models
         public virtual string BankName { get; set; }
         public virtual string AccountNo { get; set; }
         public virtual string VaultUserID { get; set; }
-        public virtual decimal TotalAmount { get; set; }
-        public virtual string CancelStatus { get; set; }
         public virtual int TAMSSourceID { get; set; }
         public virtual int IsCancel { get; set; }
         public virtual long BTransNo { get; set; }
         public virtual DateTime? Date { get; set; }
+        public virtual decimal TotalAmount { get; set; }
+        public virtual int BankID { get; set; }
+        public virtual string CancelStatus { get; set; }
     }
 
     public class GetVaultUsers
