@@ -150,7 +150,7 @@ CREATE TABLE IF NOT EXISTS postranpaymentdetails (
 
 -- The Card manufacturer list: each manufacturer with the name of its card type.
 CREATE OR REPLACE VIEW showcard AS
-  SELECT CM.MPOSCMID AS ID, CM.CardTypeID AS CardTypeID, CAST(IFNULL(T.Description, '') AS CHAR(100)) AS CardType,
+  SELECT CM.MPOSCMID AS ID, CM.CardTypeID AS CardTypeID, CM.MTTPASID AS MTTPASID, CAST(IFNULL(T.Description, '') AS CHAR(100)) AS CardType,
          CM.Description AS Description, CM.Active AS Active
   FROM mposcardmanufacturer CM LEFT JOIN mtollxperttabletype T ON T.TypeID = 24 AND T.MTTTID = CM.CardTypeID;
 

@@ -116,14 +116,17 @@ namespace TMS.Tests
             Assert.Contains("\"ToValue\":9", await AppFactory.Post(c, "/FaultMonitoring/FaultPenaltyConfiguration/GetList"));
         }
 
-        // The penalty grid hides positions 1-3, 5 and 15-23 of the row (its IDs and audit columns).
+        // The penalty grid hides positions 1-3, 5 and 15-23 of the row (its IDs and audit columns);
+        // the incident category grid 1, 4-6, 8 and 11-19.
         [Fact]
-        public async Task PenaltyConfiguration_GridShowsIncidentPenaltyAndBands()
+        public async Task PenaltyConfigurationAndIncidentCategory_GridsShowTheirColumnsAndStatus()
         {
             HttpClient c = await Open(7, "/FaultMonitoring/FaultPenaltyConfiguration");
             string list = await AppFactory.Post(c, "/FaultMonitoring/FaultPenaltyConfiguration/GetList");
             Assert.Equal(new[] { "FIncidentDescription", "PenaltyDescription", "PenaltyType", "MTTTPenaltyType", "FromValue", "ToValue", "NoOfPendingFault", "NoOfLane",
-                "DeductionPerIncident", "Status" }, AppFactory.ShownColumns(list, 1, 1, 2, 3, 5, 15, 16, 17, 18, 19, 20, 21, 22, 23)[..10]);
+                "DeductionPerIncident", "Active" }, AppFactory.ShownColumns(list, 1, 1, 2, 3, 5, 15, 16, 17, 18, 19, 20, 21, 22, 23));
+            list = await AppFactory.Post(c, "/FaultMonitoring/FaultIncidentCategory/Getlist");
+            Assert.Equal(new[] { "Description", "ShortDescription", "IsCritical", "IsScheduleActivity", "Active" }, AppFactory.ShownColumns(list, 1, 1, 4, 5, 6, 8, 11, 12, 13, 14, 15, 16, 17, 18, 19));
         }
 
         [Fact]

@@ -95,7 +95,7 @@ namespace RalleLor.TMS.CommonLibrary.Queries.FPT
             "SELECT fp.FPenaltyID AS ID, fp.ProjectID, fp.PlazaID, fp.FIncidentID, IFNULL(fic.Description,'') AS FIncidentDescription, fp.PenaltyDescription,"
             + " fp.FromValue, fp.ToValue, fp.NoOfPendingFault, fp.NoOfLane, fp.DeductionPerIncident, fp.PlazaMonthlyPayment, fp.PenaltyTypeID,"
             + " IFNULL(pt.Description,'') AS PenaltyType, fp.MTTTPenaltyTypeID, IFNULL(mt.MTTTDescription,'') AS MTTTPenaltyType, fp.PenaltyPercentage,"
-            + " fp.Active, IF(fp.Active = 1,'Active','Inactive') AS Status, fp.isApproved, fp.AddedBy, fp.AddedDate, fp.ModifyBy, fp.ModifyDate, fp.ApprovedBy, fp.ApprovedDate"
+            + " fp.Active, fp.isApproved, fp.AddedBy, fp.AddedDate, fp.ModifyBy, fp.ModifyDate, fp.ApprovedBy, fp.ApprovedDate"
             + " FROM faultpenaltyconfiguration fp LEFT JOIN faultincidentcategory fic ON fic.FIncidentID = fp.FIncidentID"
             + " LEFT JOIN mtollxperttabletype pt ON pt.MTTTID = fp.PenaltyTypeID AND pt.TypeID = 46"
             + " LEFT JOIN mmttt mt ON mt.MTTTID = fp.MTTTPenaltyTypeID ORDER BY fp.FPenaltyID";

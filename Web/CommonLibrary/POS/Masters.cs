@@ -1,5 +1,6 @@
 using System;
 using FluentNHibernate.Mapping;
+using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 
 namespace RalleLor.TMS.CommonLibrary.POS
@@ -31,12 +32,14 @@ namespace RalleLor.TMS.CommonLibrary.POS
     }
 
     /// <summary>
-    /// A manufacturer row as the Card manufacturer list shows it (view showcard).
+    /// A manufacturer row as the Card manufacturer list shows it (view showcard); the page hides
+    /// columns 1 to 3, showing the card type, description and status.
     /// </summary>
     public class ShowCard
     {
         public virtual int ID { get; set; }
         public virtual int CardTypeID { get; set; }
+        public virtual int MTTPASID { get; set; }
         public virtual string CardType { get; set; }
         public virtual string Description { get; set; }
         public virtual int Active { get; set; }
@@ -50,6 +53,7 @@ namespace RalleLor.TMS.CommonLibrary.POS
             ReadOnly();
             Id(x => x.ID);
             Map(x => x.CardTypeID);
+            Map(x => x.MTTPASID);
             Map(x => x.CardType);
             Map(x => x.Description);
             Map(x => x.Active);
@@ -66,6 +70,11 @@ namespace RalleLor.TMS.CommonLibrary.POS
         public virtual string Description { get; set; }
         public virtual string Manufacturer { get; set; }
         public override int Active { get => base.Active; set => base.Active = value; }
+        // The list page hides positions 1, 2 and 6-12 only (its ID, manufacturer, approval and
+        // audit columns), so the project and plaza IDs are not sent.
+        [JsonIgnore] public override int ProjectID { get => base.ProjectID; set => base.ProjectID = value; }
+        [JsonIgnore] public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
+        [JsonIgnore] public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
     }
 
     public class CardModelsMapping : ClassMap<CardModels>
@@ -163,6 +172,8 @@ namespace RalleLor.TMS.CommonLibrary.POS
         public virtual string Description { get; set; }
         public virtual string ShortDesc { get; set; }
         public override int Active { get => base.Active; set => base.Active = value; }
+        // The list page hides positions up to 13 (the audit columns), so CPlazaID is not sent.
+        [JsonIgnore] public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
     }
 
     public class POSAccountGroupMapping : ClassMap<POSAccountGroup>
@@ -258,9 +269,14 @@ namespace RalleLor.TMS.CommonLibrary.POS
         public virtual DateTime? DraftDate { get; set; }
         public virtual DateTime? DraftCreationDate { get; set; }
         public virtual decimal Amount { get; set; }
+        // The list page hides positions 16-24 (its states, approval and audit columns): the
+        // balance and status follow them.
+        [JsonProperty(Order = 1)]
         public virtual decimal BalanceAmt { get; set; }
         public virtual int SundryStatus { get; set; }
         public virtual int IsCashup { get; set; }
+        [JsonProperty(Order = 1)]
+        public override int Active { get => base.Active; set => base.Active = value; }
     }
 
     public class SundryListMapping : ClassMap<SundryList>

@@ -1583,19 +1583,21 @@ function ExpandSidebar() {
     $('.sidebar').removeClass('toggled');
 }
 
-// Fault monitoring, the spares (Inventry) and the hardware down time list pages bind their own
-// grids (not FetchGridData), so nothing else gives their list header (#HeaderButton, in the grid's
-// scope) the Add New button that opens the form, nor the fault monitoring pages the Export button;
-// the grids' own scopes hold export(), and their scripts show, hide and click these buttons.
+// Fault monitoring, the spares (Inventry), pass issue and the hardware down time list pages bind
+// their own grids (not FetchGridData), so nothing else gives their list header (#HeaderButton, in
+// the grid's scope) the Add New button that opens the form, nor the fault monitoring, issue and
+// receiving quantity, faulty return and pass issue pages the Export button; the grids' own scopes
+// hold export(), and their scripts show, hide and click these buttons.
 $(function () {
-    var header = $('#HeaderButton'), faultMonitoring = /^\/FaultMonitoring\//i.test(window.location.pathname);
-    if (!(faultMonitoring || /^\/(Inventry\/|Admin\/HardwareDownTime\/?$)/i.test(window.location.pathname)) || !header.length || $('#btnAddData').length) {
+    var header = $('#HeaderButton'), path = window.location.pathname,
+        exportPage = /^\/(FaultMonitoring\/|(Inventry\/(IssueQuantity|ReceivingQuantity|FaultyReturn)|POS\/PassIssue)\/?$)/i.test(path);
+    if (!(exportPage || /^\/(Inventry\/|Admin\/HardwareDownTime\/?$)/i.test(path)) || !header.length || $('#btnAddData').length) {
         return;
     }
-    if (window.rWrite !== false && $('#addEditData').length) {
+    if (window.rWrite !== false && $('#addEditData').length && !/^\/POS\//i.test(path)) {
         header.prepend('<span id="btnAddData" class="q-header-btn" title="Add new record" onclick="AddNew()"><i class="fa fa-plus"></i> Add New</span>');
     }
-    if (faultMonitoring && window.rExport !== false && !$('#btnExportData').length) {
+    if (exportPage && window.rExport !== false && !$('#btnExportData').length) {
         header.append('<span id="btnExportData" class="q-header-btn" title="Export data" onclick="angular.element(this).scope().export(this)">Export <i class="fa fa-file-excel-o"></i></span>');
     }
 });

@@ -1,25 +1,28 @@
 using System;
 using FluentNHibernate.Mapping;
+using Newtonsoft.Json;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 
 namespace RalleLor.TMS.CommonLibrary.FaultMonitoring.Models
 {
     /// <summary>
     /// A fault incident category (table faultincidentcategory): what kind of fault, its
-    /// permissible down time and whether it counts for penalties, SLA and schedules.
+    /// permissible down time and whether it counts for penalties, SLA and schedules. Property
+    /// order is the list's column order: the page hides 1, 4-6, 8 and 11-19, showing the
+    /// description, short description, critical and schedule flags and status.
     /// </summary>
     public partial class FaultIncidentCategory
     {
         public virtual int ID { get; set; }
         public virtual string Description { get; set; }
         public virtual string ShortDescription { get; set; }
-        public virtual int Active { get; set; }
+        public virtual int IsAutoCalculate { get; set; }
         public virtual int PermissibleDownTime { get; set; }
         public virtual int IsFaultCalculation { get; set; }
         public virtual int IsCritical { get; set; }
         public virtual int IsSLA { get; set; }
         public virtual int IsScheduleActivity { get; set; }
-        public virtual int IsAutoCalculate { get; set; }
+        public virtual int Active { get; set; }
         public virtual decimal Amount { get; set; }
         public virtual int isApproved { get; set; }
         public virtual int AddedBy { get; set; }
@@ -299,7 +302,11 @@ namespace RalleLor.TMS.CommonLibrary.FaultMonitoring.Models
         public override int NoOfPendingFault { get => base.NoOfPendingFault; set => base.NoOfPendingFault = value; }
         public override int NoOfLane { get => base.NoOfLane; set => base.NoOfLane = value; }
         public override decimal DeductionPerIncident { get => base.DeductionPerIncident; set => base.DeductionPerIncident = value; }
-        public virtual string Status { get; set; }
+        public override int Active { get => base.Active; set => base.Active = value; }
+        // The page hides positions 15-23 only (the payment, type IDs, percentage, approval and
+        // audit columns), so the approver and approval date are not sent.
+        [JsonIgnore] public override int ApprovedBy { get => base.ApprovedBy; set => base.ApprovedBy = value; }
+        [JsonIgnore] public override DateTime? ApprovedDate { get => base.ApprovedDate; set => base.ApprovedDate = value; }
     }
 
     /// <summary>
