@@ -100,6 +100,16 @@ namespace TMS.Tests
             Assert.True(page.StatusCode == HttpStatusCode.OK, body.Length > 600 ? body.Substring(0, 600) : body);
         }
 
+        // The lane incident grid hides positions 1, 5 and 7-12 (FetchGridData("/Admin/LaneIncidents", [1,5,7,8,9,10,11,12])):
+        // the incident's fault category ID is the twelfth column, so Status is the thirteenth.
+        [Fact]
+        public async Task LaneIncidentList_ShowsTheIncidentAndItsStatus()
+        {
+            HttpClient client = await Open("/Admin/LaneIncidents");
+            string list = await AppFactory.Post(client, "/Admin/LaneIncidents/GetList");
+            Assert.Equal(new[] { "Description", "ShortDescription", "IsScreenDisplay", "IsFastagRevenue", "Active" }, AppFactory.ShownColumns(list, 1, 1, 5, 7, 8, 9, 10, 11, 12));
+        }
+
         [Theory]
         [InlineData("/Admin/UserDesignation", "SaveUpdateUserDesig", "mdesignation", "Description", "{{\"DesignationName\":\"{0}\",\"ShortName\":\"D\",\"Active\":1}}")]
         [InlineData("/Admin/Classes", "SaveUpdateClasses", "mclasses", "ClassName", "{{\"ClassName\":\"{0}\",\"ShortName\":\"C\",\"ClassOrder\":9,\"Active\":1}}")]

@@ -214,7 +214,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.SP
         public static string LaneIncident()
         {
             return "SELECT li.ID, li.Description, li.ShortDescription, li.IsScreenDisplay, li.MIAFRTypedID, li.IsFastagRevenue, li.ReconReasonCode,"
-                + " li.MTTTID, li.IncidnetTypeID, li.IncidentColour, t.Description AS IncidentType, li.Active FROM mlaneincidents li"
+                + " li.MTTTID, li.IncidnetTypeID, li.IncidentColour, t.Description AS IncidentType, IFNULL(li.FIncidentID, 0) AS FIncidentID, li.Active FROM mlaneincidents li"
                 + " LEFT JOIN mtollxperttabletype t ON t.MTTTID = li.IncidnetTypeID AND t.TypeID = 40 ORDER BY li.ID";
         }
     }

@@ -114,6 +114,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public int IncidnetTypeID { get; set; }
         public string IncidentColour { get; set; }
         public string IncidentType { get; set; }
+        public int FIncidentID { get; set; }
         public int Active { get; set; }
     }
 
