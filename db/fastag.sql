@@ -17,8 +17,7 @@ CREATE TABLE IF NOT EXISTS fastagerrreason (
 );
 
 CREATE OR REPLACE VIEW vw_fastagerrreason AS
-SELECT r.ErrReasonID, r.ReasonCode, r.MIAFRTypedID, IFNULL(t.Description, '') AS FastagType, r.Description, r.Active,
-  CASE WHEN r.Active = 1 THEN 'Active' ELSE 'Inactive' END AS Status
+SELECT r.ErrReasonID, r.ReasonCode, r.MIAFRTypedID, IFNULL(t.Description, '') AS FastagType, r.Description, r.Active
 FROM fastagerrreason r LEFT JOIN mlaneincidentandfastagrejtype t ON t.MIAFRTypedID = r.MIAFRTypedID;
 
 CREATE TABLE IF NOT EXISTS fastagapiconfig (
@@ -256,7 +255,8 @@ SELECT ftu.ProjectID, ftu.PlazaID, ftu.Txnts, ftu.LaneID, CONCAT('Lane ', ftu.La
   ftu.HTransactionNumber AS HTrxnNumber, ftu.LaneTransactionNumber, ftu.LaneTransactionNumber AS ImgLaneTransactionNumber,
   DATE_FORMAT(ftu.Txnts, '%Y-%m-%d %H:%i:%s') AS DateTime, DATE_FORMAT(ftu.RVRts, '%Y-%m-%d %H:%i:%s') AS TxnDate, lt.IsViolation,
   IFNULL(trd.ReasonCode, '') AS CCHStatus, ftu.Result, ftu.AcceptedAmount, ftu.ViolationAmount AS ViolationAcceptedAmount, ftu.IsReprocessed,
-  lt.ATTRIBUTE_13
+  lt.ATTRIBUTE_13, IFNULL(lt.TCClassID, 0) AS TCClassID, IFNULL(lt.AVCClassID, 0) AS AVCClassID, IFNULL(lt.AVCSubClassID, 0) AS AVCSubClassID, lt.TagClassID, IFNULL(lt.LaneDirectionID, 0) AS LaneDirectionID,
+  IFNULL(lt.PMethodID, 0) AS PMethodID, lt.TCUserID, lt.TIDNo, IFNULL(lt.FAmount, 0) AS FAmount, IFNULL(lt.TotalPaidAmount, 0) AS TotalPaidAmount, IFNULL(lt.WIMClassID, 0) AS WIMClassID
 FROM fasttagtransactionupload ftu
 INNER JOIN lanetransactions lt ON lt.LaneTransactionNumber = ftu.LaneTransactionNumber
 LEFT JOIN msubclass sc ON sc.SubClassID = lt.TCSubClassID
@@ -273,7 +273,8 @@ SELECT lt.ProjectID, lt.PlazaID, lt.TDateTime AS Txnts, lt.LaneID, CONCAT('Lane 
   CASE pt.IsSI WHEN 0 THEN 'Pending' WHEN 1 THEN 'Accepted' WHEN 2 THEN 'AutoAudited' ELSE 'Rejected' END AS IsSI,
   CASE pt.IsAuditorAccepted WHEN 0 THEN 'UnAudited' WHEN 1 THEN 'Accepted' ELSE 'Rejected' END AS IsAuditorAccepted,
   IFNULL(pt.SIAuditUserID, '') AS SIAuditUserID, DATE_FORMAT(pt.SIAuditDateTime, '%Y-%m-%d %H:%i:%s') AS SIAuditDateTime, lt.ATTRIBUTE_13,
-  pt.IsAuditCancel
+  pt.IsAuditCancel, IFNULL(lt.TCClassID, 0) AS TCClassID, IFNULL(lt.AVCClassID, 0) AS AVCClassID, IFNULL(lt.AVCSubClassID, 0) AS AVCSubClassID, lt.TagClassID, IFNULL(lt.LaneDirectionID, 0) AS LaneDirectionID,
+  IFNULL(lt.PMethodID, 0) AS PMethodID, lt.TCUserID, lt.TIDNo, IFNULL(lt.FAmount, 0) AS FAmount, IFNULL(lt.TotalPaidAmount, 0) AS TotalPaidAmount, IFNULL(lt.WIMClassID, 0) AS WIMClassID
 FROM lanetransactions lt
 INNER JOIN lanetransactionsprocesstime pt ON pt.LaneTransactionNumber = lt.LaneTransactionNumber
 LEFT JOIN msubclass sc ON sc.SubClassID = lt.TCSubClassID

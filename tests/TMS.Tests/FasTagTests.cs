@@ -145,10 +145,10 @@ namespace TMS.Tests
             Assert.Contains("\"FastagTransactionNumber\":\"FTETC0001\"", rows);
             Assert.Contains("\"LTransactionNumber\":\"910000000001\"", rows);
             // The export skips the positions in its HideColumns list (counted from 0); the SI audit
-            // and manual review exports read the same row.
-            int[] hidden = { 0, 1, 3, 4, 5, 7, 8, 10, 11, 12, 16, 17, 19, 21, 23, 24, 26, 28, 29, 30, 31, 32, 33, 37, 38, 39, 40, 41, 42, 44, 43, 45, 46, 47, 48, 49, 50, 51, 52 };
-            Assert.Equal(new[] { "Lane", "TCClass", "TagClass", "AVCClass", "ProcessMode", "VehicleNo", "TagID", "FastagTransactionNumber", "HTrxnNumber", "TxnDate",
-                "AcceptedAmount", "ViolationAcceptedAmount", "IsReprocessed" }, AppFactory.ShownColumns(rows, 0, hidden));
+            // and manual review exports read the same row (see ManualTransactions_ReviewAndSIAudit).
+            int[] hidden = { 0, 1, 3, 4, 5, 7, 8, 10, 11, 12, 16, 17, 19, 21, 23, 24, 26, 28, 29, 30, 31, 32, 33, 37, 38, 39, 40, 41, 42, 44, 43, 45, 46, 47, 48, 49, 50, 51 };
+            Assert.Equal(new[] { "Lane", "TCClass", "TagClass", "TxnDate", "ProcessMode", "VehicleNo", "TagID", "FastagTransactionNumber", "HTrxnNumber", "AVCClass",
+                "AcceptedAmount", "ViolationAcceptedAmount", "IsReprocessed", "DateTime" }, AppFactory.ShownColumns(rows, 0, hidden));
             Assert.Equal("[]", await AppFactory.Post(client, "/FasTag/ETCTransaction/SearchTransaction", "StartDate", "2001-01-01", "EndDate", "2001-01-01", "ProcessMode", "7", "IsTxntsDate", "1"));
             string image = await AppFactory.Post(client, "/FasTag/ETCTransaction/GetTransactionImageFront", "LTNumber", "102015062412000001", "LaneId", "2", "ShiftId", "1", "ImgDateTime", "2024-06-15", "PlazaId", "1");
             Assert.Equal("\"http://127.0.0.1:5208/DTP/PL01/Front/2024/06/2024-06-15/Lane20/Shift(1)/102015062412000001.jpg\"", image);
@@ -331,6 +331,10 @@ namespace TMS.Tests
             Assert.Equal("admin", AppFactory.Sql("SELECT SIAuditUserID FROM lanetransactionsprocesstime WHERE LaneTransactionNumber = @p0", number));
             string reviewed = await AppFactory.Post(client, "/FasTag/ReviewManualTransaction/ManualTransaction", "StartDate", Today, "EndDate", Today, "TagID", "TAGSI0001", "ManualAudited", "1");
             Assert.Contains("\"IsSI\":\"Accepted\"", reviewed);
+            // The manual review export's HideColumns (counted from 0; its last entry, 52, has no closing comma).
+            int[] hidden = { 0, 1, 3, 4, 5, 8, 10, 11, 12, 13, 16, 17, 19, 21, 23, 24, 26, 28, 29, 30, 31, 32, 33, 37, 38, 39, 42, 43, 45 };
+            Assert.Equal(new[] { "Lane", "TCClass", "AnprNumber", "TagClass", "ProcessMode", "VehicleNo", "TagID", "FastagTransactionNumber", "HTrxnNumber", "AVCClass",
+                "AcceptedAmount", "ViolationAcceptedAmount", "IsReprocessed", "DateTime", "IsSI", "IsAuditorAccepted", "SIAuditUserID", "SIAuditDateTime" }, AppFactory.ShownColumns(reviewed, 0, hidden));
         }
 
         [Fact]

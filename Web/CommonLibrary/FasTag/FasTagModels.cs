@@ -33,7 +33,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
 
     /// <summary>
     /// A rejection reason as the list shows it (view vw_fastagerrreason), with the name of its
-    /// rejection type and its state as text.
+    /// rejection type.
     /// </summary>
     public class ShowReason
     {
@@ -43,7 +43,6 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual string FastagType { get; set; }
         public virtual string Description { get; set; }
         public virtual int Active { get; set; }
-        public virtual string Status { get; set; }
     }
 
     public class ShowReasonMapping : ClassMap<ShowReason>
@@ -58,7 +57,6 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
             Map(x => x.FastagType);
             Map(x => x.Description);
             Map(x => x.Active);
-            Map(x => x.Status);
         }
     }
 
@@ -121,6 +119,10 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
 
     /// <summary>
     /// One FASTag transaction row of the ETC transaction, SI audit and manual review grids.
+    /// Their exports skip the key positions of their HideColumns lists (counted from 0): all three
+    /// show 2, 6, 9, 14, 15, 18, 20, 22, 25, 27 and 34-36; ETC also 13 (TxnDate, which the manual
+    /// transactions have not); SI audit and manual review 40; manual review 7, 41, 44 and 46.
+    /// The lane transaction's IDs and amounts fill the positions all three hide.
     /// </summary>
     public class SearchTransactions
     {
@@ -131,7 +133,7 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual int ShiftID { get; set; }
         public virtual int TCSubClassID { get; set; }
         public virtual string TCClass { get; set; }
-        public virtual string Shift { get; set; }
+        public virtual string AnprNumber { get; set; }
         public virtual int PaymentMeansID { get; set; }
         public virtual string TagClass { get; set; }
         public virtual DateTime? Txnts { get; set; }
@@ -139,10 +141,10 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual long LaneTransactionNumber { get; set; }
         [Newtonsoft.Json.JsonConverter(typeof(NumberAsText))]
         public virtual long ImgLaneTransactionNumber { get; set; }
-        public virtual string AVCClass { get; set; }
+        public virtual string TxnDate { get; set; }
         public virtual int ProcessMode { get; set; }
         public virtual string VehicleNo { get; set; }
-        public virtual string AnprNumber { get; set; }
+        public virtual string Shift { get; set; }
         public virtual string LTransactionNumber { get; set; }
         public virtual string TagID { get; set; }
         public virtual string ImgLaneTrxnNo { get; set; }
@@ -150,18 +152,29 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
         public virtual int IsViolation { get; set; }
         public virtual string HTrxnNumber { get; set; }
         public virtual string CCHStatus { get; set; }
-        public virtual string IsSI { get; set; }
-        public virtual string TxnDate { get; set; }
-        public virtual string IsAuditorAccepted { get; set; }
-        public virtual decimal AcceptedAmount { get; set; }
-        public virtual string SIAuditUserID { get; set; }
-        public virtual string SIAuditDateTime { get; set; }
         public virtual string Result { get; set; }
+        public virtual string AVCClass { get; set; }
         public virtual int ATTRIBUTE_13 { get; set; }
+        public virtual decimal AcceptedAmount { get; set; }
         public virtual int IsAuditCancel { get; set; }
-        public virtual string DateTime { get; set; }
+        public virtual int TCClassID { get; set; }
+        public virtual int AVCClassID { get; set; }
+        public virtual int AVCSubClassID { get; set; }
+        public virtual string TagClassID { get; set; }
+        public virtual int LaneDirectionID { get; set; }
         public virtual decimal ViolationAcceptedAmount { get; set; }
         public virtual int IsReprocessed { get; set; }
+        public virtual string DateTime { get; set; }
+        public virtual int PMethodID { get; set; }
+        public virtual string TCUserID { get; set; }
+        public virtual string TIDNo { get; set; }
+        public virtual string IsSI { get; set; }
+        public virtual string IsAuditorAccepted { get; set; }
+        public virtual decimal FAmount { get; set; }
+        public virtual decimal TotalPaidAmount { get; set; }
+        public virtual string SIAuditUserID { get; set; }
+        public virtual int WIMClassID { get; set; }
+        public virtual string SIAuditDateTime { get; set; }
     }
 
     /// <summary>
@@ -286,26 +299,32 @@ namespace RalleLor.TMS.CommonLibrary.FasTag
     }
 
     /// <summary>
-    /// Filter and row of the online transaction status search.
+    /// Filter and row of the online transaction status search. Property order is the export's
+    /// column order: the page's export skips positions 0, 1, 4, 5, 9, 11 and 16 (counted from 0),
+    /// which the filter dates, the raw time and the transaction's TID, H number and amounts fill.
     /// </summary>
     public class FindOnlineTransactionStatus
     {
         public virtual string StartDate { get; set; }
         public virtual string EndDate { get; set; }
-        public virtual string TagID { get; set; }
         public virtual string Txnid { get; set; }
+        public virtual string TagID { get; set; }
         public virtual DateTime? Txnts { get; set; }
+        public virtual string TID { get; set; }
         public virtual string TransDateTime { get; set; }
         public virtual string LaneID { get; set; }
         public virtual string TMDTagVRN { get; set; }
+        public virtual string HTransactionNumber { get; set; }
         public virtual string TagClass { get; set; }
-        public virtual string MapperClass { get; set; }
+        public virtual decimal AcceptedAmount { get; set; }
         public virtual string AVCClass { get; set; }
+        public virtual string MapperClass { get; set; }
+        public virtual string RequestTime { get; set; }
+        public virtual string ResponseTime { get; set; }
+        public virtual decimal ViolationAmount { get; set; }
         public virtual int IsViolation { get; set; }
         public virtual decimal TollFare { get; set; }
         public virtual string Result { get; set; }
-        public virtual string RequestTime { get; set; }
-        public virtual string ResponseTime { get; set; }
     }
 
     public class FindOnlineTransactionResult

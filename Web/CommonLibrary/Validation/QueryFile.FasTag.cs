@@ -15,7 +15,7 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         public static readonly string strGetOnlineStatus =
             "SELECT FTU.Txnid, FTU.Txnts, DATE_FORMAT(FTU.Txnts, '%Y-%m-%d %H:%i:%s') AS TransDateTime, CAST(FTU.LaneID AS CHAR) AS LaneID, FTR.TagID, FTU.TMDTagVRN, FTU.TMDTagVC AS TagClass, FTU.MapperClass,"
             + " FTU.VDAVC AS AVCClass, FTU.IsViolation, FTU.TollFare, FTU.Result, DATE_FORMAT(FTR.RequestTime, '%Y-%m-%d %H:%i:%s') AS RequestTime,"
-            + " DATE_FORMAT(FTR.ResponseTime, '%Y-%m-%d %H:%i:%s') AS ResponseTime"
+            + " DATE_FORMAT(FTR.ResponseTime, '%Y-%m-%d %H:%i:%s') AS ResponseTime, FTU.TID, FTU.HTransactionNumber, FTU.AcceptedAmount, FTU.ViolationAmount"
             + " FROM fasttagtransactionupload FTU INNER JOIN fastagreqpay FTR ON FTR.FastagTransactionNumber = FTU.Txnid";
 
         public static readonly string strGetOnlineStatusArchive = strGetOnlineStatus;

@@ -41,20 +41,20 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         {
             public virtual int ProjectID { get; set; }
             public virtual int PlazaID { get; set; }
-            public virtual DateTime? Txnts { get; set; }
+            public virtual string LaneID { get; set; }
             public virtual string TagClassID { get; set; }
             public virtual int TCSubClassID { get; set; }
             public virtual int AVCClassID { get; set; }
             public virtual int IsViolation { get; set; }
             public virtual string FastagTrxnNumber { get; set; }
             public virtual string VehicleNo { get; set; }
-            public virtual string LaneID { get; set; }
             public virtual string Lane { get; set; }
             public virtual string DateTime { get; set; }
             public virtual string TagID { get; set; }
             public virtual string TagClass { get; set; }
             public virtual string TCClass { get; set; }
             public virtual string AVCClass { get; set; }
+            public virtual DateTime? Txnts { get; set; }
         }
 
 
