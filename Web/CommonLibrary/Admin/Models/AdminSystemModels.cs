@@ -212,16 +212,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
         [Newtonsoft.Json.JsonProperty(Order = -2)]
         public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime AddedDate { get => base.AddedDate; set => base.AddedDate = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override int ModifyBy { get => base.ModifyBy; set => base.ModifyBy = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime ModifyDate { get => base.ModifyDate; set => base.ModifyDate = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override int ApprovedBy { get => base.ApprovedBy; set => base.ApprovedBy = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime ApprovedDate { get => base.ApprovedDate; set => base.ApprovedDate = value; }
+        public override bool SendsAuditColumns => false;
     }
 
     public class ShowExemptedVehicleListMapping : ClassMap<ShowExemptedVehicleList>
@@ -513,16 +504,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public override int PlazaID { get => base.PlazaID; set => base.PlazaID = value; }
         [Newtonsoft.Json.JsonProperty(Order = -2)]
         public override int CPlazaID { get => base.CPlazaID; set => base.CPlazaID = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime AddedDate { get => base.AddedDate; set => base.AddedDate = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override int ModifyBy { get => base.ModifyBy; set => base.ModifyBy = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime ModifyDate { get => base.ModifyDate; set => base.ModifyDate = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override int ApprovedBy { get => base.ApprovedBy; set => base.ApprovedBy = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime ApprovedDate { get => base.ApprovedDate; set => base.ApprovedDate = value; }
+        public override bool SendsAuditColumns => false;
     }
 
     public class ShowLaneDirectionMapping : ClassMap<ShowLaneDirection>

@@ -24,6 +24,15 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
         public virtual int ProjectID { get; set; }
         public virtual int PlazaID { get; set; }
         public virtual int CPlazaID { get; set; }
+
+        /// <summary>False for a list whose page counts no audit columns after AddedBy: the five after it are not sent.</summary>
+        [JsonIgnore]
+        public virtual bool SendsAuditColumns => true;
+        public virtual bool ShouldSerializeAddedDate() => SendsAuditColumns;
+        public virtual bool ShouldSerializeModifyBy() => SendsAuditColumns;
+        public virtual bool ShouldSerializeModifyDate() => SendsAuditColumns;
+        public virtual bool ShouldSerializeApprovedBy() => SendsAuditColumns;
+        public virtual bool ShouldSerializeApprovedDate() => SendsAuditColumns;
     }
 
     public static class BaseClassMapping

@@ -559,16 +559,7 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
     /// <summary>A receipt body line as the list shows it (the page counts 12 columns: no audit columns after IsApproved and AddedBy).</summary>
     public class ShowReceiptBody : LaneReceiptBody
     {
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime AddedDate { get => base.AddedDate; set => base.AddedDate = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override int ModifyBy { get => base.ModifyBy; set => base.ModifyBy = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime ModifyDate { get => base.ModifyDate; set => base.ModifyDate = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override int ApprovedBy { get => base.ApprovedBy; set => base.ApprovedBy = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime ApprovedDate { get => base.ApprovedDate; set => base.ApprovedDate = value; }
+        public override bool SendsAuditColumns => false;
     }
 
     public class ShowReceiptBodyMapping : ClassMap<ShowReceiptBody>

@@ -101,16 +101,7 @@ namespace RalleLor.TMS.CommonLibrary.Configuration.Models
         public override int IsApproved { get => base.IsApproved; set => base.IsApproved = value; }
         [Newtonsoft.Json.JsonIgnore]
         public override int AddedBy { get => base.AddedBy; set => base.AddedBy = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime AddedDate { get => base.AddedDate; set => base.AddedDate = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override int ModifyBy { get => base.ModifyBy; set => base.ModifyBy = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime ModifyDate { get => base.ModifyDate; set => base.ModifyDate = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override int ApprovedBy { get => base.ApprovedBy; set => base.ApprovedBy = value; }
-        [Newtonsoft.Json.JsonIgnore]
-        public override DateTime ApprovedDate { get => base.ApprovedDate; set => base.ApprovedDate = value; }
+        public override bool SendsAuditColumns => false;
     }
 
     public class LaneWimPenltyMapping : ClassMap<LaneWimPenlty>
