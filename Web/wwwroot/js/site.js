@@ -679,6 +679,13 @@
         $(".tran-count-details").css("visibility", index > 0 ? "visible" : "hidden");
     }
 
+    // A page whose ring has no script of its own (no rotateCarousel) gets it laid out once loaded.
+    $(function () {
+        if (window.rotateCarousel === rotateCarousel) {
+            changeCarousel();
+        }
+    });
+
     /* ---------- drop-down lists ---------- */
 
     // Fills a select from a named server list (POST /Admin/Default/GetColumnData); isMultiSelect skips "-Select-", withAll puts "All" first.
@@ -1744,8 +1751,11 @@ $(function () {
         else { $(".loader").hide(); $("#btnGenerateReport").removeAttr("disabled"); }
     }
 
+    // Turns the ring to the cell holding the report area (the third on the report screens, the
+    // second on most compiled pages); index where there is none.
     function showSection(index) {
-        window.selectedIndex = index;
+        var cell = $("#divReportContainer").closest(".carousel__cell");
+        window.selectedIndex = cell.length ? $(".carousel__cell").index(cell) : index;
         if (typeof window.rotateCarousel === "function") { window.rotateCarousel(); }
         $("#btnBack").show();
     }
