@@ -446,6 +446,29 @@ namespace TMS.Tests
             Assert.Equal(5, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0", item));
         }
 
+        // The list groups by equipment, hardware and sub equipment name: each item has its own sub equipment.
+        [Fact]
+        public async Task FaultyReturn_ListsFaultyItems_ReturnedOneLeavesTheList()
+        {
+            HttpClient client = await Open("/Inventry/FaultyReturn", 9, "Faulty Retrun List");
+            int item = NewItem("Faulty spare");
+            long first = Number("SELECT GREATEST(IFNULL(MAX(ID), 0), (SELECT IFNULL(MAX(ID), 0) FROM plazahardwaresubequip)) + 1 FROM plazamaterialreturndtl");
+            for (long id = first; id <= first + 1; id++)
+            {
+                AppFactory.Sql("INSERT INTO plazahardwaresubequip (ID, Name) VALUES (@p0, @p1)", id, "Sub " + id);
+                AppFactory.Sql("INSERT INTO plazamaterialreturndtl (ID, LaneID, SerialNo, IssueQuantity, LaneConfigAccessID, MTTHID, HTYPEID, SubEquipID, IsFaulty, IsReturn) VALUES (@p0, 1, @p1, 1, @p2, 1, 2, @p0, 1, 0)", id, "FR" + id, item);
+            }
+            string list = await AppFactory.Post(client, "/Inventry/FaultyReturn/GetList");
+            Assert.Contains("\"SerialNo\":\"FR" + first + "\"", list);
+            Assert.Contains("\"SerialNo\":\"FR" + (first + 1) + "\"", list);
+
+            Assert.Contains("Material Return Successfully", await AppFactory.Post(client, "/Inventry/FaultyReturn/CreateOrUpdate",
+                "LaneConfigAccessID", item.ToString(), "MTTHID", "1", "HTYPEID", "2", "SerialNo", "FR" + first, "SubEquipID", first.ToString()));
+            list = await AppFactory.Post(client, "/Inventry/FaultyReturn/GetList");
+            Assert.DoesNotContain("\"SerialNo\":\"FR" + first + "\"", list);
+            Assert.Contains("\"SerialNo\":\"FR" + (first + 1) + "\"", list);
+        }
+
         [Fact]
         public async Task ReceivingQuantity_NewReceipt_LeavesFaultyItemsOfNoReceipt()
         {

@@ -146,7 +146,7 @@ WHERE P.IsFaulty =1 and P.IsReturn=0 GROUP BY PlazaEquipmentType.EquipmentType,P
             public virtual int LaneConfigAccessID { get; set; }
             public virtual int MTTHID { get; set; }
             public virtual int HTYPEID { get; set; }
-            public virtual int SubEquipID { get; set; }
+            public virtual long SubEquipID { get; set; }
 
         }
     }
