@@ -101,7 +101,7 @@ namespace TMS.Tests
         }
 
         // The account group grid hides positions 1-3 and 7-13 (FetchGridData("/POS/POSAccountGroup", [1,2,3,7,...])),
-        // the sundry list 1-7 and 16-24.
+        // the sundry list 1-7 and 16-24; a sundry's Status is its own SundryStatus (the form's radio).
         [Fact]
         public async Task AccountGroupAndSundryGrids_ShowTheirColumnsAndStatus()
         {
@@ -111,11 +111,17 @@ namespace TMS.Tests
             string list = await AppFactory.Post(client, "/POS/POSAccountGroup/GetList");
             Assert.Equal(new[] { "Description", "ShortDesc", "Active" }, AppFactory.ShownColumns(list, 1, 1, 2, 3, 7, 8, 9, 10, 11, 12, 13));
             await client.GetAsync("/POS/SundryList");
-            json = "{'PMethodID':'2','PAGroupID':'1','SNo':'12','Descriptions':'" + Unique("Deposit") + "','BankName':'SBI','DraftNo':'124','RTGSNumber':'','DraftDate':'2024-01-02','DraftCreationDate':'2024-01-01','Amount':'500','BalanceAmt':'500','SundryStatus':'1','PaymentClearanceStatus':'1','IsCashup':'1'}";
-            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            string[] names = { Unique("Deposit"), Unique("Deposit") };
+            for (int status = 0; status < 2; status++)
+            {
+                json = "{'PMethodID':'2','PAGroupID':'1','SNo':'12','Descriptions':'" + names[status] + "','BankName':'SBI','DraftNo':'124','RTGSNumber':'','DraftDate':'2024-01-02','DraftCreationDate':'2024-01-01','Amount':'500','BalanceAmt':'500','SundryStatus':'" + status + "','PaymentClearanceStatus':'1','IsCashup':'1'}";
+                Assert.Contains(Saved, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            }
             list = await AppFactory.Post(client, "/POS/SundryList/GetList");
             Assert.Equal(new[] { "SNo", "Descriptions", "BankName", "DraftNo", "RTGSNumber", "DraftDate", "DraftCreationDate", "Amount", "BalanceAmt", "Active" },
                 AppFactory.ShownColumns(list, 1, 1, 2, 3, 4, 5, 6, 7, 16, 17, 18, 19, 20, 21, 22, 23, 24));
+            Assert.Matches("\"Descriptions\":\"" + names[0] + "\"[^}]*\"Active\":0}", list);
+            Assert.Matches("\"Descriptions\":\"" + names[1] + "\"[^}]*\"Active\":1}", list);
         }
 
         [Theory]

@@ -270,13 +270,15 @@ namespace RalleLor.TMS.CommonLibrary.POS
         public virtual DateTime? DraftCreationDate { get; set; }
         public virtual decimal Amount { get; set; }
         // The list page hides positions 16-24 (its states, approval and audit columns): the
-        // balance and status follow them.
+        // balance and status follow them; the Status it shows is the sundry's own (SundryStatus).
         [JsonProperty(Order = 1)]
         public virtual decimal BalanceAmt { get; set; }
         public virtual int SundryStatus { get; set; }
         public virtual int IsCashup { get; set; }
-        [JsonProperty(Order = 1)]
+        [JsonIgnore]
         public override int Active { get => base.Active; set => base.Active = value; }
+        [JsonProperty("Active", Order = 1)]
+        public virtual int ShownStatus => SundryStatus;
     }
 
     public class SundryListMapping : ClassMap<SundryList>
