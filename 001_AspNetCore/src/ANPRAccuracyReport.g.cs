@@ -604,7 +604,7 @@ using Microsoft.AspNetCore.Html;
 
         var LaneDirection = $(""#ddlLaneDirection"").");
             WriteLiteral(@"val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
-        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? All : $(""#ddlLaneDirection :selected"").text();
+        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
         var validate = $(""#ddlOperationType"").val().split(""-"");
         var reportName;
 

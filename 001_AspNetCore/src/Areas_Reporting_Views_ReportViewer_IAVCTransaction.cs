@@ -418,7 +418,7 @@ WriteAttributeValue("", 9708, ViewData["PlazaID"], 9708, 20, false);
             var PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
         var laneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
-        var directionName = $(""#ddlLaneDirection :selected"").text() == """" ? All : $(""#ddlLaneDirection :selected"").text();
+        var directionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
         var destinationPlazaId = $(""#ddlDestinationPlaza"").val();
 
         parameter.push({ Param: ""ProjectID"", Value");
@@ -615,7 +615,7 @@ WriteAttributeValue("", 9708, ViewData["PlazaID"], 9708, 20, false);
                         var toDate = $(""#txtToDate"").val();
                         var lane = GetComboItems(""ddlLaneName"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItems(""ddlLaneName"").replace(/,\s*$/, """");
                         var vehicleClass = GetComboItemsText(""ddlClass"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlClass"").replace(/,\s*$/, """");
-                        var directionName = $(""#ddlLaneDirection :selected"").text() == """" ? All : $(""#ddlLaneDirection :selected"").text();
+                        var directionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
                       ");
             WriteLiteral(@"  var result = ``;
                         result += `Project : ,` + plazaDetail[0].PlazaName + `\nPlaza : ,` + plazaDetail[0].PlazaAddress + `\nPhone : ,` + plazaDetail[0].PhoneNo + `\n`;
@@ -733,7 +733,7 @@ WriteAttributeValue("", 9708, ViewData["PlazaID"], 9708, 20, false);
                 var toDate = $(""#txtToDate"").val();
                 var lane = GetComboItems(""ddlLaneName"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItems(""ddlLaneName"").replace(/,\s*$/, """");
                 var vehicleClass = GetComboItemsText(""ddlClass"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlClass"").replace(/,\s*$/, """");
-                var directionName = $(""#ddlLaneDirection :selected"").text() == """" ? All : $(""#ddlLaneDirection :selected"").text();
+                var directionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
                 var result = ``;
                 result += `Project : ,` + plazaDetail[0].PlazaName + `\nPlaza : ,` + plazaDetail[0].PlazaAddress + `\nPhone : ,` + plazaDetail[0].PhoneNo + `\n");
             WriteLiteral(@"`;

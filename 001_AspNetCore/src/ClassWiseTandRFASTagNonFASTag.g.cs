@@ -518,7 +518,7 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
 
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
         var DirectionName = $(""#ddlLaneDirection :selected"").text");
-            WriteLiteral(@"() == """" ? All : $(""#ddlLaneDirection :selected"").text();
+            WriteLiteral(@"() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
         var destinationPlazaId = $(""#ddlDestinationPlaza"").val();
 
         parameter.push({ Param: ""ProjectID"", Value: ProjectID, DbType: ""int32"" });
@@ -592,9 +592,9 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
 #line hidden
 #nullable disable
             WriteLiteral(@"== 2 && PlazaType == ""h"") {
-          var SourcePlazaName = $(""#ddlSourcePlaza :selected"").text() == """" ? All : $(""#ddlSourcePlaza :selected"").text();
+          var SourcePlazaName = $(""#ddlSourcePlaza :selected"").text() == """" ? ""All"" : $(""#ddlSourcePlaza :selected"").text();
           var PlazaIDS = $(""#ddlSourcePlaza :selected"").val() == """" ? All : $(""#ddlSourcePlaza :selected"").val();
-          var destinationPlazaName = $(""#ddlDestinationPlaza :selected"").text() == """" ? All : $(""#ddlDestinationPlaza :selected"").text();
+          var destinationPlazaName = $(""#ddlDestinationPlaza :selected"").text() == """" ? ""All"" : $(""#ddlDestinationPlaza :selected"").text();
           parameter.push({ Param: ""Validate"", Value: 1, DbType: ""int32"" });
           parameter.push({ Param: ""PlazaIDS"", Value: PlazaIDS, DbType: ""int32"" });
           parameter.push({ Param: ""SourcePlazaName"", Value: SourcePlazaName, DbType: ""string"" });

@@ -523,7 +523,7 @@ WriteAttributeValue("", 11290, ViewData["PlazaID"], 11290, 20, false);
 
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
         var DirectionName = $(""#ddlLaneDirection :selected"").text() == ");
-            WriteLiteral(@""""" ? All : $(""#ddlLaneDirection :selected"").text();
+            WriteLiteral(@""""" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
         var destinationPlaza = $(""#ddlDestinationPlaza"").val();
 
         parameter.push({ Param: ""ProjectID"", Value: ProjectID, DbType: ""int32"" });

@@ -292,7 +292,7 @@ namespace AspNetCore
         var lane = GetComboItems(""ddlLaneName"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlLaneName"").replace(/,\s*$/, """");
         var validate = $(""#ddlOperationType"").val().split(""-"");
      ");
-            WriteLiteral("   var userId = GetComboItems(\"ddlUserId\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlUserId\").replace(/,\\s*$/, \"\");\r\n        var laneDirection = $(\"#ddlLaneDirection\").val() == \"\" ? 0 : $.trim($(\"#ddlLaneDirection\").val());\r\n        var directionName = $(\"#ddlLaneDirection :selected\").text() == \"\" ? All : $(\"#ddlLaneDirection :selected\").text();\r\n\r\n        parameter.push({ Param: \"PLAZAID\", Value: ");
+            WriteLiteral("   var userId = GetComboItems(\"ddlUserId\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlUserId\").replace(/,\\s*$/, \"\");\r\n        var laneDirection = $(\"#ddlLaneDirection\").val() == \"\" ? 0 : $.trim($(\"#ddlLaneDirection\").val());\r\n        var directionName = $(\"#ddlLaneDirection :selected\").text() == \"\" ? \"All\" : $(\"#ddlLaneDirection :selected\").text();\r\n\r\n        parameter.push({ Param: \"PLAZAID\", Value: ");
 #nullable restore
 #line 318 "C:\..\..\QATOLLPlaza5\tms-webapp\Areas\Reporting\Views\CancelPayment\Index.cshtml"
                                               Write(ViewData["PlazaID"]);

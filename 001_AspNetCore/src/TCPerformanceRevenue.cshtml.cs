@@ -163,7 +163,7 @@ namespace AspNetCore
         var plazaName = $(""#ddlClosetollPlazaList :selected"").text();
         var Plazaid = $(""#ddlClosetollPlazaList"").val();
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
-        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? All : $(""#ddlLaneDirection :selected"").text();
+        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
 
         parameter.push({ Param: ""ProjectID"", Value: projectId, DbType: ""int32"" });
         parameter.push({ Param: ""FROMDATE"", Value: FromDate, DbType: ""datetime"" });
