@@ -408,26 +408,27 @@ namespace AspNetCore
             // check. This path parses localStorage.item, so DisplayEditData must have run first.
             WriteLiteral(@"     var posStatus = $(""input[name='posStatus']:checked"").val();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (operationType) {
-            case 1: { jsonData = ""{ 'ClassName':'"" + className + ""','ShortName':'"" + shortName + ""','MaxWeight':'"" + maxWeight + ""','Active':'"" + status + ""' ,'POSActive':'"" + posStatus + ""','ClassOrder':'"" + order + ""','PCUFactor':'"" + pcuFactor + ""' }""; break; }
+            case 1: { jsonData = ""{ 'ClassName':'"" + esc(className) + ""','ShortName':'"" + esc(shortName) + ""','MaxWeight':'"" + maxWeight + ""','Active':'"" + status + ""' ,'POSActive':'"" + posStatus + ""','ClassOrder':'"" + order + ""','PCUFactor':'"" + pcuFactor + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).ClassName != undefined) {
                     if (JSON.parse(localStorage.item).ClassName.toUpperCase().trim() == className.toUpperCase().trim()) { checkDupli = false }
                 }              
-                jsonData = ""{'ClassName':'"" + className + ""','ShortName':'"" + shortName + ""','Active':'"" + status + ""','MaxWeight':'"" + maxWeight + ""','POSActive':'"" + posStatus + ""','ClassOrder':'"" + order + ""','PCUFactor':'"" + pcuFactor + """);
-            // ClassesOldData is removed as soon as it is read, so a later save cannot reuse an
+                jsonData = ""{'ClassName':'"" + esc(className) + ""','ShortName':'"" + esc(shortName) + ""','Active':'"" + status + ""','MaxWeight':'"" + maxWeight + ""','POSActive':'"" + posStatus + ""','ClassOrder':'"" + order + ""','PCUFactor':'"" + pcuFactor + """);
+            // ClassesOldData is removed once an update succeeds, so a later save cannot reuse an
             // earlier row. Change history is written only for updates that SaveUpdateData reports
             // as "success", and it receives the row as it was before editing. The ID is appended
             // without quotes, as a number.
             WriteLiteral(@"' ,'ID':"" + classId + ""}"";
                 oldClassesData = localStorage.getItem('ClassesOldData');
-                localStorage.removeItem('ClassesOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, operationType, ""/Admin/Classes/SaveUpdateClasses"", checkDupli);
-        if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldClassesData, classId); }
+        if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldClassesData, classId); localStorage.removeItem('ClassesOldData'); }
     }
 
     /// displayEditData To bind ui controls with data .

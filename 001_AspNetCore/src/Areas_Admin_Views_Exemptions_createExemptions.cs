@@ -335,19 +335,18 @@ namespace AspNetCore
                 }
                 jsonData = ""{'ExemptionName':'"" + exemptionsName + ""','ShortName':'"" + shortName + ""','Active':'"" + status + ""','AllowedMultiple':'"" + multiple + ""','ExemptionOrder':'"" + order + ""','ID':"" + exemptionId + "",'IsCRIMSRequest':'"" + IsCRIMSRequest + ""' ,'ISDCCaptured':'"" + ISDCCaptured + ""'}"";
                 oldData = localStorage.getItem('ExemptionOld");
-            // The old row snapshot is read and removed at once, so it serves a single save. Change
+            // The old row snapshot is read here and removed after a successful update. Change
             // history is posted to /Createdatahistory with that snapshot and the ID only when
             // SaveUpdateData returns "success" for an update; inserts record no history.
             // DisplayEditData first keeps the row's ExemptionOrder in localStorage.item for the
             // duplicate check and trims each value into its field. Radios are chosen by matching
             // their value attribute to the row's AllowedMultiple and Active.
             WriteLiteral(@"Data');
-                localStorage.removeItem('ExemptionOldData');
                 break;
             }
         }
         var status = SaveUpdateData(jsonData, OperationType, ""/Admin/Exemptions/SaveUpdateExemptions"", checkDupli);
-        if (status == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldData, exemptionId); }
+        if (status == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldData, exemptionId); localStorage.removeItem('ExemptionOldData'); }
     }
 
     /// displayEditData To bind ui controls with data .

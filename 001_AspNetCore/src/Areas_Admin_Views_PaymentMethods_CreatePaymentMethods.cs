@@ -465,8 +465,7 @@ namespace AspNetCore
             // name match the row that was loaded. The wallet name is compared trimmed and ignoring
             // case, so "Paytm " and "PAYTM" count as unchanged. localStorage.item must have been
             // set by DisplayEditData; if it is missing, JSON.parse throws before anything is sent.
-            // The old-data snapshot is read and then removed, so only the first save after loading
-            // a row finds it.
+            // The old-data snapshot is read here and removed after a successful update.
             WriteLiteral(@"ber':'"" + order + ""' ,'IsOnLine':'"" + online + ""','IsWallet':'"" + wallet + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).OrderNumber != undefined && JSON.parse(localStorage.item).WalletName != undefined) {
@@ -474,14 +473,14 @@ namespace AspNetCore
                 }               
                 jsonData = ""{'PaymentMethod':'"" + paymentMethod + ""','ShortName':'"" + shortName + ""','WalletName':'"" + walletName + ""', 'OrderNumber':'"" + order + ""' ,'Active':'"" + status + ""','IsOnLine':'"" + online + ""','IsWallet':'"" + wallet + ""','ID':"" + pMethodId + ""}"";
                 oldPaymentMethodsData = localStorage.getItem('PaymentMethodsOldData');
-                localStorage.removeItem('PaymentMethodsOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Admin/Paym");
             // Change history is written only for updates, and only when the save reports
             // "success". It uses the snapshot captured when the row was loaded.
             WriteLiteral(@"entMethods/SaveUpdatePaymentMethods"", checkDupli);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldPaymentMethodsData, pMethodId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldPaymentMethodsData, pMethodId); localStorage.removeItem('PaymentMethodsOldData'); }
     }
 
     /// displayEditData To bind ui controls with data .

@@ -665,18 +665,17 @@ namespace AspNetCore
                     if (JSON.parse(localStorage.item).ProjectName.toUpperCase().trim() == projectName.toUpperCase().trim()) { checkDupli = false }
                 }
                 jsonData = ""{'ProjectCode':'"" + projectCode + ""', 'ProjectName':'"" + projectName + ""','ShortName':'"" + shortName + ""','Active':'"" + status + ""','FromKm':'"" + fromKm + ""' ,'ToKm");
-            // 'ProjectOldData' is read and then removed before the save call. The change history
+            // 'ProjectOldData' is read here and removed after a successful update. The change history
             // is written only when an update returns "success". After any successful save, the
             // toll fields are unlocked and cleared, and every form on the page is reset.
             WriteLiteral(@"':'"" + toKm + ""','FromLocation':'"" + fromLocation + ""'  ,'ToLocation':'"" + toLocation + ""' ,'Address':'"" + address + ""' ,'NoofPlazas':'"" + noPlaza + ""','Remarks':'"" + remark + ""', 'CloseTollType':'"" + closeToll + ""','PaymentCollection':'"" + paymentCollection + ""','ProjectTypeID':"" + projectTypeId + "" ,'ClientID':"" + clientId + "",'CompanyID':'"" + companyId + ""','IsOSRequired':'"" + osRequired + ""','ID':"" + ProjectID + "" ,'MTTTID':"" + MTTTID + "",'StatusID':"" + Status + ""}"";
                 oldprojectData = localStorage.getItem('ProjectOldData');
-                localStorage.removeItem('ProjectOldData');
 
                 break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Admin/Project/SaveUpdateProject"", checkDupli, false, false);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldprojectData, ProjectID); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldprojectData, ProjectID); localStorage.removeItem('ProjectOldData'); }
         if (isSuccess == ""success"") {
             $(""#ddlCloseTollType"").val(0).removeAttr(""disab");
             // Shows the Project ID field and records the original project name for the duplicate

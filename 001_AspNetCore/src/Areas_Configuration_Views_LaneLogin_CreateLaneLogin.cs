@@ -336,13 +336,12 @@ using Microsoft.AspNetCore.Authorization;
                 }              
                 jsonData = ""{'LaneOptTypeID':'"" + laneOptId + ""','LaneOperationType':'"" + laneOptDesc + ""','Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','Active':'"" + status + ""','ID':"" + incidentTypeId + ""}"";
                 oldLaneLoginData = localStorage.getItem('LaneLoginOldData');
-                localStorage.removeItem('LaneLoginOldData');
 break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Configuration/LaneLogin/SaveUpdateLaneLogin"", checkDupli, false, false);");
             WriteLiteral(@"
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneLoginData, incidentTypeId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneLoginData, incidentTypeId); localStorage.removeItem('LaneLoginOldData'); }
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset"");
         }

@@ -262,17 +262,17 @@ namespace AspNetCore
                 }              
                 jsonData = ""{'Description':'"" + description + ""','ShortDesc':'"" + shortDesc + ""','Active':'"" + status + ""','ID':"" + operationId + ""}"";
                 oldLaneOperationData = loca");
-            // The old row is read and removed before saving, so each edit's snapshot is used once.
+            // The old row is read here and removed after a successful update, so each edit's snapshot is used once.
             // History is written only for updates where SaveUpdateData returns "success", so that
             // call must return its result directly rather than through a callback. DisplayEditData
             // is called from the grid scope. It stores the loaded description in localStorage.item
             // for the duplicate comparison above.
             WriteLiteral(@"lStorage.getItem('LaneOperationOldData');
-                localStorage.removeItem('LaneOperationOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Configuration/LaneOperation/SaveUpdateLaneOperation"", checkDupli);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneOperationData, operationId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneOperationData, operationId); localStorage.removeItem('LaneOperationOldData'); }
     }
 
     /// displayEditData To bind ui controls with data .

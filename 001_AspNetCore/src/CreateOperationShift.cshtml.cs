@@ -178,17 +178,16 @@ namespace AspNetCore
             // On update, the server duplicate check is skipped only when the type matches the
             // loaded row, ignoring case ("night a" equals "NIGHT A"). This requires
             // DisplayEditData to have set localStorage.item first. The old-row snapshot is read
-            // and then removed, so each edit can use it only once. History is written only when
-            // SaveUpdateData returns exactly "success" on an update. The reset clears every form
+            // here and removed after a successful update, so each edit uses it once. History is
+            // written only when SaveUpdateData returns exactly "success" on an update. The reset clears every form
             // on the page and leaves the time boxes blank rather than set to the current time.
             WriteLiteral(@"ype':'"" + shiftType + ""','ShiftStartTime':'"" + startTime + ""','ShiftEndTime':'"" + endTime + ""' ,'ShiftDescription':'"" + shiftName + ""' ,'Active':'"" + status + ""','ID':"" + shiftId + ""}"";
                 oldOperationShiftData = localStorage.getItem('OperationShiftOldData');
-                localStorage.removeItem('OperationShiftOldData');
 break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Admin/OperationShift/SaveUpdateShift"", checkDupli, false, false);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldOperationShiftData, shiftId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldOperationShiftData, shiftId); localStorage.removeItem('OperationShiftOldData'); }
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset"");
         }

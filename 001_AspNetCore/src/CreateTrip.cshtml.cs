@@ -283,17 +283,17 @@ namespace AspNetCore
               ");
             // When updating, the duplicate check is skipped if TotalTrips is unchanged from the
             // value DisplayEditData stored in localStorage.item, so an edited trip keeping its own
-            // count does not clash with itself. The TripOldData snapshot is read and then removed.
-            // It goes to the change history only when the update returns "success"; new trips
+            // count does not clash with itself. The TripOldData snapshot is read here; it goes to
+            // the change history and is removed only when the update returns "success"; new trips
             // (mode 1) never write history.
             WriteLiteral(@"  }               
                 jsonData = ""{'TotalTrips':'"" + totalTrips + ""', 'Active':'"" + status + ""' ,'ID':"" + tripId + ""}"";
                 oldTripData = localStorage.getItem('TripOldData');
-                localStorage.removeItem('TripOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Admin/Trip/SaveUpdateTrip"", checkDupli);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldTripData, tripId); }    }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldTripData, tripId); localStorage.removeItem('TripOldData'); }    }
 
 
     /// displayEditData To bind ui controls with data .

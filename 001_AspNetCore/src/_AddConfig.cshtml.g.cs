@@ -671,8 +671,7 @@ namespace AspNetCore
             operationType = 0;
             var isSuccess = SaveUpdateData(configdetail, operationType, ""/Configuration/LaneConfig/SaveLaneConfig"", checkDupli);
             oldLaneConfigData = localStorage.getItem('LaneConfigOldData');
-            localStorage.removeItem('LaneConfigOldData');
-            if (isSuccess == ""success"") { SaveChangeHistoryData(""/Createdatahistory"", oldLaneConfigData, id); }
+            if (isSuccess == ""success"") { SaveChangeHistoryData(""/Createdatahistory"", oldLaneConfigData, id); localStorage.removeItem('LaneConfigOldData'); }
         }
          
 

@@ -410,13 +410,12 @@ namespace AspNetCore
                 }              
                 jsonData = ""{'BankName':'"" + bankName + ""','BC':'"" + bc + ""','ShortName':'"" + shortName + ""','Active':'"" + status + ""','IfscCode':'"" + ifscCode + ""' ,'ID':"" + bankId + ""}"";
                 oldbankData = localStorage.getItem('bankOldData');
-                localStorage.removeItem('bankOldData');
                 break;
             }
         }
         var isSuccess = SaveUpd");
             WriteLiteral(@"ateData(jsonData, operationType, ""/Admin/Bank/SaveUpdateBank"", checkDupli, false, false);
-        if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldbankData, bankId); }
+        if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldbankData, bankId); localStorage.removeItem('bankOldData'); }
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset""); TextBoxFocus();
         }

@@ -306,13 +306,12 @@ namespace AspNetCore
                 ");
             WriteLiteral(@"jsonData = ""{'DistrictName':'"" + stateName + ""','ShortName':'"" + shortName + ""','Active':"" + status + "",'StateID':"" + stateId + "",'ID':"" + distId + ""}"";
                 olddistrictData = localStorage.getItem('districtOldData');
-                localStorage.removeItem('districtOldData');
                 break;
             }
 
         }
         var isSuccess = SaveUpdateData(jsonData, operationType, ""/Admin/District/SaveUpdateDistrict"", checkDupli, false, false);
-        if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", olddistrictData, distId); }
+        if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", olddistrictData, distId); localStorage.removeItem('districtOldData'); }
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset""); TextBoxFocus();
         }
