@@ -198,20 +198,20 @@ namespace AspNetCore
                             if (mode == ""view"") {
 
                                 if (getAllData.BindData[idx].IsExempted == 1) {
-                                    $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<span id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SubClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[i].PlazaID + '_' + getAllData.BindData[i].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + getAllData.Trip.TripsID + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '""  maxlength=""5"" disabled >' + columnValue + '</span>');
+                                    $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<span id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SubClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[idx].PlazaID + '_' + getAllData.BindData[idx].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + ((getAllData.Trip != null) ? getAllData.Trip.TripsID : 0) + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '""  maxlength=""5"" disabled >' + columnValue + '</span>');
                                 } else {
                                     if (getAllData.BindData[idx].Active == 1) {
-                                        $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<span id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[i].PlazaID + '_' + getAllData.BindData[i].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + getAllData.Trip.TripsID + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '"" class=""' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '"" maxlength=""5"" > ' + columnValue + '</span>');
+                                        $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<span id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[idx].PlazaID + '_' + getAllData.BindData[idx].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + ((getAllData.Trip != null) ? getAllData.Trip.TripsID : 0) + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '"" class=""' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '"" maxlength=""5"" > ' + columnValue + '</span>');
                                     } else {
-                                        $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<span id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[i].PlazaID + '_' + getAllData.BindData[i].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + getAllData.Trip.TripsID + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '"" class=""' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '"" maxlength=""5""  > ' + columnValue + '</span>');
+                                        $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<span id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[idx].PlazaID + '_' + getAllData.BindData[idx].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + ((getAllData.Trip != null) ? getAllData.Trip.TripsID : 0) + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '"" class=""' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '"" maxlength=""5""  > ' + columnValue + '</span>');
                                     }
 
                                 }
                             } else {
                                 if (getAllData.BindData[idx].IsExempted == 1) {
-                                    $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<input type=""text"" value=""' + columnValue + '"" id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[i].PlazaID + '_' + getAllData.BindData[i].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + getAllData.Trip.TripsID + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '"" class=""' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '""  maxlength=""5"" disabled />');
+                                    $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<input type=""text"" value=""' + columnValue + '"" id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[idx].PlazaID + '_' + getAllData.BindData[idx].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + ((getAllData.Trip != null) ? getAllData.Trip.TripsID : 0) + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '"" class=""' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '""  maxlength=""5"" disabled />');
                                 } else {
-                                    $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<input type=""text"" value=""' + columnValue + '"" id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[i].PlazaID + '_' + getAllData.BindData[i].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + getAllData.Trip.TripsID + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '"" class=""' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '"" maxlength=""5"" />');
+                                    $(""table[id='tblFareCreatedSummary'] td[id^='td_"" + getAllData.BindData[idx].SUBClassID + ""_"" + getAllData.BindData[idx].PaymentMeansID + ""']"").html('<input type=""text"" value=""' + columnValue + '"" id=""txt_' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[idx].PlazaID + '_' + getAllData.BindData[idx].DPlazaID + '_' + getAllData.BindData[idx].FareID + '_' + ((getAllData.Trip != null) ? getAllData.Trip.TripsID : 0) + '_' + htmlEncode(getAllData.BindData[idx].Description) + '_' + idx + '_' + getAllData.BindData[idx].IsExempted + '"" class=""' + getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '"" maxlength=""5"" />');
                                 }
                             }
 
@@ -263,7 +263,7 @@ namespace AspNetCore
                             row.id = 'row_' + this.ClassID + '_' + this.SubClassID;
                             var cell = row.insertCell(-1); cell.innerHTML = htmlEncode(this.Description);
                             for (var idx in getAllData.JurneyType) {
-                                $(""#txtHiddenFareTripID"").val(getAllData.Trip.TripsID);
+                                $(""#txtHiddenFareTripID"").val((getAllData.Trip != null) ? getAllData.Trip.TripsID : """");
 
                                 var recordid = this.ClassID + '_' + this.SubClassID + '_' + getAllData.JurneyType[idx].PaymentMeansID + '_' + EditRow.ProjectID + '_' + getAllData.PlazaHeader[loop].CPlazaID + '_' + getAllData.PlazaHeader[loop].PlazaID + '_' + EditRow.FareID + '_100_200_' + getAllData.PlazaHeader[loop].DPlazaID;
                                 var cell = row.insertCell(-1);
@@ -297,23 +297,23 @@ namespace AspNetCore
                         var recordid = getAllData.BindData[idx].ClassID + '_' + getAllData.BindData[idx].SUBClassID + '_' + getAllData.BindData[idx].PaymentMeansID + '_' + getAllData.BindData[idx].ProjectID + '_' + getAllData.BindData[idx].CPlazaID + '_' + getAllData.BindData[idx].PlazaID + '_' + getAllData.BindData[idx].FareID + '_100_200_' + getAllData.BindData[idx].DPlazaID;
                         var fareAmount = (getAllData.BindData[idx].Amount == 0) ? """" : getAllData.BindData[idx].Amount;
                         fareAmount = (getAllData.BindData[idx].Active == 0) ? """" : fareAmount;
-                        if ($('span[id^=""txt_' + recordid + '""]')[0] != undefined) { $('span[id^=""txt_' + recordid + '""]')[0].innerText = fareAmount; }
+                        if ($('span[id=""txt_' + recordid + '""]')[0] != undefined) { $('span[id=""txt_' + recordid + '""]')[0].innerText = fareAmount; }
                         if (mode == ""view"") {                         
                             if (getAllData.BindData[idx].IsExempted == 1) {
-                                if ($('span[id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                    $('span[id^=""txt_' + recordid + '""]')[0].disabled = true;
-                                    $('span[id^=""txt_' + recordid + '""]')[0].innerHTML = fareAmount;
+                                if ($('span[id=""txt_' + recordid + '""]')[0] != undefined) {
+                                    $('span[id=""txt_' + recordid + '""]')[0].disabled = true;
+                                    $('span[id=""txt_' + recordid + '""]')[0].innerHTML = fareAmount;
                                 }
                             }
                             else {
 
                                 if (getAllData.BindData[idx].Active == 1) {
-                                    if ($('span[id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                        $('span[id^=""txt_' + recordid + '""]')[0].disabled = false; $('span[id^=txt_' + recordid + ']')[0].innerHTML = fareAmount;
+                                    if ($('span[id=""txt_' + recordid + '""]')[0] != undefined) {
+                                        $('span[id=""txt_' + recordid + '""]')[0].disabled = false; $('span[id=txt_' + recordid + ']')[0].innerHTML = fareAmount;
                                     }
                                 } else {
-                                    if ($('span[id ^= ""txt_' + recordid + '""]')[0] != undefined) {
-                                        $('span[id^=""txt_' + recordid + '""]')[0].innerHTML = 'N/A';
+                                    if ($('span[id = ""txt_' + recordid + '""]')[0] != undefined) {
+                                        $('span[id=""txt_' + recordid + '""]')[0].innerHTML = 'N/A';
                                     }
                                 }
 
@@ -322,22 +322,22 @@ namespace AspNetCore
                         } else {
 
                             if (getAllData.BindData[idx].IsExempted == 1) {
-                                if ($('input[type=text][id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                    $('input[type=text][id^=""txt_' + recordid + '""]')[0].disabled = true;
-                                    $('input[type=text][id^=""txt_' + recordid + '""]')[0].value = getAllData.BindData[idx].Amount;
-                                    $('input[type=text][id^=""txt_' + recordid + '""]')[0].name = ""exempted"";
+                                if ($('input[type=text][id=""txt_' + recordid + '""]')[0] != undefined) {
+                                    $('input[type=text][id=""txt_' + recordid + '""]')[0].disabled = true;
+                                    $('input[type=text][id=""txt_' + recordid + '""]')[0].value = getAllData.BindData[idx].Amount;
+                                    $('input[type=text][id=""txt_' + recordid + '""]')[0].name = ""exempted"";
                                 }
                             }
                             else {
                                 if (getAllData.BindData[idx].Active == 1) {
-                                    if ($('input[type=text][id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                        $('input[type=text][id^=""txt_' + recordid + '""]')[0].disabled = false;
-                                        $('input[type=text][id^=""txt_' + recordid + '""]')[0].name = ""active"";
-                                        $('input[type=text][id^=""txt_' + recordid + '""]')[0].value = fareAmount;
+                                    if ($('input[type=text][id=""txt_' + recordid + '""]')[0] != undefined) {
+                                        $('input[type=text][id=""txt_' + recordid + '""]')[0].disabled = false;
+                                        $('input[type=text][id=""txt_' + recordid + '""]')[0].name = ""active"";
+                                        $('input[type=text][id=""txt_' + recordid + '""]')[0].value = fareAmount;
                                     }
                                 } else {
-                                    if ($('input[type=text][id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                        $('input[type=text][id^=""txt_' + recordid + '""]')[0].disabled = true;
+                                    if ($('input[type=text][id=""txt_' + recordid + '""]')[0] != undefined) {
+                                        $('input[type=text][id=""txt_' + recordid + '""]')[0].disabled = true;
                                     }
                                 }
 
