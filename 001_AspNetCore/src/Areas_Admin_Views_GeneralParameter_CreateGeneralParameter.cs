@@ -412,7 +412,7 @@ namespace AspNetCore
         var generalParameterId = $(""#txtStatus"").val();
         var moduleId = $(""#ddlModuleName"").val();
         var name = $(""#txtName"").val().replace(/\s+/g, ' ').trim();
-        var defaultValue = $(""#txtDefaultValue"").val().replace(/\s+/g, ' ').trim();
+        var defaultValue = $(""#txtDefaultValue"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         var visible = $(""input[name='visible']:checked"").val();
         var editable = $(""input[name='editable']:checked"").val();
         var status = $(""input[name='status']:checked"").val();
@@ -427,12 +427,12 @@ namespace AspNetCore
                 }                
                 jsonData = ""{'Description':'"" + name + ""','DefaultValue':'"" + defaultValue + ""' ,'Visible':'"" + visible + ""' ,'Editable':'"" + editable + ""' ,'Active':'"" + status + ""','ModuleID':"" + moduleId + "" ,'ID':"" + generalParameterId + ""}"";
                 oldGeneralParameterData = localStorage.getItem('GeneralParameterOldData');
-                localStorage.removeItem('GeneralParameterOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Admin/GeneralParameter/SaveUpdateGeneralParameter"", checkDupli, false, false);
         if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldGeneralParameterData, generalParameter");
-            WriteLiteral(@"Id); }
+            WriteLiteral(@"Id); localStorage.removeItem('GeneralParameterOldData'); }
 
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset"");
