@@ -156,6 +156,7 @@ using System.Security.Claims;
             if (id > 0 && $(""#ddlType"").val() == '1-");
             WriteLiteral(@"30') {
                 $(""#divHardware"").show();
+                $(""#ddlHardware"").removeAttr(""disabled"");
                 //BindTwoColumn(""ddlHardware"", ""LaneConfigID,LaneConfigDtlID,Description"", ""MLaneConfigurationDtl"", ""ConfigType='H' and Active=1 and IsDefault=1 and TollLaneID ="" + id + """");
                 BindComboData(""ddlHardware"", ""LaneConfigID"", ""Description"", ""mlaneconfigtype"", ""Active=1 And IsApproved=1 And HTypeID=2"", false, false);
             } else { $(""#ddlHardware"").attr(""disabled"", true); $(""#ddlHardware"").val(0); }
@@ -758,7 +759,7 @@ using System.Security.Claims;
 
         if (status == true) {
             if ($(""#btnSave"").text() == ""Update"") {
-                if ($(""#txtToDate"").prop('disabled', false)) {
+                if (!$(""#txtToDate"").prop('disabled')) {
                     if (status == true) status = RequiredValue(""txtToDate"", ""To date time required"");
                     $(""#txtToDate"").focus();
                 }
@@ -928,8 +929,8 @@ using System.Security.Claims;
 
         var fromDate = $(""#txtFromDate"").val();
         var toDate = $(""#txtToDate"").val();
-        var downReason = $(""#txtDownReason"").val().replace(/\s+/g, ' ').trim();
-        var upReason = ($(""#txtUpReason"").val() == """") ? """" : $(""#txtUpReason"").val().replace(/\s+/g, ' ').trim();
+        var downReason = $(""#txtDownReason"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
+        var upReason = ($(""#txtUpReason"").val() == """") ? """" : $(""#txtUpReason"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         if (fromDate != """") {
             Status = 1;
         }
@@ -940,14 +941,14 @@ using System.Security.Claims;
         var laneConfigDtlId = 0;
         // var SpareConsumption = $('#chkSpareConsumption').prop('checked') == true ? 1 : 0;
         var SpareConsumption = ($(""input[name='SpareConsumption']:checked"").val() == ""on"") ? ""1"" : ""0"";
-        var Description = ($(""#txtDescription"").val() == """") ? """" : $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
+        var Description = ($(""#txtDescription"").val() == """") ? """" : $(""#txtDescription"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
             case 1: { jsonData = ""{'LaneID':'"" + laneId + ""','TypeID':'"" + typeId[0] + ""','MTTFID':'"" + typeId[1] + ""','LaneConfigID':'"" + laneConfigId + ""','LaneConfigDtlID':'"" + laneConfigDtlId + ""','Description':'"" + Description + ""','DownReason':'"" + downReason + ""','UpReason':'"" + upReason + ""','DownTime':'"" + fromDate + ""', 'UpTime':'"" + toDate + ""','Status':'"" + equipstatus[0] + ""','MTTSID':'"" + equipstatus[1] + ""','SpareConsumption':'"" + SpareConsumption + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorag");
             WriteLiteral(@"e.item).LaneConfigID != undefined) {
-                    if (JSON.parse(localStorage.item).LaneConfigID == laneConfigId[0]) { checkDupli = false }
+                    if (JSON.parse(localStorage.item).LaneConfigID == laneConfigId) { checkDupli = false }
                 }
                 jsonData = ""{'LaneID':'"" + laneId + ""','TypeID':'"" + typeId[0] + ""','MTTFID':'"" + typeId[1] + ""','LaneConfigID':'"" + laneConfigId + ""','LaneConfigDtlID':'"" + laneConfigDtlId + ""','Description':'"" + Description + ""','DownReason':'"" + downReason + ""','UpReason':'"" + upReason + ""','DownTime':'"" + fromDate + ""', 'UpTime':'"" + toDate + ""','Status':'"" + equipstatus[0] + ""','MTTSID':'"" + equipstatus[1] + ""','ID':'"" + hDownId + ""','SpareConsumption':'"" + SpareConsumption + ""'}""; break;
             }
