@@ -497,7 +497,7 @@ WriteLiteral(@"                                      }
                                 $scope.gridOptions.enablePaginationControls = true;
 
 
-                                if (angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
+                                if ($scope.users.length > 0 && $scope.users[0].ProjectID != null) {
                                     angular.element(document.getElementById('myGrid')).show();
                                 } else {
                                     angular.element(document.getElementById('myGrid')).hide();
