@@ -492,6 +492,10 @@ namespace AspNetCore
         return status;
     }
 
+    function EscapeJsonValue(value) {
+        return String(value).replace(/\\/g, '\\\\').replace(/'/g, '\\\'').replace(/""/g, '\\""');
+    }
+
     function SaveUpdateIncidents(OperationType) {
         debugger;
         var jsonData = """";
@@ -510,7 +514,7 @@ namespace AspNetCore
             incidentTypeId = ['0', '0'];
         }
         else {
-            incidentTypeId = ($(""#ddlIncidentType"").val()).split(""-"");
+            incidentTypeId = ($(""#ddlIncidentType"").val() + ""-0"").split(""-"");
 
         }
         var colour = $(""#txtIncidentColour"").val();
@@ -519,20 +523,20 @@ namespace AspNetCore
         // when changes make on ui then check for duplicate in database.
 
         switch (OperationType) {
-            case 1: { jsonData = ""{'Description':'"" + incidentName + ""','ShortDescription':'"" + shortName + ""','Active':'"" + status + ""','IsScreenDisplay':'"" + display + ""','IsFastagRevenue':'"" + fastag + ""','MIAFRTypedID':'"" + typeId + ""','ReconReasonCode':'"" + reasonCode + ""','IncidentColour':'"" + colour + ""','IncidnetTypeID':"" + incidentTypeId[0] + "",'MTTTID");
+            case 1: { jsonData = ""{'Description':'"" + EscapeJsonValue(incidentName) + ""','ShortDescription':'"" + EscapeJsonValue(shortName) + ""','Active':'"" + status + ""','IsScreenDisplay':'"" + display + ""','IsFastagRevenue':'"" + fastag + ""','MIAFRTypedID':'"" + typeId + ""','ReconReasonCode':'"" + reasonCode + ""','IncidentColour':'"" + EscapeJsonValue(colour) + ""','IncidnetTypeID':"" + incidentTypeId[0] + "",'MTTTID");
             WriteLiteral(@"':"" + incidentTypeId[1] + "" }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == incidentName.toUpperCase().trim()) { checkDupli = false }
                 }
-                jsonData = ""{'Description':'"" + incidentName + ""', 'ShortDescription':'"" + shortName + ""', 'Active':'"" + status + ""','IsScreenDisplay':'"" + display + ""','IsFastagRevenue':'"" + fastag + ""','MIAFRTypedID':'"" + typeId + ""','ReconReasonCode':'"" + reasonCode + ""','IncidentColour':'"" + colour + ""','IncidnetTypeID':"" + incidentTypeId[0] + "",'MTTTID':"" + incidentTypeId[1] + "",'ID':"" + incidentId + ""}"";
+                jsonData = ""{'Description':'"" + EscapeJsonValue(incidentName) + ""', 'ShortDescription':'"" + EscapeJsonValue(shortName) + ""', 'Active':'"" + status + ""','IsScreenDisplay':'"" + display + ""','IsFastagRevenue':'"" + fastag + ""','MIAFRTypedID':'"" + typeId + ""','ReconReasonCode':'"" + reasonCode + ""','IncidentColour':'"" + EscapeJsonValue(colour) + ""','IncidnetTypeID':"" + incidentTypeId[0] + "",'MTTTID':"" + incidentTypeId[1] + "",'ID':"" + incidentId + ""}"";
                 oldIncidentsData = localStorage.getItem('IncidentsOldData');
-                localStorage.removeItem('IncidentsOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Admin/LaneIncidents/SaveUpdateIncidents"", checkDupli, false,");
             WriteLiteral(@" false);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldIncidentsData, incidentId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldIncidentsData, incidentId); localStorage.removeItem('IncidentsOldData'); }
 
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset"");
