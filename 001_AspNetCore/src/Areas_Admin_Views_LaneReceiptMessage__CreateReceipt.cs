@@ -387,7 +387,7 @@ namespace AspNetCore
                 $(""#2"").val("""").attr(""disabled"", true);
                 $(""#3"").val("""").attr(""disabled"", true);
                 $(""#4"").val("""").attr(""disabled"", true);
-                $(""#divDownLaneMessage"").attr(""disabled"", true);
+                $(""#divDownLaneMessage textarea"").attr(""disabled"", true);
             }
 
             if ((editRow.MessageTypeID == 2)) {
@@ -401,7 +401,7 @@ namespace AspNetCore
                 $(""#3"").val("""").attr(""disabled"", true);
                 $(""#4"").val("""").attr(""disabled"", true);
                 $(""#2"").focus();
-                $(""#divDownLaneMessage"").attr(""disabled"", true);
+                $(""#divDownLaneMessage textarea"").attr(""disabled"", true);
             }
 
             if ((editRow.MessageTypeID == 3)) {
@@ -410,7 +410,7 @@ namespace AspNetCore
                 $(""#2"").val("""").attr(""disabled"", true);
                 $(""#4"").val("""").attr(""disabled"", true);
                 $(""#3"").focus();
-                $(""#divDownLaneMessage"").attr(""disabled"", true);
+                $(""#divDownLaneMessage textarea"").attr(""disabled"", true);
             }
 
             if ((editRow.MessageTypeID == 4)) {
@@ -420,7 +420,7 @@ namespace AspNetCore
                 $(""#3"").val("""").attr(""disabled"", true);
                 $(""#4"").");
             WriteLiteral(@"focus();
-                $(""#divDownLaneMessage"").attr(""disabled"", true);
+                $(""#divDownLaneMessage textarea"").attr(""disabled"", true);
             }
         }
 
@@ -431,7 +431,7 @@ namespace AspNetCore
                 $(""#3_"").val("""").attr(""disabled"", true);
                 $(""#4_"").val("""").attr(""disabled"", true);
                 $(""#1_"").focus();
-                $(""#divUpLaneMessage"").attr(""disabled"", true);
+                $(""#divUpLaneMessage textarea"").attr(""disabled"", true);
             }
 
             if ((editRow.MessageTypeID == 2)) {
@@ -440,7 +440,7 @@ namespace AspNetCore
                 $(""#3_"").val("""").attr(""disabled"", true);
                 $(""#4_"").val("""").attr(""disabled"", true);
                 $(""#2_"").focus();
-                $(""#divUpLaneMessage"").attr(""disabled"", true);
+                $(""#divUpLaneMessage textarea"").attr(""disabled"", true);
             }
 
             if ((editRow.MessageTypeID == 3)) {
@@ -450,7 +450,7 @@ namespace AspNetCore
                 $(""#2_"").val("""").attr(""disabled"", true);
                 $(""#4_"").val("""").attr(""disabled"", true);
                 $(""#3_"").focus();
-                $(""#divUpLaneMessage"").attr(""disabled"", true);
+                $(""#divUpLaneMessage textarea"").attr(""disabled"", true);
             }
 
             if ((editRow.MessageTypeID == 4)) {
@@ -459,7 +459,7 @@ namespace AspNetCore
                 $(""#2_"").val("""").attr(""disabled"", true);
                 $(""#3_"").val("""").attr(""disabled"", true);
                 $(""#4_"").focus();
-                $(""#divUpLaneMessage"").attr(""disabled"", true);
+                $(""#divUpLaneMessage textarea"").attr(""disabled"", true);
             }
         }
 
