@@ -385,9 +385,8 @@ else {
         var newPass = $(""#txtNewPassword"").val();
 
         oldresetpassData = localStorage.getItem('ResetpassOldData');
-        localStorage.removeItem('ResetpassOldData');
         var isSuccess = SaveResetPass(""/Admin/User/UpdateResetPassword"", oldPass, newPass, Id, false);
-        if (isSuccess == ""success"") { SaveChangeHistoryData(""/Createdatahistory"", oldresetpassData, Id); }
+        if (isSuccess == ""success"") { SaveChangeHistoryData(""/Createdatahistory"", oldresetpassData, Id); localStorage.removeItem('ResetpassOldData'); }
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset""); $(""#txtOldPassword"").focus();
         }
@@ -456,6 +455,7 @@ else {
 
     //function for ResetPassword
     function SaveResetPass(url, oldPassword, newPassword, id, async = true) {
+        var saveStatus = """";
         $.ajax({
             type: 'POST',
             url: url,
@@ -464,6 +464,7 @@ else {
             dataType: ""json"",
             data: ({ 'oldPassword': oldPassword, 'newPassword': newPassword, 'id': id }),
             success: function (Result) {
+                saveStatus = Result[0].status;
                 if (Result[0].status == ""success"") {
                     $(""form"").trigger(""reset""); $(""#txtOldPassword"").focus();
                     //Message(Result[0].Message, Result[0].status, 2000);
@@ -498,6 +499,7 @@ else {
                 // alert(jqXHR + ""    error"" + data + status);
             }
         });
+        return saveStatus;
     }
 
 
