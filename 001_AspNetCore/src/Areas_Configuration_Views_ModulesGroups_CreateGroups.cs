@@ -464,16 +464,17 @@ namespace AspNetCore
         var groupOrder = $(""#txtGroupOrder"").val();
         var groupImage = ($(""#txtGroupImages"").val() == """") ? ""NULL"" : $(""#txtGroupImages"").val().replace(/\s+/g, ' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return String(v).replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'ModuleID':'"" + moduleId + ""','Active':'"" + status + ""','GroupName':'"" + groupName + ""','ShortName':'"" + shortName + ""', 'GroupOrder':'"" + groupOrder +");
-            WriteLiteral(@" ""' ,'GroupImage':'"" + groupImage + ""' }""; break; }
+            case 1: { jsonData = ""{'ModuleID':'"" + moduleId + ""','Active':'"" + status + ""','GroupName':'"" + esc(groupName) + ""','ShortName':'"" + esc(shortName) + ""', 'GroupOrder':'"" + groupOrder +");
+            WriteLiteral(@" ""' ,'GroupImage':'"" + esc(groupImage) + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).ModuleID != undefined && JSON.parse(localStorage.item).GroupName != undefined) {
                     if (JSON.parse(localStorage.item).ModuleID == moduleId && JSON.parse(localStorage.item).GroupName.toUpperCase().trim() == groupName.toUpperCase().trim()) { checkDupli = false }
                 }                
-                jsonData = ""{'GroupName':'"" + groupName + ""','ShortName':'"" + shortName + ""','GroupOrder':'"" + groupOrder + ""','Active':'"" + status + ""','GroupImage':'"" + groupImage + ""','ModuleID':'"" + moduleId + ""','ID':"" + groupId + ""}""; break;
+                jsonData = ""{'GroupName':'"" + esc(groupName) + ""','ShortName':'"" + esc(shortName) + ""','GroupOrder':'"" + groupOrder + ""','Active':'"" + status + ""','GroupImage':'"" + esc(groupImage) + ""','ModuleID':'"" + moduleId + ""','ID':"" + groupId + ""}""; break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Configuration/ModulesGroups/SaveUpdateModuleGroups"", checkDupli, false, false);
