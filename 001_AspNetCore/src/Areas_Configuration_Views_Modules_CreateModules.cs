@@ -439,6 +439,10 @@ namespace AspNetCore
         return status;
     }
 
+    function EscapeQuotedValue(value) {
+        return String(value).replace(/\\/g, ""\\\\"").replace(/'/g, ""\\'"");
+    }
+
     function SaveUpdateModules(OperationType) {
         var jsonData = """";
         var checkDupli = true;
@@ -455,13 +459,13 @@ namespace AspNetCore
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'ModuleName':'"" + moduleName + ""','Active':'"" + status + ""','Description':'"" + description + ""','ModuleOrder':'"" + moduleOrder + ""', 'ModuleType':'"" + moduleType[0] + ""' ,'Version':'"" + version + ""','VersionUpdateRemark':'"" + versionRemark + ""','ImagesName':'"" + imageName + ""' }""; break; }
+            case 1: { jsonData = ""{'ModuleName':'"" + EscapeQuotedValue(moduleName) + ""','Active':'"" + status + ""','Description':'"" + EscapeQuotedValue(description) + ""','ModuleOrder':'"" + EscapeQuotedValue(moduleOrder) + ""', 'ModuleType':'"" + moduleType[0] + ""' ,'Version':'"" + EscapeQuotedValue(version) + ""','VersionUpdateRemark':'"" + EscapeQuotedValue(versionRemark) + ""','ImagesName':'"" + EscapeQuotedValue(imageName) + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).ModuleOrder != undefined) {
                     if");
             WriteLiteral(@" (JSON.parse(localStorage.item).ModuleOrder == moduleOrder) { checkDupli = false }
                 }
-                jsonData = ""{'ModuleName':'"" + moduleName + ""','Description':'"" + description + ""','ModuleOrder':'"" + moduleOrder + ""', 'ModuleType':'"" + moduleType[0] + ""' ,'Active':'"" + status + ""','Version':'"" + version + ""','VersionUpdateRemark':'"" + versionRemark + ""','ImagesName':'"" + imageName + ""','ID':"" + moduleId + ""}""; break;
+                jsonData = ""{'ModuleName':'"" + EscapeQuotedValue(moduleName) + ""','Description':'"" + EscapeQuotedValue(description) + ""','ModuleOrder':'"" + EscapeQuotedValue(moduleOrder) + ""', 'ModuleType':'"" + moduleType[0] + ""' ,'Active':'"" + status + ""','Version':'"" + EscapeQuotedValue(version) + ""','VersionUpdateRemark':'"" + EscapeQuotedValue(versionRemark) + ""','ImagesName':'"" + EscapeQuotedValue(imageName) + ""','ID':"" + moduleId + ""}""; break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Configuration/Modules/SaveUpdateModules"", checkDupli, false, false);
