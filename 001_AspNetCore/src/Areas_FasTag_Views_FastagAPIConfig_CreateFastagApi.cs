@@ -262,6 +262,10 @@ namespace AspNetCore
         return status;
     }
 
+    function EscapeJsonValue(value) {
+        return String(value).replace(/\\/g, '\\\\').replace(/'/g, ""\\'"").replace(/""/g, '\\""');
+    }
+
     function SaveUpdateFastagApi(OperationType) {
         var jsonData = """";
         var checkDupli = true;
@@ -274,7 +278,7 @@ namespace AspNetCore
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'ApiName':'"" + apiName + ""','ApiPath':'"" + apiPath + ""','DefaultReqTime':'"" + defaultTime + ""','OperationTime':'"" + operation + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'ApiName':'"" + EscapeJsonValue(apiName) + ""','ApiPath':'"" + EscapeJsonValue(apiPath) + ""','DefaultReqTime':'"" + defaultTime + ""','OperationTime':'"" + operation + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(lo");
             // Comparison of the original and edited name (see below). The stored name comes from
@@ -285,7 +289,7 @@ namespace AspNetCore
             WriteLiteral(@"calStorage.item).ApiName != undefined) {
                     if (JSON.parse(localStorage.item).ApiName.toUpperCase().trim() == apiName.toUpperCase().trim()) { checkDupli = false }
                 }              
-                jsonData = ""{'ApiName':'"" + apiName + ""','ApiPath':'"" + apiPath + ""','DefaultReqTime':'"" + defaultTime + ""','OperationTime':'"" + operation + ""','Active':'"" + status + ""','ID':"" + apiId + ""}""; break;
+                jsonData = ""{'ApiName':'"" + EscapeJsonValue(apiName) + ""','ApiPath':'"" + EscapeJsonValue(apiPath) + ""','DefaultReqTime':'"" + defaultTime + ""','OperationTime':'"" + operation + ""','Active':'"" + status + ""','ID':"" + apiId + ""}""; break;
             }
         }
         SaveUpdateData(jsonData, OperationType, ""/FasTag/FastagAPIConfig/SaveUpdateFastagApi"", checkDupli);
