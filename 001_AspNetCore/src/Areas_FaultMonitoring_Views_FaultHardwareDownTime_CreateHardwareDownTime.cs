@@ -219,6 +219,7 @@ WriteLiteral(@"
             var id = $(""#ddlLane"").val();
             if (id > 0 && $(""#ddlType"").val() == '1-30') {
                 $(""#divHardware"").show();
+                $(""#ddlHardware"").removeAttr(""disabled"");
                 BindDDL(""ddlHardware"", ""hardwares"");
             } else { $(""#ddlHardware"").attr(""disabled"", true); $(""#ddlHardware"").val(0); }
         });
@@ -939,7 +940,7 @@ WriteLiteral(@"      if (status == true) status = RequiredValue(""txtFromDate"",
 
         if (status == true) {
             if ($(""#btnSave"").text() == ""Update"") {
-                if ($(""#txtToDate"").prop('disabled', false)) {
+                if (!$(""#txtToDate"").prop('disabled')) {
                     if (status == true) status = RequiredValue(""txtToDate"", ""To date time required"");
                     $(""#txtToDate"").focus();
                 }
@@ -1063,7 +1064,7 @@ WriteLiteral(@" (typeId[0] == 3) {
         // var SpareConsumption = $('#chkSpareConsumption').prop('checked') == true ? 1 : 0;
         var SpareConsumption = ($(""input[name='SpareConsumption']:checked"").val() == ""on"") ? ""1"" : ""0"";
 
-        var Description = ($(""#txtDescription"").val() == """") ? """" : $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
+        var Description = ($(""#txtDescription"").val() == """") ? """" : $(""#txtDescription"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
 
         var IsMaintenance = ($(""input[name='Maintenance']:checked"").val() == ""on""");
 // Approvedstatus is forced to 0 whenever the .btnSave element reads "Save". Otherwise the checked
@@ -1076,6 +1077,7 @@ WriteLiteral(") ? \"1\" : \"0\";\r\n\r\n        var IncidentCategory = $(\"#ddlI
 // which sends the save without the duplicate check.
 WriteLiteral(@",'Status':'"" + equipstatus[0] + ""','MTTSID':'"" + equipstatus[1] + ""','SpareConsumption':'"" + SpareConsumption + ""' ,'IsMaintenance':'"" + IsMaintenance + ""' ,'LIncidentID':'"" + IncidentCategory + ""','ApproverStatus':'"" + Approvedstatus + ""' ,'ApproverRemark':'"" + ApproverRemark + ""','SubEquipID':'"" + SubEquipmentItem + ""' }""; break; }
             case 2: {
+                ApproverRemark = ApproverRemark.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
                 if (JSON.parse(localStorage.item).LaneConfigID != undefined) {
                     if (JSON.parse(localStorage.item).LaneConfigID == laneConfigId[0]) { checkDupli = false }
                 }
