@@ -147,7 +147,7 @@ namespace AspNetCore
                 for (var i in datatable) {
                     if (datatable[i][2] != null && datatable[i][4] == 1) {
                         tabledata += ` <tr> <td><input  type=""checkbox"" style=""padding:1px;width: 34px; height: 12px; align='left'""  id=""incidentcheck"" name=""faultitem[]"" value=""` + datatable[i][0] + `"" checked></td>
-                                 <td><input style=""width:500px;"" type=""text"" name=""` + datatable[i][0] + `"" title="""" id=""dllincident` + datatable[i][0] + `"" value=""` + datatable[i][1] + `"" disabl");
+                                 <td><input style=""width:500px;"" type=""text"" name=""` + datatable[i][0] + `"" title="""" id=""dllincident` + datatable[i][0] + `"" value=""` + $('<div>').text(String(datatable[i][1])).html().replace(/""/g, '&quot;') + `"" disabl");
             WriteLiteral(@"ed /></td>`;
                         if (active == 1) {
                             if (datatable[i][6] != null) {
@@ -172,7 +172,7 @@ namespace AspNetCore
                     else if (datatable[i][2] != null && datatable[i][4] == 0) {
                         tabledata += ` <tr> <td><input  type=""checkbox"" style=""padding:1px;width: 34px; heigh");
             WriteLiteral(@"t: 12px; align='left'""  id=""incidentcheck"" name=""faultitem[]"" value=""` + datatable[i][0] + `""></td>
-                        <td><input style=""width:500px;"" type=""text"" name=""` + datatable[i][0] + `"" title="""" id=""dllincident` + datatable[i][0] + `"" value=""` + datatable[i][1] + `"" disabled /></td>`;
+                        <td><input style=""width:500px;"" type=""text"" name=""` + datatable[i][0] + `"" title="""" id=""dllincident` + datatable[i][0] + `"" value=""` + $('<div>').text(String(datatable[i][1])).html().replace(/""/g, '&quot;') + `"" disabled /></td>`;
                         if (active == 1) {
                             tabledata += ` <td><select id=""ddlmtolxpert_` + datatable[i][0] + `"" style=""background-color: #1f1f1e;"" disabled><option value=""` + datatable[i][3] + `"">` + mtolxpert[datatable[i][3] - 1][1] + ` </option>
                                             </select></td><td><input style=""color: #fff !important; width:70px; text-align:right;"" type=""text"" name="""" title="""" id=""ddlalert_` + datatable[i][0] + `"" value=""` + datatable[i][5] + `"" maxlength=""2"" onkeypress=""validNumber(this,'Only numeric allowed.',event)"" /></td>
@@ -184,7 +184,7 @@ namespace AspNetCore
                     }
                     else {
                         tabledata += ` <tr> <td><input  type=""checkbox"" style=""padding:1px;width: 34px; height: 12px; align='left'""  id=""incidentcheck"" name=""faultitem[]"" value=""` + datatable[i][0] + `""></td>
-                                 <td><input style=""width:500px;"" type=""text"" name=""` + datatable[i][0] + `"" title="""" id=""dllincident` + datatable[i][0] + `"" value=""` + datatable[i][1] + `"" disabled /></td>`;
+                                 <td><input style=""width:500px;"" type=""text"" name=""` + datatable[i][0] + `"" title="""" id=""dllincident` + datatable[i][0] + `"" value=""` + $('<div>').text(String(datatable[i][1])).html().replace(/""/g, '&quot;') + `"" disabled /></td>`;
                         if (active == 1) {
                             tabledata += `<td><select id=""ddlmtolxpert_` + datatable[i][0] + `""style=""background-color: #1f1f1e;""><option value=""0"">Select</option>`;
                             for (let j = 0; j < mtolxpert.length; j++) {
@@ -394,7 +394,7 @@ namespace AspNetCore
                                 tables += `<td style=""text-align:center;"">` + data[i][key].replace(""T"", "" "") + `</td>`;
                             }
                             else {
-                                tables += `<td style=""text-align:center;"">` + data[i][key] + `</td>`;
+                                tables += `<td style=""text-align:center;"">` + $('<div>').text(String(data[i][key])).html() + `</td>`;
                             }
 
                         }
