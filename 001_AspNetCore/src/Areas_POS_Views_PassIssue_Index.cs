@@ -374,8 +374,7 @@ namespace AspNetCore
                                             var result = $.parseJSON(Result);
                                             if (result[0].status == ""success"") {
                                                 row.Active = 0;
-                                                $http.post()
-                                                    .then(function (response) {
+                                                $scope.$apply(function () {
                                                         row.Active = 0;
                                                     });
                                                 Message(result[0].Message, result[0].status, 2000, $(this));
@@ -530,6 +529,7 @@ namespace AspNetCore
                                             }
                                             else if (key.toLowerCase().trim() == ""addedby"") {
                                                 if ($scope.users[i][key] == ""2"") { result += `<td>Admin</td>`; }
+                                                else { result += `<td>${$scope.users[i][key] == null ? """" : $scope.users[i][key]}</td>`; }
                                             }
                                             else if (key.toLowerCase().trim() == ""editable"") {
                                                 if ($scope.users[i][key] == ""0"") { result += `<td>No</td>`; }
