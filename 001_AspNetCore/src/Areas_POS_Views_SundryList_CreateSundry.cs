@@ -673,12 +673,12 @@ namespace AspNetCore
             // duplicate check is switched off when the description is unchanged apart from letter
             // case and outer spaces, so " Rent " against "RENT" still saves without a duplicate
             // lookup.
-            WriteLiteral(@" = ""{'PMethodID':'"" + methodId + ""','PAGroupID':'"" + groupId + ""','SNo':'"" + sNo + ""','Descriptions':'"" + desc + ""','BankName':'"" + bankName + ""','DraftNo':'"" + draftNo + ""','RTGSNumber':'"" + rtgsNo + ""','DraftDate':'"" + draftDate + ""','DraftCreationDate':'"" + draftCreation + ""','Amount':'"" + amont + ""','BalanceAmt':'"" + balance + ""','SundryStatus':'"" + sundry + ""','PaymentClearanceStatus':'"" + payment + ""','IsCashup':'"" + cashup + ""' }""; break; }
+            WriteLiteral(@" = ""{'PMethodID':'"" + methodId + ""','PAGroupID':'"" + groupId + ""','SNo':'"" + sNo + ""','Descriptions':'"" + desc.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"") + ""','BankName':'"" + bankName.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"") + ""','DraftNo':'"" + draftNo + ""','RTGSNumber':'"" + rtgsNo + ""','DraftDate':'"" + draftDate + ""','DraftCreationDate':'"" + draftCreation + ""','Amount':'"" + amont + ""','BalanceAmt':'"" + balance + ""','SundryStatus':'"" + sundry + ""','PaymentClearanceStatus':'"" + payment + ""','IsCashup':'"" + cashup + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Descriptions != undefined) {
                     if (JSON.parse(localStorage.item).Descriptions.toUpperCase().trim() == desc.toUpperCase().trim()) { checkDupli = false }
                 }
-                jsonData = ""{'PMethodID':'"" + methodId + ""','PAGroupID':'"" + groupId + ""','SNo':'"" + sNo + ""','Descriptions':'"" + desc + ""','BankName':'"" + bankName + ""','DraftNo':'"" + draftNo + ""','RTGSNumber':'"" + rtgsNo + ""','DraftDate':'"" + draftDate + ""','DraftCreationDate':'"" + draftCreation + ""','Am");
+                jsonData = ""{'PMethodID':'"" + methodId + ""','PAGroupID':'"" + groupId + ""','SNo':'"" + sNo + ""','Descriptions':'"" + desc.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"") + ""','BankName':'"" + bankName.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"") + ""','DraftNo':'"" + draftNo + ""','RTGSNumber':'"" + rtgsNo + ""','DraftDate':'"" + draftDate + ""','DraftCreationDate':'"" + draftCreation + ""','Am");
             // Only the update body carries ID, and it is appended without quotes, unlike every
             // other field. SaveUpdateData gets checkDupli so it can decide whether the server
             // should look for an existing description.
@@ -707,7 +707,7 @@ namespace AspNetCore
             WriteLiteral(@" 'selected');
         }
         else {
-            $('#ddlBank').find('option:contains(""' + $.trim(editRow.BankName) + '"")').attr('selected', 'selected');
+            $('#ddlBank').find('option').filter(function () { return $.trim($(this).text()) == $.trim(editRow.BankName); }).attr('selected', 'selected');
         }
        
         $(""#txtDraftNo"").val($.trim(editRow.DraftNo));
@@ -768,6 +768,7 @@ namespace AspNetCore
             WriteLiteral(@"alse);
             $(""#txtDraftCreation"").attr(""disabled"", false);
             $(""#ddlBank"").attr(""disabled"", false);
+            var today = new Date();
             document.getElementById(""txtDraftDate"").value = today.getFullYear() + '-' + ('0' + (today.getMonth() + 1)).slice(-2) + '-' + ('0' + today.getDate()).slice(-2);
             document.getElementById(""txtDraftCreation"").value = today.getFullYear() + '-' + ('0' + (today.getMonth() + 1)).slice(-2) + '-' + ('0' + today.getDate()).slice(-2);
         }
