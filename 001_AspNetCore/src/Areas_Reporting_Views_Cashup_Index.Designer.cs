@@ -97,7 +97,7 @@ namespace AspNetCore
                     <div class=""watermark"" style=""display:none;"">No records found</div>
 ");
             WriteLiteral("                </div>\r\n            </div>\r\n        </div>\r\n    </div>\r\n</div>\r\n\r\n<script>\r\n    var IsGerParam = \"\";\r\n    var records = GetData(\"/TAMS/ReCashupDeclaration/GetListReprint\", \"1=1\", false);\r\n    if (records.length > 0)\r\n        BindReCashupGridView(records, [1, 2, 3, 4, 10, 11,12,13], \'reprint\');\r\n    $(document).ready(function () {\r\n         IsGerParam= ");
-            Write(Context.Session.GetString("IsNH_2_Configuration"));
+            Write(Context.Session.GetString("IsNH_2_Configuration") ?? "null");
             WriteLiteral(@";
         $(""#btnReprintCashupBack"").on(""click"", function () {
             $(""#divShowReprintCashupReport"").hide();
