@@ -95,10 +95,10 @@ namespace AspNetCore
 #nullable restore
 #line 49 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"
                  // The session string is written straight into the script with no quotes, so it
-                 // must be a valid script literal. If it is absent, the assignment is left with no
-                 // right-hand side. Later checks use loose "== 1", so either 1 or "1" selects the
+                 // must be a valid script literal; if it is absent, 0 is written. Later checks use loose
+                 // "== 1", so either 1 or "1" selects the
                  // NH2 report.
-                 Write(Context.Session.GetString("IsNH_2_Configuration"));
+                 Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
@@ -450,7 +450,7 @@ namespace AspNetCore
             // This branch ignores IsGerParam, so type 2 always uses the plain report name.
             WriteLiteral(@"== 2)
             {
-                parameter.push({ Param: ""PlazaID"", Value: PlazaList, DbType: ""string"" });
+                parameter.push({ Param: ""PlazaID"", Value: (GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") || ""0""), DbType: ""string"" });
                 GenerateReport('SameVehicleClassifiedReport', parameter, $(""#heading"").text());
             }
     }
@@ -579,6 +579,8 @@ namespace AspNetCore
     function GeneratedExcel(reportName, asyncronous = true) {
         parameter = GetParam();
         parameter.push({ Param: ""PlazaID"", Value: ");
+            Write(Context.Session.GetInt32("ProjectTypeID"));
+            WriteLiteral(@" == 2 ? (GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") || ""0"") : ");
 #nullable restore
 #line 599 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"
                            Write(ViewData["PlazaID"]);
@@ -750,6 +752,8 @@ namespace AspNetCore
     function GeneratedExcel_NH2(reportName, asyncronous = true) {
         parameter = GetParam();
         parameter.push({ Param: ""PlazaID"", Value: ");
+            Write(Context.Session.GetInt32("ProjectTypeID"));
+            WriteLiteral(@" == 2 ? (GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") || ""0"") : ");
 #nullable restore
 #line 713 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"
                            Write(ViewData["PlazaID"]);
