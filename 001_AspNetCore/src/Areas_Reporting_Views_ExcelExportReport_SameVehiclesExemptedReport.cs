@@ -494,10 +494,10 @@ Write(Context.Session.GetInt32("ProjectTypeID"));
         parameter.push({ Param: ""PlazaID"", Value:  ");
 #nullable restore
 #line 580 "C:\Users\devuser\Desktop\toll\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehiclesExemptedReport.cshtml"
-                                              // Export always sends the ViewData plaza id,
-                                              // whatever the project type. The plaza list picked
-                                              // on screen is not added to the parameters here.
-                                              Write(ViewData["PlazaiD"]);
+                                              // A project type of 2 sends the plaza list picked
+                                              // on screen. Any other project type sends the
+                                              // ViewData plaza id.
+                                              Write(Context.Session.GetInt32("ProjectTypeID") == 2 ? (object)"PlazaList" : ViewData["PlazaiD"]);
 
 #line default
 #line hidden
