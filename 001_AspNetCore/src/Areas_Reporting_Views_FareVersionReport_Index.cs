@@ -91,15 +91,15 @@ namespace AspNetCore
     });
     FetchGridData(""/Reporting/FareVersionReport"", [1, 3, 4, 5, 6, 12, 13, 15], fa");
             WriteLiteral("lse, true, false, \"\", \"\");\r\n\r\n     //#region generate PDF report\r\n    function GenerateFareVersion() {\r\n        var parameter = [];\r\n        var resultStatus;\r\n        var projectId = ");
-            Write(projectId.ToString());
+            Write(projectId?.ToString() ?? "null");
             WriteLiteral(";\r\n        var projectTypeID = ");
-            Write(projectTypeId.ToString());
+            Write(projectTypeId?.ToString() ?? "null");
             WriteLiteral(@";
         var Plazaid = $(""#ddlClosetollPlazaList"").val();      
         parameter.push({ Param: ""ProjectID"", Value: projectId, DbType: ""int32"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: projectTypeID, DbType: ""int32"" });
         switch (");
-            Write(projectTypeId.ToString());
+            Write(projectTypeId?.ToString() ?? "null");
             WriteLiteral(")\r\n        {\r\n            case 1:\r\n                parameter.push({ Param: \"PlazaID\", Value: ");
             Write(plazaId);
             WriteLiteral(@", DbType: ""int32"" });
