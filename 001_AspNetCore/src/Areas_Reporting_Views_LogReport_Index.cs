@@ -139,7 +139,7 @@ namespace AspNetCore
         var parameter = [];
         var resultStatus;
         var projectId = ");
-            Write(projectId.ToString());
+            Write(projectId?.ToString() ?? "null");
             WriteLiteral(@";
         var Plazaid = $(""#ddlClosetollPlazaList"").val();
         var UserIdText = GetComboItemsText(""ddlUserId"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlUserId"").replace(/,\s*$/, """");
@@ -154,7 +154,7 @@ namespace AspNetCore
         parameter.push({ Param: ""toDate"", Value: ToDate, DbType: ""datetime"" });       
 ");
             WriteLiteral("        parameter.push({ Param: \"ProjectID\", Value: projectId, DbType: \"int32\" });\r\n        switch (");
-            Write(projectTypeId.ToString());
+            Write(projectTypeId?.ToString() ?? "null");
             WriteLiteral(")\r\n        {\r\n            case 1:\r\n                parameter.push({ Param: \"PLAZAID\", Value: ");
             Write(plazaId);
             WriteLiteral(@", DbType: ""int32"" });
