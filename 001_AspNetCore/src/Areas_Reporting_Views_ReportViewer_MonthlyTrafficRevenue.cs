@@ -91,7 +91,7 @@ namespace AspNetCore
          // Session for NH2.
         IsGerParam = ");
 #line 114 "<path to app>/Areas/Reporting/Views/ReportViewer/MonthlyTrafficRevenue.cshtml"
-                Write(Context.Session.GetString("IsNH_2_Configuration"));
+                Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
@@ -630,7 +630,7 @@ WriteAttributeValue("", 15112, ViewData["PlazaID"], 15112, 20, false);
                 }
                 else {
                       parameter.push({ Param: ""PlazaID"", Value: PlazaList, DbType: ""string"" });
-                     GenerateReport('MonthlyTrafficRevenueCT', parameter, true, true);
+                     GenerateReport('MonthlyTrafficRevenueCT', parameter, '', true, true);
                 }
             }
 
