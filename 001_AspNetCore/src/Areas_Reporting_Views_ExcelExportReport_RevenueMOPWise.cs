@@ -112,7 +112,7 @@ using System.Data;
                // For example, "1" becomes IsGerParam= 1;. The value is later compared with == 1 to
                // choose the NH2 report and header labels, and it is sent as the NH2 int32
                // parameter.
-               Write(Context.Session.GetString("IsNH_2_Configuration"));
+               Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden

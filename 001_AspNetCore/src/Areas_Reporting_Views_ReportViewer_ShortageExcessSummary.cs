@@ -16,7 +16,7 @@ namespace AspNetCore
             WriteLiteral("tion () {\r\n                var PlazaList = GetComboItems(\"ddlClosetollPlazaList\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlClosetollPlazaList\").replace(/,\\s*$/, \"\");\r\n            if (PlazaList == \"0\")\r\n            {\r\n               BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1\");\r\n            }\r\n            else\r\n            {\r\n               BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1 and PlazaID IN (\" + PlazaList + \")\");\r\n            }\r\n        });\r\n\r\n        if (");
             Write(Context.Session.GetInt32("ProjectTypeID"));
             WriteLiteral("== 2) {\r\n            $(\"#DivPlaza\").show();\r\n           // $(\"#ddlLaneDirection\").attr(\"disabled\", true);\r\n        }\r\n        else {\r\n            //$(\'#ddlLaneDirection\').removeAttr(\"disabled\");\r\n        }\r\n        BindPlazaClosedtolling(\"ddlClosetollPlazaList\", \"select\", 0);\r\n        IsGerParam= ");
-            Write(Context.Session.GetString("IsNH_2_Configuration"));
+            Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
             WriteLiteral(";\r\n\r\n    });\r\n\r\n\r\n</script>\r\n\r\n\r\n<div class=\"q-container\">\r\n    <div id=\"divMessage\" class=\"alert\">\r\n        <span class=\"closebtn\" onclick=\"Hide()\">&times;</span>\r\n        <label id=\"lblMessage\" />\r\n    </div>\r\n    <div class=\"heading\">\r\n        <div class=\"w3-row\">\r\n            <div class=\"w3-col s4\">\r\n                <div id=\"heading\"><strong>Report</strong></div><div id=\'loader\' style=\'display: none;background-color:red;\'><h1>Wait .................</h1></div>\r\n            </div>\r\n            <div class=\"w3-col s8 w3-right-align\" hidden id=\"btnBack\">\r\n                <span><a href=\"/Reporting/ReportViewer/ShortageExcessSummary\">< Back</a></span>\r\n                <span id=\"btnExportData\" onclick=\"reportExcel();\" title=\"Export data\">  Export <i class=\"fa fa-file-excel-o\"></i> </span>\r\n            </div>\r\n        </div>\r\n    </div>\r\n\r\n    <div class=\"carousel\">\r\n        <div class=\"carousel__cell\">\r\n            <div id=\"divSetScrollBar\" style=\"overflow-y:scroll; overflow-x: hidden;\">\r\n                <div cla");
             WriteLiteral("ss=\"q-container-scroll\">\r\n                    <!--------FILTER OPTIONS AREA-------------------------------------------------->\r\n                    <form method=\"post\"");
             BeginWriteAttribute("asp-controller", " asp-controller=\"", 4952, "\"", 4969, 0);
@@ -320,8 +320,9 @@ namespace AspNetCore
         parameter.push({ Param: ""DirectionName"", Value: DirectionName, DbType: ""string"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
             Write(Context.Session.GetInt32("ProjectTypeID"));
-            WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"ShortExcess\", Value: ShortExcess, DbType: \"int32\" });\r\n        parameter.push({ Param: \"PlazaID\", Value: ");
+            WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"ShortExcess\", Value: ShortExcess, DbType: \"int32\" });\r\n        parameter.push({ Param: \"PlazaID\", Value: PlazaList == 0 ? ");
             Write(ViewData["PlazaID"]);
+            WriteLiteral(" : PlazaList");
             WriteLiteral(", DbType: \"string\" });\r\n        return parameter;\r\n    }\r\n\r\n\r\n\r\n\r\n    function reportExcel() {\r\n        parameter = GetParam();\r\n         if (");
             Write(Context.Session.GetInt32("ProjectTypeID"));
             WriteLiteral(@") {

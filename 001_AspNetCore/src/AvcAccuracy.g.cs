@@ -78,7 +78,7 @@ using Microsoft.AspNetCore.Http.Extensions;
                     if (d");
             WriteLiteral("ownload.val() == \"csv\") {\r\n                        GenerateExcel();\r\n                    }\r\n                    else {\r\n                        GetAvcAccuracyData();\r\n                    }\r\n                }\r\n            }\r\n        });\r\n\r\n          // Session for NH2.\r\n        IsGerParam= ");
 #line 1012 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\ReportViewer\AvcAccuracy.cshtml"
-      Write(Context.Session.GetString("IsNH_2_Configuration"));
+      Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden

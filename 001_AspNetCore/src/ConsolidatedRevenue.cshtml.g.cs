@@ -100,7 +100,7 @@ namespace AspNetCore
          IsGerParam= ");
 #nullable restore
 #line 48 "C:\inetpub\wwwroot\devuser\New\tms-webapp.Views\Areas\Reporting\Views\ReportViewer\ConsolidatedRevenue.cshtml"
-                Write(Context.Session.GetString("IsNH_2_Configuration"));
+                Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden

@@ -103,7 +103,7 @@ namespace AspNetCore
             WriteLiteral("== 2) {\r\n                $(\"#DivSourcePlaza\").show();\r\n                $(\"#DivDestinationPlaza\").show();\r\n        }\r\n\r\n\r\n         // Session for NH2.\r\n        IsGerParam = ");
             // The NH2 session value is emitted unquoted and compared with loose ==, so both 1 and
             // "1" show the WIM status row. Any other value hides it.
-            Write(Context.Session.GetString("IsNH_2_Configuration"));
+            Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
             // The Group By list holds a placeholder plus two options. A length of exactly 2 means
             // a single real choice remains; picking it automatically lets the required Group By
             // check pass.

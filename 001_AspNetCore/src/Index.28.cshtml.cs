@@ -48,7 +48,7 @@ WriteLiteral(@"
          // Session for NH2.
         isNh2Config = ");
 #line 17 "/Areas/FasTag/Views/ReconciliationReport/Index.cshtml"
-                  Write(Context.Session.GetString("IsNH_2_Configuration"));
+                  Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden

@@ -120,7 +120,7 @@ namespace AspNetCore
         IsGerParam= ");
 #nullable restore
 #line 47 "D:\git-apollo\tms-tna-integration-azure-be-obvetec-tna\src\tms.web\Areas\Reporting\Views\ExcelExportReport\PerformanceTraffic.cshtml"
-               Write(Context.Session.GetString("IsNH_2_Configuration"));
+               Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden

@@ -307,6 +307,25 @@ namespace TMS.Tests
             }
         }
 
+        /// <summary>Without general parameter 61 the sign-in sets no NH-2 value; the AVC accuracy
+        /// screen opens its default view.</summary>
+        [Fact]
+        public async Task Avc_accuracy_opens_without_the_nh2_parameter()
+        {
+            AppFactory.Sql("UPDATE mgeneralparameters SET GeneralParameterID = 9061 WHERE GeneralParameterID = 61");
+            try
+            {
+                HttpClient client = await app.SignIn();
+                HttpResponseMessage response = await client.GetAsync("/Reporting/ReportViewer/AvcAccuracy");
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.DoesNotContain("ExportAVCToExcel_NH2", await response.Content.ReadAsStringAsync());
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE mgeneralparameters SET GeneralParameterID = 61 WHERE GeneralParameterID = 9061");
+            }
+        }
+
         [Fact]
         public async Task Day_end_details_refuse_a_day_with_shifts_pending_cashup()
         {

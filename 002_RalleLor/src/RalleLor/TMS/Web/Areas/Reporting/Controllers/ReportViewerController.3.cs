@@ -144,11 +144,11 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         public IActionResult AvcAccuracy()
         {
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            // GetString returns null when the key is absent, so this line needs
-            // "IsNH_2_Configuration" in the session. Only the exact string "1" selects the NH2
+            // GetString returns null when the key is absent (no general parameter 61), which
+            // gives the default view. Only the exact string "1" selects the NH2
             // view, since ToLower leaves digits unchanged. Values such as " 1" or "true" fall
             // through to the default view.
-            if (HttpContext.Session.GetString("IsNH_2_Configuration").ToLower() == "1")
+            if (HttpContext.Session.GetString("IsNH_2_Configuration")?.ToLower() == "1")
             {
                 // The NH2 view is named explicitly. The access check still uses this action's
                 // Request.Path, so the page is checked as AvcAccuracy and not under a path of its
