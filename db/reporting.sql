@@ -405,7 +405,7 @@ BEGIN
          0 AS AmountBUS3AxR, 0 AS CountsBUS3AxR, SUM(IF(k = 'MAV3', r, 0)) AS AmountMAV3AxR, SUM(k = 'MAV3' AND r > 0) AS CountsMAV3AxR,
          SUM(IF(k = 'MAV4', r, 0)) AS AmountMAV4AxR, SUM(k = 'MAV4' AND r > 0) AS CountsMAV4AxR, 0 AS AmountMAV4AxArR, 0 AS CountsMAV4AxArR,
          SUM(IF(k = 'MAV5', r, 0)) AS AmountMAV5AxR, SUM(k = 'MAV5' AND r > 0) AS CountsMAV5AxR, 0 AS AmountMAV5AxArR, 0 AS CountsMAV5AxArR,
-         SUM(IF(k = 'MAV6', r, 0)) AS AmountMAV6AxR, SUM(k = 'MAV6' AND r > 0) AS CountsMAV6AxR, 0 AS AmountOSVR, 0 AS CountsOSVR, 0 AS CountsTRACTORR,
+         SUM(IF(k = 'MAV6', r, 0)) AS AmountMAV6AxR, SUM(k = 'MAV6' AND r > 0) AS CountsMAV6AxR, 0 AS AmountOSVR, 0 AS CountsOSVR, 0 AS AmountTRACTORR, 0 AS CountsTRACTORR,
          SUM(r > 0) AS TotalRCount, SUM(r) AS TotalRAmt,
          0 AS AmountLCVComm, 0 AS CountsLCVComm, 0 AS AmountMAV6AxAr, 0 AS CountsMAV6AxAr, 0 AS AmountLCVCommR, 0 AS CountsLCVCommR, 0 AS AmountMAV6AxArR, 0 AS CountsMAV6AxArR,
          SUM(IF(ak = 'CAR', a, 0)) AS AmountCARA, SUM(ak = 'CAR') AS CountsCARA, SUM(IF(ak = 'LCV', a, 0)) AS AmountLCVA, SUM(ak = 'LCV') AS CountsLCVA, 0 AS AmountLCVCommA, 0 AS CountsLCVCommA,
@@ -413,7 +413,7 @@ BEGIN
          0 AS AmountBUS3AxA, 0 AS CountsBUS3AxA, SUM(IF(ak = 'MAV3', a, 0)) AS AmountMAV3AxA, SUM(ak = 'MAV3') AS CountsMAV3AxA,
          SUM(IF(ak = 'MAV4', a, 0)) AS AmountMAV4AxA, SUM(ak = 'MAV4') AS CountsMAV4AxA, 0 AS AmountMAV4AxArA, 0 AS CountsMAV4AxArA,
          SUM(IF(ak = 'MAV5', a, 0)) AS AmountMAV5AxA, SUM(ak = 'MAV5') AS CountsMAV5AxA, 0 AS AmountMAV5AxArA, 0 AS CountsMAV5AxArA,
-         SUM(IF(ak = 'MAV6', a, 0)) AS AmountMAV6AxA, SUM(ak = 'MAV6') AS CountsMAV6AxA, 0 AS AmountMAV6AxArA, 0 AS CountsMAV6AxArA, 0 AS AmountOSVA, 0 AS CountsOSVA, 0 AS CountsTRACTORA,
+         SUM(IF(ak = 'MAV6', a, 0)) AS AmountMAV6AxA, SUM(ak = 'MAV6') AS CountsMAV6AxA, 0 AS AmountMAV6AxArA, 0 AS CountsMAV6AxArA, 0 AS AmountOSVA, 0 AS CountsOSVA, 0 AS AmountTRACTORA, 0 AS CountsTRACTORA,
          SUM(ak <> '') AS TotalACount, SUM(IF(ak <> '', a, 0)) AS TotalAAmt
   FROM (SELECT lt.PaymentMeansID, pm.Description AS Mop, w.SWBPaidAmount AS p, w.SWBRefundAmount AS r,
                IF(sc.ShortName = 'MAV', CONCAT('MAV', LEAST(GREATEST(IFNULL(lt.NoOfAxle, 0), 3), 6)), sc.ShortName) AS k, IFNULL(w.SWBAmount, 0) AS a,

@@ -45,7 +45,7 @@ namespace AspNetCore
     $(document).ready(function () {
         // Session for NH2.
         IsGerParam= ");
-               Write(Context.Session.GetString("IsNH_2_Configuration"));
+               Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
@@ -946,7 +946,7 @@ td
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""CountsMAV6AxR""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""AmountOSVR""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""CountsOSVR""] + `</td>
-    <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""CountsTRACTORR""] + `</td>
+    <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""AmountTRACTORR""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""CountsTRACTORR""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""TotalRC");
             WriteLiteral(@"ount""] + `</td>
@@ -1448,7 +1448,7 @@ td
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""AmountOSVR""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""CountsOSVR""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows");
-            WriteLiteral(@"][""CountsTRACTORR""] + `</td>
+            WriteLiteral(@"][""AmountTRACTORR""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""CountsTRACTORR""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""TotalRCount""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""TotalRAmt""] + `</td>
@@ -1558,8 +1558,8 @@ td
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""CountsMAV6AxArA""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""AmountOSVA""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""CountsOSVA""] + `</td>
-    <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""Co");
-            WriteLiteral(@"untsTRACTORA""] + `</td>
+    <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""Am");
+            WriteLiteral(@"ountTRACTORA""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""CountsTRACTORA""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""TotalACount""] + `</td>
     <td class=""xl27"" align=""right"" x:num>`+ table1[rows][""TotalAAmt""] + `</td>
