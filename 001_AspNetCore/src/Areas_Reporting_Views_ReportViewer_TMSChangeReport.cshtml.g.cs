@@ -291,7 +291,7 @@ using Microsoft.AspNetCore.Http;
         var ProjectID = ");
 #nullable restore
 #line 296 "C:\inetpub\wwwroot\Dev\tms-webapp\Areas\Reporting\Views\ReportViewer\TMSChangeReport.cshtml"
-                       Write(Context.Session.GetInt32("ProjectID"));
+                       Write(Context.Session.GetInt32("ProjectID")?.ToString() ?? "null");
 
 #line default
 #line hidden
