@@ -309,9 +309,9 @@ namespace AspNetCore
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
         var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
         var lane = GetComboItems(""ddlLaneName"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlLaneName"").replace(/,\s*$/, """");
-        var shift = GetComboItems(""ddlShiftType"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlShiftType"").replace(/,\s*$/, """");
-        var user = GetComboItems(""ddlUserId"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlUserId"").replace(/,\s*$/, """");
-        var ShiftTypeText = GetComboItemsText(""ddlShiftType"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlShiftType"").replace(/,\s*$/, """");
+        var shift = GetComboItems(""ddlShift"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlShift"").replace(/,\s*$/, """");
+        var user = GetComboItems(""ddlUser"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlUser"").replace(/,\s*$/, """");
+        var ShiftTypeText = GetComboItemsText(""ddlShift"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlShift"").replace(/,\s*$/, """");
 
         parameter.push({ Param: ""ProjectID"", Value: ProjectID, DbType: ""int32"" });
         parameter.push({ Param: ""Fromdate"", Value");
@@ -419,7 +419,7 @@ namespace AspNetCore
                             { field: 'PermissibleWeight', displayName: 'Permissible Weight', enableHiding: false, enableColumnMenu: columnMenu, cellTemplate: '', width: '14%' },
                             { field: 'VehicleNumber', displayName: 'Vehicle Number', enableHiding: false, enableColumnMenu: columnMenu, cellTemplate: '', width: '12%' },
                             { field: 'PaymentMeans', displayName: 'Payment Means', enableHiding: false, enableColumnMenu: columnMenu, cellTemplate: '', width: '11%' },
-                            { field: 'Overwight', displayName: 'Over Weight', enableHiding: false, enableColumnMenu: columnMenu, cellTemplate: '', width: '11%' },
+                            { field: 'OverWight', displayName: 'Over Weight', enableHiding: false, enableColumnMenu: columnMenu, cellTemplate: '', width: '11%' },
                             { field: 'WimStatus', displayName: 'Wim Stat");
             WriteLiteral(@"us', enableHiding: false, enableColumnMenu: columnMenu, cellTemplate: '', width: '11%' },
 
