@@ -112,7 +112,7 @@ namespace AspNetCore
 "ComboItems(\"ddlClosetollPlazaList\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlClosetollPlazaList\").replace(/,\\s*$/, \"\");\r\n            if (PlazaList == \"0\") {\r\n                BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1\");\r\n            }\r\n            else {\r\n                BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1 and PlazaID IN (\" + PlazaList + \")\");\r\n            }\r\n        });\r\n  \r\n        BindPlazaClosedtolling(\"ddlClosetollPlazaList\", \"select\", 0);\r\n         // Session for NH2.\r\n        IsGerParam= ");
 #nullable restore
 #line 54 "/Areas/Reporting/Views/ReportViewer/Wimoverloaddetail.cshtml"
-               Write(Context.Session.GetString("IsNH_2_Configuration"));
+               Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
@@ -371,7 +371,7 @@ WriteAttributeValue("", 11234, ViewData["PlazaID"], 11234, 20, false);
             var PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
-        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? All : $(""#ddlLaneDirection :selected"").t" +
+        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").t" +
 "ext();\r\n        var destinationPlazaId = $(\"#ddlDestinationPlaza\").val();\r\n\r\n        parameter.push({ Param: \"ProjectID\", Value: ");
             WriteLiteral("ProjectID, DbType: \"int32\" });\r\n        parameter.push({ Param: \"Fromdate\", Value: fromDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"ToDate\", Value: toDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"Shift\", Value: shift, DbType: \"string\" });\r\n        parameter.push({ Param: \"LaneID\", Value: lane, DbType: \"string\" });\r\n        parameter.push({ Param: \"UserID\", Value: user, DbType: \"string\" });\r\n        parameter.push({ Param: \"Validate\", Value: validate[0], DbType: \"int32\" });\r\n        parameter.push({ Param: \"WimStatus\", Value: wimStatus, DbType: \"int32\" });\r\n        parameter.push({ Param: \"ShiftTypeText\", Value: ShiftTypeText, DbType: \"string\" }); //Parameter for getting ShiftType text on Report viewer\r\n        parameter.push({ Param: \"Alls\", Value: wimAll, DbType: \"int32\" });\r\n        parameter.push({ Param: \"PlazaName\", Value: plazaName, DbType: \"string\" });\r\n        parameter.push({ Param: \"Lane" +
 "Direction\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: ");
