@@ -242,7 +242,7 @@ namespace AspNetCore
        // The session value is written unquoted, so it becomes a bare script literal. The report
        // choice below compares it with == 1, so a session value of 1 selects the NH2 report
        // layout.
-       Write(Context.Session.GetString("IsNH_2_Configuration"));
+       Write(Context.Session.GetString("IsNH_2_Configuration") ?? "null");
             // A plaza value of 0 is the "select" placeholder and always hides the grid. A grid
             // whose first user has a null ProjectID is also hidden.
             WriteLiteral(@";
@@ -250,7 +250,7 @@ namespace AspNetCore
             if (this.value != 0) {
                 if (angular.element(document.getElementById('myGrid'))[0] != undefined) {
                     angular.element(document.getElementById('myGrid')).scope().ShowCloseTollPlaza(this.value, ""/TAMS/ManualCashup/GetList"", [1, 2, 3, 7, 8, 11, 12, 13, 14], [""cashup""]);
-                    if (angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
+                    if (angular.element(document.getElementById('myGrid')).scope().users.length > 0 && angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
                         angular.element(document.getElementById('myGrid')).show();
                     } else {
                         angular.element(document.getElementById('myGrid')).hide();
@@ -304,7 +304,7 @@ namespace AspNetCore
         $(""#divOnlinePaymentDetail  #tblOnlinePaymentDetails  tr[class='DataRow']"").each(function () {
             var bankdetail =
             {
-                ProjectID: $(this).find('td').eq(0).text(), PlazaID: $(this).find('td').eq(1).text(), PMethodID: $(this).find('td').eq(5).text(), BAmount: $(this).find('td').eq(13).text()
+                ProjectID: $(this).find('td').eq(1).text(), PlazaID: $(this).find('td').eq(2).text(), PMethodID: $(this).find('td').eq(6).text(), BAmount: $(this).find('td').eq(14).text()
             };
             tamscashupBankDetail.push(bankdetail);
         });
