@@ -97,11 +97,11 @@ namespace AspNetCore
                     }
                 }
                 //DefaultStatus();
+            });
 
-                $(""#btnUpdateUI"").click(function () {
-                    SaveOperationLayout();
-                    GetUILayout(""Operation"");
-                });
+            $(""#btnUpdateUI"").click(function () {
+                SaveOperationLayout();
+                GetUILayout(""Operation"");
             });
         });
 
@@ -210,7 +210,7 @@ function BindRole(plazaID, editRow) {
     var columnsName = [], newColumnsName = [];
     if (allrecords.length > 0) {
         for (var key in allrecords[0]) { columnsName.push(key); }
-        $(""#divDataGridHeading"").append(""<span>Plaza &rarr; "" + editRow.Plaza + ");
+        $(""#divDataGridHeading"").append(""<span>Plaza &rarr; "" + (editRow ? editRow.Plaza : """") + ");
             WriteLiteral(@""" </span><span>Total Lane  &rarr; "" + allrecords[0].TotalLanes + ""</span><span> Up Lanes &rarr; "" + allrecords[0].TotalUPLanes + ""</span> <span> Down Lanes &rarr; "" + allrecords[0].TotalDownLanes + ""</span>"");
         var table = document.createElement(""TABLE"");
         table.id = ""tblOperationConfig"";
@@ -248,7 +248,7 @@ function BindRole(plazaID, editRow) {
                                 var cell = row.insertCell(-1); cell.innerHTML = ' <input type=""checkbox"" name=""status"" class=""' + columnsName[i] + '"" id=""chkStatus' + this[columnsName[0]] + '"" checked disabled />'; cell.style =");
             WriteLiteral(@" 'width:auto;';
                             } else {
-                                var cell = row.insertCell(-1); cell.innerHTML = ' <input type=""checkbox"" name=""status"" class=""' + columnsName[i] + '"" id=""chkStatus' + this[columnsName[0]] + '"" checked disabled />'; cell.style = 'width:auto;';
+                                var cell = row.insertCell(-1); cell.innerHTML = ' <input type=""checkbox"" name=""status"" class=""' + columnsName[i] + '"" id=""chkStatus' + this[columnsName[0]] + '"" disabled />'; cell.style = 'width:auto;';
                             }
                         }
                         else if (i == 2) {
@@ -266,7 +266,7 @@ function BindRole(plazaID, editRow) {
                                 var cell = row.insertCell(-1); cell.innerHTML = ' <input type=""checkbox"" name=""status"" class=""' + columnsName[i] + '"" id=""chk_' + columnsName[i] + this[columnsName[0]] + '""  disabled/>'; cell.style = 'width:auto;';
                             }
                         }
-                        else if (i < 9) { var cell = row.insertCell(-1); cell.innerHTML = this[columnsName[i]]; cell.style = 'width:auto;'; }
+                        else if (i < 9) { var cell = row.insertCell(-1); cell.textContent = this[columnsName[i]]; cell.style = 'width:auto;'; }
 
                     }
 
@@ -297,7 +297,7 @@ function BindRole(plazaID, editRow) {
 
 
 function SaveOperationLayout() {
-    var HtmlData = $(""#TamsSourceForm"").html();
+    var HtmlData = $(""#OperationForm"").html();
     HtmlData = HtmlData.replace(/""/g, ""~"");
     HtmlData = HtmlData.replace(/</g, ""("");
     HtmlData = H");
@@ -306,7 +306,7 @@ function SaveOperationLayout() {
     SaveUILayout(jsonData, 1);
 }
 
-$(""#TamsSourceForm2"").on('click', '#btnResetUI', function () { location.reload() });
+$(""#OperationForm2"").on('click', '#btnResetUI', function () { location.reload() });
 $(""#btnEditUI"").on('click', function () {
     makeDraggable();
     $(""#btnUpdateUI"").slideDown();
