@@ -252,7 +252,7 @@ input[type=search]:focus { width: 100%;  }
         var status = true;
         var checktextbox = 0;
         $(""#tblWidthdrawlDenomination tr input[type='text']"").each(function () {
-            if ($(this).text() == """") { checktextbox++; }
+            if ($(this).val() != """") { checktextbox++; }
            
         });
         if (status == true) {
@@ -287,7 +287,7 @@ input[type=search]:focus { width: 100%;  }
             }
         });
      ");
-            WriteLiteral(@"   if (amt >= 0) {
+            WriteLiteral(@"   if (amt > 0) {
             var saveStatus = SaveDataMultipleTable(""/TAMS/ReCashupDeclaration/SaveUpdateReCashupDetail"", 1, false, cashupHeader, JSON.stringify(footer), tableDataThree = null);
             if (saveStatus == 1) { $(""#viewGridData"").show(); $(""#addEditData"").hide(); TextBoxFocus(); FormSaveMode(); $("".frmRecashupDeclarationClass"").trigger(""reset""); $(""#divShowDenomination"").empty(); $(""#divDinominationTotal"").hide(); /*window.location.reload();*/ }
         }
@@ -298,7 +298,7 @@ input[type=search]:focus { width: 100%;  }
     }
     function ShowReCashup(row) {
         debugger
-        $(""#divWidthdrawlDenomination"").addClass(""lbl_"" + row.ProjectID + ""_"" + row.PlazaID + ""_"" + row.ID + ""_"" + row.ShiftID + ""_"" + row.SDate.split("" "")[0] + ""_"" + row.ShiftNo + ""_"" + row.shid + ""_"" + row.bransno + ""_"" + row.ShiftFloatNo + ""_"" + row.UserId + ""_"" + row.SOperationDate);
+        $(""#divWidthdrawlDenomination"").removeClass().addClass(""lbl_"" + row.ProjectID + ""_"" + row.PlazaID + ""_"" + row.ID + ""_"" + row.ShiftID + ""_"" + row.SDate.split("" "")[0] + ""_"" + row.ShiftNo + ""_"" + row.shid + ""_"" + row.bransno + ""_"" + row.ShiftFloatNo + ""_"" + row.UserId + ""_"" + row.SOperationDate);
         FormSaveMode();
         ShowCurrencyDenomination(2);
         GetCurrencyDe");
