@@ -98,9 +98,9 @@ WriteLiteral(@"
             WriteLiteral("Hours()).slice(-2) + \':\' + (\'0\' + today.getMinutes()).slice(-2));\r\n                document.getElementById(\"txtEndTimeTrans\").value = ((\'0\' + today.getHours()).slice(-2) + \':\' + (\'0\' + today.getMinutes()).slice(-2));\r\n                $(\'#divFromTime\').css(\"display\", \"block\");\r\n                $(\'#divToTime\').css(\"display\", \"block\");\r\n            }\r\n            else {\r\n                $(\'#divFromTime\').css(\"display\", \"none\");\r\n                $(\'#divToTime\').css(\"display\", \"none\");\r\n            }\r\n        });\r\n\r\n        BindDDL(\"ddlDestinationPlaza\", \"plaza\", 0, false, false, false);\r\n        QRole = \"");
             // Lower-cased so that the comparisons below against "open" and "si" match whatever
             // case the session holds. The value lands inside a double-quoted script string.
-            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetString(Context.Session, "QRole").ToLower());
+            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetString(Context.Session, "QRole")?.ToLower());
             WriteLiteral("\";\r\n        PRole = \"");
-            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetString(Context.Session, "PRole").ToLower());
+            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetString(Context.Session, "PRole")?.ToLower());
             // PRole "open" or project type 1 hides the source and destination plaza fields. "si"
             // with project type 2 shows them. Any other combination leaves the markup default,
             // which is visible.
