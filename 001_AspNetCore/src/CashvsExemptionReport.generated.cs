@@ -449,7 +449,7 @@ namespace AspNetCore
             WriteLiteral(", DbType: \"int32\" });\r\n        return parameter;\r\n    }\r\n\r\n\r\n\r\n\r\n\r\n\r\n    function GeneratedExcel(reportName, asyncronous = true) {\r\n        parameter = GetParam();\r\n        parameter.push({ Param: \"PlazaID\", Value:  ");
 #nullable restore
 #line 300 "/Areas/Reporting/Views/ExcelExportReport/CashvsExemptionReport.cshtml"
-                                     Write(ViewData["PlazaiD"]);
+                                     Write(Context.Session.GetInt32("ProjectTypeID") == 2 ? (object)"PlazaList" : ViewData["PlazaiD"]);
 
 #line default
 #line hidden
