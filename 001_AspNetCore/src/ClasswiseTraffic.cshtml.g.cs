@@ -130,7 +130,7 @@ namespace AspNetCore
             WriteLiteral("== 2) {\r\n                $(\"#DivSourcePlaza\").show();\r\n                $(\"#DivDestinationPlaza\").show();\r\n        }\r\n\r\n    });\r\n    // Session for NH2.\r\n    IsGerParam= ");
 #nullable restore
 #line 75 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\ReportViewer\ClasswiseTraffic.cshtml"
-           Write(Context.Session.GetString("IsNH_2_Configuration"));
+           Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
@@ -458,7 +458,7 @@ WriteAttributeValue("", 12555, ViewData["PlazaID"], 12555, 20, false);
 
 
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
-        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? All : $(""#ddlLaneDirection :selected"").text();
+        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
         UserName = GetComboItemsText(""ddlUser"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlUser"")");
             WriteLiteral(@".replace(/,\s*$/, """");
         var destinationPlazaId = $(""#ddlDestinationPlaza"").val();
