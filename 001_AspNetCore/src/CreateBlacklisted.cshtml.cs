@@ -151,8 +151,8 @@ namespace AspNetCore
             // drophere so the layout editor can move it, and the empty draghere blocks are free
             // target slots.
             WriteLiteral(">\r\n            <div class=\"w3-container w3-row\">\r\n                <input type=\"hidden\" class=\"txtStatus\" id=\"txtStatus\" value=\"0\" />\r\n            </div>\r\n            <div class=\"w3-container\" id=\"BlacklistedVehicleMaster\"></div>\r\n\r\n            <div class=\"w3-row\">\r\n                <div class=\"w3-third\">\r\n                    <div class=\"w3-row\">\r\n                        <div class=\"drophere\">\r\n                            <div class=\"draghere ClassName\">\r\n                                <div class=\"w3-col s4\">\r\n                                    <label id=\"lb");
-            // DisplayEditData adds the class "plaza_{ProjectID}_{PlazaID}" to
-            // lblCurrentPlazaDetail, and the save reads segments [1] and [2] back out of it. Any
+            // DisplayEditData sets the class of lblCurrentPlazaDetail to
+            // "plaza_{ProjectID}_{PlazaID}", and the save reads segments [1] and [2] back out of it. Any
             // other class on this label would shift those segments.
             WriteLiteral(@"lCurrentPlazaDetail"">Class Name</label><span style=""color:red;"">*</span>
                                     <span class=""editIcon  fa fa-edit"" id=""ClassName"" onclick=""ShowModel(this)""></span>
@@ -482,7 +482,7 @@ namespace AspNetCore
             // 01 " becomes "KA 01" for the vehicle number. Project and plaza IDs fall back to 0
             // when the label has no class.
             WriteLiteral(@"   var blacklistId = $(""#ddlBlacklistName"").val();
-        var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
+        var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         var vehicleNo = $(""#txtVehicleNumber"").val().toUpperCase().replace(/\s+/g, ' ').trim();
         var tagId = $(""#txtTagId"").val().toUpperCase().replace(/\s+/g, ' ').trim();
         var status = $(""input[name='status']:checked"").val();
@@ -527,7 +527,7 @@ namespace AspNetCore
         $(""#btnBack"").show();
         $(""#btnCancelForm"").hide();
         $("".w3-margin-right"").html(""<strong>Edit Blacklist Registered</strong>"");
-        $(""#lblCurrentPlazaDetail"").addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
+        $(""#lblCurrentPlazaDetail"").attr(""class"", ""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
         $(""#divPlazaBox"").css({ ""display"": ""none"", ""transition"": ""width 2s ease-in-out"" });
         GetCurrentPageNameEdit();
     }
