@@ -424,22 +424,23 @@ namespace AspNetCore
             WriteLiteral(@"fault']:checked"").val() == ""on"") ? ""1"" : ""0"";
         //var order = $(""#txtOrder"").val();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'CountryID':"" + countryId + "",'DenominationName':'"" + deniminationName + ""','ShortName':'"" + shortName + ""', 'Currency':'"" + currency + ""', 'CurrencyTypeID':'"" + currencyTypeId + ""', 'CurrencyType':'"" + currencyType + ""' ,'CurrencyValue':'"" + currencyValue + ""','OrderNo':'"" + order + ""','LActive':'"" + lActive + ""','IsDefault':'"" + isDefault + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'CountryID':"" + countryId + "",'DenominationName':'"" + esc(deniminationName) + ""','ShortName':'"" + esc(shortName) + ""', 'Currency':'"" + currency + ""', 'CurrencyTypeID':'"" + currencyTypeId + ""', 'CurrencyType':'"" + currencyType + ""' ,'CurrencyValue':'"" + currencyValue + ""','OrderNo':'"" + order + ""','LActive':'"" + lActive + ""','IsDefault':'"" + isDefault + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).DenominationName != undefined) {
                     if (JSON.parse(localStorage.item).DenominationName.toUpperCase().trim() == deniminationName.toUpperCase().trim()) { checkDupli = false }
                 }               
                 jsonData = ""{'Denomin");
-            WriteLiteral(@"ationName':'"" + deniminationName + ""', 'ShortName':'"" + shortName + ""', 'Currency':'"" + currency + ""','CurrencyTypeID':'"" + currencyTypeId + ""','CurrencyType':'"" + currencyType + ""' ,'CurrencyValue':'"" + currencyValue + ""','OrderNo':'"" + order + ""','LActive':'"" + lActive + ""','IsDefault':'"" + isDefault + ""','Active':'"" + status + ""','CountryID':"" + countryId + "" ,'ID':"" + deniminationId + ""}"";
+            WriteLiteral(@"ationName':'"" + esc(deniminationName) + ""', 'ShortName':'"" + esc(shortName) + ""', 'Currency':'"" + currency + ""','CurrencyTypeID':'"" + currencyTypeId + ""','CurrencyType':'"" + currencyType + ""' ,'CurrencyValue':'"" + currencyValue + ""','OrderNo':'"" + order + ""','LActive':'"" + lActive + ""','IsDefault':'"" + isDefault + ""','Active':'"" + status + ""','CountryID':"" + countryId + "" ,'ID':"" + deniminationId + ""}"";
                 oldDeniminationData = localStorage.getItem('DeniminationOldData');
-                localStorage.removeItem('DeniminationOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Admin/Denimination/SaveUpdateDenimination"", checkDupli, false, false);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldDeniminationData, deniminationId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldDeniminationData, deniminationId); localStorage.removeItem('DeniminationOldData'); }
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset""); TextBoxFocus();
             $(""#ddlCurrency"").val(1);
@@ -471,7 +472,7 @@ namespace AspNetCore
         $(""#btnCancelForm"").hide();
         $("".w3-margin-right"").html(""<strong>Edit Denomination</strong>"");
         GetCurrentPageNameEdit();
-        localStorage.setItem(""DeniminationOldData"", JSON.stringify(EditRow));
+        localStorage.setItem(""DeniminationOldData"", JSON.stringify(editRow));
     }
 
     function DenoName() {
