@@ -320,6 +320,7 @@ namespace AspNetCore
         var status = $(""input[name='status']:checked"").val();
         var projectid = ($(""#lblCurrentPlazaDetail"")[0].className != """") ? $(""#lblCurrentPlazaDetail"")[0].className.split(""_"")[1] : 0;
         var plazaid = ($(""#lblCurrentPlazaDetail"")[0].className != """") ? $(""#lblCurrentPlazaDetail"")[0].className.split(""_"")[2] : 0;
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
 
@@ -328,15 +329,14 @@ namespace AspNetCore
             // On update, an unchanged description (same text ignoring case and outer spaces) sets
             // checkDupli to false, so renaming is the only case that is checked for duplicates.
             // This depends on DisplayEditData having stored localStorage.item first. The old-row
-            // snapshot is read and removed here, before the save result is known.
-            WriteLiteral(@"a = ""{'Description':'"" + description + ""','DirectionType':'"" + directionType + ""','LDirection':'"" + lDirection + ""','Active':'"" + status + ""','ProjectID':'"" + projectid + ""', 'PlazaID':'"" + plazaid + ""'}""; break; }
+            // snapshot is read here and removed only after a successful update.
+            WriteLiteral(@"a = ""{'Description':'"" + esc(description) + ""','DirectionType':'"" + directionType + ""','LDirection':'"" + lDirection + ""','Active':'"" + status + ""','ProjectID':'"" + projectid + ""', 'PlazaID':'"" + plazaid + ""'}""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }               
-                jsonData = ""{'Description':'"" + description + ""', 'DirectionType':'"" + directionType + ""', 'LDirection':'"" + lDirection + ""','Active':'"" + status + ""','ProjectID':'"" + projectid + ""', 'PlazaID':'"" + plazaid + ""','ID':"" + directionId + ""}"";
+                jsonData = ""{'Description':'"" + esc(description) + ""', 'DirectionType':'"" + directionType + ""', 'LDirection':'"" + lDirection + ""','Active':'"" + status + ""','ProjectID':'"" + projectid + ""', 'PlazaID':'"" + plazaid + ""','ID':"" + directionId + ""}"";
                 oldLaneDirectionData = localStorage.getItem('LaneDirectionOldData');
-                localStorage.removeItem('LaneDirectionOldData');
                 break;
             }
         }
@@ -345,7 +345,7 @@ namespace AspNetCore
             // snapshot with the row ID. Only a successful save resets the forms, and that resets
             // every form on the page. A failed save keeps what was typed.
             WriteLiteral(@"ationType, ""/Admin/LaneDirection/SaveUpdateDirection"", checkDupli);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneDirectionData, directionId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneDirectionData, directionId); localStorage.removeItem('LaneDirectionOldData'); }
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset"");
         }
@@ -368,7 +368,7 @@ namespace AspNetCore
             WriteLiteral(@"    $(""#btnBack"").show();
         $(""#btnCancelForm"").hide();
         GetCurrentPageNameEdit();
-        $(""#lblCurrentPlazaDetail"").addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
+        $(""#lblCurrentPlazaDetail"").removeClass().addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
         $(""#divPlazaBox"").css({ ""display"": ""none"", ""transition"": ""width 2s ease-in-out"" });
         GetCurrentPageNameEdit();
         localStorage.setItem(""LaneDirectionOldData"", JSON.stringify(editRow));
