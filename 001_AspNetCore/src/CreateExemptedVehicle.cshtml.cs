@@ -421,7 +421,7 @@ WriteLiteral(@"  }
         var exemptionRegId = $(""#txtStatus"").val();
         var classId = $(""#ddlClassName"").val();
         var ExemptionId = $(""#ddlExemptionName"").val();
-        var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
+        var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         var vehicleNo = $(""#txtVehicleNumber"").val().toUpperCase().replace(/\s+/g, ' ').trim();
         var fromDate = $(""#txtFromDate"").val();
         var toDate = $(""#txtToDate"").val();
@@ -477,7 +477,7 @@ WriteLiteral(@"n));
         $(""#btnBack"").show();
         $(""#btnCancelForm"").hide();
         $("".HeadTitle"").html(""<strong>Edit Exempted Vehicle</strong>"");
-        $(""#lblCurrentPlazaDetail"").addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
+        $(""#lblCurrentPlazaDetail"").removeClass().addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
         $(""#divPlazaBox"").css({ ""display"": ""none"", ""transition"": ""width 2s ease-in-out"" });
         GetCurrentPageNameEdit();
     }
