@@ -393,22 +393,23 @@ WriteLiteral(@"             Message(""Tag start digit equals to 2 digits"", ""Al
         var tagLength = $(""#txtTagLength"").val();
         var formula = ($(""input[name='formula']:checked"").val() == ""on"") ? ""1"" : ""0"";
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (operationType) {
        ");
 // For an update, duplicate checking is off when the start digit is unchanged after trimming and
 // ignoring case. For example, a stored "ab" and a typed " AB" count as unchanged. The update
-// payload adds ID, unquoted, from txtStatus. The old-row snapshot is read and then removed, so
-// each edit yields at most one history entry.
-WriteLiteral(@"     case 1: { jsonData = ""{ 'TagStartDigit':'"" + tagStartDigit + ""','TagVerifiedLength':'"" + tagVerifiedLength + ""','ICDTagValue':'"" + tagValue + ""','Active':'"" + status + ""','TagLength':'"" + tagLength + ""' , 'FormulaApplied':'"" + formula + ""'   }""; break; }
+// payload adds ID, unquoted, from txtStatus. The old-row snapshot is read here and removed after a
+// successful update, so each edit yields at most one history entry.
+WriteLiteral(@"     case 1: { jsonData = ""{ 'TagStartDigit':'"" + esc(tagStartDigit) + ""','TagVerifiedLength':'"" + tagVerifiedLength + ""','ICDTagValue':'"" + tagValue + ""','Active':'"" + status + ""','TagLength':'"" + tagLength + ""' , 'FormulaApplied':'"" + formula + ""'   }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).TagStartDigit != undefined) {
                     if (JSON.parse(localStorage.item).TagStartDigit.toUpperCase().trim() == tagStartDigit.toUpperCase().trim()) { checkDupli = false }
                 }               
-                jsonData = ""{'TagStartDigit':'"" + tagStartDigit + ""','TagVerifiedLength':'"" + tagVerifiedLength + ""','Active':'"" + status + ""','ICDTagValue':'"" + tagValue + ""','TagLength':'"" + tagLength + ""', 'FormulaApplied':'"" + formula + ""' ,'ID':"" + fasTagId + ""}"";
+                jsonData = ""{'TagStartDigit':'"" + esc(tagStartDigit) + ""','TagVerifiedLength':'"" + tagVerifiedLength + ""','Active':'"" + status + ""','ICDTagValue':'"" + tagValue + ""','TagLength':'"" + tagLength + ""', 'FormulaApplied':'"" + formula + ""' ,'ID':"" + fasTagId + ""}"";
                 oldfastagData = localStorage.getItem('FastagOldData');
-                localStorage.removeItem('FastagOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(");
@@ -416,7 +417,7 @@ WriteLiteral(@"     case 1: { jsonData = ""{ 'TagStartDigit':'"" + tagStartDigit
 // successful update, using the snapshot taken when editing began. Any success resets every form on
 // the page.
 WriteLiteral(@"jsonData, operationType, ""/Admin/FasTag/SaveUpdateFasTag"", checkDupli, false, false);
-        if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldfastagData, fasTagId); }
+        if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldfastagData, fasTagId); localStorage.removeItem('FastagOldData'); }
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset"");
         }
