@@ -237,17 +237,19 @@ namespace AspNetCore
         var typeId = $(""#ddlFastagType"").val();
         var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
         var code = $(""#txtReasonCode"").val().replace(/\s+/g, ' ').trim();
+        var jsonDesc = description.replace(/\\/g, '\\\\').replace(/'/g, '\\u0027');
+        var jsonCode = code.replace(/\\/g, '\\\\').replace(/'/g, '\\u0027');
         var status = $(""input[name='status']:checked"").val();
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'MIAFRTypedID':'"" + typeId + ""','Description':'"" + description + ""','ReasonCode");
-            WriteLiteral(@"':'"" + code + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'MIAFRTypedID':'"" + typeId + ""','Description':'"" + jsonDesc + ""','ReasonCode");
+            WriteLiteral(@"':'"" + jsonCode + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }             
-                jsonData = ""{'MIAFRTypedID':'"" + typeId + ""','Description':'"" + description + ""','ReasonCode':'"" + code + ""','Active':'"" + status + ""','ID':"" + fastagId + ""}""; break;
+                jsonData = ""{'MIAFRTypedID':'"" + typeId + ""','Description':'"" + jsonDesc + ""','ReasonCode':'"" + jsonCode + ""','Active':'"" + status + ""','ID':"" + fastagId + ""}""; break;
             }
         }
         SaveUpdateData(jsonData, OperationType, ""/FasTag/FastagErrReason/SaveUpdateErrorReason"", checkDupli);
