@@ -112,6 +112,7 @@ namespace AspNetCore
             <div class=""w3-container"" id=""FaultIncidentCategoryMaster""></div>
             <div class=""w3-container w3-row"">
                 <input type=""hidden"" class=""txtId"" id=""txtId"" value=""0"" />
+                <input name=""autoCalculate"" type=""checkbox"" style=""display:none"" />
             </div>
             <div class=""w3-row"">
                 <div class=""w3-third"">
