@@ -157,7 +157,7 @@ namespace AspNetCore
 
 <script type=""text/javascript"">
     function SaveFasTagLayout() {
-        var HtmlData = $(""#FaultIncidentCategoryForm"").html();
+        var HtmlData = $(""#FaultScheduleDetailForm"").html();
         HtmlData = HtmlDa");
             WriteLiteral(@"ta.replace(/""/g, ""~"");
         HtmlData = HtmlData.replace(/</g, ""("");
