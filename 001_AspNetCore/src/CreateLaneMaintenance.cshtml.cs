@@ -371,9 +371,9 @@ using System.Web;
         var equipstatus = $(""#ddlMaintenance"").val().split(""-"");
         var fromDate = $(""#txtFromDate"").val();
         var toDate = $(""#txtToDate"").val();
-        var downReason = $(""#txtDownReason"").val().replace(/\s+/g, ' ').trim();
-        var upReason = ($(""#txtUpReason"").val() == """") ? """" : $(""#txtUpReason"").val().replace(/\s+/g, ' ').trim();
-        var Description = ($(""#txtDescription"").val() == """") ? """" : $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
+        var downReason = $(""#txtDownReason"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
+        var upReason = ($(""#txtUpReason"").val() == """") ? """" : $(""#txtUpReason"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
+        var Description = ($(""#txtDescription"").val() == """") ? """" : $(""#txtDescription"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
             case 1: { jsonData = ""{'Status':'"" + equipstatus[0] + ""','MTTSID':'"" + equipstatus[1] + ""','LaneID':'"" + laneId + ""','Description':'"" + Description + ""','DownTime':'"" + fromDate + ""','DownReason':'"" + downReason + ""','UpTime':'"" + toDate");
