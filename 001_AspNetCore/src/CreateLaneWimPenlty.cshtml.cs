@@ -314,6 +314,7 @@ namespace AspNetCore
         var checkDupli = true;
         var configId = $(""#txtStatus"").val();
         var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
+        var jsonDescription = description.replace(/\\/g, ""\\\\"").replace(/'/g, ""\\'"");
         var minValue = ($(""#txtMinPerValue"").val()");
             WriteLiteral(@" == """") ? ""0"" : $(""#txtMinPerValue"").val();
         var maxValue = ($(""#txtMaxPerValue"").val() == """") ? ""0"" : $(""#txtMaxPerValue"").val();
@@ -322,20 +323,19 @@ namespace AspNetCore
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'WimDescription':'"" + description + ""','MinPerValue':'"" + minValue + ""','MaxPerValue':'"" + maxValue + ""','MultiplyValue':'"" + multiplyValue + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'WimDescription':'"" + jsonDescription + ""','MinPerValue':'"" + minValue + ""','MaxPerValue':'"" + maxValue + ""','MultiplyValue':'"" + multiplyValue + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).WimDescription != undefined) {
                     if (JSON.parse(localStorage.item).WimDescription.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }               
-                jsonData = ""{'WimDescription':'"" + description + ""','MinPerValue':'"" + minValue + ");
+                jsonData = ""{'WimDescription':'"" + jsonDescription + ""','MinPerValue':'"" + minValue + ");
             WriteLiteral(@"""','MaxPerValue':'"" + maxValue + ""','MultiplyValue':'"" + multiplyValue + ""','Active':'"" + status + ""','ID':"" + configId + ""}"";
                 oldLaneWimPenltyData = localStorage.getItem('LaneWimPenltyOldData');
-                localStorage.removeItem('LaneWimPenltyOldData');
                 break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Configuration/LaneWimPenlty/SaveUpdateLaneWimPenlty"", checkDupli);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneWimPenltyData, configId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneWimPenltyData, configId); localStorage.removeItem('LaneWimPenltyOldData'); }
     }
 
     /// displayEditData To bind ui controls with data .

@@ -366,6 +366,7 @@ namespace AspNetCore
         var checkDupli = true;
         var configId = $(""#txtStatus"").val();
         var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
+        var jsonDescription = description.replace(/\\/g, ""\\\\"").replace(/'/g, ""\\'"");
         var penaltytype = ($(""#ddlPenaltyType"").val() == ""-Select-"") ? ""0"" : $(""#ddlPenaltyType"").val();
         var fromRange = ($(""#txtFromRange"").val() == """") ? ""0"" : $(""#txtFromRange"").val();
         var toRange = ($(""#txtToRange"").val() == """") ? ""0"" : $(""#txtToRange"").val();
@@ -374,19 +375,19 @@ namespace AspNetCore
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'Description':'"" + description + ""','PenaltyType':'"" + penaltytype + ""','FromRange':'"" + fromRange + ""','ToRange':'"" + toRange + ""','PenaltyPercentage':'"" + penaltyPerc + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'Description':'"" + jsonDescription + ""','PenaltyType':'"" + penaltytype + ""','FromRange':'"" + fromRange + ""','ToRange':'"" + toRange + ""','PenaltyPercentage':'"" + penaltyPerc + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }
-                jsonData = ""{'Description':'"" + description + ""','PenaltyType':'"" + penaltytype + ""','FromRange':'"" + fromRange + ""','ToRange':'"" + toRange + ""','PenaltyPercentage':'"" + penaltyPerc + ""','Active':'"" + status + ""','ID':"" + configId + ""}"";
+                jsonData = ""{'Description':'"" + jsonDescription + ""','PenaltyType':'"" + penaltytype + ""','FromRange':'"" + fromRange + ""','ToRange':'"" + toRange + ""','PenaltyPercentage':'"" + penaltyPerc + ""','Active':'"" + status + ""','ID':"" + configId + ""}"";
                 oldLanePenaltyConfigData = localStorage.getItem('LanePenaltyConfigOldData');
-                localStorage.removeItem('LanePenaltyConfigOldData');break;
+                break;
    ");
             WriteLiteral(@"         }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Configuration/LanePenaltyConfig/SaveUpdateLanePenalty"", checkDupli, false, false);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLanePenaltyConfigData, configId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLanePenaltyConfigData, configId); localStorage.removeItem('LanePenaltyConfigOldData'); }
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset"");
         }
