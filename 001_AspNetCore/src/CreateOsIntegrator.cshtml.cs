@@ -314,18 +314,22 @@ namespace AspNetCore
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {          
-            case 1: { jsonData = ""{'Description':'"" + integratorName + ""','Active':'"" + status + ""','SICode':'"" + siCode + ""' ,'Address':'"" + address + ""' }""; break; }
+            case 1: { jsonData = ""{'Description':'"" + EscapeOsIntegratorValue(integratorName) + ""','Active':'"" + status + ""','SICode':'"" + EscapeOsIntegratorValue(siCode) + ""' ,'Address':'"" + EscapeOsIntegratorValue(address) + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == integratorName.toUpperCase().trim()) { checkDupli = false }
                 }              
-                jsonData = ""{'Description':'"" + integratorName + ""','Address':'"" + address + ""','SICode':'"" + siCode + ""','Active':'"" + status + ""' ,'I");
+                jsonData = ""{'Description':'"" + EscapeOsIntegratorValue(integratorName) + ""','Address':'"" + EscapeOsIntegratorValue(address) + ""','SICode':'"" + EscapeOsIntegratorValue(siCode) + ""','Active':'"" + status + ""' ,'I");
             // ID is concatenated without quotes, unlike the other fields, so it goes out as a
             // number.
             WriteLiteral(@"D':"" + osIntegratorId + ""}""; break;
             }
         }
         SaveUpdateData(jsonData, OperationType, ""/Admin/OSIntegrator/SaveUpdateOsIntegrator"", checkDupli);
+    }
+
+    function EscapeOsIntegratorValue(value) {
+        return value.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
     }
 
     /// displayEditData To bind ui controls with data .
