@@ -513,7 +513,7 @@ namespace AspNetCore {
 
 <script type=""text/javascript"">
     function SaveAccountVehicleLayout() {
-        var HtmlData = $(""#PassIssueForm"").html();
+        var HtmlData = $(""#PassRechargeForm"").html();
         HtmlData = HtmlData.replace(/""/g, ""~"");
         HtmlData = HtmlData.replace(/</g, ""("");
         HtmlData = HtmlData.replace(/>/g, "")"");
@@ -521,7 +521,7 @@ namespace AspNetCore {
         SaveUILayout(jsonData, 1);
     }
 
-    $(""#PassIssueForm2"").on('click', '#btnResetUI', function () { location.reload() });
+    $(""#PassRechargeForm2"").on('click', '#btnResetUI', function () { location.reload() });
     $(""#btnEditUI"").on('click', function () {
  ");
             // Edit mode hides save and cancel and shows update and reset. The page only leaves
