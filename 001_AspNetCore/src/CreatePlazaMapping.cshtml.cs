@@ -471,14 +471,14 @@ namespace AspNetCore
         var checkDupli = true;
         var plazaMappingId = $(""#txtStatus"").val();
         var mappingClassId = $(""#txtMappingClass"").val();
-        var mappingClassDesc = $(""#txtMappingClassDesc"").val().replace(/\s+/g, ' ').trim();
+        var mappingClassDesc = $(""#txtMappingClassDesc"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         var classId = $(""#ddlClassName"").val();
         var className = ($(""#ddlClassName option:selected"").text() == ""-SELECT-"") ? """" : $(""#ddlClassName option:selected"").text();
         var subClassId = $(""#ddlSubClassName"").val();
         var subClassName = ($(""#ddlSubClassName option:selected"").text() == ""-SELECT-"") ? """" : $(""#ddlSubClassName option:selected"").text();
         var fastag = $(""input[name='fastag']:checked"").val();
         var ediMap = $(""input[name='ediMap']:checked"").val();
-        var npciClass = $(""#txtNpciClass"").val();
+        var npciClass = $(""#txtNpciClass"").val().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         var pcuFactor = ($(""#txtPcuFactor"").val() == """") ? 0 : $(""#txtPcuFactor"").val().replace(/\s+/g, ' ').trim()");
             // For an update, the duplicate check is skipped when the Mapping Class ID still equals
             // the one stored by DisplayEditData, so a record that keeps its own ID does not clash
@@ -495,16 +495,16 @@ namespace AspNetCore
                     if (JSON.parse(localStorage.item).MCID == mappingClassId) { checkDupli = false }
                 }
                 jsonData = ""{'MCID':'"" + mappingClassId + ""','MappingClass':'"" + mappingClassDesc + ""','Active':'"" + status + ""','QCLASSID':'"" + classId + ""','ClassName':'"" + className + ""','QCLASSSubID':'"" + subClassId + ""',");
-            // The old-row snapshot is taken out of storage before the save, so each edit supplies
-            // it to at most one history entry. History is written only after an update reports
+            // The old-row snapshot is read here and removed after a successful update, so each edit
+            // supplies it to at most one history entry. History is written only after an update reports
             // success, and every form on the page is reset on success.
             WriteLiteral(@"'SubClassName':'"" + subClassName + ""','IsFastagMap':'"" + fastag + ""','IsEDIMap':'"" + ediMap + ""','PcuFactor':'"" + pcuFactor + ""','NpciClass':'"" + npciClass + ""' ,'ID':"" + plazaMappingId + ""}"";
                 oldPlazaMappingClassData = localStorage.getItem('PlazaMappingClassOldData');
-                localStorage.removeItem('PlazaMappingClassOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Configuration/PlazaMappingClass/SaveUpdatePlazaMapping"", checkDupli, false, false);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldPlazaMappingClassData, plazaMappingId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldPlazaMappingClassData, plazaMappingId); localStorage.removeItem('PlazaMappingClassOldData'); }
 
         if (isSuccess == ""success"") {
             $(""form"").trigger(""reset"");
