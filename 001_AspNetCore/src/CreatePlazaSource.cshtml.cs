@@ -283,10 +283,12 @@ namespace AspNetCore
         var description = $(""#txtDescription"").val().replace(/\s+/g,' ').trim();
         var shortDesc = $(""#txtShortDesc"").val().replace(/\s+/g,' ').trim();       
         var status = $(""input[name='status']:checked"").val();
+        var descJson = description.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
+        var shortDescJson = shortDesc.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'Description':'"" + descJson + ""','ShortDescription':'"" + shortDescJson + ""','Active':'"" + status + ""' }""; break; }
             case 2: {");
             // Type 2 requires localStorage.item, which DisplayEditData sets; if it is absent,
             // JSON.parse throws. If the description matches the one loaded for edit, ignoring
@@ -296,7 +298,7 @@ namespace AspNetCore
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }             
-                jsonData = ""{'Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','Active':'"" + status + ""','ID':"" + sourceId + ""}""; break;
+                jsonData = ""{'Description':'"" + descJson + ""','ShortDescription':'"" + shortDescJson + ""','Active':'"" + status + ""','ID':"" + sourceId + ""}""; break;
             }
         }
         SaveUpdateData(jsonData, OperationType, ""/Configuration/PlazaSource/SaveUpdatePlazaSource"", checkDupli);
