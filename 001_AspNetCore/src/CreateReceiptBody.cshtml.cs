@@ -356,13 +356,13 @@ namespace AspNetCore
         var checkDupli = true;
         var receiptId = $(""#txtStatus"").val();
         var bodyType = $(""#ddlReceiptBodyType"").val();
-        var bodyTypeDesc = $(""#txtBodyTypeDesc"").val().replace(/\s+/g, ' ').trim();
+        var bodyTypeDesc = $(""#txtBodyTypeDesc"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
      ");
             // The empty-label test uses the raw value, so a label of spaces keeps its UOM even
             // though the label itself trims to "". Project and plaza come from a class of the form
             // "plaza_<ProjectID>_<PlazaID>". For example, "plaza_3_7" gives 3 and 7, and with no
             // class both are 0.
-            WriteLiteral(@"   var bodyLabel = $(""#txtBodyLabel"").val().replace(/\s+/g, ' ').trim();
+            WriteLiteral(@"   var bodyLabel = $(""#txtBodyLabel"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         if ($(""#txtBodyLabel"").val() == """") {
             var ddlValue = """";
             var txtValue = """";
@@ -372,7 +372,7 @@ namespace AspNetCore
             var ddlValue = $(""#ddlReceiptUom"").val();
             var txtValue = $(""#txtReceiptUom"").val();
             if (ddlValue!=""0"") {
-                var receiptUom = ddlValue + '-' + txtValue;
+                var receiptUom = ddlValue + '-' + txtValue.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
             }
             else {
                 var receiptUom = """";
@@ -397,14 +397,14 @@ namespace AspNetCore
                 jsonData = ""{'ReceiptBodyType':'"" + bodyType + ""','ReceiptBodyTypeDesc':'"" + bodyTypeDesc + ""','ReceiptBodyLabel':'"" + bodyLabel + ""', 'SequenceNo':'"" + sequenceNo + ""','ReceiptUOM':'"" + receiptUom + ""' ,'Active':'"" + status + ""','ProjectID':'"" + projectid + ""', 'PlazaID':'"" + plazaid + ""','ID':"" + receiptId + ""}"";
                 oldLaneReceiptBodyData = localStorage.getItem('LaneReceiptBodyOldData');
       ");
-            // The old-row snapshot is removed before the save call, whatever its result. History
+            // The old-row snapshot is kept until an update succeeds. History
             // is written only after a successful update. Success resets every form on the page and
             // hides the UOM controls again.
-            WriteLiteral(@"          localStorage.removeItem('LaneReceiptBodyOldData');break;
+            WriteLiteral(@"          break;
             }
         }
         var isSuccess = SaveUpdateCloseTollingData(jsonData, OperationType, ""/Configuration/LaneReceiptBody/SaveUpdateReceiptBody"", checkDupli, true, false);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneReceiptBodyData, receiptId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneReceiptBodyData, receiptId); localStorage.removeItem('LaneReceiptBodyOldData'); }
         if (isSuccess == ""success"") {
             $(""#ddlReceiptUom"").hide();
             $(""#lblReceipt"").hide();
@@ -450,7 +450,7 @@ namespace AspNetCore
         $(""#btnBack"").show();
         $(""#btnCancelForm"").hide();
         $("".HeadTitle"").html(""<strong>Edit Lane Receipt Body</strong>"");
-        $(""#lblCurrentPlazaDetail"").addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
+        $(""#lblCurrentPlazaDetail"").removeClass().addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
         $(""#divPlazaBox"").css({ ""display"": ""none"", ""transition"": ""width 2s ease-in-out"" });
         GetCurrentPageNameEdit();
         localStorage.setItem(""LaneReceiptBodyOldData"", JSON.stringify(editRow));
