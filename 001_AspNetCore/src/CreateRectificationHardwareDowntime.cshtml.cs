@@ -93,6 +93,7 @@ namespace AspNetCore
             var id = $(""#ddlLane"").val();
             if (id > 0 && $(""#ddlType"").val() == '1-30') {
                 $(""#divHardware"").show();
+                $(""#ddlHardware"").removeAttr(""disabled"");
                 BindDDL(""ddlHardware"", ""hardwares"");
             } else { $(""#ddlHardware"").attr(""disabled"", true); $(""#ddlHardware"").val(0); }
         });
@@ -790,7 +791,7 @@ namespace AspNetCore
 
         if (status == true) {
             if ($(""#btnSave"").text() == ""Update"") {
-                if ($(""#txtToDate"").prop('disabled', false)) {
+                if (!$(""#txtToDate"").prop('disabled')) {
                     if (status == true) status = RequiredValue(""txtToDate"", ""To date time required"");
                     $(""#txtToDate"").focus();
                 }
@@ -976,7 +977,7 @@ namespace AspNetCore
         // var SpareConsumption = $('#chkSpareConsumption').prop('checked') == true ? 1 : 0;
         var SpareConsumption = ($(""input[name='SpareConsumption']:checked"").val() == ""on"") ? ""1"" : ""0"";
 
-        var Description = ($(""#txtDescription"").val() == """") ? """" : $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
+        var Description = ($(""#txtDescription"").val() == """") ? """" : $(""#txtDescription"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
 
         var IsMaintenance = ($(""input[name='Maintenance']:checked"").val() == ""on"") ? ""1"" : ""0"";
 
