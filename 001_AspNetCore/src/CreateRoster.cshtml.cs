@@ -542,6 +542,7 @@ WriteLiteral(@"         return false;
             ");
 WriteLiteral(@"contentType: ""application/x-www-form-urlencoded; charset=utf-8"",
             data: { 'opdate': opdatedefault },
+            async: false,
             beforeSend: function () { },
             success: function (Result) {
                 $("".loader"").hide();
@@ -554,10 +555,10 @@ WriteLiteral(@"contentType: ""application/x-www-form-urlencoded; charset=utf-8""
                         <td id=""${user.OperationUserID + ""-"" + user.UserRoleID}"" class=""${user.OperationUserID}"">
                 <input type=""checkbox"" style=""width: 10px; height: 10px;"" ${user.isdisable == 'true' ? 'disabled' : ''}>
 
-                        <td>${user.UserID}</td>
-                      <td>${user.Description || ''}</td>
+                        <td>${$('<div>').text(String(user.UserID)).html()}</td>
+                      <td>${$('<div>').text(user.Description || '').html()}</td>
                         <td hidden>${user.LoginStatus}</td>
-                        <td >${user.Designation || ''}</td>
+                        <td >${$('<div>').text(user.Designation || '').html()}</td>
                         <td hidden>${user.UserDesigID}</td");
 WriteLiteral(@">
                         <td hidden>${user.UserRoleID}</td>
@@ -826,7 +827,7 @@ WriteLiteral(@"        var OperationShiftID = $(""#ddlShiftType"").val();
 WriteLiteral(@"(this).find(""td:nth-child(5)"").text();
                 var userDesigID = $(this).find(""td:nth-child(6)"").text();
                 var OperationUserID = $(this).find(""td:first-child"").attr('id').split('-')[0];
-                var FloatStatus = $(this).find(""td:nth-child(8)"").attr('id');
+                var FloatStatus = $(this).find(""td:nth-child(8)"").text();
 
 
                 userList.push({
