@@ -440,9 +440,10 @@ namespace AspNetCore
         var status = $(""input[name='status']:checked"").val();
         var projectid = ($(""#lblCurrentPlazaDetail"")[0].className != """") ? $(""#lblCurrentPlazaDetail"")[0].className.split(""_"")[1] : 0;
         var plazaid = ($(""#lblCurrentPlazaDetail"")[0].className != """") ? $(""#lblCurrentPlazaDetail"")[0].className.split(""_"")[2] : 0;
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'BATypeID':'"" + accountTypeId + ""','BC':'"" + bc + ""','Active':'"" + status + ""','BankAccountNo':'"" + accountNo + ""','AccountLimit':'"" + accountLimit + ""','OpeningBalance':'"" + openingBala");
+            case 1: { jsonData = ""{'BATypeID':'"" + accountTypeId + ""','BC':'"" + bc + ""','Active':'"" + status + ""','BankAccountNo':'"" + esc(accountNo) + ""','AccountLimit':'"" + accountLimit + ""','OpeningBalance':'"" + openingBala");
             // On update (2), checkDupli is turned off when the account number still equals the one
             // DisplayEditData stored in localStorage.item, so an unchanged number is not rejected
             // as a duplicate of itself. Create (1) always keeps the duplicate check on.
@@ -451,7 +452,7 @@ namespace AspNetCore
                 if (JSON.parse(localStorage.item).BankAccountNo != undefined) {
                     if (JSON.parse(localStorage.item).BankAccountNo == accountNo) { checkDupli = false }  
                 }                            
-                jsonData = ""{'BATypeID':'"" + accountTypeId + ""','BC':'"" + bc + ""','Active':'"" + status + ""','BankAccountNo':'"" + accountNo + ""', 'AccountLimit':'"" + accountLimit + ""','OpeningBalance':'"" + openingBalance + ""','CurrentBalance':'"" + currentBalance + ""'  ,'ID':"" + bankId + "",'MTTTBAID':'"" + MTTTBAID + ""','ProjectID':'"" + projectid + ""', 'PlazaID':'"" + plazaid + ""' }""; break;
+                jsonData = ""{'BATypeID':'"" + accountTypeId + ""','BC':'"" + bc + ""','Active':'"" + status + ""','BankAccountNo':'"" + esc(accountNo) + ""', 'AccountLimit':'"" + accountLimit + ""','OpeningBalance':'"" + openingBalance + ""','CurrentBalance':'"" + currentBalance + ""'  ,'ID':"" + bankId + "",'MTTTBAID':'"" + MTTTBAID + ""','ProjectID':'"" + projectid + ""', 'PlazaID':'"" + plazaid + ""' }""; break;
             }
         }
         SaveUpdateData(jsonData, OperationType, ""/Admin/TAMSBank/SaveUpdateTamsBank"", checkDupli);
@@ -486,7 +487,7 @@ namespace AspNetCore
         GetCurrentPageNameEdit();
         $(""#txtAccountLimit"").removeAttr(""disabled"");
         $(""#txtCurrentBalance"").removeAttr(""disabled"");
-        $(""#lblCurrentPlazaDetail"").addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
+        $(""#lblCurrentPlazaDetail"").removeClass().addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
 
         if (editRow.BC == 2) {
             $(""#AccntNoRequired"").hide();
