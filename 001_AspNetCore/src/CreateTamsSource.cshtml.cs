@@ -291,6 +291,8 @@ namespace AspNetCore
         var sourceId = $(""#txtStatus"").val();
         var description = $(""#txtSourceDesc"").val().replace(/\s+/g,' ').trim();
         var shortDesc = $(""#txtShortDesc"").val().replace(/\s+/g,' ').trim();
+        var descEsc = description.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
+        var shortEsc = shortDesc.replace(/\\/g, '\\\\').replace(/'/g, ""\\'"");
         var status = $(""input[name='status']:checked"").val();
 
         // when changes make on ui then check for duplicate in database.
@@ -301,12 +303,12 @@ namespace AspNetCore
             // only by case or surrounding spaces, checkDupli is false, so an unchanged record is
             // not reported as a duplicate of itself.
             WriteLiteral(@"tch (OperationType) {
-            case 1: { jsonData = ""{'SourceDescp':'"" + description + ""','SourceShortDescp':'"" + shortDesc + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'SourceDescp':'"" + descEsc + ""','SourceShortDescp':'"" + shortEsc + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).SourceDescp != undefined) {
                     if (JSON.parse(localStorage.item).SourceDescp.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }               
-                jsonData = ""{'SourceDescp':'"" + description + ""','SourceShortDescp':'"" + shortDesc + ""','Active':'"" + status + ""','ID':"" + sourceId + ""}""; break;
+                jsonData = ""{'SourceDescp':'"" + descEsc + ""','SourceShortDescp':'"" + shortEsc + ""','Active':'"" + status + ""','ID':"" + sourceId + ""}""; break;
             }
         }
         SaveUpdateData(jsonData, OperationType, ""/TAMS/TamsSource/SaveUpdateTamsSource"", checkDupli);
