@@ -325,15 +325,16 @@ namespace AspNetCore
             // runs it. Loose == lets the stored number match the field's string. ID is inserted
             // without quotes, unlike the other values.
             WriteLiteral(@") == true ? 1 : 0;
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'ExemptionName':'"" + exemptionsName + ""','Active':'"" + status + ""','ShortName':'"" + shortName + ""','AllowedMultiple':'"" + multiple + ""','ExemptionOrder':'"" + order + ""','IsCRIMSRequest':'"" + IsCRIMSRequest + ""' ,'ISDCCaptured':'"" + ISDCCaptured + ""' }""; break; }
+            case 1: { jsonData = ""{'ExemptionName':'"" + esc(exemptionsName) + ""','Active':'"" + status + ""','ShortName':'"" + esc(shortName) + ""','AllowedMultiple':'"" + multiple + ""','ExemptionOrder':'"" + order + ""','IsCRIMSRequest':'"" + IsCRIMSRequest + ""' ,'ISDCCaptured':'"" + ISDCCaptured + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).ExemptionOrder != undefined) {
                     if (JSON.parse(localStorage.item).ExemptionOrder == order) { checkDupli = false }
                 }
-                jsonData = ""{'ExemptionName':'"" + exemptionsName + ""','ShortName':'"" + shortName + ""','Active':'"" + status + ""','AllowedMultiple':'"" + multiple + ""','ExemptionOrder':'"" + order + ""','ID':"" + exemptionId + "",'IsCRIMSRequest':'"" + IsCRIMSRequest + ""' ,'ISDCCaptured':'"" + ISDCCaptured + ""'}"";
+                jsonData = ""{'ExemptionName':'"" + esc(exemptionsName) + ""','ShortName':'"" + esc(shortName) + ""','Active':'"" + status + ""','AllowedMultiple':'"" + multiple + ""','ExemptionOrder':'"" + order + ""','ID':"" + exemptionId + "",'IsCRIMSRequest':'"" + IsCRIMSRequest + ""' ,'ISDCCaptured':'"" + ISDCCaptured + ""'}"";
                 oldData = localStorage.getItem('ExemptionOld");
             // The old row snapshot is read here and removed after a successful update. Change
             // history is posted to /Createdatahistory with that snapshot and the ID only when

@@ -456,11 +456,12 @@ namespace AspNetCore
         var online = $(""input[name='online']:checked"").val();
         var wallet = $(""input[name='wallet']:checked"").val();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
         // status = status == ""1"" ? true : false;
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'PaymentMethod':'"" + paymentMethod + ""','Active':'"" + status + ""','ShortName':'"" + shortName + ""','WalletName':'"" + walletName + ""', 'OrderNum");
+            case 1: { jsonData = ""{'PaymentMethod':'"" + esc(paymentMethod) + ""','Active':'"" + status + ""','ShortName':'"" + esc(shortName) + ""','WalletName':'"" + esc(walletName) + ""', 'OrderNum");
             // For an update, the duplicate check is skipped when the order number and the wallet
             // name match the row that was loaded. The wallet name is compared trimmed and ignoring
             // case, so "Paytm " and "PAYTM" count as unchanged. localStorage.item must have been
@@ -471,7 +472,7 @@ namespace AspNetCore
                 if (JSON.parse(localStorage.item).OrderNumber != undefined && JSON.parse(localStorage.item).WalletName != undefined) {
                     if (JSON.parse(localStorage.item).OrderNumber == order && JSON.parse(localStorage.item).WalletName.toUpperCase().trim() == walletName.toUpperCase().trim()) { checkDupli = false }
                 }               
-                jsonData = ""{'PaymentMethod':'"" + paymentMethod + ""','ShortName':'"" + shortName + ""','WalletName':'"" + walletName + ""', 'OrderNumber':'"" + order + ""' ,'Active':'"" + status + ""','IsOnLine':'"" + online + ""','IsWallet':'"" + wallet + ""','ID':"" + pMethodId + ""}"";
+                jsonData = ""{'PaymentMethod':'"" + esc(paymentMethod) + ""','ShortName':'"" + esc(shortName) + ""','WalletName':'"" + esc(walletName) + ""', 'OrderNumber':'"" + order + ""' ,'Active':'"" + status + ""','IsOnLine':'"" + online + ""','IsWallet':'"" + wallet + ""','ID':"" + pMethodId + ""}"";
                 oldPaymentMethodsData = localStorage.getItem('PaymentMethodsOldData');
                 break;
             }

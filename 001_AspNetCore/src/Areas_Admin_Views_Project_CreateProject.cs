@@ -651,6 +651,7 @@ namespace AspNetCore
         var companyId = $(""#ddlCompanyName"").val();
         var osRequired = ($(""input[name='OsRequired']:checked"").val() == ""on"") ? ""1"" : ""0"";
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
@@ -659,16 +660,16 @@ namespace AspNetCore
             // localStorage.item throws. checkDupli becomes false when the stored name matches the
             // current one ignoring case and outer spaces. For example, " Ring Road " and "RING
             // ROAD" match.
-            WriteLiteral(@" + clientId + "",'ProjectTypeID':"" + projectTypeId + "", 'ProjectCode':'"" + projectCode + ""', 'ProjectName':'"" + projectName + ""','ShortName':'"" + shortName + ""','FromKm':'"" + fromKm + ""','Active':'"" + status + ""','ToKm':'"" + toKm + ""' ,'FromLocation':'"" + fromLocation + ""' ,'ToLocation':'"" + toLocation + ""' ,'Address':'"" + address + ""' ,'NoofPlazas':'"" + noPlaza + ""' ,'Remarks':'"" + remark + ""','CloseTollType':'"" + closeToll + ""','PaymentCollection':'"" + paymentCollection + ""','CompanyID':'"" + companyId + ""','IsOSRequired':'"" + osRequired + ""' }""; break; }
+            WriteLiteral(@" + clientId + "",'ProjectTypeID':"" + projectTypeId + "", 'ProjectCode':'"" + esc(projectCode) + ""', 'ProjectName':'"" + esc(projectName) + ""','ShortName':'"" + esc(shortName) + ""','FromKm':'"" + fromKm + ""','Active':'"" + status + ""','ToKm':'"" + toKm + ""' ,'FromLocation':'"" + esc(fromLocation) + ""' ,'ToLocation':'"" + esc(toLocation) + ""' ,'Address':'"" + esc(address) + ""' ,'NoofPlazas':'"" + noPlaza + ""' ,'Remarks':'"" + esc(remark) + ""','CloseTollType':'"" + closeToll + ""','PaymentCollection':'"" + paymentCollection + ""','CompanyID':'"" + companyId + ""','IsOSRequired':'"" + osRequired + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).ProjectName != undefined) {
                     if (JSON.parse(localStorage.item).ProjectName.toUpperCase().trim() == projectName.toUpperCase().trim()) { checkDupli = false }
                 }
-                jsonData = ""{'ProjectCode':'"" + projectCode + ""', 'ProjectName':'"" + projectName + ""','ShortName':'"" + shortName + ""','Active':'"" + status + ""','FromKm':'"" + fromKm + ""' ,'ToKm");
+                jsonData = ""{'ProjectCode':'"" + esc(projectCode) + ""', 'ProjectName':'"" + esc(projectName) + ""','ShortName':'"" + esc(shortName) + ""','Active':'"" + status + ""','FromKm':'"" + fromKm + ""' ,'ToKm");
             // 'ProjectOldData' is read here and removed after a successful update. The change history
             // is written only when an update returns "success". After any successful save, the
             // toll fields are unlocked and cleared, and every form on the page is reset.
-            WriteLiteral(@"':'"" + toKm + ""','FromLocation':'"" + fromLocation + ""'  ,'ToLocation':'"" + toLocation + ""' ,'Address':'"" + address + ""' ,'NoofPlazas':'"" + noPlaza + ""','Remarks':'"" + remark + ""', 'CloseTollType':'"" + closeToll + ""','PaymentCollection':'"" + paymentCollection + ""','ProjectTypeID':"" + projectTypeId + "" ,'ClientID':"" + clientId + "",'CompanyID':'"" + companyId + ""','IsOSRequired':'"" + osRequired + ""','ID':"" + ProjectID + "" ,'MTTTID':"" + MTTTID + "",'StatusID':"" + Status + ""}"";
+            WriteLiteral(@"':'"" + toKm + ""','FromLocation':'"" + esc(fromLocation) + ""'  ,'ToLocation':'"" + esc(toLocation) + ""' ,'Address':'"" + esc(address) + ""' ,'NoofPlazas':'"" + noPlaza + ""','Remarks':'"" + esc(remark) + ""', 'CloseTollType':'"" + closeToll + ""','PaymentCollection':'"" + paymentCollection + ""','ProjectTypeID':"" + projectTypeId + "" ,'ClientID':"" + clientId + "",'CompanyID':'"" + companyId + ""','IsOSRequired':'"" + osRequired + ""','ID':"" + ProjectID + "" ,'MTTTID':"" + MTTTID + "",'StatusID':"" + Status + ""}"";
                 oldprojectData = localStorage.getItem('ProjectOldData');
 
                 break;

@@ -297,8 +297,9 @@ namespace AspNetCore
             // are quoted, while ID and the flags are bare numbers, e.g.
             // {'ID':0,'Description':'Driver','ShortDescription':'DRV','IsRequiredRoster':1,...}.
             // Only checkboxes whose id contains "chk_" count as access rights; with none present,
-            // nothing is saved.
-            WriteLiteral(@"        jsonData = ""{'ID':"" + roleId + "",'"" + allControls[0].className + ""':'"" + allControls[0].value + ""','"" + allControls[1].className + ""':'"" + allControls[1].value + ""','"" + allControls[2].className + ""':"" + val1 + "",'"" + allControls[3].className + ""':"" + val2 + "",'"" + allControls[4].className + ""':"" + trafficdashboardval + "",'"" + allControls[5].className + ""':"" + vault + "" ,'Active':'"" + status + ""','"" + allControls[7].className + ""':"" + deployment + "",'"" + allControls[6].className + ""':"" + approver + "" }"";
+            // nothing is saved. An apostrophe is sent as "': JSON.stringify in SaveUserRole makes
+            // it \"' and the server drops the ", so JsonConvert reads \' as an apostrophe.
+            WriteLiteral(@"        jsonData = ""{'ID':"" + roleId + "",'"" + allControls[0].className + ""':'"" + allControls[0].value.replace(/'/g, '""\'') + ""','"" + allControls[1].className + ""':'"" + allControls[1].value.replace(/'/g, '""\'') + ""','"" + allControls[2].className + ""':"" + val1 + "",'"" + allControls[3].className + ""':"" + val2 + "",'"" + allControls[4].className + ""':"" + trafficdashboardval + "",'"" + allControls[5].className + ""':"" + vault + "" ,'Active':'"" + status + ""','"" + allControls[7].className + ""':"" + deployment + "",'"" + allControls[6].className + ""':"" + approver + "" }"";
         var roleDetails = [];
         var checkboxcount = $('input[type=checkbox][id*=chk_]');
         if (checkboxcount.length == 0) { Message(""Role Access Rights Required."", """", 2000); } else {       

@@ -325,16 +325,17 @@ using Microsoft.AspNetCore.Authorization;
         var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
         var shortDesc = $(""#txtShortDesc"").val().replace(/\s+/g, ' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
             case 1: { jsonData = ""{'Lan");
-            WriteLiteral(@"eOptTypeID':'"" + laneOptId + ""','LaneOperationType':'"" + laneOptDesc + ""','Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','Active':'"" + status + ""' }""; break; }
+            WriteLiteral(@"eOptTypeID':'"" + laneOptId + ""','LaneOperationType':'"" + esc(laneOptDesc) + ""','Description':'"" + esc(description) + ""','ShortDescription':'"" + esc(shortDesc) + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }              
-                jsonData = ""{'LaneOptTypeID':'"" + laneOptId + ""','LaneOperationType':'"" + laneOptDesc + ""','Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','Active':'"" + status + ""','ID':"" + incidentTypeId + ""}"";
+                jsonData = ""{'LaneOptTypeID':'"" + laneOptId + ""','LaneOperationType':'"" + esc(laneOptDesc) + ""','Description':'"" + esc(description) + ""','ShortDescription':'"" + esc(shortDesc) + ""','Active':'"" + status + ""','ID':"" + incidentTypeId + ""}"";
                 oldLaneLoginData = localStorage.getItem('LaneLoginOldData');
 break;
             }

@@ -252,15 +252,16 @@ namespace AspNetCore
         var description = $(""#txtDescription"").val().replace(/\s+/g,' ').trim();
         var shortDesc = $(""#txtShortDesc"").val().replace(/\s+/g,' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'Description':'"" + description + ""','ShortDesc':'"" + shortDesc + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'Description':'"" + esc(description) + ""','ShortDesc':'"" + esc(shortDesc) + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }              
-                jsonData = ""{'Description':'"" + description + ""','ShortDesc':'"" + shortDesc + ""','Active':'"" + status + ""','ID':"" + operationId + ""}"";
+                jsonData = ""{'Description':'"" + esc(description) + ""','ShortDesc':'"" + esc(shortDesc) + ""','Active':'"" + status + ""','ID':"" + operationId + ""}"";
                 oldLaneOperationData = loca");
             // The old row is read here and removed after a successful update, so each edit's snapshot is used once.
             // History is written only for updates where SaveUpdateData returns "success", so that

@@ -288,10 +288,11 @@ namespace AspNetCore
         var typeId = ($(""#ddlCardType"").val()).split(""-"");
         var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'CardTypeID':'"" + typeId[0] + ""','Description':'"" + description + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'CardTypeID':'"" + typeId[0] + ""','Description':'"" + esc(description) + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
@@ -305,7 +306,7 @@ namespace AspNetCore
             // descriptions match ignoring case and surrounding spaces, checkDupli is false. That
             // stops an unchanged name from being reported as a duplicate of itself. The update
             // payload adds the ID unquoted from txtStatus.
-            WriteLiteral(@"           jsonData = ""{'CardTypeID':'"" + typeId[0] + ""','Description':'"" + description + ""','Active':'"" + status + ""','ID':"" + cardId + ""}""; break;
+            WriteLiteral(@"           jsonData = ""{'CardTypeID':'"" + typeId[0] + ""','Description':'"" + esc(description) + ""','Active':'"" + status + ""','ID':"" + cardId + ""}""; break;
             }
         }
         SaveUpdateData(jsonData, OperationType, ""/POS/CardManufacturer/SaveUpdateCard"", checkDupli);

@@ -255,16 +255,17 @@ namespace AspNetCore
         var description = $(""#txtDesc"").val().replace(/\s+/g,' ').trim();
         var shortDesc = $(""#txtShortDesc"").val().replace(/\s+/g,' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in data");
             WriteLiteral(@"base.
         switch (OperationType) {
-            case 1: { jsonData = ""{'OperationTypeDescp':'"" + description + ""','OperationTypeShortDescp':'"" + shortDesc + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'OperationTypeDescp':'"" + esc(description) + ""','OperationTypeShortDescp':'"" + esc(shortDesc) + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).OperationTypeDescp != undefined) {
                     if (JSON.parse(localStorage.item).OperationTypeDescp.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }               
-                jsonData = ""{'OperationTypeDescp':'"" + description + ""','OperationTypeShortDescp':'"" + shortDesc + ""','Active':'"" + status + ""','ID':"" + oprationTypeId + ""}""; break;
+                jsonData = ""{'OperationTypeDescp':'"" + esc(description) + ""','OperationTypeShortDescp':'"" + esc(shortDesc) + ""','Active':'"" + status + ""','ID':"" + oprationTypeId + ""}""; break;
             }
         }
         SaveUpdateData(jsonData, OperationType, ""/TAMS/TamsOperationType/SaveUpdateOperationType"", checkDupli);

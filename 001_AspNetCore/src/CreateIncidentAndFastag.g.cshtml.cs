@@ -306,15 +306,16 @@ namespace AspNetCore
         var shortDesc = $(""#txtShortDesc"").val().replace(/\s+/g, ' ').trim();
         var fastag = ($(""input[name='fastag']:checked"").val() == ""on"") ? ""1"" : ""0"";
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','IsFastagRevenue':'"" + fastag + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'Description':'"" + esc(description) + ""','ShortDescription':'"" + esc(shortDesc) + ""','IsFastagRevenue':'"" + fastag + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }               
-                jsonData = ""{'Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','IsFastagRevenue':'"" + fastag + ""','Active':'"" + status + ""','ID':"" + incidentTypeId + ""}""; break;
+                jsonData = ""{'Description':'"" + esc(description) + ""','ShortDescription':'"" + esc(shortDesc) + ""','IsFastagRevenue':'"" + fastag + ""','Active':'"" + status + ""','ID':"" + incidentTypeId + ""}""; break;
    ");
             WriteLiteral(@"         }
         }

@@ -487,6 +487,7 @@ using Microsoft.AspNetCore.Mvc.Rendering;
         var defaultStatus = $(""input[name='defaultSt']:checked"").val();
         var hType = $(""input[name='hardwareType']:checked"").val();
         var downTime = ($(""#txtDownTime"").val() == """") ? 0 : $(""#txtDownTime"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
         /");
             // The payload is a string built with single quotes; only ID goes in unquoted. On
             // update, the duplicate check is skipped when the description matches the one stored
@@ -495,12 +496,12 @@ using Microsoft.AspNetCore.Mvc.Rendering;
             WriteLiteral(@"/ when changes make on ui then check for duplicate in database.
 
         switch (OperationType) {
-            case 1: { jsonData = ""{'MTTHTID':'"" + mtthtid + ""','HTypeID':'"" + hTypeId + ""', 'Description':'"" + laneConfig + ""','IsUPReq':'"" + isUp + ""','IsMSelection':'"" + multiSelect + ""','IsSLA':'"" + isSLA + ""','IsLaneConfig':'"" + isLaneConfig + ""','HType':'"" + hType + ""','IsCritical':'"" + isCritical + ""','IsPenalty':'"" + isPenalty + ""','PermissibleDownTime':'"" + downTime + ""','DefaultStatus':'"" + defaultStatus + ""','Active':'"" + status + ""','ID':"" + configId + ""}""; break; }
+            case 1: { jsonData = ""{'MTTHTID':'"" + mtthtid + ""','HTypeID':'"" + hTypeId + ""', 'Description':'"" + esc(laneConfig) + ""','IsUPReq':'"" + isUp + ""','IsMSelection':'"" + multiSelect + ""','IsSLA':'"" + isSLA + ""','IsLaneConfig':'"" + isLaneConfig + ""','HType':'"" + hType + ""','IsCritical':'"" + isCritical + ""','IsPenalty':'"" + isPenalty + ""','PermissibleDownTime':'"" + downTime + ""','DefaultStatus':'"" + defaultStatus + ""','Active':'"" + status + ""','ID':"" + configId + ""}""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == laneConfig.toUpperCase().trim()) { checkDupli = false }
                 }
-                jsonData = ""{'MTTHTID':'"" + mtthtid + ""','HTypeID':'"" + hTypeId + ""', 'Description':'"" + laneConfig + ""','IsUPReq':'"" + isUp + ""','IsMSelection':'"" + multiS");
+                jsonData = ""{'MTTHTID':'"" + mtthtid + ""','HTypeID':'"" + hTypeId + ""', 'Description':'"" + esc(laneConfig) + ""','IsUPReq':'"" + isUp + ""','IsMSelection':'"" + multiS");
             // The result is tested right away, so SaveUpdateData must return the outcome rather
             // than report it later. On "success", the form returns to insert mode: hardware rows
             // hidden, dropdown reloaded and txtStatus set to 0.

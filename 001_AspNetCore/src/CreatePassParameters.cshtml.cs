@@ -321,23 +321,24 @@ namespace AspNetCore
             // Inner whitespace is collapsed and trimmed, so "  Day   pass " becomes "Day pass".
             // Update requires DisplayEditData to have stored localStorage.item first. When the
             // edited description matches the stored one, ignoring case, checkDupli is false and
-            // the duplicate check is skipped. Field values are placed inside single quotes without
-            // escaping.
+            // the duplicate check is skipped. Field values are placed inside single quotes; the
+            // description and short name have backslashes and apostrophes escaped.
             WriteLiteral(@"d = $(""#txtStatus"").val();
         var typeId = ($(""#ddlPassType"").val()).split(""-"");
         var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
         var shortDesc = $(""#txtShortDesc"").val().replace(/\s+/g, ' ').trim();
         var fee = $(""#txtFeeAmount"").val().replace(/\s+/g, ' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'PassTypeID':'"" + typeId[0] + ""','Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','FeeAmount':'"" + fee + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'PassTypeID':'"" + typeId[0] + ""','Description':'"" + esc(description) + ""','ShortDescription':'"" + esc(shortDesc) + ""','FeeAmount':'"" + fee + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).Description != undefined) {
                     if (JSON.parse(localStorage.item).Description.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }              
-                jsonData = ""{'PassTypeID':'"" + typeId[0] + ""','Description':'"" + description + ""','ShortDescription':'"" + shortDesc + ""','FeeAmount':'"" + fee + ""','Active':'"" + status + ""','ID':""");
+                jsonData = ""{'PassTypeID':'"" + typeId[0] + ""','Description':'"" + esc(description) + ""','ShortDescription':'"" + esc(shortDesc) + ""','FeeAmount':'"" + fee + ""','Active':'"" + status + ""','ID':""");
             // ID is appended unquoted and comes from txtStatus. Insert sends no ID.
             WriteLiteral(@" + passId + ""}""; break;
             }

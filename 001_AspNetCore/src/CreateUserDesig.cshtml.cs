@@ -225,21 +225,22 @@ namespace AspNetCore {
         var userDesig = $(""#txtUserDesig"").val().replace(/\s+/g, ' ').trim();
         var shortName = $(""#txtShortName"").val().replace(/\s+/g,' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'DesignationName':'"" + userDesig + ""','ShortName':'"" + shortName + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'DesignationName':'"" + esc(userDesig) + ""','ShortName':'"" + esc(shortName) + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).DesignationName != undefined) {
                     if (JSON.parse(localStorage.item).DesignationName.toUpperCase().trim() == userDesig.toUpperCase().trim()) { checkDupli = false }
                 }            
-                jsonData = ""{'DesignationName':'"" + userDesig + ""','ShortName':'"" + shortName + ""','Active':'"" + status + ""' ,'ID':"" + userDesigId + ""}"";
+                jsonData = ""{'DesignationName':'"" + esc(userDesig) + ""','ShortName':'"" + esc(shortName) + ""','Active':'"" + status + ""' ,'ID':"" + userDesigId + ""}"";
                 oldDesignationData = localStorage.getItem('DesignationOldData');
-                localStorage.removeItem('DesignationOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Admin/UserDesignation/SaveUpdateUserDesig"", checkDupli);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldDesignationData, userDesigId); }    }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldDesignationData, userDesigId); localStorage.removeItem('DesignationOldData'); }    }
 
     /// displayEditData To bind ui controls with data .
     /// call method in ui grid scope.

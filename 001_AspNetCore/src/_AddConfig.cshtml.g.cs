@@ -619,6 +619,7 @@ namespace AspNetCore
         var id = $(""#txtStatus"").val();
         var selectedPlazaID = $(""#txtSelectedPlaza"").val();
         var configdetail = ""{"";       
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
         for (var i = 0; i < allcontrols.length; i++) {
             if (allcontrols[i].id != """" && allcontrols[i].id != ""divSelectCloseTollPlaza"" && allcontrols[i].className != ""ng-pristine ng-untouched ng-valid"") { 
             if (allcontrols[i].id != ""ddlLaneType"") {
@@ -626,7 +627,7 @@ namespace AspNetCore
                     if (allcontrols[i].type == ""text"") {
                         if ($.trim(allcontrols[i].value) == """" || $.trim(allcontrols[i].value) == "" "") { configdetail += ""'"" + allcontrols[i].className + ""': '0' ,""; }
                         else if (");
-            WriteLiteral(@"$.trim(allcontrols[i].value) != """") { configdetail += ""'"" + allcontrols[i].className + ""':'"" + allcontrols[i].value + ""' ,""; }
+            WriteLiteral(@"$.trim(allcontrols[i].value) != """") { configdetail += ""'"" + allcontrols[i].className + ""':'"" + esc(allcontrols[i].value) + ""' ,""; }
                     }
                     else { var ddlValue = (allcontrols[i].value == """" || allcontrols[i].value == null || allcontrols[i].value == false) ? 0 : allcontrols[i].value; configdetail += ""'"" + allcontrols[i].className + ""':"" + ddlValue + "" ,""; }
                 }

@@ -400,15 +400,16 @@ namespace AspNetCore
         var ifscCode = $(""#txtIfscCode"").val().toUppe");
             WriteLiteral(@"rCase().replace(/\s+/g, ' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         // when changes make on ui then check for duplicate in database.
         switch (operationType) {
-            case 1: { jsonData = ""{'BankName':'"" + bankName + ""','BC':'"" + bc + ""','ShortName':'"" + shortName + ""','IfscCode':'"" + ifscCode + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'BankName':'"" + esc(bankName) + ""','BC':'"" + bc + ""','ShortName':'"" + esc(shortName) + ""','IfscCode':'"" + esc(ifscCode) + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).IfscCode != undefined) {
                     if (JSON.parse(localStorage.item).IfscCode == ifscCode) { checkDupli = false }
                 }              
-                jsonData = ""{'BankName':'"" + bankName + ""','BC':'"" + bc + ""','ShortName':'"" + shortName + ""','Active':'"" + status + ""','IfscCode':'"" + ifscCode + ""' ,'ID':"" + bankId + ""}"";
+                jsonData = ""{'BankName':'"" + esc(bankName) + ""','BC':'"" + bc + ""','ShortName':'"" + esc(shortName) + ""','Active':'"" + status + ""','IfscCode':'"" + esc(ifscCode) + ""' ,'ID':"" + bankId + ""}"";
                 oldbankData = localStorage.getItem('bankOldData');
                 break;
             }

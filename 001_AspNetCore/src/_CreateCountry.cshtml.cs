@@ -553,28 +553,28 @@ namespace AspNetCore
             // unchanged records skip the duplicate check.
             WriteLiteral(@"(""#txtCurrencyImage"").val();
             var status = $(""input[name='status']:checked"").val();
+            var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
             // when changes make on ui then check for duplicate in database.
             var operationType = ($(""#txtStatus"").val() != ""0"" || $(""#txtStatus"").val() != 0) ? 2 : 1;
             var parameters = $(""#divParameterDetail"").attr(""class"").split(""_"");
             switch (operationType) {
-                case 1: { jsonData = ""{'ID':"" + countryId + "",'CountryName':'"" + countryName + ""','ShortName':'"" + shortName + ""','ISDCode':'"" + isdCode + ""','CurrencyID':"" + currencyId + "",'CurrencyImage':'"" + imageName + ""','Active':'"" + status + ""' }""; break; }
+                case 1: { jsonData = ""{'ID':"" + countryId + "",'CountryName':'"" + esc(countryName) + ""','ShortName':'"" + esc(shortName) + ""','ISDCode':'"" + isdCode + ""','CurrencyID':"" + currencyId + "",'CurrencyImage':'"" + esc(imageName) + ""','Active':'"" + status + ""' }""; break; }
                 case 2: {
                     if (parameters != ""0"") {
                         if (parameters[0].trim() == countryName.trim() && parameters[1].trim() == shortName.trim() && parameters[2].trim() == isdCode.trim()) { checkDupli = false }
                     }
-                    jsonData = ""{'CountryName':'"" + countryName + ""','ShortName':'""");
-            // The snapshot in "countryOldData" is read and removed before saving, so it is used
-            // once. Change history is written only when the result is "success" and the operation
+                    jsonData = ""{'CountryName':'"" + esc(countryName) + ""','ShortName':'""");
+            // The snapshot in "countryOldData" is read here and removed after a successful update,
+            // so it is used once. Change history is written only when the result is "success" and the operation
             // is an update. A successful save clears the icon and resets every form on the page.
             // Errors thrown anywhere in the function are shown through Message.
-            WriteLiteral(@" + shortName + ""','Active':'"" + status + ""','ID':"" + countryId + "",'ISDCode':'"" + isdCode + ""', 'CurrencyID':"" + currencyId + "", 'CurrencyImage':'"" + imageName + ""' }"";
+            WriteLiteral(@" + esc(shortName) + ""','Active':'"" + status + ""','ID':"" + countryId + "",'ISDCode':'"" + isdCode + ""', 'CurrencyID':"" + currencyId + "", 'CurrencyImage':'"" + esc(imageName) + ""' }"";
                     oldcountryData = localStorage.getItem('countryOldData');
-                    localStorage.removeItem('countryOldData');
                     break;
                 }
             }
             var isSuccess = SaveUpdateData(jsonData, operationType, ""/Admin/Country/SaveUpdateCountry"", checkDupli, false, false);
-            if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldcountryData, countryId); }
+            if (isSuccess == ""success"" && operationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldcountryData, countryId); localStorage.removeItem('countryOldData'); }
             if (isSuccess == ""success"") {
                 $(""#image"").attr(""class"", "" "");
                 $(""form"").trigger(""reset""); TextBoxFocus();

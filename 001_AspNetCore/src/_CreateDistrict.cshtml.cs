@@ -297,14 +297,15 @@ namespace AspNetCore
         var stateName = $(""#txtDistrictName"").val().replace(/\s+/g, ' ').trim();
         var shortName = $(""#txtShortName"").val().replace(/\s+/g, ' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
         switch (operationType) {
-            case 1: { jsonData = ""{'ID':"" + distId + "",'StateID':"" + stateId + "",'DistrictName':'"" + stateName + ""','ShortName':'"" + shortName + ""','Active':"" + status + "" }""; break; }
+            case 1: { jsonData = ""{'ID':"" + distId + "",'StateID':"" + stateId + "",'DistrictName':'"" + esc(stateName) + ""','ShortName':'"" + esc(shortName) + ""','Active':"" + status + "" }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).StateID != undefined && JSON.parse(localStorage.item).DistrictName != undefined) {
                     if (JSON.parse(localStorage.item).StateID == stateId && JSON.parse(localStorage.item).DistrictName.toUpperCase().trim() == stateName.toUpperCase().trim()) { checkDupli = false }
                 }                
                 ");
-            WriteLiteral(@"jsonData = ""{'DistrictName':'"" + stateName + ""','ShortName':'"" + shortName + ""','Active':"" + status + "",'StateID':"" + stateId + "",'ID':"" + distId + ""}"";
+            WriteLiteral(@"jsonData = ""{'DistrictName':'"" + esc(stateName) + ""','ShortName':'"" + esc(shortName) + ""','Active':"" + status + "",'StateID':"" + stateId + "",'ID':"" + distId + ""}"";
                 olddistrictData = localStorage.getItem('districtOldData');
                 break;
             }

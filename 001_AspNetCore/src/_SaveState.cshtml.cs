@@ -407,27 +407,27 @@ namespace AspNetCore
         var stateCode = $(""#txtstateCode"").val().replace(/\s+/g, ' ').trim();
         var GstCode = $(""#txtGstCode"").val().replace(/\s+/g, ' ').trim();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
         // when changes make on ui then check for duplicate in database.
 
         switch (OperationType) {
-            case 1: { jsonData = ""{'CountryID':"" + countryID + "",'StateName':'"" + stateName + ""','StateCode':'"" + stateCode + ""','GSTCode':'"" + GstCode + ""','Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'CountryID':"" + countryID + "",'StateName':'"" + esc(stateName) + ""','StateCode':'"" + esc(stateCode) + ""','GSTCode':'"" + GstCode + ""','Active':'"" + status + ""' }""; break; }
             case 2: {
 ");
             // On update the duplicate check is skipped only when the name (ignoring case and outer
             // spaces) and the GST code both equal what DisplayEditData stored in
-            // localStorage.item. stateOldData is read and removed before the save, so a later edit
-            // never reuses it.
+            // localStorage.item. stateOldData is read here and removed after a successful update, so
+            // a later edit never reuses it.
             WriteLiteral(@"                if (JSON.parse(localStorage.item).StateName != undefined && JSON.parse(localStorage.item).GSTCode != undefined) {
                     if (JSON.parse(localStorage.item).StateName.toUpperCase().trim() == stateName.toUpperCase().trim() && JSON.parse(localStorage.item).GSTCode == GstCode) { checkDupli = false }
                 }               
-                jsonData = ""{'StateName':'"" + stateName + ""','StateCode':'"" + stateCode + ""', 'GSTCode':'"" + GstCode + ""' ,'Active':'"" + status + ""','CountryID':"" + countryID + "",'ID':"" + stateId + ""}"";
+                jsonData = ""{'StateName':'"" + esc(stateName) + ""','StateCode':'"" + esc(stateCode) + ""', 'GSTCode':'"" + GstCode + ""' ,'Active':'"" + status + ""','CountryID':"" + countryID + "",'ID':"" + stateId + ""}"";
                 oldstateData = localStorage.getItem('stateOldData');
-                localStorage.removeItem('stateOldData');
                 break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Admin/State/SaveUpdateState"", checkDupli, false, false);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldstateData, stateId); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldstateData, stateId); localStorage.removeItem('stateOldData'); }
         if (isSuccess == """);
             // Change history is written only for a successful update, with the row as it was
             // before editing. After any success the form resets and focus moves back.

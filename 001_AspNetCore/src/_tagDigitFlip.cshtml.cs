@@ -262,12 +262,13 @@ using System.Text.Encodings.Web;
         var classId = $(""#ddlClass"").val();
         var actualClassId = $(""#ddlActualClass"").val();
         var status = $(""input[name='status']:checked"").val();
+        var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
         switch (operationType) {
-            case 1: { jsonData = ""{'date':'"" + dtdate + ""' ,'IncorrectTagID':'"" + IncorrectTagID + ""','CorrectTagID':'"" + CorrectTagID + ""','VehicleNo':'"" + VehicleNo + ""','Active':"" + status + "",'IncorrectClassID':"" + classId + "",'CorrectClassID':"" + actualClassId + "" }""; break; }
+            case 1: { jsonData = ""{'date':'"" + dtdate + ""' ,'IncorrectTagID':'"" + esc(IncorrectTagID) + ""','CorrectTagID':'"" + esc(CorrectTagID) + ""','VehicleNo':'"" + esc(VehicleNo) + ""','Active':"" + status + "",'IncorrectClassID':"" + classId + "",'CorrectClassID':"" + actualClassId + "" }""; break; }
 
             case 2: {
-                jsonData = ""{'date':'"" + dtdate + ""','IncorrectTagID':'"" + IncorrectTagID + ""','CorrectTagID':'"" + CorrectTagID + ""','VehicleNo':'"" + VehicleNo + ""','Active':"" + status + "",'IncorrectClassID':"" + classId + "",'CorrectClassID':"" + actualClassId + "" }""; break;
+                jsonData = ""{'date':'"" + dtdate + ""','IncorrectTagID':'"" + esc(IncorrectTagID) + ""','CorrectTagID':'"" + esc(CorrectTagID) + ""','VehicleNo':'"" + esc(VehicleNo) + ""','Active':"" + status + "",'IncorrectClassID':"" + classId + "",'CorrectClassID':"" + actualClassId + "" }""; break;
             }
 
         }
@@ -295,11 +296,12 @@ using System.Text.Encodings.Web;
             var actualClassId = $(""#ddlActualClass"").val();
             var dtdate = $(""#dtdate"").val();
             var status = $(""input[name='status']:checked"").val();
+            var esc = function (v) { return v.replace(/\\/g, '\\\\').replace(/'/g, ""\\'""); };
 
             switch (operationType) {
                 case 2: {
-                    jsonData = ""{'ID':"" + id + "",'date':'"" + dtdate + ""','IncorrectTagID':'"" + IncorrectTagID + ""','CorrectTagID':'"" + CorrectTagID + ""','VehicleNo':'""");
-            WriteLiteral(@" + VehicleNo + ""','Active':"" + status + "",'IncorrectClassID':"" + classId + "",'CorrectClassID':"" + actualClassId + "" }""; break;
+                    jsonData = ""{'ID':"" + id + "",'date':'"" + dtdate + ""','IncorrectTagID':'"" + esc(IncorrectTagID) + ""','CorrectTagID':'"" + esc(CorrectTagID) + ""','VehicleNo':'""");
+            WriteLiteral(@" + esc(VehicleNo) + ""','Active':"" + status + "",'IncorrectClassID':"" + classId + "",'CorrectClassID':"" + actualClassId + "" }""; break;
 
                 }
             }
