@@ -63,13 +63,13 @@ namespace AspNetCore
             WriteLiteral("irectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1\");\r\n        $(\"#btnGenerateReport\").on(\"click\", function () {\r\n            if (IsValidControl() == true) {\r\n                {\r\n                    var download = $('input[name=report]:checked', '.download_report');\r\n                    if (download.val() == \"csv\") {\r\n                        GeneratedExcel();\r\n                    }\r\n                    else {\r\n                        daybook();\r\n                    }\r\n                }\r\n            }\r\n        });\r\n        GetCurrentSystemDate();\r\n        GetCurrentPageName(3);\r\n        $(\"#btnCancelForm\").on(\"click\", function () {\r\n            document.querySelector(\"#ms-list-1 > button > span\").textContent = \"All\";\r\n            document.querySelector(\"#ms-list-2 > button > span\").textContent = \"All\";\r\n        });\r\n\r\n        BindPlaza(\"ddlClosetollPlazaList\", \"select\", 0);\r\n\r\n        $(\"#ddlClosetollPlazaList\").on(\"change\", function () {\r\n            var Plazaid = $(\"#ddlClosetollPlazaLis");
             WriteLiteral("t\").val();\r\n            BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1 and PlazaID=\" + Plazaid);\r\n        });\r\n\r\n        BindComboDataReporting(\"ddlDestinationPlaza\", \"PlazaID\", \"Description\", \"mplazas\", \"Active=1 and IsApproved=1 and IsSource=0\");\r\n        QRole = \"");
 #line 30 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-           Write(Context.Session.GetString("QRole").ToLower());
+           Write(Context.Session.GetString("QRole")?.ToLower());
 
 #line default
 #line hidden
             WriteLiteral("\";\r\n        PRole = \"");
 #line 31 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-           Write(Context.Session.GetString("PRole").ToLower());
+           Write(Context.Session.GetString("PRole")?.ToLower());
 
 #line default
 #line hidden
@@ -87,7 +87,7 @@ namespace AspNetCore
 #line hidden
             WriteLiteral("== 2) {\r\n                $(\"#DivSourcePlaza\").show();\r\n                $(\"#DivDestinationPlaza\").show();\r\n        }\r\n         IsGerParam= ");
 #line 39 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                Write(Context.Session.GetString("IsNH_2_Configuration"));
+                Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
