@@ -522,8 +522,8 @@ using System.Data;
 #line hidden
 #nullable disable
             // The drill-down posts to a different endpoint with the report name ETCReconciliation.
-            // It has no complete or error callback, so only the success path hides the loader and
-            // restores the body.
+            // Its complete callback hides the loader and restores the body on every outcome,
+            // including server or network errors.
             WriteLiteral(", DbType: \"int32\" });\r\n                break;\r\n            case 2:\r\n                parameters.push({ Param: \"PLAZAID\", Value: Plazaid, DbType: \"int32\" });\r\n\r\n                break;\r\n        }\r\n        parameters.push({ Param: \"ProjectID\", Value: projectId, DbType: \"int32\" });\r\n        parameters.push({ Param: \"FROMDATE\", Value: FromDate, DbType: \"date\" });\r\n        parameters.push({ Param: \"TODATE\", Value: ToDate, DbType: \"date\" });\r\n        parameters.push({ Param: \"OperationType\", Value: operationType, DbType: \"int32\" });\r\n        parameters.push({ Param: \"IsTxntsDate\", Value: IsTxntsDate, DbType: \"int32\" });\r\n        $.ajax({\r\n            type: \'POST\',\r\n            url: \"/Reporting/CancelPayment/GenerateExcelReport\",\r\n            data: ({ \'reportName\': \'ETCReconciliation\', \'spParam\': parameters }),\r\n            contentType: \"application/x-www-form-urlencoded; charset=utf-8\",\r\n            /*   dataType: \"json\",*/\r\n            async: true,\r\n            beforeSend: function () { $(\".loader\").show(); $(\"body\"");
             // SumAcceptedAmt is reset on every drill-down. A missing AcceptedAmount adds 0, and
             // since null == undefined in JavaScript, a null amount adds 0 too: amounts 50, null
@@ -580,6 +580,10 @@ using System.Data;
                     $("".loader"").hide();
                     Message(""No record found"", ""Alert"");
                 }
+            },
+            complete: function () {
+                $("".loader"").hide();
+                $(""body"").css({ ""opacity"": ""1"", ""pointer-events"": ""auto"" });
             }
         });
     }
