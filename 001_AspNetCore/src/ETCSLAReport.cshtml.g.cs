@@ -229,7 +229,7 @@ using Microsoft.AspNetCore.Http;
                     result += `<tr><td rowspan='` + len + `'style='text-align:center;'>`+ isd +`</td>`;
                     for (var i = 0; i < table1.length; i++) {
 
-                        result += ``;
+                        result += (i > 0 ? `<tr>` : ``);
                         for (var key in table1[i]) {
                             result += `<td style='text-align:center;'>` + (table1[i][key] == null ? '' + `</td>` : table1[i][key] + `</td>`);
                             if (key == ""%"") {
