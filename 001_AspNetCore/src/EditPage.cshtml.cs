@@ -487,15 +487,17 @@ namespace AspNetCore
         var description = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
         var pageOrder = $(""#txtPageOrder"").val();
         var status = $(""input[name='status']:checked"").val();
+        var pageUrlJson = pageUrl.replace(/\\/g, ""\\\\"").replace(/'/g, ""\\'"");
+        var descriptionJson = description.replace(/\\/g, ""\\\\"").replace(/'/g, ""\\'"");
 
         // when changes make on ui then check for duplicate in database.
         switch (OperationType) {
-            case 1: { jsonData = ""{'ModuleID':'"" + moduleId + ""','GroupID':'"" + groupId + ""','Active':'"" + status + ""','PageUrl':'"" + pageUrl + ""','PageName':'"" + description + ""', 'PageOrder':'"" + pageOrder + ""' }""; break; }
+            case 1: { jsonData = ""{'ModuleID':'"" + moduleId + ""','GroupID':'"" + groupId + ""','Active':'"" + status + ""','PageUrl':'"" + pageUrlJson + ""','PageName':'"" + descriptionJson + ""', 'PageOrder':'"" + pageOrder + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localStorage.item).PageName != undefined) {
                     if (JSON.parse(localStorage.item).PageName.toUpperCase().trim() == description.toUpperCase().trim()) { checkDupli = false }
                 }               
-                jsonData = ""{'PageUrl':'"" + pageUrl + ""','PageName':'"" + description + ""','PageOrder':'"" + pageOrder + ""','Active':'"" + status + ""','ModuleID':'"" + moduleId + ""','GroupID':'"" + groupId + ""','ID':"" + pageId + ""}""; break;
+                jsonData = ""{'PageUrl':'"" + pageUrlJson + ""','PageName':'"" + descriptionJson + ""','PageOrder':'"" + pageOrder + ""','Active':'"" + status + ""','ModuleID':'"" + moduleId + ""','GroupID':'"" + groupId + ""','ID':"" + pageId + ""}""; break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Configuration/ModulesPage/SaveUpdateModulesPage"", checkDupli, false, false);
