@@ -182,7 +182,7 @@ namespace AspNetCore
 
 #line default
 #line hidden
-            WriteLiteral(", DbType: \"string\" });\r\n            GenerateReport(\'EjectionTraffic\', parameter, $(\"#heading\").text());\r\n\r\n        }\r\n\r\n    }\r\n    \r\n\r\n    //----------------------------------------------------------------------------------------------------------------------\r\n</script>\r\n\r\n");
+            WriteLiteral(", DbType: \"string\" });\r\n\r\n        }\r\n        GenerateReport(\'EjectionTraffic\', parameter, $(\"#heading\").text());\r\n\r\n    }\r\n    \r\n\r\n    //----------------------------------------------------------------------------------------------------------------------\r\n</script>\r\n\r\n");
         }
         #pragma warning restore 1998
         [global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorInjectAttribute]
