@@ -43,7 +43,7 @@ namespace AspNetCore
         IsGerParam = ");
             // The session string is written unquoted, so the client sees it as a script literal,
             // such as a number or true, not a quoted string.
-            Write(Context.Session.GetString("IsNH_2_Configuration"));
+            Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
             WriteLiteral(@";
 
 
@@ -405,8 +405,8 @@ namespace AspNetCore
             WriteLiteral(@"udes('http')) {
                                             header += `<td><img src='` + table1[i][key] + `' height='100' width='131'  /></td>`;
                                         }
-                                        else if (table1[i][key].table1('.jpg', '.png')) {
-                                            plateSrc = ""http://"" + CurrentDirectory + '/Temp/' + table1[i][key];
+                                        else if (table1[i][key].includes('.jpg') || table1[i][key].includes('.png')) {
+                                            plateSrc = ""http://"" + window.location.host + '/Temp/' + table1[i][key];
                                             header += `<td><img src='` + plateSrc + `' alt='../Img/no-image.png'  height='100' width='131'  /></td>`;
                                         }
                                     }                                   
