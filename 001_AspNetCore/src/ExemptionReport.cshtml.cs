@@ -135,11 +135,11 @@ namespace AspNetCore
             else {
                 $('#divFromTime').css(""displa");
             WriteLiteral("y\", \"none\");\r\n                $(\'#divToTime\').css(\"display\", \"none\");\r\n            }\r\n        });\r\n        BindPlaza(\"ddlClosetollPlazaList\", \"select\", 0);        \r\n        BindDDL(\"ddlDestinationPlaza\", \"plaza\", 0, false, false, false);\r\n\r\n        QRole = \"");
-            Write(Context.Session.GetString("QRole").ToLower());
+            Write(Context.Session.GetString("QRole")?.ToLower());
             WriteLiteral("\";\r\n        PRole = \"");
-            Write(Context.Session.GetString("PRole").ToLower());
+            Write(Context.Session.GetString("PRole")?.ToLower());
             WriteLiteral("\";\r\n        PlazaType = \"");
-            Write(Context.Session.GetString("PlazaType").ToLower());
+            Write(Context.Session.GetString("PlazaType")?.ToLower());
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
             Write(Context.Session.GetInt32("ProjectTypeID"));
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
@@ -154,7 +154,7 @@ namespace AspNetCore
 
          // Session for NH2.
         IsGerParam = ");
-            Write(Context.Session.GetString("IsNH_2_Configuration"));
+            Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
             WriteLiteral(@";
 
 
