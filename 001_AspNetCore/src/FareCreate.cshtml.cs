@@ -161,7 +161,6 @@ namespace AspNetCore
         $(""#txtNewFareVersion"").on('keypress', function (event) { validFareName(this, ""Only alphanumeric allowed"", event); });
         $(""#txtTaxrateVersion"").on('keypress', function (event) { validNum(this, ""Please enter only numeric value"", event); });
         $(""#btnSave"").on(""click"", function () {
-            window.location.reload();
             if (IsValidControl() == true) {
                 SaveNewFare();
             }
@@ -311,7 +310,9 @@ namespace AspNetCore
         // var activeDate = $(""#txtActiveDate"").val();
         var status = $(""input[name='status']:checked"").val();
         fareNew = ""{'ID':'"" + txtId + ""','Description':'"" + fareName + ""','TaxRate':"" + taxRate + "",'CPlazaID':0,'PlazaID':0,'Active':"" + status + "", 'UpdateDescription': '"" + $(""#txtUpdateDescription"")");
-            WriteLiteral(@".val() + ""'}"";
+            // JSON.stringify below turns the " put before each apostrophe into \" and the server drops
+            // the ", so JsonConvert reads \' as an apostrophe (and the doubled \\ of a typed \ as one).
+            WriteLiteral(@".val().replace(/'/g, '""\'') + ""'}"";
         if (txtId > 0) { if (JSON.parse(localStorage.item).fareName != undefined) { (JSON.parse(localStorage.item).fareName == fareName) ? checkDupli = false : checkDupli = true; } }
         if (txtId > 0) {
 
@@ -380,7 +381,7 @@ namespace AspNetCore
                                 ClassID: parseInt(textboxId[ind].id.split(""_"")[1]), SUBClassID: parseInt(textboxId[ind].id.split(""_"")[2]), PaymentMeansID: parseInt(textboxId[ind].id.split(""_"")[3]),
                                 TripID: parseInt(textboxId[ind].id.split(""_"")[10]),
                                 Amount: parseFloat(payment),
-                                ID: parseInt(textboxId[ind].id.split(""_"")[7]), ProjectID: parseInt(textboxId[ind].id.split(""_"")[3]), PlazaID: parseInt(textboxId[ind].id.split(""_"")[5])
+                                ID: parseInt(textboxId[ind].id.split(""_"")[7]), ProjectID: parseInt(textboxId[ind].id.split(""_"")[4]), PlazaID: parseInt(textboxId[ind].id.split(""_"")[6])
                             };
                             fareDetail.push(item);
                         }
@@ -594,7 +595,7 @@ namespace AspNetCore
                             var cell = row.insertCell(-1); cell.innerHTML = EncodeText(this.Description);
                             for (var idx in getAllData.JurneyType) {
                                
-                                var recordid = this.ClassID + '_' + this.SubClassID + '_' + getAllData.JurneyType[idx].PaymentMeansID + '_' + EditRow.ProjectID + '_' + EditRow.CPlazaID + '_' + EditRow.PlazaID + '_' + EditRow.ID + '_' + this.IsExempted + '_' + EncodeText(this.Description) + '_' + getAllData.Trip.TripsID;
+                                var recordid = this.ClassID + '_' + this.SubClassID + '_' + getAllData.JurneyType[idx].PaymentMeansID + '_' + EditRow.ProjectID + '_' + EditRow.CPlazaID + '_' + EditRow.PlazaID + '_' + EditRow.ID + '_' + this.IsExempted + '_' + EncodeText(this.Description) + '_' + ((getAllData.Trip != null) ? getAllData.Trip.TripsID : 0);
                                 var cell = row.insertCell(-1);
                                 if (mode == ""view"") {
                                     if (this.IsExempted == 1) {
@@ -743,7 +744,7 @@ namespace AspNetCore
                             row.id = 'row_' + this.ClassID + '_' + this.SubClassID;
                             var cell = row.insertCell(-1); cell.innerHTML = EncodeText(this.Description);
                             for (var idx in getAllData.JurneyType) {
-                                $(""#txtHiddenFareTripID"").val(getAllData.Trip.TripsID);
+                                $(""#txtHiddenFareTripID"").val((getAllData.Trip != null) ? getAllData.Trip.TripsID : """");
                             
                                 var recordid = this.ClassID + '_' + this.SubClassID + '_' + getAllData.JurneyType[idx].PaymentMeansID + '_' + EditRow.ProjectID + '_' + getAllData.PlazaHeader[loop].CPlazaID + '_' + getAllData.PlazaHeader[loop].PlazaID + '_' + EditRow.ID + '_10");
             WriteLiteral(@"0_200_' + getAllData.PlazaHeader[loop].DPlazaID;
@@ -801,22 +802,22 @@ namespace AspNetCore
                         if (mode == ""view"") {
                           
                             if (getAllData.BindData[idx].IsExempted == 1) {
-                                if ($('span[id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                    $('span[id^=""txt_' + recordid + '""]')[0].disabled = true;
-                                    $('span[id^=""txt_' + recordid + '""]')[0].innerText = getAllData.BindData[idx].Amount;
-                                    $('span[id^=""txt_' + recordid + '""]')[0].name = ""exempted"";
+                                if ($('span[id=""txt_' + recordid + '""]')[0] != undefined) {
+                                    $('span[id=""txt_' + recordid + '""]')[0].disabled = true;
+                                    $('span[id=""txt_' + recordid + '""]')[0].innerText = getAllData.BindData[idx].Amount;
+                                    $('span[id=""txt_' + recordid + '""]')[0].name = ""exempted"";
                                 }
                             }
                             else {
                                 if (getAllData.BindData[idx].Active == 1) {
-                                    if ($('span[id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                        $('span[id^=""txt_' + recordid + '""]')[0].disabled = false;
-                                        $('span[id^=txt_' + r");
+                                    if ($('span[id=""txt_' + recordid + '""]')[0] != undefined) {
+                                        $('span[id=""txt_' + recordid + '""]')[0].disabled = false;
+                                        $('span[id=txt_' + r");
             WriteLiteral(@"ecordid + ']')[0].innerText = fareAmount;
                                     }
                                 } else {
-                                    if ($('span[id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                        $('span[id^=""txt_' + recordid + '""]')[0].innerHTML = '';
+                                    if ($('span[id=""txt_' + recordid + '""]')[0] != undefined) {
+                                        $('span[id=""txt_' + recordid + '""]')[0].innerHTML = '';
                                     }
                                 }
 
@@ -825,24 +826,24 @@ namespace AspNetCore
                         } else {
 
                             if (getAllData.BindData[idx].IsExempted == 1) {
-                                if ($('input[type=text][id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                    $('input[type=text][id^=""txt_' + recordid + '""]')[0].disabled = true;
-                                    $('input[type=text][id^=""txt_' + recordid + '""]')[0].value = getAllData.BindData[idx].Amount;
-                                    $('input[type=text][id^=""txt_' + recordid + '""]')[0].name = ""exempted"";
+                                if ($('input[type=text][id=""txt_' + recordid + '""]')[0] != undefined) {
+                                    $('input[type=text][id=""txt_' + recordid + '""]')[0].disabled = true;
+                                    $('input[type=text][id=""txt_' + recordid + '""]')[0].value = getAllData.BindData[idx].Amount;
+                                    $('input[type=text][id=""txt_' + recordid + '""]')[0].name = ""exempted"";
                              ");
             WriteLiteral(@"   }
                             }
                             else {
                                 if (getAllData.BindData[idx].Active == 1) {
-                                    if ($('input[type=text][id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                        $('input[type=text][id^=""txt_' + recordid + '""]')[0].disabled = false;
-                                        $('input[type=text][id^=""txt_' + recordid + '""]')[0].name = ""active"";
-                                        $('input[type=text][id^=""txt_' + recordid + '""]')[0].value = fareAmount;
+                                    if ($('input[type=text][id=""txt_' + recordid + '""]')[0] != undefined) {
+                                        $('input[type=text][id=""txt_' + recordid + '""]')[0].disabled = false;
+                                        $('input[type=text][id=""txt_' + recordid + '""]')[0].name = ""active"";
+                                        $('input[type=text][id=""txt_' + recordid + '""]')[0].value = fareAmount;
                                     }
                                 } else {
                                     
-                                    if ($('input[type=text][id^=""txt_' + recordid + '""]')[0] != undefined) {
-                                        $('input[type=text][id^=""txt_' + recordid + '""]')[0].disabled = true;
+                                    if ($('input[type=text][id=""txt_' + recordid + '""]')[0] != undefined) {
+                                        $('input[type=text][id=""txt_' + recordid + '""]')[0].disabled = true;
                                     }
                                 }
              ");
@@ -926,7 +927,7 @@ namespace AspNetCore
             var id = this.id.split(""_"");
             if (id[0] != ""rowHeader"") {
                 if ($(""input[type='text'][class^='"" + id[1] + ""_"" + id[2] + ""_1']"").val() != undefined && $(""input[type='text'][class^='"" + id[1] + ""_"" + id[2] + ""_2']"").val() != undefined) {
-                    var singleFare = parseFloat($(""input[type='text'][class^='"" + id[1] + ""_"" + id[2] + ""_1_1']"").val());
+                    var singleFare = parseFloat($(""input[type='text'][class^='"" + id[1] + ""_"" + id[2] + ""_1']"").val());
                     var returnFare = parseFloat($(""input[type='text'][class^='"" + id[1] + ""_"" + id[2] + ""_2']"").val());
                     if (singleFare != 0 || singleFare != null) {
                         if (returnFare <= singleFare) {
