@@ -155,6 +155,7 @@ namespace AspNetCore
         SaveUpdateData(JSON.stringify(fareMap), 1, ""/Admin/Fare/SaveFareMapping"", false, false, true, true);
     }
 // show fare mapping detail.
+   function EscapeHtml(value) { return String(value).replace(/&/g, '&amp;').replace(/""/g, '&quot;').replace(/</g, '&lt;').replace(/>/g, '&gt;'); }
    function ShowFareMapping() {
            var getAllData = GetData(""/Admin/Fare/GetList"", ""1=1"", false);
            if (getAllData != null) {        
@@ -169,36 +170,36 @@ namespace AspNetCore
                 var cell = row.insertCell(-1); cell.innerHTML = '<span style=""font-size:12px;""> Class </span>'  ;
                 for (var idx in getAllData.JourneyType) {   
                     cell = row.insertCell(-1);
-                    cell.innerHTML = '<span style=""font-size:12px;"">' + getAllData.JourneyType[idx].Description +'</span>' ; // header columns.
+                    cell.innerHTML = '<span style=""font-size:12px;"">' + EscapeHtml(getAllData.JourneyType[idx].Description) +'</span>' ; // header columns.
                 }             
                //- Body part of table.---------------//
                 for (var i = 0; i < dataRows; i++) {
                     row = table.insertRow(-1);
                     row.style = ""border-bottom:solid #888 0.5px;"";
                     row.id = 'row_' + getAllData.ClassesName[i].SubClassID + '_' + getAllData.ClassesName[i].Description;
-                    var cell = row.insertCell(-1);       cell.innerHTML = '<span>' + getAllData.ClassesNa");
+                    var cell = row.insertCell(-1);       cell.innerHTML = '<span>' + EscapeHtml(getAllData.ClassesNa");
             // A cell is enabled only when its class has Active other than 0 and IsExempted other
             // than 1. Here classexempted is true for a class that is not exempted. Enabled cells
             // in a column whose PaymentMeansID is 12 start unchecked, and every other enabled cell
             // starts checked.
-            WriteLiteral(@"me[i].Description +'</span>';
+            WriteLiteral(@"me[i].Description) +'</span>';
                     for (var idx in getAllData.JourneyType) {
                         cell = row.insertCell(-1);
                         var classactive = (getAllData.ClassesName[i].Active == 0) ? false : true;
                         var classexempted = (getAllData.ClassesName[i].IsExempted == 1) ? false : true;
                         if (classactive == true && classexempted == true) {
                                 if (getAllData.JourneyType[idx].PaymentMeansID == 12) {
-                                    cell.innerHTML = '<span></span><input type=""checkbox"" id=""chk_' + getAllData.ClassesName[i].ClassID + '_' + getAllData.ClassesName[i].SubClassID + '_' + getAllData.JourneyType[idx].PaymentMeansID + '_' + idx + '_' + getAllData.ClassesName[i].Description + '"" class=""Module ""   />';
+                                    cell.innerHTML = '<span></span><input type=""checkbox"" id=""chk_' + getAllData.ClassesName[i].ClassID + '_' + getAllData.ClassesName[i].SubClassID + '_' + getAllData.JourneyType[idx].PaymentMeansID + '_' + idx + '_' + EscapeHtml(getAllData.ClassesName[i].Description) + '"" class=""Module ""   />';
                                 }
                                 else {
                                     cell.innerHTML = '<span></span><input type=""checkbox"" id=""chk_' + getAllData.");
             // Saved mappings replace these defaults only when BindData holds at least one entry
             // with a non-null Mapname. Otherwise the defaults above stay as built.
-            WriteLiteral(@"ClassesName[i].ClassID + '_' + getAllData.ClassesName[i].SubClassID + '_' + getAllData.JourneyType[idx].PaymentMeansID + '_' + idx + '_' + getAllData.ClassesName[i].Description + '"" class=""Module "" checked=""checked"" />';
+            WriteLiteral(@"ClassesName[i].ClassID + '_' + getAllData.ClassesName[i].SubClassID + '_' + getAllData.JourneyType[idx].PaymentMeansID + '_' + idx + '_' + EscapeHtml(getAllData.ClassesName[i].Description) + '"" class=""Module "" checked=""checked"" />';
                                 }
                             }
                             else {
-                                cell.innerHTML = '<span></span><input type=""checkbox"" id=""chk_' + getAllData.ClassesName[i].ClassID + '_' + getAllData.ClassesName[i].SubClassID + '_' + getAllData.JourneyType[idx].PaymentMeansID + '_' + idx + '_' + getAllData.ClassesName[i].Description + '"" class=""Module ""  disabled />';
+                                cell.innerHTML = '<span></span><input type=""checkbox"" id=""chk_' + getAllData.ClassesName[i].ClassID + '_' + getAllData.ClassesName[i].SubClassID + '_' + getAllData.JourneyType[idx].PaymentMeansID + '_' + idx + '_' + EscapeHtml(getAllData.ClassesName[i].Description) + '"" class=""Module ""  disabled />';
                             }                      
                     }
                 }
