@@ -246,6 +246,7 @@ namespace AspNetCore
                         $scope.gridOptions.data = $scope.users;
                         $scope.gridOptions.enablePaginationControls = true;
                         $scope.refresh = true;
+                        $(""#btnExportData"").show();
                         $scope.$apply();
                     };
 
@@ -573,13 +574,13 @@ namespace AspNetCore
                             table = table + ` <tr style=""text-align:center;"">`;
                             table = table + `<td >` + EncodeHtml(data.ShowblacklisttagDtl[rows][""TagID""]) + ` </td>
                                               ");
-            // This layout reads DataInArray[rows] for every server row with no undefined check, so
-            // the lane list needs at least as many entries as the server list.
+            // The lane cells are added only where the lane list (null when the reply has none) has
+            // an entry for the server row.
             WriteLiteral(@"  <td >` + (data.ShowblacklisttagDtl[rows][""Status""] == ""A"" ? ""Added"" : ""Remove"") + ` </td>
                                                 <td>` + EncodeHtml(data.ShowblacklisttagDtl[rows][""FileName""]) + ` </td>
                                                 <td colspan=""2"">` + EncodeHtml(data.ShowblacklisttagDtl[rows][""FileDateTime""]) + ` </td>
                                                 <td colspan=""2"">` + EncodeHtml(data.ShowblacklisttagDtl[rows][""RecordCount""]) + ` </td>`;
-                            if (DataInArray != """") {
+                            if (DataInArray != """" && DataInArray && DataInArray[rows] != undefined) {
                                 table = table + `<td colspan=""2""> ` + EncodeHtml(DataInArray[rows][""EffectiveDate""]) + ` </td>
                                                 <td colspan=""2"">` + EncodeHtml(DataInArray[rows][""ReasonCode""]) + ` </td>
                                                <td colspan=""2""> ` + EncodeHtml(DataInArray[rows][""TagStatus""]) + ` </td>
@@ -648,7 +649,7 @@ namespace AspNetCore
                                         <td>` + (data.ShowblacklisttagDtl[rows][""Status""] == ""A"" ? ""Added"" : ""Remove"") + ` </td>
                                         <td>` + EncodeHtml(data.ShowblacklisttagDtl[rows][""UpdatedTime""]) + ` </td>`
                                 if (DataInArray != """") {
-                                    if (DataInArray[rows] != undefined) {
+                                    if (DataInArray && DataInArray[rows] != undefined) {
                                         table = table + ` <td> ` + EncodeHtml(DataInArray[rows][""TagStatus""]) + ` </td>
                                          <td>` + EncodeHtml(DataInArray[rows][""SynchTime""]) + ` </td>
                                     <td> ` + EncodeHtml(DataInArray[rows][""EffectiveDate""]) + ` </td>
