@@ -293,7 +293,7 @@ using Microsoft.AspNetCore.Http;
             WriteLiteral(@", DbType: ""int32"" });
                 break;
             case 2:
-                parameter.push({ Param: ""PLAZAID"", Value: Plazaid, DbType: ""int32"" });
+                parameter.push({ Param: ""PLAZAID"", Value: $(""#ddlClosetollPlazaList"").val(), DbType: ""int32"" });
 
             break;
         }
@@ -352,7 +352,7 @@ using Microsoft.AspNetCore.Http;
             WriteLiteral(@", DbType: ""int32"" });
                 break;
             case 2:
-                parameter.push({ Param: ""PLAZAID"", Value: Plazaid, DbType: ""int32"" });
+                parameter.push({ Param: ""PLAZAID"", Value: $(""#ddlClosetollPlazaList"").val(), DbType: ""int32"" });
 
             break;
         }
