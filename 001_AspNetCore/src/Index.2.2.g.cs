@@ -65,7 +65,7 @@ namespace AspNetCore
 <script type=""text/javascript"">
     $(document).ready(function () {     
         if (angular.element(document.getElementById('myGrid'))[0] != undefined) {
-            if (angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
+            if (angular.element(document.getElementById('myGrid')).scope().users.length > 0 && angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
                 angular.element(document.getElementById('myGrid')).show();
             } else {
                
@@ -106,7 +106,7 @@ namespace AspNetCore
             WriteLiteral(@"ndefined ) {          
                     angular.element(document.getElementById('myGrid')).scope().ShowCloseTollPlaza(this.value, ""/TAMS/BankTransaction/GetList"", [1, 2, 3, 8, 9, 10, 11, 12, 14], [""default""]);
                    
-                    if (angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
+                    if (angular.element(document.getElementById('myGrid')).scope().users.length > 0 && angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
                         angular.element(document.getElementById('myGrid')).show();
                     } else {
                         angular.element(document.getElementById('myGrid')).hide();
