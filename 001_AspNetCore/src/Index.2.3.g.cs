@@ -169,6 +169,7 @@ using Microsoft.AspNetCore.Http.Extensions;
         SetCurrentDateTimeToControl([""ddlDate""]);
 
     });
+    SetCurrentDateTimeToControl([""ddlDate""]);
     var fetchGridData = GetData(""/TAMS/DayConsolidate/GetList"", { 'selectedDate': $(""#ddlDate"").val() }, false);
     GridWithMultiselection(fetchGridData, [1, 2, 3, 5, 8, 9, 11, 14]);
     document.getElementById('placeholder').addEventListener('click', function () {
