@@ -42,22 +42,22 @@ namespace AspNetCore
     var PlazaType = """";
      QRole = """);
 #line 55 "/Areas/Admin/Views/Classes/Index.cshtml"
-          // The session must hold QRole, PRole and PlazaType before this page renders, because
-          // GetString returns null for a missing key and ToLower would then throw. The values are
+          // The session should hold QRole, PRole and PlazaType before this page renders; GetString
+          // returns null for a missing key and an empty value is then written. The values are
           // lowercased so that the tests against "msi" and "h" below ignore case.
-          Write(Context.Session.GetString("QRole").ToLower());
+          Write(Context.Session.GetString("QRole")?.ToLower());
 
 #line default
 #line hidden
             WriteLiteral("\";\r\n     PRole = \"");
 #line 56 "/Areas/Admin/Views/Classes/Index.cshtml"
-          Write(Context.Session.GetString("PRole").ToLower());
+          Write(Context.Session.GetString("PRole")?.ToLower());
 
 #line default
 #line hidden
             WriteLiteral("\";\r\n     PlazaType = \"");
 #line 57 "/Areas/Admin/Views/Classes/Index.cshtml"
-          Write(Context.Session.GetString("PlazaType").ToLower());
+          Write(Context.Session.GetString("PlazaType")?.ToLower());
 
 #line default
 #line hidden
