@@ -45,7 +45,7 @@ namespace AspNetCore
     $(document).ready(function () {
         ShowHideHOPlaza(false);
         BindPlaza(""divSelectCloseTollPlaza"", ""select plaza"", 0);
-        if (angular.element(document.getElementById('myGrid')).scope().users.length == 0) {
+        if (angular.element(document.getElementById('myGrid'))[0] == undefined || angular.element(document.getElementById('myGrid')).scope().users.length == 0) {
             angular.element(document.getElementById('myGrid')).hide();
         }
         else {
