@@ -226,9 +226,12 @@ namespace AspNetCore
                 }
                 else {
                     Message(""No record found"", ""Alert"");                    
+                    angular.element($('#divController')).scope().reloadData([]);
+                    $(""#lblTotalTrans, #lblTotalAcceptedTrans, #lblTotalInprocessTrans, #lblTotalAmount"").text("""");
                 } TextBoxFocus();
             },
             error: function (data, status, jqXHR) {
+                Message(""Search failed. Please try again."", ""Alert"", 4000);
                 // alert(jqXHR + ""    error"" + data + status);
                 $(""body"").css({ ""opacity"": ""1"", ""pointerEvents"": ""auto"" });
             },
