@@ -142,7 +142,7 @@ using Microsoft.AspNetCore.Http.Extensions;
             if (this.value != 0) {
                 if (angular.element(document.getElementById('myGrid'))[0] != undefined) {
                     angular.element(document.getElementById('myGrid')).scope().ShowCloseTollPlaza(this.value, ""/TAMS/FloatAssign/GetList"", [1, 2, 3, 6, 7, 8, 13, 14, 15, 16, 17], [""cancel""]);
-                    if (angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
+                    if (angular.element(document.getElementById('myGrid')).scope().users.length > 0 && angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
                         angular.element(document.getElementById('myGrid')).show();
                     } else {
                         angular.element(document.getElementById('myGrid')).hide();
@@ -164,7 +164,7 @@ using Microsoft.AspNetCore.Http.Extensions;
         });
 
         if (angular.element(document.getElementById('myGrid'))[0] != undefined) {
-            if (angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
+            if (angular.element(document.getElementById('myGrid')).scope().users.length > 0 && angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
                 angular.element(document.getElementById('myGrid')).show();
                 $("".watermark"").html("""");
                 $("".watermark"").hide();

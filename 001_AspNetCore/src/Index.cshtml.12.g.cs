@@ -99,7 +99,7 @@ table tr:last-child {border-top: solid 2px #888;font-weight: normal;font-size: 2
             if (this.value != ""0"") {                
                 if (angular.element(document.getElementById('myGrid'))[0] != undefined) {
                     angular.element(document.getElementById('myGrid')).scope().ShowCloseTollPlaza(this.value, ""/TAMS/TokenBleedoffAccept/GetTokenReturnDetail"", [1, 2, 3, 7, 9, 10, 11, 12, 13, 14], [""default""]);
-                    if (angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
+                    if (angular.element(document.getElementById('myGrid')).scope().users.length > 0 && angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
                         angular.element(document.getElementById('myGrid')).show();
                     } else {
                         angular");
