@@ -577,8 +577,7 @@ namespace AspNetCore
                                             var result = $.parseJSON(Result);
                                             if (result[0].status == ""success"") {
                                                 row.Active = 0;
-                                                $http.post()
-                                                    .then(function (response) {
+                                                $scope.$evalAsync(function () {
                                                         row.Active = 0;
                                                     });
                                                 Message(res");
