@@ -375,8 +375,7 @@ WriteLiteral(@"lass=""myGrid"" id=""myGrid"" style=""font-size:10px; "">
                                             var result = $.parseJSON(Result);
                                             if (result[0].status == ""success"") {
                                                 row.Active = 0;
-                                                $http.post()
-                                                    .then(function (response) {
+                                                $scope.$applyAsync(function () {
                                                         row.Active = 0;
                                                     });
                                                 Message(result[0].Message, result[0].status, 2000, $(this));
@@ -518,6 +517,7 @@ WriteLiteral(@"lass=""myGrid"" id=""myGrid"" style=""font-size:10px; "">
                                             else if (key.toLowerCase().trim() == ""addedby"") {
  ");
             WriteLiteral(@"                                               if ($scope.users[i][key] == ""2"") { result += `<td>Admin</td>`; }
+                                                else { result += `<td>${$scope.users[i][key] == null ? """" : $scope.users[i][key]}</td>`; }
                                             }
                                             else if (key.toLowerCase().trim() == ""editable"") {
                                                 if ($scope.users[i][key] == ""0"") { result += `<td>No</td>`; }
