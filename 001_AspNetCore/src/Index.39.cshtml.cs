@@ -728,7 +728,7 @@ namespace AspNetCore
             WriteLiteral(@"      $(""#txtStartdateValTrans"").focus();
             status = false;
         }
-        else {
+        else if (status == true) {
             status = true;
         }
         if (status == true) status = RequiredDropdown(""ddlClosetollPlazaList"", ""Plaza name required"");
