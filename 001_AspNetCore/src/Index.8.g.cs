@@ -111,9 +111,9 @@ namespace AspNetCore
     }
     Permision();
     if (rWrite) {
-        $(""#btnDayCloser"").show();
+        $(""#btnMonthCloser"").show();
     } else {
-        $(""#btnDayCloser"").hide();
+        $(""#btnMonthCloser"").hide();
     }
 
 </script>");
