@@ -120,7 +120,7 @@ namespace AspNetCore
         IsGerParam = ");
 #nullable restore
 #line 70 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-                 Write(Context.Session.GetString("IsNH_2_Configuration"));
+                 Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
@@ -1465,6 +1465,9 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
             },
             error: function (data, status, jqXHR) {
                 // alert(jqXHR + ""    error"" + data + status);
+                $(""#btnSearch"").removeAttr(""disabled"");
+                $("".loader"").hide();
+                Message(""Unable to fetch records, please try again"", ""Alert"");
             }
         });
     }
@@ -1776,7 +1779,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
         IsGerParam= ");
 #nullable restore
 #line 2215 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-                Write(Context.Session.GetString("IsNH_2_Configuration"));
+                Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
@@ -1924,13 +1927,13 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
                     }
                     else if (key == ""AuditorRemarks"") {
                         cellValue = dataList[i][key];
-                        result += separator + cellValue.replaceAll(""\n"", "" "");
+                        result += separator + '""' + cellValue.replaceAll(""\n"", "" "").replace(/""/g, '""""') + '""';
                     }
                     else if (key == ""$$hashKey"") {
                         continue;
                     }
                     else {
-                        result += separator + `${$.trim(dataList[i][key])}`;
+                        result += separator + '""' + String($.trim(dataList[i][key])).replace(/""/g, '""""') + '""';
                     }
                     isFirstCell = false;
                 }
