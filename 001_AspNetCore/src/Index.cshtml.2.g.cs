@@ -282,8 +282,7 @@ namespace AspNetCore
                                             if (data[0].status == ""success"") {
                                                 $("".loader"").hide();
                                                 row.IsSend = 1;
-                                                $http.post()
-                                                    .then(function (response) {
+                                                $scope.$applyAsync(function () {
                                                         row.IsSend = 1;
                                                     });
                                                 Message(data[0].Message, data[0].status, 2000, $(this));                                                
@@ -344,8 +343,7 @@ namespace AspNetCore
                                             var result = $.parseJSON(Result);
                                             if (result[0].status == ""success"") {
                                                 row.Active = 0;
-                                                $http.post()
-                                                    .then(function (response) {
+                                                $scope.$applyAsync(function () {
                                                         row.Active = 0;
                                                     });
                                                 Message(result[0].Message, result[0].status, 2000, $(thi");
@@ -439,14 +437,14 @@ namespace AspNetCore
 
                                     }  //end  if condition
 
-                                    $(function () {
+                                    (function () {
                                         $scope.users = DataInArray.concat();
                                         $scope.gridOptions.data = $scope.users;
                                         $scope.gridOptions.data = $scope.users;
                                         $scope.gridOptions.enablePaginationControls = true;
                                         $scope.refresh = true;
                                         // $scope.$apply();
-                                    });
+                                    })();
 
                 ");
             WriteLiteral(@"                    if ($scope.users[0].ProjectID == null) {
@@ -544,6 +542,7 @@ namespace AspNetCore
                                             }
                                             else if (key.toLowerCase().trim() == ""addedby"") {
                                                 if ($scope.users[i][key] == ""2"") { result += `<td>Admin</td>`; }
+                                                else { result += `<td>${$scope.users[i][key] == null ? """" : $scope.users[i][key]}</td>`; }
                                             }
                                             else if (key.toLowerCase().trim() == ""editable"") {
                                                 if ($scope.users[i][key] == ""0"") { result += `<td>No</td>`; }
