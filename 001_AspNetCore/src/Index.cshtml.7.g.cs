@@ -304,8 +304,7 @@ namespace AspNetCore
                                             var result = $.parseJSON(Result);
                                             if (result[0].status == ""success"") {
                                                 row.Active = 0;
-                                                $http.post()
-                                                    .then(function (response) {
+                                                $scope.$apply(function () {
                                                         row.Active = 0;
                                                     });
                                                 Message(result[0].Message, result[0].status, 2000, $(this));
