@@ -543,6 +543,7 @@ namespace AspNetCore
                                             }
                                             else if (key.toLowerCase().trim() == ""addedby"") {
                                                 if ($scope.users[i][key] == ""2"") { result += `<td>Admin</td>`; }
+                                                else { result += `<td>${$scope.users[i][key] == null ? """" : $scope.users[i][key]}</td>`; }
                                             }
                                             else if (key.toLowerCase().trim() == ""editable"") {
                                                 if ($scope.users[i][key] == ""0"") { result += `<td>No</td>`; }
