@@ -52,11 +52,12 @@ namespace AspNetCore
         ShowHideHOPlaza(false);
         //  GetCurrentPageName();
         BindPlaza(""divSelectCloseTollPlaza"", ""select plaza"", 0);
-        if (angular.element(document.getElementById('myGrid')).scope().users.length == 0) {
+        var gridScope = angular.element(document.getElementById('myGrid')).scope();
+        if (gridScope == undefined || gridScope.users.length == 0) {
             angular.element(document.getElementById('myGrid')).hide();
         }
         else {
-            $('select[id=""divSelectCloseTollPlaza""]').val(angular.element(document.getElementById('myGrid')).scope().users[0].PlazaID);
+            $('select[id=""divSelectCloseTollPlaza""]').val(gridScope.users[0].PlazaID);
         }
         $(""#divSelectCloseTollPlaza"").on(""change"", function () {
 
