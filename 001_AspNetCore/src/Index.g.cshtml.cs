@@ -869,6 +869,19 @@ namespace AspNetCore
         $("".editIcon"").show();
     });
 
+    function CompareVersion(a, b) {
+        var pa = String(a).split("".""), pb = String(b).split(""."");
+        for (var i = 0; i < Math.max(pa.length, pb.length); i++) {
+            var x = parseInt(pa[i] || 0, 10), y = parseInt(pb[i] || 0, 10);
+            if (x != y) return x > y ? 1 : -1;
+        }
+        return 0;
+    }
+
+    function EscapeJsonText(value) {
+        return String(value).replace(/\\/g, ""\\\\"").replace(/'/g, ""\\'"");
+    }
+
     function IsValidControl() {
         var status = true;
         if (status == true) status = RequiredDropdown(""ddlApplicationName"", ""Application name required"");
@@ -876,14 +889,15 @@ namespace AspNetCore
         if (status == true) status = RequiredValueCheckWhiteSpace(""txtRemarks"", ""Remarks cannot contain only spaces.""); //added 27-08-2024
 
         if (status == true) {
-            var curVer = $(""#txtCurrentVersion"").val().replaceAll(""."", """");
-            var newVer = $(""#txtNewVersion"").val().replaceAll(""."", """");
-            if (curVer == newVer) {
+            var curVer = $(""#txtCurrentVersion"").val();
+            var newVer = $(""#txtNewVersion"").val();
+            var verCmp = CompareVersion(curVer, newVer);
+            if (verCmp == 0) {
                 Message(""Current version and new version should not same"", alert);
                 status = false;
             }
-            else if (curV");
-            WriteLiteral(@"er > newVer) {
+            else if (verC");
+            WriteLiteral(@"mp > 0) {
                 Message(""New version can not be less than current version"", alert);
                 status = false;
             }
@@ -931,9 +945,7 @@ namespace AspNetCore
         var reasonArray = [];
         var MultipleData = [];
         switch (OperationType) {
-            case 1: {
-                jsonData = ""{ 'VersionId':"" + versionId + "",'ApplicationName':'"" + appName + ""','CurrentVersion':'"" + curVersion + ""','NewVersion':'"" + newVersion + ""','NewVersionDate':'"" + newVersionDate + ""','ReasonOfChange':'"" + reason + ""','DeployedBy':'"" + deployedBy + ""','VerifiedBy':'"" + verifiedBy + ""','Remarks':'"" + remarks + ""' }""; break;
-            }
+            case 1: // each reason row is added, as below
             case 2: {
 
               
@@ -943,7 +955,7 @@ namespace AspNetCore
                    // var txtval = i + 1 + '. ' + textBoxId[0].value;
                     var txtval = textBoxId[0].value;
                     reasonArray.push(""{'ReasonOfChange':"" + txtval + ""}"");
-                    if (i == 0 ) {
+                    if (i == 0 && appVersionId != 0) {
                         OperationType = 2;
                     }
                     else {
@@ -951,9 +963,10 @@ namespace AspNetCore
                         appVersionId = 0;
                        // versionId = oldVerId;
                     }
-                        jsonData = ""{ 'VersionId':"" + versionId + "",'ApplicationName':'"" + appName + ""','CurrentVersion':'"" + curVersion + ""','NewVersion':'"" + newVersion + ""','NewVersionDate':'"" + newVersionDate + ""','ReasonOfChange':'"" + txtval + ""','DeployedBy':'"" + deployedBy + ""','VerifiedBy':'"" + verifiedBy + ""','Remarks':'"" + remarks + ""','ID':"" + appVersionId + ""}"";
+                        jsonData = ""{ 'VersionId':"" + versionId + "",'ApplicationName':'"" + appName + ""','CurrentVersion':'"" + curVersion + ""','NewVersion':'"" + newVersion + ""','NewVersionDate':'"" + newVersionDate + ""','ReasonOfChange':'"" + EscapeJsonText(txtval) + ""','DeployedBy':'"" + deployedBy + ""','VerifiedBy':'"" + verifiedBy + ""','Remarks':'"" + EscapeJsonText(remarks) + ""','ID':"" + appVersionId + ""}"";
                         var isSu");
             WriteLiteral(@"ccess = SaveUpdateVersion(jsonData, OperationType, ""/Admin/ApplicationVersion/SaveUpdateAppVersion"", checkDupli, false, false);
+                        if (isSuccess != ""success"") { $("".loader"").hide(); return; }
 
                 }
 
@@ -995,10 +1008,15 @@ namespace AspNetCore
             data: ({ 'operationType': operationType, 'jsonData': jsonData, 'checkDupli': checkDupli}),
 
             success: function (Result) {
+                var result = typeof Result === ""string"" ? $.parseJSON(Result) : Result;
+                returnStatus = result[0].status;
+                if (returnStatus != ""success"") Message(result[0].Message, returnStatus, 5000);
             },
             complete: function () {
             },
             error: function (data, status, jqXHR) {
+                returnStatus = ""error"";
+                Message(""Error while saving data."", ""error"", 5000);
             }
         });
         return returnStatus;
