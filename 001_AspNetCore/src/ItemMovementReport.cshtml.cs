@@ -253,7 +253,7 @@ namespace AspNetCore
         if (");
             // The session must hold ProjectTypeID, because its value is written as-is into the
             // script, so the condition only parses when it is a number. For any other project type
-            // than 1, the PDF and View choices send no request.
+            // than 1, the PDF and View choices send the report request without PlazaID.
             Write(SessionExtensions.GetInt32(Context.Session, "ProjectTypeID"));
             WriteLiteral("== 1) {\r\n            parameter.push({ Param: \"PlazaID\", Value:  ");
             // ViewData["PlazaiD"] is written unquoted into the script even though DbType says
@@ -261,7 +261,7 @@ namespace AspNetCore
             Write(ViewData["PlazaiD"]);
             // GetParam empties the shared parameter array first. Both report paths call it, so
             // PlazaID from an earlier click is never sent twice.
-            WriteLiteral(", DbType: \"string\" });\r\n            GenerateReport(\'ItemMovementReport\', parameter, $(\"#heading\").text());\r\n        }\r\n    }\r\n    function GetParam() {\r\n          parameter = [];\r\n        var ProjectID = ");
+            WriteLiteral(", DbType: \"string\" });\r\n        }\r\n        GenerateReport(\'ItemMovementReport\', parameter, $(\"#heading\").text());\r\n    }\r\n    function GetParam() {\r\n          parameter = [];\r\n        var ProjectID = ");
             // ProjectID is written raw from the session, so the session must hold it for this line
             // to parse.
             Write(SessionExtensions.GetInt32(Context.Session, "ProjectID"));
