@@ -478,7 +478,7 @@ namespace AspNetCore
                                 $scope.gridOptions.enablePaginationControls = true;
 
 
-                                if (angular.element(document.getElementById('myGrid')).scope().users[0].ProjectID != null) {
+                                if ($scope.users.length > 0) {
                                     angular.element(document.getElementById('myGrid')).show();
                                 } else {
                                     angular.element(document.getElementById('myGrid')).hide();
@@ -613,6 +613,7 @@ namespace AspNetCore
                                             }
                                             else if (key.toLowerCase().trim() == ""addedby"") {
                                                 if ($scope.users[i][key] == ""2"") { result += `<td>Admin</td>`; }
+                                                else { result += `<td>${$scope.users[i][key] == null ? """" : EncodeHtmlText($scope.users[i][key])}</td>`; }
                                             }
                                             else if (key.toLowerCase().trim() == ""editable"") {
                                                 if ($scope.users[i][key] == ""0"") { result += `<td>No</td>`; }
