@@ -101,23 +101,23 @@ namespace AspNetCore
                     //#region group header show module name.
 
                     for (var data = 0; data < getAllData.length; data++) { // for first dimension
-                        var setClass = getAllData[data].user.Description;
+                        var setClass = escHtml(getAllData[data].user.Description);
                         if (getAllData[data].user.Active == 1) {
                             $(""#dataGrid"").append(`<span style=""background-color:none;"">
         <table style=""width:100%;"">
             <!----------------Module lavel heading------------------------------------->
-            <tr style=""background-color:#2a3139;"" id=""header_`+ getAllData[data].user.Description + `"">
-               <td style=""width:25%""> <span  class=""accordion"" onclick=""ShowHideUser('` + getAllData[data].user.Description + `')"" ><i class=""fa fa-plus-square-o"" id=""` + getAllData[data].user.Description + `_1""></i> ` + getAllData[data].user.Description + `</span></td>
-               <td style=""width:10%""><input type=""checkbox"" id  name =""Active_` + getAllData[data].user.UserModuleID + `"" class=""Module ` + getAllData[data].user.Description + `"" /></td>
-               <td style=""width:10%""><input type=""checkbox"" id name =""Read_` + getAllData[data].user.UserModuleID + `"" class=""Read ` + getAllData[data].user.Description + `"" /></td>
-               <td style=""width:10%""><input type=""checkbox"" id name =""Write_` + getAllData[data].user.UserModuleID + `"" class=""Write ` + getAllData[data].user.Description + `"" /></td>
-               <td style=""width:10%""><input type=""checkbox"" id name =""Excel_` + getAllData[data].user.UserModuleID + `"" class=""Excel ` + getAllData[data].user.Description + `"" /></td>
-               <td style=""width:10%""><input type=""checkbox"" id name =""Pdf_` + getAllData[data].user.UserModuleID + `"" class=""Pdf ` + getAllData[data].user.Description + `""/></td>
-               <td style=""width:10%""><input type=""checkbox"" id name =""Html_` + getAllData[data].user.UserModuleID + `"" class=""Html ` + getAllData[data].user.Description + `""/></td>
+            <tr style=""background-color:#2a3139;"" id=""header_`+ setClass + `"">
+               <td style=""width:25%""> <span  class=""accordion"" onclick=""ShowHideUser(` + escHtml(JSON.stringify(getAllData[data].user.Description)) + `)"" ><i class=""fa fa-plus-square-o"" id=""` + setClass + `_1""></i> ` + setClass + `</span></td>
+               <td style=""width:10%""><input type=""checkbox"" id  name =""Active_` + getAllData[data].user.UserModuleID + `"" class=""Module ` + setClass + `"" /></td>
+               <td style=""width:10%""><input type=""checkbox"" id name =""Read_` + getAllData[data].user.UserModuleID + `"" class=""Read ` + setClass + `"" /></td>
+               <td style=""width:10%""><input type=""checkbox"" id name =""Write_` + getAllData[data].user.UserModuleID + `"" class=""Write ` + setClass + `"" /></td>
+               <td style=""width:10%""><input type=""checkbox"" id name =""Excel_` + getAllData[data].user.UserModuleID + `"" class=""Excel ` + setClass + `"" /></td>
+               <td style=""width:10%""><input type=""checkbox"" id name =""Pdf_` + getAllData[data].user.UserModuleID + `"" class=""Pdf ` + setClass + `""/></td>
+               <td style=""width:10%""><input type=""checkbox"" id name =""Html_` + getAllData[data].user.UserModuleID + `"" class=""Html ` + setClass + `""/></td>
             </tr>
         </table>
  </span>
-<div class=""panel"" id=""`+ getAllData[data].user.Description + `""></div>`);
+<div class=""panel"" id=""`+ setClass + `""></div>`);
                             var table = document.createElement(""TABLE"");
                             table.id = getAllData[data].user.Description;
                             var columnCount = getAllData[data].user.length;
@@ -128,7 +128,7 @@ namespace AspNetCore
                                 if (getAllData[data].page[rows][""Active""] == 1) {
                                     row = table.insertRow(-1);
                                     row.style = ""border-bottom:solid #888 0.5px;"";
-                                    var getPageName = $.trim(getAllData[data].page[rows][""PageName""]);
+                                    var getPageName = escHtml($.trim(getAllData[data].page[rows][""PageName""]));
                                     var name = getAllData[data].page[rows][""ID""] + '_' + getAllData[data].page[rows][""GroupID""] + '_' + getAllData[data].page[rows][""ModuleID""];
                                     row.className = 'row_' + getAllData[data].page[rows][""ID""] + '_' + getAllData[data].page[rows][""GroupID""] + '_' + getAllData[data].page[rows][""ModuleID""] + '_';
                                     row.id = 'row_' + getAllData[data].page[rows][""PageName""] + '_' + getAllData[data].page[rows][""ID""] + '_' + getAllData[data].page[rows][""GroupID""] + '_' + getAllData[data].page[rows][""ModuleID""] + '_' + data + '_' + rows;
@@ -168,6 +168,10 @@ namespace AspNetCore
         $('input:checkbox').each(function () { $(this).prop('checked', false) });
     });
     //  var GetAllData =  FetchGridData(""/Admin/User/UserRole"", [0], false,false);
+
+    function escHtml(s) {
+        return String(s).replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/>/g, '&gt;').replace(/""/g, '&quot;').replace(/'/g, '&#39;');
+    }
 
     function ShowHideUser(id) {
         var x = document.getElementById(id);
@@ -390,7 +394,7 @@ namespace AspNetCore
                     if (this.id.toLocaleLowerCase() == """") {
                         var result = ($(this).attr('class'));
                         result = result.split("" "");
-                        $('input[type=""checkbox""].' + result[0] + '.' + result[1] + '.child').prop('checked', this.checked);
+                        $('input[type=""checkbox""].' + result[0] + '.' + result[1] + '.child').prop('checked', this.checked).closest(""tr"").attr(""tempstatus"", ""0"");
                         // $('input[type=""checkbox""].' + result[0] + '.' + result[1] + '.child').prop('disabled', false);
                     }
                     break;
