@@ -86,9 +86,9 @@ namespace AspNetCore
 
         BindComboDataReporting(""ddl");
             WriteLiteral("LaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1\");\r\n        BindPlaza(\"ddlClosetollPlazaList\", \"select\", 0);\r\n        $(\"#ddlClosetollPlazaList\").on(\"change\", function () {\r\n            $(\'#ddlLaneDirection\').removeAttr(\"disabled\");\r\n            var Plazaid = $(\"#ddlClosetollPlazaList\").val();\r\n            BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1 and PlazaID=\" + Plazaid);\r\n        });\r\n\r\n        BindComboDataReporting(\"ddlDestinationPlaza\", \"PlazaID\", \"Description\", \"mplazas\", \"Active=1 and IsApproved=1 and IsSource=0\");\r\n        QRole = \"");
-            Write(Context.Session.GetString("QRole").ToLower());
+            Write(Context.Session.GetString("QRole")?.ToLower());
             WriteLiteral("\";\r\n        PRole = \"");
-            Write(Context.Session.GetString("PRole").ToLower());
+            Write(Context.Session.GetString("PRole")?.ToLower());
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
             Write(Context.Session.GetInt32("ProjectTypeID"));
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
