@@ -97,13 +97,13 @@ namespace AspNetCore
 
         QRole = """);
 #line 59 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-             Write(Context.Session.GetString("QRole").ToLower());
+             Write(Context.Session.GetString("QRole")?.ToLower());
 
 #line default
 #line hidden
             WriteLiteral("\";\r\n        PRole = \"");
 #line 60 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-             Write(Context.Session.GetString("PRole").ToLower());
+             Write(Context.Session.GetString("PRole")?.ToLower());
 
 #line default
 #line hidden
@@ -121,7 +121,7 @@ namespace AspNetCore
 #line hidden
             WriteLiteral("== 2) {\r\n                $(\"#DivSourcePlaza\").show();\r\n                $(\"#DivDestinationPlaza\").show();\r\n        }\r\n        IsGerParam = ");
 #line 70 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-                Write(Context.Session.GetString("IsNH_2_Configuration"));
+                Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
@@ -458,6 +458,7 @@ WriteAttributeValue("", 10504, ViewData["PlazaID"], 10504, 20, false);
                     GenerateReport('ShortageExcess', parameter, $(""#heading"").text());
                 }
                 else {
+                   var PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
                    parameter.push({ Param: ""PlazaID"", Value: PlazaList, DbType: ""string"" });
                   GenerateReport('ShortageExcessCT', parameter);
                 }
@@ -516,7 +517,7 @@ WriteAttributeValue("", 10504, ViewData["PlazaID"], 10504, 20, false);
             var PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
-        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? All : $(""#ddlLaneDirection :selected"").text();
+        var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();
         var destinationPlazaId = $(""#ddlDestinationPlaza"").val();
 
         parameter.push({ Param: ""ProjectID"", Value: ");
