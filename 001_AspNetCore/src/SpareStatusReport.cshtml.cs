@@ -308,12 +308,14 @@ namespace AspNetCore
     //Function for client side validation
     function IsValidControl() {
         var status = true;
+        if ($(""#txtFromDate"").length > 0 && $(""#txtToDate"").length > 0) {
         if (status == true) status = RequiredValue(""txtFromDate"", ""Start date time required"");
         if (status == true) status = RequiredValue(""txtToDate"", ""End date time required"");
         if (status == true) status = DateVerification(""txtFromDate"", ""From date should not be greater than current date"");
         if (status == true) status = DateVerification(""txtToDate"", ""To date should not be greater than current date"");
         if (status == true) status = DateCompare(""txtFromDate"", ""txtToDate"", ""To date should not be less than from date"");
 		if (status == true) status = DateCompareValidate(""txtFromDate"", ""txtToDate"");
+        }
         var isRealTime = $('#chkRealTime').prop('checked');
         if (isRealTime == true) {
             if (status == true) status = RequiredValue(""txtStartTimeTrans"", ""From time required"");
