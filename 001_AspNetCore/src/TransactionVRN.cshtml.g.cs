@@ -422,7 +422,7 @@ using System.Data;
 #line hidden
             WriteLiteral(@"== 2)
         {
-            p = document.querySelector(""#ms-list-3 > div > a"").text;
+            p = document.querySelector(""#ms-list-4 > div > a"").text;
         }
 
         if (p == ""Unselect All"")
