@@ -306,7 +306,7 @@ namespace AspNetCore
             // only when it equals 1; for any other value the button does nothing in this branch.
             Write(
 #line 254 "F:\WorkingFolder\QTOLL\QTRAC\tms-webapp\Areas\Reporting\Views\ExcelExportReport\VRNAnalysisReport.cshtml"
-          Context.Session.GetInt32("ProjectTypeID")
+          (object)Context.Session.GetInt32("ProjectTypeID") ?? "null"
 
 #line default
 #line hidden
