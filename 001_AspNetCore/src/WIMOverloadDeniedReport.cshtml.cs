@@ -102,7 +102,9 @@ namespace AspNetCore
                     }
                     else if (download.val() == ""csv"") {
                         parameter = GetParam();
-                         parameter.push({ Param: ""PlazaID"", Value:  ");
+                         parameter.push({ Param: ""PlazaID"", Value: ");
+            Write(Context.Session.GetInt32("ProjectTypeID"));
+            WriteLiteral(@" == 2 ? PlazaList : ");
 #line 43 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
                                                                     Write(ViewData["PlazaiD"]);
 
@@ -135,7 +137,7 @@ namespace AspNetCore
          // Session f");
             WriteLiteral("or NH2.\r\n        IsGerParam= ");
 #line 65 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
-                Write(Context.Session.GetString("IsNH_2_Configuration"));
+                Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
 
 #line default
 #line hidden
@@ -411,6 +413,7 @@ namespace AspNetCore
     var toDate;
     var parameter = [];
     var etcTransactionList = [];
+    var PlazaList = 0;
 
      function GetParam() {
         parameter = [];
@@ -443,10 +446,10 @@ namespace AspNetCore
         }
 
         if (p == ""Unselect All"") {
-            var PlazaList = 0;
+            PlazaList = 0;
         }
         else {
-            var PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
+            PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
         ShiftTypeText = GetComboItemsText(""ddlShift"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlShift"").replace(/,\s*$/, """");
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
@@ -507,7 +510,9 @@ namespace AspNetCore
     //function for Export into PDF
     function ExportWimOverloadToPdf() {
         parameter = GetParam();
-        parameter.push({ Param: ""PlazaID"", Value:  ");
+        parameter.push({ Param: ""PlazaID"", Value: ");
+            Write(Context.Session.GetInt32("ProjectTypeID"));
+            WriteLiteral(@" == 2 ? PlazaList : ");
 #line 490 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
                                             Write(ViewData["PlazaiD"]);
 
