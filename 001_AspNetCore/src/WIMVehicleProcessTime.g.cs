@@ -177,12 +177,12 @@ namespace AspNetCore
 
       fun");
             WriteLiteral("ction GetParam() {\r\n        parameter = [];\r\n        var ProjectID = ");
-                   Write(Context.Session.GetInt32("ProjectID"));
+                   Write((object)Context.Session.GetInt32("ProjectID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral(";\r\n        fromDate = $(\"#txtFromDate\").val();\r\n        toDate = $(\"#txtToDate\").val();\r\n        parameter.push({ Param: \"ProjectID\", Value: ProjectID, DbType: \"int32\" });\r\n        parameter.push({ Param: \"FROMDATE\", Value: fromDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"TODATE\", Value: toDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
-                       Write(Context.Session.GetInt32("ProjectTypeID"));
+                       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
