@@ -330,7 +330,8 @@ namespace AspNetCore
             var defaultWatermark = $(""#txtDefaultWatermark"").val(); var default1Watermark = $(""#txtDefault1Watermark"").val();
             var checkDefault = ($(""#chkDefaultEnable"")[0].checked == true) ? 1 : 0; var checkDefault1 = ($(""#chkDefault1Enable"")[0].checked == true) ? 1 : 0;
             var status = $(""input[name='status']:checked"").val();
-            var typeDetail = ""{'ID':'"" + txtId + ""','LaneConfigID':"" + configType[0] + "",'ConfigType':'"" + configType[1] + ""','Description':'"" + descript + ""','DefaultValue':'"" + portName + ""','DefaultValue1':'"" + baudRate + ""','IsDefault1Enable':'"" + checkDefault + ""','IsDefault2Enable':'"" + checkDefault1 + ""','Default1PlaceHolder':'"" + defaultWatermark + ""','Default2PlaceHolder':'"" + default1Watermark + ""','Active':"" + status + ""}"";
+            var esc = function (v) { return String(v).replace(/\\/g, ""\\\\"").replace(/'/g, ""\\'""); };
+            var typeDetail = ""{'ID':'"" + txtId + ""','LaneConfigID':"" + configType[0] + "",'ConfigType':'"" + configType[1] + ""','Description':'"" + esc(descript) + ""','DefaultValue':'"" + esc(portName) + ""','DefaultValue1':'"" + esc(baudRate) + ""','IsDefault1Enable':'"" + checkDefault + ""','IsDefault2Enable':'"" + checkDefault1 + ""','Default1PlaceHolder':'"" + esc(defaultWatermark) + ""','Default2PlaceHolder':'"" + esc(default1Watermark) + ""','Active':"" + status + ""}"";
             if (txtId > 0) {
                 if (JSON.parse(localStorage.item).HardwareName != undefined) {
                     if (JSON.parse(localStorage.item).");
