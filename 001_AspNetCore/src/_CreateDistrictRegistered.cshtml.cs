@@ -364,7 +364,7 @@ using Microsoft.AspNetCore.Identity;
         var checkDupli = true;
         var districtRegId = $(""#txtStatus"").val();
         var classID = $(""#ddlClassName"").val();
-        var name = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim();
+        var name = $(""#txtDescription"").val().replace(/\s+/g, ' ').trim().replace(/\\/g, '\\\\').replace(/'/g, ""\\'"").replace(/""/g, '\\""');
         var vehicleNo = $(""#txtVehicleNumber"").val().toUpperCase().replace(/\s+/g, '').trim();
         var fromDate = $(""#txtFromDate"").val();
         var toDate = $(""#txtToDate"").val();
@@ -411,7 +411,7 @@ using Microsoft.AspNetCore.Identity;
         $(""#btnBack"").show();
         $(""#btnCancelForm"").hide();
         $("".HeadTitle"").html(""<strong>Edit District Registered</strong>"");
-        $(""#lblCurrentPlazaDetail"").addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);       
+        $(""#lblCurrentPlazaDetail"").removeClass().addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);       
         $(""#divPlazaBox"").css({ ""display"": ""none"", ""transition"": ""width 2s ease-in-out"" });
         GetCurrentPageNameEdit();
     }
