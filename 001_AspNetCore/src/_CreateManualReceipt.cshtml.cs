@@ -260,23 +260,23 @@ namespace AspNetCore
         var vehicleClass = $(""#ddlClassName"").val();       
         var bookID = $(""#txtStatus"").val();
         switch (OperationType) {
-            case 1: { jsonData = ""{'ClassId':"" + vehicleClass + "",'ManualBookNumber':'"" + $(""#txtBookletNo"").val() + ""','BookDescription':'"" + $(""#txtBookDescription"").val() + ""', 'ReceiptNoFrom':'"" + $(""#txtReceiptNoFrom"").val() + ""', 'ReceiptNoTo':'"" + $(""#txtReceiptNoTo"").val() + ""', 'Active':'"" + status + ""' }""; break; }
+            case 1: { jsonData = ""{'ClassId':"" + vehicleClass + "",'ManualBookNumber':'"" + $(""#txtBookletNo"").val() + ""','BookDescription':'"" + $(""#txtBookDescription"").val().replace(/\\/g, ""\\\\"").replace(/'/g, ""\\'"") + ""', 'ReceiptNoFrom':'"" + $(""#txtReceiptNoFrom"").val() + ""', 'ReceiptNoTo':'"" + $(""#txtReceiptNoTo"").val() + ""', 'Active':'"" + status + ""' }""; break; }
             case 2: {
                 if (JSON.parse(localSto");
             // On update, the duplicate check is turned off when the booklet number equals the one
             // cached in localStorage.item by DisplayEditData. This lets a booklet keep its own
-            // number. The stored old data is read and then removed, so each edit uses it once, for
-            // the history call below.
+            // number. The stored old data is read here for the history call below, and removed after
+            // a successful update, so each edit uses it once.
             WriteLiteral(@"rage.item).BookNumber != undefined) {
                     if (JSON.parse(localStorage.item).BookNumber == $(""#txtBookletNo"").val()) { checkDupli = false }
                 }
-                jsonData = ""{'ManualBookID':"" + bookID + "",'ClassId': "" + vehicleClass + "", 'ManualBookNumber': '"" + $(""#txtBookletNo"").val() + ""', 'BookDescription': '"" + $(""#txtBookDescription"").val() + ""', 'ReceiptNoFrom': '"" + $(""#txtReceiptNoFrom"").val() + ""', 'ReceiptNoTo': '"" + $(""#txtReceiptNoTo"").val() + ""', 'Active': '"" + status + ""'} "";
+                jsonData = ""{'ManualBookID':"" + bookID + "",'ClassId': "" + vehicleClass + "", 'ManualBookNumber': '"" + $(""#txtBookletNo"").val() + ""', 'BookDescription': '"" + $(""#txtBookDescription"").val().replace(/\\/g, ""\\\\"").replace(/'/g, ""\\'"") + ""', 'ReceiptNoFrom': '"" + $(""#txtReceiptNoFrom"").val() + ""', 'ReceiptNoTo': '"" + $(""#txtReceiptNoTo"").val() + ""', 'Active': '"" + status + ""'} "";
                 oldLaneManualReceiptData = localStorage.getItem('LaneManualReceiptOldData');
-                localStorage.removeItem('LaneManualReceiptOldData');break;
+                break;
             }
         }
         var isSuccess = SaveUpdateData(jsonData, OperationType, ""/Configuration/LaneManualReceipt/SaveUpdateReceipt"", checkDupli, false, false);
-        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneManualReceiptData, bookID); }
+        if (isSuccess == ""success"" && OperationType == 2) { SaveChangeHistoryData(""/Createdatahistory"", oldLaneManualReceiptData, bookID); localStorage.removeItem('LaneManualReceiptOldData'); }
         if (i");
             // The form is cleared only after a "success" result, so a failed save keeps the user's
             // input. In DisplayEditData, a booklet with LastReceiptNo greater than 0 is refused:
@@ -311,7 +311,7 @@ namespace AspNetCore
             $(""#btnBack"").show();
             $(""#btnCancelForm"").hide();
             GetCurrentPageNameEdit();
-            localStorage.setItem(""LaneManualReceiptOldData"", JSON.stringify(EditRow));
+            localStorage.setItem(""LaneManualReceiptOldData"", JSON.stringify(editRow));
         }
        
     }
