@@ -138,7 +138,7 @@ namespace AspNetCore
                     //#region group header show module name.
 
                     for (var data = 0; data < getAllData.length; data++) { // for first dimension
-                        var setClass = getAllData[data].user.Description;
+                        var setClass = escHtml(getAllData[data].user.Description);
                         if (g");
             // A module gets a header row only when user.Active is 1. Its Description becomes an
             // element id, a class token and a quoted script argument, so it must be a single token
@@ -148,19 +148,19 @@ namespace AspNetCore
                             $(""#dataGrid"").append(`<span style=""background-color:none;"">
         <table style=""width:100%"">
             <!----------------Module lavel heading------------------------------------->
-            <tr style=""background-color:#2a3139;"" id=""header_`+ getAllData[data].user.Description + `"">
-               <td style=""width:25%""> <span  class=""accordion"" onclick=""ShowHideUser('` + getAllData[data].user.Description + `')"" ><i class=""fa fa-plus-square-o"" id=""` + getAllData[data].user.Description + `_1""></i> ` + getAllData[data].user.Description + `</span></td>
-               <td style=""width:10%""><input type=""checkbox"" id onclick=""myclickfunction(this,'` + getAllData[data].user.Description + `');"" name =""Active_` + getAllData[data].user.UserModuleID + `"" class=""Module ` + getAllData[data].user.Description + `"" /></td>
+            <tr style=""background-color:#2a3139;"" id=""header_`+ setClass + `"">
+               <td style=""width:25%""> <span  class=""accordion"" onclick=""ShowHideUser(` + escHtml(JSON.stringify(getAllData[data].user.Description)) + `)"" ><i class=""fa fa-plus-square-o"" id=""` + setClass + `_1""></i> ` + setClass + `</span></td>
+               <td style=""width:10%""><input type=""checkbox"" id onclick=""myclickfunction(this,` + escHtml(JSON.stringify(getAllData[data].user.Description)) + `);"" name =""Active_` + getAllData[data].user.UserModuleID + `"" class=""Module ` + setClass + `"" /></td>
                <td style=""width:10%""><input type=""checkbox"" id name =""Read_` + getAllData[data].user.UserModuleID + `"" class=""Read");
-            WriteLiteral(@" ` + getAllData[data].user.Description + `"" /></td>
-               <td style=""width:10%""><input type=""checkbox"" id name =""Write_` + getAllData[data].user.UserModuleID + `"" class=""Write ` + getAllData[data].user.Description + `"" /></td>
-               <td style=""width:10%""><input type=""checkbox"" id name =""Excel_` + getAllData[data].user.UserModuleID + `"" class=""Excel ` + getAllData[data].user.Description + `"" /></td>
-               <td style=""width:10%""><input type=""checkbox"" id name =""Pdf_` + getAllData[data].user.UserModuleID + `"" class=""Pdf ` + getAllData[data].user.Description + `""/></td>
-               <td style=""width:10%""><input type=""checkbox"" id name =""Html_` + getAllData[data].user.UserModuleID + `"" class=""Html ` + getAllData[data].user.Description + `""/></td>
+            WriteLiteral(@" ` + setClass + `"" /></td>
+               <td style=""width:10%""><input type=""checkbox"" id name =""Write_` + getAllData[data].user.UserModuleID + `"" class=""Write ` + setClass + `"" /></td>
+               <td style=""width:10%""><input type=""checkbox"" id name =""Excel_` + getAllData[data].user.UserModuleID + `"" class=""Excel ` + setClass + `"" /></td>
+               <td style=""width:10%""><input type=""checkbox"" id name =""Pdf_` + getAllData[data].user.UserModuleID + `"" class=""Pdf ` + setClass + `""/></td>
+               <td style=""width:10%""><input type=""checkbox"" id name =""Html_` + getAllData[data].user.UserModuleID + `"" class=""Html ` + setClass + `""/></td>
             </tr>
         </table>
  </span>
-<div class=""panel"" id=""`+ getAllData[data].user.Description + `""></div>`);");
+<div class=""panel"" id=""`+ setClass + `""></div>`);");
             // The page table takes the Description as its id. Later scans use tables that have an
             // id to find one page table per active module; the header tables and the fixed heading
             // table have none. Only pages with Active 1 get a row, so a module whose pages are all
@@ -176,7 +176,7 @@ namespace AspNetCore
                                 if (getAllData[data].page[rows][""Active""] == 1) {
                                     row = table.insertRow(-1);
                                     row.style = ""border-bottom:solid #888 0.5px;"";
-                                    var getPageName = $.trim(getAllData[data].page[rows][""PageName""]);
+                                    var getPageName = escHtml($.trim(getAllData[data].page[rows][""PageName""]));
                                     var name = getAllData[data].page[rows][""ID""] + '_' + getAllData[data].page[rows][""GroupID""] + '_' + getAllData[data].page[rows][""ModuleID""];
                                     row.className ");
             // The row class is 'row_ID_GroupID_ModuleID_', so ID 7, GroupID 2 and ModuleID 3 give
@@ -246,6 +246,10 @@ namespace AspNetCore
         });
     });  //-End document ready .
     //  var GetAllData =  FetchGridData(""/Admin/User/UserRole"", [0], false,false);
+
+    function escHtml(s) {
+        return String(s).replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/>/g, '&gt;').replace(/""/g, '&quot;').replace(/'/g, '&#39;');
+    }
 
     function ShowHideUser(id) {
         var x = document.getElementById(id);
