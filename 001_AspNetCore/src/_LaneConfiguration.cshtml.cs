@@ -616,7 +616,7 @@ namespace AspNetCore {
                             else { operationType = 0; SaveUpdateData(JSON.stringify(configDetails), operationType, ""/Configuration/LaneConfig/SaveConfigDetails"", false, false, false, false); }
                         });
                     } else { operationType = 0; SaveUpdateData(JSON.stringify(configDetails), operationType, ""/Configuration/LaneConfig/SaveConfigDetails"", false, false, false, false); }
-                }
+                } else { operationType = 0; SaveUpdateData(JSON.stringify(configDetails), operationType, ""/Configuration/LaneConfig/SaveConfigDetails"", false, false, false, false); }
             }
         }
 
@@ -643,7 +643,7 @@ namespace AspNetCore {
         });
 
         // click on header chkbox.
-        $(document).on('click', '.tblFindPlaza_1 input[type=checkbox]', function () {
+        $(document).on('click', 'table[class^=tblFindPlaza_] input[type=checkbox]', function () {
             var nid = (this.parentElement.parentNode).id;
             if (this.checked == true) {
                 if ($(""i[id^='"" + (this.id).split(""_"")[1] + ""']"")[0].classList.value == ""fa fa-plus-square-o"") { ShowHideUser((this.id).split(""_"")[1]); $(""i[id^='"" + (this.id).split(""_"")[1] + ""']"")[0].classList.value = ""fa fa-minus-square-o""; }
