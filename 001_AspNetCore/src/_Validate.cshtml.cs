@@ -385,10 +385,11 @@ WriteLiteral(@"<!---------------------------------------------------------------
 
                     }
                     else {
-                        SetAVCTcClass();
-                        if ($(""#ddlAuditClass"").val() > 0) {
-                            ValidateTransaction();
-                        }
+                        SetAVCTcClass().then(function () {
+                            if ($(""#ddlAuditClass"").val() > 0) {
+                                ValidateTransaction();
+                            }
+                        });
                     }
 
                 }
@@ -589,8 +590,8 @@ WriteLiteral(@"<!---------------------------------------------------------------
                     }
                 }
 
-                else if (subClassIDs == ""10"" || subClassID");
-            WriteLiteral(@"s == ""11"" && $(""#chkisfastagpenalty"").prop(""checked"") == true) {
+                else if ((subClassIDs == ""10"" || subClassID");
+            WriteLiteral(@"s == ""11"") && $(""#chkisfastagpenalty"").prop(""checked"") == true) {
                     amtDiff = parseInt($(""#lblAmount"").text()) - parseInt(dataFareDetail[0].Amount);
                     $(""#lblValidatorAmount"").text(dataFareDetail[0].Amount == null ? '0' : dataFareDetail[0].Amount);
                     $(""#lblDiffAmount"").text(amtDiff == null ? '0' : amtDiff * 2);
@@ -1847,7 +1848,7 @@ WriteLiteral(@"<!---------------------------------------------------------------
 
                 }
                 else {
-                    $(""#ddlAuditClass"").on(""change"", function () {
+                    $(""#ddlAuditClass"").off(""change"").on(""change"", function () {
                         var id = $(""#ddlAuditClass"").val();
                         if ($(""#lblSubClass"").text() == $(""#ddlAuditClass o");
             WriteLiteral(@"ption:selected"").text()) {
@@ -2783,7 +2784,7 @@ WriteLiteral(@"<!---------------------------------------------------------------
                 }
 
                 //for Auto/TRACTOR penalty
-                if (PaymentMeansID == 1 && $(""#lblValidatorAmount"").text() != 0 && (subClassIDs == ""10"" || subClassIDs == ""11"") && $(""#chkisfastagpenalty"").prop(""checked"", true)) {
+                if (PaymentMeansID == 1 && $(""#lblValidatorAmount"").text() != 0 && (subClassIDs == ""10"" || subClassIDs == ""11"") && $(""#chkisfastagpenalty"").prop(""checked"") == true) {
                     nonFastagPenlatyViolation = 1;
                     PmethodId = 1;
                 }
@@ -2988,7 +2989,7 @@ WriteLiteral(@"<!---------------------------------------------------------------
             }
 
             //for Auto/TRACTOR penalty
-            if (PaymentMeansID == 1 && $(""#lblValidatorAmount"").text() != 0 && (subClassIDs == ""10"" || subClassIDs == ""11"") && $(""#chkisfastagpenalty"").prop(""checked"", true)) {
+            if (PaymentMeansID == 1 && $(""#lblValidatorAmount"").text() != 0 && (subClassIDs == ""10"" || subClassIDs == ""11"") && $(""#chkisfastagpenalty"").prop(""checked"") == true) {
                 nonFastagPenlatyViolation = 1;
                 PmethodId = 1;
             }
