@@ -129,7 +129,7 @@ using tms_webapp.Areas.POS.Models;
         $(""#gridPOSAccountGroup"").on(""click"", "".k-grid-edit"", function (e) {
             debugger
             var tr = $(e.target).closest(""tr"");
-            var data = this.dataItem(tr).ID;
+            var data = $(""#gridPOSAccountGroup"").data(""kendoGrid"").dataItem(tr).ID;
             var tproducts = $.get(""cloudpos/get-pos-account-group"", { ID: data });
             $.when(tproducts).done(function (products) {
                 $(""#tbaccountGroup"").val(products[0].ID);
@@ -150,7 +150,7 @@ using tms_webapp.Areas.POS.Models;
                 $(""#tbupdationDate"").val(todayDate);
                 $(""#tbupdationUser"").val(""ADMIN"");
                 $(""#divPOSAccountGroup"").modal(""show"").children("".modal-header"").children(""h4");
-            WriteLiteral("\").html(\"<strong>Edit POS Account Group</strong>\");\r\n    }\r\n</script>\r\n");
+            WriteLiteral("\").html(\"<strong>Edit POS Account Group</strong>\");\r\n            });\r\n        });\r\n    });\r\n</script>\r\n");
         }
         #pragma warning restore 1998
         [global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorInjectAttribute]
