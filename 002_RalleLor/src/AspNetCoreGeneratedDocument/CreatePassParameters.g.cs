@@ -63,8 +63,8 @@ using tms_webapp.Areas.POS.Models;
         var todayDate = new Date();
         var endDateTime = todayDate;
         //endDateTime = endDateTime.setDate(todayDate);
-        endDateTime = endDateTime.setHours(endDateTime.getHours() + Math.round(endDateTime.getMinutes() / 60));
-        endDateTime = endDateTime.setMinutes(30, 0, 0); // Set mins to the nearest half hour.);
+        endDateTime = new Date(new Date(endDateTime).setHours(endDateTime.getHours() + Math.round(endDateTime.getMinutes() / 60)));
+        endDateTime.setMinutes(30, 0, 0); // Set mins to the nearest half hour.);
 
         $("".datetimepicker-input"").val(todayDate.toISODateString());
         $(""#tbstartDate"").val(todayDate.toISODateString());
@@ -205,6 +205,8 @@ using tms_webapp.Areas.POS.Models;
                 function (products, paymethods, idfy) {
                     $(""#tbpassSlabName"").val(idfy[0].Data[0].PRENO.trim() + idfy[0].Data[0].NO.trim());
                     var lproducts = """", lpaymethods = """";
+                    products = products[0];
+                    paymethods = paymethods[0];
                     for (var i = 0; i < products.length; i++) {
                         lproducts += $('<option>', { value: products[i].ID, text: products[i].NAME }).prop('outerHTML');
                     }
