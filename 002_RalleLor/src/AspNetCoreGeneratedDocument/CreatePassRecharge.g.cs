@@ -115,6 +115,7 @@ using tms_webapp.Areas.POS.Models;
             var tpaymentmethod = $.get(""cloudpos/get-pos-payment-methods"");
             var tproduct = $.get(""cloudpos/get-pos-products"");
             $.when(tpaymentmethod, tproduct).done(function (paymentmethod, product) {
+                paymentmethod = paymentmethod[0]; product = product[0];
                 var html=""<option value='0'></option>"";
                 for (var i = 0; i < paymentmethod.length; ++i) {
                     html += $('<option>', { value: paymentmethod[i].ID, text: paymentmethod[i].NAME }).prop('outerHTML');
