@@ -131,7 +131,7 @@ using tms_webapp.Areas.POS.Models;
       $(""#gridSundry"").on(""click"", "".k-grid-edit"", function(e){
           debugger
             var tr =$(e.target).closest(""tr"");
-            var data = this.dataItem(tr).ID;
+            var data = $(""#gridSundry"").data(""kendoGrid"").dataItem(tr).ID;
           var tproducts = $.get(""cloudpos/get-pos-sundry-details"", { ID: data });
             $.when(tproducts).done(function(products){
 
