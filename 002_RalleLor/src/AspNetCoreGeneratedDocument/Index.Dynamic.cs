@@ -123,7 +123,7 @@ namespace AspNetCoreGeneratedDocument
                                         <input style=""border-left:0;"" type=""text"" class=""form-control ddlTripTi");
             // Together with the literal just before it, this forms the class name ddlTripTime. The
             // two writes must stay adjacent and in this order.
-            WriteLiteral("me\" id=\"txtStartTimeTrans\" maxlength=\"50\"");
+            WriteLiteral("me\" id=\"txtTripStart\" maxlength=\"50\"");
             BeginWriteAttribute("required", " required=\"", 10502, "\"", 10513, 0);
             EndWriteAttribute();
             WriteLiteral(" autocomplete=\"off\"");
@@ -335,7 +335,7 @@ namespace AspNetCoreGeneratedDocument
                                         </select>
                                     </div>
                                     <div>
-                                        <select class=""form-control ddlTransactionClass"" id=""ddlAuditTransClass"" style=""height: 174px; overflow-y: scroll;""  onchange=""CheckTransactionClass('Daily')"" multiple-size-max=""5"" multiple=""multiple"" tabindex=""1"" aria-hidden=""true"">
+                                        <select class=""form-control ddlTransactionClass"" id=""ddlAuditTransClass"" style=""height: 174px; overflow-y: scroll;""  onchange=""CheckTransactionClass('Audit')"" multiple-size-max=""5"" multiple=""multiple"" tabindex=""1"" aria-hidden=""true"">
                                             <option value=""1"">1</option>
                                             <option value=""2"">2</option>
                                             <option value=""3"">3</option>
@@ -351,7 +351,7 @@ namespace AspNetCoreGeneratedDocument
                                         </select>
                                     </div>
                                     <div>
-                                        <select class=""form-control ddlTransactionClass"" id=""ddlCollectionTransClass"" style=""height: 174px; overflow-y: scroll;""  onchange=""CheckTransactionClass('Daily')"" multiple-size-max=""5"" multiple=""multiple"" tabindex=""1"" aria-hidden=""true"">
+                                        <select class=""form-control ddlTransactionClass"" id=""ddlCollectionTransClass"" style=""height: 174px; overflow-y: scroll;""  onchange=""CheckTransactionClass('Collection')"" multiple-size-max=""5"" multiple=""multiple"" tabindex=""1"" aria-hidden=""true"">
                                             <option value=""1"">1</option>
                                             <option value=""2"">2</option>
                                             <option value=""3"">3</option>
