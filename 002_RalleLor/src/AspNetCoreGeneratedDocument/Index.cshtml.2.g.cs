@@ -444,7 +444,7 @@ namespace AspNetCoreGeneratedDocument
             WriteLiteral(";\r\n          CustomerNo =");
             Write(ViewBag.generalParameters[29].DefaultValue);
             WriteLiteral(";\r\n\r\n        CustomerNo == 1 ? $(\"#divCTrxnNo\").show() : $(\"#divCTrxnNo\").hide();\r\n\r\n         if (");
-            Write(this.Context.Session.GetInt32("ProjectTypeID"));
+            Write(this.Context.Session.GetInt32("ProjectTypeID") ?? 0);
             WriteLiteral(@" == 1)
          {
             $(""#tblSearchControls"").hide();
