@@ -31,6 +31,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Create(AccountMaster newAccountMaster)
         {
             string status = "[{\"status\": \"success\", \"Message\":\"" + "Saved successfully." + "\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -86,6 +88,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Edit(int id, AccountMaster accountMasterData, bool checkDupli)
         {
             string status = "[{\"status\": \"success\", \"Message\":\"" + "Updated successfully." + "\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
