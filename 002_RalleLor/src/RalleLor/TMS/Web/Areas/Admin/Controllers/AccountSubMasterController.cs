@@ -31,6 +31,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Create(AccountSubMaster newAccountSubMaster)
         {
             string status = "[{\"status\": \"success\", \"Message\":\"" + "Saved successfully." + "\"}]";
+            LoginInfo rightsInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightsInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -85,6 +90,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Edit(int id, AccountSubMaster accountSubMasterData, bool checkDupli)
         {
             string status = "[{\"status\": \"success\", \"Message\":\"" + "Updated successfully." + "\"}]";
+            LoginInfo rightsInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightsInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
