@@ -189,6 +189,20 @@ namespace TMS.Tests
             Assert.Equal(1L, Count("tms_mst_country", "CountryName", "Renamed" + n, " AND ModifyBy = 1"));
         }
 
+        // An edit that renames the row (so the duplicate check runs) keeps the logo stored before.
+        [Theory]
+        [InlineData("Agency", "SaveUpdateAgency", "magency", "AgencyName", "LogoPath")]
+        public async Task Edit_WithANewName_KeepsTheStoredLogo(string screen, string save, string table, string nameKey, string logoColumn)
+        {
+            string n = Unique(), json = "{{\"ID\":{0},\"" + nameKey + "\":\"{1}\",\"ShortName\":\"L\",\"CompanyName\":\"Co" + n + "\",\"DisplayName\":\"L\",\"Active\":1}}";
+            HttpClient client = await Open(screen);
+            await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "1", "jsonData", string.Format(json, 0, "Logo" + n), "checkDupli", "true");
+            string id = AppFactory.Sql("SELECT ID FROM " + table + " WHERE " + nameKey + " = @p0", "Logo" + n).ToString();
+            AppFactory.Sql("UPDATE " + table + " SET " + logoColumn + " = '/Upload/kept.png' WHERE ID = @p0", id);
+            Assert.Contains("Updated successfully", await AppFactory.Post(client, "/Admin/" + screen + "/" + save, "operationType", "2", "jsonData", string.Format(json, id, "Relogo" + n), "checkDupli", "true"));
+            Assert.Equal(1L, Count(table, logoColumn, "/Upload/kept.png", " AND ID = " + id));
+        }
+
         [Fact]
         public async Task CountryList_SendsTheColumnsInTheOrderThePageCounts()
         {

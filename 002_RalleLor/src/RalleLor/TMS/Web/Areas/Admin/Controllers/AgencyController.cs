@@ -35,13 +35,19 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(Agency newAgency)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string returnMsg = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
                 {
+                    string pendingImage = HttpContext.Session.GetString("AgencyImageUrl");
                     List<Agency> list = session.Query<Agency>().Where(x => x.AgencyName == newAgency.AgencyName).ToList();
 
                     if (list.Count == 0)
@@ -65,13 +71,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             else if (filename != "")
                             {
                                 string filePath = (System.Environment.CurrentDirectory + "/wwwroot/Temp/") + filename;
-                                string moveFilePath = (System.Environment.CurrentDirectory + "/wwwroot/Upload/Agency/") + newAgency.ShortName + "_" + filename;
+                                string moveFilePath = (System.Environment.CurrentDirectory + "/wwwroot/Upload/Agency/") + Path.GetFileName(newAgency.ShortName) + "_" + filename;
 
                                 if (System.IO.File.Exists(filePath) && !System.IO.File.Exists(moveFilePath))
                                 {
                                     System.IO.File.Move(filePath, moveFilePath);
                                 }
-                                newAgency.LogoPath = "/Upload/Agency/" + newAgency.ShortName + "_" + filename;
+                                newAgency.LogoPath = "/Upload/Agency/" + Path.GetFileName(newAgency.ShortName) + "_" + filename;
 
                                 HttpContext.Session.SetString("AgencyImageUrl", "");
                             }
@@ -94,12 +100,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         returnMsg = CommonMessage.DuplicateMessage;
                     }
 
-                    // code for delete temp folder
+                    // code for delete the uploaded temp file
                     string path = System.Environment.CurrentDirectory + "/wwwroot/Temp/";
                     string[] filePaths = System.IO.Directory.GetFiles(path);
                     foreach (string filePath in filePaths)
                     {
-                        System.IO.File.Delete(filePath);
+                        if (Path.GetFileName(filePath) == pendingImage)
+                            System.IO.File.Delete(filePath);
                     }
 
                     CommonLibrary.WriteLog(CommonLibrary.LogType.Save, "Agency", HttpContext.Session.GetString("UserInfo"), "", 1);
@@ -121,12 +128,17 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, Agency agencyData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string returnMsg = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     LoginInfo LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    string pendingImage = HttpContext.Session.GetString("AgencyImageUrl");
                     int UserID = Convert.ToInt32(LoginInfo.UserID);
                     if (checkDupli == false)
                     {
@@ -140,13 +152,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         else if (filename != "")
                         {
                             string filePath = (System.Environment.CurrentDirectory + "/wwwroot/Temp/") + filename;
-                            string moveFilePath = (System.Environment.CurrentDirectory + "/wwwroot/Upload/Agency/") + agencyData.ShortName + "_" + filename;
+                            string moveFilePath = (System.Environment.CurrentDirectory + "/wwwroot/Upload/Agency/") + Path.GetFileName(agencyData.ShortName) + "_" + filename;
 
                             if (System.IO.File.Exists(filePath) && !System.IO.File.Exists(moveFilePath))
                             {
                                 System.IO.File.Move(filePath, moveFilePath);
                             }
-                            agencyData.LogoPath = "/Upload/Agency/" + agencyData.ShortName + "_" + filename;
+                            agencyData.LogoPath = "/Upload/Agency/" + Path.GetFileName(agencyData.ShortName) + "_" + filename;
 
                             HttpContext.Session.SetString("AgencyImageUrl", "");
                         }
@@ -186,6 +198,25 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             Agency custData = session.Get<Agency>(id);
 
+                            string filename = HttpContext.Session.GetString("AgencyImageUrl");
+                            if (filename == null || filename == "")
+                            {
+                                agencyData.LogoPath = custData.LogoPath;
+                            }
+                            else
+                            {
+                                string filePath = (System.Environment.CurrentDirectory + "/wwwroot/Temp/") + filename;
+                                string moveFilePath = (System.Environment.CurrentDirectory + "/wwwroot/Upload/Agency/") + Path.GetFileName(agencyData.ShortName) + "_" + filename;
+
+                                if (System.IO.File.Exists(filePath) && !System.IO.File.Exists(moveFilePath))
+                                {
+                                    System.IO.File.Move(filePath, moveFilePath);
+                                }
+                                agencyData.LogoPath = "/Upload/Agency/" + Path.GetFileName(agencyData.ShortName) + "_" + filename;
+
+                                HttpContext.Session.SetString("AgencyImageUrl", "");
+                            }
+
                             custData.AgencyName = agencyData.AgencyName;
                             custData.ShortName = agencyData.ShortName;
                             custData.ContactPerson = agencyData.ContactPerson;
@@ -218,12 +249,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         }
                     }
 
-                    // code for delete temp folder
+                    // code for delete the uploaded temp file
                     string path = System.Environment.CurrentDirectory + "/wwwroot/Temp/";
                     string[] filePaths = System.IO.Directory.GetFiles(path);
                     foreach (string filePath in filePaths)
                     {
-                        System.IO.File.Delete(filePath);
+                        if (Path.GetFileName(filePath) == pendingImage)
+                            System.IO.File.Delete(filePath);
                     }
 
                     CommonLibrary.WriteLog(CommonLibrary.LogType.Update, "Agency", HttpContext.Session.GetString("UserInfo"), "", 1);
@@ -383,7 +415,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             try
             {
                 string Area = "Agency";
-                if (HelperController.CreateUserDefineFolder(Area))
+                var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                if (HelperController.HasRight(LoginInfo, HelperController.RightType.PageWrite) && HelperController.CreateUserDefineFolder(Area))
                 {
                     foreach (IFormFile file in files)
                     {
@@ -392,6 +425,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         // Uploaded file issue. Not pick correct filename.
                         filename = this.EnsureCorrectFilename(filename);
+                        if (!new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(Path.GetExtension(filename).ToLowerInvariant()))
+                        {
+                            continue;
+                        }
 
                         // Path where uploaded file saved to.
                         string filePath = this.GetPathAndFilename(filename);
