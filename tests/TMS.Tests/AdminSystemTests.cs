@@ -263,6 +263,10 @@ namespace TMS.Tests
             string version = Unique("1.0.");
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/ApplicationVersion/SaveUpdateAppVersion", "operationType", "1", "jsonData", "{\"NewVersion\":\"" + version + "\",\"ReasonOfChange\":\"fix\",\"DeployedBy\":\"ops\"}", "checkDupli", "true"));
             Assert.Contains(version, await AppFactory.Post(client, "/Admin/ApplicationVersion/GetList"));
+            // an edit that changes the version number stores the new number
+            int id = Convert.ToInt32(Scalar("SELECT ID FROM applicationversion WHERE NewVersion = @p0", version));
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/ApplicationVersion/SaveUpdateAppVersion", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"NewVersion\":\"" + version + "1\",\"ReasonOfChange\":\"fix\"}", "checkDupli", "false"));
+            Assert.Equal(version + "1", Scalar("SELECT NewVersion FROM applicationversion WHERE ID = @p0", id));
             AppFactory.Sql("INSERT INTO modulesversion (ApplicationType, Product, Build, AddedDate) VALUES (77, 'TMS', '2.3.4', NOW())");
             Assert.Contains("2.3.4", await AppFactory.Post(client, "/Admin/ApplicationVersion/GetCurVersion", "id", "77"));
         }

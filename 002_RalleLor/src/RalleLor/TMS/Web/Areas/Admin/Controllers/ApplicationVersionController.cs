@@ -43,6 +43,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(ApplicationVersion newAppVersion)
         {
+            if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
             using (ISession session = NHibernateHelper.OpenSession())
@@ -180,6 +182,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                             if (appVersionMaster != null)
                             {
+                                appVersionMaster.NewVersion = appVersionData.NewVersion;
                                 appVersionMaster.NewVersionDate = appVersionData.NewVersionDate;
                                 appVersionMaster.ReasonOfChange = appVersionMaster.ReasonOfChange == null ? appVersionData.ReasonOfChange : appVersionData.ReasonOfChange;
                                 appVersionMaster.DeployedBy = appVersionData.DeployedBy;
@@ -388,6 +391,8 @@ ORDER BY ID Desc, ID DESC";
         [HttpPost]
         public string TestSaveMultiple(List<ApplicationVersion> newAppVersion)
         {
+            if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
             using (ISession session = NHibernateHelper.OpenSession())
