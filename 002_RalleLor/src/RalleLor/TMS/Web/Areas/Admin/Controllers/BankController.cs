@@ -32,6 +32,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(Bank newBank)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             
             var status = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
@@ -109,6 +113,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
                     var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
+                    if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     int userId = Convert.ToInt32(loginInfo.UserID);
                     if (checkDupli == false)
                     {

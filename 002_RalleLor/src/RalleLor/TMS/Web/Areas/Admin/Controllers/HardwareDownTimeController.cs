@@ -27,6 +27,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(HardwareDownTime newHdDownTime)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string messageRetun = "[{\"status\": \"success\", \"Message\":\"" + "Saved successfully." + "\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -87,6 +91,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(long id, HardwareDownTime hdDownTimeData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string messageRetun = "[{\"status\": \"success\", \"Message\":\"" + "Updated successfully." + "\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {

@@ -39,6 +39,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(LaneConfigType newConfig)
         {
+            if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
             using (ISession nhsession = NHibernateHelper.OpenSession())
@@ -139,6 +143,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, LaneConfigType configData, bool checkDupli)
         {
+            if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
 
             using (ISession nhsession = NHibernateHelper.OpenSession())

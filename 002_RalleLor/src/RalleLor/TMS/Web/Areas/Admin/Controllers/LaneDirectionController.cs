@@ -30,6 +30,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(LaneDirection newDirection, string jsonDataPlaza)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string status = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
             using (ISession session = NHibernateHelper.OpenSession())
@@ -139,6 +143,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, LaneDirection directionData, string jsonDataPlaza, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string status = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
 
             using (ISession session = NHibernateHelper.OpenSession())

@@ -28,6 +28,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(LaneIncidents newIncident)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string returnResult = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -82,6 +86,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, LaneIncidents incidentData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string returnResult = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {

@@ -29,6 +29,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(Ledger newLedger, string jsonDataPlaza)
         {
+            if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string strupdatestemenent = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -128,6 +132,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(Ledger ledgerData, string jsonDataPlaza, bool checkDupli)
         {
+            if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string strUpdateSatement = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {

@@ -34,6 +34,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(CommonLibrary.Admin.Models.LedgerOpening newLedgerOpening, string jsonDataPlaza)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
      
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (NHibernate.ISession session = NHibernateHelper.OpenSession())
@@ -115,6 +119,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(CommonLibrary.Admin.Models.LedgerOpening ledgerOpeningData, string jsonDataPlaza,bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
      
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (NHibernate.ISession session = NHibernateHelper.OpenSession())

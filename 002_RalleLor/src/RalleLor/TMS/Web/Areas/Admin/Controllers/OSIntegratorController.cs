@@ -30,6 +30,10 @@ public class OSIntegratorController : Controller
     [HttpPost]
     public string Create(OSIntegrator newOsIntegrator)
     {
+        if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+        {
+            return "[{\"status\": \"noright\"}]";
+        }
         string messageBack = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
         using (var session = NHibernateHelper.OpenSession())
@@ -88,6 +92,10 @@ public class OSIntegratorController : Controller
     [ValidateAntiForgeryToken]
     public string Edit(int id, OSIntegrator osIntegratorData, bool checkDupli)
     {
+        if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+        {
+            return "[{\"status\": \"noright\"}]";
+        }
         string messageBack = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
         using (var session = NHibernateHelper.OpenSession())
         {

@@ -29,6 +29,10 @@ public class OperationShiftController : Controller
     [HttpPost]
     public string Create(OperationShift newShift)
     {
+        if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+        {
+            return "[{\"status\": \"noright\"}]";
+        }
         string messageBack = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
         using (var session = NHibernateHelper.OpenSession())
@@ -90,6 +94,10 @@ public class OperationShiftController : Controller
     [ValidateAntiForgeryToken]
     public string Edit(int id, OperationShift shiftData, bool checkDupli)
     {
+        if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+        {
+            return "[{\"status\": \"noright\"}]";
+        }
         string messageBack = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
         using (var session = NHibernateHelper.OpenSession())
         {

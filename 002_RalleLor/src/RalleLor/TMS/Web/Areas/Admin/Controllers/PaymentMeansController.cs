@@ -28,6 +28,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(PaymentMeans newPayment)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -92,6 +96,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken] 
         public string Edit(PaymentMeans paymentData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {

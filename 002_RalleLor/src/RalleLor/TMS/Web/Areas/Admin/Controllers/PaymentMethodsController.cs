@@ -31,6 +31,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(PaymentMethods newPaymentMethods)
         {
+            if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>(SessionName.LoginInfo), RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -95,6 +99,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, PaymentMethods paymentMethodsData, bool checkDupli)
         {
+            if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>(SessionName.LoginInfo), RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string message = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
 
             using (ISession session = NHibernateHelper.OpenSession())

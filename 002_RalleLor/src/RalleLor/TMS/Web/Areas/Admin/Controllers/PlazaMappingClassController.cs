@@ -27,6 +27,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(PlazaMappingCls newPlazaMapping)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
 
             string chkres = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
@@ -97,6 +101,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, PlazaMappingCls plazaMappingData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string chkres = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {

@@ -42,6 +42,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(TAMSBank newTamsBank, string jsonDataPlaza)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string status = string.Empty;
             StringBuilder log = new StringBuilder();
             using (NHibernate.ISession session = NHibernateHelper.OpenSession())
@@ -170,6 +174,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, TAMSBank tamsBankData, bool checkDupli, string jsonDataPlaza)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string status = "[{\"status\": \"success\", " +
                             "\"Message\":\"Updated successfully.\"}]";
             StringBuilder log = new StringBuilder();

@@ -92,6 +92,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(tagdigit tagdigit)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string Result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (NHibernate.ISession Session = NHibernateHelper.OpenSession())
             {
@@ -150,6 +154,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, tagdigit tagdigitData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string Result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (NHibernate.ISession Session = NHibernateHelper.OpenSession())
             {

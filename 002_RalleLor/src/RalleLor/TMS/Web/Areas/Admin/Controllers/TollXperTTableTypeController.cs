@@ -44,6 +44,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(TollXperTTableType newTableType)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             var result = CommonMessage.SaveMessage;
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -126,6 +130,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(TollXperTTableType tableTypeData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             var result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
 
             using (var session = NHibernateHelper.OpenSession())

@@ -34,6 +34,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(TollXperTType newType)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string status = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -107,6 +111,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, TollXperTType typeData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string status = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {

@@ -31,6 +31,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(Trip newTrip)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return @"[{""status"": ""noright""}]";
+            }
             string result = @"[{""status"": ""success"", ""Message"":""Saved successfully.""}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -97,6 +101,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, Trip tripData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return @"[{""status"": ""noright""}]";
+            }
             string result = @"[{""status"": ""success"", ""Message"":""Updated successfully.""}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {

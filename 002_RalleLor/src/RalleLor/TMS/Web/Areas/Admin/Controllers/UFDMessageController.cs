@@ -34,6 +34,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(UFDMessage newMessage, string jsonDataPlaza)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string retResult = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
             using (ISession context = NHibernateHelper.OpenSession())
@@ -146,6 +150,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost, ValidateAntiForgeryToken]
         public string Edit(UFDMessage messageData, string jsonDataPlaza, Boolean checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string retResult = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
 
             using (ISession context = NHibernateHelper.OpenSession())
