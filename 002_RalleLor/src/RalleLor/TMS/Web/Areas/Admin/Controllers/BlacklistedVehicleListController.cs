@@ -31,6 +31,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo sessionkeys = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HasRight(sessionkeys, RightType.PageWrite)) return "[{\"status\": \"noright\"}]";
                     int isApprove = Convert.ToInt32(sessionkeys.IsApprovalRequired);
                     int UserID = Convert.ToInt32(sessionkeys.UserID);
                     int LoginPlazaID = Convert.ToInt32(sessionkeys.PlazaID);
@@ -131,6 +132,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo sessionkeys = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HasRight(sessionkeys, RightType.PageWrite)) return "[{\"status\": \"noright\"}]";
                     int UserID = Convert.ToInt32(sessionkeys.UserID);
                     int LoginPlazaID = Convert.ToInt32(sessionkeys.PlazaID);
                     int isApprove = Convert.ToInt32(sessionkeys.IsApprovalRequired);
@@ -245,7 +247,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             var pst = session.CreateSQLQuery(sql).List();
                             if (pst.Count > 0)
                             {
-                                plazaID = Convert.ToInt32(((object[])pst[0])[0]);
+                                plazaID = Convert.ToInt32(pst[0]);
                             }
                         }
 
