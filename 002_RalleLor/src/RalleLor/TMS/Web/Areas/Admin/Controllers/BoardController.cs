@@ -23,9 +23,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(Board newBoard)
         {
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -87,6 +92,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     int ModifyBy = Convert.ToInt32(loginInfo.UserID);
                     if (checkDupli == false)
                     {
