@@ -59,8 +59,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         #endregion
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(City newcity)
         {
+            LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -154,6 +160,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, City cityData, bool checkDupli)
         {
+            LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
