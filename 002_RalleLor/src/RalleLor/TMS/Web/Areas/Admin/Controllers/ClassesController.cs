@@ -28,6 +28,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(Classes newClasses)
         {
+            LoginInfo rightsObj = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightsObj, HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string returnResult = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
             using (ISession Session = NHibernateHelper.OpenSession())
@@ -90,6 +93,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, Classes classesData, bool checkDupli)
         {
+            LoginInfo rightsObj = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightsObj, HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string returnResult = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
 
             using (ISession Session = NHibernateHelper.OpenSession())
