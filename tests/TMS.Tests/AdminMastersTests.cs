@@ -192,6 +192,7 @@ namespace TMS.Tests
         // An edit that renames the row (so the duplicate check runs) keeps the logo stored before.
         [Theory]
         [InlineData("Agency", "SaveUpdateAgency", "magency", "AgencyName", "LogoPath")]
+        [InlineData("Client", "SaveUpdateClient", "mclient", "ClientName", "LogoPath")]
         public async Task Edit_WithANewName_KeepsTheStoredLogo(string screen, string save, string table, string nameKey, string logoColumn)
         {
             string n = Unique(), json = "{{\"ID\":{0},\"" + nameKey + "\":\"{1}\",\"ShortName\":\"L\",\"CompanyName\":\"Co" + n + "\",\"DisplayName\":\"L\",\"Active\":1}}";

@@ -30,6 +30,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             return IActionResultResponse;
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(Client newClient)
         {
             string Message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
@@ -37,6 +38,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
+                    if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
+                    string pendingImage = HttpContext.Session.GetString("ClientImageUrl");
                     List<Client> element = session.Query<Client>().Where(x => x.ClientName == newClient.ClientName).ToList();
                     if (element.Count == 0)
                     {
@@ -89,7 +95,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     string[] Filenames = System.IO.Directory.GetFiles(DirectoryPath);
                     foreach (string file in Filenames)
                     {
-                        System.IO.File.Delete(file);
+                        if (Path.GetFileName(file) == pendingImage)
+                            System.IO.File.Delete(file);
                     }
 
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Insert, "Client",
@@ -118,6 +125,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(LoginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
+                    string pendingImage = HttpContext.Session.GetString("ClientImageUrl");
                     int UserId = Convert.ToInt32(LoginInfo.UserID);
                     Client clientObject = session.Query<Client>().Where(x => x.ID == id).SingleOrDefault<Client>();
 
@@ -183,6 +195,22 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         if (elementSame.Count == 0)
                         {
                             Client client = session.Get<Client>(id);
+                            string imgPath = HttpContext.Session.GetString("ClientImageUrl");
+                            if (imgPath == null || imgPath == "")
+                            {
+                                clientData.LogoPath = client.LogoPath;
+                            }
+                            else
+                            {
+                                string srcPath = Environment.CurrentDirectory + "/wwwroot/Temp/" + imgPath;
+                                string DestinationPath = GetClientLogoPath(clientData.ShortName + "_" + imgPath);
+                                if (System.IO.File.Exists(srcPath) && !System.IO.File.Exists(DestinationPath))
+                                {
+                                    System.IO.File.Move(srcPath, DestinationPath);
+                                }
+                                clientData.LogoPath = "/Upload/Client/" + clientData.ShortName + "_" + imgPath;
+                                HttpContext.Session.SetString("ClientImageUrl", "");
+                            }
                             client.ClientName = clientData.ClientName;
                             client.ShortName = clientData.ShortName;
                             client.ContactPerson = clientData.ContactPerson;
@@ -217,7 +245,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     string[] Filenames = System.IO.Directory.GetFiles(DirectoryPath);
                     foreach (string file in Filenames)
                     {
-                        System.IO.File.Delete(file);
+                        if (Path.GetFileName(file) == pendingImage)
+                            System.IO.File.Delete(file);
                     }
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Update, "Client",
                      HttpContext.Session.GetString("UserInfo"), "", (int)CommonLibrary.CommonLibrary.ActionStatus.Successfull);
@@ -374,13 +403,19 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             try
             {
                 string useMenu = "Client";
-                if (HelperController.CreateUserDefineFolder(useMenu))
+                LoginInfo LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                if (HelperController.HasRight(LoginInfo, HelperController.RightType.PageWrite) && HelperController.CreateUserDefineFolder(useMenu))
                 {
                     foreach (Microsoft.AspNetCore.Http.IFormFile source in files)
                     {
                         string filename = ContentDispositionHeaderValue.Parse(source.ContentDisposition).FileName.ToString();
                         filename = this.EnsureCorrectFilename(filename);
                         filename = filename.Trim('"');
+                        string extension = Path.GetExtension(filename).ToLowerInvariant();
+                        if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                        {
+                            continue;
+                        }
                         string address = this.GetPathAndFilename(filename);
                         using (FileStream output = System.IO.File.Create(address))
                             await source.CopyToAsync(output);

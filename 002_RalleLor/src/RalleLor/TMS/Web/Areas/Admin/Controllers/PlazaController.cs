@@ -101,7 +101,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                             foreach (string file in files)
                             {
-                                System.IO.File.Delete(file);
+                                if (Path.GetFileName(file) == imagePath1)
+                                    System.IO.File.Delete(file);
                             }                            
 
                         }//END transaction
@@ -220,7 +221,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                             foreach (string file in files)
                             {
-                                System.IO.File.Delete(file);
+                                if (Path.GetFileName(file) == imagePath1)
+                                    System.IO.File.Delete(file);
                             }
                             rsg = CommonMessage.UpdateMessage;
 
@@ -306,7 +308,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                                 foreach (string file in files)
                                 {
-                                    System.IO.File.Delete(file);
+                                    if (Path.GetFileName(file) == imagePath1)
+                                        System.IO.File.Delete(file);
                                 }
                                
                             }
