@@ -193,6 +193,7 @@ namespace TMS.Tests
         [Theory]
         [InlineData("Agency", "SaveUpdateAgency", "magency", "AgencyName", "LogoPath")]
         [InlineData("Client", "SaveUpdateClient", "mclient", "ClientName", "LogoPath")]
+        [InlineData("Company", "SaveUpdateCompany", "mcompany", "CompanyCode", "CompayLogoPath")]
         public async Task Edit_WithANewName_KeepsTheStoredLogo(string screen, string save, string table, string nameKey, string logoColumn)
         {
             string n = Unique(), json = "{{\"ID\":{0},\"" + nameKey + "\":\"{1}\",\"ShortName\":\"L\",\"CompanyName\":\"Co" + n + "\",\"DisplayName\":\"L\",\"Active\":1}}";

@@ -40,6 +40,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
+                    LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
+                    string[] pendingLogos = { HttpContext.Session.GetString("CompanyImageUrl"), HttpContext.Session.GetString("ProductLogoUrl"), HttpContext.Session.GetString("NhaiLogoUrl") };
                     List<Company> duplicateCheck = (from x in session.Query<Company>()
                                               where x.CompanyCode == newCompany.CompanyCode
                                               select x).ToList();
@@ -140,7 +146,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     string[] fileList = System.IO.Directory.GetFiles(directoryPath);
                     foreach (string file in fileList)
                     {
-                        System.IO.File.Delete(file);
+                        if (pendingLogos.Contains(System.IO.Path.GetFileName(file)))
+                            System.IO.File.Delete(file);
                     }
                     CommonLibrary.CommonLibrary.WriteLog(LogType.InsertAndUpload, "Company", HttpContext.Session.GetString("UserInfo"), "", 1);
                 }
@@ -167,6 +174,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
+                    string[] pendingLogos = { HttpContext.Session.GetString("CompanyImageUrl"), HttpContext.Session.GetString("ProductLogoUrl"), HttpContext.Session.GetString("NhaiLogoUrl") };
                     int userid = Convert.ToInt32(loginInfo.UserID);
                     if (checkDupli == false)
                     {
@@ -307,9 +319,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             companyResult.ServiceTaNo = companyData.ServiceTaNo;
                             companyResult.PANNo = companyData.PANNo;
                             companyResult.AboutCompany = companyData.AboutCompany;
-                            companyResult.CompayLogoPath = companyData.CompayLogoPath;
-                            companyResult.ProductLogoPath = companyData.ProductLogoPath;
-                            companyResult.NHAILogoPath = companyData.NHAILogoPath;
+                            companyResult.CompayLogoPath = MoveLogo("CompanyImageUrl", companyResult.CompayLogoPath, "DRAVANIX_Company logo.jpg");
+                            companyResult.ProductLogoPath = MoveLogo("ProductLogoUrl", companyResult.ProductLogoPath, "DRAVANIX_Product logo.jpg");
+                            companyResult.NHAILogoPath = MoveLogo("NhaiLogoUrl", companyResult.NHAILogoPath, "DRAVANIX_NHAI logo.jpg");
                             companyResult.Active = companyData.Active;
                             companyResult.ModifyBy = userid;
                             companyResult.ModifyDate = DateTime.Now;
@@ -329,7 +341,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     string[] fileList = System.IO.Directory.GetFiles(directoryPath);
                     foreach (string file in fileList)
                     {
-                        System.IO.File.Delete(file);
+                        if (pendingLogos.Contains(System.IO.Path.GetFileName(file)))
+                            System.IO.File.Delete(file);
                     }
                     CommonLibrary.CommonLibrary.WriteLog(LogType.Update, "Company", HttpContext.Session.GetString("UserInfo"), "", 1);
                 }
@@ -444,6 +457,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         var filename = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                         filename = EnsureCorrectFilename(filename);
+                        string ext = System.IO.Path.GetExtension(filename).ToLowerInvariant();
+                        if (ext != ".jpg" && ext != ".jpeg" && ext != ".png" && ext != ".gif" && ext != ".bmp")
+                            continue;
                         string processedfile = GetPathAndFilename(filename, filecontrolId);
                         using (FileStream output = System.IO.File.Create(processedfile))
                             await file.CopyToAsync(output);
@@ -460,6 +476,24 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 filename = filename.Substring(filename.LastIndexOf("\\") + 1);
             filename = System.IO.Path.GetFileName(filename);
             return filename;
+        }
+        private string MoveLogo(string sessionKey, string existingPath, string targetName)
+        {
+            string _logo = HttpContext.Session.GetString(sessionKey);
+            if (_logo == null || _logo == "")
+            {
+                return existingPath;
+            }
+            string uploadFile = System.Environment.CurrentDirectory + "/wwwroot/Upload/Company/" + targetName;
+            string tempFile = System.Environment.CurrentDirectory + "/wwwroot/Temp/" + _logo;
+            System.IO.File.Delete(uploadFile);
+            if (System.IO.File.Exists(tempFile)
+                && !System.IO.File.Exists(uploadFile))
+            {
+                System.IO.File.Move(tempFile, uploadFile);
+            }
+            HttpContext.Session.SetString(sessionKey, "");
+            return "/Upload/Company/" + targetName;
         }
         private string GetPathAndFilename(string filename, int filecontrolId)
         {
