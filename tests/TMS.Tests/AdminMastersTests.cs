@@ -184,6 +184,8 @@ namespace TMS.Tests
             string id = AppFactory.Sql("SELECT ID FROM tms_mst_country WHERE CountryName = @p0", "Edit" + n).ToString();
             string taken = await AppFactory.Post(client, "/Admin/Country/SaveUpdatecountry", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"CountryName\":\"India\",\"ISDCode\":\"e" + n + "\"}", "checkDupli", "true");
             Assert.Contains("Country name already exists", taken);
+            string isdTaken = await AppFactory.Post(client, "/Admin/Country/SaveUpdatecountry", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"CountryName\":\"Other" + n + "\",\"ShortName\":\"E\",\"ISDCode\":\"91\"}", "checkDupli", "true");
+            Assert.Contains("ISD code already exists", isdTaken);
             string edited = await AppFactory.Post(client, "/Admin/Country/SaveUpdatecountry", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"CountryName\":\"Renamed" + n + "\",\"ShortName\":\"E\",\"ISDCode\":\"e" + n + "\",\"Active\":1}", "checkDupli", "true");
             Assert.Contains("Updated successfully", edited);
             Assert.Equal(1L, Count("tms_mst_country", "CountryName", "Renamed" + n, " AND ModifyBy = 1"));

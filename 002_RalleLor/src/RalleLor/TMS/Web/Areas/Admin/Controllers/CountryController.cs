@@ -78,6 +78,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Create(MCountry newCountry)
         {
             var resultmsg = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -169,6 +171,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Edit(int id, MCountry ecountry, bool checkDulpi)
         {
             string resultmsg = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -211,7 +215,6 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     return resultmsg;
                                 }
                             }
-                            else
                             if (ecountry1.ISDCode != ecountry.ISDCode)
                             {
                                 var erecord = session.Query<MCountry>().Where(x => x.ISDCode == ecountry.ISDCode).FirstOrDefault();
@@ -335,6 +338,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string SaveUILayout(string moduleName, string jsonData, int operationType)
         {
             string resultMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
