@@ -118,7 +118,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             string jsonData = "";
             string concatStr = idCoumnName + valueColumnName + tableName + filterOptions;
-            if (isDistinct == false && HelperController.IsValidQuery_blacklist(concatStr) == false)
+            // The distinct lists quote text in their columns and filters (concat(UserID,' (', ...), a date), so only their quotes pass.
+            if (HelperController.IsValidQuery_blacklist(isDistinct ? concatStr.Replace("'", "") : concatStr) == false)
             {
                 return jsonData;
             } 
