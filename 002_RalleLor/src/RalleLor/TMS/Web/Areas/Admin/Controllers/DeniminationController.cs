@@ -24,9 +24,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(Denimination newDenimination)
         {
             string retMsg = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
@@ -87,6 +92,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Edit(int id, Denimination deniminationData, bool checkDupli)
         {
             string retMsg = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
 
             using (ISession session = NHibernateHelper.OpenSession())
             {
