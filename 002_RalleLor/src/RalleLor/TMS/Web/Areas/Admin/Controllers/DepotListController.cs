@@ -31,6 +31,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     int isApprovalRequire = loginInfo.IsApprovalRequired;
                     int LoginID = loginInfo.UserID;
                     int loginViewPlazaID = loginInfo.PlazaID;
@@ -124,6 +128,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
 
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     int isApprovalRequire = loginInfo.IsApprovalRequired;
                     int LoginID = loginInfo.UserID;
                     int loginViewPlazaID = loginInfo.PlazaID;
