@@ -34,8 +34,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
         #region Methods 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(DistrictRegistered newDistrictRegistered, string jsonDataPlaza)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string message = ""; 
             message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
@@ -157,6 +160,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, DistrictRegistered districtRegisteredData, string jsonDataPlaza, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string message = ""; 
             message = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
