@@ -40,6 +40,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Create(Document newDocument)
         {
             string resultMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully\"}]";
+            LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
@@ -102,6 +107,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Edit(int id, Document documentData, bool checkDupli)
         {
             string resultMessage = "[{\"status\": \"success\", \"Message\":\"Update successfully\"}]";
+            LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
