@@ -21,7 +21,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult result = new HelperController().OpenPage(View(), loginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
 
             return result;
         }
