@@ -54,7 +54,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     ExemptedVehicleList st = new ExemptedVehicleList();
                                     st = newExemptedVehicleList;
                                     int? id = null;
-                                    id = session.Query<ExemptedVehicleList>().Where(x => x.PlazaID.Equals(add.DPlazaID)).Max(x => x.ID);
+                                    id = session.Query<ExemptedVehicleList>().Where(x => x.PlazaID.Equals(add.DPlazaID)).Max(x => (int?)x.ID);
                                     st.ID = id == null ? 1 : Convert.ToInt32(id) + 1;
                                     st.IsApproved = isApproved;
                                     if (loginInfo.IsApprovalRequired == 1)
@@ -92,7 +92,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             if (regno.Count == 0)
                             {
                                 int? id = null;
-                                id = session.Query<ExemptedVehicleList>().Max(x => x.ID);
+                                id = session.Query<ExemptedVehicleList>().Max(x => (int?)x.ID);
                                 id = id == null ? 1 : Convert.ToInt32(id) + 1;
                                 newExemptedVehicleList.ID = id.Value;
                                 newExemptedVehicleList.IsApproved = isApproved;
