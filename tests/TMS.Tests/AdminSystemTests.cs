@@ -669,6 +669,12 @@ namespace TMS.Tests
             Assert.Contains("cannot inactive", await AppFactory.Post(client, "/Admin/Fare/FareCreate/Delete/", "id", fare.ToString(), "plazaId", "1"));
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/FareCreate/Delete/", "id", other.ToString(), "plazaId", "1"));
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT Active FROM mplazafare WHERE FareID = @p0", other)));
+            // the same fare ID at a second plaza: only the posted plaza's fare is made inactive
+            int shared = NewFareRow();
+            Scalar("INSERT INTO mplazafare (FareID, PlazaID, ProjectID, CPlazaID, Description, TaxRate, Active, IsApproved) VALUES (@p0, 2, 1, 1, @p1, 18, 1, 1)", shared, Unique("F"));
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/FareCreate/Delete/", "id", shared.ToString(), "plazaId", "2"));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT Active FROM mplazafare WHERE FareID = @p0 AND PlazaID = 1", shared)));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT Active FROM mplazafare WHERE FareID = @p0 AND PlazaID = 2", shared)));
         }
 
         [Fact]

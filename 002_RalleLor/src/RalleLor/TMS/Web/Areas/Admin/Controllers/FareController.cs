@@ -39,6 +39,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             IActionResult returnView = null;
 
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
+            if (LoginInfo == null) return new HelperController().OpenPage(View(), LoginInfo, Request.Path.ToString());
             //open fare page for hybrid
             if (LoginInfo.ProjectTypeID == 1)// hybrid project
             {
@@ -96,6 +97,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             IActionResult returnView = null;
 
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
+            if (LoginInfo == null) return new HelperController().OpenPage(View("FareCreate"), LoginInfo, Request.Path.ToString());
             if (LoginInfo.ProjectTypeID == 1)// hybrid project
             {
                 LoginInfo.ShowFareVersion = 1;
@@ -664,6 +666,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 }
 
 
+                                else
+                                {
+                                    msg = CommonLibrary.CommonMessage.DuplicateMessage;
+                                }
                             }
                             else if (newFare.ID > 0)
                             {
@@ -976,7 +982,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
                     try
                     {
-                        NewFare obj = session.Query<NewFare>().Where(x => x.ID.Equals(id)).FirstOrDefault();
+                        NewFare obj = session.Query<NewFare>().Where(x => x.ID.Equals(id) && x.PlazaID.Equals(plazaId)).FirstOrDefault();
                         using (ITransaction transaction = session.BeginTransaction())
                         {
                             if (obj.IsFareApproved == 0)
