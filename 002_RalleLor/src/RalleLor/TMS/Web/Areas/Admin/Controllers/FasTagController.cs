@@ -24,6 +24,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Create(Fastag newFasTag)
         {
             string str = @"[{""status"": ""success"", ""Message"":""Saved successfully.""}]";
+            var rightsInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightsInfo, HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (var _session = NHibernateHelper.OpenSession())
             {
                 try
@@ -37,7 +40,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         int uid = Convert.ToInt32(loginInfo.UserID);
 
                         using var transaction = _session.BeginTransaction();
-                        int? maxid = _session.Query<Fastag>().Max(x => x.ID);
+                        int? maxid = _session.Query<Fastag>().Max(x => (int?)x.ID);
                         maxid = (maxid == 0 ? 1 : (Convert.ToInt32(maxid) + 1));
                         newFasTag.ID = maxid.Value;
 
@@ -79,6 +82,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Edit(int id, Fastag fasTagData, bool checkDupli)
         {
             string str = @"[{""status"": ""success"", ""Message"":""Updated successfully.""}]";
+            var rightsInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightsInfo, HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (var _session = NHibernateHelper.OpenSession())
             {
                 try
