@@ -55,9 +55,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             List<HoPlaza> addedList = JsonConvert.DeserializeObject<List<HoPlaza>>(jsonDataPlaza.Replace("\"", ""));
                             DateTime newAddDateTime = DateTime.Now.AddSeconds(-1);
+                            int postedID = newFastag.ID;
                             foreach (HoPlaza add in addedList)
                             {
-                                var IDCheck = session.Query<FastagBank>().Where(x => x.PlazaID == add.DPlazaID && x.ID== newFastag.ID).ToList();
+                                var IDCheck = session.Query<FastagBank>().Where(x => x.PlazaID == add.DPlazaID && x.ID== postedID).ToList();
                                 if (IDCheck.Count == 0)
                                 {
                                     FastagBank newFastagAdd = new FastagBank();
