@@ -23,6 +23,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string Create(FinancialYear newFinancialYear)
         {
+            LoginInfo rightInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             
             string str =  @"[{""status"": ""success"", ""Message"":""Saved successfully.""}]";
             using (var _session = NHibernateHelper.OpenSession())
@@ -78,6 +83,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, FinancialYear financialYearData, bool checkDupli)
         {
+            LoginInfo rightInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string str = @"[{""status"": ""success"", ""Message"":""Updated successfully.""}]";
              
             using (var _session = NHibernateHelper.OpenSession())
