@@ -144,24 +144,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         Agency custData = session.Get<Agency>(id);
 
-                        string filename = HttpContext.Session.GetString("AgencyImageUrl");
-                        if (filename == null || filename == "")
-                        {
-                            agencyData.LogoPath = custData.LogoPath;
-                        }
-                        else if (filename != "")
-                        {
-                            string filePath = (System.Environment.CurrentDirectory + "/wwwroot/Temp/") + filename;
-                            string moveFilePath = (System.Environment.CurrentDirectory + "/wwwroot/Upload/Agency/") + Path.GetFileName(agencyData.ShortName) + "_" + filename;
-
-                            if (System.IO.File.Exists(filePath) && !System.IO.File.Exists(moveFilePath))
-                            {
-                                System.IO.File.Move(filePath, moveFilePath);
-                            }
-                            agencyData.LogoPath = "/Upload/Agency/" + Path.GetFileName(agencyData.ShortName) + "_" + filename;
-
-                            HttpContext.Session.SetString("AgencyImageUrl", "");
-                        }
+                        agencyData.LogoPath = TakeUploadedLogo(agencyData.ShortName, custData.LogoPath);
 
                         custData.AgencyName = agencyData.AgencyName;
                         custData.ShortName = agencyData.ShortName;
@@ -198,24 +181,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             Agency custData = session.Get<Agency>(id);
 
-                            string filename = HttpContext.Session.GetString("AgencyImageUrl");
-                            if (filename == null || filename == "")
-                            {
-                                agencyData.LogoPath = custData.LogoPath;
-                            }
-                            else
-                            {
-                                string filePath = (System.Environment.CurrentDirectory + "/wwwroot/Temp/") + filename;
-                                string moveFilePath = (System.Environment.CurrentDirectory + "/wwwroot/Upload/Agency/") + Path.GetFileName(agencyData.ShortName) + "_" + filename;
-
-                                if (System.IO.File.Exists(filePath) && !System.IO.File.Exists(moveFilePath))
-                                {
-                                    System.IO.File.Move(filePath, moveFilePath);
-                                }
-                                agencyData.LogoPath = "/Upload/Agency/" + Path.GetFileName(agencyData.ShortName) + "_" + filename;
-
-                                HttpContext.Session.SetString("AgencyImageUrl", "");
-                            }
+                            agencyData.LogoPath = TakeUploadedLogo(agencyData.ShortName, custData.LogoPath);
 
                             custData.AgencyName = agencyData.AgencyName;
                             custData.ShortName = agencyData.ShortName;
@@ -449,6 +415,25 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             return View("CreateAgency");
         }
 
+        // The logo uploaded in this session (AgencyImageUrl), moved into Upload/Agency; the stored
+        // one when none was uploaded.
+        private string TakeUploadedLogo(string shortName, string storedLogoPath)
+        {
+            string filename = HttpContext.Session.GetString("AgencyImageUrl");
+            if (filename == null || filename == "")
+            {
+                return storedLogoPath;
+            }
+            string filePath = (System.Environment.CurrentDirectory + "/wwwroot/Temp/") + filename;
+            string moveFilePath = (System.Environment.CurrentDirectory + "/wwwroot/Upload/Agency/") + Path.GetFileName(shortName) + "_" + filename;
+
+            if (System.IO.File.Exists(filePath) && !System.IO.File.Exists(moveFilePath))
+            {
+                System.IO.File.Move(filePath, moveFilePath);
+            }
+            HttpContext.Session.SetString("AgencyImageUrl", "");
+            return "/Upload/Agency/" + Path.GetFileName(shortName) + "_" + filename;
+        }
         private string EnsureCorrectFilename(string filename)
         {
             if (filename.Contains("\\"))

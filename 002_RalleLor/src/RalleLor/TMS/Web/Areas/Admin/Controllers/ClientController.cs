@@ -145,25 +145,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     if (!checkDupli)
                     { 
                         Client client = session.Get<Client>(id);
-                        string imgPath = HttpContext.Session.GetString("ClientImageUrl");
-                        if (imgPath == null || imgPath == "")
-                        {
-                            clientData.LogoPath = client.LogoPath;
-                        }
-                        else if (imgPath != "")
-                        {
-                            string srcPath = Environment.CurrentDirectory + "/wwwroot/Temp/" + imgPath;
-                            string DestinationPath = GetClientLogoPath(clientData.ShortName + "_" + imgPath);
-                            if (System.IO.File.Exists(srcPath))
-                            {
-                                if (!System.IO.File.Exists(DestinationPath))
-                                {
-                                    System.IO.File.Move(srcPath, DestinationPath);
-                                }
-                            }
-                            clientData.LogoPath = "/Upload/Client/" + clientData.ShortName + "_" + imgPath;
-                            HttpContext.Session.SetString("ClientImageUrl", "");
-                        }
+                        clientData.LogoPath = TakeUploadedLogo(clientData.ShortName, client.LogoPath);
                         client.ClientName = clientData.ClientName;
                         client.ShortName = clientData.ShortName;
                         client.ContactPerson = clientData.ContactPerson;
@@ -195,22 +177,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         if (elementSame.Count == 0)
                         {
                             Client client = session.Get<Client>(id);
-                            string imgPath = HttpContext.Session.GetString("ClientImageUrl");
-                            if (imgPath == null || imgPath == "")
-                            {
-                                clientData.LogoPath = client.LogoPath;
-                            }
-                            else
-                            {
-                                string srcPath = Environment.CurrentDirectory + "/wwwroot/Temp/" + imgPath;
-                                string DestinationPath = GetClientLogoPath(clientData.ShortName + "_" + imgPath);
-                                if (System.IO.File.Exists(srcPath) && !System.IO.File.Exists(DestinationPath))
-                                {
-                                    System.IO.File.Move(srcPath, DestinationPath);
-                                }
-                                clientData.LogoPath = "/Upload/Client/" + clientData.ShortName + "_" + imgPath;
-                                HttpContext.Session.SetString("ClientImageUrl", "");
-                            }
+                            clientData.LogoPath = TakeUploadedLogo(clientData.ShortName, client.LogoPath);
                             client.ClientName = clientData.ClientName;
                             client.ShortName = clientData.ShortName;
                             client.ContactPerson = clientData.ContactPerson;
@@ -426,6 +393,24 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
             }
             return View("CreateClient");
+        }
+        // The logo uploaded in this session (ClientImageUrl), moved into Upload/Client; the stored
+        // one when none was uploaded.
+        private string TakeUploadedLogo(string shortName, string storedLogoPath)
+        {
+            string imgPath = HttpContext.Session.GetString("ClientImageUrl");
+            if (imgPath == null || imgPath == "")
+            {
+                return storedLogoPath;
+            }
+            string srcPath = Environment.CurrentDirectory + "/wwwroot/Temp/" + imgPath;
+            string DestinationPath = GetClientLogoPath(shortName + "_" + imgPath);
+            if (System.IO.File.Exists(srcPath) && !System.IO.File.Exists(DestinationPath))
+            {
+                System.IO.File.Move(srcPath, DestinationPath);
+            }
+            HttpContext.Session.SetString("ClientImageUrl", "");
+            return "/Upload/Client/" + shortName + "_" + imgPath;
         }
         private string EnsureCorrectFilename(string filename)
         {
