@@ -24,7 +24,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             try
             {
                 int pageId = 0;
-                pageId = HttpContext.Session.GetInt32("PageId").Value;
+                pageId = HttpContext.Session.GetInt32("PageId") ?? 0;
                 using (var session = NHibernateHelper.OpenSession())
                 {
                     if (Module == "City")
