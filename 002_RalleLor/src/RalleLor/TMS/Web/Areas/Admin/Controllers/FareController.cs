@@ -1722,6 +1722,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             try
             {
                 LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
+                if (!HelperController.HasRight(LoginInfo, HelperController.RightType.PageWrite))
+                    return CommonLibrary.CommonMessage.Norights;
                 using (ISession session = NHibernateHelper.OpenSession())
                 {
                     FareOfferConfigure fareList = session.Query<FareOfferConfigure>().Where(x => x.PlazaID.Equals(plazaId) && x.ID.Equals(id)).FirstOrDefault();

@@ -33,7 +33,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult actionResult = new HelperController().OpenPage(base.View(), loginInfo, base.Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            return View("TypeDetail");
+            return actionResult;
         }
 
         [HttpPost]
@@ -190,6 +190,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                                 configData.AddedBy = config.AddedBy;
                                 configData.AddedDate = config.AddedDate;
+                                configData.IsApproved = config.IsApproved;
+                                configData.ApprovedDate = config.ApprovedDate;
+                                configData.ApprovedBy = config.ApprovedBy;
                                 configData.ModifyBy = userID;
                                 configData.ModifyDate = DateTime.Now;
                                 nhsession.Clear();
@@ -387,6 +390,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string SaveConfigTypeDetail(string jsonData, bool checkDupli)
         {
             string result = string.Empty;
+            LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HasRight(rightInfo, RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
 
             using (ISession nhsession = NHibernateHelper.OpenSession())
             {
@@ -436,8 +442,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             if (checkDupli == true)
                             {
                                 var PLTTypeDetailsIfDupli = (from x in nhsession.Query<LaneConfigTypeDetail>()
-                                                             where x.Description == configType.Description
-                                                             select x).SingleOrDefault();
+                                                             where x.Description == configType.Description && x.LaneConfigID == configType.LaneConfigID
+                                                             select x).FirstOrDefault();
 
                                 if (PLTTypeDetailsIfDupli == null)
                                 {
@@ -528,6 +534,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+
+                    if (!HasRight(loginInfo, RightType.PageWrite))
+                        return "[{\"status\": \"noright\"}]";
 
                     LaneConfigTypeDetail ConfigType = nhsession.Get<LaneConfigTypeDetail>(id);
                     ConfigType.Active = 0;
