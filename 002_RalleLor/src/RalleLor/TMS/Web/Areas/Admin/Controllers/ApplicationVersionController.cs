@@ -119,6 +119,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, ApplicationVersion appVersionData ,bool checkDupli)
         {
+            if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {

@@ -51,7 +51,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         int UserId = Convert.ToInt32(LoginInfo.UserID);
                         using (ITransaction transaction = session.BeginTransaction())
                         {
-                            int? MaxId = session.Query<Client>().Max(x => x.ID);
+                            int? MaxId = session.Query<Client>().Max(x => (int?)x.ID);
                             MaxId = MaxId == 0 ? 1 : Convert.ToInt32(MaxId) + 1;
                             newClient.ID = MaxId.Value;
                             newClient.IsApproved = IsApprovalRequired;

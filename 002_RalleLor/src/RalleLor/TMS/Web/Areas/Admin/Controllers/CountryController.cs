@@ -87,7 +87,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     List<MCountry> lstrecord = session.Query<MCountry>().Where(x => x.CountryName == newCountry.CountryName || x.ISDCode == newCountry.ISDCode).ToList();
                     if (lstrecord.Count == 0)
                     {
-                        int? CountryID = session.Query<MCountry>().Max(x => x.ID);
+                        int? CountryID = session.Query<MCountry>().Max(x => (int?)x.ID);
 
                         if (CountryID != null)
                             CountryID = (CountryID == null) ? null : CountryID + 1;

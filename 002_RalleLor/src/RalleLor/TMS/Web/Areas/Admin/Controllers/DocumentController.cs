@@ -60,7 +60,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         using (var transaction = session.BeginTransaction())
                         {
                             //getting max for PK
-                            int? maxID = session.Query<Document>().Max(x => x.ID);
+                            int? maxID = session.Query<Document>().Max(x => (int?)x.ID);
                             maxID = (maxID) == 0 ? 1 : Convert.ToInt32(maxID) + 1;
                             newDocument.ID = (int)maxID;
                             newDocument.IsApproved = isApproved;

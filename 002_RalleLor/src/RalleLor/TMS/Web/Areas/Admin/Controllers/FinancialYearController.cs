@@ -42,7 +42,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         int appd = Convert.ToInt32(loginInfo.IsApprovalRequired);
                        
                         using var transaction = _session.BeginTransaction();
-                        int? maxid = _session.Query<FinancialYear>().Max(x => x.ID);
+                        int? maxid = _session.Query<FinancialYear>().Max(x => (int?)x.ID);
                         maxid = (maxid == 0 ? 1 : (Convert.ToInt32(maxid) + 1));
                         newFinancialYear.ID = maxid.Value;
                         

@@ -56,7 +56,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         var number = session.Query<MGeneralParameters>().Where(x => x.Description == newGeneralParameter.Description).ToList();
                         if (number.Count == 0)
                         {
-                            int? _max = session.Query<MGeneralParameters>().Max(x => x.ID);
+                            int? _max = session.Query<MGeneralParameters>().Max(x => (int?)x.ID);
                             int? _id = _max;
                             _id = (_id == 0 ? 1 : (Convert.ToInt32(_max) + 1));
                             newGeneralParameter.ID = Convert.ToInt32(_id);

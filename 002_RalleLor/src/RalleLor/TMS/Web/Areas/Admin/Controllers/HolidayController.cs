@@ -50,7 +50,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         using (var transaction = session.BeginTransaction())
                         {
 
-                            int? maxId = session.Query<RalleLor.TMS.CommonLibrary.Admin.Models.Holiday>().Max(x => x.ID);
+                            int? maxId = session.Query<RalleLor.TMS.CommonLibrary.Admin.Models.Holiday>().Max(x => (int?)x.ID);
 
                             // IDs are assigned as the highest existing ID plus one, and an empty
                             // table or a highest ID of 0 yields 1. For example, if the highest ID

@@ -62,7 +62,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         using (ITransaction transaction = nhsession.BeginTransaction())
                         {
                             int? maxId = (from v in nhsession.Query<LaneConfigType>()
-                                         select v.ID).Max();
+                                         select (int?)v.ID).Max();
 
                             maxId = maxId == 0 ? 1 : Convert.ToInt32(maxId) + 1;
                             newConfig.ID = maxId.Value;
@@ -82,7 +82,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                             LaneConfigTypem laneConfigTypem = new LaneConfigTypem();
                             int? ID = (from v in nhsession.Query<LaneConfigTypem>()
-                                      select v.ID).Max();
+                                      select (int?)v.ID).Max();
 
                             ID = ID == 0 ? 1 : Convert.ToInt32(ID) + 1;
                             laneConfigTypem.ID = ID.Value;
@@ -413,7 +413,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             if (filter.Count == 0)
                             {
                                 int? maxId = (from v in nhsession.Query<LaneConfigTypeDetail>()
-                                             select v.ID).Max();
+                                             select (int?)v.ID).Max();
 
                                 maxId = maxId == 0 ? 1 : Convert.ToInt32(maxId) + 1;
                                 configType.ID = maxId.Value;

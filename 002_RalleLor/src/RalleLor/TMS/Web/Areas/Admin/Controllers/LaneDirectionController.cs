@@ -64,7 +64,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                                     addData = newDirection;
 
-                                    int? id = session.Query<LaneDirection>().Where(x => x.PlazaID.Equals(add.DPlazaID)).Max(x => x.ID);
+                                    int? id = session.Query<LaneDirection>().Where(x => x.PlazaID.Equals(add.DPlazaID)).Max(x => (int?)x.ID);
                                     addData.ID = id == null ? 1 : Convert.ToInt32(id) + 1;
                                     addData.IsApproved = APPROVED;
 
@@ -96,7 +96,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                             if (dup.Count == 0)
                             {
-                                int directionId = session.Query<LaneDirection>().Max(x => x.ID) == 0 ? 1 : Convert.ToInt32(session.Query<LaneDirection>().Max(x => x.ID)) + 1;
+                                int directionId = (session.Query<LaneDirection>().Max(x => (int?)x.ID) ?? 0) + 1;
                                 newDirection.ID = directionId;
                                 newDirection.IsApproved = APPROVED;
 

@@ -193,7 +193,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     {
                                         foreach (NewLaneReceiptMessage laneData in laneMessageUpDiretion)
                                         {
-                                            int? messageID = session.Query<NewLaneReceiptMessage>().Max(x => x.MessageID);
+                                            int? messageID = session.Query<NewLaneReceiptMessage>().Max(x => (int?)x.MessageID);
                                             messageID = messageID.HasValue ? messageID + 1 : 1;
                                             laneData.MessageID = (int)messageID;
                                             laneData.LaneID = lane.ID;
@@ -218,7 +218,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     {
                                         foreach (NewLaneReceiptMessage laneData in laneMessageDownDiretion)
                                         {
-                                            int? messageID = session.Query<NewLaneReceiptMessage>().Max(x => x.MessageID);
+                                            int? messageID = session.Query<NewLaneReceiptMessage>().Max(x => (int?)x.MessageID);
                                             messageID = messageID.HasValue ? messageID + 1 : 1;
                                             laneData.MessageID = (int)messageID;
                                             laneData.LaneID = lane.ID;
@@ -250,7 +250,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 {
                                     foreach (NewLaneReceiptMessage laneData in laneMessageUpDiretion)
                                     {
-                                        int? messageID = session.Query<NewLaneReceiptMessage>().Max(x => x.MessageID);
+                                        int? messageID = session.Query<NewLaneReceiptMessage>().Max(x => (int?)x.MessageID);
                                         messageID = messageID.HasValue ? messageID + 1 : 1;
                                         laneData.MessageID = (int)messageID;
                                         laneData.LaneID = lane.ID;
@@ -274,7 +274,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 {
                                     foreach (NewLaneReceiptMessage laneData in laneMessageDownDiretion)
                                     {
-                                        int? messageID = session.Query<NewLaneReceiptMessage>().Max(x => x.MessageID);
+                                        int? messageID = session.Query<NewLaneReceiptMessage>().Max(x => (int?)x.MessageID);
                                         messageID = messageID.HasValue ? messageID + 1 : 1;
                                         laneData.MessageID = (int)messageID;
                                         laneData.LaneID = lane.ID;
