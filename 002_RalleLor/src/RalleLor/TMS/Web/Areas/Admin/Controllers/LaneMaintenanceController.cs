@@ -18,12 +18,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
     public class LaneMaintenanceController : Controller
     {
+        private static readonly object newIdLock = new object();
+
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
            
             IActionResult actionResult = new HelperController().OpenPage(View(), loginInfo, Request.Path.ToString());
-            ViewBag.generalParameters = loginInfo.GeneralParamList;
+            ViewBag.generalParameters = loginInfo?.GeneralParamList;
 
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
             return actionResult;
@@ -182,6 +184,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         int userId = Convert.ToInt32(loginInfo.UserID);
 
+                        lock (newIdLock)
                         using (ITransaction transaction = session.BeginTransaction())
                         {
                             long? newID = session.Query<LaneMaintenance>().Max(x => (long?)x.LMID);
