@@ -26,7 +26,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
         #region Save Update 
 
-        [HttpPost]
+        [NonAction]
         public string Create(Ledger newLedger, string jsonDataPlaza)
         {
             if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), RightType.PageWrite))
@@ -128,7 +128,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             return strupdatestemenent;
         }
 
-        [HttpPost]
+        [NonAction]
         [ValidateAntiForgeryToken]
         public string Edit(Ledger ledgerData, string jsonDataPlaza, bool checkDupli)
         {
@@ -152,7 +152,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         bool checkDup = false;
                         if (checkDupli == true)
                         {
-                            var ledger = session.Query<Ledger>().Where(x => x.LedgerOrder == ledgerData.LedgerOrder).ToList();
+                            var ledger = session.Query<Ledger>().Where(x => x.PlazaID == ledgerData.PlazaID && x.LedgerOrder == ledgerData.LedgerOrder).ToList();
                             checkDup = ledger.Count == 0 ? false : true;
                         }
 
