@@ -32,6 +32,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         //  Create new LedgerOpening for existing plazaUser.
         //   </summary>
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(CommonLibrary.Admin.Models.LedgerOpening newLedgerOpening, string jsonDataPlaza)
         {
             if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
@@ -140,7 +141,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         bool dataList = false;
                         if (checkDupli)
                         {
-                            List<CommonLibrary.Admin.Models.LedgerOpening> list = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Where(x => x.Dr_OpeningBal == ledgerOpeningData.Dr_OpeningBal).ToList();
+                            List<CommonLibrary.Admin.Models.LedgerOpening> list = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Where(x => x.PlazaID == ledgerOpeningData.PlazaID && x.Dr_OpeningBal == ledgerOpeningData.Dr_OpeningBal && !(x.ProjectID == ledgerOpeningData.ProjectID && x.ID == ledgerOpeningData.ID)).ToList();
                             dataList = list.Count >0 ? true : false;
                         }
                         if (!dataList)
