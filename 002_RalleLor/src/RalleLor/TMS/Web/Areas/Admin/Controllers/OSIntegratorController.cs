@@ -201,6 +201,10 @@ public class OSIntegratorController : Controller
     public string GetList()
     {
         string result = "";
+        if (HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo") == null)
+        {
+            return result;
+        }
         using (var session = NHibernateHelper.OpenSession())
         {
             try
