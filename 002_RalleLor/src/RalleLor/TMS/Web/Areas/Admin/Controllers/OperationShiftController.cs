@@ -27,6 +27,7 @@ public class OperationShiftController : Controller
     }
 
     [HttpPost]
+    [ValidateAntiForgeryToken]
     public string Create(OperationShift newShift)
     {
         if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
