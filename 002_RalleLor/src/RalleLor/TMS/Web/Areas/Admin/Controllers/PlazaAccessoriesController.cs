@@ -74,6 +74,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     try
                     {
                         LoginInfo LogInfos = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                        if (!HelperController.HasRight(LogInfos, RightType.PageWrite))
+                        {
+                            ret = "[{\"status\": \"noright\"}]";
+                            return ret;
+                        }
                         MGeneralParameters GP = mysession.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
                         int UseridN = Convert.ToInt32(LogInfos.UserID);
 
