@@ -395,6 +395,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             continue;
                         }
+                        filename = Guid.NewGuid().ToString("N") + Path.GetExtension(filename).ToLowerInvariant();
 
                         // Path where uploaded file saved to.
                         string filePath = this.GetPathAndFilename(filename);

@@ -383,6 +383,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             continue;
                         }
+                        filename = Guid.NewGuid().ToString("N") + extension;
                         string address = this.GetPathAndFilename(filename);
                         using (FileStream output = System.IO.File.Create(address))
                             await source.CopyToAsync(output);

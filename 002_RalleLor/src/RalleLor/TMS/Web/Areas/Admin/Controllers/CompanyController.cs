@@ -451,7 +451,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             try
             {
                 string userFolder = "Company";
-                bool isUploaded = CreateUserDefineFolder(userFolder);
+                bool isUploaded = HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite) && CreateUserDefineFolder(userFolder);
                 if (isUploaded)
                     foreach (var file in files)
                     {
@@ -460,6 +460,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         string ext = System.IO.Path.GetExtension(filename).ToLowerInvariant();
                         if (ext != ".jpg" && ext != ".jpeg" && ext != ".png" && ext != ".gif" && ext != ".bmp")
                             continue;
+                        filename = Guid.NewGuid().ToString("N") + ext;
                         string processedfile = GetPathAndFilename(filename, filecontrolId);
                         using (FileStream output = System.IO.File.Create(processedfile))
                             await file.CopyToAsync(output);

@@ -32,6 +32,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         #endregion        
         #region Saveform & Update Code
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(Plaza newPlaza, string jsonDataPlaza)
         {
             if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
@@ -455,10 +456,20 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             try
             {
+                var objLoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                if (!HelperController.HasRight(objLoginInfo, HelperController.RightType.PageWrite))
+                {
+                    return Unauthorized();
+                }
                 foreach (var formFile in files)
                 {
                     string filename = ContentDispositionHeaderValue.Parse(formFile.ContentDisposition).FileName.ToString().Trim('"');
                     filename = EnsureCorrectFilename(filename);
+                    string extension = Path.GetExtension(filename).ToLowerInvariant();
+                    if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                    {
+                        continue;
+                    }
 
                     string path = GetPathAndFilename(filename);
                     using (FileStream output = System.IO.File.Create(path))
