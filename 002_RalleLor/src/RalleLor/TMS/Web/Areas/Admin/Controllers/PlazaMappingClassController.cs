@@ -25,6 +25,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         /// Create
         /// </summary>
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(PlazaMappingCls newPlazaMapping)
         {
             if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
