@@ -23,6 +23,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                     filename = EnsureCorrectFilename(filename);
 
+                    string extension = Path.GetExtension(filename).ToLowerInvariant();
+                    if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                    {
+                        ModelState.AddModelError(string.Empty, "Only image files can be uploaded.");
+                        continue;
+                    }
+                    filename = Guid.NewGuid().ToString("N") + extension;
+
                     string path = GetPathAndFilename(filename);
                     using (FileStream output = System.IO.File.Create(path))
                     {
@@ -31,7 +39,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
             }
             catch (Exception)
-            { }
+            {
+                ModelState.AddModelError(string.Empty, "The file could not be uploaded.");
+            }
             return View("CreateSubClass");
         }
 
