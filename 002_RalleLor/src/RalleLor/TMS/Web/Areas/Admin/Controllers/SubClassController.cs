@@ -36,6 +36,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public String Create(SubClass newSubClass)
         {
             string str = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]"; 
@@ -43,6 +44,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
+                    if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     //Check For Dupli
                     var da = sess.Query<SubClass>().Where(x => x.SubClassName == newSubClass.SubClassName || x.SubClassOrder == newSubClass.SubClassOrder).ToList();
                     if (da.Count == 0)
@@ -131,6 +136,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     int userID = Convert.ToInt32(loginInfo.UserID);
                     if (checkDupli == false)
                     {
