@@ -40,6 +40,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         #region Post Method
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(TAMSBank newTamsBank, string jsonDataPlaza)
         {
             if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
@@ -198,7 +199,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             .Where(x => x.ID.Equals(id)
                                    && x.BATypeID.Equals(tamsBankData.BATypeID)
                                    && x.PlazaID.Equals(tamsBankData.PlazaID)
-                                   && x.ProjectID.Equals(tamsBankData.ProjectID)
+                                   && x.ProjectID.Equals(loginInfo.ProjectID)
                                    ).FirstOrDefault();
 
                         admBank.BATypeID = tamsBankData.BATypeID;
@@ -230,7 +231,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                            .Where(x => x.ID.Equals(id)
                                   && x.BATypeID.Equals(tamsBankData.BATypeID)
                                   && x.PlazaID.Equals(tamsBankData.PlazaID)
-                                  && x.ProjectID.Equals(tamsBankData.ProjectID)
+                                  && x.ProjectID.Equals(loginInfo.ProjectID)
                                   ).FirstOrDefault();
                             admBank.BATypeID = tamsBankData.BATypeID;
                             admBank.BC = tamsBankData.BC;
