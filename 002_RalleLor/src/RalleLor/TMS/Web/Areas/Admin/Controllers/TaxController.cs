@@ -120,6 +120,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             string data = CommonMessage.SaveMessage;
             LoginInfo li = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HasRight(li, RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 using (ITransaction transaction = session.BeginTransaction())
