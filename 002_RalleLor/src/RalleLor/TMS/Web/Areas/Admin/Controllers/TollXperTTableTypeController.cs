@@ -199,7 +199,23 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             tableType.TypeID = tableTypeData.TypeID;
                             tableType.Description = tableTypeData.Description;
                             tableType.ShortDesc = tableTypeData.ShortDesc;
-                            tableType.ImagePath = tableTypeData.ImagePath;
+                            string SubTypeImageUrl = this.HttpContext.Session.GetString("SubTypeImageUrl");
+                            if (!string.IsNullOrEmpty(SubTypeImageUrl))
+                            {
+                                string sourcePath = Environment.CurrentDirectory + "/wwwroot/Temp/" + SubTypeImageUrl;
+                                string destinationPath = Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigSubType/" + tableTypeData.ShortDesc + "_" + SubTypeImageUrl;
+                                if (System.IO.File.Exists(sourcePath)
+                                    && IsWithinFolder(Environment.CurrentDirectory + "/wwwroot/Temp/", sourcePath)
+                                    && IsWithinFolder(Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigSubType/", destinationPath))
+                                {
+                                    if (!System.IO.File.Exists(destinationPath))
+                                    {
+                                        System.IO.File.Move(sourcePath, destinationPath);
+                                    }
+                                }
+                                tableType.ImagePath = "/Upload/SystemConfigSubType/" + tableTypeData.ShortDesc + "_" + SubTypeImageUrl;
+                                this.HttpContext.Session.SetString("SubTypeImageUrl", "");
+                            }
                             tableType.IsEditable = tableTypeData.IsEditable;
                             tableType.IsView = tableTypeData.IsView;
                             tableType.Active = tableTypeData.Active;
@@ -419,13 +435,18 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             try
             {
                 string folderName = "SystemConfigSubType";
-                if (CreateFolder(folderName))
+                if (HelperController.HasRight(this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite) && CreateFolder(folderName))
                 {
                     foreach (IFormFile file in files)
                     {
                         string filename = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                         filename = this.EnsureCorrectFilename(filename);
                         if (string.IsNullOrEmpty(filename) || filename == "." || filename == "..")
+                        {
+                            continue;
+                        }
+                        string extension = Path.GetExtension(filename).ToLowerInvariant();
+                        if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
                         {
                             continue;
                         }
