@@ -26,6 +26,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         }
         
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(PaymentMeans newPayment)
         {
             if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))

@@ -470,6 +470,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         continue;
                     }
+                    filename = Guid.NewGuid().ToString("N") + extension;
 
                     string path = GetPathAndFilename(filename);
                     using (FileStream output = System.IO.File.Create(path))

@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using NHibernate.Linq;
+using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
@@ -17,6 +18,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             try
             {
+                if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                {
+                    return Unauthorized();
+                }
                 foreach (IFormFile source in files)
                 {
                     string filename = System.Net.Http.Headers.ContentDispositionHeaderValue.Parse(source.ContentDisposition).FileName.ToString().Trim('"');

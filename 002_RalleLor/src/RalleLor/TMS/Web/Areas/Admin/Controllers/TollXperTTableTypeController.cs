@@ -42,6 +42,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         /// add new Type.
         /// </summary>
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(TollXperTTableType newTableType)
         {
             if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
@@ -147,27 +148,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         var tableType = session.Query<TollXperTTableType>().Where(x => x.TypeID == tableTypeData.TypeID && x.ID == tableTypeData.ID).FirstOrDefault();
                         #region image  migration
-                        string SubTypeImageUrl = this.HttpContext.Session.GetString("SubTypeImageUrl");
-                        if (SubTypeImageUrl == null || SubTypeImageUrl == "")
-                        {
-                            tableTypeData.ImagePath = tableType.ImagePath;
-                        }
-                        else
-                        {
-                            string sourcePath = Environment.CurrentDirectory + "/wwwroot/Temp/" + SubTypeImageUrl;
-                            string destinationPath = Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigSubType/" + tableTypeData.ShortDesc + "_" + SubTypeImageUrl;
-                            if (System.IO.File.Exists(sourcePath)
-                                && IsWithinFolder(Environment.CurrentDirectory + "/wwwroot/Temp/", sourcePath)
-                                && IsWithinFolder(Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigSubType/", destinationPath))
-                            {
-                                if (!System.IO.File.Exists(destinationPath))
-                                {
-                                    System.IO.File.Move(sourcePath, destinationPath);
-                                }
-                            }
-                            tableTypeData.ImagePath = "/Upload/SystemConfigSubType/" + tableTypeData.ShortDesc + "_" + SubTypeImageUrl;
-                            this.HttpContext.Session.SetString("SubTypeImageUrl", "");
-                        }
+                        tableTypeData.ImagePath = TakeUploadedImage(tableTypeData.ShortDesc, tableType.ImagePath);
                         #endregion
 
                         tableType.TypeID = tableTypeData.TypeID;
@@ -199,23 +180,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             tableType.TypeID = tableTypeData.TypeID;
                             tableType.Description = tableTypeData.Description;
                             tableType.ShortDesc = tableTypeData.ShortDesc;
-                            string SubTypeImageUrl = this.HttpContext.Session.GetString("SubTypeImageUrl");
-                            if (!string.IsNullOrEmpty(SubTypeImageUrl))
-                            {
-                                string sourcePath = Environment.CurrentDirectory + "/wwwroot/Temp/" + SubTypeImageUrl;
-                                string destinationPath = Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigSubType/" + tableTypeData.ShortDesc + "_" + SubTypeImageUrl;
-                                if (System.IO.File.Exists(sourcePath)
-                                    && IsWithinFolder(Environment.CurrentDirectory + "/wwwroot/Temp/", sourcePath)
-                                    && IsWithinFolder(Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigSubType/", destinationPath))
-                                {
-                                    if (!System.IO.File.Exists(destinationPath))
-                                    {
-                                        System.IO.File.Move(sourcePath, destinationPath);
-                                    }
-                                }
-                                tableType.ImagePath = "/Upload/SystemConfigSubType/" + tableTypeData.ShortDesc + "_" + SubTypeImageUrl;
-                                this.HttpContext.Session.SetString("SubTypeImageUrl", "");
-                            }
+                            tableType.ImagePath = TakeUploadedImage(tableTypeData.ShortDesc, tableType.ImagePath);
                             tableType.IsEditable = tableTypeData.IsEditable;
                             tableType.IsView = tableTypeData.IsView;
                             tableType.Active = tableTypeData.Active;
@@ -450,6 +415,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             continue;
                         }
+                        filename = Guid.NewGuid().ToString("N") + extension;
                         string pathAndFilename = this.GetPathAndFilename(filename);
                         using (FileStream output = System.IO.File.Create(pathAndFilename))
                         {
@@ -463,6 +429,28 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
             }
             return View("CreateTableType");
+        }
+
+        private string TakeUploadedImage(string shortDesc, string storedPath)
+        {
+            string SubTypeImageUrl = this.HttpContext.Session.GetString("SubTypeImageUrl");
+            if (SubTypeImageUrl == null || SubTypeImageUrl == "")
+            {
+                return storedPath;
+            }
+            string sourcePath = Environment.CurrentDirectory + "/wwwroot/Temp/" + SubTypeImageUrl;
+            string destinationPath = Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigSubType/" + shortDesc + "_" + SubTypeImageUrl;
+            if (System.IO.File.Exists(sourcePath)
+                && IsWithinFolder(Environment.CurrentDirectory + "/wwwroot/Temp/", sourcePath)
+                && IsWithinFolder(Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigSubType/", destinationPath))
+            {
+                if (!System.IO.File.Exists(destinationPath))
+                {
+                    System.IO.File.Move(sourcePath, destinationPath);
+                }
+            }
+            this.HttpContext.Session.SetString("SubTypeImageUrl", "");
+            return "/Upload/SystemConfigSubType/" + shortDesc + "_" + SubTypeImageUrl;
         }
 
         private string EnsureCorrectFilename(string filename)

@@ -32,6 +32,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             return result;
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(TollXperTType newType)
         {
             if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
@@ -126,22 +127,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         TollXperTType type = session.Get<TollXperTType>(id);
 
-                        string typeImagePath = HttpContext.Session.GetString("TypeImageUrl");
-                        if (typeImagePath == null || typeImagePath == "")
-                        {
-                            typeData.ImagePath = type.ImagePath;
-                        }
-                        else
-                        {
-                            string FileName = GetPathInFolder(System.Environment.CurrentDirectory + "/wwwroot/Temp/", typeImagePath);
-                            string saveFileName = GetPathInFolder(System.Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigType/", typeData.Description + "_" + typeImagePath);
-                            if (System.IO.File.Exists(FileName) && !System.IO.File.Exists(saveFileName))
-                            {
-                                System.IO.File.Move(FileName, saveFileName);
-                            }
-                            typeData.ImagePath = "/Upload/SystemConfigType/" + typeData.Description + "_" + typeImagePath;
-                            HttpContext.Session.SetString("TypeImageUrl", "");
-                        }
+                        typeData.ImagePath = TakeUploadedImage(typeData.Description, type.ImagePath);
                         type.ModuleID = typeData.ModuleID;
                         type.Description = typeData.Description;
                         type.IsEditable = typeData.IsEditable;
@@ -164,6 +150,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         if (objCheck.Count == 0)
                         {
                             TollXperTType type = session.Get<TollXperTType>(id);
+                            typeData.ImagePath = TakeUploadedImage(typeData.Description, type.ImagePath);
                             type.ModuleID = typeData.ModuleID;
                             type.Description = typeData.Description;
                             type.IsEditable = typeData.IsEditable;
@@ -373,13 +360,17 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             try
             {
                 string folderName = "SystemConfigType";
-                if (CreateFolder(folderName))
+                if (HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite) && CreateFolder(folderName))
                 {
                     // loop each file
                     foreach (IFormFile formFile in files)
                     {
                         var filename = System.Net.Http.Headers.ContentDispositionHeaderValue.Parse(formFile.ContentDisposition).FileName.ToString().Trim('"');
                         filename = this.EnsureCorrectFilename(filename); // Keep only the file name part of a client-side path
+                        string extension = Path.GetExtension(filename).ToLowerInvariant();
+                        if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                            continue;
+                        filename = Guid.NewGuid().ToString("N") + extension;
                         var path = this.GetPathAndFilename(filename);
                         using (var output = System.IO.File.Create(path))
                             await formFile.CopyToAsync(output);
@@ -389,6 +380,23 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             catch (System.Exception ex) { }
             return View("CreateType");
         }
+        private string TakeUploadedImage(string description, string storedPath)
+        {
+            string typeImagePath = HttpContext.Session.GetString("TypeImageUrl");
+            if (typeImagePath == null || typeImagePath == "")
+            {
+                return storedPath;
+            }
+            string FileName = GetPathInFolder(System.Environment.CurrentDirectory + "/wwwroot/Temp/", typeImagePath);
+            string saveFileName = GetPathInFolder(System.Environment.CurrentDirectory + "/wwwroot/Upload/SystemConfigType/", description + "_" + typeImagePath);
+            if (System.IO.File.Exists(FileName) && !System.IO.File.Exists(saveFileName))
+            {
+                System.IO.File.Move(FileName, saveFileName);
+            }
+            HttpContext.Session.SetString("TypeImageUrl", "");
+            return "/Upload/SystemConfigType/" + description + "_" + typeImagePath;
+        }
+
         private string EnsureCorrectFilename(string filename)
         {
             if (filename.Contains("\\"))
