@@ -292,7 +292,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                             if (result.Count > 0)
                             {
-                                plazaID = Convert.ToInt32(((object[])result[0])[0]);
+                                plazaID = Convert.ToInt32(result[0]);
                             }
                         }
 
