@@ -82,13 +82,16 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             return View("ChangePassword");
         }
 
-        public ActionResult Remove(int p)
+        public IActionResult Remove(int p)
         {
             if (p != 0)
             {
                 HttpContext.Session.SetInt32("PageId", p);
             }
-            return View("RemoveRights");
+            LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            IActionResult action = new HelperController().OpenPage(View("RemoveRights"), loginInfo, Request.Path.ToString());
+            HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
+            return action;
         }
 
         [HttpPost]
@@ -416,7 +419,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                                         userDocument.AddedBy = loginInfo.UserID;
                                                         userDocument.ProjectID = loginInfo.ProjectID;
                                                         userDocument.Active = 1;
-                                                        string[] doc = userDocument.FilePath.Split("\\");
+                                                        string[] doc = userDocument.FilePath.Split('\\', '/');
                                                         if (doc.Last() != "")
                                                         {
                                                             userDocument.FilePath = "/UserDocument/" + newUserInfo.UserID + "_" + doc.Last().Split("_").Last();
@@ -553,7 +556,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                                 userDocument.AddedBy = loginInfo.UserID;
                                                 userDocument.ProjectID = loginInfo.ProjectID;
                                                 userDocument.Active = 1;
-                                                string[] doc = userDocument.FilePath.Split("\\");
+                                                string[] doc = userDocument.FilePath.Split('\\', '/');
                                                 if (doc.Last() != "")
                                                 {
                                                     userDocument.FilePath = "/UserDocument/" + newUserInfo.UserID + "_" + doc.Last().Split("_").Last();
@@ -698,7 +701,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                                     userDocument.AddedBy = loginInfo.UserID;
                                                     userDocument.ProjectID = loginInfo.ProjectID;
                                                     userDocument.Active = 1;
-                                                    string[] doc = userDocument.FilePath.Split("\\");
+                                                    string[] doc = userDocument.FilePath.Split('\\', '/');
                                                     if (doc.Last() != "")
                                                     {
                                                         userDocument.FilePath = "/UserDocument/" + newUserInfo.UserID + "_" + doc.Last().Split("_").Last();
@@ -823,7 +826,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                             userDocument.AddedBy = loginInfo.UserID;
                                             userDocument.ProjectID = loginInfo.ProjectID;
                                             userDocument.Active = 1;
-                                            string[] doc = userDocument.FilePath.Split("\\");
+                                            string[] doc = userDocument.FilePath.Split('\\', '/');
                                             if (doc.Last() != "")
                                             {
                                                 userDocument.FilePath = "/UserDocument/" + newUserInfo.UserID + "_" + doc.Last().Split("_").Last();
@@ -963,7 +966,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                      .Single();
                                 if (checkDupli)
                                 {
-                                    List<SaveUserRole> _SaveUserRole = session.Query<SaveUserRole>().Where(x => x.Description == newRole.Description || x.ShortDescription == newRole.ShortDescription).ToList();
+                                    List<SaveUserRole> _SaveUserRole = session.Query<SaveUserRole>().Where(x => x.ID != newRole.ID && (x.Description == newRole.Description || x.ShortDescription == newRole.ShortDescription)).ToList();
                                     if (_SaveUserRole.Count == 0)
                                     {
                                         session.Clear();
@@ -971,6 +974,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                         newRole.ModifyDate = DateTime.Now;
                                         newRole.AddedBy = insertInIDNum.AddedBy;
                                         newRole.AddedDate = insertInIDNum.AddedDate;
+                                        newRole.IsApproved = insertInIDNum.IsApproved;
                                         newRole.ApprovedBy = insertInIDNum.ApprovedBy;
                                         newRole.ApprovedDate = insertInIDNum.ApprovedDate;
                                         session.SaveOrUpdate(newRole);
@@ -1092,6 +1096,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                 try
                 {
+                    if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                    {
+                        return CommonMessage.Norights;
+                    }
                     List<RoleDetail> roleDetailList = JsonConvert.DeserializeObject<List<RoleDetail>>(roleDetails.Replace("\"", ""));
                     using (ITransaction transaction = session.BeginTransaction())
                     {
@@ -1184,6 +1192,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     session.Clear();
+                    LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return CommonMessage.Norights;
+                    }
                     EditUserInfo _UserInfo = new EditUserInfo();
                     _UserInfo.UserInfoDetail = session.Query<UserInfo>().Where(x => x.ID == id && x.ProjectID.Equals(ProjectID) && x.PlazaID.Equals(PlazaID)).SingleOrDefault();
                     _UserInfo.UserInfoDetail.Password = _CommonLibrary.Decrypt(_UserInfo.UserInfoDetail.Password, _UserInfo.UserInfoDetail.SecurityKey);
@@ -1525,8 +1538,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public void UploadUserImage(IFormFile fileupload, IFormCollection formData)
         {
-            string hdValue = (String)formData["hideuserId"];
-            string[] fileType = fileupload.ContentType.Split('/');
+            string hdValue = Path.GetFileName((String)formData["hideuserId"]);
+            string[] fileType = fileupload.ContentType.Split('/', '\\');
             string path = System.Environment.CurrentDirectory + "/wwwroot/UserImage/" + hdValue + "." + fileType[1];
             string oldPath = hdValue + "." + fileType[1];
             if (System.IO.File.Exists(oldPath))
@@ -1545,14 +1558,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public void UploadUserDocument(IFormFile[] fileuploads, IFormCollection formData)
         {
-            string hdValue = (String)formData[""];
+            string hdValue = Path.GetFileName((String)formData[""]);
 
             string docURL = "";
             int i = 1;
 
             foreach (var fileupload in fileuploads)
             {
-                string[] fileType = fileupload.ContentType.Split('/');
+                string[] fileType = fileupload.ContentType.Split('/', '\\');
                 string path = System.Environment.CurrentDirectory + "/UserDocument/" + hdValue + "_" + (i++) + "." + fileType[0];
                 string oldPath = hdValue + "_" + i + "." + fileType[0];
                 if (System.IO.File.Exists(oldPath))
@@ -1622,6 +1635,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             if (filename.Contains("\\"))
                 filename = filename.Substring(filename.LastIndexOf("\\") + 1);
+            filename = Path.GetFileName(filename);
 
             return filename;
         }
@@ -1958,6 +1972,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         stringBuilder.AppendLine().AppendFormat("{0} |Add or remove rights for user.", DateTime.Now.ToString("HH:mm:ss.fff"));
                         LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                        if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                        {
+                            return CommonMessage.Norights;
+                        }
                         List<UserRightsDetail> UserRightsDetailList = JsonConvert
                                       .DeserializeObject<List<UserRightsDetail>>(userRightsDetail
                                           .Replace("\"", ""));
