@@ -23,6 +23,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             return result;
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(UserDesignation newUserDesig)
         {
             string returnData = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
