@@ -242,7 +242,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             query = "SELECT DPlazaID from " + loginfo.UserID.ToString();
                             var li = session.CreateSQLQuery(query).List();
                             if (li.Count > 0)
-                                plazaID = Convert.ToInt32(((object[])li[0])[0]);
+                                plazaID = Convert.ToInt32(li[0]);
                         }
                         var all = session.CreateSQLQuery("select st.UserInfoID,st.UserRoleID,st.MTTTypeId,st.IsShiftWise,st.ShiftID,st.FromDateTime,st.ToDateTime,st.IsAlways,st.SMSSendTime,st.Active,st.AddedBy,st.AddedDate,st.ModifyBy,st.ModifyDate,st.ApprovedBy,st.ApprovedDate,st.IsApproved,st.ID,st.PlazaID,st.CPlazaID,st.MTTTID,st.ProjectID" + plazaID.ToString()).AddEntity("st", typeof(ShowUserSms)).List<ShowUserSms>();
                         result = Newtonsoft.Json.JsonConvert.SerializeObject(all);
