@@ -33,6 +33,11 @@ namespace RalleLor.TMS.Web.Areas.Admin
                     try
                     {                      
                         LoginInfo li = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                        if (HelperController.HasRight(li, HelperController.RightType.PageWrite) != true)
+                        {
+                            result = "[{\"status\": \"noright\"}]";
+                            return result;
+                        }
                         MGeneralParameters gp = session.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
                         int userId = Convert.ToInt32(li.UserID);
                         var isexistname = (from x in session.Query<Vendor>() where x.VendorName == objven.VendorName select x.VendorName).ToList();
