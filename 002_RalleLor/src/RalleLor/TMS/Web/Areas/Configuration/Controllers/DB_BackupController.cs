@@ -196,6 +196,11 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string SendCommand(string laneIp)
         {
             string Message = "[{\"status\": \"success\", \"Message\":\"Lane DB backup take successfully.\"}]";            
+            LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (loginInfo == null)
+            {
+                return "[{\"status\": \"alert\", \"Message\":\"Failed to take Lane DB backup.\"}]";
+            }
             try
             {
                 m_clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
