@@ -120,6 +120,11 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string GetTableDetails(string tableName, string DataSource, string Database)
         {
             string _Json = string.Empty;
+            LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (loginInfo == null)
+            {
+                return _Json;
+            }
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -163,7 +168,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                             foreach (DataColumn myColumn in ds.Tables[0].Columns)
                             {
                                 strHTMLBuilder.Append("<td align='left' valign='top'><b>");
-                                strHTMLBuilder.Append(myColumn.ColumnName);
+                                strHTMLBuilder.Append(System.Net.WebUtility.HtmlEncode(myColumn.ColumnName));
                                 strHTMLBuilder.Append("</b></td>");
                             }
                             strHTMLBuilder.Append("</tr>");
@@ -173,7 +178,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                 foreach (DataColumn myColumn in ds.Tables[0].Columns)
                                 {
                                     strHTMLBuilder.Append("<td align='left' valign='top'>");
-                                    strHTMLBuilder.Append(myRow[myColumn.ColumnName]);
+                                    strHTMLBuilder.Append(System.Net.WebUtility.HtmlEncode(Convert.ToString(myRow[myColumn.ColumnName])));
                                     strHTMLBuilder.Append("</td>");
                                 }
                                 strHTMLBuilder.Append("</tr>");
