@@ -34,6 +34,9 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 		public string Create(Dtsl_CT newDtsl)
 		{
 			var message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+			LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+			if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+				return "[{\"status\": \"noright\"}]";
 			// check duplication
 			using (ISession session = NHibernateHelper.OpenSession())
 			{
@@ -85,6 +88,9 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 		public string Edit(int id, Dtsl_CT dtslData, Boolean checkDupli)
 		{
 			var message = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+			LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+			if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+				return "[{\"status\": \"noright\"}]";
 			using (ISession session = NHibernateHelper.OpenSession())
 			{
 				try
