@@ -34,6 +34,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Create(IncidentAndFastagType newIncident)
         {
             var message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             // check duplication
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -91,6 +93,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Edit(int id, IncidentAndFastagType incidentData, Boolean checkDupli)
         {
             var message = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
