@@ -443,11 +443,14 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                                                 addeddate = addeddate.AddSeconds(1);
                                                                 session.Save(laneConfig);
 
+                                                                // create Fast Tag Parameter by default values
+                                                                CreateLaneFastagProcess(laneConfig, session, Convert.ToInt32(maxId), addeddate);
+
                                                                 //set data move process
                                                                 SaveRecordsDTSLTable(laneConfig.ID, laneConfig.IsDataMove, laneConfig.ProjectID, laneConfig.PlazaID, session);
 
                                                                 // Transaction field for closetoll process
-                                                                CreateLaneReceiptMessage(receiptMessages, session, Convert.ToInt32(maxId), 1, item.DPlazaID);
+                                                                CreateLaneReceiptMessage(receiptMessages, session, Convert.ToInt32(maxId), 1, itemPlaza.DPlazaID);
                                                                 message = CommonMessage.SaveMessage;
                                                             }
                                                             else
@@ -469,6 +472,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                                     }
 
                                                 }
+                                                break;
                                             }
                                         }
                                     }
@@ -634,7 +638,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                             if (itemlane.LaneDirectionID == 1) { upcount = upcount + 1; }
                                             else { downcount = downcount + 1; }
                                         }
-                                        string getUpdatedLaneName = laneConfig.LaneName.ToLower().Split("lane")[1];
+                                        string getUpdatedLaneName = laneConfig.LaneName.ToLower().Split("lane").ElementAtOrDefault(1) ?? "";
                                         if (getUpdatedLaneName != "")
                                         {
                                             bool isNum = int.TryParse(getUpdatedLaneName.Trim(), out int n);
@@ -1150,7 +1154,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                                 if (laneConfig.ControlName.ToLower() == "radio")
                                                 {
                                                     string strsql = "UPDATE mlaneconfigurationdtl SET Active = 0 , IsDefault = 0 " +
-                                                       "WHERE PlazaID = " + laneConfig.PlazaID.ToString() + " AND TollLaneID = " + laneConfig.TollLaneID.ToString() + " AND LaneConfigID = " + laneConfig.LaneConfigID.ToString() + "";
+                                                       "WHERE PlazaID = " + lane.PlazaID.ToString() + " AND TollLaneID = " + lane.ID.ToString() + " AND LaneConfigID = " + laneConfig.LaneConfigID.ToString() + "";
                                                     IQuery query = session.CreateSQLQuery(strsql);
                                                     query.ExecuteUpdate();
                                                 }
@@ -1267,7 +1271,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                                     laneConfig.Active = laneConfig.Active;
                                                     laneConfig.IsDefault = laneConfig.IsDefault;
                                                     laneConfig.CPlazaID = loginInfo.PlazaID;
-                                                    laneConfig.PlazaID = laneConfig.PlazaID;
+                                                    laneConfig.PlazaID = lane.PlazaID;
                                                     laneConfig.TollLaneID = lane.ID;
                                                     session.Merge(laneConfig);
                                                 }
@@ -1278,7 +1282,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                                         if (laneConfig.ControlName.ToLower() == "radio")
                                                         {
                                                             string strsql = "UPDATE mlaneconfigurationdtl SET Active = 0 , IsDefault = 0 " +
-                                                               "WHERE PlazaID = " + laneConfig.PlazaID.ToString() + " AND TollLaneID = " + laneConfig.TollLaneID.ToString() + " AND LaneConfigID = " + laneConfig.LaneConfigID.ToString() + "";
+                                                               "WHERE PlazaID = " + lane.PlazaID.ToString() + " AND TollLaneID = " + lane.ID.ToString() + " AND LaneConfigID = " + laneConfig.LaneConfigID.ToString() + "";
                                                             IQuery query = session.CreateSQLQuery(strsql);
                                                             query.ExecuteUpdate();
                                                         }
