@@ -80,6 +80,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Create(LaneLogin newLaneLogin)
         {
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (var session = RalleLor.TMS.CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
@@ -135,6 +139,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Edit(int id, LaneLogin laneLoginData, bool checkDupli)
         {
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (var session = CommonLibrary.Admin.Models.NHibernateHelper.OpenSession())
             {
                 try
