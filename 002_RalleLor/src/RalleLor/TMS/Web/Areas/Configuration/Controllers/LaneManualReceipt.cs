@@ -127,7 +127,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 
         #region "Create Module"
 
-        [HttpPost]
+        [NonAction]
         public string Create(ManualReceiptforLane newModules)
         {
             var _returnString = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
@@ -203,7 +203,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 
         #region "Update Module"
 
-        [HttpPost]
+        [NonAction]
         [ValidateAntiForgeryToken]
         public string Edit(ManualReceiptforLane modulesData,
                                bool checkDupli)
@@ -228,7 +228,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                         }
                         if (!duplicate)
                         {
-                            var modules = _session.Query<ManualReceiptforLane>().Where(x => x.ManualBookNumber == modulesData.ManualBookNumber
+                            var modules = _session.Query<ManualReceiptforLane>().Where(x => x.ManualBookID == modulesData.ManualBookID
                                                                                     && x.ProjectID == _loginInfo.ProjectID
                                                                                     && x.PlazaID == _loginInfo.PlazaID).FirstOrDefault();
                             if (modules != null)
@@ -306,7 +306,9 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                     if (HelperController.HasRight(_loginInfo, HelperController.RightType.PageWrite))
                     {
                         var _modifyBy = Convert.ToInt32(_loginInfo.UserID);
-                        var modules = _session.Query<ManualReceiptforLane>().Where(x=>x.PlazaID == plazaId && x.ManualBookID==id).FirstOrDefault();
+                        var modules = _session.Query<ManualReceiptforLane>().Where(x=>x.PlazaID == plazaId && x.ManualBookID==id
+                                                                                    && x.ProjectID == _loginInfo.ProjectID
+                                                                                    && (_loginInfo.ProjectTypeID != 1 || plazaId == _loginInfo.PlazaID)).FirstOrDefault();
                         if (modules.LastReceiptNo > 0)
                         {
                             _logBuilder.AppendLine().AppendFormat("{0} | Can not inactive booklet number : {1}. Transaction(s) already done. ",
