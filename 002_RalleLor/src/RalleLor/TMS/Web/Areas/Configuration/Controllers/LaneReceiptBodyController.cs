@@ -37,6 +37,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
             {
               
                     var login = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(login, RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     var IsApprovalRequired = Convert.ToInt32(login.IsApprovalRequired);
                     int UserID = Convert.ToInt32(login.UserID);
                     int PlazaID = Convert.ToInt32(login.PlazaID);
@@ -141,6 +145,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
             try
             {
                 var login = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                if (!HelperController.HasRight(login, RightType.PageWrite))
+                {
+                    return "[{\"status\": \"noright\"}]";
+                }
                 int UserID = Convert.ToInt32(login.UserID);
                 int PlazaID = Convert.ToInt32(login.PlazaID);
                 var IsApprovalRequired = Convert.ToInt32(login.IsApprovalRequired);
