@@ -35,6 +35,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                 try
                 {
                     LoginInfo oLoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(oLoginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     int IsApproval = Convert.ToInt32(oLoginInfo.IsApprovalRequired);
                     int UserID = Convert.ToInt32(oLoginInfo.UserID);
                     int loginPlazaId = Convert.ToInt32(oLoginInfo.PlazaID);
@@ -116,6 +120,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                 try
                 {
                     LoginInfo oLoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(oLoginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     int UserID = Convert.ToInt32(oLoginInfo.UserID);
                     int loginPlazaId = Convert.ToInt32(oLoginInfo.PlazaID);
                     int IsApproval = Convert.ToInt32(oLoginInfo.IsApprovalRequired);
