@@ -38,6 +38,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                 try
                 {
                     LoginInfo loginfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     Int32 isapproved = Convert.ToInt32(loginfo.IsApprovalRequired);
                     Int32 userId = Convert.ToInt32(loginfo.UserID);
                     Int32 plazaId = Convert.ToInt32(loginfo.PlazaID);
@@ -106,6 +110,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                 try
                 {
                     LoginInfo loginfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     Int32 modifyby = Convert.ToInt32(loginfo.UserID);
                     Int32 plazaId = Convert.ToInt32(loginfo.PlazaID);
                     Int32 isapproved = Convert.ToInt32(loginfo.IsApprovalRequired);
