@@ -39,8 +39,11 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         #endregion Index
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(TMSModulesGroups newModuleGroups,  string jsonDataPlaza)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string strMasg = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (ISession nSession = NHibernateHelper.OpenSession())
             {
@@ -105,6 +108,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(TMSModulesGroups moduleGroupsData, string jsonDataPlaza, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string strMsg = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (ISession nSession = NHibernateHelper.OpenSession())
             {
