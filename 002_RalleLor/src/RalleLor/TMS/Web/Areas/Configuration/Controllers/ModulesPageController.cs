@@ -128,6 +128,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                 tMSModulesPages.ProjectID = projectId;
                                 session.SaveOrUpdate(tMSModulesPages);
                             }
+                            else
+                            {
+                                return "[{\"status\": \"alert\", \"Message\":\"Not Update.\"}]";
+                            }
                             if (modulePageData.Active == 1)
                             {
                                 int en = session.CreateSQLQuery(@" UPDATE muserroledetail md
