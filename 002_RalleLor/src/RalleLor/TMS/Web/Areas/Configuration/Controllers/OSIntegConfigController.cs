@@ -23,6 +23,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(OSIntegConfig newIntegConfig)
         {
             string returnValue = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
@@ -31,6 +32,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                 try
                 {
 
+                    if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                        return "[{\"status\": \"noright\"}]";
                     var integConfig = mSession.Query<OSIntegConfig>().Where(x => x.ID == newIntegConfig.ID).ToList();
                     if (integConfig.Count == 0)
                     {
@@ -88,6 +91,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                 {
 
                     LoginInfo logInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(logInfo, HelperController.RightType.PageWrite))
+                        return "[{\"status\": \"noright\"}]";
                     int UserID = Convert.ToInt32(logInfo.UserID);
                     OSIntegConfig toUpdate = mSession.Get<OSIntegConfig>(id);
 
