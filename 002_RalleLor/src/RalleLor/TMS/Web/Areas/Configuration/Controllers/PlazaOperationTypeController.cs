@@ -28,6 +28,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Create(PlazaOperationType newPlazaOperation)
         {
             string status = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -83,6 +85,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         public string Edit(int id, PlazaOperationType plazaOperationData, bool checkDupli)
         {
             string status = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
