@@ -27,6 +27,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         [HttpPost]
         public string Create(PlazaSource newPlazaSource)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string status = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -79,6 +81,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, PlazaSource plazaSourceData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string status = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
