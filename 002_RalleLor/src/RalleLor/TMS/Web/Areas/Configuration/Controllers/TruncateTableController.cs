@@ -39,8 +39,14 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
             return objResult;
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(TruncateTable newTable)
         {
+            LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!RalleLor.TMS.Web.Controllers.HelperController.HasRight(objLogin, RalleLor.TMS.Web.Controllers.HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -86,6 +92,11 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, TruncateTable tableData, bool checkDupli)
         {
+            LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!RalleLor.TMS.Web.Controllers.HelperController.HasRight(objLogin, RalleLor.TMS.Web.Controllers.HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
 
             string message = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
@@ -253,6 +264,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         {
             string result = CommonMessage.SaveMessage;
             LoginInfo objUser = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!RalleLor.TMS.Web.Controllers.HelperController.HasRight(objUser, RalleLor.TMS.Web.Controllers.HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (var session = NHibernateHelper.OpenSession())
             {
                 using (ITransaction objITrans = session.BeginTransaction())
@@ -267,8 +282,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                         {
 
                             TableMappingSave oDatail = session.Query<TableMappingSave>().Where(x => x.TableID == items.TableID &&
-                            x.UserRoleID == items.UserRoleID).SingleOrDefault();
+                            x.UserRoleID == items.UserRoleID).FirstOrDefault();
 
+                            if (oDatail != null)
+                                continue;
                             nextId = nextId == null ? 1 : (nextId == null ? null : (int?)nextId.Value + 1);
 
                             items.ID = nextId.Value;
@@ -336,6 +353,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         {
             string result = string.Empty;
             LoginInfo objUser = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!RalleLor.TMS.Web.Controllers.HelperController.HasRight(objUser, RalleLor.TMS.Web.Controllers.HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string nowDT = "'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "'";
             bool result1 = false;
             using (var session = NHibernateHelper.OpenSession())
