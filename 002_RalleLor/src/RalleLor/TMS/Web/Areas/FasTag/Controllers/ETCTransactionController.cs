@@ -39,7 +39,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             {
                 if (objloginInfo != null)
                 {
-                    lstGenParamSOLRIVIOManual = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 83).ToList();
+                    var lstGenParamSOLRIVIOManual = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 83).ToList();
                     ViewBag.generalParameters = lstGenParamSOLRIVIOManual;
                     var IsTxntsDateOrRVRDateData = nhSession.CreateSQLQuery(string.Format(@"select DefaultValue from mgeneralparameters where GeneralParameterID=89;")).List();
                     ViewBag.mgeneralparameters = IsTxntsDateOrRVRDateData[0];
@@ -345,6 +345,11 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     if (LTNumber != "0")
                     {
                         if (LaneId.Length == 1) { LaneId = "0" + LaneId; }
+                        var lstGenParam = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                        var lstGenParamPath = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
+                        var lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                        var lstGenParamImageExtension = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
+                        var lstPlazaPr = nhSession.CreateSQLQuery(string.Format(FastagTransaction.getPlazaPath, objloginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>().ToList();
                         FtpServerIPFront = lstPlazaPr[0].ServerIPAddress;
                         ProjectShortNameFront = lstPlazaPr[0].ProjectShortName;
                         PlazaShortNameFront = lstPlazaPr[0].PlazaShortName;
@@ -410,6 +415,11 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     if (LTNumber != "0")
                     {
                         if (LaneId.Length == 1) { LaneId = "0" + LaneId; }
+                        var lstGenParam = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                        var lstGenParamPath = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
+                        var lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                        var lstGenParamImageExtension = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
+                        var lstPlazaPr = nhSession.CreateSQLQuery(string.Format(FastagTransaction.getPlazaPath, objloginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>().ToList();
                         FtpServerIPrear = lstPlazaPr[0].ServerIPAddress;
                         ProjectShortNameRear = lstPlazaPr[0].ProjectShortName;
                         PlazaShortNameRear = lstPlazaPr[0].PlazaShortName;
@@ -509,7 +519,12 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             MemoryStream mStream = new MemoryStream();
             byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
-            Bitmap bm = new Bitmap(mStream, false);
+            mStream.Position = 0;
+            Bitmap bm;
+            using (Bitmap src = new Bitmap(mStream, false))
+            {
+                bm = new Bitmap(src);
+            }
             mStream.Dispose();
             return bm;
         }
