@@ -28,6 +28,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         public string Create(FastagErrReason newErrorReason)
         {
             var response = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
@@ -79,6 +83,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         public string Edit(int id, FastagErrReason errorReasonData, bool checkDupli)
         {
             var response = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
