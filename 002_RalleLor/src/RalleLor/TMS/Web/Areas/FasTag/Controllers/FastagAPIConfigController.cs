@@ -27,6 +27,11 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         public string Create(FastagAPIConfig newFastagApi)
         {
             string serverMessage = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            LoginInfo rightInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -81,6 +86,11 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         public string Edit(int id, FastagAPIConfig fastagApiData, bool checkDupli)
         {
             string serverMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            LoginInfo rightInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
