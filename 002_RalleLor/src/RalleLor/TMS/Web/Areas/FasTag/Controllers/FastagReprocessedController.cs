@@ -31,6 +31,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         {
             var li = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var returnView = new HelperController().OpenPage(View(), li, Request.Path.ToString());
+            if (li == null)
+            {
+                return returnView;
+            }
             
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", li);
             IList<GeneralParam> ilstGenral = li.GeneralParamList;

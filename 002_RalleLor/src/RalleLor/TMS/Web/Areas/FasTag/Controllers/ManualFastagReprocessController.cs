@@ -59,6 +59,11 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
             IActionResult actionResult = new HelperController().OpenPage(View(), loginInfo, Request.Path.ToString());
 
+            if (loginInfo == null)
+            {
+                return actionResult;
+            }
+
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
 
             if (HelperController.lstSubClass.Count == 0 || HelperController.lstSubClass != null)
@@ -211,7 +216,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                                 {
                                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Information, "LaneTransactions table update successfully WHERE LaneTransactionNumber = " + fe.LaneTransactionN + " and CardID = " + fe.CardID + " and TIDNo = " + fe.TIDNo + " and VehicleNumber = " + fe.VehicleNumber + " and TagClassID = " + mClasslList[0].NPCIClass + " .", HttpContext.Session.GetString("UserInfo"));
 
-                                    if (HttpContext.Session.GetString("IsNH_2_Configuration") == "1")
+                                    if (HttpContext.Session.GetString("IsNH_2_Configuration") == "1" && fastagreproc.Count > 0)
                                     {
                                         string InsertQuery = string.Format(@"INSERT INTO ihmcltollreconciliationhistory (""TransactionIDSent"", ""TransactionIDReceived"", ""TransactionIDSentdatetime"",""TransactionIDReceiveddatetime"",""TagId"",""TId"",""PlateNumber"",""FareAmount"",""NetFare"",""TranStatus"",""Token"",""ReferenceNo"",""LaneTransactionNumber"",""TranArchiveFlag"",""RawDataToQueue"",""ShortClosedMonth"",""ReconciliationTranStatus"")  
 SELECT ""TransactionIDSent"", ""TransactionIDReceived"", ""TransactionIDSentdatetime"",""TransactionIDReceiveddatetime"",""TagId"",""TId"",""PlateNumber"",""FareAmount"",""NetFare"",""TranStatus"",""Token"",""ReferenceNo"",""LaneTransactionNumber"",""TranArchiveFlag"",""RawDataToQueue"",""ShortClosedMonth"",""ReconciliationTranStatus"" FROM ihmcltransactions WHERE TransactionIDSent = :transactionIdSent AND LaneTransactionNumber = {1} AND TagId= :tagId AND TId = :tId AND PlateNumber = :plateNumber;
