@@ -234,7 +234,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             public int Active { get; set; }
         }
         /// <summary>
-        /// Only the first Active=1 row is kept, and null is stored when there is none. If the query
+        /// Only the first Active=1 row is kept, and a default GetMsi (MSIID 0) is stored when there is none. If the query
         /// throws, the previous value remains.
         /// </summary>
         public static void GetMSI()
@@ -246,7 +246,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     string query = string.Format(" select MSIID, Active from mmastersi where Active=1; ");
                     var resultStatus = session.CreateSQLQuery(query).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetMsi)));
                     var getResult = resultStatus.List<GetMsi>();
-                    lstActiveMsi = getResult.FirstOrDefault();
+                    lstActiveMsi = getResult.FirstOrDefault() ?? new GetMsi();
                 }
             }
             catch (Exception ex)
