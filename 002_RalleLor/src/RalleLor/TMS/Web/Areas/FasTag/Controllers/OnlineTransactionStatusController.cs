@@ -23,6 +23,8 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 {
     public class OnlineTransactionStatusController : Controller
     {
+        private static readonly object TxnParseLock = new object();
+
         /// <summary>
         /// Parse results live in static fields. They are shared by every request in the process and
         /// keep their values until a later successful parse overwrites them.
@@ -509,18 +511,28 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             // Parsing stores its output in the static fields of clsRespTagDetails,
                             // and the lines below read those fields back into a single result row.
-                            bool Success = clsRespTagDetails.SaveRespTagDetails_TXn(resulttransaction.ToString());
-                            List<FindOnlineTransactionResult> lstfind = new List<FindOnlineTransactionResult>();
-                            FindOnlineTransactionResult objfindtransaction = new FindOnlineTransactionResult();
-                            objfindtransaction.LaneId = clsRespTagDetails.T_laneId;
-                            objfindtransaction.TollZoneId = clsRespTagDetails.T_plazaId;
-                            objfindtransaction.Result = clsRespTagDetails.T_result;
-                            objfindtransaction.SettleDate = clsRespTagDetails.T_settleDate;
-                            objfindtransaction.TransactionDateTime = clsRespTagDetails.T_txnDate;
-                            objfindtransaction.TransactionType = clsRespTagDetails.T1_txnType;
-                            objfindtransaction.TransactionStatus = clsRespTagDetails.T1_txnStatus;
-                            lstfind.Add(objfindtransaction);
-                            strJosnString = JsonConvert.SerializeObject(lstfind);
+                            lock (TxnParseLock)
+                            {
+                                bool Success = clsRespTagDetails.SaveRespTagDetails_TXn(resulttransaction.ToString());
+                                if (Success)
+                                {
+                                    List<FindOnlineTransactionResult> lstfind = new List<FindOnlineTransactionResult>();
+                                    FindOnlineTransactionResult objfindtransaction = new FindOnlineTransactionResult();
+                                    objfindtransaction.LaneId = clsRespTagDetails.T_laneId;
+                                    objfindtransaction.TollZoneId = clsRespTagDetails.T_plazaId;
+                                    objfindtransaction.Result = clsRespTagDetails.T_result;
+                                    objfindtransaction.SettleDate = clsRespTagDetails.T_settleDate;
+                                    objfindtransaction.TransactionDateTime = clsRespTagDetails.T_txnDate;
+                                    objfindtransaction.TransactionType = clsRespTagDetails.T1_txnType;
+                                    objfindtransaction.TransactionStatus = clsRespTagDetails.T1_txnStatus;
+                                    lstfind.Add(objfindtransaction);
+                                    strJosnString = JsonConvert.SerializeObject(lstfind);
+                                }
+                                else
+                                {
+                                    strJosnString = JsonConvert.SerializeObject(strJosnString);
+                                }
+                            }
                         }
                         else
                         {
