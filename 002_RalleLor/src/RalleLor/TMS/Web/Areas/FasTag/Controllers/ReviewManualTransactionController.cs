@@ -27,9 +27,9 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
     {
         /// <summary>
         /// These fields are static, so every request and every user sees the values last loaded by
-        /// any call. The image actions read lstPlazaPr, lstFolderName, lstGenParamPath,
+        /// any call. The image actions read lstFolderName, lstGenParamPath,
         /// lstGenParam, lstGenPublicParam and lstGenParamImageExtension, so ManualTransaction must
-        /// run first. If it has not, lstPlazaPr[0] throws, the exception is caught, and the image
+        /// run first. If it has not, lstFolderName[0] throws, the exception is caught, and the image
         /// action returns an empty string.
         /// </summary>
         public static MGeneralParameters lstGenParam = new MGeneralParameters();
@@ -328,6 +328,17 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         }
 
         /// <summary>
+        /// Reads the plaza path rows for the plaza of the login in the current session.
+        /// </summary>
+        private List<GetPlazaPath> LoadPlazaPath(NHibernate.ISession emptySession)
+        {
+            LoginInfo LInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            string path = string.Format(Queries.GetPlazaPath.SQlQuery, LInfo.PlazaID);
+            IQuery queryPath = emptySession.CreateSQLQuery(path).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>());
+            return queryPath.List<GetPlazaPath>().ToList();
+        }
+
+        /// <summary>
         /// Returns the front image address as a JSON string, built as folder path + LTNumber +
         /// first extension. It returns "" when LTNumber is "0" or when anything throws.
         /// </summary>
@@ -349,9 +360,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
-                        ServerIPAddress = lstPlazaPr[0].ServerIPAddress;
-                        ShortName = lstPlazaPr[0].ProjectShortName;
-                        PlazaShortName = lstPlazaPr[0].PlazaShortName;
+                        var plazaPr = LoadPlazaPath(emptySession);
+                        ServerIPAddress = plazaPr[0].ServerIPAddress;
+                        ShortName = plazaPr[0].ProjectShortName;
+                        PlazaShortName = plazaPr[0].PlazaShortName;
                         // Index 0 of the type 39 folder names is the front folder. The rear action
                         // uses index 1.
                         var strPath = lstFolderName[0].ShortDesc;
@@ -460,9 +472,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
-                        ServerIPAddress = lstPlazaPr[0].ServerIPAddress;
-                        ShortName = lstPlazaPr[0].ProjectShortName;
-                        PlazaShortName = lstPlazaPr[0].PlazaShortName;
+                        var plazaPr = LoadPlazaPath(emptySession);
+                        ServerIPAddress = plazaPr[0].ServerIPAddress;
+                        ShortName = plazaPr[0].ProjectShortName;
+                        PlazaShortName = plazaPr[0].PlazaShortName;
                         var strPath = lstFolderName[1].ShortDesc;
                         var startNo = string.Empty;
                         if (LTNumber.Length == 18)
