@@ -369,9 +369,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
-                        serverIpAddress = lstPlazaPr[0].ServerIPAddress;
-                        ShortNameProject = lstPlazaPr[0].ProjectShortName;
-                        ShortNamePlaza = lstPlazaPr[0].PlazaShortName;
+                        var lstPlazaPrUser = session.CreateSQLQuery(string.Format(GetPlazaPath.SqlPath, loginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
+                        serverIpAddress = lstPlazaPrUser[0].ServerIPAddress;
+                        ShortNameProject = lstPlazaPrUser[0].ProjectShortName;
+                        ShortNamePlaza = lstPlazaPrUser[0].PlazaShortName;
 
                         var folderName = ((TollXperTTableType)lstFolderName[0]).ShortDesc;
                         string imgResult = string.Empty;
@@ -410,11 +411,11 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             ImgDate = Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy");
                             if (Config.Pinstatus)
                             {
-                                imgResult = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", serverIpAddress.Trim(), ShortNameProject.Trim(), ShortNamePlaza.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(),lstGenPublicParam.DefaultValue);
+                                imgResult = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", serverIpAddress.Trim(), ShortNameProject.Trim(), ShortNamePlaza.Trim(), ImgDate.Trim(), LaneId.Trim(), ShiftId.Trim(),lstGenPublicParam.DefaultValue);
                             }
                             else
                             {
-                                imgResult = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", serverIpAddress.Trim(), ShortNameProject.Trim(), ShortNamePlaza.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
+                                imgResult = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", serverIpAddress.Trim(), ShortNameProject.Trim(), ShortNamePlaza.Trim(), ImgDate.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
                             }
                         }
                         if (!AutoAudit)
@@ -429,11 +430,12 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             // Do not save to DB yet, just store into memory
                             SOLRIVIOManualSIAuditdetails objEntry = new SOLRIVIOManualSIAuditdetails();
-                            storedAuditDetails = new SOLRIVIOManualSIAuditdetails();
+                            var storedAuditDetails = new SOLRIVIOManualSIAuditdetails();
                             storedAuditDetails.Base64Image = DownloadImageReview(imgResult + ImageNumber + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[0]);
                             storedAuditDetails.ImageName = Convert.ToString(ImageNumber + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[0]);
                             storedAuditDetails.LaneNumber = LaneId;
                             storedAuditDetails.TranNumber = LTNumber;
+                            this.HttpContext.Session.SetObjectAsJson("StoredAuditDetails", storedAuditDetails);
                         }
 
                     }
@@ -473,9 +475,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             LaneId = "0" + LaneId;
                         }
 
-                        serverIpAddress = lstPlazaPr[0].ServerIPAddress;
-                        ShortNameProject = lstPlazaPr[0].ProjectShortName;
-                        ShortNamePlaza = lstPlazaPr[0].PlazaShortName;
+                        var lstPlazaPrUser = session.CreateSQLQuery(string.Format(GetPlazaPath.SqlPath, loginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
+                        serverIpAddress = lstPlazaPrUser[0].ServerIPAddress;
+                        ShortNameProject = lstPlazaPrUser[0].ProjectShortName;
+                        ShortNamePlaza = lstPlazaPrUser[0].PlazaShortName;
 
                         var folderName = ((TollXperTTableType)lstFolderName[1]).ShortDesc;
 
@@ -515,11 +518,11 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             ImgDate = Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy");
                             if (Config.Pinstatus)
                             {
-                                imgResult = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", serverIpAddress.Trim(), ShortNameProject.Trim(), ShortNamePlaza.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenPublicParam.DefaultValue);
+                                imgResult = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", serverIpAddress.Trim(), ShortNameProject.Trim(), ShortNamePlaza.Trim(), ImgDate.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenPublicParam.DefaultValue);
                             }
                             else
                             {
-                                imgResult = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", serverIpAddress.Trim(), ShortNameProject.Trim(), ShortNamePlaza.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
+                                imgResult = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", serverIpAddress.Trim(), ShortNameProject.Trim(), ShortNamePlaza.Trim(), ImgDate.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
                             }
                         }
                         CommonLibrary.WriteLog(CommonLibrary.LogType.Debug, "Transaction Rear Image get from path " + imgResult + ImageNumber + "R", this.HttpContext.Session.GetString("UserInfo"), "");
@@ -588,7 +591,12 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             MemoryStream mStream = new MemoryStream();
             byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
-            Bitmap bm = new Bitmap(mStream, false);
+            mStream.Position = 0;
+            Bitmap bm;
+            using (Bitmap src = new Bitmap(mStream, false))
+            {
+                bm = new Bitmap(src);
+            }
             mStream.Dispose();
             return bm;
         }
@@ -720,6 +728,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
             try
             {
+                var storedAuditDetails = this.HttpContext.Session.GetObjectFromJson<SOLRIVIOManualSIAuditdetails>("StoredAuditDetails");
                 bool isapistatuschecked = false;
                 string responseContent = string.Empty;
                 var apiUrlInt = ((ShowMGeneralParameters)autoAuditapiURL).DefaultValue + "api/init?key=YOUR_API_KEY&w=0";
