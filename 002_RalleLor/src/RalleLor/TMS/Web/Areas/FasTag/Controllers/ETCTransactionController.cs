@@ -380,7 +380,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         else
                         {
                             s = Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy");
-                            str1 = $"http://{lstGenParam.DefaultValue}/{ProjectShortNameFront.Trim()}/{PlazaShortNameFront.Trim()}/Snap/{ImgDateTime.Trim()}/Lane{LaneId.Trim()}/Shift({ShiftId.Trim()})/Image/";
+                            str1 = $"http://{lstGenParam.DefaultValue}/{ProjectShortNameFront.Trim()}/{PlazaShortNameFront.Trim()}/Snap/{s.Trim()}/Lane{LaneId.Trim()}/Shift({ShiftId.Trim()})/Image/";
                         }
                         CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Transaction_Review_Report, "Transaction Front Image get from path " +str1+ s2, HttpContext.Session.GetString("UserInfo"), "", 1);
                         fL = JsonConvert.SerializeObject(str1+ s2+(lstGenParamImageExtension.DefaultValue.Split(",")[0]));
@@ -448,7 +448,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         else
                         {
                             str2 = Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy");
-                            s2 = $"http://{lstGenParam.DefaultValue}/{ProjectShortNameRear.Trim()}/{PlazaShortNameRear.Trim()}/Snap/{ImgDateTime.Trim()}/Lane{LaneId.Trim()}/Shift({ShiftId.Trim()})/Video/";
+                            s2 = $"http://{lstGenParam.DefaultValue}/{ProjectShortNameRear.Trim()}/{PlazaShortNameRear.Trim()}/Snap/{str2.Trim()}/Lane{LaneId.Trim()}/Shift({ShiftId.Trim()})/Video/";
                         }
                         
                         CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Transaction_Review_Report, "Transaction Rear Image get from path " + s2 + s3 + "R", HttpContext.Session.GetString("UserInfo"), "", 1);

@@ -412,18 +412,18 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         }
                         else
                         {
-                            // The other layout puts ImgDateTime into the path exactly as received,
-                            // trimmed only. It must still parse as a date, or this line throws.
+                            // The other layout puts ImgDateTime into the path as dd-MM-yyyy. It
+                            // must parse as a date, or this line throws.
                             date = Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy");
                             if (Config.Pinstatus)
                             {
                                 // The host is format argument {6}. Front images sit under Image/.
-                                imgpath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", ServerIPAddress.Trim(), ShortName.Trim(), PlazaShortName.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenPublicParam.DefaultValue);
+                                imgpath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", ServerIPAddress.Trim(), ShortName.Trim(), PlazaShortName.Trim(), date.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenPublicParam.DefaultValue);
 
                             }
                             else
                             {
-                                imgpath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", ServerIPAddress.Trim(), ShortName.Trim(), PlazaShortName.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
+                                imgpath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", ServerIPAddress.Trim(), ShortName.Trim(), PlazaShortName.Trim(), date.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
 
                             }
                         }
@@ -513,11 +513,11 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             date = Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy");
                             if (Config.Pinstatus)
                             {
-                                imgpath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ServerIPAddress.Trim(), ShortName.Trim(), PlazaShortName.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenPublicParam.DefaultValue);
+                                imgpath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ServerIPAddress.Trim(), ShortName.Trim(), PlazaShortName.Trim(), date.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenPublicParam.DefaultValue);
                             }
                             else
                             {
-                                imgpath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ServerIPAddress.Trim(), ShortName.Trim(), PlazaShortName.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
+                                imgpath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ServerIPAddress.Trim(), ShortName.Trim(), PlazaShortName.Trim(), date.Trim(), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
                             }
                         }
 

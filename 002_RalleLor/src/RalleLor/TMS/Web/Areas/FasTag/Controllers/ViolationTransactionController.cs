@@ -54,7 +54,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         {
             LoginInfo objLoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             #region[GeneralParameter]
-            ViewBag.generalParameters = objLoginInfo.GeneralParamList;
+            ViewBag.generalParameters = objLoginInfo?.GeneralParamList;
             #endregion [Common code for passing Paramater]
             var result = (new HelperController()).OpenPage(View("ReviewViolationTransaction"), objLoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLoginInfo);
@@ -666,6 +666,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
+                        var lstPlazaPr = session.CreateSQLQuery(string.Format(SQLConstants.GetPlazaPath.s, objLoginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
                         plzName = lstPlazaPr[0].PlazaShortName;
                         server = lstPlazaPr[0].ServerIPAddress;
                         var strProject = lstPlazaPr[0].ProjectShortName;
@@ -695,7 +696,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         }
                         else
                         {
-                            basePath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", server.Trim(), strProject.Trim(), plzName.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), ((ShowMGeneralParameters)lstGenParam).DefaultValue);
+                            basePath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", server.Trim(), strProject.Trim(), plzName.Trim(), Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy"), LaneId.Trim(), ShiftId.Trim(), ((ShowMGeneralParameters)lstGenParam).DefaultValue);
                         }
                       
 
@@ -738,6 +739,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
+                        var lstPlazaPr = session.CreateSQLQuery(string.Format(SQLConstants.GetPlazaPath.s, objLoginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
                         server = lstPlazaPr[0].ServerIPAddress;
                         var strProject = lstPlazaPr[0].ProjectShortName;
                         plzName = lstPlazaPr[0].PlazaShortName;
@@ -749,13 +751,13 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
                         if (LTNumber.Length == 18)
                         {
-                            trxnDate = LTNumber.Substring(5, 2) + "-" + LTNumber.Substring(7, 2) + "-20" + LTNumber.Substring(9, 2);
+                            trxnDate = "20" + LTNumber.Substring(9, 2) + "-" + LTNumber.Substring(7, 2) + "-" + LTNumber.Substring(5, 2);
                             ShiftId = LTNumber.Substring(4, 1);
                             LaneId = LTNumber.Substring(2, 2);
                         }
                         else
                         {
-                            trxnDate = LTNumber.Substring(6, 2) + "-" + LTNumber.Substring(8, 2) + "-20" + LTNumber.Substring(10, 2);
+                            trxnDate = "20" + LTNumber.Substring(10, 2) + "-" + LTNumber.Substring(8, 2) + "-" + LTNumber.Substring(6, 2);
                             ShiftId = LTNumber.Substring(5, 1);
                             LaneId = LTNumber.Substring(3, 2);
                         }
@@ -765,11 +767,11 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
                         if (((ShowMGeneralParameters)lstGenParamPath).DefaultValue == "1")
                         {
-                            basePath = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", ((ShowMGeneralParameters)lstGenParam).DefaultValue, strProject.Trim(), plzName.Trim(), fdrName, trxnDate.Trim().Substring(6, 4), trxnDate.Trim().Substring(3, 2), trxnDate.Trim(), LaneId.Trim(), ShiftId.Trim());
+                            basePath = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", ((ShowMGeneralParameters)lstGenParam).DefaultValue, strProject.Trim(), plzName.Trim(), fdrName, trxnDate.Trim().Substring(0, 4), trxnDate.Trim().Substring(5, 2), trxnDate.Trim(), LaneId.Trim(), ShiftId.Trim());
                         }
                         else
                         {
-                            basePath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", server.Trim(), strProject.Trim(), plzName.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), ((ShowMGeneralParameters)lstGenParam).DefaultValue);
+                            basePath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", server.Trim(), strProject.Trim(), plzName.Trim(), Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy"), LaneId.Trim(), ShiftId.Trim(), ((ShowMGeneralParameters)lstGenParam).DefaultValue);
                         }
                        
                         CommonLibrary.WriteLog(CommonLibrary.LogType.SUCCESS, "Transaction Rear Image get from path " + basePath + trxnToken + "R" + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[1], HttpContext.Session.GetString("UserInfo"), "", 1);
@@ -808,6 +810,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
+                        var lstPlazaPr = session.CreateSQLQuery(string.Format(SQLConstants.GetPlazaPath.s, objLoginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
                         server = lstPlazaPr[0].ServerIPAddress;
                         plzName = lstPlazaPr[0].PlazaShortName;
                         var strProject = lstPlazaPr[0].ProjectShortName;
