@@ -25,6 +25,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                 }
                 if (commandType == 2)
                 {
+                    if (!sc.Status.Equals(ServiceControllerStatus.Stopped))
+                    {
+                        sc.Stop();
+                    }
                     sc.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
                     sc.Start();
                     sc.WaitForStatus(ServiceControllerStatus.Running, timeout);
