@@ -26,8 +26,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
             var rturnMessage = new HelperController().OpenPage(View(), _LoginInfo, Request.Path.ToString());
 
             HttpContext.Session.SetObjectAsJson("LoginInfo", _LoginInfo);
-            ViewData["PlazaID"] = _LoginInfo.PlazaID;
-            ViewData["ProjectID"] = _LoginInfo.ProjectID;
+            ViewData["PlazaID"] = _LoginInfo?.PlazaID;
+            ViewData["ProjectID"] = _LoginInfo?.ProjectID;
             return rturnMessage;
         }
 
@@ -35,6 +35,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
         public string Create(FaultHardwareDownTime newHdDownTime)
         {
             string resultSet = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -96,6 +98,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
         public string Edit(long id, FaultHardwareDownTime hdDownTimeData, bool checkDupli)
         {
             string rturnMessage = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -110,7 +114,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                       ToList();
                     int Minutes = Convert.ToInt32(lstData[0].DefaultValue);
 
-                    TimeSpan faultTakingTime = (TimeSpan)(hdDownTimeData.UpTime - hdDownTimeData.DownTime);
+                    TimeSpan faultTakingTime = (TimeSpan)((hdDownTimeData.UpTime ?? DateTime.Now) - hdDownTimeData.DownTime);
                     FaultHardwareDownTime hardwareSqlData = session.Get<FaultHardwareDownTime>(id);
                     if (hardwareSqlData.LIncidentID == 0)
                     {
@@ -333,7 +337,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
             return listJson;
         }
         [HttpPost]
-        public string Delete(int id)
+        public string Delete(long id)
         {
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -351,7 +355,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 
                         using (var transaction = session.BeginTransaction())
                         {
-                            session.Save(da);
+                            session.Delete(da);
                             transaction.Commit();
                             resultSet = CommonMessage.DeleteSatus;
                         }
