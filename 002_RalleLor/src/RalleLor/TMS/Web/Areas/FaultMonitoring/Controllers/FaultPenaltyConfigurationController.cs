@@ -76,6 +76,8 @@
                         {
                             #region Set Values
                             LoginInfo li = HttpContext.Session.GetObjectFromJson<LoginInfo>(Globals.login);
+                            if (!HelperController.HasRight(li, HelperController.RightType.PageWrite))
+                                return "[{\"status\": \"noright\"}]";
                             MGeneralParameters gm = session.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
                             int userID = Convert.ToInt32(li.UserID);
            
