@@ -30,7 +30,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
             IActionResult result = new HelperController().OpenPage(View(), loginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson(CommonLibrary.Admin.Models.CommonVariables.Admin.LoginInfo.ToString(), loginInfo);
             // The view must read this key with the exact spelling "PlazaiD".
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return result;
         }
         /// <summary>

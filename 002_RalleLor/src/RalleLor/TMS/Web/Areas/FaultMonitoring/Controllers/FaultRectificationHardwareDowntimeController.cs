@@ -26,8 +26,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
             LoginInfo LogDetail = HttpContext.Session.GetObjectFromJson<LoginInfo>(SessionKeyContainer.LoginInfo);
             IActionResult returnView = new HelperController().OpenPage(View(), LogDetail, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson(SessionKeyContainer.LoginInfo, LogDetail);
-            ViewData["PlazaID"] = LogDetail.PlazaID;
-            ViewData["ProjectID"] = LogDetail.ProjectID;
+            ViewData["PlazaID"] = LogDetail?.PlazaID;
+            ViewData["ProjectID"] = LogDetail?.ProjectID;
             return returnView;
         }
 
@@ -36,6 +36,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
         public string Create(FaultHardwareDownTime newHdDownTime)
         {
             string jStr = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>(SessionKeyContainer.LoginInfo), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
@@ -99,6 +101,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
         public string Edit(Int64 id,FaultHardwareDownTime hdDownTimeData, bool checkDupli)
         {
             string jStr = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>(SessionKeyContainer.LoginInfo), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
 
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -311,7 +315,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
         }
         //Delete Method
         [HttpPost]
-        public string Delete(int id)
+        public string Delete(long id)
         {
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -330,7 +334,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 
                         using (ITransaction transaction = session.BeginTransaction())
                         {
-                            session.Save(hdDownTime);
+                            session.Delete(hdDownTime);
                             transaction.Commit();
                             jStr = CommonMessage.DeleteSatus;
                         }
