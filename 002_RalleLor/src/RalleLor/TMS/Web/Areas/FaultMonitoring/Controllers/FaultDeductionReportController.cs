@@ -143,6 +143,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
         [HttpPost]
         public string SaveUpdateHardwareDownTime(RalleLor.TMS.CommonLibrary.FaultMonitoring.Models.FaultDeductionDetails objData, bool checkDupli, int isNotify = 0)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string resultContent = "";
             int notificationStatus = 0;
             using (ISession session = NHibernateHelper.OpenSession())
@@ -153,7 +155,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>(CommonLibrary.Admin.Models.CommonVariables.Admin.LoginInfo.ToString());
                     var GeneralParams = session.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
                     int chkUserID = Convert.ToInt32(loginInfo.UserID);
-                    var row = session.Query<FaultDeductionDetails>().Max(x => x.ID);
+                    var row = session.Query<FaultDeductionDetails>().Max(x => (int?)x.ID) ?? 0;
                     // The next ID is derived from the current maximum. For example, a maximum of
                     // 41 gives 42, and a maximum of 0 gives 1.
                     row = row == 0 ? 1 : Convert.ToInt32(row) + 1;
@@ -206,6 +208,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
         [HttpPost]
         public string SaveHardwaresoftware(string jsondata,int FIncidentID)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string resultContent = "";
             using (ISession session = NHibernateHelper.OpenSession())
             using (ITransaction transaction = session.BeginTransaction())
@@ -217,7 +221,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                     List<lanehardwarealert> laneharwaredowntime = Newtonsoft.Json.JsonConvert.DeserializeObject<List<lanehardwarealert>>(jsondata.Replace("\"", ""));
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>(CommonLibrary.Admin.Models.CommonVariables.Admin.LoginInfo.ToString());
                     int chkUserID = Convert.ToInt32(loginInfo.UserID);
-                    var row = session.Query<faulthardware_software_penalty>().Max(x => x.FHSPID);
+                    var row = session.Query<faulthardware_software_penalty>().Max(x => (int?)x.FHSPID) ?? 0;
                     // Unlike the single-save method, the maximum is not incremented here. Each
                     // archived item increments it first, so a maximum of 7 gives IDs 8, 9 and so
                     // on. A maximum of 0 becomes 1, so the first ID is 2.

@@ -484,7 +484,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                 {
                     using (var transaction = session.BeginTransaction())
                     {
-                        long? maxPKID = session.Query<FaultHardwareDownTimeHistory>().Max(x => x.ID);
+                        long? maxPKID = session.Query<FaultHardwareDownTimeHistory>().Max(x => (long?)x.ID);
                         maxPKID = ((maxPKID == 0 || maxPKID == null) ? 1 : (Convert.ToInt64(maxPKID) + 1));
                         string sql = "Insert into lanehardwaredowntimehistory Select " + maxPKID.ToString() + " as LaneHDwnHistoryID, LHD.*, '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' as HistoryTime from lanehardwaredowntime LHD where LaneHDwnID = " + id.ToString() + ";";
                         combineDownTimeId = session.CreateSQLQuery(sql).ExecuteUpdate();

@@ -76,7 +76,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                         }
                         MGeneralParameters ApprovalRights = session.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
                         int UserID = Convert.ToInt32(loginInfo.UserID);
-                        int? MaxID = session.Query<FaultIncidentCategory>().Max(x => x.ID);
+                        int? MaxID = session.Query<FaultIncidentCategory>().Max(x => (int?)x.ID);
                         // The next ID is the current highest plus one. An empty table (Max gives
                         // null) and a highest of 0 both yield 1, and a highest of 7 yields 8. The
                         // ID sent by the client is never used for a new row.

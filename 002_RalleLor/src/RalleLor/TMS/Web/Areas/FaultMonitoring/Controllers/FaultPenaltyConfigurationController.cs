@@ -84,7 +84,7 @@
                        
                             #endregion                    
                             #region Save
-                            int? maxID = session.Query<FaultPenaltyConfiguration>().Max(x => x.ID);
+                            int? maxID = session.Query<FaultPenaltyConfiguration>().Max(x => (int?)x.ID);
                             maxID = maxID == 0 || maxID == null ? 1 : Convert.ToInt32(maxID) + 1;
 
                             var isRecordFound = session.Query<FaultPenaltyConfiguration>().Where(x => x.ID == objData.ID).FirstOrDefault();

@@ -41,6 +41,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
         [HttpPost]
         public string update(string FIncidentID, string LIncidentID, int LIncidentcount, string JsonData)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             int i;
             dynamic resarry = JsonConvert.DeserializeObject(LIncidentID);
             String returnvalue = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
@@ -82,7 +84,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                             else
                             {
 
-                                int? faultId = session.Query<FaultSchedule>().Max(x => x.faultId);
+                                int? faultId = session.Query<FaultSchedule>().Max(x => (int?)x.faultId);
                                 faultId = faultId == 0 ? 1 : Convert.ToInt32(faultId) + 1;
                                 categorylist[i].faultId = (int)faultId;
                                 categorylist[i].isApproved = isApproved;

@@ -65,6 +65,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 
         public string SaveUpdateData(FaultSchudeuleDetail objData, bool checkDupli, string ScheduleDay, int operationTypeId, int isNotify = 0)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
 
 
             string retValue = "";
@@ -86,7 +88,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                             string[] actid = ScheduleDay.Split(',');
                             for (int i = 1; i <= actid.Length - 1; i++)
                             {
-                                int? activitymax = sessOwner.Query<FaultSchudeuleDetail>().Max(x => x.ID);
+                                int? activitymax = sessOwner.Query<FaultSchudeuleDetail>().Max(x => (int?)x.ID);
                                 activitymax = activitymax == 0 ? 1 : Convert.ToInt32(activitymax) + 1;
                                 objData.ID = (int)activitymax;
                                 objData.Description = objData.Description;

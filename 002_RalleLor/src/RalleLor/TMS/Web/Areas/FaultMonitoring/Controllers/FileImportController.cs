@@ -58,6 +58,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
         [HttpPost]
         public string InsertFileData(string transList, string totalLoss, int isLastTrxn, string operationMonth)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string msg = "";
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             //---
@@ -143,6 +145,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                                                                                      values {0}", Xquery.ToString().TrimEnd(','));
 
                                 result = ExecuteIUQuery(Multiquery);
+                                if (result == 0) { throw new Exception("INSERT INTO faultetcloss table failed"); }
                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.ETCLossFile, "INSERT INTO faultetcloss table successfully", HttpContext.Session.GetString("UserInfo"));
                                 //---
                                 if (isLastTrxn != 0)
@@ -172,6 +175,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                                                                                                                     , System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
                                     int subResult = ExecuteIUQuery(subQuery);
+                                    if (subResult == 0) { throw new Exception("INSERT INTO faultdeductiondetails table failed"); }
                                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.ETCLossFile, "INSERT INTO faultdeductiondetails table successfully", HttpContext.Session.GetString("UserInfo"));
                                 }
                             }
