@@ -52,6 +52,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                             if (chkFaultNo.Count == 0)
                             {
                                 objData.ID = Convert.ToInt64(TranNo);
+                                while (ls.Query<FaultyReceived>().Any(x => x.ID == objData.ID)) objData.ID++;
                                 objData.ProjectID = loginInfo.ProjectID;
                                 objData.PlazaID = loginInfo.PlazaID;
                                 objData.SerialNo = objData.SerialNo == "" ? null : objData.SerialNo;
