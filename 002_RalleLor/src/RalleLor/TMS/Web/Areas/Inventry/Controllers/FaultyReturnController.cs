@@ -81,15 +81,9 @@ WHERE P.IsFaulty =1 and P.IsReturn=0 GROUP BY PlazaEquipmentType.EquipmentType,P
                     {
                         var sessInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                         var updateQuery = string.Empty;
-                        var stock = session.Query<ItemCurrentStock>().Where(x => x.PlazaID == sessInfo.PlazaID && x.ProjectID == sessInfo.ProjectID && x.MTTHID == MTTHID && x.HTYPEID == HTYPEID && x.LaneConfigAccessID == LaneConfigAccessID && x.SubEquipID == SubEquipID).FirstOrDefault();
-                        int balanceIssueQTY = 0;
-                        if (stock != null)
                         {
-                            balanceIssueQTY = stock.CurrentBalance + 1;
-                        }
-                        {
-                            updateQuery = string.Format("UPDATE plazaitemscurrentstock SET CurrentBalance = " + balanceIssueQTY + " WHERE LaneConfigAccessID = {0} and MTTHID = {1} and HTYPEID = {2} and IfNull(SubEquipID,0)={3} ",
-                            LaneConfigAccessID, MTTHID, HTYPEID, SubEquipID);
+                            updateQuery = string.Format("UPDATE plazaitemscurrentstock SET CurrentBalance = CurrentBalance + 1 WHERE LaneConfigAccessID = {0} and MTTHID = {1} and HTYPEID = {2} and IfNull(SubEquipID,0)={3} and PlazaID = {4} and ProjectID = {5} ",
+                            LaneConfigAccessID, MTTHID, HTYPEID, SubEquipID, sessInfo.PlazaID, sessInfo.ProjectID);
 
                         }
                         var updatestatus = string.Format(@"UPDATE `plazamaterialreturndtl` SET IsReturn =1
