@@ -115,8 +115,13 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                                         else
                                         {
                                             SerialList = words[0];
+                                            data.AddRange(words);
                                         }
                                     }
+                                }
+                                else
+                                {
+                                    data.Add(SerialList);
                                 }
 
                                 List<OpeningQty>? newOpeningQty = JsonConvert.DeserializeObject<List<OpeningQty>>(accessInfoJson.Replace("\"", ""));
@@ -191,6 +196,13 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                                 }
                                 else
                                 {
+                                    var stockQuan = session.Query<ItemCurrentStock>().Where(x => x.PlazaID == loginInfo.PlazaID && x.ProjectID == loginInfo.ProjectID && x.MTTHID == newOpeningQty[0].MTTTIDHT && x.HTYPEID == newOpeningQty[0].HTypeID && x.LaneConfigAccessID == newOpeningQty[0].ID).FirstOrDefault();
+                                    if (stockQuan != null)
+                                    {
+                                        stockQuan.OPQTY = stockQuan.OPQTY + newOpeningQty[0].OPQTY - itemQuan.OPQTY;
+                                        stockQuan.CurrentBalance = stockQuan.OPQTY + stockQuan.ReceivedQTY + stockQuan.StockReceivedQTY - (stockQuan.IssueQTY + stockQuan.StockTransferQTY);
+                                        session.Merge(stockQuan);
+                                    }
                                     itemQuan.OPQTY = newOpeningQty[0].OPQTY;
                                     itemQuan.AssetNo = newOpeningQty[0].AssetNo;
                                     itemQuan.SerialNo = newOpeningQty[0].SerialNo;
