@@ -72,8 +72,13 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                     else
                     {
                         SerialList = Serialvalues[0];
+                        data = Serialvalues.ToList();
                     }
                 }
+            }
+            else if (objData.SubEquipID == 0)
+            {
+                data.Add(SerialList);
             }
 
             using (var session = NHibernateHelper.OpenSession())
@@ -90,8 +95,9 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                     if (ReceivedData == null)
                     {
                         objData.ID = Convert.ToInt64(EID);
+                        while (session.Query<MaterialReceived>().Any(x => x.ID == objData.ID)) objData.ID++;
                         objData.ProjectID = loginInfo.ProjectID;
-                        objData.PlazaID = loginInfo.ProjectID;
+                        objData.PlazaID = loginInfo.PlazaID;
                         objData.AddedDate = DateTime.Now;
                         objData.AddedBy = UserID;
                         objData.isApproved = Convert.ToInt32((ShowMGeneralParameters.DefaultValue == "1") ? 0 : 1);
@@ -131,7 +137,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                                     faqad.HTYPEID = objData.HTYPEID;
                                     faqad.AddedBy = loginInfo.UserID;
                                     faqad.AddedDate = DateTime.Now;
-                                    faqad.GrnNo = Convert.ToInt32(Int64.Parse(EID));
+                                    faqad.GrnNo = Convert.ToInt32(objData.ID);
                                     session.Merge(faqad);
                                 }
                                 else
@@ -145,7 +151,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                     else
                     {
                         objData.ProjectID = loginInfo.ProjectID;
-                        objData.PlazaID = loginInfo.ProjectID;
+                        objData.PlazaID = loginInfo.PlazaID;
                         objData.AddedBy = ReceivedData.AddedBy;
                         objData.AddedDate = ReceivedData.AddedDate;
                         objData.isApproved = ReceivedData.isApproved;
