@@ -184,7 +184,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                             String issueprojid = loginInfo.ProjectID.ToString().Substring(0, 1);
                             String issuepoid = loginInfo.PlazaID.ToString().Substring(0, 1);
                             string issuelaneNo = "00";
-                            formattedDateTime = DateTime.Now.ToString("hhmmss");
+                            formattedDateTime = DateTime.Now.ToString("yMMddHHmmss");
                             string transactionID = issueprojid + issuepoid + issuelaneNo + formattedDateTime;
 
                             PassIssue.ProjectID = loginInfo.ProjectID;
