@@ -29,9 +29,14 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
 
          
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(CardStock newCard)
         {
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             string IncDate = "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "'";
             try
             {
@@ -99,6 +104,10 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         public string Edit(int id, CardStock cardData, bool checkDupli)
         {
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             try
             {
                 using (var session = NHibernateHelper.OpenSession())
