@@ -30,6 +30,8 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         [HttpPost]
         public string Create(CardManufacturer newCard)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             try
             {
@@ -80,6 +82,8 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, CardManufacturer cardData, bool checkDupli)
         {
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             try
             {
