@@ -34,6 +34,12 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
 
             try
             {
+                LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite))
+                {
+                    return "[{\"status\": \"noright\"}]";
+                }
+
                 using (var session = NHibernateHelper.OpenSession())
                 {
                     List<CardModels> checkDupli = session.Query<CardModels>().Where(x => x.Description == newCardModels.Description).ToList();
@@ -92,6 +98,10 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                 {
 
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     int modifyBy = Convert.ToInt32(loginInfo.UserID);
 
                     if (!checkDupli)
