@@ -42,7 +42,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
 
             if (sum % 10 == 0)
             {
-                return '\0';
+                return '0';
             }
             else
                 return Convert.ToChar(58 - (sum % 10));
