@@ -28,6 +28,8 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         public String Create(POSAccountGroup newAccountGroup)
         {
             String status = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             try
             {
                 using (ISession session = NHibernateHelper.OpenSession())
@@ -79,6 +81,8 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         public String Edit(Int32 id, POSAccountGroup accountGroupData, bool checkDupli)
         {
             String result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                return "[{\"status\": \"noright\"}]";
             try
             {
                 using (ISession session = NHibernateHelper.OpenSession())
