@@ -88,7 +88,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                             var objPlazaCode = objPlaza.ToString().Substring(0, 1);
                             var objMachineCode = "00";
                             date = DateTime.Now;
-                            var TxnID = objProjectCode + objPlazaCode + objMachineCode + date.ToString("hhmmss");
+                            var TxnID = objProjectCode + objPlazaCode + objMachineCode + date.ToString("yMMddHHmmss");
 
                             objpassissue.ProjectID = loginInfo.ProjectID;
                             objpassissue.PlazaID = loginInfo.PlazaID;
@@ -209,7 +209,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                         dr.AccountID = Convert.ToInt32(objpassissue.AccountID); dr.PlazaID = loginInfo.PlazaID;
                                         dr.ProjectID = loginInfo.ProjectID; dr.CPlazaID = loginInfo.PlazaID;
                                         dr.AddedBy = loginInfo.UserID; dr.AddedDate = DateTime.Now; dr.Active = 1;
-                                        string byPath = dr.FilePath.Split("\\").Last();
+                                        string byPath = dr.FilePath.Split('\\', '/').Last();
                                         if (byPath != "")
                                         {
                                             dr.FilePath = "/Upload/POSUserAccount/" + usersAccount.UserName + "_" + byPath.Split("_").Last();
@@ -330,6 +330,8 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         {
             if (filename.Contains("\\"))
                 filename = filename.Substring(filename.LastIndexOf("\\") + 1);
+            if (filename.Contains("/"))
+                filename = filename.Substring(filename.LastIndexOf("/") + 1);
 
             return filename;
         }
