@@ -29,6 +29,10 @@ public class PassParametersController : Controller
         public string Create(PassParameters newPass)
         {
             string returnStatus = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<RalleLor.TMS.CommonLibrary.Admin.Models.LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             try
             {
                 using (ISession session = NHibernateHelper.OpenSession())
@@ -78,6 +82,10 @@ public class PassParametersController : Controller
         public string Edit(int id, PassParameters passData, bool checkDupli)
         {
             string returnStatus = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<RalleLor.TMS.CommonLibrary.Admin.Models.LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             try
             {
                 using (ISession session = NHibernateHelper.OpenSession())
