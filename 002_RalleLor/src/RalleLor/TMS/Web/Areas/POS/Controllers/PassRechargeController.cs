@@ -113,7 +113,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
 
                         using (ITransaction transaction = session.BeginTransaction())
                         {
-                            string TransactionId = loginInfo.ProjectID.ToString().Substring(0, 1) + loginInfo.PlazaID.ToString().Substring(0, 1) + "00" + DateTime.Now.ToString("hhmmss");
+                            string TransactionId = loginInfo.ProjectID.ToString().Substring(0, 1) + loginInfo.PlazaID.ToString().Substring(0, 1) + "00" + DateTime.Now.ToString("yyMMddHHmmss");
                             newPass.ProjectID = loginInfo.ProjectID;
                             newPass.PlazaID = loginInfo.PlazaID;
                             newPass.TransactionID = Convert.ToInt64(TransactionId);
