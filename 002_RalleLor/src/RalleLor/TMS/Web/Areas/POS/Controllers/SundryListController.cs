@@ -28,6 +28,10 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
             String status = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             try
             {
+                if (!HelperController.HasRight(this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                {
+                    return "[{\"status\": \"noright\"}]";
+                }
                 using (ISession session = NHibernateHelper.OpenSession())
                 {
                     var DupliCatecheck = session.Query<SundryList>().Where(x => x.Descriptions == newSundryList.Descriptions).ToList();
@@ -83,6 +87,10 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                 {
                     LoginInfo currentSession = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     var LastModifiedBy = Convert.ToInt32(currentSession.UserID);
+                    if (!HelperController.HasRight(currentSession, HelperController.RightType.PageWrite))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     if (checkDupli == false)
                     {
                         var objSundryList = session.Get<SundryList>(id);
