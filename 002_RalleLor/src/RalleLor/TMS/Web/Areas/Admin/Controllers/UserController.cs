@@ -1540,6 +1540,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             string hdValue = Path.GetFileName((String)formData["hideuserId"]);
             string[] fileType = fileupload.ContentType.Split('/', '\\');
+            if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite) || !new[] { "jpg", "jpeg", "png", "gif", "bmp" }.Contains(fileType.Last().ToLowerInvariant()))
+            {
+                return;
+            }
             string path = System.Environment.CurrentDirectory + "/wwwroot/UserImage/" + hdValue + "." + fileType[1];
             string oldPath = hdValue + "." + fileType[1];
             if (System.IO.File.Exists(oldPath))
@@ -1592,10 +1596,18 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             try
             {
+                if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                {
+                    return Unauthorized();
+                }
                 foreach (IFormFile file in files)
                 {
                     var filename = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                     filename = EnsureCorrectFilename(filename);
+                    string extension = Path.GetExtension(filename).ToLowerInvariant();
+                    if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                        continue;
+                    filename = Guid.NewGuid().ToString("N") + extension;
 
                     using (FileStream output = System.IO.File.Create(GetPathAndFilename(filename)))
                         await file.CopyToAsync(output);
@@ -1614,10 +1626,18 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
             try
             {
+                if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                {
+                    return Unauthorized();
+                }
                 foreach (IFormFile file in files)
                 {
                     var filename = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                     filename = EnsureCorrectFilename(filename);
+                    // Documents may be of any kind, but none that the browser opens as a page when served.
+                    new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(filename, out string contentType);
+                    if (contentType != null && (contentType.Contains("html") || contentType.EndsWith("xml")))
+                        continue;
 
                     using (FileStream output = System.IO.File.Create(GetPathDocument(filename)))
                         await file.CopyToAsync(output);

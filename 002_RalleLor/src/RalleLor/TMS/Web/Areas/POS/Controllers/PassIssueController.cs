@@ -308,11 +308,19 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         {
             try
             {
+                if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                {
+                    return Unauthorized();
+                }
                 foreach (IFormFile source in files)
                 {
                     string filename = ContentDispositionHeaderValue.Parse(source.ContentDisposition).FileName.ToString().Trim('"');
 
                     filename = EnsureCorrectDocumentName(filename);
+                    // Documents may be of any kind, but none that the browser opens as a page when served.
+                    new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(filename, out string contentType);
+                    if (contentType != null && (contentType.Contains("html") || contentType.EndsWith("xml")))
+                        continue;
 
                     using (FileStream output = System.IO.File.Create(GetPathDocument(filename)))
                         await source.CopyToAsync(output);

@@ -39,7 +39,8 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
             {
                 using (ISession session = NHibernateHelper.OpenSession())
                 {
-                    List<UsersAccount> usersAccount = session.Query<UsersAccount>().ToList<UsersAccount>();
+                    LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    List<UsersAccount> usersAccount = session.Query<UsersAccount>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID)).ToList<UsersAccount>();
                     usersAccountLIst = JsonConvert.SerializeObject(usersAccount);
                     usersAccountLIst = usersAccountLIst.Replace("T00:00:00", "");
                 }
@@ -129,6 +130,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
             CommonLibrary.CommonLibrary dd = new CommonLibrary.CommonLibrary();
             string log = string.Empty;
             StringBuilder variableForBlckLst = new StringBuilder();
+            List<string> tempFiles = new List<string>();
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 using (NHibernate.ITransaction Trans = session.BeginTransaction())
@@ -139,6 +141,10 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                         LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                         UsersAccount newUsersAccount = JsonConvert.DeserializeObject<UsersAccount>(generalInfoJson.Replace("\"", ""));
                         List<AccountVehicleList> newAccountVehicleList = JsonConvert.DeserializeObject<List<AccountVehicleList>>(vehicleInfoJson.Replace("\"", ""));
+                        if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                        {
+                            return result = "[{\"status\": \"noright\"}]";
+                        }
 
                         if (newUsersAccount.ID <= 0)
                         {
@@ -184,6 +190,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                 }
                                 else
                                 {
+                                    tempFiles.Add(userData);
                                     string defaultUserFile = System.Environment.CurrentDirectory + "\\wwwroot\\Temp\\" + userData;
                                     string moveUserFileTo = System.Environment.CurrentDirectory + "\\wwwroot\\Upload\\POSUserAccount\\" + newUsersAccount.UserName + "_" + userData;
                                     if (System.IO.File.Exists(defaultUserFile) && !System.IO.File.Exists(moveUserFileTo))
@@ -200,6 +207,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                 }
                                 else
                                 {
+                                    tempFiles.Add(vehicleData);
                                     string defaultVehicleFile = System.Environment.CurrentDirectory + "\\wwwroot\\Temp\\" + vehicleData;
                                     string moveVehFileTo = System.Environment.CurrentDirectory + "\\wwwroot\\Upload\\POSUserAccount\\" + newUsersAccount.UserName + "_" + vehicleData;
                                     if (System.IO.File.Exists(defaultVehicleFile) && !System.IO.File.Exists(moveVehFileTo))
@@ -250,6 +258,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                         string docFileName = Path.GetFileName(newDoc.FilePath.Split("\\").Last());
                                         if (docFileName != "")
                                         {
+                                            tempFiles.Add(docFileName.Split("_").Last());
                                             newDoc.FilePath = "/Upload/POSUserAccount/" + newUsersAccount.UserName + "_" + docFileName.Split("_").Last();
                                             string defaultFile = System.Environment.CurrentDirectory + "\\wwwroot\\Temp\\" + docFileName.Split("_").Last();
                                             string moveFileTo = System.Environment.CurrentDirectory + "\\wwwroot\\Upload\\POSUserAccount\\" + newUsersAccount.UserName + "_" + docFileName.Split("_").Last();
@@ -295,7 +304,8 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                 string[] filePaths = Directory.GetFiles(filesDirectory);
                                 foreach (string filepath in filePaths)
                                 {
-                                    System.IO.File.Delete(filepath);
+                                    if (tempFiles.Contains(Path.GetFileName(filepath)))
+                                        System.IO.File.Delete(filepath);
                                 }
                                 Trans.Commit();
                                 result = CommonMessage.SaveMessage;
@@ -316,6 +326,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                             }
                             else
                             {
+                                tempFiles.Add(userData);
                                 string defaultUserFile = System.Environment.CurrentDirectory + "\\wwwroot\\Temp\\" + userData;
                                 string moveUserFileTo = System.Environment.CurrentDirectory + "\\wwwroot\\Upload\\POSUserAccount\\" + newUsersAccount.UserName + "_" + userData;
                                 if (System.IO.File.Exists(defaultUserFile) && !System.IO.File.Exists(moveUserFileTo))
@@ -332,6 +343,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                             }
                             else
                             {
+                                tempFiles.Add(vehicleData);
                                 string defaultVehicleFile = System.Environment.CurrentDirectory + "\\wwwroot\\Temp\\" + vehicleData;
                                 string moveVehFileTo = System.Environment.CurrentDirectory + "\\wwwroot\\Upload\\POSUserAccount\\" + newUsersAccount.UserName + "_" + vehicleData;
                                 if (System.IO.File.Exists(defaultVehicleFile) && !System.IO.File.Exists(moveVehFileTo))
@@ -381,6 +393,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                     string docFileName = Path.GetFileName(newDoc.FilePath.Split("\\").Last());
                                     if (docFileName != "")
                                     {
+                                        tempFiles.Add(docFileName.Split("_").Last());
                                         newDoc.FilePath = "/Upload/POSUserAccount/" + newUsersAccount.UserName + "_" + docFileName.Split("_").Last();
                                         string defaultFile = System.Environment.CurrentDirectory + "\\wwwroot\\Temp\\" + docFileName.Split("_").Last();
                                         string moveFileTo = System.Environment.CurrentDirectory + "\\wwwroot\\Upload\\POSUserAccount\\" + newUsersAccount.UserName + "_" + docFileName.Split("_").Last();
@@ -426,7 +439,8 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                 string[] filePaths = Directory.GetFiles(filesDirectory);
                                 foreach (string filepath in filePaths)
                                 {
-                                    System.IO.File.Delete(filepath);
+                                    if (tempFiles.Contains(Path.GetFileName(filepath)))
+                                        System.IO.File.Delete(filepath);
                                 }
                                 Trans.Commit();
                                 result = CommonMessage.UpdateMessage;
@@ -446,7 +460,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                     {
                         Trans.Rollback();
                         result = "[{\"status\": \"\", \"Message\":\"Error in process.\"}]";
-                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Error, "Create/ update POS User Account", HttpContext.Session.GetString("UserInfo"), ex.InnerException?.ToString() + Environment.NewLine + " Line Number : " + ex.StackTrace.Split(":line")[1].ToString() + ex.ToString(), 1);
+                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Error, "Create/ update POS User Account", HttpContext.Session.GetString("UserInfo"), ex.InnerException?.ToString() + Environment.NewLine + " Line Number : " + ex.StackTrace?.Split(":line").ElementAtOrDefault(1) + ex.ToString(), 1);
                     }
                 }
             }
@@ -663,12 +677,16 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
             try
             {
                 string FolderName = "POSUserAccount";
-                if (HelperController.CreateUserDefineFolder(FolderName) == true)
+                if (HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite) && HelperController.CreateUserDefineFolder(FolderName) == true)
                 {
                     foreach (IFormFile file in files)
                     {
                         string fileName = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                         fileName = this.EnsureCorrectFilename(fileName);
+                        string extension = Path.GetExtension(fileName).ToLowerInvariant();
+                        if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                            continue;
+                        fileName = Guid.NewGuid().ToString("N") + extension;
                         string path = GetPathAndFilename(fileName, filecontrolId);
                         using (FileStream output = System.IO.File.Create(path))
                             await file.CopyToAsync(output);
@@ -706,8 +724,11 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
             {
                 HttpContext.Session.SetString("VehicleImageUrl", filename);
             }
-            HttpContext.Session.SetString("UserImageUrl", filename);
-            HttpContext.Session.SetString("VehicleImageUrl", filename);
+            else
+            {
+                HttpContext.Session.SetString("UserImageUrl", filename);
+                HttpContext.Session.SetString("VehicleImageUrl", filename);
+            }
             return pathToWriteFile;
         }
 
@@ -716,10 +737,18 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         {
             try
             {
+                if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
+                {
+                    return Unauthorized();
+                }
                 foreach (IFormFile file in files)
                 {
                     string fileName = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                     fileName = this.EnsureCorrectDocumentName(fileName);
+                    // Documents may be of any kind, but none that the browser opens as a page when served.
+                    new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(fileName, out string contentType);
+                    if (contentType != null && (contentType.Contains("html") || contentType.EndsWith("xml")))
+                        continue;
                     string path = GetPathDocument(fileName);
                     using (FileStream output = System.IO.File.Create(path))
                         await file.CopyToAsync(output);
