@@ -133,9 +133,11 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             {
                 if (AVCTXNumber != "0")
                 {
-                    ServerIPAdd = lstPlazaPr[0].ServerIPAddress;
-                    PlazaShortName = lstPlazaPr[0].PlazaShortName;
-                    ProjectShortName = lstPlazaPr[0].ProjectShortName;
+                    string plazaQuer = string.Format(SQLQueries.GetPlazaPath, PlazaId);
+                    IList<GetPlazaPath> plazaPr = session.CreateSQLQuery(plazaQuer).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
+                    ServerIPAdd = plazaPr[0].ServerIPAddress;
+                    PlazaShortName = plazaPr[0].PlazaShortName;
+                    ProjectShortName = plazaPr[0].ProjectShortName;
                     string queryResultImg = AVCTXNumber;
                     string sImagePath = string.Empty;
                     string FolderName = lstFolderName[3].ShortDesc;

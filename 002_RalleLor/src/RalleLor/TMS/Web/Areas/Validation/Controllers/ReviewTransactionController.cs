@@ -31,6 +31,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public static MGeneralParameters lstGenParamUploaded = new MGeneralParameters();
         public static List<TollXperTTableType> lstFolderName = new List<TollXperTTableType>();
         public static List<GetPlazaPath> lstPlazaPr = new List<GetPlazaPath>();
+        private static GetPlazaPath PlazaPath(int plazaId)
+        {
+            using (var session = NHibernateHelper.OpenSession())
+            {
+                return session.CreateSQLQuery(string.Format(MYSqlQueryLive.LivePlazaPath, plazaId)).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>()[0];
+            }
+        }
         private static int PageRefreshSessionKey = 0;
         public IActionResult Index()
         {
@@ -1224,9 +1231,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             LaneName = "0" + LaneName;
                         }
 
-                        _ServerIPAddress = lstPlazaPr[0].ServerIPAddress;
-                        _ProjectShortName = lstPlazaPr[0].ProjectShortName;
-                        _PlazaShortName = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        _ServerIPAddress = plazaPr.ServerIPAddress;
+                        _ProjectShortName = plazaPr.ProjectShortName;
+                        _PlazaShortName = plazaPr.PlazaShortName;
                         string _ImageAVCpath = string.Empty;
                         string _transactionDate = imgDate;
                         string _strTransactionNo = LTNumber;
@@ -1301,9 +1309,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string str1 = retunstr[0];
                     string str2 = retunstr[1];
 
-                    _ServerIPAddress = lstPlazaPr[0].ServerIPAddress;
-                    _ProjectShortName = lstPlazaPr[0].ProjectShortName;
-                    _PlazaShortName = lstPlazaPr[0].PlazaShortName;
+                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    _ServerIPAddress = plazaPr.ServerIPAddress;
+                    _ProjectShortName = plazaPr.ProjectShortName;
+                    _PlazaShortName = plazaPr.PlazaShortName;
                     string _strTransactionNo = LTNumber;
                     string _VideoID = "";
                     string _server = string.Empty;
@@ -1487,9 +1496,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         LaneName = "0" + LaneName;
                     }
 
-                    _ServerIPAddress = lstPlazaPr[0].ServerIPAddress;
-                    _ProjectShortName = lstPlazaPr[0].ProjectShortName;
-                    _PlazaShortName = lstPlazaPr[0].PlazaShortName;
+                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    _ServerIPAddress = plazaPr.ServerIPAddress;
+                    _ProjectShortName = plazaPr.ProjectShortName;
+                    _PlazaShortName = plazaPr.PlazaShortName;
                     string _strTransactionNo = LTNumber;
                     string _VideoID = string.Empty;
                     string _fldr = lstFolderName[2].ShortDesc;
@@ -1551,9 +1561,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
-                        _ServerIPAddress = lstPlazaPr[0].ServerIPAddress;
-                        _ProjectShortName = lstPlazaPr[0].ProjectShortName;
-                        _PlazaShortName = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        _ServerIPAddress = plazaPr.ServerIPAddress;
+                        _ProjectShortName = plazaPr.ProjectShortName;
+                        _PlazaShortName = plazaPr.PlazaShortName;
                         string _transactionDate = imgDate.Split("-")[2] + imgDate.Split("-")[1] +
                                                   imgDate.Split("-")[0];
                         string _strTransactionNo = AVCTXNumber;
@@ -1621,9 +1632,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (LTNumber != "0")
                     {
-                        _ServerIPAddress = lstPlazaPr[0].ServerIPAddress;
-                        _ProjectShortName = lstPlazaPr[0].ProjectShortName;
-                        _PlazaShortName = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        _ServerIPAddress = plazaPr.ServerIPAddress;
+                        _ProjectShortName = plazaPr.ProjectShortName;
+                        _PlazaShortName = plazaPr.PlazaShortName;
                         string _transactionDate = "20" + LTNumber.Substring(9, 2) + "-" + LTNumber.Substring(7, 2) + "-" + LTNumber.Substring(5, 2);
                         string _lanepad = LTNumber.Substring(2, 2);
                         string _shiftnumbr = LTNumber.Substring(4, 1);
@@ -1718,7 +1730,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             MemoryStream mStream = new MemoryStream();
             byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
-            Bitmap bm = new Bitmap(mStream, false);
+            mStream.Position = 0;
+            Bitmap bm;
+            using (Bitmap src = new Bitmap(mStream, false))
+            {
+                bm = new Bitmap(src);
+            }
             mStream.Dispose();
             return bm;
         }

@@ -1542,7 +1542,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             MemoryStream mStream = new MemoryStream();
             byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
-            Bitmap bm = new Bitmap(mStream, false);
+            mStream.Position = 0;
+            Bitmap bm;
+            using (Bitmap src = new Bitmap(mStream, false))
+            {
+                bm = new Bitmap(src);
+            }
             mStream.Dispose();
             return bm;
         }

@@ -1087,7 +1087,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             MemoryStream mStream = new MemoryStream();
             byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
-            System.Drawing.Bitmap bm = new System.Drawing.Bitmap(mStream, false);
+            mStream.Position = 0;
+            System.Drawing.Bitmap bm;
+            using (System.Drawing.Bitmap src = new System.Drawing.Bitmap(mStream, false))
+            {
+                bm = new System.Drawing.Bitmap(src);
+            }
             mStream.Dispose();
             return bm;
         }

@@ -43,6 +43,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public static MGeneralParameters lstGenParamAutoBindVehNo = new MGeneralParameters();
         public static List<TollXperTTableType> lstFolderName = new List<TollXperTTableType>();
         public static List<GetPlazaPath> lstPlazaPr = new List<GetPlazaPath>();
+        private static GetPlazaPath PlazaPath(int plazaId)
+        {
+            using (var session = NHibernateHelper.OpenSession())
+            {
+                return session.CreateSQLQuery(string.Format(MasterQuery.GetPlazaPath, plazaId)).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>()[0];
+            }
+        }
 
         public class MWIMPenalityConfig
         {
@@ -691,11 +698,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         LaneName = "0" + LaneName;                       
                     }
 
-                    ServerIp = (lstPlazaPr)[0].ServerIPAddress;
+                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    ServerIp = plazaPr.ServerIPAddress;
 
-                    ProjectName = (lstPlazaPr)[0].ProjectShortName;
+                    ProjectName = plazaPr.ProjectShortName;
 
-                    Planzashortname = (lstPlazaPr)[0].PlazaShortName;
+                    Planzashortname = plazaPr.PlazaShortName;
 
                     string transactionno = LTNumber;
                     string path1 = string.Empty;
@@ -781,11 +789,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string ftpUsername = ftpconn[0];
                     string ftpPassword = ftpconn[1];
 
-                    ServerIp = (lstPlazaPr)[0].ServerIPAddress;
+                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    ServerIp = plazaPr.ServerIPAddress;
 
-                    ProjectName = (lstPlazaPr)[0].ProjectShortName;
+                    ProjectName = plazaPr.ProjectShortName;
 
-                    Planzashortname = (lstPlazaPr)[0].PlazaShortName;
+                    Planzashortname = plazaPr.PlazaShortName;
 
                     string strTransactionNo = LTNumber;
                     string path = string.Empty;
@@ -986,11 +995,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
-                        ServerIp = (lstPlazaPr)[0].ServerIPAddress;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ServerIp = plazaPr.ServerIPAddress;
 
-                        Planzashortname = (lstPlazaPr)[0].PlazaShortName;
+                        Planzashortname = plazaPr.PlazaShortName;
 
-                        ProjectName = (lstPlazaPr)[0].ProjectShortName;
+                        ProjectName = plazaPr.ProjectShortName;
 
                         string strTransactionNo = AVCTXNumber;
                         string path1 = string.Empty;
@@ -1078,11 +1088,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             LaneName = "0" + LaneName;
                         }
 
-                        ServerIp = (lstPlazaPr)[0].ServerIPAddress;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ServerIp = plazaPr.ServerIPAddress;
 
-                        Planzashortname = (lstPlazaPr)[0].PlazaShortName;
+                        Planzashortname = plazaPr.PlazaShortName;
 
-                        ProjectName = (lstPlazaPr)[0].ProjectShortName;                     
+                        ProjectName = plazaPr.ProjectShortName;                     
 
                         string Date = imgDate;
 
@@ -1163,11 +1174,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         #endregion
 
-                        ServerIp = (lstPlazaPr)[0].ServerIPAddress;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ServerIp = plazaPr.ServerIPAddress;
 
-                        ProjectName = (lstPlazaPr)[0].ProjectShortName;
+                        ProjectName = plazaPr.ProjectShortName;
 
-                        Planzashortname = (lstPlazaPr)[0].PlazaShortName;
+                        Planzashortname = plazaPr.PlazaShortName;
 
                         string strTransactionNo = LTNumber;
                         string path1 = string.Empty;
@@ -1263,11 +1275,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                           .Where(x => x.ID == 62)
                           .FirstOrDefault();
 
-                        ServerIp = (lstPlazaPr)[0].ServerIPAddress;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ServerIp = plazaPr.ServerIPAddress;
 
-                        ProjectName = (lstPlazaPr)[0].ProjectShortName;
+                        ProjectName = plazaPr.ProjectShortName;
 
-                        Planzashortname = (lstPlazaPr)[0].PlazaShortName;
+                        Planzashortname = plazaPr.PlazaShortName;
 
                         //Trxn Capture Date
                         string CreationDateString = "";
@@ -1361,11 +1374,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     using (ISession abc = NHibernateHelper.OpenSession())
                     {
-                        ServerIp = (lstPlazaPr)[0].ServerIPAddress;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ServerIp = plazaPr.ServerIPAddress;
 
-                        ProjectName = (lstPlazaPr)[0].ProjectShortName;
+                        ProjectName = plazaPr.ProjectShortName;
 
-                        Planzashortname = (lstPlazaPr)[0].PlazaShortName;
+                        Planzashortname = plazaPr.PlazaShortName;
 
                         string CreatedDateTime = "";                     
 
@@ -1434,11 +1448,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {                      
-                        ServerIp = (lstPlazaPr)[0].ServerIPAddress;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ServerIp = plazaPr.ServerIPAddress;
 
-                        Planzashortname = (lstPlazaPr)[0].PlazaShortName;
+                        Planzashortname = plazaPr.PlazaShortName;
 
-                        ProjectName = (lstPlazaPr)[0].ProjectShortName;
+                        ProjectName = plazaPr.ProjectShortName;
 
                         string CreatedDateTime = imgDate.Split("-")[2] + imgDate.Split("-")[1] + imgDate.Split("-")[0];
 
@@ -1543,11 +1558,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                          .Where(x => x.ID == 62)
                          .FirstOrDefault();
 
-                        ServerIp = (lstPlazaPr)[0].ServerIPAddress;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ServerIp = plazaPr.ServerIPAddress;
 
-                        ProjectName = (lstPlazaPr)[0].ProjectShortName;
+                        ProjectName = plazaPr.ProjectShortName;
 
-                        Planzashortname = (lstPlazaPr)[0].PlazaShortName;
+                        Planzashortname = plazaPr.PlazaShortName;
 
                         string TikAssetData = (lstFolderName)[1].ShortDesc;
                         
@@ -1584,7 +1600,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             Date = Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy");
 
-                            path1 = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ServerIp.Trim(), ProjectName.Trim(), Planzashortname.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(), (lstGenParam.DefaultValue));
+                            path1 = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ServerIp.Trim(), ProjectName.Trim(), Planzashortname.Trim(), Date.Trim(), LaneId.Trim(), ShiftId.Trim(), (lstGenParam.DefaultValue));
                         }
                        
                         CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Transaction Rear Image get from path " + path1 + strTransactionNo + "R", HttpContext.Session.GetString("UserInfo"), "", 1);
@@ -2766,7 +2782,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             MemoryStream mStream = new MemoryStream();
             byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
-            Bitmap bm = new Bitmap(mStream, false);
+            mStream.Position = 0;
+            Bitmap bm;
+            using (Bitmap src = new Bitmap(mStream, false))
+            {
+                bm = new Bitmap(src);
+            }
             mStream.Dispose();
             return bm;
         }

@@ -29,6 +29,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public static MGeneralParameters lstGenParamImageExtension = new MGeneralParameters();
         public static List<TollXperTTableType> lstFolderName = new List<TollXperTTableType>();
         public static List<GetPlazaPath> lstPlazaPr = new List<GetPlazaPath>();
+        private static GetPlazaPath PlazaPath(int plazaId)
+        {
+            using (var session = NHibernateHelper.OpenSession())
+            {
+                return session.CreateSQLQuery(string.Format(sqlQueryResource.GetPlazaDetailById, plazaId)).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>()[0];
+            }
+        }
 
         #region Page Open Method
         /// <summary>
@@ -261,9 +268,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     {
                         LaneName = "0" + LaneName;
                     }
-                    ftpServerIP = lstPlazaPr[0].ServerIPAddress;
-                    projectShortName = lstPlazaPr[0].ProjectShortName;
-                    plazaShortName = lstPlazaPr[0].PlazaShortName;
+                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    ftpServerIP = plazaPr.ServerIPAddress;
+                    projectShortName = plazaPr.ProjectShortName;
+                    plazaShortName = plazaPr.PlazaShortName;
                     string strfilepath = string.Empty;
                     string lTransactionPath = lstFolderName[2].ShortDesc;
                     if (CommonLibrary.Helper.Config.IsImageFromFtp == "1")
@@ -323,9 +331,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     }
                     string Username = loginInfo.GeneralParamList.FirstOrDefault(t => t.ID == 26).DefaultValue.Split(',')[0];
                     string Password = loginInfo.GeneralParamList.FirstOrDefault(t => t.ID == 26).DefaultValue.Split(',')[1];
-                    ftpServerIP = lstPlazaPr[0].ServerIPAddress;
-                    projectShortName = lstPlazaPr[0].ProjectShortName;
-                    plazaShortName = lstPlazaPr[0].PlazaShortName;
+                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    ftpServerIP = plazaPr.ServerIPAddress;
+                    projectShortName = plazaPr.ProjectShortName;
+                    plazaShortName = plazaPr.PlazaShortName;
                     string strTransactionNo = LTNumber;
                     string strFolderPath = string.Empty;
                     string strFileDate = string.Empty;
@@ -493,9 +502,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
-                        ftpServerIP = lstPlazaPr[0].ServerIPAddress;
-                        plazaShortName = lstPlazaPr[0].PlazaShortName;
-                        projectShortName = lstPlazaPr[0].ProjectShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ftpServerIP = plazaPr.ServerIPAddress;
+                        plazaShortName = plazaPr.PlazaShortName;
+                        projectShortName = plazaPr.ProjectShortName;
                         string strTransactionNo = AVCTrxnNo;
                         string strFolderPath = string.Empty;
                         List<string> UpdatedFilesList = new List<string>();
@@ -564,9 +574,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             LaneName = "0" + LaneName;
                         }
-                        ftpServerIP = lstPlazaPr[0].ServerIPAddress;
-                        plazaShortName = lstPlazaPr[0].PlazaShortName;
-                        projectShortName = lstPlazaPr[0].ProjectShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ftpServerIP = plazaPr.ServerIPAddress;
+                        plazaShortName = plazaPr.PlazaShortName;
+                        projectShortName = plazaPr.ProjectShortName;
                         string strTransactionNo = LTNumber;
                         string strFolderPath = string.Empty;
                         List<string> UpdatedFilesList = new List<string>();
@@ -622,9 +633,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (LTNumber != "0")
                     {
-                        ftpServerIP = lstPlazaPr[0].ServerIPAddress;
-                        projectShortName = lstPlazaPr[0].ProjectShortName;
-                        plazaShortName = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ftpServerIP = plazaPr.ServerIPAddress;
+                        projectShortName = plazaPr.ProjectShortName;
+                        plazaShortName = plazaPr.PlazaShortName;
                         var curdate = "20" + LTNumber.Substring(9, 2) + "-" + LTNumber.Substring(7, 2) + "-" + LTNumber.Substring(5, 2);
                         string projectid = LTNumber.Substring(2, 2);
                         string laneid = LTNumber.Substring(4, 1);
@@ -699,9 +711,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         }
                         lstGenParamPath = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                        ftpServerIP = lstPlazaPr[0].ServerIPAddress;
-                        projectShortName = lstPlazaPr[0].ProjectShortName;
-                        plazaShortName = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ftpServerIP = plazaPr.ServerIPAddress;
+                        projectShortName = plazaPr.ProjectShortName;
+                        plazaShortName = plazaPr.PlazaShortName;
                         string strDateformate = "";
                         string strTransactionProjectID = "";
                         string strTransactionLaneId = "";
@@ -775,9 +788,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     using (var session = NHibernateHelper.OpenSession())
                     {
-                        ftpServerIP = lstPlazaPr[0].ServerIPAddress;
-                        projectShortName = lstPlazaPr[0].ProjectShortName;
-                        plazaShortName = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ftpServerIP = plazaPr.ServerIPAddress;
+                        projectShortName = plazaPr.ProjectShortName;
+                        plazaShortName = plazaPr.PlazaShortName;
                         string strDateformate1 = "";
                         string strTransactionProjectID = LTNumber.Substring(2, 2);
                         string strTransactionLaneId = LTNumber.Substring(4, 1);
@@ -834,9 +848,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
-                        ftpServerIP = lstPlazaPr[0].ServerIPAddress;
-                        plazaShortName = lstPlazaPr[0].PlazaShortName;
-                        projectShortName = lstPlazaPr[0].ProjectShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ftpServerIP = plazaPr.ServerIPAddress;
+                        plazaShortName = plazaPr.PlazaShortName;
+                        projectShortName = plazaPr.ProjectShortName;
                         var formateDate = imgDate.Split("-")[2] + imgDate.Split("-")[1] + imgDate.Split("-")[0];
                         string strTransactionNo = AVCTrxnNo;
                         string strFolderPath = string.Empty;
@@ -910,9 +925,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         }
                         lstGenParamPath = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                        ftpServerIP = lstPlazaPr[0].ServerIPAddress;
-                        projectShortName = lstPlazaPr[0].ProjectShortName;
-                        plazaShortName = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        ftpServerIP = plazaPr.ServerIPAddress;
+                        projectShortName = plazaPr.ProjectShortName;
+                        plazaShortName = plazaPr.PlazaShortName;
                         string lTransactionPath = lstFolderName[1].ShortDesc;
                         if (LTNumber.Length == 18)
                         {
@@ -938,7 +954,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         else
                         {
                             imgdate = Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy");
-                            strFolderPath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ftpServerIP.Trim(), projectShortName.Trim(), plazaShortName.Trim(), ImgDateTime.Trim(), LaneId.Trim(), ShiftId.Trim(),lstGenParam.DefaultValue);
+                            strFolderPath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ftpServerIP.Trim(), projectShortName.Trim(), plazaShortName.Trim(), imgdate.Trim(), LaneId.Trim(), ShiftId.Trim(),lstGenParam.DefaultValue);
                         }
                         CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Transaction Rear Image get from path " + strFolderPath + strTransactionNo + "R", HttpContext.Session.GetString("UserInfo"), "");
                         jjsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "R" + lstGenParamImageExtension.DefaultValue.Split(",")[1]);
@@ -1561,7 +1577,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             {
                 byte[] data = blob;
                 mStream.Write(data, 0, Convert.ToInt32(data.Length));
-                var bm = new Bitmap(mStream, false);
+                mStream.Position = 0;
+                Bitmap bm;
+                using (var src = new Bitmap(mStream, false))
+                {
+                    bm = new Bitmap(src);
+                }
                 mStream.Dispose();
                 return bm;
             }
