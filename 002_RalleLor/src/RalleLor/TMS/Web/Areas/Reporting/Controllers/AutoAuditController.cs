@@ -68,7 +68,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginfo);
 
-            ViewData["PlazaID"] = loginfo.PlazaID;
+            ViewData["PlazaID"] = loginfo?.PlazaID;
             return result;
         }
         [HttpPost]
