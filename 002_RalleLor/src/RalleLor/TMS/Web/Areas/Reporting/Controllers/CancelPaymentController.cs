@@ -32,8 +32,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retValue = new HelperController().OpenPage(View(), loginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            // loginInfo is dereferenced here, so a session without LoginInfo throws at this line.
-            ViewData["PlazaID"] = loginInfo.PlazaID;
+            // loginInfo is null when the session has no LoginInfo, so PlazaID is then left null.
+            ViewData["PlazaID"] = loginInfo?.PlazaID;
             return retValue;
         }
         [HttpPost]
@@ -294,7 +294,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 }
                 catch (Exception ex)
                 {
-                    retValue = "error";
+                    retValue = jsondata = "error";
                     CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Failed to Excel Export GenerateExcelReport()",HttpContext.Session.GetString("UserInfo"), ex.Message + ex.InnerException + ex.StackTrace, ProjectType.IPLaza);
                 }
                 finally
@@ -379,7 +379,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             ds.DataSetName = reportName;
                             filePath = filePath + reportName + ".frx";
                             // A missing template is only logged. The Load below then fails inside
-                            // its own try, that failure is logged too, and rendering carries on.
+                            // its own try, that failure is logged and rethrown to the outer catch.
                             if (!System.IO.File.Exists(filePath))
                             {
                                 sbPdfLog.AppendLine($"{DateTime.Now.ToString("HH:mm:ss.fff")}  [ report frx is not exit ]");
@@ -395,6 +395,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             catch (Exception ex)
                             {
                                 sbPdfLog.AppendLine($"{DateTime.Now.ToString("HH:mm:ss.fff")}  [ Failed to load report frx file. Error: {ex.Message}]");
+                                throw;
                             }
                             // The ReportName and LoginUserName parameters are set only when Report
                             // is non-empty.
@@ -464,6 +465,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             catch (Exception ex)
                             {
                                 sbPdfLog.AppendLine($"{DateTime.Now.ToString("HH:mm:ss.fff")}  [ Failed to load report frx file. Error: {ex.Message}]");
+                                throw;
                             }
                             if (Report != "" && Report != null)
                             {
