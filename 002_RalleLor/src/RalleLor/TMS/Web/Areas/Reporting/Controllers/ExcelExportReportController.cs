@@ -43,6 +43,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             public string TagId { get; set; }
             public string ReasonCode { get; set; }
             public decimal AcceptedAmount { get; set; }
+            public string IssuingEntityCountry { get; set; }
+            public string IssuingEntityCode { get; set; }
         }
 
         /// <summary>
@@ -163,6 +165,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 break;
                             case "tolltrafficsummary_nh2":
                                 ds = HelperController.ExecuteSp("USP_Reporting_TollTrafficSummary", spParam);
+                                json1 = JsonConvert.SerializeObject(ds);
                                 break;
                             case "comparetraffic_nh2":
                                 // Calls the same procedure as "comparetraffic". The output is
@@ -989,7 +992,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                         // condition to the WHERE clause.
                         if (plazaID != 0)
                         {
-                            str = str + "and MT.tp_id= " + plazaID + "; ";
+                            str = str + "and TR.tp_id= " + plazaID + "; ";
                         }
                     }
                     else if (displayType == 2)
@@ -1035,10 +1038,10 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 	                                    BETWEEN CAST(:fromDate AS DATE)
 	                                    AND CAST(:toDate AS DATE)
 	                                    AND TIF.project_id = " + loginInfo.ProjectID + @"
-                                     and CAST(Mihmt.TransactionDateTime AS DATE) BETWEEN CAST(:fromDate AS DATE) AND  CAST(:toDate AS DATE)";
+                                     and CAST(TIF.transaction_time AS DATE) BETWEEN CAST(:fromDate AS DATE) AND  CAST(:toDate AS DATE)";
                         if (plazaID != 0)
                         {
-                            str = str + "and Mihmt.PlazaID= " + plazaID + "; ";
+                            str = str + "and TIF.tp_id= " + plazaID + "; ";
                         }
                     }
                     // The same two named parameters serve every :fromDate and :toDate in the text.
@@ -1114,7 +1117,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                         // ran.
                         if (plazaID != 0)
                         {
-                            str = str + "and MT.tp_id= " + plazaID + " ";
+                            str = str + "and TR.tp_id= " + plazaID + " ";
                         }
                         str = str + @") AS tr
                                              LEFT JOIN(SELECT stt.tag_serial_no AS FastagTxnNo
@@ -1139,11 +1142,11 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                         // must keep the closing parenthesis in the other.
                         if (plazaID != 0)
                         {
-                            str = str + "and PlazaID= " + plazaID + ") ";
+                            str = str + "and PlazaID= " + plazaID + ") AS ft ON ft.FastagTxnNo = tr.FastagTxnNo ";
                         }
                         if (plazaID == 0)
                         {
-                            str += ") ";
+                            str += ") AS ft ON ft.FastagTxnNo = tr.FastagTxnNo ";
                         }
                     }
                     else if (displayType == 2)
@@ -1178,10 +1181,10 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 		                                        LEFT JOIN (SELECT DISTINCT Remarks AS ReasonCode, Reason_id AS Reason FROM ramconnectdb.M_Reason WHERE Reason_id IN (200, 201, 203, 204, 599, 501, 502, 503, 504, 505, 506)
 		                                        ) AS placeholders ON TIF.reason_code_id = placeholders.Reason
 		                                WHERE TIF.toll_business_day BETWEEN CAST(:fromDate AS DATE) AND CAST(:toDate AS DATE)
-                                                AND TIF.project_id = " + loginInfo.ProjectID + " and CAST(Mihmt.TransactionDateTime AS DATE) BETWEEN CAST(:fromDate AS DATE) AND CAST(:toDate AS DATE)";
+                                                AND TIF.project_id = " + loginInfo.ProjectID + " and CAST(TIF.transaction_time AS DATE) BETWEEN CAST(:fromDate AS DATE) AND CAST(:toDate AS DATE)";
                         if (plazaID != 0)
                         {
-                            str = str + "and Mihmt.PlazaID= " + plazaID + " ";
+                            str = str + "and TIF.tp_id= " + plazaID + " ";
                         }
                         str = str + @") AS TIF
 		                                LEFT JOIN(SELECT stt.tag_serial_no AS FastagTxnNo
@@ -1204,11 +1207,11 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                         // parenthesis of the second derived table.
                         if (plazaID != 0)
                         {
-                            str = str + "and tp_id= " + plazaID + ") ";
+                            str = str + "and TR.tp_id= " + plazaID + ") AS ft ON ft.FastagTxnNo = TIF.FastagTxnNo ";
                         }
                         if (plazaID == 0)
                         {
-                            str += ") ";
+                            str += ") AS ft ON ft.FastagTxnNo = TIF.FastagTxnNo ";
                         }
                     }
                     // One named parameter pair covers every :fromDate and :toDate occurrence in
