@@ -89,7 +89,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             RalleLor.TMS.CommonLibrary.Admin.Models.LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<RalleLor.TMS.CommonLibrary.Admin.Models.LoginInfo>("LoginInfo");
             var result = new HelperController().OpenPage(View(), loginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return result;
         }
 
