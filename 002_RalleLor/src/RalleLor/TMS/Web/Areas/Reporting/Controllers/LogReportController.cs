@@ -49,7 +49,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogin);
 
-            ViewData["PlazaID"] = objLogin.PlazaID;
+            ViewData["PlazaID"] = objLogin?.PlazaID;
 
             return returnMessage;
 
@@ -279,7 +279,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogin);
 
-            ViewData["PlazaID"] = objLogin.PlazaID;
+            ViewData["PlazaID"] = objLogin?.PlazaID;
 
             return returnMessage;
 
