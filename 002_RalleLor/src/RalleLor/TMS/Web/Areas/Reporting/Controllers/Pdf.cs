@@ -136,7 +136,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                     // default page size, A4 portrait, so the report-specific size is dropped. Both
                     // Document objects wrap the same pdfDoc.
                     if (!pdfInLandcape)
-                        doc = new Document(pdfDoc); // For Potrait Pdf
+                        doc = new Document(pdfDoc, PageSize.A4); // For Potrait Pdf
 
                     //Developer Top Part sp Output Heading Information
                     AddPlazaDetails(doc, dcHeadInfo);
@@ -1832,7 +1832,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             AddFilterTable_Auto(doc, switchportResult, pdfName);
                             // For this report TotalRecord is the sum of TotalRFIDReadCount over
                             // all rows, not the row count. Read counts of 12, 30 and 8 give 50.
-                            TotalRecord = dtResult.AsEnumerable().Sum(r => Convert.ToInt32(r["TotalRFIDReadCount"] ?? 0));
+                            TotalRecord = dtResult.AsEnumerable().Sum(r => r["TotalRFIDReadCount"] == DBNull.Value ? 0 : Convert.ToInt32(r["TotalRFIDReadCount"]));
                             break;
                     }
 
@@ -1874,16 +1874,15 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                         int splitPageFor = 0;
                         int noOfRowPerThread = 0;
                         // Part counts: wimoverloaddetail_nh2 uses 80 parts above 1,500 rows and 2
-                        // parts at or below that. Every other report uses 8 parts above 1,300 rows
+                        // parts at or below that, or 1 part for a single row. Every other report uses 8 parts above 1,300 rows
                         // and a single part otherwise. ReportName is assigned in this method only
                         // for wimoverloaddetail_nh2 and rssireport, so for any other report this
                         // compares whatever value the member already holds. For
                         // wimoverloaddetail_nh2, 1,000 rows give 2 parts of 500. A single row
-                        // gives noOfRowPerThread = 0, so part 1 gets no rows and part 2 gets the
-                        // one row.
+                        // gives one part that holds that row.
                         if (ReportName.Equals("wimoverloaddetail_nh2"))
                         {
-                            splitPageFor = intRowCount > 1500 ? 80 : 2;
+                            splitPageFor = intRowCount > 1500 ? 80 : Math.Min(2, intRowCount);
                             noOfRowPerThread = intRowCount / splitPageFor; //WIM OVERLOAD
                         }
                         else
