@@ -1247,6 +1247,7 @@ dref.Dispose();
 				catch (Exception ex)
 				{
 					string msg = ex.Message + ex.StackTrace;
+					CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.mobile, "Report export failed for " + reportName + ": " + msg, HttpContext.Session.GetString("UserInfo"));
 				}
 				// Reached both on success and after a caught exception, so the string may be empty
 				// or hold only the "~" sections built before the failure.
