@@ -129,7 +129,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         .slides {{
         /* prettier-ignore */
             display: grid;
-        grid-template-columns: repeat(" + dt.Rows.Count.ToString() + "; </script>  </HEAD><BODY>");
+        grid-template-columns: repeat(" + dt.Rows.Count.ToString() + "; </style>  </HEAD><BODY>");
                 // Write Header Columns
                 {
                     filetext += string.Format(@"<Table Border = 0 class = 'yui' Width = 100%><TR><TH Align = Center>" + dt1.Rows[0].ItemArray[14]?.ToString() + "</TH></TR>" +
