@@ -17,7 +17,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View(), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
     }

@@ -21,7 +21,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View(), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaID"] = loginInfo.PlazaID;
+            ViewData["PlazaID"] = loginInfo?.PlazaID;
             return rslt;
         }
 

@@ -55,9 +55,9 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginfo);
 
-            ViewData["PlazaiD"] = loginfo.PlazaID;
-            ViewData["ProjectName"] = loginfo.ProjectName;
-            ViewData["LoginUserId"] = loginfo.LoginID;
+            ViewData["PlazaiD"] = loginfo?.PlazaID;
+            ViewData["ProjectName"] = loginfo?.ProjectName;
+            ViewData["LoginUserId"] = loginfo?.LoginID;
             return result;
         }
         [HttpPost]

@@ -333,7 +333,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             // LoginInfo is written back after OpenPage runs, so the session keeps this instance as
             // it stands after that call.
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -343,7 +343,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("DoubleFeeReconcilation"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -353,7 +353,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("CompareRevenue"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -363,7 +363,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("CompareExemption"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -373,7 +373,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("GroupPermission"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -383,7 +383,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("PerformanceTraffic"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -395,7 +395,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("TCPerformanceRevenue"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -405,7 +405,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ETCReconciliation"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -416,7 +416,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ETCTransaction"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -426,7 +426,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ExemptionReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -436,7 +436,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("FastagTxnsUploadDeatails"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -498,7 +498,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("TrafficMOPWise"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -508,7 +508,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("RevenueMOPWise"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -518,7 +518,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("MonthlyWiseTrafficAndRevenue"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -528,7 +528,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("WIMOverloadDeniedReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -538,7 +538,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("SameVehicleClassifiedReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -548,7 +548,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("SameVehiclesExemptedReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -558,7 +558,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("CashvsExemptionReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -568,7 +568,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ViolationInvokeTransactionReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -578,7 +578,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("Banking"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -588,7 +588,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("VRNAnalysisReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -598,7 +598,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("AVCAccuracyGraphReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -609,7 +609,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("CCHPlazaReconcilation"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -619,7 +619,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("LaneMaintenanceReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -629,7 +629,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("EuipDowntimeSummaryReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -639,7 +639,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("FaultSummaryReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -649,7 +649,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ApplicationVersionReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -659,7 +659,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("EquipInventoryReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -669,7 +669,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("SpareConsumptionReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -679,7 +679,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("SpareStatusReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -689,7 +689,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("CCHHeartbeatReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -699,7 +699,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("SWBTransaction"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -709,7 +709,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ETCSLAReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -719,7 +719,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ClassWiseTandRFASTagNonFASTag"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -729,7 +729,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ClassWiseTrafficRevenueFASTag"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -739,7 +739,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ClassWiseTandRNonFASTagCash"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -749,7 +749,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ClassWiseTrafficNonFASTagExempt"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -759,7 +759,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ClassWiseTrafficNonFASTagViolation"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -769,7 +769,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ClassWiseTrafficNonFASTagOther"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -779,7 +779,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ClassWiseTLCvsAVCTrafficCount"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -789,7 +789,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ExemptionCategoryWiseReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -799,7 +799,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("PCUFactorReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -809,7 +809,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("FastagConsolidatedRevenueMSI"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -819,7 +819,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("TrafficClassWise"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -829,7 +829,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("FastagUploadDetail"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -839,7 +839,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ANPRAccuracyReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -849,7 +849,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("AvcLanewiseAccuracy"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -859,7 +859,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("LaneWiseAVCAccuracyDetail"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -869,7 +869,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("ItemMovementReport"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 
@@ -879,7 +879,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult rslt = new HelperController().OpenPage(View("LaneIncident"), loginInfo, this.Request.Path.ToString());
 
             this.HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaiD"] = loginInfo.PlazaID;
+            ViewData["PlazaiD"] = loginInfo?.PlazaID;
             return rslt;
         }
 

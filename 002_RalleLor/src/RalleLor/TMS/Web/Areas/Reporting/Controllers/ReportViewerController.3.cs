@@ -34,7 +34,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             // ViewDataDictionary keys ignore case, so "PlazaiD" here and "PlazaID" in other
             // actions are the same entry and a view may read either spelling. The value is set
             // whatever OpenPage returned, but it is used only if that result renders a view.
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult Transaction()
@@ -42,7 +42,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("Transaction"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
             return retVal;
         }
 
@@ -51,7 +51,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("TransactionVRN"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaiD"] = objLogininfo.PlazaID;
+			ViewData["PlazaiD"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
         public IActionResult SWBTransaction()
@@ -59,7 +59,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("SWBTransaction"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult Wimoverloaddetail()
@@ -67,7 +67,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("Wimoverloaddetail"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult Daybook()
@@ -75,7 +75,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("Daybook"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult ScheduleMReport()
@@ -83,7 +83,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("ScheduleMReport"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult FastagPenaltyReport()
@@ -93,7 +93,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
             // "PlazaID" and "PlazaiD" are one ViewData entry because keys compare without case.
             // Changing one spelling to the other does not split them.
-            ViewData["PlazaID"] = objLogininfo.PlazaID;
+            ViewData["PlazaID"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult ConsolidatedRevenue()
@@ -101,7 +101,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("ConsolidatedRevenue"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaID"] = objLogininfo.PlazaID;
+            ViewData["PlazaID"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult WimWeeklyTrafficCensus()
@@ -109,7 +109,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("WimWeeklyTrafficCensus"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
             return retVal;
         }
        
@@ -118,7 +118,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("TollTrafficSummary"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
             return retVal;
         }
 		public IActionResult ScheduleNTrafficReport()
@@ -126,7 +126,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("ScheduleNTrafficReport"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaiD"] = objLogininfo.PlazaID;
+			ViewData["PlazaiD"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult MonthlyTrafficRevenue()
@@ -134,7 +134,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("MonthlyTrafficRevenue"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaiD"] = objLogininfo.PlazaID;
+			ViewData["PlazaiD"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
         /// <summary>
@@ -155,17 +155,17 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 // own.
                 IActionResult retValNh_2 = new HelperController().OpenPage(View("AvcAccuracyNH2"), objLogininfo, Request.Path.ToString());
                 HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-                ViewData["PlazaiD"] = objLogininfo.PlazaID;
-                ViewData["ProjectName"] = objLogininfo.ProjectName;
-                ViewData["LoginUserId"] = objLogininfo.LoginID;
+                ViewData["PlazaiD"] = objLogininfo?.PlazaID;
+                ViewData["ProjectName"] = objLogininfo?.ProjectName;
+                ViewData["LoginUserId"] = objLogininfo?.LoginID;
                 return retValNh_2;
             }
             // View() with no name resolves to the action name, so this renders "AvcAccuracy".
             IActionResult retVal = new HelperController().OpenPage(View(), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
-            ViewData["ProjectName"] = objLogininfo.ProjectName;
-            ViewData["LoginUserId"] = objLogininfo.LoginID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
+            ViewData["ProjectName"] = objLogininfo?.ProjectName;
+            ViewData["LoginUserId"] = objLogininfo?.LoginID;
             return retVal;
         }
 
@@ -174,7 +174,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("MonthlyFeeStatement"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaID"] = objLogininfo.PlazaID;
+            ViewData["PlazaID"] = objLogininfo?.PlazaID;
             return retVal;
         }
 
@@ -183,7 +183,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("MISReport"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaiD"] = objLogininfo.PlazaID;
+            ViewData["PlazaiD"] = objLogininfo?.PlazaID;
             return retVal;
         }
 
@@ -192,7 +192,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("SwbSummary"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult WimPercentageWise()
@@ -200,7 +200,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("WimPercentageWise"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult ClasswiseTraffic()
@@ -208,7 +208,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("ClasswiseTraffic"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
         public IActionResult ShortageExcess()
@@ -216,7 +216,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("ShortageExcess"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaID"] = objLogininfo.PlazaID;
+            ViewData["PlazaID"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult Hourlytraffic()
@@ -224,7 +224,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("Hourlytraffic"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult WimTraffic()
@@ -232,7 +232,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("WimTraffic"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult ExemptionReport()
@@ -240,7 +240,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("ExemptionReport"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult ShortageExcessSummary()
@@ -248,7 +248,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("ShortageExcessSummary"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
             return retVal;
 		}
         public IActionResult DayEndDetails()
@@ -256,7 +256,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("DayEndDetails"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaID"] = objLogininfo.PlazaID;
+            ViewData["PlazaID"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult ShiftEndDetails()
@@ -264,7 +264,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("ShiftEndDetails"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaID"] = objLogininfo.PlazaID;
+            ViewData["PlazaID"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult RFIDvsHHMAccuracy()
@@ -272,7 +272,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("RFIDvsHHMAccuracy"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
         public IActionResult DTSLHistory()
@@ -280,7 +280,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("DTSLHistory"), objLogininfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-            ViewData["PlazaID"] = objLogininfo.PlazaID;
+            ViewData["PlazaID"] = objLogininfo?.PlazaID;
             return retVal;
         }
         public IActionResult WimAxleDetail()
@@ -288,7 +288,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("WimAxleDetail"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
             return retVal;
 		}
 		public IActionResult VehicleMovementReport()
@@ -296,7 +296,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult retVal = new HelperController().OpenPage(View("VehicleMovementReport"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaID"] = objLogininfo.PlazaID;
+			ViewData["PlazaID"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 
@@ -305,7 +305,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("MasterTransactionDetails"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaiD"] = objLogininfo.PlazaID;
+			ViewData["PlazaiD"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult TrxnReconciliationAndSettlements()
@@ -313,7 +313,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("TrxnReconciliationAndSettlements"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaiD"] = objLogininfo.PlazaID;
+			ViewData["PlazaiD"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult WimOverloadDetails()
@@ -321,7 +321,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("WimOverloadDetails"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaiD"] = objLogininfo.PlazaID;
+			ViewData["PlazaiD"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult EjectionTraffic()
@@ -329,7 +329,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("EjectionTraffic"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaiD"] = objLogininfo.PlazaID;
+			ViewData["PlazaiD"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult ANPRAndTCVrnAccuracy()
@@ -337,7 +337,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("ANPRAndTCVrnAccuracy"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaiD"] = objLogininfo.PlazaID;
+			ViewData["PlazaiD"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		public IActionResult WIMVsSWBAccuracy()
@@ -345,7 +345,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 			LoginInfo objLogininfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 			IActionResult retVal = new HelperController().OpenPage(View("WIMVsSWBAccuracy"), objLogininfo, Request.Path.ToString());
 			HttpContext.Session.SetObjectAsJson("LoginInfo", objLogininfo);
-			ViewData["PlazaiD"] = objLogininfo.PlazaID;
+			ViewData["PlazaiD"] = objLogininfo?.PlazaID;
 			return retVal;
 		}
 		#endregion

@@ -25,8 +25,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             // LoginInfo is written back after OpenPage, so any change OpenPage made to the object
             // is kept in the session.
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
 
 
@@ -36,8 +36,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("WIMVehicleProcessTime"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
         public IActionResult TMSChangeReport()
         {
@@ -45,8 +45,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("TMSChangeReport"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
         public IActionResult LoginUsingRoaster()
         {
@@ -54,8 +54,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("LoginUsingRoaster"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
         public IActionResult OnlineOffline()
         {
@@ -63,8 +63,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("OnlineOffline"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
         public IActionResult HardwareIncidentStatus()
         {
@@ -72,8 +72,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("HardwareIncidentStatus"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
 
 
@@ -83,8 +83,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("SuspiciousDetails"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
 
         public IActionResult AnnualPass()
@@ -93,8 +93,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("AnnualPass"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
         public IActionResult FastagBankAmountComparison()
         {
@@ -102,8 +102,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("FastagBankAmountComparison"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
 
         public IActionResult DQRPaymentReport()
@@ -111,16 +111,16 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("DQRPaymentReport"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
         public IActionResult RSSIReport()
         {
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("RSSIReport"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
 
         public IActionResult TollPlazaPerformance()
@@ -128,8 +128,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var Results = new HelperController().OpenPage(View("TollPlazaPerformance"), LoginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginInfo);
-            ViewData["PlazaiD"] = LoginInfo.PlazaID;
-            return View();
+            ViewData["PlazaiD"] = LoginInfo?.PlazaID;
+            return Results;
         }
 
         /// <summary>

@@ -43,8 +43,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             
             HttpContext.Session.SetObjectAsJson("LoginInfo", clsLogInfo);
 
-            ViewData["PlazaiD"] = clsLogInfo.PlazaID;
-            ViewData["Userame"] = clsLogInfo.LoginID;
+            ViewData["PlazaiD"] = clsLogInfo?.PlazaID;
+            ViewData["Userame"] = clsLogInfo?.LoginID;
 
             #region "Get Latitude & Longitude for link"
 
@@ -64,7 +64,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             }
 
             #endregion //End Read Latitude and Longitude for Plaza
-            return View();
+            return actionResult;
         }
 
         [HttpPost]

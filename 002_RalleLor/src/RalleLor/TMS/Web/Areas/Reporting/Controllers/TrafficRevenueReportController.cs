@@ -22,9 +22,9 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             IActionResult actionResult = new HelperController().OpenPage(View(), clsLogInfo, this.Request.Path.ToString());
 
             HttpContext.Session.SetObjectAsJson("LoginInfo", clsLogInfo);
-            ViewData["PlazaiD"] = clsLogInfo.PlazaID;
-            ViewData["ProjectName"] = clsLogInfo.ProjectName;
-            ViewData["LoginUserId"] = clsLogInfo.LoginID;
+            ViewData["PlazaiD"] = clsLogInfo?.PlazaID;
+            ViewData["ProjectName"] = clsLogInfo?.ProjectName;
+            ViewData["LoginUserId"] = clsLogInfo?.LoginID;
 
             return actionResult;
         }
