@@ -319,6 +319,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             return response;
         }
 
+        [NonAction]
         public string CreateBankTransaction(CashProcessHeader processHeader,IList<CashProcessFooter> processFooter,IList<CurrentBalanceFooter> balanceFooters)
         {
             string response = string.Empty;
@@ -633,11 +634,15 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         }
                         LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                         sbLog.AppendLine().AppendFormat("{0} Bank transaction Process start for cancel transaction. Project type = {1} ", DateTime.Now.ToString("HH:mm:ss.ff"), loginInfo.ProjectTypeID);
+                        if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                        {
+                            return "[{\"status\": \"noright\"}]";
+                        }
 
 
 
                         // update Transaction Header Table //
-                        var getProcessHeader = cSession.Query<CashProcessHeader>().Where(x => x.BTransNo == getBtransNo && x.PlazaID == selectedPlazaID && x.NextTAMSSourceID == 0 && x.NextWithdrawAmt == 0 && x.IsCancel == 0).FirstOrDefault();
+                        var getProcessHeader = cSession.Query<CashProcessHeader>().Where(x => x.BTransNo == getBtransNo && x.PlazaID == selectedPlazaID && x.ProjectID == loginInfo.ProjectID && x.NextTAMSSourceID == 0 && x.NextWithdrawAmt == 0 && x.IsCancel == 0).FirstOrDefault();
                         if (getProcessHeader != null)
                         {
                             getProcessHeader.IsCancel = 1;
@@ -667,7 +672,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                     }
                                     sbLog.AppendLine().AppendFormat("{0} data save into balance footer table. Btrans no : {1}", DateTime.Now.ToString("HH:mm:ss.ff"), getBtransNo);
                                 }
-                                TAMSBank tAMSBank = cSession.Query<TAMSBank>().Where(x => x.BC == 2 && x.PlazaID == selectedPlazaID && x.ProjectID == loginInfo.ProjectID).FirstOrDefault();
+                                TAMSBank tAMSBank = cSession.Query<TAMSBank>().Where(x => x.BC == 2 && x.ID == getProcessHeader.BankID && x.PlazaID == selectedPlazaID && x.ProjectID == loginInfo.ProjectID).FirstOrDefault();
                                 if (tAMSBank != null)
                                 {
                                     tAMSBank.CurrentBalance = tAMSBank.CurrentBalance + getProcessHeader.TotalAmount;
