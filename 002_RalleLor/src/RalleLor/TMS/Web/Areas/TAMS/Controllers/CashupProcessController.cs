@@ -36,6 +36,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         [HttpPost]
         public string Create(CashupProcess newCashup)
         {
+            LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite)) { return "[{\"status\": \"noright\"}]"; }
             string jsonString = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
 
             using (ISession session = NHibernateHelper.OpenSession())
@@ -105,6 +107,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         [ValidateAntiForgeryToken]
         public string Edit(int id, CashupProcess cashupData, bool checkDupli)
         {
+            LoginInfo rightInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            if (!HelperController.HasRight(rightInfo, HelperController.RightType.PageWrite)) { return "[{\"status\": \"noright\"}]"; }
             string jsonString = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using (ISession session = NHibernateHelper.OpenSession())
             using (ITransaction transaction = session.BeginTransaction())
@@ -248,7 +252,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     List<ShowCashupProcessDetail> oList = showOperationDetailsList.ToList<ShowCashupProcessDetail>();
                     foreach (ShowCashupProcessDetail lstData in operationDetails)
                     {
-                        lstData.ProcessName = lstData.Description;
+                        lstData.Description = lstData.ProcessName;
                         lstData.VerificationRequire = lstData.IsVerificationReq == 0 ? "No" : "Yes";
                         lstData.BalanceUpdate = lstData.IsPlazaBalanceUpdate == 0 ? "No" : "Yes";
                         lstData.Active = lstData.ID == 0 ? 1 : lstData.Active;

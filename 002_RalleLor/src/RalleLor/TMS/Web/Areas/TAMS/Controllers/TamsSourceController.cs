@@ -32,6 +32,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         #endregion Index
         #region Create
         [HttpPost]
+        [NonAction]
         public string Create(TamsSource newTamsSource)
         {
             string strResult = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
@@ -88,6 +89,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         #region Edit
         [HttpPost]
         [ValidateAntiForgeryToken]
+        [NonAction]
         public string Edit(int id, TamsSource tamsSourceData, bool checkDupli)
         {
             string strResult = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
