@@ -282,7 +282,9 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                             if (findBalanceHeader != null) {
                                 foreach (var item in vaultDeno) {
                                     var findBalanceFooter = session.Query<CurrentBalanceFooter>().Where(x => x.DeniminationID.Equals(item.DeniminationID)
-                                                            ).FirstOrDefault();
+                                                            && x.TCBHID == findBalanceHeader.TCBHID
+                                                            && x.PlazaID == findBalanceHeader.PlazaID
+                                                            && x.ProjectID == findBalanceHeader.ProjectID).FirstOrDefault();
                                     if (findBalanceFooter != null) {
                                         //update the existing balance
                                         findBalanceFooter.Count = findBalanceFooter.Count + Convert.ToInt32(item.DenominationCount);
