@@ -353,6 +353,10 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                     try
                     {
                         LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                        if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                        {
+                            return CommonMessage.Norights;
+                        }
 
                         string currentselectedDate = ValidateTokenDate(Convert.ToDateTime(jsondata.ShiftHeader[0].Date)).ToString();
                         GeneralParam GeneralParamSBankBack = loginInfo.GeneralParamList.Where(a => a.ID == 5).SingleOrDefault();
@@ -848,6 +852,10 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                     try
                     {
                         LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                        if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+                        {
+                            return CommonMessage.Norights;
+                        }
                         var getBTransNo = session.Query<CashProcessHeader>().Where(x => x.BTransNo == sourceID && x.PlazaID == plazaID && x.NextTAMSSourceID == 0 && x.NextWithdrawAmt == 0 && x.IsCancel == 0).FirstOrDefault();
                         var findShift = session.Query<ShiftTokenHeader>().Where(x => x.TSTHID == sourceID && x.PlazaID == plazaID && x.ProjectID == loginInfo.ProjectID && x.IsShiftTokenCancel == 0).FirstOrDefault();
 
@@ -901,6 +909,11 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                                     logResult.AppendLine().AppendFormat("{0} token cancelled, token balance updated with 0 amount", DateTime.Now.ToString("HH:mm:ss.fff"));
                                 }
                             }
+                        }
+                        else
+                        {
+                            jsonresult = "[{\"status\": \"alert\", \"Message\":\"Float not found or already cancelled. \"}]";
+                            return jsonresult;
                         }
 
                         tx.Commit();
@@ -1178,7 +1191,7 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    var checkTokenReturn = session.Query<ShiftTokenHeader>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.UserInfoID == loginInfo.UserID && x.IsShiftTokenReturn == 0).SingleOrDefault();
+                    var checkTokenReturn = session.Query<ShiftTokenHeader>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.UserInfoID == loginInfo.UserID && x.IsShiftTokenReturn == 0).FirstOrDefault();
                     if(checkTokenReturn != null)
                     { 
 
