@@ -440,12 +440,12 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                             // LastReceiptNo becomes the last number issued (1003 in the example
                             // above). A row with ReceiptCount 0 sets it to ReceiptNoFrom − 1. The
                             // book is matched by book number and class.
-                            string sql = "UPDATE mlanemanualreceipt SET LastReceiptNo=" + (receiptnumber - 1) + ", ModifyBy=" + Convert.ToInt32(loginInfo.UserID) + ", ModifyDate='" + DateTime.Now + "' WHERE ManualBookNumber=" + buk + " and ClassId=" + cls + " ";
+                            string sql = "UPDATE mlanemanualreceipt SET LastReceiptNo=" + (receiptnumber - 1) + ", ModifyBy=" + Convert.ToInt32(loginInfo.UserID) + ", ModifyDate='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' WHERE ManualBookNumber=" + buk + " and ClassId=" + cls + " ";
                             string.Format(sql);
                             int result1 = nHsession.CreateSQLQuery(sql).ExecuteUpdate();
                             // Marks the row's shift token as used. Rows sharing a token update the
                             // same record again with the same values.
-                            string sql1 = "UPDATE  tamsshifttokenh SET IsShiftTokenUsed=1, ModifyBy=" + Convert.ToInt32(loginInfo.UserID) + ", ModifyDate='" + DateTime.Now + "' WHERE Date_Format(TSTDateTime,'%Y-%m-%d')=:operationDay AND UserInfoID=" + userinfoid + " AND ShiftID=" + shiftid + " AND ShiftTokenNo=" + shiftno + " ";
+                            string sql1 = "UPDATE  tamsshifttokenh SET IsShiftTokenUsed=1, ModifyBy=" + Convert.ToInt32(loginInfo.UserID) + ", ModifyDate='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' WHERE Date_Format(TSTDateTime,'%Y-%m-%d')=:operationDay AND UserInfoID=" + userinfoid + " AND ShiftID=" + shiftid + " AND ShiftTokenNo=" + shiftno + " ";
                             string.Format(sql1);
                             int result2 = nHsession.CreateSQLQuery(sql1).SetParameter("operationDay", Date).ExecuteUpdate();
                         }
