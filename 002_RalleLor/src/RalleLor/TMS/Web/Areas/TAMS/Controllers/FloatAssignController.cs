@@ -1234,7 +1234,7 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                         if (operationType == (int)DMLMode.Insert)
                         {
                             DateTime entryDateTime = DateTime.Now.AddSeconds(-1);
-                            long autoincrementSSHID = session.Query<SaveTokenReturnHeader>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID)).Max(x => (long?)x.TSTRHID) + 1 ?? 1;
+                            long autoincrementSSHID = HelperController.GetAutoIncrementNumber(1);
 
                             tableDataOne.TSTRHID = Convert.ToInt64(autoincrementSSHID);
                             tableDataOne.Date = DateTime.Now;

@@ -331,12 +331,9 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                                             dtNow = dtNow.AddSeconds(-1);
                                                             //insert float for verify
                                                             SaveTokenReturnHeader oSTRH = new SaveTokenReturnHeader();
-                                                            // Return header ids here are the highest TSTRHID for
-                                                            // the project and plaza plus one. With no rows, Max
-                                                            // yields null and the first id is 1. Example: a
-                                                            // highest id of 120 gives 121.
-                                                            long? nTSTRHID = session.Query<SaveTokenReturnHeader>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(currentPlazaID)).Max(x => (long?)x.TSTRHID);
-                                                            nTSTRHID = nTSTRHID.HasValue ? nTSTRHID + 1 : 1;
+                                                            // Return header ids here come from
+                                                            // HelperController.GetAutoIncrementNumber.
+                                                            long? nTSTRHID = HelperController.GetAutoIncrementNumber(1);
                                                             oSTRH.TSTRHID = Convert.ToInt64(nTSTRHID);
                                                             oSTRH.Date = Convert.ToDateTime(getSelectedDate);
                                                             oSTRH.ProjectID = loginInfo.ProjectID;
@@ -547,8 +544,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                                                 //insert float for verify
                                                                 SaveTokenReturnHeader oSTRH = new SaveTokenReturnHeader();
                                                                 // Here the return header id comes from
-                                                                // HelperController.GetAutoIncrementNumber, not from
-                                                                // the per-plaza maximum used at 248.
+                                                                // HelperController.GetAutoIncrementNumber, as at
+                                                                // 248.
                                                                 long nTSTRHID = HelperController.GetAutoIncrementNumber(1);
                                                                 oSTRH.TSTRHID = Convert.ToInt64(nTSTRHID);
                                                                 oSTRH.Date = Convert.ToDateTime(getSelectedDate);
@@ -625,7 +622,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                                         plazaCash.ProjectID = loginInfo.ProjectID;
                                                         plazaCash.PlazaID = currentPlazaID;
                                                         plazaCash.BTransNo = Convert.ToInt64(nBTransNo);
-                                                        plazaCash.TAMSSourceID = 3;
+                                                        plazaCash.TAMSSourceID = 1;
                                                         plazaCash.IsManual = 1;
                                                         plazaCash.BankID = 0;
                                                         plazaCash.IsShiftTokenAssigned = 0;
@@ -838,7 +835,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                                     if (defaultDenomination != null)
                                                     {
                                                         ShiftTokenFooter tcFooter = new ShiftTokenFooter();
-                                                        string footerId = nTSTHID.ToString() + defaultDenomination.ID.ToString();
+                                                        string footerId = tcToken.TSTHID.ToString() + defaultDenomination.ID.ToString();
                                                         dtNow = dtNow.AddSeconds(1);
                                                         tcFooter.TSTHID = tcToken.TSTHID;
                                                         tcFooter.TSTFID = Convert.ToInt64(footerId);
@@ -875,7 +872,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                                         session.CreateSQLQuery("UPDATE TAMSShiftTokenH SET OfflineShiftNo = '" + tcOfflineShift[0].OfflineShiftTokenNo + "', IsManual = " + tcOfflineShift[0].IsManiualShiftToken + " WHERE ShiftID = " + tcOfflineShift[0].ShiftID + " AND UserInfoID =" + tcOfflineShift[0].TCUserInfoID + "  AND TSTDateTime = '" + Convert.ToDateTime(getSelectedDate).ToString("yyyy-MM-dd HH:mm:ss") + "' AND ProjectID = " + loginInfo.ProjectID + " AND PlazaID = " + currentPlazaID).ExecuteUpdate();
                                                         sb.Append("\n update record in cash on plaza . When system in 0 process");
                                                     }
-                                                    IQuery existTokenReturnQuery = session.CreateSQLQuery(DLang.phl + maxShiftTokenNo + " AND sth.ProjectID = " + loginInfo.ProjectID + " AND sth.PlazaID =" + loginInfo.PlazaID + " AND sth.UserInfoID = " + loginInfo.UserID + " AND sth.IsShiftTokenReturn =0 AND   sth.TSTDateTime LIKE '" + getSelectedDate + "%' AND sth.ShiftID = " + Convert.ToInt32(recordValue[3])).SetResultTransformer(Transformers.AliasToBean<ShiftTokenHeader>());
+                                                    IQuery existTokenReturnQuery = session.CreateSQLQuery(DLang.phl + maxShiftTokenNo + " AND sth.ProjectID = " + loginInfo.ProjectID + " AND sth.PlazaID =" + currentPlazaID + " AND sth.UserInfoID = " + loginInfo.UserID + " AND sth.IsShiftTokenReturn =0 AND   sth.TSTDateTime LIKE '" + getSelectedDate + "%' AND sth.ShiftID = " + Convert.ToInt32(recordValue[3])).SetResultTransformer(Transformers.AliasToBean<ShiftTokenHeader>());
                                                     IList<ShiftTokenHeader> findExistTokenReturn = existTokenReturnQuery.List<ShiftTokenHeader>();
                                                     if (findExistTokenReturn.Count > 0)
                                                     {
