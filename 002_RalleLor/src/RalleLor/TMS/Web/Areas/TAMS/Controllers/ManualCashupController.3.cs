@@ -339,6 +339,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                             session.Update(tamsBalance);
                                         }
 
+                                        if (tamsBalance != null)
                                         foreach (var item in modelList)
                                         {
 
