@@ -55,10 +55,10 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 if (session != null)
                 {
                     var shiftDetail = session.CreateSQLQuery(SQLQueryConstantsTAMS.GetShiftDetailForManualCashUp + loginInfo.LoginID + "' AND los.OperationMonth = '" + getSelectedDate + "' AND los.ShiftID = :shiftId AND los.PlazaID = " + loginInfo.PlazaID + " AND ifnull(los.IsCashupDeclared, 0) = 0").SetParameter("shiftId", recordValue[3]).SetResultTransformer(Transformers.AliasToBean<ShowLaneOperationShift>()).List<ShowLaneOperationShift>();
-                    // OrderByDescending on a nullable end time puts rows with no end time last, so
-                    // this picks an ended row whenever one exists. The not-closed check below
-                    // fires only when no row of the shift has an end time.
-                    var latestOrderedRecord = shiftDetail.OrderByDescending(x => x.ShiftEndDateTime).FirstOrDefault();
+                    // Rows with no end time are ordered first, so an open row is picked whenever
+                    // one exists. The not-closed check below fires when any row of the shift has
+                    // no end time.
+                    var latestOrderedRecord = shiftDetail.OrderByDescending(x => !x.ShiftEndDateTime.HasValue).ThenByDescending(x => x.ShiftEndDateTime).FirstOrDefault();
                     var validatedOrderdRecord = shiftDetail.Where(x => Convert.ToDateTime(x.OperationMonth) >= backDate).FirstOrDefault();
 
                     if (shiftDetail.Count > 0)
