@@ -63,7 +63,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 						LoginInfo LoginInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 						var ProjectType = tolamsSession.Query<Project>().Where(a => a.ID == LoginInfo.ProjectID).Select(a => a.ProjectTypeID).SingleOrDefault();
 
-						sql = "SELECT mpm.WalletName, count(los.ShiftTokenNO) AS qty, SUM(avi_amount) AS total_amount FROM laneonlinepayment lop LEFT JOIN laneoperationshift los ON lop.LaneOperationShiftID=los.ID LEFT JOIN media_payment_method mpm ON mpm.ID = lop.PaymentMethodID WHERE los.ProjectID = " + ProjectType.ToString() + " AND los.OperationMonth  ='" + tsiftDate + "' AND los.TCUserInfoID = " + LoginInfo.UserID.ToString() + " AND los.ShiftID = :shiftID AND mpm.IsOnLine=1  GROUP BY mpm.WalletName  ;";
+						sql = "SELECT mpm.WalletName, count(los.ShiftTokenNO) AS qty, SUM(avi_amount) AS total_amount FROM laneonlinepayment lop LEFT JOIN laneoperationshift los ON lop.LaneOperationShiftID=los.ID LEFT JOIN media_payment_method mpm ON mpm.ID = lop.PaymentMethodID WHERE los.ProjectID = " + LoginInfo.ProjectID.ToString() + " AND los.OperationMonth  ='" + tsiftDate + "' AND los.TCUserInfoID = " + LoginInfo.UserID.ToString() + " AND los.ShiftID = :shiftID AND mpm.IsOnLine=1  GROUP BY mpm.WalletName  ;";
 						var query = tolamsSession.CreateSQLQuery(sql).SetParameter("shiftID", spd[3]).SetResultTransformer(Transformers.AliasToBean<ShowLaneOnlinePaymentSummary>());
 						IList<ShowLaneOnlinePaymentSummary> findProjectStatusList = query.List<ShowLaneOnlinePaymentSummary>();
 						List<ShowLaneOnlinePaymentSummary> findstList1 = findProjectStatusList.ToList();
