@@ -69,7 +69,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         {
                             // Rows without a date take the requested date, so every row shows a
                             // date.
-                            mydata.SDate = Convert.ToDateTime(selectedDate);
+                            mydata.SDate = ((selectedDate != "0") && (selectedDate != null)) ? Convert.ToDateTime(selectedDate) : DateTime.Now.Date;
                             mydata.OperationDate = mydata.SDate.Value.ToString("dd'/'MM'/'yyyy");
                         }
                         // A row with no status is shown as "Cashup Pending".
