@@ -28,7 +28,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             // SingleOrDefault throws if more than one entry has this ID.
             GeneralParam? setting = loginInfo.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
-            setting.DefaultValue = "1";
             if (setting.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
