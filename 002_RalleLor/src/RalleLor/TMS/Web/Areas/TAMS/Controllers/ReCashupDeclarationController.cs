@@ -304,6 +304,13 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         List<ManualCashupProcessFooter> manualCashupProcessFooter = JsonConvert.DeserializeObject<List<ManualCashupProcessFooter>>(tableDataTwo);
                         if (operationType == 1)
                         {
+                            int? recashupAuthID = HttpContext.Session.GetInt32("RecashupAuthID");
+                            HttpContext.Session.Remove("RecashupAuthID");
+                            if (recashupAuthID == null)
+                            {
+                                result = "[{\"status\": \"alert\", \"Message\":\"Authorization required for re cashup.\"}]";
+                                return result;
+                            }
                             var recordID = tableDataOne.Split("_");
 
                             var shiftDate = Convert.ToDateTime(recordID[5]).ToString("yyyy-MM-dd", CultureInfo.CreateSpecificCulture("en-US"));
@@ -443,7 +450,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                 getExistHeaderDetail.MTAMSCPDatetime = DateTime.Now;
                                 getExistHeaderDetail.ModifyBy = loginInfo.UserID;
                                 getExistHeaderDetail.ModifyDate = DateTime.Now;
-                                getExistHeaderDetail.RecashupAuthID = Convert.ToInt32(HttpContext.Session.GetInt32("RecashupAuthID"));
+                                getExistHeaderDetail.RecashupAuthID = recashupAuthID.Value;
                                 session.SaveOrUpdate(getExistHeaderDetail);
                                 builder.AppendLine().AppendFormat("{0} Recashup saved seccess for user : {1}, plaza : {2}, amount : {3}]", DateTime.Now.ToString("HH:mm:ss.fff"), loginInfo.LoginID, shiftTokenHeader.PlazaID, totalFooterCount);
                                 currentDateTime = DateTime.Now.AddSeconds(-1);
