@@ -609,13 +609,13 @@ namespace RalleLor.TMS.Web.Controllers
             if (!isRefreshWithLogin)
             {
                 string browserfinger = GenerateSessionFingerprint(HttpContext);
-                if (browserfinger == (lo.CurrentBrowser))
+                if (browserfinger == (lo?.CurrentBrowser))
                 {
                     lo.IsBrowserChanged = false;
                 }
                 else
                 {
-                    lo.IsBrowserChanged = true;                    
+                    lo?.IsBrowserChanged = true;                    
                     return View("Login");
                 }
             }

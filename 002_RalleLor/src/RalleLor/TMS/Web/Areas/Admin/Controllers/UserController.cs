@@ -40,6 +40,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult action;
+            if (loginInfo != null)
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 var roleDetail = (session.CreateSQLQuery("select IsFloatRequired from muserrole where UserRoleID=" + loginInfo.RoleID.ToString()) as IQuery).List();
@@ -55,6 +56,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             IActionResult action;
+            if (loginInfo != null)
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 var roleDetail = (session.CreateSQLQuery("select IsFloatRequired from muserrole where UserRoleID=" + loginInfo.RoleID.ToString()) as IQuery).List();

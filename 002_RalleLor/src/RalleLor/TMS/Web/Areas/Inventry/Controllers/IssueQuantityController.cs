@@ -25,7 +25,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
         {
             LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var page = new HelperController().OpenPage(View(), objLogin, this.Request.Path.ToString());
-            ViewBag.GeneralParameter = objLogin.GeneralParamList;
+            ViewBag.GeneralParameter = objLogin?.GeneralParamList;
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLogin);
             return page;
         }

@@ -20,9 +20,9 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            GeneralParam rows = loginInfo.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            GeneralParam rows = loginInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
 
-            if (rows.DefaultValue == "0")
+            if (rows?.DefaultValue == "0")
             {
 
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);

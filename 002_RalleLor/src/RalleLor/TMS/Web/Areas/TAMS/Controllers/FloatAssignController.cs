@@ -23,8 +23,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            GeneralParam GeneralParamRo = loginInfo.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
-            if (GeneralParamRo.DefaultValue == "0")
+            GeneralParam GeneralParamRo = loginInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            if (GeneralParamRo?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
                 return Redirect("/SystemMode");

@@ -27,8 +27,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             // SingleOrDefault throws if more than one entry has this ID.
-            GeneralParam? setting = loginInfo.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
-            if (setting.DefaultValue == "0")
+            GeneralParam? setting = loginInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            if (setting?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
                 return Redirect("/SystemMode");

@@ -36,7 +36,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
             SessionExtensions.SetObjectAsJson(this.HttpContext.Session, "LoginInfo", loginInfo);
 
-            ViewBag.username = loginInfo.LoginID;
+            ViewBag.username = loginInfo?.LoginID;
 
             return CurrentPage;
         }

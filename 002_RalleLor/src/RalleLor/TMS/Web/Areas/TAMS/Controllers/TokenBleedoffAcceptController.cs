@@ -23,8 +23,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             var userInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            var generalParam = userInfo.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
-            if (generalParam.DefaultValue == "0")
+            var generalParam = userInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            if (generalParam?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", userInfo);
                 return Redirect("/SystemMode");

@@ -24,8 +24,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            var TokenTopup = loginInfo.GeneralParamList.Where(x => x.ID == (int)Params.TokenTopup).SingleOrDefault();
-            if (TokenTopup.DefaultValue == "0")
+            var TokenTopup = loginInfo?.GeneralParamList.Where(x => x.ID == (int)Params.TokenTopup).SingleOrDefault();
+            if (TokenTopup?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
                 return Redirect("/SystemMode");

@@ -21,8 +21,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            var _SystemMode = loginInfo.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
-            if (_SystemMode.DefaultValue == "0")
+            var _SystemMode = loginInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            if (_SystemMode?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
                 return Redirect("/SystemMode");

@@ -29,12 +29,12 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             LoginInfo objLoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            GeneralParam objGeneralParam = (from generalparam in objLoginInfo.GeneralParamList
+            GeneralParam objGeneralParam = (from generalparam in objLoginInfo?.GeneralParamList ?? new List<GeneralParam>()
                                             where generalparam.ID == (int)GeneralParamterType.IsSystemNormal
                                             select generalparam).SingleOrDefault();
             // When the system is not in normal mode, the page sends the user to the system mode
             // screen instead.
-            if (objGeneralParam.DefaultValue == "0")
+            if (objGeneralParam?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", objLoginInfo);
                  return Redirect("/SystemMode");
