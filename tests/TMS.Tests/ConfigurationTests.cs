@@ -147,6 +147,7 @@ namespace TMS.Tests
                 string answer = await AppFactory.Post(client, "/Configuration/PlazaSource/SaveUpdatePlazaSource", "operationType", "1",
                     "jsonData", "{'Description':'" + Unique("NoRight ") + "','ShortDescription':'NR','Active':'1'}", "checkDupli", "true");
                 Assert.Contains("noright", answer);
+                Assert.Contains("noright", await AppFactory.Post(client, "/Configuration/PlazaSource/Create", "Description", Unique("NoRight "), "ShortDescription", "NR", "Active", "1"));
             }
             finally
             {
@@ -189,6 +190,9 @@ namespace TMS.Tests
             Assert.Contains("updated successfully", await AppFactory.Post(client, "/Configuration/LaneManualReceipt/SaveUpdateReceipt", "operationType", "2", "jsonData", edit, "checkDupli", "false"));
             Assert.Contains("\"BookNumber\":\"" + book + "\"", await AppFactory.Post(client, "/Configuration/LaneManualReceipt/GetList"));
             Assert.Contains("notexist", await AppFactory.Post(client, "/Configuration/LaneManualReceipt/EditStatus", "id", id.ToString()));
+            string renamed = Unique("B");
+            Assert.Contains("updated successfully", await AppFactory.Post(client, "/Configuration/LaneManualReceipt/SaveUpdateReceipt", "operationType", "2", "jsonData", edit.Replace(book, renamed), "checkDupli", "true"));
+            Assert.Equal(renamed, Scalar("SELECT ManualBookNumber FROM mlanemanualreceipt WHERE ManualBookID = @p0", id));
 
             // A book already used on a lane cannot be made inactive.
             AppFactory.Sql("UPDATE mlanemanualreceipt SET LastReceiptNo = 105 WHERE ManualBookID = @p0", id);
@@ -348,6 +352,9 @@ namespace TMS.Tests
             client = await Open("/Configuration/TruncateTable/RoleWiseTable");
             Assert.Contains("\"Description\":\"Administrator\"", await AppFactory.Post(client, "/Configuration/TruncateTable/GetTableDetails"));
             Assert.Contains("Saved", await AppFactory.Post(client, "/Configuration/TruncateTable/SaveTableMapping", "jsonData", "[{'TableID':" + id + ",'UserRoleID':1}]", "checkDupli", "true"));
+            // The page posts every ticked table again, the stored ones too.
+            Assert.Contains("Saved", await AppFactory.Post(client, "/Configuration/TruncateTable/SaveTableMapping", "jsonData", "[{'TableID':" + id + ",'UserRoleID':1}]", "checkDupli", "true"));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM tabledataaccess WHERE TableID = @p0 AND UserRoleID = 1", id));
             Assert.Contains(table, await AppFactory.Post(client, "/Configuration/TruncateTable/GetRoleWiseTableDetails", "roleId", "1"));
 
             client = await Open("/Configuration/TruncateTable/RoleWiseTableTruncate");
@@ -379,13 +386,15 @@ namespace TMS.Tests
             Assert.Equal(0, Scalar("SELECT Active FROM dtsltableslist_ct WHERE ID = @p0", id));
         }
 
-        [Fact]
-        public async Task LaneConfig_CreatesThePlazaLanesEditsConfiguresAndDeactivates()
+        [Theory]
+        [InlineData("TLane 1")]
+        [InlineData("Booth 1")]
+        public async Task LaneConfig_CreatesThePlazaLanesEditsConfiguresAndDeactivates(string name)
         {
             HttpClient client = await Open("/Configuration/LaneConfig");
             AppFactory.Sql("DELETE FROM mlaneconfiguration WHERE PlazaID = 1 AND LaneTypeID = 7");
             AppFactory.Sql("UPDATE mplazas SET TotalLanes = 0 WHERE PlazaID = 1");
-            string lane = "{'LaneName':'TLane 1','AliasName':'T','LaneIP':'10.0.0.10','LaneDatabaseName':'lane_db','LaneDirectionID':1,"
+            string lane = "{'LaneName':'" + name + "','AliasName':'T','LaneIP':'10.0.0.10','LaneDatabaseName':'lane_db','LaneDirectionID':1,"
                 + "'PlazaID':1,'ShiftCreationNo':0,'LaneTypeID':'7','MTTIDLT':'0','Active':1,'ID':0,'IsDataMove':1,'IsBlackListReq':0,'IsLaneDisaster':0}";
             try
             {
@@ -402,7 +411,7 @@ namespace TMS.Tests
                 Assert.Equal(1, Scalar("SELECT IsDataMove FROM mlanefastagprocess WHERE PlazaID = 1 AND LaneID = @p0", id));
                 Assert.True(Convert.ToInt64(Scalar("SELECT COUNT(*) FROM dtsltableslist WHERE PlazaID = 1 AND LaneNo = @p0", id)) >= 3);
 
-                string edit = lane.Replace("'ID':0", "'ID':" + id).Replace("'TLane 1'", "'TLane Edited " + id + "'").Replace("'IsBlackListReq':0", "'IsBlackListReq':1");
+                string edit = lane.Replace("'ID':0", "'ID':" + id).Replace("'" + name + "'", "'TLane Edited " + id + "'").Replace("'IsBlackListReq':0", "'IsBlackListReq':1");
                 Assert.Contains("Updated", await AppFactory.Post(client, "/Configuration/LaneConfig/SaveLaneConfig", "operationType", "0", "jsonData", edit, "checkDupli", "false", "jsonDataPlaza", ""));
                 Assert.Equal(1, Scalar("SELECT IsBlackListReq FROM mlanefastagprocess WHERE PlazaID = 1 AND LaneID = @p0", id));
                 Assert.Contains("Lane name already exists", await AppFactory.Post(client, "/Configuration/LaneConfig/SaveLaneConfig", "operationType", "0", "jsonData", edit, "checkDupli", "true", "jsonDataPlaza", ""));
