@@ -225,6 +225,17 @@ namespace TMS.Tests
             Assert.Contains("Transaction cancel successfully", await AppFactory.Post(client, "/TAMS/BankTransaction/CancelTransaction", "sourceID", transNo, "plazaID", "1", "rowDetails", "{\"SBTransNo\":\"" + transNo + "\"}"));
             Assert.Equal(before, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 1 AND PlazaID = 1")));
             Assert.Contains("already cancelled", await AppFactory.Post(client, "/TAMS/BankTransaction/CancelTransaction", "sourceID", transNo, "plazaID", "1", "rowDetails", "{\"SBTransNo\":\"" + transNo + "\"}"));
+
+            // Cash on plaza from the plaza's second cash account: its cancel credits that account back.
+            AppFactory.Sql("DELETE FROM mtamsbank WHERE ID = 7");
+            AppFactory.Sql("INSERT INTO mtamsbank (ID, ProjectID, PlazaID, BankAccountNo, BC, BATypeID, CurrentBalance) VALUES (7, 1, 1, '7', 2, 0, 1000)");
+            Assert.Contains("success", await AppFactory.Post(client, "/TAMS/BankTransaction/SaveUpdateBankTransaction", "operationType", "1",
+                "tableDataOne", "{'BTransDate':'" + Today + "','TAMSSourceID':'1','TotalAmount':'100','BankID':'7','PlazaID':'0'}",
+                "tableDataTwo", Denominations(1, 100), "tableDataThree", "[]"));
+            transNo = AppFactory.Sql("SELECT BTransNo FROM tamscashprocessh WHERE TAMSSourceID = 1 AND BankID = 7 AND IsCancel = 0 ORDER BY AddedDate DESC LIMIT 1").ToString();
+            Assert.Contains("Transaction cancel successfully", await AppFactory.Post(client, "/TAMS/BankTransaction/CancelTransaction", "sourceID", transNo, "plazaID", "1", "rowDetails", "{\"SBTransNo\":\"" + transNo + "\"}"));
+            Assert.Equal(1000m, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM mtamsbank WHERE ID = 7")));
+            AppFactory.Sql("DELETE FROM mtamsbank WHERE ID = 7");
         }
 
         [Fact]
@@ -259,6 +270,7 @@ namespace TMS.Tests
             Assert.Contains("\"STSTHID\":\"" + token + "\"", await AppFactory.Post(client, "/TAMS/FloatAssign/GetList"));
             Assert.Contains("Float cancelled successfully", await AppFactory.Post(client, "/TAMS/FloatAssign/CancelTransaction", "sourceID", token, "plazaID", "1"));
             Assert.Equal(1, AppFactory.Sql("SELECT IsShiftTokenCancel FROM tamsshifttokenh WHERE TSTHID = @p0", token));
+            Assert.Contains("already cancelled", await AppFactory.Post(client, "/TAMS/FloatAssign/CancelTransaction", "sourceID", token, "plazaID", "1"));
         }
 
         // The page's user list offers a collector with no float yet (float 0), with his role.
@@ -601,9 +613,14 @@ namespace TMS.Tests
             AppFactory.Sql("INSERT INTO tamscashupprocessf (TCUPFID, TCUPHID, DeniminationID, DenoShortDesc, CurrencyTypeID, CurrencyType, Count, CDAmount) VALUES (62500022, 6250002, 2, '100', 1, 'Note', 1, 100)");
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/ReCashupDeclaration");
-            foreach (int count in new[] { 3, 4 })
+            // Each re-declaration follows the authoriser's login; a save that reuses an earlier login is refused.
+            foreach (int count in new[] { 3, 4, 5 })
             {
-                Assert.Contains("Re Cashup declared successfully", await AppFactory.Post(client, "/TAMS/ReCashupDeclaration/SaveUpdateReCashupDetail", "operationType", "1", "checkDupli", "false",
+                if (count < 5)
+                {
+                    Assert.Contains("match", await AppFactory.Post(client, "/TAMS/ReCashupDeclaration/ValidateUserID", "userID", "admin", "userPass", "Admin@123", "isVault", "1", "id", "1", "authorizeBy", "1"));
+                }
+                Assert.Contains(count < 5 ? "Re Cashup declared successfully" : "Authorization required", await AppFactory.Post(client, "/TAMS/ReCashupDeclaration/SaveUpdateReCashupDetail", "operationType", "1", "checkDupli", "false",
                     "tableDataOne", "1_1_1_6250002_1_" + Today + "_x_6250001_6252_6251_x_L66",
                     "tableDataTwo", "[{\"DeniminationID\":2,\"DenoShortDesc\":\"100\",\"CurrencyTypeID\":1,\"CurrencyType\":\"Note\",\"Count\":" + count + ",\"CDAmount\":" + count * 100 + "}]"));
             }
