@@ -29,6 +29,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
         #region " Save Payment in database"
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(PaymentMethods newPaymentMethods)
         {
             if (!HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>(SessionName.LoginInfo), RightType.PageWrite))
@@ -135,8 +136,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     }
                     else
                     {
-                        int dupliOrder = session.Query<PaymentMethods>().Where(x => x.OrderNumber == paymentMethodsData.OrderNumber).Count();
-                        int dupliWallet = session.Query<PaymentMethods>().Where(x => x.WalletName == paymentMethodsData.WalletName).Count();
+                        int dupliOrder = session.Query<PaymentMethods>().Where(x => x.OrderNumber == paymentMethodsData.OrderNumber && x.ID != id).Count();
+                        int dupliWallet = session.Query<PaymentMethods>().Where(x => x.WalletName == paymentMethodsData.WalletName && x.ID != id).Count();
 
                         if (dupliOrder == 0 && dupliWallet == 0)
                         {
