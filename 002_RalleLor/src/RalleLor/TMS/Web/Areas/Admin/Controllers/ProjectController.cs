@@ -36,6 +36,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         #region ------New---------------------
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(Project newProject)
         {
             if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
