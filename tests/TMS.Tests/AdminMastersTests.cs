@@ -191,6 +191,18 @@ namespace TMS.Tests
             Assert.Equal(1L, Count("tms_mst_country", "CountryName", "Renamed" + n, " AND ModifyBy = 1"));
         }
 
+        // The page checks duplicates when the wallet name changes: the row's own order number is no duplicate.
+        [Fact]
+        public async Task PaymentMethods_Edit_NewWalletNameKeepsItsOwnOrderNumber()
+        {
+            string n = Unique();
+            HttpClient client = await Open("PaymentMethods");
+            string json = "{{\"ID\":{0},\"PaymentMethod\":\"Own" + n + "\",\"ShortName\":\"O\",\"WalletName\":\"{1}\",\"OrderNumber\":" + n + ",\"Active\":1}}";
+            await AppFactory.Post(client, "/Admin/PaymentMethods/SaveUpdatePaymentMethods", "operationType", "1", "jsonData", string.Format(json, 0, "W" + n), "checkDupli", "true");
+            string id = AppFactory.Sql("SELECT ID FROM mpaymentmethods WHERE PaymentMethod = @p0", "Own" + n).ToString();
+            Assert.Contains("Updated successfully", await AppFactory.Post(client, "/Admin/PaymentMethods/SaveUpdatePaymentMethods", "operationType", "2", "jsonData", string.Format(json, id, "X" + n), "checkDupli", "true"));
+        }
+
         // An edit that renames the row (so the duplicate check runs) keeps the logo stored before.
         [Theory]
         [InlineData("Agency", "SaveUpdateAgency", "magency", "AgencyName", "LogoPath")]
@@ -460,6 +472,8 @@ namespace TMS.Tests
             HttpClient client = await app.SignIn();
             string answer = await AppFactory.Post(client, "/Admin/Bank/SaveUpdateBank", "operationType", "1", "jsonData", "{\"BankName\":\"NoRight\"}", "checkDupli", "false");
             Assert.Contains("noright", answer);
+            Assert.Contains("noright", await AppFactory.Post(client, "/Admin/PlazaAccessories/CreateOrUpdate", "Description", "NoRight", "ShortDesc", "N", "Active", "1", "type", "4", "infoJson", "[]"));
+            Assert.Contains("noright", await AppFactory.Post(client, "/Admin/Tax/SaveUpdateTax", "taxHeader", "{'TaxName':'NoRight','ShortName':'N','TaxPercent':1,'Active':1}", "checkDupli", "false"));
         }
     }
 }

@@ -322,9 +322,11 @@ namespace TMS.Tests
                 "jsonData", "{\"ID\":0,\"ModuleID\":1,\"Description\":\"" + name + "\",\"IsEditable\":1,\"Active\":1}", "checkDupli", "true"));
             int typeId = Convert.ToInt32(Scalar("SELECT ID FROM mtollxperttype WHERE Description = @p0", name));
             Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM mtollxperttabletype WHERE TypeID = @p0", typeId));
+            Scalar("UPDATE mtollxperttype SET ImagePath = '/Upload/kept.png' WHERE ID = @p0", typeId);
             Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/TollXperTType/SaveUpdateType", "operationType", "2",
                 "jsonData", "{\"ID\":" + typeId + ",\"ModuleID\":1,\"Description\":\"" + name + "X\",\"IsEditable\":1,\"Active\":1}", "checkDupli", "true"));
             Assert.Equal(name + "X", Scalar("SELECT Description FROM mtollxperttype WHERE ID = @p0", typeId));
+            Assert.Equal("/Upload/kept.png", Scalar("SELECT ImagePath FROM mtollxperttype WHERE ID = @p0", typeId));
             Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM mtollxperttype WHERE Description = @p0", name));
         }
 
