@@ -52,7 +52,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                             instance = newPayment;
 
-                            var q = session.Query<PaymentMeans>().Where(x => x.ProjectTypeID.Equals(newPayment.ProjectTypeID)).Max(x => x.ID);
+                            var q = session.Query<PaymentMeans>().Where(x => x.ProjectTypeID.Equals(newPayment.ProjectTypeID)).Max(x => (int?)x.ID);
                             instance.ID = q == null ? 1 : (Convert.ToInt32(q) + 1);
                             newPayment.IsApproved = isApprovalReq;
                             if (loginInfo.IsApprovalRequired == 1)

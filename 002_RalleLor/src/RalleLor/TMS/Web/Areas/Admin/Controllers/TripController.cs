@@ -29,6 +29,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public string Create(Trip newTrip)
         {
             if (!HelperController.HasRight(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"), HelperController.RightType.PageWrite))
@@ -59,7 +60,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         using (var transaction = session.BeginTransaction())
                         {
-                            int? maxID = session.Query<Trip>().Max(x => x.ID);
+                            int? maxID = session.Query<Trip>().Max(x => (int?)x.ID);
                             newTrip.ID = maxID == 0 ? 1 : Convert.ToInt32(maxID) + 1;
                             newTrip.IsApproved = HasApprove;
                             if (objlogininfo.IsApprovalRequired == 1)

@@ -65,7 +65,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 {
                                     UFDMessage value = new UFDMessage();
                                     value = newMessage;
-                                    var maxValueID = context.Query<UFDMessage>().Where(x => x.PlazaID.Equals(item.DPlazaID)).Max(x => x.ID);
+                                    var maxValueID = context.Query<UFDMessage>().Where(x => x.PlazaID.Equals(item.DPlazaID)).Max(x => (int?)x.ID);
 
                                     value.ID = (maxValueID == null) ? 1 : (Convert.ToInt32(maxValueID)) + 1;
 
@@ -96,7 +96,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             var alreadyExist = context.Query<UFDMessage>().Where(x => x.Messages == newMessage.Messages).ToList();
                             if (alreadyExist.Count == 0)
                             {
-                                int? maxValueID = context.Query<UFDMessage>().Max(x => x.ID);
+                                int? maxValueID = context.Query<UFDMessage>().Max(x => (int?)x.ID);
 
                                 maxValueID = (maxValueID == null) ? 1 : (Convert.ToInt32(maxValueID)) + 1;
 

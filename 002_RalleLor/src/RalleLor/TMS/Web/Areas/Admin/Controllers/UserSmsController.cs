@@ -51,7 +51,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 {
                                     UserSms _newUserSms = new UserSms();
                                     _newUserSms = newUserSms;
-                                    _newUserSms.ID = (session.Query<UserSms>().Where(x => x.PlazaID.Equals(add.DPlazaID)).Max(x => x.ID) == null) ? 1 : Convert.ToInt32(session.Query<UserSms>().Where(x => x.PlazaID.Equals(add.DPlazaID)).Max(x => x.ID)) + 1;
+                                    _newUserSms.ID = (session.Query<UserSms>().Where(x => x.PlazaID.Equals(add.DPlazaID)).Max(x => (int?)x.ID) == null) ? 1 : Convert.ToInt32(session.Query<UserSms>().Where(x => x.PlazaID.Equals(add.DPlazaID)).Max(x => (int?)x.ID)) + 1;
                                     _newUserSms.IsApproved = IsApproved;
                                     if (loginfo.IsApprovalRequired == 1)
                                     {
@@ -79,7 +79,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             List<UserSms> lobj = session.Query<UserSms>().Where(x => x.UserInfoID == newUserSms.UserInfoID).ToList();
                             if (lobj.Count == 0)
                             {
-                                newUserSms.ID = (session.Query<UserSms>().Max(x => x.ID) == 0) ? 1 : Convert.ToInt32(session.Query<UserSms>().Max(x => x.ID)) + 1;
+                                newUserSms.ID = (session.Query<UserSms>().Max(x => (int?)x.ID) == 0) ? 1 : Convert.ToInt32(session.Query<UserSms>().Max(x => (int?)x.ID)) + 1;
                                 newUserSms.IsApproved = IsApproved;
                                 if (loginfo.IsApprovalRequired == 1)
                                 {

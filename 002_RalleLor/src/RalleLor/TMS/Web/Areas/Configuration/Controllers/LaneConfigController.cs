@@ -145,7 +145,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                                 }
                                                 if (plaza != null)
                                                 {
-                                                    int? maxid = session.Query<LaneConfig>().Where(x => x.PlazaID == item.DPlazaID && x.ProjectID == loginInfo.ProjectID).Max(x => x.ID);
+                                                    int? maxid = session.Query<LaneConfig>().Where(x => x.PlazaID == item.DPlazaID && x.ProjectID == loginInfo.ProjectID).Max(x => (int?)x.ID);
                                                     int plazaavailabitylane = 0;
                                                     plazaavailabitylane = laneConfig.LaneTypeID == 5 && laneConfig.MTTIDLT == 19 ? plaza.SWBUP + plaza.SWBDown : plaza.TotalLanes;
                                                     if (plazaLanes.Count < plaza.TotalLanes)
@@ -426,7 +426,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                                             if (checklane == null)
                                                             {
                                                                 session.Clear();
-                                                                int? maxId = session.Query<LaneConfig>().Where(x => x.PlazaID == itemPlaza.DPlazaID && x.ProjectID == loginInfo.ProjectID).Max(x => x.ID);
+                                                                int? maxId = session.Query<LaneConfig>().Where(x => x.PlazaID == itemPlaza.DPlazaID && x.ProjectID == loginInfo.ProjectID).Max(x => (int?)x.ID);
                                                                 maxId = maxId == null ? 1 : maxId + 1;
                                                                 laneConfig.ID = (int)maxId;
                                                                 laneConfig.PlazaID = itemPlaza.DPlazaID;
@@ -652,7 +652,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 
                                         if (plaza != null)
                                         {
-                                            int? maxid = session.Query<LaneConfig>().Where(x => x.PlazaID == loginInfo.PlazaID && x.ProjectID == loginInfo.ProjectID).Max(x => x.ID);
+                                            int? maxid = session.Query<LaneConfig>().Where(x => x.PlazaID == loginInfo.PlazaID && x.ProjectID == loginInfo.ProjectID).Max(x => (int?)x.ID);
 
                                             int plazaavailabitylane = 0;
                                             plazaavailabitylane = laneConfig.LaneTypeID == 5 && laneConfig.MTTIDLT == 19 ? plaza.SWBUP + plaza.SWBDown : plaza.TotalLanes;
@@ -869,7 +869,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                                 if (checklane == null)
                                                 {
                                                     session.Clear();
-                                                    int? maxId = session.Query<LaneConfig>().Where(x => x.PlazaID == loginInfo.PlazaID).Max(x => x.ID);
+                                                    int? maxId = session.Query<LaneConfig>().Where(x => x.PlazaID == loginInfo.PlazaID).Max(x => (int?)x.ID);
                                                     maxId = maxId == null ? 1 : maxId + 1;
                                                     laneConfig.ID = (int)maxId;
                                                     laneConfig.ProjectID = loginInfo.ProjectID;

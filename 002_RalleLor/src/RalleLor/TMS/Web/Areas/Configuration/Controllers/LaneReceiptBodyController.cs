@@ -61,7 +61,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 
                                     add = newReceiptBody;
 
-                                    int? maxId = Session.Query<LaneReceiptBody>().Where(x => x.PlazaID.Equals(item.DPlazaID)).Max(x => (x.ID));
+                                    int? maxId = Session.Query<LaneReceiptBody>().Where(x => x.PlazaID.Equals(item.DPlazaID)).Max(x => (int?)(x.ID));
                                     add.ID = maxId == null ? 1 : Convert.ToInt32(maxId) + 1;
 
                                     add.IsApproved = IsApprovalRequired;
@@ -92,7 +92,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                             var cehckDuplicate = Session.Query<LaneReceiptBody>().Where(x => x.SequenceNo == newReceiptBody.SequenceNo).ToList();
                             if (cehckDuplicate.Count == 0)
                             {
-                                int? maxId = Session.Query<LaneReceiptBody>().Max(x => (x.ID));                                
+                                int? maxId = Session.Query<LaneReceiptBody>().Max(x => (int?)(x.ID));                                
                                 newReceiptBody.ID = (maxId == default(int) ? 1 : Convert.ToInt32(maxId) + 1);                                
 
                                 newReceiptBody.IsApproved = IsApprovalRequired;

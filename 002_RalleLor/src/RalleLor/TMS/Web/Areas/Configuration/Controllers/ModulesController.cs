@@ -52,7 +52,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                                 x.ModuleName == newModules.ModuleName || x.ModuleOrder == newModules.ModuleOrder).ToList();
                         if (availVal.Count == 0)
                         {
-                            Int32? m = session.Query<TMSModules>().Max(x => x.ID);
+                            Int32? m = session.Query<TMSModules>().Max(x => (int?)x.ID);
                             m = ((m ?? 0) == 0) ? 1 : Convert.ToInt32(m) + 1;
                             newModules.ID = (Int32)m;
                             newModules.IsApproved = isapproved;

@@ -43,7 +43,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         int isApproved = Convert.ToInt32(loginInfo.IsApprovalRequired);
                         using (ITransaction Transaction = session.BeginTransaction())
                         {
-                            var maxErrorRecaseid = session.Query<FastagErrReason>().Max(x => x.ID);
+                            var maxErrorRecaseid = session.Query<FastagErrReason>().Max(x => (int?)x.ID);
                             newErrorReason.ID = ((maxErrorRecaseid == null ? 0 : maxErrorRecaseid) == 0) ? 1 : (Convert.ToInt32(maxErrorRecaseid) + 1);
                             newErrorReason.IsApproved = isApproved;
                             if (loginInfo.IsApprovalRequired == 1)

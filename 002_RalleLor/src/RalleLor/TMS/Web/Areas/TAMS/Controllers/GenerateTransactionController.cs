@@ -288,7 +288,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         long HtransactionNo = HelperController.GenerateHTransaction(1, 1, 1);
                         long prifix = Convert.ToInt64(GlaneTransaction[0].ReceiptNoFrom);
 
-                        long offlinetokenno = nHsession.Query<LaneToServerDataSynchronization.Model.ServerOperationShift>().Where(x => x.PlazaID == loginInfo.PlazaID).Max(x => x.OfflineShiftTokenNo);
+                        long offlinetokenno = nHsession.Query<LaneToServerDataSynchronization.Model.ServerOperationShift>().Where(x => x.PlazaID == loginInfo.PlazaID).Max(x => (long?)x.OfflineShiftTokenNo) ?? 0;
                         // Next offline token number for this plaza. For example, a maximum of 41
                         // gives 42, and a maximum of 0 gives 1.
                         offlinetokenno = (offlinetokenno == 0) ? 1 : offlinetokenno + 1;

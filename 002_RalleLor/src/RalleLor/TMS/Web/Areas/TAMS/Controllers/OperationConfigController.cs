@@ -67,7 +67,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                     {
                                         // Uses the same filter as the lookup above, which found no
                                         // row.
-                                        int? intMax = session.Query<OperationConfig>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID == itemPlaza.ID).Max(x => x.ID);
+                                        int? intMax = session.Query<OperationConfig>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID == itemPlaza.ID).Max(x => (int?)x.ID);
 
                                         string strSaveQueryBegin = "INSERT INTO  " +
                                         "moperationconfig (ID,UserRoleID,PlazaID,ProjectID,CPlazaID,TotalLane,DayTotal,Active,AddedBy,AddedDate,ModifyBy, " +
@@ -362,7 +362,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                                     // rows merged earlier in this loop depends on the
                                                     // session flushing them before this query runs.
                                                     int? maxID = session.Query<OperationConfig>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) &&
-                                                                    x.PlazaID == rows.PlazaID).Max(x => x.ID);
+                                                                    x.PlazaID == rows.PlazaID).Max(x => (int?)x.ID);
 
                                                     maxID = (maxID ?? 0) + 1; dtDate = dtDate.AddSeconds(1);
                                                     objVariable.ID = maxID.Value;
@@ -486,7 +486,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                             // plaza. The item's PlazaID is replaced by the login
                                             // plaza below, whatever plaza the lookup above used.
                                             int? intMax = session.Query<OperationConfig>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) &&
-                                            x.PlazaID == loginInfo.PlazaID).Max(x => x.ID);
+                                            x.PlazaID == loginInfo.PlazaID).Max(x => (int?)x.ID);
                                             // dtDate is reset for each added row, so every row
                                             // added here gets the current time rather than a
                                             // stepped one.

@@ -48,7 +48,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         int approved = Convert.ToInt32(ss.IsApprovalRequired);
                         using (ITransaction transaction = session.BeginTransaction())
                         {
-                            int? maxId = session.Query<TamsSource>().Max(x => x.ID);
+                            int? maxId = session.Query<TamsSource>().Max(x => (int?)x.ID);
                             maxId = maxId == 0 ? 1 : Convert.ToInt32(maxId) + 1;
                             newTamsSource.ID = maxId.Value;
                             newTamsSource.IsApproved = approved;
