@@ -421,7 +421,7 @@ namespace TMS.Tests
         {
             HttpClient client = await Open("/Admin/User");
             string role = Unique("Role");
-            string json = "{'ID':0,'Description':'" + role + "','ShortDescription':'R','Active':1,'UserModuleID':1}";
+            string json = "{'ID':0,'Description':'" + role + "','ShortDescription':'" + Unique("R") + "','Active':1,'UserModuleID':1}";
             object adminRights = Scalar("SELECT COUNT(*) FROM muserroledetail WHERE UserRoleID = 1");
             string pages = "[{'FormID':150,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1},{'FormID':151,'ModuleID':1,'GroupID':21,'Read':1,'Write':1,'Active':1}]";
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRole", "jsonData", json, "roleDetails", pages, "checkDupli", "true"));
@@ -434,6 +434,9 @@ namespace TMS.Tests
             string rights = "[{'FormID':152,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1},{'FormID':153,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1}]";
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRoleDetail", "roleDetails", rights, "roleID", roleId.ToString()));
             Assert.Contains("\"FormID\":153", await AppFactory.Post(client, "/Admin/User/GetRoleDetails", "id", roleId.ToString()));
+            // Renamed with its short name kept (the page then sends checkDupli true): saved, and still approved.
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRole", "jsonData", json.Replace("'ID':0", "'ID':" + roleId).Replace(role, role + "E"), "roleDetails", "[]", "checkDupli", "true"));
+            Assert.Equal(1, Scalar("SELECT IsApproved FROM muserrole WHERE UserRoleID = @p0", roleId));
         }
 
         [Fact]
