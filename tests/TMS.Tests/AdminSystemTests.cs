@@ -500,6 +500,9 @@ namespace TMS.Tests
             Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Admin/User")).StatusCode);
             // The user's own write right on the role page overrides the role's read-only row.
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/User/SaveUserRole", "jsonData", "{'ID':0,'Description':'" + role + "B','ShortDescription':'R','Active':1,'UserModuleID':1}", "roleDetails", "[]", "checkDupli", "true"));
+            // The user has no right on the remove rights page: its save is refused.
+            await client.GetAsync("/Admin/User/Remove");
+            Assert.Contains("noright", await AppFactory.Post(client, "/Admin/User/SaveUserRights", "userRightsDetail", "[" + string.Format(right, 153, 1, 1) + "]"));
         }
 
         [Theory]
