@@ -262,6 +262,14 @@ namespace TMS.Tests
             Assert.Contains(Saved, await SaveAccount(client, name, card, "KA03P" + sequence, 0, 7));
             long account = AccountOf(name);
             Assert.Contains(deposit, await AppFactory.Post(client, "/POS/PassIssue/GetSundryDetails", "groupId", "7"));
+            // Transactions of 12 hours before at the same clock times: the new ones must not take their IDs.
+            string earlier = "0";
+            for (int second = 0; second < 10; second++)
+            {
+                string id = "1100" + DateTime.Now.AddSeconds(second).ToString("hhmmss");
+                AppFactory.Sql("REPLACE INTO postransactions (TransactionID, AccountID, PaidAmount) VALUES (@p0, 0, 1)", id);
+                earlier += "," + id;
+            }
 
             await Task.Delay(1100);
             string issue = await AppFactory.Post(client, "/POS/PassIssue/InsertTransactions",
@@ -283,6 +291,7 @@ namespace TMS.Tests
                 "sundryAmtInfoJson", "[]", "CardNo", card));
             Assert.Equal(500m, AppFactory.Sql("SELECT CurrentBalance FROM posusersaccount WHERE AccountID = @p0", account));
             Assert.Equal(1L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = @p0 AND TransactionTypeid = 2", account));
+            Assert.Equal(10L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = 0 AND PaidAmount = 1 AND TransactionID IN (" + earlier + ")"));
         }
 
         [Fact]
@@ -411,6 +420,15 @@ namespace TMS.Tests
 
             string unknown = await AppFactory.Post(client, "/Inventry/IssueQuantity/CreateOrUpdate", ReplaceSerial(issue, serial + "-9"));
             Assert.Contains("There is no Item for this Serial No", unknown);
+
+            // An accessory's opening quantity edited from 2 to 3 moves its stock with it.
+            int spare = NewItem(Unique("Spare"), true);
+            string spareForm = "[{'ID':" + spare + ",'LaneID':0,'MTTTIDHT':18,'HTypeID':4,'OPQTY':'{0}','AssetNo':'','SerialNo':'','Make':'','Model':'','Remarks':'','PurchaseDate':'2024-01-01','MRP':'0'}]";
+            string[] spareSave = { "infoJson", "[]", "accessInfoJson", spareForm.Replace("{0}", "2"), "type", "2", "SerialList", "OS" + spare + "-1,OS" + spare + "-2," };
+            Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/OpeningQuantity/SaveDetails", spareSave));
+            spareSave[3] = spareForm.Replace("{0}", "3");
+            Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/OpeningQuantity/SaveDetails", spareSave));
+            Assert.Equal(3, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0", spare));
         }
 
         private static string[] ReplaceSerial(string[] form, string serial)
@@ -445,11 +463,13 @@ namespace TMS.Tests
 
             Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Inventry/FaultyReturn")).StatusCode);
             AppFactory.Sql("INSERT INTO plazaitemscurrentstock (CurrentStockID, LaneConfigAccessID, MTTHID, HTYPEID, CurrentBalance, AddedDate) SELECT IFNULL(MAX(CurrentStockID), 0) + 1, @p0, 1, 2, 4, NOW() FROM plazaitemscurrentstock", item);
+            AppFactory.Sql("INSERT INTO plazaitemscurrentstock (CurrentStockID, PlazaID, LaneConfigAccessID, MTTHID, HTYPEID, CurrentBalance, AddedDate) SELECT IFNULL(MAX(CurrentStockID), 0) + 1, 2, @p0, 1, 2, 7, NOW() FROM plazaitemscurrentstock", item);
             AppFactory.Sql("INSERT INTO plazamaterialreturndtl (ID, LaneID, SerialNo, IssueQuantity, LaneConfigAccessID, MTTHID, HTYPEID, IsFaulty, IsReturn) SELECT IFNULL(MAX(ID), 0) + 1, 2, @p0, 1, @p1, 1, 2, 1, 0 FROM plazamaterialreturndtl", serial, item);
             Assert.Contains("Material Return Successfully", await AppFactory.Post(client, "/Inventry/FaultyReturn/CreateOrUpdate",
                 "LaneConfigAccessID", item.ToString(), "MTTHID", "1", "HTYPEID", "2", "SerialNo", serial, "SubEquipID", "0"));
             Assert.Equal(1, AppFactory.Sql("SELECT IsReturn FROM plazamaterialreturndtl WHERE SerialNo = @p0", serial));
             Assert.Equal(5, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0", item));
+            Assert.Equal(7, AppFactory.Sql("SELECT CurrentBalance FROM plazaitemscurrentstock WHERE LaneConfigAccessID = @p0 AND PlazaID = 2", item));
         }
 
         // The list groups by equipment, hardware and sub equipment name: each item has its own sub equipment.
@@ -561,6 +581,11 @@ namespace TMS.Tests
             string serial = "FR" + DateTime.Now.Ticks;
             string fault = DateTime.Now.ToString("HHmmssfff");
             AppFactory.Sql("INSERT INTO plazastockissueqty (ID, LaneConfigAccessID, MTTHID, HTYPEID, IssueQTY, SerialNo, FaultNumber) SELECT IFNULL(MAX(ID), 0) + 1, @p0, 18, 2, 1, @p1, @p2 FROM plazastockissueqty", item, serial + "N", fault);
+            for (int second = 0; second < 5; second++) // rows of the same lane saved an hour before at the same minutes and seconds
+            {
+                string earlier = "311" + item.ToString().Substring(0, 2) + DateTime.Now.AddSeconds(second).ToString("mmss");
+                AppFactory.Sql("REPLACE INTO plazafaultyrecieved (ID, LaneConfigAccessID, SerialNo, FaultNumber) VALUES (@p0, @p1, @p2, @p2)", earlier, item, serial + "E" + second);
+            }
             Assert.Contains(Saved, await AppFactory.Post(client, "/Inventry/FaultyReceived/CreateOrUpdate", "objData[ID]", "0", "objData[LaneConfigAccessID]", item.ToString(),
                 "objData[LaneID]", "1", "objData[MTTHID]", "18", "objData[HTYPEID]", "2", "objData[ReceivedQTY]", "1", "objData[SerialNo]", serial,
                 "objData[FaultNumber]", fault, "checkDupli", "true", "MaterialType", "2"));
