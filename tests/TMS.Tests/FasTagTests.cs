@@ -479,7 +479,7 @@ namespace TMS.Tests
             HttpClient client = await SignInFasTag();
             await AppFactory.Post(client, "/FasTag/ViolationTransaction/SearchViolationTransaction", "StartDate", Today, "EndDate", Today, "PlazaID", "1", "isRealTime", "false");
             // Lane transaction number ...15 06 24: the 15th of June 2024.
-            Assert.Equal("\"http://127.0.0.1:5208/DTP/PL01/Rear/2024/06/15-06-2024/Lane00/Shift(1)/950001150624R.jpg\"", await AppFactory.Post(client,
+            Assert.Equal("\"http://127.0.0.1:5208/DTP/PL01/Rear/2024/06/2024-06-15/Lane00/Shift(1)/950001150624R.jpg\"", await AppFactory.Post(client,
                 "/FasTag/ViolationTransaction/GetTransactionImageRear", "LTNumber", "950001150624", "LaneId", "2", "ShiftId", "1", "ImgDateTime", Today + " 10:00:00", "PlazaId", "1"));
         }
 
