@@ -95,6 +95,15 @@ namespace TMS.Tests
             Assert.Contains(marker, await page.Content.ReadAsStringAsync());
         }
 
+        // An expired session: the screens send to the sign-in as OpenPage decides, not an error.
+        [Theory]
+        [InlineData("/FasTag/ManualFastagReprocess")]
+        [InlineData("/FasTag/ViolationTransaction/ReviewViolation")]
+        public async Task Screen_WithoutSession_Redirects(string url)
+        {
+            Assert.Equal(HttpStatusCode.Redirect, (await app.NewClient().GetAsync(url)).StatusCode);
+        }
+
         [Fact]
         public async Task ErrorReason_CreateEditDelete_AndDuplicateRefused()
         {
