@@ -299,6 +299,17 @@ namespace TMS.Tests
             string rows = await AppFactory.Post(client, "/FasTag/OSITransactionList/GetGridList", "StartDate", Today, "EndDate", Today, "veh_reg_no", "OS1", "isRealTime", "false");
             Assert.Contains("\"Txn_no\":\"OSI0001\"", rows);
             Assert.Contains("\"PlazaName\":\"Demo Toll Plaza\"", rows);
+            // No integrator active: the grid still answers (MSIID 0, the FTR query).
+            AppFactory.Sql("UPDATE mmastersi SET Active = 0 WHERE MSIID = 1");
+            try
+            {
+                await client.GetAsync("/FasTag/OSITransactionList");
+                Assert.Contains("\"Txn_no\":\"OSI0001\"", await AppFactory.Post(client, "/FasTag/OSITransactionList/GetGridList", "StartDate", Today, "EndDate", Today, "veh_reg_no", "OS1", "isRealTime", "false"));
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE mmastersi SET Active = 1 WHERE MSIID = 1");
+            }
         }
 
         [Fact]
