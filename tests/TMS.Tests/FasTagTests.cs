@@ -99,6 +99,7 @@ namespace TMS.Tests
         [Theory]
         [InlineData("/FasTag/ManualFastagReprocess")]
         [InlineData("/FasTag/ViolationTransaction/ReviewViolation")]
+        [InlineData("/FasTag/FastagReprocessed")]
         public async Task Screen_WithoutSession_Redirects(string url)
         {
             Assert.Equal(HttpStatusCode.Redirect, (await app.NewClient().GetAsync(url)).StatusCode);
