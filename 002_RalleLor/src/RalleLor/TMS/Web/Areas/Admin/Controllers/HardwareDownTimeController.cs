@@ -19,8 +19,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var retun = new HelperController().OpenPage(View(), loginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            ViewData["PlazaID"] = loginInfo.PlazaID;
-            ViewData["ProjectID"] = loginInfo.ProjectID;
+            ViewData["PlazaID"] = loginInfo?.PlazaID;
+            ViewData["ProjectID"] = loginInfo?.ProjectID;
             return retun;
         }
 
@@ -105,7 +105,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     int modifyBy = Convert.ToInt32(loginInfo.UserID);
                     List<MGeneralParameters> myGeneral = session.Query<MGeneralParameters>().Where(x => x.ID == 48).ToList();
                     int hdMinutes = Convert.ToInt32(myGeneral[0].DefaultValue);
-                    TimeSpan upTimeMinuts = (TimeSpan)(hdDownTimeData.UpTime - hdDownTimeData.DownTime);
+                    TimeSpan upTimeMinuts = (hdDownTimeData.UpTime - hdDownTimeData.DownTime) ?? TimeSpan.MaxValue;
                     HardwareDownTime HdDownItem = session.Get<HardwareDownTime>(id);
                     if (HdDownItem.LIncidentID == 0)
                     {
@@ -241,7 +241,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     INNER JOIN mlaneconfigprojects d ON a.MTTFID= d.ConfigID 
                     inner join mplaza e on e.PlazaID=a.PlazaID 
                     inner join mlaneconfig f on f.ID = a.LaneConfigID 
-                    where cast(a.ModifyDate AS date) BETWEEN cast(:fromDate AS date) AND cast(:toDate AS date) order by st.DownTime desc";
+                    where cast(a.ModifyDate AS date) BETWEEN cast(:fromDate AS date) AND cast(:toDate AS date)) st order by st.DownTime desc";
                     IQuery query = session.CreateSQLQuery(sql).SetParameter("fromDate", FromDate).SetParameter("toDate", Todate).SetResultTransformer(Transformers.AliasToBean<ShowHardwareDownTime>());
                     IList<ShowHardwareDownTime> list = query.List<ShowHardwareDownTime>();
                     foreach (ShowHardwareDownTime item in list)
@@ -267,7 +267,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         }
 
         [HttpPost]
-        public string Delete(int id)
+        public string Delete(long id)
         {
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -283,7 +283,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         HdDownItem.ModifyDate = DateTime.Now;
                         using (ITransaction transections = session.BeginTransaction())
                         {
-                            session.Save(HdDownItem);
+                            session.Delete(HdDownItem);
                             transections.Commit();
                             messageRetun = CommonMessage.DeleteSatus;
                         }
