@@ -622,6 +622,11 @@ namespace TMS.Tests
             Assert.Contains("success", answer);
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM plazahardwaredowntime WHERE Description = @p0 AND EntryProcessStatus = 1", text));
             Assert.Contains("\"IsIssue\": \"0\"", await AppFactory.Post(client, "/Admin/HardwareDownTime/CheckIsIssue", "FaultNo", "1"));
+            // Still down (no up time): the edit saves, and Delete removes the row.
+            string id = Scalar("SELECT ID FROM plazahardwaredowntime WHERE Description = @p0", text).ToString();
+            Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/HardwareDownTime/SaveUpdateHdDownTime", "operationType", "2", "jsonData", "{\"ID\":" + id + ",\"LaneID\":1,\"LaneConfigID\":1,\"TypeID\":1,\"MTTFID\":1,\"Description\":\"" + text + "\",\"DownTime\":\"2025-01-01T10:00:00\",\"DownReason\":\"AVC fault\",\"Status\":1}", "checkDupli", "false"));
+            await AppFactory.Post(client, "/Admin/HardwareDownTime/Delete", "id", id);
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM plazahardwaredowntime WHERE ID = @p0", id));
         }
 
         [Fact]
