@@ -611,6 +611,7 @@ namespace TMS.Tests
             HttpClient client = await Open("/Admin/HardwareDownTime");
             Assert.Contains("[1,\"AVC\"]", await AppFactory.Post(client, "/GetComboItems", "idCoumnName", "LaneConfigID", "valueColumnName", "Description",
                 "tableName", "mlaneconfigtype", "filterOptions", "Active=1 And IsApproved=1 And HTypeID=2", "isDistinct", "false"));
+            Assert.Equal("/", (await app.NewClient().GetAsync("/Admin/HardwareDownTime")).Headers.Location?.ToString());
         }
 
         [Fact]
@@ -746,6 +747,8 @@ namespace TMS.Tests
             HttpClient client = await Open("/Main");
             string page = await client.GetStringAsync("/Admin/LaneMaintenance");
             Assert.Contains("gpTimeDefVal=7;", page);
+            // Opened signed out (an expired session), the page sends the browser to the sign-in page.
+            Assert.Equal("/", (await app.NewClient().GetAsync("/Admin/LaneMaintenance")).Headers.Location?.ToString());
         }
     }
 }
