@@ -79,6 +79,9 @@ namespace TMS.Tests
             Assert.NotNull(id);
             string again = json.Replace("{\"LaneID\"", "{\"ID\":" + id + ",\"LaneID\"");
             Assert.Contains("already exists", await AppFactory.Post(c, screen + "/SaveUpdateHdDownTime", "operationType", "1", "jsonData", again, "checkDupli", "true"));
+            Assert.Contains("Updated successfully", await AppFactory.Post(c, screen + "/SaveUpdateHdDownTime", "operationType", "2", "jsonData", again, "checkDupli", "false"));
+            Assert.Contains("deleted", await AppFactory.Post(c, screen + "/Delete", "id", id.ToString()));
+            Assert.Null(AppFactory.Sql("SELECT LaneHDwnID FROM lanehardwaredowntime WHERE Description = @p0", desc));
         }
 
         [Fact]
