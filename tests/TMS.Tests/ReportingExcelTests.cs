@@ -145,6 +145,10 @@ namespace TMS.Tests
         {
             HttpResponseMessage page = await app.NewClient().GetAsync("/Reporting/ExcelExportReport/CompareTraffic");
             Assert.NotEqual(HttpStatusCode.OK, page.StatusCode);
+            foreach (string url in new[] { "/Reporting/AutoAudit", "/Reporting/FareVersionReport", "/Reporting/LogReport", "/Reporting/LogReport/LogInLogOutReport" })
+            {
+                Assert.Equal(HttpStatusCode.Redirect, (await app.NewClient().GetAsync(url)).StatusCode);
+            }
         }
 
         // ExcelExportReport/GenerateExcelReport: each report computes its rows from the transactions.
