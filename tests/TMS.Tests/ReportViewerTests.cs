@@ -474,6 +474,10 @@ namespace TMS.Tests
             string text = PdfText(wim);
             Assert.Contains("RV60OVL201", text);
             Assert.Contains("RV60OVL202", text);
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = 881000202");
+            string one = await PostReport(client, "/Reporting/ReportViewer/GenerateReport", "wimoverloaddetail_NH2", "Report", "Report",
+                Range("2031-06-10", "2031-06-10", "Fromdate", "ToDate"));
+            Assert.Contains("RV60OVL201", PdfText(one));
             string next = await PostReport(client, "/Reporting/ReportViewer/GenerateReport", "dtslhistory", "Report", "Report", new[] { "projectId", "1", "FromDate", Day, "ToDate", Day });
             Assert.Contains("rv_lanetransactions", PdfText(next));
         }
