@@ -165,6 +165,7 @@ namespace TMS.Tests
         [InlineData("classwisetrafficnonfastagviolation", "\"VehicleClass\":\"LCV\",\"Traffic\":1,\"Amount\":50.00")]
         [InlineData("classwisetlcvsavctrafficcount", "\"VehicleClass\":\"Car\",\"TCCount\":3,\"AVCCount\":4")]
         [InlineData("exemptioncategorywisereport", "\"ExemptionCategory\":\"Ambulance\"")]
+        [InlineData("tolltrafficsummary_nh2", "\"Class\":\"Car\",\"Traffic\":3")]
         [InlineData("monthlywisetrafficandrevenuereport_nh2", "\"PaymentMeans\":\"FASTag\",\"Traffic\":2,\"Revenue\":350.00")]
         [InlineData("fastagtxnsuploaddeatails", "\"Uploaded\":0,\"Pending\":1")]
         [InlineData("usergrouppermission", "\"PageName\":\"Compare Traffic\"")]
