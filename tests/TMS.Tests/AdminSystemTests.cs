@@ -479,6 +479,7 @@ namespace TMS.Tests
             await AppFactory.Post(admin, "/Admin/User/SaveUserRoleDetail", "roleID", roleId.ToString(), "roleDetails",
                 "[{'FormID':153,'ModuleID':1,'GroupID':21,'Read':1,'Write':1,'Active':1},{'FormID':150,'ModuleID':1,'GroupID':21,'Read':1,'Write':0,'Active':1}]");
             admin = await Open("/Admin/User/Create");
+            Assert.Equal("/", (await app.NewClient().GetAsync("/Admin/User/Create")).Headers.Location?.ToString());
             string valid = DateTime.Today.AddYears(1).ToString("yyyy-MM-dd");
             Assert.Contains("success", await AppFactory.Post(admin, "/Admin/User/SaveUserInfo", "generalInfoJson", "{'UserID':'" + user + "','FirstName':'R','LastName':'U','Password':'Admin@123','UserRoleID':" + roleId
                 + ",'DesignationID':1,'EmployeeCode':'','MobileNumber':'','Email':'','UserValidityDate':'" + valid + "','PasswordValidityDate':'" + valid + "','Active':1,'ID':0}",

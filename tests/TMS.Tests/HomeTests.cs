@@ -99,6 +99,8 @@ namespace TMS.Tests
             Assert.Equal(HttpStatusCode.OK, page.StatusCode);
             Assert.Contains("q-container-sidebar", html);
             Assert.Contains("/ModuleList", html);
+            // Opened signed out (an expired session), the module page shows the sign-in page.
+            Assert.Contains("/UserLogin", await app.NewClient().GetStringAsync("/Modules"));
         }
 
         [Fact]
