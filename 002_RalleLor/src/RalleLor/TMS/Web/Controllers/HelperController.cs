@@ -261,6 +261,34 @@ namespace RalleLor.TMS.Web.Controllers
 
         }
         /// <summary>
+        /// The server address and short names of the given plaza, read on each request.
+        /// </summary>
+        public static GetPlazaPath PlazaPath(int plazaId)
+        {
+            using (var session = NHibernateHelper.OpenSession())
+            {
+                return session.CreateSQLQuery(string.Format(RalleLor.TMS.CommonLibrary.Validation.MasterQuery.GetPlazaPath, plazaId)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>()[0];
+            }
+        }
+        /// <summary>
+        /// A new unique name, with the file's own extension, for an uploaded image; null where the
+        /// file is no image (.jpg, .jpeg, .png, .gif, .bmp).
+        /// </summary>
+        public static string UniqueImageName(string fileName)
+        {
+            string extension = Path.GetExtension(fileName).ToLowerInvariant();
+            return new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension) ? Guid.NewGuid().ToString("N") + extension : null;
+        }
+        /// <summary>
+        /// Whether an uploaded document would be served to the browser as a page (HTML or XML);
+        /// documents may otherwise be of any kind.
+        /// </summary>
+        public static bool IsServedAsPage(string fileName)
+        {
+            new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(fileName, out string contentType);
+            return contentType != null && (contentType.Contains("html") || contentType.EndsWith("xml"));
+        }
+        /// <summary>
         /// Expired and Denied both give false.
         /// </summary>
         public static bool HasRight(LoginInfo loginInfo, RightType rightType)

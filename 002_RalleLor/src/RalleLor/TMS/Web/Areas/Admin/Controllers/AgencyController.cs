@@ -391,11 +391,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         // Uploaded file issue. Not pick correct filename.
                         filename = this.EnsureCorrectFilename(filename);
-                        if (!new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(Path.GetExtension(filename).ToLowerInvariant()))
+                        filename = HelperController.UniqueImageName(filename);
+                        if (filename == null)
                         {
                             continue;
                         }
-                        filename = Guid.NewGuid().ToString("N") + Path.GetExtension(filename).ToLowerInvariant();
 
                         // Path where uploaded file saved to.
                         string filePath = this.GetPathAndFilename(filename);

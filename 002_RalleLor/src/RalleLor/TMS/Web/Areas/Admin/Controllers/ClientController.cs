@@ -378,12 +378,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         string filename = ContentDispositionHeaderValue.Parse(source.ContentDisposition).FileName.ToString();
                         filename = this.EnsureCorrectFilename(filename);
                         filename = filename.Trim('"');
-                        string extension = Path.GetExtension(filename).ToLowerInvariant();
-                        if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                        filename = HelperController.UniqueImageName(filename);
+                        if (filename == null)
                         {
                             continue;
                         }
-                        filename = Guid.NewGuid().ToString("N") + extension;
                         string address = this.GetPathAndFilename(filename);
                         using (FileStream output = System.IO.File.Create(address))
                             await source.CopyToAsync(output);

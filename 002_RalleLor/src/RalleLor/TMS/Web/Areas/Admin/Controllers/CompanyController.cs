@@ -457,10 +457,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         var filename = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                         filename = EnsureCorrectFilename(filename);
-                        string ext = System.IO.Path.GetExtension(filename).ToLowerInvariant();
-                        if (ext != ".jpg" && ext != ".jpeg" && ext != ".png" && ext != ".gif" && ext != ".bmp")
+                        filename = HelperController.UniqueImageName(filename);
+                        if (filename == null)
                             continue;
-                        filename = Guid.NewGuid().ToString("N") + ext;
                         string processedfile = GetPathAndFilename(filename, filecontrolId);
                         using (FileStream output = System.IO.File.Create(processedfile))
                             await file.CopyToAsync(output);

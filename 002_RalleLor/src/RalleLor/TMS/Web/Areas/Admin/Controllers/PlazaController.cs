@@ -465,12 +465,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
                     string filename = ContentDispositionHeaderValue.Parse(formFile.ContentDisposition).FileName.ToString().Trim('"');
                     filename = EnsureCorrectFilename(filename);
-                    string extension = Path.GetExtension(filename).ToLowerInvariant();
-                    if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                    filename = HelperController.UniqueImageName(filename);
+                    if (filename == null)
                     {
                         continue;
                     }
-                    filename = Guid.NewGuid().ToString("N") + extension;
 
                     string path = GetPathAndFilename(filename);
                     using (FileStream output = System.IO.File.Create(path))

@@ -28,13 +28,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                     filename = EnsureCorrectFilename(filename);
 
-                    string extension = Path.GetExtension(filename).ToLowerInvariant();
-                    if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                    filename = HelperController.UniqueImageName(filename);
+                    if (filename == null)
                     {
                         ModelState.AddModelError(string.Empty, "Only image files can be uploaded.");
                         continue;
                     }
-                    filename = Guid.NewGuid().ToString("N") + extension;
 
                     string path = GetPathAndFilename(filename);
                     using (FileStream output = System.IO.File.Create(path))

@@ -410,12 +410,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             continue;
                         }
-                        string extension = Path.GetExtension(filename).ToLowerInvariant();
-                        if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                        filename = HelperController.UniqueImageName(filename);
+                        if (filename == null)
                         {
                             continue;
                         }
-                        filename = Guid.NewGuid().ToString("N") + extension;
                         string pathAndFilename = this.GetPathAndFilename(filename);
                         using (FileStream output = System.IO.File.Create(pathAndFilename))
                         {

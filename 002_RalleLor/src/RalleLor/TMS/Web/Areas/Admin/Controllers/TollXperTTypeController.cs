@@ -367,10 +367,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         var filename = System.Net.Http.Headers.ContentDispositionHeaderValue.Parse(formFile.ContentDisposition).FileName.ToString().Trim('"');
                         filename = this.EnsureCorrectFilename(filename); // Keep only the file name part of a client-side path
-                        string extension = Path.GetExtension(filename).ToLowerInvariant();
-                        if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                        filename = HelperController.UniqueImageName(filename);
+                        if (filename == null)
                             continue;
-                        filename = Guid.NewGuid().ToString("N") + extension;
                         var path = this.GetPathAndFilename(filename);
                         using (var output = System.IO.File.Create(path))
                             await formFile.CopyToAsync(output);

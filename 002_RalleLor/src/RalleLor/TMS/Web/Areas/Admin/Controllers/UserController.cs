@@ -1606,10 +1606,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
                     var filename = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                     filename = EnsureCorrectFilename(filename);
-                    string extension = Path.GetExtension(filename).ToLowerInvariant();
-                    if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                    filename = HelperController.UniqueImageName(filename);
+                    if (filename == null)
                         continue;
-                    filename = Guid.NewGuid().ToString("N") + extension;
 
                     using (FileStream output = System.IO.File.Create(GetPathAndFilename(filename)))
                         await file.CopyToAsync(output);
@@ -1636,9 +1635,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
                     var filename = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                     filename = EnsureCorrectFilename(filename);
-                    // Documents may be of any kind, but none that the browser opens as a page when served.
-                    new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(filename, out string contentType);
-                    if (contentType != null && (contentType.Contains("html") || contentType.EndsWith("xml")))
+                    if (HelperController.IsServedAsPage(filename))
                         continue;
 
                     using (FileStream output = System.IO.File.Create(GetPathDocument(filename)))

@@ -349,10 +349,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         var lstGenParamPath = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
                         var lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
                         var lstGenParamImageExtension = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
-                        var lstPlazaPr = nhSession.CreateSQLQuery(string.Format(FastagTransaction.getPlazaPath, objloginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>().ToList();
-                        FtpServerIPFront = lstPlazaPr[0].ServerIPAddress;
-                        ProjectShortNameFront = lstPlazaPr[0].ProjectShortName;
-                        PlazaShortNameFront = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(objloginInfo.PlazaID);
+                        FtpServerIPFront = plazaPr.ServerIPAddress;
+                        ProjectShortNameFront = plazaPr.ProjectShortName;
+                        PlazaShortNameFront = plazaPr.PlazaShortName;
                         string FrontFolderName = lstFolderName[0].ShortDesc;
                         string TotalFiePath = string.Empty;
                         string str1, str2;
@@ -419,10 +419,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         var lstGenParamPath = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
                         var lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
                         var lstGenParamImageExtension = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
-                        var lstPlazaPr = nhSession.CreateSQLQuery(string.Format(FastagTransaction.getPlazaPath, objloginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>().ToList();
-                        FtpServerIPrear = lstPlazaPr[0].ServerIPAddress;
-                        ProjectShortNameRear = lstPlazaPr[0].ProjectShortName;
-                        PlazaShortNameRear = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(objloginInfo.PlazaID);
+                        FtpServerIPrear = plazaPr.ServerIPAddress;
+                        ProjectShortNameRear = plazaPr.ProjectShortName;
+                        PlazaShortNameRear = plazaPr.PlazaShortName;
                         string RearFolderName = lstFolderName[1].ShortDesc;
                         string str2, str3;
                         if (LTNumber.Length == 18)

@@ -328,17 +328,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         }
 
         /// <summary>
-        /// Reads the plaza path rows for the plaza of the login in the current session.
-        /// </summary>
-        private List<GetPlazaPath> LoadPlazaPath(NHibernate.ISession emptySession)
-        {
-            LoginInfo LInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            string path = string.Format(Queries.GetPlazaPath.SQlQuery, LInfo.PlazaID);
-            IQuery queryPath = emptySession.CreateSQLQuery(path).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>());
-            return queryPath.List<GetPlazaPath>().ToList();
-        }
-
-        /// <summary>
         /// Returns the front image address as a JSON string, built as folder path + LTNumber +
         /// first extension. It returns "" when LTNumber is "0" or when anything throws.
         /// </summary>
@@ -360,10 +349,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
-                        var plazaPr = LoadPlazaPath(emptySession);
-                        ServerIPAddress = plazaPr[0].ServerIPAddress;
-                        ShortName = plazaPr[0].ProjectShortName;
-                        PlazaShortName = plazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo").PlazaID);
+                        ServerIPAddress = plazaPr.ServerIPAddress;
+                        ShortName = plazaPr.ProjectShortName;
+                        PlazaShortName = plazaPr.PlazaShortName;
                         // Index 0 of the type 39 folder names is the front folder. The rear action
                         // uses index 1.
                         var strPath = lstFolderName[0].ShortDesc;
@@ -472,10 +461,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
-                        var plazaPr = LoadPlazaPath(emptySession);
-                        ServerIPAddress = plazaPr[0].ServerIPAddress;
-                        ShortName = plazaPr[0].ProjectShortName;
-                        PlazaShortName = plazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo").PlazaID);
+                        ServerIPAddress = plazaPr.ServerIPAddress;
+                        ShortName = plazaPr.ProjectShortName;
+                        PlazaShortName = plazaPr.PlazaShortName;
                         var strPath = lstFolderName[1].ShortDesc;
                         var startNo = string.Empty;
                         if (LTNumber.Length == 18)

@@ -369,10 +369,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
-                        var lstPlazaPrUser = session.CreateSQLQuery(string.Format(GetPlazaPath.SqlPath, loginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
-                        serverIpAddress = lstPlazaPrUser[0].ServerIPAddress;
-                        ShortNameProject = lstPlazaPrUser[0].ProjectShortName;
-                        ShortNamePlaza = lstPlazaPrUser[0].PlazaShortName;
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(loginInfo.PlazaID);
+                        serverIpAddress = plazaPr.ServerIPAddress;
+                        ShortNameProject = plazaPr.ProjectShortName;
+                        ShortNamePlaza = plazaPr.PlazaShortName;
 
                         var folderName = ((TollXperTTableType)lstFolderName[0]).ShortDesc;
                         string imgResult = string.Empty;
@@ -475,10 +475,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             LaneId = "0" + LaneId;
                         }
 
-                        var lstPlazaPrUser = session.CreateSQLQuery(string.Format(GetPlazaPath.SqlPath, loginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
-                        serverIpAddress = lstPlazaPrUser[0].ServerIPAddress;
-                        ShortNameProject = lstPlazaPrUser[0].ProjectShortName;
-                        ShortNamePlaza = lstPlazaPrUser[0].PlazaShortName;
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(loginInfo.PlazaID);
+                        serverIpAddress = plazaPr.ServerIPAddress;
+                        ShortNameProject = plazaPr.ProjectShortName;
+                        ShortNamePlaza = plazaPr.PlazaShortName;
 
                         var folderName = ((TollXperTTableType)lstFolderName[1]).ShortDesc;
 

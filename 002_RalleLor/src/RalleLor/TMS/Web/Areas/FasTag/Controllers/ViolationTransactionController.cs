@@ -666,10 +666,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
-                        var lstPlazaPr = session.CreateSQLQuery(string.Format(SQLConstants.GetPlazaPath.s, objLoginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
-                        plzName = lstPlazaPr[0].PlazaShortName;
-                        server = lstPlazaPr[0].ServerIPAddress;
-                        var strProject = lstPlazaPr[0].ProjectShortName;
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(objLoginInfo.PlazaID);
+                        plzName = plazaPr.PlazaShortName;
+                        server = plazaPr.ServerIPAddress;
+                        var strProject = plazaPr.ProjectShortName;
 
                         var lstFastagBank = session.Query<FastagBank>().ToList();
                         string trxnDate = "";
@@ -739,10 +739,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         {
                             LaneId = "0" + LaneId;
                         }
-                        var lstPlazaPr = session.CreateSQLQuery(string.Format(SQLConstants.GetPlazaPath.s, objLoginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
-                        server = lstPlazaPr[0].ServerIPAddress;
-                        var strProject = lstPlazaPr[0].ProjectShortName;
-                        plzName = lstPlazaPr[0].PlazaShortName;
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(objLoginInfo.PlazaID);
+                        server = plazaPr.ServerIPAddress;
+                        var strProject = plazaPr.ProjectShortName;
+                        plzName = plazaPr.PlazaShortName;
 
                         var lstFastagBank = session.Query<FastagBank>().ToList();
                         var trxnToken = LTNumber;
@@ -810,10 +810,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
-                        var lstPlazaPr = session.CreateSQLQuery(string.Format(SQLConstants.GetPlazaPath.s, objLoginInfo.PlazaID)).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
-                        server = lstPlazaPr[0].ServerIPAddress;
-                        plzName = lstPlazaPr[0].PlazaShortName;
-                        var strProject = lstPlazaPr[0].ProjectShortName;
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(objLoginInfo.PlazaID);
+                        server = plazaPr.ServerIPAddress;
+                        plzName = plazaPr.PlazaShortName;
+                        var strProject = plazaPr.ProjectShortName;
 
 
                         string imgDateName = imgDate.Split("-")[2] + imgDate.Split("-")[1] + imgDate.Split("-")[0];

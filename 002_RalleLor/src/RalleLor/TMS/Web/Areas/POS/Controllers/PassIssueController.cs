@@ -317,9 +317,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                     string filename = ContentDispositionHeaderValue.Parse(source.ContentDisposition).FileName.ToString().Trim('"');
 
                     filename = EnsureCorrectDocumentName(filename);
-                    // Documents may be of any kind, but none that the browser opens as a page when served.
-                    new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(filename, out string contentType);
-                    if (contentType != null && (contentType.Contains("html") || contentType.EndsWith("xml")))
+                    if (HelperController.IsServedAsPage(filename))
                         continue;
 
                     using (FileStream output = System.IO.File.Create(GetPathDocument(filename)))

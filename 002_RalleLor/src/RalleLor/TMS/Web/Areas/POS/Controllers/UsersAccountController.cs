@@ -683,10 +683,9 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                     {
                         string fileName = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                         fileName = this.EnsureCorrectFilename(fileName);
-                        string extension = Path.GetExtension(fileName).ToLowerInvariant();
-                        if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".gif" && extension != ".bmp")
+                        fileName = HelperController.UniqueImageName(fileName);
+                        if (fileName == null)
                             continue;
-                        fileName = Guid.NewGuid().ToString("N") + extension;
                         string path = GetPathAndFilename(fileName, filecontrolId);
                         using (FileStream output = System.IO.File.Create(path))
                             await file.CopyToAsync(output);
@@ -745,9 +744,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                 {
                     string fileName = ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.ToString().Trim('"');
                     fileName = this.EnsureCorrectDocumentName(fileName);
-                    // Documents may be of any kind, but none that the browser opens as a page when served.
-                    new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(fileName, out string contentType);
-                    if (contentType != null && (contentType.Contains("html") || contentType.EndsWith("xml")))
+                    if (HelperController.IsServedAsPage(fileName))
                         continue;
                     string path = GetPathDocument(fileName);
                     using (FileStream output = System.IO.File.Create(path))

@@ -133,11 +133,10 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             {
                 if (AVCTXNumber != "0")
                 {
-                    string plazaQuer = string.Format(SQLQueries.GetPlazaPath, PlazaId);
-                    IList<GetPlazaPath> plazaPr = session.CreateSQLQuery(plazaQuer).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
-                    ServerIPAdd = plazaPr[0].ServerIPAddress;
-                    PlazaShortName = plazaPr[0].PlazaShortName;
-                    ProjectShortName = plazaPr[0].ProjectShortName;
+                    GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
+                    ServerIPAdd = plazaPr.ServerIPAddress;
+                    PlazaShortName = plazaPr.PlazaShortName;
+                    ProjectShortName = plazaPr.ProjectShortName;
                     string queryResultImg = AVCTXNumber;
                     string sImagePath = string.Empty;
                     string FolderName = lstFolderName[3].ShortDesc;

@@ -31,13 +31,6 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public static MGeneralParameters lstGenParamUploaded = new MGeneralParameters();
         public static List<TollXperTTableType> lstFolderName = new List<TollXperTTableType>();
         public static List<GetPlazaPath> lstPlazaPr = new List<GetPlazaPath>();
-        private static GetPlazaPath PlazaPath(int plazaId)
-        {
-            using (var session = NHibernateHelper.OpenSession())
-            {
-                return session.CreateSQLQuery(string.Format(MYSqlQueryLive.LivePlazaPath, plazaId)).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>()[0];
-            }
-        }
         private static int PageRefreshSessionKey = 0;
         public IActionResult Index()
         {
@@ -1231,7 +1224,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             LaneName = "0" + LaneName;
                         }
 
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         _ServerIPAddress = plazaPr.ServerIPAddress;
                         _ProjectShortName = plazaPr.ProjectShortName;
                         _PlazaShortName = plazaPr.PlazaShortName;
@@ -1309,7 +1302,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string str1 = retunstr[0];
                     string str2 = retunstr[1];
 
-                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                     _ServerIPAddress = plazaPr.ServerIPAddress;
                     _ProjectShortName = plazaPr.ProjectShortName;
                     _PlazaShortName = plazaPr.PlazaShortName;
@@ -1496,7 +1489,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         LaneName = "0" + LaneName;
                     }
 
-                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                     _ServerIPAddress = plazaPr.ServerIPAddress;
                     _ProjectShortName = plazaPr.ProjectShortName;
                     _PlazaShortName = plazaPr.PlazaShortName;
@@ -1561,7 +1554,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         _ServerIPAddress = plazaPr.ServerIPAddress;
                         _ProjectShortName = plazaPr.ProjectShortName;
                         _PlazaShortName = plazaPr.PlazaShortName;
@@ -1632,7 +1625,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (LTNumber != "0")
                     {
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         _ServerIPAddress = plazaPr.ServerIPAddress;
                         _ProjectShortName = plazaPr.ProjectShortName;
                         _PlazaShortName = plazaPr.PlazaShortName;

@@ -43,13 +43,6 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public static MGeneralParameters lstGenParamAutoBindVehNo = new MGeneralParameters();
         public static List<TollXperTTableType> lstFolderName = new List<TollXperTTableType>();
         public static List<GetPlazaPath> lstPlazaPr = new List<GetPlazaPath>();
-        private static GetPlazaPath PlazaPath(int plazaId)
-        {
-            using (var session = NHibernateHelper.OpenSession())
-            {
-                return session.CreateSQLQuery(string.Format(MasterQuery.GetPlazaPath, plazaId)).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>()[0];
-            }
-        }
 
         public class MWIMPenalityConfig
         {
@@ -698,7 +691,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         LaneName = "0" + LaneName;                       
                     }
 
-                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                     ServerIp = plazaPr.ServerIPAddress;
 
                     ProjectName = plazaPr.ProjectShortName;
@@ -789,7 +782,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string ftpUsername = ftpconn[0];
                     string ftpPassword = ftpconn[1];
 
-                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                     ServerIp = plazaPr.ServerIPAddress;
 
                     ProjectName = plazaPr.ProjectShortName;
@@ -995,7 +988,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ServerIp = plazaPr.ServerIPAddress;
 
                         Planzashortname = plazaPr.PlazaShortName;
@@ -1088,7 +1081,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             LaneName = "0" + LaneName;
                         }
 
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ServerIp = plazaPr.ServerIPAddress;
 
                         Planzashortname = plazaPr.PlazaShortName;
@@ -1174,7 +1167,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         #endregion
 
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ServerIp = plazaPr.ServerIPAddress;
 
                         ProjectName = plazaPr.ProjectShortName;
@@ -1275,7 +1268,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                           .Where(x => x.ID == 62)
                           .FirstOrDefault();
 
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ServerIp = plazaPr.ServerIPAddress;
 
                         ProjectName = plazaPr.ProjectShortName;
@@ -1374,7 +1367,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     using (ISession abc = NHibernateHelper.OpenSession())
                     {
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ServerIp = plazaPr.ServerIPAddress;
 
                         ProjectName = plazaPr.ProjectShortName;
@@ -1448,7 +1441,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {                      
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ServerIp = plazaPr.ServerIPAddress;
 
                         Planzashortname = plazaPr.PlazaShortName;
@@ -1558,7 +1551,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                          .Where(x => x.ID == 62)
                          .FirstOrDefault();
 
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ServerIp = plazaPr.ServerIPAddress;
 
                         ProjectName = plazaPr.ProjectShortName;

@@ -29,13 +29,6 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public static MGeneralParameters lstGenParamImageExtension = new MGeneralParameters();
         public static List<TollXperTTableType> lstFolderName = new List<TollXperTTableType>();
         public static List<GetPlazaPath> lstPlazaPr = new List<GetPlazaPath>();
-        private static GetPlazaPath PlazaPath(int plazaId)
-        {
-            using (var session = NHibernateHelper.OpenSession())
-            {
-                return session.CreateSQLQuery(string.Format(sqlQueryResource.GetPlazaDetailById, plazaId)).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>()[0];
-            }
-        }
 
         #region Page Open Method
         /// <summary>
@@ -268,7 +261,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     {
                         LaneName = "0" + LaneName;
                     }
-                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                     ftpServerIP = plazaPr.ServerIPAddress;
                     projectShortName = plazaPr.ProjectShortName;
                     plazaShortName = plazaPr.PlazaShortName;
@@ -331,7 +324,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     }
                     string Username = loginInfo.GeneralParamList.FirstOrDefault(t => t.ID == 26).DefaultValue.Split(',')[0];
                     string Password = loginInfo.GeneralParamList.FirstOrDefault(t => t.ID == 26).DefaultValue.Split(',')[1];
-                    GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                    GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                     ftpServerIP = plazaPr.ServerIPAddress;
                     projectShortName = plazaPr.ProjectShortName;
                     plazaShortName = plazaPr.PlazaShortName;
@@ -502,7 +495,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ftpServerIP = plazaPr.ServerIPAddress;
                         plazaShortName = plazaPr.PlazaShortName;
                         projectShortName = plazaPr.ProjectShortName;
@@ -574,7 +567,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             LaneName = "0" + LaneName;
                         }
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ftpServerIP = plazaPr.ServerIPAddress;
                         plazaShortName = plazaPr.PlazaShortName;
                         projectShortName = plazaPr.ProjectShortName;
@@ -633,7 +626,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (LTNumber != "0")
                     {
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ftpServerIP = plazaPr.ServerIPAddress;
                         projectShortName = plazaPr.ProjectShortName;
                         plazaShortName = plazaPr.PlazaShortName;
@@ -711,7 +704,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         }
                         lstGenParamPath = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ftpServerIP = plazaPr.ServerIPAddress;
                         projectShortName = plazaPr.ProjectShortName;
                         plazaShortName = plazaPr.PlazaShortName;
@@ -788,7 +781,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     using (var session = NHibernateHelper.OpenSession())
                     {
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ftpServerIP = plazaPr.ServerIPAddress;
                         projectShortName = plazaPr.ProjectShortName;
                         plazaShortName = plazaPr.PlazaShortName;
@@ -848,7 +841,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (AVCTXNumber != "0")
                     {
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ftpServerIP = plazaPr.ServerIPAddress;
                         plazaShortName = plazaPr.PlazaShortName;
                         projectShortName = plazaPr.ProjectShortName;
@@ -925,7 +918,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         }
                         lstGenParamPath = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                        GetPlazaPath plazaPr = PlazaPath(PlazaId);
+                        GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ftpServerIP = plazaPr.ServerIPAddress;
                         projectShortName = plazaPr.ProjectShortName;
                         plazaShortName = plazaPr.PlazaShortName;
