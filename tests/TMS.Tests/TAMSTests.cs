@@ -426,9 +426,11 @@ namespace TMS.Tests
             const string date = "2031-03-01";
             Collector(617, "tc617");
             LaneShift(6170101, "tc617", 617, 1, date, 1);
-            Cashup(6170001, "tc617", 1, date, 1);
+            AppFactory.Sql("DELETE FROM tamscashupprocessh WHERE TCUPHID = 6170001");
             HttpClient client = await SignInTams();
             await Open(client, "/TAMS/ShiftConsolidate");
+            Assert.Matches("\"ShowUserID\":\"tc617\"[^}]*\"Status\":\"Cashup Pending\"", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/GetList", "selectedDate", date, "selectedShift", "1"));
+            Cashup(6170001, "tc617", 1, date, 1);
             Assert.Contains("\"ShowUserID\":\"tc617\"", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/GetList", "selectedDate", date, "selectedShift", "1"));
             Assert.Contains("Shift consolidated successfully", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/UpdateShiftConsolidate", "recordID", date + "_1"));
             Assert.Equal(6, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TCUPHID = 6170001"));

@@ -72,7 +72,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                     LEFT OUTER JOIN tamscashupprocessh cp ON  (los.TCUserID = cp.TCUserID AND los.ShiftID=cp.ShiftID 
                                      AND CAST(cp.CashUpDateTimeToSystem AS DATE)  = '" + OpDate + @"'  AND cp.IsActive='1') 
                                      LEFT OUTER JOIN tmstamscashupprocessstatus mcp ON  mcp.MTAMSCPID = cp.MTAMSCPID  
-                                     JOIN tollshiftinfo tsi on tsi.ShiftID = cp.ShiftID 
+                                     JOIN tollshiftinfo tsi on tsi.ShiftID = los.ShiftID 
                                     WHERE  tp.TollPlazaID= " + loginInfo.UserID.ToString() + @"  AND  los.ShiftID =  " + Convert.ToInt32(selectedShift).ToString() + @"  AND los.OperationMonth = :operationMonth  
                                    AND ifnull(los.IsCashupDeclared, 0)=1  Order BY los.TCUserID");
                         query.SetParameter("operationMonth", selectedDate);
@@ -136,7 +136,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                         ifnull(SUM(los.FastagPenaltyAmt),0) as FastagPenaltyAmt,
                                         ifnull(SUM(los.FTagPaymentAmount),0) as TotalPaidAmount,los.IsOnlinePayment
                                         FROM laneoperationshift los  WHERE  los.CashupDateTimeToSystem IS NOT NULL AND los.CashupDateTimeToSystem <> 0
-                                        AND los.ShiftID = " + Convert.ToInt32(shiftID).ToString()+ " and los.OperationMonth = :operationMonth  AND los.TCUserID = :userID");
+                                        AND los.ShiftID = " + Convert.ToInt32(shiftID).ToString()+ " and los.OperationMonth = :operationMonth  AND los.TCUserID = :userID GROUP BY los.IsOnlinePayment");
                     query.SetParameter("operationMonth", selectedDate);
                     query.SetParameter("userID", userID);
                     query.SetResultTransformer(Transformers.AliasToBean<ShowConsolidateTransactionDetail>());
