@@ -381,6 +381,24 @@ namespace TMS.Tests
             Assert.Equal(vault + 100 * accepted, Convert.ToDecimal(AppFactory.Sql("SELECT CurrentBalance FROM tamscurrentbalh WHERE TAMSSourceID = 3 AND UserInfoID = 1")));
         }
 
+        // The signed-in user's accept leaves the return of a float that another user assigned.
+        [Fact]
+        public async Task TokenBleedoffAccept_LeavesAReturnOfAnotherAssignersFloat()
+        {
+            Collector(623, "tc623");
+            AppFactory.Sql("DELETE FROM tamsshifttokenh WHERE ShiftTokenNo = 6203");
+            AppFactory.Sql("DELETE FROM tamsshifttokenreturnh WHERE TSTRHID = 6200004");
+            AppFactory.Sql("INSERT INTO tamsshifttokenh (TSTHID, ProjectID, PlazaID, TSTDateTime, TokenToUserID, UserInfoID, ShiftTokenNo, ShiftID, TokenAmount, TokenAssignerID, IsShiftTokenReturn)"
+                + " VALUES (6200004, 1, 1, @p0, 'tc623', 623, 6203, 1, 100, 616, 1)", Today);
+            AppFactory.Sql("INSERT INTO tamsshifttokenreturnh (TSTRHID, ProjectID, PlazaID, TSTRDatetime, UserInfoID, ShiftID, ShiftTokenNo, TAMSOperationTypeID, ShiftTokenRetFrom, LaneRetAmount)"
+                + " VALUES (6200004, 1, 1, NOW(), 623, 1, 6203, 1, 'C', 0)");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/TokenBleedoffAccept");
+            await AppFactory.Post(client, "/TAMS/TokenBleedoffAccept/UpdateUserTokenReturn", "operationType", "1",
+                "jsonData", "[{\"Projectid\":\"1\",\"Plazaid\":\"1\",\"Token\":\"6203\",\"STSTRHID\":\"6200004\"}]");
+            Assert.Equal(0, AppFactory.Sql("SELECT IsTokenAccept FROM tamsshifttokenreturnh WHERE TSTRHID = 6200004"));
+        }
+
         [Fact]
         public async Task TokenVerify_PutsTheFloatOnTheUsersLaneShift()
         {
