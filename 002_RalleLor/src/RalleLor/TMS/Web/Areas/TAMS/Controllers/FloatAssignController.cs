@@ -132,12 +132,12 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     }
                     if (GeneralParamCDate.DefaultValue == "0")
                     {
-                        whereclause = $@" AND ust.Date = '{selecteddate}' AND ShiftID = {shiftID} AND uit.ShiftID =  {shiftID} AND uit.TSTDateTime = (SELECT MAX(TSTDateTime) FROM tamsshifttoken WHERE tamsshifttoken.UserId = ust.UserId AND tamsshifttoken.PlazaID = {loginInfo.PlazaID} AND tamsshifttoken.ProjectID = {loginInfo.ProjectID} {AvoidDirectToken} ) AND pl.ProjectID =  {loginInfo.ProjectID}  AND ui.PlazaID={plazaID}  ORDER BY ui.UserRoleID, ui.UserID";
+                        whereclause = $@" AND ust.Date = '{selecteddate}' AND ShiftID = {shiftID} AND uit.ShiftID =  {shiftID} AND uit.TSTDateTime = (SELECT MAX(TSTDateTime) FROM tamsshifttoken WHERE tamsshifttoken.UserId = ust.UserId AND tamsshifttoken.PlazaID = {plazaID} AND tamsshifttoken.ProjectID = {loginInfo.ProjectID} {AvoidDirectToken} ) AND pl.ProjectID =  {loginInfo.ProjectID}  AND ui.PlazaID={plazaID}  ORDER BY ui.UserRoleID, ui.UserID";
                     }
                     else
                     {
 
-                        whereclause = $@" AND ust.Date = '{selecteddate}' AND ShiftID = {shiftID} AND uit.ShiftID =  {shiftID} AND uit.TSTDateTime = (SELECT MAX(TSTDateTime) FROM tamsshifttoken WHERE tamsshifttoken.UserId = ust.UserId AND tamsshifttoken.PlazaID = {loginInfo.PlazaID} AND tamsshifttoken.ProjectID = {loginInfo.ProjectID} {AvoidDirectToken} ) AND pl.ProjectID =  {loginInfo.ProjectID}  AND ui.PlazaID={plazaID} and mr.OperationDate='{selecteddate}' and  mr.OperationShiftID={shiftID} ORDER BY ui.UserRoleID, ui.UserID";
+                        whereclause = $@" AND ust.Date = '{selecteddate}' AND ShiftID = {shiftID} AND uit.ShiftID =  {shiftID} AND uit.TSTDateTime = (SELECT MAX(TSTDateTime) FROM tamsshifttoken WHERE tamsshifttoken.UserId = ust.UserId AND tamsshifttoken.PlazaID = {plazaID} AND tamsshifttoken.ProjectID = {loginInfo.ProjectID} {AvoidDirectToken} ) AND pl.ProjectID =  {loginInfo.ProjectID}  AND ui.PlazaID={plazaID} and mr.OperationDate='{selecteddate}' and  mr.OperationShiftID={shiftID} ORDER BY ui.UserRoleID, ui.UserID";
                     }
                     var results = session.CreateSQLQuery(Queries.GetFloatUsersOne+whereclause).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean(typeof(ShowFloatUserInfo)));
                     IList<ShowFloatUserInfo> result1 = results.List<ShowFloatUserInfo>();

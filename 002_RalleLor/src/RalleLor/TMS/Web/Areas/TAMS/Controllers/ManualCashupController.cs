@@ -63,7 +63,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         if (listPlaza.Count > 0)
                         {
                             plazaID = Convert.ToInt32(((object[])listPlaza[0])[0]);
-                            plazaID = info.PlazaID;
                         }
                     }
 

@@ -272,7 +272,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         .SetParameter("userInfoID", loginInfo.UserID)
                         .SetParameter("fromDate", _Date.ToString("yyyy-MM-dd"))
                         .SetParameter("projectID", loginInfo.ProjectID)
-                        .SetParameter("plazaID", loginInfo.PlazaID)
+                        .SetParameter("plazaID", plazaID)
                         .SetResultTransformer(Transformers.AliasToBean<ShowShiftTokenReturnHeader>());
                     var _List = query.List<ShowShiftTokenReturnHeader>();
                     foreach (var item in _List)
