@@ -412,6 +412,7 @@ namespace TMS.Tests
             Assert.Contains("\"TCUserID\":\"tc615\"", await AppFactory.Post(client, "/TAMS/TokenVerify/GetList", "plazaID", "0"));
             Assert.Contains("Float verified successfully", await AppFactory.Post(client, "/TAMS/TokenVerify/UpdateTokenVerify", "id", "x_2_" + Today + "_tc615_66_1"));
             Assert.Equal(6151L, AppFactory.Sql("SELECT ShiftTokenNo FROM laneoperationshift WHERE OperationShiftNumber = 6150101"));
+            Assert.Matches("\"TCUserID\":\"tc615\"[^}]*\"ShiftTokenVerifiedBy\":\"admin\"", await AppFactory.Post(client, "/TAMS/TokenVerify/GetList", "plazaID", "0"));
             Assert.Equal(1, AppFactory.Sql("SELECT IsShiftTokenUsed FROM tamsshifttokenh WHERE TSTHID = 6150001"));
         }
 

@@ -94,8 +94,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 	                    os.ShiftID, 
 	                    os.ShiftTokenNo, 
 	                    os.OfflineShiftTokenNo, 
-	                    os.ShiftTokenVerifiedBy, 
-	                    os.TokenVerifedDateTime 
+	                    os.TokenVerifiedBy AS 'ShiftTokenVerifiedBy', 
+	                    os.VerifiedDateTime AS 'TokenVerifedDateTime' 
                     FROM
 	                    laneoperationshift os
 	                    INNER JOIN tcuserinfo tuinfo ON tuinfo.TCUserInfoID = os.TCUserID 
@@ -222,7 +222,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 // none match, nothing is written and the method returns an empty string.
                 q = @"SELECT
 	                    os.Operationshiftid,
-	                    os.Operationshiftnumber, ifnull(os.ProjectID, 0) AS 'ProjectID', ifnull(os.PlazaID, 0) AS 'PlazaID', ifnull(os.LaneID, 0) AS 'LaneID', ifnull(os.TCUserID, 0) AS 'TCUserID', os.operationdate AS 'Date', os.ShiftID, os.ShiftTokenNo, os.OfflineShiftTokenNo, os.ShiftTokenVerifiedBy, os.TokenVerifedDateTime 
+	                    os.Operationshiftnumber, ifnull(os.ProjectID, 0) AS 'ProjectID', ifnull(os.PlazaID, 0) AS 'PlazaID', ifnull(os.LaneID, 0) AS 'LaneID', ifnull(os.TCUserID, 0) AS 'TCUserID', os.operationdate AS 'Date', os.ShiftID, os.ShiftTokenNo, os.OfflineShiftTokenNo, os.TokenVerifiedBy AS 'ShiftTokenVerifiedBy', os.VerifiedDateTime AS 'TokenVerifedDateTime' 
                     FROM
 	                    laneoperationshift os 
                     WHERE
