@@ -589,6 +589,31 @@ namespace TMS.Tests
             Assert.Contains("\"TCUserID\":\"tc622\"", await AppFactory.Post(client, "/TAMS/TokenVerify/GetList", "plazaID", "0"));
         }
 
+        // A transaction the server already holds, sent again without an AVC reading, fails to
+        // update there: the answer is no success and the lane keeps the transaction unsent.
+        [Fact]
+        public async Task TransectionMatch_TransactionThatFailsToCopy_IsNotReportedAsSynchronized()
+        {
+            string lane = "`" + AppFactory.Database + "_lane`.";
+            Collector(623, "tc623");
+            Lane();
+            AppFactory.Sql("DELETE FROM laneoperationshift WHERE OperationShiftNumber = 6230101");
+            AppFactory.Sql("DELETE FROM " + lane + "laneoperationshift WHERE OperationShiftNumber = 6230101");
+            AppFactory.Sql("DELETE FROM " + lane + "lanetransactions WHERE LaneTransactionNumber = 6230102");
+            AppFactory.Sql("INSERT INTO " + lane + "laneoperationshift (ProjectID, PlazaID, LaneID, OperationShiftNumber, TCUserID, TCUserInfoID, ShiftID, OperationMonth, ShiftStartDateTime)"
+                + " VALUES (1, 1, 66, 6230101, 'tc623', 623, 3, @p0, @p0)", Today);
+            AppFactory.Sql("INSERT INTO " + lane + "lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsTfd)"
+                + " VALUES (6230102, 1, 1, 66, 3, 6230101, NOW(), 'tc623', 0)");
+            AppFactory.Sql("REPLACE INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID)"
+                + " VALUES (6230102, 1, 1, 66, 3, 6230101, NOW(), 'tc623')");
+            HttpClient client = await SignInTams();
+            await Open(client, "/TAMS/TransectionMatch");
+            string answer = await AppFactory.Post(client, "/TAMS/TransectionMatch/TransectionSearchSynchronize", "laneID", "66", "shiftID", "3", "userID", "tc623",
+                "operationDate", Today, "laneIp", "127.0.0.1", "dbName", AppFactory.Database + "_lane", "operationTypeID", "1");
+            Assert.DoesNotContain("success", answer);
+            Assert.Equal(0, AppFactory.Sql("SELECT IsTfd FROM " + lane + "lanetransactions WHERE LaneTransactionNumber = 6230102"));
+        }
+
         // A collector's declaration from the manual cash-up page is consolidated, de-consolidated
         // and found by the day close (which then wants the day consolidated).
         [Fact]

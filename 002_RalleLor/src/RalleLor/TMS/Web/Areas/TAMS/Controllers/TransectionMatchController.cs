@@ -306,6 +306,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             catch (Exception ex)
             {
                 WriteLog(LogType.Warning, "Lane Transection synchronize", "", ex.Message);
+                return false;
             }
 
             return true;
@@ -392,6 +393,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                     }
                                     catch (Exception)
                                     {
+                                        throw;
                                     }
                                 }
                                 transaction.Commit();
@@ -416,6 +418,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             catch (Exception ex)
             {
                 WriteLog(LogType.Error, "sync operation shift", "", ex.Message);
+                operationShiftNumber = string.Empty;
             }
 
             return operationShiftNumber;
@@ -842,6 +845,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             catch (Exception ex)
             {
                 WriteLog(LogType.Warning, "SWB Transection synchronize", "", ex.Message);
+                return false;
             }
 
             return true;
