@@ -1,7 +1,7 @@
 // Stand-in for the plaza image and video store: the lane servers' FTP share (mplazas
 // ServerIPAddress, user and password from general parameter 26) and the HTTP address the review
 // page downloads transaction images from, both on this machine. It serves the files of one folder: over HTTP by GET
-// of their path, and over FTP (passive mode) by NLST/LIST of a folder and RETR of a file.
+// of their path, and over FTP (passive mode) by NLST/LIST of a folder (in name order) and RETR of a file.
 // Any user name and password are accepted.
 using System;
 using System.IO;
@@ -115,7 +115,7 @@ namespace RalleLor.TMS.Stubs
                         await writer.WriteLineAsync("150 Listing");
                         using (TcpClient data = await passive.AcceptTcpClientAsync())
                         {
-                            string names = string.Concat(Directory.GetFileSystemEntries(folder).Select(p => Path.GetFileName(p) + "\r\n"));
+                            string names = string.Concat(Directory.GetFileSystemEntries(folder).Select(p => Path.GetFileName(p) + "\r\n").Order(StringComparer.OrdinalIgnoreCase));
                             await data.GetStream().WriteAsync(Encoding.ASCII.GetBytes(names));
                         }
                         await writer.WriteLineAsync("226 Done");

@@ -432,7 +432,8 @@ namespace TMS.Tests
         }
 
         // The image actions list the transaction's video-folder images on the plaza's FTP store
-        // (mplazas ServerIPAddress) and answer them as base64, or the no-image picture when none.
+        // (mplazas ServerIPAddress) and answer them as base64, or the no-image picture when none;
+        // the transaction's video (<number>.mp4) listed beside its images is not fetched as one.
         [Theory]
         [InlineData("/Validation/SIAudit", "/GetImageAndVideo", null)]
         [InlineData("/Validation/ValidateTransaction", "/GetImageAndVideo", "/GetListByFilters")]
@@ -446,6 +447,7 @@ namespace TMS.Tests
             System.IO.Directory.CreateDirectory(video);
             byte[] picture = System.IO.File.ReadAllBytes("wwwroot/Img/no-image.png");
             System.IO.File.WriteAllBytes(System.IO.Path.Combine(video, "102015062412000001_1.png"), picture);
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(video, "102015062412000001.mp4"), new byte[] { 0, 0, 0, 24 });
             string before = RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp;
             object server = AppFactory.Sql("SELECT ServerIPAddress FROM mplazas WHERE PlazaID = 1");
             using (var store = new RalleLor.TMS.Stubs.ImageStoreServer(folder))
@@ -643,7 +645,7 @@ namespace TMS.Tests
             long lt = AuditedTransaction(102116122600000001 + Unique()), ht = 992000000000 + Unique();
             AppFactory.Sql("UPDATE lanetransactions SET HTransactionNumber = @p0 WHERE LaneTransactionNumber = @p1", ht, lt);
             string answer = await AppFactory.Post(c, action, "jsondata.HTransactionNumber", ht.ToString(), "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.PlazaID", "1",
-                "jstring", "{\"HTransactionNumber\":" + ht + ",\"LaneTransactionNumber\":\"" + lt + "\",\"RevertRemark\":\"Wrong class\"}", "revertTrxn", "0");
+                "jstring", "{\"HTransactionNumber\":" + ht + ",\"LaneTransactionNumber\":\"" + lt + "\",\"RevertRemark\":\"Driver's copy\"}", "revertTrxn", "0");
             object audited = AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt);
             object logged = AppFactory.Sql("SELECT COUNT(*) FROM laneauditrevert WHERE LaneTransactionNumber = @p0", lt);
             RemoveTransaction(lt);

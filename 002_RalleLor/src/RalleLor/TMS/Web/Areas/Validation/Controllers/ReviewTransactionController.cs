@@ -1,5 +1,6 @@
 #region USING DIRECTIVES
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -31,7 +32,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public static MGeneralParameters lstGenParamUploaded = new MGeneralParameters();
         public static List<TollXperTTableType> lstFolderName = new List<TollXperTTableType>();
         public static List<GetPlazaPath> lstPlazaPr = new List<GetPlazaPath>();
-        private static int PageRefreshSessionKey = 0;
+        private static readonly ConcurrentDictionary<string, int> PageRefreshKeys = new ConcurrentDictionary<string, int>();
         public IActionResult Index()
         {
             Config.isRevertProcessStart = 0;
@@ -53,9 +54,9 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             }
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginFrom);
             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Information, "Review Transaction", HttpContext.Session.GetString("UserInfo"));
-            if (PageRefreshSessionKey == 1)
+            if (PageRefreshKeys.TryGetValue(HttpContext.Session.Id, out int refreshKey) && refreshKey == 1)
             {
-                PageRefreshSessionKey = 0;
+                PageRefreshKeys[HttpContext.Session.Id] = 0;
             }
             HttpContext.Session.SetObjectAsJson("LoginInfo", LoginFrom);
             ViewData["PlazaiD"] = LoginFrom?.PlazaID;
@@ -643,7 +644,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string RevertValidateTransaction(ShowLaneTransactions jsondata, string jstring, int revertTrxn)
         {
-            var jud = JsonConvert.SerializeObject(jstring);
+            var jud = JsonConvert.SerializeObject(jstring).Replace("'", "''");
             ShowDataforValidate objInput = JsonConvert.DeserializeObject<ShowDataforValidate>(jstring);
             string ProcessDateTime = "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "'";
             LoginInfo LoginFrom = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
@@ -778,7 +779,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     lstGenParamSOLRIVIOManual = session.Query<MGeneralParameters>().Where(x => x.ID == 83).FirstOrDefault();
                     lstGenParamUploaded = session.Query<MGeneralParameters>().Where(x => x.ID == 84).FirstOrDefault();
                     Config.isRevertProcessStart = 1;
-                    PageRefreshSessionKey = 1;
+                    PageRefreshKeys[HttpContext.Session.Id] = 1;
                     string _RevertAsQuery = string.Format(MYSqlQueryLive.RevertAllSummary);
                     string _SelectRevertdefaultLt = string.Format(MYSqlQueryLive.SelectRevertAllTransactions);
 
@@ -1019,7 +1020,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 string _InsertLiveValidateTransaction = string.Format(MYSqlQueryLive.InsertLiveValidateTransaction, LoginFrom.ProjectID, LoginFrom.PlazaID, _lanenumber, "", LoginFrom.UserID, ProcessDateTime, LoginFrom.PlazaID);
 
 
-                                if (PageRefreshSessionKey == 0)
+                                if (PageRefreshKeys.TryGetValue(HttpContext.Session.Id, out int refreshKey) && refreshKey == 0)
                                 {
                                     transaction.Rollback();
                                     return "";
@@ -1091,6 +1092,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                     Config.RevertAllData = null;
                     Config.isRevertProcessStart = 0;
+                    PageRefreshKeys.TryRemove(HttpContext.Session.Id, out _);
                 }
             return JsonConvert.SerializeObject(_validateTransaction);
         }
@@ -1323,7 +1325,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         string _TempPath = _VideoID;
 
                         List<string> imagePath = GetFtpDirectoryContents(_VideoID, str1, str2);
-                        imagelist.AddRange(imagePath.ToList().FindAll(x => x.Contains(_strTransactionNo)));
+                        imagelist.AddRange(imagePath.ToList().FindAll(x => x.Contains(_strTransactionNo) && !x.EndsWith(".mp4")));
                     }
                     else if (Config.IsImageFromFtp == "2")
                     {
@@ -1372,7 +1374,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             for (int z = 1; z <= imagelist.Count; z++)
                             {
-                                if ("." + imagelist[0].Split(".")[1] == ".mp4")
+                                if ("." + imagelist[z - 1].Split(".")[1] == ".mp4")
                                 {
                                     var imageSourceBase64 = ImageToBase64("wwwroot/Img/no-image.png");
                                     _viewTransactionImage = JsonConvert.SerializeObject(imageSourceBase64);
@@ -1516,7 +1518,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     }
                     else  if (Config.IsImageFromFtp == "2")
                     {
-                        _VideoID = string.Format("http://{0}/{7}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/{0}.mp4", _ServerIPAddress.Trim(),
+                        _VideoID = string.Format("http://{0}/{7}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/{6}.mp4", _ServerIPAddress.Trim(),
                                       _ProjectShortName.Trim(), _PlazaShortName.Trim(), VideoDate.Trim(), LaneName.Trim(), shiftName.Trim(), LTNumber, lstGenParam.DefaultValue);
                     }
 

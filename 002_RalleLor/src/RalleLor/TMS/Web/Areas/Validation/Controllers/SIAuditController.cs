@@ -976,7 +976,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                                    serverIP.Trim(), ProjectSN.Trim(), PlazaSN.Trim(), imgDt.Trim(), LaneName.Trim(), shiftName.Trim());
                         string Src1 = pathImage;
                         List<string> FtpDirectoryContents1 = GetFtpDirectoryContents(Src1, ftpuser, ftppass);
-                        FtpDirectoryContents.AddRange(FtpDirectoryContents1.FindAll(s => s.Contains(imgTXNO)));
+                        FtpDirectoryContents.AddRange(FtpDirectoryContents1.FindAll(s => s.Contains(imgTXNO) && !s.EndsWith(".mp4")));
                     }
                     else if (Config.IsImageFromFtp == "2")
                     {

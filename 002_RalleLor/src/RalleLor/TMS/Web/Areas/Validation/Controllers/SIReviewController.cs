@@ -450,7 +450,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string RevertAuditTrxn(ShowLaneTransactions jsondata, string jstring,int revertTrxn)
         {
-            var json = JsonConvert.SerializeObject(jstring);
+            var json = JsonConvert.SerializeObject(jstring).Replace("'", "''");
             ShowDataforValidate trndtl = JsonConvert.DeserializeObject<ShowDataforValidate>(jstring);
             var lastUpdateDateTime = "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "'";
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
@@ -663,7 +663,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         FTPFilePath = string.Format(@"ftp://{0}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", svrIpAdd.Trim(), projName.Trim(), psName.Trim(), date.Trim(), LaneName.Trim(), shiftName.Trim());
                         string fol = FTPFilePath;
                         lstimgFilePath = GetFtpDirectoryContents(FTPFilePath, UserName, Password);
-                        ftpFileList.AddRange(lstimgFilePath.FindAll(x => x.Contains(strTransactionNo)));
+                        ftpFileList.AddRange(lstimgFilePath.FindAll(x => x.Contains(strTransactionNo) && !x.EndsWith(".mp4")));
                     }
                     else if (CommonLibrary.Helper.Config.IsImageFromFtp == "2")
                     {

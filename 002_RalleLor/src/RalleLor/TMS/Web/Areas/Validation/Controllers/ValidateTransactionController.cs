@@ -802,7 +802,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         path = string.Format("ftp://{0}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ServerIp.Trim(), ProjectName.Trim(), Planzashortname.Trim(), Date.Trim(), LaneName.Trim(), shiftName.Trim());
                         string path1 = path;
                         List<string> rr1 = GetFtpDirectoryContents(path, ftpUsername, ftpPassword);
-                        listoffiles.AddRange(rr1.FindAll(x => x.Contains(strTransactionNo)));
+                        listoffiles.AddRange(rr1.FindAll(x => x.Contains(strTransactionNo) && !x.EndsWith(".mp4")));
                     }
                     else if (Config.IsImageFromFtp == "2") //This is for SFTP
                     {

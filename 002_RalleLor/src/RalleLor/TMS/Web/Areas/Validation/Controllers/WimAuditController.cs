@@ -339,7 +339,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     {
                         strFolderPath = string.Format("ftp://{0}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ftpServerIP.Trim(), projectShortName.Trim(), plazaShortName.Trim(), strFileDate1.Trim(), LaneName.Trim(), shiftName.Trim());
                         List<string> fileList = GetFtpDirectoryContents(strFolderPath, Username, Password);
-                        UpdatedFilesList.AddRange(fileList.FindAll(x => x.Contains(strTransactionNo)));
+                        UpdatedFilesList.AddRange(fileList.FindAll(x => x.Contains(strTransactionNo) && !x.EndsWith(".mp4")));
                     }
                     else if (CommonLibrary.Helper.Config.IsImageFromFtp == "2")
                     {
