@@ -557,11 +557,12 @@ namespace TMS.Tests
                 string answer = await AppFactory.Post(c, "/Validation/ValidateTransaction/SaveValidateTransaction", "jsondata[HTransactionNumber]", lt.ToString(),
                     "jsondata[LaneTransactionNumber]", lt.ToString(), "jsondata[OperationShiftNumber]", "0", "jsondata[AuditSubClassID]", "2", "jsondata[AuditAmount]", "0", "jsondata[AmtDiff]", "0",
                     "jsondata[MMTTVTypeId]", "6", "jsondata[CorrectionID]", "3", "jsondata[PaymentMeansID]", "1", "jsondata[TcClassID]", "1", "jsondata[LaneID]", "1", "jsondata[ID]", "1",
-                    "jsondata[ProjectID]", "1", "jsondata[PlazaID]", "1", "jsondata[AuditVehicleNo]", "", "isAudit", "true", "BlackListTypeID", "0", "isconvExDR", "false",
+                    "jsondata[ProjectID]", "1", "jsondata[PlazaID]", "1", "jsondata[AuditVehicleNo]", "", "jsondata[AuditorRemarks]", "driver's copy", "isAudit", "true", "BlackListTypeID", "0", "isconvExDR", "false",
                     "isCancelledWIM", "0", "nonFastagExemption", "0", "isCancel", "0", "swbAmt", "0", "swbRefundAmt", "0", "nonFastagPenlatyViolation", "0",
                     "nonFastagPenlatyManualFastag", "0", "IsAuditorAccepted", "2");
                 Assert.Contains("Audit Successfully", answer);
                 Assert.Equal(2, AppFactory.Sql("SELECT AuditSubClassID FROM lanetransactions WHERE LaneTransactionNumber = @p0 AND IsAudited = 1", lt));
+                Assert.Equal("driver's copy", AppFactory.Sql("SELECT AuditorRemarks FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt));
             }
             finally
             {

@@ -1690,7 +1690,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     if (HttpContext.Session.GetString("IsNH_2_Configuration") == "1")
                     {
                         // Code For Get Configuration Value
-                        var objSaveConfigDetails = abc.Query<SaveConfigDetails>().Where(x => x.ProjectID == objLogin.ProjectID && x.PlazaID == objLogin.ProjectID && x.TollLaneID == laneId && x.ID == 124).ToList();
+                        var objSaveConfigDetails = abc.Query<SaveConfigDetails>().Where(x => x.ProjectID == objLogin.ProjectID && x.PlazaID == objLogin.PlazaID && x.TollLaneID == laneId && x.ID == 124).ToList();
 
                         if (objSaveConfigDetails[0].DefaultValue1 == "1" && objSaveConfigDetails[0].DefaultValue2 == "1" && lstExemptionFareDetailList.Count != 0)
                         {
@@ -1787,6 +1787,9 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         IList<SubClass> objLstAuditedswbSubclass= resultaudit1.List<SubClass>();
                         
                         #endregion
+
+                        jsondata.AuditorRemarks = EscapeSqlText(jsondata.AuditorRemarks);
+                        jsondata.AuditVehicleNo = EscapeSqlText(jsondata.AuditVehicleNo);
 
                         //Check For FakeViolation Or Not
                         string whereClause="";
@@ -2243,7 +2246,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     for (int i = 0; i < ((Newtonsoft.Json.Linq.JContainer)jsonObject).Count; i++)
                     {
-                        daTranList = daTranList + "," + ((object)((Newtonsoft.Json.Linq.JToken)(Newtonsoft.Json.Linq.JContainer)jsonObject)[(object)i]).ToString();
+                        daTranList = daTranList + "," + Convert.ToInt64(((object)((Newtonsoft.Json.Linq.JToken)(Newtonsoft.Json.Linq.JContainer)jsonObject)[(object)i]).ToString());
                     }
 
                     var transList = daTranList.Remove(0, 1);
@@ -2440,7 +2443,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     for (int i = 0; i < ((Newtonsoft.Json.Linq.JContainer)jsonObject).Count; i++)
                     {
-                        daTranList = daTranList + "," + ((object)((Newtonsoft.Json.Linq.JToken)(Newtonsoft.Json.Linq.JContainer)jsonObject)[(object)i]).ToString();
+                        daTranList = daTranList + "," + Convert.ToInt64(((object)((Newtonsoft.Json.Linq.JToken)(Newtonsoft.Json.Linq.JContainer)jsonObject)[(object)i]).ToString());
                     }
 
                     var transList = daTranList.Remove(0, 1);
@@ -2753,6 +2756,11 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         }
 
         #region Helpers Method
+
+        private static string EscapeSqlText(string value)
+        {
+            return value?.Replace("\\", "\\\\").Replace("'", "''");
+        }
 
         private static List<string> SplitFilterValues(string values)
         {
