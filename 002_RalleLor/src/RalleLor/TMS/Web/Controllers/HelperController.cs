@@ -62,6 +62,10 @@ namespace RalleLor.TMS.Web.Controllers
                     objCRoleDetail = session.Query<RoleDetail>().Where(x => x.UserRoleID == loginInfo.RoleID
                                && x.ModuleID == loginInfo.ModuleID && x.FormID == loginInfo.PageId
                                && x.Active == 1).FirstOrDefault();
+                    if (objCRoleDetail != null && loginInfo.PageId > 0)
+                    {
+                        objCRoleDetail.ResetControl = loginInfo.UserTypeID.Equals(1) ? 1 : 0;
+                    }
                     #endregion
                 }
                 catch (Exception ex)
