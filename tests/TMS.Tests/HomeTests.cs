@@ -58,6 +58,29 @@ namespace TMS.Tests
             Assert.Equal(1, AppFactory.Sql("SELECT LoginStatus FROM muserinfo WHERE UserID = 'admin'"));
         }
 
+        // With the OTP sign-in on (general parameter 90), the browser that signed in takes its
+        // login at the module page; another visitor opening a page after it does not.
+        [Fact]
+        public async Task SignIn_OtpMode_OnlyTheSigningInBrowserTakesTheLogin()
+        {
+            AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '1' WHERE GeneralParameterID = 90");
+            try
+            {
+                HttpClient client = await app.SignIn();
+                HttpClient visitor = app.NewClient();
+                await visitor.GetAsync("/Modules");
+                await visitor.GetAsync("/Reporting/TrafficDashBoradSTQC");
+                Assert.DoesNotContain("admin", await AppFactory.Post(visitor, "/Home/GetProjectDetail"));
+                await client.GetAsync("/Modules");
+                Assert.Contains("\"Username\":\"admin\"", await AppFactory.Post(client, "/Home/GetProjectDetail"));
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '0' WHERE GeneralParameterID = 90");
+                await app.SignIn();
+            }
+        }
+
         [Fact]
         public async Task SignIn_ThreeWrongPasswords_LockTheUser()
         {
@@ -83,6 +106,16 @@ namespace TMS.Tests
             AddUser(userId, column, value);
             string answer = await AppFactory.Post(app.NewClient(), "/UserLogin", "userId", userId, "password", AppFactory.AdminPassword);
             Assert.Contains(message, answer);
+        }
+
+        // A suspension that has ended is lifted at the next sign-in.
+        [Fact]
+        public async Task SignIn_SuspensionEnded_SignsInAndLiftsIt()
+        {
+            AddUser("suspendeduser", ", IsST, SuspendTillDate", ", 'S', '2020-01-01'");
+            string answer = await AppFactory.Post(app.NewClient(), "/UserLogin", "userId", "suspendeduser", "password", AppFactory.AdminPassword);
+            Assert.Contains("success", answer);
+            Assert.Equal("E", AppFactory.Sql("SELECT IsST FROM muserinfo WHERE UserID = 'suspendeduser'"));
         }
 
         [Fact]

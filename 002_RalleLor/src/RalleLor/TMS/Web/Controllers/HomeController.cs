@@ -178,7 +178,7 @@ namespace RalleLor.TMS.Web.Controllers
                                     else
                                     {
                                         string sql = string.Empty;
-                                        sql = "UPDATE muserinfo mu SET mu.IsST = 'E' WHERE mu.ProjectID = " + userInfo.ProjectID.ToString() + ")"
+                                        sql = "UPDATE muserinfo mu SET mu.IsST = 'E' WHERE (mu.ProjectID = " + userInfo.ProjectID.ToString() + ")"
                                                 + " AND (`PlazaID` = " + userInfo.PlazaID.ToString() + ")"
                                                 + " AND (`UserInfoID` = " + userInfo.ID.ToString() + ")";
                                         IQuery qq = dbsession.CreateSQLQuery(sql);
@@ -331,6 +331,7 @@ namespace RalleLor.TMS.Web.Controllers
                                         SessionData.FullName = (userInfo.FirstName + " " + userInfo.LastName);
                                         SessionData.UserInfo = userId.ToUpper() + ": " + userInfo.FirstName;
                                         SessionData.UserRoleID = userInfo.UserRoleID;
+                                        HttpContext.Session.SetString("PendingLogin", userId);
                                     }
                                     if (ISThumbStatus)
                                     {
@@ -591,7 +592,7 @@ namespace RalleLor.TMS.Web.Controllers
         public IActionResult Dashboard(int moduleId, String description)
         {
             bool isRefreshWithLogin = false;
-            if (otpdefaultvalue == 1 || (crimsrqstdefaultval == 1 && !ISThumbStatuschk))
+            if ((otpdefaultvalue == 1 || (crimsrqstdefaultval == 1 && !ISThumbStatuschk)) && SessionData.Username != null && SessionData.Username == HttpContext.Session.GetString("PendingLogin"))
             {
                 SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", SessionData.LoginInfo);
                 HttpContext.Session.SetString("Username", SessionData.Username);

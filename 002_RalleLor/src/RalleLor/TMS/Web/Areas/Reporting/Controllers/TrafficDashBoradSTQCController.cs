@@ -20,7 +20,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         public IActionResult Index()
         {
             LoginInfo clsLogInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            if (clsLogInfo == null)
+            if (clsLogInfo == null && SessionData.Username != null && SessionData.Username == HttpContext.Session.GetString("PendingLogin"))
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", SessionData.LoginInfo);
 
