@@ -1,8 +1,12 @@
+using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.Web.Controllers;
@@ -37,6 +41,18 @@ namespace TMS.Tests
             Assert.Equal("/License", root.Headers.Location.OriginalString);
             string key = await client.GetStringAsync("/License");
             Assert.Contains("Software license", key);
+        }
+
+        // Outside development an HTTPS answer carries the HSTS header that UseHsts sets and
+        // Startup's header block sets again.
+        [Fact]
+        public async Task Start_HttpsOutsideDevelopment_Answers()
+        {
+            using WebApplicationFactory<RalleLor.TMS.Web.Program> production = app.WithWebHostBuilder(builder => builder.UseEnvironment("Production"));
+            HttpClient client = production.CreateClient(new WebApplicationFactoryClientOptions { BaseAddress = new Uri("https://tms.example"), AllowAutoRedirect = false });
+            HttpResponseMessage key = await client.GetAsync("/License");
+            Assert.Equal(HttpStatusCode.OK, key.StatusCode);
+            Assert.Equal("max-age=31536000", key.Headers.GetValues("Strict-Transport-Security").Single());
         }
 
         [Fact]

@@ -127,7 +127,7 @@ namespace RalleLor.TMS.Web
                     context.Response.Headers.Add("X-Content-Type-Options", "nosniff");
                     context.Response.Headers.Add("Referrer-Policy", "no-referrer");
                     context.Response.Headers.Add("X-Permitted-Cross-Domain-Policies", "none");
-                    context.Response.Headers.Add("Strict-Transport-Security", "max-age=31536000");
+                    context.Response.Headers["Strict-Transport-Security"] = "max-age=31536000";
                     context.Response.Headers.Remove("Server");
                     return Task.FromResult(0);
                 });
