@@ -366,7 +366,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     string Where = "";
 
-                    Where = " where HTransactionNumber=" + HTransactionNumber + " and PlazaID=" + PlazaID + " and IFNULL(IsAuditCancel,0)=0 ";
+                    Where = " where HTransactionNumber=:HTransactionNumber and PlazaID=:PlazaID and IFNULL(IsAuditCancel,0)=0 ";
 
                     #region [Vehicle Class List]
                     string ClassListSQLQUERY = ClassSQL.SelectClassData;
@@ -375,6 +375,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     #endregion [Vehicle Class List]
 
                     var query = session.CreateSQLQuery(TransactionSQLQUERY + Where);
+                    query.SetParameter("HTransactionNumber", Convert.ToInt64(HTransactionNumber));
+                    query.SetParameter("PlazaID", Convert.ToInt32(PlazaID));
                     var results = query.SetResultTransformer(Transformers.AliasToBean<ShowDataforSIAudit>());
                     ShowDataforSIAudit transaction = results.List<ShowDataforSIAudit>().FirstOrDefault();
 
@@ -760,9 +762,9 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             jsondata.TransactionMode = 1;
                         }
 
-                        query = string.Format(GetTransactionSQL.InsertIntoLaneTransactionsAudit + finalAmount.ToString() + ", '{15}', 0, {16}, 0,{17},{18},{19},{20},{21},{22},{23},{24},{25})",
+                        query = string.Format(GetTransactionSQL.InsertIntoLaneTransactionsAudit + finalAmount.ToString() + ", :AuditorRemarks, 0, {16}, 0,{17},{18},{19},{20},{21},{22},{23},{24},{25})",
                                           lg.ProjectID, jsondata.PlazaID, jsondata.OperationShiftNumber, jsondata.LaneTransactionNumber, jsondata.HTransactionNumber, SubClassMWSlist[0].ClassID, jsondata.AuditSubClassID, jsondata.AuditAmount, jsondata.AmtDiff,
-                                          jsondata.TransactionMode, jsondata.PaymentMeansID, BlackListTypeID, curdateQuoted, lg.Username, lg.UserID, jsondata.AuditorRemarks, curdateQuoted,
+                                          jsondata.TransactionMode, jsondata.PaymentMeansID, Convert.ToInt32(BlackListTypeID), curdateQuoted, lg.Username, lg.UserID, jsondata.AuditorRemarks, curdateQuoted,
                                           jsondata.LaneWimAuditClassID, jsondata.LaneWimAuditSubClassID, FastagAmount, transid, InTransit, Convert.ToInt32(isCancelledWIM), lg.PlazaID, PenaltyWOVMValue, RefundAmount);
 
                         if (nonFastagExemption == 1)
@@ -774,14 +776,15 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             PenaltyWOVMValue = Convert.ToInt32(jsondata.AuditAmount);
                         }
 
-                        queryArrManual = string.Format(GetTransactionSQL.InsertIntoLaneTransactionsAuditArrManual + finalAmount.ToString() + ", '{15}', 0, {16}, 0,{17},{18},{19},{20},{21},{22},{23},{24},{25})",
+                        queryArrManual = string.Format(GetTransactionSQL.InsertIntoLaneTransactionsAuditArrManual + finalAmount.ToString() + ", :AuditorRemarks, 0, {16}, 0,{17},{18},{19},{20},{21},{22},{23},{24},{25})",
                                           lg.ProjectID, jsondata.PlazaID, jsondata.OperationShiftNumber, jsondata.LaneTransactionNumber, jsondata.HTransactionNumber, SubClassMWSlist[0].ClassID, jsondata.AuditSubClassID, jsondata.AuditAmount, jsondata.AmtDiff,
-                                          jsondata.TransactionMode, jsondata.PaymentMeansID, BlackListTypeID, curdateQuoted, lg.Username, lg.UserID, jsondata.AuditorRemarks, curdateQuoted,
+                                          jsondata.TransactionMode, jsondata.PaymentMeansID, Convert.ToInt32(BlackListTypeID), curdateQuoted, lg.Username, lg.UserID, jsondata.AuditorRemarks, curdateQuoted,
                                           jsondata.LaneWimAuditClassID, jsondata.LaneWimAuditSubClassID, FastagAmount, transid, InTransit, Convert.ToInt32(isCancelledWIM), lg.PlazaID, PenaltyWOVMValue, RefundAmount);
 
                         string maxPBVLid = string.Format(@"select MAX(PBVLID) from PlazaBlacklistedVehicleList where ProjectID = {0} and PlazaID = {1}", lg.ProjectID, lg.PlazaID);
 
                         var query1 = session.CreateSQLQuery(query2 + condition);
+                        query1.SetParameter("AuditorRemarks", jsondata.AuditorRemarks ?? "");
                         int transactionResult1 = query1.ExecuteUpdate();
                         WriteLog(LogType.Info, "Update into lanetransactions table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber.ToString() + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
 
@@ -801,6 +804,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         if (isAudit == "true" && isconvExDR == "true")
                         {
                             var query3 = session.CreateSQLQuery(queryArrManual);
+                            query3.SetParameter("AuditorRemarks", jsondata.AuditorRemarks ?? "");
                             int transactionResult3 = query3.ExecuteUpdate();
                             WriteLog(LogType.Info, "Insert into LaneTransactionAudit table successfully Where HTransactionNumber=" + jsondata.HTransactionNumber.ToString() + " and AuditClassID="
                                + SubClassMWSlist[0].ClassID.ToString() + " and AuditSubClassID=" + jsondata.AuditSubClassID.ToString() + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
@@ -811,6 +815,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         else if (isAudit == "true")
                         {
                             var query3 = session.CreateSQLQuery(query);
+                            query3.SetParameter("AuditorRemarks", jsondata.AuditorRemarks ?? "");
                             int transactionResult3 = query3.ExecuteUpdate();
                             WriteLog(LogType.Info, "Insert into LaneTransactionAudit table successfully Where HTransactionNumber=" + jsondata.HTransactionNumber.ToString() + " and AuditClassID="
                                + SubClassMWSlist[0].ClassID.ToString() + " and AuditSubClassID=" + jsondata.AuditSubClassID.ToString() + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
@@ -1691,7 +1696,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     for (int cnt = 0; cnt < ((Newtonsoft.Json.Linq.JContainer)jost).Count; cnt++)
                     {
                         var htrxnno = ((Newtonsoft.Json.Linq.JToken)((Newtonsoft.Json.Linq.JContainer)jost)[cnt]).ToString();
-                        data = data + "," + htrxnno;
+                        data = data + "," + Convert.ToInt64(htrxnno).ToString();
                     }
 
                     string htrxno = data.Remove(0, 1);
@@ -1829,6 +1834,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             catch (Exception ex)
             {
                 WriteLog(LogType.Info, "Failed to Calculate Wim/SWB OverWeight Amount Details CalculateWimOverWeight()", HttpContext.Session.GetString("UserInfo"), ex.Message + ex.StackTrace + ex.InnerException, 1);
+                throw;
             }
             return WIMAmount;
         }
@@ -1850,6 +1856,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 catch (Exception ex)
                 {
                     WriteLog(LogType.Info, "Failed to get Fare Details of Transaction GetFare()", HttpContext.Session.GetString("UserInfo"), ex.Message + ex.StackTrace + ex.InnerException, 1);
+                    throw;
                 }
                 finally
                 {
