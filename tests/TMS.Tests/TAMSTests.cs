@@ -560,26 +560,41 @@ namespace TMS.Tests
             Assert.Contains("\"float\"", await AppFactory.Post(client, "/TAMS/GenerateTransaction/GetFloatType", "selectedDate", Today));
         }
 
+        // The lane database's shift <user>0101 of collector tc<user> on lane 66, shift 3, with its
+        // transaction <user>0102 (the given columns added); neither is on the server yet.
+        private static void LaneShiftToSync(int user, string columns, string values)
+        {
+            long shift = user * 10000L + 101, transaction = shift + 1;
+            string lane = "`" + AppFactory.Database + "_lane`.";
+            Collector(user, "tc" + user);
+            Lane();
+            AppFactory.Sql("DELETE FROM laneoperationshift WHERE OperationShiftNumber = @p0", shift);
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = @p0", transaction);
+            AppFactory.Sql("DELETE FROM " + lane + "laneoperationshift WHERE OperationShiftNumber = @p0", shift);
+            AppFactory.Sql("DELETE FROM " + lane + "lanetransactions WHERE LaneTransactionNumber = @p0", transaction);
+            AppFactory.Sql("INSERT INTO " + lane + "laneoperationshift (ProjectID, PlazaID, LaneID, OperationShiftNumber, TCUserID, TCUserInfoID, ShiftID, OperationMonth, ShiftStartDateTime)"
+                + " VALUES (1, 1, 66, @p1, @p2, @p3, 3, @p0, @p0)", Today, shift, "tc" + user, user);
+            AppFactory.Sql("INSERT INTO " + lane + "lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsTfd" + columns + ")"
+                + " VALUES (@p0, 1, 1, 66, 3, @p1, NOW(), @p2, 0" + values + ")", transaction, shift, "tc" + user);
+        }
+
+        // The Transaction match page's Synchronize call for that lane shift.
+        private static async Task<string> SynchronizeLaneShift(HttpClient client, string userId)
+        {
+            await Open(client, "/TAMS/TransectionMatch");
+            return await AppFactory.Post(client, "/TAMS/TransectionMatch/TransectionSearchSynchronize", "laneID", "66", "shiftID", "3", "userID", userId,
+                "operationDate", Today, "laneIp", "127.0.0.1", "dbName", AppFactory.Database + "_lane", "operationTypeID", "1");
+        }
+
         // The lane's shift and transaction, in the lane database, reach the server and are marked sent;
         // float verify then lists the shift.
         [Fact]
         public async Task TransectionMatch_SynchronizesALanesShiftToTheServer()
         {
             string lane = "`" + AppFactory.Database + "_lane`.";
-            Collector(622, "tc622");
-            Lane();
-            AppFactory.Sql("DELETE FROM laneoperationshift WHERE OperationShiftNumber = 6220101");
-            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = 6220102");
-            AppFactory.Sql("DELETE FROM " + lane + "laneoperationshift WHERE OperationShiftNumber = 6220101");
-            AppFactory.Sql("DELETE FROM " + lane + "lanetransactions WHERE LaneTransactionNumber = 6220102");
-            AppFactory.Sql("INSERT INTO " + lane + "laneoperationshift (ProjectID, PlazaID, LaneID, OperationShiftNumber, TCUserID, TCUserInfoID, ShiftID, OperationMonth, ShiftStartDateTime)"
-                + " VALUES (1, 1, 66, 6220101, 'tc622', 622, 3, @p0, @p0)", Today);
-            AppFactory.Sql("INSERT INTO " + lane + "lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsHandheld, IsTfd, IsTCCancel, AVCTransactionNumber, AVCClassID)"
-                + " VALUES (6220102, 1, 1, 66, 3, 6220101, NOW(), 'tc622', 0, 0, 0, 0, 0)");
+            LaneShiftToSync(622, ", IsHandheld, IsTCCancel, AVCTransactionNumber, AVCClassID", ", 0, 0, 0, 0");
             HttpClient client = await SignInTams();
-            await Open(client, "/TAMS/TransectionMatch");
-            string answer = await AppFactory.Post(client, "/TAMS/TransectionMatch/TransectionSearchSynchronize", "laneID", "66", "shiftID", "3", "userID", "tc622",
-                "operationDate", Today, "laneIp", "127.0.0.1", "dbName", AppFactory.Database + "_lane", "operationTypeID", "1");
+            string answer = await SynchronizeLaneShift(client, "tc622");
             Assert.Contains("success", answer);
             Assert.Equal(1, Convert.ToInt32(AppFactory.Sql("SELECT LaneTransactionCount FROM laneoperationshift WHERE OperationShiftNumber = 6220101")));
             Assert.Equal(1L, AppFactory.Sql("SELECT COUNT(*) FROM lanetransactions WHERE LaneTransactionNumber = 6220102"));
@@ -594,24 +609,11 @@ namespace TMS.Tests
         [Fact]
         public async Task TransectionMatch_TransactionThatFailsToCopy_IsNotReportedAsSynchronized()
         {
-            string lane = "`" + AppFactory.Database + "_lane`.";
-            Collector(623, "tc623");
-            Lane();
-            AppFactory.Sql("DELETE FROM laneoperationshift WHERE OperationShiftNumber = 6230101");
-            AppFactory.Sql("DELETE FROM " + lane + "laneoperationshift WHERE OperationShiftNumber = 6230101");
-            AppFactory.Sql("DELETE FROM " + lane + "lanetransactions WHERE LaneTransactionNumber = 6230102");
-            AppFactory.Sql("INSERT INTO " + lane + "laneoperationshift (ProjectID, PlazaID, LaneID, OperationShiftNumber, TCUserID, TCUserInfoID, ShiftID, OperationMonth, ShiftStartDateTime)"
-                + " VALUES (1, 1, 66, 6230101, 'tc623', 623, 3, @p0, @p0)", Today);
-            AppFactory.Sql("INSERT INTO " + lane + "lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID, IsTfd)"
-                + " VALUES (6230102, 1, 1, 66, 3, 6230101, NOW(), 'tc623', 0)");
-            AppFactory.Sql("REPLACE INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID)"
+            LaneShiftToSync(623, "", "");
+            AppFactory.Sql("INSERT INTO lanetransactions (LaneTransactionNumber, ProjectID, PlazaID, LaneID, ShiftID, OperationShiftNumber, TDateTime, TCUserID)"
                 + " VALUES (6230102, 1, 1, 66, 3, 6230101, NOW(), 'tc623')");
-            HttpClient client = await SignInTams();
-            await Open(client, "/TAMS/TransectionMatch");
-            string answer = await AppFactory.Post(client, "/TAMS/TransectionMatch/TransectionSearchSynchronize", "laneID", "66", "shiftID", "3", "userID", "tc623",
-                "operationDate", Today, "laneIp", "127.0.0.1", "dbName", AppFactory.Database + "_lane", "operationTypeID", "1");
-            Assert.DoesNotContain("success", answer);
-            Assert.Equal(0, AppFactory.Sql("SELECT IsTfd FROM " + lane + "lanetransactions WHERE LaneTransactionNumber = 6230102"));
+            Assert.DoesNotContain("success", await SynchronizeLaneShift(await SignInTams(), "tc623"));
+            Assert.Equal(0, AppFactory.Sql("SELECT IsTfd FROM `" + AppFactory.Database + "_lane`.lanetransactions WHERE LaneTransactionNumber = 6230102"));
         }
 
         // A collector's declaration from the manual cash-up page is consolidated, de-consolidated

@@ -186,11 +186,13 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             "SELECT Amount FROM mplazafaredetail WHERE SubClassID = {0} AND FareID = {1} AND PaymentMeansID = {2} AND ProjectID = {3} AND PlazaID = {4} AND IFNULL(EntryPlazaID,0) = {5}";
         public static readonly string SelectMaxWeightFromMclassesSub = "SELECT SubClassID AS ID, ClassID, ShortDescription AS ShortName, MaxWeight FROM mclassessub WHERE SubClassID = {0}";
         public static readonly string SelectMsieActiveOne = "SELECT MSIID FROM msie WHERE Active = 1";
-        public static readonly string UpdateLTWhereFake = LtColumns.AuditSet.Replace("'{5}'", ":AuditorRemarks") + ", IsFakeViolation = 1, AuditSubClassID = {9}, AuditorID = '{10}', AuditorInfoID = {11}, ATTRIBUTE_12 = '{13}'";
-        public static readonly string UpdateLTIsCancelEqualszero = LtColumns.AuditSet.Replace("'{5}'", ":AuditorRemarks") + ", IsTCCancel = {8}, AuditSubClassID = {9}, AuditorID = '{10}', AuditorInfoID = {11}, ATTRIBUTE_12 = '{12}'";
-        public static readonly string UpdateLTIsOverload = LtColumns.AuditSet.Replace("'{5}'", ":AuditorRemarks") + ", AuditSubClassID = {8}, AuditorID = '{9}', AuditorInfoID = {10}, ATTRIBUTE_12 = '{11}', IsAuditOverload = 1";
-        public static readonly string UpdateLTIsOverloaded = LtColumns.AuditSet.Replace("'{5}'", ":AuditorRemarks") + ", AuditSubClassID = {8}, AuditorID = '{9}', AuditorInfoID = {10}, AuditVehicleNo = '{11}', IsAuditOverload = ";
-        public static readonly string UpdateLTIsManu = LtColumns.AuditSet.Replace("'{5}'", ":AuditorRemarks") + ", AuditSubClassID = {8}, AuditorID = '{9}', AuditorInfoID = {10}, AuditVehicleNo = '{11}', ATTRIBUTE_12 = '{12}', AuditMode = 'M'";
+        // The audit SET of the SI audit updates, with the remarks as the parameter :AuditorRemarks.
+        private static readonly string AuditSetRemarksParameter = LtColumns.AuditSet.Replace("'{5}'", ":AuditorRemarks");
+        public static readonly string UpdateLTWhereFake = AuditSetRemarksParameter + ", IsFakeViolation = 1, AuditSubClassID = {9}, AuditorID = '{10}', AuditorInfoID = {11}, ATTRIBUTE_12 = '{13}'";
+        public static readonly string UpdateLTIsCancelEqualszero = AuditSetRemarksParameter + ", IsTCCancel = {8}, AuditSubClassID = {9}, AuditorID = '{10}', AuditorInfoID = {11}, ATTRIBUTE_12 = '{12}'";
+        public static readonly string UpdateLTIsOverload = AuditSetRemarksParameter + ", AuditSubClassID = {8}, AuditorID = '{9}', AuditorInfoID = {10}, ATTRIBUTE_12 = '{11}', IsAuditOverload = 1";
+        public static readonly string UpdateLTIsOverloaded = AuditSetRemarksParameter + ", AuditSubClassID = {8}, AuditorID = '{9}', AuditorInfoID = {10}, AuditVehicleNo = '{11}', IsAuditOverload = ";
+        public static readonly string UpdateLTIsManu = AuditSetRemarksParameter + ", AuditSubClassID = {8}, AuditorID = '{9}', AuditorInfoID = {10}, AuditVehicleNo = '{11}', ATTRIBUTE_12 = '{12}', AuditMode = 'M'";
         public static readonly string InsertIntoLaneTransactionsAudit = LtColumns.AuditInsert;
         public static readonly string InsertIntoLaneTransactionsAuditArrManual = MasterQuery.AuditTransactionQuery_1;
         public static readonly string UpdateLaneSwbTrans = MasterQuery.AuditSWBTransactionQuery;

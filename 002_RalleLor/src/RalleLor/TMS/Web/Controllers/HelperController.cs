@@ -265,6 +265,13 @@ namespace RalleLor.TMS.Web.Controllers
 
         }
         /// <summary>
+        /// A value as text inside a single-quoted SQL string: backslashes and quotes doubled.
+        /// </summary>
+        public static string SqlText(object value)
+        {
+            return value == null ? null : value.ToString().Replace("\\", "\\\\").Replace("'", "''");
+        }
+        /// <summary>
         /// The server address and short names of the given plaza, read on each request.
         /// </summary>
         public static GetPlazaPath PlazaPath(int plazaId)

@@ -222,8 +222,8 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             string FTransactionNo = GetFastagTransactionNumber(10, row.LaneID, DateTime.Now);
 
                             string updateLaneTransSql = string.Format(
-                                     FasTagSql.DeleteLanetransaction_WithRP, SqlText(ReprocessedLTNumber),
-                                     TransactionDateTimeOld, SqlText(row.LaneID), SqlText(row.TagId), SqlText(row.VehicleTID), TransactionDateTimeOld, SqlText(row.LaneTransactionN), SqlText(FTransactionNo), SqlText(row.PlateNumber));
+                                     FasTagSql.DeleteLanetransaction_WithRP, HelperController.SqlText(ReprocessedLTNumber),
+                                     TransactionDateTimeOld, HelperController.SqlText(row.LaneID), HelperController.SqlText(row.TagId), HelperController.SqlText(row.VehicleTID), TransactionDateTimeOld, HelperController.SqlText(row.LaneTransactionN), HelperController.SqlText(FTransactionNo), HelperController.SqlText(row.PlateNumber));
                             int ltUpdate = session.CreateSQLQuery(updateLaneTransSql).ExecuteUpdate();
 
                             string updateLaneSwb = string.Format(
@@ -333,7 +333,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             }
 
                             string updateModi = string.Format(
-                               FasTagSql.UpdateLanetransactionofModifyTime, ReprocessedLTNumber, TransactionDateTimeOld, row.LaneID, SqlText(row.TagId), SqlText(row.VehicleTID), TransactionDateTimeOld, row.LaneTransactionN);
+                               FasTagSql.UpdateLanetransactionofModifyTime, ReprocessedLTNumber, TransactionDateTimeOld, row.LaneID, HelperController.SqlText(row.TagId), HelperController.SqlText(row.VehicleTID), TransactionDateTimeOld, row.LaneTransactionN);
                             int modiUpdate = session.CreateSQLQuery(updateModi).ExecuteUpdate();
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug,
                            string.Format(FasTagSql.UpdateLanetransactionofModifyTimeL, ReprocessedLTNumber, TransactionDateTimeOld, row.LaneID, row.TagId, row.VehicleTID, TransactionDateTimeOld, row.LaneTransactionN), this.HttpContext.Session.GetString("UserInfo"));
@@ -441,10 +441,6 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             return RtnRes;
         }
 
-        private static string SqlText(object value)
-        {
-            return value == null ? null : value.ToString().Replace("\\", "\\\\").Replace("'", "''");
-        }
 
         public string GetFastagTransactionNumber(int paymentMeansId, string laneId, DateTime tDatetime)
         {
@@ -616,7 +612,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             IList<PlazaMappingClass> classes = qy.List<PlazaMappingClass>();
                             updateLaneTransSql = string.Format(
                                 FasTagSql.InsertLanetransactionofldt,
-                                SqlText(reProcessLTNumber), TransactionDateTimeOldString, SqlText(rowData.LaneID), SqlText(rowData.TagId), SqlText(rowData.VehicleTID), TransactionDateTimeOldString, SqlText(rowData.LaneTransactionN), classes[0].NPCIClass, classes[0].QCLASSID, classes[0].QCLASSSubID, SqlText(rowData.PlateNumber));
+                                HelperController.SqlText(reProcessLTNumber), TransactionDateTimeOldString, HelperController.SqlText(rowData.LaneID), HelperController.SqlText(rowData.TagId), HelperController.SqlText(rowData.VehicleTID), TransactionDateTimeOldString, HelperController.SqlText(rowData.LaneTransactionN), classes[0].NPCIClass, classes[0].QCLASSID, classes[0].QCLASSSubID, HelperController.SqlText(rowData.PlateNumber));
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug,
                            "Update query for LaneTransactions new entry with new LaneTransactionNumber = " + rowData.LaneTransactionN
                            + "Lane ID: " + rowData.LaneID + "Tag ID: " + rowData.TagId + "TIDNo: " + rowData.VehicleTID + "TDateTime: " + TransactionDateTimeOldString + "Lane Transaction Number: "
@@ -631,7 +627,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             IList<PlazaMappingClass> classes = qy.List<PlazaMappingClass>();
                             updateLaneTransSql = string.Format(
                                 FasTagSql.UpdateMobileLanetransaction,
-                                reProcessLTNumber, TransactionDateTimeOldString, rowData.LaneID, SqlText(rowData.TagId), SqlText(rowData.VehicleTID), TransactionDateTimeOldString, rowData.LaneTransactionN, classes[0].NPCIClass);
+                                reProcessLTNumber, TransactionDateTimeOldString, rowData.LaneID, HelperController.SqlText(rowData.TagId), HelperController.SqlText(rowData.VehicleTID), TransactionDateTimeOldString, rowData.LaneTransactionN, classes[0].NPCIClass);
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug,
                             "Update query for LaneTransactions new entry with new LaneTransactionNumber = " + rowData.LaneTransactionN + "TagClassID=" + classes[0].NPCIClass + "TIDNo=" + rowData.VehicleTID + " tagid=" + rowData.TagId + "PMethodID=2, IsTagTfd=0, TagStatus=0.", this.HttpContext.Session.GetString("UserInfo"));
                         }
@@ -656,7 +652,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             {
                                 insertHistory = string.Format(
                                     FasTagSql.InsertIntoIhmcHistPlate,
-                                    objLogin.ProjectID, objLogin.PlazaID, 0, rowData.LaneTransactionN, 0, 0, rowData.LaneID, TransactionDateTimeOldString, SqlText(rowData.TagId), SqlText(rowData.TagId), 0, 0, 0, "null", "null", "null", "null", "null", 1, reProcessLTNumber, rowData.LaneTransactionN, "I", DateTimeNow, rowData.AVCClassID);
+                                    objLogin.ProjectID, objLogin.PlazaID, 0, rowData.LaneTransactionN, 0, 0, rowData.LaneID, TransactionDateTimeOldString, HelperController.SqlText(rowData.TagId), HelperController.SqlText(rowData.TagId), 0, 0, 0, "null", "null", "null", "null", "null", 1, reProcessLTNumber, rowData.LaneTransactionN, "I", DateTimeNow, rowData.AVCClassID);
                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug,
                                 "Update query for LaneTransactions new entry with new LaneTransactionNumber = " + rowData.LaneTransactionN
                                 + "Lane ID: " + rowData.LaneID + "Tag ID and TId: " + rowData.TagId + "TIDNo: " + rowData.VehicleTID + "TDateTime: " + TransactionDateTimeOldString + "Lane Transaction Number: "
@@ -666,7 +662,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             {
                                 insertHistory = string.Format(
                                     FasTagSql.InsertIntoIhmcHist,
-                                    objLogin.ProjectID, objLogin.PlazaID, 0, rowData.LaneTransactionN, 0, 0, rowData.LaneID, TransactionDateTimeOldString, SqlText(rowData.TagId), SqlText(rowData.TagId), 0, 0, 0, "null", "null", "null", "null", "null", 1, reProcessLTNumber, rowData.LaneTransactionN, "I", DateTimeNow);
+                                    objLogin.ProjectID, objLogin.PlazaID, 0, rowData.LaneTransactionN, 0, 0, rowData.LaneID, TransactionDateTimeOldString, HelperController.SqlText(rowData.TagId), HelperController.SqlText(rowData.TagId), 0, 0, 0, "null", "null", "null", "null", "null", 1, reProcessLTNumber, rowData.LaneTransactionN, "I", DateTimeNow);
                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug,
                                 "Insert query for ihmcltollreconciliationhistory for Reprocessed history LaneTransactionNumber=" + rowData.LaneTransactionN + "and tag id=" + rowData.TagId + "ReprocessDateTime" + DateTimeNow
                                 + "For Exemption.", this.HttpContext.Session.GetString("UserInfo"));

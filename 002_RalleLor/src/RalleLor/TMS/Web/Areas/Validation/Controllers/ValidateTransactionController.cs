@@ -1788,8 +1788,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         
                         #endregion
 
-                        jsondata.AuditorRemarks = EscapeSqlText(jsondata.AuditorRemarks);
-                        jsondata.AuditVehicleNo = EscapeSqlText(jsondata.AuditVehicleNo);
+                        jsondata.AuditorRemarks = HelperController.SqlText(jsondata.AuditorRemarks);
+                        jsondata.AuditVehicleNo = HelperController.SqlText(jsondata.AuditVehicleNo);
 
                         //Check For FakeViolation Or Not
                         string whereClause="";
@@ -2756,11 +2756,6 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         }
 
         #region Helpers Method
-
-        private static string EscapeSqlText(string value)
-        {
-            return value?.Replace("\\", "\\\\").Replace("'", "''");
-        }
 
         private static List<string> SplitFilterValues(string values)
         {
