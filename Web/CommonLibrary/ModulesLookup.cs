@@ -1,10 +1,9 @@
 using System;
 using FluentNHibernate.Mapping;
 
-// Part AdminSystem: entities of other parts' masters that the Admin part's shared lookup
-// (DefaultController.GetColumnData, GeneralController, UserController) reads, with only the
-// members those callers use. When the part that owns one of these lands with its own class,
-// keep that one and delete the class and its map from this file.
+// The modules master (mmodules) as the Admin screens' shared lookup
+// (DefaultController.GetColumnData, GeneralController, UserController) reads it, with only the
+// members those callers use.
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     public partial class Modules

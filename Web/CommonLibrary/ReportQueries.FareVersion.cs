@@ -1,7 +1,7 @@
 namespace RalleLor.TMS.CommonLibrary
 {
     /// <summary>
-    /// Part ReportingExcel: SQL of the fare version report (FareVersionReportController.GetList).
+    /// SQL of the fare version report (FareVersionReportController.GetList).
     /// </summary>
     public static partial class ReportQueries
     {

@@ -1,7 +1,7 @@
 namespace RalleLor.TMS.Web.Controllers
 {
     /// <summary>
-    /// Part AdminSystem: the DTSL table numbers of the Admin masters that name them.
+    /// The DTSL table numbers of the Admin masters that name them.
     /// </summary>
     public partial class HomeController
     {

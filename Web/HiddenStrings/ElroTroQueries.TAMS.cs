@@ -1,5 +1,5 @@
-// Hidden strings of the TAMS files that af.cs / af.2.cs and the first commit do not hold:
-// declared in the same form, with no value (see ../shared/DESIGN.md).
+// Hidden strings of the TAMS files that af.cs / af.2.cs do not hold: declared in the same
+// form, with no value.
 
 internal sealed partial class ElroTroQueries
 {

@@ -1,4 +1,4 @@
-// Part AdminSystem: hidden SQL that its controllers read and no table holds, declared in the
+// Hidden SQL that the Admin controllers read and no table holds, declared in the
 // form of af.2.cs (no value). The jobs that read one cannot work; see README.
 internal sealed partial class QueryStore
 {

@@ -1,4 +1,4 @@
-// Part AdminSystem: af entries its controllers read that af.cs and af.2.cs do not hold, in the
+// The af entries the Admin controllers read that af.cs and af.2.cs do not hold, in the
 // form of af.2.cs (declared, no value).
 internal sealed partial class af
 {

@@ -1,4 +1,4 @@
-// Hidden-string entries the ReportViewer part reads and af.cs / af.2.cs do not hold: declared in
+// Hidden-string entries the Reporting screens read and af.cs / af.2.cs do not hold: declared in
 // af.2.cs's form, with no value (their text is not decoded).
 internal sealed partial class af
 {

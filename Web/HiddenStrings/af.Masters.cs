@@ -1,4 +1,4 @@
-// Hidden strings the AdminMasters part reads that af.cs and af.2.cs do not hold: declared, no value.
+// Hidden strings the Admin master screens read that af.cs and af.2.cs do not hold: declared, no value.
 internal sealed partial class af
 {
     internal sealed class gqv { internal static readonly string s; }

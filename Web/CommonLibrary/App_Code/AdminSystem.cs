@@ -1,4 +1,4 @@
-// Part AdminSystem: SQL of the type master screens (TollXperTTypeController) and of the
+// SQL of the type master screens (TollXperTTypeController) and of the
 // transaction synch screen (TransactionSynchController), in namespace App_Code as they name it.
 namespace App_Code
 {
@@ -31,8 +31,7 @@ namespace App_Code
 
     /// <summary>
     /// Lane transactions of a date range for TransactionSynchController. The code holds no text
-    /// for it and the lane transaction table belongs to another part, so it stays unset (the
-    /// screen answers "fail").
+    /// for it, so it stays unset (the screen answers "fail").
     /// </summary>
     public sealed class Get_Tran_Query
     {

@@ -1,7 +1,7 @@
 namespace RalleLor.TMS.CommonLibrary.Validation
 {
     /// <summary>
-    /// Part ReportingExcel: SQL of the audit reports (Audit vs AVC, Auto audit). The callers
+    /// SQL of the audit reports (Audit vs AVC, Auto audit). The callers
     /// append their own WHERE clause and order.
     /// </summary>
     public static partial class SQLQueries

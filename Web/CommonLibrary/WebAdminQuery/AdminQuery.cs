@@ -1,4 +1,4 @@
-// Part AdminSystem: the lookup SQL of DefaultController.GetColumnData (alias appquery). Each
+// The lookup SQL of DefaultController.GetColumnData (alias appquery). Each
 // query names its columns index and value; where the caller appends text, the query ends where
 // the caller goes on. The lane config type lists answer "ID-ConfigType", ConfigType being the short
 // name of the type's kind (type value MTTHTID/HTypeID), as the type detail form splits it.

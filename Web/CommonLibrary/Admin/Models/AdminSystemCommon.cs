@@ -1,9 +1,9 @@
 using System;
 using FluentNHibernate.Mapping;
 
-// Part AdminSystem: answers, constants, lookup rows and SQL that the Admin controllers of this
-// part name and no file holds. CommonMessage, Constants, HoPlaza, CommonDropdown and
-// CommonCustomDropdown are also named by other parts' controllers.
+// Answers, constants, lookup rows and SQL that the Admin controllers name. CommonMessage,
+// Constants, HoPlaza, CommonDropdown and CommonCustomDropdown are also named by other areas'
+// controllers.
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using FluentNHibernate.Mapping;
 
-// Part AdminSystem: the entities and views of the users, licences, system settings, classes,
+// The entities and views of the users, licences, system settings, classes,
 // fares, vehicles and lanes screens, with their maps onto the tables of db/admin_system.sql.
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {

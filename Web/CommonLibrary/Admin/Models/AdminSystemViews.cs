@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-// Part AdminSystem: rows that native SQL of the Admin screens fills by column alias
+// Rows that native SQL of the Admin screens fills by column alias
 // (AliasToBean), and the values their pages post.
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {

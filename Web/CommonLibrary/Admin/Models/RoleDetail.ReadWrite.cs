@@ -3,7 +3,7 @@ using System;
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     /// <summary>
-    /// Part AdminSystem: the role screens post and read a page right as Read and Write; they are
+    /// The role screens post and read a page right as Read and Write; they are
     /// the PageRead and PageWrite columns.
     /// </summary>
     public partial class RoleDetail

@@ -4,7 +4,7 @@ using FluentNHibernate.Mapping;
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     /// <summary>
-    /// Part AdminSystem: the sub-class master's other members and the map onto msubclass.
+    /// The sub-class master's other members and the map onto msubclass.
     /// </summary>
     public partial class SubClass
     {

@@ -3,7 +3,7 @@ using System;
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     /// <summary>
-    /// Part AdminMasters: a type value is keyed by its type and its number within the type
+    /// A type value is keyed by its type and its number within the type
     /// (TypeID, MTTTID), as NHibernate's composite key compares them.
     /// </summary>
     [Serializable]

@@ -3,7 +3,7 @@ using System;
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     /// <summary>
-    /// Part AdminSystem: a value of a type master as the table type screen and the shared lookups
+    /// A value of a type master as the table type screen and the shared lookups
     /// read it (its key, type, state, image); TollXperTTableType inherits these members.
     /// </summary>
     public partial class ShowTollXperTTableType
@@ -18,7 +18,7 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
     }
 
     /// <summary>
-    /// Part AdminSystem: the approval and audit members of a table type value.
+    /// The approval and audit members of a table type value.
     /// </summary>
     public partial class TollXperTTableType
     {

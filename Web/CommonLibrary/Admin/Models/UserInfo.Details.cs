@@ -3,7 +3,7 @@ using System;
 namespace RalleLor.TMS.CommonLibrary.Admin.Models
 {
     /// <summary>
-    /// Part AdminSystem: the user members the user, lock and event viewer screens read.
+    /// The user members the user, lock and event viewer screens read.
     /// </summary>
     public partial class UserInfo
     {

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 namespace RalleLor.TMS.CommonLibrary.Configuration.Models
 {
     /// <summary>
-    /// Part AdminSystem: the state and audit members the lane receipt message screen writes, and
+    /// The state and audit members the lane receipt message screen writes, and
     /// the row's ID as the list's delete sends it (the message number). The list answer sends them
     /// after the message's own columns, the status last, as the list counts its columns.
     /// </summary>
