@@ -14,10 +14,10 @@ namespace RalleLor.TMS.Web
         public void Apply(ControllerModel controller)
         {
             string[] parts = (controller.ControllerType.Namespace ?? "").Split('.');
-            int areas = Array.IndexOf(parts, "Areas");
-            if (areas >= 0 && areas + 1 < parts.Length && !controller.RouteValues.ContainsKey("area"))
+            int areasIndex = Array.IndexOf(parts, "Areas");
+            if (areasIndex >= 0 && areasIndex + 1 < parts.Length && !controller.RouteValues.ContainsKey("area"))
             {
-                controller.RouteValues["area"] = parts[areas + 1];
+                controller.RouteValues["area"] = parts[areasIndex + 1];
             }
         }
     }
