@@ -25,9 +25,4 @@ namespace RalleLor.TMS.CommonLibrary.Admin.Models
             Map(x => x.Description);
         }
     }
-
-}
-
-namespace RalleLor.TMS.CommonLibrary.Configuration.Models
-{
 }
