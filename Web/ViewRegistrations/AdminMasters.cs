@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// The first commit's compiled views of the AdminMasters part (issue 3), registered for their paths.
+// Compiled views of the Admin masters screens, registered for their paths.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_FastagBank_CreateFastagBank), "mvc.1.0.view", "/Areas/Admin/Views/FastagBank/CreateFastagBank.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_PaymentMeans_Index), "mvc.1.0.view", "/Areas/Admin/Views/PaymentMeans/Index.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_PaymentMethods_CreatePaymentMethods), "mvc.1.0.view", "/Areas/Admin/Views/PaymentMethods/CreatePaymentMethods.cshtml")]

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// Part AdminSystem: the first commit's compiled views of /Areas/Admin, registered for their paths.
+// Compiled views of /Areas/Admin, registered for their paths.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_ApplicationVersion_Index), "mvc.1.0.view", "/Areas/Admin/Views/ApplicationVersion/Index.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_BlacklistedVehicleList_CreateBlacklisted), "mvc.1.0.view", "/Areas/Admin/Views/BlacklistedVehicleList/CreateBlacklisted.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Admin_Views_Classes_Index), "mvc.1.0.view", "/Areas/Admin/Views/Classes/Index.cshtml")]

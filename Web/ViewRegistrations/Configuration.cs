@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// The first commit's compiled views of /Areas/Configuration, registered for their paths.
+// Compiled views of /Areas/Configuration, registered for their paths.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Configuration_Views_LaneLogin_CreateLaneLogin), "mvc.1.0.view", "/Areas/Configuration/Views/LaneLogin/CreateLaneLogin.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Configuration_Views_LaneLogin_Index), "mvc.1.0.view", "/Areas/Configuration/Views/LaneLogin/Index.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Configuration_Views_LaneOperation_CreateLaneOperation), "mvc.1.0.view", "/Areas/Configuration/Views/LaneOperation/CreateLaneOperation.cshtml")]

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// The first commit's compiled views of /Areas/FasTag, registered for their paths.
+// Compiled views of /Areas/FasTag, registered for their paths.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_ETCTransaction_Index), "mvc.1.0.view", "/Areas/FasTag/Views/ETCTransaction/Index.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_FastagAPIConfig_CreateFastagApi), "mvc.1.0.view", "/Areas/FasTag/Views/FastagAPIConfig/CreateFastagApi.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FasTag_Views_FastagAPIConfig_Index), "mvc.1.0.view", "/Areas/FasTag/Views/FastagAPIConfig/Index.cshtml")]

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// The first commit's compiled views of /Areas/FaultMonitoring and /Areas/Validation, registered for their paths.
+// Compiled views of /Areas/FaultMonitoring and /Areas/Validation, registered for their paths.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultHardwareDownTime_CreateHardwareDownTime), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultHardwareDownTime/CreateHardwareDownTime.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultHardwareDownTime_Index), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultHardwareDownTime/Index.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_FaultMonitoring_Views_FaultMaintenance_CreateFault_Maintenance), "mvc.1.0.view", "/Areas/FaultMonitoring/Views/FaultMaintenance/CreateFault_Maintenance.cshtml")]

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// The first commit's compiled views of /Views/Home and /Views/Shared, registered for their paths.
+// Compiled views of /Views/Home and /Views/Shared, registered for their paths.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Views_Home_Key), "mvc.1.0.view", "/Views/Home/Key.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Views_Home_Mainscreen), "mvc.1.0.view", "/Views/Home/Mainscreen.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Views_Home_SystemMode), "mvc.1.0.view", "/Views/Home/SystemMode.cshtml")]

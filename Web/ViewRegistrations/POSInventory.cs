@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// The first commit's compiled views of /Areas/POS and /Areas/Inventry, registered for their paths.
+// Compiled views of /Areas/POS and /Areas/Inventry, registered for their paths.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Inventry_Views_FaultyReceived_CreateFaultyReceived), "mvc.1.0.view", "/Areas/Inventry/Views/FaultyReceived/CreateFaultyReceived.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Inventry_Views_IssueQuantity_Index), "mvc.1.0.view", "/Areas/Inventry/Views/IssueQuantity/Index.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_POS_Views_AccountVehicleList_Index), "mvc.1.0.view", "/Areas/POS/Views/AccountVehicleList/Index.cshtml")]

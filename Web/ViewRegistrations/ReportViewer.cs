@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// Part ReportViewer: the compiled views of /Areas/Reporting/Views/ReportViewer and /CancelPayment.
+// Compiled views of /Areas/Reporting/Views/ReportViewer and /CancelPayment.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Reporting_Views_ReportViewer_DayEndDetails), "mvc.1.0.view", "/Areas/Reporting/Views/ReportViewer/DayEndDetails.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Reporting_Views_ReportViewer_IAVCTransaction), "mvc.1.0.view", "/Areas/Reporting/Views/ReportViewer/IAVCTransaction.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Reporting_Views_ReportViewer_MasterTransactionDetails), "mvc.1.0.view", "/Areas/Reporting/Views/ReportViewer/MasterTransactionDetails.cshtml")]

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// The first commit's compiled views of /Areas/Reporting (Excel export reports, logs, fare version, searches), registered for their paths.
+// Compiled views of /Areas/Reporting (Excel export reports, logs, fare version, searches), registered for their paths.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Reporting_Views_ExcelExportReport_ANPRAccuracyReport), "mvc.1.0.view", "/Areas/Reporting/Views/ExcelExportReport/ANPRAccuracyReport.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Reporting_Views_Cashup_Index), "mvc.1.0.view", "/Areas/Reporting/Views/Cashup/Index.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_Reporting_Views_ExcelExportReport_ApplicationVersionReport), "mvc.1.0.view", "/Areas/Reporting/Views/ExcelExportReport/ApplicationVersionReport.cshtml")]

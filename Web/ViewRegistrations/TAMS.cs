@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// The first commit's compiled views of /Areas/TAMS, registered for their paths.
+// Compiled views of /Areas/TAMS, registered for their paths.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_TAMS_Views_CashupProcess_CreateCashup), "mvc.1.0.view", "/Areas/TAMS/Views/CashupProcess/CreateCashup.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_TAMS_Views_CashupProcess_Index), "mvc.1.0.view", "/Areas/TAMS/Views/CashupProcess/Index.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Areas_TAMS_Views_FloatAssign__FloatAssign), "mvc.1.0.view", "/Areas/TAMS/Views/FloatAssign/_FloatAssign.cshtml")]
