@@ -1111,7 +1111,7 @@
                 this.checked = parseInt(this.value, 10) === row.PlazaID;
             });
         };
-        // Sets a row inactive after confirmation (POST <page path>/Delete/, as the first commit's grids post it).
+        // Sets a row inactive after confirmation (POST <page path>/Delete/, as the compiled views' grids post it).
         $scope.DeleteData = function (row) {
             if (row.Active == 0) {
                 return;
@@ -2062,7 +2062,7 @@ function ValidateMaxLenth(control, min, max) {
 }
 // ---- end POSInventory ----
 // ---- AdminMasters ----
-// Page functions that the Admin masters screens (issue 3) call and the code above does not define.
+// Page functions that the Admin masters screens call and the code above does not define.
 function adminMastersCtl(target) {
     return typeof target === "string" ? $("#" + target) : $(target);
 }
@@ -2580,7 +2580,7 @@ if (typeof window.PageName === "undefined") {
 })(window, window.jQuery);
 // ---- end ReportingExcel ----
 // ---- Configuration ----
-// Page functions that the Configuration screens (issue 5) call and no file defines. Guarded like
+// Page functions that the Configuration screens call and no file defines. Guarded like
 // the blocks above, and each function is set only when nothing defines it yet, so a view's own
 // function wins.
 (function (window, $) {
@@ -2715,7 +2715,7 @@ if (typeof window.PageName === "undefined") {
 })(window, window.jQuery);
 // ---- end Configuration ----
 // ---- FasTag ----
-// Page functions that the FASTag screens (issue 8) call and no file defines. Guarded like the
+// Page functions that the FASTag screens call and no file defines. Guarded like the
 // blocks above, and each function is set only when nothing defines it yet, so a view's own
 // function wins.
 (function (window, $) {
