@@ -2525,15 +2525,6 @@ if (typeof window.PageName === "undefined") {
         ExportReportToExcel("/Reporting/ReportViewer/GeneratedExcel", reportName, parameter, title || heading());
     }
 
-    var GeneratedExcelNH2 = GeneratedExcels;
-    var ExportGroupPermissionExcel = exportAnswer;
-    var excelexportMSI = exportAnswer;
-    var excelexportOPEN = exportAnswer;
-    var GenerateExelMSI = exportAnswer;
-    var GenerateExelOpen = exportAnswer;
-    var ExporttoExcel = exportAnswer;
-    var ExportExcelANPRAccuracy = exportAnswer;
-
     if (window.angular) {
         window.angular.module("uigridAppCashup", ["ui.grid", "ui.grid.pagination", "ui.grid.moveColumns"])
             .controller("uigridCtrlcash", ["$scope", "$filter", cashupController]);
@@ -2549,11 +2540,11 @@ if (typeof window.PageName === "undefined") {
     var published = {
         ReportingExcelDownload: ReportingExcelDownload, ExportReportToExcel: ExportReportToExcel,
         GenerateReportDownload: GenerateReportDownload, GeneratedExcel: GeneratedExcel,
-        ExportGroupPermissionExcel: ExportGroupPermissionExcel, excelexportMSI: excelexportMSI, excelexportOPEN: excelexportOPEN,
-        GenerateExelMSI: GenerateExelMSI, GenerateExelOpen: GenerateExelOpen, ExporttoExcel: ExporttoExcel,
-        ExportExcelANPRAccuracy: ExportExcelANPRAccuracy, DownloadExcelReport: DownloadExcelReport,
+        ExportGroupPermissionExcel: exportAnswer, excelexportMSI: exportAnswer, excelexportOPEN: exportAnswer,
+        GenerateExelMSI: exportAnswer, GenerateExelOpen: exportAnswer, ExporttoExcel: exportAnswer,
+        ExportExcelANPRAccuracy: exportAnswer, DownloadExcelReport: DownloadExcelReport,
         BindTransactionView: BindTransactionView, GererateTransactions: GererateTransactions,
-        GeneratedExcels: GeneratedExcels, GeneratedExcelNH2: GeneratedExcelNH2,
+        GeneratedExcels: GeneratedExcels, GeneratedExcelNH2: GeneratedExcels,
         ExportFaultSummary: ExportFaultSummary, ExportEuipDowntimeSummary: ExportEuipDowntimeSummary,
         DownloadPDFReport: DownloadPDFReport, DownloadTranReportFromDbServer: DownloadTranReportFromDbServer,
         GetTransactionDetailFromExportedPath: GetTransactionDetailFromExportedPath,
