@@ -1,4 +1,4 @@
--- Tables that more than one part uses. A part adds here only what is not here yet.
+-- Tables that more than one group of screens uses. Each block adds only what is not here yet.
 
 CREATE TABLE IF NOT EXISTS msubclass (
   SubClassID INT AUTO_INCREMENT PRIMARY KEY,
@@ -334,7 +334,7 @@ ALTER TABLE mlanemst ADD COLUMN IF NOT EXISTS DownTime DATETIME NULL;
 ALTER TABLE mlanemst ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 CREATE TABLE IF NOT EXISTS mtollxperttabletype (MTTTID INT NOT NULL, TypeID INT NOT NULL DEFAULT 0, PRIMARY KEY (TypeID, MTTTID));
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS TypeID INT NOT NULL DEFAULT 0;
--- A value is numbered within its type (the first commit's SQL reads TypeID=29 and MTTTID=3).
+-- A value is numbered within its type (the program's SQL reads TypeID=29 and MTTTID=3).
 ALTER TABLE mtollxperttabletype DROP PRIMARY KEY, ADD PRIMARY KEY (TypeID, MTTTID);
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS Description VARCHAR(200);
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ShortDesc VARCHAR(50);
@@ -444,7 +444,7 @@ ALTER TABLE msubclass ADD COLUMN IF NOT EXISTS ShortcutKey VARCHAR(20) NULL;
 ALTER TABLE msubclass ADD COLUMN IF NOT EXISTS ImageName LONGBLOB NULL;
 ALTER TABLE msubclass ADD COLUMN IF NOT EXISTS VehicleAxle DOUBLE NOT NULL DEFAULT 0;
 ALTER TABLE msubclass ADD COLUMN IF NOT EXISTS VehicleHeight DOUBLE NOT NULL DEFAULT 0;
--- Values of the type masters as the first-commit SQL names them (TypeID the type, MTTTID the value).
+-- Values of the type masters as the program's SQL names them (TypeID the type, MTTTID the value).
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS Description VARCHAR(200) NULL;
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ShortDesc VARCHAR(50) NULL;
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ImagePath VARCHAR(500) NULL;
@@ -1058,7 +1058,7 @@ ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS LicensePlateNumber VARCHAR
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditLicensePlateNumber VARCHAR(100) NULL;
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditUserID VARCHAR(50) NULL;
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditUserInfoID INT NULL;
--- Reporting: type values both reporting parts' filters list: operation type (TypeID 29, the
+-- Reporting: type values the report viewer and Excel report filters list: operation type (TypeID 29, the
 -- report screens' ddlOperationType) and report grouping (TypeID 32, AVC accuracy group wise).
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Value, Description, ShortDesc, TypeName, Active, IsApproved, IsEditable, IsView) VALUES
   (1, 29, 1, 'Lane transactions', 'LANE', 'Operation type', 1, 1, 0, 1),

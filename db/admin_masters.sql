@@ -1,4 +1,4 @@
--- Part AdminMasters (issue 3): organisation, geography, banks and accounts masters.
+-- Admin masters: organisation, geography, banks and accounts masters.
 -- Tables, the project-ID procedure, the menu rows of the screens and the administrator's rights.
 
 CREATE TABLE IF NOT EXISTS tms_mst_country (ID INT AUTO_INCREMENT PRIMARY KEY);

@@ -1,6 +1,6 @@
--- Part AdminSystem (issue 4): users and rights, licences, system settings, type masters,
+-- Admin system: users and rights, licences, system settings, type masters,
 -- vehicle classes and sub-classes, exemptions, vehicle lists, vehicles, trips, lanes and
--- hardware. Tables, the columns the part's maps and SQL name, the menu pages with the
+-- hardware. Tables, the columns these screens' maps and SQL name, the menu pages with the
 -- administrator's rights, and the master rows the screens need.
 
 -- Core tables: the columns the user, role, rights and page screens read.
@@ -314,7 +314,7 @@ ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ModifyBy` INT NOT NULL DEFA
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ModifyDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ApprovedBy` INT NOT NULL DEFAULT 0;
 ALTER TABLE mtollxperttype ADD COLUMN IF NOT EXISTS `ApprovedDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
--- Type values: one table, mtollxperttabletype (the first commit's SQL and the TollXperTTableType
+-- Type values: one table, mtollxperttabletype (the program's SQL and the TollXperTTableType
 -- map); the table type screen's "SELECT * FROM TollXperTTableType" reads it by position through
 -- this view (ID, TypeID, Description, ShortDesc, Active, IsEditable, IsView, ImagePath (none for the
 -- 'NULL' a save without an image stores), TypeName),
@@ -585,7 +585,7 @@ INSERT IGNORE INTO mtollxperttype (ID, Description, ModuleID, IsEditable) VALUES
   (6, 'Reason code', 1, 1), (7, 'Staff document type', 1, 1), (9, 'Application type', 1, 0), (11, 'Lane receipt message', 1, 1),
   (10, 'Blacklist name', 1, 1), (16, 'Discount type', 1, 0), (37, 'Discount method', 1, 0),
   (30, 'Down time type', 1, 0), (31, 'Equipment status', 1, 0), (38, 'Down time location', 1, 0),
-  -- the types whose values the parts seed, so a new type is numbered after them
+  -- the types whose values the other files seed, so a new type is numbered after them
   (5, 'Project type', 1, 0), (14, 'Account type', 1, 1), (15, 'Currency', 1, 1), (18, 'Plaza accessory type', 1, 0),
   (21, 'Bank account type', 1, 1), (22, 'Currency type', 1, 1), (29, 'Operation type', 5, 0), (32, 'Report group', 5, 0),
   (33, 'MIS report group', 5, 0), (35, 'Lane maintenance status', 1, 0), (36, 'Bank/Cash', 1, 0), (39, 'Image folder', 8, 0),
@@ -651,7 +651,7 @@ CREATE TABLE IF NOT EXISTS mplazafareconfigd (
   PlazaID INT NOT NULL DEFAULT 0, ClassID INT NOT NULL DEFAULT 0, PaymentMeansID INT NOT NULL DEFAULT 0,
   Active INT NOT NULL DEFAULT 1, AddedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP);
 
--- Menu: the screens of this part (groups 21-25, pages 150-199 and page 69) and the
+-- Menu: these screens (groups 21-25, pages 150-199 and page 69) and the
 -- administrator's rights on them.
 INSERT IGNORE INTO mmodulesgroups (GroupID, ModuleID, GroupName, GroupOrder, ImagesName) VALUES
   (21, 1, 'Users and rights', 21, 'fa-users'),

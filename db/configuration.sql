@@ -1,4 +1,4 @@
--- Configuration part: lanes, modules and pages, integrations, backup and truncate.
+-- Configuration: lanes, modules and pages, integrations, backup and truncate.
 
 -- Core tables: the columns the Configuration screens read and write.
 
@@ -66,7 +66,7 @@ ALTER TABLE dtsltableslist_ct ADD COLUMN IF NOT EXISTS LastSynchDateTime DATETIM
 ALTER TABLE dtsltableslist_ct ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 ALTER TABLE dtsltableslist_ct ADD COLUMN IF NOT EXISTS IsPlazaID INT NOT NULL DEFAULT 0;
 
--- Masters of this part: each has its key, description, state, approval and audit columns.
+-- Configuration masters: each has its key, description, state, approval and audit columns.
 CREATE TABLE IF NOT EXISTS mlaneoperation (
   LaneOperationID INT PRIMARY KEY, Description VARCHAR(100), ShortDesc VARCHAR(50),
   Active INT NOT NULL DEFAULT 1, IsApproved INT NOT NULL DEFAULT 1,

@@ -1,4 +1,4 @@
--- FASTag part: rejection reasons, bank API configuration, bank transactions and their
+-- FASTag: rejection reasons, bank API configuration, bank transactions and their
 -- reconciliation, reprocess history, violations and their audit, tag blacklist, manual
 -- requests, offline uploads, dashboard sources; its procedures; module pages and rights; the
 -- general parameters and masters the screens read.

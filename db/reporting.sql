@@ -1,4 +1,4 @@
--- Part ReportViewer (issue 10): report viewer reports, PDF export and cancel payment.
+-- Report viewer: report viewer reports, PDF export and cancel payment.
 -- Tables of its own, seed rows (classes, lanes, the Reporting screens and the administrator's
 -- rights) and the report procedures. Every report procedure returns its rows first, then the
 -- plaza heading (COMPANYNAME, DESCRIPTION, ADDRESS ...) and the filter values the PDF prints;

@@ -1,11 +1,11 @@
--- Part ReportingExcel: Excel export reports, log and login reports, fare version report, audit
--- reports, traffic dashboard and traffic & revenue report. Tables this part reads that no other
--- part holds, the procedures its screens call, and the module pages with the administrator's rights.
+-- Excel reports: Excel export reports, log and login reports, fare version report, audit
+-- reports, traffic dashboard and traffic & revenue report. Tables these reports read that no other
+-- file holds, the procedures its screens call, and the module pages with the administrator's rights.
 -- Procedure parameters are VARCHAR: the screens send every value as text (ExecuteSp), and a list
 -- filter arrives as "'1','2'" ("0" or "" = all).
 
 -- ---------------------------------------------------------------------------------------------
--- Columns of shared and other parts' tables that these reports read.
+-- Columns of shared and other files' tables that these reports read.
 -- ---------------------------------------------------------------------------------------------
 
 ALTER TABLE loginhistory ADD COLUMN IF NOT EXISTS AppType VARCHAR(20) NULL;
@@ -928,7 +928,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------------
--- Reports of CancelPayment/GenerateExcelReport that this part's screens post (ANPR accuracy,
+-- Reports of CancelPayment/GenerateExcelReport that these screens post (ANPR accuracy,
 -- AVC lane-wise accuracy, lane-wise AVC accuracy detail, ETC reconciliation drill-down).
 -- ---------------------------------------------------------------------------------------------
 

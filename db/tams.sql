@@ -8,7 +8,7 @@ ALTER TABLE mplazas ADD COLUMN IF NOT EXISTS IsActive INT NOT NULL DEFAULT 1;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS IsVault INT NOT NULL DEFAULT 0;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS IsFloatRequired INT NOT NULL DEFAULT 0;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS Description VARCHAR(200) NULL;
--- The shifts (moperationshift, whose times the Admin part keeps as ticks) under the names the
+-- The shifts (moperationshift, whose times the Admin screens keep as ticks) under the names the
 -- TAMS SQL reads: ShiftID, ShiftsType, ShiftsStartTime and ShiftsEndTime. The POS block of
 -- 01_shared.sql already makes these real columns; then these lines change nothing.
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftID INT AS (ID) VIRTUAL;

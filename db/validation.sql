@@ -15,7 +15,7 @@ CREATE TABLE IF NOT EXISTS lanetransactionaudit (
 );
 CREATE TABLE IF NOT EXISTS lanetransactionauditarr LIKE lanetransactionaudit;
 
--- Static weighbridge rows (the FASTag part's table) with what the auditor decides.
+-- Static weighbridge rows (the FASTag screens' table) with what the auditor decides.
 ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS SWBLeneID INT;
 ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS SWBWeight INT;
 ALTER TABLE laneswbtransaction ADD COLUMN IF NOT EXISTS SWBAmount DECIMAL(12,2);
