@@ -9,7 +9,7 @@ using Xunit;
 namespace TMS.Tests
 {
     /// <summary>
-    /// The Admin masters screens (issue 3): each screen's save, list and delete calls as its page
+    /// The Admin masters screens: each screen's save, list and delete calls as its page
     /// makes them, and the rules they rest on.
     /// </summary>
     [Collection("App")]
@@ -263,7 +263,7 @@ namespace TMS.Tests
             }
         }
 
-        // Every screen of the part opens for the administrator, its add/edit form included; the Admin
+        // Every Admin masters screen opens for the administrator, its add/edit form included; the Admin
         // module is chosen first, as the menu does, which loads the general parameters (Project reads one).
         [Theory]
         [InlineData("Country")]

@@ -9,7 +9,7 @@ using Xunit;
 namespace TMS.Tests
 {
     /// <summary>
-    /// Part AdminSystem: the Admin screens of users, licences, system settings, classes,
+    /// The Admin screens of users, licences, system settings, classes,
     /// vehicles and lanes, through their controllers as the pages call them.
     /// </summary>
     [Collection("App")]

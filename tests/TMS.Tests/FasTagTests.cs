@@ -504,7 +504,7 @@ namespace TMS.Tests
                 "/FasTag/ViolationTransaction/GetTransactionImageRear", "LTNumber", "950001150624", "LaneId", "2", "ShiftId", "1", "ImgDateTime", Today + " 10:00:00", "PlazaId", "1"));
         }
 
-        // The added pages' own scripts: messages as (text, status), the date fields they have
+        // The pages' own scripts: messages as (text, status), the date fields they have
         // filled, the bank file sent as InsertFastagData reads it, the plaza's class of the bank's, and the transaction detail of
         // the ETC and SI audit pages under names of its own, with the SI audit's accept and reject.
         [Theory]

@@ -534,7 +534,7 @@ namespace TMS.Tests
             Assert.Equal(1, audited);
         }
 
-        // The validate page renders the first commit's validate form (_Validate): a listed
+        // The validate page renders the compiled validate form (_Validate): a listed
         // transaction carries the lane the form shows, its detail the amount and AVC time it reads, and
         // the form's Confirm saves the audit class with the fields its script posts.
         [Fact]
