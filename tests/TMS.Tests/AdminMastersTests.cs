@@ -89,7 +89,7 @@ namespace TMS.Tests
         [InlineData("PaymentMeans", "SaveUpdatePayment", "{\"Description\":\"Means{n}\",\"ShortName\":\"M{n}\",\"paymentMeans\":\"Means{n}\",\"ProjectTypeID\":1,\"Active\":1}", "mpaymentmeans", "Description")]
         [InlineData("PaymentMethods", "SaveUpdatePaymentMethods", "{\"PaymentMethod\":\"Method{n}\",\"ShortName\":\"M{n}\",\"WalletName\":\"W{n}\",\"OrderNumber\":{n},\"Active\":1}", "mpaymentmethods", "PaymentMethod")]
         [InlineData("Document", "SaveUpdateDocument", "{\"DocumentName\":\"Doc{n}\",\"ShortName\":\"D{n}\",\"Active\":1}", "mdocument", "DocumentName")]
-        public async Task Job_SaveListDelete(string screen, string save, string json, string table, string nameColumn)
+        public async Task Master_SaveListDelete(string screen, string save, string json, string table, string nameColumn)
         {
             string n = Unique();
             string name = json.Replace("{n}", n).Split("\"" + (nameColumn == "Name" ? "StateName" : nameColumn) + "\":\"")[1].Split('"')[0];
@@ -112,7 +112,7 @@ namespace TMS.Tests
         }
     
         [Fact]
-        public async Task Job_LedgerOpening_SaveListDelete()
+        public async Task LedgerOpening_SaveListDelete()
         {
             string n = Unique();
             HttpClient client = await Open("LedgerOpening");
@@ -126,7 +126,7 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public async Task Job_Tax_SaveWithRowsListEditDelete()
+        public async Task Tax_SaveWithRowsListEditDelete()
         {
             string n = Unique();
             HttpClient client = await Open("Tax");
@@ -143,7 +143,7 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public async Task Job_VendorAndPlazaAccessories_SaveListDelete()
+        public async Task VendorAndPlazaAccessories_SaveListDelete()
         {
             string n = Unique();
             HttpClient client = await Open("Vendor");

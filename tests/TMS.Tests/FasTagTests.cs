@@ -516,7 +516,7 @@ namespace TMS.Tests
         [InlineData("/FasTag/ViolationTransaction/ReviewViolation", "ShowViolationReviewDetails")]
         [InlineData("/FasTag/ETCTransaction", "ListTransactionFields(row)")]
         [InlineData("/FasTag/SOLRIVIOManualSIAudit", "/FasTag/SOLRIVIOManualSIAudit/UpdateLanetxnprocesstime")]
-        public async Task PageScripts_OfTheAddedViews(string url, params string[] markers)
+        public async Task PageScripts_OfTheFasTagViews(string url, params string[] markers)
         {
             HttpClient client = await SignInFasTag();
             string page = await (await client.GetAsync(url)).Content.ReadAsStringAsync();
