@@ -30,10 +30,10 @@ namespace TMS.Tests
 
         private static string Unique(string name)
         {
-            return name + " " + DateTime.Now.ToString("HHmmssfff") + Interlocked(ref sequence);
+            return name + " " + DateTime.Now.ToString("HHmmssfff") + Increment(ref sequence);
         }
 
-        private static int Interlocked(ref int value)
+        private static int Increment(ref int value)
         {
             return System.Threading.Interlocked.Increment(ref value);
         }
@@ -548,7 +548,7 @@ namespace TMS.Tests
         public async Task Inventory_IssueForm_ListsTheSerialsInStockByItsOwnPaths()
         {
             HttpClient client = await Open("/Inventry/IssueQuantity", 9, "/FaultyReceived/GetComboSerialNo");
-            int item = 96000 + Interlocked(ref sequence);
+            int item = 96000 + Increment(ref sequence);
             string serial = "IF" + DateTime.Now.Ticks;
             AppFactory.Sql("INSERT INTO plazamaterialrecieveddtl (ID, LaneConfigAccessID, MTTHID, HTYPEID, SerialNo, IsIssue) SELECT IFNULL(MAX(ID), 0) + 1, @p0, 18, 2, @p1, 0 FROM plazamaterialrecieveddtl", item, serial);
             string[] inStock = { "Id", item.ToString(), "mttId", "18", "TypeId", "2", "querytype", "3" };
@@ -577,7 +577,7 @@ namespace TMS.Tests
         public async Task Inventory_FaultyReceivedForm_ReadsItsRowByItsOwnPaths()
         {
             HttpClient client = await Open("/Inventry/FaultyReceived", 9, "/FaultyReceived/GetRecord");
-            int item = 900 + Interlocked(ref sequence); // the save numbers the row with the item's ID: three digits at most
+            int item = 900 + Increment(ref sequence); // the save numbers the row with the item's ID: three digits at most
             string serial = "FR" + DateTime.Now.Ticks;
             string fault = DateTime.Now.ToString("HHmmssfff");
             AppFactory.Sql("INSERT INTO plazastockissueqty (ID, LaneConfigAccessID, MTTHID, HTYPEID, IssueQTY, SerialNo, FaultNumber) SELECT IFNULL(MAX(ID), 0) + 1, @p0, 18, 2, 1, @p1, @p2 FROM plazastockissueqty", item, serial + "N", fault);
