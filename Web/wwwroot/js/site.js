@@ -1283,7 +1283,6 @@
         UpdateModelValue: UpdateModelValue, FetchGridData: FetchGridData, SaveUserFRPWD: SaveUserFRPWD
     });
 })(window, window.jQuery);
-// ---- AdminSystem ----
 // Functions the Admin-system views call and define nowhere. Each is set only when no view has
 // set it already (site.js runs again at the end of the body, after the views' own scripts).
 (function (window, $) {
@@ -1555,7 +1554,6 @@
     });
 })(window, window.jQuery);
 
-// ---- FaultValidation ----
 // Review transaction page: its own script block pushes its settings into `parameter`, which
 // must already be an array.
 if (/^\/Validation\/ReviewTransaction(\/Index)?\/?$/i.test(window.location.pathname)) {
@@ -1735,7 +1733,6 @@ $(function () {
     }
 });
 
-// ---- ReportViewer ----
 // Report screens: the PDF of a report (viewed or downloaded), the Excel (CSV) exports of report
 // data and the few page helpers the report views call and do not define. Guarded like the block
 // above, and each function is set only when nothing defines it yet, so a view's own function wins.
@@ -2008,7 +2005,6 @@ $(function () {
             }]);
     }
 })(window, window.jQuery);
-// ---- POSInventory ----
 // Puts the page's smart-card reader into the given mode (2: read a card number for a search).
 // A reader service answers through the page's GetCardValue; with no reader on this machine
 // nothing arrives and the number is typed in instead.
@@ -2060,8 +2056,6 @@ function ValidateMaxLenth(control, min, max) {
         field.val(min);
     }
 }
-// ---- end POSInventory ----
-// ---- AdminMasters ----
 // Page functions that the Admin masters screens call and the code above does not define.
 function adminMastersCtl(target) {
     return typeof target === "string" ? $("#" + target) : $(target);
@@ -2164,7 +2158,6 @@ if (typeof window.PageName === "undefined") {
     window.PageName = { State: "state", City: "City" };
 }
 
-// ---- ReportingExcel ----
 /*
  * Excel export of the reporting screens: a report answer (a serialized DataSet, a row array or
  * "~"-joined parts of those) becomes an Excel workbook (HTML table .xls, one table per result set)
@@ -2569,8 +2562,6 @@ if (typeof window.PageName === "undefined") {
         };
     }
 })(window, window.jQuery);
-// ---- end ReportingExcel ----
-// ---- Configuration ----
 // Page functions that the Configuration screens call and no file defines. Guarded like
 // the blocks above, and each function is set only when nothing defines it yet, so a view's own
 // function wins.
@@ -2704,8 +2695,6 @@ if (typeof window.PageName === "undefined") {
         }
     });
 })(window, window.jQuery);
-// ---- end Configuration ----
-// ---- FasTag ----
 // Page functions that the FASTag screens call and no file defines. Guarded like the
 // blocks above, and each function is set only when nothing defines it yet, so a view's own
 // function wins.
@@ -2912,9 +2901,7 @@ if (typeof window.PageName === "undefined") {
         }
     });
 })(window, window.jQuery);
-// ---- end FasTag ----
 
-// ---- TAMS ----
 // Helpers of the TAMS screens (floats, bank transactions, cash-up, day and month close) that
 // neither their views nor the common part above define. A function a view defines for itself
 // keeps precedence: a name is only filled in when it is still free.
