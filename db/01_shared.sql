@@ -21,10 +21,9 @@ CREATE TABLE IF NOT EXISTS mpaymentmeans (
   ApprovedBy INT NOT NULL DEFAULT 0, ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- ---- TAMS ----
 -- Companies (mcompany), cash-up process steps (mtamscashupprocess), and the lane shifts and
 -- transactions the lanes send to the server (laneoperationshift, lanetransactions,
--- laneswbtransactions). The fares TAMS reads (mplazafare, mplazafaredetail) are in the AdminSystem block.
+-- laneswbtransactions). The fares TAMS reads (mplazafare, mplazafaredetail) are further down.
 CREATE TABLE IF NOT EXISTS mcompany (ID INT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 0;
 ALTER TABLE mcompany ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 0;
@@ -278,7 +277,6 @@ ALTER TABLE mclassessub ADD COLUMN IF NOT EXISTS SubClassOrder INT NOT NULL DEFA
 CREATE TABLE IF NOT EXISTS moperationshift (ID INT PRIMARY KEY);
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS `ShiftDescription` VARCHAR(500) NULL;
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsDescription VARCHAR(500) AS (ShiftDescription) VIRTUAL;
--- ---- FaultValidation ----
 CREATE TABLE IF NOT EXISTS lanehardwaredowntime (ID BIGINT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS LaneHDwnID BIGINT NULL;
 ALTER TABLE lanehardwaredowntime ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
@@ -340,7 +338,6 @@ ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS Description VARCHAR(200
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS ShortDesc VARCHAR(50);
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
--- ---- POSInventory ----
 -- TollXperT types of the maintenance lists (mmttt).
 ALTER TABLE mmttt ADD COLUMN IF NOT EXISTS Description VARCHAR(100);
 ALTER TABLE mmttt ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
@@ -359,7 +356,6 @@ ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS isApproved INT NOT NULL DEF
 ALTER TABLE laneoperationshift ADD COLUMN IF NOT EXISTS SessionRecovery INT NOT NULL DEFAULT 0;
 
 -- Lane transactions (the Help desk reads those of a card).
--- ---- AdminMasters ----
 -- Payment means: the columns of the Payment Means screen.
 ALTER TABLE mpaymentmeans ADD COLUMN IF NOT EXISTS PaymentMeans VARCHAR(255) NULL;
 ALTER TABLE mpaymentmeans ADD COLUMN IF NOT EXISTS PaymentMethod VARCHAR(255) NULL;
@@ -381,7 +377,7 @@ ALTER TABLE mpaymentmeans ADD COLUMN IF NOT EXISTS ValidateMOPOut INT NOT NULL D
 ALTER TABLE mpaymentmeans ADD COLUMN IF NOT EXISTS WOVMValue INT NOT NULL DEFAULT 0;
 ALTER TABLE mpaymentmeans ADD COLUMN IF NOT EXISTS WimMOP INT NOT NULL DEFAULT 0;
 -- Page layouts, lane receipt body and direction templates, lane config types, closed-toll
--- table list and lane settings that the AdminMasters screens read or copy.
+-- table list and lane settings that the Admin masters screens read or copy.
 CREATE TABLE IF NOT EXISTS dtsl_cttableallrecords (CTDTSLID INT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE dtsl_cttableallrecords ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 0;
 ALTER TABLE dtsl_cttableallrecords ADD COLUMN IF NOT EXISTS PlazaID INT NOT NULL DEFAULT 0;
@@ -398,8 +394,7 @@ ALTER TABLE dtsl_cttableallrecords ADD COLUMN IF NOT EXISTS TableFieldsList VARC
 ALTER TABLE dtsl_cttableallrecords ADD COLUMN IF NOT EXISTS TablePrimaryKey VARCHAR(255) NULL;
 ALTER TABLE dtsl_cttableallrecords ADD COLUMN IF NOT EXISTS TableType INT NOT NULL DEFAULT 0;
 ALTER TABLE dtsl_cttableallrecords ADD COLUMN IF NOT EXISTS LastSynchDateTime DATETIME NULL;
--- ---- AdminSystem ----
--- Vehicle classes and operation shifts (AdminSystem maps Classes and OperationShift onto them).
+-- Vehicle classes and operation shifts (the Admin models map Classes and OperationShift onto them).
 CREATE TABLE IF NOT EXISTS mclasses (ClassID INT PRIMARY KEY);
 ALTER TABLE mclasses ADD COLUMN IF NOT EXISTS `ClassName` VARCHAR(500) NULL;
 ALTER TABLE mclasses ADD COLUMN IF NOT EXISTS `ShortName` VARCHAR(500) NULL;
@@ -465,7 +460,6 @@ CREATE TABLE IF NOT EXISTS mcashupprocess (ID INT PRIMARY KEY);
 ALTER TABLE mcashupprocess ADD COLUMN IF NOT EXISTS AuthoRoleID INT NOT NULL DEFAULT 0;
 ALTER TABLE mcashupprocess ADD COLUMN IF NOT EXISTS ModifyBy INT NOT NULL DEFAULT 0;
 ALTER TABLE mcashupprocess ADD COLUMN IF NOT EXISTS ModifyDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
--- ---- FasTag ----
 
 -- Lanes of a plaza.
 CREATE TABLE IF NOT EXISTS mlane (ID INT PRIMARY KEY);
@@ -531,7 +525,6 @@ INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc) 
   (1, 52, 'Replacement', 'REP'), (2, 52, 'New installation', 'NEW'), (3, 52, 'Against a closed fault', 'CLF');
 INSERT IGNORE INTO mlane (ID, ProjectID, PlazaID, LaneName, LaneType) VALUES
   (1, 1, 1, 'Lane 1', 1), (2, 1, 1, 'Lane 2', 2);
--- ---- end POSInventory ----
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS VehicleNumber VARCHAR(30) NULL;
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS Amount DECIMAL(12,2) NOT NULL DEFAULT 0;
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS ImgLaneTransactionNumber BIGINT NULL;
@@ -590,7 +583,6 @@ ALTER TABLE mlaneincidentandfastagrejtype ADD COLUMN IF NOT EXISTS Description V
 ALTER TABLE mlaneincidentandfastagrejtype ADD COLUMN IF NOT EXISTS Active INT NOT NULL DEFAULT 1;
 ALTER TABLE mlaneincidentandfastagrejtype ADD COLUMN IF NOT EXISTS IsApproved INT NOT NULL DEFAULT 1;
 INSERT IGNORE INTO mlaneincidentandfastagrejtype (MIAFRTypedID, Description) VALUES (1, 'Fastag rejection');
--- ---- Configuration ----
 -- Lanes of a plaza, numbered within the plaza.
 CREATE TABLE IF NOT EXISTS mlaneconfiguration (TollLaneID INT NOT NULL, PlazaID INT NOT NULL, PRIMARY KEY (TollLaneID, PlazaID));
 ALTER TABLE mlaneconfiguration ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 1;
@@ -812,7 +804,6 @@ ALTER TABLE mplazamappingclass ADD COLUMN IF NOT EXISTS ApprovedBy INT NOT NULL 
 ALTER TABLE mplazamappingclass ADD COLUMN IF NOT EXISTS ApprovedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 ALTER TABLE mplazamappingclass ADD COLUMN IF NOT EXISTS QCLASSSubDesc VARCHAR(100) NULL;
 
--- ---- ReportViewer ----
 -- Lane transactions: who collected, direction, amounts, weights and the flags the reports read.
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS LaneDirectionID INT NOT NULL DEFAULT 1;
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditClassID INT NOT NULL DEFAULT 0;
@@ -871,7 +862,7 @@ INSERT IGNORE INTO shift (ID, ShiftName, StartTime, EndTime) VALUES (1, 'Shift A
 ALTER TABLE mtollxperttabletype ADD COLUMN IF NOT EXISTS TypeName VARCHAR(200) NOT NULL DEFAULT '';
 INSERT IGNORE INTO mtollxperttabletype (MTTTID, TypeID, Description, ShortDesc, IsEditable, IsView, TypeName) VALUES
   (1, 9, 'Back office', 'BO', 0, 1, 'Application type'), (2, 9, 'Lane', 'LN', 0, 1, 'Application type');
--- AdminSystem: fares (mplazafare) and their amounts per class, sub-class, payment means and
+-- Fares (mplazafare) and their amounts per class, sub-class, payment means and
 -- destination plaza (mplazafaredetail); lane audits read the amounts.
 CREATE TABLE IF NOT EXISTS mplazafare (FareID INT NOT NULL, PlazaID INT NOT NULL, PRIMARY KEY (FareID, PlazaID));
 ALTER TABLE mplazafare ADD COLUMN IF NOT EXISTS ProjectID INT NOT NULL DEFAULT 0;
@@ -904,7 +895,6 @@ ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS AddedDate DATETIME NOT NUL
 CREATE TABLE IF NOT EXISTS mlaneconfigtypem (ID INT PRIMARY KEY);
 ALTER TABLE mlaneconfigtypem ADD COLUMN IF NOT EXISTS IsROL INT NOT NULL DEFAULT 0;
 
--- ---- ReportingExcel ----
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AVCSubClassID INT NOT NULL DEFAULT 0;
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditSubClassID INT NOT NULL DEFAULT 0;
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS AuditMode VARCHAR(10) NULL;
@@ -925,8 +915,6 @@ ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS PaymentMeansID INT NOT NUL
 ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS WimMOP INT NOT NULL DEFAULT 0;
 ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS WOVMValue INT NOT NULL DEFAULT 0;
 ALTER TABLE mplazafaredetail ADD COLUMN IF NOT EXISTS EntryPlazaID INT NULL;
--- ---- end ReportingExcel ----
--- ---- FaultValidation (lane transaction columns, type values) ----
 -- Lane transaction columns that the validation lists read through the view Vi_1_LaneTransactions
 -- (db/validation.sql), by the names the lane systems write them under.
 ALTER TABLE lanetransactions ADD COLUMN IF NOT EXISTS IsShiftOpen INT NULL;

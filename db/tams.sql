@@ -9,8 +9,8 @@ ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS IsVault INT NOT NULL DEFAULT 0;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS IsFloatRequired INT NOT NULL DEFAULT 0;
 ALTER TABLE muserrole ADD COLUMN IF NOT EXISTS Description VARCHAR(200) NULL;
 -- The shifts (moperationshift, whose times the Admin screens keep as ticks) under the names the
--- TAMS SQL reads: ShiftID, ShiftsType, ShiftsStartTime and ShiftsEndTime. The POS block of
--- 01_shared.sql already makes these real columns; then these lines change nothing.
+-- TAMS SQL reads: ShiftID, ShiftsType, ShiftsStartTime and ShiftsEndTime. 01_shared.sql
+-- (operation shifts by time of day) already makes these real columns; then these lines change nothing.
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftID INT AS (ID) VIRTUAL;
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsType VARCHAR(500) AS (ShiftType) VIRTUAL;
 ALTER TABLE moperationshift ADD COLUMN IF NOT EXISTS ShiftsStartTime TIME AS (SEC_TO_TIME(ShiftStartTime DIV 10000000)) VIRTUAL;
