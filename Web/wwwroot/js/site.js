@@ -2903,7 +2903,7 @@ if (typeof window.PageName === "undefined") {
 })(window, window.jQuery);
 
 // Helpers of the TAMS screens (floats, bank transactions, cash-up, day and month close) that
-// neither their views nor the common part above define. A function a view defines for itself
+// neither their views nor the shared helpers above define. A function a view defines for itself
 // keeps precedence: a name is only filled in when it is still free.
 (function (window, $) {
     "use strict";
