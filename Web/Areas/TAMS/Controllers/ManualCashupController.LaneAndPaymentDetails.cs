@@ -37,7 +37,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             int checkValue = 1;
             // The en-US culture keeps the date text placed in the SQL independent of the server
             // culture.
-            var getSelectedDate = Convert.ToDateTime(recordValue[4]).ToString(V, new System.Globalization.CultureInfo("en-US"));
+            var getSelectedDate = Convert.ToDateTime(recordValue[4]).ToString(FORMAT, new System.Globalization.CultureInfo("en-US"));
             string ValidationString = "";
 
             StringBuilder returnMessage = new StringBuilder();
@@ -196,7 +196,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             String message = "";
             string query = string.Empty;
             var recordValue = recordID.Split("_");
-            var getSelectedDate = Convert.ToDateTime(recordValue[4]).ToString(V, new System.Globalization.CultureInfo("en-US"));
+            var getSelectedDate = Convert.ToDateTime(recordValue[4]).ToString(FORMAT, new System.Globalization.CultureInfo("en-US"));
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -259,7 +259,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             String message = "";
             string query = string.Empty;
             var recordValue = recordID.Split("_");
-            var getSelectedDate = Convert.ToDateTime(recordValue[4]).ToString(V, new System.Globalization.CultureInfo("en-US"));
+            var getSelectedDate = Convert.ToDateTime(recordValue[4]).ToString(FORMAT, new System.Globalization.CultureInfo("en-US"));
             try
             {
                 using (var session = NHibernateHelper.OpenSession())

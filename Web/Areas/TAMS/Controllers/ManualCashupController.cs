@@ -22,7 +22,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// </summary>
     public partial class ManualCashupController : Controller
     {
-        private const string V = "yyyy-MM-dd";
+        private const string FORMAT = "yyyy-MM-dd";
 
         public IActionResult Index()
         {
