@@ -171,7 +171,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
 			var data = "";
 			string sql = string.Empty;
-			var tholamsShiftTokenNo = 0;
+			var filterPlazaID = 0;
 			using (ISession Tolamssession = NHibernateHelper.OpenSession())
 			{
 				try
@@ -182,11 +182,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 					// type 2 uses plazaID unless it is 0, and any other type leaves it at 0.
 					if (LoginInfo.ProjectTypeID == 1)
 					{
-						tholamsShiftTokenNo = LoginInfo.PlazaID;
+						filterPlazaID = LoginInfo.PlazaID;
 					}
 					else if (LoginInfo.ProjectTypeID == 2)
 					{
-						tholamsShiftTokenNo = plazaID == 0 ? LoginInfo.PlazaID : plazaID;
+						filterPlazaID = plazaID == 0 ? LoginInfo.PlazaID : plazaID;
 
 					}
 
@@ -194,11 +194,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 					// long, or the catch returns an empty string.
 					if (shiftToken == "0")
 					{
-						sql = "SELECT 0 AS sn, FormSerialNo AS TokenSerialNumber, ShiftTokenNo AS TolamsShiftTokenNo, VehicleClassID, PassengerCount, VehicleImageNo AS TransitImageID1, GovStaffNo, '' AS IsShiftTokenExtended, '' AS ShiftStartDateTime, '' AS ShiftEndDateTime FROM ShiftTokenreturnheader WHERE ShiftTokenNo = " + LoginInfo.TamsShiftTokenNo.ToString() + " AND TCUserID = :userid AND OperationMonth = :currentdate AND ShiftID = " + shiftid.ToString() + " AND PlazaID = " + tholamsShiftTokenNo.ToString() + " AND ProjectID = " + LoginInfo.ProjectID.ToString();
+						sql = "SELECT 0 AS sn, FormSerialNo AS TokenSerialNumber, ShiftTokenNo AS TolamsShiftTokenNo, VehicleClassID, PassengerCount, VehicleImageNo AS TransitImageID1, GovStaffNo, '' AS IsShiftTokenExtended, '' AS ShiftStartDateTime, '' AS ShiftEndDateTime FROM ShiftTokenreturnheader WHERE ShiftTokenNo = " + LoginInfo.TamsShiftTokenNo.ToString() + " AND TCUserID = :userid AND OperationMonth = :currentdate AND ShiftID = " + shiftid.ToString() + " AND PlazaID = " + filterPlazaID.ToString() + " AND ProjectID = " + LoginInfo.ProjectID.ToString();
 					}
 					else
 					{
-						sql = "SELECT 0 AS sn, FormSerialNo AS TokenSerialNumber, ShiftTokenNo AS TolamsShiftTokenNo, VehicleClassID, PassengerCount, VehicleImageNo AS TransitImageID1, GovStaffNo, '' AS IsShiftTokenExtended, '' AS ShiftStartDateTime, '' AS ShiftEndDateTime FROM ShiftTokenreturnheader WHERE ShiftTokenNo = " + Convert.ToInt64(shiftToken).ToString() + " AND TCUserID = :userid AND OperationMonth = :currentdate AND ShiftID = " + shiftid.ToString() + " AND PlazaID = " + tholamsShiftTokenNo.ToString() + " AND ProjectID = " + LoginInfo.ProjectID.ToString();
+						sql = "SELECT 0 AS sn, FormSerialNo AS TokenSerialNumber, ShiftTokenNo AS TolamsShiftTokenNo, VehicleClassID, PassengerCount, VehicleImageNo AS TransitImageID1, GovStaffNo, '' AS IsShiftTokenExtended, '' AS ShiftStartDateTime, '' AS ShiftEndDateTime FROM ShiftTokenreturnheader WHERE ShiftTokenNo = " + Convert.ToInt64(shiftToken).ToString() + " AND TCUserID = :userid AND OperationMonth = :currentdate AND ShiftID = " + shiftid.ToString() + " AND PlazaID = " + filterPlazaID.ToString() + " AND ProjectID = " + LoginInfo.ProjectID.ToString();
 					}
 
 					var query = Tolamssession.CreateSQLQuery(sql).SetParameter("userid", userid ?? string.Empty).SetParameter("currentdate", currentdate ?? string.Empty).SetResultTransformer(Transformers.AliasToBean<showTokenDetail>());
