@@ -157,12 +157,12 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
 
 
-                            var favoriteFruitQuery = session.CreateSQLQuery(queries.getManualCashupProcessHList + LogInfo.UserID.ToString() + "  WHERE  los.ShiftID = :shiftId  AND los.OperationMonth = :operationMonth ")
+                            var processHeaderQuery = session.CreateSQLQuery(queries.getManualCashupProcessHList + LogInfo.UserID.ToString() + "  WHERE  los.ShiftID = :shiftId  AND los.OperationMonth = :operationMonth ")
                                          .SetParameter("shiftId", arrs[1])
                                          .SetParameter("operationMonth", arrs[0])
                                          .SetResultTransformer(Transformers.AliasToBean<ManualCashupProcessHeader>());
 
-                            IList<ManualCashupProcessHeader> processHeader = favoriteFruitQuery.List<ManualCashupProcessHeader>();
+                            IList<ManualCashupProcessHeader> processHeader = processHeaderQuery.List<ManualCashupProcessHeader>();
 
                             int isCountStatus = (processHeader.ToList()).Where(x => x.MTAMSCPID != 7).Count();
 
