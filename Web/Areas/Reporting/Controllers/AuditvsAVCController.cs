@@ -78,11 +78,11 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
                     string quer = string.Format(SQLQueries.GetPlazaPath, loginfo.PlazaID);
                     var result = session.CreateSQLQuery(quer).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>());
-                    IList<GetPlazaPath> Del = result.List<GetPlazaPath>();
-                    lstPlazaPr = Del.ToList();
+                    IList<GetPlazaPath> plazaPaths = result.List<GetPlazaPath>();
+                    lstPlazaPr = plazaPaths.ToList();
 
                     string whereclause = "";
-                    string actualqumerry = SQLQueries.AVCToAuditvsAVC;
+                    string actualQuery = SQLQueries.AVCToAuditvsAVC;
                     string stratdate = jsonData.StartDate + " 00:00:00";
                     string enddate = jsonData.StartDate + " 23:59:59";
                     whereclause = " WHERE TDateTime  BETWEEN :startDate AND :endDate AND LT.PlazaID=" + loginfo.PlazaID.ToString() + " AND LT.AuditSubClassID!=LT.AVCSubClassID AND LT.IsAudited=1 and AuditDateTime is not null";
@@ -91,12 +91,12 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                         whereclause = whereclause + " And AuditSubClassID in(" + jsonData.AuditClasses.ToString() + ")";
                     }
 
-                    var test = session.CreateSQLQuery(actualqumerry + whereclause)
+                    var auditQuery = session.CreateSQLQuery(actualQuery + whereclause)
                         .SetParameter("startDate", stratdate)
                         .SetParameter("endDate", enddate)
                         .SetResultTransformer(Transformers.AliasToBean<AuditvsAVC>());
-                    IList<AuditvsAVC> Del1 = test.List<AuditvsAVC>();
-                    List<AuditvsAVC> list = Del1.ToList();
+                    IList<AuditvsAVC> auditRows = auditQuery.List<AuditvsAVC>();
+                    List<AuditvsAVC> list = auditRows.ToList();
                     foreach (var rec in list)
                     {
                         rec.AVCTrxnNo = Convert.ToString(rec.AVCTransactionNumber);

@@ -81,20 +81,20 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 try
                 {
                     string query2;
-                    string actualqumerry = SQLQueries.ShowAutoAuditTransactions;
+                    string actualQuery = SQLQueries.ShowAutoAuditTransactions;
                     string whereclause = "";
                     string dateSearch = "";
                     dateSearch = " cast(AuditDateTime as date) BETWEEN cast(:startDate as date)  AND cast(:endDate as date)";
                        whereclause = " Where  "+ dateSearch + " and AuditMode='A' and IsAudited=1 and AuditDateTime is not null and PlazaID=" + objLogin.PlazaID.ToString() + " and ProjectID=" + objLogin.ProjectID.ToString() + " ";
                        string order = "order by ADateTime desc";
-                       query2 = actualqumerry + whereclause + order ;
-                    var test = session.CreateSQLQuery(query2)
+                       query2 = actualQuery + whereclause + order ;
+                    var auditQuery = session.CreateSQLQuery(query2)
                         .SetParameter("startDate", jsonData.StartDate)
                         .SetParameter("endDate", jsonData.EndDate)
                         .SetResultTransformer(Transformers.AliasToBean<ShowAutoAuditTransactions>());
-                    IList<ShowAutoAuditTransactions> Del = test.List<ShowAutoAuditTransactions>();
+                    IList<ShowAutoAuditTransactions> auditRows = auditQuery.List<ShowAutoAuditTransactions>();
 
-                    List<ShowAutoAuditTransactions> list = Del.ToList().Skip(0).ToList();
+                    List<ShowAutoAuditTransactions> list = auditRows.ToList().Skip(0).ToList();
                     foreach (var rec in list)
                     {
                         rec.LaneTransactionNO = Convert.ToString(rec.LaneTransactionNumber);
