@@ -31,8 +31,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             string strResult = string.Empty;
             // Log buffer. Each line starts with a 24-hour time, so the start and finish stamps
             // give the rendering time to the second.
-            StringBuilder bug_02 = new StringBuilder();
-            bug_02.Append(DateTime.Now.ToString("HH:mm:ss") + "\tstart writing pdf\n");
+            StringBuilder sbPdfLog = new StringBuilder();
+            sbPdfLog.Append(DateTime.Now.ToString("HH:mm:ss") + "\tstart writing pdf\n");
             try
             {
                 // Needs at least three result tables. Otherwise nothing is drawn, the result stays
@@ -61,7 +61,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
                     DataTable dtResult = ds.Tables[0];
                     DataTable dcHeadInfo = null;
-                    DataTable switchportResult = null;
+                    DataTable dtFilter = null;
                     // Which result table plays which role. By default, 0 is the data rows, 1 is
                     // the heading info for AddPlazaDetails and 2 is the filter values for the
                     // header table. tcperformencetrafficrevenue takes its heading from 3 and its
@@ -72,18 +72,18 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                         case "tcperformencetrafficrevenue":
                             dtResult = ds.Tables[0];
                             dcHeadInfo = ds.Tables[3];
-                            switchportResult = ds.Tables[2];
+                            dtFilter = ds.Tables[2];
                             break;
                         case "anprandtcvrnaccuracy":
                             dtResult = ds.Tables[0];
                             dtData1 = ds.Tables[1];
                             dcHeadInfo = ds.Tables[2];
-                            switchportResult = ds.Tables[3];
+                            dtFilter = ds.Tables[3];
                             break;
                         default:
                             dtResult = ds.Tables[0];
                             dcHeadInfo = ds.Tables[1];
-                            switchportResult = ds.Tables[2];
+                            dtFilter = ds.Tables[2];
                             break;
                     }
 
@@ -214,14 +214,14 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             // totals below are computed either way. Reading a filter column that
                             // the result lacks throws ArgumentException, and the call ends with
                             // "error".
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATE"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATE"].ToString();
-                                var shift = switchportResult.Rows[0]["Shift"].ToString();
-                                var user = switchportResult.Rows[0]["UserID"].ToString();
-                                var Direction = switchportResult.Rows[0]["DirectionName"].ToString();
-                                var generatetime = switchportResult.Rows[0]["Generatedatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATE"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATE"].ToString();
+                                var shift = dtFilter.Rows[0]["Shift"].ToString();
+                                var user = dtFilter.Rows[0]["UserID"].ToString();
+                                var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
+                                var generatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
 
                                 #region Header Design
 
@@ -356,33 +356,33 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     "exclude_from_pdf";
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATE"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATE"].ToString();
-                                var laneid = switchportResult.Rows[0]["LaneID"].ToString();
-                                var shift = switchportResult.Rows[0]["ShiftTypeText"].ToString();
-                                var journeytype = switchportResult.Rows[0]["JourneyType"].ToString();
-                                var tcclass = switchportResult.Rows[0]["TCclassText"].ToString();
-                                var auditclass = switchportResult.Rows[0]["AuditclassText"].ToString();
-                                var avcclass = switchportResult.Rows[0]["AVCClassText"].ToString();
-                                var paymenttype = switchportResult.Rows[0]["PaymentTypeText"].ToString();
-                                var Direction = switchportResult.Rows[0]["DirectionName"].ToString();
-                                var user = switchportResult.Rows[0]["UserID"].ToString();
-                                var transactionno = switchportResult.Rows[0]["TransactionNo"].ToString();
-                                var vehicleno = switchportResult.Rows[0]["VehicleNo"].ToString();
-                                var tagno = switchportResult.Rows[0]["TagNo"].ToString();
-                                var penaltystatus = switchportResult.Rows[0]["PenaltyPaidStatus"].ToString();
-                                var overloadstatus = switchportResult.Rows[0]["OverloadStatus"].ToString();
-                                var simulationstatus = switchportResult.Rows[0]["Simulationstatus"].ToString();
-                                var fakeviolation = switchportResult.Rows[0]["FakeViolation"].ToString();
-                                var auditcancel = switchportResult.Rows[0]["IsAuditCancel"].ToString();
-                                var reprocess = switchportResult.Rows[0]["Reprocess"].ToString();
-                                var exemptionType = switchportResult.Rows[0]["ExemptionType"].ToString();
-                                var fastagtype = switchportResult.Rows[0]["FastagType"].ToString();
-                                var manualfastag = switchportResult.Rows[0]["ManualFastag"].ToString();
-                                var operation = switchportResult.Rows[0]["VALIDATE"].ToString();
-                                var generatetime = switchportResult.Rows[0]["Generatedatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATE"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATE"].ToString();
+                                var laneid = dtFilter.Rows[0]["LaneID"].ToString();
+                                var shift = dtFilter.Rows[0]["ShiftTypeText"].ToString();
+                                var journeytype = dtFilter.Rows[0]["JourneyType"].ToString();
+                                var tcclass = dtFilter.Rows[0]["TCclassText"].ToString();
+                                var auditclass = dtFilter.Rows[0]["AuditclassText"].ToString();
+                                var avcclass = dtFilter.Rows[0]["AVCClassText"].ToString();
+                                var paymenttype = dtFilter.Rows[0]["PaymentTypeText"].ToString();
+                                var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
+                                var user = dtFilter.Rows[0]["UserID"].ToString();
+                                var transactionno = dtFilter.Rows[0]["TransactionNo"].ToString();
+                                var vehicleno = dtFilter.Rows[0]["VehicleNo"].ToString();
+                                var tagno = dtFilter.Rows[0]["TagNo"].ToString();
+                                var penaltystatus = dtFilter.Rows[0]["PenaltyPaidStatus"].ToString();
+                                var overloadstatus = dtFilter.Rows[0]["OverloadStatus"].ToString();
+                                var simulationstatus = dtFilter.Rows[0]["Simulationstatus"].ToString();
+                                var fakeviolation = dtFilter.Rows[0]["FakeViolation"].ToString();
+                                var auditcancel = dtFilter.Rows[0]["IsAuditCancel"].ToString();
+                                var reprocess = dtFilter.Rows[0]["Reprocess"].ToString();
+                                var exemptionType = dtFilter.Rows[0]["ExemptionType"].ToString();
+                                var fastagtype = dtFilter.Rows[0]["FastagType"].ToString();
+                                var manualfastag = dtFilter.Rows[0]["ManualFastag"].ToString();
+                                var operation = dtFilter.Rows[0]["VALIDATE"].ToString();
+                                var generatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -477,34 +477,34 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     "exclude_from_pdf";
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATE"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATE"].ToString();
-                                var laneid = switchportResult.Rows[0]["LaneID"].ToString();
-                                var shift = switchportResult.Rows[0]["ShiftTypeText"].ToString();
-                                var journeytype = switchportResult.Rows[0]["JourneyType"].ToString();
-                                var tcclass = switchportResult.Rows[0]["TCclassText"].ToString();
-                                var auditclass = switchportResult.Rows[0]["AuditclassText"].ToString();
-                                var avcclass = switchportResult.Rows[0]["AVCClassText"].ToString();
-                                var paymenttype = switchportResult.Rows[0]["PaymentTypeText"].ToString();
-                                var Direction = switchportResult.Rows[0]["DirectionName"].ToString();
-                                var user = switchportResult.Rows[0]["UserID"].ToString();
-                                var transactionno = switchportResult.Rows[0]["TransactionNo"].ToString();
-                                var vehicleno = switchportResult.Rows[0]["VehicleNo"].ToString();
-                                var tagno = switchportResult.Rows[0]["TagNo"].ToString();
-                                var penaltystatus = switchportResult.Rows[0]["PenaltyPaidStatus"].ToString();
-                                var overloadstatus = switchportResult.Rows[0]["OverloadStatus"].ToString();
-                                var simulationstatus = switchportResult.Rows[0]["Simulationstatus"].ToString();
-                                var fakeviolation = switchportResult.Rows[0]["FakeViolation"].ToString();
-                                var auditcancel = switchportResult.Rows[0]["IsAuditCancel"].ToString();
-                                var reprocess = switchportResult.Rows[0]["Reprocess"].ToString();
-                                var exemptionType = switchportResult.Rows[0]["ExemptionType"].ToString();
-                                var fastagtype = switchportResult.Rows[0]["FastagType"].ToString();
-                                var manualfastag = switchportResult.Rows[0]["ManualFastag"].ToString();
-                                var processType = switchportResult.Rows[0]["ProcessType"].ToString();
-                                var operation = switchportResult.Rows[0]["VALIDATE"].ToString();
-                                var generatetime = switchportResult.Rows[0]["Generatedatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATE"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATE"].ToString();
+                                var laneid = dtFilter.Rows[0]["LaneID"].ToString();
+                                var shift = dtFilter.Rows[0]["ShiftTypeText"].ToString();
+                                var journeytype = dtFilter.Rows[0]["JourneyType"].ToString();
+                                var tcclass = dtFilter.Rows[0]["TCclassText"].ToString();
+                                var auditclass = dtFilter.Rows[0]["AuditclassText"].ToString();
+                                var avcclass = dtFilter.Rows[0]["AVCClassText"].ToString();
+                                var paymenttype = dtFilter.Rows[0]["PaymentTypeText"].ToString();
+                                var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
+                                var user = dtFilter.Rows[0]["UserID"].ToString();
+                                var transactionno = dtFilter.Rows[0]["TransactionNo"].ToString();
+                                var vehicleno = dtFilter.Rows[0]["VehicleNo"].ToString();
+                                var tagno = dtFilter.Rows[0]["TagNo"].ToString();
+                                var penaltystatus = dtFilter.Rows[0]["PenaltyPaidStatus"].ToString();
+                                var overloadstatus = dtFilter.Rows[0]["OverloadStatus"].ToString();
+                                var simulationstatus = dtFilter.Rows[0]["Simulationstatus"].ToString();
+                                var fakeviolation = dtFilter.Rows[0]["FakeViolation"].ToString();
+                                var auditcancel = dtFilter.Rows[0]["IsAuditCancel"].ToString();
+                                var reprocess = dtFilter.Rows[0]["Reprocess"].ToString();
+                                var exemptionType = dtFilter.Rows[0]["ExemptionType"].ToString();
+                                var fastagtype = dtFilter.Rows[0]["FastagType"].ToString();
+                                var manualfastag = dtFilter.Rows[0]["ManualFastag"].ToString();
+                                var processType = dtFilter.Rows[0]["ProcessType"].ToString();
+                                var operation = dtFilter.Rows[0]["VALIDATE"].ToString();
+                                var generatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
 
 
                                 #region Header Design
@@ -577,7 +577,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                "exclude_from_pdf";
                             }
 
-                            AddFilterTable_Auto(doc, switchportResult, "Same Vehicle Classified Report");
+                            AddFilterTable_Auto(doc, dtFilter, "Same Vehicle Classified Report");
 
                             // Class counts are read from positions 3 to 20. Convert.ToInt32 throws
                             // OverflowException for values outside the int range and rounds
@@ -625,7 +625,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                "exclude_from_pdf";
                             }
 
-                            AddFilterTable_Auto(doc, switchportResult, "Same Vehicle Classified Report");
+                            AddFilterTable_Auto(doc, dtFilter, "Same Vehicle Classified Report");
 
                             for (int X = 0; X < dtResult.Rows.Count; X++)
                             {
@@ -660,7 +660,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 "exclude_from_pdf";
                             }
 
-                            AddFilterTable_Auto(doc, switchportResult, "Same Vehicles Exempted Report");
+                            AddFilterTable_Auto(doc, dtFilter, "Same Vehicles Exempted Report");
 
 
                             // Exemption counts are read from positions 4 to 13. Positions 0 to 3
@@ -697,15 +697,15 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 "exclude_from_pdf";
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATEPAR"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATEPAR"].ToString();
-                                var laneid = switchportResult.Rows[0]["LANEIDPAR"].ToString();
-                                var shift = switchportResult.Rows[0]["SHIFTPAR"].ToString();
-                                var user = switchportResult.Rows[0]["USERIDPAR"].ToString();
-                                var deployer = switchportResult.Rows[0]["AppTypeText"].ToString();
-                                var Generatedatetime = switchportResult.Rows[0]["GenerateDatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATEPAR"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATEPAR"].ToString();
+                                var laneid = dtFilter.Rows[0]["LANEIDPAR"].ToString();
+                                var shift = dtFilter.Rows[0]["SHIFTPAR"].ToString();
+                                var user = dtFilter.Rows[0]["USERIDPAR"].ToString();
+                                var appType = dtFilter.Rows[0]["AppTypeText"].ToString();
+                                var Generatedatetime = dtFilter.Rows[0]["GenerateDatetime"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -719,7 +719,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
                                 AddCell2Column(table, "From Date", Fromdate, true);
                                 AddCell2Column(table, "To Date", Todate, false);
-                                AddCell2Column(table, "Application Type", deployer, true);
+                                AddCell2Column(table, "Application Type", appType, true);
                                 AddCell2Column(table, "Lane No", laneid, false);
                                 AddCell2Column(table, "User", user, true);
                                 AddCell2Column(table, "Shift", shift, false);
@@ -746,12 +746,12 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                         "exclude_from_pdf";
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATE"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATE"].ToString();
-                                var class1 = switchportResult.Rows[0]["ClassText"].ToString();
-                                var generatetime = switchportResult.Rows[0]["GenerateDatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATE"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATE"].ToString();
+                                var class1 = dtFilter.Rows[0]["ClassText"].ToString();
+                                var generatetime = dtFilter.Rows[0]["GenerateDatetime"].ToString();
 
                                 #region Header Design
 
@@ -807,27 +807,27 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             }
 
                             // This header is titled with pdfName rather than a fixed text.
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
 
                             break;
 
                         // No column titles are set for this report; only the header table is
                         // built.
                         case "faultsummaryreport":
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
 
-                                var Fromdate = switchportResult.Rows[0]["Fromdate"].ToString();
-                                var Todate = switchportResult.Rows[0]["ToDate"].ToString();
-                                var laneid = switchportResult.Rows[0]["lanedirectiontxt"].ToString();
-                                var Faultstatus = switchportResult.Rows[0]["faultstatus"].ToString();
-                                var Equipmentname = switchportResult.Rows[0]["equipmentnametxt"].ToString();
-                                var Spareconsumption = switchportResult.Rows[0]["spareconsumptiontxt"].ToString();
-                                var sparepart = switchportResult.Rows[0]["typeBreakdown"].ToString();
-                                var engganename = switchportResult.Rows[0]["DeployerText"].ToString();
-                                var location = switchportResult.Rows[0]["LaneIDpar"].ToString();
-                                var batchnumber = switchportResult.Rows[0]["FaultNumber"].ToString();
-                                var datetimepri = switchportResult.Rows[0]["Generatedatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["Fromdate"].ToString();
+                                var Todate = dtFilter.Rows[0]["ToDate"].ToString();
+                                var laneid = dtFilter.Rows[0]["lanedirectiontxt"].ToString();
+                                var Faultstatus = dtFilter.Rows[0]["faultstatus"].ToString();
+                                var Equipmentname = dtFilter.Rows[0]["equipmentnametxt"].ToString();
+                                var Spareconsumption = dtFilter.Rows[0]["spareconsumptiontxt"].ToString();
+                                var sparepart = dtFilter.Rows[0]["typeBreakdown"].ToString();
+                                var engganename = dtFilter.Rows[0]["DeployerText"].ToString();
+                                var location = dtFilter.Rows[0]["LaneIDpar"].ToString();
+                                var batchnumber = dtFilter.Rows[0]["FaultNumber"].ToString();
+                                var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -878,17 +878,17 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                    objColumn.ColumnName == "Item Value" ? "Item Value" :
                                    "exclude_from_pdf";
                             }
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["fromdate"].ToString();
-                                var Todate = switchportResult.Rows[0]["todate"].ToString();
-                                var plazaname = switchportResult.Rows[0]["LaneName"].ToString();
-                                var direction = switchportResult.Rows[0]["Direction"].ToString();
-                                var item = switchportResult.Rows[0]["item"].ToString();
-                                var breakdown = switchportResult.Rows[0]["TypeofBreakdown"].ToString();
-                                var installation = switchportResult.Rows[0]["InstalledSpare"].ToString();
-                                var purchase = switchportResult.Rows[0]["DateofPurchase"].ToString();
-                                var datetimepri = switchportResult.Rows[0]["Generatedatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["fromdate"].ToString();
+                                var Todate = dtFilter.Rows[0]["todate"].ToString();
+                                var plazaname = dtFilter.Rows[0]["LaneName"].ToString();
+                                var direction = dtFilter.Rows[0]["Direction"].ToString();
+                                var item = dtFilter.Rows[0]["item"].ToString();
+                                var breakdown = dtFilter.Rows[0]["TypeofBreakdown"].ToString();
+                                var installation = dtFilter.Rows[0]["InstalledSpare"].ToString();
+                                var purchase = dtFilter.Rows[0]["DateofPurchase"].ToString();
+                                var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -941,12 +941,12 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
 
-                                var fromDate = switchportResult.Rows[0]["FromDate"].ToString();
-                                var toDate = switchportResult.Rows[0]["ToDate"].ToString();
-                                var Generatedatetime = switchportResult.Rows[0]["Generatedatetime"].ToString();
+                                var fromDate = dtFilter.Rows[0]["FromDate"].ToString();
+                                var toDate = dtFilter.Rows[0]["ToDate"].ToString();
+                                var Generatedatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -979,19 +979,19 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 "exclude_from_pdf";
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATE"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATE"].ToString();
-                                var laneid1 = switchportResult.Rows[0]["LANEID"].ToString();
-                                var userID = switchportResult.Rows[0]["UserID"].ToString();
-                                var paymentMean = switchportResult.Rows[0]["PaymentMean"].ToString();
-                                var vehicleClass = switchportResult.Rows[0]["vehicleClass"].ToString();
-                                var shift = switchportResult.Rows[0]["Shift"].ToString();
-                                var validate = switchportResult.Rows[0]["Validate"].ToString();
-                                var paymentType = switchportResult.Rows[0]["PaymentTypeText"].ToString();
-                                var generatetime = switchportResult.Rows[0]["Generatedatetime"].ToString();
-                                var laneDirection = switchportResult.Rows[0]["DirectionName"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATE"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATE"].ToString();
+                                var laneid1 = dtFilter.Rows[0]["LANEID"].ToString();
+                                var userID = dtFilter.Rows[0]["UserID"].ToString();
+                                var paymentMean = dtFilter.Rows[0]["PaymentMean"].ToString();
+                                var vehicleClass = dtFilter.Rows[0]["vehicleClass"].ToString();
+                                var shift = dtFilter.Rows[0]["Shift"].ToString();
+                                var validate = dtFilter.Rows[0]["Validate"].ToString();
+                                var paymentType = dtFilter.Rows[0]["PaymentTypeText"].ToString();
+                                var generatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
+                                var laneDirection = dtFilter.Rows[0]["DirectionName"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -1044,13 +1044,13 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                             "exclude_from_pdf";
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["fdate"].ToString();
-                                var Todate = switchportResult.Rows[0]["tdate"].ToString();
-                                var Operationtype = switchportResult.Rows[0]["operationvalue"].ToString();
-                                var datetimepri = switchportResult.Rows[0]["Generatedatetime"].ToString();
-                                var vehicleno = switchportResult.Rows[0]["PlateNo"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["fdate"].ToString();
+                                var Todate = dtFilter.Rows[0]["tdate"].ToString();
+                                var Operationtype = dtFilter.Rows[0]["operationvalue"].ToString();
+                                var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
+                                var vehicleno = dtFilter.Rows[0]["PlateNo"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -1124,17 +1124,17 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                  "exclude_from_pdf";
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["Fromdatepar"].ToString();
-                                var Todate = switchportResult.Rows[0]["ToDatepar"].ToString();
-                                var laneid = switchportResult.Rows[0]["LaneIDpar"].ToString();
-                                var user = switchportResult.Rows[0]["UserIDpar"].ToString();
-                                var wimstatus = switchportResult.Rows[0]["WimStatuspar"].ToString();
-                                var datetimepri = switchportResult.Rows[0]["Generatedatetime"].ToString();
-                                var Operationtype = switchportResult.Rows[0]["Validatepar"].ToString();
-                                var shift = switchportResult.Rows[0]["Shiftpar"].ToString();
-                                var Direction = switchportResult.Rows[0]["DirectionName"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["Fromdatepar"].ToString();
+                                var Todate = dtFilter.Rows[0]["ToDatepar"].ToString();
+                                var laneid = dtFilter.Rows[0]["LaneIDpar"].ToString();
+                                var user = dtFilter.Rows[0]["UserIDpar"].ToString();
+                                var wimstatus = dtFilter.Rows[0]["WimStatuspar"].ToString();
+                                var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
+                                var Operationtype = dtFilter.Rows[0]["Validatepar"].ToString();
+                                var shift = dtFilter.Rows[0]["Shiftpar"].ToString();
+                                var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -1196,17 +1196,17 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 "exclude_from_pdf";
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["Fromdatepar"].ToString();
-                                var Todate = switchportResult.Rows[0]["ToDatepar"].ToString();
-                                var laneid = switchportResult.Rows[0]["LaneIDpar"].ToString();
-                                var user = switchportResult.Rows[0]["UserIDpar"].ToString();
-                                var wimstatus = switchportResult.Rows[0]["WimStatuspar"].ToString();
-                                var datetimepri = switchportResult.Rows[0]["Generatedatetime"].ToString();
-                                var Operationtype = switchportResult.Rows[0]["Validatepar"].ToString();
-                                var shift = switchportResult.Rows[0]["Shiftpar"].ToString();
-                                var Direction = switchportResult.Rows[0]["DirectionName"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["Fromdatepar"].ToString();
+                                var Todate = dtFilter.Rows[0]["ToDatepar"].ToString();
+                                var laneid = dtFilter.Rows[0]["LaneIDpar"].ToString();
+                                var user = dtFilter.Rows[0]["UserIDpar"].ToString();
+                                var wimstatus = dtFilter.Rows[0]["WimStatuspar"].ToString();
+                                var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
+                                var Operationtype = dtFilter.Rows[0]["Validatepar"].ToString();
+                                var shift = dtFilter.Rows[0]["Shiftpar"].ToString();
+                                var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -1255,7 +1255,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     "exclude_from_pdf";
 
                             }
-                            AddFilterTable_Auto(doc, switchportResult, "WIM Overload Denied Report");
+                            AddFilterTable_Auto(doc, dtFilter, "WIM Overload Denied Report");
                             break;
 
                         case "wimoverloaddeniedreport_nh2":
@@ -1279,22 +1279,22 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     "exclude_from_pdf";
 
                             }
-                            AddFilterTable_Auto(doc, switchportResult, "WIM Overload Denied Report");
+                            AddFilterTable_Auto(doc, dtFilter, "WIM Overload Denied Report");
                             break;
 
                         case "wimtraffic_nh2":
                         case "wimtraffic":
                             // The totals loop sits inside this check. When the filter table has no
                             // row, the WIM traffic totals are not summed at all.
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["Fromdate"].ToString();
-                                var Todate = switchportResult.Rows[0]["ToDate"].ToString();
-                                var shift = switchportResult.Rows[0]["Shift"].ToString();
-                                var Direction = switchportResult.Rows[0]["DirectionName"].ToString();
-                                var datetimepri = switchportResult.Rows[0]["Generatedatetime"].ToString();
-                                var laneid = switchportResult.Rows[0]["LaneID"].ToString();
-                                var Validate = switchportResult.Rows[0]["Validate"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["Fromdate"].ToString();
+                                var Todate = dtFilter.Rows[0]["ToDate"].ToString();
+                                var shift = dtFilter.Rows[0]["Shift"].ToString();
+                                var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
+                                var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
+                                var laneid = dtFilter.Rows[0]["LaneID"].ToString();
+                                var Validate = dtFilter.Rows[0]["Validate"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -1412,17 +1412,17 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 "exclude_from_pdf";
                             }
 
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATEPAR"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATEPAR"].ToString();
-                                var laneid = switchportResult.Rows[0]["LaneIDpar"].ToString();
-                                var user = switchportResult.Rows[0]["UserIDpar"].ToString();
-                                var vehicleclass = switchportResult.Rows[0]["VehicleClassText"].ToString();
-                                var datetimepri = switchportResult.Rows[0]["Generatedatetime"].ToString();
-                                var Operationtype = switchportResult.Rows[0]["Validate"].ToString();
-                                var shift = switchportResult.Rows[0]["Shiftpar"].ToString();
-                                var Direction = switchportResult.Rows[0]["DirectionName"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATEPAR"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATEPAR"].ToString();
+                                var laneid = dtFilter.Rows[0]["LaneIDpar"].ToString();
+                                var user = dtFilter.Rows[0]["UserIDpar"].ToString();
+                                var vehicleclass = dtFilter.Rows[0]["VehicleClassText"].ToString();
+                                var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
+                                var Operationtype = dtFilter.Rows[0]["Validate"].ToString();
+                                var shift = dtFilter.Rows[0]["Shiftpar"].ToString();
+                                var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -1489,7 +1489,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 "exclude_from_pdf";
                             }
 
-                            AddFilterTable_Auto(doc, switchportResult, "H/W & S/W DwonTime");
+                            AddFilterTable_Auto(doc, dtFilter, "H/W & S/W DwonTime");
                             break;
 
                         case "iavctransaction":
@@ -1506,14 +1506,14 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                   objColumn.ColumnName == "ProcessType" ? "ProcessType" :
                                 "exclude_from_pdf";
                             }
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["fromdate"].ToString();
-                                var Todate = switchportResult.Rows[0]["ToDate"].ToString();
-                                var laneDirection = switchportResult.Rows[0]["DirectionName"].ToString();
-                                var datetimepri = switchportResult.Rows[0]["Generatedatetime"].ToString();
-                                var laneno = switchportResult.Rows[0]["LaneID"].ToString();
-                                var laneclass = switchportResult.Rows[0]["vehicleClassText"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["fromdate"].ToString();
+                                var Todate = dtFilter.Rows[0]["ToDate"].ToString();
+                                var laneDirection = dtFilter.Rows[0]["DirectionName"].ToString();
+                                var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
+                                var laneno = dtFilter.Rows[0]["LaneID"].ToString();
+                                var laneclass = dtFilter.Rows[0]["vehicleClassText"].ToString();
 
                                 #region Header Design
 
@@ -1550,7 +1550,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     "exclude_from_pdf";
                             }
 
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             // Totals for this report come from dtData1 (result table 1), not from
                             // the printed rows. Columns 0 and 1 are added up as doubles into
                             // ClassifiedCorrectly and Manually.
@@ -1581,11 +1581,11 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     objColumn.ColumnName == "SWBAccuracy" ? "SWB Accuracy" :
                                     "exclude_from_pdf";
                             }
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATE"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATE"].ToString();
-                                var generatetime = switchportResult.Rows[0]["Generatedatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATE"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATE"].ToString();
+                                var generatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
                                 var empty = "".ToString();
 
                                 #region Header Design
@@ -1597,7 +1597,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 // The header title depends on AccuracyStatus: 0 gives "WIM
                                 // Accuracy Report" and any other value gives "WIM vs SWB Accuracy
                                 // Report". Convert.ToInt32 throws on DBNull.
-                                if (Convert.ToInt32(switchportResult.Rows[0]["AccuracyStatus"]) == 0)
+                                if (Convert.ToInt32(dtFilter.Rows[0]["AccuracyStatus"]) == 0)
                                     AddHeader2Column(table, "WIM Accuracy Report");
                                 else
                                     AddHeader2Column(table, "WIM vs SWB Accuracy Report");
@@ -1628,7 +1628,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                         objColumn.ColumnName == "ExemptImagePath" ? "Vehicle Image" : "exclude_from_pdf";
 
                             }
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             break;
 
                         case "wimvehicleprocesstime":
@@ -1644,7 +1644,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                         objColumn.ColumnName == "VehicleProcessTime" ? "Vehicle Process Time" : "exclude_from_pdf";
 
                             }
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             break;
 
                         case "eventviewer":
@@ -1659,7 +1659,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
                             }
 
-                            AddFilterTable_Auto(doc, switchportResult, "Event Viewer");
+                            AddFilterTable_Auto(doc, dtFilter, "Event Viewer");
                             break;
 
                         case "loginusingroaster":
@@ -1677,7 +1677,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                            objColumn.ColumnName == "PlazaController" ? "Plaza Controller" : "exclude_from_pdf";
 
                             }
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             break;
 
                         case "onlineoffline":
@@ -1694,7 +1694,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
                             }
 
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             break;
 
                         case "suspiciousdetails":
@@ -1711,7 +1711,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
                             }
 
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             break;
 
                         case "annualpassreport":
@@ -1730,7 +1730,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
                             }
 
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             TotalRecord = dtResult.Rows.Count;
 
                             break;
@@ -1738,18 +1738,18 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             // No column titles are set here. The header is titled with pdfName,
                             // and the result's last row is taken out before rendering further
                             // down.
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATE"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATE"].ToString();
-                                var vehicleClass = switchportResult.Rows[0]["vehicleClass"].ToString();
-                                var shift = switchportResult.Rows[0]["Shift"].ToString();
-                                var userid = switchportResult.Rows[0]["UserID"].ToString();
-                                var laneid = switchportResult.Rows[0]["LaneID"].ToString();
-                                var validate = switchportResult.Rows[0]["Validate"].ToString();
-                                var direction = switchportResult.Rows[0]["DirectionName"].ToString();
-                                var exemptype = switchportResult.Rows[0]["ExemptionTypeText"].ToString();
-                                var generatetime = switchportResult.Rows[0]["GenerateDatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATE"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATE"].ToString();
+                                var vehicleClass = dtFilter.Rows[0]["vehicleClass"].ToString();
+                                var shift = dtFilter.Rows[0]["Shift"].ToString();
+                                var userid = dtFilter.Rows[0]["UserID"].ToString();
+                                var laneid = dtFilter.Rows[0]["LaneID"].ToString();
+                                var validate = dtFilter.Rows[0]["Validate"].ToString();
+                                var direction = dtFilter.Rows[0]["DirectionName"].ToString();
+                                var exemptype = dtFilter.Rows[0]["ExemptionTypeText"].ToString();
+                                var generatetime = dtFilter.Rows[0]["GenerateDatetime"].ToString();
 
                                 #region Header Design
 
@@ -1778,18 +1778,18 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             }
                             break;
                         case "exemptionreport":
-                            if (switchportResult.Rows.Count > 0)
+                            if (dtFilter.Rows.Count > 0)
                             {
-                                var Fromdate = switchportResult.Rows[0]["FROMDATE"].ToString();
-                                var Todate = switchportResult.Rows[0]["TODATE"].ToString();
-                                var vehicleClass = switchportResult.Rows[0]["vehicleClass"].ToString();
-                                var shift = switchportResult.Rows[0]["Shift"].ToString();
-                                var userid = switchportResult.Rows[0]["UserID"].ToString();
-                                var laneid = switchportResult.Rows[0]["LaneID"].ToString();
-                                var validate = switchportResult.Rows[0]["Validate"].ToString();
-                                var direction = switchportResult.Rows[0]["DirectionName"].ToString();
-                                var exemptype = switchportResult.Rows[0]["ExemptionTypeText"].ToString();
-                                var generatetime = switchportResult.Rows[0]["GenerateDatetime"].ToString();
+                                var Fromdate = dtFilter.Rows[0]["FROMDATE"].ToString();
+                                var Todate = dtFilter.Rows[0]["TODATE"].ToString();
+                                var vehicleClass = dtFilter.Rows[0]["vehicleClass"].ToString();
+                                var shift = dtFilter.Rows[0]["Shift"].ToString();
+                                var userid = dtFilter.Rows[0]["UserID"].ToString();
+                                var laneid = dtFilter.Rows[0]["LaneID"].ToString();
+                                var validate = dtFilter.Rows[0]["Validate"].ToString();
+                                var direction = dtFilter.Rows[0]["DirectionName"].ToString();
+                                var exemptype = dtFilter.Rows[0]["ExemptionTypeText"].ToString();
+                                var generatetime = dtFilter.Rows[0]["GenerateDatetime"].ToString();
 
                                 #region Header Design
 
@@ -1819,17 +1819,17 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             break;
 
                         case "fastagbankamountcomparison":
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             TotalRecord = dtResult.Rows.Count;
                             break;
 
                         case "dqrpaymentreport":
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             TotalRecord = dtResult.Rows.Count;
                             break;
 
                         case "rssireport":
-                            AddFilterTable_Auto(doc, switchportResult, pdfName);
+                            AddFilterTable_Auto(doc, dtFilter, pdfName);
                             // For this report TotalRecord is the sum of TotalRFIDReadCount over
                             // all rows, not the row count. Read counts of 12, 30 and 8 give 50.
                             TotalRecord = dtResult.AsEnumerable().Sum(r => r["TotalRFIDReadCount"] == DBNull.Value ? 0 : Convert.ToInt32(r["TotalRFIDReadCount"]));
@@ -1978,7 +1978,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                     // tempFolder.
                     strResult = pdfName + ".pdf";
 
-                    bug_02.Append(DateTime.Now.ToString("HH:mm:ss") + "\tpdf created");
+                    sbPdfLog.Append(DateTime.Now.ToString("HH:mm:ss") + "\tpdf created");
 
 
                     // On the data path nothing above closes pdfDoc, so it is closed here, after
@@ -1991,7 +1991,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             catch (Exception e)
             {
                 // Only the exception message reaches the log, not the stack trace.
-                bug_02.Append(e.Message);
+                sbPdfLog.Append(e.Message);
                 strResult = "error";
             }
             finally
@@ -2004,7 +2004,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 GC.Collect();
                 // Written in finally, so every call produces exactly one log entry. It holds the
                 // start stamp plus either the finish stamp or the exception message.
-                CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.ReportLogDetail, reportName + ".Pdf", "", bug_02.ToString(), 1);
+                CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.ReportLogDetail, reportName + ".Pdf", "", sbPdfLog.ToString(), 1);
             }
 
             return strResult;
