@@ -462,13 +462,12 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
 
                                         var results = session.Query<CurrentBalanceHeader>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(selectedPlazaID) && x.UserInfoID == findTransno.VaultUserInfoID && x.UserID == findTransno.VaultUserID).FirstOrDefault();
 
-                                        var wo = results;
-                                        if (wo != null)
+                                        if (results != null)
                                         {
-                                            wo.CurrentBalance = wo.CurrentBalance - shiftTokenHeader.TokenAmount;
-                                            wo.ModifyBy = loginInfo.UserID;
-                                            wo.ModifyDate = DateTime.Now;
-                                            session.Update(wo);
+                                            results.CurrentBalance = results.CurrentBalance - shiftTokenHeader.TokenAmount;
+                                            results.ModifyBy = loginInfo.UserID;
+                                            results.ModifyDate = DateTime.Now;
+                                            session.Update(results);
                                             process = 2;
                                         }
                                         if (shiftTokenHeader.TokenAmount != 0)
@@ -495,12 +494,11 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                                                     session.Merge(shiftToken);
                                                     var getCurrentBalance = session.Query<CurrentBalanceFooter>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(selectedPlazaID) && x.TCBHID == results.TCBHID && x.DeniminationID == footer.DeniminationID && x.DenoShortDesc == footer.DenoShortDesc && x.CurrencyTypeID == footer.CurrencyTypeID && x.CurrencyType == footer.CurrencyType).FirstOrDefault();
 
-                                                    var wo1 = getCurrentBalance;
-                                                    if (wo1 != null)
+                                                    if (getCurrentBalance != null)
                                                     {
-                                                        wo1.Count = wo1.Count - footer.Count;
-                                                        wo1.Amount = wo1.Amount - footer.DenomAmt ;
-                                                        session.Update(wo1);
+                                                        getCurrentBalance.Count = getCurrentBalance.Count - footer.Count;
+                                                        getCurrentBalance.Amount = getCurrentBalance.Amount - footer.DenomAmt ;
+                                                        session.Update(getCurrentBalance);
                                                     }
                                                 }
                                             }
@@ -579,13 +577,12 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
 
                                             var cb = session.Query<CurrentBalanceHeader>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(selectedPlazaID) && x.UserInfoID == findTransno.VaultUserInfoID && x.UserID == findTransno.VaultUserID).FirstOrDefault();
 
-                                            var wo = cb;
-                                            if (wo != null)
+                                            if (cb != null)
                                             {
-                                                wo.CurrentBalance = wo.CurrentBalance - headerdata.TokenAmount;
-                                                wo.ModifyBy = loginInfo.UserID;
-                                                wo.ModifyDate = DateTime.Now;
-                                                session.Update(wo);
+                                                cb.CurrentBalance = cb.CurrentBalance - headerdata.TokenAmount;
+                                                cb.ModifyBy = loginInfo.UserID;
+                                                cb.ModifyDate = DateTime.Now;
+                                                session.Update(cb);
 
                                             }
 
@@ -613,12 +610,11 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                                                         session.Merge(shiftToken);
                                                         var getCurrentBalance = session.Query<CurrentBalanceFooter>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(selectedPlazaID) && x.TCBHID == cb.TCBHID && x.DeniminationID == footer.DeniminationID && x.CurrencyTypeID == footer.CurrencyTypeID).FirstOrDefault();
 
-                                                        var wo1 = getCurrentBalance;
-                                                        if (wo1 != null)
+                                                        if (getCurrentBalance != null)
                                                         {
-                                                            wo1.Count = wo1.Count - footer.Count;
-                                                            wo1.Amount = wo1.Amount - footer.DenomAmt;
-                                                            session.Update(wo1);
+                                                            getCurrentBalance.Count = getCurrentBalance.Count - footer.Count;
+                                                            getCurrentBalance.Amount = getCurrentBalance.Amount - footer.DenomAmt;
+                                                            session.Update(getCurrentBalance);
 
                                                         }
                                                     }
