@@ -91,15 +91,15 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                         //check day is already closed
                         int[] arrDay = new int[1] { 10 };
                         var filterData = operShiftList.ToList().Where(x => !arrDay.Contains(x.MTAMSCPID));
-                        int temp = filterData.Count();
-                        if (temp == 0) {
+                        int shiftCount = filterData.Count();
+                        if (shiftCount == 0) {
                             Message = "{\"status\": \"alert\", \"Message\":\"Day has been already closed.\"}";
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DayClosed, "day close", HttpContext.Session.GetString("UserInfo"), "Day has been already closed.", 1);
                             return Message;
                         }
                         int[] tempids = new int[1] { 8 };
-                        temp = operShiftList.ToList().Where(x => !tempids.Contains(x.MTAMSCPID)).Count();
-                        if (temp > 0) {
+                        shiftCount = operShiftList.ToList().Where(x => !tempids.Contains(x.MTAMSCPID)).Count();
+                        if (shiftCount > 0) {
                             Message = "{\"status\": \"alert\", \"Message\":\"Consolidate day before Day Closure.\"}";
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DayClosed, "day close", HttpContext.Session.GetString("UserInfo"), "Day is not proper consolidated.", 1);
                             return Message;
@@ -153,7 +153,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                         var q4 = session.CreateSQLQuery(sql).SetResultTransformer(Transformers.AliasToBean<ShowCashupDenomination>());
                         //below query return amount summary for cash denomination
                         IList<ShowCashupDenomination> cashuppDeno = q4.List<ShowCashupDenomination>();
-                        decimal dnoifAmt = 0;
+                        decimal denoAmount = 0;
                         if (cashuppDeno.Count > 0) {
                             var findBalanceHeader = session.Query<CurrentBalanceHeader>().Where(x => x.TAMSSourceID.Equals(1)).FirstOrDefault();
                             if (findBalanceHeader != null) {
@@ -166,7 +166,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                                         //update the existing balance
                                         findBalanceFooter.Count = findBalanceFooter.Count + Convert.ToInt32(item.DenominationCount);
                                         findBalanceFooter.Amount = findBalanceFooter.Amount + item.Amount;
-                                        dnoifAmt = dnoifAmt + item.Amount;
+                                        denoAmount = denoAmount + item.Amount;
                                         session.Update(findBalanceFooter);
                                     } else {
                                         //add new denomination to current balance
@@ -184,7 +184,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                                         cr.CurrencyTypeID = item.CurrencyTypeID;
                                         cr.Count = Convert.ToInt32(item.DenominationCount);
                                         cr.Amount = item.Amount;
-                                        dnoifAmt = dnoifAmt + item.Amount;
+                                        denoAmount = denoAmount + item.Amount;
                                         session.Merge(cr);
                                     }
                                 }
@@ -198,12 +198,12 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
 
                             //update the balance in header
                             if (findBalanceHeader != null) {
-                                findBalanceHeader.CurrentBalance = findBalanceHeader.CurrentBalance + dnoifAmt;
+                                findBalanceHeader.CurrentBalance = findBalanceHeader.CurrentBalance + denoAmount;
                                 findBalanceHeader.ModifyDate = DateTime.Now;
                                 findBalanceHeader.ModifyBy = logininfo.UserID;
                                 session.Update(findBalanceHeader);
                                 log.AppendLine().AppendFormat("{0} | update the current balance header with cashup balance, amount :{1}",
-                                    DateTime.Now.ToString("HH:mm:ss.fff"), dnoifAmt);
+                                    DateTime.Now.ToString("HH:mm:ss.fff"), denoAmount);
                             }
                         }
 
@@ -212,7 +212,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                         var q5 = session.CreateSQLQuery(sql).SetResultTransformer(Transformers.AliasToBean<ShowCashupDenomination>());
                         //below query return the user denomination balance 
                         IList<ShowCashupDenomination> bleedoffDeno = q5.List<ShowCashupDenomination>();
-                        dnoifAmt = 0;
+                        denoAmount = 0;
                         if (bleedoffDeno.Count > 0) {
                             var findBalanceHeader = session.Query<CurrentBalanceHeader>().Where(x => x.TAMSSourceID.Equals(1)).FirstOrDefault();
                             if (findBalanceHeader != null) {
@@ -225,7 +225,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                                         //update the existing balance
                                         findBalanceFooter.Count = findBalanceFooter.Count + Convert.ToInt32(item.DenominationCount);
                                         findBalanceFooter.Amount = findBalanceFooter.Amount + item.Amount;
-                                        dnoifAmt = dnoifAmt + item.Amount;
+                                        denoAmount = denoAmount + item.Amount;
                                         session.Update(findBalanceFooter);
 
                                     } else {
@@ -244,7 +244,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                                         cr.CurrencyTypeID = item.CurrencyTypeID;
                                         cr.Count = Convert.ToInt32(item.DenominationCount);
                                         cr.Amount = item.Amount;
-                                        dnoifAmt = dnoifAmt + item.Amount;
+                                        denoAmount = denoAmount + item.Amount;
                                         session.Merge(cr);
                                     }
                                 }
@@ -259,13 +259,13 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
 
                             //update the balance in header
                             if (findBalanceHeader != null) {
-                                findBalanceHeader.CurrentBalance = findBalanceHeader.CurrentBalance + dnoifAmt;
+                                findBalanceHeader.CurrentBalance = findBalanceHeader.CurrentBalance + denoAmount;
                                 findBalanceHeader.ModifyDate = DateTime.Now;
                                 findBalanceHeader.ModifyBy = logininfo.UserID;
                                 session.Update(findBalanceHeader);
 
                                 log.AppendLine().AppendFormat("{0} | update the current balance header with bleedoff amount, amount :{1}",
-                                    DateTime.Now.ToString("HH:mm:ss.fff"), dnoifAmt);
+                                    DateTime.Now.ToString("HH:mm:ss.fff"), denoAmount);
                             }
                         }
 
@@ -274,7 +274,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                         var q6 = session.CreateSQLQuery(sql).SetResultTransformer(Transformers.AliasToBean<ShowCashupDenomination>());
                         //below query return cash process denomination for vault 
                         IList<ShowCashupDenomination> vaultDeno = q6.List<ShowCashupDenomination>();
-                        dnoifAmt = 0;
+                        denoAmount = 0;
                         if (vaultDeno.Count > 0) {
 
 
@@ -289,7 +289,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                                         //update the existing balance
                                         findBalanceFooter.Count = findBalanceFooter.Count + Convert.ToInt32(item.DenominationCount);
                                         findBalanceFooter.Amount = findBalanceFooter.Amount + item.Amount;
-                                        dnoifAmt = dnoifAmt + item.Amount;
+                                        denoAmount = denoAmount + item.Amount;
                                         session.Update(findBalanceFooter);
                                     } else {
                                         //add new denomination to current balance
@@ -307,7 +307,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                                         cr.CurrencyTypeID = item.CurrencyTypeID;
                                         cr.Count = Convert.ToInt32(item.DenominationCount);
                                         cr.Amount = item.Amount;
-                                        dnoifAmt = dnoifAmt + item.Amount;
+                                        denoAmount = denoAmount + item.Amount;
                                         session.Merge(cr);
                                     }
                                 }
@@ -321,12 +321,12 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
 
                             //update the balance in header
                             if (findBalanceHeader != null) {
-                                findBalanceHeader.CurrentBalance = findBalanceHeader.CurrentBalance + dnoifAmt;
+                                findBalanceHeader.CurrentBalance = findBalanceHeader.CurrentBalance + denoAmount;
                                 findBalanceHeader.ModifyDate = DateTime.Now;
                                 findBalanceHeader.ModifyBy = logininfo.UserID;
                                 session.Update(findBalanceHeader);
                                 log.AppendLine().AppendFormat("{0} | Update the current balance header with vault amount, amount :{1}",
-                                      DateTime.Now.ToString("HH:mm:ss.fff"), dnoifAmt);
+                                      DateTime.Now.ToString("HH:mm:ss.fff"), denoAmount);
                             }
 
                             //the data which is send to vault will set to zero
@@ -337,7 +337,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers {
                             int updateFooter = session.CreateSQLQuery("UPDATE tamscurrentbalf SET Count = 0, Amount =0 " +
                                                                    " WHERE TCBHID IN (" + headerIDs + ")").ExecuteUpdate();
                             log.AppendLine().AppendFormat("{0} | Update the current balance header and footer of incharge with amount :0",
-                                    DateTime.Now.ToString("HH:mm:ss.fff"), dnoifAmt);
+                                    DateTime.Now.ToString("HH:mm:ss.fff"), denoAmount);
                         }
 
                         //Step 7 Update operation shift 
