@@ -436,7 +436,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                 var tamsBalanceFooter = cSession.Query<CurrentBalanceFooter>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(selectedPlazaID) && x.TCBHID == balanceID && x.CurrencyTypeID == item.CurrencyTypeID && x.CurrencyType == item.CurrencyType && x.DeniminationID == item.DeniminationID).FirstOrDefault();
                                 if (tamsBalanceFooter != null)
                                 {
-                                    tamsBalanceFooter.Amount += (decimal)item.Amount;
+                                    tamsBalanceFooter.Amount += item.Amount;
                                     tamsBalanceFooter.Count += item.Count;
                                     cSession.Update(tamsBalanceFooter);
                                 }
@@ -455,7 +455,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                     tamsfooter.CurrencyType = item.CurrencyType;
                                     tamsfooter.CurrencyTypeID = item.CurrencyTypeID;
                                     tamsfooter.Count = item.Count;
-                                    tamsfooter.Amount = (decimal)item.Amount;
+                                    tamsfooter.Amount = item.Amount;
                                     cSession.Merge(tamsfooter);
                                 }
                             }
@@ -478,7 +478,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                 tamsfooter.CurrencyType = item.CurrencyType;
                                 tamsfooter.CurrencyTypeID = item.CurrencyTypeID;
                                 tamsfooter.Count = item.Count;
-                                tamsfooter.Amount = (decimal)item.Amount;
+                                tamsfooter.Amount = item.Amount;
                                 cSession.Merge(tamsfooter);
                             }
                         }
@@ -664,7 +664,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                         var GetBalanceFooter = cSession.Query<CurrentBalanceFooter>().Where(x => x.PlazaID == item.PlazaID && x.TCBHID == getHeaderBalance.TCBHID && x.DeniminationID == item.DeniminationID && x.CurrencyTypeID == item.CurrencyTypeID).SingleOrDefault();
                                         if (GetBalanceFooter != null)
                                         {
-                                            GetBalanceFooter.Amount = GetBalanceFooter.Amount - (decimal)item.Amount;
+                                            GetBalanceFooter.Amount = GetBalanceFooter.Amount - item.Amount;
                                             GetBalanceFooter.Count = GetBalanceFooter.Count - item.Count;
                                             cSession.Update(GetBalanceFooter);
                                         }
@@ -696,7 +696,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                         var GetBalanceFooter = cSession.Query<CurrentBalanceFooter>().Where(x => x.PlazaID == item.PlazaID && x.TCBHID == getHeaderBalance.TCBHID && x.DeniminationID == item.DeniminationID && x.CurrencyTypeID == item.CurrencyTypeID).SingleOrDefault();
                                         if (GetBalanceFooter != null)
                                         {
-                                            GetBalanceFooter.Amount = GetBalanceFooter.Amount - (decimal)item.Amount;
+                                            GetBalanceFooter.Amount = GetBalanceFooter.Amount - item.Amount;
                                             GetBalanceFooter.Count = GetBalanceFooter.Count - item.Count;
                                             cSession.Update(GetBalanceFooter);
                                         }
@@ -726,7 +726,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                         var GetBalanceFooter = cSession.Query<CurrentBalanceFooter>().Where(x => x.PlazaID == item.PlazaID && x.TCBHID == getHeaderBalance.TCBHID && x.DeniminationID == item.DeniminationID && x.CurrencyTypeID == item.CurrencyTypeID).SingleOrDefault();
                                         if (GetBalanceFooter != null)
                                         {
-                                            GetBalanceFooter.Amount = GetBalanceFooter.Amount + (decimal)item.Amount;
+                                            GetBalanceFooter.Amount = GetBalanceFooter.Amount + item.Amount;
                                             GetBalanceFooter.Count = GetBalanceFooter.Count + item.Count;
                                             cSession.Update(GetBalanceFooter);
                                         }
@@ -744,7 +744,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                     var GetBalanceFooter = cSession.Query<CurrentBalanceFooter>().Where(x => x.PlazaID == item.PlazaID && x.TCBHID == getHeaderBalanceUser.TCBHID && x.DeniminationID == item.DeniminationID && x.CurrencyTypeID == item.CurrencyTypeID).SingleOrDefault();
                                     if (GetBalanceFooter != null)
                                     {
-                                        GetBalanceFooter.Amount = GetBalanceFooter.Amount - (decimal)item.Amount;
+                                        GetBalanceFooter.Amount = GetBalanceFooter.Amount - item.Amount;
                                         GetBalanceFooter.Count = GetBalanceFooter.Count - item.Count;
                                         cSession.Update(GetBalanceFooter);
                                     }
@@ -767,7 +767,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                         var GetBalanceFooter = cSession.Query<CurrentBalanceFooter>().Where(x => x.PlazaID == item.PlazaID && x.TCBHID == getHeaderBalance.TCBHID && x.DeniminationID == item.DeniminationID && x.CurrencyTypeID == item.CurrencyTypeID).SingleOrDefault();
                                         if (GetBalanceFooter != null)
                                         {
-                                            GetBalanceFooter.Amount = GetBalanceFooter.Amount - (decimal)item.Amount;
+                                            GetBalanceFooter.Amount = GetBalanceFooter.Amount - item.Amount;
                                             GetBalanceFooter.Count = GetBalanceFooter.Count - item.Count;
                                             cSession.Update(GetBalanceFooter);
                                         }
@@ -785,7 +785,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                     var GetBalanceFooter = cSession.Query<CurrentBalanceFooter>().Where(x => x.PlazaID == item.PlazaID && x.TCBHID == getHeaderBalancePlaza.TCBHID && x.DeniminationID == item.DeniminationID && x.CurrencyTypeID == item.CurrencyTypeID).SingleOrDefault();
                                     if (GetBalanceFooter != null)
                                     {
-                                        GetBalanceFooter.Amount = GetBalanceFooter.Amount + (decimal)item.Amount;
+                                        GetBalanceFooter.Amount = GetBalanceFooter.Amount + item.Amount;
                                         GetBalanceFooter.Count = GetBalanceFooter.Count + item.Count;
                                         cSession.Update(GetBalanceFooter);
                                     }
