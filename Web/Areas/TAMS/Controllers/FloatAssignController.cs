@@ -1265,7 +1265,7 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                                 tokenDetail.ModifyDate = DateTime.Now;
                                 session.Update(tokenDetail);
                             }
-                            decimal footerTotal = (decimal)tableDataOne.LaneRetAmount;
+                            decimal footerTotal = tableDataOne.LaneRetAmount;
                             if (footerTotal == tokenFooterAmountTotal)
                             {
                                 tx.Commit();
