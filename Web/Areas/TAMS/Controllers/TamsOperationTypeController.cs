@@ -40,7 +40,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     if (dup.Count == 0)
                     {
                         LoginInfo LogInfo = ((LoginInfo)HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"));
-                        int Appvalue = (int)Convert.ToInt32(LogInfo.IsApprovalRequired);
+                        int Appvalue = Convert.ToInt32(LogInfo.IsApprovalRequired);
                         using (var transaction = session.BeginTransaction())
                         {
                             int? maxId = session.Query<TamsOperationType>().Max(x => (int?)x.ID);
