@@ -207,7 +207,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     Description = t.VehicleName,
                                     SingleJourney = Convert.ToDecimal(getPaymentMeansList.Where(x => x.FareID == fareID && x.SubClassID == Convert.ToInt32(t.SubClassID) && Convert.ToInt32(x.PaymentMeans) == 1).Select(x => x.Amount).FirstOrDefault()),
                                     ReturnJourney = Convert.ToDecimal(getPaymentMeansList.Where(x => x.FareID == fareID && x.SubClassID == Convert.ToInt32(t.SubClassID) && Convert.ToInt32(x.PaymentMeans) == 2).Select(x => x.Amount).FirstOrDefault()),
-                                    OverloadPenalty = Convert.ToString((decimal)getPaymentMeansList.Where(x => x.FareID == fareID && x.SubClassID == Convert.ToInt32(t.SubClassID) && Convert.ToInt32(x.PaymentMeans) == 1).Select(x => x.PanOverload).FirstOrDefault()),
+                                    OverloadPenalty = Convert.ToString(getPaymentMeansList.Where(x => x.FareID == fareID && x.SubClassID == Convert.ToInt32(t.SubClassID) && Convert.ToInt32(x.PaymentMeans) == 1).Select(x => x.PanOverload).FirstOrDefault()),
                                     ActivationDateAndTime = ResultResultList[i].ActivationDateAndTime > nulldatetime ? ResultResultList[i].ActivationDateAndTime.ToString("dd'/'MM'/'yyyy HH:mm:ss") : "",
                                     ClassTotal = ResultVehicleNameList.Count,
                                 });
@@ -221,7 +221,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                     Description = t.VehicleName,
                                     SingleJourney = Convert.ToDecimal(getPaymentMeansList.Where(x => x.FareID == fareID && x.SubClassID == Convert.ToInt32(t.SubClassID) && Convert.ToInt32(x.PaymentMeans) == 1).Select(x => x.Amount).FirstOrDefault()),
                                     ReturnJourney = Convert.ToDecimal(getPaymentMeansList.Where(x => x.FareID == fareID && x.SubClassID == Convert.ToInt32(t.SubClassID) && Convert.ToInt32(x.PaymentMeans) == 2).Select(x => x.Amount).FirstOrDefault()),
-                                    OverloadPenalty = Convert.ToString((decimal)getPaymentMeansList.Where(x => x.FareID == fareID && x.SubClassID == Convert.ToInt32(t.SubClassID) && Convert.ToInt32(x.PaymentMeans) == 1).Select(x => x.PanOverload).FirstOrDefault()),
+                                    OverloadPenalty = Convert.ToString(getPaymentMeansList.Where(x => x.FareID == fareID && x.SubClassID == Convert.ToInt32(t.SubClassID) && Convert.ToInt32(x.PaymentMeans) == 1).Select(x => x.PanOverload).FirstOrDefault()),
                                     ClassTotal = ResultVehicleNameList.Count,
                                 });
                             }
