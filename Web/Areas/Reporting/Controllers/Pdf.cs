@@ -383,7 +383,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var manualfastag = dtFilter.Rows[0]["ManualFastag"].ToString();
                                 var operation = dtFilter.Rows[0]["VALIDATE"].ToString();
                                 var generatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -706,7 +706,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var user = dtFilter.Rows[0]["USERIDPAR"].ToString();
                                 var appType = dtFilter.Rows[0]["AppTypeText"].ToString();
                                 var Generatedatetime = dtFilter.Rows[0]["GenerateDatetime"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -828,7 +828,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var location = dtFilter.Rows[0]["LaneIDpar"].ToString();
                                 var batchnumber = dtFilter.Rows[0]["FaultNumber"].ToString();
                                 var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -889,7 +889,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var installation = dtFilter.Rows[0]["InstalledSpare"].ToString();
                                 var purchase = dtFilter.Rows[0]["DateofPurchase"].ToString();
                                 var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -947,7 +947,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var fromDate = dtFilter.Rows[0]["FromDate"].ToString();
                                 var toDate = dtFilter.Rows[0]["ToDate"].ToString();
                                 var Generatedatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -992,7 +992,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var paymentType = dtFilter.Rows[0]["PaymentTypeText"].ToString();
                                 var generatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
                                 var laneDirection = dtFilter.Rows[0]["DirectionName"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -1051,7 +1051,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var Operationtype = dtFilter.Rows[0]["operationvalue"].ToString();
                                 var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
                                 var vehicleno = dtFilter.Rows[0]["PlateNo"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -1135,7 +1135,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var Operationtype = dtFilter.Rows[0]["Validatepar"].ToString();
                                 var shift = dtFilter.Rows[0]["Shiftpar"].ToString();
                                 var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -1207,7 +1207,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var Operationtype = dtFilter.Rows[0]["Validatepar"].ToString();
                                 var shift = dtFilter.Rows[0]["Shiftpar"].ToString();
                                 var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -1295,7 +1295,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var datetimepri = dtFilter.Rows[0]["Generatedatetime"].ToString();
                                 var laneid = dtFilter.Rows[0]["LaneID"].ToString();
                                 var Validate = dtFilter.Rows[0]["Validate"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -1423,7 +1423,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var Operationtype = dtFilter.Rows[0]["Validate"].ToString();
                                 var shift = dtFilter.Rows[0]["Shiftpar"].ToString();
                                 var Direction = dtFilter.Rows[0]["DirectionName"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
@@ -1586,7 +1586,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 var Fromdate = dtFilter.Rows[0]["FROMDATE"].ToString();
                                 var Todate = dtFilter.Rows[0]["TODATE"].ToString();
                                 var generatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
-                                var empty = "".ToString();
+                                var empty = "";
 
                                 #region Header Design
 
