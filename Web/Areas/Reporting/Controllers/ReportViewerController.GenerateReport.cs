@@ -10,8 +10,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 {
     /// <summary>
     /// The action the report screens post to for the viewed or downloaded PDF of a report
-    /// (POST /Reporting/ReportViewer/GenerateReport with reportName, spParam and Report), which no
-    /// file of the first commit holds.
+    /// (POST /Reporting/ReportViewer/GenerateReport with reportName, spParam and Report).
     /// </summary>
     public partial class ReportViewerController
     {

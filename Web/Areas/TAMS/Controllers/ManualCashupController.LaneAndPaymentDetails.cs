@@ -63,7 +63,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                     if (shiftDetail.Count > 0)
                     {
-                        //#19040 FloatID will be given only after approve the float
+                        //FloatID will be given only after approve the float
                         if (shiftDetail[0].ShiftTokenNo > 0)
                         {
                             // LoginInfo is a copy read from the JSON session, so it must be

@@ -6,8 +6,8 @@ using RalleLor.TMS.Web.Controllers;
 namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 {
     /// <summary>
-    /// Opens the partial cash-up page (/Areas/TAMS/Views/PartialCashup/Index), which the first
-    /// commit holds without a controller. The page calls no action of its own.
+    /// Opens the partial cash-up page (/Areas/TAMS/Views/PartialCashup/Index). The page calls no
+    /// action of its own.
     /// </summary>
     [Area("TAMS")]
     public class PartialCashupController : Controller
