@@ -57,11 +57,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     {
                         selectedvalues = new string[2]; selectedvalues[0] = DateTime.Now.Date.ToString("yyyy-MM-dd"); selectedvalues[1] = DateTime.Now.Date.ToString("yyyy-MM-dd");
                     }
-                    if (logindata.ProjectTypeID == 1)
+                    if (logindata.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         whereClause = $"{logindata.PlazaID} and ptuk.PlazaID = {logindata.PlazaID} AND st.ProjectID = {logindata.ProjectID} AND CAST(TSTDateTime as date) BETWEEN :fromDate AND :toDate   AND ui.UserInfoID > 2 ORDER BY TSTDateTime DESC";
                     }
-                    else if(logindata.ProjectTypeID == 2)
+                    else if(logindata.ProjectTypeID == (int)ProjectType.MultiPlaza)
                     {
                        if(plazaID == 0) { plazaID = logindata.PlazaID; }
                         whereClause = string.Empty;
@@ -122,11 +122,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     var GeneralParamCDate = loginInfo.GeneralParamList.Where(x => x.ID == 7).SingleOrDefault();
                     var selecteddate = selectedDate.ToString("yyyy-MM-dd", new CultureInfo("en-US"));
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }
-                    else if (loginInfo.ProjectTypeID == 2)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                     {
                         plazaID = plazaID == 0 ? loginInfo.PlazaID : plazaID;
                     }
@@ -171,12 +171,12 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 try
                 {
                     var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         var results = session.Query<OperationConfig>().Where(a => a.PlazaID == loginInfo.PlazaID && a.ProjectID == loginInfo.ProjectID && a.Active == 1).OrderBy(x => x.OCOrder).ToList();
                         result = JsonConvert.SerializeObject(results);
                     }
-                    else if (loginInfo.ProjectTypeID == 2)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                     {
                         var results = session.Query<OperationConfig>().Where(a => a.PlazaID == plazaID && a.ProjectID == loginInfo.ProjectID && a.Active == 1).OrderBy(x => x.OCOrder).ToList();
                         result = JsonConvert.SerializeObject(results);
@@ -268,11 +268,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 try
                 {
                     var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }
-                    else if (loginInfo.ProjectTypeID == 2)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                     {
                         plazaID = plazaID == 0 ? loginInfo.PlazaID : plazaID;
                     }
@@ -370,11 +370,11 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                             DateTime tokenDate = DateTime.Now.AddSeconds(-1);
 
                             decimal TokenAmountTotal = 0;
-                            if (loginInfo.ProjectTypeID == 1)
+                            if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                             {
                                 selectedPlazaID = loginInfo.PlazaID;
                             }
-                            else if (loginInfo.ProjectTypeID == 2)
+                            else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                             {
                                 if (jsondata.ShiftHeader[0].PlazaID == 0)
                                 {
@@ -1027,11 +1027,11 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }
-                    else if (loginInfo.ProjectTypeID == 2)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                     {
                         plazaID = plazaID == 0 ? loginInfo.PlazaID : plazaID;
                     }
@@ -1149,11 +1149,11 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }
-                    else if (loginInfo.ProjectTypeID == 2)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                     {
                         // plaza is taken as passed by the caller
                     }

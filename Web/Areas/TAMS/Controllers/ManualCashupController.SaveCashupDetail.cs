@@ -121,11 +121,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         // ProjectTypeID 1 takes the plaza from the login and 2 takes it from
                         // segment 1 of id. Any other value leaves the plaza as 0, so every plaza
                         // filter below compares against 0.
-                        if (loginInfo.ProjectTypeID == 1)
+                        if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                         {
                             currentPlazaID = loginInfo.PlazaID;
                         }
-                        else if (loginInfo.ProjectTypeID == 2)
+                        else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                         {
                             currentPlazaID = Convert.ToInt32(recordValue[1]);
                         }

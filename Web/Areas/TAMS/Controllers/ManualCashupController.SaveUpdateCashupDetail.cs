@@ -72,11 +72,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                             // Project type 1 uses the logged in plaza, and type 2 uses the plaza
                             // from the record id. Any other type leaves plazaID at 0.
-                            if (loginInfo.ProjectTypeID == 1)
+                            if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                             {
                                 plazaID = loginInfo.PlazaID;
                             }
-                            else if (loginInfo.ProjectTypeID == 2)
+                            else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                             {
                                 plazaID = Convert.ToInt32(recordID[1]);
 

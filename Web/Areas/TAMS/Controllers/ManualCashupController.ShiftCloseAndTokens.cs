@@ -180,11 +180,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
 					// This variable holds the plaza filter. Type 1 always uses the login plaza,
 					// type 2 uses plazaID unless it is 0, and any other type leaves it at 0.
-					if (LoginInfo.ProjectTypeID == 1)
+					if (LoginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
 					{
 						filterPlazaID = LoginInfo.PlazaID;
 					}
-					else if (LoginInfo.ProjectTypeID == 2)
+					else if (LoginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
 					{
 						filterPlazaID = plazaID == 0 ? LoginInfo.PlazaID : plazaID;
 

@@ -52,11 +52,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                     // Single-plaza projects ignore the posted plazaID and always query the login
                     // plaza.
-                    if (info.ProjectTypeID == 1)
+                    if (info.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = info.PlazaID;//Single Plaza then setting login plaza id to query.........
                     }
-                    else if (info.ProjectTypeID == 2 && plazaID == 0)
+                    else if (info.ProjectTypeID == (int)ProjectType.MultiPlaza && plazaID == 0)
                     {
                         swhere = QProvider.TCUsers_ProjectPlazaID + info.UserID;
                         var listPlaza = session.CreateSQLQuery(swhere).List();

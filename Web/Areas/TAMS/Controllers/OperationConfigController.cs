@@ -168,7 +168,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 {
                     // Project type 1 lists the login plaza only. Type 2 uses the requested plaza,
                     // with 0 meaning the login plaza.
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         query = @"SELECT oc.*, p.Description AS StationName FROM moperationconfig oc JOIN appconfigmysql.mplazas p ON 
                                     oc.PlazaID = p.PlazaID AND p.PlazaType = 'T' and p.IsActive = 1 AND oc.IsApproved = 1 WHERE 
@@ -176,7 +176,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                     " AND oc.PlazaID = " + loginInfo.PlazaID.ToString() +
                                     "   AND oc.isApproved = 1 GROUP BY p.PlazaID, p.Description";
                     }
-                    else if (loginInfo.ProjectTypeID == 2)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                     {
                         if (plazaID == 0)
                         {
@@ -323,7 +323,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                                 #region [[ Add Project Wise Operational Configuration ]]
 
-                                if (loginInfo.ProjectTypeID == 2)
+                                if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                                 {
                                     // Finds active toll plazas with no active setup for this
                                     // project. The LEFT JOIN keeps plazas without a match, and IS
@@ -449,7 +449,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                                 #endregion
 
-                                else if (loginInfo.ProjectTypeID == 1)
+                                else if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                                 {
                                     strAudit.AppendLine().AppendFormat("[ {0} ][Process operation configuration in tams ]", DateTime.Now);
                                     // Every active row is set inactive first, across all plazas

@@ -62,7 +62,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     resultViewModel = "[]";
                     // For ProjectTypeID 1 the posted plazaID is ignored and the session's plaza is
                     // used.
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }
@@ -98,7 +98,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     GeneralParam? setting = loginInfo.GeneralParamList.Where(a => a.ID == 10).SingleOrDefault();
                     string fromDate = DateTime.Now.AddDays(-int.Parse(setting.DefaultValue)).ToString("yyyy-MM-dd", new System.Globalization.CultureInfo("en-US"));
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }
@@ -189,7 +189,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     GeneralParam? setting = loginInfo.GeneralParamList.Where(a => a.ID == 10).SingleOrDefault();
                     string fromDate = DateTime.Now.AddDays(-int.Parse(setting.DefaultValue)).ToString("yyyy-MM-dd", new System.Globalization.CultureInfo("en-US"));
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }

@@ -53,11 +53,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             {
                 try
                 {
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }
-                    else if (loginInfo.ProjectTypeID == 2 && plazaID == 0)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza && plazaID == 0)
                     {
                         sqlStatement = af.pnb.s + loginInfo.UserID;
                         IList listPlaza = session.CreateSQLQuery(sqlStatement).List();
@@ -168,11 +168,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     DateTime print_Last_Date = current_Date.AddDays(-Convert.ToInt32(re_PrintLastVisiblePeriod.DefaultValue));
                     string clauseShiftDateTime = "";
                     string clauseDateTime = "";
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }
-                    else if (loginInfo.ProjectTypeID == 2)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza)
                     {
                         plazaID = plazaID == 0 ? loginInfo.PlazaID : plazaID;
                     }
@@ -591,7 +591,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     int tokenAssignerID = 0;
-                    if (loginInfo.ProjectTypeID == 1)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = loginInfo.PlazaID;
                     }

@@ -54,7 +54,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         extraWhere = " AND tr.IsTokenAccept = 0 ";
                     }
                     var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    if (LoginInfo.ProjectTypeID == 1)
+                    if (LoginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
                         plazaID = LoginInfo.PlazaID;
                     }
@@ -212,7 +212,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         foreach (var item in tokenDetails)
                         {
                             var dataList = session.Query<SaveTokenReturnHeader>().Where(a => a.ProjectID == Convert.ToInt32(item.Projectid) && a.PlazaID == Convert.ToInt32(item.Plazaid) && a.ShiftTokenNo == Convert.ToInt64(item.Token) && a.TSTRHID == Convert.ToInt64(item.STSTRHID)).FirstOrDefault();
-                            var allowedPlazaID = LoginInfo.ProjectTypeID == 1 ? LoginInfo.PlazaID : Convert.ToInt32(item.Plazaid);
+                            var allowedPlazaID = LoginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza ? LoginInfo.PlazaID : Convert.ToInt32(item.Plazaid);
                             var allowedReturns = session.CreateSQLQuery(SqlText.TokenReturnDetail.Text + allowedPlazaID.ToString() + "    AND ui.UserInfoID > 2 AND tsth.TokenAssignerID = " + LoginInfo.UserID.ToString() + "  ")
                                 .SetResultTransformer(Transformers.AliasToBean<ShowTokenReturnHeader>()).List<ShowTokenReturnHeader>();
                             if (dataList != null && allowedReturns.Any(x => x.TSTRHID == dataList.TSTRHID))

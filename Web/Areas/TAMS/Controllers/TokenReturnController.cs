@@ -252,11 +252,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         _Where = af.gzl.s;
                     }
 
-                    if (loginInfo.ProjectTypeID == 1) //toll plaza
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza) //toll plaza
                     {
                         plazaID = loginInfo.PlazaID;
                     }
-                    else if (loginInfo.ProjectTypeID == 2 && plazaID == 0)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.MultiPlaza && plazaID == 0)
                     {
                         _SubQuery = af.pnb.s + ":userID";
                         IList data = session.CreateSQLQuery(_SubQuery).SetParameter("userID", loginInfo.UserID).List();
