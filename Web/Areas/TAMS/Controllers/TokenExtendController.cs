@@ -206,15 +206,15 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                         foreach (ShiftTokenHeader item in jsondata)
                         {
-                            ShiftTokenHeader ENB = session.Query<ShiftTokenHeader>().Where(a => a.ProjectID.Equals(loginInfo.ProjectID) && a.PlazaID == item.PlazaID && a.TSTHID == a.TSTHID && a.ShiftID == item.ShiftID && a.UserId == item.UserId && a.TSTHID == item.TSTHID).SingleOrDefault();
-                            if (ENB != null)
+                            ShiftTokenHeader tokenHeader = session.Query<ShiftTokenHeader>().Where(a => a.ProjectID.Equals(loginInfo.ProjectID) && a.PlazaID == item.PlazaID && a.TSTHID == a.TSTHID && a.ShiftID == item.ShiftID && a.UserId == item.UserId && a.TSTHID == item.TSTHID).SingleOrDefault();
+                            if (tokenHeader != null)
                             {
-                                ENB.IsShiftTokenExtend = item.IsShiftTokenExtend;
-                                ENB.ExtendedShiftEndTime = item.ExtendedShiftEndTime;
-                                ENB.ModifyBy = loginInfo.UserID;
-                                ENB.ModifyDate = DateTime.Now;
-                                session.Update(ENB);
-                                logDetali.AppendLine().AppendFormat("{0} time :{1} extend for user :{2}", DateTime.Now.ToString("HH:mm:ss.fff"), item.ExtendedShiftEndTime, ENB.UserId);
+                                tokenHeader.IsShiftTokenExtend = item.IsShiftTokenExtend;
+                                tokenHeader.ExtendedShiftEndTime = item.ExtendedShiftEndTime;
+                                tokenHeader.ModifyBy = loginInfo.UserID;
+                                tokenHeader.ModifyDate = DateTime.Now;
+                                session.Update(tokenHeader);
+                                logDetali.AppendLine().AppendFormat("{0} time :{1} extend for user :{2}", DateTime.Now.ToString("HH:mm:ss.fff"), item.ExtendedShiftEndTime, tokenHeader.UserId);
 
                             }
                         }
