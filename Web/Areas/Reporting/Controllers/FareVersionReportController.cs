@@ -255,8 +255,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         /// </summary>
         public int OverloadClass(int subclassID, ISession session, int resultType = 0)
         {
-            int nextClass = session.Query<SubClass>().Where(x => x.ID.Equals(subclassID) && x.IsOverloaded == 1).Select(x => x.NextOverloadClassID).FirstOrDefault();
-            return nextClass;
+            return session.Query<SubClass>().Where(x => x.ID.Equals(subclassID) && x.IsOverloaded == 1).Select(x => x.NextOverloadClassID).FirstOrDefault();
         }
     }
 }

@@ -206,9 +206,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
             var LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             // Null when the list has no entry with ID 46.
-            var OpLane = LoginInfo.GeneralParamList.Where(x => x.ID == 46).Select(x => x.DefaultValue).FirstOrDefault();
-
-            return OpLane;
+            return LoginInfo.GeneralParamList.Where(x => x.ID == 46).Select(x => x.DefaultValue).FirstOrDefault();
         }
 
         /// <summary>

@@ -436,8 +436,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             ci.DateTimeFormat.LongTimePattern = "HH:mm:ss";
             Thread.CurrentThread.CurrentCulture = ci;
             Thread.CurrentThread.CurrentUICulture = ci;
-            DateTime currentDate = Convert.ToDateTime(dt);
-            return currentDate;
+            return Convert.ToDateTime(dt);
         }
 
         public static int isDisaster = 0;
