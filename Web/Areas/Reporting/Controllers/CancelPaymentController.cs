@@ -367,11 +367,10 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 ds = HelperController.ExecuteSp("USP_Reporting_EventViewer", spParam);
                                 return new Pdf().GeneratePdf(ds, reportName, Report, loginInfo.LoginID, true, false);
                         }
-                        bool bboolvalue = true;
 
                         // An unmatched report name leaves ds null, so this check throws and the
                         // outer catch returns "error".
-                        if (bboolvalue && ds.Tables.Count > 0)
+                        if (ds.Tables.Count > 0)
                         {
                             sbPdfLog.AppendLine($"{DateTime.Now.ToString("HH:mm:ss.fff")} [ Data get from database success ] ");
                             // Both DataSetName and the registration name are reportName, the same
@@ -444,8 +443,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                                 break;
 
                         }
-                        bool bboolvalue = true;
-                        if (bboolvalue && ds.Tables.Count > 0)
+                        if (ds.Tables.Count > 0)
                         {
                             sbPdfLog.AppendLine($"{DateTime.Now.ToString("HH:mm:ss.fff")} [ Data get from database success ] ");
                             ds.DataSetName = reportName;
