@@ -44,8 +44,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     //check duplicate
                     if (tamssourceobj.Count == 0)
                     {
-                        var ss = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                        int approved = Convert.ToInt32(ss.IsApprovalRequired);
+                        var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                        int approved = Convert.ToInt32(loginInfo.IsApprovalRequired);
                         using (ITransaction transaction = session.BeginTransaction())
                         {
                             int? maxId = session.Query<TamsSource>().Max(x => (int?)x.ID);
@@ -53,13 +53,13 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                             newTamsSource.ID = maxId.Value;
                             newTamsSource.IsApproved = approved;
 
-                            if (ss.IsApprovalRequired == 1)
+                            if (loginInfo.IsApprovalRequired == 1)
                             {
-                                newTamsSource.ApprovedBy = ss.UserID;
+                                newTamsSource.ApprovedBy = loginInfo.UserID;
                                 newTamsSource.ApprovedDate = DateTime.Now;
                             }
                             newTamsSource.AddedDate = DateTime.Now;
-                            newTamsSource.AddedBy = ss.UserID;
+                            newTamsSource.AddedBy = loginInfo.UserID;
 
                             session.SaveOrUpdate(newTamsSource);
                             transaction.Commit();
