@@ -20,7 +20,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            GeneralParam rows = loginInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            GeneralParam rows = loginInfo?.GeneralParamList.Where(x => x.ID == (int)GeneralParamterType.IsSystemNormal).SingleOrDefault();
 
             if (rows?.DefaultValue == "0")
             {

@@ -23,7 +23,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            GeneralParam GeneralParamRo = loginInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            GeneralParam GeneralParamRo = loginInfo?.GeneralParamList.Where(x => x.ID == (int)GeneralParamterType.IsSystemNormal).SingleOrDefault();
             if (GeneralParamRo?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
@@ -48,7 +48,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 try
                 {
                     var logindata = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    var GeneralParamCDate = logindata.GeneralParamList.Where(a => a.ID == 10).SingleOrDefault();
+                    var GeneralParamCDate = logindata.GeneralParamList.Where(a => a.ID == (int)GeneralParamterType.TransactionDays).SingleOrDefault();
                     var selectedDate = "";
                     DateTime date = DateTime.Now.AddDays(-(int.Parse(GeneralParamCDate.DefaultValue)));
                     selectedDate = date.ToString("yyyy-MM-dd");

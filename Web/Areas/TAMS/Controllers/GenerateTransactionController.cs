@@ -61,7 +61,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     string checkTransaction = (from x in loginInfo.GeneralParamList
-                                               where x.ID == 8
+                                               where x.ID == (int)GeneralParamterType.IsSystemNormal
                                                select x.DefaultValue).FirstOrDefault();
                     DateTime date1 = DateTime.Now;
                     // Parsed with en-US rules regardless of server culture. The same string is
@@ -488,7 +488,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             {
                 LoginInfo LoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                 string checkTransaction = (from x in LoginInfo.GeneralParamList
-                                           where x.ID == 8
+                                           where x.ID == (int)GeneralParamterType.IsSystemNormal
                                            select x.DefaultValue).FirstOrDefault();
                 string backDays = (from x in LoginInfo.GeneralParamList
                                    where x.ID == 5

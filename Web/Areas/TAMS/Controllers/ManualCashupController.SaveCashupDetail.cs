@@ -108,7 +108,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         // operationMonthPriorCheck and laneSyncVerification. FirstOrDefault leaves
                         // each null when absent, and each is dereferenced later without a null
                         // check.
-                        var systemRunningMode = loginInfo.GeneralParamList.Where(x => x.ID == 8).FirstOrDefault();
+                        var systemRunningMode = loginInfo.GeneralParamList.Where(x => x.ID == (int)GeneralParamterType.IsSystemNormal).FirstOrDefault();
                         var operationMonthPriorCheck = loginInfo.GeneralParamList.Where(x => x.ID == 37).FirstOrDefault();
                         var laneSyncVerification = loginInfo.GeneralParamList.Where(x => x.ID == 106).FirstOrDefault();
                         // en-US keeps the date text used in every SQL literal below independent of

@@ -27,7 +27,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             // SingleOrDefault throws if more than one entry has this ID.
-            GeneralParam? setting = loginInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            GeneralParam? setting = loginInfo?.GeneralParamList.Where(x => x.ID == (int)GeneralParamterType.IsSystemNormal).SingleOrDefault();
             if (setting?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
@@ -53,7 +53,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    GeneralParam? setting = loginInfo.GeneralParamList.Where(a => a.ID == 10).SingleOrDefault();
+                    GeneralParam? setting = loginInfo.GeneralParamList.Where(a => a.ID == (int)GeneralParamterType.TransactionDays).SingleOrDefault();
                     // Setting 10 is read as a whole number of days back. "7" gives the date seven
                     // days before today, formatted yyyy-MM-dd with en-US so digits and separators
                     // do not follow the server culture. A missing setting or non-numeric text
@@ -96,7 +96,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 {
                     ShowPendingSummaryClient showPendingSummaryClient = new ShowPendingSummaryClient();
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    GeneralParam? setting = loginInfo.GeneralParamList.Where(a => a.ID == 10).SingleOrDefault();
+                    GeneralParam? setting = loginInfo.GeneralParamList.Where(a => a.ID == (int)GeneralParamterType.TransactionDays).SingleOrDefault();
                     string fromDate = DateTime.Now.AddDays(-int.Parse(setting.DefaultValue)).ToString("yyyy-MM-dd", new System.Globalization.CultureInfo("en-US"));
                     if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {
@@ -187,7 +187,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    GeneralParam? setting = loginInfo.GeneralParamList.Where(a => a.ID == 10).SingleOrDefault();
+                    GeneralParam? setting = loginInfo.GeneralParamList.Where(a => a.ID == (int)GeneralParamterType.TransactionDays).SingleOrDefault();
                     string fromDate = DateTime.Now.AddDays(-int.Parse(setting.DefaultValue)).ToString("yyyy-MM-dd", new System.Globalization.CultureInfo("en-US"));
                     if (loginInfo.ProjectTypeID == (int)ProjectType.SinglePlaza)
                     {

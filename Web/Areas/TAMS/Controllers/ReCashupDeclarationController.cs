@@ -162,7 +162,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    GeneralParam re_PrintLastVisiblePeriod = loginInfo.GeneralParamList.Where(x => x.ID == 10).SingleOrDefault();
+                    GeneralParam re_PrintLastVisiblePeriod = loginInfo.GeneralParamList.Where(x => x.ID == (int)GeneralParamterType.TransactionDays).SingleOrDefault();
 
                     DateTime current_Date = DateTime.Now;
                     DateTime print_Last_Date = current_Date.AddDays(-Convert.ToInt32(re_PrintLastVisiblePeriod.DefaultValue));

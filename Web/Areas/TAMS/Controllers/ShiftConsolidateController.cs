@@ -244,7 +244,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         }
 
                         var floatFlag = loginInfo.GeneralParamList
-                     .Where(x => x.ID == 8
+                     .Where(x => x.ID == (int)GeneralParamterType.IsSystemNormal
                       ).Select(x => x.DefaultValue)
                      .FirstOrDefault();
 

@@ -23,7 +23,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             var userInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            var generalParam = userInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            var generalParam = userInfo?.GeneralParamList.Where(x => x.ID == (int)GeneralParamterType.IsSystemNormal).SingleOrDefault();
             if (generalParam?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", userInfo);

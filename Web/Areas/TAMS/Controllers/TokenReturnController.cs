@@ -21,7 +21,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            var _SystemMode = loginInfo?.GeneralParamList.Where(x => x.ID == 8).SingleOrDefault();
+            var _SystemMode = loginInfo?.GeneralParamList.Where(x => x.ID == (int)GeneralParamterType.IsSystemNormal).SingleOrDefault();
             if (_SystemMode?.DefaultValue == "0")
             {
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
@@ -239,7 +239,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    var _FloatReturnDuration = loginInfo.GeneralParamList.Where(a => a.ID == 10).SingleOrDefault();
+                    var _FloatReturnDuration = loginInfo.GeneralParamList.Where(a => a.ID == (int)GeneralParamterType.TransactionDays).SingleOrDefault();
                     DateTime _Date = DateTime.Now.AddDays(-(int.Parse(_FloatReturnDuration.DefaultValue)));
 
                     string _Where = string.Empty;
