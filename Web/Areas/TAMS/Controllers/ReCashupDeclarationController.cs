@@ -329,8 +329,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                                 dataSerialNo = getExistHeaderDetail.CashupCount;
                                 ReCashupDeclarationHistory reCashupDeclarationHistory = new ReCashupDeclarationHistory();
-                                long getNoOne = HelperController.GetAutoIncrementNumber(1);
-                                reCashupDeclarationHistory.TCUPHHID = Convert.ToInt64(getNoOne);
+                                long historyHeaderID = HelperController.GetAutoIncrementNumber(1);
+                                reCashupDeclarationHistory.TCUPHHID = Convert.ToInt64(historyHeaderID);
                                 reCashupDeclarationHistory.ProjectID = getExistHeaderDetail.ProjectID;
                                 reCashupDeclarationHistory.PlazaID = getExistHeaderDetail.PlazaID;
                                 reCashupDeclarationHistory.CPlazaID = getExistHeaderDetail.CPlazaID;
@@ -375,7 +375,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                         reCashupDeclarationHistoryFooter.TCUPFID = item.TCUPFID;
                                         reCashupDeclarationHistoryFooter.ProjectID = getExistHeaderDetail.ProjectID;
                                         reCashupDeclarationHistoryFooter.PlazaID = getExistHeaderDetail.PlazaID;
-                                        reCashupDeclarationHistoryFooter.TCUPHHID = getNoOne;
+                                        reCashupDeclarationHistoryFooter.TCUPHHID = historyHeaderID;
                                         reCashupDeclarationHistoryFooter.AddedDate = currentDateTime;
                                         reCashupDeclarationHistoryFooter.DeniminationID = item.DeniminationID;
                                         reCashupDeclarationHistoryFooter.DenoShortDesc = item.DenoShortDesc;
