@@ -76,7 +76,6 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                             string TODATE = dtFilter.Rows[0]["TODATE"].ToString();
                             string LaneDirection = dtFilter.Rows[0]["LaneDirection"].ToString();
                             string Generatedatetime = dtFilter.Rows[0]["Generatedatetime"].ToString();
-                            string Empty = "";
 
                             //parameter table
                             var tableparameter = (new Table(UnitValue.CreatePercentArray(8))).UseAllAvailableWidth();

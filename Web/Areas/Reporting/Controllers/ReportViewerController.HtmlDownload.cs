@@ -467,9 +467,6 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             }
             catch (Exception ex)
             {
-                String error = ex.Message;
-
-                string er = error;
                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Info, "CreateDirectory Error in Creating Directory: " + (ex.InnerException?.ToString() + ex.Message + ex.StackTrace) + ".", HttpContext.Session.GetString("UserInfo"),"",1);
             }
         }
