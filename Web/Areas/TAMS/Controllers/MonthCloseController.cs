@@ -35,7 +35,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public string GetList(string selectedDate = "0", string selectedShift = "0")
         {
             string saJSONReply = string.Empty;
-            string query;
             string[] wDate;
             string wherecond = string.Empty;
             using (ISession session = NHibernateHelper.OpenSession())
@@ -102,7 +101,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             var saJSONReply = string.Empty;
             string selquery = string.Empty;
             StringBuilder flow = new StringBuilder();
-            var result = true;
             // Every blocking check below returns before any write, so an early return leaves
             // nothing to roll back.
             var now = DateTime.Now.AddSeconds(-1);

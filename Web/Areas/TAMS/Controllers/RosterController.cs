@@ -527,11 +527,9 @@ WHERE OperationDate BETWEEN '{opdate1} 00:00:00.000000'  AND '{opdate1} 23:59:59
                             var Userid = list.UserID;
                             var Userrole = list.UserRole;
                             var UserRoleID = list.UserRoleID;
-                            var loginstatus = 0;
                             var Designation = list.Designation;
                             var UserDesigID = list.UserDesigID;
                             var OperationUserID = list.OperationUserID;
-                            var FloatStatus = 0;
 
                             var sql1 = ElroTroQueries.UpdateList_Roster_other.s;
 
@@ -610,11 +608,9 @@ WHERE OperationDate BETWEEN '{opdate1} 00:00:00.000000'  AND '{opdate1} 23:59:59
                             var Userid = list.UserID;
                             var Userrole = list.UserRole;
                             var UserRoleID = list.UserRoleID;
-                            var loginstatus = 0;
                             var Designation = list.Designation;
                             var UserDesigID = list.UserDesigID;
                             var OperationUserID = list.OperationUserID;
-                            var FloatStatus = 0;
 
                             var sql1 = ElroTroQueries.UpdateList_Roster_other.s;
 

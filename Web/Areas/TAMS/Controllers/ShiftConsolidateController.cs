@@ -213,7 +213,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
             string jsonString = string.Empty;
             StringBuilder logInfo = new StringBuilder();
             string query = string.Empty;
-            bool transaction = true;
             using (ISession sess = NHibernateHelper.OpenSession())
             {
                 using (ITransaction tx = sess.BeginTransaction())

@@ -115,7 +115,6 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public string UpdateShiftDeConsolidate(string recordID)
         {
             string response = string.Empty;
-            int isPartial = 0;
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 using (var transaction = session.BeginTransaction())
