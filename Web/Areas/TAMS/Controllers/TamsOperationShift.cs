@@ -7,7 +7,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
     /// A shift of the day as the TAMS screens read it (table moperationshift, read only): its
     /// number (ShiftID), type (ShiftsType) and start and end times (ShiftsStartTime,
     /// ShiftsEndTime), the names the TAMS SQL uses. The shift master itself is the Admin
-    /// part's OperationShift; these names are its columns seen through db/tams.sql.
+    /// area's OperationShift; these names are its columns as the TAMS schema adds them.
     /// </summary>
     public class OperationShift
     {
