@@ -144,23 +144,23 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                 Denimination _Denimination = session.Query<Denimination>().Where(x => x.IsDefault == 1 && x.Active == 1 && x.IsApproved == 1).FirstOrDefault();
                                 if (_Denimination != null)
                                 {
-                                    SaveTokenReturnFooter _QuatroFooter = new SaveTokenReturnFooter();
+                                    SaveTokenReturnFooter _ZeroFooter = new SaveTokenReturnFooter();
                                     t1 = t1.AddSeconds(1);
                                     var _TokenReturnFooterCode = Convert.ToInt64(tableDataOne.TSTRHID.ToString() + _Denimination.ID.ToString());
 
-                                    _QuatroFooter.TSTRHID = tableDataOne.TSTRHID;
-                                    _QuatroFooter.TSTRFID = _TokenReturnFooterCode;
-                                    _QuatroFooter.ProjectID = tableDataOne.ProjectID;
-                                    _QuatroFooter.PlazaID = tableDataOne.PlazaID;
-                                    _QuatroFooter.DeniminationID = _Denimination.ID;
-                                    _QuatroFooter.DenoShortDesc = _Denimination.ShortName;
-                                    _QuatroFooter.CurrencyTypeID = _Denimination.CurrencyTypeID;
-                                    _QuatroFooter.CurrencyType = _Denimination.CurrencyType;
-                                    _QuatroFooter.Count = 0;
-                                    _QuatroFooter.LaneRetDenoValue = 0;
-                                    _QuatroFooter.AddedDate = t1;
-                                    _QuatroFooter.IsCentralUpdate = 0;
-                                    session.Merge(_QuatroFooter);
+                                    _ZeroFooter.TSTRHID = tableDataOne.TSTRHID;
+                                    _ZeroFooter.TSTRFID = _TokenReturnFooterCode;
+                                    _ZeroFooter.ProjectID = tableDataOne.ProjectID;
+                                    _ZeroFooter.PlazaID = tableDataOne.PlazaID;
+                                    _ZeroFooter.DeniminationID = _Denimination.ID;
+                                    _ZeroFooter.DenoShortDesc = _Denimination.ShortName;
+                                    _ZeroFooter.CurrencyTypeID = _Denimination.CurrencyTypeID;
+                                    _ZeroFooter.CurrencyType = _Denimination.CurrencyType;
+                                    _ZeroFooter.Count = 0;
+                                    _ZeroFooter.LaneRetDenoValue = 0;
+                                    _ZeroFooter.AddedDate = t1;
+                                    _ZeroFooter.IsCentralUpdate = 0;
+                                    session.Merge(_ZeroFooter);
                                     _Builder.AppendLine().Append($"{DateTime.Now.ToString("HH:mm.ss.fff")} save denomination with 0 amount");
                                 }
                                 else
