@@ -1070,7 +1070,7 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
         public string FindShiftConsolidateStatus(string selectedDate, int shiftID, int plazaID = 0, NHibernate.ISession session = null, bool checkTokenAssigner = true)
         {
             string result = "0";
-            var stp = string.Empty;
+            var consolidatedUserSql = string.Empty;
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
             if (session == null)
@@ -1084,24 +1084,24 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                 {
                     if (checkTokenAssigner)
                     {
-                        stp = Queries.CheckShiftConsolidatedUserQuery + Convert.ToDateTime(selectedDate).ToString("yyyy-MM-dd", new CultureInfo("en-US")) + "' AND tst.TokenAssignerID = " + loginInfo.UserID + " ";
+                        consolidatedUserSql = Queries.CheckShiftConsolidatedUserQuery + Convert.ToDateTime(selectedDate).ToString("yyyy-MM-dd", new CultureInfo("en-US")) + "' AND tst.TokenAssignerID = " + loginInfo.UserID + " ";
                     }
                     else
                     {
-                        stp = Queries.CheckShiftConsolidatedUserQuery + Convert.ToDateTime(selectedDate).ToString("yyyy-MM-dd", new CultureInfo("en-US")) + "' ";
+                        consolidatedUserSql = Queries.CheckShiftConsolidatedUserQuery + Convert.ToDateTime(selectedDate).ToString("yyyy-MM-dd", new CultureInfo("en-US")) + "' ";
                     }
-                    var conditionCheck = session.CreateSQLQuery(stp).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean(typeof(FindShiftConsolidateUsers)));
+                    var conditionCheck = session.CreateSQLQuery(consolidatedUserSql).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean(typeof(FindShiftConsolidateUsers)));
                     IList<FindShiftConsolidateUsers> FindShiftConsolidateReportsData = conditionCheck.List<FindShiftConsolidateUsers>();
                     if (FindShiftConsolidateReportsData.Count > 0)
                     {
-                        int CashierOnly = FindShiftConsolidateReportsData.Where(x => x.ShiftID.Equals(shiftID)).Count();
-                        if (CashierOnly > 0)
+                        int shiftRowCount = FindShiftConsolidateReportsData.Where(x => x.ShiftID.Equals(shiftID)).Count();
+                        if (shiftRowCount > 0)
                         {
-                            int mtamscpVersion = FindShiftConsolidateReportsData.Where(x => x.MTAMSCPID.Equals(6) || x.MTAMSCPID.Equals(7)).Where(x => x.ShiftID.Equals(shiftID)).Count();
-                            if (mtamscpVersion > 0)
+                            int shiftConsolidatedCount = FindShiftConsolidateReportsData.Where(x => x.MTAMSCPID.Equals(6) || x.MTAMSCPID.Equals(7)).Where(x => x.ShiftID.Equals(shiftID)).Count();
+                            if (shiftConsolidatedCount > 0)
                             {
-                                int allmtamscpVersion = FindShiftConsolidateReportsData.Where(x => x.MTAMSCPID.Equals(6)).Where(x => x.ShiftID.Equals(shiftID)).Where(x => x.TokenAssignerID.Equals(loginInfo.UserID)).Count();
-                                if (allmtamscpVersion > 0)
+                                int assignerConsolidatedCount = FindShiftConsolidateReportsData.Where(x => x.MTAMSCPID.Equals(6)).Where(x => x.ShiftID.Equals(shiftID)).Where(x => x.TokenAssignerID.Equals(loginInfo.UserID)).Count();
+                                if (assignerConsolidatedCount > 0)
                                 {
                                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Alert, "Token Assign", HttpContext.Session.GetString("UserInfo"), "This shift has been consolidated. Cannot assign more than float.");
                                     result = "1";
@@ -1109,8 +1109,8 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                             }
                             else
                             {
-                                int v2version = FindShiftConsolidateReportsData.Where(x => x.MTAMSCPID > 7).Count();
-                                if (v2version > 0)
+                                int dayProcessCount = FindShiftConsolidateReportsData.Where(x => x.MTAMSCPID > 7).Count();
+                                if (dayProcessCount > 0)
                                 {
                                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Alert, "Token Assign", HttpContext.Session.GetString("UserInfo"), "Shift has been consolidated. Cannot assign more than float.");
                                     result = "1";
@@ -1123,8 +1123,8 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
                         }
                         else
                         {
-                            int CashierCashier = FindShiftConsolidateReportsData.Where(x => x.MTAMSCPID.Equals(10)).Count();
-                            if (CashierCashier > 0)
+                            int dayClosedCount = FindShiftConsolidateReportsData.Where(x => x.MTAMSCPID.Equals(10)).Count();
+                            if (dayClosedCount > 0)
                             {
                                 result = "1";
                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Alert, "Token Assign", HttpContext.Session.GetString("UserInfo"), "Shift has been consolidated. Cannot assign more than float.");
