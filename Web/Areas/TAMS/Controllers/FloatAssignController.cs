@@ -724,13 +724,13 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
         public string CheckTokenAssignShift(string userid, DateTime currentDate, int currentShiftID, NHibernate.ISession session, int plazaid)
         {
             string result = string.Empty;
-            string[] arrayone = { "123", "231", "312" };
-            string tempshiftcheck = string.Empty;  // new duplicate shift check
+            string[] continuousShifts = { "123", "231", "312" };
+            string shiftSequence = string.Empty;  // new duplicate shift check
             DateTime preDate = Convert.ToDateTime(currentDate).AddDays(-1);
             DateTime currDate = Convert.ToDateTime(currentDate);
             DateTime nextDate = Convert.ToDateTime(currentDate).AddDays(1);
-            int ln = 0;
-            int ln1 = 0;
+            int firstRunFound = 0;
+            int secondRunFound = 0;
             string shiftcheckone = string.Empty;
             string shiftchecktwo = string.Empty;
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
@@ -750,46 +750,46 @@ cbf.tCBFID as STCBFID FROM tamscurrentbalheader cb INNER Join tamscurrentbalfoot
 
                 foreach (var item in prevtoken)
                 {
-                    tempshiftcheck += item.ShiftID.ToString();
+                    shiftSequence += item.ShiftID.ToString();
                 }
                 foreach (var item in currenttoken)
                 {
                     if (cnt == currentShiftID)
                     {
-                        tempshiftcheck += currentShiftID.ToString();
+                        shiftSequence += currentShiftID.ToString();
                     }
                     else
                     {
-                        tempshiftcheck += item.ShiftID.ToString();
+                        shiftSequence += item.ShiftID.ToString();
                     }
                     cnt++;
                 }
                 foreach (var item in nexttoken)
                 {
-                    tempshiftcheck += item.ShiftID.ToString();
+                    shiftSequence += item.ShiftID.ToString();
                 }
 
-                if (tempshiftcheck.Length > 3)
+                if (shiftSequence.Length > 3)
                 {
-                    shiftcheckone = tempshiftcheck.Substring(0, 3);
-                    shiftchecktwo = tempshiftcheck.Substring(1, 3);
+                    shiftcheckone = shiftSequence.Substring(0, 3);
+                    shiftchecktwo = shiftSequence.Substring(1, 3);
                 }
 
-                if (shiftcheckone == arrayone[0] || shiftcheckone == arrayone[1] || shiftcheckone == arrayone[2])
+                if (shiftcheckone == continuousShifts[0] || shiftcheckone == continuousShifts[1] || shiftcheckone == continuousShifts[2])
                 {
-                    ln = 1;
+                    firstRunFound = 1;
                 }
 
-                if (ln == 1)
+                if (firstRunFound == 1)
                 {
-                    if (shiftchecktwo == arrayone[0] || shiftchecktwo == arrayone[1] || shiftchecktwo == arrayone[2])
+                    if (shiftchecktwo == continuousShifts[0] || shiftchecktwo == continuousShifts[1] || shiftchecktwo == continuousShifts[2])
                     {
-                        ln1 = 1;
+                        secondRunFound = 1;
                     }
                 }
 
                 // Check for continuos shift
-                if (ln == 1 && ln1 == 1)
+                if (firstRunFound == 1 && secondRunFound == 1)
                 {
                     result = "No";
                 }
