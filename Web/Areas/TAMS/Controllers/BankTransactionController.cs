@@ -20,9 +20,9 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            GeneralParam rows = loginInfo?.GeneralParamList.Where(x => x.ID == (int)GeneralParamterType.IsSystemNormal).SingleOrDefault();
+            GeneralParam systemMode = loginInfo?.GeneralParamList.Where(x => x.ID == (int)GeneralParamterType.IsSystemNormal).SingleOrDefault();
 
-            if (rows?.DefaultValue == "0")
+            if (systemMode?.DefaultValue == "0")
             {
 
                 HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
@@ -839,10 +839,10 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         {
             string resultResponse = string.Empty;
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            GeneralParam rowsMax = loginInfo.GeneralParamList.Where(x => x.ID == 6).SingleOrDefault();
-            GeneralParam rowsMin = loginInfo.GeneralParamList.Where(x => x.ID == 5).SingleOrDefault();
-            DateTime maxDate = DateTime.Now.AddDays(Convert.ToInt32(rowsMax.DefaultValue));
-            DateTime minDate = DateTime.Now.AddDays(-Convert.ToInt32(rowsMin.DefaultValue));
+            GeneralParam forwardDays = loginInfo.GeneralParamList.Where(x => x.ID == 6).SingleOrDefault();
+            GeneralParam backDays = loginInfo.GeneralParamList.Where(x => x.ID == 5).SingleOrDefault();
+            DateTime maxDate = DateTime.Now.AddDays(Convert.ToInt32(forwardDays.DefaultValue));
+            DateTime minDate = DateTime.Now.AddDays(-Convert.ToInt32(backDays.DefaultValue));
 
             if ((transactionDate >= minDate && transactionDate <= maxDate))
             {
