@@ -109,8 +109,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                         }
                         RawQuery = "SELECT   TCUserID, IsCashupDeclared FROM laneoperationshift WHERE operationMonth = '" + EscapeSqlValue(selectedDate) + "'  " + pendingDay +"  GROUP BY OperationMonth, ShiftID, TCUserID, IsCashupDeclared ";
-                        var excat = session.CreateSQLQuery(RawQuery);
-                        var result1 = excat.List();
+                        var pendingQuery = session.CreateSQLQuery(RawQuery);
+                        var result1 = pendingQuery.List();
 
                         if (result1.Count > 0)
                         {
@@ -196,8 +196,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                             pendingDay = " AND IsCashupDeclared = 0 AND TCUserInfoID > 2 ";
                         }
                         RawQuery = "SELECT   TCUserID, IsCashupDeclared FROM laneoperationshift WHERE operationMonth = '" + EscapeSqlValue(selectedDate) + "'  " + pendingDay + "  GROUP BY OperationMonth, ShiftID, TCUserID, IsCashupDeclared ";
-                        var excat = session.CreateSQLQuery(RawQuery);
-                        var result1 = excat.List();
+                        var pendingQuery = session.CreateSQLQuery(RawQuery);
+                        var result1 = pendingQuery.List();
 
                         if (result1.Count > 0)
                         {
