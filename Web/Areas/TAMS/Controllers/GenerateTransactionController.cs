@@ -431,8 +431,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                 }
                             }
                             logMessage.AppendLine().AppendFormat(TAMSMasters.GenrateTransactionForShiftToken.ServerTranMsg, DateTime.Now.ToString("HH:mm:ss.fff"), GlaneTransaction[i].BookNo, GlaneTransaction[i].ReceiptNoFrom, GlaneTransaction[i].ReceiptCount, GlaneTransaction[i].ClassID);
-                            long buk = Convert.ToInt64(GlaneTransaction[i].BookNo);
-                            long cls = Convert.ToInt64(GlaneTransaction[i].ClassID);
+                            long bookNo = Convert.ToInt64(GlaneTransaction[i].BookNo);
+                            long classID = Convert.ToInt64(GlaneTransaction[i].ClassID);
                             string Date = GlaneTransaction[i].OperationDay;
                             long userinfoid = Convert.ToInt64(GlaneTransaction[i].UserInfoID);
                             long shiftid = Convert.ToInt64(GlaneTransaction[i].ShiftID);
@@ -440,7 +440,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                             // LastReceiptNo becomes the last number issued (1003 in the example
                             // above). A row with ReceiptCount 0 sets it to ReceiptNoFrom − 1. The
                             // book is matched by book number and class.
-                            string sql = "UPDATE mlanemanualreceipt SET LastReceiptNo=" + (receiptnumber - 1) + ", ModifyBy=" + Convert.ToInt32(loginInfo.UserID) + ", ModifyDate='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' WHERE ManualBookNumber=" + buk + " and ClassId=" + cls + " ";
+                            string sql = "UPDATE mlanemanualreceipt SET LastReceiptNo=" + (receiptnumber - 1) + ", ModifyBy=" + Convert.ToInt32(loginInfo.UserID) + ", ModifyDate='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' WHERE ManualBookNumber=" + bookNo + " and ClassId=" + classID + " ";
                             string.Format(sql);
                             int result1 = nHsession.CreateSQLQuery(sql).ExecuteUpdate();
                             // Marks the row's shift token as used. Rows sharing a token update the
