@@ -579,7 +579,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 string[] lanename = dt.AsEnumerable().Select(x => x.Field<string>("LaneName")).Distinct().ToArray();
 
                 dtTrans.Columns.Add("Date\\Lane", typeof(string));
-                int l = 0;
+                int dayCount = 0;
                 for (int i = 0; i < lanename.Length; i++)
                 {
                     dtTrans.Columns.Add(lanename[i] + " (%)", typeof(string));
@@ -591,7 +591,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 {
                     decimal subtotal = 0;
                     int count = 0;
-                    l++;
+                    dayCount++;
                     var dr1 = dtTrans.Rows.Add();
                     dr1["Date\\Lane"] = date;
                     var transaction = dt.AsEnumerable().Where(x => x.Field<string>("OperationDay").Equals(date)).ToList();
@@ -620,27 +620,27 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 // The Average row exists before the loop, but its cell k is only set after column
                 // k is summed, so it never counts toward its own average.
                 dtTrans.Rows.Add(drNew);
-                int count1 = 0;
-                int count2 = l;
+                int zeroDayCount = 0;
+                int allDayCount = dayCount;
                 for (int k = 1; k < dtTrans.Columns.Count; ++k)
                 {
                     // The divisor is the number of days minus the days showing zero; empty cells
                     // still count as days. For example, four days with 90, 0, 80 and empty give
                     // 170 / 3 = 56.67. If every day is zero, the divisor stays at the day count
                     // and the average is 0.
-                    count1 = count1 + dtTrans.AsEnumerable().Count(row => row[k] != DBNull.Value && Convert.ToDecimal(row[k]) == 0);
+                    zeroDayCount = zeroDayCount + dtTrans.AsEnumerable().Count(row => row[k] != DBNull.Value && Convert.ToDecimal(row[k]) == 0);
                     decimal acc = dtTrans.AsEnumerable().Where(row => !(row[k] == DBNull.Value)).Count();
                     total = dtTrans.AsEnumerable().Where(row => !(row[k] == DBNull.Value)).Sum(row => Convert.ToDecimal(row[k]));
-                    if (l != count1)
+                    if (dayCount != zeroDayCount)
                     {
-                        l = l - count1;
+                        dayCount = dayCount - zeroDayCount;
                     }
 
-                    avg = total / l;
+                    avg = total / dayCount;
                     drNew[k] = Math.Round(avg, 2);
-                    count1 = 0;
+                    zeroDayCount = 0;
                     // This restores the full day count before the next lane column.
-                    l = count2;
+                    dayCount = allDayCount;
                 }
 
             }
