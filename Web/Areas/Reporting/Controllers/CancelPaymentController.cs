@@ -629,7 +629,6 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                     // 170 / 3 = 56.67. If every day is zero, the divisor stays at the day count
                     // and the average is 0.
                     zeroDayCount = zeroDayCount + dtTrans.AsEnumerable().Count(row => row[k] != DBNull.Value && Convert.ToDecimal(row[k]) == 0);
-                    decimal acc = dtTrans.AsEnumerable().Where(row => !(row[k] == DBNull.Value)).Count();
                     total = dtTrans.AsEnumerable().Where(row => !(row[k] == DBNull.Value)).Sum(row => Convert.ToDecimal(row[k]));
                     if (dayCount != zeroDayCount)
                     {
