@@ -124,14 +124,14 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         string wCPIDsToUpdate = string.Empty;
                         string shiftArr = string.Empty;
                         selquery = al.p.Ym + Convert.ToInt32(wDate[1]) + "' AND year(los.OperationMonth)='" + Convert.ToInt32(wDate[0]) + "'";
-                        var yy = session.CreateSQLQuery(selquery)
+                        var monthShifts = session.CreateSQLQuery(selquery)
                                     .SetResultTransformer(Transformers.AliasToBean<ShowOperationShift>())
                                     .List<ShowOperationShift>();
                         int[] ids = { 11 };
                         // The count is zero when every row already has MTAMSCPID 11, the value
                         // this close writes. It is also zero when the month has no rows, which is
                         // then reported as already closed.
-                        int filteredCount = yy.ToList().Where(x => !ids.Contains(x.MTAMSCPID)).Count();
+                        int filteredCount = monthShifts.ToList().Where(x => !ids.Contains(x.MTAMSCPID)).Count();
                         flow.AppendLine().AppendFormat("{0} | check month closed", DateTime.Now.ToString("HH:mm:ss.fff"));
                         if (filteredCount == 0)
                         {
@@ -143,7 +143,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         int[] tempids = { 10 };
                         // Any row whose MTAMSCPID is not 10 blocks the close. This runs after the
                         // 11 check, so a mix of 10 and 11 also stops here.
-                        filteredCount = yy.ToList().Where(x => !tempids.Contains(x.MTAMSCPID)).Count();
+                        filteredCount = monthShifts.ToList().Where(x => !tempids.Contains(x.MTAMSCPID)).Count();
 
                         flow.AppendLine().AppendFormat("{0} | check all day closed in month", DateTime.Now.ToString("HH:mm:ss.fff"));
                         if (filteredCount > 0)
@@ -154,7 +154,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                             return saJSONReply;
                         }
 
-                        foreach (var data in yy)
+                        foreach (var data in monthShifts)
                         {
                             // Builds a list such as "5 ,7 ,". TrimEnd then drops only the final
                             // comma, leaving "5 ,7 " for the IN clause.
