@@ -156,7 +156,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                             {
                                 if (trToken != null)
                                 {
-                                    int wbCount = checkOIS.Where(x => x.OperationTypeID == 6).Count();
+                                    int wbCount = checkOIS.Where(x => x.OperationTypeID == (int)OperaionType.SwbLane).Count();
                                     if (wbCount > 0)
                                     {
                                         _debugComplete.AppendLine().AppendFormat("{0} | find user in swb lane ", DateTime.Now.ToString("HH:mm:ss.fff"));

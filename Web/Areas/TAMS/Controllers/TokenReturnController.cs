@@ -109,7 +109,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                 return _Result;
                             }
                             _LaneID = _LaneResult[0].LaneID;
-                            if (_LaneResult[0].OperationTypeID == 6) //token return case: no amount is saved
+                            if (_LaneResult[0].OperationTypeID == (int)OperaionType.SwbLane) //token return case: no amount is saved
                             {
                                 if (tableDataTwo.Count > 0)
                                 {
