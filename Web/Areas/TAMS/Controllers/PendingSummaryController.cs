@@ -240,19 +240,19 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                             break;
 
                         case "tokenacceptpending":
-                            string sql12 = string.Concat(af.pqc.s, plazaID.ToString(), af.fkz.s);
-                            IQuery query12 = session.CreateSQLQuery(sql12).SetResultTransformer(Transformers.AliasToBean<ShowTokenReturnHeader>());
-                            IList<ShowTokenReturnHeader> resultList12 = query12.List<ShowTokenReturnHeader>();
-                            List<ShowTokenReturnHeader> showTokenReturnHeaders12 = new List<ShowTokenReturnHeader>();
-                            List<long> shiftFloatNo12 = new List<long>();
-                            if (resultList12.Count > 0)
+                            string acceptPendingSql = string.Concat(af.pqc.s, plazaID.ToString(), af.fkz.s);
+                            IQuery acceptPendingQuery = session.CreateSQLQuery(acceptPendingSql).SetResultTransformer(Transformers.AliasToBean<ShowTokenReturnHeader>());
+                            IList<ShowTokenReturnHeader> acceptPendingList = acceptPendingQuery.List<ShowTokenReturnHeader>();
+                            List<ShowTokenReturnHeader> acceptPendingHeaders = new List<ShowTokenReturnHeader>();
+                            List<long> seenFloatNos = new List<long>();
+                            if (acceptPendingList.Count > 0)
                             {
-                                foreach (var item in resultList12)
+                                foreach (var item in acceptPendingList)
                                 {
 
                                     // Only the first row per ShiftFloatNo is kept and reformatted.
                                     // Which row that is depends on the order the query returns.
-                                    if (!shiftFloatNo12.Contains(item.ShiftFloatNo))
+                                    if (!seenFloatNos.Contains(item.ShiftFloatNo))
                                     {
                                         // Keeps the text before the first space, which drops the
                                         // time of day, and parses it back with the current
@@ -264,11 +264,11 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                         // "C" maps to System. Any other value, including null,
                                         // maps to Lane.
                                         item.ReturnFrom = item.ReturnFrom == "C" ? "System" : "Lane";
-                                        showTokenReturnHeaders12.Add(item);
-                                        shiftFloatNo12.Add(item.ShiftFloatNo);
+                                        acceptPendingHeaders.Add(item);
+                                        seenFloatNos.Add(item.ShiftFloatNo);
                                     }
                                 }
-                                resultViewModel = JsonConvert.SerializeObject(showTokenReturnHeaders12);
+                                resultViewModel = JsonConvert.SerializeObject(acceptPendingHeaders);
                                 resultViewModel = resultViewModel.Replace("T00:00:00", "");
                             }
 
@@ -290,10 +290,10 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                             break;
 
                         case "tokencashuppending":
-                            string sql123 = string.Concat(af.frj.s, plazaID.ToString(), " AND mui.UserInfoID > 3 AND mur.IsFloatRequired = 1 AND los.OperationMonth >='", fromDate, af.fqh.s);
-                            IQuery query123 = session.CreateSQLQuery(sql123).SetResultTransformer(Transformers.AliasToBean<ShowManualCashupUsers>());
-                            IList<ShowManualCashupUsers> resultList123 = query123.List<ShowManualCashupUsers>();
-                            List<ShowManualCashupUsers> manualCashupUsers = resultList123.ToList();
+                            string cashupPendingSql = string.Concat(af.frj.s, plazaID.ToString(), " AND mui.UserInfoID > 3 AND mur.IsFloatRequired = 1 AND los.OperationMonth >='", fromDate, af.fqh.s);
+                            IQuery cashupPendingQuery = session.CreateSQLQuery(cashupPendingSql).SetResultTransformer(Transformers.AliasToBean<ShowManualCashupUsers>());
+                            IList<ShowManualCashupUsers> cashupPendingList = cashupPendingQuery.List<ShowManualCashupUsers>();
+                            List<ShowManualCashupUsers> manualCashupUsers = cashupPendingList.ToList();
                             if (manualCashupUsers.Count > 0)
                             {
                                 foreach (var item in manualCashupUsers)
