@@ -68,27 +68,27 @@ namespace RalleLor.TMS.Web.Controllers
             using (ISession dbsession = NHibernateHelper.OpenSession())
             {
                 ActiveUsers logonUser = LogonUserList.Where(x => x.Username == userId).FirstOrDefault();
-                List<MGeneralParameters> ggg = new List<MGeneralParameters>();
+                List<MGeneralParameters> lockTimeParameters = new List<MGeneralParameters>();
                 List<MGeneralParameters> maxloginattemptcount = new List<MGeneralParameters>();
 
                 if (logonUser != null)
                 {
-                    ggg = dbsession.Query<MGeneralParameters>().Where(x => x.ID == 63).ToList();
+                    lockTimeParameters = dbsession.Query<MGeneralParameters>().Where(x => x.ID == 63).ToList();
                     if (logonUser.NoOfLoginAttempt > 2) //3
                     {
-                        if (logonUser.LoginTime > DateTime.Now.AddMinutes(Convert.ToInt32(((ShowMGeneralParameters)ggg[0]).DefaultValue)))
+                        if (logonUser.LoginTime > DateTime.Now.AddMinutes(Convert.ToInt32(((ShowMGeneralParameters)lockTimeParameters[0]).DefaultValue)))
                         {
                             return "[{\"status\": \" You have made " + maxloginattemptcount.Count.ToString() + " unsuccessful attempt(s). A maximum of 3 login attempts are permitted \"}]";
                         }
-                        else if (logonUser.LoginTime < DateTime.Now.AddMinutes(Convert.ToInt32(((ShowMGeneralParameters)ggg[0]).DefaultValue)))
+                        else if (logonUser.LoginTime < DateTime.Now.AddMinutes(Convert.ToInt32(((ShowMGeneralParameters)lockTimeParameters[0]).DefaultValue)))
                         {
                             logonUser.NoOfLoginAttempt = 0;//0
                         }
                     }
                 }
-                List<MGeneralParameters> kkk = dbsession.Query<MGeneralParameters>().Where(x => x.ID == 90).ToList();
+                List<MGeneralParameters> otpParameters = dbsession.Query<MGeneralParameters>().Where(x => x.ID == 90).ToList();
                 List<MGeneralParameters> obj = dbsession.Query<MGeneralParameters>().Where(x => x.ID == 93).ToList();
-                otpdefaultvalue = Convert.ToInt32(((ShowMGeneralParameters)kkk[0]).DefaultValue);
+                otpdefaultvalue = Convert.ToInt32(((ShowMGeneralParameters)otpParameters[0]).DefaultValue);
                 crimsrqstdefaultval = Convert.ToInt32(((ShowMGeneralParameters)obj[0]).DefaultValue);
 
                 StringBuilder stringBuilder = new StringBuilder();
@@ -181,8 +181,8 @@ namespace RalleLor.TMS.Web.Controllers
                                         sql = "UPDATE muserinfo mu SET mu.IsST = 'E' WHERE (mu.ProjectID = " + userInfo.ProjectID.ToString() + ")"
                                                 + " AND (`PlazaID` = " + userInfo.PlazaID.ToString() + ")"
                                                 + " AND (`UserInfoID` = " + userInfo.ID.ToString() + ")";
-                                        IQuery qq = dbsession.CreateSQLQuery(sql);
-                                        int ww = qq.ExecuteUpdate();
+                                        IQuery updateQuery = dbsession.CreateSQLQuery(sql);
+                                        int rowsUpdated = updateQuery.ExecuteUpdate();
                                     }
                                 }
                                 else if (userInfo.IsST != null && userInfo.IsST.ToUpper() == "T")
@@ -230,7 +230,7 @@ namespace RalleLor.TMS.Web.Controllers
                                     Plaza plaza = dbsession.Query<Plaza>().Where(x => x.ID.Equals(plazaId) && x.ProjectID.Equals(userInfo.ProjectID)).FirstOrDefault();
                                     Project projectInfo = dbsession.Query<Project>().Where(x => x.ID.Equals(userInfo.ProjectID)).FirstOrDefault();
                                     IList designationName = dbsession.CreateSQLQuery(HelperController.designation + userInfo.ProjectID.ToString() + " AND mui.PlazaID = " + userInfo.PlazaID.ToString() + " AND mui.UserInfoID = " + userInfo.ID.ToString()).List();
-                                    IList abc = dbsession.CreateSQLQuery(HelperController.abc).List();
+                                    IList currencyName = dbsession.CreateSQLQuery(HelperController.abc).List();
                                     MGeneralParameters generalParam = dbsession.Query<MGeneralParameters>().Where(x => x.ID.Equals(61)).FirstOrDefault();
 
                                     if (projectInfo != null)
@@ -268,16 +268,16 @@ namespace RalleLor.TMS.Web.Controllers
 
                                     }
 
-                                    if (abc != null)
+                                    if (currencyName != null)
                                     {
                                         
-                                            HttpContext.Session.SetString("CurrencyName", abc[0].ToString());
+                                            HttpContext.Session.SetString("CurrencyName", currencyName[0].ToString());
 
                                     }
                                     string browserfinger = HttpContext.Session.Id;
                                     string cs = GenerateSessionFingerprint(HttpContext);
                                     HttpContext.Session.SetString("SessionFingerprint", cs);
-                                    LoginInfo ai = new LoginInfo
+                                    LoginInfo newLoginInfo = new LoginInfo
                                     {
                                         ProjectID = userInfo.ProjectID,
                                         PlazaID = userInfo.PlazaID,
@@ -303,8 +303,8 @@ namespace RalleLor.TMS.Web.Controllers
                                     IList lastID_history = dbsession.CreateSQLQuery("SELECT MAX(HistoryId) FROM LoginHistory").List();
                                     if (lastID_history.Count > 0)
                                     {
-                                        ai.LoginTokenNumber = Convert.ToInt32(lastID_history[0] == null ? 0 : lastID_history[0]) + 1;
-                                        string login_hist_sql = string.Format(HelperController.login_hist + userInfo.ProjectID.ToString() + ", " + userInfo.PlazaID.ToString() + ",{3});", userInfo.ID, loginTime, userId.ToUpper(), ai.LoginTokenNumber);
+                                        newLoginInfo.LoginTokenNumber = Convert.ToInt32(lastID_history[0] == null ? 0 : lastID_history[0]) + 1;
+                                        string login_hist_sql = string.Format(HelperController.login_hist + userInfo.ProjectID.ToString() + ", " + userInfo.PlazaID.ToString() + ",{3});", userInfo.ID, loginTime, userId.ToUpper(), newLoginInfo.LoginTokenNumber);
                                         int iresult = dbsession.CreateSQLQuery(login_hist_sql).ExecuteUpdate();
                                     }
                                     string sqlUpdate = string.Format("UPDATE Muserinfo SET LoginStatus = '{0}' WHERE UserInfoID = {1} ", 1, userInfo.ID);
@@ -314,7 +314,7 @@ namespace RalleLor.TMS.Web.Controllers
 
                                     if ((otpdefaultvalue == 0 && crimsrqstdefaultval == 0) || ISThumbStatus)
                                     {
-                                        SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", ai);
+                                        SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", newLoginInfo);
                                         HttpContext.Session.SetString("Username", userId);
                                         HttpContext.Session.SetInt32("ProjectID", userInfo.ProjectID);
                                         HttpContext.Session.SetInt32("IsHO", 0);
@@ -324,7 +324,7 @@ namespace RalleLor.TMS.Web.Controllers
                                     }
                                     else
                                     {
-                                        SessionData.LoginInfo = ai;
+                                        SessionData.LoginInfo = newLoginInfo;
                                         SessionData.Username = userId;
                                         SessionData.ProjectID = userInfo.ProjectID;
                                         SessionData.IsHO = 0;
@@ -337,7 +337,7 @@ namespace RalleLor.TMS.Web.Controllers
                                     {
                                         ISThumbStatuschk = true;
                                     }
-                                    IList result_to_check_isdashboard = dbsession.CreateSQLQuery("select IsDashboard from muserrole where UserRoleID=" + ai.RoleID.ToString()).List();
+                                    IList result_to_check_isdashboard = dbsession.CreateSQLQuery("select IsDashboard from muserrole where UserRoleID=" + newLoginInfo.RoleID.ToString()).List();
                                     int value_of_isdashboard = Convert.ToInt32(result_to_check_isdashboard[0]);
                                     if (value_of_isdashboard == 1)
                                     {
@@ -350,10 +350,10 @@ namespace RalleLor.TMS.Web.Controllers
 
 
 
-                                    UpdateVersion(ai);
+                                    UpdateVersion(newLoginInfo);
 
                                     WriteLog(LogType.Authentication, "Login successfully", HttpContext.Session.GetString("UserInfo"), stringBuilder.ToString());
-                                    UserInfoID = ai.UserID;
+                                    UserInfoID = newLoginInfo.UserID;
                                 }
                                 else
                                 {
@@ -401,7 +401,7 @@ namespace RalleLor.TMS.Web.Controllers
                         addCount = "<br />You have made " + currUser.NoOfLoginAttempt.ToString() + " unsuccessful attempt(s). A maximum of 3 login attempts are permitted";
                         if (currUser.NoOfLoginAttempt > 2) //3
                         {
-                            addCount = "<br />Account have been locked due to 3 unsuccessful attempts.<br />It will be unlocked after " + ((ShowMGeneralParameters)ggg[0]).DefaultValue + " minutes.";
+                            addCount = "<br />Account have been locked due to 3 unsuccessful attempts.<br />It will be unlocked after " + ((ShowMGeneralParameters)lockTimeParameters[0]).DefaultValue + " minutes.";
                             string lockuser_sql = "UPDATE Muserinfo SET locked = 1 WHERE UserID = :userId ";
                             int lockuser = dbsession.CreateSQLQuery(lockuser_sql).SetParameter<string>("userId", userId).ExecuteUpdate();
                             WriteLog(LogType.Authentication, "User (" + userId + ") has locked due to maximum unsuccessful login attempt(s)", HttpContext.Session.GetString("UserInfo"), stringBuilder.ToString());
@@ -428,8 +428,8 @@ namespace RalleLor.TMS.Web.Controllers
         {
             var userAgent = httpContext.Request.Headers["User-Agent"].ToString(); // Get User-Agent from request
 
-            var hashrawfinger = userAgent ?? "";
-            return Convert.ToBase64String(Encoding.UTF8.GetBytes(hashrawfinger));
+            var rawFingerprint = userAgent ?? "";
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(rawFingerprint));
         }
 
         //Login
@@ -637,16 +637,16 @@ namespace RalleLor.TMS.Web.Controllers
                             if (getval == "1")
                             {
                                 IList<GetRightForDashBoard> getallright = new List<GetRightForDashBoard>();
-                                IList<getUserRole> abc = new List<getUserRole>();
+                                IList<getUserRole> userRoles = new List<getUserRole>();
                                 IList<GetPermissionForDashBoard> getpermissionfordashboard = new List<GetPermissionForDashBoard>();
                                 roleSql = "Select active from muserrole where UserRoleID=" + lo.RoleID.ToString() + ";";
-                                IQuery gg = dbsession.CreateSQLQuery(roleSql).SetResultTransformer(Transformers.AliasToBean<getUserRole>());
-                                abc = gg.List<getUserRole>();
-                                if (abc[0].Active == 1)
+                                IQuery roleQuery = dbsession.CreateSQLQuery(roleSql).SetResultTransformer(Transformers.AliasToBean<getUserRole>());
+                                userRoles = roleQuery.List<getUserRole>();
+                                if (userRoles[0].Active == 1)
                                 {
                                     sql = "Select PageRead, Active, UserRoleID, FormID,UserRoleID from muserroledetail where UserRoleID =" + lo.RoleID.ToString() + " and FormID = 356";
-                                    IQuery qu = dbsession.CreateSQLQuery(sql).SetResultTransformer(Transformers.AliasToBean<GetRightForDashBoard>());
-                                    getallright = qu.List<GetRightForDashBoard>();
+                                    IQuery rightQuery = dbsession.CreateSQLQuery(sql).SetResultTransformer(Transformers.AliasToBean<GetRightForDashBoard>());
+                                    getallright = rightQuery.List<GetRightForDashBoard>();
                                     if (getallright.Count == 0)
                                     {
                                         return View();
@@ -655,8 +655,8 @@ namespace RalleLor.TMS.Web.Controllers
                                     {
 
                                         condition = "select count(*) from mpermission where UserRoleID=" + lo.RoleID.ToString() + " and UserID= " + lo.UserID.ToString() + " and PageID=356;";
-                                        IQuery ww = dbsession.CreateSQLQuery(condition).SetResultTransformer(Transformers.AliasToBean<GetPermissionForDashBoard>());
-                                        getpermissionfordashboard = ww.List<GetPermissionForDashBoard>();
+                                        IQuery permissionQuery = dbsession.CreateSQLQuery(condition).SetResultTransformer(Transformers.AliasToBean<GetPermissionForDashBoard>());
+                                        getpermissionfordashboard = permissionQuery.List<GetPermissionForDashBoard>();
                                         if (getpermissionfordashboard.Count != 0)
                                         {
                                             if (getpermissionfordashboard[0].PermisionRemove == 1 && getpermissionfordashboard[0].PRead == 1)
@@ -721,17 +721,17 @@ namespace RalleLor.TMS.Web.Controllers
             {
                 try
                 {
-                    MGeneralParameters genDef7 = dbsession.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.IsNH)).FirstOrDefault();
+                    MGeneralParameters isNHParameter = dbsession.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.IsNH)).FirstOrDefault();
                     LoginInfo loginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
-                    if (genDef7 == null)
+                    if (isNHParameter == null)
                     {
-                        genDef7 = new MGeneralParameters();
+                        isNHParameter = new MGeneralParameters();
                     }
                     if (loginInfo.ProjectTypeID == 1)
                     {
                         if (loginInfo.UserTypeID == 1)
                         {
-                            if (Convert.ToInt16(((ShowMGeneralParameters)genDef7).DefaultValue) == 0)
+                            if (Convert.ToInt16(((ShowMGeneralParameters)isNHParameter).DefaultValue) == 0)
                             {
                                 IList li = dbsession.CreateSQLQuery(string.Format(HelperController.login_all_page_detail_without_per, loginInfo.PlazaID)).List();
                                 result = JsonConvert.SerializeObject(li);
@@ -742,7 +742,7 @@ namespace RalleLor.TMS.Web.Controllers
                                 result = JsonConvert.SerializeObject(li);
                             }
                         }
-                        else if (Convert.ToInt16(((ShowMGeneralParameters)genDef7).DefaultValue) == 0)
+                        else if (Convert.ToInt16(((ShowMGeneralParameters)isNHParameter).DefaultValue) == 0)
                         {
                             IList li = dbsession.CreateSQLQuery(string.Format(HelperController.mynameisyogesh + loginInfo.UserID.ToString() + HelperController.nhotp, loginInfo.RoleID, loginInfo.PlazaID)).List();
                             result = JsonConvert.SerializeObject(li);
@@ -755,7 +755,7 @@ namespace RalleLor.TMS.Web.Controllers
                     }
                     else if (loginInfo.ProjectTypeID == 2)
                     {
-                        if (Convert.ToInt16(((ShowMGeneralParameters)genDef7).DefaultValue) == 0)
+                        if (Convert.ToInt16(((ShowMGeneralParameters)isNHParameter).DefaultValue) == 0)
                         {
                             IList li = dbsession.CreateSQLQuery(string.Format(HelperController.getmoduleforhostotp, loginInfo.RoleID, loginInfo.PlazaID)).List();
                             result = JsonConvert.SerializeObject(li);
@@ -768,7 +768,7 @@ namespace RalleLor.TMS.Web.Controllers
 
                     }
 
-                    var test = (from ss in dbsession.Query<Project>()
+                    var project = (from ss in dbsession.Query<Project>()
                                 where ss.ID.Equals(loginInfo.ProjectID)
                                 select new
                                 {
@@ -776,7 +776,7 @@ namespace RalleLor.TMS.Web.Controllers
                                     ShortName = ss.ShortName,
                                     ID = ss.ID
                                 }).FirstOrDefault();
-                    loginInfo.ProjectName = test.ShortName;
+                    loginInfo.ProjectName = project.ShortName;
                     SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", loginInfo);
                 }
                 catch (Exception ex)
