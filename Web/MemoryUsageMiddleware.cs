@@ -24,7 +24,7 @@ namespace RalleLor.TMS.Web
             long memoryUsed = afterRequestMemory - beforeMemory;
 
             string urlpath = context.Request.Path;
-            double memoryUsedD = (double)memoryUsed;
+            double memoryUsedD = memoryUsed;
             double OneKB = 1024d;
             double OneMB = Math.Pow(1024d, 2d);
             double memoryUsedInKB = Math.Round(memoryUsedD / OneKB, 2);

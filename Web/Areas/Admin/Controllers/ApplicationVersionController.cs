@@ -293,7 +293,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 FROM applicationversion
 ORDER BY ID Desc, ID DESC";
 
-                       var version = (IList)session.CreateSQLQuery(query)
+                       var version = session.CreateSQLQuery(query)
 
                       .AddEntity("CS", typeof(ShowApplicationVersion))
                       .List();

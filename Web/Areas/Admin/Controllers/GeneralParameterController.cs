@@ -22,7 +22,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
         public IActionResult Index()
         {
-            LoginInfo loginInfo = (LoginInfo)HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+            LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
             IActionResult ret = new HelperController().OpenPage(View(), loginInfo, this.Request.Path.ToString());
 
@@ -46,7 +46,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    LoginInfo dataLogin = (LoginInfo)HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    LoginInfo dataLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     int isAprovalRequired = Convert.ToInt32(dataLogin.IsApprovalRequired);
                     int uId = Convert.ToInt32(dataLogin.UserID);
                     int plazaId = Convert.ToInt32(dataLogin.PlazaID);
@@ -111,7 +111,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    LoginInfo dataLogin = (LoginInfo)HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    LoginInfo dataLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     int uId = Convert.ToInt32(dataLogin.UserID);
                     int plazaId = Convert.ToInt32(dataLogin.PlazaID);
                     int isAprovalRequired = Convert.ToInt32(dataLogin.IsApprovalRequired);
@@ -226,7 +226,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             string result = string.Empty;
             try
             {
-                LoginInfo dataLogin = (LoginInfo)HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                LoginInfo dataLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                 if (HelperController.HasRight(dataLogin, HelperController.RightType.PageWrite))
                 {
                     MGeneralParameters generalParameterData = JsonConvert.DeserializeObject<MGeneralParameters>(jsonData);
@@ -265,7 +265,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    LoginInfo dataLogin = (LoginInfo)HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    LoginInfo dataLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     if (dataLogin.UserID == 1)
                     {
                         var query = session.CreateSQLQuery(QueryStore.fmf.s).SetResultTransformer(Transformers.AliasToBean<ShowMGeneralParameters>());
@@ -301,7 +301,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 string msg = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
                 try
                 {
-                    LoginInfo dataLogin = (LoginInfo)HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    LoginInfo dataLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     if (HelperController.HasRight(dataLogin, HelperController.RightType.PageWrite))
                     {
                         int uId = Convert.ToInt32(dataLogin.UserID);

@@ -35,7 +35,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             inner join taviclass tc1 on tc1.TaviClassID = tdf.CorrectClassID 
                             where tdf.Active = 1 and tdf.PlazaID =:PlazaID";
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    int PlazaID = (int)loginInfo.PlazaID;
+                    int PlazaID = loginInfo.PlazaID;
 
 
                     var query = Session.CreateSQLQuery(qry).SetParameter("PlazaID", PlazaID).SetResultTransformer(Transformers.AliasToBean<ShowTagDigitFlip>());
