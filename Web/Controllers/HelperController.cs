@@ -690,8 +690,7 @@ namespace RalleLor.TMS.Web.Controllers
             // formatting and parsing on it use the yyyy-MM-dd and HH:mm:ss patterns.
             Thread.CurrentThread.CurrentCulture = culture;
             Thread.CurrentThread.CurrentUICulture = culture;
-            DateTime dttime = Convert.ToDateTime(userDatetime);
-            return dttime;
+            return userDatetime;
         }
         public static bool GetClass()
         {

@@ -42,8 +42,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     var oPageControl = session.Query<MPageControls>().Where(x => x.PageID == PageID && x.ModuleID == moduleID)
                                         .Select(x => x.InnerHTML)
                                         .ToList();
-                    var jsonData = JsonConvert.SerializeObject(oPageControl);
-                    return jsonData;
+                    return JsonConvert.SerializeObject(oPageControl);
 
                 }
                 catch (Exception)

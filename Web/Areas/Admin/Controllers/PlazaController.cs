@@ -649,8 +649,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                 HttpContext.Session.SetString("PlazaImageUrl", "");
 
-            string rsltimg = "ok";
-            return rsltimg;
+            return "ok";
 
         }
         #endregion

@@ -1678,8 +1678,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 System.IO.Directory.CreateDirectory(path);
             }
-            string aa = path + filename;
-            return aa;
+            return path + filename;
         }
 
         //get userroledetailsbyId
