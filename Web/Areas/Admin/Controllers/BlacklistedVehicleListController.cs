@@ -17,9 +17,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public IActionResult Index()
         {
             LoginInfo sessionkeys = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            IActionResult op = new HelperController().OpenPage(View(), sessionkeys, Request.Path.ToString());
+            IActionResult result = new HelperController().OpenPage(View(), sessionkeys, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", sessionkeys);
-            return op;
+            return result;
         }
 
         [HttpPost]

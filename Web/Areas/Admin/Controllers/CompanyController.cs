@@ -28,9 +28,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             LoginInfo loginfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            IActionResult active = new HelperController().OpenPage(View(), loginfo, Request.Path.ToString());
+            IActionResult result = new HelperController().OpenPage(View(), loginfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginfo);
-            return active;
+            return result;
         }
         [HttpPost]
         public string Create(Company newCompany)

@@ -18,9 +18,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public IActionResult Index()
         {
             LoginInfo login = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            IActionResult resultmsg = new HelperController().OpenPage(View(), login, Request.Path.ToString());
+            IActionResult result = new HelperController().OpenPage(View(), login, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", login);
-            return resultmsg;
+            return result;
             
         }
 

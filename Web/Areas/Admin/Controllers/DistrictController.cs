@@ -16,10 +16,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public IActionResult Index()
         {
             LoginInfo localUser = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            var retuerest = new HelperController().OpenPage(View(), localUser, this.Request.Path.ToString());
+            var result = new HelperController().OpenPage(View(), localUser, this.Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", localUser);
 
-            return retuerest;
+            return result;
         }
 
         [HttpPost]

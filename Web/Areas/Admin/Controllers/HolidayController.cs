@@ -17,11 +17,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public IActionResult Index()
         {
                      LoginInfo li = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            IActionResult hco = new HelperController().OpenPage(View(), li, Request.Path.ToString());
+            IActionResult result = new HelperController().OpenPage(View(), li, Request.Path.ToString());
             // The session holds LoginInfo as JSON, so changes to li persist only when it is
             // written back.
             HttpContext.Session.SetObjectAsJson("LoginInfo", li);
-            return hco;
+            return result;
         }
 
         /// <summary>

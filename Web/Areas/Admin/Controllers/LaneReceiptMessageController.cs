@@ -16,9 +16,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            IActionResult isAuth = new HelperController().OpenPage(View(), loginInfo, this.Request.Path.ToString());
+            IActionResult result = new HelperController().OpenPage(View(), loginInfo, this.Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            return isAuth;
+            return result;
         }
 
 

@@ -28,10 +28,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public IActionResult Index()
         {
             LoginInfo LogInfos = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            IActionResult rs = new HelperController().OpenPage(View(), LogInfos, Request.Path.ToString());
+            IActionResult result = new HelperController().OpenPage(View(), LogInfos, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", LogInfos);
 
-            return rs;
+            return result;
         }
         [HttpPost]
 

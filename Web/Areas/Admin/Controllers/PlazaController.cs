@@ -25,9 +25,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             var objLoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            IActionResult iac = new HelperController().OpenPage(View(), objLoginInfo, this.Request.Path.ToString());
+            IActionResult result = new HelperController().OpenPage(View(), objLoginInfo, this.Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objLoginInfo);
-            return iac;
+            return result;
         }
         #endregion        
         #region Saveform & Update Code

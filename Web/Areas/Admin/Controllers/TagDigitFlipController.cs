@@ -17,9 +17,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public IActionResult Index()
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            IActionResult vr = new HelperController().OpenPage(View(), loginInfo, Request.Path.ToString());
+            IActionResult result = new HelperController().OpenPage(View(), loginInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", loginInfo);
-            return vr;
+            return result;
         }
 
         [HttpPost]
