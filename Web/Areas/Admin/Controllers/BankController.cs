@@ -216,14 +216,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string GetList()
         {
-            string vesselType = "";
+            string bankJson = "";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
                 {
 
                     var bankInDb = session.Query<Bank>().ToList();
-                    vesselType = JsonConvert.SerializeObject(bankInDb);
+                    bankJson = JsonConvert.SerializeObject(bankInDb);
                 }
                 catch(Exception ex)
                 {
@@ -235,7 +235,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
             }
                
-            return vesselType;
+            return bankJson;
         }
         
         [HttpPost]
@@ -251,13 +251,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
 
                         int userId = Convert.ToInt32(loginInfo.UserID);
-                        var vesselTypeToDelete = session.Get<Bank>(id);
-                        vesselTypeToDelete.Active = 0;
-                        vesselTypeToDelete.ModifyBy = userId;
-                        vesselTypeToDelete.ModifyDate = DateTime.Now;
+                        var bankToDelete = session.Get<Bank>(id);
+                        bankToDelete.Active = 0;
+                        bankToDelete.ModifyBy = userId;
+                        bankToDelete.ModifyDate = DateTime.Now;
                         using (var transaction = session.BeginTransaction())
                         {
-                            session.Save(vesselTypeToDelete);
+                            session.Save(bankToDelete);
                             transaction.Commit();
                             status = CommonMessage.DeleteSatus;
                         }
