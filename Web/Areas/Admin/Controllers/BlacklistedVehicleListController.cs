@@ -235,8 +235,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         sql = @"SELECT * FROM blackedlistedvehicle WHERE PlazaID = " + sessionkeys.PlazaID.ToString();
 
-                        var plng = session.CreateSQLQuery(sql).AddEntity("st", typeof(ShowBlacklistedVehicleList)).List();
-                        jsonData = JsonConvert.SerializeObject(plng);
+                        var blacklistedVehicles = session.CreateSQLQuery(sql).AddEntity("st", typeof(ShowBlacklistedVehicleList)).List();
+                        jsonData = JsonConvert.SerializeObject(blacklistedVehicles);
                     }
                     else if (sessionkeys.ProjectTypeID == 2)
                     {
@@ -253,8 +253,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         sql = @"SELECT * FROM blackedlistedvehicle WHERE PlazaID = " + plazaID.ToString();
 
-                        var plng = session.CreateSQLQuery(sql).AddEntity("st", typeof(ShowBlacklistedVehicleList)).List();
-                        jsonData = JsonConvert.SerializeObject(plng);
+                        var blacklistedVehicles = session.CreateSQLQuery(sql).AddEntity("st", typeof(ShowBlacklistedVehicleList)).List();
+                        jsonData = JsonConvert.SerializeObject(blacklistedVehicles);
                     }
                 }
                 catch (Exception ex)
