@@ -127,8 +127,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             string result = String.Empty;
             try
             {
-                LoginInfo loginLoginInfoInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                if (HelperController.HasRight(loginLoginInfoInfo, HelperController.RightType.PageWrite))
+                LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                if (HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
                 {
                     var Data = JsonConvert.DeserializeObject<City>(JsonData);
 
