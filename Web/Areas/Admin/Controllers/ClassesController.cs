@@ -108,11 +108,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     {
                         if (classesData.Active == 0)
                         {
-                            IList EmlistCom = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=0 where ClassID={0} ", id)).List();
+                            IList updatedSubClasses = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=0 where ClassID={0} ", id)).List();
                         }
                         if (classesData.Active == 1)
                         {
-                            IList EmlistCom = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=1 where ClassID={0} ", id)).List();
+                            IList updatedSubClasses = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=1 where ClassID={0} ", id)).List();
                         }
                         Classes classesUpdate = Session.Get<Classes>(id);
                         classesUpdate.ClassName = classesData.ClassName;
@@ -147,11 +147,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             if (classesData.Active == 0)
                             {
-                                IList EmlistCom = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=0 where ClassID={0} ", id)).List();
+                                IList updatedSubClasses = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=0 where ClassID={0} ", id)).List();
                             }
                             if (classesData.Active == 1)
                             {
-                                IList EmlistCom = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=1 where ClassID={0} ", id)).List();
+                                IList updatedSubClasses = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=1 where ClassID={0} ", id)).List();
                             }
                             Classes classesUpdate = Session.Get<Classes>(id);
                             classesUpdate.ClassName = classesData.ClassName;
@@ -285,11 +285,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             if (classesUpdate.Active == 0)
                             {
-                                IList EmlistCom = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=0 where ClassID={0} ", id)).List();
+                                IList updatedSubClasses = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=0 where ClassID={0} ", id)).List();
                             }
                             if (classesUpdate.Active == 1)
                             {
-                                IList EmlistCom = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=1 where ClassID={0} ", id)).List();
+                                IList updatedSubClasses = Session.CreateSQLQuery(string.Format(" Update MClassesSub set Active=1 where ClassID={0} ", id)).List();
                             }
                             Session.Save(classesUpdate);
                             transaction.Commit();
