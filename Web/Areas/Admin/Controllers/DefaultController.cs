@@ -523,8 +523,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             td = JsonConvert.SerializeObject(arusers);
                             break;
                         case "shift": // master shift
-                            var opsft = session.Query<OperationShift>().Where(x => x.Active == 1 && x.IsApproved == 1).Select(x => new { index = x.ID, value = x.ShiftType }).OrderBy(x => x.value).ToList();
-                            td = JsonConvert.SerializeObject(opsft);
+                            var shifts = session.Query<OperationShift>().Where(x => x.Active == 1 && x.IsApproved == 1).Select(x => new { index = x.ID, value = x.ShiftType }).OrderBy(x => x.value).ToList();
+                            td = JsonConvert.SerializeObject(shifts);
                             break;
                         case "rostershift": // master shift
                             var dt = new
@@ -536,8 +536,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             // clock and only the time of day. At 14:30 a shift starting 06:00 is
                             // dropped and one starting 22:00 is kept. Unlike "shift", approval is
                             // not checked.
-                            var opsft3 = session.Query<OperationShift>().Where(x => x.Active == 1).AsEnumerable().Where(x => x.StartTimeValue >= dt.currentTime).Select(x => new { index = x.ID, value = x.ShiftType }).OrderBy(x => x.value).ToList();
-                            td = JsonConvert.SerializeObject(opsft3);
+                            var rosterShifts = session.Query<OperationShift>().Where(x => x.Active == 1).AsEnumerable().Where(x => x.StartTimeValue >= dt.currentTime).Select(x => new { index = x.ID, value = x.ShiftType }).OrderBy(x => x.value).ToList();
+                            td = JsonConvert.SerializeObject(rosterShifts);
                             break;
                         case "tollxpert": // master
                             //param is id of TypeID
@@ -634,8 +634,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         case "rssi":
                                 // Both columns are aliased 'index' and 'value' so the rows map
                                 // onto CommonDropdown. The same RSSI_Count fills both.
-                                IList ress = session.CreateSQLQuery(@"SELECT LR.RSSI_Count AS 'index', LR.RSSI_Count AS 'value' FROM lanerssi LR order by LR.RSSI_Count;").AddEntity("UD", typeof(CommonDropdown)).List();
-                            td = JsonConvert.SerializeObject(ress);
+                                IList rssiCounts = session.CreateSQLQuery(@"SELECT LR.RSSI_Count AS 'index', LR.RSSI_Count AS 'value' FROM lanerssi LR order by LR.RSSI_Count;").AddEntity("UD", typeof(CommonDropdown)).List();
+                            td = JsonConvert.SerializeObject(rssiCounts);
                             
                             break;
                         default:
