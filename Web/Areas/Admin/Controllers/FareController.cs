@@ -132,8 +132,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         fareApprove = JsonConvert.DeserializeObject<NewFare>(jsonData.Replace("\"", ""));
                         List<NewFare> fareSelectIDPre = session.Query<NewFare>().Where(x => x.ID == fareApprove.ID).ToList();
                         List<NewFare> fareList = session.Query<NewFare>().ToList();
-                        NewFare sampleTest = fareList.Where(x => Convert.ToDateTime(x.DOA).ToString("yyyy-MM-dd HH:mm:ss") == Convert.ToDateTime(fareApprove.DOA).ToString("yyyy-MM-dd HH:mm:ss") && x.PlazaID.Equals(LoginInfo.PlazaID)).SingleOrDefault();
-                        if (sampleTest == null)
+                        NewFare sameDateFare = fareList.Where(x => Convert.ToDateTime(x.DOA).ToString("yyyy-MM-dd HH:mm:ss") == Convert.ToDateTime(fareApprove.DOA).ToString("yyyy-MM-dd HH:mm:ss") && x.PlazaID.Equals(LoginInfo.PlazaID)).SingleOrDefault();
+                        if (sameDateFare == null)
                         {
                             if (fareSelectIDPre.Count > 0)
                             {
@@ -418,7 +418,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             foreach (FareMappingSave items in listSave)
                             {
-                                FareMappingSave sampleTest = session.Query<FareMappingSave>().Where(x => x.ClassID == items.ClassID && x.SubClassID == items.SubClassID && x.PaymentMeansID == items.PaymentMeansID).SingleOrDefault();
+                                FareMappingSave existingMapping = session.Query<FareMappingSave>().Where(x => x.ClassID == items.ClassID && x.SubClassID == items.SubClassID && x.PaymentMeansID == items.PaymentMeansID).SingleOrDefault();
                                 maxID = maxID.HasValue ? maxID + 1 : 1;
                                 items.ID = maxID.Value;
                                 items.AddedBy = LoginInfo.UserID;
@@ -439,15 +439,15 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             maxID = session.Query<FareMappingSave>().Max(x => (int?)x.ID);
                             foreach (FareMappingSave items in listSave)
                             {
-                                FareMappingSave sampleTest = session.Query<FareMappingSave>().Where(x => x.ClassID == items.ClassID && x.SubClassID == items.SubClassID && x.PaymentMeansID == items.PaymentMeansID).SingleOrDefault();
-                                if (sampleTest != null)//update
+                                FareMappingSave existingMapping = session.Query<FareMappingSave>().Where(x => x.ClassID == items.ClassID && x.SubClassID == items.SubClassID && x.PaymentMeansID == items.PaymentMeansID).SingleOrDefault();
+                                if (existingMapping != null)//update
                                 {
-                                    if ((items.Active != sampleTest.Active) == true)
+                                    if ((items.Active != existingMapping.Active) == true)
                                     {
-                                        sampleTest.ModifyBy = LoginInfo.UserID;
-                                        sampleTest.ModifyDate = DateTime.Now;
-                                        sampleTest.Active = items.Active;
-                                        session.Update(sampleTest);
+                                        existingMapping.ModifyBy = LoginInfo.UserID;
+                                        existingMapping.ModifyDate = DateTime.Now;
+                                        existingMapping.Active = items.Active;
+                                        session.Update(existingMapping);
                                     }
                                 }
                                 else //insert
@@ -1085,8 +1085,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 showfareDetail.SubClassList = sub.ToList();
 
 
-                                string jdur = AF.grv + LoginInfo.ProjectID + " ORDER BY pfd.PaymentMeansID ";
-                                var results22 = session.CreateSQLQuery(jdur)
+                                string journeyTypeQuery = AF.grv + LoginInfo.ProjectID + " ORDER BY pfd.PaymentMeansID ";
+                                var results22 = session.CreateSQLQuery(journeyTypeQuery)
                    .SetResultTransformer(
                    Transformers.AliasToBean<ShowJurneyType>());
                                 IList<ShowJurneyType> journeyType = results22.List<ShowJurneyType>();
@@ -1135,8 +1135,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 IList<ClassesSub> sub = results22.List<ClassesSub>();
                                 showfareDetail.SubClassList = sub.ToList();
 
-                                string jjurs = AF.grt + LoginInfo.ProjectID + " ORDER BY pfd.PaymentMeansID ";
-                                var results33 = session.CreateSQLQuery(jjurs)
+                                string journeyTypeQuery = AF.grt + LoginInfo.ProjectID + " ORDER BY pfd.PaymentMeansID ";
+                                var results33 = session.CreateSQLQuery(journeyTypeQuery)
                                 .SetResultTransformer(
                                 Transformers.AliasToBean<ShowJurneyType>());
                                 IList<ShowJurneyType> journeyType = results33.List<ShowJurneyType>();
@@ -1169,8 +1169,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 IList<ClassesSub> sub = results22.List<ClassesSub>();
                                 showfareDetail.SubClassList = sub.ToList();
 
-                                string jjurs = AF.gru + LoginInfo.ProjectID + " ORDER BY pfd.PaymentMeansID ";
-                                var results33 = session.CreateSQLQuery(jjurs)
+                                string journeyTypeQuery = AF.gru + LoginInfo.ProjectID + " ORDER BY pfd.PaymentMeansID ";
+                                var results33 = session.CreateSQLQuery(journeyTypeQuery)
                                 .SetResultTransformer(
                                 Transformers.AliasToBean<ShowJurneyType>());
                                 IList<ShowJurneyType> journeyType = results33.List<ShowJurneyType>();
@@ -1200,8 +1200,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 }
                             }
                         }
-                        string pjourney = AF.pju + fareID + " ORDER BY fd.PlazaID , fd.DPlazaID";
-                        var results5 = session.CreateSQLQuery(pjourney)
+                        string fareOnPopupQuery = AF.pju + fareID + " ORDER BY fd.PlazaID , fd.DPlazaID";
+                        var results5 = session.CreateSQLQuery(fareOnPopupQuery)
                             .SetResultTransformer(Transformers.AliasToBean<FareonPopup>());
                         IList<FareonPopup> headershow = results5.List<FareonPopup>();
 
@@ -1960,9 +1960,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     try
                     {
                         LoginInfo loginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
-                        Project pp1 = session.Query<Project>().Where(x => x.ID.Equals(loginInfo.ProjectID)).FirstOrDefault();
+                        Project project = session.Query<Project>().Where(x => x.ID.Equals(loginInfo.ProjectID)).FirstOrDefault();
                         Plaza sourcePlaza = session.Query<Plaza>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.ID.Equals(loginInfo.PlazaID)).FirstOrDefault();
-                        if (pp1.ProjectTypeID == 1)
+                        if (project.ProjectTypeID == 1)
                         {
                             if (sourcePlaza.PlazaType.Trim() == "H" && sourcePlaza.IsSource == 0)
                             {
