@@ -194,19 +194,19 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 bool Right = HelperController.HasRight(li, HelperController.RightType.PageWrite);
                 if (Right == true)
                 {
-                    RalleLor.TMS.CommonLibrary.Admin.Models.Holiday patientData = JsonConvert.DeserializeObject<RalleLor.TMS.CommonLibrary.Admin.Models.Holiday>(jsonData);
+                    RalleLor.TMS.CommonLibrary.Admin.Models.Holiday holidayData = JsonConvert.DeserializeObject<RalleLor.TMS.CommonLibrary.Admin.Models.Holiday>(jsonData);
 
                     // 1 creates a holiday and 2 edits one. Any other value returns an empty
                     // string.
                     switch (operationType)
                     {
                         case 1:
-                            returnText = Create(patientData);
+                            returnText = Create(holidayData);
                             break;
                         case 2:
                             // The record to update is identified by the ID inside the posted JSON,
                             // not by a separate parameter.
-                            returnText = Edit(patientData.ID, patientData, checkDupli);
+                            returnText = Edit(holidayData.ID, holidayData, checkDupli);
                             break;
                         default:
                             break;
