@@ -526,8 +526,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             byte[] imgByteArr = null;
 
-            FileStream fleast = new FileStream(imagePath, FileMode.Open, FileAccess.Read);
-            using (BinaryReader br = new BinaryReader(fleast))
+            FileStream fileStream = new FileStream(imagePath, FileMode.Open, FileAccess.Read);
+            using (BinaryReader br = new BinaryReader(fileStream))
             {
                 imgByteArr = new byte[br.BaseStream.Length];
                 for (int i = 0; i < br.BaseStream.Length; i++)
