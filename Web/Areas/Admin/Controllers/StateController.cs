@@ -38,21 +38,21 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
                     session.Clear();
 
-                    var lsvar = session.Query<MState>()
+                    var sameNameStates = session.Query<MState>()
                         .Where(x => x.StateName == newState.StateName && x.CountryID == newState.CountryID)
                         .Select(x => x.StateName).ToList();
 
-                    if (lsvar.Count == 0)
+                    if (sameNameStates.Count == 0)
                     {
-                        int? lsLid = session.Query<MState>().Max(x => (int?)x.ID);
-                        lsLid = lsLid == null ? 1 : lsLid + 1;
+                        int? newStateID = session.Query<MState>().Max(x => (int?)x.ID);
+                        newStateID = newStateID == null ? 1 : newStateID + 1;
                         var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                         int IsApproved = Convert.ToInt32(loginInfo.IsApprovalRequired);
                         int addby = Convert.ToInt32(loginInfo.UserID);
 
                         using (ITransaction transaction = session.BeginTransaction())
                         {
-                            newState.ID = (int)lsLid;
+                            newState.ID = (int)newStateID;
                             newState.IsApproved = IsApproved;
 
                             if (loginInfo.IsApprovalRequired == 1)
@@ -126,10 +126,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     }
                     else
                     {
-                        var lsvar = session.Query<MState>().Where(x => x.StateName == stateData.StateName && x.ID != stateData.ID).ToList();
+                        var sameNameStates = session.Query<MState>().Where(x => x.StateName == stateData.StateName && x.ID != stateData.ID).ToList();
                         var GstCodeCheck = session.Query<MState>().Where(x => x.GSTCode == stateData.GSTCode && x.ID != stateData.ID).ToList();
 
-                        if (lsvar.Count == 0 && GstCodeCheck.Count == 0)
+                        if (sameNameStates.Count == 0 && GstCodeCheck.Count == 0)
                         {
                             MState oldState = session.Get<MState>(id);
                             oldState.CountryID = stateData.CountryID;
