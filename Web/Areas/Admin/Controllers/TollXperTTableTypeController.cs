@@ -239,15 +239,15 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                 if (HelperController.HasRight(p_LoginInfo, HelperController.RightType.PageWrite))
                 {
-                    TollXperTTableType p_DemoData = JsonConvert.DeserializeObject<TollXperTTableType>(jsonData);
-                    p_DemoData.ImagePath = this.HttpContext.Session.GetString("SubTypeImageUrl");
+                    TollXperTTableType tableTypeData = JsonConvert.DeserializeObject<TollXperTTableType>(jsonData);
+                    tableTypeData.ImagePath = this.HttpContext.Session.GetString("SubTypeImageUrl");
                     switch (operationType)
                     {
                         case 1:
-                            result = this.Create(p_DemoData);
+                            result = this.Create(tableTypeData);
                             break;
                         case 2:
-                            result = this.Edit(p_DemoData, checkDupli);
+                            result = this.Edit(tableTypeData, checkDupli);
                             break;
                     }
                 }
