@@ -315,8 +315,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     }
                                     if (newUserInfo.MobileNumber != "")
                                     {
-                                        var string1 = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.MobileNumber == newUserInfo.MobileNumber).Select(x => x.UserID).SingleOrDefault();
-                                        if (string1 != null)
+                                        var mobileUser = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.MobileNumber == newUserInfo.MobileNumber).Select(x => x.UserID).SingleOrDefault();
+                                        if (mobileUser != null)
                                         {
                                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Duplicate, "Create New User", HttpContext.Session.GetString("UserInfo"), "Mobile number already exist. mobile no : " + newUserInfo.MobileNumber);
                                             return "[{\"status\": \"alert\", \"Message\":\"Mobile number already exist. \"}]";
@@ -324,8 +324,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     }
                                     if (newUserInfo.Email != "")
                                     {
-                                        var string1 = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.Email == newUserInfo.Email).Select(x => x.UserID).SingleOrDefault();
-                                        if (string1 != null)
+                                        var emailUser = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.Email == newUserInfo.Email).Select(x => x.UserID).SingleOrDefault();
+                                        if (emailUser != null)
                                         {
                                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Duplicate, "Create New User", HttpContext.Session.GetString("UserInfo"), "Email ID already exist. email id : " + newUserInfo.Email);
                                             return "[{\"status\": \"alert\", \"Message\":\"Email ID already exist. \"}]";
@@ -457,8 +457,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     {
                                         if (newUserInfo.EmployeeCode != "")
                                         {
-                                            var string2 = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.EmployeeCode == newUserInfo.EmployeeCode).Select(x => x.EmployeeCode).FirstOrDefault();
-                                            if (string2 != null)
+                                            var employeeCodeUser = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.EmployeeCode == newUserInfo.EmployeeCode).Select(x => x.EmployeeCode).FirstOrDefault();
+                                            if (employeeCodeUser != null)
                                             {
                                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Duplicate, "Create New User", HttpContext.Session.GetString("UserInfo"), "Employee code already exist. " + newUserInfo.EmployeeCode);
                                                 return "[{\"status\": \"alert\", \"Message\":\"Employee code already exist. \"}]";
@@ -466,8 +466,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                         }
                                         if (newUserInfo.MobileNumber != "")
                                         {
-                                            var string1 = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.MobileNumber == newUserInfo.MobileNumber).Select(x => x.UserID).SingleOrDefault();
-                                            if (string1 != null)
+                                            var mobileUser = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.MobileNumber == newUserInfo.MobileNumber).Select(x => x.UserID).SingleOrDefault();
+                                            if (mobileUser != null)
                                             {
                                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Duplicate, "Create New User", HttpContext.Session.GetString("UserInfo"), "Mobile number already exist. " + newUserInfo.MobileNumber);
                                                 return "[{\"status\": \"alert\", \"Message\":\"Mobile number already exist. \"}]";
@@ -475,8 +475,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                         }
                                         if (newUserInfo.Email != "")
                                         {
-                                            var string1 = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.Email == newUserInfo.Email).Select(x => x.UserID).SingleOrDefault();
-                                            if (string1 != null)
+                                            var emailUser = session.Query<UserInfo>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID) && x.Email == newUserInfo.Email).Select(x => x.UserID).SingleOrDefault();
+                                            if (emailUser != null)
                                             {
                                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Duplicate, "Create New User", HttpContext.Session.GetString("UserInfo"), "Email ID already exist. " + newUserInfo.Email);
                                                 return "[{\"status\": \"alert\", \"Message\":\"Email ID already exist. \"}]";
@@ -1188,7 +1188,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         {
             using (ISession session = NHibernateHelper.OpenSession())
             {
-                string Store = string.Empty;
+                string userJson = string.Empty;
                 string strJson = string.Empty;
                 CommonLibrary.CommonLibrary _CommonLibrary = new CommonLibrary.CommonLibrary();
                 try
@@ -1235,8 +1235,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         _UserInfo.City1Detail = cityList[0];
                         _UserInfo.City2Detail = cityList[0];
                     }
-                    Store = JsonConvert.SerializeObject(_UserInfo);
-                    Store = Store.Replace("T00:00:00", "");
+                    userJson = JsonConvert.SerializeObject(_UserInfo);
+                    userJson = userJson.Replace("T00:00:00", "");
                 }
                 catch (Exception exx)
                 {
@@ -1246,7 +1246,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
                     session.Close();
                 }
-                return Store;
+                return userJson;
             }
         }
         [HttpPost]
@@ -1666,9 +1666,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 System.IO.Directory.CreateDirectory(path);
             }
-            string aa = path + filename;
+            string pathAndFilename = path + filename;
             HttpContext.Session.SetString("imageUrl", filename);
-            return aa;
+            return pathAndFilename;
         }
 
         private string GetPathDocument(string filename)
@@ -2056,8 +2056,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         qry = af.phn.s + userID.ToString() + " WHERE urd.UserRoleID=" + id.ToString();
                         if (userID != 0)
                         {
-                            IQuery quy = session.CreateSQLQuery(qry).SetResultTransformer(Transformers.AliasToBean<ShowUserRightsDetail>());
-                            IList<ShowUserRightsDetail> rightList = quy.List<ShowUserRightsDetail>();
+                            IQuery rightsQuery = session.CreateSQLQuery(qry).SetResultTransformer(Transformers.AliasToBean<ShowUserRightsDetail>());
+                            IList<ShowUserRightsDetail> rightList = rightsQuery.List<ShowUserRightsDetail>();
                             foreach (ShowUserRightsDetail I in rightList)
                             {
                                 if (I.AddedDate != null)
