@@ -181,7 +181,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string GetFareApproval(int fareid = 0)
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             ShowFareApproval showFareApproval = new ShowFareApproval();
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             string query = string.Empty;
@@ -206,8 +206,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         obj.ProjectID = LoginInfo.ProjectID;
                     }
 
-                    b = JsonConvert.SerializeObject(showFareApproval);
-                    b = b.Replace("T00:00:00", "");
+                    jsonResult = JsonConvert.SerializeObject(showFareApproval);
+                    jsonResult = jsonResult.Replace("T00:00:00", "");
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Info, "Fare Approval List", HttpContext.Session.GetString("UserInfo"), "Fare approval list display successfully.In Project type = " + LoginInfo.ProjectTypeID, 1);
                 }
                 catch (Exception ex)
@@ -220,12 +220,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
 
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string GetFareSummary(int id)
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             ShowFareApproval showFareApproval = new ShowFareApproval();
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -256,8 +256,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     IList<GetGeneralParameters> generalparameters = results21.List<GetGeneralParameters>();
                     showFareApproval.Parameter = generalparameters.SingleOrDefault();
 
-                    b = JsonConvert.SerializeObject(showFareApproval);
-                    b = b.Replace("T00:00:00", "");
+                    jsonResult = JsonConvert.SerializeObject(showFareApproval);
+                    jsonResult = jsonResult.Replace("T00:00:00", "");
                 }
                 catch (Exception exe)
                 {
@@ -268,12 +268,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
 
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string GetApprovalFareSummary(int id)
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             ShowFareApproval showFareApproval = new ShowFareApproval();
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -289,8 +289,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     IList<FareCounts> cnt = results2.List<FareCounts>();
                     showFareApproval.FareCount = cnt.SingleOrDefault();
 
-                    b = JsonConvert.SerializeObject(showFareApproval);
-                    b = b.Replace("T00:00:00", "");
+                    jsonResult = JsonConvert.SerializeObject(showFareApproval);
+                    jsonResult = jsonResult.Replace("T00:00:00", "");
                 }
                 catch (Exception ex)
                 {
@@ -302,7 +302,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
 
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string GetList()
@@ -1019,7 +1019,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string UpdateFareDetail(string mode, int fareID, int plazaID = 0, int CPlazaID = 0)
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -1040,11 +1040,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         var results1 = session.CreateSQLQuery(queryd1)
          .SetResultTransformer(Transformers.AliasToBean<NewFareDetail>());
                         IList<NewFareDetail> show = results1.List<NewFareDetail>();
-                        b = JsonConvert.SerializeObject(show);
+                        jsonResult = JsonConvert.SerializeObject(show);
                     }
                     else
                     {
-                        b = "{\"status\": \"alert\", \"Message\":\"You cannot modify detail. fare is approved. \"}";
+                        jsonResult = "{\"status\": \"alert\", \"Message\":\"You cannot modify detail. fare is approved. \"}";
                     }
                 }
                 catch (Exception ex)
@@ -1056,12 +1056,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     session.Close();
                 }
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string GetFareDetails(string mode, int fareID)
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             ShowFareDetail showfareDetail = new ShowFareDetail();
             using (ISession session = NHibernateHelper.OpenSession())
@@ -1119,7 +1119,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             }
                             else
                             {
-                                b = "{\"status\": \"alert\", \"Message\":\"You cannot modify details. fare has been approved. \"}";
+                                jsonResult = "{\"status\": \"alert\", \"Message\":\"You cannot modify details. fare has been approved. \"}";
                             }
                         }
                         else
@@ -1255,7 +1255,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         }
 
                         showfareDetail.ProjectTypeID = LoginInfo.ProjectTypeID;
-                        b = JsonConvert.SerializeObject(showfareDetail);
+                        jsonResult = JsonConvert.SerializeObject(showfareDetail);
                     }
                     catch (Exception ex)
                     {
@@ -1268,12 +1268,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     }
                 }
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string GetOfferConfigureDetail()
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             string query = string.Empty;
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -1292,8 +1292,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         .SetResultTransformer(Transformers.AliasToBean<showOffers>());
                     IList<showOffers> offer = results.List<showOffers>();
                     List<showOffers> showOffer = offer.ToList();
-                    b = JsonConvert.SerializeObject(showOffer);
-                    b = b.Replace("T00:00:00", "");
+                    jsonResult = JsonConvert.SerializeObject(showOffer);
+                    jsonResult = jsonResult.Replace("T00:00:00", "");
                 }
                 catch (Exception ex)
                 {
@@ -1304,7 +1304,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     session.Close();
                 }
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string UpdateOfferConfigureStatus(string jsonData, int id)
@@ -1339,7 +1339,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string GetOfferConfigureDetailPopup(int plazaId, int id)
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -1358,8 +1358,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         .SetResultTransformer(Transformers.AliasToBean<ShowFareOfferDetailPopup>());
                     IList<ShowFareOfferDetailPopup> showFareOfferDetailPopup = results.List<ShowFareOfferDetailPopup>();
                     List<ShowFareOfferDetailPopup> offerList = showFareOfferDetailPopup.ToList();
-                    b = JsonConvert.SerializeObject(offerList);
-                    b = b.Replace("T00:00:00", "");
+                    jsonResult = JsonConvert.SerializeObject(offerList);
+                    jsonResult = jsonResult.Replace("T00:00:00", "");
                 }
                 catch (Exception ex)
                 {
@@ -1367,7 +1367,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                 }
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string SaveOfferConfigureDetail(string generalInfoJson, string qualificationJson, string documentInfoJson, Boolean checkDupli, string jsonDataPlaza)
@@ -1750,7 +1750,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string GetSourcePlaza()
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             string query = string.Empty;
             using (ISession session = NHibernateHelper.OpenSession())
@@ -1771,8 +1771,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         .SetResultTransformer(Transformers.AliasToBean<SourcePlaza>());
                         IList<SourcePlaza> showSource = results.List<SourcePlaza>();
                         List<SourcePlaza> sourceList = showSource.ToList();
-                        b = JsonConvert.SerializeObject(sourceList);
-                        b = b.Replace("T00:00:00", "");
+                        jsonResult = JsonConvert.SerializeObject(sourceList);
+                        jsonResult = jsonResult.Replace("T00:00:00", "");
                     }
                     catch (Exception ex)
                     {
@@ -1785,12 +1785,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     }
                 }
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string GetDestinationPlaza(int id)
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -1804,8 +1804,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         .SetResultTransformer(Transformers.AliasToBean<DestinationPlaza>());
                         IList<DestinationPlaza> showDestination = results.List<DestinationPlaza>();
                         List<DestinationPlaza> destination = showDestination.ToList();
-                        b = JsonConvert.SerializeObject(destination);
-                        b = b.Replace("T00:00:00", "");
+                        jsonResult = JsonConvert.SerializeObject(destination);
+                        jsonResult = jsonResult.Replace("T00:00:00", "");
                     }
                     catch (Exception ex)
                     {
@@ -1819,12 +1819,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                 }
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string GetNewFareDetailPopup(int id)
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             ShowAllFareonPopup showfareDetail = new ShowAllFareonPopup();
             using (ISession session = NHibernateHelper.OpenSession())
@@ -1839,8 +1839,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         .SetResultTransformer(Transformers.AliasToBean<FareonPopup>());
                         IList<FareonPopup> show = results.List<FareonPopup>();
                         showfareDetail.fareonPopup = show.ToList();
-                        b = JsonConvert.SerializeObject(showfareDetail);
-                        b = b.Replace("T00:00:00", "");
+                        jsonResult = JsonConvert.SerializeObject(showfareDetail);
+                        jsonResult = jsonResult.Replace("T00:00:00", "");
                     }
                     catch (Exception ex)
                     {
@@ -1853,7 +1853,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     }
                 }
             }
-            return b;
+            return jsonResult;
         }
         [HttpPost]
         public string SaveNewFareDetail(Int32 operationType, string jsonData)
@@ -1952,7 +1952,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string GetProjectType()
         {
-            string b = string.Empty;
+            string jsonResult = string.Empty;
             using (ISession session = NHibernateHelper.OpenSession())
             {
                 using (ITransaction transaction = session.BeginTransaction())
@@ -1966,17 +1966,17 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         {
                             if (sourcePlaza.PlazaType.Trim() == "H" && sourcePlaza.IsSource == 0)
                             {
-                                b = "[{\"status\": \"success\", \"Message\":\"yes \"}]";
+                                jsonResult = "[{\"status\": \"success\", \"Message\":\"yes \"}]";
                             }
                         }
                         else
                         {
-                            b = "[{\"status\": \"success\", \"Message\":\"yes \"}]";
+                            jsonResult = "[{\"status\": \"success\", \"Message\":\"yes \"}]";
                         }
                     }
                     catch (Exception ex)
                     {
-                        b = b = "[{\"status\": \"success\", \"Message\":\"no \"}]";
+                        jsonResult = "[{\"status\": \"success\", \"Message\":\"no \"}]";
                     }
                     finally
                     {
@@ -1984,7 +1984,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     }
                 }
             }
-            return b;
+            return jsonResult;
         }
         public string CheckApprovedFare(int fareID, int plazaID = 0, int CPlazaID = 0, NHibernate.ISession session = null)
         {
