@@ -45,14 +45,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    LoginInfo g = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    int IsApprovalRequired = Convert.ToInt32( g.IsApprovalRequired);
-                    int UserId = Convert.ToInt32(g.UserID);
-                    int plazaId =Convert.ToInt32(g.PlazaID);
-                    int ProjectId = g.ProjectID;
+                    LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    int IsApprovalRequired = Convert.ToInt32( loginInfo.IsApprovalRequired);
+                    int UserId = Convert.ToInt32(loginInfo.UserID);
+                    int plazaId =Convert.ToInt32(loginInfo.PlazaID);
+                    int ProjectId = loginInfo.ProjectID;
                     using (var tx = session.BeginTransaction())
                     {
-                        if (g.ProjectTypeID == (int)ProjectType.Multiple)
+                        if (loginInfo.ProjectTypeID == (int)ProjectType.Multiple)
                         {
 
                             var result1 = JsonConvert.DeserializeObject<List<HoPlaza>>(jsonDataPlaza.Replace("\"", ""));
@@ -78,7 +78,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 else { result = CommonMessage.DuplicateMessage; }
                             }
                         }
-                        else if (g.ProjectTypeID == (int)ProjectType.Single)
+                        else if (loginInfo.ProjectTypeID == (int)ProjectType.Single)
                         {
                             List<CommonLibrary.Admin.Models.LedgerOpening> findData = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Where(x => x.Dr_OpeningBal == newLedgerOpening.Dr_OpeningBal).ToList();
                             if (findData.Count == 0)
@@ -130,11 +130,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    LoginInfo g = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    int UserId = Convert.ToInt32(g.UserID);
-                    int plazaId = Convert.ToInt32(g.PlazaID);
-                    int IsApprovalRequired = Convert.ToInt32(g.IsApprovalRequired);
-                    int ProjectId = Convert.ToInt32(g.ProjectID);
+                    LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    int UserId = Convert.ToInt32(loginInfo.UserID);
+                    int plazaId = Convert.ToInt32(loginInfo.PlazaID);
+                    int IsApprovalRequired = Convert.ToInt32(loginInfo.IsApprovalRequired);
+                    int ProjectId = Convert.ToInt32(loginInfo.ProjectID);
 
                     using (var tx = session.BeginTransaction())
                     {
@@ -237,18 +237,18 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    LoginInfo g = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-                    if (g.ProjectTypeID == (int)ProjectType.Single)
+                    if (loginInfo.ProjectTypeID == (int)ProjectType.Single)
                     {
-                        var Ledger = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Where(x => x.PlazaID == g.PlazaID).ToList();
+                        var Ledger = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Where(x => x.PlazaID == loginInfo.PlazaID).ToList();
                         resultJson = JsonConvert.SerializeObject(Ledger);
                     }
-                    else if (g.ProjectTypeID == (int)ProjectType.Multiple)
+                    else if (loginInfo.ProjectTypeID == (int)ProjectType.Multiple)
                     {
                         if(plazaID==0)
                         {
-                            sql = sqlQuery.userFormLocationPlaza + g.UserID.ToString() ;
+                            sql = sqlQuery.userFormLocationPlaza + loginInfo.UserID.ToString() ;
                             var PlazaId = session.CreateSQLQuery(sql).List();
                             if (PlazaId.Count > 0)
                             {
@@ -288,10 +288,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
 
-                    LoginInfo g = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    if (HelperController.HasRight(g, HelperController.RightType.PageWrite))
+                    LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
                     {
-                        int UserId = Convert.ToInt32(g.UserID);
+                        int UserId = Convert.ToInt32(loginInfo.UserID);
                         CommonLibrary.Admin.Models.LedgerOpening findData = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Where(x => x.PlazaID == plazaId && x.ID == id).FirstOrDefault();
                         findData.Active = 0;
                         findData.ModifyBy = UserId;

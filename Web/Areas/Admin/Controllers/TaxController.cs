@@ -56,10 +56,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 string Data = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
                 try
                 {
-                    LoginInfo l = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    if (HasRight(l, RightType.PageWrite))
+                    LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (HasRight(loginInfo, RightType.PageWrite))
                     {
-                        int userid = Convert.ToInt32(l.UserID);
+                        int userid = Convert.ToInt32(loginInfo.UserID);
                         TaxHeader current = session.Get<TaxHeader>(id);
                         current.Active = 0;
                         current.ModifyBy = userid;
