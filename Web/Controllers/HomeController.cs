@@ -41,10 +41,10 @@ namespace RalleLor.TMS.Web.Controllers
             String userType = "[{\"status\": \"no\"}]";
             try
             {
-                LoginInfo lo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
-                if (lo.UserTypeID != 0)
+                LoginInfo loginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
+                if (loginInfo.UserTypeID != 0)
                 {
-                    if (lo.UserTypeID == 1)
+                    if (loginInfo.UserTypeID == 1)
                     {
                         userType = "[{\"status\": \"true\"}]";
                     }
@@ -437,11 +437,11 @@ namespace RalleLor.TMS.Web.Controllers
         {
             try
             {
-                LoginInfo lo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
+                LoginInfo loginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
                 string hostname = System.Environment.MachineName;
                 ViewBag.MachineName = hostname;
 
-                if (lo == null)
+                if (loginInfo == null)
                 {
                     using (ISession dbsession = NHibernateHelper.OpenSession())
                     {
@@ -477,7 +477,7 @@ namespace RalleLor.TMS.Web.Controllers
                     }
                 }
 
-                if (lo.IsBrowserChanged)
+                if (loginInfo.IsBrowserChanged)
                 {
                     return View();
                 }
@@ -606,17 +606,17 @@ namespace RalleLor.TMS.Web.Controllers
             ISThumbStatuschk = false;
             HttpContext.Session.SetString("ModuleName", "");
 
-            LoginInfo lo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
+            LoginInfo loginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             if (!isRefreshWithLogin)
             {
                 string browserfinger = GenerateSessionFingerprint(HttpContext);
-                if (browserfinger == (lo?.CurrentBrowser))
+                if (browserfinger == (loginInfo?.CurrentBrowser))
                 {
-                    lo.IsBrowserChanged = false;
+                    loginInfo.IsBrowserChanged = false;
                 }
                 else
                 {
-                    lo?.IsBrowserChanged = true;                    
+                    loginInfo?.IsBrowserChanged = true;                    
                     return View("Login");
                 }
             }
@@ -631,7 +631,7 @@ namespace RalleLor.TMS.Web.Controllers
 
                     using (ITransaction transaction = dbsession.BeginTransaction())
                     {
-                        if (lo.ProjectTypeID == 1)
+                        if (loginInfo.ProjectTypeID == 1)
                         {
                             string getval = HttpContext.Session.GetString("IsNH_2_Configuration");
                             if (getval == "1")
@@ -639,12 +639,12 @@ namespace RalleLor.TMS.Web.Controllers
                                 IList<GetRightForDashBoard> getallright = new List<GetRightForDashBoard>();
                                 IList<getUserRole> userRoles = new List<getUserRole>();
                                 IList<GetPermissionForDashBoard> getpermissionfordashboard = new List<GetPermissionForDashBoard>();
-                                roleSql = "Select active from muserrole where UserRoleID=" + lo.RoleID.ToString() + ";";
+                                roleSql = "Select active from muserrole where UserRoleID=" + loginInfo.RoleID.ToString() + ";";
                                 IQuery roleQuery = dbsession.CreateSQLQuery(roleSql).SetResultTransformer(Transformers.AliasToBean<getUserRole>());
                                 userRoles = roleQuery.List<getUserRole>();
                                 if (userRoles[0].Active == 1)
                                 {
-                                    sql = "Select PageRead, Active, UserRoleID, FormID,UserRoleID from muserroledetail where UserRoleID =" + lo.RoleID.ToString() + " and FormID = 356";
+                                    sql = "Select PageRead, Active, UserRoleID, FormID,UserRoleID from muserroledetail where UserRoleID =" + loginInfo.RoleID.ToString() + " and FormID = 356";
                                     IQuery rightQuery = dbsession.CreateSQLQuery(sql).SetResultTransformer(Transformers.AliasToBean<GetRightForDashBoard>());
                                     getallright = rightQuery.List<GetRightForDashBoard>();
                                     if (getallright.Count == 0)
@@ -654,16 +654,16 @@ namespace RalleLor.TMS.Web.Controllers
                                     else
                                     {
 
-                                        condition = "select count(*) from mpermission where UserRoleID=" + lo.RoleID.ToString() + " and UserID= " + lo.UserID.ToString() + " and PageID=356;";
+                                        condition = "select count(*) from mpermission where UserRoleID=" + loginInfo.RoleID.ToString() + " and UserID= " + loginInfo.UserID.ToString() + " and PageID=356;";
                                         IQuery permissionQuery = dbsession.CreateSQLQuery(condition).SetResultTransformer(Transformers.AliasToBean<GetPermissionForDashBoard>());
                                         getpermissionfordashboard = permissionQuery.List<GetPermissionForDashBoard>();
                                         if (getpermissionfordashboard.Count != 0)
                                         {
                                             if (getpermissionfordashboard[0].PermisionRemove == 1 && getpermissionfordashboard[0].PRead == 1)
                                             {
-                                                lo.ModuleID = 8;
+                                                loginInfo.ModuleID = 8;
                                                 GetSidebarMenuList(8);
-                                                SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", lo);
+                                                SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", loginInfo);
                                                 return RedirectToAction("DashBord", "FasTag");
 
                                             }
@@ -675,8 +675,8 @@ namespace RalleLor.TMS.Web.Controllers
                                         else if (getallright[0].PageRead == 1 && getallright[0].Active == 1)
                                         {
                                             GetSidebarMenuList(8);
-                                            lo.ModuleID = 8;
-                                            SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", lo);
+                                            loginInfo.ModuleID = 8;
+                                            SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", loginInfo);
                                             return RedirectToAction("DashBord", "FasTag");
                                         }
                                         else
@@ -1380,9 +1380,9 @@ namespace RalleLor.TMS.Web.Controllers
 
 
             string result = string.Empty;
-            LoginInfo lo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
+            LoginInfo loginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             string systemIp = ipAddress.ToString();
-            WriteLog(LogType.Authentication, "system ip= " + systemIp, lo.LoginID);
+            WriteLog(LogType.Authentication, "system ip= " + systemIp, loginInfo.LoginID);
             ModulesPage pageDetail = JsonConvert.DeserializeObject<ModulesPage>(HelperController.pageDetails);
             string desc = Descriptiondata.Trim('{', '}');
             string date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fffff");
@@ -1392,26 +1392,26 @@ namespace RalleLor.TMS.Web.Controllers
                 {
                     string Createdatahistory = HelperController.Createdatahistory;
                     ISQLQuery createdatahistory = dbsession.CreateSQLQuery(Createdatahistory);
-                    createdatahistory.SetParameter("ProjectID", lo.ProjectID);
-                    createdatahistory.SetParameter("PlazaID", lo.PlazaID);
-                    createdatahistory.SetParameter("ModuleID", lo.ModuleID);
+                    createdatahistory.SetParameter("ProjectID", loginInfo.ProjectID);
+                    createdatahistory.SetParameter("PlazaID", loginInfo.PlazaID);
+                    createdatahistory.SetParameter("ModuleID", loginInfo.ModuleID);
                     createdatahistory.SetParameter("GroupID", pageDetail.GroupID);
                     createdatahistory.SetParameter("PageID", pageDetail.PageID);
                     createdatahistory.SetParameter("ChangeDataId", ChangeDataIdold);
                     createdatahistory.SetParameter("ChangeDescription", Descriptiondata);
                     createdatahistory.SetParameter("ChangeDate", date);
-                    createdatahistory.SetParameter("ChangeBy", lo.LoginID);
+                    createdatahistory.SetParameter("ChangeBy", loginInfo.LoginID);
                     createdatahistory.SetParameter("SystemIp", systemIp);
                     int status = createdatahistory.ExecuteUpdate();
                     if (status == 1)
                     {
-                        WriteLog(LogType.Log, "Data Save successfully in mdatachangehistory " + DateTime.Now.ToString(), lo.LoginID);
+                        WriteLog(LogType.Log, "Data Save successfully in mdatachangehistory " + DateTime.Now.ToString(), loginInfo.LoginID);
                         result = "success";
                     }
                 }
                 catch (Exception ex)
                 {
-                    WriteLog(LogType.Error, "Failed to save mdatachangehistory" + DateTime.Now.ToString(), lo.LoginID, ex.Message);
+                    WriteLog(LogType.Error, "Failed to save mdatachangehistory" + DateTime.Now.ToString(), loginInfo.LoginID, ex.Message);
                     result = "failed";
                 }
             }
