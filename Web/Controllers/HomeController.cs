@@ -809,10 +809,10 @@ namespace RalleLor.TMS.Web.Controllers
                             int plazaId = loginInfo.PlazaID;
                             int roleId = loginInfo.RoleID;
                             string sql = string.Empty;
-                            MGeneralParameters ddselect = dbsession.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.IsNH)).FirstOrDefault();
-                            if (ddselect == null)
+                            MGeneralParameters isNHParameter = dbsession.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.IsNH)).FirstOrDefault();
+                            if (isNHParameter == null)
                             {
-                                ddselect = new MGeneralParameters();
+                                isNHParameter = new MGeneralParameters();
                             }
 
                             if (loginInfo.ProjectTypeID == 1)
@@ -821,7 +821,7 @@ namespace RalleLor.TMS.Web.Controllers
                                 {
                                     sql = HelperController.getmodulepageoftab;
                                 }
-                                else if (Convert.ToInt16(((ShowMGeneralParameters)ddselect).DefaultValue) == 0)
+                                else if (Convert.ToInt16(((ShowMGeneralParameters)isNHParameter).DefaultValue) == 0)
                                 {
                                     sql =  HelperController.getmodulepageas + loginInfo.UserID.ToString() + HelperController.hio;
                                 }
@@ -1303,9 +1303,9 @@ namespace RalleLor.TMS.Web.Controllers
                 return BadRequest("Missing credentials");
             }
             CommonLibrary.CommonLibrary commonLibrary = new CommonLibrary.CommonLibrary();
-            string encusername = commonLibrary.Decrypt(U);
+            string decryptedUserName = commonLibrary.Decrypt(U);
 
-            string result = UserLogin(encusername, P, false, Pid);
+            string result = UserLogin(decryptedUserName, P, false, Pid);
             result.Contains("success");
             return Redirect("Modules");
         }
