@@ -53,13 +53,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     if (da.Count == 0)
                     {
                         var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                        int checkApproveRoad = Convert.ToInt32(loginInfo.IsApprovalRequired);
+                        int isApprovalRequired = Convert.ToInt32(loginInfo.IsApprovalRequired);
                         int userID = Convert.ToInt32(loginInfo.UserID);
                         using (var trans = sess.BeginTransaction())
                         {
                             int? maxID = sess.Query<SubClass>().Max(x => (int?)x.ID);
                             newSubClass.ID = (maxID == 0) ? 1 : Convert.ToInt32(maxID) + 1;
-                            newSubClass.IsApproved = checkApproveRoad;
+                            newSubClass.IsApproved = isApprovalRequired;
 
                             //case1   : add new 
                             var readSubClassImage = HttpContext.Session.GetString("SubClassImageUrl");
