@@ -33,14 +33,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 return "[{\"status\": \"noright\"}]";
             }
-            string strupdatestemenent = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+            string message = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     int isApprove = Convert.ToInt32(loginInfo.IsApprovalRequired);
-                    int auid = Convert.ToInt32(loginInfo.UserID);
+                    int userId = Convert.ToInt32(loginInfo.UserID);
                     int prshortName = Convert.ToInt32(loginInfo.PlazaID);
                     var projectID = loginInfo.ProjectID;
 
@@ -69,7 +69,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     compareDate = compareDate.AddSeconds(1);
                                     ledger.Active = item.Status;
                                     ledger.AddedDate = compareDate;
-                                    ledger.AddedBy = auid;
+                                    ledger.AddedBy = userId;
                                     ledger.PlazaID = item.DPlazaID;
                                     ledger.CPlazaID = prshortName;
                                     ledger.ProjectID = projectID;
@@ -77,7 +77,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 }
                                 else if (checkOrderExist[0].LedgerOrder == newLedger.LedgerOrder)
                                 {
-                                    strupdatestemenent = "[{\"status\":\"\", \"Message\":\"Ledger order already exists\"}]";
+                                    message = "[{\"status\":\"\", \"Message\":\"Ledger order already exists\"}]";
                                 }
                             }
                         }
@@ -97,7 +97,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 }
 
                                 newLedger.AddedDate = DateTime.Now;
-                                newLedger.AddedBy = auid;
+                                newLedger.AddedBy = userId;
                                 newLedger.PlazaID = prshortName;
                                 newLedger.CPlazaID = 0;
                                 newLedger.ProjectID = projectID;
@@ -105,7 +105,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             }
                             else if (checkOrderExist[0].LedgerOrder == newLedger.LedgerOrder)
                             {
-                                strupdatestemenent = "[{\"status\":\"\", \"Message\":\"Ledger order already exists\"}]";
+                                message = "[{\"status\":\"\", \"Message\":\"Ledger order already exists\"}]";
                             }
                         }
 
@@ -116,7 +116,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
                 catch (Exception ex)
                 {
-                    strupdatestemenent = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
+                    message = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Error, "Ledger", HttpContext.Session.GetString("UserInfo")!, ex.Message, 1);
                 }
                 finally
@@ -125,7 +125,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
             }
 
-            return strupdatestemenent;
+            return message;
         }
 
         [NonAction]
@@ -142,7 +142,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    int auId = Convert.ToInt32(loginInfo.UserID);
+                    int userId = Convert.ToInt32(loginInfo.UserID);
                     int shortName = Convert.ToInt32(loginInfo.PlazaID);
                     int isApprove = Convert.ToInt32(loginInfo.IsApprovalRequired);
                     var projectID = loginInfo.ProjectID;
@@ -168,7 +168,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 existingLedger.LedgerOrder = ledgerData.LedgerOrder;
                                 existingLedger.IsMapped = ledgerData.IsMapped;
                                 existingLedger.Active = ledgerData.Active;
-                                existingLedger.ModifyBy = auId;
+                                existingLedger.ModifyBy = userId;
                                 existingLedger.ModifyDate = DateTime.Now;
                                 existingLedger.ProjectID = projectID;
                                 session.SaveOrUpdate(existingLedger);
@@ -298,10 +298,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     if (HasRight(loginInfo, RightType.PageWrite))
                     {
-                        int aid = Convert.ToInt32(loginInfo.UserID);
+                        int userId = Convert.ToInt32(loginInfo.UserID);
                         var ledger = session.Query<Ledger>().Where(x => x.PlazaID == plazaId && x.ID == id).FirstOrDefault();
                         ledger.Active = 0;
-                        ledger.ModifyBy = aid;
+                        ledger.ModifyBy = userId;
                         ledger.ModifyDate = DateTime.Now;
                         using (var transaction = session.BeginTransaction())
                         {
