@@ -60,9 +60,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     if (duplicateType.Count == 0)
                     {
                         //Getting Login Info (UserName and Password) from Session.
-                        var loglInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                        int isApprovalRequired = Convert.ToInt32(loglInfo.IsApprovalRequired);//Approval Required
-                        int userId = Convert.ToInt32(loglInfo.UserID);//user Id
+                        var loginInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                        int isApprovalRequired = Convert.ToInt32(loginInfo.IsApprovalRequired);//Approval Required
+                        int userId = Convert.ToInt32(loginInfo.UserID);//user Id
                         using (var transaction = session.BeginTransaction())
                         {
                             var Id = session.Query<TollXperTTableType>().Where(x => x.TypeID.Equals(newTableType.TypeID)).Max(x => (int?)x.ID);
@@ -89,9 +89,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 newTableType.ImagePath = "/Upload/SystemConfigSubType/" + newTableType.ShortDesc + "_" + SubTypeImageUrl;
                                 this.HttpContext.Session.SetString("SubTypeImageUrl", "");
                             }
-                            if (loglInfo.IsApprovalRequired == 1)
+                            if (loginInfo.IsApprovalRequired == 1)
                             {
-                                newTableType.ApprovedBy = loglInfo.UserID;
+                                newTableType.ApprovedBy = loginInfo.UserID;
                                 newTableType.ApprovedDate = DateTime.Now;
                             }
                             newTableType.AddedDate = DateTime.Now;
@@ -142,8 +142,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                   
-                    var loglInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    int userId = Convert.ToInt32(loglInfo.UserID);//user Id
+                    var loginInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    int userId = Convert.ToInt32(loginInfo.UserID);//user Id
                     if (checkDupli == false)
                     {
                         var tableType = session.Query<TollXperTTableType>().Where(x => x.TypeID == tableTypeData.TypeID && x.ID == tableTypeData.ID).FirstOrDefault();
@@ -324,11 +324,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
 
                     //Getting Login Info (UserName and Password) from Session.
-                    var loglInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    var loginInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-                    if (HelperController.HasRight(loglInfo, HelperController.RightType.PageWrite))
+                    if (HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
                     {
-                        int userId = Convert.ToInt32(loglInfo.UserID);//user Id
+                        int userId = Convert.ToInt32(loginInfo.UserID);//user Id
                         var tableTypes = session.Query<TollXperTTableType>().Where(x => x.ID.Equals(id) && x.TypeID.Equals(TypeID)).FirstOrDefault();
                         tableTypes.Active = 0;
                         tableTypes.ModifyBy = userId;
