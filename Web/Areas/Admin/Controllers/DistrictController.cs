@@ -53,14 +53,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 var localUser = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                 if (HelperController.HasRight(localUser, HelperController.RightType.PageWrite))
                 {
-                    District vr = Newtonsoft.Json.JsonConvert.DeserializeObject<District>(jsonData);
+                    District district = Newtonsoft.Json.JsonConvert.DeserializeObject<District>(jsonData);
                     switch (operationType)
                     {
                         case (int)CommonLibrary.CommonMessage.operationType.Create:
-                            actionString = Create(vr);
+                            actionString = Create(district);
                             break;
                         case (int)CommonLibrary.CommonMessage.operationType.Edit:
-                            actionString = Edit(vr.ID, vr, checkDupli);
+                            actionString = Edit(district.ID, district, checkDupli);
                             break;
                     }
                 }
