@@ -223,7 +223,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                                 if (taxFooter.Count > 0)
                                 {
-                                    int checkinv2 = session.CreateSQLQuery("delete from MTaxf where taxId=:taxId").SetParameter("taxId", taxH.ID).ExecuteUpdate();
+                                    int deletedRows = session.CreateSQLQuery("delete from MTaxf where taxId=:taxId").SetParameter("taxId", taxH.ID).ExecuteUpdate();
 
                                     int? maxpk = session.Query<TaxF>().Max(x => (int?)x.ID);
                                     foreach (TaxF tax in taxFooter)
