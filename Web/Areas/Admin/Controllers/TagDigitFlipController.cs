@@ -25,7 +25,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         [HttpPost]
         public string GetList()
         {
-            string TList = "";
+            string jsonData = "";
             using (NHibernate.ISession Session = NHibernateHelper.OpenSession())
             {
                 try
@@ -40,8 +40,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                     var query = Session.CreateSQLQuery(qry).SetParameter("PlazaID", PlazaID).SetResultTransformer(Transformers.AliasToBean<ShowTagDigitFlip>());
                     IList<ShowTagDigitFlip> tagdigitFlips = query.List<ShowTagDigitFlip>();
-                    TList = JsonConvert.SerializeObject(tagdigitFlips);
-                    TList = TList.Replace("T00:00:00", "");
+                    jsonData = JsonConvert.SerializeObject(tagdigitFlips);
+                    jsonData = jsonData.Replace("T00:00:00", "");
                 }
 
                 catch (Exception e)
@@ -53,7 +53,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     Session.Close();
                 }
             }
-            return TList;
+            return jsonData;
         }
 
         [HttpPost]
