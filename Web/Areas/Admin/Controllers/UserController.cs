@@ -157,8 +157,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     if (loginInfo.ProjectTypeID == 1)
                     {
                         List<UserRoles> UserRolelist = new List<UserRoles>();
-                        GeneralParam ss = loginInfo.GeneralParamList.Where(x => x.ID == 61).FirstOrDefault();
-                        if (ss != null && ss.DefaultValue == "1")
+                        GeneralParam isNH2Parameter = loginInfo.GeneralParamList.Where(x => x.ID == 61).FirstOrDefault();
+                        if (isNH2Parameter != null && isNH2Parameter.DefaultValue == "1")
                         {
                             _IsRemove = true;
                         }
@@ -199,8 +199,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     else if (loginInfo.ProjectTypeID == 2)
                     {
                         List<UserRoles> UserRolelist = new List<UserRoles>();
-                        GeneralParam ss = loginInfo.GeneralParamList.Where(x => x.ID == 61).FirstOrDefault();
-                        if (ss != null && ss.DefaultValue == "1")
+                        GeneralParam isNH2Parameter = loginInfo.GeneralParamList.Where(x => x.ID == 61).FirstOrDefault();
+                        if (isNH2Parameter != null && isNH2Parameter.DefaultValue == "1")
                         {
                             _IsRemove = true;
                         }
