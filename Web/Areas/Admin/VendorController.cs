@@ -38,7 +38,7 @@ namespace RalleLor.TMS.Web.Areas.Admin
                             result = "[{\"status\": \"noright\"}]";
                             return result;
                         }
-                        MGeneralParameters gp = session.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
+                        MGeneralParameters gp = session.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
                         int userId = Convert.ToInt32(li.UserID);
                         var isexistname = (from x in session.Query<Vendor>() where x.VendorName == objven.VendorName select x.VendorName).ToList();
                         var isexistcode = (from x in session.Query<Vendor>() where x.VendorCode == objven.VendorCode select x.VendorCode).ToList();

@@ -79,7 +79,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             ret = "[{\"status\": \"noright\"}]";
                             return ret;
                         }
-                        MGeneralParameters GP = mysession.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
+                        MGeneralParameters GP = mysession.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
                         int UseridN = Convert.ToInt32(LogInfos.UserID);
 
                        
