@@ -984,7 +984,7 @@ namespace RalleLor.TMS.Web.Controllers
 
                     if (loginInfo != null)
                     {
-                        list[0].PrintedBy = (loginInfo.FullName != null ? loginInfo.FullName.ToString() : "");
+                        list[0].PrintedBy = (loginInfo.FullName != null ? loginInfo.FullName : "");
                     }
 
                     result = JsonConvert.SerializeObject(list);
