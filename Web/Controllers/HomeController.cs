@@ -1009,8 +1009,8 @@ namespace RalleLor.TMS.Web.Controllers
         {
             try
             {
-                string sqlWhereClause = string.Empty;
-                string sqlWhereClauseCoupontable = string.Empty;
+                string updateSql = string.Empty;
+                string couponTableUpdateSql = string.Empty;
                 int plazaid = 0;
                 if (loginInfo != null)
                 {
@@ -1029,18 +1029,18 @@ namespace RalleLor.TMS.Web.Controllers
                 }
                 if (laneID == 0)
                 {
-                    sqlWhereClause = string.Format("UPDATE DTSLTablesList SET TFDStatus = 1 WHERE TableValue = {0} AND LaneNo > 0 AND PlazaID = {1}", tableValue, plazaID);
-                    sqlWhereClauseCoupontable = string.Format("UPDATE DTSLTablesList_CT SET CTTFDStatus = 1 WHERE LaneTableValue = {0} and PlazaID = {1} ", tableValue, plazaid);
+                    updateSql = string.Format("UPDATE DTSLTablesList SET TFDStatus = 1 WHERE TableValue = {0} AND LaneNo > 0 AND PlazaID = {1}", tableValue, plazaID);
+                    couponTableUpdateSql = string.Format("UPDATE DTSLTablesList_CT SET CTTFDStatus = 1 WHERE LaneTableValue = {0} and PlazaID = {1} ", tableValue, plazaid);
                 }
                 else if (laneID > 0)
                 {
-                    sqlWhereClause = string.Format("UPDATE DTSLTablesList SET TFDStatus = 1 WHERE TableValue = {0} AND LaneNo = {1} AND PlazaID = {2}", tableValue, laneID, plazaid);
-                    sqlWhereClauseCoupontable = string.Format("UPDATE DTSLTablesList_CT SET CTTFDStatus = 1 WHERE LaneTableValue = {0} AND PlazaID = {1} ", tableValue, plazaid);
+                    updateSql = string.Format("UPDATE DTSLTablesList SET TFDStatus = 1 WHERE TableValue = {0} AND LaneNo = {1} AND PlazaID = {2}", tableValue, laneID, plazaid);
+                    couponTableUpdateSql = string.Format("UPDATE DTSLTablesList_CT SET CTTFDStatus = 1 WHERE LaneTableValue = {0} AND PlazaID = {1} ", tableValue, plazaid);
                 }
                 if (plazaID > 0)
                 {
-                    int result = dbsession.CreateSQLQuery(sqlWhereClause).ExecuteUpdate();
-                    int couponResult = dbsession.CreateSQLQuery(sqlWhereClauseCoupontable).ExecuteUpdate();
+                    int result = dbsession.CreateSQLQuery(updateSql).ExecuteUpdate();
+                    int couponResult = dbsession.CreateSQLQuery(couponTableUpdateSql).ExecuteUpdate();
                 }
             }
             catch (Exception ex)
