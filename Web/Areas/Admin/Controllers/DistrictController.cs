@@ -85,7 +85,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Delete(int id)
         {
             using NHibernate.ISession session = NHibernateHelper.OpenSession();
-            string isSuccess = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
+            string result = "[{\"status\": \"success\", \"Message\":\"Record deleted. \"}]";
             try
             {
                 var localUser = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
@@ -99,17 +99,17 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     using var transaction = session.BeginTransaction();
                     session.Save(district);
                     transaction.Commit();
-                    isSuccess = CommonLibrary.CommonMessage.DeleteSatus;
+                    result = CommonLibrary.CommonMessage.DeleteSatus;
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Delete, "District", this.HttpContext.Session.GetString("UserInfo"), "", 1);
                 }
                 else
                 {
-                    isSuccess = "[{\"status\": \"noright\"}]";
+                    result = "[{\"status\": \"noright\"}]";
                 }
             }
             catch (Exception ex)
             {
-                isSuccess = "[{\"status\": \"alert\", \"Message\":\"No delete. \"}]";
+                result = "[{\"status\": \"alert\", \"Message\":\"No delete. \"}]";
                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.ErrorInDeleting, "District", this.HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
             }
             finally
@@ -117,14 +117,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 session.Close();
             }
 
-            return isSuccess;
+            return result;
         }
 
         [HttpPost]
         [ValidateAntiForgeryToken]
         public string Edit(int id, District districtData, bool checkDulpi)
         {
-            string isSuccess = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+            string result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
             using NHibernate.ISession session = NHibernateHelper.OpenSession();
             try
             {
@@ -147,7 +147,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     using var transaction = session.BeginTransaction();
                     session.Save(district);
                     transaction.Commit();
-                    isSuccess = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+                    result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
                 }
                 else
                 {
@@ -164,11 +164,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         using var transaction = session.BeginTransaction();
                         session.Save(district);
                         transaction.Commit();
-                        isSuccess = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
+                        result = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
                     }
                     else
                     {
-                        isSuccess = "[{\"status\": \"alert\", \"Message\":\"District name already exist.\"}]";
+                        result = "[{\"status\": \"alert\", \"Message\":\"District name already exist.\"}]";
                     }
                 }
 
@@ -177,7 +177,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             }
             catch (Exception ex)
             {
-                isSuccess = "[{\"status\": \"alert\", \"Message\":\"Not Update.\"}]";
+                result = "[{\"status\": \"alert\", \"Message\":\"Not Update.\"}]";
                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.ErrorInUpdating, "District", this.HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
 
             }
@@ -186,7 +186,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 session.Close();
             }
 
-            return isSuccess;
+            return result;
 
 
         }
@@ -195,7 +195,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public string Create(District newDistrict)
         {
             
-                string isSuccess = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+                string result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
                 using NHibernate.ISession session = NHibernateHelper.OpenSession();
                 try
                 {
@@ -222,11 +222,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         newDistrict.AddedBy = localUser.UserID;
                         session.SaveOrUpdate(newDistrict);
                         transaction.Commit();
-                        isSuccess = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
+                        result = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
                     }
                     else
                     {
-                        isSuccess = "[{\"status\": \"alert\", \"Message\":\"District name already exist\"}]";
+                        result = "[{\"status\": \"alert\", \"Message\":\"District name already exist\"}]";
                     }
 
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Create, "District", this.HttpContext.Session.GetString("UserInfo"), "", 1);
@@ -234,7 +234,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
                 catch (Exception ex)
                 {
-                    isSuccess = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
+                    result = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.ErrorInCreating, "District", this.HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
 
 
@@ -245,7 +245,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
          
 
-            return isSuccess;
+            return result;
 
 
         }
