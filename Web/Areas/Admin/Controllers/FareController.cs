@@ -121,7 +121,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             string mesg = string.Empty;
             LoginInfo LoginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
             NewFare fareApprove;
-            string isApproveFare = string.Empty;
+            string approveFareSql = string.Empty;
 
             using (ISession session = NHibernateHelper.OpenSession())
             {
@@ -139,8 +139,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             {
                                 if (fareSelectIDPre[0].Active == 1 && fareSelectIDPre[0].IsApproved == 1)
                                 {
-                                    isApproveFare = "UPDATE mplazafare SET isFareApproved = 1, FareApprovedBy = " + LoginInfo.UserID + ",FareApprovedDate = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', DOA = '" + Convert.ToDateTime(fareApprove.DOA).ToString("yyyy-MM-dd HH:mm:ss") + "', ModifyBy = " + LoginInfo.UserID + " , ModifyDate = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'   WHERE FareID = " + fareApprove.ID + " ";
-                                    session.CreateSQLQuery(isApproveFare).ExecuteUpdate();
+                                    approveFareSql = "UPDATE mplazafare SET isFareApproved = 1, FareApprovedBy = " + LoginInfo.UserID + ",FareApprovedDate = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', DOA = '" + Convert.ToDateTime(fareApprove.DOA).ToString("yyyy-MM-dd HH:mm:ss") + "', ModifyBy = " + LoginInfo.UserID + " , ModifyDate = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'   WHERE FareID = " + fareApprove.ID + " ";
+                                    session.CreateSQLQuery(approveFareSql).ExecuteUpdate();
                                 }
                                 else
                                 {
