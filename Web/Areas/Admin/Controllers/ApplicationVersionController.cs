@@ -97,13 +97,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         tran.Commit();
                     }
-                    CommonLibrary.WriteLog(CommonLibrary.LogType.Save, "Application Version", Convert.ToString(HttpContext.Session.GetString("UserInfo")), "", 1);
+                    CommonLibrary.WriteLog(CommonLibrary.LogType.Save, "Application Version", HttpContext.Session.GetString("UserInfo"), "", 1);
                 }
 
                 catch (Exception ex)
                 {
                     result = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
-                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", Convert.ToString(HttpContext.Session.GetString("UserInfo")), ex.Message, 1);
+                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
                 }
                 finally
                 {
@@ -209,7 +209,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         tran.Commit();
                     }
 
-                        CommonLibrary.WriteLog(CommonLibrary.LogType.Edit, "Application Version", Convert.ToString(HttpContext.Session.GetString("UserInfo")), "", 1);
+                        CommonLibrary.WriteLog(CommonLibrary.LogType.Edit, "Application Version", HttpContext.Session.GetString("UserInfo"), "", 1);
     
                 }
                 
@@ -217,7 +217,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 catch (Exception ex)
                 {
                     result = "[{\"status\": \"alert\", \"Message\":\"Not Update.\"}]";
-                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", Convert.ToString(HttpContext.Session.GetString("UserInfo")), ex.Message, 1);
+                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
                 }
                 finally
                 {
@@ -261,7 +261,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             catch (Exception ex)
             {
                 result = "[{\"status\": \"warning\", \"Message\":\"Error  " + ex.Message + "\"}]";
-                CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", Convert.ToString(HttpContext.Session.GetString("UserInfo")), ex.Message, 1);
+                CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
             }
 
             return result;
@@ -304,7 +304,7 @@ ORDER BY ID Desc, ID DESC";
                 {
 
                     result = "[{\"status\": \"Failed\"}]";
-                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", Convert.ToString(HttpContext.Session.GetString("UserInfo")), ex.Message, 1);
+                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
 
                 }
                 finally
@@ -330,7 +330,7 @@ ORDER BY ID Desc, ID DESC";
                 catch (Exception ex)
                 {
                     result = @"Fail";
-                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", Convert.ToString(HttpContext.Session.GetString("UserInfo")), ex.Message, 1);
+                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
                 }
                 finally
                 {
@@ -368,7 +368,7 @@ ORDER BY ID Desc, ID DESC";
                 }
                 catch (Exception ex)
                 {
-                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Module Version Details", Convert.ToString(HttpContext.Session.GetString("UserInfo")), ex.Message, 1);
+                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Module Version Details", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
                 }
                 finally
                 {
@@ -432,13 +432,13 @@ ORDER BY ID Desc, ID DESC";
 
                         tran.Commit();
                     }
-                    CommonLibrary.WriteLog(CommonLibrary.LogType.Save, "Application Version", Convert.ToString(HttpContext.Session.GetString("UserInfo")), "", 1);
+                    CommonLibrary.WriteLog(CommonLibrary.LogType.Save, "Application Version", HttpContext.Session.GetString("UserInfo"), "", 1);
                 }
 
                 catch (Exception ex)
                 {
                     result = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
-                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", Convert.ToString(HttpContext.Session.GetString("UserInfo")), ex.Message, 1);
+                    CommonLibrary.WriteLog(CommonLibrary.LogType.Error, "Application Version", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
                 }
                 finally
                 {
