@@ -79,7 +79,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         else
                         {
                             string[] myString = maxver.ReasonOfChange.Split('.');
-                            string currentx = myString[0];
+                            string currentMajor = myString[0];
                             MajorVersion = 1;
                         }
 
