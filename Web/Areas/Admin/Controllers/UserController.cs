@@ -1464,7 +1464,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     int userId = Convert.ToInt32(loginInfo.UserID);
-                    string passwordLoginInfo = Convert.ToString(loginInfo.Password);
+                    string passwordLoginInfo = loginInfo.Password;
                     string projectID = Convert.ToString(loginInfo.ProjectID);
                     int plazaId = Convert.ToInt32(loginInfo.PlazaID);
                     UserInfo mUserInfo = session.Query<UserInfo>().Where(x => x.ID == userId && x.PlazaID == plazaId).FirstOrDefault();
