@@ -57,8 +57,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 if (HelperController.HasRight(li, HelperController.RightType.PageWrite))
                 {
 
-                    Weightages plazaData = JsonConvert.DeserializeObject<Weightages>(JsonData);
-                    strMessage = GetUpdate(plazaData);
+                    Weightages weightageData = JsonConvert.DeserializeObject<Weightages>(JsonData);
+                    strMessage = GetUpdate(weightageData);
                 }
                 else
                 {
@@ -81,8 +81,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    string code = "update weightagematrix set Weightage=:weightage where EntryPlazaID=:entryPlazaId and ExistPlazaID= :existPlazaId";
-                    int result = session.CreateSQLQuery(code)
+                    string updateSql = "update weightagematrix set Weightage=:weightage where EntryPlazaID=:entryPlazaId and ExistPlazaID= :existPlazaId";
+                    int result = session.CreateSQLQuery(updateSql)
                         .SetParameter("weightage", weightageData.Weightage)
                         .SetParameter("entryPlazaId", weightageData.EntryPlazaID)
                         .SetParameter("existPlazaId", weightageData.ExistPlazaID)
