@@ -196,17 +196,17 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 if (HelperController.HasRight(loginData, HelperController.RightType.PageWrite))
                 {
 
-                    CommonLibrary.Admin.Models.LedgerOpening loginRightsList = JsonConvert.DeserializeObject<CommonLibrary.Admin.Models.LedgerOpening>(jsonData);
+                    CommonLibrary.Admin.Models.LedgerOpening ledgerOpeningData = JsonConvert.DeserializeObject<CommonLibrary.Admin.Models.LedgerOpening>(jsonData);
                     switch (operationType)
                     {
                         case (int)OperationTypeEmun.Insert:
                             {
-                                result = Create(loginRightsList, jsonDataPlaza);
+                                result = Create(ledgerOpeningData, jsonDataPlaza);
                                 break;
                             }
                         case (int)OperationTypeEmun.Update:
                             {
-                                result = Edit(loginRightsList, jsonDataPlaza, checkDupli);
+                                result = Edit(ledgerOpeningData, jsonDataPlaza, checkDupli);
                                 break;
                             }                 
                         default: { } break;
