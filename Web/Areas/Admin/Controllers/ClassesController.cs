@@ -207,14 +207,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 LoginInfo LoginObj = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                 if (HelperController.HasRight(LoginObj, HelperController.RightType.PageWrite))
                 {
-                    Classes objvehTypeTolls = JsonConvert.DeserializeObject<Classes>(jsonData);
+                    Classes classesData = JsonConvert.DeserializeObject<Classes>(jsonData);
                     switch (operationType)
                     {
                         case (int)CommonLibrary.CommonLibrary.OperationType.Create:
-                            returnResult = Create(objvehTypeTolls);
+                            returnResult = Create(classesData);
                             break;
                         case (int)CommonLibrary.CommonLibrary.OperationType.Update:
-                            returnResult = Edit(objvehTypeTolls.ID, objvehTypeTolls, checkDupli);
+                            returnResult = Edit(classesData.ID, classesData, checkDupli);
                             break;
                     }
                 }
