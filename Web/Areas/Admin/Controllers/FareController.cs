@@ -1382,7 +1382,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     try
                     {
                         strMsg.AppendLine().AppendFormat("{0} [process: save new fare offer]", DateTime.Now.ToString("HH:mm:ss.fff"));
-                        FareOfferConfigure fareMapping = JsonConvert.DeserializeObject<FareOfferConfigure>(generalInfoJson.Replace("\"", ""));
+                        FareOfferConfigure offerConfigure = JsonConvert.DeserializeObject<FareOfferConfigure>(generalInfoJson.Replace("\"", ""));
                         List<FareOfferDetail> list = JsonConvert.DeserializeObject<List<FareOfferDetail>>(qualificationJson.Replace("\"", ""));
                         List<ModeOfPayment> list1 = JsonConvert.DeserializeObject<List<ModeOfPayment>>(documentInfoJson.Replace("\"", ""));
                         int maxid = 0;
@@ -1391,7 +1391,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         DateTime addeddate = DateTime.Now;
                         addeddate = DateTime.Now.AddSeconds(-1);
 
-                        if (fareMapping.ID == 0)
+                        if (offerConfigure.ID == 0)
                         {
 
                             if (loginInfo.ProjectTypeID == 2)// create in closetoll
@@ -1403,11 +1403,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 int? maxDetailID = session.Query<FareOfferDetail>().Max(x => (int?)x.ID);
                                 int? maxid1 = session.Query<FareOfferConfigure>().Where(x => x.ProjectID.Equals(loginInfo.ProjectID)).Max(x => (int?)x.ID);
 
-                                List<FareOfferConfigure> sfareName = session.Query<FareOfferConfigure>().Where(x => x.ProjectID == loginInfo.ProjectID && x.SchemeName == fareMapping.SchemeName).ToList();
+                                List<FareOfferConfigure> sfareName = session.Query<FareOfferConfigure>().Where(x => x.ProjectID == loginInfo.ProjectID && x.SchemeName == offerConfigure.SchemeName).ToList();
                                 if (sfareName.Count == 0)
                                 {
                                     FareOfferConfigure newFare = new FareOfferConfigure();
-                                    newFare = fareMapping;
+                                    newFare = offerConfigure;
                                     maxid1 = maxid1.HasValue ? maxid1 + 1 : 1;
                                     newFare.ID = maxid1.Value;
                                     newFare.ProjectID = loginInfo.ProjectID;
@@ -1422,7 +1422,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                         newFare.ApprovedDate = DateTime.Now;
                                     }
                                     maxid = maxid1.Value;
-                                    newFare.Active = fareMapping.Active;
+                                    newFare.Active = offerConfigure.Active;
                                     session.Merge(newFare);
                                     result = CommonLibrary.CommonMessage.SaveMessage;
                                     chkDupli = true;
@@ -1451,7 +1451,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                                     item.MPFCHID = maxid;
                                                     item.ProjectID = loginInfo.ProjectID;
                                                     item.PlazaID = loginInfo.PlazaID;
-                                                    item.Active = fareMapping.Active;
+                                                    item.Active = offerConfigure.Active;
                                                     item.PaymentMeansID = itemsubClass.PaymentMeansID;
                                                     item.AddedDate = addeddate;
                                                     session.Merge(item);
@@ -1471,13 +1471,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             else if (loginInfo.ProjectTypeID == 1)// create in hybrid toll
                             {
                                 strMsg.AppendLine().AppendFormat("Running project is hybrid toll", System.Array.Empty<object>());
-                                List<FareOfferConfigure> sfareName = session.Query<FareOfferConfigure>().Where(x => x.PlazaID.Equals(loginInfo.PlazaID) && x.SchemeName == fareMapping.SchemeName).ToList();
+                                List<FareOfferConfigure> sfareName = session.Query<FareOfferConfigure>().Where(x => x.PlazaID.Equals(loginInfo.PlazaID) && x.SchemeName == offerConfigure.SchemeName).ToList();
                                 if (sfareName.Count == 0)//creating new fare
                                 {
                                     int? mxOfferID = session.Query<FareOfferConfigure>().Max(x => (int?)x.ID);
                                     int? mxDetailID = session.Query<FareOfferDetail>().Max(x => (int?)x.ID);
                                     FareOfferConfigure fareConfigNewToSave = new FareOfferConfigure();
-                                    fareConfigNewToSave = fareMapping;
+                                    fareConfigNewToSave = offerConfigure;
                                     mxOfferID = mxOfferID.HasValue ? mxOfferID + 1 : 1;
                                     fareConfigNewToSave.ID = mxOfferID.Value;
                                     fareConfigNewToSave.ProjectID = loginInfo.ProjectID;
@@ -1528,7 +1528,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             }
 
                         }
-                        else if (fareMapping.ID > 0)
+                        else if (offerConfigure.ID > 0)
                         {
                             if (loginInfo.ProjectTypeID == 2)// create in closetoll
                             {
@@ -1542,27 +1542,27 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     if (checkDupli)
                                     {
                                         List<FareOfferConfigure> sfareName = session.Query<FareOfferConfigure>()
-                                            .Where(x => x.PlazaID == item.DPlazaID && x.SchemeName.Equals(fareMapping.SchemeName) && x.ID.Equals(fareMapping.ID)).ToList();
+                                            .Where(x => x.PlazaID == item.DPlazaID && x.SchemeName.Equals(offerConfigure.SchemeName) && x.ID.Equals(offerConfigure.ID)).ToList();
 
                                         chkDupli1 = sfareName.Count != 0 ? true : false;
                                     }
 
                                     if (!chkDupli1)
                                     {
-                                        FareOfferConfigure fareListUpdate = session.Query<FareOfferConfigure>().Where(x => x.PlazaID == item.DPlazaID && x.ID == fareMapping.ID).FirstOrDefault();
+                                        FareOfferConfigure fareListUpdate = session.Query<FareOfferConfigure>().Where(x => x.PlazaID == item.DPlazaID && x.ID == offerConfigure.ID).FirstOrDefault();
                                         if (fareListUpdate != null)
                                         {
-                                            fareListUpdate.SchemeName = fareMapping.SchemeName;
-                                            fareListUpdate.Active = fareMapping.Active;
+                                            fareListUpdate.SchemeName = offerConfigure.SchemeName;
+                                            fareListUpdate.Active = offerConfigure.Active;
                                             fareListUpdate.ModifyBy = loginInfo.UserID;
                                             fareListUpdate.ModifyDate = DateTime.Now;
-                                            fareListUpdate.MTTIDFD = fareMapping.MTTIDFD;
-                                            fareListUpdate.DiscountTypeID = fareMapping.DiscountTypeID;
-                                            fareListUpdate.Discount = fareMapping.Discount;
-                                            fareListUpdate.FromDate = fareMapping.FromDate;
-                                            fareListUpdate.ToDate = fareMapping.ToDate;
-                                            fareListUpdate.FromHours = fareMapping.FromHours;
-                                            fareListUpdate.ToHours = fareMapping.ToHours;
+                                            fareListUpdate.MTTIDFD = offerConfigure.MTTIDFD;
+                                            fareListUpdate.DiscountTypeID = offerConfigure.DiscountTypeID;
+                                            fareListUpdate.Discount = offerConfigure.Discount;
+                                            fareListUpdate.FromDate = offerConfigure.FromDate;
+                                            fareListUpdate.ToDate = offerConfigure.ToDate;
+                                            fareListUpdate.FromHours = offerConfigure.FromHours;
+                                            fareListUpdate.ToHours = offerConfigure.ToHours;
                                             fareListUpdate.CPlazaID = item.CPlazaID;//cplazaid remains same
                                             session.Merge(fareListUpdate);
 
@@ -1589,7 +1589,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                                     items.MPFCHID = maxid;
                                                     items.ProjectID = loginInfo.ProjectID;
                                                     items.PlazaID = item.DPlazaID;
-                                                    items.Active = fareMapping.Active;
+                                                    items.Active = offerConfigure.Active;
                                                     items.PaymentMeansID = row.PaymentMeansID;
                                                     items.AddedDate = addeddate;
                                                     session.Merge(items);
@@ -1610,27 +1610,27 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 Boolean chkDupli1 = false;
                                 if (checkDupli)
                                 {
-                                    List<FareOfferConfigure> sfareName = session.Query<FareOfferConfigure>().Where(x => x.PlazaID == loginInfo.PlazaID && x.SchemeName.Equals(fareMapping.SchemeName) && x.ID.Equals(fareMapping.ID)).ToList();
+                                    List<FareOfferConfigure> sfareName = session.Query<FareOfferConfigure>().Where(x => x.PlazaID == loginInfo.PlazaID && x.SchemeName.Equals(offerConfigure.SchemeName) && x.ID.Equals(offerConfigure.ID)).ToList();
 
                                     chkDupli1 = sfareName.Count != 0 ? true : false;
                                 }
 
                                 if (!chkDupli1)
                                 {
-                                    FareOfferConfigure fareListUpdate = session.Query<FareOfferConfigure>().Where(x => x.PlazaID == loginInfo.PlazaID && x.ID == fareMapping.ID).FirstOrDefault();
+                                    FareOfferConfigure fareListUpdate = session.Query<FareOfferConfigure>().Where(x => x.PlazaID == loginInfo.PlazaID && x.ID == offerConfigure.ID).FirstOrDefault();
                                     if (fareListUpdate != null)
                                     {
-                                        fareListUpdate.SchemeName = fareMapping.SchemeName;
-                                        fareListUpdate.Active = fareMapping.Active;
+                                        fareListUpdate.SchemeName = offerConfigure.SchemeName;
+                                        fareListUpdate.Active = offerConfigure.Active;
                                         fareListUpdate.ModifyBy = loginInfo.UserID;
                                         fareListUpdate.ModifyDate = DateTime.Now;
-                                        fareListUpdate.MTTIDFD = fareMapping.MTTIDFD;
-                                        fareListUpdate.DiscountTypeID = fareMapping.DiscountTypeID;
-                                        fareListUpdate.Discount = fareMapping.Discount;
-                                        fareListUpdate.FromDate = fareMapping.FromDate;
-                                        fareListUpdate.ToDate = fareMapping.ToDate;
-                                        fareListUpdate.FromHours = fareMapping.FromHours;
-                                        fareListUpdate.ToHours = fareMapping.ToHours;
+                                        fareListUpdate.MTTIDFD = offerConfigure.MTTIDFD;
+                                        fareListUpdate.DiscountTypeID = offerConfigure.DiscountTypeID;
+                                        fareListUpdate.Discount = offerConfigure.Discount;
+                                        fareListUpdate.FromDate = offerConfigure.FromDate;
+                                        fareListUpdate.ToDate = offerConfigure.ToDate;
+                                        fareListUpdate.FromHours = offerConfigure.FromHours;
+                                        fareListUpdate.ToHours = offerConfigure.ToHours;
                                         session.Update(fareListUpdate);
 
                                         result = CommonLibrary.CommonMessage.UpdateMessage;
