@@ -44,13 +44,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             var AddDate = DateTime.Now.AddSeconds(-1);
                             foreach (var item in PlazaList)
                             {
-                                var vehicleModels = session.Query<BlacklistedVehicleList>().Where(x => x.PlazaID == item.DPlazaID && x.VehicleNumber == newBlacklisted.VehicleNumber).ToList();
-                                if (vehicleModels.Count == 0)
+                                var duplicates = session.Query<BlacklistedVehicleList>().Where(x => x.PlazaID == item.DPlazaID && x.VehicleNumber == newBlacklisted.VehicleNumber).ToList();
+                                if (duplicates.Count == 0)
                                 {
                                     BlacklistedVehicleList showBlacklistedVehicleList = new BlacklistedVehicleList();
                                     showBlacklistedVehicleList = newBlacklisted;
-                                    var maxModel = session.Query<BlacklistedVehicleList>().Where(x => x.PlazaID.Equals(item.DPlazaID)).Max(x => (int?)x.ID);
-                                    showBlacklistedVehicleList.ID = maxModel == null ? 1 : Convert.ToInt32(maxModel) + 1;
+                                    var maxID = session.Query<BlacklistedVehicleList>().Where(x => x.PlazaID.Equals(item.DPlazaID)).Max(x => (int?)x.ID);
+                                    showBlacklistedVehicleList.ID = maxID == null ? 1 : Convert.ToInt32(maxID) + 1;
                                     showBlacklistedVehicleList.IsApproved = isApprove;
                                     if (sessionkeys.IsApprovalRequired == 1)
                                     {
@@ -69,7 +69,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 }
                                 else
                                 {
-                                    if (vehicleModels[0].VehicleNumber == newBlacklisted.VehicleNumber)
+                                    if (duplicates[0].VehicleNumber == newBlacklisted.VehicleNumber)
                                     {
                                         resulttype = "[{\"status\":\"\", \"Message\":\"Duplicate vehicle number.\"}]";
                                     }
@@ -78,12 +78,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         }
                         else if (sessionkeys.ProjectTypeID == 1)
                         {
-                            List<BlacklistedVehicleList> vehicleModel = session.Query<BlacklistedVehicleList>().Where(x => x.VehicleNumber == newBlacklisted.VehicleNumber).ToList();
-                            if (vehicleModel.Count == 0)
+                            List<BlacklistedVehicleList> duplicates = session.Query<BlacklistedVehicleList>().Where(x => x.VehicleNumber == newBlacklisted.VehicleNumber).ToList();
+                            if (duplicates.Count == 0)
                             {
-                                var maxModel = session.Query<BlacklistedVehicleList>().Max(x => (int?)x.ID);
-                                maxModel = maxModel == null || maxModel == 0 ? 1 : Convert.ToInt32(maxModel) + 1;
-                                newBlacklisted.ID = maxModel.Value;
+                                var maxID = session.Query<BlacklistedVehicleList>().Max(x => (int?)x.ID);
+                                maxID = maxID == null || maxID == 0 ? 1 : Convert.ToInt32(maxID) + 1;
+                                newBlacklisted.ID = maxID.Value;
                                 newBlacklisted.IsApproved = isApprove;
                                 if (sessionkeys.IsApprovalRequired == 1)
                                 {
@@ -100,7 +100,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             }
                             else
                             {
-                                if (vehicleModel[0].VehicleNumber == newBlacklisted.VehicleNumber)
+                                if (duplicates[0].VehicleNumber == newBlacklisted.VehicleNumber)
                                 {
                                     resulttype = "[{\"status\":\"\", \"Message\":\"Duplicate vehicle number.\"}]";
                                 }
@@ -149,19 +149,19 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         if (!check)
                         {
-                            var vehicleModel = session.Query<BlacklistedVehicleList>().Where(x => x.PlazaID == blacklistedData.PlazaID && x.ProjectID == blacklistedData.ProjectID && x.ID == blacklistedData.ID).FirstOrDefault();
-                            if (vehicleModel != null)
+                            var blacklistedVehicle = session.Query<BlacklistedVehicleList>().Where(x => x.PlazaID == blacklistedData.PlazaID && x.ProjectID == blacklistedData.ProjectID && x.ID == blacklistedData.ID).FirstOrDefault();
+                            if (blacklistedVehicle != null)
                             {
-                                vehicleModel.ClassID = blacklistedData.ClassID;
-                                vehicleModel.BlacKlistId = blacklistedData.BlacKlistId;
-                                vehicleModel.VehicleDescription = blacklistedData.VehicleDescription;
-                                vehicleModel.VehicleNumber = blacklistedData.VehicleNumber;
-                                vehicleModel.TagID = blacklistedData.TagID;
-                                vehicleModel.Active = blacklistedData.Active;
-                                vehicleModel.ModifyBy = UserID;
-                                vehicleModel.ModifyDate = DateTime.Now;
-                                vehicleModel.ProjectID = ProjectID;
-                                session.SaveOrUpdate(vehicleModel);
+                                blacklistedVehicle.ClassID = blacklistedData.ClassID;
+                                blacklistedVehicle.BlacKlistId = blacklistedData.BlacKlistId;
+                                blacklistedVehicle.VehicleDescription = blacklistedData.VehicleDescription;
+                                blacklistedVehicle.VehicleNumber = blacklistedData.VehicleNumber;
+                                blacklistedVehicle.TagID = blacklistedData.TagID;
+                                blacklistedVehicle.Active = blacklistedData.Active;
+                                blacklistedVehicle.ModifyBy = UserID;
+                                blacklistedVehicle.ModifyDate = DateTime.Now;
+                                blacklistedVehicle.ProjectID = ProjectID;
+                                session.SaveOrUpdate(blacklistedVehicle);
                                 HomeController.DTSLTablesList(19, session, 0, sessionkeys.PlazaID);
                             }
                         }
@@ -281,13 +281,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     if (HasRight(sessionkeys, RightType.PageWrite))
                     {
                         int UserID = Convert.ToInt32(sessionkeys.UserID);
-                        var vehicleModel = session.Query<BlacklistedVehicleList>().Where(x => x.PlazaID == plazaId && x.ID == id).FirstOrDefault();
-                        vehicleModel.Active = 0;
-                        vehicleModel.ModifyBy = UserID;
-                        vehicleModel.ModifyDate = DateTime.Now;
+                        var blacklistedVehicle = session.Query<BlacklistedVehicleList>().Where(x => x.PlazaID == plazaId && x.ID == id).FirstOrDefault();
+                        blacklistedVehicle.Active = 0;
+                        blacklistedVehicle.ModifyBy = UserID;
+                        blacklistedVehicle.ModifyDate = DateTime.Now;
                         using (var transaction = session.BeginTransaction())
                         {
-                            session.Save(vehicleModel);
+                            session.Save(blacklistedVehicle);
                             transaction.Commit();
                             HomeController.DTSLTablesList(19, session, 0, sessionkeys.PlazaID);
                             resultsta = CommonMessage.DeleteSatus;
