@@ -37,9 +37,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    List<Classes> Description = Session.Query<Classes>().Where(x => x.ClassName == newClasses.ClassName).ToList();
+                    List<Classes> sameNameClasses = Session.Query<Classes>().Where(x => x.ClassName == newClasses.ClassName).ToList();
 
-                    if (Description.Count == 0)
+                    if (sameNameClasses.Count == 0)
                     {
                         LoginInfo LoginObj = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                         int AppReq = Convert.ToInt32(LoginObj.IsApprovalRequired);
@@ -141,9 +141,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                     else
                     {
-                        List<Classes> Description = Session.Query<Classes>().Where(x => x.ClassName == classesData.ClassName).ToList();
+                        List<Classes> sameNameClasses = Session.Query<Classes>().Where(x => x.ClassName == classesData.ClassName).ToList();
 
-                        if (Description.Count == 0)
+                        if (sameNameClasses.Count == 0)
                         {
                             if (classesData.Active == 0)
                             {
@@ -243,9 +243,9 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 {
 
                    
-                        List<Classes> Description = Session.Query<Classes>().ToList();
+                        List<Classes> classList = Session.Query<Classes>().ToList();
 
-                        returnResult = JsonConvert.SerializeObject(Description);
+                        returnResult = JsonConvert.SerializeObject(classList);
 
                     
                    
