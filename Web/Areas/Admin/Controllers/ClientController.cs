@@ -295,8 +295,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    List<Client> filteredComments = session.Query<Client>().ToList();
-                    getList = JsonConvert.SerializeObject(filteredComments);
+                    List<Client> clients = session.Query<Client>().ToList();
+                    getList = JsonConvert.SerializeObject(clients);
                 }
                 catch (Exception ex)
                 {
