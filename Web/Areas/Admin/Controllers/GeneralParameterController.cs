@@ -53,8 +53,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     int _projectid = dataLogin.ProjectID;
                     using (var transaction = session.BeginTransaction())
                     {
-                        var number = session.Query<MGeneralParameters>().Where(x => x.Description == newGeneralParameter.Description).ToList();
-                        if (number.Count == 0)
+                        var duplicates = session.Query<MGeneralParameters>().Where(x => x.Description == newGeneralParameter.Description).ToList();
+                        if (duplicates.Count == 0)
                         {
                             int? _max = session.Query<MGeneralParameters>().Max(x => (int?)x.ID);
                             int? _id = _max;
@@ -125,8 +125,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             bool isDupliateName = false;
                             if (checkDupli)
                             {
-                                var number = session.Query<MGeneralParameters>().Where(x => x.Description == generalParameterData.Description).ToList();
-                                isDupliateName = number.Count != 0 ? true : false;
+                                var duplicates = session.Query<MGeneralParameters>().Where(x => x.Description == generalParameterData.Description).ToList();
+                                isDupliateName = duplicates.Count != 0 ? true : false;
                             }
 
 
