@@ -30,8 +30,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    var x = session.Query<UserInfo>();
-                    var result = x.Select(x => new { x.ID, UserName = x.FirstName + ' ' + x.MiddleName + ' ' + x.LastName, x.UserID, x.EmployeeCode, x.Locked, x.LoginStatus }).Where(x => x.Locked == 1 || x.LoginStatus == 1);
+                    var users = session.Query<UserInfo>();
+                    var result = users.Select(x => new { x.ID, UserName = x.FirstName + ' ' + x.MiddleName + ' ' + x.LastName, x.UserID, x.EmployeeCode, x.Locked, x.LoginStatus }).Where(x => x.Locked == 1 || x.LoginStatus == 1);
                     var aaData = result.ToList();
                     data = JsonConvert.SerializeObject(aaData);
                 }
