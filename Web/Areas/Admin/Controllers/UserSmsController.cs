@@ -144,23 +144,23 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         if (isDuplicate == false)
                         {
-                            UserSms query = session.Query<UserSms>().Where(x => x.PlazaID == userSmsData.PlazaID && x.ProjectID == userSmsData.ProjectID && x.ID == userSmsData.ID).FirstOrDefault();
-                            if (query != null)
+                            UserSms userSms = session.Query<UserSms>().Where(x => x.PlazaID == userSmsData.PlazaID && x.ProjectID == userSmsData.ProjectID && x.ID == userSmsData.ID).FirstOrDefault();
+                            if (userSms != null)
                             {
-                                query.UserInfoID = userSmsData.UserInfoID;
-                                query.UserRoleID = userSmsData.UserRoleID;
-                                query.MTTTypeId = userSmsData.MTTTypeId;
-                                query.IsShiftWise = userSmsData.IsShiftWise;
-                                query.ShiftID = userSmsData.ShiftID;
-                                query.FromDateTime = userSmsData.FromDateTime;
-                                query.ToDateTime = userSmsData.ToDateTime;
-                                query.IsAlways = userSmsData.IsAlways;
-                                query.SMSSendTime = userSmsData.SMSSendTime;
-                                query.Active = userSmsData.Active;
-                                query.ModifyBy = UserID;
-                                query.ModifyDate = DateTime.Now;
-                                query.ProjectID = ProjectID;
-                                session.SaveOrUpdate(query);
+                                userSms.UserInfoID = userSmsData.UserInfoID;
+                                userSms.UserRoleID = userSmsData.UserRoleID;
+                                userSms.MTTTypeId = userSmsData.MTTTypeId;
+                                userSms.IsShiftWise = userSmsData.IsShiftWise;
+                                userSms.ShiftID = userSmsData.ShiftID;
+                                userSms.FromDateTime = userSmsData.FromDateTime;
+                                userSms.ToDateTime = userSmsData.ToDateTime;
+                                userSms.IsAlways = userSmsData.IsAlways;
+                                userSms.SMSSendTime = userSmsData.SMSSendTime;
+                                userSms.Active = userSmsData.Active;
+                                userSms.ModifyBy = UserID;
+                                userSms.ModifyDate = DateTime.Now;
+                                userSms.ProjectID = ProjectID;
+                                session.SaveOrUpdate(userSms);
                             }
                         }
                         else
@@ -274,14 +274,14 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     if (HelperController.HasRight(loginfo, HelperController.RightType.PageWrite))
                     {
                         int UserID = Convert.ToInt32(loginfo.UserID);
-                        UserSms query = session.Query<UserSms>().Where(x => x.PlazaID == plazaId && x.ID == id).FirstOrDefault();
-                        query.Active = 0;
-                        query.ModifyBy = UserID;
-                        query.ModifyDate = DateTime.Now;
+                        UserSms userSms = session.Query<UserSms>().Where(x => x.PlazaID == plazaId && x.ID == id).FirstOrDefault();
+                        userSms.Active = 0;
+                        userSms.ModifyBy = UserID;
+                        userSms.ModifyDate = DateTime.Now;
 
                         using (var transaction = session.BeginTransaction())
                         {
-                            session.Save(query);
+                            session.Save(userSms);
                             transaction.Commit();
                             result = CommonMessage.DeleteSatus;
                         }
