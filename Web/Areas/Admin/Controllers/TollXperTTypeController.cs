@@ -266,13 +266,13 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     if (HelperController.HasRight(logininfo, HelperController.RightType.PageWrite))
                     {
                         int userID = Convert.ToInt32(logininfo.UserID);
-                        TollXperTType role = session.Get<TollXperTType>(id);
-                        role.Active = 0;
-                        role.ModifyBy = userID;
-                        role.ModifyDate = DateTime.Now;
+                        TollXperTType typeToDelete = session.Get<TollXperTType>(id);
+                        typeToDelete.Active = 0;
+                        typeToDelete.ModifyBy = userID;
+                        typeToDelete.ModifyDate = DateTime.Now;
                         using (ITransaction transaction = session.BeginTransaction())
                         {
-                            session.Save(role);
+                            session.Save(typeToDelete);
                             transaction.Commit();
                             status = CommonMessage.DeleteSatus;
                         }
@@ -336,8 +336,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 using (ISession session = NHibernateHelper.OpenSession())
                 {
-                    TollXperTType list = session.Query<TollXperTType>().Where(x => x.ID == id).SingleOrDefault();
-                    result = JsonConvert.SerializeObject(list);
+                    TollXperTType tollXperTType = session.Query<TollXperTType>().Where(x => x.ID == id).SingleOrDefault();
+                    result = JsonConvert.SerializeObject(tollXperTType);
                 }
             }
             catch (Exception ex)
