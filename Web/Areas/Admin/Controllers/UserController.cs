@@ -963,7 +963,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             }
                             else
                             {
-                                SaveUserRole insertInIDNum = session.Query<SaveUserRole>()
+                                SaveUserRole existingRole = session.Query<SaveUserRole>()
                                      .Where(x => x.ID == newRole.ID)
                                      .Single();
                                 if (checkDupli)
@@ -974,11 +974,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                         session.Clear();
                                         newRole.ModifyBy = loginInfo.UserID;
                                         newRole.ModifyDate = DateTime.Now;
-                                        newRole.AddedBy = insertInIDNum.AddedBy;
-                                        newRole.AddedDate = insertInIDNum.AddedDate;
-                                        newRole.IsApproved = insertInIDNum.IsApproved;
-                                        newRole.ApprovedBy = insertInIDNum.ApprovedBy;
-                                        newRole.ApprovedDate = insertInIDNum.ApprovedDate;
+                                        newRole.AddedBy = existingRole.AddedBy;
+                                        newRole.AddedDate = existingRole.AddedDate;
+                                        newRole.IsApproved = existingRole.IsApproved;
+                                        newRole.ApprovedBy = existingRole.ApprovedBy;
+                                        newRole.ApprovedDate = existingRole.ApprovedDate;
                                         session.SaveOrUpdate(newRole);
                                         insertID = newRole.ID;
                                         transction = true;
@@ -989,7 +989,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                         updateAuthoRoleId = session.Query<CommonLibrary.TAMS.Models.CashupProcess>().Where(x => x.ID == 5).SingleOrDefault();
                                         if (updateAuthoRoleId != null && newRole.IsVault == 1)
                                         {
-                                            updateAuthoRoleId.AuthoRoleID = insertInIDNum.ID;
+                                            updateAuthoRoleId.AuthoRoleID = existingRole.ID;
                                             updateAuthoRoleId.ModifyBy = loginInfo.UserID;
                                             updateAuthoRoleId.ModifyDate = DateTime.Now;
                                             session.Update(updateAuthoRoleId);
@@ -1009,11 +1009,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     session.Clear();
                                     newRole.ModifyBy = loginInfo.UserID;
                                     newRole.ModifyDate = DateTime.Now;
-                                    newRole.AddedBy = insertInIDNum.AddedBy;
-                                    newRole.AddedDate = insertInIDNum.AddedDate;
-                                    newRole.IsApproved = insertInIDNum.IsApproved;
-                                    newRole.ApprovedBy = insertInIDNum.ApprovedBy;
-                                    newRole.ApprovedDate = insertInIDNum.ApprovedDate;
+                                    newRole.AddedBy = existingRole.AddedBy;
+                                    newRole.AddedDate = existingRole.AddedDate;
+                                    newRole.IsApproved = existingRole.IsApproved;
+                                    newRole.ApprovedBy = existingRole.ApprovedBy;
+                                    newRole.ApprovedDate = existingRole.ApprovedDate;
                                     insertID = newRole.ID;
                                     session.SaveOrUpdate(newRole);
                                     transction = true;
@@ -1024,7 +1024,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                     updateAuthoRoleId = session.Query<CommonLibrary.TAMS.Models.CashupProcess>().Where(x => x.ID == 5).SingleOrDefault();
                                     if (updateAuthoRoleId != null && newRole.IsVault == 1)
                                     {
-                                        updateAuthoRoleId.AuthoRoleID = insertInIDNum.ID;
+                                        updateAuthoRoleId.AuthoRoleID = existingRole.ID;
                                         updateAuthoRoleId.ModifyBy = loginInfo.UserID;
                                         updateAuthoRoleId.ModifyDate = DateTime.Now;
                                         session.Update(updateAuthoRoleId);
