@@ -126,8 +126,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     }
                     else
                     {
-                        var aLintSVC = session.Query<VehicleModels>().Where(x => x.VehicleModelsName == vehicleModelsData.VehicleModelsName).ToList();
-                        if (aLintSVC.Count == 0)
+                        var duplicates = session.Query<VehicleModels>().Where(x => x.VehicleModelsName == vehicleModelsData.VehicleModelsName).ToList();
+                        if (duplicates.Count == 0)
                         {
                             var VehicleModels = session.Get<VehicleModels>(id);
                             VehicleModels.MakeID = vehicleModelsData.MakeID;

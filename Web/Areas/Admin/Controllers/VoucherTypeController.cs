@@ -125,8 +125,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     }
                     else
                     {
-                        var aLintSVC = session.Query<VoucherType>().Where(x => x.VoucherOrder == voucherData.VoucherOrder).ToList();
-                        if (aLintSVC.Count == 0)
+                        var duplicates = session.Query<VoucherType>().Where(x => x.VoucherOrder == voucherData.VoucherOrder).ToList();
+                        if (duplicates.Count == 0)
                         {
                             var VoucherType = session.Get<VoucherType>(id);
                             VoucherType.VoucherName = voucherData.VoucherName;
