@@ -182,43 +182,43 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     int UserId = Convert.ToInt32(login.UserID);
                     if (!checkDulpi)
                     {
-                        var ecountry1 = session.Get<MCountry>(id);
-                        ecountry1.CountryName = ecountry.CountryName;
-                        ecountry1.ShortName = ecountry.ShortName;
-                        ecountry1.ISDCode = ecountry.ISDCode;
-                        ecountry1.CurrencyID = ecountry.CurrencyID;
-                        ecountry1.CurrencyImage = ecountry.CurrencyImage;
-                        ecountry1.Active = ecountry.Active;
-                        ecountry1.ModifyBy = UserId;
-                        ecountry1.ModifyDate = DateTime.Now;
+                        var storedCountry = session.Get<MCountry>(id);
+                        storedCountry.CountryName = ecountry.CountryName;
+                        storedCountry.ShortName = ecountry.ShortName;
+                        storedCountry.ISDCode = ecountry.ISDCode;
+                        storedCountry.CurrencyID = ecountry.CurrencyID;
+                        storedCountry.CurrencyImage = ecountry.CurrencyImage;
+                        storedCountry.Active = ecountry.Active;
+                        storedCountry.ModifyBy = UserId;
+                        storedCountry.ModifyDate = DateTime.Now;
                         using (var transaction = session.BeginTransaction())
                         {
-                            session.Save(ecountry1);
+                            session.Save(storedCountry);
                             transaction.Commit();
-                            WriteLog(LogType.Edit, "Country", HttpContext.Session.GetString("UserInfo"), "| country name: " + ecountry1.CountryName + ", ISD code: " + ecountry1.ISDCode + ", short name: " + ecountry1.ShortName);
+                            WriteLog(LogType.Edit, "Country", HttpContext.Session.GetString("UserInfo"), "| country name: " + storedCountry.CountryName + ", ISD code: " + storedCountry.ISDCode + ", short name: " + storedCountry.ShortName);
                         }
                         resultmsg = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
                     }
                     else
                     {
 
-                        var ecountry1 = session.Get<MCountry>(id);
-                        if (ecountry1 != null)
+                        var storedCountry = session.Get<MCountry>(id);
+                        if (storedCountry != null)
                         {
-                            if (ecountry1.CountryName != ecountry.CountryName)
+                            if (storedCountry.CountryName != ecountry.CountryName)
                             {
-                                var srecord = session.Query<MCountry>().Where(x => x.CountryName == ecountry.CountryName).FirstOrDefault();
-                                if (srecord != null)
+                                var sameName = session.Query<MCountry>().Where(x => x.CountryName == ecountry.CountryName).FirstOrDefault();
+                                if (sameName != null)
                                 {
                                     WriteLog(LogType.EditException, "Country", HttpContext.Session.GetString("UserInfo"), "Country name: " + ecountry.CountryName + " already exists");
                                     resultmsg = "[{\"status\":\"\", \"Message\":\"Country name already exists\"}]";
                                     return resultmsg;
                                 }
                             }
-                            if (ecountry1.ISDCode != ecountry.ISDCode)
+                            if (storedCountry.ISDCode != ecountry.ISDCode)
                             {
-                                var erecord = session.Query<MCountry>().Where(x => x.ISDCode == ecountry.ISDCode).FirstOrDefault();
-                                if (erecord != null)
+                                var sameISDCode = session.Query<MCountry>().Where(x => x.ISDCode == ecountry.ISDCode).FirstOrDefault();
+                                if (sameISDCode != null)
                                 {
                                     resultmsg = "[{\"status\":\"\", \"Message\":\"ISD code already exists\"}]";
                                     WriteLog(LogType.EditException, "Country", HttpContext.Session.GetString("UserInfo"), "ISD code: " + ecountry.ISDCode + " already exists");
@@ -226,31 +226,31 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                                 }
                             }
                             else
-                            if (ecountry1.ShortName != ecountry.ShortName)
+                            if (storedCountry.ShortName != ecountry.ShortName)
                             {
-                                var arecord = session.Query<MCountry>().Where(x => x.ShortName == ecountry.ShortName).FirstOrDefault();
-                                if (arecord != null)
+                                var sameShortName = session.Query<MCountry>().Where(x => x.ShortName == ecountry.ShortName).FirstOrDefault();
+                                if (sameShortName != null)
                                 {
                                     resultmsg = "[{\"status\":\"\", \"Message\":\"Short name already exists\"}]";
                                     WriteLog(LogType.EditException, "Country", HttpContext.Session.GetString("UserInfo"), "Short code: " + ecountry.ShortName + " already exists");
                                     return resultmsg;
                                 }
                             }
-                            if (ecountry1 != null)
+                            if (storedCountry != null)
                             {
-                                ecountry1.CountryName = ecountry.CountryName;
-                                ecountry1.ShortName = ecountry.ShortName;
-                                ecountry1.ISDCode = ecountry.ISDCode;
-                                ecountry1.CurrencyID = ecountry.CurrencyID;
-                                ecountry1.CurrencyImage = ecountry.CurrencyImage;
-                                ecountry1.Active = ecountry.Active;
-                                ecountry1.ModifyBy = UserId;
-                                ecountry1.ModifyDate = DateTime.Now;
+                                storedCountry.CountryName = ecountry.CountryName;
+                                storedCountry.ShortName = ecountry.ShortName;
+                                storedCountry.ISDCode = ecountry.ISDCode;
+                                storedCountry.CurrencyID = ecountry.CurrencyID;
+                                storedCountry.CurrencyImage = ecountry.CurrencyImage;
+                                storedCountry.Active = ecountry.Active;
+                                storedCountry.ModifyBy = UserId;
+                                storedCountry.ModifyDate = DateTime.Now;
                                 using (var transaction = session.BeginTransaction())
                                 {
-                                    session.Save(ecountry1);
+                                    session.Save(storedCountry);
                                     transaction.Commit();
-                                    WriteLog(LogType.Edit, "Country", HttpContext.Session.GetString("UserInfo"), "| country name: " + ecountry1.CountryName + ", ISD code: " + ecountry1.ISDCode + ", short name: " + ecountry1.ShortName);
+                                    WriteLog(LogType.Edit, "Country", HttpContext.Session.GetString("UserInfo"), "| country name: " + storedCountry.CountryName + ", ISD code: " + storedCountry.ISDCode + ", short name: " + storedCountry.ShortName);
                                 }
                                 resultmsg = "[{\"status\": \"success\", \"Message\":\"Updated successfully.\"}]";
                             }
