@@ -538,33 +538,33 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
         public void SaveRecordsInDTSL_CTTable(int plazaid, ISession session)
         {
-            List<DTSL_CTTableAllRecords> dtT = session.Query<DTSL_CTTableAllRecords>().Where(x => x.PlazaID == 0).ToList();
-            List<DTSL_CTTableAllRecords> dtTP = session.Query<DTSL_CTTableAllRecords>().Where(x => x.PlazaID == plazaid).ToList();
+            List<DTSL_CTTableAllRecords> templateRows = session.Query<DTSL_CTTableAllRecords>().Where(x => x.PlazaID == 0).ToList();
+            List<DTSL_CTTableAllRecords> plazaRows = session.Query<DTSL_CTTableAllRecords>().Where(x => x.PlazaID == plazaid).ToList();
             int MaxNo = 0;
-            if (dtTP.Count == 0 && dtT.Count > 0)
+            if (plazaRows.Count == 0 && templateRows.Count > 0)
             {
                 MaxNo = session.Query<DTSL_CTTableAllRecords>().Max(x => x.CTDTSLID).Value;
-                foreach (var res in dtT)
+                foreach (var res in templateRows)
                 {
-                    DTSL_CTTableAllRecords dd = new DTSL_CTTableAllRecords();
+                    DTSL_CTTableAllRecords newRow = new DTSL_CTTableAllRecords();
                     MaxNo = (MaxNo == 0) ? 1 : MaxNo + 1;
-                    dd.CTDTSLID = MaxNo;
-                    dd.ProjectID = res.ProjectID;
-                    dd.PlazaID = plazaid;
-                    dd.TableValue = res.TableValue;
-                    dd.TablesName = res.TablesName;
-                    dd.Description = res.Description;
-                    dd.TableType = res.TableType;
-                    dd.LaneTableValue = res.LaneTableValue;
-                    dd.DefaultTFDStatus = res.DefaultTFDStatus;
-                    dd.PlazaTFDStatus = res.PlazaTFDStatus;
-                    dd.CTTFDStatus = res.CTTFDStatus;
-                    dd.TableFieldsList = res.TableFieldsList;
-                    dd.TablePrimaryKey = res.TablePrimaryKey;
-                    dd.CPlazaID = res.CPlazaID;
-                    dd.LastSynchDateTime = res.LastSynchDateTime;
-                    dd.Active = res.Active;
-                    session.Save(dd);
+                    newRow.CTDTSLID = MaxNo;
+                    newRow.ProjectID = res.ProjectID;
+                    newRow.PlazaID = plazaid;
+                    newRow.TableValue = res.TableValue;
+                    newRow.TablesName = res.TablesName;
+                    newRow.Description = res.Description;
+                    newRow.TableType = res.TableType;
+                    newRow.LaneTableValue = res.LaneTableValue;
+                    newRow.DefaultTFDStatus = res.DefaultTFDStatus;
+                    newRow.PlazaTFDStatus = res.PlazaTFDStatus;
+                    newRow.CTTFDStatus = res.CTTFDStatus;
+                    newRow.TableFieldsList = res.TableFieldsList;
+                    newRow.TablePrimaryKey = res.TablePrimaryKey;
+                    newRow.CPlazaID = res.CPlazaID;
+                    newRow.LastSynchDateTime = res.LastSynchDateTime;
+                    newRow.Active = res.Active;
+                    session.Save(newRow);
                 }
                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Save, "Plaza", HttpContext.Session.GetString("UserInfo"), "| Plaza created in Dtsltableslist_ct table | Detail -  Plaza ID : " + plazaid.ToString() + " is created", 1);
             }
@@ -573,32 +573,32 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public void SaveRecordsInLaneDirection(int plazaid, ISession session)
         {
             LoginInfo objLoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            List<LaneDirection> dtT = session.Query<LaneDirection>().Where(x => x.PlazaID == 0).ToList();
-            List<LaneDirection> dtTP = session.Query<LaneDirection>().Where(x => x.PlazaID == plazaid).ToList();
+            List<LaneDirection> templateRows = session.Query<LaneDirection>().Where(x => x.PlazaID == 0).ToList();
+            List<LaneDirection> plazaRows = session.Query<LaneDirection>().Where(x => x.PlazaID == plazaid).ToList();
             int MaxNo = 0;
-            if (dtTP.Count == 0 && dtT.Count > 0)
+            if (plazaRows.Count == 0 && templateRows.Count > 0)
             {
                 MaxNo = session.Query<LaneDirection>().Max(x => (int?)x.ID).Value;
-                foreach (var res in dtT)
+                foreach (var res in templateRows)
                 {
-                    LaneDirection dd = new LaneDirection();
+                    LaneDirection newRow = new LaneDirection();
                     MaxNo = (MaxNo == 0) ? 1 : MaxNo + 1;
-                    dd.ID = MaxNo;
-                    dd.ProjectID = res.ProjectID;
-                    dd.PlazaID = plazaid;
-                    dd.Description = res.Description;
-                    dd.DirectionType = res.DirectionType;
-                    dd.LDirection = res.LDirection;
-                    dd.CPlazaID = res.CPlazaID;
-                    dd.Active = res.Active;
-                    dd.AddedBy = objLoginInfo.UserID;
-                    dd.AddedDate = DateTime.Now;
-                    dd.IsApproved = res.IsApproved;
-                    dd.ApprovedDate = DateTime.Now;
-                    dd.ApprovedBy = res.ApprovedBy;
-                    dd.ModifyBy = res.ModifyBy;
-                    dd.ModifyDate = res.ModifyDate;
-                    session.Save(dd);
+                    newRow.ID = MaxNo;
+                    newRow.ProjectID = res.ProjectID;
+                    newRow.PlazaID = plazaid;
+                    newRow.Description = res.Description;
+                    newRow.DirectionType = res.DirectionType;
+                    newRow.LDirection = res.LDirection;
+                    newRow.CPlazaID = res.CPlazaID;
+                    newRow.Active = res.Active;
+                    newRow.AddedBy = objLoginInfo.UserID;
+                    newRow.AddedDate = DateTime.Now;
+                    newRow.IsApproved = res.IsApproved;
+                    newRow.ApprovedDate = DateTime.Now;
+                    newRow.ApprovedBy = res.ApprovedBy;
+                    newRow.ModifyBy = res.ModifyBy;
+                    newRow.ModifyDate = res.ModifyDate;
+                    session.Save(newRow);
                 }
                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Save, "Plaza", HttpContext.Session.GetString("UserInfo"), "| Plaza created in MLaneDirection table | Detail -  Plaza ID : " + plazaid.ToString() + " is created", 1);
             }
@@ -606,36 +606,36 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
         public void SaveRecordsInLaneReceiptBody(int plazaid, ISession session)
         {
             LoginInfo objLoginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            DateTime t1 = DateTime.Now.AddSeconds(-1);
-            List<LaneReceiptBody> dtT = session.Query<LaneReceiptBody>().Where(x => x.PlazaID == 0).ToList();
-            List<LaneReceiptBody> dtTP = session.Query<LaneReceiptBody>().Where(x => x.PlazaID == plazaid).ToList();
+            DateTime addedDate = DateTime.Now.AddSeconds(-1);
+            List<LaneReceiptBody> templateRows = session.Query<LaneReceiptBody>().Where(x => x.PlazaID == 0).ToList();
+            List<LaneReceiptBody> plazaRows = session.Query<LaneReceiptBody>().Where(x => x.PlazaID == plazaid).ToList();
             int MaxNo = 0;
-            if (dtTP.Count == 0 && dtT.Count > 0)
+            if (plazaRows.Count == 0 && templateRows.Count > 0)
             {
                 MaxNo = session.Query<LaneReceiptBody>().Max(x => (int?)x.ID).Value;
-                foreach (var res in dtT)
+                foreach (var res in templateRows)
                 {
-                    LaneReceiptBody dd = new LaneReceiptBody();
+                    LaneReceiptBody newRow = new LaneReceiptBody();
                     MaxNo = (MaxNo == 0) ? 1 : MaxNo + 1;
-                    dd.ID = res.ID;
-                    dd.ProjectID = res.ProjectID;
-                    dd.PlazaID = plazaid;
-                    dd.ReceiptBodyType = res.ReceiptBodyType;
-                    dd.ReceiptBodyTypeDesc = res.ReceiptBodyTypeDesc;
-                    dd.ReceiptBodyLabel = res.ReceiptBodyLabel;
-                    dd.ReceiptUOM = res.ReceiptUOM;
-                    dd.SequenceNo = res.SequenceNo;
-                    dd.CPlazaID = res.CPlazaID;
-                    dd.Active = res.Active;
-                    dd.AddedBy = objLoginInfo.UserID;
-                    t1 = t1.AddSeconds(1);
-                    dd.AddedDate = t1;
-                    dd.IsApproved = res.IsApproved;
-                    dd.ApprovedDate = DateTime.Now;
-                    dd.ApprovedBy = res.ApprovedBy;
-                    dd.ModifyBy = res.ModifyBy;
-                    dd.ModifyDate = res.ModifyDate;
-                    session.Save(dd);
+                    newRow.ID = res.ID;
+                    newRow.ProjectID = res.ProjectID;
+                    newRow.PlazaID = plazaid;
+                    newRow.ReceiptBodyType = res.ReceiptBodyType;
+                    newRow.ReceiptBodyTypeDesc = res.ReceiptBodyTypeDesc;
+                    newRow.ReceiptBodyLabel = res.ReceiptBodyLabel;
+                    newRow.ReceiptUOM = res.ReceiptUOM;
+                    newRow.SequenceNo = res.SequenceNo;
+                    newRow.CPlazaID = res.CPlazaID;
+                    newRow.Active = res.Active;
+                    newRow.AddedBy = objLoginInfo.UserID;
+                    addedDate = addedDate.AddSeconds(1);
+                    newRow.AddedDate = addedDate;
+                    newRow.IsApproved = res.IsApproved;
+                    newRow.ApprovedDate = DateTime.Now;
+                    newRow.ApprovedBy = res.ApprovedBy;
+                    newRow.ModifyBy = res.ModifyBy;
+                    newRow.ModifyDate = res.ModifyDate;
+                    session.Save(newRow);
                 }
                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Save, "Plaza", HttpContext.Session.GetString("UserInfo"), "| Plaza created in MLaneReceiptBody table | Detail -  Plaza ID : " + plazaid.ToString() + " is created", 1);
             }
