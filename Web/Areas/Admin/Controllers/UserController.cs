@@ -1341,11 +1341,11 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     IQuery qry = session.CreateSQLQuery(af.pje.s + (value ?? "").Replace("\\", "\\\\").Replace("'", "''") + "%'").SetResultTransformer(Transformers.AliasToBean<ShowAutoComplete>());
-                    IList<ShowAutoComplete> mc = qry.List<ShowAutoComplete>(); foreach (var mCity in mc)
+                    IList<ShowAutoComplete> cities = qry.List<ShowAutoComplete>(); foreach (var mCity in cities)
                     {
                         mCity.Description = mCity.Description + "," + mCity.DistName + "," + mCity.StateName + "," + mCity.CountryName + "," + mCity.ID + "," + mCity.ZIPCode;
                     }
-                    jsonR = JsonConvert.SerializeObject(mc);
+                    jsonR = JsonConvert.SerializeObject(cities);
                 }
                 catch (Exception exx)
                 {
@@ -1375,16 +1375,16 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                         using (ITransaction transaction = session.BeginTransaction())
                         {
-                            UserInfo uduserinfo = session.Query<UserInfo>()
+                            UserInfo userToDelete = session.Query<UserInfo>()
                                    .Where(x => x.ID == id && x.PlazaID == plazaID)
                                    .SingleOrDefault();
-                            uduserinfo.Active = 0;
-                            uduserinfo.ModifyBy = loginInfo.UserID;
-                            uduserinfo.ModifyDate = DateTime.Now;
-                            session.Save(uduserinfo);
+                            userToDelete.Active = 0;
+                            userToDelete.ModifyBy = loginInfo.UserID;
+                            userToDelete.ModifyDate = DateTime.Now;
+                            session.Save(userToDelete);
                             transaction.Commit();
                             str = CommonMessage.DeleteSatus;
-                            sb.AppendLine().Append("user : " + uduserinfo.UserID + " is inactive successfully");
+                            sb.AppendLine().Append("user : " + userToDelete.UserID + " is inactive successfully");
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Delete, "New User", HttpContext.Session.GetString("UserInfo"), sb.ToString());
 
                         }
