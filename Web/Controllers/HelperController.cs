@@ -666,8 +666,8 @@ namespace RalleLor.TMS.Web.Controllers
                     var response = httpClient.PostAsync(ApiPath, content);
                     // Blocks the calling thread until the remote service answers.
                     response.Wait();
-                    HttpResponseMessage test = response.Result;
-                    if (test.StatusCode.Equals(HttpStatusCode.Accepted))
+                    HttpResponseMessage responseMessage = response.Result;
+                    if (responseMessage.StatusCode.Equals(HttpStatusCode.Accepted))
                     {
                         result = response.Result.Content.ReadAsStringAsync().Result;
                         IsValid = true;
