@@ -213,8 +213,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 try
                 {
-                    IList lstEmployee = session.CreateSQLQuery(CommonConstants.cShowVehicleModels).AddEntity("st", typeof(ShowVehicleModels)).List();
-                    result = JsonConvert.SerializeObject(lstEmployee);
+                    IList modelList = session.CreateSQLQuery(CommonConstants.cShowVehicleModels).AddEntity("st", typeof(ShowVehicleModels)).List();
+                    result = JsonConvert.SerializeObject(modelList);
                 }
                 catch (Exception ex)
                 {
