@@ -249,10 +249,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         if(plazaID==0)
                         {
                             sql = sqlQuery.userFormLocationPlaza + loginInfo.UserID.ToString() ;
-                            var PlazaId = session.CreateSQLQuery(sql).List();
-                            if (PlazaId.Count > 0)
+                            var plazaRows = session.CreateSQLQuery(sql).List();
+                            if (plazaRows.Count > 0)
                             {
-                                plazaID = Convert.ToInt32((((object[])PlazaId[0])[0]));
+                                plazaID = Convert.ToInt32((((object[])plazaRows[0])[0]));
                             }
 
                         }
