@@ -279,8 +279,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         SQL = "SELECT VMessage_ID AS ID,PlazaId,VProject_Id AS ProjectID,VTollLane_ID AS TollLaneID,VMessage AS Messages,VFromDate AS FromDateTime,VToDate AS ToDateTime,nActive AS Active,CPlazaId,CProject_Id AS CProjectID,dInsert AS AddedDate,"
                        + " cInsertBy AS AddedBy,dApproved AS ApprovedDate,cApprovedBy AS ApprovedBy,nApprove AS IsApproved,dModify AS ModifyDate,cModifyBy AS ModifyBy FROM  utmMessage WHERE PlazaID=" + loginData.PlazaID.ToString();
 
-                        IList TagsList = context.CreateSQLQuery(SQL).AddEntity("st", typeof(ShowUFDMessage)).List();
-                        retResult = JsonConvert.SerializeObject(TagsList);
+                        IList messageList = context.CreateSQLQuery(SQL).AddEntity("st", typeof(ShowUFDMessage)).List();
+                        retResult = JsonConvert.SerializeObject(messageList);
                         retResult = retResult.Replace("T00:00:00", "");
                     }
                     else if (loginData.ProjectTypeID == 2)
@@ -300,8 +300,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         SQL = "SELECT VMessage_ID AS ID,PlazaId,VProject_Id AS ProjectID,VTollLane_ID AS TollLaneID,VMessage AS Messages,VFromDate AS FromDateTime,VToDate AS ToDateTime,nActive AS Active,CPlazaId,CProject_Id AS CProjectID,dInsert AS AddedDate,"
                                          + " cInsertBy AS AddedBy,dApproved AS ApprovedDate,cApprovedBy AS ApprovedBy,nApprove AS IsApproved,dModify AS ModifyDate,cModifyBy AS ModifyBy FROM  utmMessage WHERE PlazaID=" + plazaID.ToString();
 
-                        IList TagsList = context.CreateSQLQuery(SQL).AddEntity("st", typeof(ShowUFDMessage)).List();
-                        retResult = JsonConvert.SerializeObject(TagsList);
+                        IList messageList = context.CreateSQLQuery(SQL).AddEntity("st", typeof(ShowUFDMessage)).List();
+                        retResult = JsonConvert.SerializeObject(messageList);
                         retResult = retResult.Replace("T00:00:00", "");
                     }
 
