@@ -29,8 +29,8 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             using NHibernate.ISession session = NHibernateHelper.OpenSession();
             try
             {
-                IList dt = session.CreateSQLQuery(Common.Season.District).AddEntity("dt", typeof(ShowDiscrict)).List();
-                val = Newtonsoft.Json.JsonConvert.SerializeObject(dt);
+                IList districts = session.CreateSQLQuery(Common.Season.District).AddEntity("dt", typeof(ShowDiscrict)).List();
+                val = Newtonsoft.Json.JsonConvert.SerializeObject(districts);
             }
             catch (System.Exception ex)
             {CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Error, "District", this.HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
