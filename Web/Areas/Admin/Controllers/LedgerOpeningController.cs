@@ -98,12 +98,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         }
                         tx.Commit();
                     }
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Inserted, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), "", Convert.ToInt32(1));
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Inserted, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), "", 1);
                 }
                 catch (Exception ex)
                 {
                     result = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Error, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, Convert.ToInt32(1));
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Error, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
                 }
                 finally
                 {
@@ -168,12 +168,12 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         }
                         tx.Commit();
                     }
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Updated, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), "", Convert.ToInt32(1));
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Updated, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), "", 1);
                 }
                 catch (Exception ex)
                 {
                     result = "[{\"status\": \"alert\", \"Message\":\"Not Update.\"}]";
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DbUpdate, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, Convert.ToInt32(1));
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DbUpdate, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
                 }
                 finally
                 {
@@ -221,7 +221,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
             {
                 result = "[{\"status\": \"warning\", \"Message\":\"Error  " + ex.Message + "\"}]";
                
-                CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Error, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, Convert.ToInt32(1));
+                CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Error, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
             }
             return result;
         }
@@ -265,7 +265,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 }
                 catch (Exception ex)
                 {          
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.SelectData, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, Convert.ToInt32(1));
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.SelectData, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
                 }
                 finally
                 {
@@ -302,7 +302,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             tx.Commit();
                             result = CommonMessage.DeleteSatus;
                         }
-                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Deleted, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), "", Convert.ToInt32(1));
+                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Deleted, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), "", 1);
 
                     }
 
@@ -314,7 +314,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 catch (Exception ex)
                 {
                     result = "[{\"status\": \"alert\", \"Message\":\"No delete. \"}]";
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DbDelete, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, Convert.ToInt32(1));
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DbDelete, "Ledger Opening", HttpContext.Session.GetString("UserInfo"), ex.Message, 1);
                 }
                 finally
                 {
