@@ -87,9 +87,9 @@ namespace RalleLor.TMS.Web.Controllers
                     }
                 }
                 List<MGeneralParameters> otpParameters = dbsession.Query<MGeneralParameters>().Where(x => x.ID == 90).ToList();
-                List<MGeneralParameters> obj = dbsession.Query<MGeneralParameters>().Where(x => x.ID == 93).ToList();
+                List<MGeneralParameters> loginRequestParameters = dbsession.Query<MGeneralParameters>().Where(x => x.ID == 93).ToList();
                 otpdefaultvalue = Convert.ToInt32(((ShowMGeneralParameters)otpParameters[0]).DefaultValue);
-                crimsrqstdefaultval = Convert.ToInt32(((ShowMGeneralParameters)obj[0]).DefaultValue);
+                crimsrqstdefaultval = Convert.ToInt32(((ShowMGeneralParameters)loginRequestParameters[0]).DefaultValue);
 
                 StringBuilder stringBuilder = new StringBuilder();
                 string result = string.Empty;
