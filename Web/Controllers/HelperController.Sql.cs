@@ -14,7 +14,7 @@ namespace RalleLor.TMS.Web.Controllers
             + " INNER JOIN mdesignation md ON md.DesignationID = mui.DesignationID WHERE mui.ProjectID = ";
 
         // Currency name (general parameter 94).
-        public static string abc = "SELECT DefaultValue FROM mgeneralparameters WHERE GeneralParameterID = 94";
+        public static string currencyname = "SELECT DefaultValue FROM mgeneralparameters WHERE GeneralParameterID = 94";
 
         // Sign-in history row: {0} user, {1} time, {2} login name; the caller appends project,
         // plaza and {3} the history ID.

@@ -230,7 +230,7 @@ namespace RalleLor.TMS.Web.Controllers
                                     Plaza plaza = dbsession.Query<Plaza>().Where(x => x.ID.Equals(plazaId) && x.ProjectID.Equals(userInfo.ProjectID)).FirstOrDefault();
                                     Project projectInfo = dbsession.Query<Project>().Where(x => x.ID.Equals(userInfo.ProjectID)).FirstOrDefault();
                                     IList designationName = dbsession.CreateSQLQuery(HelperController.designation + userInfo.ProjectID.ToString() + " AND mui.PlazaID = " + userInfo.PlazaID.ToString() + " AND mui.UserInfoID = " + userInfo.ID.ToString()).List();
-                                    IList currencyName = dbsession.CreateSQLQuery(HelperController.abc).List();
+                                    IList currencyName = dbsession.CreateSQLQuery(HelperController.currencyname).List();
                                     MGeneralParameters generalParam = dbsession.Query<MGeneralParameters>().Where(x => x.ID.Equals(61)).FirstOrDefault();
 
                                     if (projectInfo != null)
