@@ -49,7 +49,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     string where = "";
                     string Query = null;
                     Query = "select  (select count(*) from fasttagtransactionupload where cast(Txnts as date) = '" + EscapeSql(jsonData.StartDate) + "' " + "' " + "' and '" + EscapeSql(jsonData.StartDate) + "' "  + where;
-                   IQuery handler = ((IQuery)sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationup))));
+                   IQuery handler = sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationup)));
                     IList<FastagReconciliationup> FastagReconciliation = handler.List<FastagReconciliationup>();
                     List<FastagReconciliationup> list = FastagReconciliation.ToList<FastagReconciliationup>();
                     // Only the first Plaza row is read. An empty Plaza table throws on
@@ -89,7 +89,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     string Query = null;
 
                     Query = "select  (select count(*) from fasttagtransactionupload where cast(Txnts as date) = '" + EscapeSql(jsonData.StartDate) + "' " + "' " + "' and '" + EscapeSql(jsonData.StartDate) + "' ";
-                    IQuery handler = ((IQuery)sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationup))));
+                    IQuery handler = sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationup)));
                     IList<FastagReconciliationup> FastagReconciliation = handler.List<FastagReconciliationup>();
                     List<FastagReconciliationup> list = FastagReconciliation.ToList<FastagReconciliationup>();
                     List<Plaza> listdata = sessionAdmin.Query<Plaza>().ToList();
@@ -137,7 +137,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         // form to match.
                         StartEndDate = "  having DATE_FORMAT(transaction_date, '%Y-%m-%d') = '" + EscapeSql(jsonData.StartDate) + "' ";
                     }
-                        IQuery handler = ((IQuery)sessionAdmin.CreateSQLQuery(StartEndDate).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationupw))));
+                        IQuery handler = sessionAdmin.CreateSQLQuery(StartEndDate).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationupw)));
                     IList<FastagReconciliationupw> FastagReconciliation = handler.List<FastagReconciliationupw>();
                     List<FastagReconciliationupw> list = FastagReconciliation.ToList<FastagReconciliationupw>();
                     returnData = JsonConvert.SerializeObject(list);
@@ -189,7 +189,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
                     // AliasToBean fills properties by matching column aliases, so each selected
                     // column name must match a ShowblacklisttagDtl property.
-                    IQuery handler = ((IQuery)sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(ShowblacklisttagDtl))));
+                    IQuery handler = sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(ShowblacklisttagDtl)));
                     IList<ShowblacklisttagDtl> fastag = handler.List<ShowblacklisttagDtl>();
                     List<ShowblacklisttagDtl> listFastag = fastag.ToList<ShowblacklisttagDtl>();
 
@@ -234,7 +234,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     // Returns at most the two newest rows for the tag whose VTP is 'LVAN'.
                     Query = " select  TransactionTimestamp, TID, VRN from fastagtransactionupload where TagID = '" + EscapeSql(TagId) + "' and VTP = 'LVAN' order by Transaction_Timestamp desc limit 2 ";
 
-                    IQuery handler = ((IQuery)sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(ShowblacklisttagrowDtl))));
+                    IQuery handler = sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(ShowblacklisttagrowDtl)));
                     IList<ShowblacklisttagrowDtl> fastag = handler.List<ShowblacklisttagrowDtl>();
                     List<ShowblacklisttagrowDtl> listFastag = fastag.ToList<ShowblacklisttagrowDtl>();
                     returnData = JsonConvert.SerializeObject(listFastag);
@@ -280,7 +280,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         string Query = null;                        
                         // At most the two rows with the latest EffectiveDate are returned.
                         Query = " select toll_plaza_id,vehicle_reg_number,IBD_DATETIME,toll_amount from ibd where TagID = " + "'" + EscapeSql(TagId) + "' order by EffectiveDate desc limit 2";
-                        IQuery handler = ((IQuery)session.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(GetLaneDtl))));
+                        IQuery handler = session.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(GetLaneDtl)));
                         IList<GetLaneDtl> lanedtl = handler.List<GetLaneDtl>();
                         List<GetLaneDtl> list = lanedtl.ToList<GetLaneDtl>();
                         

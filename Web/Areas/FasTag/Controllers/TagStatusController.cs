@@ -291,7 +291,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         }
                         else
                         {
-                            CommonLibrary.WriteLog(CommonLibrary.LogType.Info, "Failed to Get Tag Status from API of TagID=" + objData + " and Code=" + ((int)ReqCode).ToString() + " and result=" + Response + " FindOnlineTagStatus()", HttpContext.Session.GetString("UserInfo"));
+                            CommonLibrary.WriteLog(CommonLibrary.LogType.Info, "Failed to Get Tag Status from API of TagID=" + objData + " and Code=" + ReqCode.ToString() + " and result=" + Response + " FindOnlineTagStatus()", HttpContext.Session.GetString("UserInfo"));
                             objresult = Newtonsoft.Json.JsonConvert.SerializeObject(objresult);
                         }
                     }
