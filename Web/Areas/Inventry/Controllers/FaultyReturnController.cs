@@ -49,7 +49,7 @@ LEFT JOIN plazahardwaretype ON plazahardwaretype.ID=P.HTYPEID
 LEFT JOIN plazahardwaresubequip ON plazahardwaresubequip.ID=P.SubEquipID
 
 WHERE P.IsFaulty =1 and P.IsReturn=0 GROUP BY PlazaEquipmentType.EquipmentType,PlazaHardwareType.Name, PlazaHardwareSUbEquip.Name;";
-                    IQuery q = ((ISQLQuery)sessions.CreateSQLQuery(query)).SetResultTransformer(Transformers.AliasToBean<GetIssueQuantity>());
+                    IQuery q = sessions.CreateSQLQuery(query).SetResultTransformer(Transformers.AliasToBean<GetIssueQuantity>());
                     IList<GetIssueQuantity> result = q.List<GetIssueQuantity>();
                     List<GetIssueQuantity> userdetails = result.ToList();
                     jsonresult = JsonConvert.SerializeObject(userdetails);
@@ -91,9 +91,9 @@ WHERE P.IsFaulty =1 and P.IsReturn=0 GROUP BY PlazaEquipmentType.EquipmentType,P
                             LaneConfigAccessID, MTTHID, HTYPEID, SubEquipID);
                         var updateMaterialReceived = "UPDATE plazamaterialrecieveddtl SET IsIssue =0 WHERE SerialNo = :serialNo ";
 
-                        int rowaffectedStock = ((ISQLQuery)session.CreateSQLQuery(updateQuery)).ExecuteUpdate();
-                        int rowaffected = ((ISQLQuery)session.CreateSQLQuery(updatestatus)).SetParameter("serialNo", SerialNo).ExecuteUpdate();
-                        int row = ((ISQLQuery)session.CreateSQLQuery(updateMaterialReceived)).SetParameter("serialNo", SerialNo).ExecuteUpdate();
+                        int rowaffectedStock = session.CreateSQLQuery(updateQuery).ExecuteUpdate();
+                        int rowaffected = session.CreateSQLQuery(updatestatus).SetParameter("serialNo", SerialNo).ExecuteUpdate();
+                        int row = session.CreateSQLQuery(updateMaterialReceived).SetParameter("serialNo", SerialNo).ExecuteUpdate();
                         status = "[{\"status\": \"success\", \"Message\":\"Material Return Successfully.\"}]";
                         RalleLor.TMS.CommonLibrary.CommonLibrary.WriteLog(RalleLor.TMS.CommonLibrary.CommonLibrary.LogType.ACT, "IssueQuantity", HttpContext.Session.GetString("UserInfo"),"", 1);
                         transaction.Commit();

@@ -111,7 +111,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                         AlertStatus = 1;
 
                         string facq = $"Update plazafaultyrecieved set IsRepaired=1 Where GrnNo={GrnNumber} ";
-                        var OK = ((NHibernate.IQuery)session.CreateSQLQuery(facq)).ExecuteUpdate();
+                        var OK = session.CreateSQLQuery(facq).ExecuteUpdate();
 
                         if (objData.SubEquipID == 0)
                         {
