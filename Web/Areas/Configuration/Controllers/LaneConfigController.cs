@@ -1028,7 +1028,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
             int maxDTSLID = 0;
             if (_tablesfdata.Count > 0)
             {
-                maxDTSLID = (int)session.Query<DTSLTableAllRecords>().Max(x => x.DTSLID);
+                maxDTSLID = session.Query<DTSLTableAllRecords>().Max(x => x.DTSLID);
                 foreach (DTSLTableAllRecords item in _tablesfdata)
                 {
                     DTSLTableAllRecords newTable = new DTSLTableAllRecords();

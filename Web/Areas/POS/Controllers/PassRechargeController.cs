@@ -135,8 +135,8 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                     maxID = (maxID == null || maxID == 0) ? 1 : Convert.ToInt32(maxID) + 1;
 
                                     items.ID = (long)maxID;
-                                    items.PlazaID = (int)loginInfo.PlazaID;
-                                    items.ProjectID = (int)loginInfo.ProjectID;
+                                    items.PlazaID = loginInfo.PlazaID;
+                                    items.ProjectID = loginInfo.ProjectID;
                                     items.TransactionID = Convert.ToInt64(TransactionId);
                                     items.AccountID = Convert.ToInt32(newPass.AccountID);
 
@@ -189,7 +189,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                 passMsg = CommonMessage.SaveMessage;
                                 CommonLibrary.WriteLog(LogType.Insert, "POS Pass Recharge", HttpContext.Session.GetString("UserInfo"), "", 1);
 
-                                HomeController.DTSLTablesList(28, session, 0, (int)loginInfo.PlazaID);
+                                HomeController.DTSLTablesList(28, session, 0, loginInfo.PlazaID);
                             }
                         }
                     }
