@@ -669,7 +669,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             transid = 1;
                             if (RefundAmount > 0)
                             {
-                                finalAmount = (decimal)((decimal)jsondata.AuditAmount + (decimal)FastagAmount);
+                                finalAmount = jsondata.AuditAmount + FastagAmount;
                             }
                             else
                             {
@@ -679,7 +679,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 }
                                 else
                                 {
-                                    finalAmount = (decimal)((decimal)jsondata.AuditAmount + (decimal)FastagAmount);
+                                    finalAmount = jsondata.AuditAmount + FastagAmount;
                                 }
 
                             }
@@ -695,11 +695,11 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             transid = 4;
                             if (RefundAmount > 0)
                             {
-                                finalAmount = (decimal)((decimal)jsondata.AuditAmount + (decimal)FastagAmount);
+                                finalAmount = jsondata.AuditAmount + FastagAmount;
                             }
                             else
                             {
-                                finalAmount = (decimal)((decimal)jsondata.AuditAmount + (decimal)FastagAmount);
+                                finalAmount = jsondata.AuditAmount + FastagAmount;
                             }
                             jsondata.LaneWimAuditClassID = SubClassMWSlist[0].ClassID;
                             jsondata.LaneWimAuditSubClassID = Convert.ToInt32(jsondata.AuditSubClassID);
@@ -709,7 +709,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             transid = 1;
                             InTransit = 1;
-                            finalAmount = (decimal)((decimal)jsondata.AuditAmount + (decimal)FastagAmount);
+                            finalAmount = jsondata.AuditAmount + FastagAmount;
                             jsondata.LaneWimAuditClassID = SubClassMWSlist[0].ClassID;
                             jsondata.LaneWimAuditSubClassID = Convert.ToInt32(jsondata.AuditSubClassID);
                             InWithoutTransit = 1;
@@ -717,7 +717,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         else
                         {
                             transid = 0;
-                            finalAmount = (decimal)((decimal)jsondata.AuditAmount + (decimal)FastagAmount);
+                            finalAmount = jsondata.AuditAmount + FastagAmount;
                             InWithoutTransit = 1;
                         }
 

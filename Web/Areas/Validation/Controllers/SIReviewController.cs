@@ -34,7 +34,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 ViewBag.generalParameters = loginInfo.GeneralParamList;
                 using (ISession abc = NHibernateHelper.OpenSession())
                 {
-                    var ownershipAllow = ((NHibernate.ISQLQuery)abc.CreateSQLQuery(string.Format(@"select Active from mlaneconfigurationdtl where LaneConfigDtlID=48 and Active=1 limit 1")));
+                    var ownershipAllow = abc.CreateSQLQuery(string.Format(@"select Active from mlaneconfigurationdtl where LaneConfigDtlID=48 and Active=1 limit 1"));
                     IList OwnershipResult = ownershipAllow.List();
                     ViewBag.mlaneconfigurationdtl = OwnershipResult.Count == 0 ? (object)0 : OwnershipResult[0];
                 }
