@@ -32,9 +32,9 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             if (loginInfo != null)
             {
                 ViewBag.generalParameters = loginInfo.GeneralParamList;
-                using (ISession abc = NHibernateHelper.OpenSession())
+                using (ISession session = NHibernateHelper.OpenSession())
                 {
-                    var ownershipAllow = abc.CreateSQLQuery(string.Format(@"select Active from mlaneconfigurationdtl where LaneConfigDtlID=48 and Active=1 limit 1"));
+                    var ownershipAllow = session.CreateSQLQuery(string.Format(@"select Active from mlaneconfigurationdtl where LaneConfigDtlID=48 and Active=1 limit 1"));
                     IList OwnershipResult = ownershipAllow.List();
                     ViewBag.mlaneconfigurationdtl = OwnershipResult.Count == 0 ? (object)0 : OwnershipResult[0];
                 }
@@ -48,12 +48,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         {
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             string JsonResponse = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
-                    lstGenParamSOLRIVIOManual = abc.Query<MGeneralParameters>().Where(x => x.ID == 83).FirstOrDefault();
-                    lstGenParamAutoBindVehNo = abc.Query<MGeneralParameters>().Where(x => x.ID == 99).FirstOrDefault();
+                    lstGenParamSOLRIVIOManual = session.Query<MGeneralParameters>().Where(x => x.ID == 83).FirstOrDefault();
+                    lstGenParamAutoBindVehNo = session.Query<MGeneralParameters>().Where(x => x.ID == 99).FirstOrDefault();
                     OSITransactionListController.GetMSI();
 
                     var obj = jsonData;
@@ -102,7 +102,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             orderby = string.Format(@" order by vw.DateTime desc");
                         }
 
-                        IQuery QueryT = abc.CreateSQLQuery(queryForBeNegative + whereClause + orderby).SetResultTransformer(new AliasToBeanResultTransformer(typeof(ShowLaneTransactions)));
+                        IQuery QueryT = session.CreateSQLQuery(queryForBeNegative + whereClause + orderby).SetResultTransformer(new AliasToBeanResultTransformer(typeof(ShowLaneTransactions)));
                         QueryT.SetParameter("startDate", jsonData.StartDate);
                         QueryT.SetParameter("endDate", jsonData.EndDate);
                         QueryT.SetParameter("plazaID", jsonData.PlazaID);
@@ -295,7 +295,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             orderby = string.Format(@" order by DateTime desc");
                         }
 
-                        IQuery QueryT = abc.CreateSQLQuery(queryForBeNegative + whereClause + orderby).SetResultTransformer(new AliasToBeanResultTransformer(typeof(ShowLaneTransactions)));
+                        IQuery QueryT = session.CreateSQLQuery(queryForBeNegative + whereClause + orderby).SetResultTransformer(new AliasToBeanResultTransformer(typeof(ShowLaneTransactions)));
                         QueryT.SetParameter("startDate", jsonData.StartDate);
                         QueryT.SetParameter("endDate", jsonData.EndDate);
                         QueryT.SetParameter("plazaID", jsonData.PlazaID);
@@ -361,7 +361,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
 
@@ -372,7 +372,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string GetReviewSITrxnData(string jsondata)
         {
             string JsonResponse = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -385,13 +385,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string query = SQLExpression.SIReviewSQL.GetQueryForSI();
                     whereQuery = " where vw.HTransactionNumber=:hTNumber and vw.PlazaID=:plazaID  ";
                     string getclasses = SQLExpression.QueryForSIAudit.GetAllClasses();
-                    var FastagNameList = abc.Query<FastagBank>().Select(c => c.BankName.ToString()).ToList();
-                    IQuery QueryT = abc.CreateSQLQuery(query + whereQuery).SetResultTransformer(new AliasToBeanResultTransformer(typeof(Areas.Validation.Controllers.SIAuditController.ShowDataforSIAudit)));
+                    var FastagNameList = session.Query<FastagBank>().Select(c => c.BankName.ToString()).ToList();
+                    IQuery QueryT = session.CreateSQLQuery(query + whereQuery).SetResultTransformer(new AliasToBeanResultTransformer(typeof(Areas.Validation.Controllers.SIAuditController.ShowDataforSIAudit)));
                     QueryT.SetParameter("hTNumber", HTNumber);
                     QueryT.SetParameter("plazaID", PID);
                     Areas.Validation.Controllers.SIAuditController.ShowDataforSIAudit ShowData = QueryT.List<Areas.Validation.Controllers.SIAuditController.ShowDataforSIAudit>().FirstOrDefault();
 
-                    IQuery Query = abc.CreateSQLQuery(getclasses).SetResultTransformer(new AliasToBeanResultTransformer(typeof(ClassDetails)));
+                    IQuery Query = session.CreateSQLQuery(getclasses).SetResultTransformer(new AliasToBeanResultTransformer(typeof(ClassDetails)));
                     IList<ClassDetails> CL = Query.List<ClassDetails>();
                     if (ShowData != null)
                     {
@@ -406,7 +406,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         var queryOutdata = string.Format(SQLExpression.QueryForOutletTrxnDetails.GetQuery() +
                                              ":attribute1 ");
 
-                        IQuery QueryOut = abc.CreateSQLQuery(queryOutdata).SetResultTransformer(new AliasToBeanResultTransformer(typeof(Areas.Validation.Controllers.SIAuditController.GetOtherPlazaTrxnDtl)));
+                        IQuery QueryOut = session.CreateSQLQuery(queryOutdata).SetResultTransformer(new AliasToBeanResultTransformer(typeof(Areas.Validation.Controllers.SIAuditController.GetOtherPlazaTrxnDtl)));
                         QueryOut.SetParameter("attribute1", Convert.ToString(ShowData.ATTRIBUTE_1) ?? string.Empty);
                         Areas.Validation.Controllers.SIAuditController.GetOtherPlazaTrxnDtl InVeh = QueryOut.List<Areas.Validation.Controllers.SIAuditController.GetOtherPlazaTrxnDtl>().FirstOrDefault();
                         if (InVeh != null)
@@ -420,7 +420,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         var queryInData = string.Format(SQLExpression.QueryForInDetailRefCode.QueryForInDetails() +
                                          ":attribute1 ");
 
-                        IQuery QueryIn = abc.CreateSQLQuery(queryInData).SetResultTransformer(new AliasToBeanResultTransformer(typeof(Areas.Validation.Controllers.SIAuditController.GetOtherPlazaTrxnDtl)));
+                        IQuery QueryIn = session.CreateSQLQuery(queryInData).SetResultTransformer(new AliasToBeanResultTransformer(typeof(Areas.Validation.Controllers.SIAuditController.GetOtherPlazaTrxnDtl)));
                         QueryIn.SetParameter("attribute1", Convert.ToString(ShowData.ATTRIBUTE_1) ?? string.Empty);
                         Areas.Validation.Controllers.SIAuditController.GetOtherPlazaTrxnDtl InVeh = QueryIn.List<Areas.Validation.Controllers.SIAuditController.GetOtherPlazaTrxnDtl>().FirstOrDefault();
                         if (InVeh != null)
@@ -438,7 +438,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return JsonResponse;
@@ -455,7 +455,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             var lastUpdateDateTime = "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "'";
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             string JResponse = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -468,31 +468,31 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string updQuery = string.Format(SQLExpression.UpdateQuery.UpdateQueryForTransactionStart(), jsondata.HTransactionNumber, jsondata.LaneTransactionNumber, jsondata.PlazaID);
                     string getdata = string.Format(SQLExpression.UpdateQuery.UpdateIntoLaneTransaction(), loginInfo.ProjectID, jsondata.PlazaID, jsondata.LaneTransactionNumber, json, loginInfo.UserID, lastUpdateDateTime, loginInfo.PlazaID);
 
-                    using (ITransaction transaction = abc.BeginTransaction())
+                    using (ITransaction transaction = session.BeginTransaction())
                     {
-                        IQuery Query = abc.CreateSQLQuery(updQueryFastagLane).SetResultTransformer(new AliasToBeanResultTransformer(typeof(LaneTransactionAudit)));
+                        IQuery Query = session.CreateSQLQuery(updQueryFastagLane).SetResultTransformer(new AliasToBeanResultTransformer(typeof(LaneTransactionAudit)));
                         LaneTransactionAudit LTA = Query.List<LaneTransactionAudit>().FirstOrDefault();
                         int flag = 0;
                         if (LTA != null && Convert.ToInt64(LTA.HTransactionNumber) > 0)
                         {
                             if (revertTrxn == 0)
                             {
-                                int Result = abc.CreateSQLQuery(updQuery).ExecuteUpdate();
-                                int ResultLaneProcess = abc.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
-                                int ResultLaneProcessNullData = abc.CreateSQLQuery(getdata).ExecuteUpdate();
-                                int ReplateSubClass = abc.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
+                                int Result = session.CreateSQLQuery(updQuery).ExecuteUpdate();
+                                int ResultLaneProcess = session.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
+                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).ExecuteUpdate();
+                                int ReplateSubClass = session.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
                                 flag = 1;
                             }
                             else if (revertTrxn == 2)
                             {
-                                int Result = abc.CreateSQLQuery(updQuery).ExecuteUpdate();
-                                int ResultLaneProcess = abc.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
-                                int ResultLaneProcessNullData = abc.CreateSQLQuery(getdata).ExecuteUpdate();
+                                int Result = session.CreateSQLQuery(updQuery).ExecuteUpdate();
+                                int ResultLaneProcess = session.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
+                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).ExecuteUpdate();
                                 flag=1;
                             }
                             else if (revertTrxn == 3)
                             {
-                                int ReplateSubClass = abc.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
+                                int ReplateSubClass = session.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
                                 flag = 1;
                             }
                         }
@@ -500,20 +500,20 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             if (revertTrxn == 0)
                             {
-                                int ResultLaneProcess = abc.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
-                                int ResultLaneProcessNullData = abc.CreateSQLQuery(getdata).ExecuteUpdate();
-                                int ReplateSubClass = abc.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
+                                int ResultLaneProcess = session.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
+                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).ExecuteUpdate();
+                                int ReplateSubClass = session.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
                                 flag = 1;
                             }
                             else if (revertTrxn == 2)
                             {
-                                int ResultLaneProcess = abc.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
-                                int ResultLaneProcessNullData = abc.CreateSQLQuery(getdata).ExecuteUpdate();
+                                int ResultLaneProcess = session.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
+                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).ExecuteUpdate();
                                 flag = 1;
                             }
                             else if (revertTrxn == 3)
                             {
-                                int ReplateSubClass = abc.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
+                                int ReplateSubClass = session.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
                                 flag = 1;
                             }
                         }
@@ -521,7 +521,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             var queryForUpdateLPTime = string.Format(@"UPDATE lanetransactionsprocesstime 
                                   SET IsAuditorAccepted = null WHERE HTransactionNumber =" + jsondata.HTransactionNumber.ToString());
-                            int UpdateInLPTime = abc.CreateSQLQuery(queryForUpdateLPTime).ExecuteUpdate();
+                            int UpdateInLPTime = session.CreateSQLQuery(queryForUpdateLPTime).ExecuteUpdate();
                         }
                         if (flag == 1)
                         {
@@ -543,7 +543,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return JResponse;
@@ -561,22 +561,22 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string lName = "";
 
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     var getPlazaPath = string.Format(@"select PlazaIP as ServerIPAddress,PlazaPath as ProjectShortName,PlazaShortName from mplaza where PlazaID =" + PlazaId);
                     if (LTNumber != "0")
                     {
-                        IQuery Query = abc.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
+                        IQuery Query = session.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
                         IList<GetPlazaPath> PlazaPath = Query.List<GetPlazaPath>();
 
                         if (LaneName.Length == 1)
                             LaneName = "0" + LaneName;
 
                         var drive = loginInfo.GeneralParamList.Where(t => t.ID == 26).FirstOrDefault().DefaultValue.Split(',');
-                        var FtpURLDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
-                        var LocalFilePathDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
+                        var FtpURLDef = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                        var LocalFilePathDef = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                         string UserName = drive[0];
                         string Password = drive[1];
                         svrIpAdd = PlazaPath[0].ServerIPAddress;
@@ -614,7 +614,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
 
@@ -630,13 +630,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string projName = "";
             string lName = "";
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     var getPlazaPath = string.Format(@"select PlazaIP as ServerIPAddress,PlazaPath as ProjectShortName,PlazaShortName from mplaza where PlazaID =" + PlazaId);
                     List<string> lstimgFilePath = new List<string>();
-                    IQuery Query = abc.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
+                    IQuery Query = session.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
                     IList<GetPlazaPath> PlazaPath = Query.List<GetPlazaPath>();
 
                     if (LaneName.Length == 1)
@@ -644,7 +644,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     var drive = loginInfo.GeneralParamList.Where(t => t.ID == 26).FirstOrDefault().DefaultValue.Split(',');
                     var drive1 = loginInfo.GeneralParamList.Where(t => t.ID == 26).FirstOrDefault().DefaultValue.Split(',');
-                    var FtpURLDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                    var FtpURLDef = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
                     string UserName = drive[0];
                     string Password = drive[1];
                     svrIpAdd = PlazaPath[0].ServerIPAddress;
@@ -783,7 +783,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return img;
@@ -798,19 +798,19 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string projName = "";
             string lName = "";
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     var getPlazaPath = string.Format(@"select PlazaIP as ServerIPAddress,PlazaPath as ProjectShortName,PlazaShortName from mplaza where PlazaID =" + PlazaId);
                     List<string> lstimgFilePath = new List<string>();
-                    IQuery Query = abc.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
+                    IQuery Query = session.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
                     IList<GetPlazaPath> PlazaPath = Query.List<GetPlazaPath>();
 
                     if (LaneName.Length == 1)
                         LaneName = "0" + LaneName;
 
-                    var FtpURLDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                    var FtpURLDef = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
                     svrIpAdd = PlazaPath[0].ServerIPAddress;
                     projName = PlazaPath[0].ProjectShortName;
                     psName = PlazaPath[0].PlazaShortName;
@@ -838,7 +838,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return img;
@@ -856,17 +856,17 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string lName = "";
 
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     var getPlazaPath = string.Format(@"select PlazaIP as ServerIPAddress,PlazaPath as ProjectShortName,PlazaShortName from mplaza where PlazaID =" + PlazaId);
                     if (AVCTXNumber != "0")
                     {
-                        IQuery Query = abc.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
+                        IQuery Query = session.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
                         IList<GetPlazaPath> PlazaPath = Query.List<GetPlazaPath>();
-                        var FtpURLDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
-                        var LocalFilePathDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
+                        var FtpURLDef = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                        var LocalFilePathDef = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                         svrIpAdd = PlazaPath[0].ServerIPAddress;
                         projName = PlazaPath[0].ProjectShortName;
                         psName = PlazaPath[0].PlazaShortName;
@@ -890,7 +890,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
 
@@ -909,19 +909,19 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string lName = "";
 
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     var getPlazaPath = string.Format(@"select PlazaIP as ServerIPAddress,PlazaPath as ProjectShortName,PlazaShortName from mplaza where PlazaID =" + PlazaId);
                     if (LTNumber != "0")
                     {
-                        IQuery Query = abc.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
+                        IQuery Query = session.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
                         IList<GetPlazaPath> PlazaPath = Query.List<GetPlazaPath>();
 
                         var drive = loginInfo.GeneralParamList.Where(t => t.ID == 26).FirstOrDefault().DefaultValue.Split(',');
-                        var FtpURLDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
-                        var LocalFilePathDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
+                        var FtpURLDef = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                        var LocalFilePathDef = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                         string UserName = drive[0];
                         string Password = drive[1];
                         svrIpAdd = PlazaPath[0].ServerIPAddress;
@@ -973,7 +973,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
 
@@ -992,19 +992,19 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string lName = "";
 
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     var getPlazaPath = string.Format(@"select PlazaIP as ServerIPAddress,PlazaPath as ProjectShortName,PlazaShortName from mplaza where PlazaID =" + PlazaId);
                     if (LTNumber != "0")
                     {
-                        IQuery Query = abc.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
+                        IQuery Query = session.CreateSQLQuery(getPlazaPath).SetResultTransformer(new AliasToBeanResultTransformer(typeof(GetPlazaPath)));
                         IList<GetPlazaPath> PlazaPath = Query.List<GetPlazaPath>();
 
                         var drive = loginInfo.GeneralParamList.Where(t => t.ID == 26).FirstOrDefault().DefaultValue.Split(',');
-                        var FtpURLDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
-                        var LocalFilePathDef = abc.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
+                        var FtpURLDef = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                        var LocalFilePathDef = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                         string UserName = drive[0];
                         string Password = drive[1];
                         svrIpAdd = PlazaPath[0].ServerIPAddress;
@@ -1056,7 +1056,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
 

@@ -594,7 +594,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string GetVaidationTransactionByID(string jsondata)
         {
             string json = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -615,7 +615,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     #region FastagBank
 
-                    var result2 = abc.Query<FastagBank>()
+                    var result2 = session.Query<FastagBank>()
                        .Select(c => c.BankName)
                        .ToList<string>();
 
@@ -632,7 +632,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     #endregion
 
-                    var result = abc
+                    var result = session
                    .CreateSQLQuery(query + CommStr)
                    .SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<ShowDataforValidate>());
 
@@ -652,7 +652,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -765,7 +765,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             //table get current user login info
             LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -954,7 +954,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
 
             }
@@ -982,7 +982,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string path;
             LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1040,7 +1040,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
 
             }
@@ -1068,7 +1068,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string path = "";
             LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1128,7 +1128,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {                   
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -1149,7 +1149,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string ImagePath = "";
             LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1215,7 +1215,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
 
             }
@@ -1233,7 +1233,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string ImagePath = "";
             LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1243,7 +1243,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             var sqlPlazaPath = string.Format(MasterQuery.GetPlazaPath, objLogin.PlazaID);
 
-                            var resultPlazaPath = abc
+                            var resultPlazaPath = session
                               .CreateSQLQuery(sqlPlazaPath)
                               .SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>());
 
@@ -1251,20 +1251,20 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                             lstPlazaPr = lstPlazapath.ToList();
 
-                            lstGenParam = abc.Query<MGeneralParameters>()
+                            lstGenParam = session.Query<MGeneralParameters>()
                           .Where(x => x.ID == 40)
                           .FirstOrDefault();
 
-                            lstFolderName = abc.Query<TollXperTTableType>()
+                            lstFolderName = session.Query<TollXperTTableType>()
                                 .Where(x => x.TypeID == 39)
                                 .ToList();
 
-                            lstGenParamImageExtension = abc.Query<MGeneralParameters>()
+                            lstGenParamImageExtension = session.Query<MGeneralParameters>()
                             .Where(x => x.ID == 81)
                             .FirstOrDefault();
                         }
                       
-                        lstGenParamPath = abc.Query<MGeneralParameters>()
+                        lstGenParamPath = session.Query<MGeneralParameters>()
                           .Where(x => x.ID == 62)
                           .FirstOrDefault();
 
@@ -1340,7 +1340,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
 
             }
@@ -1365,7 +1365,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     #region Document Image Show
 
-                    using (ISession abc = NHibernateHelper.OpenSession())
+                    using (ISession session = NHibernateHelper.OpenSession())
                     {
                         GetPlazaPath plazaPr = HelperController.PlazaPath(PlazaId);
                         ServerIp = plazaPr.ServerIPAddress;
@@ -1435,7 +1435,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string path;
             LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1484,7 +1484,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
 
             }
@@ -1512,7 +1512,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             string path;
             LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1526,7 +1526,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             var sqlPlazaPath = string.Format(MasterQuery.GetPlazaPath, objLogin.PlazaID);
 
-                            var resultPlazaPath = abc
+                            var resultPlazaPath = session
                               .CreateSQLQuery(sqlPlazaPath)
                               .SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>());
 
@@ -1534,20 +1534,20 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                             lstPlazaPr = lstPlazapath.ToList();
 
-                            lstGenParam = abc.Query<MGeneralParameters>()
+                            lstGenParam = session.Query<MGeneralParameters>()
                                .Where(x => x.ID == 40)
                                .FirstOrDefault();
 
-                            lstFolderName = abc.Query<TollXperTTableType>()
+                            lstFolderName = session.Query<TollXperTTableType>()
                                 .Where(x => x.TypeID == 39)
                                 .ToList();
 
-                            lstGenParamImageExtension = abc.Query<MGeneralParameters>()
+                            lstGenParamImageExtension = session.Query<MGeneralParameters>()
                             .Where(x => x.ID == 81)
                             .FirstOrDefault();
                         }
 
-                        lstGenParamPath = abc.Query<MGeneralParameters>()
+                        lstGenParamPath = session.Query<MGeneralParameters>()
                          .Where(x => x.ID == 62)
                          .FirstOrDefault();
 
@@ -1609,7 +1609,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -1628,7 +1628,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string GetPOSTypeData(string CardID)
         {
             string json = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1636,7 +1636,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string query = MasterQuery.FastagValidationDetails;
                     string CommStr = " where CardID=:cardId";
 
-                    var result = abc
+                    var result = session
                    .CreateSQLQuery(query + CommStr)
                    .SetParameter("cardId", CardID)
                    .SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<PosDetais>());
@@ -1653,7 +1653,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -1665,7 +1665,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string GetFareDetail(ShowDataforValidate objFareAmountDetail, int DrictYesFlag,int laneId)
         {
             string json = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1681,7 +1681,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string query = "select Amount from MPlazaFareDetail";
                     string CommStr = @"  where SubClassID=" + objFareAmountDetail.SubClassID + " and FareID=" + objFareAmountDetail.FareID + " and PaymentMeansID=" + objFareAmountDetail.PaymentMeansID + " and ProjectID=" + objLogin.ProjectID + " and PlazaID=" + objFareAmountDetail.PlazaID + " ";
 
-                    var result = abc
+                    var result = session
                    .CreateSQLQuery(query + CommStr)
                    .SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<ShowDataforValidate>());
 
@@ -1690,7 +1690,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     if (HttpContext.Session.GetString("IsNH_2_Configuration") == "1")
                     {
                         // Code For Get Configuration Value
-                        var objSaveConfigDetails = abc.Query<SaveConfigDetails>().Where(x => x.ProjectID == objLogin.ProjectID && x.PlazaID == objLogin.PlazaID && x.TollLaneID == laneId && x.ID == 124).ToList();
+                        var objSaveConfigDetails = session.Query<SaveConfigDetails>().Where(x => x.ProjectID == objLogin.ProjectID && x.PlazaID == objLogin.PlazaID && x.TollLaneID == laneId && x.ID == 124).ToList();
 
                         if (objSaveConfigDetails[0].DefaultValue1 == "1" && objSaveConfigDetails[0].DefaultValue2 == "1" && lstExemptionFareDetailList.Count != 0)
                         {
@@ -1708,7 +1708,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -1734,7 +1734,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string SaveValidateTransaction(ShowDataforValidate jsondata, string isAudit, string BlackListTypeID, BlacklistedVehicleList objBlkLst, string isconvExDR, string isCancelledWIM, string isFakeViolation, int nonFastagExemption, int isCancel, int swbAmt, int swbRefundAmt, int nonFastagPenlatyViolation, int isOverload, int popupStatus, int nonFastagPenlatyManualFastag,int IsAuditorAccepted)
         {
             string json = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -1751,9 +1751,9 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     { CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Mapper class Pop-up selected YES where LaneTransactionNumber = " + jsondata.LaneTransactionNumber + " and HTransactionNumber = " + jsondata.HTransactionNumber + ".", HttpContext.Session.GetString("UserInfo"), "",1); }
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Going to Audit the Transaction where LaneTransactionNumber = " + jsondata.LaneTransactionNumber + " and HTransactionNumber = " + jsondata.HTransactionNumber + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
 
-                    using (ITransaction tx = abc.BeginTransaction())
+                    using (ITransaction tx = session.BeginTransaction())
                     {
-                        var chkForExistingTransaction = abc.CreateSQLQuery("select IsAudited from lanetransactions where HTransactionNumber=" + jsondata.HTransactionNumber + " and LaneTransactionNumber=" + jsondata.LaneTransactionNumber + ";")
+                        var chkForExistingTransaction = session.CreateSQLQuery("select IsAudited from lanetransactions where HTransactionNumber=" + jsondata.HTransactionNumber + " and LaneTransactionNumber=" + jsondata.LaneTransactionNumber + ";")
                                                     .List();
                         int isTransactionAudited = 0;                        
                         foreach (var ss in chkForExistingTransaction)
@@ -1769,7 +1769,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         //Get Divert Class ID
                         string divertClassQuery = String.Format(MasterQuery.ShowDivertclass, jsondata.AuditSubClassID);
 
-                        var result1 = abc
+                        var result1 = session
                            .CreateSQLQuery(divertClassQuery)
                            .SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<SubClass>());
 
@@ -1777,13 +1777,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         var maxWeight = objLstClass1[0].MaxWeight;
 
-                        IList SubclassName = abc
+                        IList SubclassName = session
                           .CreateSQLQuery(MasterQuery.PlazaShortNameBind)
                           .List();
 
                         #region audit SwbSubclass Details;  
                         string SWBsubclassstring = string.Format(@"select ClassID,SubClassID as ID,ShortDescription as ShortName from mclassessub where SubClassID={0}", jsondata.SWBSubClass);
-                        var resultaudit1 = abc.CreateSQLQuery(SWBsubclassstring).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<SubClass>());
+                        var resultaudit1 = session.CreateSQLQuery(SWBsubclassstring).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<SubClass>());
                         IList<SubClass> objLstAuditedswbSubclass= resultaudit1.List<SubClass>();
                         
                         #endregion
@@ -2016,7 +2016,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             }
                             var isFastagPenalty = string.Format("Update LaneTransactions set IsFastagPenalty=1 where LaneTransactionNumber={0} ", jsondata.LaneTransactionNumber);
                             var rs1 =
-                                 abc
+                                 session
                                  .CreateSQLQuery(isFastagPenalty)
                                  .ExecuteUpdate();
                         }
@@ -2043,7 +2043,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         if (jsondata.PaymentMeansID == 10 && flag125 == "1")
                         {
                             var query25 = MasterQuery.ShowGeneralParameter39;
-                            var result25 = abc.CreateSQLQuery(string.Format(query25 + jsondata.LaneTransactionNumber + ";", ""))
+                            var result25 = session.CreateSQLQuery(string.Format(query25 + jsondata.LaneTransactionNumber + ";", ""))
                                                         .List();
                             int generalparam355 = 0;
                             foreach (var ss in result25)
@@ -2058,7 +2058,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 updatevllue125 = @"Update fasttagtransactionupload set VDAVC= " + objLstClass1[0].ClassID + " where HTransactionNumber =" + jsondata.LaneTransactionNumber + "; Update fastagtollreconciliation set IsViolation=1 where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + ";"
                                 + "  Update fastagviolationreconcilation set AVC=" + objLstClass1[0].ClassID + " where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + "; ";
 
-                                var result = abc.CreateSQLQuery(string.Format(updatevllue125, "")).ExecuteUpdate();
+                                var result = session.CreateSQLQuery(string.Format(updatevllue125, "")).ExecuteUpdate();
                             }
 
                             if (generalparam355 == 0 && isAudit == "true")
@@ -2067,7 +2067,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 updatevllue125 = @"Update fasttagtransactionupload set VDAVC= " + objLstClass1[0].ClassID + " where HTransactionNumber =" + jsondata.LaneTransactionNumber + "; Update fastagtollreconciliation set IsViolation=1 where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + ";"
                                 + "  Update fastagviolationreconcilation set AVC=" + objLstClass1[0].ClassID + " where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + "; ";
 
-                                var result = abc.CreateSQLQuery(string.Format(updatevllue125, "")).ExecuteUpdate();
+                                var result = session.CreateSQLQuery(string.Format(updatevllue125, "")).ExecuteUpdate();
                             }
                         }
 
@@ -2098,7 +2098,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         var query3 = string.Format(@"select MAX(PBVLID) from PlazaBlacklistedVehicleList where ProjectID = {0} and PlazaID = {1}", objLogin.ProjectID, objLogin.PlazaID);
 
                         #endregion
-                        var result2 = abc.CreateSQLQuery(whereClause + commonaudit).ExecuteUpdate();
+                        var result2 = session.CreateSQLQuery(whereClause + commonaudit).ExecuteUpdate();
 
                         CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Update (AuditorClassID=" + objLstClass1[0].ClassID + " and AuditorSubClassID=" + jsondata.AuditSubClassID + ") into lanetransactions table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber + " and HTransactionNumber = " + jsondata.HTransactionNumber + ", isOverload=" + isOverload + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
 
@@ -2108,34 +2108,34 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             
                             var commonaudit3 = string.Format(" where LaneTransactionNumber={0}", jsondata.LaneTransactionNumber);
                             
-                            int query2result = (abc.CreateSQLQuery(query2 + commonaudit3)).ExecuteUpdate();
+                            int query2result = (session.CreateSQLQuery(query2 + commonaudit3)).ExecuteUpdate();
 
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Update (AuditorClassID=" + objLstClass1[0].ClassID + " and AuditorSubClassID=" + jsondata.AuditSubClassID + ") into laneswbtransaction table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber + " and HTransactionNumber = " + jsondata.HTransactionNumber + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
                         }
 
                         if (isAudit == "true" && isconvExDR == "true")
                         {
-                            int abdd = abc.CreateSQLQuery(query1).ExecuteUpdate();
+                            int abdd = session.CreateSQLQuery(query1).ExecuteUpdate();
 
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Insert into LaneTransactionAudit table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber + " and HTransactionNumber=" + jsondata.HTransactionNumber + " " + "and AuditClassID=" + objLstClass1[0].ClassID + " and AuditSubClassID=" + jsondata.AuditSubClassID + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
                         }
                         else if (isAudit == "true")
                         {
-                            int abd = abc.CreateSQLQuery(query).ExecuteUpdate();
+                            int abd = session.CreateSQLQuery(query).ExecuteUpdate();
 
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Insert into LaneTransactionAudit table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber + " and HTransactionNumber=" + jsondata.HTransactionNumber + " " + "and AuditClassID=" + objLstClass1[0].ClassID + " and AuditSubClassID=" + jsondata.AuditSubClassID + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
                         }
                         if ((Convert.ToInt32(BlackListTypeID) > 0 && SubclassName.Count > 0) && !string.IsNullOrEmpty(((objBlkLst as ShowBlacklistedVehicleList)).VehicleNo))
                         {
-                            IList blklst = abc.CreateSQLQuery(query3).List();
+                            IList blklst = session.CreateSQLQuery(query3).List();
                             if (Convert.ToInt32(blklst[0]) < 0)
                             {
                                 blklst[0] = 0;
                             }
-                            var rse = abc.CreateSQLQuery(string.Format(MasterQuery.BlackListedVehicleListQuery, objLogin.ProjectID, objLogin.PlazaID, Convert.ToInt32(blklst[0]) + 1, ((objBlkLst as ShowBlacklistedVehicleList)).ClassID, ((objBlkLst as ShowBlacklistedVehicleList)).BlacKlistId, ((objBlkLst as ShowBlacklistedVehicleList)).VehicleDescription, ((objBlkLst as ShowBlacklistedVehicleList)).VehicleNo, 1, objLogin.PlazaID, 1, objLogin.UserID, auditDateTime, 1, auditDateTime, objLogin.UserID))
+                            var rse = session.CreateSQLQuery(string.Format(MasterQuery.BlackListedVehicleListQuery, objLogin.ProjectID, objLogin.PlazaID, Convert.ToInt32(blklst[0]) + 1, ((objBlkLst as ShowBlacklistedVehicleList)).ClassID, ((objBlkLst as ShowBlacklistedVehicleList)).BlacKlistId, ((objBlkLst as ShowBlacklistedVehicleList)).VehicleDescription, ((objBlkLst as ShowBlacklistedVehicleList)).VehicleNo, 1, objLogin.PlazaID, 1, objLogin.UserID, auditDateTime, 1, auditDateTime, objLogin.UserID))
                                             .ExecuteUpdate();
 
-                            HomeController.DTSLTablesList(19, abc, 0, objLogin.PlazaID, null);
+                            HomeController.DTSLTablesList(19, session, 0, objLogin.PlazaID, null);
 
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Insert into PlazaBlacklistedVehicleList table successfully Where PBVLID=" + Convert.ToInt32(blklst[0]) + 1 + " and ClassID=" + ((objBlkLst as ShowBlacklistedVehicleList)).ClassID + " and BKLDescription=" + ((objBlkLst as ShowBlacklistedVehicleList)).VehicleDescription + " and VehicleNo=" + ((objBlkLst as ShowBlacklistedVehicleList)).VehicleNo + " .", HttpContext.Session.GetString("UserInfo"), "", 1);
                         }
@@ -2150,7 +2150,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         if (IsAuditorAccepted != 2)
                         {
                             var result3 = string.Format("Update lanetransactionsprocesstime set IsAuditorAccepted=" + IsAuditorAccepted + " where HTransactionNumber={0} ", jsondata.HTransactionNumber);
-                            var result4 = abc.CreateSQLQuery(result3).ExecuteUpdate();
+                            var result4 = session.CreateSQLQuery(result3).ExecuteUpdate();
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Update (IsAuditorAccepted=" + IsAuditorAccepted + ") into lanetransactionsprocesstime table successfully Where HTransactionNumber=" + jsondata.HTransactionNumber + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
 
                         }
@@ -2169,7 +2169,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -2185,7 +2185,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string CancelledTransactionByAuditor(string HTransactionNumber, string AuditorRemark)
         {
             string json = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -2194,9 +2194,9 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string query = @"update LaneTransactions set IsAuditCancel=1,AuditMode='M',IsAudited=1,AuditDateTime=" + curdate + ",CorrectionID=3,MMTTVTypeId=8,AuditHistoryID=" + objLogin.LoginTokenNumber + ",AuditorRemarks=:auditorRemark, AuditUserID='" + objLogin.Username + "', AuditUserInfoID=" + objLogin.UserID + " ";
 
                     var CommStr = " where LaneTransactionNumber=:laneTransactionNumber";
-                    using (ITransaction tx = abc.BeginTransaction())
+                    using (ITransaction tx = session.BeginTransaction())
                     {
-                        var result = abc.CreateSQLQuery(query + CommStr)
+                        var result = session.CreateSQLQuery(query + CommStr)
                             .SetParameter("auditorRemark", AuditorRemark ?? "")
                             .SetParameter("laneTransactionNumber", HTransactionNumber)
                             .ExecuteUpdate();
@@ -2219,7 +2219,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -2234,7 +2234,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string SemiAutoAudit(string newTransList)
         {
             string json = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -2254,10 +2254,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     var semiAutoAuditQuery = string.Format(MasterQuery.SemiAutoAuditQuery, curdate, objLogin.LoginTokenNumber, transList, objLogin.Username, objLogin.UserID);
                     var FastagSemiAutoInsert = string.Format(MasterQuery.FastagTranImportAuditableQuery, transList, objLogin.UserID, objLogin.LoginID,curdate);
                     
-                    using (ITransaction tx = abc.BeginTransaction())
+                    using (ITransaction tx = session.BeginTransaction())
                     {
-                        var result = abc.CreateSQLQuery(semiAutoAuditQuery).ExecuteUpdate();
-                        var result2 = abc.CreateSQLQuery(FastagSemiAutoInsert).ExecuteUpdate();
+                        var result = session.CreateSQLQuery(semiAutoAuditQuery).ExecuteUpdate();
+                        var result2 = session.CreateSQLQuery(FastagSemiAutoInsert).ExecuteUpdate();
                         if (result > 0)
                         {
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Transaction Auto Audit complete successfully Where LaneTransactionNumber in (" + transList + ") .", HttpContext.Session.GetString("UserInfo"), "", 1);
@@ -2278,7 +2278,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return JsonConvert.SerializeObject(json);
@@ -2293,14 +2293,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string ShowAxleWeight(LaneTransactionWIMAxleWt objLaneTransactionWIMAxleWt)
         {
             string json = string.Empty;
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     LoginInfo objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     string query = string.Format(MasterQuery.Show_AxleWt, "");
                     var commonaudit = string.Format("  where LT.HTransactionNumber={0}  and LT.ProjectID={1} and LT.PlazaID={2} ", objLaneTransactionWIMAxleWt.HTransactionNumber, objLogin.ProjectID, objLogin.PlazaID);
-                    var result = abc
+                    var result = session
                     .CreateSQLQuery(query + commonaudit)
                     .SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<LaneTransactionWIMAxleWt>());
 
@@ -2315,7 +2315,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -2331,7 +2331,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string ISFakeViolation(string HTransactionNumber, string AuditorRemark)
         {
             string json = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -2341,9 +2341,9 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string query = "update LaneTransactions set IsFakeViolation=1,IsAudited=1,AuditDateTime=" + curdate + " , CorrectionID=5, MMTTVTypeId=6, AuditMode='M', AuditHistoryID=" + objLogin.LoginTokenNumber + ", AuditUserID='" + objLogin.Username + "', AuditUserInfoID=" + objLogin.UserID + ", AuditorRemarks=:auditorRemark";
 
                     var CommStr = " where LaneTransactionNumber=:laneTransactionNumber";
-                    using (ITransaction tx = abc.BeginTransaction())
+                    using (ITransaction tx = session.BeginTransaction())
                     {
-                        var result = abc.CreateSQLQuery(query + CommStr)
+                        var result = session.CreateSQLQuery(query + CommStr)
                             .SetParameter("auditorRemark", AuditorRemark ?? "")
                             .SetParameter("laneTransactionNumber", HTransactionNumber)
                             .ExecuteUpdate();
@@ -2367,7 +2367,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -2383,7 +2383,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string WIMCancelledTransactionByAuditor(string HTransactionNumber, string AuditorRemark)
         {
             string json = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -2393,9 +2393,9 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     var CommStr = " where HTransactionNumber=:hTransactionNumber";
 
-                    using (ITransaction tx = abc.BeginTransaction())
+                    using (ITransaction tx = session.BeginTransaction())
                     {
-                        var result = abc.CreateSQLQuery(query + CommStr)
+                        var result = session.CreateSQLQuery(query + CommStr)
                             .SetParameter("auditorRemark", AuditorRemark ?? "")
                             .SetParameter("hTransactionNumber", HTransactionNumber)
                             .ExecuteUpdate();
@@ -2417,7 +2417,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return json;
@@ -2432,7 +2432,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string FastagAutoAudit(string newTransList)
         {
             string json = "";
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -2452,10 +2452,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     var semiAutoAuditQuery = string.Format(MasterQuery.FastagSemiAutoAuditQuery, curdate, objLogin.LoginTokenNumber, transList, objLogin.Username, objLogin.UserID);
                     var FastagSemiAutoInsert = string.Format(MasterQuery.FastagImportAuditableQuery, transList, objLogin.UserID, objLogin.LoginID);
 
-                    using (ITransaction tx = abc.BeginTransaction())
+                    using (ITransaction tx = session.BeginTransaction())
                     {
-                        var result = abc.CreateSQLQuery(semiAutoAuditQuery).ExecuteUpdate();
-                        var result2 = abc.CreateSQLQuery(FastagSemiAutoInsert).ExecuteUpdate();
+                        var result = session.CreateSQLQuery(semiAutoAuditQuery).ExecuteUpdate();
+                        var result2 = session.CreateSQLQuery(FastagSemiAutoInsert).ExecuteUpdate();
                         if (result > 0)
                         {
                             json = "[{\"status\": \"success\", \"Message\":\" FasTag Transactions Auto Audit complete successfully.\"}]";
@@ -2476,7 +2476,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return JsonConvert.SerializeObject(json);
@@ -2595,7 +2595,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public int GetFare(int NextClassID, int NextSubClassID, int WimMopID, int fareId)
         {
             int DefaultAmount = 0;
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -2603,7 +2603,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     string query = "select Amount from MPlazaFareDetail";
                     var CommStr = @"  where SubClassID=" + NextSubClassID + " and FareID=" + fareId + " and PaymentMeansID=" + WimMopID + " and ProjectID=" + objLogin.ProjectID + " and PlazaID=" + objLogin.PlazaID + " ";
-                    var result = abc
+                    var result = session
                        .CreateSQLQuery(query + CommStr);
                     var result1 = result.List();
                     DefaultAmount = Convert.ToInt32(result1[0]);                    
@@ -2614,7 +2614,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return DefaultAmount;
@@ -2628,11 +2628,11 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public MWIMPenalityConfig GetPenalityConfig(float MinPer)
         {
             MWIMPenalityConfig objCls = null;
-            using (ISession abc = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
-                    List<MWIMPenalityConfig> lstCls = abc.Query<MWIMPenalityConfig>().ToList();
+                    List<MWIMPenalityConfig> lstCls = session.Query<MWIMPenalityConfig>().ToList();
                     objCls = lstCls.OrderByDescending(x => x.MinPerValue).Where(x => x.MinPerValue <= MinPer).FirstOrDefault();
                 }
                 catch (Exception ex)
@@ -2641,7 +2641,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 }
                 finally
                 {
-                    abc.Close();
+                    session.Close();
                 }
             }
             return objCls;
