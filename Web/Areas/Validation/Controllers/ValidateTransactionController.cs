@@ -801,8 +801,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         //Get full Path of localhost images.
                         path = string.Format("ftp://{0}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ServerIp.Trim(), ProjectName.Trim(), Planzashortname.Trim(), Date.Trim(), LaneName.Trim(), shiftName.Trim());
                         string path1 = path;
-                        List<string> rr1 = GetFtpDirectoryContents(path, ftpUsername, ftpPassword);
-                        listoffiles.AddRange(rr1.FindAll(x => x.Contains(strTransactionNo) && !x.EndsWith(".mp4")));
+                        List<string> ftpFiles = GetFtpDirectoryContents(path, ftpUsername, ftpPassword);
+                        listoffiles.AddRange(ftpFiles.FindAll(x => x.Contains(strTransactionNo) && !x.EndsWith(".mp4")));
                     }
                     else if (Config.IsImageFromFtp == "2") //This is for SFTP
                     {
@@ -819,8 +819,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         //Get full Path of localhost images.
                         path = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ServerIp.Trim(), ProjectName.Trim(), Planzashortname.Trim(), Date.Trim(), LaneName.Trim(), shiftName.Trim(), (lstGenParam.DefaultValue));
                         string path1 = path;
-                        List<string> rr1 = GetFtpDirectoryContents(path, ftpUsername, ftpPassword);
-                        listoffiles.AddRange(rr1.FindAll(x => x.Contains(strTransactionNo)));
+                        List<string> ftpFiles = GetFtpDirectoryContents(path, ftpUsername, ftpPassword);
+                        listoffiles.AddRange(ftpFiles.FindAll(x => x.Contains(strTransactionNo)));
                     }
 
                     //Make Extension Default .png   
@@ -844,8 +844,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         }
                         else
                         {
-                            string ImagePathaa = ImageToBase64(@"wwwroot/Img/no-image.png");
-                            json = JsonConvert.SerializeObject(ImagePathaa);
+                            string noImageBase64 = ImageToBase64(@"wwwroot/Img/no-image.png");
+                            json = JsonConvert.SerializeObject(noImageBase64);
                         }
 
                         path = path + (strTransactionNo);
@@ -858,8 +858,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             {
                                 if ("." + listoffiles[0].Split(".")[1] == ".mp4")
                                 {
-                                    string ImagePathaa = ImageToBase64(@"wwwroot/Img/no-image.png");
-                                    json = JsonConvert.SerializeObject(ImagePathaa);
+                                    string noImageBase64 = ImageToBase64(@"wwwroot/Img/no-image.png");
+                                    json = JsonConvert.SerializeObject(noImageBase64);
                                 }
                                 else
                                 {
@@ -943,14 +943,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     else
                     {
                         json = "";
-                        string ImagePathaa = ImageToBase64(@"wwwroot/Img/no-image.png");
-                        json = JsonConvert.SerializeObject(ImagePathaa);
+                        string noImageBase64 = ImageToBase64(@"wwwroot/Img/no-image.png");
+                        json = JsonConvert.SerializeObject(noImageBase64);
                     }
                 }
                 catch (Exception ex)
                 {
-                    string ImagePathaa = ImageToBase64(@"wwwroot/Img/no-image.png");
-                    json = JsonConvert.SerializeObject(ImagePathaa);
+                    string noImageBase64 = ImageToBase64(@"wwwroot/Img/no-image.png");
+                    json = JsonConvert.SerializeObject(noImageBase64);
                 }
                 finally
                 {
@@ -2036,38 +2036,38 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         #region Updating AVC Class and mark Violation where Payment is Marked Fastag. LT-TC-PO
 
-                        string updatevllue125 = "";
+                        string updateAvcViolationQuery = "";
 
-                        var flag125 = objLogin.GeneralParamList.Where(x => x.ID == 77).Select(x => x.DefaultValue).FirstOrDefault();
+                        var markViolationFlag = objLogin.GeneralParamList.Where(x => x.ID == 77).Select(x => x.DefaultValue).FirstOrDefault();
 
-                        if (jsondata.PaymentMeansID == 10 && flag125 == "1")
+                        if (jsondata.PaymentMeansID == 10 && markViolationFlag == "1")
                         {
-                            var query25 = MasterQuery.ShowGeneralParameter39;
-                            var result25 = session.CreateSQLQuery(string.Format(query25 + jsondata.LaneTransactionNumber + ";", ""))
+                            var avcClassQuery = MasterQuery.ShowGeneralParameter39;
+                            var avcClassResult = session.CreateSQLQuery(string.Format(avcClassQuery + jsondata.LaneTransactionNumber + ";", ""))
                                                         .List();
-                            int generalparam355 = 0;
-                            foreach (var ss in result25)
+                            int avcClassId = 0;
+                            foreach (var ss in avcClassResult)
                             {
-                                generalparam355 = Convert.ToInt32(ss);
+                                avcClassId = Convert.ToInt32(ss);
                             }
 
-                            if (jsondata.AVCClassID == generalparam355 && objLstClass1[0].ClassID != generalparam355 && isAudit == "true")
+                            if (jsondata.AVCClassID == avcClassId && objLstClass1[0].ClassID != avcClassId && isAudit == "true")
                             {
 
                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Update AVC Class and mark Violation where LaneTransactionNumber = " + jsondata.LaneTransactionNumber + " and HTransactionNumber = " + jsondata.HTransactionNumber + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
-                                updatevllue125 = @"Update fasttagtransactionupload set VDAVC= " + objLstClass1[0].ClassID + " where HTransactionNumber =" + jsondata.LaneTransactionNumber + "; Update fastagtollreconciliation set IsViolation=1 where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + ";"
+                                updateAvcViolationQuery = @"Update fasttagtransactionupload set VDAVC= " + objLstClass1[0].ClassID + " where HTransactionNumber =" + jsondata.LaneTransactionNumber + "; Update fastagtollreconciliation set IsViolation=1 where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + ";"
                                 + "  Update fastagviolationreconcilation set AVC=" + objLstClass1[0].ClassID + " where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + "; ";
 
-                                var result = session.CreateSQLQuery(string.Format(updatevllue125, "")).ExecuteUpdate();
+                                var result = session.CreateSQLQuery(string.Format(updateAvcViolationQuery, "")).ExecuteUpdate();
                             }
 
-                            if (generalparam355 == 0 && isAudit == "true")
+                            if (avcClassId == 0 && isAudit == "true")
                             {
                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Update AVC Class and mark Violation where LaneTransactionNumber = " + jsondata.LaneTransactionNumber + " and HTransactionNumber = " + jsondata.HTransactionNumber + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
-                                updatevllue125 = @"Update fasttagtransactionupload set VDAVC= " + objLstClass1[0].ClassID + " where HTransactionNumber =" + jsondata.LaneTransactionNumber + "; Update fastagtollreconciliation set IsViolation=1 where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + ";"
+                                updateAvcViolationQuery = @"Update fasttagtransactionupload set VDAVC= " + objLstClass1[0].ClassID + " where HTransactionNumber =" + jsondata.LaneTransactionNumber + "; Update fastagtollreconciliation set IsViolation=1 where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + ";"
                                 + "  Update fastagviolationreconcilation set AVC=" + objLstClass1[0].ClassID + " where LaneTransactionNumber =" + jsondata.LaneTransactionNumber + "; ";
 
-                                var result = session.CreateSQLQuery(string.Format(updatevllue125, "")).ExecuteUpdate();
+                                var result = session.CreateSQLQuery(string.Format(updateAvcViolationQuery, "")).ExecuteUpdate();
                             }
                         }
 
