@@ -2115,13 +2115,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         if (isAudit == "true" && isconvExDR == "true")
                         {
-                            int abdd = session.CreateSQLQuery(query1).ExecuteUpdate();
+                            session.CreateSQLQuery(query1).ExecuteUpdate();
 
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Insert into LaneTransactionAudit table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber + " and HTransactionNumber=" + jsondata.HTransactionNumber + " " + "and AuditClassID=" + objLstClass1[0].ClassID + " and AuditSubClassID=" + jsondata.AuditSubClassID + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
                         }
                         else if (isAudit == "true")
                         {
-                            int abd = session.CreateSQLQuery(query).ExecuteUpdate();
+                            session.CreateSQLQuery(query).ExecuteUpdate();
 
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.INFO, "Insert into LaneTransactionAudit table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber + " and HTransactionNumber=" + jsondata.HTransactionNumber + " " + "and AuditClassID=" + objLstClass1[0].ClassID + " and AuditSubClassID=" + jsondata.AuditSubClassID + ".", HttpContext.Session.GetString("UserInfo"), "", 1);
                         }
