@@ -644,7 +644,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string RevertValidateTransaction(ShowLaneTransactions jsondata, string jstring, int revertTrxn)
         {
-            var jud = JsonConvert.SerializeObject(jstring).Replace("'", "''");
+            var escapedJson = JsonConvert.SerializeObject(jstring).Replace("'", "''");
             ShowDataforValidate objInput = JsonConvert.DeserializeObject<ShowDataforValidate>(jstring);
             string ProcessDateTime = "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "'";
             LoginInfo LoginFrom = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
@@ -660,14 +660,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string _StateConditionsLivelt = string.Format(" where HTransactionNumber={0} and LaneTransactionNumber={1}  and ProjectID={2} and PlazaID={3}", jsondata.HTransactionNumber, jsondata.LaneTransactionNumber, LoginFrom.ProjectID, LoginFrom.PlazaID);
                     string _RevertDefaultLaneAudit = string.Format("delete from LaneTransactionAudit where HTransactionNumber={0} and LaneTransactionNumber={1} ", jsondata.HTransactionNumber, jsondata.LaneTransactionNumber);
                     string _InsertorupdateInDefaultLaneTransAduit = string.Format(MYSqlQueryLive.CheckLaneTransactionAudit, jsondata.HTransactionNumber, jsondata.LaneTransactionNumber);
-                    string _InsertLiveValidateTransaction = string.Format(MYSqlQueryLive.InsertLiveValidateTransaction, LoginFrom.ProjectID, LoginFrom.PlazaID, jsondata.LaneTransactionNumber, jud, LoginFrom.UserID, ProcessDateTime, LoginFrom.PlazaID);
+                    string _InsertLiveValidateTransaction = string.Format(MYSqlQueryLive.InsertLiveValidateTransaction, LoginFrom.ProjectID, LoginFrom.PlazaID, jsondata.LaneTransactionNumber, escapedJson, LoginFrom.UserID, ProcessDateTime, LoginFrom.PlazaID);
 
                     using (var transaction = session.BeginTransaction())
                     {
                         var CheckAuditExist = session.CreateSQLQuery(_InsertorupdateInDefaultLaneTransAduit)
                     .SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<LaneTransactionAudit>());
-                        var eee = CheckAuditExist.List<LaneTransactionAudit>();
-                        var d = eee.FirstOrDefault();
+                        var auditList = CheckAuditExist.List<LaneTransactionAudit>();
+                        var d = auditList.FirstOrDefault();
                         int _IsRevert = 0;
                         if (d != null && Convert.ToInt64(d.HTransactionNumber) > 0)
                         {
@@ -984,8 +984,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                             string d = ss[2].ToString();
                             string[] dd = d.Split(' ');
-                            string ddd = dd[0];
-                            DateTime dt = Convert.ToDateTime(ddd);
+                            string datePart = dd[0];
+                            DateTime dt = Convert.ToDateTime(datePart);
 
                             revertAllDatas.Add(new RevertAllData(dt, p, q));
                         }
@@ -1009,8 +1009,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 var lt = session.CreateSQLQuery(string.Format("select HTransactionNumber from LaneTransactionAudit where  LaneTransactionNumber={0} ", Convert.ToInt64(_lanenumber)))
                         .SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<LaneTransactionAudit>());
 
-                                var eee = lt.List<LaneTransactionAudit>();
-                                var d = eee.FirstOrDefault();
+                                var auditList = lt.List<LaneTransactionAudit>();
+                                var d = auditList.FirstOrDefault();
 
                                 string _RevertdefaultLt = string.Format(MYSqlQueryLive.RevertDefaultLaneTransactionByLaneNumber);
                                 string _StateConditionsdefaultLt = string.Format(" where  LaneTransactionNumber={0} and ProjectID={1} and PlazaID={2}", _lanenumber, LoginFrom.ProjectID, LoginFrom.PlazaID);
@@ -1164,8 +1164,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         string d = ss[2].ToString();
                         string[] dd = d.Split(' ');
-                        string ddd = dd[0];
-                        DateTime dt = Convert.ToDateTime(ddd);
+                        string datePart = dd[0];
+                        DateTime dt = Convert.ToDateTime(datePart);
 
                         revertAllDatas.Add(new RevertAllData(dt, p, q));
                     }
@@ -1346,19 +1346,19 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         imagelist.AddRange(imagePath.ToList().FindAll(x => x.Contains(_strTransactionNo)));
                     }
 
-                    string _1michclimg = ".png";
+                    string imageExtension = ".png";
                     if (Config.IsImageFromFtp == "1")
                     {
                         if (imagelist.Count > 0)
                         {
-                            string _1michclbimg1 = "." + imagelist[0].Split(".")[1];
-                            if (_1michclbimg1 == ".png")
+                            string firstFileExtension = "." + imagelist[0].Split(".")[1];
+                            if (firstFileExtension == ".png")
                             {
-                                _1michclimg = _1michclbimg1;
+                                imageExtension = firstFileExtension;
                             }
-                            else if (_1michclbimg1 == ".jpg")
+                            else if (firstFileExtension == ".jpg")
                             {
-                                _1michclimg = _1michclbimg1;
+                                imageExtension = firstFileExtension;
                             }
                         }
                         else
@@ -1381,7 +1381,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 }
                                 else
                                 {
-                                    var _resultImg = GetImgByte(_VideoID + "_" + z + _1michclimg, str1, str2);
+                                    var _resultImg = GetImgByte(_VideoID + "_" + z + imageExtension, str1, str2);
                                     Bitmap img = ByteToImage(_resultImg);
                                     base64 = Convert.ToBase64String(_resultImg);
                                     liststring.Add(base64);
@@ -1397,14 +1397,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         if (imagelist.Count > 0)
                         {
-                            string _1michclbimg1 = "." + imagelist[0].Split(".")[1];
-                            if (_1michclbimg1 == ".png")
+                            string firstFileExtension = "." + imagelist[0].Split(".")[1];
+                            if (firstFileExtension == ".png")
                             {
-                                _1michclimg = _1michclbimg1;
+                                imageExtension = firstFileExtension;
                             }
-                            else if (_1michclbimg1 == ".jpg")
+                            else if (firstFileExtension == ".jpg")
                             {
-                                _1michclimg = _1michclbimg1;
+                                imageExtension = firstFileExtension;
                             }
                         }
 
@@ -1416,7 +1416,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             for (int z = 1; z <= imagelist.Count; z++)
                             {
-                                base64 = _VideoID + "_" + z + _1michclimg;
+                                base64 = _VideoID + "_" + z + imageExtension;
                                 liststring.Add(base64);
                             }
 
@@ -1424,7 +1424,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         }
                         else
                         {
-                            base64 = _VideoID + _1michclimg;
+                            base64 = _VideoID + imageExtension;
                             _viewTransactionImage = JsonConvert.SerializeObject(base64);
                         }
                     }
@@ -1432,14 +1432,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     {
                         if (imagelist.Count > 0)
                         {
-                            string _1michclbimg1 = "." + imagelist[0].Split(".")[1];
-                            if (_1michclbimg1 == ".png")
+                            string firstFileExtension = "." + imagelist[0].Split(".")[1];
+                            if (firstFileExtension == ".png")
                             {
-                                _1michclimg = _1michclbimg1;
+                                imageExtension = firstFileExtension;
                             }
-                            else if (_1michclbimg1 == ".jpg")
+                            else if (firstFileExtension == ".jpg")
                             {
-                                _1michclimg = _1michclbimg1;
+                                imageExtension = firstFileExtension;
                             }
                         }
                         _VideoID = _VideoID + _strTransactionNo;
@@ -1449,7 +1449,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             for (int z = 1; z <= imagelist.Count; z++)
                             {
-                                string imgpath = _VideoID + "_" + z + _1michclimg;
+                                string imgpath = _VideoID + "_" + z + imageExtension;
                                 liststring.Add(imgpath);
 
 
