@@ -991,7 +991,6 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         }
 
                         Config.RevertAllData = revertAllDatas.ToArray();
-                        var binglist = new BindingList<RevertAllData>(Config.RevertAllData);
 
                         var selectRevertQuery = session.CreateSQLQuery(_SelectRevertdefaultLt + _StateConditions);
                         ApplyParameters(selectRevertQuery, sqlParams);
@@ -1171,7 +1170,6 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     }
 
                     Config.RevertAllData = revertAllDatas.ToArray();
-                    var binglist = new BindingList<RevertAllData>(Config.RevertAllData);
 
                 }
 
