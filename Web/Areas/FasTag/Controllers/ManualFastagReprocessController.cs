@@ -206,13 +206,13 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             {
                                 string selectQuery = string.Format(@"Update  LaneTransactions SET ReasonCategory= 5,CardID = :cardId,TIDNo = :tidNo,VehicleNumber = :vehicleNumber,TagClassID = '{0}',NPCIClass = '{0}',QCLASSID = '{1}',
                                 QCLASSSubID = '{2}', ATTRIBUTE_1 = 3 WHERE LaneTransactionNumber = {3}", mClasslList[0].NPCIClass, mClasslList[0].QCLASSID, mClasslList[0].QCLASSSubID, laneTransactionNumber);
-                                int Deb = session.CreateSQLQuery(selectQuery)
+                                int updatedRows = session.CreateSQLQuery(selectQuery)
                                     .SetParameter("cardId", Convert.ToString(fe.CardID) ?? "")
                                     .SetParameter("tidNo", Convert.ToString(fe.TIDNo) ?? "")
                                     .SetParameter("vehicleNumber", Convert.ToString(fe.VehicleNumber) ?? "")
                                     .ExecuteUpdate();
 
-                                if (Deb > 0)
+                                if (updatedRows > 0)
                                 {
                                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Information, "LaneTransactions table update successfully WHERE LaneTransactionNumber = " + fe.LaneTransactionN + " and CardID = " + fe.CardID + " and TIDNo = " + fe.TIDNo + " and VehicleNumber = " + fe.VehicleNumber + " and TagClassID = " + mClasslList[0].NPCIClass + " .", HttpContext.Session.GetString("UserInfo"));
 

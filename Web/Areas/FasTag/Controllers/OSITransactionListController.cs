@@ -43,7 +43,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             string searchCondition = "";
             string searchWhere;
             string dateValidation = "";
-            string matsi = "";
+            string paymentModeSelect = "";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -60,13 +60,13 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             // This text goes between the select part and the read part, so it ends
                             // with a comma to continue the column list. Integrator 5 adds no extra
                             // column.
-                            matsi = "paymentMode AS OtherPaymentMeans,";
+                            paymentModeSelect = "paymentMode AS OtherPaymentMeans,";
                         }
                         if (lstActiveMsi.MSIID.Equals(4))
                         {
-                            matsi = CommandHelper.ReconcPaytmOSIQuery;
+                            paymentModeSelect = CommandHelper.ReconcPaytmOSIQuery;
                         }
-                        FastagPresentDetail = CommandHelper.ReconcOSISelectQuery + matsi + " ";
+                        FastagPresentDetail = CommandHelper.ReconcOSISelectQuery + paymentModeSelect + " ";
                         FastagPresentDetail = FastagPresentDetail + CommandHelper.ReconcOSIReadQuery;
 
                         // In real-time mode the dates are written into the SQL as formatted

@@ -387,9 +387,9 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         public IActionResult Index()
         {
             LoginInfo objlogInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            IActionResult abc = (new HelperController()).OpenPage(View(), objlogInfo, Request.Path.ToString());
+            IActionResult pageResult = (new HelperController()).OpenPage(View(), objlogInfo, Request.Path.ToString());
             HttpContext.Session.SetObjectAsJson("LoginInfo", objlogInfo);
-            return abc;
+            return pageResult;
         }
 
         [HttpPost]
@@ -485,15 +485,15 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             {
                 try
                 {
-                    string abc = String.Format("{0},{1},{2},{3},{4}", 
+                    string apiParameters = String.Format("{0},{1},{2},{3},{4}", 
                         objlogInfo.ProjectID, 
                         objlogInfo.PlazaID, 
                         TransactionNumber, 
                         "9", "1");
-                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Information, "Parameter for API is =" + abc, HttpContext.Session.GetString("UserInfo"), "", 1);
+                    CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Information, "Parameter for API is =" + apiParameters, HttpContext.Session.GetString("UserInfo"), "", 1);
                     using (HttpClient client = new HttpClient())
                     {
-                        StringContent strContent = new StringContent(abc, System.Text.Encoding.UTF8, "text/plain");
+                        StringContent strContent = new StringContent(apiParameters, System.Text.Encoding.UTF8, "text/plain");
                         // The service URL is the DefaultValue of general parameter 41 with
                         // GetTagDetails replaced by ChkTxnDetails. If no such row exists, indexing
                         // [0] throws and the alert JSON is returned.

@@ -80,7 +80,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         [HttpPost]
         public string ManualTransaction(TransactionFilter objData)
         {
-            string fatch = "";
+            string resultJson = "";
             using (NHibernate.ISession emptySession = NHibernateHelper.OpenSession())
             {
                 try
@@ -111,9 +111,9 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         string strQuery = " SELECT * from vw_ihmclmanualtxn ";
                         // The day bounds make the range cover whole days from the start date
                         // through the end date, inclusive.
-                        var fsting = objData.StartDate + " 00:00:00";
-                        var fendstring = objData.EndDate + " 23:59:59";
-                        var parameters = new Dictionary<string, object> { { "startDate", fsting }, { "endDate", fendstring } };
+                        var startDateTime = objData.StartDate + " 00:00:00";
+                        var endDateTime = objData.EndDate + " 23:59:59";
+                        var parameters = new Dictionary<string, object> { { "startDate", startDateTime }, { "endDate", endDateTime } };
                         // PlazaID and ProjectID come from the session login and are placed
                         // directly into the SQL. Every user-supplied value goes through a named
                         // parameter.
@@ -203,16 +203,16 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             data.LTransactionNumber = Convert.ToString(data.LaneTransactionNumber);
                             data.ImgLaneTrxnNo = Convert.ToString(data.ImgLaneTransactionNumber);
                         }
-                        fatch = Newtonsoft.Json.JsonConvert.SerializeObject(Saresult);
+                        resultJson = Newtonsoft.Json.JsonConvert.SerializeObject(Saresult);
                     }
                     else if (LInfo.ProjectTypeID == 1)
                     {
                         // Apart from the fixed conditions in the WHERE clause below, this branch
                         // must stay identical to the type 2 branch.
                         string strQuery = " SELECT * from vw_ihmclmanualtxn ";
-                        var fsting = objData.StartDate + " 00:00:00";
-                        var fendstring = objData.EndDate + " 23:59:59";
-                        var parameters = new Dictionary<string, object> { { "startDate", fsting }, { "endDate", fendstring } };
+                        var startDateTime = objData.StartDate + " 00:00:00";
+                        var endDateTime = objData.EndDate + " 23:59:59";
+                        var parameters = new Dictionary<string, object> { { "startDate", startDateTime }, { "endDate", endDateTime } };
                         string strWhere = string.Format(" WHERE Txnts  BETWEEN :startDate AND :endDate AND PlazaID = " + LInfo.PlazaID + "  AND ProjectID = " + LInfo.ProjectID + " AND ProcessMode = 4 AND PaymentMeansID = 10 AND IsSI !='Pending' AND IsAuditorAccepted!='UnAudited'");
 
                         if (objData.LaneID != "0" && !string.IsNullOrEmpty(objData.LaneID))
@@ -282,21 +282,21 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             data.LTransactionNumber = Convert.ToString(data.LaneTransactionNumber);
                             data.ImgLaneTrxnNo = Convert.ToString(data.ImgLaneTransactionNumber);
                         }
-                        fatch = Newtonsoft.Json.JsonConvert.SerializeObject(Saresult);
+                        resultJson = Newtonsoft.Json.JsonConvert.SerializeObject(Saresult);
                     }
                     CommonLibrary.WriteLog(CommonLibrary.LogType.Info, "Manual Transaction Grid Data fetch successfully.", HttpContext.Session.GetString("UserInfo"), "", 1);
                 }
                 catch (Exception ex)
                 {
                     CommonLibrary.WriteLog(CommonLibrary.LogType.Exception, "Manual Transaction", HttpContext.Session.GetString("UserInfo"), ex.Message + ex.InnerException + ex.StackTrace, 1);
-                    fatch = Newtonsoft.Json.JsonConvert.SerializeObject(fatch);
+                    resultJson = Newtonsoft.Json.JsonConvert.SerializeObject(resultJson);
                 }
                 finally
                 {
                     emptySession.Close();
                 }
             }
-            return fatch;
+            return resultJson;
         }
 
         /// <summary>
