@@ -42,8 +42,8 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                 try
                 {
                     string Query = Selectquery.SelectIssueQuantity();
-                    var rr = objSession.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean<GetIssueQuantity>());
-                    IList<GetIssueQuantity> lst = rr.List<GetIssueQuantity>();
+                    var issueQuery = objSession.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean<GetIssueQuantity>());
+                    IList<GetIssueQuantity> lst = issueQuery.List<GetIssueQuantity>();
                     var jsondata = lst.ToList();
                     strjsondata = JsonConvert.SerializeObject(jsondata);
                 }

@@ -56,7 +56,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
             string Message = "";
             int AlertStatus = 0;
             List<string> data = new List<string>();
-            int rr = objData.ReceivedQTY;
+            int receivedQty = objData.ReceivedQTY;
 
             if(SerialList.Contains(",") && objData.SubEquipID == 0)
             { 
@@ -110,20 +110,20 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                         Message = CommonLibrary.CommonMessage.SaveMessage;
                         AlertStatus = 1;
 
-                        string facq = $"Update plazafaultyrecieved set IsRepaired=1 Where GrnNo={GrnNumber} ";
-                        var OK = session.CreateSQLQuery(facq).ExecuteUpdate();
+                        string updateRepairedQuery = $"Update plazafaultyrecieved set IsRepaired=1 Where GrnNo={GrnNumber} ";
+                        var OK = session.CreateSQLQuery(updateRepairedQuery).ExecuteUpdate();
 
                         if (objData.SubEquipID == 0)
                         {
                             for (int i = 0; i < data.Count; i++)
                             {
 
-                                List<MaterialReceivedDtl> Sub = session.Query<MaterialReceivedDtl>().Where(x => x.SerialNo == (rr > 1 ? data[i] : objData.SerialNo)).ToList();
-                                if (Sub.Count == 0 || objData.ReceivedType == "Repaired")
+                                List<MaterialReceivedDtl> receivedDetails = session.Query<MaterialReceivedDtl>().Where(x => x.SerialNo == (receivedQty > 1 ? data[i] : objData.SerialNo)).ToList();
+                                if (receivedDetails.Count == 0 || objData.ReceivedType == "Repaired")
                                 {
                                     MaterialReceivedDtl faqad = new MaterialReceivedDtl();
                                     faqad.ID = session.Query<MaterialReceivedDtl>().Max(x => (int?)x.ID) == null ? 1 : Convert.ToInt32(session.Query<MaterialReceivedDtl>().Max(x => (int?)x.ID)) + 1;
-                                    if (rr > 1)
+                                    if (receivedQty > 1)
                                     {
                                         faqad.SerialNo = data[i];
                                     }
@@ -170,15 +170,15 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                     
                     if (AlertStatus == 1 && ReceivedData == null)
                     {
-                        var ICSQ = session.Query<ItemCurrentStock>();
-                        var ICS = ICSQ.Where(x => x.PlazaID == loginInfo.PlazaID && x.ProjectID == loginInfo.ProjectID && x.MTTHID == objData.MTTHID && x.HTYPEID == objData.HTYPEID && x.LaneConfigAccessID == objData.LaneConfigAccessID && (x.SubEquipID == null ? 0 : x.SubEquipID) == objData.SubEquipID).FirstOrDefault();
-                        if (ICS != null)
+                        var currentStockQuery = session.Query<ItemCurrentStock>();
+                        var currentStock = currentStockQuery.Where(x => x.PlazaID == loginInfo.PlazaID && x.ProjectID == loginInfo.ProjectID && x.MTTHID == objData.MTTHID && x.HTYPEID == objData.HTYPEID && x.LaneConfigAccessID == objData.LaneConfigAccessID && (x.SubEquipID == null ? 0 : x.SubEquipID) == objData.SubEquipID).FirstOrDefault();
+                        if (currentStock != null)
                         {
-                            ICS.ReceivedQTY = ICS.ReceivedQTY + objData.ReceivedQTY;
-                            ICS.CurrentBalance = ICS.OPQTY + ICS.ReceivedQTY + ICS.StockReceivedQTY - (ICS.IssueQTY + ICS.StockTransferQTY);
-                            ICS.AddedBy = loginInfo.UserID;
-                            ICS.AddedDate = DateTime.Now;
-                            session.Merge(ICS);
+                            currentStock.ReceivedQTY = currentStock.ReceivedQTY + objData.ReceivedQTY;
+                            currentStock.CurrentBalance = currentStock.OPQTY + currentStock.ReceivedQTY + currentStock.StockReceivedQTY - (currentStock.IssueQTY + currentStock.StockTransferQTY);
+                            currentStock.AddedBy = loginInfo.UserID;
+                            currentStock.AddedDate = DateTime.Now;
+                            session.Merge(currentStock);
                             AlertStatus = 2;
                         }
                         else
