@@ -45,10 +45,10 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 
                     IList<RalleLor.TMS.CommonLibrary.FaultMonitoring.FaultSchudeule> list = sql.List<RalleLor.TMS.CommonLibrary.FaultMonitoring.FaultSchudeule>();
 
-                    var aa = list.ToList();
+                    var schedules = list.ToList();
 
 
-                    data = JsonConvert.SerializeObject(aa);
+                    data = JsonConvert.SerializeObject(schedules);
                 }
                 catch (Exception ex)
                 {

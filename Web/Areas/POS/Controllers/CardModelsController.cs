@@ -106,19 +106,19 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
 
                     if (!checkDupli)
                     {
-                        var cmi = session.Get<CardModels>(id);
-                        cmi.MPOSCMID = cardModelsData.MPOSCMID;
-                        cmi.Description = cardModelsData.Description;
-                        cmi.Manufacturer = cardModelsData.Manufacturer;
-                        cmi.Active = (cardModelsData.Active);
+                        var cardModel = session.Get<CardModels>(id);
+                        cardModel.MPOSCMID = cardModelsData.MPOSCMID;
+                        cardModel.Description = cardModelsData.Description;
+                        cardModel.Manufacturer = cardModelsData.Manufacturer;
+                        cardModel.Active = (cardModelsData.Active);
                         
-                        cmi.ModifyBy = (modifyBy);
-                        cmi.ModifyDate = (DateTime.Now);
+                        cardModel.ModifyBy = (modifyBy);
+                        cardModel.ModifyDate = (DateTime.Now);
 
 
                         using (var transaction = session.BeginTransaction())
                         {
-                            session.Save(cmi);
+                            session.Save(cardModel);
                             transaction.Commit();
 
                             msg = CommonMessage.UpdateMessage;
@@ -130,17 +130,17 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
 
                         if (checkForDupliTest.Count == 0)
                         {
-                            var cmi = session.Get<CardModels>(id);
-                            cmi.MPOSCMID = cardModelsData.MPOSCMID;
-                            cmi.Description = cardModelsData.Description;
-                            cmi.Manufacturer = cardModelsData.Manufacturer;
-                            cmi.Active = (cardModelsData.Active);
-                            cmi.ModifyBy = (modifyBy);
-                            cmi.ModifyDate = (DateTime.Now);
+                            var cardModel = session.Get<CardModels>(id);
+                            cardModel.MPOSCMID = cardModelsData.MPOSCMID;
+                            cardModel.Description = cardModelsData.Description;
+                            cardModel.Manufacturer = cardModelsData.Manufacturer;
+                            cardModel.Active = (cardModelsData.Active);
+                            cardModel.ModifyBy = (modifyBy);
+                            cardModel.ModifyDate = (DateTime.Now);
 
                             using (var transaction = session.BeginTransaction())
                             {
-                                session.Save(cmi);
+                                session.Save(cardModel);
                                 transaction.Commit();
                             }
                             msg = CommonMessage.UpdateMessage;
@@ -240,16 +240,16 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                     {
                         int deleteBy = Convert.ToInt32(loginInfo.UserID);
 
-                        var cmi = session.Get<CardModels>(id);
-                        cmi.Active = 0;
+                        var cardModel = session.Get<CardModels>(id);
+                        cardModel.Active = 0;
                         
-                        cmi.ModifyBy = (deleteBy);
-                        cmi.ModifyDate = (DateTime.Now);
+                        cardModel.ModifyBy = (deleteBy);
+                        cardModel.ModifyDate = (DateTime.Now);
 
 
                         using (var transaction = session.BeginTransaction())
                         {
-                            session.Save(cmi);
+                            session.Save(cardModel);
                             transaction.Commit();
                             msg = CommonMessage.DeleteSatus;
                         }
