@@ -1692,10 +1692,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 try
                 {
                     LoginInfo lg = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    var jost = JsonConvert.DeserializeObject(newTransList);
-                    for (int cnt = 0; cnt < ((Newtonsoft.Json.Linq.JContainer)jost).Count; cnt++)
+                    var transArray = JsonConvert.DeserializeObject(newTransList);
+                    for (int cnt = 0; cnt < ((Newtonsoft.Json.Linq.JContainer)transArray).Count; cnt++)
                     {
-                        var htrxnno = ((Newtonsoft.Json.Linq.JToken)((Newtonsoft.Json.Linq.JContainer)jost)[cnt]).ToString();
+                        var htrxnno = ((Newtonsoft.Json.Linq.JToken)((Newtonsoft.Json.Linq.JContainer)transArray)[cnt]).ToString();
                         data = data + "," + Convert.ToInt64(htrxnno).ToString();
                     }
 

@@ -321,11 +321,11 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             if (isAudit=="true")
                             {
                                 string fareQuery = string.Format(@"select Amount from MPlazaFareDetail");
-                                string testquery1 = string.Format(@"  where SubClassID={0} and FareID={1} and PaymentMeansID={2} and ProjectID={3} and PlazaID={4} "
+                                string fareWhere = string.Format(@"  where SubClassID={0} and FareID={1} and PaymentMeansID={2} and ProjectID={3} and PlazaID={4} "
                                 , jsondata.AuditSubClassID, jsondata.FareID, jsondata.PaymentMeansID, user.ProjectID, user.PlazaID);
-                                var testresultQuery1 = objSession.CreateSQLQuery(fareQuery + testquery1);
-                                testresultQuery1.SetResultTransformer(Transformers.AliasToBean<ShowDataforValidate>());
-                                IList<ShowDataforValidate> amount = testresultQuery1.List<ShowDataforValidate>();
+                                var fareSqlQuery = objSession.CreateSQLQuery(fareQuery + fareWhere);
+                                fareSqlQuery.SetResultTransformer(Transformers.AliasToBean<ShowDataforValidate>());
+                                IList<ShowDataforValidate> amount = fareSqlQuery.List<ShowDataforValidate>();
                                 // With no fare row, or with payment means 6, AuditAmount and
                                 // AmtDiff keep the posted values and penaltyAmount stays 0. With
                                 // isFastagPenalty 1, a fare of 100 and paid amounts of 100 + 100
@@ -356,9 +356,9 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             if (jsondata.AuditSubClassID != jsondata.SWBSubClass)
                             {
                                 FareAmt = CalculateWimOverWeight(jsondata.AuditSubClassID, auditData[0].ClassID, Convert.ToInt32(jsondata.SSWIMWt), jsondata.PaymentMeansID, jsondata.WIMPenaltyType, jsondata.FareID);
-                                int disiff = Convert.ToInt32(jsondata.WIMPaidAmount)
+                                int amountDifference = Convert.ToInt32(jsondata.WIMPaidAmount)
                                    + (swbAmt - swbRefundAmt) - FareAmt;
-                                swbAmt = disiff;
+                                swbAmt = amountDifference;
                                 Over_weightchrg = FareAmt;
                             }
                             string WimFareQuery = "";
@@ -409,8 +409,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             // amount.
                             string UpdateSQLaneWimQuery1 = string.Format(AuditQuery.updateLaneSWBTransactionQuery, auditData[0].ClassID, jsondata.AuditSubClassID, user.UserID, user.LoginID,
                                 swbAmt, swbRefundAmt, curdate, FareAmt);
-                            string testquery = string.Format(" where HTransactionNumber={0}", jsondata.HTransactionNumber);
-                            int transLaneSWBAuditResult = objSession.CreateSQLQuery(UpdateSQLaneWimQuery1 + testquery).ExecuteUpdate();
+                            string transactionWhere = string.Format(" where HTransactionNumber={0}", jsondata.HTransactionNumber);
+                            int transLaneSWBAuditResult = objSession.CreateSQLQuery(UpdateSQLaneWimQuery1 + transactionWhere).ExecuteUpdate();
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.serverLog, "Update into laneswbtransaction table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber.ToString()
                                 + " and AuditorClassID=" + auditData[0].ClassID.ToString() + " and AuditorSubClassID=" + jsondata.AuditSubClassID.ToString() + ".", this.HttpContext.Session.GetString("UserInfo"), "", 1);
                             JsonData = @"[{""status"": ""success"", ""Message"":""Audit Successfully.""}]";
@@ -556,10 +556,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     LoginInfo user = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                     string fareQuery = string.Format(@"select Amount from MPlazaFareDetail");
-                    string testquery1 = string.Format(@"  where SubClassID={0} and FareID={1} and PaymentMeansID={2} and ProjectID={3} and PlazaID={4} "
+                    string fareWhere = string.Format(@"  where SubClassID={0} and FareID={1} and PaymentMeansID={2} and ProjectID={3} and PlazaID={4} "
                     , NextSubClassID, fareId, WimMopID, user.ProjectID, user.PlazaID);
-                    var testresultQuery1 = objSession.CreateSQLQuery(fareQuery + testquery1).List();
-                    Fare = Convert.ToInt32(testresultQuery1[0]);
+                    var fareSqlQuery = objSession.CreateSQLQuery(fareQuery + fareWhere).List();
+                    Fare = Convert.ToInt32(fareSqlQuery[0]);
 
                     return Fare;
 

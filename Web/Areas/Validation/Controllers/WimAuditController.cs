@@ -67,7 +67,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string GetListByFilters(TransactionSearchMultiSelection jsonData, string isRealTime, int isSwb, string orderBy, int isPendingTxn)
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-            string jjsonString = ""; //JSONResult string
+            string jsonString = ""; //JSONResult string
             string pathOrderby = "";
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -172,20 +172,20 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         dr.ImgLaneTrxnNo = Convert.ToString(dr.ImgLaneTransactionNumber);
                         dr.AVCTrxnNo = Convert.ToString(dr.AVCTransactionNumber);
                     }
-                    jjsonString = JsonConvert.SerializeObject(NhResult);
+                    jsonString = JsonConvert.SerializeObject(NhResult);
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Wim Audit Transaction Grid Data fetch successfully (Total Fetch Transactions = " + NhResult.Count.ToString() + ").", HttpContext.Session.GetString("UserInfo"), "");
                 }
 
                 catch (Exception ex)
                 {
-                    jjsonString = JsonConvert.SerializeObject("");
+                    jsonString = JsonConvert.SerializeObject("");
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Error, "Wim Audit Transactions", HttpContext.Session.GetString("UserInfo"), ex.Message + ex.InnerException + ex.StackTrace);
                 }
                 finally
                 {
                     session.Close();
                 }
-                return jjsonString;
+                return jsonString;
             }
 
         }
@@ -197,7 +197,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string GetVaidationTransactionByID(string jsondata)
         {
-            string jjsonString = "";
+            string jsonString = "";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -221,7 +221,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     NhResult.SWBTransactionNo = Convert.ToString(NhResult.SWBTransactionNumber);
                     NhResult.AVCTrxnNo = Convert.ToString(NhResult.AVCTransactionNumber);
                     NhResult.FastagBankName = BankName[0];
-                    jjsonString = JsonConvert.SerializeObject(NhResult);
+                    jsonString = JsonConvert.SerializeObject(NhResult);
 
 
 
@@ -231,7 +231,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
 
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Failed to get Wim Audit Transactions Data", HttpContext.Session.GetString("UserInfo"), ex.Message + ex.InnerException + ex.StackTrace);
-                    jjsonString = JsonConvert.SerializeObject(jjsonString);
+                    jsonString = JsonConvert.SerializeObject(jsonString);
 
                 }
                 finally
@@ -239,7 +239,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
         #endregion
         #region Common Method
@@ -247,7 +247,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string GetVideo(string LTNumber, string LaneName, string shiftName, string VideoDate,int PlazaId)
         {
-            string jjsonString = "";
+            string jsonString = "";
             string ftpServerIP = "";
             string plazaShortName = "";
             string projectShortName = "";
@@ -287,26 +287,26 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         , VideoDate.Trim(), LaneName.Trim(), shiftName.Trim(), LTNumber, lstGenParam.DefaultValue);
                     }
                     
-                    jjsonString = JsonConvert.SerializeObject(strfilepath);
+                    jsonString = JsonConvert.SerializeObject(strfilepath);
                 }
                 catch (Exception ex)
                 {
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Failed to get video of Transactions No " + LTNumber, HttpContext.Session.GetString("UserInfo"), ex.Message + ex.StackTrace);
-                    jjsonString = JsonConvert.SerializeObject(jjsonString);
+                    jsonString = JsonConvert.SerializeObject(jsonString);
                 }
                 finally
                 {
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [Route("Validation/WimAudit/GetImageAndVideo")]
         [HttpPost]
         public string GetImageAndVideo(string LTNumber, string LaneName, string shiftName, string imgDate, int PlazaId)
         {
-            string jjsonString = "";
+            string jsonString = "";
             string ftpServerIP = "";
             string plazaShortName = "";
             string projectShortName = "";
@@ -376,7 +376,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         else
                         {
                             string strb642 = ImageToBase64("wwwroot/Img/no-image.png");
-                            jjsonString = JsonConvert.SerializeObject(strb642);
+                            jsonString = JsonConvert.SerializeObject(strb642);
                         }
                         strFolderPath = strFolderPath + strTransactionNo;
                         WebClient ftpClient = new WebClient();
@@ -388,7 +388,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 if ("." + UpdatedFilesList[0].Split(".")[1] == ".mp4")
                                 {
                                     string strb642 = ImageToBase64("wwwroot/Img/no-image.png");
-                                    jjsonString = JsonConvert.SerializeObject(strb642);
+                                    jsonString = JsonConvert.SerializeObject(strb642);
                                 }
                                 else
                                 {
@@ -396,7 +396,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                     Bitmap image = ByteToImage(ImageData);
                                     strfilePath1 = Convert.ToBase64String(ImageData);
                                     strpath.Add(strfilePath1);
-                                    jjsonString = JsonConvert.SerializeObject(strpath);
+                                    jsonString = JsonConvert.SerializeObject(strpath);
                                 }
                             }
                         }
@@ -426,12 +426,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 strfilePath1 = strFolderPath + "_" + i + strFileDate;
                                 strpath.Add(strfilePath1);
                             }
-                            jjsonString = JsonConvert.SerializeObject(strpath);
+                            jsonString = JsonConvert.SerializeObject(strpath);
                         }
                         else
                         {
                             strfilePath1 = strFolderPath + strFileDate;
-                            jjsonString = JsonConvert.SerializeObject(strfilePath1);
+                            jsonString = JsonConvert.SerializeObject(strfilePath1);
                         }
                     }
                     else if (CommonLibrary.Helper.Config.IsImageFromFtp == "3")
@@ -457,33 +457,33 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 string filename = strFolderPath + "_" + i + strFileDate;
                                 strpath.Add(filename);
                             }
-                            jjsonString = JsonConvert.SerializeObject(strpath);
+                            jsonString = JsonConvert.SerializeObject(strpath);
                         }
                     }
                     else
                     {
                         string strb641 = ImageToBase64("wwwroot/Img/no-image.png");
-                        jjsonString = JsonConvert.SerializeObject(strb641);
+                        jsonString = JsonConvert.SerializeObject(strb641);
                     }
                 }
                 catch (Exception ex)
                 {
                     string strb64 = ImageToBase64("wwwroot/Img/no-image.png");
-                    jjsonString = JsonConvert.SerializeObject(strb64);
+                    jsonString = JsonConvert.SerializeObject(strb64);
                 }
                 finally
                 {
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string GetProfilerImage(string AVCTXNumber, string LaneName, string shiftName, string imgDate,int PlazaId)
         {
             List<string> strpath = new List<string>();
-            string jjsonString = "";
+            string jsonString = "";
             string ftpServerIP = "";
             string plazaShortName = "";
             string projectShortName = "";
@@ -520,29 +520,29 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         }
                         if (loginInfo.GeneralParamList[17].DefaultValue == "1")
                         {
-                            jjsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "_1.jpeg");
+                            jsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "_1.jpeg");
                         }
                         else
                         {
-                            jjsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + lstGenParamImageExtension.DefaultValue.Split(",")[2]);
+                            jsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + lstGenParamImageExtension.DefaultValue.Split(",")[2]);
                         }
                     }
                     else
                     {
-                        jjsonString = JsonConvert.SerializeObject(jjsonString);
+                        jsonString = JsonConvert.SerializeObject(jsonString);
                     }
                 }
                 catch (Exception ex)
                 {
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Failed to get image of Transactions No " + AVCTXNumber, HttpContext.Session.GetString("UserInfo"), ex.Message + ex.StackTrace);
-                    jjsonString = JsonConvert.SerializeObject(jjsonString);
+                    jsonString = JsonConvert.SerializeObject(jsonString);
                 }
                 finally
                 {
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
 
@@ -550,7 +550,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string GetTransactionImage(string LTNumber, string LaneName, string shiftName, string imgDate,int PlazaId)
         {
             List<string> strpath = new List<string>();
-            string jjsonString = "";
+            string jsonString = "";
             string ftpServerIP = "";
             string plazaShortName = "";
             string projectShortName = "";
@@ -593,7 +593,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             strFolderPath = string.Format("/{0}/lane/{1}/Snap/{2}/Lane{3}/Shift({4})/Image/", projectShortName.Trim(), plazaShortName.Trim(), imgDate.Trim(), LaneName.Trim(), shiftName.Trim());
                         }
-                        jjsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + lstGenParamImageExtension.DefaultValue.Split(",")[0]);
+                        jsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + lstGenParamImageExtension.DefaultValue.Split(",")[0]);
                     }
                 }
                 catch (Exception ex)
@@ -606,7 +606,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
 
@@ -614,7 +614,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         public string GetSWBTrxnImage(string LTNumber,int PlazaId)
         {
             List<string> strpath = new List<string>();
-            string jjsonString = "";
+            string jsonString = "";
             string ftpServerIP = "";
             string plazaShortName = "";
             string projectShortName = "";
@@ -659,7 +659,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             strImageArr = GetFilesFrom(strFolderPath, filters, false);
                             UpdatedFilesList.AddRange((strImageArr.ToList()).FindAll(x => x.Contains(strTransactionNo)));
                         }
-                        jjsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + lstGenParamImageExtension.DefaultValue.Split(",")[0]);
+                        jsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + lstGenParamImageExtension.DefaultValue.Split(",")[0]);
                     }
                 }
                 catch (Exception ex)
@@ -672,14 +672,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string GetSWBTrxnRearImage(string LTNumber, int PlazaId)
         {
             List<string> strpath = new List<string>();
-            string jjsonString = "";
+            string jsonString = "";
             string ftpServerIP = "";
             string plazaShortName = "";
             string projectShortName = "";
@@ -749,7 +749,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             strImageArr = GetFilesFrom(strFolderPath, filters, false);
                             UpdatedFilesList.AddRange((strImageArr.ToList()).FindAll(x => x.Contains(strTransactionNo)));
                         }
-                        jjsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "R" + lstGenParamImageExtension.DefaultValue.Split(",")[1]);
+                        jsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "R" + lstGenParamImageExtension.DefaultValue.Split(",")[1]);
                     }
                 }
                 catch (Exception ex)
@@ -762,13 +762,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string GetExemptionDCImage(string LTNumber,int PlazaId)
         {
-            string jjsonString = "";
+            string jsonString = "";
             string ftpServerIP = "";
             string plazaShortName = "";
             string projectShortName = "";
@@ -813,7 +813,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             strFolderPath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", ftpServerIP.Trim(), projectShortName.Trim(), plazaShortName.Trim()
                             , strDateformate1.Trim(), strTransactionProjectID.Trim(), strTransactionLaneId.Trim(),lstGenParam.DefaultValue);
                         }
-                        jjsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "DC" + lstGenParamImageExtension.DefaultValue.Split(",")[3]);
+                        jsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "DC" + lstGenParamImageExtension.DefaultValue.Split(",")[3]);
                     }
                 }
             }
@@ -822,14 +822,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Failed to get Exemption Document Capture Camera Image of Transactions No " + LTNumber, HttpContext.Session.GetString("UserInfo"), ex.Message + ex.StackTrace);
 
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string GetIAvcPrImage(string AVCTXNumber, string LaneName, string shiftName, string imgDate,int PlazaId)
         {
             List<string> strpath = new List<string>();
-            string jjsonString = "";
+            string jsonString = "";
             string ftpServerIP = "";
             string plazaShortName = "";
             string projectShortName = "";
@@ -864,31 +864,31 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                     , formateDate.Trim(), LaneName.Trim(),lstGenParam.DefaultValue);
                             }
                         }
-                        jjsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "_2.bmp");
+                        jsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "_2.bmp");
                     }
                     else
                     {
-                        jjsonString = JsonConvert.SerializeObject(jjsonString);
+                        jsonString = JsonConvert.SerializeObject(jsonString);
                     }
                 }
                 catch (Exception ex)
                 {
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Failed to Get Profiler Image From IAVC Camera of Transactions No " + AVCTXNumber, HttpContext.Session.GetString("UserInfo"), ex.Message + ex.StackTrace);
-                    jjsonString = JsonConvert.SerializeObject(jjsonString);
+                    jsonString = JsonConvert.SerializeObject(jsonString);
                 }
                 finally
                 {
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string GetTransactionImageRear(string LTNumber, string LaneId, string ShiftId, string ImgDateTime,int PlazaId)
         {
             List<string> strpath = new List<string>();
-            string jjsonString = "";
+            string jsonString = "";
             string ftpServerIP = "";
             string plazaShortName = "";
             string projectShortName = "";
@@ -950,7 +950,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             strFolderPath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", ftpServerIP.Trim(), projectShortName.Trim(), plazaShortName.Trim(), imgdate.Trim(), LaneId.Trim(), ShiftId.Trim(),lstGenParam.DefaultValue);
                         }
                         CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Transaction Rear Image get from path " + strFolderPath + strTransactionNo + "R", HttpContext.Session.GetString("UserInfo"), "");
-                        jjsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "R" + lstGenParamImageExtension.DefaultValue.Split(",")[1]);
+                        jsonString = JsonConvert.SerializeObject(strFolderPath + strTransactionNo + "R" + lstGenParamImageExtension.DefaultValue.Split(",")[1]);
 
                     }
                 }
@@ -958,20 +958,20 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Failed to get Rear Image of Lane Transactions No " + LTNumber + " GetTransactionImageRear()", HttpContext.Session.GetString("UserInfo"), ex.Message + ex.StackTrace);
 
-                    jjsonString = JsonConvert.SerializeObject(jjsonString);
+                    jsonString = JsonConvert.SerializeObject(jsonString);
                 }
                 finally
                 {
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string GetPOSTypeData(string CardID)
         {
-            string jjsonString = "";
+            string jsonString = "";
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -989,7 +989,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     var NhResult = list.ToList();
 
 
-                    jjsonString = JsonConvert.SerializeObject(NhResult);
+                    jsonString = JsonConvert.SerializeObject(NhResult);
                 }
                 catch (Exception ex)
                 {
@@ -1000,13 +1000,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string GetFareDetail(ShowDataforValidate objFareAmountDetail, int DrictYesFlag, int laneId)
         {
-            string jjsonString = "";
+            string jsonString = "";
             LoginInfo loginInfo;
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -1034,7 +1034,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         }
                     }
                     List<ShowDataforValidate> NhResult = list.ToList();
-                    jjsonString = JsonConvert.SerializeObject(NhResult);
+                    jsonString = JsonConvert.SerializeObject(NhResult);
                 }
                 catch (Exception ex)
                 {
@@ -1045,7 +1045,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         #endregion
@@ -1065,7 +1065,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string SaveValidateTransaction(ShowDataforValidate jsondata)
         {
-            string jjsonString = "";
+            string jsonString = "";
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -1093,7 +1093,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             var QueryResult = query.ExecuteUpdate();
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Update  laneswbtransaction table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber + " and HTransactionNumber = " + jsondata.HTransactionNumber + ".", HttpContext.Session.GetString("UserInfo"), "");
 
-                            jjsonString = "[{\"status\": \"success\", \"Message\":\"Audit Successfully.\"}]";
+                            jsonString = "[{\"status\": \"success\", \"Message\":\"Audit Successfully.\"}]";
                             transaction.Commit();
                         }
                         else if (IsAudited == 1)
@@ -1102,19 +1102,19 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             var query = session.CreateSQLQuery(QryUpdateP);
                             var QueryResult = query.ExecuteUpdate();
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Update  laneswbtransaction table successfully Where LaneTransactionNumber=" + jsondata.LaneTransactionNumber + " and HTransactionNumber = " + jsondata.HTransactionNumber + ".", HttpContext.Session.GetString("UserInfo"), "");
-                            jjsonString = "[{\"status\": \"success\", \"Message\":\"Audit Successfully.\"}]";
+                            jsonString = "[{\"status\": \"success\", \"Message\":\"Audit Successfully.\"}]";
                             transaction.Commit();
                         }
                         else
                         {
-                            jjsonString = "[{\"status\": \"alert\", \"Message\":\"Transaction Already Audited.\"}]";
+                            jsonString = "[{\"status\": \"alert\", \"Message\":\"Transaction Already Audited.\"}]";
 
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    jjsonString = "[{\"status\": \"alert\", \"Message\":\"Failed to Wim Audit Transaction.\"}]";
+                    jsonString = "[{\"status\": \"alert\", \"Message\":\"Failed to Wim Audit Transaction.\"}]";
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Failed to Audit the Transaction.", HttpContext.Session.GetString("UserInfo"), ex.Message + ex.InnerException + ex.StackTrace);
                 }
                 finally
@@ -1122,13 +1122,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string CancelledTransactionByAuditor(string HTransactionNumber, string AuditorRemark)
         {
-            string jjsonString = "";
+            string jsonString = "";
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -1146,14 +1146,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         var result = query.ExecuteUpdate();
                         if (result > 0)
                         {
-                            jjsonString = "[{\"status\": \"success\", \"Message\":\"Cancelled this Transaction.\"}]";
+                            jsonString = "[{\"status\": \"success\", \"Message\":\"Cancelled this Transaction.\"}]";
                             transaction.Commit();
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Transaction Cancelled By Auditor successfully Where LaneTransactionNumber=" + HTransactionNumber + " and AuditorRemarks=" + AuditorRemark + " .", HttpContext.Session.GetString("UserInfo"), "");
 
                         }
                         else
                         {
-                            jjsonString = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
+                            jsonString = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
                             transaction.Rollback();
                         }
                     }
@@ -1168,13 +1168,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string ShowAxleWeight(LaneTransactionWIMAxleWt objLaneTransactionWIMAxleWt)
         {
-            string jjsonString = string.Empty;
+            string jsonString = string.Empty;
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
@@ -1191,7 +1191,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     var qry = session.CreateSQLQuery(Query + whereconfig).SetResultTransformer(Transformers.AliasToBean<LaneTransactionWIMAxleWt>());
                     IList<LaneTransactionWIMAxleWt> list = qry.List<LaneTransactionWIMAxleWt>();
                     List<LaneTransactionWIMAxleWt> NhResult = list.ToList();
-                    jjsonString = JsonConvert.SerializeObject(NhResult);
+                    jsonString = JsonConvert.SerializeObject(NhResult);
                 }
                 catch (Exception ex)
                 {
@@ -1202,14 +1202,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
 
         [HttpPost]
         public string ISFakeViolation(string HTransactionNumber, string AuditorRemark)
         {
-            string jjsonString = "";
+            string jsonString = "";
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -1228,13 +1228,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         if (result > 0)
                         {
                             string message = string.Format("Mark Unwanted trasaction:- {0} successfully.", HTransactionNumber);
-                            jjsonString = "[{\"status\": \"success\", \"Message\":\"" + message + "\"}]";
+                            jsonString = "[{\"status\": \"success\", \"Message\":\"" + message + "\"}]";
                             transaction.Commit();
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Transaction Fake Violation mark successfully Where LaneTransactionNumber=" + HTransactionNumber + " and AuditorRemarks=" + AuditorRemark + ".", HttpContext.Session.GetString("UserInfo"), "");
                         }
                         else
                         {
-                            jjsonString = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
+                            jsonString = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
                             transaction.Rollback();
                         }
                     }
@@ -1248,13 +1248,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string WIMCancelledTransactionByAuditor(string HTransactionNumber, string AuditorRemark)
         {
-            string jjsonString = "";
+            string jsonString = "";
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -1272,12 +1272,12 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         var result = query.ExecuteUpdate();
                         if (result > 0)
                         {
-                            jjsonString = "[{\"status\": \"success\", \"Message\":\"Cancelled this Transaction.\"}]";
+                            jsonString = "[{\"status\": \"success\", \"Message\":\"Cancelled this Transaction.\"}]";
                             transaction.Commit();
                         }
                         else
                         {
-                            jjsonString = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
+                            jsonString = "[{\"status\": \"alert\", \"Message\":\"Error occur while processing.\"}]";
                             transaction.Rollback();
                         }
                     }
@@ -1291,7 +1291,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         public int CalculateWimOverWeight(int NextSubClassID, int NextClassID, int WimWeight, int TransPaymentMeansID, int wimPenaltyType, int fareId)
@@ -1453,14 +1453,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string GetDefaultValue()
         {
-            string jjsonString = "";
+            string jsonString = "";
 
             using (var session = NHibernateHelper.OpenSession())
             {
                 try
                 {
                     var lstLaneConfig = session.Query<SaveConfigDetails>().Where(x => x.ID == 48).FirstOrDefault();
-                    jjsonString = JsonConvert.SerializeObject(lstLaneConfig);
+                    jsonString = JsonConvert.SerializeObject(lstLaneConfig);
                 }
                 catch (Exception ex)
                 {
@@ -1472,7 +1472,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
 
@@ -1480,7 +1480,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string GetList()
         {
-            string jjsonString = "";
+            string jsonString = "";
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -1493,7 +1493,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     System.Collections.Generic.IList<ShowLaneTransactions> list = setres.List<ShowLaneTransactions>();
                     System.Collections.Generic.List<ShowLaneTransactions> NhResult = list.ToList();
 
-                    jjsonString = JsonConvert.SerializeObject(NhResult);
+                    jsonString = JsonConvert.SerializeObject(NhResult);
 
 
                 }
@@ -1507,13 +1507,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
         [HttpPost]
         public string GetGeneralParameter()
         {
-            string jjsonString = "";
+            string jsonString = "";
 
             using (var session = NHibernateHelper.OpenSession())
             {
@@ -1526,7 +1526,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     System.Collections.Generic.IList<GetGeneralParameters> list = setres.List<GetGeneralParameters>();
                     System.Collections.Generic.List<GetGeneralParameters> NhResult = list.ToList();
 
-                    jjsonString = JsonConvert.SerializeObject(NhResult);
+                    jsonString = JsonConvert.SerializeObject(NhResult);
 
 
                 }
@@ -1540,7 +1540,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     session.Close();
                 }
             }
-            return jjsonString;
+            return jsonString;
         }
 
 
