@@ -51,14 +51,14 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             LoginInfo LInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             var resultOpenPage = new HelperController().OpenPage(View(), LInfo, Request.Path.ToString());
 
-            using (ISession emptySession = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 if(LInfo != null)
                 {
-                    lstGenParamSOLRIVIOManual = emptySession.Query<MGeneralParameters>().Where(x => x.ID == 83).ToList();
+                    lstGenParamSOLRIVIOManual = session.Query<MGeneralParameters>().Where(x => x.ID == 83).ToList();
                     // Row 105 must exist. FirstOrDefault returns null when it does not, and
                     // reading Active then throws outside any try block.
-                    autoAuditapiURL = emptySession.Query<MGeneralParameters>().Where(x => x.ID == 105).FirstOrDefault();
+                    autoAuditapiURL = session.Query<MGeneralParameters>().Where(x => x.ID == 105).FirstOrDefault();
                     ViewBag.generalParameters = lstGenParamSOLRIVIOManual;
                     ViewBag.autoAuditactive = autoAuditapiURL.Active;
                 }
@@ -81,7 +81,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         public string ManualTransaction(TransactionFilter objData)
         {
             string resultJson = "";
-            using (NHibernate.ISession emptySession = NHibernateHelper.OpenSession())
+            using (NHibernate.ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -89,18 +89,18 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     // Settings by ID: 40 is the image host used when the ping fails, 85 is the
                     // host that is pinged and used when the ping succeeds, 62 selects the folder
                     // layout, and 81 lists the image extensions. Folder names come from type 39.
-                    lstGenParam = emptySession.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
-                    lstGenPublicParam = emptySession.Query<MGeneralParameters>().Where(x => x.ID == 85).FirstOrDefault();
-                    lstGenParamPath = emptySession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                    lstFolderName = emptySession.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
-                    lstGenParamImageExtension = emptySession.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
+                    lstGenParam = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                    lstGenPublicParam = session.Query<MGeneralParameters>().Where(x => x.ID == 85).FirstOrDefault();
+                    lstGenParamPath = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
+                    lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                    lstGenParamImageExtension = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                     // Reads the plaza's server address and short names. The image actions always
                     // use the first row.
                     string path = string.Format(Queries.GetPlazaPath.SQlQuery,LInfo.PlazaID);
                     // Stored in the shared Config, so this ping decides which host every later
                     // image address uses, until the next grid fetch.
                     Config.Pinstatus = HelperController.PingMethod(lstGenPublicParam.DefaultValue);
-                    IQuery queryPath = emptySession.CreateSQLQuery(path).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>());
+                    IQuery queryPath = session.CreateSQLQuery(path).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<GetPlazaPath>());
                     var resultPath = queryPath.List<GetPlazaPath>();
                     lstPlazaPr = resultPath.ToList();
                     // Type 2 filters only on date, plaza and project. Type 1 adds fixed
@@ -190,7 +190,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         }
                         string strOrderBy = string.Format(" order by Txnts desc");
 
-                        IQuery query = emptySession.CreateSQLQuery(strQuery + strWhere + strOrderBy).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<SearchTransactions>());
+                        IQuery query = session.CreateSQLQuery(strQuery + strWhere + strOrderBy).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<SearchTransactions>());
                         // Parameters are added only when their clause is appended, so every named
                         // placeholder in the SQL has a value bound.
                         SetParameters(query, parameters);
@@ -273,7 +273,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         }
                         string strOrderBy = string.Format(" order by Txnts desc");
 
-                        IQuery query = emptySession.CreateSQLQuery(strQuery + strWhere + strOrderBy).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<SearchTransactions>());
+                        IQuery query = session.CreateSQLQuery(strQuery + strWhere + strOrderBy).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<SearchTransactions>());
                         SetParameters(query, parameters);
                         var result = query.List<SearchTransactions>();
                         var Saresult = result.ToList();
@@ -293,7 +293,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                 }
                 finally
                 {
-                    emptySession.Close();
+                    session.Close();
                 }
             }
             return resultJson;
@@ -339,7 +339,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             string ServerIPAddress = "";
             string ShortName = "";
             string PlazaShortName = "";
-            using (ISession emptySession = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -432,7 +432,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                 }
                 finally
                 {
-                    emptySession.Close();
+                    session.Close();
                 }
                 return str;
             }
@@ -451,7 +451,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             string ServerIPAddress = "";
             string ShortName = "";
             string PlazaShortName = "";
-            using (ISession emptySession = NHibernateHelper.OpenSession())
+            using (ISession session = NHibernateHelper.OpenSession())
             {
                 try
                 {
@@ -525,7 +525,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                 }
                 finally
                 {
-                    emptySession.Close();
+                    session.Close();
                 }
                 return str;
             }

@@ -126,9 +126,9 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                     }
                     else
                     {
-                        List<CardModels> checkForDupliTest = session.Query<CardModels>().Where(x => x.Description == cardModelsData.Description).ToList();
+                        List<CardModels> checkForDuplicate = session.Query<CardModels>().Where(x => x.Description == cardModelsData.Description).ToList();
 
-                        if (checkForDupliTest.Count == 0)
+                        if (checkForDuplicate.Count == 0)
                         {
                             var cardModel = session.Get<CardModels>(id);
                             cardModel.MPOSCMID = cardModelsData.MPOSCMID;
