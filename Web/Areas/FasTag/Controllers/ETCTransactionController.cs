@@ -65,7 +65,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     LoginInfo objloginInfo = GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
                     lstGenParam = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
                     lstGenParamPath = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                    lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                    lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                     lstGenParamImageExtension = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                     var qry = string.Format(FastagTransaction.getPlazaPath, objloginInfo.PlazaID);
                     var result1 = nhSession.CreateSQLQuery(qry).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>()).List<GetPlazaPath>();
@@ -347,7 +347,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         if (LaneId.Length == 1) { LaneId = "0" + LaneId; }
                         var lstGenParam = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
                         var lstGenParamPath = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                        var lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                        var lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                         var lstGenParamImageExtension = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                         GetPlazaPath plazaPr = HelperController.PlazaPath(objloginInfo.PlazaID);
                         FtpServerIPFront = plazaPr.ServerIPAddress;
@@ -417,7 +417,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         if (LaneId.Length == 1) { LaneId = "0" + LaneId; }
                         var lstGenParam = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
                         var lstGenParamPath = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                        var lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                        var lstFolderName = nhSession.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                         var lstGenParamImageExtension = nhSession.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                         GetPlazaPath plazaPr = HelperController.PlazaPath(objloginInfo.PlazaID);
                         FtpServerIPrear = plazaPr.ServerIPAddress;

@@ -528,7 +528,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     getDataFromDataBase = ((ShowMGeneralParameters)result).DefaultValue.Split(',');
                     GeneralParam res = objLogin.GeneralParamList.Where(t => t.ID == 40).FirstOrDefault();
                     MGeneralParameters genralParam = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                    List<TollXperTTableType> ldtType = session.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                    List<TollXperTTableType> ldtType = session.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                     MGeneralParameters addFileFormat = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                     string left = getDataFromDataBase[0];
                     string port = getDataFromDataBase[1];

@@ -77,7 +77,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     lstGenParam = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
                     lstGenPublicParam = session.Query<MGeneralParameters>().Where(x => x.ID == 85).FirstOrDefault();
                     lstGenParamPath = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                    lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                    lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                     lstGenParamImageExtension = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                     autoAuditapiURL = session.Query<MGeneralParameters>().Where(x => x.ID == 105).FirstOrDefault();
                     Config.Pinstatus = HelperController.PingMethod(lstGenPublicParam.DefaultValue);
