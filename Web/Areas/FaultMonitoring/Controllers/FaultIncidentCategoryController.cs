@@ -191,7 +191,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                             transaction.Commit();
                             // This runs after the commit, so if it throws, the category stays
                             // deactivated while the response is the alert.
-                            HomeController.DTSLTablesList(3, session, 0, loginInfo.PlazaID, null);
+                            HomeController.DTSLTablesList((int)HomeController.DTSLTables.AddEditDeleteMasters, session, 0, loginInfo.PlazaID, null);
                             data = CommonMessage.DeleteSatus;
                         }
 
