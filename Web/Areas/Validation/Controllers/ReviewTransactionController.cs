@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Validation;
+using RalleLor.TMS.CommonLibrary.FasTag;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RalleLor.TMS.Web.Controllers;
@@ -130,7 +131,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug, "Going to Fetch Review Transaction Grid Data", HttpContext.Session.GetString("UserInfo"));
                     lstGenParam = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
                     lstGenParamPath = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                    lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                    lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                     lstGenParamImageExtension = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                     lstGenParamSOLRIVIOManual = session.Query<MGeneralParameters>().Where(x => x.ID == 83).FirstOrDefault();
                     lstGenParamAutoBindVehNo = session.Query<MGeneralParameters>().Where(x => x.ID == 99).FirstOrDefault();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using RalleLor.TMS.CommonLibrary.Validation;
+using RalleLor.TMS.CommonLibrary.FasTag;
 using System.Linq;
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.Mvc;
@@ -58,7 +59,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     // refreshes them for every user of the process.
                     HelperController.lstGenParam = objSession.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
                     HelperController.lstGenParamPath = objSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                    HelperController.lstFolderName = objSession.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                    HelperController.lstFolderName = objSession.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                     #region Plaza Paths   
                     string query = string.Format(AuditQuery.getPlazaPath, user.PlazaID);
                     var q = objSession.CreateSQLQuery(query);

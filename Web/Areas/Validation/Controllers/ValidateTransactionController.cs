@@ -7,6 +7,7 @@ using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.CommonLibrary.Helper;
 using RalleLor.TMS.CommonLibrary.Validation;
+using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections;
@@ -112,7 +113,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     //Image Folder lstName Get from DB  
                     lstFolderName = session.Query<TollXperTTableType>()
-                        .Where(x => x.TypeID == 39)
+                        .Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName)
                         .ToList();
 
                     lstGenParamImageExtension = session.Query<MGeneralParameters>()
@@ -1256,7 +1257,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                           .FirstOrDefault();
 
                             lstFolderName = session.Query<TollXperTTableType>()
-                                .Where(x => x.TypeID == 39)
+                                .Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName)
                                 .ToList();
 
                             lstGenParamImageExtension = session.Query<MGeneralParameters>()
@@ -1539,7 +1540,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                .FirstOrDefault();
 
                             lstFolderName = session.Query<TollXperTTableType>()
-                                .Where(x => x.TypeID == 39)
+                                .Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName)
                                 .ToList();
 
                             lstGenParamImageExtension = session.Query<MGeneralParameters>()

@@ -7,6 +7,7 @@ using RalleLor.TMS.CommonLibrary;
 using RalleLor.TMS.CommonLibrary.Admin.Models;
 using RalleLor.TMS.CommonLibrary.Configuration.Models;
 using RalleLor.TMS.CommonLibrary.Validation;
+using RalleLor.TMS.CommonLibrary.FasTag;
 using RalleLor.TMS.Web.Controllers;
 using System;
 using System.Collections.Generic;
@@ -76,7 +77,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.DataAccess, "Going to Fetch Wim  Audit Transaction Grid Data", HttpContext.Session.GetString("UserInfo"), "");
                     lstGenParam = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
                     lstGenParamPath = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                    lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                    lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                     lstGenParamImageExtension = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                     var qrydtlPlaza = string.Format(sqlQueryResource.GetPlazaDetailById, loginInfo.PlazaID);
                     var qryplazaDetail = session.CreateSQLQuery(qrydtlPlaza).SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>());
@@ -699,7 +700,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             IList<GetPlazaPath> plazazaDtl = qryplazaDetail.List<GetPlazaPath>();
                             lstPlazaPr = plazazaDtl.ToList();
                             lstGenParam = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
-                            lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                            lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                             lstGenParamImageExtension = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
 
                         }
@@ -913,7 +914,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             IList<GetPlazaPath> plazazaDtl = qryplazaDetail.List<GetPlazaPath>();
                             lstPlazaPr = plazazaDtl.ToList();
                             lstGenParam = session.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
-                            lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == 39).ToList();
+                            lstFolderName = session.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
                             lstGenParamImageExtension = session.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
 
                         }
