@@ -153,7 +153,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>(CommonLibrary.Admin.Models.CommonVariables.Admin.LoginInfo.ToString());
-                    var GeneralParams = session.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
+                    var GeneralParams = session.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
                     int chkUserID = Convert.ToInt32(loginInfo.UserID);
                     var row = session.Query<FaultDeductionDetails>().Max(x => (int?)x.ID) ?? 0;
                     // The next ID is derived from the current maximum. For example, a maximum of

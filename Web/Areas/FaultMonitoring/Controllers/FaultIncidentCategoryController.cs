@@ -74,7 +74,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                             // rolls back and nothing is saved.
                             return "[{\"status\": \"noright\"}]";
                         }
-                        MGeneralParameters ApprovalRights = session.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
+                        MGeneralParameters ApprovalRights = session.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
                         int UserID = Convert.ToInt32(loginInfo.UserID);
                         int? MaxID = session.Query<FaultIncidentCategory>().Max(x => (int?)x.ID);
                         // The next ID is the current highest plus one. An empty table (Max gives

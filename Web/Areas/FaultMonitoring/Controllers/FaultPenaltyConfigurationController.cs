@@ -78,7 +78,7 @@
                             LoginInfo li = HttpContext.Session.GetObjectFromJson<LoginInfo>(Globals.login);
                             if (!HelperController.HasRight(li, HelperController.RightType.PageWrite))
                                 return "[{\"status\": \"noright\"}]";
-                            MGeneralParameters gm = session.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
+                            MGeneralParameters gm = session.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
                             int userID = Convert.ToInt32(li.UserID);
            
                        

@@ -78,7 +78,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                     try
                     {
                         LoginInfo objUser = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                        MGeneralParameters gp54 = sessOwner.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
+                        MGeneralParameters gp54 = sessOwner.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
 
                         int operatorid = Convert.ToInt32(objUser.UserID);
                         int MTTTID = objData.MTTTID;

@@ -35,7 +35,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                 try
                 {
                     LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    var master = ls.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
+                    var master = ls.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
                     int AddedBy = Convert.ToInt32(loginInfo.UserID);
                     string TranNo = "3" + loginInfo.ProjectID.ToString().Substring(0, 1) + loginInfo.PlazaID.ToString().Substring(0, 1) + (objData.LaneConfigAccessID.ToString().Length.Equals(1) ? ("0" + objData.LaneConfigAccessID.ToString()) : objData.LaneConfigAccessID.ToString()).Substring(0, 2) + DateTime.Now.ToString("mmss");
                     var info = ls.Query<FaultyReceived>().Where(x => x.ID == objData.ID).FirstOrDefault();

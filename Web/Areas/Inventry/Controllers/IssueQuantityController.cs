@@ -76,7 +76,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                     try
                     {
                         var objLogin = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                        MGeneralParameters? MGP = objSession.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
+                        MGeneralParameters? MGP = objSession.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
                         int userid = Convert.ToInt32(objLogin.UserID);
                         var rec = objSession.Query<IssueQuantity>().Where(x => x.ID == objissue.ID).FirstOrDefault();
                         string sno = "";

@@ -87,7 +87,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                 try
                 {
                     LoginInfo loginInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    MGeneralParameters ShowMGeneralParameters = session.Query<MGeneralParameters>().Where(x => x.ID.Equals(1)).FirstOrDefault();
+                    MGeneralParameters ShowMGeneralParameters = session.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
                     int UserID = Convert.ToInt32(loginInfo.UserID);
                     string EID = "2" + loginInfo.ProjectID.ToString().Substring(0, 1) + loginInfo.PlazaID.ToString().Substring(0, 1) + (objData.LaneConfigAccessID.ToString().Length.Equals(1) ? "0" + objData.LaneConfigAccessID.ToString() : objData.LaneConfigAccessID.ToString()).Substring(0, 2) + DateTime.Now.ToString("mmss");
 
