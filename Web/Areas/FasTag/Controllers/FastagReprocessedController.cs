@@ -525,7 +525,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         LaneName = "0" + LaneName;
                     }
                     var result = session.Query<MGeneralParameters>().Where(x => x.ID == 26).FirstOrDefault();
-                    getDataFromDataBase = ((ShowMGeneralParameters)result).DefaultValue.Split(',');
+                    getDataFromDataBase = result.DefaultValue.Split(',');
                     GeneralParam res = objLogin.GeneralParamList.Where(t => t.ID == 40).FirstOrDefault();
                     MGeneralParameters genralParam = session.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
                     List<TollXperTTableType> ldtType = session.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
@@ -537,9 +537,9 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     plazaShort = ilistPlazaData[0].PlazaShortName;
                     if (Config.IsImageFromFtp == "1")
                     {
-                        if (((ShowMGeneralParameters)genralParam).DefaultValue == "1")
+                        if (genralParam.DefaultValue == "1")
                         {
-                            pathExtension = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", res.DefaultValue, projectShort.Trim(), plazaShort.Trim(), ((ShowTollXperTTableType)ldtType[0]).ShortDesc, Convert.ToDateTime(DateTime).ToString("yyyy"), Convert.ToDateTime(DateTime).ToString("MM"), DateTime.Trim(), LaneName.Trim(), shiftName.Trim());
+                            pathExtension = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", res.DefaultValue, projectShort.Trim(), plazaShort.Trim(), ldtType[0].ShortDesc, Convert.ToDateTime(DateTime).ToString("yyyy"), Convert.ToDateTime(DateTime).ToString("MM"), DateTime.Trim(), LaneName.Trim(), shiftName.Trim());
                         }
                         else
                         {
@@ -550,7 +550,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     {
                         pathExtension = string.Format("/{0}/lane/{1}/Snap/{2}/Lane{3}/Shift({4})/Image/", projectShort.Trim(), plazaShort.Trim(), DateTime.Trim(), LaneName.Trim(), shiftName.Trim());
                     }
-                    imagepath = JsonConvert.SerializeObject(pathExtension + ltnum + ((ShowMGeneralParameters)addFileFormat).DefaultValue.Split(",")[0]);
+                    imagepath = JsonConvert.SerializeObject(pathExtension + ltnum + addFileFormat.DefaultValue.Split(",")[0]);
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug, "Transaction Image path " + imagepath, this.HttpContext.Session.GetString("UserInfo"));
                 }
                 catch (Exception ex)
@@ -712,9 +712,9 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     {
                         var httpContent = new StringContent(param, Encoding.UTF8, "text/plain");
                         List<MGeneralParameters> lstGetGeneral = session.Query<MGeneralParameters>().Where(x => x.ID == 41).ToList();
-                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug, "API Path is =" + ((ShowMGeneralParameters)lstGetGeneral[0]).DefaultValue, this.HttpContext.Session.GetString("UserInfo"));
+                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug, "API Path is =" + lstGetGeneral[0].DefaultValue, this.HttpContext.Session.GetString("UserInfo"));
 
-                        var response = http.PostAsync(((ShowMGeneralParameters)lstGetGeneral[0]).DefaultValue, httpContent);
+                        var response = http.PostAsync(lstGetGeneral[0].DefaultValue, httpContent);
 
                         response.Wait();
                         var res = response.Result.Content.ReadAsStringAsync().Result;

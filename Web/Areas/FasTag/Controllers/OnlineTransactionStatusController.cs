@@ -500,8 +500,8 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         List<MGeneralParameters> lstTollStart = session.Query<MGeneralParameters>()
                             .Where(x => x.ID == 41)
                             .ToList();
-                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Information, "API Path is =" + ((ShowMGeneralParameters)lstTollStart[0]).DefaultValue, HttpContext.Session.GetString("UserInfo"), "", 1);
-                        var result = client.PostAsync(((ShowMGeneralParameters)lstTollStart[0]).DefaultValue.Replace("GetTagDetails", "ChkTxnDetails"), strContent);
+                        CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Information, "API Path is =" + lstTollStart[0].DefaultValue, HttpContext.Session.GetString("UserInfo"), "", 1);
+                        var result = client.PostAsync(lstTollStart[0].DefaultValue.Replace("GetTagDetails", "ChkTxnDetails"), strContent);
                         // Wait and Result block the request thread until the service replies.
                         result.Wait();
                         string resulttransaction = result.Result.Content.ReadAsStringAsync().Result;

@@ -374,7 +374,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         ShortNameProject = plazaPr.ProjectShortName;
                         ShortNamePlaza = plazaPr.PlazaShortName;
 
-                        var folderName = ((TollXperTTableType)lstFolderName[0]).ShortDesc;
+                        var folderName = lstFolderName[0].ShortDesc;
                         string imgResult = string.Empty;
                         if (LTNumber.Length == 18)
                         {
@@ -424,15 +424,15 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         }
 
 
-                        JSONList = Newtonsoft.Json.JsonConvert.SerializeObject(imgResult + ImageNumber + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[0]);
+                        JSONList = Newtonsoft.Json.JsonConvert.SerializeObject(imgResult + ImageNumber + lstGenParamImageExtension.DefaultValue.Split(",")[0]);
 
                         if (AutoAudit)
                         {
                             // Do not save to DB yet, just store into memory
                             SOLRIVIOManualSIAuditdetails objEntry = new SOLRIVIOManualSIAuditdetails();
                             var storedAuditDetails = new SOLRIVIOManualSIAuditdetails();
-                            storedAuditDetails.Base64Image = DownloadImageReview(imgResult + ImageNumber + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[0]);
-                            storedAuditDetails.ImageName = Convert.ToString(ImageNumber + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[0]);
+                            storedAuditDetails.Base64Image = DownloadImageReview(imgResult + ImageNumber + lstGenParamImageExtension.DefaultValue.Split(",")[0]);
+                            storedAuditDetails.ImageName = Convert.ToString(ImageNumber + lstGenParamImageExtension.DefaultValue.Split(",")[0]);
                             storedAuditDetails.LaneNumber = LaneId;
                             storedAuditDetails.TranNumber = LTNumber;
                             this.HttpContext.Session.SetObjectAsJson("StoredAuditDetails", storedAuditDetails);
@@ -480,7 +480,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         ShortNameProject = plazaPr.ProjectShortName;
                         ShortNamePlaza = plazaPr.PlazaShortName;
 
-                        var folderName = ((TollXperTTableType)lstFolderName[1]).ShortDesc;
+                        var folderName = lstFolderName[1].ShortDesc;
 
                         if (LTNumber.Length == 18)
                         {
@@ -526,7 +526,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             }
                         }
                         CommonLibrary.WriteLog(CommonLibrary.LogType.Debug, "Transaction Rear Image get from path " + imgResult + ImageNumber + "R", this.HttpContext.Session.GetString("UserInfo"), "");
-                        JSONList = Newtonsoft.Json.JsonConvert.SerializeObject(imgResult + ImageNumber + "R" + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[1]);
+                        JSONList = Newtonsoft.Json.JsonConvert.SerializeObject(imgResult + ImageNumber + "R" + lstGenParamImageExtension.DefaultValue.Split(",")[1]);
                     }
                 }
                 catch (Exception ex)
@@ -731,7 +731,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                 var storedAuditDetails = this.HttpContext.Session.GetObjectFromJson<SOLRIVIOManualSIAuditdetails>("StoredAuditDetails");
                 bool isapistatuschecked = false;
                 string responseContent = string.Empty;
-                var apiUrlInt = ((ShowMGeneralParameters)autoAuditapiURL).DefaultValue + "api/init?key=YOUR_API_KEY&w=0";
+                var apiUrlInt = autoAuditapiURL.DefaultValue + "api/init?key=YOUR_API_KEY&w=0";
                 var response = await client.GetAsync(apiUrlInt);
                 if (!response.IsSuccessStatusCode & isapistatuschecked == true)
                 {
@@ -757,7 +757,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                 CommonLibrary.WriteLog(CommonLibrary.LogType.Debug, "Request to API With Deatails  LaneTransactionNumber=" + storedAuditDetails.TranNumber + ",LaneNo=" + storedAuditDetails.LaneNumber, this.HttpContext.Session.GetString("UserInfo"), "");
                 var json = JsonSerializer.Serialize(objEntry);
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
-                var apiUrlExt = ((ShowMGeneralParameters)autoAuditapiURL).DefaultValue + "api/alpr";
+                var apiUrlExt = autoAuditapiURL.DefaultValue + "api/alpr";
                 var apiresponse = await client.PostAsync(apiUrlExt, content);
 
                 if (apiresponse.IsSuccessStatusCode)

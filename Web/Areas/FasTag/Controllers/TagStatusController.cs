@@ -250,9 +250,9 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         StringContent content = new StringContent(_Parameter, Encoding.UTF8, "text/plain");
                         List<MGeneralParameters> GeneralParameters = session.Query<MGeneralParameters>().Where(x => x.ID == 41).ToList();
 
-                        CommonLibrary.WriteLog(CommonLibrary.LogType.Info, "API Path is =" + ((ShowMGeneralParameters)GeneralParameters[0]).DefaultValue, HttpContext.Session.GetString("UserInfo"));
+                        CommonLibrary.WriteLog(CommonLibrary.LogType.Info, "API Path is =" + GeneralParameters[0].DefaultValue, HttpContext.Session.GetString("UserInfo"));
 
-                        var res = httpClient.PostAsync(((ShowMGeneralParameters)GeneralParameters[0]).DefaultValue, content);
+                        var res = httpClient.PostAsync(GeneralParameters[0].DefaultValue, content);
                         res.Wait();
                         var Result = res.Result.Content.ReadAsStringAsync().Result;
 

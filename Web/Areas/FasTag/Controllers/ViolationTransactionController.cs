@@ -341,7 +341,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         OSITransactionListController.GetMSI();
                         if (OSITransactionListController.lstActiveMsi.MSIID.Equals((int)MSIList.FasTag) && OSITransactionListController.lstActiveMsi.Active.Equals((int)ActiveNumber.MSIActive))
                         {
-                            string strSelect = SQLConstants.GetVoilationFasTag.s + ((ShowMGeneralParameters)lstGenParamBankResponse).DefaultValue + SQLConstants.GetVoilationFasTag1.s ;
+                            string strSelect = SQLConstants.GetVoilationFasTag.s + lstGenParamBankResponse.DefaultValue + SQLConstants.GetVoilationFasTag1.s ;
                             var whereCondition = "";
                             var whereConditionStatus = "";
                             var whereConditionVPendingRes = "";
@@ -406,7 +406,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         else
                         {
 
-                            string strSelectFastTagDetail = SQLConstants.GetVoilationReviewFastTag.s + ((ShowMGeneralParameters)lstGenParamBankResponse).DefaultValue + SQLConstants.GetVoilationReviewFastTag1.s;
+                            string strSelectFastTagDetail = SQLConstants.GetVoilationReviewFastTag.s + lstGenParamBankResponse.DefaultValue + SQLConstants.GetVoilationReviewFastTag1.s;
                             //Fasttag with case
                             string whereCondition = "";
                             string whereConditionStatus = "";
@@ -522,7 +522,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     //Review Violation NETC                  
                     else if (objLoginInfo.ProjectTypeID == (int)ProjectTypeNumber.NETC)
                     {
-                        string strSelectNetcDetail = SQLConstants.GetVoilationReviewNETC.s + ((ShowMGeneralParameters)lstGenParamBankResponse).DefaultValue + SQLConstants.GetVoilationReviewNETC1.s;
+                        string strSelectNetcDetail = SQLConstants.GetVoilationReviewNETC.s + lstGenParamBankResponse.DefaultValue + SQLConstants.GetVoilationReviewNETC1.s;
                         string whereCondition = "";
                         string whereConditionStatus = "";
                         string whereConditionVPendingRes = "";
@@ -687,21 +687,21 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             LaneId = LTNumber.Substring(3, 2);
                         }
 
-                        string fdrName = ((ShowTollXperTTableType)lstFolderName[0]).ShortDesc;
+                        string fdrName = lstFolderName[0].ShortDesc;
                         string basePath = string.Empty;
 
-                        if (((ShowMGeneralParameters)lstGenParamPath).DefaultValue == "1")
+                        if (lstGenParamPath.DefaultValue == "1")
                         {
-                            basePath = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", ((ShowMGeneralParameters)lstGenParam).DefaultValue, strProject.Trim(), plzName.Trim(), fdrName, Convert.ToDateTime(trxnDate).ToString("yyyy"), Convert.ToDateTime(trxnDate).ToString("MM"), trxnDate.Trim(), LaneId.Trim(), ShiftId.Trim());
+                            basePath = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, strProject.Trim(), plzName.Trim(), fdrName, Convert.ToDateTime(trxnDate).ToString("yyyy"), Convert.ToDateTime(trxnDate).ToString("MM"), trxnDate.Trim(), LaneId.Trim(), ShiftId.Trim());
                         }
                         else
                         {
-                            basePath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", server.Trim(), strProject.Trim(), plzName.Trim(), Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy"), LaneId.Trim(), ShiftId.Trim(), ((ShowMGeneralParameters)lstGenParam).DefaultValue);
+                            basePath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Image/", server.Trim(), strProject.Trim(), plzName.Trim(), Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy"), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
                         }
                       
 
-                        CommonLibrary.WriteLog(CommonLibrary.LogType.SUCCESS, "Transaction Front Image get from path " + basePath + trxnToken + "F" + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[0], HttpContext.Session.GetString("UserInfo"), "", 1);
-                        data = JsonConvert.SerializeObject(basePath + trxnToken + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[0]);
+                        CommonLibrary.WriteLog(CommonLibrary.LogType.SUCCESS, "Transaction Front Image get from path " + basePath + trxnToken + "F" + lstGenParamImageExtension.DefaultValue.Split(",")[0], HttpContext.Session.GetString("UserInfo"), "", 1);
+                        data = JsonConvert.SerializeObject(basePath + trxnToken + lstGenParamImageExtension.DefaultValue.Split(",")[0]);
                     }
                     else
                     {
@@ -762,20 +762,20 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             LaneId = LTNumber.Substring(3, 2);
                         }
 
-                        string fdrName = ((ShowTollXperTTableType)lstFolderName[1]).ShortDesc;
+                        string fdrName = lstFolderName[1].ShortDesc;
                         string basePath = string.Empty;
 
-                        if (((ShowMGeneralParameters)lstGenParamPath).DefaultValue == "1")
+                        if (lstGenParamPath.DefaultValue == "1")
                         {
-                            basePath = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", ((ShowMGeneralParameters)lstGenParam).DefaultValue, strProject.Trim(), plzName.Trim(), fdrName, trxnDate.Trim().Substring(0, 4), trxnDate.Trim().Substring(5, 2), trxnDate.Trim(), LaneId.Trim(), ShiftId.Trim());
+                            basePath = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, strProject.Trim(), plzName.Trim(), fdrName, trxnDate.Trim().Substring(0, 4), trxnDate.Trim().Substring(5, 2), trxnDate.Trim(), LaneId.Trim(), ShiftId.Trim());
                         }
                         else
                         {
-                            basePath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", server.Trim(), strProject.Trim(), plzName.Trim(), Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy"), LaneId.Trim(), ShiftId.Trim(), ((ShowMGeneralParameters)lstGenParam).DefaultValue);
+                            basePath = string.Format("http://{6}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/", server.Trim(), strProject.Trim(), plzName.Trim(), Convert.ToDateTime(ImgDateTime).ToString("dd-MM-yyyy"), LaneId.Trim(), ShiftId.Trim(), lstGenParam.DefaultValue);
                         }
                        
-                        CommonLibrary.WriteLog(CommonLibrary.LogType.SUCCESS, "Transaction Rear Image get from path " + basePath + trxnToken + "R" + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[1], HttpContext.Session.GetString("UserInfo"), "", 1);
-                        data = JsonConvert.SerializeObject(basePath + trxnToken + "R" + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[1]);
+                        CommonLibrary.WriteLog(CommonLibrary.LogType.SUCCESS, "Transaction Rear Image get from path " + basePath + trxnToken + "R" + lstGenParamImageExtension.DefaultValue.Split(",")[1], HttpContext.Session.GetString("UserInfo"), "", 1);
+                        data = JsonConvert.SerializeObject(basePath + trxnToken + "R" + lstGenParamImageExtension.DefaultValue.Split(",")[1]);
                     }
                     else
                     {
@@ -821,7 +821,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
                         string basePathProfiler = string.Empty;
 
-                        string fldrName = ((ShowTollXperTTableType)lstFolderName[3]).ShortDesc;
+                        string fldrName = lstFolderName[3].ShortDesc;
                         if (LTNumber.Length == 18)
                         {
                             shiftName = LTNumber.Substring(4, 1);
@@ -833,16 +833,16 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
                         if (Config.IsImageFromFtp == "1")
                         {
-                            if (((ShowMGeneralParameters)lstGenParamPath).DefaultValue == "1")
+                            if (lstGenParamPath.DefaultValue == "1")
                             {
-                                basePathProfiler = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/{7}/{8}/", ((ShowMGeneralParameters)lstGenParam).DefaultValue, strProject.Trim(), plzName.Trim(), fldrName, Convert.ToDateTime(imgDate).ToString("yyyy"), Convert.ToDateTime(imgDate).ToString("MM"), imgDate.Trim(), "Lane" + LaneName.Trim().PadLeft(2, '0'), "Shift(" + shiftName + ")");
+                                basePathProfiler = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/{7}/{8}/", lstGenParam.DefaultValue, strProject.Trim(), plzName.Trim(), fldrName, Convert.ToDateTime(imgDate).ToString("yyyy"), Convert.ToDateTime(imgDate).ToString("MM"), imgDate.Trim(), "Lane" + LaneName.Trim().PadLeft(2, '0'), "Shift(" + shiftName + ")");
                             }
                             else
                             {
-                                basePathProfiler = string.Format("http://{5}/{1}/{2}/Profiler/{3}/{4}/", server.Trim(), strProject.Trim(), plzName.Trim(), imgDateName.Trim(), LaneName.Trim(), ((ShowMGeneralParameters)lstGenParam).DefaultValue);
+                                basePathProfiler = string.Format("http://{5}/{1}/{2}/Profiler/{3}/{4}/", server.Trim(), strProject.Trim(), plzName.Trim(), imgDateName.Trim(), LaneName.Trim(), lstGenParam.DefaultValue);
                             }
                         }
-                        data = JsonConvert.SerializeObject(basePathProfiler + profilertoken + ((ShowMGeneralParameters)lstGenParamImageExtension).DefaultValue.Split(",")[2]);
+                        data = JsonConvert.SerializeObject(basePathProfiler + profilertoken + lstGenParamImageExtension.DefaultValue.Split(",")[2]);
                     }
                     else
                     {
