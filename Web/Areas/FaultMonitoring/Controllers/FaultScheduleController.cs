@@ -69,7 +69,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 
 
                         List<MGeneralParameters> gp5List = (session.Query<MGeneralParameters>().Where(x => x.ID == 72).ToList());
-                        string df = ((ShowMGeneralParameters)gp5List[0]).DefaultValue;
+                        string df = gp5List[0].DefaultValue;
                         for (i = 0; i < categorylist.Count; i++)
                         {
                             List<FaultSchedule> Schedulelist = (session.Query<FaultSchedule>().Where(x => x.LIncidentID == categorylist[i].LIncidentID && x.MTTTID == categorylist[i].MTTTID).ToList());
@@ -132,7 +132,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                     IList categoryheader = session.CreateSQLQuery("select FIncidentID, description, IsScheduleactivity from faultincidentcategory where FIncidentID = :incident ;").SetParameter("incident", incident).List();
 
                     List<MGeneralParameters> gp51List = (session.Query<MGeneralParameters>().Where(x => x.ID == 68).ToList());
-                    string df1 = ((ShowMGeneralParameters)gp51List[0]).DefaultValue;
+                    string df1 = gp51List[0].DefaultValue;
                     data = JsonConvert.SerializeObject(value);
                     data = data + "~" + JsonConvert.SerializeObject(df1);
                     data = data + "~" + JsonConvert.SerializeObject(faultname);

@@ -97,8 +97,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                                 objData.ScheduleDay = Convert.ToInt32(actid[i - 1]);
                                 objData.AddedBy = operatorid;
                                 objData.AddedDate = DateTime.Now;
-                                objData.isApproved = Convert.ToInt32(((ShowMGeneralParameters)gp54).DefaultValue == "1" ? 0 : 1);
-                                if (Convert.ToInt32(((ShowMGeneralParameters)gp54).DefaultValue) == 0)
+                                objData.isApproved = Convert.ToInt32(gp54.DefaultValue == "1" ? 0 : 1);
+                                if (Convert.ToInt32(gp54.DefaultValue) == 0)
                                 {
                                     objData.ApprovedDate = System.DateTime.Now;
                                     objData.ApprovedBy = objUser.UserID;
