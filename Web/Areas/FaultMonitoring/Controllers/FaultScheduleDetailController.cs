@@ -78,7 +78,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                     try
                     {
                         LoginInfo objUser = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                        MGeneralParameters gp54 = sessOwner.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
+                        MGeneralParameters approvalParameter = sessOwner.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
 
                         int operatorid = Convert.ToInt32(objUser.UserID);
                         int MTTTID = objData.MTTTID;
@@ -97,8 +97,8 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                                 objData.ScheduleDay = Convert.ToInt32(actid[i - 1]);
                                 objData.AddedBy = operatorid;
                                 objData.AddedDate = DateTime.Now;
-                                objData.isApproved = Convert.ToInt32(gp54.DefaultValue == "1" ? 0 : 1);
-                                if (Convert.ToInt32(gp54.DefaultValue) == 0)
+                                objData.isApproved = Convert.ToInt32(approvalParameter.DefaultValue == "1" ? 0 : 1);
+                                if (Convert.ToInt32(approvalParameter.DefaultValue) == 0)
                                 {
                                     objData.ApprovedDate = System.DateTime.Now;
                                     objData.ApprovedBy = objUser.UserID;

@@ -87,7 +87,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                 try
                 {
                     LoginInfo loginInfo = this.HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    MGeneralParameters ShowMGeneralParameters = session.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
+                    MGeneralParameters approvalParameter = session.Query<MGeneralParameters>().Where(x => x.ID.Equals((int)GeneralParameters.ConfigDefaultState)).FirstOrDefault();
                     int UserID = Convert.ToInt32(loginInfo.UserID);
                     string EID = "2" + loginInfo.ProjectID.ToString().Substring(0, 1) + loginInfo.PlazaID.ToString().Substring(0, 1) + (objData.LaneConfigAccessID.ToString().Length.Equals(1) ? "0" + objData.LaneConfigAccessID.ToString() : objData.LaneConfigAccessID.ToString()).Substring(0, 2) + DateTime.Now.ToString("mmss");
 
@@ -100,8 +100,8 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                         objData.PlazaID = loginInfo.PlazaID;
                         objData.AddedDate = DateTime.Now;
                         objData.AddedBy = UserID;
-                        objData.isApproved = Convert.ToInt32((ShowMGeneralParameters.DefaultValue == "1") ? 0 : 1);
-                        if (Convert.ToInt32(ShowMGeneralParameters.DefaultValue) == 0)
+                        objData.isApproved = Convert.ToInt32((approvalParameter.DefaultValue == "1") ? 0 : 1);
+                        if (Convert.ToInt32(approvalParameter.DefaultValue) == 0)
                         {
                             objData.ApprovedBy = loginInfo.UserID;
                             objData.ApprovedDate = DateTime.Now;
