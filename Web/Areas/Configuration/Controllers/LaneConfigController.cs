@@ -1052,8 +1052,7 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
         [HttpPost]
         public string SaveConfigDetails(int operationType, string jsonData, bool checkDupli)
         {
-            string _strMessage = SaveLaneConfigDetails(operationType, jsonData, checkDupli);
-            return _strMessage;
+            return SaveLaneConfigDetails(operationType, jsonData, checkDupli);
         }
 
         private string SaveLaneConfigDetails(int operationType, string jsonData, bool checkDupli)

@@ -510,9 +510,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         {
             WebClient request = new WebClient();
             request.Credentials = new NetworkCredential(ftpuser, ftppass);
-            byte[] img = request.DownloadData(ftpFilePath);
-
-            return img;
+            return request.DownloadData(ftpFilePath);
         }
         public static Bitmap ByteToImage(byte[] blob)
         {
@@ -552,8 +550,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         {
             WebClient request = new WebClient();
             request.Credentials = new NetworkCredential(ftpuser, ftppass);
-            byte[] img = request.DownloadData(ftpFilePath);
-            return img;
+            return request.DownloadData(ftpFilePath);
         }
 
         public static string ImageToBase64(string _imagePath)

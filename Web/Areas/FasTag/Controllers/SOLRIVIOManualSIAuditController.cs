@@ -583,8 +583,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             System.Net.WebClient ftpclient = new System.Net.WebClient();
             ftpclient.Credentials = new System.Net.NetworkCredential(ftpuser, ftppass);
 
-            byte[] imageInByte = ftpclient.DownloadData(ftpFilePath);
-            return imageInByte;
+            return ftpclient.DownloadData(ftpFilePath);
         }
         public static Bitmap ByteToImage(byte[] blob)
         {
@@ -623,8 +622,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
             System.Net.WebClient ftpclient = new System.Net.WebClient();
             ftpclient.Credentials = new System.Net.NetworkCredential(ftpuser, ftppass);
 
-            byte[] imageInByte = ftpclient.DownloadData(ftpFilePath);
-            return imageInByte;
+            return ftpclient.DownloadData(ftpFilePath);
         }
 
         public static string ImageToBase64(string _imagePath)
