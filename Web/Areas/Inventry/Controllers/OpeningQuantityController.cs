@@ -189,8 +189,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                                         }
                                         else
                                         {
-                                            string mes = "[{\"status\": \"alert\", \"Message\":\"Serial No already exist.\"}]";
-                                            return mes;
+                                            return "[{\"status\": \"alert\", \"Message\":\"Serial No already exist.\"}]";
                                         }
                                     }
                                 }

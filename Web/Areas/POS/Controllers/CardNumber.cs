@@ -11,9 +11,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
             {
                 char check = GenerateNumber(Convert.ToString(CardNumber));
                 char check1 = check.ToString() != "\0" ? GenerateNumber(Convert.ToString(check)) : '\0';
-                string Number = Convert.ToString(CardNumber) + check + check1;
-
-                return Number;
+                return Convert.ToString(CardNumber) + check + check1;
             }
             catch (Exception)
             {

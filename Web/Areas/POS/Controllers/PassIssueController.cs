@@ -360,8 +360,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
             {
                 System.IO.Directory.CreateDirectory(tempPath);
             }
-            string path = tempPath + filename;
-            return path;
+            return tempPath + filename;
         }
 
         private bool CardNumberCheck(string CardNo)

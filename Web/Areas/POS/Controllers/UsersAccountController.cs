@@ -786,8 +786,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                 Directory.CreateDirectory(path);
             }
 
-            string pathToWriteFile = path + filename;
-            return pathToWriteFile;
+            return path + filename;
         }
     }
 }
