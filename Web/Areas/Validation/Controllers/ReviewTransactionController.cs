@@ -1080,8 +1080,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     }
 
 
-                    var jsonData1 = JsonConvert.SerializeObject(_validateTransaction + "-" + _lns);
-                    return jsonData1;
+                    return JsonConvert.SerializeObject(_validateTransaction + "-" + _lns);
                 }
                 catch (Exception ex)
                 {
@@ -1715,9 +1714,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         {
             WebClient request = new WebClient();
             request.Credentials = new NetworkCredential(ftpuser, ftppass);
-            byte[] newFileData = request.DownloadData(ftpFilePath);
-
-            return newFileData;
+            return request.DownloadData(ftpFilePath);
         }
         public static Bitmap ByteToImage(byte[] blob)
         {

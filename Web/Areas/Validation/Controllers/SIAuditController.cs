@@ -1537,8 +1537,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         {
             System.Net.WebClient client = new System.Net.WebClient();
             client.Credentials = new System.Net.NetworkCredential(ftpuser, ftppass);
-            byte[] data = client.DownloadData(ftpFilePath);
-            return data;
+            return client.DownloadData(ftpFilePath);
 
         }
 

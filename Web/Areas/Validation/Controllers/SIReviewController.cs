@@ -1077,9 +1077,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             WebClient ftpClient = new WebClient();
             ftpClient.Credentials = new NetworkCredential(ftpuser, ftppass);
 
-            byte[] fileData = ftpClient.DownloadData(ftpFilePath);
-
-            return fileData;
+            return ftpClient.DownloadData(ftpFilePath);
         }
 
         public static System.Drawing.Bitmap ByteToImage(byte[] blob)

@@ -2770,8 +2770,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         {
             WebClient request = new WebClient();
             request.Credentials = new NetworkCredential(ftpuser, ftppass);
-            byte[] newFileData = request.DownloadData(ftpFilePath);
-            return newFileData;
+            return request.DownloadData(ftpFilePath);
         }
 
         public static Bitmap ByteToImage(byte[] blob)

@@ -1556,8 +1556,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         {
             WebClient ftpClient = new WebClient();
             ftpClient.Credentials = new NetworkCredential(ftpuser, ftppass);
-            byte[] image = ftpClient.DownloadData(ftpFilePath);
-            return image;
+            return ftpClient.DownloadData(ftpFilePath);
         }
 
         /// <summary>
