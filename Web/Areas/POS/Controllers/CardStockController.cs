@@ -37,7 +37,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         {
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
 
-            string emp = "";
+            string cardListJson = "";
             try
             {
                 using (var session = NHibernateHelper.OpenSession())
@@ -50,7 +50,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
 
                     IList<GetCardList> items = query.List<GetCardList>();
                     List<GetCardList> listItems = items.ToList();
-                    emp = JsonConvert.SerializeObject(listItems);
+                    cardListJson = JsonConvert.SerializeObject(listItems);
                 }
                 WriteLog(LogType.DataFecthData, "Card List Grid Data fetch successfully.", HttpContext.Session.GetString("UserInfo"), "", 1);
             }
@@ -58,7 +58,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
             {
                 WriteLog(LogType.DataFailedDataFetch, "Failed to fetch Card List Grid Data", HttpContext.Session.GetString("UserInfo"), ex.Message + ex.InnerException + ex.StackTrace, 1);
             }
-            return emp;
+            return cardListJson;
         }
 
     }

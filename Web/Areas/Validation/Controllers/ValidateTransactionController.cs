@@ -702,7 +702,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     string transactionno = LTNumber;
                     string path1 = string.Empty;
 
-                    string TikAssetData = (lstFolderName)[2].ShortDesc;
+                    string folderName = (lstFolderName)[2].ShortDesc;
 
                     //This is for Gantry 
                     if (Config.IsImageFromFtp == "1")
@@ -710,7 +710,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         //If Gneneral Paraeter (62) is False then show old Image Capture Path
                         if (lstGenParamPath.DefaultValue == "1")
                         {
-                            path1 = String.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/{9}.mp4", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), TikAssetData, Convert.ToDateTime(VideoDate).ToString("yyyy"), Convert.ToDateTime(VideoDate).ToString("MM"), VideoDate.Trim(), LaneName.Trim(), shiftName.Trim(), LTNumber);
+                            path1 = String.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/{9}.mp4", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), folderName, Convert.ToDateTime(VideoDate).ToString("yyyy"), Convert.ToDateTime(VideoDate).ToString("MM"), VideoDate.Trim(), LaneName.Trim(), shiftName.Trim(), LTNumber);
                         }
                         else
                         {
@@ -1001,7 +1001,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         List<string> listoffiles = new List<string>();
 
-                        string TikAssetData = (lstFolderName)[3].ShortDesc;
+                        string folderName = (lstFolderName)[3].ShortDesc;
 
                         //This is for Gantry 
                         if (Config.IsImageFromFtp == "1")
@@ -1009,7 +1009,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             //If Gneneral Paraeter (62) is False then show old Image Capture Path
                             if (lstGenParamPath.DefaultValue == "1")
                             {
-                                path1 = String.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/{7}/{8}/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), TikAssetData, Convert.ToDateTime(imgDate).ToString("yyyy"), Convert.ToDateTime(imgDate).ToString("MM"), imgDate.Trim(), "Lane" + LaneName.Trim().PadLeft(2, '0'), "Shift(" + shiftName + ")");
+                                path1 = String.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/{7}/{8}/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), folderName, Convert.ToDateTime(imgDate).ToString("yyyy"), Convert.ToDateTime(imgDate).ToString("MM"), imgDate.Trim(), "Lane" + LaneName.Trim().PadLeft(2, '0'), "Shift(" + shiftName + ")");
                             }
                             else
                             {
@@ -1096,7 +1096,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         List<string> listoffiles = new List<string>();
 
-                        string TikAssetData = (lstFolderName)[0].ShortDesc;
+                        string folderName = (lstFolderName)[0].ShortDesc;
 
                         //This is for Gantry 
                         if (Config.IsImageFromFtp == "1")
@@ -1104,7 +1104,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             //If Gneneral Paraeter (62) is False then show old Image Capture Path
                             if (lstGenParamPath.DefaultValue == "1")
                             {
-                                path = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), TikAssetData, Convert.ToDateTime(Date).ToString("yyyy"), Convert.ToDateTime(Date).ToString("MM"), Date.Trim(), LaneName.Trim(), shiftName.Trim());
+                                path = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), folderName, Convert.ToDateTime(Date).ToString("yyyy"), Convert.ToDateTime(Date).ToString("MM"), Date.Trim(), LaneName.Trim(), shiftName.Trim());
                             }
                             else
                             {
@@ -1156,7 +1156,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 {
                     if (LTNumber != "0")
                     {
-                        string TikAssetData = (lstFolderName)[0].ShortDesc;
+                        string folderName = (lstFolderName)[0].ShortDesc;
 
                         #region Lane Transaction Image Show
 
@@ -1186,7 +1186,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             //If Gneneral Paraeter (62) is False then show old Image Capture Path
                             if (lstGenParamPath.DefaultValue == "1")
                             {
-                                path1 = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), TikAssetData, Convert.ToDateTime(trxnDate).ToString("yyyy"), Convert.ToDateTime(trxnDate).ToString("MM"), trxnDate.Trim(), LaneId.Trim(), shiftName.Trim());
+                                path1 = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), folderName, Convert.ToDateTime(trxnDate).ToString("yyyy"), Convert.ToDateTime(trxnDate).ToString("MM"), trxnDate.Trim(), LaneId.Trim(), shiftName.Trim());
                             }
                             else
                             {
@@ -1305,7 +1305,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         string[] listitems = null;
                         List<string> listoffiles = new List<string>();
 
-                        string TikAssetData = (lstFolderName)[1].ShortDesc;
+                        string folderName = (lstFolderName)[1].ShortDesc;
 
                         //This is for Gantry 
                         if (Config.IsImageFromFtp == "1")
@@ -1313,7 +1313,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             //If Gneneral Paraeter (62) is False then show old Image Capture Path
                             if (lstGenParamPath.DefaultValue == "1")
                             {
-                                path1 = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), TikAssetData, Convert.ToDateTime(CreationDateString).ToString("yyyy"), Convert.ToDateTime(CreationDateString).ToString("MM"), CreationDateString.Trim(), LaneId.Trim(), ShiftId.Trim());
+                                path1 = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), folderName, Convert.ToDateTime(CreationDateString).ToString("yyyy"), Convert.ToDateTime(CreationDateString).ToString("MM"), CreationDateString.Trim(), LaneId.Trim(), ShiftId.Trim());
                             }
                             else
                             {
@@ -1381,7 +1381,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         string ShiftId;
                         string LaneId = LTNumber.Substring(2, 2);
-                        string TikAssetData = (lstFolderName)[4].ShortDesc;
+                        string folderName = (lstFolderName)[4].ShortDesc;
 
                         if (LTNumber.Length == 18)
                         {
@@ -1401,7 +1401,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         //If Gneneral Paraeter (62) is False then show old Image Capture Path
                         if (lstGenParamPath.DefaultValue == "1")
                         {
-                            path = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), TikAssetData, Convert.ToDateTime(CreatedDateTime).ToString("yyyy"), Convert.ToDateTime(CreatedDateTime).ToString("MM"), CreatedDateTime.Trim(), LaneId.Trim(), ShiftId.Trim());
+                            path = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), folderName, Convert.ToDateTime(CreatedDateTime).ToString("yyyy"), Convert.ToDateTime(CreatedDateTime).ToString("MM"), CreatedDateTime.Trim(), LaneId.Trim(), ShiftId.Trim());
                         }
                         else
                         {
@@ -1456,7 +1456,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         List<string> listoffiles = new List<string>();
 
-                        string TikAssetData = (lstFolderName)[3].ShortDesc;
+                        string folderName = (lstFolderName)[3].ShortDesc;
 
                         //This is for Gantry 
                         if (Config.IsImageFromFtp == "1")
@@ -1464,7 +1464,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             //If Gneneral Paraeter (62) is False then show old Image Capture Path
                             if (lstGenParamPath.DefaultValue == "1")
                             {
-                                path1 = String.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/{7}/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), TikAssetData, Convert.ToDateTime(imgDate).ToString("yyyy"), Convert.ToDateTime(imgDate).ToString("MM"), imgDate.Trim(), LaneName.Trim());
+                                path1 = String.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/{7}/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), folderName, Convert.ToDateTime(imgDate).ToString("yyyy"), Convert.ToDateTime(imgDate).ToString("MM"), imgDate.Trim(), LaneName.Trim());
                             }
                             else
                             {
@@ -1559,7 +1559,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                         Planzashortname = plazaPr.PlazaShortName;
 
-                        string TikAssetData = (lstFolderName)[1].ShortDesc;
+                        string folderName = (lstFolderName)[1].ShortDesc;
                         
                         #region Page Load Deafult Time selected Current Date.
 
@@ -1588,7 +1588,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             Date = Convert.ToDateTime(ImgDateTime).ToString("yyyy-MM-dd");
 
-                            path1 = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), TikAssetData, Convert.ToDateTime(Date).ToString("yyyy"), Convert.ToDateTime(Date).ToString("MM"), Date.Trim(), LaneId.Trim(), ShiftId.Trim());
+                            path1 = string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}/Lane{7}/Shift({8})/", lstGenParam.DefaultValue, ProjectName.Trim(), Planzashortname.Trim(), folderName, Convert.ToDateTime(Date).ToString("yyyy"), Convert.ToDateTime(Date).ToString("MM"), Date.Trim(), LaneId.Trim(), ShiftId.Trim());
                         }
                         else
                         {
