@@ -58,8 +58,8 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                     string DB_BackupTime = GetFtpDirectoryContents(FTPPath, UserName, Password);   // Get the DB Backup time saved at FTP Location
                                        
 
-                    string SqlQueryVioItemCntr = " select PlazaID, Description, PlazaCode from mplazas Where PlazaID = " + loginInfo.PlazaID + "";
-                    var query = session.CreateSQLQuery(SqlQueryVioItemCntr).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<Db_Dtl>());
+                    string plazaQuery = " select PlazaID, Description, PlazaCode from mplazas Where PlazaID = " + loginInfo.PlazaID + "";
+                    var query = session.CreateSQLQuery(plazaQuery).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<Db_Dtl>());
                     IList<Db_Dtl> DBDTL = query.List<Db_Dtl>();
                     List<Db_Dtl> data = DBDTL.ToList();                    
                        foreach (var item in data)

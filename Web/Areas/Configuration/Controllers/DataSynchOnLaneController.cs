@@ -221,9 +221,9 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 
                         if (all == 1)
                         {
-                            string SqlQueryTraOpeningShortCash = String.Format(RalleLor.TMS.CommonLibrary.TMS.CommonMethods.gzu.s, laneId);
+                            string dtslUpdateQuery = String.Format(RalleLor.TMS.CommonLibrary.TMS.CommonMethods.gzu.s, laneId);
 
-                            int Count = session.CreateSQLQuery(SqlQueryTraOpeningShortCash).ExecuteUpdate();
+                            int Count = session.CreateSQLQuery(dtslUpdateQuery).ExecuteUpdate();
 
                             if (Count > 0)
                             {
@@ -237,9 +237,9 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                         else if (all == 0)
                         {
                             // Update Single Table                            
-                            string SqlQueryTraOpeningShortCash = string.Format(RalleLor.TMS.CommonLibrary.TMS.CommonMethods.gzt.s, laneId, MySqlHelper.EscapeString(tableName ?? ""));
+                            string dtslUpdateQuery = string.Format(RalleLor.TMS.CommonLibrary.TMS.CommonMethods.gzt.s, laneId, MySqlHelper.EscapeString(tableName ?? ""));
 
-                            int Count = session.CreateSQLQuery(SqlQueryTraOpeningShortCash).ExecuteUpdate();
+                            int Count = session.CreateSQLQuery(dtslUpdateQuery).ExecuteUpdate();
 
                             if (Count > 0)
                             {
@@ -253,9 +253,9 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                         }
                         else if (all == 2)
                         {
-                            string SqlQueryTraOpeningShortCash = string.Format(RalleLor.TMS.CommonLibrary.TMS.CommonMethods.gzv.s, laneId, MySqlHelper.EscapeString(tableName ?? ""));
+                            string dtslUpdateQuery = string.Format(RalleLor.TMS.CommonLibrary.TMS.CommonMethods.gzv.s, laneId, MySqlHelper.EscapeString(tableName ?? ""));
 
-                            int Count = session.CreateSQLQuery(SqlQueryTraOpeningShortCash).ExecuteUpdate();
+                            int Count = session.CreateSQLQuery(dtslUpdateQuery).ExecuteUpdate();
 
                             if (Count > 0)
                             {
