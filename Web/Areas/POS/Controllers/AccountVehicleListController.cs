@@ -40,12 +40,12 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
             try
             {
-                using (ISession session = (ISession)NHibernateHelper.OpenSession())
+                using (ISession session = NHibernateHelper.OpenSession())
                 {
                     string str = AccountStatusQuery._getLstAccount + loginInfo.PlazaID.ToString() + " ";
                     IQuery query = session.CreateSQLQuery(str).SetResultTransformer(Transformers.AliasToBean<ShowAccStatusDtl>());
                     IList<ShowAccStatusDtl> list = query.List<ShowAccStatusDtl>();
-                    List<ShowAccStatusDtl> ShowAccStatusDtl = ((IEnumerable<ShowAccStatusDtl>)list).ToList<ShowAccStatusDtl>();
+                    List<ShowAccStatusDtl> ShowAccStatusDtl = list.ToList<ShowAccStatusDtl>();
                     jsonResult = JsonConvert.SerializeObject(ShowAccStatusDtl);
                 }
             }
