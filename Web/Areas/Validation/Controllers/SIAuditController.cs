@@ -1694,7 +1694,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     var transArray = JsonConvert.DeserializeObject(newTransList);
                     for (int cnt = 0; cnt < ((Newtonsoft.Json.Linq.JContainer)transArray).Count; cnt++)
                     {
-                        var htrxnno = ((Newtonsoft.Json.Linq.JToken)((Newtonsoft.Json.Linq.JContainer)transArray)[cnt]).ToString();
+                        var htrxnno = ((Newtonsoft.Json.Linq.JContainer)transArray)[cnt].ToString();
                         data = data + "," + Convert.ToInt64(htrxnno).ToString();
                     }
 

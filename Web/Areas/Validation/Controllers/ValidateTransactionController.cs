@@ -2247,7 +2247,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     for (int i = 0; i < ((Newtonsoft.Json.Linq.JContainer)jsonObject).Count; i++)
                     {
-                        daTranList = daTranList + "," + Convert.ToInt64(((object)((Newtonsoft.Json.Linq.JToken)(Newtonsoft.Json.Linq.JContainer)jsonObject)[(object)i]).ToString());
+                        daTranList = daTranList + "," + Convert.ToInt64(((Newtonsoft.Json.Linq.JToken)(Newtonsoft.Json.Linq.JContainer)jsonObject)[i].ToString());
                     }
 
                     var transList = daTranList.Remove(0, 1);
@@ -2444,7 +2444,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                     for (int i = 0; i < ((Newtonsoft.Json.Linq.JContainer)jsonObject).Count; i++)
                     {
-                        daTranList = daTranList + "," + Convert.ToInt64(((object)((Newtonsoft.Json.Linq.JToken)(Newtonsoft.Json.Linq.JContainer)jsonObject)[(object)i]).ToString());
+                        daTranList = daTranList + "," + Convert.ToInt64(((Newtonsoft.Json.Linq.JToken)(Newtonsoft.Json.Linq.JContainer)jsonObject)[i].ToString());
                     }
 
                     var transList = daTranList.Remove(0, 1);
