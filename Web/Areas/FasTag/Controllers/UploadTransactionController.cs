@@ -88,8 +88,8 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                 {
                     try
                     {
-                        var deserializedProduct = JsonConvert.DeserializeObject<List<OfflineTransaction>>(transList);
-                        foreach (var item in deserializedProduct)
+                        var offlineTransactions = JsonConvert.DeserializeObject<List<OfflineTransaction>>(transList);
+                        foreach (var item in offlineTransactions)
                         {
                             // Joins the date part of DATE with the time of day from TIME; a TIME
                             // of 14:05:09.12 gives "T14:05:09.120", with milliseconds always three
@@ -193,13 +193,13 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                         // Every double quote and every occurrence of the text "undefined" is
                         // removed from the whole payload before parsing, including any inside
                         // field values.
-                        var deserializedProduct = JsonConvert.DeserializeObject<List<FastagFileData>>(transList.Replace("\"", "").Replace("undefined", ""));
+                        var fastagFileRows = JsonConvert.DeserializeObject<List<FastagFileData>>(transList.Replace("\"", "").Replace("undefined", ""));
                         StringBuilder insertValues = new StringBuilder();
                         int intResult = 0;
 
                         CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug, "Server Current Date Time formate = " + Convert.ToDateTime(DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss", new CultureInfo("en-US")), HttpContext.Session.GetString("UserInfo"), "", 1);
 
-                        foreach (var item in deserializedProduct)
+                        foreach (var item in fastagFileRows)
                         {
                             // One unparsable date aborts the whole upload before anything is
                             // inserted, because the single insert only runs after this loop.
