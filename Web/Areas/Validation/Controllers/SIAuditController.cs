@@ -1794,10 +1794,10 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     {
                         float HundredMinus = WimWeight - MaxWeight;
                         float WIMPenler = HundredMinus / MaxWeight * 100;
-                        LaneWimPenlty GetPenalityss = GetPenalityConfig(WIMPenler);
-                        if (GetPenalityss != null)
+                        LaneWimPenlty penaltyConfig = GetPenalityConfig(WIMPenler);
+                        if (penaltyConfig != null)
                         {
-                            CalOverMult = GetPenalityss.MultiplyValue;
+                            CalOverMult = penaltyConfig.MultiplyValue;
                         }
                     }
                 }

@@ -701,7 +701,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         // Create a new WebClient instance.
                         WebClient myWebClient = new WebClient();
 
-                        string tryData = "";
+                        string base64Image = "";
                         if (ftpFileList.Count > 0)
                         {
                             for (int k = 1; k <= ftpFileList.Count; k++)
@@ -715,8 +715,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 {
                                     byte[] bytes = GetImgByte(FTPFilePath + "_" + k + imageType, UserName, Password);
                                     var bitmap = ByteToImage(bytes);
-                                    tryData = Convert.ToBase64String(bytes);
-                                    lstimgFilePath.Add(tryData);
+                                    base64Image = Convert.ToBase64String(bytes);
+                                    lstimgFilePath.Add(base64Image);
                                     img = JsonConvert.SerializeObject(lstimgFilePath);
                                 }
                             }
@@ -737,20 +737,20 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         // Create a new WebClient instance.
                         WebClient myWebClient = new WebClient();
 
-                        string myStringWebResource = "";
+                        string imageUrl = "";
                         if (ftpFileList.Count > 0)
                         {
                             for (int k = 1; k <= ftpFileList.Count; k++)
                             {
-                                myStringWebResource = FTPFilePath + "_" + k + imageType;
-                                lstimgFilePath.Add(myStringWebResource);
+                                imageUrl = FTPFilePath + "_" + k + imageType;
+                                lstimgFilePath.Add(imageUrl);
                             }
                             img = JsonConvert.SerializeObject(lstimgFilePath);
                         }
                         else
                         {
-                            myStringWebResource = FTPFilePath + imageType;
-                            img = JsonConvert.SerializeObject(myStringWebResource);
+                            imageUrl = FTPFilePath + imageType;
+                            img = JsonConvert.SerializeObject(imageUrl);
                         }
                     }
                     if (CommonLibrary.Helper.Config.IsImageFromFtp == "3")
@@ -765,13 +765,13 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         }
                         FTPFilePath = FTPFilePath + strTransactionNo;
 
-                        string myStringWebResource = "";
+                        string imageUrl = "";
                         if (ftpFileList.Count > 0)
                         {
                             for (int k = 1; k <= ftpFileList.Count; k++)
                             {
-                                myStringWebResource = FTPFilePath + "_" + k + imageType;
-                                lstimgFilePath.Add(myStringWebResource);
+                                imageUrl = FTPFilePath + "_" + k + imageType;
+                                lstimgFilePath.Add(imageUrl);
                             }
                             img = JsonConvert.SerializeObject(lstimgFilePath);
                         }

@@ -132,7 +132,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 lanetranno = lanetranno + "," + lanetrannoItem;
                                 lanetrannoList.Add(lanetrannoItem);
                             }
-                            string newlate = lanetranno.Remove(0, 1);
+                            string laneTransactionNumberList = lanetranno.Remove(0, 1);
 
                             string BulkRevert = " UPDATE lanetransactions SET ATTRIBUTE_4='' WHERE LaneTransactionNumber in(:laneTransactionNumbers)";
                             int RowBulkRevert = sessionnew.CreateSQLQuery(BulkRevert)
@@ -140,7 +140,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 .ExecuteUpdate();
                             if (RowBulkRevert > 0)
                             {
-                                WriteLog(LogType.Info, "Update ATTRIBUTE_4='' of LaneTransactionNumber in (" + newlate + ") .", this.HttpContext.Session.GetString("UserInfo"), "", 1);
+                                WriteLog(LogType.Info, "Update ATTRIBUTE_4='' of LaneTransactionNumber in (" + laneTransactionNumberList + ") .", this.HttpContext.Session.GetString("UserInfo"), "", 1);
                                 msg = "[{\"status\": \"success\", \"Message\":\"Txns Revert To Upload Successfully.\"}]";
                             }
                             else
