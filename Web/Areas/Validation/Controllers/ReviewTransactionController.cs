@@ -605,7 +605,6 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 try
                 {
                     LoginInfo LoginFrom = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
-                    var jsonStudents = JsonConvert.SerializeObject(jsondata);
                     string _transactionNumber = jsondata.Replace("{'", "").Replace("}", "").Split(',')[0].Split("':'")[1];
                     string _HT = jsondata.Replace("{'", "").Replace("}", "").Split(',')[1].Split("':'")[1];
                     string _LT = jsondata.Replace("{'", "").Replace("}", "").Split(',')[2].Split("':'")[1];
