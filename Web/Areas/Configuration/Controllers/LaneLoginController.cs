@@ -47,10 +47,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                     LaneLogin objNewRecord = JsonConvert.DeserializeObject<LaneLogin>(jsonData);
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             result = Create(objNewRecord);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             result = Edit(objNewRecord.ID, objNewRecord, checkDupli);
                             break;
                         default:

@@ -100,10 +100,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                     var reqModel = JsonConvert.DeserializeObject<ManualReceiptforLane>(jsonData);
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             _returnString = Create(reqModel);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             _returnString = Edit(reqModel, checkDupli);
                             break;
                         default:

@@ -219,10 +219,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             status = Create(data, jsonDataPlaza);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             status = Edit(data.ID, data, jsonDataPlaza, checkDupli);
                             break;
                         default:

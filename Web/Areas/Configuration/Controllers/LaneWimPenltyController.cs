@@ -182,10 +182,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
 
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             _retVal = Create(_laneWimPenlty);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             _retVal = Edit(_laneWimPenlty.ID, _laneWimPenlty, checkDupli);
                             break;
                         default:

@@ -198,10 +198,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                  
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             strMessage = Create(nModuleGroups,  jsonDataPlaza);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             strMessage = Edit(nModuleGroups,  jsonDataPlaza, checkDupli);
                             break;
 

@@ -185,10 +185,10 @@ SELECT mp.`GroupID` FROM mmodulespages mp WHERE mp.`PageID` = :pageId)) ").SetPa
 
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             result = Create(newModulePage, jsonDataPlaza);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             result = Edit(newModulePage, jsonDataPlaza, checkDupli);
                             break;
                     }

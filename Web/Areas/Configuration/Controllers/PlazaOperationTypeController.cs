@@ -171,11 +171,11 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                     switch (operationType)
                     {
                         //Create Plaza Operation Type
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             iStatus = Create(plazaOperation);
                             break;
                         //Edit Plaza Operation Type
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             iStatus = Edit(plazaOperation.ID,plazaOperation, checkDupli);
                             break;
                         default:

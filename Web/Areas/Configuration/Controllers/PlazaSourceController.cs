@@ -163,11 +163,11 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                     switch (operationType)
                     {
                         //Create Plaza Source
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             iStatus = Create(forwareAgent);
                             break;
                         //Edit Plaza Source
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             iStatus = Edit(forwareAgent.ID, forwareAgent, checkDupli);
                             break;
                         default:

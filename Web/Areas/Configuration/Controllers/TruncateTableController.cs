@@ -179,10 +179,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
                     TruncateTable obj = JsonConvert.DeserializeObject<TruncateTable>(jsonData);
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             result = Create(obj);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             result = Edit(obj.ID, obj, checkDupli);
                             break;
                     }
