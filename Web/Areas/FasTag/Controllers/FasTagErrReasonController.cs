@@ -163,12 +163,12 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     FastagErrReason errorReasonData = JsonConvert.DeserializeObject<FastagErrReason>(jsonData);
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             {
                                 responseData = Create(errorReasonData);
                                 break;
                             }
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             {
                                 responseData = Edit(errorReasonData.ID, errorReasonData, checkDupli);
                                 break;

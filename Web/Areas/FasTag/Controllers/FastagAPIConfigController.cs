@@ -170,10 +170,10 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
 
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             serverMessage = Create(oFastagApiConfig);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             serverMessage = Edit(oFastagApiConfig.ID, oFastagApiConfig, checkDupli);
                             break;
                     }
