@@ -186,10 +186,10 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
 
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             result = Create(cval);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             result = Edit(cval.ID, cval, checkDupli);
                             break;
                     }

@@ -179,10 +179,10 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
 
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             msg = Create(_data);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             msg = Edit(_data.ID, _data, checkDupli);
                             break;
                     }

@@ -164,11 +164,11 @@ public class PassParametersController : Controller
                     PassParameters pass = JsonConvert.DeserializeObject<PassParameters>(jsonData);
                     switch (operationType)
                     {
-                        case 1: // Add
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create: // Add
                             returnStatus = Create(pass);
                             break;
                         
-                        case 2: // Edit
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit: // Edit
                             returnStatus = Edit(pass.ID, pass, checkDupli);
                             break;
                     }
