@@ -258,10 +258,10 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                     FaultHardwareDownTime hdDowntimeData = JsonConvert.DeserializeObject<FaultHardwareDownTime>(jsonData);
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.OperationType.Create:
                             allHdDownTime = Create(hdDowntimeData);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.OperationType.Edit:
                             allHdDownTime = Edit(hdDowntimeData.ID, hdDowntimeData, checkDupli);
                             break;
                     }

@@ -226,10 +226,10 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                     FaultHardwareDownTime hdDownTime = JsonConvert.DeserializeObject<FaultHardwareDownTime>(jsonData);
                     switch (operationType)
                     {
-                        case 1:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Create:
                             jStr = Create(hdDownTime);
                             break;
-                        case 2:
+                        case (int)CommonLibrary.CommonLibrary.OperationType.Edit:
                             jStr = Edit(hdDownTime.ID, hdDownTime, checkDupli);
                             break;
 					}
