@@ -483,7 +483,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
 
                 using (ISession session = NHibernateHelper.OpenSession())
                 {
-                    string query = String.Format(@" select IsLaneDisaster from mlaneconfiguration where TollLaneID ="+ laneID + "  and LaneIP = :laneIp;");
+                    string query = String.Format(@" select IsLaneDisaster, LaneDatabaseName from mlaneconfiguration where TollLaneID ="+ laneID + "  and LaneIP = :laneIp;");
                     var EntityQueryall = session.CreateSQLQuery(query)
                    .SetParameter("laneIp", laneIp)
                    .SetResultTransformer(Transformers.AliasToBean<LaneConfig>());
@@ -580,7 +580,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                         MySqlConnectionStringBuilder laneConBuilder = new MySqlConnectionStringBuilder();
                         laneConBuilder.Server = laneIp;
                         laneConBuilder.Port = 3306;
-                        laneConBuilder.Database = dbName;
+                        laneConBuilder.Database = config[0].LaneDatabaseName;
                         LaneToServerDataSynchronization.Helper.ConfigHelper.Config.LocalConString = laneConBuilder.ConnectionString + "; Uid = {0}; Pwd ={1};";
 
                         DB objServerDB = new DB(true);
