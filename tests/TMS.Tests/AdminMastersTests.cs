@@ -475,5 +475,16 @@ namespace TMS.Tests
             Assert.Contains("noright", await AppFactory.Post(client, "/Admin/PlazaAccessories/CreateOrUpdate", "Description", "NoRight", "ShortDesc", "N", "Active", "1", "type", "4", "infoJson", "[]"));
             Assert.Contains("noright", await AppFactory.Post(client, "/Admin/Tax/SaveUpdateTax", "taxHeader", "{'TaxName':'NoRight','ShortName':'N','TaxPercent':1,'Active':1}", "checkDupli", "false"));
         }
+
+        // The FASTag bank list carries the SFTP and key passwords: a user without rights on the page gets no rows.
+        [Fact]
+        public async Task FastagBankList_WithoutPageRight_AnswersNoRight()
+        {
+            HttpClient client = await app.SignIn("siauditor");
+            await client.GetAsync("/Admin/FastagBank");
+            string list = await AppFactory.Post(client, "/Admin/FastagBank/GetList");
+            Assert.Contains("noright", list);
+            Assert.DoesNotContain("Demo Bank", list);
+        }
     }
 }

@@ -286,6 +286,10 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                 try
                 {
                     var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageRead))
+                    {
+                        return "[{\"status\": \"noright\"}]";
+                    }
                     if (loginInfo.ProjectTypeID == 1)
                     {
                         List<FastagBank> fastagDataList = session.Query<FastagBank>().Where(x => x.PlazaID == loginInfo.PlazaID).ToList();
