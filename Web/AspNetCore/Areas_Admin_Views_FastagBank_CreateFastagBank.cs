@@ -331,8 +331,8 @@ WriteLiteral(@"
             // from an earlier record. The ID is the only value written without quotes, so
             // txtStatus must hold a plain number here.
             WriteLiteral(@"'ProjectID':'"" + projectid + ""','PlazaID':'"" + plazaid + ""'}"";
-                oldFastagBankData = localStorage.getItem('FastagBankOldData');
-                localStorage.removeItem('FastagBankOldData');
+                oldFastagBankData = sessionStorage.getItem('FastagBankOldData');
+                sessionStorage.removeItem('FastagBankOldData');
                 break; }
         }
         SaveUpdateCloseTollingData(jsonData, OperationType, ""/Admin/FastagBank/SaveUpdateFastag"", checkDupli);
@@ -411,7 +411,7 @@ WriteLiteral(@"
         $(""#lblCurrentPlazaDetail"").addClass(""plaza"" + ""_"" + editRow.ProjectID + ""_"" + editRow.PlazaID);
         $(""#divPlazaBox"").css({ ""display"": ""none"", ""transition"": ""width 2s ease-in-out"" });
         GetCurrentPageNameEdit();
-        localStorage.setItem(""FastagBankOldData"", JSON.stringify(editRow));
+        sessionStorage.setItem(""FastagBankOldData"", JSON.stringify(editRow));
     }
 
 </script>
