@@ -596,11 +596,12 @@ namespace TMS.Tests
 
         // The SI audit page asks for a transaction's detail in the key form the action reads
         // (with the seeded FASTag bank's name), and its Save posts the audit class, vehicle and remarks
-        // (an apostrophe in the remarks is saved as typed).
+        // (an apostrophe in the remarks is saved as typed; so is one in a blacklist entry posted with it).
         [Theory]
-        [InlineData("Seen")]
-        [InlineData("Driver's copy")]
-        public async Task SIAudit_DetailAndSaveFromItsPage(string remarks)
+        [InlineData("Seen", null)]
+        [InlineData("Driver's copy", null)]
+        [InlineData("Seen", "driver's car")]
+        public async Task SIAudit_DetailAndSaveFromItsPage(string remarks, string blacklist)
         {
             HttpClient c = await Open(6, "/Validation/SIAudit");
             string page = await c.GetStringAsync("/Validation/SIAudit");
@@ -621,15 +622,18 @@ namespace TMS.Tests
                 string answer = await AppFactory.Post(c, "/Validation/SIAudit/SaveAuditTrxnDtl", "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.HTransactionNumber", ht.ToString(),
                     "jsondata.PlazaID", "1", "jsondata.OperationShiftNumber", "0", "jsondata.AuditSubClassID", "3", "jsondata.AuditAmount", "0", "jsondata.AmtDiff", "65",
                     "jsondata.PaymentMeansID", "1", "jsondata.FareID", "0", "jsondata.WIMWeight", "0", "jsondata.AuditVehicleNo", "SI01", "jsondata.AuditorRemarks", remarks,
-                    "isAudit", "true", "BlackListTypeID", "0", "isCancelledWIM", "0", "isconvExDR", "false", "isFakeViolation", "false", "IsAuditorAccepted", "2",
+                    "isAudit", "true", "BlackListTypeID", blacklist == null ? "0" : "1", "objBlkLst.ClassID", "3", "objBlkLst.BlacKlistId", "1", "objBlkLst.VehicleNo", "SI01",
+                    "objBlkLst.VehicleDescription", blacklist ?? "", "isCancelledWIM", "0", "isconvExDR", "false", "isFakeViolation", "false", "IsAuditorAccepted", "2",
                     "LaneDirectionID", "0", "PaymentMeansId", "1");
                 Assert.Contains("Audit Successfully", answer);
                 Assert.Equal("SI01", AppFactory.Sql("SELECT AuditVehicleNo FROM lanetransactions WHERE LaneTransactionNumber = @p0 AND IsAudited = 1 AND AuditSubClassID = 3 AND AuditorRemarks = @p1", lt, remarks));
                 Assert.Equal(remarks, AppFactory.Sql("SELECT AuditorRemarks FROM lanetransactionaudit WHERE LaneTransactionNumber = @p0", lt));
+                Assert.Equal(blacklist, AppFactory.Sql("SELECT VehicleDescription FROM plazablacklistedvehiclelist WHERE VehicleNo = 'SI01'"));
             }
             finally
             {
                 RemoveTransaction(lt);
+                AppFactory.Sql("DELETE FROM plazablacklistedvehiclelist WHERE VehicleNo = 'SI01'");
             }
         }
 

@@ -124,12 +124,12 @@ namespace RalleLor.TMS.CommonLibrary.Validation
         // {7} penalty; the caller appends the WHERE clause.
         public static readonly string AuditSWBTransactionQuery =
             "UPDATE laneswbtransaction SET AuditorClassID = {0}, AuditorSubClassID = {1}, AuditorInfoID = {2}, AuditorID = '{3}', SWBAmount = {4}, SWBRefundAmount = {5}, AuditDateTime = '{6}', PenaltyAmount = {7}";
-        // {0} project, {1} plaza, {2} new ID, {3} class, {4} blacklist type, {5} description,
-        // {6} vehicle, {7} active, {8} plaza, {9} approved, {10} added by, {11} added, {12}
-        // state, {13} modified, {14} modified by.
+        // {0} project, {1} plaza, {2} new ID, {3} class, {4} blacklist type, the parameters
+        // :VehicleDescription (description) and :VehicleNo (vehicle), {7} active, {8} plaza, {9}
+        // approved, {10} added by, {11} added, {12} state, {13} modified, {14} modified by.
         public static readonly string BlackListedVehicleListQuery =
             "INSERT INTO plazablacklistedvehiclelist (ProjectID, PlazaID, PBVLID, ClassID, BlackListTypeID, VehicleDescription, VehicleNo, Active, CPlazaID, IsApproved, AddedBy, AddedDate, Status, ModifyDate, ModifyBy)"
-            + " VALUES ({0}, {1}, {2}, {3}, {4}, '{5}', '{6}', {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14})";
+            + " VALUES ({0}, {1}, {2}, {3}, {4}, :VehicleDescription, :VehicleNo, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14})";
         // Semi-automatic audit of the listed transactions ({2}): the lane class is accepted.
         public static readonly string SemiAutoAuditQuery =
             "UPDATE lanetransactions SET IsAudited = 1, AuditMode = 'A', AuditDateTime = '{0}', AuditLoginToken = {1}, AuditClassID = TCClassID, AuditSubClassID = TCSubClassID,"

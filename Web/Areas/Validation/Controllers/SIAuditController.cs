@@ -831,6 +831,8 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             }
 
                             var query5 = session.CreateSQLQuery(string.Format(GetTransactionSQL.InsertIntoPlazaBlacklisted, lg.ProjectID, jsondata.PlazaID, Convert.ToInt32(query4List[0]) + 1, objBlkLst.ClassID, objBlkLst.BlacKlistId, objBlkLst.VehicleDescription, objBlkLst.VehicleNo, 1, lg.PlazaID, 1, lg.UserID, curdateQuoted, 1, curdateQuoted, lg.UserID));
+                            query5.SetParameter("VehicleDescription", objBlkLst.VehicleDescription ?? "");
+                            query5.SetParameter("VehicleNo", objBlkLst.VehicleNo);
                             int transactionResult5 = query5.ExecuteUpdate();
                             WriteLog(LogType.Info, "Insert into PlazaBlacklistedVehicleList table successfully Where PBVLID=" + Convert.ToInt32(query4List[0]).ToString() + 1.ToString() + " and ClassID=" + objBlkLst.ClassID.ToString() + " and BKLDescription=" + objBlkLst.VehicleDescription + " and VehicleNo=" + objBlkLst.VehicleNo + " .", HttpContext.Session.GetString("UserInfo"), "", 1);
 

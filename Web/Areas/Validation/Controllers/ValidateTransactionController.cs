@@ -2134,7 +2134,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 blklst[0] = 0;
                             }
                             var rse = session.CreateSQLQuery(string.Format(MasterQuery.BlackListedVehicleListQuery, objLogin.ProjectID, objLogin.PlazaID, Convert.ToInt32(blklst[0]) + 1, ((objBlkLst as ShowBlacklistedVehicleList)).ClassID, ((objBlkLst as ShowBlacklistedVehicleList)).BlacKlistId, ((objBlkLst as ShowBlacklistedVehicleList)).VehicleDescription, ((objBlkLst as ShowBlacklistedVehicleList)).VehicleNo, 1, objLogin.PlazaID, 1, objLogin.UserID, auditDateTime, 1, auditDateTime, objLogin.UserID))
-                                            .ExecuteUpdate();
+                                            .SetParameter("VehicleDescription", ((objBlkLst as ShowBlacklistedVehicleList)).VehicleDescription ?? "").SetParameter("VehicleNo", ((objBlkLst as ShowBlacklistedVehicleList)).VehicleNo).ExecuteUpdate();
 
                             HomeController.DTSLTablesList(19, session, 0, objLogin.PlazaID, null);
 
