@@ -157,9 +157,9 @@ namespace RalleLor.TMS.CommonLibrary.Validation
             "UPDATE lanetransactions SET IsAudited = 0, AuditClassID = NULL, AuditSubClassID = NULL, AuditAmount = NULL, AuditVehicleNo = NULL, AuditorID = NULL, AuditorInfoID = NULL, AuditDateTime = NULL, AuditorRemarks = NULL, AuditMode = NULL";
         public static readonly string RevertLiveLaneTransaction = "DELETE FROM lanetransactionaudit";
         public static readonly string CheckLaneTransactionAudit = "SELECT HTransactionNumber, LaneTransactionNumber, AuditClassID, AuditSubClassID, AuditAmount FROM lanetransactionaudit WHERE HTransactionNumber = {0} AND LaneTransactionNumber = {1}";
-        // {0} project, {1} plaza, {2} lane transaction, {3} detail, {4} user, {5} time (the callers quote it), {6} plaza.
+        // {0} project, {1} plaza, {2} lane transaction, the parameter :Detail (detail), {4} user, {5} time (the callers quote it), {6} plaza.
         public static readonly string InsertLiveValidateTransaction =
-            "INSERT INTO laneauditrevert (ProjectID, PlazaID, LaneTransactionNumber, Detail, RevertedBy, RevertDate, CPlazaID) VALUES ({0}, {1}, {2}, '{3}', {4}, {5}, {6})";
+            "INSERT INTO laneauditrevert (ProjectID, PlazaID, LaneTransactionNumber, Detail, RevertedBy, RevertDate, CPlazaID) VALUES ({0}, {1}, {2}, :Detail, {4}, {5}, {6})";
         // Revert all: the caller appends "And ..." conditions (vw.IsSI: the SI audit state); it reads
         // HTransactionNumber [0], LaneTransactionNumber [1] and LaneID [7] of each row.
         public static readonly string RevertAllSummary =

@@ -644,7 +644,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string RevertValidateTransaction(ShowLaneTransactions jsondata, string jstring, int revertTrxn)
         {
-            var escapedJson = JsonConvert.SerializeObject(jstring).Replace("'", "''");
+            var escapedJson = JsonConvert.SerializeObject(jstring);
             ShowDataforValidate objInput = JsonConvert.DeserializeObject<ShowDataforValidate>(jstring);
             string ProcessDateTime = "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "'";
             LoginInfo LoginFrom = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
@@ -677,7 +677,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             .ExecuteUpdate();
                                 var _AuditProfileBdRevert = session.CreateSQLQuery(_RevertdefaultLt + _StateConditionsdefaultLt)
                             .ExecuteUpdate();
-                                var _LiveRevert = session.CreateSQLQuery(_InsertLiveValidateTransaction)
+                                var _LiveRevert = session.CreateSQLQuery(_InsertLiveValidateTransaction).SetParameter("Detail", escapedJson)
                             .ExecuteUpdate();
                                 var _LiveRevert1 = session.CreateSQLQuery(_RevertLivelt + _StateConditionsLivelt)
                            .ExecuteUpdate();
@@ -690,7 +690,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             .ExecuteUpdate();
                                 var _AuditProfileBdRevert = session.CreateSQLQuery(_RevertdefaultLt + _StateConditionsdefaultLt)
                             .ExecuteUpdate();
-                                var _LiveRevert = session.CreateSQLQuery(_InsertLiveValidateTransaction)
+                                var _LiveRevert = session.CreateSQLQuery(_InsertLiveValidateTransaction).SetParameter("Detail", escapedJson)
                             .ExecuteUpdate();
                                 _IsRevert = 1;
 
@@ -709,7 +709,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                         {
                             var _AuditProfileBdRevert = session.CreateSQLQuery(_RevertdefaultLt + _StateConditionsdefaultLt)
                             .ExecuteUpdate();
-                            var _LiveRevert = session.CreateSQLQuery(_InsertLiveValidateTransaction)
+                            var _LiveRevert = session.CreateSQLQuery(_InsertLiveValidateTransaction).SetParameter("Detail", escapedJson)
                              .ExecuteUpdate();
                             var _LiveRevert1 = session.CreateSQLQuery(_RevertLivelt + _StateConditionsLivelt)
                          .ExecuteUpdate();
@@ -720,7 +720,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
 
                             var _AuditProfileBdRevert = session.CreateSQLQuery(_RevertdefaultLt + _StateConditionsdefaultLt)
                             .ExecuteUpdate();
-                            var _LiveRevert = session.CreateSQLQuery(_InsertLiveValidateTransaction)
+                            var _LiveRevert = session.CreateSQLQuery(_InsertLiveValidateTransaction).SetParameter("Detail", escapedJson)
                            .ExecuteUpdate();
                             _IsRevert = 1;
 
@@ -1030,7 +1030,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 .ExecuteUpdate();
                                     var _AuditProfileBdRevert = session.CreateSQLQuery(_RevertdefaultLt + _StateConditionsdefaultLt)
                                 .ExecuteUpdate();
-                                    var _LiveRevert1 = session.CreateSQLQuery(_InsertLiveValidateTransaction)
+                                    var _LiveRevert1 = session.CreateSQLQuery(_InsertLiveValidateTransaction).SetParameter("Detail", "")
                                .ExecuteUpdate();
                                     var _LiveRevert2 = session.CreateSQLQuery(_RevertLivelt + _StateConditionsLivelt)
                                 .ExecuteUpdate();
@@ -1042,7 +1042,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                                 {
                                     var _AuditProfileBdRevert = session.CreateSQLQuery(_RevertdefaultLt + _StateConditionsdefaultLt)
                                 .ExecuteUpdate();
-                                    var _LiveRevert1 = session.CreateSQLQuery(_InsertLiveValidateTransaction)
+                                    var _LiveRevert1 = session.CreateSQLQuery(_InsertLiveValidateTransaction).SetParameter("Detail", "")
                                .ExecuteUpdate();
                                     var _LiveRevert2 = session.CreateSQLQuery(_RevertLivelt + _StateConditionsLivelt)
                                 .ExecuteUpdate();

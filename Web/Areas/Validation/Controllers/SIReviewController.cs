@@ -450,7 +450,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
         [HttpPost]
         public string RevertAuditTrxn(ShowLaneTransactions jsondata, string jstring,int revertTrxn)
         {
-            var json = JsonConvert.SerializeObject(jstring).Replace("'", "''");
+            var json = JsonConvert.SerializeObject(jstring);
             ShowDataforValidate trndtl = JsonConvert.DeserializeObject<ShowDataforValidate>(jstring);
             var lastUpdateDateTime = "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "'";
             var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
@@ -479,7 +479,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             {
                                 int Result = session.CreateSQLQuery(updQuery).ExecuteUpdate();
                                 int ResultLaneProcess = session.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
-                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).ExecuteUpdate();
+                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).SetParameter("Detail", json).ExecuteUpdate();
                                 int ReplateSubClass = session.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
                                 flag = 1;
                             }
@@ -487,7 +487,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             {
                                 int Result = session.CreateSQLQuery(updQuery).ExecuteUpdate();
                                 int ResultLaneProcess = session.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
-                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).ExecuteUpdate();
+                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).SetParameter("Detail", json).ExecuteUpdate();
                                 flag=1;
                             }
                             else if (revertTrxn == 3)
@@ -501,14 +501,14 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                             if (revertTrxn == 0)
                             {
                                 int ResultLaneProcess = session.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
-                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).ExecuteUpdate();
+                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).SetParameter("Detail", json).ExecuteUpdate();
                                 int ReplateSubClass = session.CreateSQLQuery(SQLExpression.UpdateQuery.UpdateAuditSubClassInAudit() + whereClause).ExecuteUpdate();
                                 flag = 1;
                             }
                             else if (revertTrxn == 2)
                             {
                                 int ResultLaneProcess = session.CreateSQLQuery(SubClassUpdateLP + whereClauseLaneProcess).ExecuteUpdate();
-                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).ExecuteUpdate();
+                                int ResultLaneProcessNullData = session.CreateSQLQuery(getdata).SetParameter("Detail", json).ExecuteUpdate();
                                 flag = 1;
                             }
                             else if (revertTrxn == 3)
