@@ -24,8 +24,8 @@ namespace AspNetCore
     {
         #pragma warning disable 1998
         /// <summary>
-        /// ExecuteAsync writes the whole page as fixed text. Nothing here reads Model, and nothing
-        /// is awaited.
+        /// ExecuteAsync writes the whole page as fixed text, but for the form's anti-forgery token.
+        /// Nothing here reads Model, and nothing is awaited.
         /// </summary>
         public override async global::System.Threading.Tasks.Task ExecuteAsync()
         {
@@ -207,6 +207,9 @@ namespace AspNetCore
             // depends on it. The maxlength values set upper bounds that the validator leaves
             // alone: description 30, serial 3, draft 15, RTGS 25, amount and balance 7 characters.
             WriteLiteral(@">
+");
+            Write(Html.AntiForgeryToken());
+            WriteLiteral(@"
             <div class=""w3-container w3-row"">
                 <input type=""hidden"" class=""txtStatus"" id=""txtStatus"" value=""0"" />
             </div>
@@ -685,6 +688,7 @@ namespace AspNetCore
             WriteLiteral(@"ount':'"" + amont + ""','BalanceAmt':'"" + balance + ""','SundryStatus':'"" + sundry + ""','PaymentClearanceStatus':'"" + payment + ""','IsCashup':'"" + cashup + ""','ID':"" + sundryId + ""}""; break;
             }
         }
+        $.ajaxSetup({ headers: { RequestVerificationToken: $(""#SundryListForm input[name='__RequestVerificationToken']"").val() } });
         SaveUpdateData(jsonData, OperationType, ""/POS/SundryList/SaveUpdateSundryList"", checkDupli);
     }
 
@@ -781,7 +785,7 @@ namespace AspNetCore
         #pragma warning restore 1998
         /// <summary>
         /// These properties are filled in by the Razor page activator when the page is created.
-        /// They are available to any page code, even though the text above uses none of them.
+        /// They are available to any page code; the text above uses only Html (the token).
         /// </summary>
         [global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorInjectAttribute]
         public global::Microsoft.AspNetCore.Mvc.ViewFeatures.IModelExpressionProvider ModelExpressionProvider { get; private set; }

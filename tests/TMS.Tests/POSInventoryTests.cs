@@ -95,6 +95,14 @@ namespace TMS.Tests
             return id;
         }
 
+        /// <summary>
+        /// The anti-forgery token that the page's form holds and its save sends.
+        /// </summary>
+        private static async Task<string> PageToken(HttpClient client, string url)
+        {
+            return System.Text.RegularExpressions.Regex.Match(await client.GetStringAsync(url), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+        }
+
         private static long AccountOf(string name)
         {
             return Number("SELECT AccountID FROM posusersaccount WHERE UserName = @p0", name);
@@ -110,12 +118,12 @@ namespace TMS.Tests
             Assert.Contains(Saved, await AppFactory.Post(client, "/POS/POSAccountGroup/SaveUpdateAccountGroup", "operationType", "1", "jsonData", json, "checkDupli", "true"));
             string list = await AppFactory.Post(client, "/POS/POSAccountGroup/GetList");
             Assert.Equal(new[] { "Description", "ShortDesc", "Active" }, AppFactory.ShownColumns(list, 1, 1, 2, 3, 7, 8, 9, 10, 11, 12, 13));
-            await client.GetAsync("/POS/SundryList");
+            string token = await PageToken(client, "/POS/SundryList");
             string[] names = { Unique("Deposit"), Unique("Deposit") };
             for (int status = 0; status < 2; status++)
             {
                 json = "{'PMethodID':'2','PAGroupID':'1','SNo':'12','Descriptions':'" + names[status] + "','BankName':'SBI','DraftNo':'124','RTGSNumber':'','DraftDate':'2024-01-02','DraftCreationDate':'2024-01-01','Amount':'500','BalanceAmt':'500','SundryStatus':'" + status + "','PaymentClearanceStatus':'1','IsCashup':'1'}";
-                Assert.Contains(Saved, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+                Assert.Contains(Saved, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true", "__RequestVerificationToken", token));
             }
             list = await AppFactory.Post(client, "/POS/SundryList/GetList");
             Assert.Equal(new[] { "SNo", "Descriptions", "BankName", "DraftNo", "RTGSNumber", "DraftDate", "DraftCreationDate", "Amount", "BalanceAmt", "Active" },
@@ -182,11 +190,15 @@ namespace TMS.Tests
             HttpClient client = await Open("/POS/SundryList", 4, "q-container");
             string name = Unique("Deposit");
             string json = "{'PMethodID':'2','PAGroupID':'1','SNo':'11','Descriptions':'" + name + "','BankName':'SBI','DraftNo':'123','RTGSNumber':'','DraftDate':'2024-01-02','DraftCreationDate':'2024-01-01','Amount':'5000','BalanceAmt':'5000','SundryStatus':'1','PaymentClearanceStatus':'1','IsCashup':'1'}";
-            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true"));
-            Assert.Contains(Duplicate, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+            // A save that does not carry the page's anti-forgery token is refused.
+            await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true");
+            Assert.Equal(0L, Number("SELECT COUNT(*) FROM possundrylist WHERE Descriptions = @p0", name));
+            string token = await PageToken(client, "/POS/SundryList");
+            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true", "__RequestVerificationToken", token));
+            Assert.Contains(Duplicate, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "1", "jsonData", json, "checkDupli", "true", "__RequestVerificationToken", token));
             long id = Number("SELECT SundryID FROM possundrylist WHERE Descriptions = @p0", name);
             string edit = json.Replace("'Amount':'5000','BalanceAmt':'5000'", "'Amount':'6000','BalanceAmt':'6000'").TrimEnd('}') + ",'ID':" + id + "}";
-            Assert.Contains(Updated, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "2", "jsonData", edit, "checkDupli", "false"));
+            Assert.Contains(Updated, await AppFactory.Post(client, "/POS/SundryList/SaveUpdateSundryList", "operationType", "2", "jsonData", edit, "checkDupli", "false", "__RequestVerificationToken", token));
             Assert.Equal(6000m, AppFactory.Sql("SELECT BalanceAmt FROM possundrylist WHERE SundryID = @p0", id));
             Assert.Contains("\"DraftDate\":\"2024-01-02\"", await AppFactory.Post(client, "/POS/SundryList/GetList"));
         }

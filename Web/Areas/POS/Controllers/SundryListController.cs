@@ -23,6 +23,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public String Create(SundryList newSundryList)
         {
             String status = "[{\"status\": \"success\", \"Message\":\"Saved successfully.\"}]";
@@ -165,6 +166,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public String SaveUpdateSundryList(int operationType, string jsonData, bool checkDupli)
         {
             String result = String.Empty;
