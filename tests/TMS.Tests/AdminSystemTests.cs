@@ -318,9 +318,12 @@ namespace TMS.Tests
                 Assert.Contains("id=\"" + id + "\"", page);
             }
             string name = Unique("Type");
+            // A logo that is no image (a page) is not taken: the type saves without one.
+            await client.PostAsync("/Admin/TollXperTType/Upload", new MultipartFormDataContent { { new StringContent("<p>Logo</p>"), "files", "logo.html" } });
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/TollXperTType/SaveUpdateType", "operationType", "1",
                 "jsonData", "{\"ID\":0,\"ModuleID\":1,\"Description\":\"" + name + "\",\"IsEditable\":1,\"Active\":1}", "checkDupli", "true"));
             int typeId = Convert.ToInt32(Scalar("SELECT ID FROM mtollxperttype WHERE Description = @p0", name));
+            Assert.Equal("NULL", Scalar("SELECT ImagePath FROM mtollxperttype WHERE ID = @p0", typeId));
             Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM mtollxperttabletype WHERE TypeID = @p0", typeId));
             Scalar("UPDATE mtollxperttype SET ImagePath = '/Upload/kept.png' WHERE ID = @p0", typeId);
             Assert.Contains("Updated", await AppFactory.Post(client, "/Admin/TollXperTType/SaveUpdateType", "operationType", "2",
