@@ -333,6 +333,8 @@ namespace TMS.Tests
             Assert.Contains(Updated, await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':4,'ReasonForClose':'dues'}", "newCardNo", "", "type", "4", "RefAmt", "0"));
             Assert.Contains("already Suspended", await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':4,'ReasonForClose':'dues'}", "newCardNo", "", "type", "4", "RefAmt", "0"));
             Assert.Contains(Updated, await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':1}", "newCardNo", "", "type", "1", "RefAmt", "0"));
+            Assert.Contains(Updated, await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':4,'ReasonForClose':'driver\\'s request'}", "newCardNo", "", "type", "4", "RefAmt", "0"));
+            Assert.Equal("driver's request", AppFactory.Sql("SELECT ReasonForClose FROM posusersaccount WHERE AccountID = @p0", account));
             AppFactory.Sql("INSERT INTO postransparameter (TransParameterID, TransactionID, PassParamID, Amount) SELECT IFNULL(MAX(TransParameterID), 0) + 1, @p0, 1, 150 FROM postransparameter", account);
             string newCard = NewCard(true);
             Assert.Contains(Updated, await AppFactory.Post(client, url, "jsonData", "{'ID':" + account + ",'AccntBlackListID':3,'ReasonForClose':'lost'}", "newCardNo", newCard, "type", "3", "RefAmt", "0"));

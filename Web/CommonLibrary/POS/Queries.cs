@@ -137,16 +137,16 @@ namespace RalleLor.TMS.CommonLibrary
         public static readonly string _updateAccountStatusActivate =
             "UPDATE posusersaccount SET AccntBlackListID = {0}, ModifyBy = {1}, ModifyDate = '{2}' WHERE AccountID = {3}";
 
-        // {0} state, {1} reason, {2} user, {3} time, {4} account.
+        // {0} state, {1} user, {2} time, {3} account; the reason is the parameter :reason.
         public static readonly string _updateAccountStatus =
-            "UPDATE posusersaccount SET AccntBlackListID = {0}, ReasonForClose = '{1}', ModifyBy = {2}, ModifyDate = '{3}' WHERE AccountID = {4}";
+            "UPDATE posusersaccount SET AccntBlackListID = {0}, ReasonForClose = :reason, ModifyBy = {1}, ModifyDate = '{2}' WHERE AccountID = {3}";
 
         public static readonly string _updateAccountStatusSuspend =
-            "UPDATE posusersaccount SET AccntBlackListID = {0}, ReasonForClose = '{1}', ModifyBy = {2}, ModifyDate = '{3}' WHERE AccountID = {4}";
+            "UPDATE posusersaccount SET AccntBlackListID = {0}, ReasonForClose = :reason, ModifyBy = {1}, ModifyDate = '{2}' WHERE AccountID = {3}";
 
-        // {0} state, {1} reason, {2} user, {3} time, {4} account, {5} new card.
+        // {0} state, {1} user, {2} time, {3} account, {4} new card; the reason is the parameter :reason.
         public static readonly string _updateAccountCardNo =
-            "UPDATE posusersaccount SET AccntBlackListID = {0}, ReasonForClose = '{1}', ModifyBy = {2}, ModifyDate = '{3}', CardID = '{5}' WHERE AccountID = {4}";
+            "UPDATE posusersaccount SET AccntBlackListID = {0}, ReasonForClose = :reason, ModifyBy = {1}, ModifyDate = '{2}', CardID = '{4}' WHERE AccountID = {3}";
     }
 
     /// <summary>

@@ -173,9 +173,9 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                         else if (type == 2)
                         {
                             if (lstAcc[0].AccntBlackListID == newPass.AccntBlackListID) { Result = "[{\"status\": \"alert\", \"Message\":\"This Account is already Closed.\"}]"; return Result; }
-                            string sQuery = string.Format(AccountStatusQuery._updateAccountStatus, newPass.AccntBlackListID, newPass.ReasonForClose, loginInfo.UserID, formattedDateTime, newPass.ID);
+                            string sQuery = string.Format(AccountStatusQuery._updateAccountStatus, newPass.AccntBlackListID, loginInfo.UserID, formattedDateTime, newPass.ID);
                             string sQuery1 = string.Format("Update postransparameter set IsRefund=1 where TransactionID={0} ", newPass.ID);
-                            i = session.CreateSQLQuery(sQuery).ExecuteUpdate();
+                            i = session.CreateSQLQuery(sQuery).SetParameter("reason", newPass.ReasonForClose).ExecuteUpdate();
                             i = session.CreateSQLQuery(sQuery1).ExecuteUpdate();
 
                             #region Issue Fee
@@ -211,14 +211,14 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                             if (lstcardno.Count != 0 && lstcardno[0]==0) { Result = "[{\"status\": \"alert\", \"Message\":\"Card number not Initialized.\"}]"; return Result; }
                             if (!CardNumberCheck(newCardNo)) { Result = "[{\"status\": \"alert\", \"Message\":\"Invalid Card number.\"}]"; return Result; }
 
-                            string sQuery = string.Format(AccountStatusQuery._updateAccountCardNo, 1, newPass.ReasonForClose, loginInfo.UserID, formattedDateTime, newPass.ID, newCardNo);
-                            i = session.CreateSQLQuery(sQuery).ExecuteUpdate();
+                            string sQuery = string.Format(AccountStatusQuery._updateAccountCardNo, 1, loginInfo.UserID, formattedDateTime, newPass.ID, newCardNo);
+                            i = session.CreateSQLQuery(sQuery).SetParameter("reason", newPass.ReasonForClose).ExecuteUpdate();
                         }
                         else if (type == 4)
                         {
                             if (lstAcc[0].AccntBlackListID == newPass.AccntBlackListID) { Result = "[{\"status\": \"alert\", \"Message\":\"This Account is already Suspended.\"}]"; return Result; }
-                            string sQuery = string.Format(AccountStatusQuery._updateAccountStatusSuspend, newPass.AccntBlackListID, newPass.ReasonForClose, loginInfo.UserID, formattedDateTime, newPass.ID);
-                            i = session.CreateSQLQuery(sQuery).ExecuteUpdate();
+                            string sQuery = string.Format(AccountStatusQuery._updateAccountStatusSuspend, newPass.AccntBlackListID, loginInfo.UserID, formattedDateTime, newPass.ID);
+                            i = session.CreateSQLQuery(sQuery).SetParameter("reason", newPass.ReasonForClose).ExecuteUpdate();
                         }
 
                         if (i > 0)
