@@ -345,6 +345,11 @@ namespace TMS.Tests
             Assert.Equal(150m, AppFactory.Sql("SELECT PaidAmount FROM postransactions WHERE AccountID = @p0 AND TransactionTypeid = 5", account));
             Assert.Equal(1, AppFactory.Sql("SELECT IsRefund FROM postransparameter WHERE TransactionID = @p0", account));
             Assert.Contains("Refund", await AppFactory.Post(client, "/POS/AccountVehicleList/GetEditDetails", "PassId", "1", "AccountId", account.ToString()));
+            // An account with no issue fee to refund closes too.
+            string other = Unique("Status");
+            Assert.Contains(Saved, await SaveAccount(client, other, NewCard(true), "KA04T" + sequence));
+            Assert.Contains(Updated, await AppFactory.Post(client, url, "jsonData", "{'ID':" + AccountOf(other) + ",'AccntBlackListID':2,'ReasonForClose':'moved'}", "newCardNo", "", "type", "2", "RefAmt", "0"));
+            Assert.Equal(2, AppFactory.Sql("SELECT AccntBlackListID FROM posusersaccount WHERE AccountID = @p0", AccountOf(other)));
 
             string begin = await AppFactory.Post(client, "/POSOptColNoGenerate", "isShiftEnd", "0", "operationShiftNo", "0");
             Assert.Contains("operation has started", begin);

@@ -176,7 +176,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                             string sQuery = string.Format(AccountStatusQuery._updateAccountStatus, newPass.AccntBlackListID, loginInfo.UserID, formattedDateTime, newPass.ID);
                             string sQuery1 = string.Format("Update postransparameter set IsRefund=1 where TransactionID={0} ", newPass.ID);
                             i = session.CreateSQLQuery(sQuery).SetParameter("reason", newPass.ReasonForClose).ExecuteUpdate();
-                            i = session.CreateSQLQuery(sQuery1).ExecuteUpdate();
+                            i += session.CreateSQLQuery(sQuery1).ExecuteUpdate();
 
                             #region Issue Fee
 
