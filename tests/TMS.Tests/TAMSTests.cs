@@ -451,6 +451,9 @@ namespace TMS.Tests
             Assert.Matches("\"ShowUserID\":\"tc617\"[^}]*\"Status\":\"Cashup Pending\"", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/GetList", "selectedDate", date, "selectedShift", "1"));
             Cashup(6170001, "tc617", 1, date, 1);
             Assert.Contains("\"ShowUserID\":\"tc617\"", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/GetList", "selectedDate", date, "selectedShift", "1"));
+            AppFactory.Sql("DELETE FROM tamsfcdiycashdetail WHERE TCUPHID = 6170001");
+            AppFactory.Sql("INSERT INTO tamsfcdiycashdetail (TCUPHID, MFCID, Quantity, TAmount) VALUES (6170001, 2, 3, 300)");
+            Assert.Contains("\"Qty\":3.0,\"TAmount\":300.000", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/GetCashupDenominationDetail", "recordID", "6170001"));
             Assert.Contains("Shift consolidated successfully", await AppFactory.Post(client, "/TAMS/ShiftConsolidate/UpdateShiftConsolidate", "recordID", date + "_1"));
             Assert.Equal(6, AppFactory.Sql("SELECT MTAMSCPID FROM tamscashupprocessh WHERE TCUPHID = 6170001"));
 

@@ -186,7 +186,8 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                     IQuery query = sess
                   .CreateSQLQuery(@"SELECT MFC.Description as CurrencyDescription,MFC.IsCoin,MFC.FCValue,SUM(FCM.Quantity) as Qty,SUM(FCM.TAmount) as TAmount FROM tamsfcdiycashdetail FCM
                                     JOIN tmsfcnbcurrency MFC ON  MFC.MFCID=FCM.MFCID
-                                    WHERE FCM.TCUPHID IN("+recordID);
+                                    WHERE FCM.TCUPHID IN(:recordID)");
+                    query.SetParameterList("recordID", recordID.Split(','));
                     query.SetResultTransformer(Transformers.AliasToBean<ShowConsolidateDenomination>());
                     IList<ShowConsolidateDenomination> data = query.List<ShowConsolidateDenomination>();
                     jsonString = JsonConvert.SerializeObject(data);
