@@ -202,7 +202,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
                                                 string getCurrentTransectionDate = dt.ToString(FORMAT);
                                                 TransectionMatchController tr = new TransectionMatchController();
                                                 string getResult = tr.TransectionSearchSynchronize(lstLaneList[i].LaneID, Convert.ToString(lstLaneList[i].ShiftID), lstLaneList[i].TCUserID, getCurrentTransectionDate,
-                                                     lstLaneList[i].laneIp, lstLaneList[i].LaneDatabaseName, lstLaneList[i].OperationTypeID);
+                                                     lstLaneList[i].laneIp, lstLaneList[i].OperationTypeID);
                                                 // Success is an exact string match on the helper's
                                                 // JSON, so any difference in spacing or casing
                                                 // blocks cash-up.

@@ -474,7 +474,7 @@ namespace RalleLor.TMS.Web.Areas.TAMS.Controllers
         /// <param name="laneIp"></param>
         /// <returns></returns> 
         [HttpPost]
-        public string TransectionSearchSynchronize(int laneID, string shiftID, string userID, string operationDate,string laneIp,string dbName, int operationTypeID=0)
+        public string TransectionSearchSynchronize(int laneID, string shiftID, string userID, string operationDate,string laneIp, int operationTypeID=0)
         {
             string jsonString = "";
             string sql = string.Empty;
