@@ -193,14 +193,17 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public async Task Reconciliation_BlacklistAndBankRowsOfATag_AndTheBrokenCountQueryAnswersFail()
+        public async Task Reconciliation_BlacklistAndBankRowsOfATag_AndTheCountsOfADay()
         {
             AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE TagID = 'TAGREC0001'");
-            AppFactory.Sql("INSERT INTO fasttagtransactionupload (TagID, TID, VRN, VTP, TransactionTimestamp, Transaction_Timestamp) VALUES ('TAGREC0001', 'TIDREC', 'DL01R1', 'LVAN', '2024-06-01 10:00:00', '2024-06-01 10:00:00')");
+            AppFactory.Sql("INSERT INTO fasttagtransactionupload (TagID, TID, VRN, VTP, TransactionTimestamp, Transaction_Timestamp, Txnts) VALUES ('TAGREC0001', 'TIDREC', 'DL01R1', 'LVAN', '2024-06-01 10:00:00', '2024-06-01 10:00:00', NOW())");
             HttpClient client = await SignInFasTag();
             string rows = await AppFactory.Post(client, "/FasTag/FastagReconciliation/GetBlklistRowdtl", "laneId", "1", "TagId", "TAGREC0001");
             Assert.Equal("[{\"TransactionTimestamp\":\"2024-06-01 10:00:00\",\"TID\":\"TIDREC\",\"VRN\":\"DL01R1\"}]", rows);
-            Assert.Equal("fail", await AppFactory.Post(client, "/FasTag/FastagReconciliation/SearchTransaction", "StartDate", Today));
+            string counts = "{\"StartDate\":null,\"PlazaCount\":" + AppFactory.Sql("SELECT COUNT(*) FROM lanetransactions WHERE PaymentMeansID = 10 AND CAST(TDateTime AS DATE) = CURDATE()")
+                + ",\"BankCount\":" + AppFactory.Sql("SELECT COUNT(*) FROM fasttagtransactionupload WHERE CAST(Txnts AS DATE) = CURDATE()") + "}";
+            Assert.Equal("{\"FastagReconciliationup\":[" + counts + "],\"FastagConfiguration\":\"2.5\"}", await AppFactory.Post(client, "/FasTag/FastagReconciliation/SearchTransaction", "StartDate", Today));
+            Assert.Equal("[" + counts + "]", await AppFactory.Post(client, "/FasTag/FastagReconciliation/SearchTransactionb", "StartDate", Today));
             AppFactory.Sql("DELETE FROM vrn_and_vehicle_info WHERE TagID = 'TAGREC0001'");
             AppFactory.Sql("INSERT INTO vrn_and_vehicle_info (TagID, plazaid, VehicleRegNumber, UpdatedTime, Amount) VALUES ('TAGREC0001', '1', 'DL01R1', '2024-06-01 10:00:00', 55)");
             string tag = await AppFactory.Post(client, "/FasTag/FastagReconciliation/GetTrxRowdtl", "TagId", "TAGREC0001", "laneId", "1");

@@ -48,8 +48,8 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     IList<GeneralParam> paramList = loginInfo.GeneralParamList;
                     string where = "";
                     string Query = null;
-                    Query = "select  (select count(*) from fasttagtransactionupload where cast(Txnts as date) = '" + EscapeSql(jsonData.StartDate) + "' " + "' " + "' and '" + EscapeSql(jsonData.StartDate) + "' "  + where;
-                   IQuery handler = sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationup)));
+                    Query = "select  (select count(*) from lanetransactions where PaymentMeansID = 10 and cast(TDateTime as date) = :StartDate) PlazaCount, (select count(*) from fasttagtransactionupload where cast(Txnts as date) = :StartDate) BankCount "  + where;
+                   IQuery handler = sessionAdmin.CreateSQLQuery(Query).SetParameter("StartDate", jsonData.StartDate).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationup)));
                     IList<FastagReconciliationup> FastagReconciliation = handler.List<FastagReconciliationup>();
                     List<FastagReconciliationup> list = FastagReconciliation.ToList<FastagReconciliationup>();
                     // Only the first Plaza row is read. An empty Plaza table throws on
@@ -88,8 +88,8 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     DataSet ds = new DataSet();
                     string Query = null;
 
-                    Query = "select  (select count(*) from fasttagtransactionupload where cast(Txnts as date) = '" + EscapeSql(jsonData.StartDate) + "' " + "' " + "' and '" + EscapeSql(jsonData.StartDate) + "' ";
-                    IQuery handler = sessionAdmin.CreateSQLQuery(Query).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationup)));
+                    Query = "select  (select count(*) from lanetransactions where PaymentMeansID = 10 and cast(TDateTime as date) = :StartDate) PlazaCount, (select count(*) from fasttagtransactionupload where cast(Txnts as date) = :StartDate) BankCount ";
+                    IQuery handler = sessionAdmin.CreateSQLQuery(Query).SetParameter("StartDate", jsonData.StartDate).SetResultTransformer(Transformers.AliasToBean(typeof(FastagReconciliationup)));
                     IList<FastagReconciliationup> FastagReconciliation = handler.List<FastagReconciliationup>();
                     List<FastagReconciliationup> list = FastagReconciliation.ToList<FastagReconciliationup>();
                     List<Plaza> listdata = sessionAdmin.Query<Plaza>().ToList();
