@@ -395,6 +395,8 @@ namespace TMS.Tests
             string bank = "[{'FastagTransactionNumber':'FTUP0001','TransactionDateTime':'01-06-2024 10:20:00','TagId':'TAGUP1','LicencePlateNo':'HR26UP2','TagClass':'VC4','AVCVehicleClass':'VC4','MapperVehicleClass':'VC4','TxnStatus':'ACCEPTED','AcceptedAmount':'65'}]";
             Assert.Contains("success", await AppFactory.Post(client, "/FasTag/UploadTransaction/InsertFastagData", "transList", bank));
             Assert.Equal("TAGUP1", AppFactory.Sql("SELECT TagId FROM plazabankcomprsn WHERE FastagTransactionNumber = 'FTUP0001'"));
+            Assert.Contains("success", await AppFactory.Post(client, "/FasTag/UploadTransaction/InsertFastagData", "transList", bank.Replace("FTUP0001", "FTUP0003").Replace("'", "\"")));
+            Assert.Equal("HR26UP2", AppFactory.Sql("SELECT LicencePlateNo FROM plazabankcomprsn WHERE FastagTransactionNumber = 'FTUP0003'"));
             Assert.Contains("Failed to Insert Transaction Details", await AppFactory.Post(client, "/FasTag/UploadTransaction/InsertFastagData", "transList", bank.Replace("FTUP0001", "FTUP0002").Replace("01-06-2024", "2024/31/31")));
             Assert.Equal(0L, AppFactory.Sql("SELECT COUNT(*) FROM plazabankcomprsn WHERE FastagTransactionNumber = 'FTUP0002'"));
         }
@@ -511,7 +513,7 @@ namespace TMS.Tests
         // filled, the bank file sent as InsertFastagData reads it, the plaza's class of the bank's, and the transaction detail of
         // the ETC and SI audit pages under names of its own, with the SI audit's accept and reject.
         [Theory]
-        [InlineData("/FasTag/UploadTransaction", "replace(/\"/g, \"'\")")]
+        [InlineData("/FasTag/UploadTransaction", "var list = JSON.stringify(rows);")]
         [InlineData("/FasTag/FastagReprocessed", "SetCurrentDateTimeToControl(['txtFromdate'])")]
         [InlineData("/FasTag/ManualFastagReprocess", "SetCurrentDateTimeToControl(['txtFromdate'])", "tagClasses[tag.VEHICLECLASS]")]
         [InlineData("/FasTag/FastagReconciliation", "SetCurrentDateTimeToControl(['txtFromdate'])")]

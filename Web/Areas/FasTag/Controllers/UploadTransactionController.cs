@@ -190,10 +190,9 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                     try
                     {
 
-                        // Every double quote and every occurrence of the text "undefined" is
-                        // removed from the whole payload before parsing, including any inside
-                        // field values.
-                        var fastagFileRows = JsonConvert.DeserializeObject<List<FastagFileData>>(transList.Replace("\"", "").Replace("undefined", ""));
+                        // Every occurrence of the text "undefined" is removed from the whole
+                        // payload before parsing, including any inside field values.
+                        var fastagFileRows = JsonConvert.DeserializeObject<List<FastagFileData>>(transList.Replace("undefined", ""));
                         StringBuilder insertValues = new StringBuilder();
                         int intResult = 0;
 
