@@ -511,7 +511,8 @@ namespace TMS.Tests
 
         // The pages' own scripts: messages as (text, status), the date fields they have
         // filled, the bank file sent as InsertFastagData reads it, the plaza's class of the bank's, and the transaction detail of
-        // the ETC and SI audit pages under names of its own, with the SI audit's accept and reject.
+        // the ETC and SI audit pages under names of its own, with the SI audit's accept and reject, and
+        // the tag status blacklist link of each row reading its own row's tag.
         [Theory]
         [InlineData("/FasTag/UploadTransaction", "var list = JSON.stringify(rows);")]
         [InlineData("/FasTag/FastagReprocessed", "SetCurrentDateTimeToControl(['txtFromdate'])")]
@@ -521,6 +522,7 @@ namespace TMS.Tests
         [InlineData("/FasTag/ViolationTransaction/ReviewViolation", "ShowViolationReviewDetails")]
         [InlineData("/FasTag/ETCTransaction", "ListTransactionFields(row)")]
         [InlineData("/FasTag/SOLRIVIOManualSIAudit", "/FasTag/SOLRIVIOManualSIAudit/UpdateLanetxnprocesstime")]
+        [InlineData("/FasTag/TagStatus", "GTagId[rows] = Result[rows][\"TagID\"];", "javascript:GetBlacklist(` + rows + `)", "tagID = GTagId[row];")]
         public async Task PageScripts_OfTheFasTagViews(string url, params string[] markers)
         {
             HttpClient client = await SignInFasTag();
