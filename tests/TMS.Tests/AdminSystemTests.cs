@@ -183,6 +183,16 @@ namespace TMS.Tests
             Assert.Equal(0, Scalar("SELECT Active FROM " + table + " WHERE ID = @p0", id));
         }
 
+        // With no rows the grid's ng-if leaves myGrid out of the page; the ready handler checks for it
+        // before reading its scope, so the plaza list's handlers are still bound.
+        [Fact]
+        public async Task ExemptedVehicleList_PageScript_ReadsTheGridScopeOnlyWhenTheGridIsThere()
+        {
+            HttpClient client = await Open("/Main");
+            string page = await client.GetStringAsync("/Admin/ExemptedVehicleList");
+            Assert.Contains("if (angular.element(document.getElementById('myGrid'))[0] == undefined || angular.element(document.getElementById('myGrid')).scope().users.length == 0)", page);
+        }
+
         [Fact]
         public async Task License_ListActivateAndInactivate()
         {
