@@ -306,9 +306,10 @@ WriteLiteral(@"
             // match what DisplayEditData stored in localStorage.item. The bank name comparison
             // ignores case and surrounding spaces, so a stored "Bank A " and a typed "bank a"
             // count as unchanged and checkDupli becomes false. Any change to either value keeps
-            // checkDupli true, so the save asks for a duplicate check.
+            // checkDupli true, so the save asks for a duplicate check, as does an unset item (no
+            // record opened for edit in this browser), read as 0.
             WriteLiteral(@" ui then check for duplicate in database.
-        if (JSON.parse(localStorage.item).TollZoneID != undefined && JSON.parse(localStorage.item).BankName != undefined) {
+        if (JSON.parse(localStorage.item||0).TollZoneID != undefined && JSON.parse(localStorage.item).BankName != undefined) {
             if (JSON.parse(localStorage.item).TollZoneID == tollZoneId && JSON.parse(localStorage.item).BankName.toUpperCase().trim() == bankName.toUpperCase().trim()) { checkDupli = false }
         }       
         switch (OperationType) {

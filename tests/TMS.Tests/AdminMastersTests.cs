@@ -439,6 +439,18 @@ namespace TMS.Tests
             Assert.Contains("Closed" + n, await AppFactory.Post(client, "/Admin/Project/GetList"));
         }
 
+        // The form scripts as the pages render them: a new FASTag bank's save reads an unset edited row
+        // as none.
+        [Theory]
+        [InlineData("FastagBank", "JSON.parse(localStorage.item||0).TollZoneID", "JSON.parse(localStorage.item).TollZoneID != undefined")]
+        public async Task Form_PageScript_HoldsTheFormsChecks(string screen, string expected, string faulty)
+        {
+            HttpClient client = await OpenFromMenu(screen);
+            string page = await client.GetStringAsync("/Admin/" + screen);
+            Assert.Contains(expected, page);
+            Assert.DoesNotContain(faulty, page);
+        }
+
         [Fact]
         public async Task PlazaAccessories_Edit_ReadsBackTheFormsChoices()
         {
