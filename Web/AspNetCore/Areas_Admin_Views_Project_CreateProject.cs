@@ -426,8 +426,8 @@ namespace AspNetCore
                     </div>
                 </div>
          ");
-            // This block stays hidden until DisplayEditData shows it, yet IsValidControl still
-            // requires a non-zero Project ID.
+            // This block stays hidden until DisplayEditData shows it. While it is hidden,
+            // RequiredValue passes the empty Project ID, so a new project needs none.
             WriteLiteral(@"   </div>
 
             <div class=""w3-row"">
