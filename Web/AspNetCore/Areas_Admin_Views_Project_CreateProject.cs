@@ -274,7 +274,7 @@ namespace AspNetCore
                                 </div>
                                 <div class=""w3-col s8"">
        ");
-            // The values 0, 1 and 2 map to "0", "R" and "S" on save. On edit, "R" selects 1.
+            // The values 0, 1 and 2 map to "0", "R" and "S" on save. On edit, "0" selects 0 and "R" 1.
             WriteLiteral(@"                             <select id=""ddlCloseTollType"">
                                         <option value=""0"">-SELECT-</option>
                                         <option value=""1"">Ramp</option>
@@ -721,7 +721,7 @@ namespace AspNetCore
         if ($(""#ddlProjectType"").val() == 1) {
             $(""#ddlCloseTollType"").val(0).attr(""disabled"", true);
         }
-        else { (editRow.CloseTollType == ""R"") ? $(""#ddlCloseTollType"").val(1) : $(""#ddlCloseTollType"").val(2); }
+        else { (editRow.CloseTollType == ""0"") ? $(""#ddlCloseTollType"").val(0) : (editRow.CloseTollType == ""R"") ? $(""#ddlCloseTollType"").val(1) : $(""#ddlCloseTollType"").val(2); }
         (editRow.PaymentCollection == ""NULL""");
             // A payment value of "NULL" selects 0 and disables the dropdown. The status radio is
             // chosen by matching editRow.Active against the radio values "1" and "0". Reset is

@@ -440,9 +440,10 @@ namespace TMS.Tests
         }
 
         // The form scripts as the pages render them: a new FASTag bank's save reads an unset edited row
-        // as none.
+        // as none, and a project's stored close toll type "0" opens as none rather than Straight.
         [Theory]
         [InlineData("FastagBank", "JSON.parse(localStorage.item||0).TollZoneID", "JSON.parse(localStorage.item).TollZoneID != undefined")]
+        [InlineData("Project", "(editRow.CloseTollType == \"0\") ? $(\"#ddlCloseTollType\").val(0)", "else { (editRow.CloseTollType == \"R\")")]
         public async Task Form_PageScript_HoldsTheFormsChecks(string screen, string expected, string faulty)
         {
             HttpClient client = await OpenFromMenu(screen);
