@@ -132,6 +132,15 @@ namespace TMS.Tests
             Assert.Contains("id=\"heading\"", html);
         }
 
+        /// <summary>The DTSL history screen asks for its report whatever the project type (only type 1 adds the plaza).</summary>
+        [Fact]
+        public async Task Dtsl_history_screen_requests_its_report_for_every_project_type()
+        {
+            HttpClient client = await app.SignIn();
+            string page = await (await client.GetAsync("/Reporting/ReportViewer/DTSLHistory")).Content.ReadAsStringAsync();
+            Assert.Contains("DbType: \"string\" });\r\n        }\r\n        GenerateReport('DTSLHistory', parameter", page);
+        }
+
         [Fact]
         public async Task Cancel_payment_screen_opens_and_lists_cancelled_payments()
         {
