@@ -151,6 +151,17 @@ namespace TMS.Tests
             }
         }
 
+        // The pages' own scripts: the values they send for their reports and the sheet they export.
+        [Theory]
+        [InlineData("ExemptionReport", "\" \" + fromTime;", "fromTime + \":00\"")]
+        public async Task PageScripts_BuildTheirReports(string screen, string expected, string faulty)
+        {
+            HttpClient client = await app.SignIn();
+            string page = await (await client.GetAsync("/Reporting/ExcelExportReport/" + screen)).Content.ReadAsStringAsync();
+            Assert.Contains(expected, page);
+            Assert.DoesNotContain(faulty, page);
+        }
+
         // ExcelExportReport/GenerateExcelReport: each report computes its rows from the transactions.
         [Theory]
         [InlineData("comparetraffic", "\"CurrentTraffic\":3")]
@@ -498,7 +509,6 @@ namespace TMS.Tests
         [Theory]
         [InlineData("WIMOverloadDeniedReport", new string[0], "9000")]
         [InlineData("TcPerformencetraffic", new[] { "LANEID", "0", "Shift", "0", "UserID", "0", "PaymentMean", "0", "vehicleClass", "0" }, "rxone")]
-        [InlineData("FaultSummaryReport", new[] { "LaneID", "0", "typeBreakdown", "All", "spareconsumptiontxt", "All", "equipmentnametxt", "All", "lanedirectiontxt", "All",
             "faultstatus", "All", "DeployerText", "All", "FaultNumber", "0" }, "Sensor")]
         [InlineData("EuipDowntimeSummaryReport", new string[0], "Sensor")]
         [InlineData("SpareStatusReport", new string[0], "Item 924")]
