@@ -154,6 +154,7 @@ namespace TMS.Tests
         // The pages' own scripts: the values they send for their reports and the sheet they export.
         [Theory]
         [InlineData("ExemptionReport", "\" \" + fromTime;", "fromTime + \":00\"")]
+        [InlineData("FaultSummaryReport", "<tr style=\"background-color:#CBC3E3;\">", "<tr style=\"background-color:#CBC3E3;\"\r")]
         public async Task PageScripts_BuildTheirReports(string screen, string expected, string faulty)
         {
             HttpClient client = await app.SignIn();
@@ -509,6 +510,7 @@ namespace TMS.Tests
         [Theory]
         [InlineData("WIMOverloadDeniedReport", new string[0], "9000")]
         [InlineData("TcPerformencetraffic", new[] { "LANEID", "0", "Shift", "0", "UserID", "0", "PaymentMean", "0", "vehicleClass", "0" }, "rxone")]
+        [InlineData("FaultSummaryReport", new[] { "LaneID", "0", "typeBreakdown", "All", "spareconsumptiontxt", "All", "equipmentnametxt", "All", "lanedirectiontxt", "All",
             "faultstatus", "All", "DeployerText", "All", "FaultNumber", "0" }, "Sensor")]
         [InlineData("EuipDowntimeSummaryReport", new string[0], "Sensor")]
         [InlineData("SpareStatusReport", new string[0], "Item 924")]
