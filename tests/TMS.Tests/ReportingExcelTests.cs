@@ -155,6 +155,8 @@ namespace TMS.Tests
         [Theory]
         [InlineData("ExemptionReport", "\" \" + fromTime;", "fromTime + \":00\"")]
         [InlineData("FaultSummaryReport", "<tr style=\"background-color:#CBC3E3;\">", "<tr style=\"background-color:#CBC3E3;\"\r")]
+        [InlineData("PerformanceTraffic", "Value: $(\"#ddlClosetollPlazaList\").val(), DbType: \"int32\" });\r\n                if (IsGerParam == 1)", "Value: Plazaid,")]
+        [InlineData("TCPerformance", "Value: $(\"#ddlClosetollPlazaList\").val(), DbType: \"int32\" });", "Value: Plazaid,")]
         public async Task PageScripts_BuildTheirReports(string screen, string expected, string faulty)
         {
             HttpClient client = await app.SignIn();
