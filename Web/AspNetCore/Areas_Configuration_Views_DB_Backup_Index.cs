@@ -294,6 +294,9 @@ namespace AspNetCore
                         window.location.reload();
                     }, 1000);
                 }
+                else if (Result[0].status == ""noright"") {
+                    Message(""You do not have permission to perform this operation"", ""Warning"", 5000);
+                }
                 else {
                     Message(Result[0].Message, Result[0].status, 8000);
                 } TextBoxFocus();

@@ -49,6 +49,7 @@ namespace TMS.Tests
 
         [Theory]
         [InlineData("/Configuration/DB_Backup", "DB_Backup Time Change")]
+        [InlineData("/Configuration/DB_Backup", "else if (Result[0].status == \"noright\")")]
         [InlineData("/Configuration/DB_Backup/DB_Restore", "Lane Database Backup")]
         [InlineData("/Configuration/DataSynchOnLane", "/Configuration/DataSynchOnLane/GetDtslTable")]
         [InlineData("/Configuration/Dtsl_CT", "/Configuration/Dtsl_CT/SaveUpdateDtsl")]
@@ -490,6 +491,10 @@ namespace TMS.Tests
                     Assert.Contains("\"DB_BackupTime\":\"02:30\"", details);
                     Assert.Contains("changed successfully", await AppFactory.Post(client, "/Configuration/DB_Backup/SaveTime", "oldTime", "02:30", "newTime", "03:45"));
                     for (int i = 0; i < 50 && File.ReadAllText(Path.Combine(folder, "ftp", "DB_BackupTime.txt")) != "03:45"; i++) await Task.Delay(100);
+                    Assert.Equal("03:45", File.ReadAllText(Path.Combine(folder, "ftp", "DB_BackupTime.txt")));
+                    // A user without rights on the page does not change the time.
+                    Assert.Contains("noright", await AppFactory.Post(await app.SignIn("siauditor"), "/Configuration/DB_Backup/SaveTime", "oldTime", "03:45", "newTime", "04:00"));
+                    await Task.Delay(500);
                     Assert.Equal("03:45", File.ReadAllText(Path.Combine(folder, "ftp", "DB_BackupTime.txt")));
 
                     Assert.Contains("backup take successfully", await AppFactory.Post(client, "/Configuration/DB_Backup/SendCommand", "laneIp", "127.0.0.1"));

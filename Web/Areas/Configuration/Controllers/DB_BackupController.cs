@@ -87,6 +87,10 @@ namespace RalleLor.TMS.Web.Areas.Configuration.Controllers
             string Message = "[{\"status\": \"success\", \"Message\":\"DB backup time changed successfully.\"}]";                    
             string FTPPath = "";
             LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo"); 
+            if (!HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
+            {
+                return "[{\"status\": \"noright\"}]";
+            }
             using (var session = NHibernateHelper.OpenSession())
             {
                 try                            
