@@ -613,6 +613,8 @@ namespace TMS.Tests
             Assert.Contains("\"SerialNo\":\"" + serial + "\"", record);
             Assert.Contains("\"SubEquipID\":0", record); // the form's edit shows the serial only when SubEquipID is 0
             Assert.Equal("[2]", await AppFactory.Post(client, "/FaultyReceived/GetMaterialType", "faultNo", fault));
+            // Update stays disabled once the fault's downtime status reads Damaged.
+            Assert.Matches(@"if \(table1\.Status ==""Damaged""\) \{[^}]*\}\s*\}\s*\$\(""#ddlMaterialType""\)\.val\(""3""\);\s*\$\(""\.btnSave""\)\.attr\(""disabled"", true\);", await client.GetStringAsync("/Inventry/FaultyReceived"));
         }
     }
 }
