@@ -57,8 +57,9 @@ using System.Threading.Tasks;
 #nullable disable
             // The column list [1, 2, 3, 4, 5, 6, 13, 15, 16] is repeated in the change handler
             // below; keep both copies the same. On ready, a missing grid element (no rows, so
-            // ng-if left it out) or an empty users array on the grid's scope hides the grid. Otherwise the drop-down is set to the first row's PlazaID, so it
-            // matches the data already shown.
+            // ng-if left it out) or an empty users array on the grid's scope hides the grid.
+            // Otherwise the drop-down is set to the first row's PlazaID, so it matches the data
+            // already shown.
             WriteLiteral("\r\n    </div>\r\n\r\n</div>\r\n\r\n\r\n<script type=\"text/javascript\">\r\n    FetchGridData(\"/Admin/ExemptedVehicleList\", [1, 2, 3, 4, 5, 6, 13, 15, 16], false, true, true);\r\n    GetCurrentPageName(1);\r\n    $(document).ready(function () {\r\n        ShowHideHOPlaza(false);\r\n        BindPlaza(\"divSelectCloseTollPlaza\", \"select plaza\", 0);\r\n        if (angular.element(document.getElementById('myGrid'))[0] == undefined || angular.element(document.getElementById('myGrid')).scope().users.length == 0) {\r\n            angular.element(document.getElementById('myGrid')).hide();\r\n        }\r\n        else {\r\n            $('select[id=\"divSelectCloseTollPlaza\"]').val(angular.element(document.getElementById('myGrid')).scope().users[0].PlazaID);\r\n        }\r\n        $(\"#divSelectCloseTollPlaza\").on(\"change\", function () {\r\n\r\n            if (this.value != 0) {\r\n                if (angular.element(document.getElementById('myGrid'))[0] != undefined) {\r\n                    angular.element(document.getElementById('myGrid')).scope().ShowCloseTollPlaza(this.value, \"/Admin/ExemptedVehicleList/GetList\", [1, 2, 3, 4, 5, 6");
             // A value of 0 hides the grid. Any other value reloads it through ShowCloseTollPlaza
             // from /Admin/ExemptedVehicleList/GetList and shows it, but only if myGrid is in the

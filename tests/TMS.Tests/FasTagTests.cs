@@ -196,14 +196,17 @@ namespace TMS.Tests
         public async Task Reconciliation_BlacklistAndBankRowsOfATag_AndTheCountsOfADay()
         {
             AppFactory.Sql("DELETE FROM fasttagtransactionupload WHERE TagID = 'TAGREC0001'");
-            AppFactory.Sql("INSERT INTO fasttagtransactionupload (TagID, TID, VRN, VTP, TransactionTimestamp, Transaction_Timestamp, Txnts) VALUES ('TAGREC0001', 'TIDREC', 'DL01R1', 'LVAN', '2024-06-01 10:00:00', '2024-06-01 10:00:00', NOW())");
+            AppFactory.Sql("DELETE FROM lanetransactions WHERE LaneTransactionNumber = 910000000301");
             HttpClient client = await SignInFasTag();
+            JsonElement before = JsonDocument.Parse(await AppFactory.Post(client, "/FasTag/FastagReconciliation/SearchTransactionb", "StartDate", Today)).RootElement[0];
+            // One FASTag lane transaction and one uploaded bank transaction of today.
+            LaneTransaction(910000000301);
+            AppFactory.Sql("INSERT INTO fasttagtransactionupload (TagID, TID, VRN, VTP, TransactionTimestamp, Transaction_Timestamp, Txnts) VALUES ('TAGREC0001', 'TIDREC', 'DL01R1', 'LVAN', '2024-06-01 10:00:00', '2024-06-01 10:00:00', NOW())");
             string rows = await AppFactory.Post(client, "/FasTag/FastagReconciliation/GetBlklistRowdtl", "laneId", "1", "TagId", "TAGREC0001");
             Assert.Equal("[{\"TransactionTimestamp\":\"2024-06-01 10:00:00\",\"TID\":\"TIDREC\",\"VRN\":\"DL01R1\"}]", rows);
-            string counts = "{\"StartDate\":null,\"PlazaCount\":" + AppFactory.Sql("SELECT COUNT(*) FROM lanetransactions WHERE PaymentMeansID = 10 AND CAST(TDateTime AS DATE) = CURDATE()")
-                + ",\"BankCount\":" + AppFactory.Sql("SELECT COUNT(*) FROM fasttagtransactionupload WHERE CAST(Txnts AS DATE) = CURDATE()") + "}";
-            Assert.Equal("{\"FastagReconciliationup\":[" + counts + "],\"FastagConfiguration\":\"2.5\"}", await AppFactory.Post(client, "/FasTag/FastagReconciliation/SearchTransaction", "StartDate", Today));
+            string counts = "{\"StartDate\":null,\"PlazaCount\":" + (before.GetProperty("PlazaCount").GetInt32() + 1) + ",\"BankCount\":" + (before.GetProperty("BankCount").GetInt32() + 1) + "}";
             Assert.Equal("[" + counts + "]", await AppFactory.Post(client, "/FasTag/FastagReconciliation/SearchTransactionb", "StartDate", Today));
+            Assert.Equal("{\"FastagReconciliationup\":[" + counts + "],\"FastagConfiguration\":\"2.5\"}", await AppFactory.Post(client, "/FasTag/FastagReconciliation/SearchTransaction", "StartDate", Today));
             AppFactory.Sql("DELETE FROM vrn_and_vehicle_info WHERE TagID = 'TAGREC0001'");
             AppFactory.Sql("INSERT INTO vrn_and_vehicle_info (TagID, plazaid, VehicleRegNumber, UpdatedTime, Amount) VALUES ('TAGREC0001', '1', 'DL01R1', '2024-06-01 10:00:00', 55)");
             string tag = await AppFactory.Post(client, "/FasTag/FastagReconciliation/GetTrxRowdtl", "TagId", "TAGREC0001", "laneId", "1");
