@@ -402,6 +402,10 @@ namespace TMS.Tests
             Assert.Equal("HR26UP2", AppFactory.Sql("SELECT LicencePlateNo FROM plazabankcomprsn WHERE FastagTransactionNumber = 'FTUP0003'"));
             Assert.Contains("Failed to Insert Transaction Details", await AppFactory.Post(client, "/FasTag/UploadTransaction/InsertFastagData", "transList", bank.Replace("FTUP0001", "FTUP0002").Replace("01-06-2024", "2024/31/31")));
             Assert.Equal(0L, AppFactory.Sql("SELECT COUNT(*) FROM plazabankcomprsn WHERE FastagTransactionNumber = 'FTUP0002'"));
+            // A database error during the insert (here the table is away) is told as a failure.
+            AppFactory.Sql("RENAME TABLE plazabankcomprsn TO plazabankcomprsn_away");
+            try { Assert.Contains("Failed to Insert Transaction Details", await AppFactory.Post(client, "/FasTag/UploadTransaction/InsertFastagData", "transList", bank.Replace("FTUP0001", "FTUP0004"))); }
+            finally { AppFactory.Sql("RENAME TABLE plazabankcomprsn_away TO plazabankcomprsn"); }
         }
 
         [Theory]

@@ -225,6 +225,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
                             // outside the NHibernate session and its transaction; the Rollback in
                             // the catch below does not undo it.
                             intResult = ExecuteIUQuery(strQuery);
+                            if (intResult == 0) { throw new Exception("INSERT INTO plazabankcomprsn table failed"); }
                             CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug, "INSERT INTO plazabankcomprsn table successfully", HttpContext.Session.GetString("UserInfo"), "", 1);
                         }
 
