@@ -383,6 +383,9 @@ namespace TMS.Tests
             Assert.Equal("00", AppFactory.Sql("SELECT excCode FROM ihmclblacklistfinaltagdetails WHERE TagID = 'TAGBL0001'"));
             Assert.Contains("\"EXCCODE\":\"Blacklist\"", await AppFactory.Post(client, "/FasTag/TagStatus/FindOnlineTagStatus", "ddlValue", "1", "objData", "TAGBL0001"));
             Assert.Contains("tagId=\"TAGBL0001\"", await AppFactory.Post(client, "/FasTag/TagStatus/GetBlacklistRequestData", "ddlValue", "1", "TagID", "TAGBL0001"));
+            // Signing without the certificate file tells the caller that the answer is not signed XML.
+            RalleLor.TMS.Web.Areas.FasTag.Controllers.TagStatusController.SignXmlFile("<ReqDetails/>", out bool signed, "/nonexistent/api.pfx");
+            Assert.False(signed);
         }
 
         [Fact]

@@ -454,7 +454,7 @@ namespace RalleLor.TMS.Web.Areas.FasTag.Controllers
         }
 
         // To sign the XML.
-        public static string SignXmlFile(string textToSigning, bool IsValid, string ApiCerficatePath)
+        public static string SignXmlFile(string textToSigning, out bool IsValid, string ApiCerficatePath)
         {
             string Result1 = "";
             try
