@@ -557,6 +557,19 @@ namespace TMS.Tests
             Assert.Contains("[1,\"Car/Jeep/Van\"]", list);
         }
 
+        // An update with the duplicate check refuses only another record's incorrect tag id, not the record's own.
+        [Fact]
+        public async Task TagDigitFlip_UpdateWithDuplicateCheck()
+        {
+            HttpClient client = await Open("/Admin/TagDigitFlip");
+            string own = Unique("I"), other = Unique("I"), json = "{{\"ID\":{0},\"VehicleNo\":\"V1\",\"IncorrectClassID\":1,\"CorrectClassID\":2,\"IncorrectTagId\":\"{1}\",\"CorrectTagId\":\"C1\",\"Active\":1}}";
+            foreach (string tag in new[] { own, other })
+                Assert.Contains("success", await AppFactory.Post(client, "/Admin/TagDigitFlip/SaveUpdatetagflip", "OperationType", "1", "JsonData", string.Format(json, 0, tag), "checkDupli", "true"));
+            object id = Scalar("SELECT ID FROM tagdigit WHERE IncorrectTagId = @p0", own);
+            Assert.Contains("Updated successfully", await AppFactory.Post(client, "/Admin/TagDigitFlip/SaveUpdatetagflip", "OperationType", "2", "JsonData", string.Format(json, id, own), "checkDupli", "true"));
+            Assert.Contains("already exists", await AppFactory.Post(client, "/Admin/TagDigitFlip/SaveUpdatetagflip", "OperationType", "2", "JsonData", string.Format(json, id, other), "checkDupli", "true"));
+        }
+
         // Lists the forms fill from the type tables: lane config types of type value 18 and hardware kind 2
         // (type detail's hardware type), the blacklist names (type 10, blacklisted vehicles) and the offer's
         // discount types and methods (16, 37).
