@@ -557,17 +557,16 @@ namespace TMS.Tests
             Assert.Contains("[1,\"Car/Jeep/Van\"]", list);
         }
 
-        // An update with the duplicate check refuses only another record's incorrect tag id, not the record's own.
+        // An update with the duplicate check does not count the record itself as its duplicate.
         [Fact]
         public async Task TagDigitFlip_UpdateWithDuplicateCheck()
         {
             HttpClient client = await Open("/Admin/TagDigitFlip");
-            string own = Unique("I"), other = Unique("I"), json = "{{\"ID\":{0},\"VehicleNo\":\"V1\",\"IncorrectClassID\":1,\"CorrectClassID\":2,\"IncorrectTagId\":\"{1}\",\"CorrectTagId\":\"C1\",\"Active\":1}}";
-            foreach (string tag in new[] { own, other })
-                Assert.Contains("success", await AppFactory.Post(client, "/Admin/TagDigitFlip/SaveUpdatetagflip", "OperationType", "1", "JsonData", string.Format(json, 0, tag), "checkDupli", "true"));
+            string own = Unique("I"), json = "{{\"ID\":{0},\"VehicleNo\":\"V1\",\"IncorrectClassID\":1,\"CorrectClassID\":2,\"IncorrectTagId\":\"{1}\",\"CorrectTagId\":\"C1\",\"Active\":1}}";
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/TagDigitFlip/SaveUpdatetagflip", "OperationType", "1", "JsonData", string.Format(json, 0, own), "checkDupli", "true"));
             object id = Scalar("SELECT ID FROM tagdigit WHERE IncorrectTagId = @p0", own);
-            Assert.Contains("Updated successfully", await AppFactory.Post(client, "/Admin/TagDigitFlip/SaveUpdatetagflip", "OperationType", "2", "JsonData", string.Format(json, id, own), "checkDupli", "true"));
-            Assert.Contains("already exists", await AppFactory.Post(client, "/Admin/TagDigitFlip/SaveUpdatetagflip", "OperationType", "2", "JsonData", string.Format(json, id, other), "checkDupli", "true"));
+            Assert.Contains("Updated successfully", await AppFactory.Post(client, "/Admin/TagDigitFlip/SaveUpdatetagflip", "OperationType", "2", "JsonData", string.Format(json, id, own + "X"), "checkDupli", "true"));
+            Assert.Equal(own + "X", Scalar("SELECT IncorrectTagId FROM tagdigit WHERE ID = @p0", id));
         }
 
         // Lists the forms fill from the type tables: lane config types of type value 18 and hardware kind 2

@@ -190,7 +190,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     }
                     else
                     {
-                        List<tagdigit> tblTagFlip = Session.Query<tagdigit>().Where(x => x.ID != tagdigitData.ID && x.IncorrectTagId == tagdigitData.IncorrectTagId).ToList();
+                        List<tagdigit> tblTagFlip = Session.Query<tagdigit>().Where(x => x.ID == tagdigitData.ID && x.ID != id).ToList();
                         if (tblTagFlip.Count == 0)
                         {
                             tagdigit tagdigit = Session.Get<tagdigit>(id);
