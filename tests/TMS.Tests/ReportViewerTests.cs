@@ -383,13 +383,18 @@ namespace TMS.Tests
             string path = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", "MasterTransactionDetails", null, null,
                 Range(fromName: "FromDate", toName: "ToDate").Concat(new[] { "OperationType", "1", "ImageType", "All" }).ToArray());
             Assert.StartsWith("TransactionDetailReport/", path);
+            // Another user's download (of 11 May) before this one is fetched leaves this one's zip as it was.
+            await PostReport(await app.SignIn(), "/Reporting/ReportViewer/GeneratedExcel", "MasterTransactionDetails", null, null,
+                Range(ShiftDay, ShiftDay, "FromDate", "ToDate").Concat(new[] { "OperationType", "1", "ImageType", "All" }).ToArray());
             using (var zip = System.IO.Compression.ZipFile.OpenRead(Path.Combine(Environment.CurrentDirectory, "wwwroot", path)))
             {
                 Assert.Contains(zip.Entries, e => e.FullName.EndsWith("Images/no-image.png"));
                 var html = zip.Entries.Single(e => e.FullName.EndsWith(".html"));
                 using (var reader = new StreamReader(html.Open()))
                 {
-                    Assert.Contains("RV10CAR001", reader.ReadToEnd());
+                    string text = reader.ReadToEnd();
+                    Assert.Contains("RV10CAR001", text);
+                    Assert.DoesNotContain("RV11CAR011", text);
                 }
             }
         }

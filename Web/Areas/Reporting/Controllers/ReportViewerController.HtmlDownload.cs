@@ -45,7 +45,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 DataTable dt1 = dataSet.Tables[1];
                 DataTable dt2 = dataSet.Tables[2];               
 
-                string datadirectory = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport";
+                string datadirectory = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport" + strfileseperator + HttpContext.Session.Id;
                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Info, "CurrentDirectory = " + System.Environment.CurrentDirectory + ".", HttpContext.Session.GetString("UserInfo"),"",1);
                 DirectoryInfo dir = new DirectoryInfo(datadirectory);
                 if (dir.Exists)
@@ -54,7 +54,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                     dir.Delete(true);
                 }
 
-                string path = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport" + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd");
+                string path = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport" + strfileseperator + HttpContext.Session.Id + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd");
                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Info, "Going to Create folder TransactionDetailReport on " + path + " path.", HttpContext.Session.GetString("UserInfo"), "", 1);
                 if (!Directory.Exists(path))
                 {
@@ -71,7 +71,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
 
                 string imgPath = System.Environment.CurrentDirectory + "/wwwroot/Images/";
 
-                string destinationPath = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport" + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd") + strfileseperator + "Images/";
+                string destinationPath = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport" + strfileseperator + HttpContext.Session.Id + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd") + strfileseperator + "Images/";
                 if (!Directory.Exists(destinationPath))
                 {                 
                     CreateDirectory(destinationPath);                  
@@ -416,7 +416,7 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
                 ZipFiledownload();
                 if (dt.Rows.Count > 0)
                 {
-                    downloadpath = @"TransactionDetailReport" + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd") + ".zip";
+                    downloadpath = @"TransactionDetailReport" + strfileseperator + HttpContext.Session.Id + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd") + ".zip";
                 }
                 else
                 {
@@ -488,8 +488,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         public void ZipFiledownload()
         {
             string strfileseperator = RuntimeInformation.IsOSPlatform(OSPlatform.Linux) ? "/" : "\\";
-            string datadirectory = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport" + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd");
-            string zipPath = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport" + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd") + ".zip";
+            string datadirectory = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport" + strfileseperator + HttpContext.Session.Id + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd");
+            string zipPath = System.Environment.CurrentDirectory + $"/wwwroot" + strfileseperator + "TransactionDetailReport" + strfileseperator + HttpContext.Session.Id + strfileseperator + DateTime.Now.ToString("yyyy-MM-dd") + ".zip";
             ZipFile.CreateFromDirectory(datadirectory, zipPath, CompressionLevel.Fastest, true);
         }        
 
