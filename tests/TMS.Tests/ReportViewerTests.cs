@@ -335,13 +335,18 @@ namespace TMS.Tests
             }
         }
 
-        [Fact]
-        public async Task Day_end_details_refuse_a_day_with_shifts_pending_cashup()
+        /// <summary>A collector's shift of 13 May 2031 without its cash-up refuses the day; declared, it does not.</summary>
+        [Theory]
+        [InlineData(0, true)]
+        [InlineData(1, false)]
+        public async Task Day_end_details_refuse_a_day_with_shifts_pending_cashup(int declared, bool refused)
         {
+            AppFactory.Sql("DELETE FROM laneoperatorshift WHERE ShiftStartDateTime BETWEEN '2031-05-13' AND '2031-05-14'");
+            AppFactory.Sql("INSERT INTO laneoperatorshift (PlazaID, LaneID, ShiftID, TCUserInfoID, ShiftStartDateTime, IsCashupDeclared) VALUES (1, 1, 1, 9, '2031-05-13 06:00:00', @p0)", declared);
             HttpClient client = await app.SignIn();
             string answer = await PostReport(client, "/Reporting/ReportViewer/GeneratedExcel", "DayEndDetails", null, null,
-                "PLAZAID", "1", "ProjectID", "1", "Operationday", ShiftDay);
-            Assert.Contains("Cashup is pending", answer);
+                "PLAZAID", "1", "ProjectID", "1", "Operationday", "2031-05-13");
+            Assert.Equal(refused, answer.Contains("Cashup is pending"));
         }
 
         /// <summary>The PDF is named and titled with the heading the screen posts (Report).</summary>

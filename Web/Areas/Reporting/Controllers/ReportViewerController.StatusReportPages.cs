@@ -210,8 +210,8 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
         }
 
         /// <summary>
-        /// Returns true when no shift matches selectedDate (and shiftID, when above zero), and
-        /// false when at least one does.
+        /// Returns true when no collector's shift (TCUserInfoID above 2) of selectedDate (and
+        /// shiftID, when above zero) is without a cash-up declaration, and false when one is.
         /// </summary>
         public bool CheckPendingCashupDay(string selectedDate, ISession session, int shiftID = 0)
         {
@@ -233,12 +233,12 @@ namespace RalleLor.TMS.Web.Areas.Reporting.Controllers
             if (shiftID > 0)
             {
                SQLQuery1 = "select * from LaneOperatorShift LOS left join Shift S on LOS.ShiftID = S.ID " +
-                                 "where ShiftStartDateTime like :selectedDate  AND LOS.ShiftID = " + shiftID + "";
+                                 "where ShiftStartDateTime like :selectedDate  AND LOS.ShiftID = " + shiftID + sqlCases;
             }
             else
             {
                 SQLQuery1 = "select * from LaneOperatorShift LOS left join Shift S on LOS.ShiftID = S.ID " +
-                                 "where ShiftStartDateTime like :selectedDate";
+                                 "where ShiftStartDateTime like :selectedDate" + sqlCases;
 
             }
 
