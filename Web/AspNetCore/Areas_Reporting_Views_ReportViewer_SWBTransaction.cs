@@ -304,6 +304,7 @@ namespace AspNetCore
     }
 
     var parameter = [];
+    var PlazaList = 0;
     function swbtransaction() {
         parameter = GetParam();
 
@@ -361,10 +362,10 @@ namespace AspNetCore
             var plazaName = GetComboItemsText(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
         if (p == ""Unselect All"") {
-            var PlazaList = 0;
+            PlazaList = 0;
         }
         else {
-            var PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
+            PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
 
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());

@@ -141,6 +141,17 @@ namespace TMS.Tests
             Assert.Contains("DbType: \"string\" });\r\n        }\r\n        GenerateReport('DTSLHistory', parameter", page);
         }
 
+        /// <summary>The screens' own scripts: the values they send for their reports.</summary>
+        [Theory]
+        [InlineData("SWBTransaction", "var PlazaList = 0;\n    function swbtransaction()", "var PlazaList = 0;\n        }")]
+        public async Task PageScripts_BuildTheirReports(string screen, string expected, string faulty)
+        {
+            HttpClient client = await app.SignIn();
+            string page = await (await client.GetAsync("/Reporting/ReportViewer/" + screen)).Content.ReadAsStringAsync();
+            Assert.Contains(expected, page);
+            Assert.DoesNotContain(faulty, page);
+        }
+
         [Fact]
         public async Task Cancel_payment_screen_opens_and_lists_cancelled_payments()
         {
