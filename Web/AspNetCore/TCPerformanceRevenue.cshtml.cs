@@ -191,6 +191,8 @@ namespace AspNetCore
     function GeneratedExcel(reportName, asyncronous = true) {
         parameter = GetParam();
         parameter.push({ Param: ""PLAZAID"", Value: ");
+            Write(Context.Session.GetInt32("ProjectTypeID"));
+            WriteLiteral(@" == 2 ? $(""#ddlClosetollPlazaList"").val() : ");
 #line 449 "/Areas/Reporting/Views/ExcelExportReport/TCPerformanceRevenue.cshtml"
                                            Write(ViewData["PlazaID"]);
 

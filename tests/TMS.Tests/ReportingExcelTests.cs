@@ -157,6 +157,7 @@ namespace TMS.Tests
         [InlineData("FaultSummaryReport", "<tr style=\"background-color:#CBC3E3;\">", "<tr style=\"background-color:#CBC3E3;\"\r")]
         [InlineData("PerformanceTraffic", "Value: $(\"#ddlClosetollPlazaList\").val(), DbType: \"int32\" });\r\n                if (IsGerParam == 1)", "Value: Plazaid,")]
         [InlineData("TCPerformance", "Value: $(\"#ddlClosetollPlazaList\").val(), DbType: \"int32\" });", "Value: Plazaid,")]
+        [InlineData("TCPerformance", "Value: 1 == 2 ? $(\"#ddlClosetollPlazaList\").val() : 1, DbType", "GetParam();\n        parameter.push({ Param: \"PLAZAID\", Value: 1,")]
         public async Task PageScripts_BuildTheirReports(string screen, string expected, string faulty)
         {
             HttpClient client = await app.SignIn();
