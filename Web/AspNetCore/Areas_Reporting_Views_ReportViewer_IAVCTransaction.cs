@@ -68,6 +68,7 @@ namespace AspNetCore
 </style>
 <script>
     var parameter = [];
+    var PlazaList = 0;
     var QRole = """";
     var PRole = """";
     $(document).ready(function () {
@@ -412,10 +413,10 @@ WriteAttributeValue("", 9708, ViewData["PlazaID"], 9708, 20, false);
             var plazaName = GetComboItemsText(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
         if (p == ""Unselect All"") {
-            var PlazaList = 0;
+            PlazaList = 0;
         }
         else {
-            var PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
+            PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
         var laneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
         var directionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").text();

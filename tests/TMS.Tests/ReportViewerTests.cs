@@ -144,6 +144,7 @@ namespace TMS.Tests
         /// <summary>The screens' own scripts: the values they send for their reports.</summary>
         [Theory]
         [InlineData("SWBTransaction", "var PlazaList = 0;\n    function swbtransaction()", "var PlazaList = 0;\n        }")]
+        [InlineData("IAVCTransaction", "var parameter = [];\n    var PlazaList = 0;", "var PlazaList = 0;\n        }")]
         public async Task PageScripts_BuildTheirReports(string screen, string expected, string faulty)
         {
             HttpClient client = await app.SignIn();
