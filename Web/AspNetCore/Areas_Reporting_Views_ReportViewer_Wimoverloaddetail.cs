@@ -74,6 +74,7 @@ namespace AspNetCore
     var QRole = """";
     var PRole = """";
     var parameter = [];
+    var PlazaList = 0;
     // for Gernal Parameter NH2
     var IsGerParam = """";
     $(document).ready(function () {
@@ -365,10 +366,10 @@ WriteAttributeValue("", 11234, ViewData["PlazaID"], 11234, 20, false);
             var plazaName = GetComboItemsText(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""All"" : GetComboItemsText(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
         if (p == ""Unselect All"") {
-            var PlazaList = 0;
+            PlazaList = 0;
         }
         else {
-            var PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
+            PlazaList = GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") == """" ? ""0"" : GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """");
         }
         var LaneDirection = $(""#ddlLaneDirection"").val() == """" ? 0 : $.trim($(""#ddlLaneDirection"").val());
         var DirectionName = $(""#ddlLaneDirection :selected"").text() == """" ? ""All"" : $(""#ddlLaneDirection :selected"").t" +
