@@ -431,6 +431,28 @@ namespace TMS.Tests
             Assert.Equal("\"http://" + store + "/" + project + "/PL01/Snap/2024-06-15/Lane02/Shift(1)/Image/102015062412000001.jpg\"", image);
         }
 
+        // The WIM audit video address with images by SFTP (mode 2) names the transaction's video
+        // file, after the list that the page loads first.
+        [Fact]
+        public async Task WimAuditVideo_SftpAddressNamesTheTransaction()
+        {
+            HttpClient c = await Open(6, "/Validation/WimAudit");
+            string before = RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp;
+            RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp = "2";
+            string video;
+            try
+            {
+                await AppFactory.Post(c, "/Validation/WimAudit/GetListByFilters", "jsonData.StartDate", Today + " 00:00:00", "jsonData.EndDate", Today + " 23:59:59", "jsonData.LaneID", "0",
+                    "jsonData.ShiftID", "0", "jsonData.SubClassID", "0", "jsonData.PaymentMeansID", "0", "jsonData.PMethodID", "0", "isRealTime", "true", "isSwb", "0", "orderBy", "OrderAsc", "isPendingTxn", "0");
+                video = await AppFactory.Post(c, "/Validation/WimAudit/GetVideo", "LTNumber", "102015062412000001", "LaneName", "2", "shiftName", "1", "VideoDate", "2024-06-15", "PlazaId", "1");
+            }
+            finally
+            {
+                RalleLor.TMS.CommonLibrary.Helper.Config.IsImageFromFtp = before;
+            }
+            Assert.EndsWith("/PL01/Snap/2024-06-15/Lane02/Shift(1)/Video/102015062412000001.mp4\"", video);
+        }
+
         // The image actions list the transaction's video-folder images on the plaza's FTP store
         // (mplazas ServerIPAddress) and answer them as base64, or the no-image picture when none;
         // the transaction's video (<number>.mp4) listed beside its images is not fetched as one.

@@ -284,7 +284,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                     }
                     else if (CommonLibrary.Helper.Config.IsImageFromFtp == "2")
                     {
-                        strfilepath = string.Format("http://{7}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/{0}.mp4", ftpServerIP.Trim(), projectShortName.Trim(), plazaShortName.Trim()
+                        strfilepath = string.Format("http://{7}/{1}/{2}/Snap/{3}/Lane{4}/Shift({5})/Video/{6}.mp4", ftpServerIP.Trim(), projectShortName.Trim(), plazaShortName.Trim()
         , VideoDate.Trim(), LaneName.Trim(), shiftName.Trim(), LTNumber, lstGenParam.DefaultValue);
                     }
                     
