@@ -663,6 +663,8 @@ namespace TMS.Tests
         // audit of the transaction through the action their script posts to, with the 18-digit lane
         // number as text: the list row's LaneTransactionNO (SI review) or the number typed (review);
         // the revert log keeps the posted jstring as it was sent (its remark with an apostrophe).
+        // Review's revert clears the SI manual audit's acceptance (general parameter 83 on) also
+        // right after the program starts, before any list has been run.
         [Theory]
         [InlineData("/Validation/SIReview", "/Validation/SIReview/RevertAuditTrxn", "'jsondata.LaneTransactionNumber': t.LaneTransactionNO")]
         [InlineData("/Validation/ReviewTransaction", "/Validation/ReviewTransaction/RevertValidateTransaction", "'jsondata.LaneTransactionNumber': lt")]
@@ -675,17 +677,25 @@ namespace TMS.Tests
             Assert.Contains("LaneTransactionNO: entity.LaneTransactionNO", await c.GetStringAsync("/js/site.js"));
             long lt = AuditedTransaction(102116122600000001 + Unique()), ht = 992000000000 + Unique();
             AppFactory.Sql("UPDATE lanetransactions SET HTransactionNumber = @p0 WHERE LaneTransactionNumber = @p1", ht, lt);
+            AppFactory.Sql("INSERT INTO lanetransactionsprocesstime (LaneTransactionNumber, HTransactionNumber, IsAuditorAccepted) VALUES (@p0, @p1, 1)", lt, ht);
+            RalleLor.TMS.Web.Areas.Validation.Controllers.ReviewTransactionController.lstGenParamSOLRIVIOManual = new RalleLor.TMS.CommonLibrary.Admin.Models.MGeneralParameters();
             string jstring = "{\"HTransactionNumber\":" + ht + ",\"LaneTransactionNumber\":\"" + lt + "\",\"RevertRemark\":\"Driver's copy\"}";
             string answer = await AppFactory.Post(c, action, "jsondata.HTransactionNumber", ht.ToString(), "jsondata.LaneTransactionNumber", lt.ToString(), "jsondata.PlazaID", "1",
                 "jstring", jstring, "revertTrxn", "0");
             object audited = AppFactory.Sql("SELECT IsAudited FROM lanetransactions WHERE LaneTransactionNumber = @p0", lt);
             object logged = AppFactory.Sql("SELECT COUNT(*) FROM laneauditrevert WHERE LaneTransactionNumber = @p0", lt);
             object detail = AppFactory.Sql("SELECT Detail FROM laneauditrevert WHERE LaneTransactionNumber = @p0", lt);
+            object accepted = AppFactory.Sql("SELECT IsAuditorAccepted FROM lanetransactionsprocesstime WHERE LaneTransactionNumber = @p0", lt);
+            AppFactory.Sql("DELETE FROM lanetransactionsprocesstime WHERE LaneTransactionNumber = @p0", lt);
             RemoveTransaction(lt);
             Assert.Contains("Revert Transaction Successfully", answer);
             Assert.Equal(0, audited);
             Assert.Equal(1L, logged);
             Assert.Equal("\"" + jstring.Replace("\"", "\\\"") + "\"", detail);
+            if (screen == "/Validation/ReviewTransaction")
+            {
+                Assert.Equal(0, accepted);
+            }
         }
     }
 }

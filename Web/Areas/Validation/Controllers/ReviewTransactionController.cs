@@ -653,6 +653,7 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
                 try
                 {
                     CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Debug, "Going to Revert the Transaction.", HttpContext.Session.GetString("UserInfo"));
+                    lstGenParamSOLRIVIOManual = session.Query<MGeneralParameters>().Where(x => x.ID == 83).FirstOrDefault();
 
                     string _RevertdefaultLt = string.Format(MYSqlQueryLive.RevertDefaultLaneTransaction);
                     string _StateConditionsdefaultLt = string.Format(" where HTransactionNumber={0} and LaneTransactionNumber={1}  and ProjectID={2} and PlazaID={3}", jsondata.HTransactionNumber, jsondata.LaneTransactionNumber, LoginFrom.ProjectID, LoginFrom.PlazaID);
