@@ -390,7 +390,8 @@ namespace TMS.Tests
             Assert.Equal(swbAudited, swb);
         }
 
-        // The SWB audit lists weighings not yet audited whose lane transaction is audited.
+        // The SWB audit lists weighings not yet audited whose lane transaction is audited; its list
+        // also readies the image actions (ValidateTransaction's) that the form posts to, right after a start.
         [Fact]
         public async Task SwbAudit_ListsTheWeighingUntilItIsAudited()
         {
@@ -398,13 +399,17 @@ namespace TMS.Tests
             long lt = AuditedTransaction(940000000000);
             string[] search = { "jsonData.StartDate", Today, "jsonData.EndDate", Today, "jsonData.LaneID", "2", "jsonData.ShiftID", "0", "jsonData.SubClassID", "0",
                 "jsonData.PaymentMeansID", "0", "isRealTime", "false" };
+            RalleLor.TMS.Web.Areas.Validation.Controllers.ValidateTransactionController.lstFolderName = new System.Collections.Generic.List<RalleLor.TMS.CommonLibrary.Admin.Models.TollXperTTableType>();
+            RalleLor.TMS.Web.Areas.Validation.Controllers.ValidateTransactionController.lstGenParamImageExtension = new RalleLor.TMS.CommonLibrary.Admin.Models.MGeneralParameters();
             string pending = await AppFactory.Post(c, "/Validation/SwbAudit/GetSwbTrxnList", search);
+            string image = await AppFactory.Post(c, "/Validation/ValidateTransaction/GetTransactionImage", "LTNumber", lt.ToString(), "LaneName", "1", "shiftName", "1", "imgDate", Today, "PlazaId", "1");
             AppFactory.Sql("UPDATE laneswbtransaction SET AuditDateTime = NOW() WHERE LaneTransactionNumber = @p0", lt);
             string audited = await AppFactory.Post(c, "/Validation/SwbAudit/GetSwbTrxnList", search);
             RemoveTransaction(lt);
             Assert.Contains("\"LaneTransactionNO\":\"" + lt + "\",\"HTransactionNumberS\":\"" + lt + "\"", pending);
             Assert.Contains("\"SWBLane\":\"02\"", pending);
             Assert.DoesNotContain(lt.ToString(), audited);
+            Assert.Equal("\"" + lt + ".jpg\"", image);
         }
 
         // The transaction image addresses: the image store (general parameter 40) by project,

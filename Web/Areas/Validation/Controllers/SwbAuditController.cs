@@ -55,17 +55,18 @@ namespace RalleLor.TMS.Web.Areas.Validation.Controllers
             {
                 try
                 {
-                    // These assign shared static fields on HelperController, so each list request
-                    // refreshes them for every user of the process.
-                    HelperController.lstGenParam = objSession.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
-                    HelperController.lstGenParamPath = objSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
-                    HelperController.lstFolderName = objSession.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
+                    // These assign shared static fields on ValidateTransactionController, whose image
+                    // actions this page posts to, so each list request refreshes them for every user of the process.
+                    ValidateTransactionController.lstGenParam = objSession.Query<MGeneralParameters>().Where(x => x.ID == 40).FirstOrDefault();
+                    ValidateTransactionController.lstGenParamPath = objSession.Query<MGeneralParameters>().Where(x => x.ID == 62).FirstOrDefault();
+                    ValidateTransactionController.lstFolderName = objSession.Query<TollXperTTableType>().Where(x => x.TypeID == (int)TollXperTTableTypeList.FolderName).ToList();
+                    ValidateTransactionController.lstGenParamImageExtension = objSession.Query<MGeneralParameters>().Where(x => x.ID == 81).FirstOrDefault();
                     #region Plaza Paths   
                     string query = string.Format(AuditQuery.getPlazaPath, user.PlazaID);
                     var q = objSession.CreateSQLQuery(query);
                     q.SetResultTransformer(Transformers.AliasToBean<GetPlazaPath>());
                     IList<GetPlazaPath> Result = q.List<GetPlazaPath>();
-                    HelperController.lstPlazaPr = Result.ToList(); ;
+                    ValidateTransactionController.lstPlazaPr = Result.ToList(); ;
                     #endregion
                     string SelectQuery = String.Empty;
                     string WhereCondition = AuditQuery.SWBauditCondition;
