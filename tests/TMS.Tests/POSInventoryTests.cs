@@ -304,6 +304,20 @@ namespace TMS.Tests
             Assert.Equal(500m, AppFactory.Sql("SELECT CurrentBalance FROM posusersaccount WHERE AccountID = @p0", account));
             Assert.Equal(1L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = @p0 AND TransactionTypeid = 2", account));
             Assert.Equal(10L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = 0 AND PaidAmount = 1 AND TransactionID IN (" + earlier + ")"));
+            // A recharge whose ID (project, plaza, "00", clock to the second) a transaction already holds is refused and leaves it.
+            string taken = "0";
+            for (int second = 0; second < 10; second++)
+            {
+                string id = "1100" + DateTime.Now.AddSeconds(second).ToString("yyMMddHHmmss");
+                AppFactory.Sql("REPLACE INTO postransactions (TransactionID, AccountID, PaidAmount) VALUES (@p0, 0, 2)", id);
+                taken += "," + id;
+            }
+            Assert.Contains(Duplicate, await AppFactory.Post(client, "/POS/PassRecharge/SaveRechargeDetails",
+                "jsonData", "{'AccountID':'" + account + "','Accounttype':'1','SundryID':'0','PMethodID':'1','PaidAmount':'500','Remarks':'again','MTTTPOSTranTypeID':'26','TransactionTypeid':'2','Active':'1'}",
+                "sundryAmtInfoJson", "[]", "CardNo", card));
+            Assert.Equal(10L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = 0 AND PaidAmount = 2 AND TransactionID IN (" + taken + ")"));
+            Assert.Equal(500m, AppFactory.Sql("SELECT CurrentBalance FROM posusersaccount WHERE AccountID = @p0", account));
+            AppFactory.Sql("DELETE FROM postransactions WHERE TransactionID IN (" + taken + ")");
         }
 
         [Fact]

@@ -105,18 +105,17 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                 using (ISession session = NHibernateHelper.OpenSession())
                 {
                     var newPass = Newtonsoft.Json.JsonConvert.DeserializeObject<PassIssue>(jsonData.Replace("\"", ""));
+                    LoginInfo loginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
+                    string TransactionId = loginInfo.ProjectID.ToString().Substring(0, 1) + loginInfo.PlazaID.ToString().Substring(0, 1) + "00" + DateTime.Now.ToString("yyMMddHHmmss");
+                    newPass.TransactionID = Convert.ToInt64(TransactionId);
 
                     List<PassIssue> p = session.Query<PassIssue>().Where(x => x.TransactionID == newPass.TransactionID).ToList();
                     if (p.Count == 0)
                     {
-                        LoginInfo loginInfo = SessionExtensions.GetObjectFromJson<LoginInfo>(HttpContext.Session, "LoginInfo");
-
                         using (ITransaction transaction = session.BeginTransaction())
                         {
-                            string TransactionId = loginInfo.ProjectID.ToString().Substring(0, 1) + loginInfo.PlazaID.ToString().Substring(0, 1) + "00" + DateTime.Now.ToString("yyMMddHHmmss");
                             newPass.ProjectID = loginInfo.ProjectID;
                             newPass.PlazaID = loginInfo.PlazaID;
-                            newPass.TransactionID = Convert.ToInt64(TransactionId);
                             newPass.OperationShiftNumber = Convert.ToInt64(HttpContext.Session.GetString("POSOperationShiftNo"));
                             newPass.TransactionDate = DateTime.Now;
                             newPass.AddedDate = DateTime.Now;
