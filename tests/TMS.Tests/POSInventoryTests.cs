@@ -304,7 +304,18 @@ namespace TMS.Tests
             Assert.Equal(500m, AppFactory.Sql("SELECT CurrentBalance FROM posusersaccount WHERE AccountID = @p0", account));
             Assert.Equal(1L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = @p0 AND TransactionTypeid = 2", account));
             Assert.Equal(10L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = 0 AND PaidAmount = 1 AND TransactionID IN (" + earlier + ")"));
+            // A recharge paid from two sundries takes from each its own amount.
+            string other = Unique("Deposit");
+            AppFactory.Sql("INSERT INTO possundrylist (SundryID, PAGroupID, PMethodID, Descriptions, Amount, BalanceAmt, SundryStatus) SELECT IFNULL(MAX(SundryID), 0) + 1, 7, 2, @p0, 1000, 1000, 1 FROM possundrylist", other);
+            long sundry2 = Number("SELECT SundryID FROM possundrylist WHERE Descriptions = @p0", other);
+            await Task.Delay(1100);
+            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/PassRecharge/SaveRechargeDetails",
+                "jsonData", "{'AccountID':'" + account + "','Accounttype':'1','SundryID':'0','PMethodID':'2','PaidAmount':'300','Remarks':'split','MTTTPOSTranTypeID':'26','TransactionTypeid':'2','Active':'1'}",
+                "sundryAmtInfoJson", "[{'SuandryID':" + sundry + ",'PMethodID':2,'PaymentMethod':'DD','Amount':100},{'SuandryID':" + sundry2 + ",'PMethodID':2,'PaymentMethod':'DD','Amount':200}]", "CardNo", card));
+            Assert.Equal(570m, AppFactory.Sql("SELECT BalanceAmt FROM possundrylist WHERE SundryID = @p0", sundry));
+            Assert.Equal(800m, AppFactory.Sql("SELECT BalanceAmt FROM possundrylist WHERE SundryID = @p0", sundry2));
             // A recharge whose ID (project, plaza, "00", clock to the second) a transaction already holds is refused and leaves it.
+            await Task.Delay(1100);
             string taken = "0";
             for (int second = 0; second < 10; second++)
             {
@@ -316,7 +327,7 @@ namespace TMS.Tests
                 "jsonData", "{'AccountID':'" + account + "','Accounttype':'1','SundryID':'0','PMethodID':'1','PaidAmount':'500','Remarks':'again','MTTTPOSTranTypeID':'26','TransactionTypeid':'2','Active':'1'}",
                 "sundryAmtInfoJson", "[]", "CardNo", card));
             Assert.Equal(10L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = 0 AND PaidAmount = 2 AND TransactionID IN (" + taken + ")"));
-            Assert.Equal(500m, AppFactory.Sql("SELECT CurrentBalance FROM posusersaccount WHERE AccountID = @p0", account));
+            Assert.Equal(800m, AppFactory.Sql("SELECT CurrentBalance FROM posusersaccount WHERE AccountID = @p0", account));
             AppFactory.Sql("DELETE FROM postransactions WHERE TransactionID IN (" + taken + ")");
         }
 

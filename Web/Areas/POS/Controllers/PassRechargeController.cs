@@ -167,7 +167,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                 foreach (var itemsQ in sundryAmtInfoList)
                                 {
                                     var balanceAmt = session.Query<SundryList>().Where(x => x.ID == itemsQ.SuandryID && x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID)).Select(x => x.BalanceAmt).ToList();
-                                    var balanceAmt1 = Convert.ToDecimal(balanceAmt[0] - newPass.PaidAmount);
+                                    var balanceAmt1 = Convert.ToDecimal(balanceAmt[0] - itemsQ.Amount);
 
                                     string query1 = "Update possundrylist set BalanceAmt=:balanceAmt, ModifyBy=:modifyBy, ModifyDate=:modifyDate where SundryID=:sundryId and ProjectID=:projectId and PlazaID=:plazaId ";
                                     int i1 = session.CreateSQLQuery(query1)
