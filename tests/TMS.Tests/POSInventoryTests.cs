@@ -328,6 +328,11 @@ namespace TMS.Tests
                 "sundryAmtInfoJson", "[]", "CardNo", card));
             Assert.Equal(10L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = 0 AND PaidAmount = 2 AND TransactionID IN (" + taken + ")"));
             Assert.Equal(800m, AppFactory.Sql("SELECT CurrentBalance FROM posusersaccount WHERE AccountID = @p0", account));
+            // So is a pass issue, whose ID is made the same way.
+            Assert.Contains(Duplicate, await AppFactory.Post(client, "/POS/PassIssue/InsertTransactions",
+                "jsonData", "{'AccountID':" + account + ",'Accounttype':1,'PassTypeID':1,'SundryID':0,'PMethodID':1,'PaidAmount':330,'MTTTPOSTranTypeID':26,'TransactionTypeid':1,'Active':1}",
+                "passChargeInfoJson", "[]", "sundryAmtInfoJson", "[]", "documentInfoJson", "[]", "CardNo", card, "CardStatusId", "1"));
+            Assert.Equal(10L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = 0 AND PaidAmount = 2 AND TransactionID IN (" + taken + ")"));
             AppFactory.Sql("DELETE FROM postransactions WHERE TransactionID IN (" + taken + ")");
         }
 

@@ -64,6 +64,15 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                 using (ISession session = NHibernateHelper.OpenSession())
                 {
                     PassIssue objpassissue = JsonConvert.DeserializeObject<PassIssue>(jsonData.Replace("\"", ""));
+                    var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
+                    var objProj = loginInfo.ProjectID;
+                    var objProjectCode = objProj.ToString().Substring(0, 1);
+                    var objPlaza = loginInfo.PlazaID;
+                    var objPlazaCode = objPlaza.ToString().Substring(0, 1);
+                    var objMachineCode = "00";
+                    date = DateTime.Now;
+                    var TxnID = objProjectCode + objPlazaCode + objMachineCode + date.ToString("yMMddHHmmss");
+                    objpassissue.TransactionID = Convert.ToInt64(TxnID);
 
                     List<PassIssue> checkTransactionID = session.Query<PassIssue>().Where(x => x.TransactionID == objpassissue.TransactionID).ToList();
                     if (checkTransactionID.Count == 0)
@@ -79,20 +88,10 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                             result = "[{\"status\": \"alert\", \"Message\":\"Invalid Card number.\"}]";
                             return result;
                         }
-                        var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                         using (ITransaction transaction = session.BeginTransaction())
                         {
-                            var objProj = loginInfo.ProjectID;
-                            var objProjectCode = objProj.ToString().Substring(0, 1);
-                            var objPlaza = loginInfo.PlazaID;
-                            var objPlazaCode = objPlaza.ToString().Substring(0, 1);
-                            var objMachineCode = "00";
-                            date = DateTime.Now;
-                            var TxnID = objProjectCode + objPlazaCode + objMachineCode + date.ToString("yMMddHHmmss");
-
                             objpassissue.ProjectID = loginInfo.ProjectID;
                             objpassissue.PlazaID = loginInfo.PlazaID;
-                            objpassissue.TransactionID = Convert.ToInt64(TxnID);
                             objpassissue.OperationShiftNumber = Convert.ToInt64(HttpContext.Session.GetString("POSOperationShiftNo"));
                             objpassissue.TransactionDate = DateTime.Now;
                             objpassissue.AddedDate = DateTime.Now;
