@@ -334,6 +334,13 @@ namespace TMS.Tests
                 "passChargeInfoJson", "[]", "sundryAmtInfoJson", "[]", "documentInfoJson", "[]", "CardNo", card, "CardStatusId", "1"));
             Assert.Equal(10L, Number("SELECT COUNT(*) FROM postransactions WHERE AccountID = 0 AND PaidAmount = 2 AND TransactionID IN (" + taken + ")"));
             AppFactory.Sql("DELETE FROM postransactions WHERE TransactionID IN (" + taken + ")");
+            // An issue paid from two sundries takes from each its own amount.
+            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/PassIssue/InsertTransactions",
+                "jsonData", "{'AccountID':" + account + ",'Accounttype':1,'PassTypeID':1,'SundryID':" + sundry + ",'PMethodID':2,'PaidAmount':300,'MTTTPOSTranTypeID':26,'TransactionTypeid':1,'Active':1}",
+                "passChargeInfoJson", "[]", "sundryAmtInfoJson", "[{'SuandryID':" + sundry + ",'PMethodID':2,'PaymentMethod':'DD','Amount':100},{'SuandryID':" + sundry2 + ",'PMethodID':2,'PaymentMethod':'DD','Amount':200}]",
+                "documentInfoJson", "[]", "CardNo", card, "CardStatusId", "1"));
+            Assert.Equal(470m, AppFactory.Sql("SELECT BalanceAmt FROM possundrylist WHERE SundryID = @p0", sundry));
+            Assert.Equal(600m, AppFactory.Sql("SELECT BalanceAmt FROM possundrylist WHERE SundryID = @p0", sundry2));
         }
 
         [Fact]

@@ -180,7 +180,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                 foreach (TranPaymentDetails itemsQ in lstsundry)
                                 {
                                     List<decimal> balanceamt = session.Query<SundryList>().Where(x => x.ID == itemsQ.SuandryID && x.ProjectID.Equals(loginInfo.ProjectID) && x.PlazaID.Equals(loginInfo.PlazaID)).Select(x => x.BalanceAmt).ToList();
-                                    decimal result3 = Convert.ToDecimal(balanceamt[0] - objpassissue.PaidAmount);
+                                    decimal result3 = Convert.ToDecimal(balanceamt[0] - itemsQ.Amount);
                                     var sqlq3 = string.Format("Update possundrylist set BalanceAmt='{0}', ModifyBy={1}, ModifyDate='{2}' where SundryID={3} ",
                                         result3, loginInfo.UserID, formattedDateTime, itemsQ.SuandryID);
                                     int len3 = session.CreateSQLQuery(sqlq3).ExecuteUpdate();
