@@ -30,11 +30,11 @@ WriteLiteral(@"
 
     $(document).ready(function () {
         if (");
-            // Expects ProjectTypeID to be in session, because the number is written bare into the
-            // script condition; 2 gives "if (2== 2)". For type 2 the scroll area is screen.height
+            // ProjectTypeID is written bare into the script condition; 2 gives "if (2== 2)", and
+            // none in session gives "if (null== 2)". For type 2 the scroll area is screen.height
             // / 2.6 tall, and for other types screen.height / 2. On a 1080-pixel screen that is
             // about 415px versus 540px.
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             // Validation runs before any save. The layout is saved and then loaded again, so the
             // page shows what was stored. txtStatus starts at "0" for a new record. The Toll Zone
             // ID is checked for alphanumeric text when the box loses focus, as well as at save

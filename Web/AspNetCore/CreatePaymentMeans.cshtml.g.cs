@@ -40,7 +40,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(8972, 50, false);
 #line 14 "..\..\Areas\Admin\Views\PaymentMeans\CreatePaymentMeans.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -53,7 +53,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(9340, 50, false);
 #line 17 "..\..\Areas\Admin\Views\PaymentMeans\CreatePaymentMeans.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -452,6 +452,25 @@ namespace TMS.Tests
             Assert.DoesNotContain(faulty, page);
         }
 
+        // A user whose project row is missing has no project type in session: the ready script still parses.
+        [Theory]
+        [InlineData("PaymentMeans", "if (null== 1)")]
+        [InlineData("FastagBank", "if (null== 2)")]
+        public async Task Form_PageScript_WithoutProjectType_StillParses(string screen, string expected)
+        {
+            AppFactory.Sql("UPDATE muserinfo SET ProjectID = 99 WHERE UserID = 'admin'");
+            try
+            {
+                string page = await (await Open(screen)).GetStringAsync("/Admin/" + screen);
+                Assert.Contains(expected, page);
+                Assert.DoesNotContain("if (== ", page);
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE muserinfo SET ProjectID = 1 WHERE UserID = 'admin'");
+            }
+        }
+
         [Fact]
         public async Task PlazaAccessories_Edit_ReadsBackTheFormsChoices()
         {
