@@ -77,7 +77,7 @@ namespace TMS.Tests
         [InlineData("DepotList", "SaveUpdateDepotList", "{\"DepotName\":\"Depot{n}\",\"CityID\":1,\"Active\":1}", "mdepotlist", "DepotName")]
         [InlineData("Bank", "SaveUpdateBank", "{\"BankName\":\"Bank{n}\",\"ShortName\":\"B{n}\",\"IfscCode\":\"B{n}\",\"BC\":1,\"Active\":1}", "mbank", "BankName")]
         [InlineData("TAMSBank", "SaveUpdateTamsBank", "{\"ID\":2,\"BankAccountNo\":\"{n}\",\"BATypeID\":1,\"BC\":1,\"MTTTBAID\":21,\"Active\":1}", "mtamsbank", "BankAccountNo")]
-        [InlineData("FastagBank", "SaveUpdateFastag", "{\"BankName\":\"Fastag{n}\",\"AcquirerID\":\"{n}\",\"Active\":1}", "mfastagbank", "BankName")]
+        [InlineData("FastagBank", "SaveUpdateFastag", "{\"BankName\":\"Fastag{n}\",\"AcquirerID\":\"{n}\",\"SftpPwd\":\"p\\\\w\\\"d\",\"Active\":1}", "mfastagbank", "BankName")]
         [InlineData("FinancialYear", "SaveUpdateFinancialYear", "{\"Description\":\"FY{n}\",\"ShortDescription\":\"F{n}\",\"FromDate\":\"2030-04-01\",\"ToDate\":\"2031-03-31\",\"Active\":1}", "mfinancialyear", "Description")]
         [InlineData("Holiday", "SaveUpdateHoliday", "{\"HolidayName\":\"Holiday{n}\",\"HolidayDate\":\"2030-08-15\",\"Active\":1}", "mholiday", "HolidayName")]
         [InlineData("Ledger", "SaveUpdateLedger", "{\"LedgerName\":\"Ledger{n}\",\"LedgerShortName\":\"L{n}\",\"LedgerOrder\":{n},\"Active\":1}", "mledger", "LedgerName")]
@@ -440,9 +440,11 @@ namespace TMS.Tests
         }
 
         // The form scripts as the pages render them: a new FASTag bank's save reads an unset edited row
-        // as none, and a project's stored close toll type "0" opens as none rather than Straight.
+        // as none and escapes the values it sends, and a project's stored close toll type "0" opens as
+        // none rather than Straight.
         [Theory]
         [InlineData("FastagBank", "JSON.parse(localStorage.item||0).TollZoneID", "JSON.parse(localStorage.item).TollZoneID != undefined")]
+        [InlineData("FastagBank", "jsonData = JSON.stringify({'TollZoneID': tollZoneId", "jsonData = \"{'TollZoneID':'\" + tollZoneId")]
         [InlineData("Project", "(editRow.CloseTollType == \"0\") ? $(\"#ddlCloseTollType\").val(0)", "else { (editRow.CloseTollType == \"R\")")]
         public async Task Form_PageScript_HoldsTheFormsChecks(string screen, string expected, string faulty)
         {

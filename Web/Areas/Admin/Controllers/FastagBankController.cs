@@ -254,7 +254,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
 
                 if (HelperController.HasRight(loginInfo, HelperController.RightType.PageWrite))
                 {
-                    FastagBank fastagData = JsonConvert.DeserializeObject<FastagBank>(jsonData.Replace("\\", "/"));
+                    FastagBank fastagData = JsonConvert.DeserializeObject<FastagBank>(jsonData);
                     switch (operationType)
                     {
                         case 1: result = Create(fastagData, jsonDataPlaza); break;
