@@ -622,7 +622,7 @@ using Microsoft.AspNetCore.Html;
         parameter.push({ Param: ""DirectionName"", Value: DirectionName, DbType: ""string"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #line 525 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ANPRAccuracyReport.cshtml"
-                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -725,7 +725,7 @@ using Microsoft.AspNetCore.Html;
         morethansixparameter.push({ Param: ""TODATE"", Value: toDate, DbType: ""date"" });
         morethansixparameter.push({ Param: ""ProjectTypeID"", Value: ");
 #line 629 "D:\Code\FENDEDEX_17122024\Services\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ANPRAccuracyReport.cshtml"
-                                 Write(Context.Session.GetInt32("ProjectTypeID"));
+                                 Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -65,7 +65,7 @@ namespace AspNetCore
 #line 58 "/Areas/Admin/Views/Classes/Index.cshtml"
                                          // ProjectTypeID is written as a bare number into the
                                          // script and compared there with 2.
-                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -95,7 +95,7 @@ using Microsoft.AspNetCore.Mvc.Rendering;
         $(""#txtTransactionNo");
             WriteLiteral("\").keypress(function (event) {\r\n            validNumber(\"txtTransactionNo\", \"Only numeric values are allowed\", event);\r\n        });\r\n\r\n        if (");
 #line 33 "C:\Users\dev.user\Source\Repos\netcore-tollms-3\web\src\netcore\tms-webapp\Areas\FasTag\Views\ETCTransaction\Index.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -495,7 +495,7 @@ using Microsoft.AspNetCore.Mvc.Rendering;
             var timeDiff = new Date($");
             WriteLiteral("(\"#txtTodate\").val()) - new Date($(\"#txtFromdate\").val());\r\n            daysDiff = Math.floor(timeDiff / (1000 * 60 * 60 * 24));\r\n            if (daysDiff > 31) {\r\n                Message(\"From date and To date difference between in 30 days\", \"Alert\");\r\n                $(\"#txtFromdate\").focus();\r\n                status = false;\r\n            }\r\n            else {\r\n                status = true;\r\n            }\r\n        }\r\n\r\n\r\n        if (status == true) {\r\n            if (");
 #line 685 "C:\Users\dev.user\Source\Repos\netcore-tollms-3\web\src\netcore\tms-webapp\Areas\FasTag\Views\ETCTransaction\Index.cshtml"
-             Write(Context.Session.GetInt32("ProjectTypeID"));
+             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -514,7 +514,7 @@ using Microsoft.AspNetCore.Mvc.Rendering;
         daysDiff = Math.floor(timeDiff / (1000 * 60 * 60 * 24));
         if (daysDiff >= DayDiffCustomDefaultValue && txtVehicleNo == """" && useTransactionReportSp_custom == true && ");
 #line 694 "C:\Users\dev.user\Source\Repos\netcore-tollms-3\web\src\netcore\tms-webapp\Areas\FasTag\Views\ETCTransaction\Index.cshtml"
-             Write(Context.Session.GetInt32("ProjectTypeID"));
+             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -531,7 +531,7 @@ using Microsoft.AspNetCore.Mvc.Rendering;
         }
         if (useTransactionReportSp_custom == true && useTransactionReportSp == true && ");
 #line 704 "C:\Users\dev.user\Source\Repos\netcore-tollms-3\web\src\netcore\tms-webapp\Areas\FasTag\Views\ETCTransaction\Index.cshtml"
-     Write(Context.Session.GetInt32("ProjectTypeID"));
+     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -57,7 +57,7 @@ namespace AspNetCore {
         });
 
         if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 2) {
             $(""#DivPlaza"").show();
             $(""#ddlClosetollPlazaList"").on(""change"", function () {
@@ -427,7 +427,7 @@ namespace AspNetCore {
 
         if (status == true) {
             if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2) {\r\n                status = RequiredDropdown(\"ddlClosetollPlazaList\", \"Plaza name required\");\r\n            }\r\n        }\r\n        return status;\r\n    }\r\n    let autoUpdate = [];\r\n    let MatchedautoUpdate = [];\r\n    let apistatus = true;\r\n    //Function for Search Etc Transaction on search button click after filter on UI\r\n    function SearchEtcTransaction() {\r\n          if (");
             Write(ViewBag.autoAuditactive);
             WriteLiteral(@" == 1) {

@@ -73,7 +73,7 @@ namespace AspNetCore
        // The session's ProjectTypeID is written as a bare number into "if (… == 2)". Only type 2
        // shows the plaza row, and the same test in IsValidControl decides whether a plaza must be
        // chosen.
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -391,7 +391,7 @@ namespace AspNetCore
             // today, To not before From, then a plaza for project type 2.
             WriteLiteral("xtFromDate\", \"txtToDate\", \"To date should not be less than from date\");\r\n          if (status == true) {\r\n            if (");
 #line 364 "D:\TMS_Core_APP\tms-webapp\Areas\FasTag\Views\ViolationTransaction\Index.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -59,9 +59,9 @@ namespace AspNetCore
 
         if (");
        // ProjectTypeID is read from session at render time and written into the script as a
-       // literal, so it must be present in session as an integer for the condition to parse; a
-       // later session change needs a page reload.
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       // literal, or null when the session has none, so the condition always parses; a later
+       // session change needs a page reload.
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 2) {
             $(""#DivPlaza"").show();
         }
@@ -472,7 +472,7 @@ namespace AspNetCore
             // Each check runs only while status is still true, so the user sees only the first
             // failure.
             WriteLiteral("= DateCompare(\"txtFromDate\", \"txtToDate\", \"To date should not be less than from date\");\r\n\r\n         if (status == true) {\r\n            if (");
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             // The plaza is required only when ProjectTypeID is 2, matching when DivPlaza is shown.
             // yyyy-MM-dd strings compare lexically in date order. Date-only ISO strings parse as
             // UTC, so the millisecond difference divided by 86400000 is a whole day count with no

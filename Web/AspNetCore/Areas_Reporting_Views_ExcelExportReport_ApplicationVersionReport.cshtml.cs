@@ -159,9 +159,9 @@ namespace AspNetCore
                 // plain number. It is sent as int32.
                 Write(ViewData["PlazaID"]);
                 WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"ProjectID\", Value: ProjectID, DbType: \"int32\" });\r\n        parameter.push({ Param: \"Fromdate\", Value: fromDate, DbType: \"datetime\" });\r\n        parameter.push({ Param: \"ToDate\", Value: toDate, DbType: \"datetime\" });\r\n        parameter.push({ Param: \"ApplicationType\", Value: ApplicationType, DbType: \"string\" });\r\n        parameter.push({ Param: \"DeployedBy\", Value: DeployedBy, DbType: \"string\" });\r\n        parameter.push({ Param: \"IsRealTime\", Value: isRealTime == true ? 2 : 2, DbType: \"int32\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
-                // Same rule as ProjectID: the session ProjectTypeID is printed unquoted as a
-                // number literal and sent as int32.
-                Write(Context.Session.GetInt32("ProjectTypeID"));
+                // The session ProjectTypeID is printed unquoted as a number literal, or null when
+                // the session has none, and sent as int32.
+                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
                 // jQuery form-encodes the parameter array as indexed nested fields, such as
                 // spParam[0][Param] and spParam[0][Value]. beforeSend dims the page and blocks
                 // pointer events. Both complete and error restore them, so the page becomes usable

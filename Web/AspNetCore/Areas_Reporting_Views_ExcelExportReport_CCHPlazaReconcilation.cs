@@ -97,9 +97,9 @@ namespace AspNetCore
         });
 
         if (");
-       // ProjectTypeID must be in the session. Its number is written straight into the script
-       // text, and the comparison that follows only parses when a value is present.
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       // ProjectTypeID's number is written straight into the script text, or null when the
+       // session has none, so the comparison that follows always parses.
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
             // Only project type 2 shows the plaza picker. IsValidControl requires a plaza for that
             // type alone. The RealTime handler pads hours and minutes, so 9:05 becomes "09:05",
@@ -481,7 +481,7 @@ namespace AspNetCore
             // at a time. Required-value checks come before the date comparisons, so the
             // comparisons never see an empty field.
             WriteLiteral("ired\");\r\n         if (");
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
             // A plaza is required only for project type 2, the only type that shows the picker.
             WriteLiteral(@"== 2)
@@ -543,7 +543,7 @@ namespace AspNetCore
        var DirectionName = ");
             // An empty direction text is sent as "All".
             WriteLiteral("$(\"#ddlLaneDirection :selected\").text() == \"\" ? \"All\" : $(\"#ddlLaneDirection :selected\").text();\r\n       var violationType = $(\"#ddlVoilationType\").val();\r\n       var IsTxntsDate = $(\"input[name=\'DateStatus\']:checked\").val();\r\n       var parameter = [];\r\n       switch (");
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
             // The source of the plaza id depends on project type. Type 1 uses the server's
             // ViewData PlazaID, type 2 uses the dropdown, and any other type sends no PLAZAID at
@@ -565,7 +565,7 @@ namespace AspNetCore
         }
         parameter.push({ Param: ""ProjectID"", Value: projectId, DbType: ""int32"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
-                               Write(Context.Session.GetInt32("ProjectTypeID"));
+                               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
             // Each entry carries a parameter name, its value and a DbType name. jQuery
             // form-encodes the array as spParam[0][Param]=... and so on. That is the shape MVC

@@ -449,7 +449,7 @@ namespace AspNetCore
          // Only when the session project type renders as 1 is the parameter list built and the
          // export started; for any other value, clicking Generate passes validation and then does
          // nothing.
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -100,7 +100,7 @@ using System.Data;
 #line 33 "C:\source\repos\TMS Git Project\tms-webapp\Areas\Reporting\Views\ExcelExportReport\RevenueMOPWise.cshtml"
        // The project type is written into the script as a bare number, so the comparison runs in
        // the browser. The plaza block is shown only for project type 2.
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -368,7 +368,7 @@ using System.Data;
          // The PDF and View choices only produce a report for project type 1. For any other type
          // this function sends nothing. Within type 1, IsGerParam equal to 1 selects the
          // RevenueMOPWise_NH2 report instead of RevenueMOPWise.
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

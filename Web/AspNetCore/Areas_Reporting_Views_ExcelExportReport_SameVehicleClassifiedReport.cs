@@ -68,10 +68,10 @@ namespace AspNetCore
             WriteLiteral("lick\", function () {\r\n            document.querySelector(\"#ms-list-1 > button > span\").textContent = \"All\";\r\n            document.querySelector(\"#ms-list-2 > button > span\").textContent = \"All\";\r\n            document.querySelector(\"#ms-list-3 > button > span\").textContent = \"All\";\r\n        });\r\n\r\n     if (");
 #nullable restore
 #line 36 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"
-       // ProjectTypeID is written into the script as a bare number. It must be in session before
-       // this page renders, or the comparison that follows is not valid script. A value of 2 shows
+       // ProjectTypeID is written into the script as a bare number, or null when the session has
+       // none, so the comparison that follows is valid script either way. A value of 2 shows
        // the plaza multiselect.
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -404,7 +404,7 @@ namespace AspNetCore
 #line 499 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"
        // ProjectTypeID 1 takes the plaza from ViewData and picks the NH2 report by IsGerParam.
        // Type 2 uses the multiselect list. Any other type sends no request.
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -442,7 +442,7 @@ namespace AspNetCore
             if (");
 #nullable restore
 #line 507 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -502,7 +502,7 @@ namespace AspNetCore
 #line 551 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"
                                             // ProjectTypeID is sent as a parameter as well as
                                             // being written into the script branches.
-                                            Write(Context.Session.GetInt32("ProjectTypeID"));
+                                            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -527,7 +527,7 @@ namespace AspNetCore
 #line 563 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"
                    // ProjectTypeID is written as the switch value. Types other than 1 and 2 fall
                    // through with no export.
-                   Write(Context.Session.GetInt32("ProjectTypeID"));
+                   Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -579,7 +579,7 @@ namespace AspNetCore
     function GeneratedExcel(reportName, asyncronous = true) {
         parameter = GetParam();
         parameter.push({ Param: ""PlazaID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@" == 2 ? (GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") || ""0"") : ");
 #nullable restore
 #line 599 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"
@@ -752,7 +752,7 @@ namespace AspNetCore
     function GeneratedExcel_NH2(reportName, asyncronous = true) {
         parameter = GetParam();
         parameter.push({ Param: ""PlazaID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@" == 2 ? (GetComboItems(""ddlClosetollPlazaList"").replace(/,\s*$/, """") || ""0"") : ");
 #nullable restore
 #line 713 "C:\Projects\ALRITIA\ALRITIA\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehicleClassifiedReport.cshtml"

@@ -80,7 +80,7 @@ namespace AspNetCore
 #line 110 "C:\Users\devuser\Desktop\toll\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehiclesExemptedReport.cshtml"
 // The plaza filter is shown only when the session project type is 2. For other types it stays
 // hidden and its selection is not sent by VehiclesExempted.
-Write(Context.Session.GetInt32("ProjectTypeID"));
+Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -392,7 +392,7 @@ Write(Context.Session.GetInt32("ProjectTypeID"));
           // A project type of 1 sends the single plaza id from ViewData. A project type of 2 sends
           // the ids picked in the plaza list. For any other value neither branch runs and no
           // report is requested.
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -416,7 +416,7 @@ Write(Context.Session.GetInt32("ProjectTypeID"));
             if (");
 #nullable restore
 #line 538 "C:\Users\devuser\Desktop\toll\tms-webapp\Areas\Reporting\Views\ExcelExportReport\SameVehiclesExemptedReport.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -475,7 +475,7 @@ Write(Context.Session.GetInt32("ProjectTypeID"));
                                               // The project type goes into the parameter list as
                                               // well, so the report source gets the same value
                                               // that picked the plaza branch.
-                                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

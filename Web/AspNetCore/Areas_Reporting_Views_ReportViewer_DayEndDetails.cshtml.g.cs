@@ -223,7 +223,7 @@ namespace AspNetCore
             WriteLiteral(";\r\n        parameter.push({ Param: \"PLAZAID\", Value: ");
             Write(ViewData["PlazaID"]);
             WriteLiteral(", DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectID\", Value: projectId, DbType: \"int32\" });\r\n        parameter.push({ Param: \"Operationday\", Value: dateStart, DbType: \"date\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(", DbType: \"int32\" });\r\n        return parameter;\r\n    }\r\n\r\n    function DayEndDetail() {\r\n        parameter = GetParam();\r\n        DayEndGenerate(\'DayEndDetails\', parameter, $(\"#heading\").text());\r\n    }\r\n\r\n\r\n    \r\n\r\n\r\n</script>");
         }
         #pragma warning restore 1998

@@ -109,7 +109,7 @@ namespace AspNetCore
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #nullable restore
 #line 58 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\ReportViewer\IAVCTransaction.cshtml"
-                            Write(Context.Session.GetInt32("ProjectTypeID"));
+                            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -117,7 +117,7 @@ namespace AspNetCore
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #nullable restore
 #line 62 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\ReportViewer\IAVCTransaction.cshtml"
-                                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -383,7 +383,7 @@ WriteAttributeValue("", 9708, ViewData["PlazaID"], 9708, 20, false);
         if (");
 #nullable restore
 #line 356 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\ReportViewer\IAVCTransaction.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -395,7 +395,7 @@ WriteAttributeValue("", 9708, ViewData["PlazaID"], 9708, 20, false);
         if (");
 #nullable restore
 #line 360 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\ReportViewer\IAVCTransaction.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -435,7 +435,7 @@ WriteAttributeValue("", 9708, ViewData["PlazaID"], 9708, 20, false);
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 388 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\ReportViewer\IAVCTransaction.cshtml"
-                                 Write(Context.Session.GetInt32("ProjectTypeID"));
+                                 Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -443,7 +443,7 @@ WriteAttributeValue("", 9708, ViewData["PlazaID"], 9708, 20, false);
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n        return parameter;\r\n\r\n    }\r\n\r\n\r\n\r\n    //Function for Search Etc Transaction on search button click after filter on UI\r\n    function GetIavcTransaction() {\r\n\r\n        parameter = GetParam();\r\n         if (");
 #nullable restore
 #line 400 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\ReportViewer\IAVCTransaction.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -459,7 +459,7 @@ WriteAttributeValue("", 9708, ViewData["PlazaID"], 9708, 20, false);
             WriteLiteral(", DbType: \"string\" });\r\n              // GenerateReport(\'iavctransaction\', parameter);\r\n             }\r\n\r\n            if (");
 #nullable restore
 #line 406 "H:\Project\TMS-Optimization\tms-webapp\Areas\Reporting\Views\ReportViewer\IAVCTransaction.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -294,7 +294,7 @@ namespace AspNetCore
                 parameter.push({ Param: ""DirectionName"", Value: D");
             WriteLiteral("irectionName, DbType: \"string\" });\r\n                parameter.push({ Param: \"ShiftTypeText\", Value: ShiftTypeText, DbType: \"string\" });\r\n                parameter.push({ Param: \"TCclassText\", Value: TCclassText, DbType: \"string\" });\r\n                parameter.push({ Param: \"JourneyType\", Value: JourneyType, DbType: \"string\" });\r\n                parameter.push({ Param: \"Discrepancy\", Value: (Discrepancy == true ? \"Yes\" : \"No\"), DbType: \"string\" });\r\n                parameter.push({ Param: \"AnnualPass\", Value: (AnnualPass == true ? 1 : 0), DbType: \"int32\" });\r\n\r\n                if (");
 #line 328 "C:\OCR\RoSuCourse_NewOCR\tms-webapp\Areas\Reporting\Views\ReportViewer\MasterTransactionDetails.cshtml"
-               Write(Context.Session.GetInt32("ProjectTypeID"));
+               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

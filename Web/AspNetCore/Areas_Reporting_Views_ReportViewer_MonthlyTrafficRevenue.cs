@@ -138,13 +138,13 @@ namespace AspNetCore
 #line hidden
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #line 142 "<path to app>/Areas/Reporting/Views/ReportViewer/MonthlyTrafficRevenue.cshtml"
-                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #line 146 "<path to app>/Areas/Reporting/Views/ReportViewer/MonthlyTrafficRevenue.cshtml"
-                                   Write(Context.Session.GetInt32("ProjectTypeID"));
+                                   Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -529,7 +529,7 @@ WriteAttributeValue("", 15112, ViewData["PlazaID"], 15112, 20, false);
 
         if (");
 #line 631 "<path to app>/Areas/Reporting/Views/ReportViewer/MonthlyTrafficRevenue.cshtml"
-      Write(Context.Session.GetInt32("ProjectTypeID"));
+      Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -539,7 +539,7 @@ WriteAttributeValue("", 15112, ViewData["PlazaID"], 15112, 20, false);
         }
         if (");
 #line 634 "<path to app>/Areas/Reporting/Views/ReportViewer/MonthlyTrafficRevenue.cshtml"
-      Write(Context.Session.GetInt32("ProjectTypeID"));
+      Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -584,7 +584,7 @@ WriteAttributeValue("", 15112, ViewData["PlazaID"], 15112, 20, false);
             //parameter.push({ Para");
             WriteLiteral("m: \"SubClassID\", Value: VehicleSubclass, DbType: \"int32\" });\r\n            parameter.push({ Param: \"PlazaName\", Value: plazaName, DbType: \"string\" });\r\n            parameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 654 "<path to app>/Areas/Reporting/Views/ReportViewer/MonthlyTrafficRevenue.cshtml"
-                                                    Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                    Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -595,7 +595,7 @@ WriteAttributeValue("", 15112, ViewData["PlazaID"], 15112, 20, false);
       
              if (");
 #line 658 "<path to app>/Areas/Reporting/Views/ReportViewer/MonthlyTrafficRevenue.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -612,7 +612,7 @@ WriteAttributeValue("", 15112, ViewData["PlazaID"], 15112, 20, false);
 
             if (");
 #line 664 "<path to app>/Areas/Reporting/Views/ReportViewer/MonthlyTrafficRevenue.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -22,9 +22,9 @@ namespace AspNetCore
             WriteLiteral("\";\r\n        PRole = \"");
             Write(Context.Session.GetString("PRole").ToLower());
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2) {\r\n                $(\"#DivSourcePlaza\").show();\r\n                $(\"#DivDestinationPlaza\").show();\r\n        }\r\n\r\n         // Session for NH2.\r\n        IsGerParam= ");
             Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
             WriteLiteral(";\r\n        if (IsGerParam == 1) {\r\n              $(\"#divRealTime\").show();\r\n\r\n        }\r\n        else {\r\n            $(\"#divRealTime\").hide();}\r\n\r\n    });\r\n\r\n</script>\r\n\r\n<div class=\"q-container\">\r\n    <div id=\"divMessage\" class=\"alert\">\r\n        <span class=\"closebtn\" onclick=\"Hide()\">&times;</span>\r\n        <label id=\"lblMessage\" />\r\n    </div>\r\n    <div class=\"heading\">\r\n        <div class=\"w3-row\">\r\n            <div class=\"w3-col s4\">\r\n                <div id=\"heading\"><strong>Report</strong></div><div id=\'loader\' style=\'display: none;background-color:red;\'><h1>Wait .................</h1></div>\r\n            </div>\r\n            <div class=\"w3-col s8 w3-right-align\" hidden id=\"btnBack\">\r\n                <span><a href=\"/Reporting/ReportViewer/SWBTransaction\">< Back</a></span>\r\n                <span id=\"btnExportData\" onclick=\"GeneratedExcel();\" title=\"Export data\">  Export <i class=\"fa fa-file-excel-o\"></i> </span>\r\n            </div>\r\n        </div>\r\n    </div>\r\n\r\n    <div class=\"carousel\">\r\n        <div class=\"carousel__cell\">\r\n            <div id=\"divSetScrollBar\" style=\"overflow-y:scroll; overflow-x: hidden;\">\r\n                <div class=\"q-container-scroll\">\r\n                    <!--------FILTER OPTIONS AREA------------------------------------------------------------------------------------------------->\r\n                    <form method=\"post\"");
@@ -309,11 +309,11 @@ namespace AspNetCore
         parameter = GetParam();
 
           if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1)\r\n             {\r\n              parameter.push({ Param: \"PLAZAID\", Value:  ");
             Write(ViewData["PlazaiD"]);
             WriteLiteral(", DbType: \"string\" });\r\n\r\n              if (IsGerParam == 1) {\r\n                  GenerateReport(\'swbtransaction_NH2\', parameter, $(\"#heading\").text());\r\n              }\r\n             else {\r\n                  GenerateReport(\'swbtransaction\', parameter, $(\"#heading\").text());\r\n            }\r\n        }\r\n\r\n            if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2)\r\n            {\r\n                if (PRole == \"si\") {\r\n                    parameter.push({ Param: \"PlazaID\", Value: ");
             Write(ViewData["PlazaiD"]);
             WriteLiteral(", DbType: \"string\" });\r\n                    GenerateReport(\'swbtransaction\', parameter, $(\"#heading\").text());\r\n                }\r\n                else {\r\n                    parameter.push({ Param: \"PLAZAID\", Value: PlazaList, DbType: \"string\" });\r\n                    GenerateReport(\'SwbtransactionCT\', parameter);\r\n                }\r\n            }\r\n    }\r\n\r\n\r\n    function GetParam() {\r\n        parameter = [];\r\n        var l = document.querySelector(\"#ms-list-2 > div > a\").text;\r\n        var s = document.querySelector(\"#ms-list-1 > div > a\").text;\r\n        var u = document.querySelector(\"#ms-list-3 > div > a\").text;\r\n        var c = document.querySelector(\"#ms-list-4 > div > a\").text;\r\n\r\n        var ProjectID = ");
@@ -342,13 +342,13 @@ namespace AspNetCore
 
         var p = """";
         if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 1)
         {
             p = ""Unselect All"";
         }
         if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 2)
         {
             p = document.querySelector(""#ms-list-4 > div > a"").text;
@@ -387,7 +387,7 @@ namespace AspNetCore
         parameter.push({ Param: ""LaneDirection"", Value: LaneDirection, DbType: ""int32"" });
         parameter.push({ Param: ""DirectionName"", Value: DirectionName, DbType: ""string"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"Validate\", Value: validate, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n\r\n\r\n        return parameter;\r\n    }\r\n\r\n    //Function for SWB Transaction Report export ot Excel\r\n\r\n    function GeneratedExcel() {\r\n        parameter = GetParam();\r\n        if (IsGerParam == 1) {\r\n            ExportSwbTrxnToExcelNH2(\'swbtransaction_NH2\', parameter);\r\n        }\r\n        else {\r\n            ExportSwbTrxnToExcel(\'swbtransaction\', parameter);\r\n        }\r\n    }\r\n\r\n\r\n    function ExportSwbTrxnToExcel(reportName, asyncronous = true) {\r\n        parameter.push({ Param: \"PlazaID\", Value:  ");
             Write(ViewData["PlazaiD"]);
             WriteLiteral(@", DbType: ""string"" });

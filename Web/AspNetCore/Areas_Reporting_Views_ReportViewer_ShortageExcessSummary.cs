@@ -14,7 +14,7 @@ namespace AspNetCore
             WriteLiteral("\r\n<style>\r\n    .carousel__cell label {\r\n        text-align: left;\r\n    }\r\n\r\n    .ms-options-wrap > .ms-options > ul input[type=\"checkbox\"] {\r\n        left: 0px;\r\n    }\r\n</style>\r\n<script type=\"text/javascript\">\r\n    var PRole = \"\";\r\n    // for Gernal Parameter NH2\r\n    var IsGerParam = \"\";\r\n    $(document).ready(function () {\r\n        BindComboDataReporting(\"ddlLaneName\", \"TollLaneID\", \"LaneName\", \"MLaneConfiguration\", \"Active=1 And IsApproved=1\", true);\r\n        BindComboDataReporting(\"ddlUserId\", \"UserID\", \"UserID\", \"MUserInfo as  m inner join MUserRole as  mr on m.UserRoleID=mr.UserRoleID\", \"mr.UserRoleID IN (2,7,3) and m.Active=1 and m.isApproved=1\", true, true);\r\n        BindComboDataReporting(\"ddlShiftType\", \"ShiftID\", \"ShiftsType\", \"MOperationShift\", \"Active=1 And IsApproved=1\", true);\r\n        BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1\");\r\n        $(\"#btnGenerateReport\").on(\"click\", function () {\r\n            if (IsValidCon");
             WriteLiteral("trol() == true) {\r\n                var download = $(\'input[name=report]:checked\', \'.download_report\');\r\n                if (download.val() == \"csv\") {\r\n                    reportExcel();\r\n                }\r\n                else {\r\n                    ShortageExcessSummary();\r\n                }\r\n            }\r\n        });\r\n\r\n        var today = new Date();\r\n        document.getElementById(\"txtFromDate\").value = today.getFullYear() + \'-\' + (\'0\' + (today.getMonth() + 1)).slice(-2) + \'-\' + (\'0\' + today.getDate()).slice(-2);\r\n        document.getElementById(\"txtToDate\").value = today.getFullYear() + \'-\' + (\'0\' + (today.getMonth() + 1)).slice(-2) + \'-\' + (\'0\' + today.getDate()).slice(-2);\r\n        GetCurrentPageName(3);\r\n        $(\"#btnCancelForm\").on(\"click\", function () {\r\n            document.querySelector(\"#ms-list-1 > button > span\").textContent = \"All\";\r\n            document.querySelector(\"#ms-list-2 > button > span\").textContent = \"All\";\r\n\r\n        });\r\n\r\n        $(\"#ddlClosetollPlazaList\").on(\"change\", func");
             WriteLiteral("tion () {\r\n                var PlazaList = GetComboItems(\"ddlClosetollPlazaList\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlClosetollPlazaList\").replace(/,\\s*$/, \"\");\r\n            if (PlazaList == \"0\")\r\n            {\r\n               BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1\");\r\n            }\r\n            else\r\n            {\r\n               BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1 and PlazaID IN (\" + PlazaList + \")\");\r\n            }\r\n        });\r\n\r\n        if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2) {\r\n            $(\"#DivPlaza\").show();\r\n           // $(\"#ddlLaneDirection\").attr(\"disabled\", true);\r\n        }\r\n        else {\r\n            //$(\'#ddlLaneDirection\').removeAttr(\"disabled\");\r\n        }\r\n        BindPlazaClosedtolling(\"ddlClosetollPlazaList\", \"select\", 0);\r\n        IsGerParam= ");
             Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
             WriteLiteral(";\r\n\r\n    });\r\n\r\n\r\n</script>\r\n\r\n\r\n<div class=\"q-container\">\r\n    <div id=\"divMessage\" class=\"alert\">\r\n        <span class=\"closebtn\" onclick=\"Hide()\">&times;</span>\r\n        <label id=\"lblMessage\" />\r\n    </div>\r\n    <div class=\"heading\">\r\n        <div class=\"w3-row\">\r\n            <div class=\"w3-col s4\">\r\n                <div id=\"heading\"><strong>Report</strong></div><div id=\'loader\' style=\'display: none;background-color:red;\'><h1>Wait .................</h1></div>\r\n            </div>\r\n            <div class=\"w3-col s8 w3-right-align\" hidden id=\"btnBack\">\r\n                <span><a href=\"/Reporting/ReportViewer/ShortageExcessSummary\">< Back</a></span>\r\n                <span id=\"btnExportData\" onclick=\"reportExcel();\" title=\"Export data\">  Export <i class=\"fa fa-file-excel-o\"></i> </span>\r\n            </div>\r\n        </div>\r\n    </div>\r\n\r\n    <div class=\"carousel\">\r\n        <div class=\"carousel__cell\">\r\n            <div id=\"divSetScrollBar\" style=\"overflow-y:scroll; overflow-x: hidden;\">\r\n                <div cla");
@@ -278,13 +278,13 @@ namespace AspNetCore
             WriteLiteral("2 > div > a\").text;\r\n        var FromDate = $(\"#txtFromDate\").val();\r\n        var ToDate = $(\"#txtToDate\").val();\r\n        var projectId = ");
             Write(Context.Session.GetInt32("ProjectID"));
             WriteLiteral(";\r\n        var shift = GetComboItems(\"ddlShiftType\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlShiftType\").replace(/,\\s*$/, \"\");\r\n        var userId = GetComboItems(\"ddlUserId\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlUserId\").replace(/,\\s*$/, \"\");\r\n        var ShiftTypeText = GetComboItemsText(\"ddlShiftType\").replace(/,\\s*$/, \"\") == \"\" ? \"All\" : GetComboItemsText(\"ddlShiftType\").replace(/,\\s*$/, \"\");\r\n\r\n        var p = \"\";\r\n\r\n        if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 1)
         {
             p = ""Unselect All"";
         }
         if ("); 
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 2)
         {
             p = document.querySelector(""#ms-list-3 > div > a"").text;
@@ -319,12 +319,12 @@ namespace AspNetCore
         parameter.push({ Param: ""LaneDirection"", Value: LaneDirection, DbType: ""int32"" });
         parameter.push({ Param: ""DirectionName"", Value: DirectionName, DbType: ""string"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"ShortExcess\", Value: ShortExcess, DbType: \"int32\" });\r\n        parameter.push({ Param: \"PlazaID\", Value: PlazaList == 0 ? ");
             Write(ViewData["PlazaID"]);
             WriteLiteral(" : PlazaList");
             WriteLiteral(", DbType: \"string\" });\r\n        return parameter;\r\n    }\r\n\r\n\r\n\r\n\r\n    function reportExcel() {\r\n        parameter = GetParam();\r\n         if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@") {
             // Report Name For ajax Query;
              var reportName;

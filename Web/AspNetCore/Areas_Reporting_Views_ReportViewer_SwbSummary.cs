@@ -97,7 +97,7 @@ namespace AspNetCore
 #line default
 #line hidden
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
-                           Write(Context.Session.GetInt32("ProjectTypeID"));
+                           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -106,7 +106,7 @@ namespace AspNetCore
             $(""#DivDestinationPlaza"").hide();
         }
         else if (PRole == ""si"" && ");
-                                Write(Context.Session.GetInt32("ProjectTypeID"));
+                                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -456,12 +456,12 @@ WriteAttributeValue("", 11203, ViewData["PlazaID"], 11203, 20, false);
         parameter.push({ Param: ""SummaryFor"", Value: summary, DbType: ""int32"" });
         parameter.push({ Param: ""PlazaName"", Value: plazaName, DbType: ""string"" });");
             WriteLiteral("\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
-                                                Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"Validate\", Value: validate, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n        return parameter;\r\n    }\r\n\r\n\r\n\r\n\r\n    function GetSwbSummaryData() {\r\n        parameter = GetParam();\r\n\r\n         switch (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -322,9 +322,9 @@ namespace AspNetCore
         parameter.push({ Param: ""UserID"", Value: user, DbType: ""string"" });
         parameter.push({ Param: ""ShiftTypeText"", Value: ShiftTypeText, DbType: ""string"" }); //Parameter for getting ShiftType text on Report viewer
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n        return parameter;\r\n    }\r\n\r\n\r\n\r\n\r\n\r\n\r\n    function WimAxleDetail() {\r\n        parameter = GetParam();\r\n        var reportName;\r\n        if (");
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1)\r\n             {\r\n             parameter.push({ Param: \"PlazaID\", Value:  ");
                                                                     Write(ViewData["PlazaiD"]);
             WriteLiteral(@", DbType: ""string"" });

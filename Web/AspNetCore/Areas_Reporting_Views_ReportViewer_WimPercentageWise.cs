@@ -61,7 +61,7 @@ namespace AspNetCore
 #line hidden
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #line 50 "C:\Users\admin\Desktop\TrafficManagementSystem-VersionUpgradationFromNetCore2.1To3.1\trunk\tms-webapp\Areas\Reporting\Views\ReportViewer\WimPercentageWise.cshtml"
-                           Write(Context.Session.GetInt32("ProjectTypeID"));
+                           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -71,7 +71,7 @@ namespace AspNetCore
         }
         else if (PRole == ""si"" && ");
 #line 53 "C:\Users\admin\Desktop\TrafficManagementSystem-VersionUpgradationFromNetCore2.1To3.1\trunk\tms-webapp\Areas\Reporting\Views\ReportViewer\WimPercentageWise.cshtml"
-                                Write(Context.Session.GetInt32("ProjectTypeID"));
+                                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -340,7 +340,7 @@ WriteAttributeValue("", 11734, ViewData["PlazaID"], 11734, 20, false);
 ");
             WriteLiteral("        if (status == true) status = DateVerification(\"txtFromDate\", \"From date should not be greater than current date\");\r\n        if (status == true) status = DateVerification(\"txtToDate\", \"To date should not be greater than current date\");\r\n        if (status == true) status = DateCompare(\"txtFromDate\", \"txtToDate\", \"To date should not be less than from date\");\r\n        if (status == true) status = DateCompareValidate(\"txtFromDate\", \"txtToDate\");\r\n        return status;\r\n    }\r\n\r\n    //Function for search button click after filter on UI\r\n    var parameter = [];\r\n    function GetWimPercentageWiseData() {\r\n        parameter = GetParam();\r\n          if (");
 #line 307 "C:\Users\admin\Desktop\TrafficManagementSystem-VersionUpgradationFromNetCore2.1To3.1\trunk\tms-webapp\Areas\Reporting\Views\ReportViewer\WimPercentageWise.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -358,7 +358,7 @@ WriteAttributeValue("", 11734, ViewData["PlazaID"], 11734, 20, false);
 
             if (");
 #line 312 "C:\Users\admin\Desktop\TrafficManagementSystem-VersionUpgradationFromNetCore2.1To3.1\trunk\tms-webapp\Areas\Reporting\Views\ReportViewer\WimPercentageWise.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -412,7 +412,7 @@ WriteAttributeValue("", 11734, ViewData["PlazaID"], 11734, 20, false);
             WriteLiteral("nName = $(\"#ddlLaneDirection :selected\").text() == \"\" ? \"All\" : $(\"#ddlLaneDirection :selected\").text();\r\n        var destinationPlazaId = $(\"#ddlDestinationPlaza\").val();\r\n\r\n        parameter = [];\r\n        parameter.push({ Param: \"ProjectID\", Value: projectId, DbType: \"int32\" });\r\n        parameter.push({ Param: \"FROMDATE\", Value: fromDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"TODATE\", Value: toDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"USERID\", Value: userId, DbType: \"string\" });\r\n        parameter.push({ Param: \"LaneID\", Value: lane, DbType: \"string\" });\r\n        parameter.push({ Param: \"SHIFT\", Value: shift, DbType: \"string\" });\r\n        parameter.push({ Param: \"ShiftTypeText\", Value: ShiftTypeText, DbType: \"string\" }); //Parameter for getting ShiftType text on Report viewer\r\n        parameter.push({ Param: \"VALIDATE\", Value: validate, DbType: \"int32\" });\r\n        parameter.push({ Param: \"OPERATIONTYPE\", Value: 10, DbType: \"int32\" });\r\n        parameter.push({ Param: \"PlazaN");
             WriteLiteral("ame\", Value: plazaName, DbType: \"string\" });\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 364 "C:\Users\admin\Desktop\TrafficManagementSystem-VersionUpgradationFromNetCore2.1To3.1\trunk\tms-webapp\Areas\Reporting\Views\ReportViewer\WimPercentageWise.cshtml"
-                                                        Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                        Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -139,7 +139,7 @@ namespace AspNetCore
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #nullable restore
 #line 59 "/Areas/Reporting/Views/ReportViewer/Wimoverloaddetail.cshtml"
-                       Write(Context.Session.GetInt32("ProjectTypeID"));
+                       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -147,7 +147,7 @@ namespace AspNetCore
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #nullable restore
 #line 63 "/Areas/Reporting/Views/ReportViewer/Wimoverloaddetail.cshtml"
-                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -336,7 +336,7 @@ WriteAttributeValue("", 11234, ViewData["PlazaID"], 11234, 20, false);
         if (");
 #nullable restore
 #line 352 "/Areas/Reporting/Views/ReportViewer/Wimoverloaddetail.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -348,7 +348,7 @@ WriteAttributeValue("", 11234, ViewData["PlazaID"], 11234, 20, false);
         if (");
 #nullable restore
 #line 355 "/Areas/Reporting/Views/ReportViewer/Wimoverloaddetail.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -379,7 +379,7 @@ WriteAttributeValue("", 11234, ViewData["PlazaID"], 11234, 20, false);
             WriteLiteral("\"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
 #nullable restore
 #line 413 "/Areas/Reporting/Views/ReportViewer/Wimoverloaddetail.cshtml"
-                                  Write(Context.Session.GetInt32("ProjectTypeID"));
+                                  Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -408,7 +408,7 @@ WriteAttributeValue("", 11234, ViewData["PlazaID"], 11234, 20, false);
          if (");
 #nullable restore
 #line 432 "/Areas/Reporting/Views/ReportViewer/Wimoverloaddetail.cshtml"
-        Write(Context.Session.GetInt32("ProjectTypeID"));
+        Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -424,7 +424,7 @@ WriteAttributeValue("", 11234, ViewData["PlazaID"], 11234, 20, false);
             WriteLiteral(", DbType: \"string\" });\r\n\r\n     \r\n                 if (useTransactionReportSp_custom == true) {\r\n                     parameter.push({ Param: \"NH2Custom\", Value: 1, DbType: \"int32\" });\r\n                 }\r\n                 reportName = \'wimoverloaddetailNH2\';\r\n           \r\n             }\r\n\r\n            if (");
 #nullable restore
 #line 441 "/Areas/Reporting/Views/ReportViewer/Wimoverloaddetail.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

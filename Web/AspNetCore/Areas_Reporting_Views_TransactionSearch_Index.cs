@@ -78,7 +78,7 @@ namespace AspNetCore
        if (");
 #nullable restore
 #line 42 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-     Write(Context.Session.GetInt32("ProjectTypeID"));
+     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -220,7 +220,7 @@ namespace AspNetCore
             WriteLiteral("== 1) { //Only for Open Tolling\r\n                if ($(\"#ddlMOP\").val() == 10) {\r\n                    $(\'#divFastagType\').css(\"display\", \"block\");\r\n                    $(\'#divReprocess\').css(\"display\", \"block\");\r\n                    if (");
 #nullable restore
 #line 171 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -228,7 +228,7 @@ namespace AspNetCore
             WriteLiteral("== 1) { //Only for Open Tolling\r\n                    $(\'#divReaderType\').css(\"display\", \"block\");\r\n                    }\r\n                }\r\n                else {\r\n                    $(\'#divFastagType\').css(\"display\", \"none\");\r\n                    $(\'#divReprocess\').css(\"display\", \"none\");\r\n                    if (");
 #nullable restore
 #line 176 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -271,7 +271,7 @@ namespace AspNetCore
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #nullable restore
 #line 340 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-                            Write(Context.Session.GetInt32("ProjectTypeID"));
+                            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -291,7 +291,7 @@ namespace AspNetCore
         else if (PRole == ""si"" && ");
 #nullable restore
 #line 350 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -305,7 +305,7 @@ namespace AspNetCore
         else if (QRole == ""msi"" && PRole == ""msi"" && ");
 #nullable restore
 #line 354 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-                                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -1170,7 +1170,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
         var p = """";
 
         if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 1)
         {
             p = ""Unselect All"";
@@ -1232,7 +1232,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
         parameter.push({ Param: ""FakeViolation"", Value: FakeViolation, DbType: ""int32"" });
         parameter.push({ Param: ""IsRealTime"", Value: isRealTime == true ? 1 : 0, DbType: ""int32"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@", DbType: ""int32"" });
         parameter.push({ Param: ""LaneDirection"", Value: LaneDirection, DbType: ""int32"" });
         parameter.push({ Param: ""IsAuditCancel"", Value: IsAuditCancel, DbType: ""int32"" });
@@ -1282,7 +1282,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
 
                      parameter = GetParameter();
                      if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 1)
                       {
                          parameter.push({ Param: ""PlazaID"", Value:  ");
@@ -1304,11 +1304,11 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
          {
               parameter = GetParameter();
          if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1)\r\n          {\r\n             parameter.push({ Param: \"PlazaID\", Value:  ");
             Write(ViewData["PlazaiD"]);
             WriteLiteral(", DbType: \"string\" });\r\n             SearchTransactions(\'TransactionSearch\', parameter);\r\n          }\r\n\r\n            if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 2)
             {
                 if (PRole == ""si"") {
@@ -1583,7 +1583,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
                     if (");
 #nullable restore
 #line 2004 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -1692,7 +1692,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
          if (");
 #nullable restore
 #line 2161 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -1708,7 +1708,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
             WriteLiteral(", DbType: \"string\" });\r\n          }\r\n\r\n            if (");
 #nullable restore
 #line 2166 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-             Write(Context.Session.GetInt32("ProjectTypeID"));
+             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -1823,7 +1823,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
         if (");
 #nullable restore
 #line 2240 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -1836,7 +1836,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
         if (");
 #nullable restore
 #line 2245 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -1856,7 +1856,7 @@ WriteAttributeValue("", 34699, ViewData["PlazaID"], 34699, 20, false);
             if (");
 #nullable restore
 #line 2255 "D:\TPAv3.0.0\webapp\Areas\Reporting\Views\TransactionSearch\Index.cshtml"
-             Write(Context.Session.GetInt32("ProjectTypeID"));
+             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -121,7 +121,7 @@ using Microsoft.AspNetCore.Http;
         var Plazaid = $(""#ddlClosetollPlazaList"").val();
           switch (");
 #line 83 "E:\TMSEL\3.0.0.2\tms-webapp\Areas\Reporting\Views\UserStatusReport\Index.cshtml"
-             Write(Context.Session.GetInt32("ProjectTypeID"));
+             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -1047,7 +1047,7 @@ namespace AspNetCore
             WriteLiteral(EntryTableMarkup);
             WriteLiteral(PopupMarkup);
             WriteLiteral(ScriptStart);
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(ScriptRest);
         }
 

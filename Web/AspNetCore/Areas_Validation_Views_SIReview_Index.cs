@@ -596,7 +596,7 @@ namespace AspNetCore
             Write(
 #nullable restore
 #line (334,15)-(334,54) 2 "D:\Development\TMSApp\tollymanagementsystemV3.0.2_PRT\Areas\Validation\Views\SIReview\Index.cshtml"
-    Context.Session.GetInt32("ProjectTypeID")
+    (object)Context.Session.GetInt32("ProjectTypeID") ?? "null"
 #line default
 #line hidden
 #nullable disable

@@ -519,7 +519,7 @@ namespace AspNetCore
          if (");
             Write(
 #line 567 "C:\application projects\tms-webapp\tms-webapp\Areas\Validation\Views\SwbAudit\Index.cshtml"
-         Context.Session.GetInt32("ProjectTypeID")
+         (object)Context.Session.GetInt32("ProjectTypeID") ?? "null"
 
 #line default
 #line hidden
@@ -660,7 +660,7 @@ namespace AspNetCore
             if (");
             Write(
 #line 848 "C:\application projects\tms-webapp\tms-webapp\Areas\Validation\Views\SwbAudit\Index.cshtml"
-             Context.Session.GetInt32("ProjectTypeID")
+             (object)Context.Session.GetInt32("ProjectTypeID") ?? "null"
 
 #line default
 #line hidden

@@ -97,13 +97,13 @@ using Microsoft.AspNetCore.Http.Extensions;
 #line hidden
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #line 1054 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\ReportViewer\AvcAccuracy.cshtml"
-                                Write(Context.Session.GetInt32("ProjectTypeID"));
+                                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #line 1058 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\ReportViewer\AvcAccuracy.cshtml"
-                                      Write(Context.Session.GetInt32("ProjectTypeID"));
+                                      Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -426,13 +426,13 @@ WriteAttributeValue("", 15572, ViewData["PlazaID"], 15572, 20, false);
         parameter.push({ Param: ""PlazaName"", Value: plazaName, DbType: ""string"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #line 1467 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\ReportViewer\AvcAccuracy.cshtml"
-                                                                   Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                                   Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n        parameter.push({ Param: \"Tollable\", Value: Tollable, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n        return parameter;\r\n    }\r\n    function GetAvcAccuracyData() {\r\n        parameter = GetParam();\r\n\r\n           if (");
 #line 1473 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\ReportViewer\AvcAccuracy.cshtml"
-                Write(Context.Session.GetInt32("ProjectTypeID"));
+                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -453,7 +453,7 @@ WriteAttributeValue("", 15572, ViewData["PlazaID"], 15572, 20, false);
 #line hidden
             WriteLiteral(", DbType: \"int32\" });\r\n\r\n                   if (IsGerParam == 1) {\r\n                       GenerateReport(\'AvcAccuracySubClassBy_NH2\', parameter, $(\"#heading\").text());\r\n\r\n                   }\r\n                   else {\r\n                       GenerateReport(\'AvcAccuracySubClassBy\', parameter, $(\"#heading\").text());\r\n                   }\r\n\r\n               }\r\n\r\n             }\r\n\r\n            if (");
 #line 1491 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\ReportViewer\AvcAccuracy.cshtml"
-                Write(Context.Session.GetInt32("ProjectTypeID"));
+                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -475,7 +475,7 @@ WriteAttributeValue("", 15572, ViewData["PlazaID"], 15572, 20, false);
 #line hidden
             WriteLiteral(", DbType: \"int32\" });\r\n                        GenerateReport(\'AvcAccuracySubClassBy\', parameter, $(\"#heading\").text());\r\n                    }\r\n                    else {\r\n                        parameter.push({ Param: \"PlazaID\", Value: Plazaid, DbType: \"int32\" });\r\n                        GenerateReport(\'AvcAccuracyCT\', parameter, $(\"#heading\").text());\r\n                    }\r\n                }\r\n                //parameter.push({ Param: \"PlazaID\", Value: Plazaid, DbType: \"int32\" });\r\n                //GenerateReport(\'AvcAccuracyCT\', parameter, $(\"#heading\").text());\r\n            }\r\n    }\r\n\r\n\r\n    var reportName;\r\n    function GenerateExcel(reportName, asyncronous = true) {\r\n        parameter = GetParam();\r\n\r\n        if (");
 #line 1520 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\ReportViewer\AvcAccuracy.cshtml"
-                Write(Context.Session.GetInt32("ProjectTypeID"));
+                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -496,7 +496,7 @@ WriteAttributeValue("", 15572, ViewData["PlazaID"], 15572, 20, false);
 #line hidden
             WriteLiteral(", DbType: \"int32\" });\r\n               }\r\n             }\r\n\r\n            if (");
 #line 1528 "D:\TMS_Backup_Current_6-4-22_10.24PM\PMS-Backup\_MRD-BACK-07-05-2021\MRD-BACK (1)\MRD-BACK\tms-webapp\Areas\Reporting\Views\ReportViewer\AvcAccuracy.cshtml"
-                Write(Context.Session.GetInt32("ProjectTypeID"));
+                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -107,9 +107,9 @@ WriteLiteral(@"
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
             // ProjectTypeID is written as a bare number, and the literal "== 1" follows it
             // directly.
-            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID"));
+            Write((object)Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID") ?? "null");
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
-            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID"));
+            Write((object)Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID") ?? "null");
             // The option list includes the "-SELECT-" placeholder, so a length of 2 means there is
             // exactly one real report type, and that type is preselected.
             WriteLiteral("== 2) {\r\n                $(\"#DivSourcePlaza\").show();\r\n                $(\"#DivDestinationPlaza\").show();\r\n        }\r\n\r\n        //For set default report type if there is only one option in drop-down\r\n        const options = $(\'#ddlGroup option\').toArray().map(it => $(it).val());\r\n        if (options.length == 2) $(\'#ddlGroup\').val(options[1]);\r\n\r\n    });\r\n\r\n</script>\r\n\r\n<div class=\"q-container\">\r\n    <div id=\"divMessage\" class=\"alert\">\r\n        <span class=\"closebtn\" onclick=\"Hide()\">&times;</span>\r\n        <label id=\"lblMessage\" />\r\n    </div>\r\n    <div class=\"heading\">\r\n        <div class=\"w3-row\">\r\n            <div class=\"w3-col s4\">\r\n                <div id=\"heading\"><strong>Report</strong></div><div id=\'loader\' style=\'display: none;background-color:red;\'><h1>Wait .................</h1></div>\r\n            </div>\r\n            <div class=\"w3-col s8 w3-right-align\" hidden id=\"btnBack\">\r\n                <span onclick=\"Back()\">< Back</span>\r\n                <span id=\"btnExportData\" onclick=\"GenerateExcel(\'AvcAc");
@@ -558,11 +558,11 @@ WriteAttributeValue("", 15568, ViewData["PlazaID"], 15568, 20, false);
         parameter.push({ Param: ""PlazaName"", Value: plazaName, DbType: ""string"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
             // ProjectTypeID is written here as a bare number literal.
-            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID"));
+            Write((object)Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID") ?? "null");
             // Only project type 1 requests the on-screen report. For any other type, View does
             // nothing.
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n        parameter.push({ Param: \"Tollable\", Value: Tollable, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n        return parameter;\r\n    }\r\n    function GetAvcAccuracyData() {\r\n        parameter = GetParam();\r\n\r\n           if (");
-            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID"));
+            Write((object)Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID") ?? "null");
             WriteLiteral("== 1)\r\n           {\r\n               if ($(\"#ddlGroup\").val() == 1) {\r\n                   parameter.push({ Param: \"PlazaID\", Value: ");
             // PlazaID from ViewData is written as a bare number. Both branches push the same
             // PlazaID, and the group choice only picks the report name.
@@ -572,7 +572,7 @@ WriteAttributeValue("", 15568, ViewData["PlazaID"], 15568, 20, false);
             // PlazaID is added only for project type 1, and reportName is always reset from Group
             // Wise, whatever argument was passed. The asyncronous flag defaults to true.
             WriteLiteral(", DbType: \"int32\" });\r\n                   GenerateReport(\'AvcAccuracySubClassBy_NH2\', parameter, $(\"#heading\").text());\r\n               }\r\n           }\r\n    }\r\n\r\n\r\n    var reportName;\r\n    function GenerateExcel(reportName, asyncronous = true) {\r\n        parameter = GetParam();\r\n         if (");
-            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID"));
+            Write((object)Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID") ?? "null");
             WriteLiteral("== 1)\r\n           {\r\n               if ($(\"#ddlGroup\").val() == 1) {\r\n                   parameter.push({ Param: \"PlazaID\", Value: ");
             Write(ViewData["PlazaID"]);
             WriteLiteral(", DbType: \"int32\" });\r\n               }\r\n               else\r\n               {\r\n                   parameter.push({ Param: \"PlazaID\", Value: ");

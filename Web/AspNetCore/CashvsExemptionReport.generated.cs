@@ -91,7 +91,7 @@ namespace AspNetCore
      if (");
 #nullable restore
 #line 37 "/Areas/Reporting/Views/ExcelExportReport/CashvsExemptionReport.cshtml"
-      Write(Context.Session.GetInt32("ProjectTypeID"));
+      Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -362,7 +362,7 @@ namespace AspNetCore
          if (");
 #nullable restore
 #line 229 "/Areas/Reporting/Views/ExcelExportReport/CashvsExemptionReport.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -385,7 +385,7 @@ namespace AspNetCore
             if (");
 #nullable restore
 #line 235 "/Areas/Reporting/Views/ExcelExportReport/CashvsExemptionReport.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -441,7 +441,7 @@ namespace AspNetCore
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 280 "/Areas/Reporting/Views/ExcelExportReport/CashvsExemptionReport.cshtml"
-                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -127,7 +127,7 @@ Layout = "~/Views/Shared/_Layout.cshtml";
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #nullable restore
 #line 42 "D:\...Fenmetia\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ClassWiseTLCvsAVCTrafficCount.cshtml"
-                            Write(Context.Session.GetInt32("ProjectTypeID"));
+                            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -135,7 +135,7 @@ Layout = "~/Views/Shared/_Layout.cshtml";
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #nullable restore
 #line 46 "D:\...Fenmetia\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ClassWiseTLCvsAVCTrafficCount.cshtml"
-                                Write(Context.Session.GetInt32("ProjectTypeID"));
+                                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -143,7 +143,7 @@ Layout = "~/Views/Shared/_Layout.cshtml";
             WriteLiteral("== 2) {\r\n            $(\"#DivSourcePlaza\").show();\r\n            $(\"#DivDestinationPlaza\").show();\r\n            BindComboDataReporting(\"ddlDestinationPlaza\", \"PlazaID\", \"Description\", \"mplazas\", \"Active=1 and IsApproved=1 and IsSource=0\");\r\n        }\r\n        else if (QRole == \"msi\" && PRole==\"msi\" && ");
 #nullable restore
 #line 50 "D:\...Fenmetia\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ClassWiseTLCvsAVCTrafficCount.cshtml"
-                                               Write(Context.Session.GetInt32("ProjectTypeID"));
+                                               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -441,7 +441,7 @@ WriteAttributeValue("", 11211, ViewData["PlazaID"], 11211, 20, false);
             WriteLiteral("e==\"msi\" && ");
 #nullable restore
 #line 404 "D:\...Fenmetia\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ClassWiseTLCvsAVCTrafficCount.cshtml"
-                       Write(Context.Session.GetInt32("ProjectTypeID"));
+                       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -471,7 +471,7 @@ WriteAttributeValue("", 11211, ViewData["PlazaID"], 11211, 20, false);
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 436 "D:\...Fenmetia\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ClassWiseTLCvsAVCTrafficCount.cshtml"
-                             Write(Context.Session.GetInt32("ProjectTypeID"));
+                             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -479,7 +479,7 @@ WriteAttributeValue("", 11211, ViewData["PlazaID"], 11211, 20, false);
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId == null ? 0 : destinationPlazaId, DbType: \"int32\" });\r\n\r\n         switch (");
 #nullable restore
 #line 440 "D:\...Fenmetia\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ClassWiseTLCvsAVCTrafficCount.cshtml"
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -527,7 +527,7 @@ WriteAttributeValue("", 11211, ViewData["PlazaID"], 11211, 20, false);
             WriteLiteral("                    $(\".loader\").hide();\r\n                        if (PRole == \"open\" || ");
 #nullable restore
 #line 485 "D:\...Fenmetia\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ClassWiseTLCvsAVCTrafficCount.cshtml"
-                                            Write(Context.Session.GetInt32("ProjectTypeID"));
+                                            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -535,7 +535,7 @@ WriteAttributeValue("", 11211, ViewData["PlazaID"], 11211, 20, false);
             WriteLiteral("== 1) {\r\n                            excelexportOPEN(data);\r\n                         }\r\n                        else if (PRole == \"si\" && ");
 #nullable restore
 #line 488 "D:\...Fenmetia\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ClassWiseTLCvsAVCTrafficCount.cshtml"
-                                                Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -543,7 +543,7 @@ WriteAttributeValue("", 11211, ViewData["PlazaID"], 11211, 20, false);
             WriteLiteral("== 2) {\r\n                            excelexportOPEN(data);\r\n                        }\r\n                        else if (QRole == \"msi\" && PRole==\"msi\" && ");
 #nullable restore
 #line 491 "D:\...Fenmetia\tms-webapp\Areas\Reporting\Views\ExcelExportReport\ClassWiseTLCvsAVCTrafficCount.cshtml"
-                                                               Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -131,7 +131,7 @@ namespace AspNetCore
             WriteLiteral("\";\r\n\r\n    if (PRole == \"open\" && QRole == \"open\" &&  (");
 #nullable restore
 #line 28 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                                               Write(Context.Session.GetInt32("ProjectTypeID"));
+                                               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -139,7 +139,7 @@ namespace AspNetCore
             WriteLiteral(")== 1) {\r\n        $(\"#ddlsourceplaza\").hide();\r\n        $(\"#DivDestinationPlaza\").hide();\r\n        $(\"#DivSourcePlaza\").hide();\r\n        }\r\n      else if (PRole == \"si\"  &&  QRole == \"si\"  &&  ");
 #nullable restore
 #line 32 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                                                Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -152,7 +152,7 @@ namespace AspNetCore
     else if (PRole == ""msi"" &&  QRole == ""msi""  &&  ");
 #nullable restore
 #line 36 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                                                 Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                 Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -472,7 +472,7 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
             WriteLiteral(" && PRole==\"msi\" && ");
 #nullable restore
 #line 407 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                                                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -533,7 +533,7 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 448 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                      Write(Context.Session.GetInt32("ProjectTypeID"));
+                      Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -541,7 +541,7 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId == null ? 0 : destinationPlazaId, DbType: \"int32\" });\r\n\r\n\r\n        if (");
 #nullable restore
 #line 451 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -564,7 +564,7 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
         if (PRole == ""si"" && QRole == ""si"" && ");
 #nullable restore
 #line 457 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                                               Write(Context.Session.GetInt32("ProjectTypeID"));
+                                               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -586,7 +586,7 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
       if (PRole == ""msi"" && QRole == ""msi"" &&  ");
 #nullable restore
 #line 462 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                                               Write(Context.Session.GetInt32("ProjectTypeID"));
+                                               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -622,7 +622,7 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
                     if (PRole == ""open"" || ");
 #nullable restore
 #line 503 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                       Write(Context.Session.GetInt32("ProjectTypeID"));
+                       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -630,7 +630,7 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
             WriteLiteral("== 1) {\r\n                        GenerateExelOpen(data);\r\n                    }\r\n                    else if (PRole == \"si\" && ");
 #nullable restore
 #line 506 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                                            Write(Context.Session.GetInt32("ProjectTypeID"));
+                                            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -638,7 +638,7 @@ WriteAttributeValue("", 11237, ViewData["PlazaID"], 11237, 20, false);
             WriteLiteral("== 2) {\r\n                        GenerateExelOpen(data);\r\n                    }\r\n                    else if (QRole == \"msi\" && PRole == \"msi\" && ");
 #nullable restore
 #line 509 "/Areas/Reporting/Views/ExcelExportReport/ClassWiseTandRFASTagNonFASTag.cshtml"
-                                                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

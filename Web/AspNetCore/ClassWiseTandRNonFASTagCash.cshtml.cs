@@ -133,7 +133,7 @@ using Microsoft.AspNetCore.Http;
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #nullable restore
 #line 39 "E:\Toll-Plaza-Operation-Aspnet-API-repository\TOllPlaza\Areas\Reporting\Views\ExcelExportReport\ClassWiseTandRNonFASTagCash.cshtml"
-                           Write(Context.Session.GetInt32("ProjectTypeID"));
+                           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -145,7 +145,7 @@ using Microsoft.AspNetCore.Http;
         else if (PRole == ""si"" && ");
 #nullable restore
 #line 43 "E:\Toll-Plaza-Operation-Aspnet-API-repository\TOllPlaza\Areas\Reporting\Views\ExcelExportReport\ClassWiseTandRNonFASTagCash.cshtml"
-                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -158,7 +158,7 @@ using Microsoft.AspNetCore.Http;
         else if (QRole == ""msi"" && PRole==""msi"" && ");
 #nullable restore
 #line 47 "E:\Toll-Plaza-Operation-Aspnet-API-repository\TOllPlaza\Areas\Reporting\Views\ExcelExportReport\ClassWiseTandRNonFASTagCash.cshtml"
-                                                      Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                      Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -477,7 +477,7 @@ WriteAttributeValue("", 11290, ViewData["PlazaID"], 11290, 20, false);
             WriteLiteral("ole==\"msi\" && ");
 #nullable restore
 #line 334 "E:\Toll-Plaza-Operation-Aspnet-API-repository\TOllPlaza\Areas\Reporting\Views\ExcelExportReport\ClassWiseTandRNonFASTagCash.cshtml"
-                                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -539,7 +539,7 @@ WriteAttributeValue("", 11290, ViewData["PlazaID"], 11290, 20, false);
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 375 "E:\Toll-Plaza-Operation-Aspnet-API-repository\TOllPlaza\Areas\Reporting\Views\ExcelExportReport\ClassWiseTandRNonFASTagCash.cshtml"
-                                 Write(Context.Session.GetInt32("ProjectTypeID"));
+                                 Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -550,7 +550,7 @@ WriteAttributeValue("", 11290, ViewData["PlazaID"], 11290, 20, false);
         switch (");
 #nullable restore
 #line 378 "E:\Toll-Plaza-Operation-Aspnet-API-repository\TOllPlaza\Areas\Reporting\Views\ExcelExportReport\ClassWiseTandRNonFASTagCash.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -621,7 +621,7 @@ WriteAttributeValue("", 11290, ViewData["PlazaID"], 11290, 20, false);
                 if (PRole == ""open"" || ");
 #nullable restore
 #line 419 "E:\Toll-Plaza-Operation-Aspnet-API-repository\TOllPlaza\Areas\Reporting\Views\ExcelExportReport\ClassWiseTandRNonFASTagCash.cshtml"
-                                   Write(Context.Session.GetInt32("ProjectTypeID"));
+                                   Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -632,7 +632,7 @@ WriteAttributeValue("", 11290, ViewData["PlazaID"], 11290, 20, false);
                 else if (PRole == ""si"" && ");
 #nullable restore
 #line 422 "E:\Toll-Plaza-Operation-Aspnet-API-repository\TOllPlaza\Areas\Reporting\Views\ExcelExportReport\ClassWiseTandRNonFASTagCash.cshtml"
-                                      Write(Context.Session.GetInt32("ProjectTypeID"));
+                                      Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -643,7 +643,7 @@ WriteAttributeValue("", 11290, ViewData["PlazaID"], 11290, 20, false);
                 else if (QRole == ""msi"" && PRole==""msi"" && ");
 #nullable restore
 #line 425 "E:\Toll-Plaza-Operation-Aspnet-API-repository\TOllPlaza\Areas\Reporting\Views\ExcelExportReport\ClassWiseTandRNonFASTagCash.cshtml"
-                                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

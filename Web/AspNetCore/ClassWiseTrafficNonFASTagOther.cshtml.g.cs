@@ -93,7 +93,7 @@ namespace AspNetCore
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #nullable restore
 #line 36 "Areas/Reporting/Views/ExcelExportReport/ClassWiseTrafficNonFASTagOther.cshtml"
-                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -105,7 +105,7 @@ namespace AspNetCore
         else if (PRole == ""si"" && ");
 #nullable restore
 #line 40 "Areas/Reporting/Views/ExcelExportReport/ClassWiseTrafficNonFASTagOther.cshtml"
-                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -118,7 +118,7 @@ namespace AspNetCore
         else if (QRole == ""msi"" && PRole==""msi"" && ");
 #nullable restore
 #line 43 "Areas/Reporting/Views/ExcelExportReport/ClassWiseTrafficNonFASTagOther.cshtml"
-                                           Write(Context.Session.GetInt32("ProjectTypeID"));
+                                           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -426,7 +426,7 @@ WriteAttributeValue("", 11246, ViewData["PlazaID"], 11246, 20, false);
             WriteLiteral(" if (QRole == \"msi\" && PRole==\"msi\" && ");
 #nullable restore
 #line 388 "Areas/Reporting/Views/ExcelExportReport/ClassWiseTrafficNonFASTagOther.cshtml"
-                                                                                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                                                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -486,7 +486,7 @@ WriteAttributeValue("", 11246, ViewData["PlazaID"], 11246, 20, false);
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 437 "Areas/Reporting/Views/ExcelExportReport/ClassWiseTrafficNonFASTagOther.cshtml"
-                                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -497,7 +497,7 @@ WriteAttributeValue("", 11246, ViewData["PlazaID"], 11246, 20, false);
         switch (");
 #nullable restore
 #line 440 "Areas/Reporting/Views/ExcelExportReport/ClassWiseTrafficNonFASTagOther.cshtml"
-             Write(Context.Session.GetInt32("ProjectTypeID"));
+             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -566,7 +566,7 @@ WriteAttributeValue("", 11246, ViewData["PlazaID"], 11246, 20, false);
                     if (PRole == ""open"" || ");
 #nullable restore
 #line 503 "Areas/Reporting/Views/ExcelExportReport/ClassWiseTrafficNonFASTagOther.cshtml"
-                      Write(Context.Session.GetInt32("ProjectTypeID"));
+                      Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -577,7 +577,7 @@ WriteAttributeValue("", 11246, ViewData["PlazaID"], 11246, 20, false);
                     else if (PRole == ""si"" && ");
 #nullable restore
 #line 507 "Areas/Reporting/Views/ExcelExportReport/ClassWiseTrafficNonFASTagOther.cshtml"
-                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -588,7 +588,7 @@ WriteAttributeValue("", 11246, ViewData["PlazaID"], 11246, 20, false);
                     else if (QRole == ""msi"" && PRole == ""msi"" && ");
 #nullable restore
 #line 510 "Areas/Reporting/Views/ExcelExportReport/ClassWiseTrafficNonFASTagOther.cshtml"
-                                                           Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -135,19 +135,19 @@ namespace AspNetCore
 #line hidden
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #line 51 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #line 54 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-                                Write(Context.Session.GetInt32("ProjectTypeID"));
+                                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 2) {\r\n            $(\"#DivSourcePlaza\").show();\r\n            $(\"#DivDestinationPlaza\").show();\r\n            BindComboDataReporting(\"ddlDestinationPlaza\", \"PlazaID\", \"Description\", \"mplazas\", \"Active=1 and IsApproved=1 and IsSource=0\");\r\n        }\r\n        else if (QRole == \"msi\" && PRole==\"msi\" && ");
 #line 58 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-                                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -405,7 +405,7 @@ WriteAttributeValue("", 11221, ViewData["PlazaID"], 11221, 20, false);
         if (status == true) status = DateCompareValidate(""txtFromDate"", ""txtToDate"");
         if (QRole == ""msi"" && PRole==""msi"" && ");
 #line 292 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-                                  Write(Context.Session.GetInt32("ProjectTypeID"));
+                                  Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -439,13 +439,13 @@ WriteAttributeValue("", 11221, ViewData["PlazaID"], 11221, 20, false);
                 "cted\").text() == \"\" ? \"All\" : $(\"#ddlLaneDirection :selected\").text();\r\n        var destinationPlazaId = $(\"#ddlDestinationPlaza\").val();\r\n\r\n        parameter.push({ Param: \"ProjectID\", Value: ProjectID, DbType: \"int32\" });\r\n        parameter.push({ Param: \"FromDate\", Value: fromDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"ToDate\", Value: toDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"Shift\", Value: Shift, DbType: \"string\" });\r\n        parameter.push({ Param: \"LaneID\", Value: Lane, DbType: \"string\" });\r\n        parameter.push({ Param: \"UserID\", Value: user, DbType: \"string\" });\r\n        parameter.push({ Param: \"ShiftTypeText\", Value: ShiftTypeText, DbType: \"string\" }); //Parameter for getting ShiftType text on Report viewer\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n       \r\n        parameter.pu");
             WriteLiteral(@"sh({ Param: ""ProjectTypeID"", Value: ");
 #line 330 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-                                                        Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                        Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId == null ? 0 : destinationPlazaId, DbType: \"int32\" });\r\n\r\n        switch (");
 #line 332 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -507,19 +507,19 @@ WriteAttributeValue("", 11221, ViewData["PlazaID"], 11221, 20, false);
                    ");
             WriteLiteral("         $(\".loader\").hide();\r\n                        if (PRole == \"open\" || ");
 #line 403 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-                                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1) {\r\n                            excelexportOPEN(data);\r\n                         }\r\n                        else if (PRole == \"si\" && ");
 #line 406 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-                                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 2) {\r\n                            excelexportOPEN(data);\r\n                        }\r\n                        else if (QRole == \"msi\" && PRole==\"msi\" && ");
 #line 409 "..\..\Areas\Reporting\Views\ExcelExportReport\ClassWiseTrafficNonFASTagViolation.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -114,7 +114,7 @@ namespace AspNetCore
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #nullable restore
 #line 67 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\ReportViewer\ClasswiseTraffic.cshtml"
-                           Write(Context.Session.GetInt32("ProjectTypeID"));
+                           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -122,7 +122,7 @@ namespace AspNetCore
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #nullable restore
 #line 70 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\ReportViewer\ClasswiseTraffic.cshtml"
-                                       Write(Context.Session.GetInt32("ProjectTypeID"));
+                                       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -418,7 +418,7 @@ WriteAttributeValue("", 12555, ViewData["PlazaID"], 12555, 20, false);
         if (");
 #nullable restore
 #line 352 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\ReportViewer\ClasswiseTraffic.cshtml"
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -430,7 +430,7 @@ WriteAttributeValue("", 12555, ViewData["PlazaID"], 12555, 20, false);
         if (");
 #nullable restore
 #line 356 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\ReportViewer\ClasswiseTraffic.cshtml"
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -480,7 +480,7 @@ WriteAttributeValue("", 12555, ViewData["PlazaID"], 12555, 20, false);
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 420 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\ReportViewer\ClasswiseTraffic.cshtml"
-                                                   Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                   Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -491,7 +491,7 @@ WriteAttributeValue("", 12555, ViewData["PlazaID"], 12555, 20, false);
            if (");
 #nullable restore
 #line 423 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\ReportViewer\ClasswiseTraffic.cshtml"
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -512,7 +512,7 @@ WriteAttributeValue("", 12555, ViewData["PlazaID"], 12555, 20, false);
             if (");
 #nullable restore
 #line 429 "E:\TMS_Source_Code_V3_23_June 18-07-23\tms-webapp\tms-webapp\Areas\Reporting\Views\ReportViewer\ClasswiseTraffic.cshtml"
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -154,7 +154,7 @@ namespace AspNetCore
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #nullable restore
 #line 84 "C:\inetpub\wwwroot\devuser\New\tms-webapp.Views\Areas\Reporting\Views\ReportViewer\ConsolidatedRevenue.cshtml"
-                        Write(Context.Session.GetInt32("ProjectTypeID"));
+                        Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -166,7 +166,7 @@ namespace AspNetCore
         else if (PRole == ""si"" && ");
 #nullable restore
 #line 87 "C:\inetpub\wwwroot\devuser\New\tms-webapp.Views\Areas\Reporting\Views\ReportViewer\ConsolidatedRevenue.cshtml"
-                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -509,7 +509,7 @@ WriteAttributeValue("", 13833, ViewData["PlazaID"], 13833, 20, false);
             WriteLiteral("evenueData() {\r\n        parameter = GetParam();\r\n          switch (");
 #nullable restore
 #line 444 "C:\inetpub\wwwroot\devuser\New\tms-webapp.Views\Areas\Reporting\Views\ReportViewer\ConsolidatedRevenue.cshtml"
-             Write(Context.Session.GetInt32("ProjectTypeID"));
+             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -590,7 +590,7 @@ WriteAttributeValue("", 13833, ViewData["PlazaID"], 13833, 20, false);
             WriteLiteral("({ Param: \"USERID\", Value: userId, DbType: \"string\" });\r\n        parameter.push({ Param: \"PaymentMean\", Value: mop, DbType: \"string\" });\r\n        parameter.push({ Param: \"vehicleClass\", Value: vehicleClass, DbType: \"string\" });\r\n        parameter.push({ Param: \"VehicleClassText\", Value: vehicleClassText, DbType: \"string\" }); //Parameter for getting vehicle class text on Report viewer\r\n        parameter.push({ Param: \"VALIDATE\", Value: validate, DbType: \"int32\" });\r\n        parameter.push({ Param: \"OPERATIONTYPE\", Value: 10, DbType: \"int32\" });\r\n        parameter.push({ Param: \"PlazaName\", Value: plazaName, DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
 #nullable restore
 #line 526 "C:\inetpub\wwwroot\devuser\New\tms-webapp.Views\Areas\Reporting\Views\ReportViewer\ConsolidatedRevenue.cshtml"
-                                                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -598,7 +598,7 @@ WriteAttributeValue("", 13833, ViewData["PlazaID"], 13833, 20, false);
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n        return parameter;\r\n    }\r\n\r\n\r\n\r\n\r\n\r\n    function ExcelExport() {\r\n        if (");
 #nullable restore
 #line 537 "C:\inetpub\wwwroot\devuser\New\tms-webapp.Views\Areas\Reporting\Views\ReportViewer\ConsolidatedRevenue.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

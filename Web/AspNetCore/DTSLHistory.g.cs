@@ -240,7 +240,7 @@ namespace AspNetCore
 
         if (");
 #line 180 "/Areas/Reporting/Views/ReportViewer/DTSLHistory.cshtml"
-                   Write(Context.Session.GetInt32("ProjectTypeID"));
+                   Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

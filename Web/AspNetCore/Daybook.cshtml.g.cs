@@ -75,13 +75,13 @@ namespace AspNetCore
 #line hidden
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #line 33 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #line 36 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                 Write(Context.Session.GetInt32("ProjectTypeID"));
+                                 Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -398,7 +398,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
         var GroupBy = $(""#ddlGroup"").val()
         if (");
 #line 396 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -427,7 +427,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 409 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -458,7 +458,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 424 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -492,7 +492,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 440 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -523,7 +523,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 455 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -538,7 +538,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
 
         if (");
 #line 463 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -568,7 +568,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 479 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -606,7 +606,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 502 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -651,7 +651,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
         var GroupBy = $(""#ddlGroup"").val()
         if (");
 #line 536 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -680,7 +680,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 549 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -711,7 +711,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 564 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -745,7 +745,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 580 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -776,7 +776,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 595 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -791,7 +791,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
 
         if (");
 #line 603 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -821,7 +821,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 619 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -859,7 +859,7 @@ WriteAttributeValue("", 11510, ViewData["PlazaID"], 11510, 20, false);
                 par");
             WriteLiteral("ameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 642 "D:\WebApp\WebApp\ServiceEngine\Areas\Reporting\Views\ReportViewer\Daybook.cshtml"
-                                                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -296,7 +296,7 @@ using System.Data;
            // The session ProjectTypeID becomes a numeric case label. Case 1 takes the plaza from
            // ViewData and case 2 sends Plazaid. Any other value, including a missing session
            // entry, sends no PLAZAID parameter at all.
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -328,7 +328,7 @@ using System.Data;
             WriteLiteral(";\r\n        var IsTxntsDate = $(\"input[name=\'DateStatus\']:checked\").val();\r\n\r\n        switch (");
 #nullable restore
 #line 215 "/Areas/Reporting/Views/ExcelExportReport/ETCReconciliation.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -423,7 +423,7 @@ using System.Data;
         if (");
 #nullable restore
 #line 327 "/Areas/Reporting/Views/ExcelExportReport/ETCReconciliation.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -508,7 +508,7 @@ using System.Data;
             WriteLiteral(";\r\n        var IsTxntsDate = $(\"input[name=\'DateStatus\']:checked\").val();\r\n\r\n        switch (");
 #nullable restore
 #line 382 "/Areas/Reporting/Views/ExcelExportReport/ETCReconciliation.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -607,7 +607,7 @@ using System.Data;
             WriteLiteral(";\r\n        var IsTxntsDate = $(\"input[name=\'DateStatus\']:checked\").val();\r\n\r\n        switch (");
 #nullable restore
 #line 510 "/Areas/Reporting/Views/ExcelExportReport/ETCReconciliation.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -203,7 +203,7 @@ namespace AspNetCore
 #line 128 "/Areas/Reporting/Views/ExcelExportReport/ETCTransaction.cshtml"
            // The session's ProjectTypeID is written into the script as a literal, so the branch
            // taken is fixed when the page is rendered, not when the user clicks.
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -367,7 +367,7 @@ namespace AspNetCore
 #line 207 "/Areas/Reporting/Views/ExcelExportReport/ETCTransaction.cshtml"
        // The checks run in order and stop at the first failure, so only one message shows at a
        // time.
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -172,7 +172,7 @@ namespace AspNetCore
 
         if (");
 #line 188 "D:\TMS\dev\tms-webapp\Areas\Reporting\Views\ReportViewer\EjectionTraffic.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

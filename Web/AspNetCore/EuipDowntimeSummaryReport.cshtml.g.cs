@@ -666,7 +666,7 @@ ViewData["PlazaID"]
             Write(
 #nullable restore
 #line 509 "/Areas/Reporting/Views/ExcelExportReport/EuipDowntimeSummaryReport.cshtml"
-Context.Session.GetInt32("ProjectTypeID")
+(object)Context.Session.GetInt32("ProjectTypeID") ?? "null"
 
 #line default
 #line hidden

@@ -141,11 +141,11 @@ namespace AspNetCore
             WriteLiteral("\";\r\n        PlazaType = \"");
             Write(Context.Session.GetString("PlazaType")?.ToLower());
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2) {\r\n            $(\"#DivSourcePlaza\").show();\r\n            $(\"#DivDestinationPlaza\").show();\r\n           // $(\".download_report\").hide();\r\n        }\r\n        else if (PRole == \"msi\" && QRole == \"msi\" && ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2 && PlazaType == \"h\") {\r\n            $(\"#ddlSourcePlaza\").removeAttr(\"disabled\");\r\n            $(\"#DivDestinationPlaza\").hide();\r\n            $(\"#divUser\").hide();\r\n            $(\"#btnExportData\").hide();\r\n            $(\"#divRealTime\").show();\r\n            $(\"#divOperationType\").hide();\r\n            $(\".download_report\").hide();\r\n\r\n            BindComboDataReporting(\"ddlSourcePlaza\", \"PlazaID\", \"Description\", \"mplazas\", \"Active=1 and IsApproved=1 and IsSource=0\");\r\n            $(\"#LaneDirection\").hide();\r\n            $(\'#ddlSourcePlaza \').on(\'change\', function () {\r\n                var plazaid = $(\"#ddlSourcePlaza\").val();\r\n                if (plazaid != 0) {\r\n\r\n                    BindComboDataReporting(\"ddlDestinationPlaza\", \"PlazaID\", \"Description\", \"mplazas\", \"Active=1 and IsApproved=1 and IsSource=0 and PlazaID!=\" + plazaid + \"\");\r\n                }\r\n                else {\r\n                    BindComboDataReporting(\"ddlDestinationPlaza\", \"PlazaID\", \"Description\", \"mplazas\", \"Active=1 and IsApproved=");
             WriteLiteral(@"1 and IsSource=0"");
                 }
@@ -159,7 +159,7 @@ namespace AspNetCore
 
 
         if (PRole == ""msi"" && QRole == ""msi"" && ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2 && PlazaType == \"h\") {\r\n            BindDDL(\"ddlClass\", \"classes\", 0, false, false, true);\r\n        }\r\n        else {            \r\n            BindDDL(\"ddlClass\", \"auditsubclass\", 0, false, false, true);\r\n        }\r\n\r\n    });\r\n\r\n\r\n</script>\r\n\r\n<style>\r\n\r\n\r\n    .carousel__cell label {\r\n        text-align: left;\r\n    }\r\n\r\n    .ms-options-wrap > .ms-options > ul input[type=\"checkbox\"] {\r\n        left: 0px;\r\n    }\r\n</style>\r\n\r\n<div class=\"q-container\">\r\n    <div id=\"divMessage\" class=\"alert\">\r\n        <span class=\"closebtn\" onclick=\"Hide()\">&times;</span>\r\n        <label id=\"lblMessage\" />\r\n    </div>\r\n    <div class=\"heading\">\r\n        <div class=\"w3-row\">\r\n            <div class=\"w3-col s4\">\r\n                <div id=\"heading\"><strong>Report</strong></div><div id=\'loader\' style=\'display: none;background-color:red;\'><h1>Wait .................</h1></div>\r\n            </div>\r\n            <div class=\"w3-col s8 w3-right-align\" hidden id=\"btnBack\">\r\n                <span><a href=\"/Reporting/ReportViewer/Exemption");
             WriteLiteral(@"Report"">< Back</a></span>
                 <span id=""btnExportData"" onclick=""GeneratedExcel('ExemptionReport');"" title=""Export data"">  Export <i class=""fa fa-file-excel-o""></i> </span>
@@ -516,7 +516,7 @@ WriteAttributeValue("", 17781, ViewData["PlazaID"], 17781, 20, false);
         if (status == true) status = RequiredValue(""txtToDate"", ""To date required"");
 
         if (QRole == ""msi"" && PRole == ""msi"" && ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 2 && PlazaType == ""h"") {
             //if (status == true) status = RequiredDropdown(""ddlSourcePlaza"", ""Source plaza required"");
             var isRealTime = $('#chkRealTime').prop('checked');
@@ -589,7 +589,7 @@ WriteAttributeValue("", 17781, ViewData["PlazaID"], 17781, 20, false);
         parameter.push({ Param: ""LaneDirection"", Value: LaneDirection, DbType: ""int32"" });
         parameter.push({ Param: ""DirectionName"", Value: DirectionName, DbType: ""string"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@", DbType: ""int32"" });
         parameter.push({ Param: ""ExemptionType"", Value: ExemptionType, DbType: ""int32"" });
         parameter.push({ Param: ""ExemptionTypeText"", Value: ExemptionTypeText, DbType: ""string"" });
@@ -601,7 +601,7 @@ WriteAttributeValue("", 17781, ViewData["PlazaID"], 17781, 20, false);
         parameter = GetParam();
         var validate = $(""#ddlOperationType"").val().split(""-"");
         switch (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@")
         {
             case 1:
@@ -665,7 +665,7 @@ WriteAttributeValue("", 17781, ViewData["PlazaID"], 17781, 20, false);
         var isRealTime = $('#chkRealTime').prop('checked');
         var validate = $(""#ddlOperationType"").val().split(""-"");
          switch (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@")
          {
              case 1:

@@ -97,7 +97,7 @@ namespace AspNetCore
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #nullable restore
 #line 56 "/Areas/Reporting/Views/ReportViewer/FastagPenaltyReport.cshtml"
-                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -109,7 +109,7 @@ namespace AspNetCore
         else if (PRole == ""si"" && ");
 #nullable restore
 #line 59 "/Areas/Reporting/Views/ReportViewer/FastagPenaltyReport.cshtml"
-                           Write(Context.Session.GetInt32("ProjectTypeID"));
+                           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -466,7 +466,7 @@ WriteAttributeValue("", 12402, ViewData["PlazaID"], 12402, 20, false);
         if (");
 #nullable restore
 #line 354 "/Areas/Reporting/Views/ReportViewer/FastagPenaltyReport.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -478,7 +478,7 @@ WriteAttributeValue("", 12402, ViewData["PlazaID"], 12402, 20, false);
         if (");
 #nullable restore
 #line 358 "/Areas/Reporting/Views/ReportViewer/FastagPenaltyReport.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -521,7 +521,7 @@ WriteAttributeValue("", 12402, ViewData["PlazaID"], 12402, 20, false);
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 392 "/Areas/Reporting/Views/ReportViewer/FastagPenaltyReport.cshtml"
-                       Write(Context.Session.GetInt32("ProjectTypeID"));
+                       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -529,7 +529,7 @@ WriteAttributeValue("", 12402, ViewData["PlazaID"], 12402, 20, false);
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n        return parameter;\r\n\r\n    }\r\n\r\n\r\n\r\n\r\n    var parameter = [];\r\n\r\n    //Function for search button click after filter on UI\r\n    function GetSearchData() {\r\n        parameter = GetParam();\r\n          if (");
 #nullable restore
 #line 410 "/Areas/Reporting/Views/ReportViewer/FastagPenaltyReport.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -547,7 +547,7 @@ WriteAttributeValue("", 12402, ViewData["PlazaID"], 12402, 20, false);
             WriteLiteral(", DbType: \"string\" });\r\n              GenerateReport(\'FastagPenaltySummary\', parameter, $(\"#heading\").text());\r\n             }\r\n\r\n            if (");
 #nullable restore
 #line 415 "/Areas/Reporting/Views/ReportViewer/FastagPenaltyReport.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -123,10 +123,10 @@ namespace AspNetCore
             "ypeID\", Value: ");
 #nullable restore
 #line 374 "D:\Developement Work\VELLATORTest\DynamicPSMTest\tms-webapp\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\FaultSummaryReport.cshtml"
-                                                       // ProjectTypeID follows the same rule as ProjectID:
-                                                       // the session has to hold it so that a number is
-                                                       // written here.
-                                                       Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                       // ProjectTypeID is written as a bare number, or
+                                                       // null when the session has none, so the entry
+                                                       // always has a value.
+                                                       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -89,7 +89,7 @@ using Microsoft.AspNetCore.Http;
             __tagHelperExecutionContext = __tagHelperScopeManager.End();
             WriteLiteral("\r\n<style>\r\n    .carousel__cell label {\r\n        text-align: left;\r\n    }\r\n\r\n    .ms-options-wrap > .ms-options > ul input[type=\"checkbox\"] {\r\n        left: 0px;\r\n    }\r\n</style>\r\n<script type=\"text/javascript\">\r\n            $(\"#btnCancelForm\").on(\"click\", function () {\r\n            document.querySelector(\"#ms-list-1 > button > span\").textContent = \"All\";\r\n            document.querySelector(\"#ms-list-2 > button > span\").textContent = \"All\";\r\n            document.querySelector(\"#ms-list-3 > button > span\").textContent = \"All\";\r\n        });\r\n\r\n        $(\"#ddlClosetollPlazaList\").on(\"change\", function () {\r\n            var Plazaid = $(\"#ddlClosetollPlazaList\").val();\r\n            BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1 and PlazaID=\" + Plazaid);\r\n        });\r\n\r\n         if (");
 #line 27 "/Areas/Reporting/Views/ExcelExportReport/GroupPermission.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -280,7 +280,7 @@ using Microsoft.AspNetCore.Http;
        swit");
             WriteLiteral("ch (");
 #line 234 "/Areas/Reporting/Views/ExcelExportReport/GroupPermission.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -339,7 +339,7 @@ using Microsoft.AspNetCore.Http;
        swit");
             WriteLiteral("ch (");
 #line 278 "/Areas/Reporting/Views/ExcelExportReport/GroupPermission.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -395,7 +395,7 @@ using Microsoft.AspNetCore.Http;
         if (status == true) status = RequiredValue(""txtToDate"", ""To date required"");
         if (");
 #line 336 "/Areas/Reporting/Views/ExcelExportReport/GroupPermission.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

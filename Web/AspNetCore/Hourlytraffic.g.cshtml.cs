@@ -97,9 +97,9 @@ namespace AspNetCore
             // ProjectTypeID is an int? written bare into the script, so the test reads like "2==
             // 1". The "open" role is checked first and hides both plaza rows even when the project
             // type is 2. Only the "si" role with type 2 shows them.
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2) {\r\n                $(\"#DivSourcePlaza\").show();\r\n                $(\"#DivDestinationPlaza\").show();\r\n        }\r\n\r\n\r\n         // Session for NH2.\r\n        IsGerParam = ");
             // The NH2 session value is emitted unquoted and compared with loose ==, so both 1 and
             // "1" show the WIM status row. Any other value hides it.
@@ -469,7 +469,7 @@ WriteAttributeValue("", 11317, ViewData["PlazaID"], 11317, 20, false);
             // regex strips a trailing comma and spaces, so "3,5, " becomes "3,5". GetComboItems is
             // called twice when the list is not empty.
             WriteLiteral(";\r\n        var fromDate = $(\"#txtFromDate\").val();\r\n        var toDate = $(\"#txtToDate\").val();\r\n\r\n\r\n            var Lane = GetComboItems(\"ddlLaneName\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlLaneName\").replace(/,\\s*$/, \"\");\r\n            var Shift = GetComboItems(\"ddlShift\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlShift\").replace(/,\\s*$/, \"\");\r\n            var ShiftTypeText = GetComboItemsText(\"ddlShift\").replace(/,\\s*$/, \"\") == \"\" ? \"All\" : GetComboItemsText(\"ddlShift\").replace(/,\\s*$/, \"\");\r\n              LaneNo = GetComboItemsText(\"ddlLaneName\").replace(/,\\s*$/, \"\") == \"\" ? \"All\" : GetComboItemsText(\"ddlLaneName\").replace(/,\\s*$/, \"\");\r\n\r\n\r\n        var Mop = $(\"#ddlMop\").val();\r\n        JourneyType = $(\"#ddlMop :selected\").text();\r\n\r\n        var p = \"\";\r\n\r\n        if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             // A ProjectTypeID outside 1 and 2 leaves p empty. The plaza list is then read from the
             // combo as for an ordinary selection.
             WriteLiteral(@"== 1)
@@ -477,7 +477,7 @@ WriteAttributeValue("", 11317, ViewData["PlazaID"], 11317, 20, false);
             p = ""Unselect All"";
         }
         if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             // For project type 2, the plaza filter is treated as "all" when the ms-list-3 link
             // reads "Unselect All". For type 1, p is forced to that text so the plaza always
             // counts as all. plazaName and PlazaList are declared with var, so they stay
@@ -516,12 +516,12 @@ WriteAttributeValue("", 11317, ViewData["PlazaID"], 11317, 20, false);
             // reportName() therefore never pile up across repeated clicks.
             WriteLiteral(", DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectID\", Value: ProjectID, DbType: \"int32\" });\r\n        parameter.push({ Param: \"Fromdate\", Value: fromDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"ToDate\", Value: toDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"Shift\", Value: Shift, DbType: \"string\" });\r\n        parameter.push({ Param: \"LaneID\", Value: Lane, DbType: \"string\" });\r\n        parameter.push({ Param: \"PaymentMean\", Value: Mop, DbType: \"int32\" });\r\n        parameter.push({ Param: \"VehicleClassText\", Value: vehicleClassText, DbType: \"string\" }); //Parameter for getting vehicle class text on Report viewer\r\n        parameter.push({ Param: \"ShiftTypeText\", Value: ShiftTypeText, DbType: \"string\" }); //Parameter for getting ShiftType text on Report viewer\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n        parameter.push({ Param:");
             WriteLiteral(" \"vehicleClass\", Value: vehicleClass, DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             // jQuery returns null for a select with no selected option, so DestinationPlazaID can
             // be sent as null. The array is returned and also kept in the shared "parameter"
             // variable.
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n        return parameter;\r\n    }\r\n\r\n    function Hourlytraffic() {\r\n        parameter = GetParameter();\r\n\r\n        if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             // Report routing for on-screen output. ProjectTypeID 1 with the NH2 flag always adds
             // WimStatus and WimText, then picks LaneWiseTraffic for Group By 2 and
             // Hourlytraffic_NH2 otherwise. ProjectTypeID 1 without the flag adds the WIM pair only
@@ -551,7 +551,7 @@ WriteAttributeValue("", 11317, ViewData["PlazaID"], 11317, 20, false);
             WriteLiteral(", DbType: \"string\" });\r\n                    GenerateReport(\'LaneWiseTraffic\', parameter, $(\"#heading\").text());\r\n                }\r\n                else {\r\n                  //  parameter.push({ Param: \"PlazaID\", Value:  ");
             Write(ViewData["PlazaiD"]);
             WriteLiteral(", DbType: \"string\" });\r\n                    GenerateReport(\'Hourlytraffic\', parameter, $(\"#heading\").text());\r\n                }\r\n\r\n            }\r\n\r\n        }\r\n\r\n        if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2)\r\n        {\r\n            if (PRole == \"si\") {\r\n");
             // Excel routing branches on Group By and the NH2 flag, never on ProjectTypeID or role.
             // A group other than 2 goes to ExportToExcel_NH2 or ExportToExcel. LaneWise goes to

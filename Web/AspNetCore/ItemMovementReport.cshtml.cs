@@ -251,10 +251,10 @@ namespace AspNetCore
     function ItemMovementReport() {
         parameter = GetParam();
         if (");
-            // The session must hold ProjectTypeID, because its value is written as-is into the
-            // script, so the condition only parses when it is a number. For any other project type
-            // than 1, the PDF and View choices send the report request without PlazaID.
-            Write(SessionExtensions.GetInt32(Context.Session, "ProjectTypeID"));
+            // ProjectTypeID is written as-is into the script, or null when the session has none,
+            // so the condition always parses. For any other project type than 1, the PDF and View
+            // choices send the report request without PlazaID.
+            Write((object)SessionExtensions.GetInt32(Context.Session, "ProjectTypeID") ?? "null");
             WriteLiteral("== 1) {\r\n            parameter.push({ Param: \"PlazaID\", Value:  ");
             // ViewData["PlazaiD"] is written unquoted into the script even though DbType says
             // string, so it must be a value that is a valid JavaScript literal as written.

@@ -254,7 +254,7 @@ using Microsoft.AspNetCore.Http;
             WriteLiteral(";\r\n        var Fromdate = $(\"#txtFromDate\").val();\r\n        var ToDate = $(\"#txtToDate\").val();\r\n        var Lane = GetComboItems(\"ddlLaneName\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlLaneName\").replace(/,\\s*$/, \"\");\r\n\r\n\r\n        parameter.push({ Param: \"LANEID\", Value: Lane, DbType: \"string\" });\r\n        parameter.push({ Param: \"PlazaID\", Value: ");
             Write(ViewData["PlazaID"]);
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"ProjectID\", Value: projectId, DbType: \"int32\" });\r\n        parameter.push({ Param: \"FROMDATE\", Value: Fromdate, DbType: \"datetime\" });\r\n        parameter.push({ Param: \"Todate\", Value: ToDate, DbType: \"datetime\" });\r\n       // LaneMaintenance(\'LaneMaintenanceReport\', parameter)\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
-            Write(Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID"));
+            Write((object)Microsoft.AspNetCore.Http.SessionExtensions.GetInt32(Context.Session, "ProjectTypeID") ?? "null");
             WriteLiteral(@", DbType: ""int32"" });
         return parameter;
     }

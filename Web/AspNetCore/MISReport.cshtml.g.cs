@@ -71,9 +71,9 @@ using Microsoft.AspNetCore.Http;
             WriteLiteral("\";\r\n        PRole = \"");
             Write(Context.Session.GetString("PRole").ToLower());
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2) {\r\n                $(\"#DivSourcePlaza\").show();\r\n                $(\"#DivDestinationPlaza\").show();\r\n        }\r\n         IsGerParam = ");
             Write(Context.Session.GetString("IsNH_2_Configuration") ?? "0");
             WriteLiteral(";\r\n\r\n        //For set default report type if there is only one option in drop-down\r\n        const options = $(\'#ddlGroup option\').toArray().map(it => $(it).val());\r\n        if (options.length == 2) $(\'#ddlGroup\').val(options[1]);\r\n\r\n    });\r\n\r\n</script>\r\n\r\n\r\n<style>\r\n\r\n    .carousel__cell label {\r\n        text-align: left;\r\n    }\r\n\r\n    .ms-options-wrap > .ms-options > ul input[type=\"checkbox\"] {\r\n        left: 0px;\r\n    }\r\n</style>\r\n<div class=\"q-container\">\r\n    <div id=\"divMessage\" class=\"alert\">\r\n        <span class=\"closebtn\" onclick=\"Hide()\">&times;</span>\r\n        <label id=\"lblMessage\" />\r\n    </div>\r\n    <div class=\"heading\">\r\n        <div class=\"w3-row\">\r\n            <div class=\"w3-col s4\">\r\n                <div id=\"heading\"><strong>Report</strong></div><div id=\'loader\' style=\'display: none;background-color:red;\'><h1>Wait .................</h1></div>\r\n            </div>\r\n            <div class=\"w3-col s8 w3-right-align\" hidden id=\"btnBack\">\r\n                <span><a href=\"/Reporting/ReportViewer/MI");
@@ -196,11 +196,11 @@ WriteAttributeValue("", 9032, ViewData["PlazaID"], 9032, 20, false);
             parameter.push({ Param: ""PlazaID"", Value: ");
             Write(ViewData["PlazaiD"]);
             WriteLiteral(", DbType: \"int32\" });\r\n            parameter.push({ Param: \"ProjectID\", Value: projectId, DbType: \"int32\" });\r\n            parameter.push({ Param: \"Operationday\", Value: dateStart, DbType: \"date\" });\r\n            parameter.push({ Param: \"OperationType\", Value: 10, DbType: \"int32\" });\r\n            parameter.push({ Param: \"Reporttype\", Value: validate[0], DbType: \"int32\" });\r\n            parameter.push({ Param: \"PlazaName\", Value: plazaName, DbType: \"string\" });\r\n            parameter.push({ Param: \"ProjectTypeID\", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(", DbType: \"int32\" });\r\n            parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n            parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n            parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n\r\n        return parameter;\r\n    }\r\n\r\n\r\n    //Function for search button click after filter on UI\r\n    var parameter = [];\r\n    function MISReport() {\r\n\r\n        parameter = [];\r\n        parameter = GetParameter();\r\n\r\n\r\n        if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1)\r\n        {\r\n            if ($(\"#ddlGroup\").val() == 1) {\r\n                GenerateReport(\'MISReport\', parameter, $(\"#heading\").text());\r\n            }\r\n            else\r\n            {\r\n                GenerateReport(\'MISReportSubClassBy\', parameter, $(\"#heading\").text());\r\n            }\r\n        }\r\n\r\n        if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 2)\r\n        {\r\n            if ($(\"#ddlGroup\").val() == 1) {\r\n                if (PRole == \"si\") {\r\n                    GenerateReport(\'MISReport\', parameter, $(\"#heading\").text());\r\n                }\r\n                else {\r\n                    GenerateReport(\'MISReportCT\', parameter, $(\"#heading\").text());\r\n                }\r\n            }\r\n            else {\r\n                if (PRole == \"si\") {\r\n                    GenerateReport(\'MISReportSubClassBy\', parameter, $(\"#heading\").text());\r\n                }\r\n                else {\r\n                    GenerateReport(\'MISReportSubClassBy\', parameter, $(\"#heading\").text());\r\n                }\r\n            }\r\n\r\n           // GenerateReport(\'MISReportCT\', parameter);\r\n        }\r\n    }\r\n\r\n\r\n\r\n\r\n\r\n\r\n\r\n\r\n</script>\r\n");
         }
         #pragma warning restore 1998

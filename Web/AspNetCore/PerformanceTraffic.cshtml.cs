@@ -93,7 +93,7 @@ namespace AspNetCore
         if (");
 #nullable restore
 #line 23 "D:\git-apollo\tms-tna-integration-azure-be-obvetec-tna\src\tms.web\Areas\Reporting\Views\ExcelExportReport\PerformanceTraffic.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -434,7 +434,7 @@ namespace AspNetCore
          if (");
 #nullable restore
 #line 290 "D:\git-apollo\tms-tna-integration-azure-be-obvetec-tna\src\tms.web\Areas\Reporting\Views\ExcelExportReport\PerformanceTraffic.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -461,7 +461,7 @@ namespace AspNetCore
             WriteLiteral("ePerformanceTrafficExcel(reportName, asyncronous = true) {\r\n\r\n        parameter = GetParam();\r\n\r\n        switch (");
 #nullable restore
 #line 312 "D:\git-apollo\tms-tna-integration-azure-be-obvetec-tna\src\tms.web\Areas\Reporting\Views\ExcelExportReport\PerformanceTraffic.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -508,7 +508,7 @@ namespace AspNetCore
             WriteLiteral("t, DbType: \"string\" });\r\n        parameter.push({ Param: \"UserID\", Value: userId, DbType: \"string\" });\r\n        parameter.push({ Param: \"PaymentMean\", Value: mop, DbType: \"int32\" });\r\n        parameter.push({ Param: \"vehicleClass\", Value: vehicleClass, DbType: \"string\" });\r\n        parameter.push({ Param: \"Validate\", Value: validate[0], DbType: \"int32\" });\r\n        parameter.push({ Param: \"PaymentType\", Value: PaymentType, DbType: \"string\" });\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
 #nullable restore
 #line 369 "D:\git-apollo\tms-tna-integration-azure-be-obvetec-tna\src\tms.web\Areas\Reporting\Views\ExcelExportReport\PerformanceTraffic.cshtml"
-               Write(Context.Session.GetInt32("ProjectTypeID"));
+               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

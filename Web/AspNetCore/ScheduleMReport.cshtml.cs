@@ -90,9 +90,9 @@ namespace AspNetCore
             WriteLiteral("\";\r\n        PRole = \"");
             Write(Context.Session.GetString("PRole")?.ToLower());
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 2) {
                 $(""#DivSourcePlaza"").show();
                 $(""#DivDestinationPlaza"").show();
@@ -371,13 +371,13 @@ WriteAttributeValue("", 8714, ViewData["PlazaID"], 8714, 20, false);
         var parameter = [];
 
         if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral("== 1)\r\n        {\r\n            parameter.push({ Param: \"ProjectID\", Value: ProjectID, DbType: \"int32\" });\r\n            parameter.push({ Param: \"PLAZAID\", Value:  ");
             Write(ViewData["PlazaiD"]);
             WriteLiteral(", DbType: \"int32\" });\r\n            parameter.push({ Param: \"FilterMonth\", Value: filterMonth, DbType: \"date\" });\r\n            parameter.push({ Param: \"PlazaName\", Value: plazaName, DbType: \"string\" });\r\n            parameter.push({ Param: \"ProjectTypeID\", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(", DbType: \"int32\" });\r\n            parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n            parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n            parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n            GenerateReport(\'scheduleMreport\', parameter, $(\"#heading\").text());\r\n        }\r\n\r\n        if (");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@"== 2)
         {
             var Plazaid = $(""#ddlClosetollPlazaList"").val();
@@ -388,7 +388,7 @@ WriteAttributeValue("", 8714, ViewData["PlazaID"], 8714, 20, false);
             parameter.push({ Param: ""FilterMonth"", Value: filterMonth, DbType: ""date"" });
             parameter.push({ Param: ""PlazaName"", Value: plazaName, DbType: ""string"" });
             parameter.push({ Param: ""ProjectTypeID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@", DbType: ""int32"" });
             parameter.push({ Param: ""LaneDirection"", Value: LaneDirection, DbType: ""int32"" });
             parameter.push({ Param: ""DirectionName"", Value: DirectionName, DbType: ""string"" });

@@ -41,13 +41,13 @@ Layout = "~/Views/Shared/_Layout.cshtml";
 #line hidden
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #line 60 "\Areas\Reporting\Views\ReportViewer\ScheduleNTrafficReport.cshtml"
-                          Write(Context.Session.GetInt32("ProjectTypeID"));
+                          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #line 64 "\Areas\Reporting\Views\ReportViewer\ScheduleNTrafficReport.cshtml"
-                            Write(Context.Session.GetInt32("ProjectTypeID"));
+                            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -256,13 +256,13 @@ WriteAttributeValue("", 10467, ViewData["PlazaID"], 10467, 20, false);
             WriteLiteral("\"datetime\" });\r\n                parameter.push({ Param: \"CurrentWeekEnd\", Value: data[0].CurrentdateEnd, DbType: \"datetime\" });\r\n                parameter.push({ Param: \"PreviousWeekStart\", Value: data[0].previousWeekStart, DbType: \"datetime\" });\r\n                parameter.push({ Param: \"PreviousWeekEnd\", Value: data[0].previousWeekEnd, DbType: \"datetime\" });\r\n                parameter.push({ Param: \"PreviousYearCurrentWeekStart\", Value: data[0].firstDayOfLastYearWeek, DbType: \"datetime\" });\r\n                parameter.push({ Param: \"PreviousYearCurrentWeekEnd\", Value: data[0].LastDayOfLastYearWeek, DbType: \"datetime\" });\r\n                parameter.push({ Param: \"date_given\", Value: data[0].date_given, DbType: \"datetime\" });\r\n                parameter.push({ Param: \"VALIDATE\", Value: validate, DbType: \"int32\" });\r\n                parameter.push({ Param: \"Weeknumber\", Value: weeknumber, DbType: \"int32\" });\r\n                parameter.push({ Param: \"PlazaName\", Value: plazaName, DbType: \"string\" });\r\n            ");
             WriteLiteral("    parameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 356 "\Areas\Reporting\Views\ReportViewer\ScheduleNTrafficReport.cshtml"
-                                                                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral(", DbType: \"int32\" });\r\n                parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n                parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n                parameter.push({ Param: \"DestinationPlazaID\", Value: destinationPlazaId, DbType: \"int32\" });\r\n\r\n             switch (");
 #line 361 "\Areas\Reporting\Views\ReportViewer\ScheduleNTrafficReport.cshtml"
-                    Write(Context.Session.GetInt32("ProjectTypeID"));
+                    Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -289,9 +289,9 @@ namespace AspNetCore
         parameter.push({ Param: ""ProjectID"", Value: projectId, DbType: ""int32"" });
         parameter.push({ Param: ""Operationday"", Value: dateStart, DbType: ""date"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
-            // ProjectTypeID has the same rule as ProjectID: if it is absent from the session, the
-            // object literal is left with an empty Value and the script fails.
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            // ProjectTypeID is written as a bare number; if it is absent from the session, null
+            // is written, so the object literal still has a Value.
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@", DbType: ""int32"" });
         parameter.push({ Param: ""Shift"", Value: shift, DbType: ""int32"" });
         return parameter;

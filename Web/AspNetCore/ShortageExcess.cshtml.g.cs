@@ -109,13 +109,13 @@ namespace AspNetCore
 #line hidden
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #line 62 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-                           Write(Context.Session.GetInt32("ProjectTypeID"));
+                           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #line 66 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-                             Write(Context.Session.GetInt32("ProjectTypeID"));
+                             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -414,7 +414,7 @@ WriteAttributeValue("", 10504, ViewData["PlazaID"], 10504, 20, false);
     //F");
             WriteLiteral("unction for search button click after filter on UI\r\n    var parameter = [];\r\n    function ShortageExcess() {\r\n        parameter = GetParam();\r\n\r\n         if (");
 #line 291 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -441,7 +441,7 @@ WriteAttributeValue("", 10504, ViewData["PlazaID"], 10504, 20, false);
         }
             if (");
 #line 300 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -488,13 +488,13 @@ WriteAttributeValue("", 10504, ViewData["PlazaID"], 10504, 20, false);
 
         if (");
 #line 325 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1)\r\n        {\r\n            p = \"Unselect All\";\r\n        }\r\n        if (");
 #line 330 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-           Write(Context.Session.GetInt32("ProjectTypeID"));
+           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -532,7 +532,7 @@ WriteAttributeValue("", 10504, ViewData["PlazaID"], 10504, 20, false);
         parameter.push({ Param: ""DirectionName"", Value: DirectionName, DbType: ""string"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #line 360 "C:\Projects\TMS-V3-NH2\tms-webapp\Areas\Reporting\Views\ReportViewer\ShortageExcess.cshtml"
-                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -319,7 +319,7 @@ namespace AspNetCore
             Write(
 #nullable restore
 #line 489 "C:\Users\devuser\OneDrive\Documents\tms_2.0_tfd\tms_webapp\Areas\Reporting\Views\ExcelExportReport\SpareConsumptionReport.cshtml"
-Context.Session.GetInt32("ProjectTypeID")
+(object)Context.Session.GetInt32("ProjectTypeID") ?? "null"
 
 #line default
 #line hidden
@@ -371,7 +371,7 @@ Context.Session.GetInt32("ProjectTypeID")
             Write(
 #nullable restore
 #line 552 "C:\Users\devuser\OneDrive\Documents\tms_2.0_tfd\tms_webapp\Areas\Reporting\Views\ExcelExportReport\SpareConsumptionReport.cshtml"
-Context.Session.GetInt32("ProjectTypeID")
+(object)Context.Session.GetInt32("ProjectTypeID") ?? "null"
 
 #line default
 #line hidden

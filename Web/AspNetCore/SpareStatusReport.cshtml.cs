@@ -390,10 +390,10 @@ namespace AspNetCore
             // changes what the server receives. LaneID and AddedBy carry comma lists, which is why
             // they are strings even though each entry is an id.
             WriteLiteral(", DbType: \"int32\" });\r\n        parameter.push({ Param: \"ProjectID\", Value: ProjectID, DbType: \"int32\" });\r\n        parameter.push({ Param: \"ItemName\", Value: ItemName, DbType: \"string\" });\r\n        parameter.push({ Param: \"LaneID\", Value: Lane, DbType: \"string\" });     \r\n        parameter.push({ Param: \"AddedBy\", Value: DeployedBy, DbType: \"string\" });\r\n        parameter.push({ Param: \"Itemdetail\", Value: Itemdetail, DbType: \"int32\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
-                                                   // As with ProjectID, this session value is written
-                                                   // as a bare number, so it must be present when the
-                                                   // page renders.
-                                                   Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                   // This session value is written as a bare number,
+                                                   // or null when the session has none, so the entry
+                                                   // always has a value.
+                                                   Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             // jQuery encodes the parameter array as nested form fields, spParam[0][Param] and so
             // on. async defaults to true; passing false blocks the page until the reply arrives.
             // beforeSend dims the page and turns off pointer events, and complete and error both

@@ -35,7 +35,7 @@ namespace AspNetCore
             WriteLiteral(" \"UserID\", \"MUserInfo as  m inner join MUserRole as  mr on m.UserRoleID=mr.UserRoleID\", \"mr.UserRoleID IN (2,7,3) and m.Active=1 and m.isApproved=1\", true, true);\r\n        BindComboDataReporting(\"ddlShiftType\", \"ShiftID\", \"ShiftsType\", \"MOperationShift\", \"Active=1 And IsApproved=1\", true);\r\n        BindComboDataReporting(\"ddlClass\", \"mcs.SubClassID\", \"mcs.ShortDescription\", \"MClassesSub mcs inner join MClasses mc on mcs.ClassID=mc.ClassID\", \"order:mc.Active=1 and mcs.isApproved=1 Order By SubClassOrder\", true);\r\n        BindComboDataReporting(\"ddlMop\", \"PaymentMeansID\", \"Description\", \"MPlazaPaymentMeans\", \"Active=1 and isApproved=1 and ProjectTypeID=\" +");
             WriteLiteral(" ");
 #line 22 "/Areas/Reporting/Views/ExcelExportReport/TCPerformanceRevenue.cshtml"
-                                                                                                                                                            Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                                                                                                                            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -43,7 +43,7 @@ namespace AspNetCore
             WriteLiteral("val() == \"csv\") {\r\n                    GeneratedExcel(\'TcPerformencerevenue\');\r\n                }\r\n                else {\r\n                    GeneratePerformanceTrafficExcel(\'tcperformancerevenue\')\r\n                }\r\n            }\r\n        });\r\n\r\n        var today = new Date();\r\n        document.getElementById(\"txtFromDate\").value = today.getFullYear() + \'-\' + (\'0\' + (today.getMonth() + 1)).slice(-2) + \'-\' + (\'0\' + today.getDate()).slice(-2);\r\n        document.getElementById(\"txtToDate\").value = today.getFullYear() + \'-\' + (\'0\' + (today.getMonth() + 1)).slice(-2) + \'-\' + (\'0\' + today.getDate()).slice(-2);\r\n        $(\"#btnCancelForm\").on(\"click\", function () {\r\n            document.querySelector(\"#ms-list-1 > button > span\").textContent = \"All\";\r\n            document.querySelector(\"#ms-list-2 > button > span\").textContent = \"All\";\r\n            document.querySelector(\"#ms-list-3 > button > span\").textContent = \"All\";\r\n            document.querySelector(\"#ms-list-4 > button > span\").textContent = \"All\";\r\n     ");
             WriteLiteral("       document.querySelector(\"#ms-list-5 > button > span\").textContent = \"All\";\r\n        });\r\n\r\n        if (");
 #line 75 "/Areas/Reporting/Views/ExcelExportReport/TCPerformanceRevenue.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -125,14 +125,14 @@ namespace AspNetCore
             WriteLiteral(" angle = theta * selectedIndex * -1;\r\n        carousel.style.transform = \'translateZ(\' + -radius + \'px) \' +\r\n            rotateFn + \'(\' + angle + \'deg)\';\r\n        $(\'.tran-count-details\').css(\"visibility\", (selectedIndex > 0 ? \"visible\" : \"hidden\"));\r\n    }\r\n\r\n    $(\'.previous-button\').click(function () {\r\n        selectedIndex--\r\n        rotateCarousel();\r\n    });\r\n\r\n    $(\'.next-button\').click(function () {\r\n        //selectedIndex++\r\n        selectedIndex = 2;\r\n        rotateCarousel();\r\n    });\r\n\r\n    changeCarousel();\r\n    function changeCarousel() {\r\n        //cellCount = cellsRange.value;\r\n        theta = 360 / cellCount;\r\n        var cellSize = isHorizontal ? cellWidth : cellHeight;\r\n        radius = Math.round((cellSize / 2) / Math.tan(Math.PI / cellCount));\r\n        for (var i = 0; i < cells.length; i++) {\r\n            var cell = cells[i];\r\n            if (i < cellCount) {\r\n                // visible cell\r\n                cell.style.opacity = 1;\r\n                var cellAngle = theta * i;\r\n         ");
             WriteLiteral("       cell.style.transform = rotateFn + \'(\' + cellAngle + \'deg) translateZ(\' + radius + \'px)\';\r\n            } else {\r\n                // hidden cell\r\n                cell.style.opacity = 0;\r\n                cell.style.transform = \'none\';\r\n            }\r\n        }\r\n\r\n        rotateCarousel();\r\n    }\r\n\r\n\r\n    //Function for client side validation\r\n    function IsValidControl() {\r\n        var status = true;\r\n        if (status == true) status = RequiredValue(\"txtFromDate\", \"From date required\");\r\n        if (status == true) status = RequiredValue(\"txtToDate\", \"To date required\");\r\n        if (status == true) status = RequiredDropdown(\"ddlOperationType\", \"Operation type required\");\r\n         if (");
 #line 326 "/Areas/Reporting/Views/ExcelExportReport/TCPerformanceRevenue.cshtml"
-        Write(Context.Session.GetInt32("ProjectTypeID"));
+        Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 2)\r\n        {\r\n            if (status == true) status = RequiredDropdown(\"ddlClosetollPlazaList\", \"Plaza name required\");\r\n        }\r\n        if (status == true) status = DateVerification(\"txtFromDate\", \"From date should not be greater than current date\");\r\n        if (status == true) status = DateVerification(\"txtToDate\", \"To date should not be greater than current date\");\r\n        if (status == true) status = DateCompare(\"txtFromDate\", \"txtToDate\", \"To date should not be less than from date\");\r\n        var isRealTime = $(\'#chkRealTime\').prop(\'checked\');\r\n        if (isRealTime == true) {\r\n            if (status == true) status = RequiredValue(\"txtStartTimeTrans\", \"From time required\");\r\n            if (status == true) status = RequiredValue(\"txtEndTimeTrans\", \"To time required\");\r\n            if (status == true) status = CompareDateTimeValidate(\"txtFromDate\", \"txtStartTimeTrans\", \"txtToDate\",\"txtEndTimeTrans\", 0);\r\n        }\r\n        return status;\r\n    }\r\n\r\n    var parameter = [];\r\n    function Generate");
             WriteLiteral("PerformanceTrafficExcel(reportName, asyncronous = true) {\r\n        parameter = GetParam();\r\n        switch (");
 #line 347 "/Areas/Reporting/Views/ExcelExportReport/TCPerformanceRevenue.cshtml"
-       Write(Context.Session.GetInt32("ProjectTypeID"));
+       Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -172,7 +172,7 @@ namespace AspNetCore
         parameter.push({ Param: ""Shift"", Value: shif");
             WriteLiteral("t, DbType: \"string\" });\r\n        parameter.push({ Param: \"UserID\", Value: userId, DbType: \"string\" });\r\n        parameter.push({ Param: \"PaymentMean\", Value: mop, DbType: \"int32\" });\r\n        parameter.push({ Param: \"vehicleClass\", Value: vehicleClass, DbType: \"string\" });\r\n        parameter.push({ Param: \"Validate\", Value: validate[0], DbType: \"int32\" });\r\n        parameter.push({ Param: \"PaymentType\", Value: PaymentType, DbType: \"string\" });\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 439 "/Areas/Reporting/Views/ExcelExportReport/TCPerformanceRevenue.cshtml"
-                                               Write(Context.Session.GetInt32("ProjectTypeID"));
+                                               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -90,7 +90,7 @@ using System.Data;
 
          if (");
 #line 62 "C:\Users\builduser\Desktop\tms-web\tms-webapp\Areas\Reporting\Views\ReportViewer\TransactionVRN.cshtml"
-                Write(Context.Session.GetInt32("ProjectTypeID"));
+                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -410,13 +410,13 @@ using System.Data;
 
         if (");
 #line 444 "C:\Users\builduser\Desktop\tms-web\tms-webapp\Areas\Reporting\Views\ReportViewer\TransactionVRN.cshtml"
-        Write(Context.Session.GetInt32("ProjectTypeID"));
+        Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1)\r\n        {\r\n            p = \"Unselect All\";\r\n        }\r\n        if (");
 #line 448 "C:\Users\builduser\Desktop\tms-web\tms-webapp\Areas\Reporting\Views\ReportViewer\TransactionVRN.cshtml"
-        Write(Context.Session.GetInt32("ProjectTypeID"));
+        Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -459,7 +459,7 @@ using System.Data;
         parameter.push({ Param: ""PlazaName"", Value: plazaName, DbType: ""string"" });
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #line 474 "C:\Users\builduser\Desktop\tms-web\tms-webapp\Areas\Reporting\Views\ReportViewer\TransactionVRN.cshtml"
-                                                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -470,7 +470,7 @@ using System.Data;
 
          if (");
 #line 479 "C:\Users\builduser\Desktop\tms-web\tms-webapp\Areas\Reporting\Views\ReportViewer\TransactionVRN.cshtml"
-                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -482,7 +482,7 @@ using System.Data;
 #line hidden
             WriteLiteral(", DbType: \"string\" });\r\n             GenerateReport(\'transactionvrn\', parameter, $(\"#heading\").text());\r\n             }\r\n\r\n            if (");
 #line 484 "C:\Users\builduser\Desktop\tms-web\tms-webapp\Areas\Reporting\Views\ReportViewer\TransactionVRN.cshtml"
-                         Write(Context.Session.GetInt32("ProjectTypeID"));
+                         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

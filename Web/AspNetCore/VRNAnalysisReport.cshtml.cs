@@ -335,7 +335,7 @@ namespace AspNetCore
             WriteLiteral(";\r\n        fromDate = $(\"#txtFromDate\").val();\r\n        toDate = $(\"#txtToDate\").val();\r\n        var LaneDirection = $(\"#ddlLaneDirection\").val() == \"\" ? 0 : $.trim($(\"#ddlLaneDirection\").val());\r\n        DirectionName = $(\"#ddlLaneDirection :selected\").text() == \"\" ? \"All\" : $(\"#ddlLaneDirection :selected\").text();\r\n        parameter.push({ Param: \"ProjectID\", Value: ProjectID, DbType: \"int32\" });\r\n        parameter.push({ Param: \"Fromdate\", Value: fromDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"ToDate\", Value: toDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"Direction\", Value: DirectionName, DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
             Write(
 #line 274 "F:\WorkingFolder\QTOLL\QTRAC\tms-webapp\Areas\Reporting\Views\ExcelExportReport\VRNAnalysisReport.cshtml"
-                                                                                                                           Context.Session.GetInt32("ProjectTypeID")
+                                                                                                                           (object)Context.Session.GetInt32("ProjectTypeID") ?? "null"
 
 #line default
 #line hidden

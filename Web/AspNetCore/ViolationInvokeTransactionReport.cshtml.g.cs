@@ -146,7 +146,7 @@ WriteLiteral("<style>\r\n    .carousel__cell label {\r\n        text-align: left
                 WriteLiteral(";\r\n         if (");
 #nullable restore
 #line 175 "/Areas/Reporting/Views/ExcelExportReport/ViolationInvokeTransactionReport.cshtml"
-          Write(Context.Session.GetInt32("ProjectTypeID"));
+          Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -185,7 +185,7 @@ WriteLiteral("<style>\r\n    .carousel__cell label {\r\n        text-align: left
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 199 "/Areas/Reporting/Views/ExcelExportReport/ViolationInvokeTransactionReport.cshtml"
-                                                              Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                              Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -103,7 +103,7 @@ namespace AspNetCore
                     else if (download.val() == ""csv"") {
                         parameter = GetParam();
                          parameter.push({ Param: ""PlazaID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@" == 2 ? PlazaList : ");
 #line 43 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
                                                                     Write(ViewData["PlazaiD"]);
@@ -143,7 +143,7 @@ namespace AspNetCore
 #line hidden
             WriteLiteral(";\r\n        $(\"#ddlClosetollPlazaList\").on(\"change\", function () {\r\n            var PlazaList = GetComboItems(\"ddlClosetollPlazaList\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlClosetollPlazaList\").replace(/,\\s*$/, \"\");\r\n            if (PlazaList == \"0\") {\r\n                BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1\");\r\n            }\r\n            else {\r\n                BindComboDataReporting(\"ddlLaneDirection\", \"LaneDirectionID\", \"Description\", \"mlanedirection\", \"Active=1 And isApproved=1 and PlazaID IN (\" + PlazaList + \")\");\r\n            }\r\n        });\r\n\r\n     if (");
 #line 72 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
-    Write(Context.Session.GetInt32("ProjectTypeID"));
+    Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -426,7 +426,7 @@ namespace AspNetCore
 #line hidden
             WriteLiteral(";\r\n         fromDate = $(\"#txtFromDate\").val();\r\n         toDate = $(\"#txtToDate\").val();\r\n           lane = GetComboItems(\"ddlLaneName\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlLaneName\").replace(/,\\s*$/, \"\");\r\n          var shift = GetComboItems(\"ddlShift\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlShift\").replace(/,\\s*$/, \"\");\r\n           user = GetComboItems(\"ddlUser\").replace(/,\\s*$/, \"\") == \"\" ? \"0\" : GetComboItems(\"ddlUser\").replace(/,\\s*$/, \"\");\r\n           var validate = $(\"#ddlOperationType\").val().split(\"-\");\r\n\r\n        var p = \"\";\r\n        if (");
 #line 440 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
-    Write(Context.Session.GetInt32("ProjectTypeID"));
+    Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -436,7 +436,7 @@ namespace AspNetCore
         }
         if (");
 #line 443 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
-    Write(Context.Session.GetInt32("ProjectTypeID"));
+    Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -460,7 +460,7 @@ namespace AspNetCore
         parameter.push({ Param: ""Shift");
             WriteLiteral("\", Value: shift, DbType: \"string\" });\r\n        parameter.push({ Param: \"shiftvalue\", Value: ShiftTypeText, DbType: \"string\" });\r\n        parameter.push({ Param: \"LaneID\", Value: lane, DbType: \"string\" });\r\n        parameter.push({ Param: \"UserID\", Value: user, DbType: \"string\" });\r\n        parameter.push({ Param: \"Validate\", Value: validate[0], DbType: \"int32\" });\r\n        parameter.push({ Param: \"LaneDirection\", Value: LaneDirection, DbType: \"int32\" });\r\n        parameter.push({ Param: \"DirectionName\", Value: DirectionName, DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 468 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
-               Write(Context.Session.GetInt32("ProjectTypeID"));
+               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -474,7 +474,7 @@ namespace AspNetCore
 
          if (");
 #line 474 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
-        Write(Context.Session.GetInt32("ProjectTypeID"));
+        Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -497,7 +497,7 @@ namespace AspNetCore
 
             if (");
 #line 483 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
-                Write(Context.Session.GetInt32("ProjectTypeID"));
+                Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -511,7 +511,7 @@ namespace AspNetCore
     function ExportWimOverloadToPdf() {
         parameter = GetParam();
         parameter.push({ Param: ""PlazaID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@" == 2 ? PlazaList : ");
 #line 490 "E:\IXRIVIK - Telangana\GIT TMS ETC\tms-webapp\tms-webapp\Areas\Reporting\Views\ExcelExportReport\WIMOverloadDeniedReport.cshtml"
                                             Write(ViewData["PlazaiD"]);

@@ -196,7 +196,7 @@ WriteLiteral(@";
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
 #nullable restore
 #line 174 "..\..\Areas\Reporting\Views\ReportViewer\WIMVsSWBAccuracy.cshtml"
-                                                     Write(Context.Session.GetInt32("ProjectTypeID"));
+                                                     Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -252,13 +252,13 @@ WriteLiteral(@"plaza"", 0, false, false, false);
 #line hidden
             WriteLiteral("\";\r\n\r\n        if (PRole == \"open\" || ");
 #line 404 "D:\TMS_Web_Portal-Integrated_Project\tms-webapp\Areas\Reporting\Views\ReportViewer\WimWeeklyTrafficCensus.cshtml"
-                           Write(Context.Session.GetInt32("ProjectTypeID"));
+                           Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
             WriteLiteral("== 1) {\r\n            $(\"#DivSourcePlaza\").hide();\r\n            $(\"#DivDestinationPlaza\").hide();\r\n        }\r\n        else if (PRole == \"si\" && ");
 #line 408 "D:\TMS_Web_Portal-Integrated_Project\tms-webapp\Areas\Reporting\Views\ReportViewer\WimWeeklyTrafficCensus.cshtml"
-                               Write(Context.Session.GetInt32("ProjectTypeID"));
+                               Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -362,7 +362,7 @@ WriteLiteral(@"plaza"", 0, false, false, false);
 #line hidden
             WriteLiteral(";\r\n        var FromDate = $(\"#txtFromDate\").val();\r\n        var ToDate = $(\"#txtToDate\").val();\r\n        var plazaName = $(\"#ddlClosetollPlazaList :selected\").text();\r\n        var Plazaid = $(\"#ddlClosetollPlazaList\").val();\r\n        var LaneDirection = $(\"#ddlLaneDirection\").val() == \"\" ? 0 : $.trim($(\"#ddlLaneDirection\").val());\r\n        var DirectionName = $(\"#ddlLaneDirection :selected\").text() == \"\" ? \"All\" : $(\"#ddlLaneDirection :selected\").text();\r\n        var destinationPlazaId = $(\"#ddlDestinationPlaza\").val();\r\n        parameter.push({ Param: \"ProjectID\", Value: ProjectID, DbType: \"int32\" });\r\n        parameter.push({ Param: \"FROMDATE\", Value: FromDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"TODATE\", Value: ToDate, DbType: \"date\" });\r\n        parameter.push({ Param: \"PlazaName\", Value: plazaName, DbType: \"string\" });\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
 #line 570 "D:\TMS_Web_Portal-Integrated_Project\tms-webapp\Areas\Reporting\Views\ReportViewer\WimWeeklyTrafficCensus.cshtml"
-                                             Write(Context.Session.GetInt32("ProjectTypeID"));
+                                             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -381,7 +381,7 @@ WriteLiteral(@"plaza"", 0, false, false, false);
           var Plazaid = $(""#ddlClosetollPlazaList"").val();
           if (");
 #line 581 "D:\TMS_Web_Portal-Integrated_Project\tms-webapp\Areas\Reporting\Views\ReportViewer\WimWeeklyTrafficCensus.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -397,7 +397,7 @@ WriteLiteral(@"plaza"", 0, false, false, false);
 
             if (");
 #line 587 "D:\TMS_Web_Portal-Integrated_Project\tms-webapp\Areas\Reporting\Views\ReportViewer\WimWeeklyTrafficCensus.cshtml"
-             Write(Context.Session.GetInt32("ProjectTypeID"));
+             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -425,7 +425,7 @@ WriteLiteral(@"plaza"", 0, false, false, false);
         var Plazaid = $(""#ddlClosetollPlazaList"").val();
          if (");
 #line 604 "D:\TMS_Web_Portal-Integrated_Project\tms-webapp\Areas\Reporting\Views\ReportViewer\WimWeeklyTrafficCensus.cshtml"
-         Write(Context.Session.GetInt32("ProjectTypeID"));
+         Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden
@@ -440,7 +440,7 @@ WriteLiteral(@"plaza"", 0, false, false, false);
 
             if (");
 #line 609 "D:\TMS_Web_Portal-Integrated_Project\tms-webapp\Areas\Reporting\Views\ReportViewer\WimWeeklyTrafficCensus.cshtml"
-             Write(Context.Session.GetInt32("ProjectTypeID"));
+             Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

@@ -2263,7 +2263,7 @@ WriteLiteral(@"<!---------------------------------------------------------------
                 // Close toll plaza
                 if (");
 #line 634 "\Areas\Validation\Views\ValidateTransaction\_Validate.cshtml"
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
 
 #line default
 #line hidden

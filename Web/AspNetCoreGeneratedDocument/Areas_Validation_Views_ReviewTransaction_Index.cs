@@ -567,22 +567,22 @@ namespace AspNetCoreGeneratedDocument
             // same Param name may appear more than once.
             WriteLiteral(";\r\n\r\n        parameter.push({ Param: \"ProjectTypeID\", Value: ");
             // GetInt32 returns null for a missing key and Write emits nothing for null, which
-            // leaves "Value: ," and a syntax error. A syntax error stops the whole script block,
-            // including the global assignments above. The session must therefore hold
-            // ProjectTypeID before this page renders.
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            // would leave "Value: ," and a syntax error. A syntax error stops the whole script
+            // block, including the global assignments above, so a missing ProjectTypeID is
+            // written as null.
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@", DbType: ""int32"" });
         parameter.push({ Param: ""Key"", Value: ""transactiontype""});
         parameter.push({ Param: ""KeyAccess"", Value: ""transactionclass""});
         parameter.push({ Param: ""ProjectTypeID"", Value: ");
-            Write(Context.Session.GetInt32("ProjectTypeID"));
+            Write((object)Context.Session.GetInt32("ProjectTypeID") ?? "null");
             WriteLiteral(@", DbType: ""int32"" });
         parameter.push({ Param: ""KeyDailyTransClass"", Value: ""dailytransclass""});
         parameter.push({ Param: ""KeyAuditTransClass"", Value: ""audittransclass""});
         parameter.push({ Param: ""KeyCollectTransClass"", Value: ""collectiontransclass""});
         parameter.push({ Param: ""ProjectID"", Value: ");
-            // ProjectID follows the same rule as ProjectTypeID: the session must hold it, or the
-            // script block fails to parse.
+            // ProjectID is written bare: the session must hold it, or the script block fails to
+            // parse.
             Write(Context.Session.GetInt32("ProjectID"));
             WriteLiteral(@", DbType: ""int32"" });
         parameter.push({ Param: ""KeyCollectTransType"", Value: ""collectiontranstype""});

@@ -454,18 +454,24 @@ namespace TMS.Tests
             Assert.DoesNotContain(faulty, page);
         }
 
-        // A user whose project row is missing has no project type in session: the ready script still parses.
+        // A user whose project row is missing has no project type in session: the page scripts of
+        // each part still parse, with null where the project type goes.
         [Theory]
-        [InlineData("PaymentMeans", "if (null== 1)")]
-        [InlineData("FastagBank", "if (null== 2)")]
-        public async Task Form_PageScript_WithoutProjectType_StillParses(string screen, string expected)
+        [InlineData("/Admin/PaymentMeans", "if (null== 1)")]
+        [InlineData("/Admin/FastagBank", "if (null== 2)")]
+        [InlineData("/Admin/Classes", "&& null== 2 && PlazaType")]
+        [InlineData("/FasTag/ETCTransaction", "if (null== 2)")]
+        [InlineData("/Reporting/ReportViewer/Daybook", "Value: null, DbType")]
+        [InlineData("/Reporting/ReportViewer/RFIDvsHHMAccuracy", "if (null== 1)")]
+        [InlineData("/TAMS/GenerateTransaction", "ProjectTypeID=\" +null+\"\"")]
+        public async Task Form_PageScript_WithoutProjectType_StillParses(string url, string expected)
         {
             AppFactory.Sql("UPDATE muserinfo SET ProjectID = 99 WHERE UserID = 'admin'");
             try
             {
-                string page = await (await Open(screen)).GetStringAsync("/Admin/" + screen);
+                string page = await (await app.SignIn()).GetStringAsync(url);
                 Assert.Contains(expected, page);
-                Assert.DoesNotContain("if (== ", page);
+                Assert.DoesNotContain(expected.Replace("null", ""), page);
             }
             finally
             {
