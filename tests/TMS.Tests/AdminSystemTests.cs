@@ -569,6 +569,14 @@ namespace TMS.Tests
             Assert.Equal(own + "X", Scalar("SELECT IncorrectTagId FROM tagdigit WHERE ID = @p0", id));
         }
 
+        // Opening a row binds the Update button to that row alone, not to every row opened before.
+        [Fact]
+        public async Task TagDigitFlip_EditBindsUpdateToItsRowOnly()
+        {
+            string page = await (await Open("/Admin/TagDigitFlip")).GetStringAsync("/Admin/TagDigitFlip");
+            Assert.Contains("$('#btntagdeedit').off('click').on('click'", page);
+        }
+
         // Lists the forms fill from the type tables: lane config types of type value 18 and hardware kind 2
         // (type detail's hardware type), the blacklist names (type 10, blacklisted vehicles) and the offer's
         // discount types and methods (16, 37).
