@@ -145,6 +145,7 @@ namespace TMS.Tests
         [Theory]
         [InlineData("SWBTransaction", "var PlazaList = 0;\n    function swbtransaction()", "var PlazaList = 0;\n        }")]
         [InlineData("IAVCTransaction", "var parameter = [];\n    var PlazaList = 0;", "var PlazaList = 0;\n        }")]
+        [InlineData("IAVCTransaction", "//GenerateReport('IavctransactionCT', parameter);", " GenerateReport('IavctransactionCT'")]
         [InlineData("Wimoverloaddetail", "var parameter = [];\n    var PlazaList = 0;", "var PlazaList = 0;\n        }")]
         public async Task PageScripts_BuildTheirReports(string screen, string expected, string faulty)
         {
