@@ -84,6 +84,33 @@ namespace TMS.Tests
             Assert.Null(AppFactory.Sql("SELECT LaneHDwnID FROM lanehardwaredowntime WHERE Description = @p0", desc));
         }
 
+        // Signed in at plaza 12 of project 10 (a close-toll sign-in names the plaza): the number is the
+        // time and two digits each of project, plaza and lane configuration, so it fits a long.
+        [Theory]
+        [InlineData("/FaultMonitoring/FaultHardwareDownTime")]
+        [InlineData("/FaultMonitoring/FaultRectificationHardwareDowntime")]
+        public async Task HardwareDownTime_CreateAtTwoDigitProjectAndPlaza(string screen)
+        {
+            string desc = "HW" + Unique();
+            long config = Unique() % 90 + 10;
+            AppFactory.Sql("UPDATE muserinfo SET LoginStatus = 0, ProjectID = 10, PlazaID = 12 WHERE UserID = 'admin'; UPDATE mprojects SET ProjectTypeID = 2");
+            try
+            {
+                HttpClient c = app.NewClient();
+                Assert.Contains("success", await AppFactory.Post(c, "/UserLogin", "userId", "admin", "password", AppFactory.AdminPassword, "ISThumbStatus", "false", "plazaId", "12"));
+                AppFactory.Sql("UPDATE mprojects SET ProjectTypeID = 1");
+                await AppFactory.Post(c, "/UpdateModule", "moduleId", "7", "moduleName", "M");
+                Assert.Equal(HttpStatusCode.OK, (await c.GetAsync(screen)).StatusCode);
+                string json = "{\"LaneID\":1,\"TypeID\":1,\"MTTFID\":30,\"LaneConfigID\":" + config + ",\"Description\":\"" + desc + "\",\"Status\":1,\"DownTime\":\"" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "\"}";
+                Assert.Contains("Saved successfully", await AppFactory.Post(c, screen + "/SaveUpdateHdDownTime", "operationType", "1", "jsonData", json, "checkDupli", "true"));
+                Assert.EndsWith("1012" + config, AppFactory.Sql("SELECT LaneHDwnID FROM lanehardwaredowntime WHERE Description = @p0", desc).ToString());
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE mprojects SET ProjectTypeID = 1; UPDATE muserinfo SET LoginStatus = 0, ProjectID = 1, PlazaID = 1 WHERE UserID = 'admin'; DELETE FROM lanehardwaredowntime WHERE Description = @p0", desc);
+            }
+        }
+
         [Fact]
         public async Task Maintenance_TechnicianRecordsAndApproverApprovesAndCloses()
         {

@@ -42,7 +42,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         LoginInfo loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                         int isApprovalRequiredBy = Convert.ToInt32(loginInfo.IsApprovalRequired);
                         int AddedBy = Convert.ToInt32(loginInfo.UserID);
-                        long HdDownTimeId = Convert.ToInt64(DateTime.Now.ToString("yMMddHHmmss").ToString() + loginInfo.ProjectID.ToString() + "0" + loginInfo.PlazaID.ToString() + "0" + (newHdDownTime.LaneConfigID.ToString().Length == 1 ? "0" + newHdDownTime.LaneConfigID.ToString() : newHdDownTime.LaneConfigID.ToString()));
+                        long HdDownTimeId = Convert.ToInt64(DateTime.Now.ToString("yMMddHHmmss").ToString() + loginInfo.ProjectID.ToString("00") + loginInfo.PlazaID.ToString("00") + (newHdDownTime.LaneConfigID.ToString().Length == 1 ? "0" + newHdDownTime.LaneConfigID.ToString() : newHdDownTime.LaneConfigID.ToString()));
                         using (ITransaction transections = session.BeginTransaction())
                         {
 

@@ -49,7 +49,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
                         var loginInfo = HttpContext.Session.GetObjectFromJson<LoginInfo>("LoginInfo");
                         int isApprovalRequired = Convert.ToInt32(loginInfo.IsApprovalRequired);
                         int userID = Convert.ToInt32(loginInfo.UserID);
-                        long HdDwnwTimeId = Convert.ToInt64(DateTime.Now.ToString("yMMddHHmmss").ToString() + loginInfo.ProjectID.ToString() + "0" + loginInfo.PlazaID.ToString() + "0" + ((newHdDownTime.LaneConfigID.ToString().Length == 1) ? "0" + newHdDownTime.LaneConfigID.ToString() : newHdDownTime.LaneConfigID.ToString()));
+                        long HdDwnwTimeId = Convert.ToInt64(DateTime.Now.ToString("yMMddHHmmss").ToString() + loginInfo.ProjectID.ToString("00") + loginInfo.PlazaID.ToString("00") + ((newHdDownTime.LaneConfigID.ToString().Length == 1) ? "0" + newHdDownTime.LaneConfigID.ToString() : newHdDownTime.LaneConfigID.ToString()));
                         using (var transaction = session.BeginTransaction())
                         {
                             newHdDownTime.ID = HdDwnwTimeId;

@@ -48,7 +48,7 @@ namespace RalleLor.TMS.Web.Areas.FaultMonitoring.Controllers
 						LoginInfo Linfo = HttpContext.Session.GetObjectFromJson<LoginInfo>(SessionKeyContainer.LoginInfo);
 						int IsApprovalRequired = Convert.ToInt32(Linfo.IsApprovalRequired);
 						int UserID = Convert.ToInt32(Linfo.UserID);
-						Int64 ID = Convert.ToInt64(DateTime.Now.ToString("yMMddHHmmss").ToString() + Linfo.ProjectID.ToString() + "0" + Linfo.PlazaID.ToString() + "0" + (newHdDownTime.LaneConfigID.ToString().Length == 1 ? "0" + newHdDownTime.LaneConfigID.ToString() : newHdDownTime.LaneConfigID.ToString()));
+						Int64 ID = Convert.ToInt64(DateTime.Now.ToString("yMMddHHmmss").ToString() + Linfo.ProjectID.ToString("00") + Linfo.PlazaID.ToString("00") + (newHdDownTime.LaneConfigID.ToString().Length == 1 ? "0" + newHdDownTime.LaneConfigID.ToString() : newHdDownTime.LaneConfigID.ToString()));
 
 						using (ITransaction transaction = session.BeginTransaction())
                         {

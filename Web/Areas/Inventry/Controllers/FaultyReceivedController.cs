@@ -41,7 +41,7 @@ namespace RalleLor.TMS.Web.Areas.Inventry.Controllers
                     var info = ls.Query<FaultyReceived>().Where(x => x.ID == objData.ID).FirstOrDefault();
                     if (info == null)
                     {
-                        string[] IDVal = { DateTime.Now.ToString("yMMddHHmmss").ToString(), loginInfo.ProjectID.ToString(), "0", loginInfo.PlazaID.ToString(), "0", (objData.LaneConfigAccessID.ToString().Length != 1 ? objData.LaneConfigAccessID.ToString() : "0" + objData.LaneConfigAccessID.ToString()) };
+                        string[] IDVal = { DateTime.Now.ToString("yMMddHHmmss").ToString(), loginInfo.ProjectID.ToString("00"), loginInfo.PlazaID.ToString("00"), (objData.LaneConfigAccessID.ToString().Length != 1 ? objData.LaneConfigAccessID.ToString() : "0" + objData.LaneConfigAccessID.ToString()) };
                         string ID = String.Join("", IDVal);
                         long generatedId = Convert.ToInt64(ID);
                         if (objData.SerialNo == null) objData.SerialNo = "";
