@@ -267,6 +267,19 @@ namespace TMS.Tests
         }
 
         [Fact]
+        public async Task EventViewer_LogTextKeepsItsDots()
+        {
+            AppFactory.Sql("INSERT INTO log (ModuleID, PageID, Description, ClientID, UserInfo, AddedDate) VALUES (1, 162, 'Saved successfully.', '127.0.0.1', 'admin', '2025-01-02')");
+            HttpClient client = await Open("/Admin/EventViewer");
+            // dbType 1 runs the search whose query the controller holds (that of 3 is hidden)
+            string was = RalleLor.TMS.CommonLibrary.Helper.Config.Configuration["AppSetting:dbType"], answer;
+            RalleLor.TMS.CommonLibrary.Helper.Config.Configuration["AppSetting:dbType"] = "1";
+            try { answer = await AppFactory.Post(client, "/Admin/EventViewer/GetLogDetails", "FromDate", "2025-01-02", "ToDate", "2025-01-03", "Datediff", "1", "ModuleID", "0", "isRealTime", "false"); }
+            finally { RalleLor.TMS.CommonLibrary.Helper.Config.Configuration["AppSetting:dbType"] = was; }
+            Assert.Contains("\"Description\":\"Saved successfully.\",\"ClientID\":\"127.0.0.1\"", answer);
+        }
+
+        [Fact]
         public async Task ApplicationVersion_SaveListAndCurrentVersion()
         {
             HttpClient client = await Open("/Admin/ApplicationVersion");

@@ -80,7 +80,6 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             IList<Log> list = qry.List<Log>();
                             List<Log> logList = list.ToList();
                             returnStr = JsonConvert.SerializeObject(logList);
-                            returnStr = returnStr.Replace(".", ":");
                         }
                         else
                         {
@@ -114,7 +113,6 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             IList<Log> list = qry.List<Log>();
                             List<Log> logList = list.ToList();
                             returnStr = JsonConvert.SerializeObject(logList);
-                            returnStr = returnStr.Replace(".", ":");
                         }
                         else
                         {
