@@ -119,6 +119,10 @@ namespace TMS.Tests
             string saved = await AppFactory.Post(client, "/Admin/LedgerOpening/SaveUpdateLedgerOpening", "operationType", "1",
                 "jsonData", "{\"Dr_OpeningBal\":" + n + ",\"Cr_OpeningBal\":0,\"Active\":1}", "jsonDataPlaza", "[]", "checkDupli", "false");
             Assert.Contains("success", saved);
+            // a second opening balance is a row of its own
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/LedgerOpening/SaveUpdateLedgerOpening", "operationType", "1",
+                "jsonData", "{\"Dr_OpeningBal\":" + n + "2,\"Cr_OpeningBal\":0,\"Active\":1}", "jsonDataPlaza", "[]", "checkDupli", "false"));
+            Assert.Equal(1L, Count("ledgeropening", "Dr_OpeningBal", n));
             string id = AppFactory.Sql("SELECT ID FROM ledgeropening WHERE Dr_OpeningBal = @p0", n).ToString();
             Assert.Contains("\"ID\":" + id + ",", await AppFactory.Post(client, "/Admin/LedgerOpening/GetList"));
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/LedgerOpening/Delete", "plazaId", "1", "id", id));

@@ -83,7 +83,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                             List<CommonLibrary.Admin.Models.LedgerOpening> findData = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Where(x => x.Dr_OpeningBal == newLedgerOpening.Dr_OpeningBal).ToList();
                             if (findData.Count == 0)
                             {
-                                int? dataID = session.Query<Ledger>().Max(x => (int?)x.ID);
+                                int? dataID = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Max(x => (int?)x.ID);
                                 dataID = (dataID == 0 || dataID == null) ? 1 : Convert.ToInt32(dataID) + 1;
                                 newLedgerOpening.ID = dataID.Value;
                                 newLedgerOpening.AddedDate = System.DateTime.Now;
