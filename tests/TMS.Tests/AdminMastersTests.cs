@@ -123,6 +123,10 @@ namespace TMS.Tests
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/LedgerOpening/SaveUpdateLedgerOpening", "operationType", "1",
                 "jsonData", "{\"Dr_OpeningBal\":" + n + "2,\"Cr_OpeningBal\":0,\"Active\":1}", "jsonDataPlaza", "[]", "checkDupli", "false"));
             Assert.Equal(1L, Count("ledgeropening", "Dr_OpeningBal", n));
+            // the same amount at another plaza is no duplicate here
+            AppFactory.Sql("INSERT INTO ledgeropening (ProjectID, PlazaID, Dr_OpeningBal) VALUES (1, 2, @p0)", n + "3");
+            Assert.Contains("success", await AppFactory.Post(client, "/Admin/LedgerOpening/SaveUpdateLedgerOpening", "operationType", "1",
+                "jsonData", "{\"Dr_OpeningBal\":" + n + "3,\"Cr_OpeningBal\":0,\"Active\":1}", "jsonDataPlaza", "[]", "checkDupli", "false"));
             string id = AppFactory.Sql("SELECT ID FROM ledgeropening WHERE Dr_OpeningBal = @p0", n).ToString();
             Assert.Contains("\"ID\":" + id + ",", await AppFactory.Post(client, "/Admin/LedgerOpening/GetList"));
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/LedgerOpening/Delete", "plazaId", "1", "id", id));

@@ -80,7 +80,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                         }
                         else if (loginInfo.ProjectTypeID == (int)ProjectType.Single)
                         {
-                            List<CommonLibrary.Admin.Models.LedgerOpening> findData = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Where(x => x.Dr_OpeningBal == newLedgerOpening.Dr_OpeningBal).ToList();
+                            List<CommonLibrary.Admin.Models.LedgerOpening> findData = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Where(x => x.PlazaID == plazaId && x.Dr_OpeningBal == newLedgerOpening.Dr_OpeningBal).ToList();
                             if (findData.Count == 0)
                             {
                                 int? dataID = session.Query<CommonLibrary.Admin.Models.LedgerOpening>().Max(x => (int?)x.ID);
