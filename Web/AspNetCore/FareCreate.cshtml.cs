@@ -69,11 +69,11 @@ namespace AspNetCore
  #dataGrid table tr td:first-child span { padding-left: 10px; }    
 </style>
 <script type=""text/javascript"">   
-    function BindFareDetails(fareID, mode) {
+    function BindFareDetails(fareID, mode, plazaID) {
         $.ajax({
             type: 'POST',
             url: ""/Admin/Fare/UpdateFareDetail/"",
-            data: ({ 'mode': mode, 'fareID': fareID }),
+            data: ({ 'mode': mode, 'fareID': fareID, 'plazaID': plazaID }),
             contentType: ""application/x-www-form-urlencoded; charset=utf-8"",
             dataType: ""json"",
             async: false,
@@ -905,7 +905,7 @@ namespace AspNetCore
                         $(""#HeaderAnchorArea"").empty();
                     }
                 }
-                 BindFareDetails(EditRow.ID, mode);
+                 BindFareDetails(EditRow.ID, mode, EditRow.PlazaID);
                 if (getAllData.PlazaHeader.length < 2) { $(""div[class='panel']"").addClass("" w3-show""); $(""span[class='accordion'] i"").removeClass(""fa fa-plus-square-o""); $(""span[class='accordion'] i"").addClass(""fa fa-minus-square-o""); }
                 else {
                     $(""div[class='panel']"").addClass("" w3-hide""); $(""span[class='accordion'] i"").removeClass(""fa fa-minus-square-o""); $(""span[class='accordion'] i"").addClass(""fa fa-plus-square-o"");

@@ -736,6 +736,10 @@ namespace TMS.Tests
             Assert.Contains("success", await AppFactory.Post(client, "/Admin/Fare/FareCreate/Delete/", "id", shared.ToString(), "plazaId", "2"));
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT Active FROM mplazafare WHERE FareID = @p0 AND PlazaID = 1", shared)));
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT Active FROM mplazafare WHERE FareID = @p0 AND PlazaID = 2", shared)));
+            // the details of a fare approved at plaza 2 are refused for edit; the edit form posts the row's plaza
+            Scalar("UPDATE mplazafare SET isFareApproved = 1 WHERE FareID = @p0 AND PlazaID = 2", shared);
+            Assert.Contains("fare is approved", await AppFactory.Post(client, "/Admin/Fare/UpdateFareDetail", "mode", "edit", "fareID", shared.ToString(), "plazaID", "2"));
+            Assert.Contains("BindFareDetails(EditRow.ID, mode, EditRow.PlazaID)", await client.GetStringAsync("/Admin/Fare/FareCreate"));
         }
 
         [Fact]

@@ -1028,7 +1028,7 @@ namespace RalleLor.TMS.Web.Areas.Admin.Controllers
                     string isapproved = string.Empty;
                     if (mode != "view")
                     {
-                        isapproved = CheckApprovedFare(fareID, 1, CPlazaID, session);
+                        isapproved = CheckApprovedFare(fareID, plazaID, CPlazaID, session);
                     }
                     else
                     {
