@@ -668,7 +668,9 @@ namespace AspNetCore
                 jsonData = ""{'ProjectCode':'"" + esc(projectCode) + ""', 'ProjectName':'"" + esc(projectName) + ""','ShortName':'"" + esc(shortName) + ""','Active':'"" + status + ""','FromKm':'"" + fromKm + ""' ,'ToKm");
             // 'ProjectOldData' is read here and removed after a successful update. The change history
             // is written only when an update returns "success". After any successful save, the
-            // toll fields are unlocked and cleared, and every form on the page is reset.
+            // toll fields are unlocked and cleared, and every form on the page is reset. A project
+            // type that the general parameter locks is then set back, and its change handler locks
+            // or opens the toll fields as on page load.
             WriteLiteral(@"':'"" + toKm + ""','FromLocation':'"" + esc(fromLocation) + ""'  ,'ToLocation':'"" + esc(toLocation) + ""' ,'Address':'"" + esc(address) + ""' ,'NoofPlazas':'"" + noPlaza + ""','Remarks':'"" + esc(remark) + ""', 'CloseTollType':'"" + closeToll + ""','PaymentCollection':'"" + paymentCollection + ""','ProjectTypeID':"" + projectTypeId + "" ,'ClientID':"" + clientId + "",'CompanyID':'"" + companyId + ""','IsOSRequired':'"" + osRequired + ""','ID':"" + ProjectID + "" ,'MTTTID':"" + MTTTID + "",'StatusID':"" + Status + ""}"";
                 oldprojectData = localStorage.getItem('ProjectOldData');
 
@@ -686,6 +688,7 @@ namespace AspNetCore
             $(""#ddlPaymentCollection"").val(0).removeAttr(""disabled"");
             $(""#txtNoofPlazas"").val("""").removeAttr(""disabled"");
             $(""form"").trigger(""reset""); TextBoxFocus();
+            $(""#ddlProjectType:disabled"").val(projectTypeId).trigger(""change"");
         }
     }
 

@@ -450,13 +450,14 @@ namespace TMS.Tests
         // The form scripts as the pages render them: a new FASTag bank's save reads an unset edited row
         // as none and escapes the values it sends, its final violation recon path takes a full path, a
         // project's stored close toll type "0" opens as none rather than Straight, and the project form's
-        // Reset keeps the general parameter's project type lock as page load does.
+        // Reset and its form after a save keep the general parameter's project type lock as page load does.
         [Theory]
         [InlineData("FastagBank", "JSON.parse(localStorage.item||0).TollZoneID", "JSON.parse(localStorage.item).TollZoneID != undefined")]
         [InlineData("FastagBank", "jsonData = JSON.stringify({'TollZoneID': tollZoneId", "jsonData = \"{'TollZoneID':'\" + tollZoneId")]
         [InlineData("FastagBank", "id=\"txtDecryptFinalVioRecon\" maxlength=\"300\"", "id=\"txtDecryptFinalVioRecon\" maxlength=\"10\"")]
         [InlineData("Project", "(editRow.CloseTollType == \"0\") ? $(\"#ddlCloseTollType\").val(0)", "else { (editRow.CloseTollType == \"R\")")]
         [InlineData("Project", "val(2).attr(\"disabled\", true);\r\n            $(\"#txtNoofPlazas\").val(\"\").removeAttr(\"disabled\");", "val(2).attr(\"disabled\", true);\r\n        }")]
+        [InlineData("Project", "TextBoxFocus();\n            $(\"#ddlProjectType:disabled\").val(projectTypeId).trigger(\"change\");", "TextBoxFocus();\n        }")]
         public async Task Form_PageScript_HoldsTheFormsChecks(string screen, string expected, string faulty)
         {
             HttpClient client = await OpenFromMenu(screen);
