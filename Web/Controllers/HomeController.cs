@@ -654,7 +654,7 @@ namespace RalleLor.TMS.Web.Controllers
                                     else
                                     {
 
-                                        condition = "select count(*) from mpermission where UserRoleID=" + loginInfo.RoleID.ToString() + " and UserID= " + loginInfo.UserID.ToString() + " and PageID=356;";
+                                        condition = "select PermisionRemove, PRead from mpermission where UserRoleID=" + loginInfo.RoleID.ToString() + " and UserID= " + loginInfo.UserID.ToString() + " and PageID=356;";
                                         IQuery permissionQuery = dbsession.CreateSQLQuery(condition).SetResultTransformer(Transformers.AliasToBean<GetPermissionForDashBoard>());
                                         getpermissionfordashboard = permissionQuery.List<GetPermissionForDashBoard>();
                                         if (getpermissionfordashboard.Count != 0)
@@ -664,7 +664,7 @@ namespace RalleLor.TMS.Web.Controllers
                                                 loginInfo.ModuleID = 8;
                                                 GetSidebarMenuList(8);
                                                 SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", loginInfo);
-                                                return RedirectToAction("DashBord", "FasTag");
+                                                return Redirect("/FasTag/FastagDashboard");
 
                                             }
                                             else
@@ -677,7 +677,7 @@ namespace RalleLor.TMS.Web.Controllers
                                             GetSidebarMenuList(8);
                                             loginInfo.ModuleID = 8;
                                             SessionExtensions.SetObjectAsJson(HttpContext.Session, "LoginInfo", loginInfo);
-                                            return RedirectToAction("DashBord", "FasTag");
+                                            return Redirect("/FasTag/FastagDashboard");
                                         }
                                         else
                                         {

@@ -152,6 +152,22 @@ namespace TMS.Tests
             Assert.Contains("/UserLogin", await app.NewClient().GetStringAsync("/Modules"));
         }
 
+        // With NH-2 configuration on, a role with the FASTag dashboard right opens that dashboard as its home page.
+        [Fact]
+        public async Task Dashboard_NH2_OpensTheFastagDashboard()
+        {
+            AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '1' WHERE GeneralParameterID = 61");
+            try
+            {
+                HttpResponseMessage page = await (await app.SignIn()).GetAsync("/Modules");
+                Assert.Equal("/FasTag/FastagDashboard", page.Headers.Location?.ToString());
+            }
+            finally
+            {
+                AppFactory.Sql("UPDATE mgeneralparameters SET DefaultValue = '0' WHERE GeneralParameterID = 61");
+            }
+        }
+
         [Fact]
         public void OpenPage_GrantsByRoleRights()
         {
