@@ -246,6 +246,26 @@ namespace TMS.Tests
             Assert.Equal(0, AppFactory.Sql("SELECT Active FROM posusersaccount WHERE AccountID = @p0", id));
         }
 
+        // A new account sent with two vehicles is one account (with the first vehicle's card, as
+        // an update keeps) holding both vehicles, their history and its documents.
+        [Fact]
+        public async Task UsersAccount_NewAccountHoldsAllItsVehicles()
+        {
+            HttpClient client = await Open("/POS/UsersAccount", 4, "Add New Users Account");
+            string name = Unique("Fleet"), card = NewCard(true), second = NewCard(true);
+            Assert.Contains(Saved, await AppFactory.Post(client, "/POS/UsersAccount/SaveUserAccInfo",
+                "generalInfoJson", "{'ID':0,'UserName':'" + name + "','Sex':'M','MobileNumber':'9876543210','PassTypeID':1,'MTTTPassTypeID':4,'AccntBlackListID':1,'Active':1}",
+                "vehicleInfoJson", "[{'CardID':'" + card + "','CardStatusID':1,'SubClassID':1,'VehiclePlateNumber':'KA04F" + sequence + "'},{'CardID':'" + second
+                    + "','CardStatusID':1,'SubClassID':1,'VehiclePlateNumber':'KA04G" + sequence + "'}]",
+                "documentInfoJson", "[{'DocumentTypeID':1,'DocumentNo':'DL-2','FilePath':''}]"));
+            Assert.Equal(1L, Number("SELECT COUNT(*) FROM posusersaccount WHERE UserName = @p0", name));
+            long id = AccountOf(name);
+            Assert.Equal(card, AppFactory.Sql("SELECT CardID FROM posusersaccount WHERE AccountID = @p0", id));
+            Assert.Equal(2L, Number("SELECT COUNT(*) FROM posaccountvehiclelist WHERE AccountID = @p0", id));
+            Assert.Equal(2L, Number("SELECT COUNT(*) FROM posaccountvehiclelist_history WHERE AccountID = @p0", id));
+            Assert.Equal("DL-2", AppFactory.Sql("SELECT DocumentNo FROM posuserdocuments WHERE AccountID = @p0", id));
+        }
+
         [Theory]
         [InlineData(true, "already issued to another User")]
         [InlineData(false, "not Initialized")]

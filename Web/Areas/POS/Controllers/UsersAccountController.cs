@@ -168,6 +168,7 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                 {
                                     return result = "[{\"status\": \"alert\", \"Message\":\"Card number " + totalVeh.CardID + " already issued to another User.\"}]";
                                 }
+                                if (accountId != 0) continue;
 
                                 DateTime convertDate = DateTime.Now;
                                 DateTime @as = convertDate.AddSeconds(-1);
@@ -286,14 +287,15 @@ namespace RalleLor.TMS.Web.Areas.POS.Controllers
                                     var accountVehicleList = session.Query<AccountVehicleList>().Where(x => x.PlazaID.Equals(loginInfo.PlazaID) && x.ProjectID.Equals(loginInfo.ProjectID)).Max(x => (int?)x.ID);
                                     accountVehicleList = (accountVehicleList == 0 ? 1 : Convert.ToInt32(accountVehicleList) + 1);
                                     newVeh.ID = accountVehicleList.Value;
+                                    newVeh.AccountID = accountId;
                                     newVeh.PlazaID = loginInfo.PlazaID;
                                     newVeh.AddedDate = System.DateTime.Now;
                                     newVeh.AddedBy = loginInfo.UserID;
                                     newVeh.ProjectID = loginInfo.ProjectID;
                                     newVeh.Active = 1;
                                     session.Merge<AccountVehicleList>(newVeh);
-                                    InsertVehicleList_history(vehicleInfoJson, newVeh.AccountID);
                                 }
+                                InsertVehicleList_history(vehicleInfoJson, accountId);
                                 counter++;
                                 CommonLibrary.CommonLibrary.WriteLog(CommonLibrary.CommonLibrary.LogType.Add, "POS Account Vehicle List", HttpContext.Session.GetString("UserInfo"), "POS Account Vehicle List inserted of " + newUsersAccount.UserName + " in posaccountvehiclelist table", 1);
                             }
