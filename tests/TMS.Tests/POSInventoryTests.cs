@@ -368,6 +368,7 @@ namespace TMS.Tests
         {
             HttpClient client = await Open("/POS/PassIssue", 4, "Pass Issue List");
             string card = NewCard(false);
+            await Task.Delay(1100); // the issue's ID is the plaza and the second: another test's issue in this second would be a duplicate
             string answer = await AppFactory.Post(client, "/POS/PassIssue/InsertTransactions",
                 "jsonData", "{'AccountID':1,'PMethodID':1,'PaidAmount':330,'TransactionTypeid':1}", "passChargeInfoJson", "[]",
                 "sundryAmtInfoJson", "[]", "documentInfoJson", "[]", "CardNo", card, "CardStatusId", "1");
